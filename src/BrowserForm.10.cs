@@ -1,0 +1,1074 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using CefSharp;
+using Microsoft.VisualBasic;
+
+public partial class BrowserForm : Form, IRequestHandler
+{
+	private void ExportDatabaseToFile(object sender, EventArgs e)
+	{
+		try
+		{
+			// Export is refused unless the session values match.
+			if (rowCount != activeSessionId)
+			{
+				MessageBox.Show(UiText.chv, UiText.ᢈᙏ, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				return;
+			}
+			if (!File.Exists(GetDataFilePath(UiText.ᢊᙏ)))
+			{
+				return;
+			}
+			using (SQLiteConnection sQLiteConnection = new SQLiteConnection(UiText.ᢘᙏ + GetDataFilePath(UiText.ᢎᙏ) + UiText.ᢾᙏ))
+			{
+				sQLiteConnection.Open();
+				if (sQLiteConnection.State != ConnectionState.Open)
+				{
+					return;
+				}
+				string commandText = UiText.ᢒᙏ;
+				using (SQLiteCommand sQLiteCommand = new SQLiteCommand(UiText.ᢔᙏ + commandText, sQLiteConnection))
+				{
+					// The export runs only if no export is already running or the dds(0) check
+					// passes. Otherwise an error is shown, preferring the stored error message.
+					if (!exportRunning && dds(0))
+					{
+						if (errorMessage != "")
+						{
+							MessageBox.Show(Parent, errorMessage, UiText.ᢖᙏ, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						}
+						else
+						{
+							MessageBox.Show(Parent, UiText.ᢀᙏ + Environment.NewLine + UiText.ᢚᙏ, UiText.ᢙᙏ, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+						}
+					}
+					else
+					{
+						StreamWriter streamWriter = new StreamWriter(File.Open(GetDataFilePath(UiText.ᢞᙏ), FileMode.Create), Encoding.UTF8);
+						busyLabel.Invoke((MethodInvoker)delegate
+						{
+							busyLabel.Left = (busyLabel.Parent.Width - busyLabel.Width) / 2;
+							busyLabel.Top = (busyLabel.Parent.Height - busyLabel.Height) / 2;
+							busyLabel.Text = UiText.cyt;
+							busyLabel.Visible = true;
+							busyLabel.BringToFront();
+						});
+						// Each row's value is written followed by the separator, so the file ends
+						// with a trailing separator. An empty table produces an empty file that is
+						// still opened.
+						SQLiteDataReader sQLiteDataReader = sQLiteCommand.ExecuteReader();
+						while (sQLiteDataReader.Read())
+						{
+							streamWriter.Write(sQLiteDataReader[UiText.ᢠᙏ].ToString());
+							streamWriter.Write(UiText.ᢢᙏ);
+						}
+						sQLiteDataReader.Close();
+						sQLiteDataReader.Dispose();
+						streamWriter.Close();
+						busyLabel.Invoke((MethodInvoker)delegate
+						{
+							busyLabel.Visible = false;
+							busyLabel.Text = UiText.cyv;
+						});
+						sQLiteCommand.Dispose();
+						if (File.Exists(GetDataFilePath(UiText.ᢤᙏ)))
+						{
+							Process.Start(UiText.ᢦᙏ, GetDataFilePath(UiText.ᢨᙏ));
+						}
+						else
+						{
+							MessageBox.Show(UiText.ᢪᙏ + GetDataFilePath(UiText.chz));
+						}
+					}
+				}
+			}
+		}
+		catch (Exception ex)
+		{
+			MessageBox.Show(ex.Message);
+		}
+	}
+
+	private void OnStartClicked(object sender, EventArgs e)
+	{
+		if (AppInfo.ᙤ == "" && !ᤅᙒ())
+		{
+			return;
+		}
+		// Input files load on a background thread while the queue file is read on the calling
+		// thread. The loader marshals every label change through Invoke.
+		new Thread(LoadInputFiles).Start();
+		LoadQueueFromFile();
+	}
+
+	private void MonitorCrawl()
+	{
+		try
+		{
+			if (rowCount != activeSessionId)
+			{
+				return;
+			}
+			if (!(options.ᥢ && options.ᥦ))
+			{
+				return;
+			}
+			while (ᤀᙒ(false))
+			{
+				// A flush happens once the grid holds at least the configured number of rows
+				// beyond the last flushed count. For example, with 100 flushed and a setting of
+				// 50, it triggers at 150 data rows.
+				if (resultGrid.RowCount - 1 >= flushedRowCount + options.ធᙂ)
+				{
+					FlushResultsToLog();
+				}
+				Thread.Sleep(1000);
+				if (dds(0))
+				{
+					break;
+				}
+			}
+		}
+		catch (Exception ex)
+		{
+			MessageBox.Show(UiText.cib + ex.StackTrace + UiText.ᢰᙏ + ex.Source);
+		}
+	}
+
+	private void FlushResultsToLog()
+	{
+		try
+		{
+			if (rowCount != activeSessionId)
+			{
+				return;
+			}
+			if (!options.ᥢ || !options.ᥦ)
+			{
+				return;
+			}
+			// This re-entrancy guard must be reset on every exit after it is set. The catch block
+			// resets it too, otherwise later flushes would be skipped for good.
+			if (flushing)
+			{
+				return;
+			}
+			flushing = true;
+			if (appendWriter == null)
+			{
+				appendWriter = new StreamWriter(File.Open(GetDataFilePath(UiText.ᢲᙏ), FileMode.Append), Encoding.UTF8);
+			}
+			if (appendWriter == null)
+			{
+				return;
+			}
+			StringBuilder stringBuilder = new StringBuilder();
+			int num = 0;
+			int num2 = flushedRowCount;
+			// Rows start at the last flushed index, so each call writes only rows added since the
+			// previous flush. A null first cell skips the row but still advances the index.
+			while (num2 < resultGrid.Rows.Count - 1)
+			{
+				checked
+				{
+					if (resultGrid.Rows[num2].Cells[0].Value != null)
+					{
+						// Commas become semicolons and line breaks are dropped so each grid row
+						// stays one comma-separated line in the appended file.
+						stringBuilder.Append(resultGrid.Rows[num2].Cells[1].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+						stringBuilder.Append(",");
+						stringBuilder.Append(resultGrid.Rows[num2].Cells[2].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+						stringBuilder.Append(",");
+						stringBuilder.Append(resultGrid.Rows[num2].Cells[3].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+						stringBuilder.Append(",");
+						stringBuilder.Append(resultGrid.Rows[num2].Cells[4].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+						stringBuilder.AppendLine("");
+						int num3 = num + 1;
+						num = num3;
+						// The counter is checked after the increment, so the buffer is written
+						// once it holds one row more than the setting. With a setting of 100, rows
+						// go out to the file in blocks of 101.
+						if (num3 > options.ធᙂ)
+						{
+							appendWriter.Write(stringBuilder);
+							stringBuilder.Clear();
+							num = 0;
+						}
+					}
+					num2++;
+				}
+			}
+			appendWriter.Write(stringBuilder);
+			appendWriter.Close();
+			appendWriter = null;
+			stringBuilder.Clear();
+			// The last grid row is skipped (Count - 1) because it is the empty new-row slot.
+			// MonitorCrawl compares against this value to decide when the next flush is due.
+			flushedRowCount = resultGrid.Rows.Count - 1;
+			using (StreamWriter streamWriter = new StreamWriter(File.Open(GetDataFilePath(UiText.ᣂᙏ), FileMode.Create), Encoding.UTF8))
+			{
+				stringBuilder = new StringBuilder();
+				stringBuilder.Append(domainLabel.Text + ";" + pendingLabel.Text + ";" + countLabel.Text + ";" + rowsLabel.Text + ";" + keywordLabel.Text);
+				streamWriter.Write(stringBuilder);
+				stringBuilder.Clear();
+				streamWriter.Close();
+			}
+			flushing = false;
+		}
+		catch (Exception ex)
+		{
+			flushing = false;
+			MessageBox.Show(ex.Message);
+		}
+	}
+
+	private void QueueCandidate(int imageIndex, string link, string title, string domain)
+	{
+		DomainInsertContext context = new DomainInsertContext();
+		context.Owner = this;
+		context.ImageIndex = imageIndex;
+		context.LinkValue = link;
+		context.TitleValue = title;
+		context.DomainValue = domain;
+		try
+		{
+			switch (context.ImageIndex)
+			{
+			case 0:
+			{
+				// The cache is keyed per image index by a normalised link: lower-cased for most
+				// kinds, regex-stripped for kinds 1 and 3. A key already present means a
+				// duplicate, and no row is added. Indexes outside 0–9 skip the check.
+				if (!cache.TryAdd(context.LinkValue.ToLower(), null))
+				{
+					return;
+				}
+				break;
+			}
+			case 1:
+			{
+				if (!cache.TryAdd(Regex.Replace(context.LinkValue, UiText.ᣄᙏ, ""), null))
+				{
+					return;
+				}
+				break;
+			}
+			case 2:
+			{
+				if (!cache.TryAdd(context.LinkValue.ToLower(), null))
+				{
+					return;
+				}
+				break;
+			}
+			case 3:
+			{
+				if (!cache.TryAdd(Regex.Replace(context.LinkValue, UiText.ᣆᙏ, ""), null))
+				{
+					return;
+				}
+				break;
+			}
+			case 4:
+			{
+				if (!cache.TryAdd(context.LinkValue.ToLower(), null))
+				{
+					return;
+				}
+				break;
+			}
+			case 5:
+			{
+				if (!cache.TryAdd(context.LinkValue.ToLower(), null))
+				{
+					return;
+				}
+				break;
+			}
+			case 6:
+			{
+				if (!cache.TryAdd(context.LinkValue.ToLower(), null))
+				{
+					return;
+				}
+				break;
+			}
+			case 7:
+			{
+				if (!cache.TryAdd(context.LinkValue.ToLower(), null))
+				{
+					return;
+				}
+				break;
+			}
+			case 8:
+			{
+				if (!cache.TryAdd(context.LinkValue.ToLower(), null))
+				{
+					return;
+				}
+				break;
+			}
+			case 9:
+			{
+				if (!cache.TryAdd(context.LinkValue.ToLower(), null))
+				{
+					return;
+				}
+				break;
+			}
+			}
+			// The row is added on the UI thread, since this can be called from the loader thread.
+			resultGrid.Invoke(new MethodInvoker(context.AddRow));
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	private void LoadInputFiles()
+	{
+		try
+		{
+			busyLabel.Invoke((MethodInvoker)delegate
+			{
+				busyLabel.Left = (busyLabel.Parent.Width - busyLabel.Width) / 2;
+				busyLabel.Top = (busyLabel.Parent.Height - busyLabel.Height) / 2;
+				busyLabel.Text = UiText.cyx;
+				busyLabel.Visible = true;
+				busyLabel.BringToFront();
+			});
+			string text = GetDataFilePath(UiText.ᣈᙏ);
+			if (File.Exists(text))
+			{
+				// Stored rows are split on character 29. Field 3 is the image index and fields 0–2
+				// are link, title and domain. A non-numeric or missing field throws and aborts the
+				// rest of the load.
+				IEnumerable<string[]> source = from item in File.ReadLines(text).Select((string toRow) => toRow.Split(Strings.ChrW(29))).Where(delegate(string[] item)
+					{
+						checked
+						{
+							return item.Length > 0;
+						}
+					})
+					select item;
+				checked
+				{
+					foreach (string[] item2 in source)
+					{
+						QueueCandidate(Convert.ToInt32(item2[3]), item2[0], item2[1], item2[2]);
+					}
+					text = GetDataFilePath(UiText.ᣊᙏ);
+					if (File.Exists(text))
+					{
+						foreach (string line in from item in File.ReadLines(text)
+							where !string.IsNullOrEmpty(item.Trim())
+							select item)
+						{
+							try
+							{
+								RowDisplayContext display = new RowDisplayContext();
+								display.Owner = this;
+								display.Values = line.Split(';');
+								domainLabel.Invoke(new MethodInvoker(display.SetFirstLabel));
+								countLabel.Invoke(new MethodInvoker(display.SetThirdLabel));
+								rowsLabel.Invoke(new MethodInvoker(display.SetFourthLabel));
+								keywordLabel.Invoke(new MethodInvoker(display.SetFifthLabel));
+								// Only the first line that splits and applies without error sets
+								// the labels. Failing lines are skipped, and the loop stops after
+								// the first success.
+								break;
+							}
+							catch (Exception)
+							{
+							}
+							Application.DoEvents();
+						}
+					}
+					rowsLabel.Invoke((MethodInvoker)delegate
+					{
+						rowsLabel.Text = (resultGrid.Rows.Count - 1).ToString();
+					});
+				}
+			}
+			keywordLabel.Invoke((MethodInvoker)delegate
+			{
+				keywordLabel.Text = domainHits.Count.ToString();
+			});
+			busyLabel.Invoke((MethodInvoker)delegate
+			{
+				busyLabel.Visible = false;
+				busyLabel.Text = UiText.cyy;
+			});
+			LoadSavedCounts();
+		}
+		catch (Exception)
+		{
+			busyLabel.Invoke((MethodInvoker)delegate
+			{
+				busyLabel.Visible = false;
+				busyLabel.Text = UiText.cza;
+			});
+		}
+	}
+
+	private void LoadSavedCounts()
+	{
+		try
+		{
+			if (!File.Exists(GetDataFilePath(UiText.ᣘᙏ)))
+			{
+				return;
+			}
+			using (SQLiteConnection sQLiteConnection = new SQLiteConnection(UiText.ᣎᙏ + GetDataFilePath(UiText.cic) + UiText.ᣒᙏ))
+			{
+				sQLiteConnection.Open();
+				if (sQLiteConnection.State != ConnectionState.Open)
+				{
+					return;
+				}
+				using (SQLiteCommand sQLiteCommand = new SQLiteCommand(UiText.ᣔᙏ, sQLiteConnection))
+				{
+					SQLiteDataReader sQLiteDataReader = sQLiteCommand.ExecuteReader();
+					while (sQLiteDataReader.Read())
+					{
+						if (!IsNumeric(sQLiteDataReader[0].ToString()))
+						{
+							break;
+						}
+						// Only the first row of each query is read. A non-numeric value leaves the
+						// earlier value in place.
+						maxBytes = Convert.ToInt32(sQLiteDataReader[0].ToString());
+						break;
+					}
+					sQLiteDataReader.Close();
+				}
+				using (SQLiteCommand sQLiteCommand2 = new SQLiteCommand(UiText.ᣖᙏ, sQLiteConnection))
+				{
+					using (SQLiteDataReader sQLiteDataReader2 = sQLiteCommand2.ExecuteReader())
+					{
+						while (sQLiteDataReader2.Read())
+						{
+							if (IsNumeric(sQLiteDataReader2[0].ToString()))
+							{
+								checked
+								{
+									maxBytes = (lastCount = Convert.ToInt32(sQLiteDataReader2[0].ToString()));
+								}
+							}
+							domainLabel.Invoke((MethodInvoker)delegate
+							{
+								domainLabel.Text = lastCount + "";
+							});
+							break;
+						}
+						sQLiteDataReader2.Close();
+					}
+					sQLiteConnection.Close();
+					// The forced collection and finalizers run so the SQLite file handle is
+					// released after the connection closes.
+					GC.Collect();
+					GC.WaitForPendingFinalizers();
+					sQLiteConnection.Dispose();
+				}
+			}
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	public static string GetSharedFilePath(string filename)
+	{
+		try
+		{
+			string text = (environmentChecked ? UiText.ᣀᙏ : AppDomain.CurrentDomain.FriendlyName);
+			// The folder name is the executable's friendly name up to its first dot. A name
+			// without a dot makes IndexOf return -1, Substring throws, and the method returns an
+			// empty path.
+			text = UiText.ᣚᙏ + (environmentChecked ? text : text.Substring(0, text.IndexOf('.')));
+			string personalPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + text);
+			Directory.CreateDirectory(personalPath);
+			return personalPath + UiText.ᣙᙏ + filename;
+		}
+		catch (Exception)
+		{
+		}
+		return "";
+	}
+
+	private static string GetDataFilePath(string fileName)
+	{
+		try
+		{
+			string text = (environmentChecked ? UiText.ᣞᙏ : AppDomain.CurrentDomain.FriendlyName);
+			text = UiText.ᣠᙏ + (environmentChecked ? text : text.Substring(0, text.IndexOf('.')));
+			// Per-user data lives under a subfolder named by AppInfo.ᙤ below the shared folder. An
+			// empty value puts it directly in the shared folder.
+			string text2 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + text + UiText.ᣢᙏ + AppInfo.ᙤ);
+			if (!Directory.Exists(text2))
+			{
+				Directory.CreateDirectory(text2);
+			}
+			return text2 + UiText.ᣤᙏ + fileName;
+		}
+		catch (Exception)
+		{
+		}
+		return "";
+	}
+
+	private void ResetLogFile()
+	{
+		try
+		{
+			if (options.ᥢ)
+			{
+				if (appendWriter != null)
+				{
+					appendWriter.Close();
+					appendWriter = null;
+				}
+				// Truncates the log and resets the flush mark together so the next flush rewrites
+				// every grid row from the start. The open append writer is closed first so the
+				// file can be recreated.
+				new StreamWriter(File.Open(GetDataFilePath(UiText.ᣦᙏ), FileMode.Create), Encoding.UTF8).Close();
+				flushedRowCount = 0;
+			}
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	private void SaveListViews()
+	{
+		try
+		{
+			if (!options.ᥢ)
+			{
+				return;
+			}
+			StreamWriter streamWriter = new StreamWriter(File.Open(GetDataFilePath(UiText.ᣨᙏ), FileMode.Create), Encoding.UTF8);
+			StringBuilder value = new StringBuilder();
+			value.Append(UiText.ᣪᙏ);
+			value.AppendLine("");
+			Cursor.Current = Cursors.WaitCursor;
+			checked
+			{
+				foreach (ListViewItem item in outputListView.Items)
+				{
+					value.Append(item.SubItems[0].Text);
+					value.Append(UiText.ᣬᙏ + item.SubItems[1].Text);
+					value.Append(UiText.ᣮᙏ + item.SubItems[2].Text);
+					value.Append(UiText.ᣰᙏ + item.SubItems[3].Text);
+					value.Append(UiText.ᣲᙏ);
+				}
+				value.AppendLine("");
+				streamWriter.Write(value);
+				value.Clear();
+				value.Append(UiText.ᤂᙏ);
+				value.AppendLine("");
+				foreach (ListViewItem item2 in excludedListView.Items)
+				{
+					value.Append(item2.SubItems[0].Text);
+					value.Append(UiText.ᤄᙏ);
+				}
+				value.AppendLine("");
+				streamWriter.Write(value);
+				value.Clear();
+				streamWriter.Close();
+				Cursor.Current = Cursors.Default;
+			}
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	private void LoadQueueFromFile()
+	{
+		try
+		{
+			if (!options.ᥢ)
+			{
+				return;
+			}
+			global::System.Windows.Forms.Application.UseWaitCursor = false;
+			string text = GetDataFilePath(UiText.ᤆᙏ);
+			if (!File.Exists(text))
+			{
+				return;
+			}
+			IEnumerable<string> enumerable = File.ReadLines(text);
+			// The section header lines switch the parse mode: 0 for the output list, 1 for the
+			// excluded list. Lines before any header leave the mode at -1 and are ignored.
+			int num = -1;
+			checked
+			{
+				string[] stringSeparators = new string[1] { UiText.ᤈᙏ };
+				foreach (string line in enumerable)
+				{
+					bool flag = true;
+					if (line.Contains(UiText.ᤊᙏ))
+					{
+						flag = false;
+						num = 0;
+					}
+					else if (line.Contains(UiText.ᤘᙏ))
+					{
+						flag = false;
+						num = 1;
+					}
+					if (!flag)
+					{
+						continue;
+					}
+					string[] array = line.Split(stringSeparators, StringSplitOptions.None);
+					if (!array.Any())
+					{
+						continue;
+					}
+					switch (num)
+					{
+					case 0:
+					{
+						string[] array2 = array;
+						for (int i = 0; i < array2.Length; i++)
+						{
+							string[] array3 = array2[i].Split('ᙵ');
+							if (array3.Length >= 1 && array3[0].Trim().Length != 0)
+							{
+								// The first field must be non-blank. Missing sub-fields are padded
+								// with empty strings so every item has four columns.
+								ListViewItem value = new ListViewItem((array3.Length == 0) ? "" : array3[0]);
+								value.SubItems.Add((array3.Length > 1) ? array3[1] : "");
+								value.SubItems.Add((array3.Length > 2) ? array3[2] : "");
+								value.SubItems.Add((array3.Length > 3) ? array3[3] : "");
+								if (value == null || !dcw(value))
+								{
+									outputListView.Items.Add(value);
+								}
+							}
+						}
+						break;
+					}
+					case 1:
+						foreach (string item2 in array.Where((string item) => !string.IsNullOrEmpty(item.Trim())).Select(delegate(string item)
+						{
+							if (!item.Trim().ToLower().StartsWith("http"))
+							{
+								item = "http://" + item.Trim();
+							}
+							return item;
+						})
+							.Select((string completeUrl) => new
+							{
+								completeUrl = completeUrl,
+								item = excludedListView.FindItemWithText(completeUrl.Trim())
+							})
+							.Where(b => b.item == null || !excludedListView.Items.Contains(b.item))
+							.Select(ab => ab.completeUrl))
+						{
+							excludedListView.Items.Add(new ListViewItem(item2.Trim()));
+						}
+						break;
+					}
+				}
+			}
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	private void OnSettingsClicked(object sender, EventArgs e)
+	{
+		AboutForm2 aboutForm = new AboutForm2();
+		aboutForm.ShowDialog();
+	}
+
+	private void OnHelpClicked(object sender, EventArgs e)
+	{
+		try
+		{
+			Process.Start(UiText.ᤎᙏ);
+		}
+		catch (Exception ex)
+		{
+			MessageBox.Show(UiText.cie + ex.Message);
+		}
+	}
+
+	private void OnImportClicked(object sender, EventArgs e)
+	{
+		ImportForm importForm = new ImportForm();
+		if (importForm.ShowDialog() != DialogResult.OK)
+		{
+			return;
+		}
+		string text = importForm.ᙔ();
+		if (text.Length <= 0)
+		{
+			return;
+		}
+		checked
+		{
+			// Splitting on '\n' alone leaves a trailing '\r' on each line of CRLF text, and that
+			// '\r' becomes part of the item text.
+			string[] array = text.Split('\n');
+			foreach (string text2 in array)
+			{
+				// When the session check matches, the user is asked before importing past 50
+				// items. Answering No stops the whole import.
+				if (rowCount == activeSessionId && outputListView.Items.Count == 50 && MessageBox.Show(UiText.ᤒᙏ, UiText.ᤔᙏ, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+				{
+					break;
+				}
+				ListViewItem listViewItem = outputListView.FindItemWithText(text2);
+				if (listViewItem == null || !outputListView.Items.Contains(listViewItem))
+				{
+					outputListView.Items.Add(new ListViewItem(text2));
+				}
+			}
+		}
+	}
+
+	private void OnOpenFolderClicked(object sender, EventArgs e)
+	{
+		try
+		{
+			string text = (environmentChecked ? UiText.ᤖᙏ : AppDomain.CurrentDomain.FriendlyName);
+			text = UiText.ᤀᙏ + (environmentChecked ? text : text.Substring(0, text.IndexOf('.')));
+			string text2 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + text + UiText.ᤚᙏ + AppInfo.ᙤ);
+			Directory.CreateDirectory(text2);
+			Process.Start(text2);
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	private void OnLabelEditRequested(object sender, EventArgs e)
+	{
+		try
+		{
+			((ListView)sender).LabelEdit = true;
+			if (((ListView)sender).SelectedItems.Count == 1)
+			{
+				((ListView)sender).SelectedItems[0].BeginEdit();
+			}
+		}
+		catch (Exception ex)
+		{
+			MessageBox.Show(UiText.ᤙᙏ + ex.StackTrace + UiText.ᤞᙏ + ex.Source);
+		}
+	}
+
+	private bool HasNetworkAccess()
+	{
+		try
+		{
+			Dns.GetHostEntry(UiText.cii);
+			return true;
+		}
+		catch
+		{
+			return false;
+		}
+	}
+
+	private void OnStartButtonClicked(object sender, EventArgs e)
+	{
+		try
+		{
+			if (hideButton.Text == UiText.cik)
+			{
+				autoScroll = true;
+			}
+			else if (crawler2.IsInternetAvailable() == 0 || !HasNetworkAccess())
+			{
+				MessageBox.Show(UiText.cim, UiText.cio, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+			else
+			{
+				if (MessageBox.Show(UiText.ciq + Environment.NewLine + Environment.NewLine + UiText.cis, UiText.ciu, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+				{
+					return;
+				}
+				autoScroll = false;
+				hideButton.Text = UiText.ciw;
+				// All tabs are disabled while crawling. Only the hide button is re-enabled so the
+				// run can be controlled.
+				foreach (object control in mainTabs.Controls)
+				{
+					((Control)control).Enabled = false;
+				}
+				SetBusyState(false);
+				busyLabel.Invoke((MethodInvoker)delegate
+				{
+					busyLabel.Left = (busyLabel.Parent.Width - busyLabel.Width) / 2;
+					busyLabel.Top = (busyLabel.Parent.Height - busyLabel.Height) / 2;
+					busyLabel.Text = UiText.czc;
+					busyLabel.Visible = true;
+					busyLabel.BringToFront();
+				});
+				hideButton.Enabled = true;
+				crawling = true;
+				crawlThread = new Thread(StartCrawlerThread);
+				crawlThread.Start();
+				workerThread = new Thread(dcy);
+				workerThread.Start();
+			}
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	private int ResolveDomain(string host)
+	{
+		try
+		{
+			IPAddress[] addressList = Dns.GetHostEntry(host).AddressList;
+			checked
+			{
+				for (int i = 0; i < addressList.Length; i++)
+				{
+					// Any single address is enough. An empty address list or a lookup exception
+					// both count as unresolved.
+					_ = addressList[i];
+					return 1;
+				}
+				return 0;
+			}
+		}
+		catch
+		{
+			return 0;
+		}
+	}
+
+	/// <summary>
+	/// Every return path decrements the caller's counter exactly once, including the empty-domain
+	/// and exception paths. The caller can rely on it as an in-flight count.
+	/// </summary>
+	public bool CheckDomain(string domain, ref int threadCount)
+	{
+		if (string.IsNullOrEmpty(domain))
+		{
+			Interlocked.Decrement(ref threadCount);
+			return false;
+		}
+		try
+		{
+			if (knownDomains.ContainsKey(domain) || blockedDomains.ContainsKey(domain))
+			{
+				Interlocked.Decrement(ref threadCount);
+				return false;
+			}
+			if (ResolveDomain(domain) > 0)
+			{
+				knownDomains.TryAdd(domain, true);
+				// A domain that now resolves is removed from the failed set so both sets never
+				// hold the same domain.
+				blockedDomains.TryRemove(domain, out var value);
+				Interlocked.Decrement(ref threadCount);
+				return true;
+			}
+			blockedDomains.TryAdd(domain, false);
+			Interlocked.Decrement(ref threadCount);
+			return false;
+		}
+		catch (Exception)
+		{
+			try
+			{
+				blockedDomains.TryAdd(domain, true);
+				Interlocked.Decrement(ref threadCount);
+				return false;
+			}
+			catch (Exception)
+			{
+				Interlocked.Decrement(ref threadCount);
+				return false;
+			}
+		}
+	}
+
+	public bool TryValidateDomain(string domain)
+	{
+		if (string.IsNullOrEmpty(domain))
+		{
+			return false;
+		}
+		try
+		{
+			if (ResolveDomain(domain) > 0)
+			{
+				knownDomains.TryAdd(domain, true);
+				return true;
+			}
+			blockedDomains.TryAdd(domain, false);
+			return false;
+		}
+		catch (Exception)
+		{
+			try
+			{
+				blockedDomains.TryAdd(domain, true);
+				return false;
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+		}
+	}
+
+	private bool IsValidUrl(string url)
+	{
+		try
+		{
+			// The URL is rejected only when the pattern fails to match. If the regex itself
+			// throws, the URL is treated as valid.
+			if (!Regex.IsMatch(url, UiText.ciy, RegexOptions.IgnoreCase))
+			{
+				return false;
+			}
+		}
+		catch
+		{
+		}
+		return true;
+	}
+
+	private bool IsSameHost(string host, string url)
+	{
+		if (url != null)
+		{
+			try
+			{
+				Uri uri = new Uri(url);
+				if (uri.Host.ToLower() == host)
+				{
+					if (!knownDomains.ContainsKey(host))
+					{
+						knownDomains.TryAdd(host, true);
+					}
+					return true;
+				}
+			}
+			catch
+			{
+			}
+		}
+		return false;
+	}
+
+	private void ProcessQueue()
+	{
+		try
+		{
+			ulong num = 0uL;
+			bool flag = HasNetworkAccess();
+			// The loop keeps draining deferred addresses even after the crawl stops, so queued
+			// e-mails are still validated. It spins with a 1 ms sleep while the queue is empty.
+			while (ᤀᙒ(false) || deferredEmails.Count > 0)
+			{
+				checked
+				{
+					if (deferredEmails.Count > 0)
+					{
+						deferredEmails.TryDequeue(out var result);
+						if (result == null)
+						{
+							continue;
+						}
+						string[] array = result.ᙄᙄ.ToLower().Trim().Split('@');
+						if (array.Length < 2)
+						{
+							continue;
+						}
+						array[1] = array[1].ToLower();
+						// Domains already known to resolve are accepted without a lookup. Domains
+						// already recorded as failing are dropped without one.
+						if (knownDomains.ContainsKey(array[1]))
+						{
+							AddPageIfNew(0, result.ᙄᙄ, "", result.dtl, result.ᙆᙄ, false);
+						}
+						else if (!blockedDomains.ContainsKey(array[1]))
+						{
+							// If the address domain equals the host of the page it was found on,
+							// that page has already loaded, so the domain is accepted and cached
+							// without DNS.
+							if (IsSameHost(array[1], result.ᙆᙄ))
+							{
+								AddPageIfNew(0, result.ᙄᙄ, "", result.dtl, result.ᙆᙄ, false);
+							}
+							else
+							{
+								// Network reachability is re-checked only on every hundredth
+								// unresolved domain, starting with the first. This keeps a DNS
+								// probe from running before each lookup.
+								if (num++ % 100uL == 0uL)
+								{
+									flag = HasNetworkAccess();
+								}
+								if (flag)
+								{
+									try
+									{
+										if (TryValidateDomain(array[1]))
+										{
+											AddPageIfNew(0, result.ᙄᙄ, "", result.dtl, result.ᙆᙄ, false);
+										}
+									}
+									catch
+									{
+									}
+								}
+							}
+						}
+					}
+					else
+					{
+						Thread.Sleep(1);
+					}
+				}
+			}
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	private void StartCrawlerThread()
+	{
+		CrawlJob job = new CrawlJob();
+		job.Owner = this;
+		busyLabel.Font = new Font(UiText.cja, 8f, FontStyle.Bold);
+		job.MatchedCount = 0;
+		job.ProcessedCount = 0;
+		try
+		{
+			// The crawl job is invoked onto the UI thread, so it runs there even though this
+			// method starts on its own thread.
+			Invoke(new MethodInvoker(job.Crawl));
+		}
+		catch (Exception)
+		{
+		}
+	}
+}

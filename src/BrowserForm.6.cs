@@ -1,0 +1,849 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using HtmlAgilityPack;
+using CefSharp;
+using CefSharp.WinForms;
+using Abot.Crawler;
+using Abot.Poco;
+using System.Data.SQLite;
+using System.Web;
+using LorbeRen;
+using System.Management;
+
+public partial class BrowserForm : Form, IRequestHandler
+{
+    #region Support functions
+    private void ExtractPhones(string content, string url, string domain)
+    {
+        try
+        {
+            // With the email limit option on, a domain that has already reached its quota is
+            // skipped before any parsing work.
+            if (options.StopWhenReachingEmailLimit && ShouldSkipDomain(domain, 0, true)) return;
+            var text = CleanHtml(content);
+            // The replacement pairs are applied by index, so pendingEmails and pendingLinks must
+            // stay the same length. Each entry of pendingEmails is treated as a regex pattern
+            // here, while ProcessPageContent replaces it as a literal string.
+            if (pendingEmails.Count > 0)
+            {
+                for (var i = 0; i < pendingEmails.Count; i++)
+                    text = Regex.Replace(text, pendingEmails[i], pendingLinks[i]);
+            }
+
+            if (errorList.Count > 0)
+                text = errorList.Aggregate(text, (current, replacement) => SplittedContent(current, replacement));
+
+            var flag = false;
+            // Every pattern in queuedEmails is run over the whole cleaned text. One candidate can
+            // therefore be reported by several patterns, and AddPageIfNew is relied on to drop
+            // repeats.
+            foreach (var matches in queuedEmails.Select(pattern => Regex.Matches(text, pattern)))
+            {
+                flag = false;
+                for (var i = 0; i < matches.Count; i++)
+                {
+                    flag = false;
+                    var match = matches[i].Groups[0].Value;
+                    var phone = Regex.Replace(match.ToLower().Trim(), UiText.PhoneNoisePattern, "");
+                    // Candidates with too many occurrences of any limit pattern or too many commas
+                    // are discarded before counting digits. These are usually lists or tables, not
+                    // a single number.
+                    if (Regex.Matches(phone, UiText.PhoneLimitPatternA).Count > options.MaxPatternACount ||
+                        Regex.Matches(phone, UiText.PhoneLimitPatternB).Count > options.MaxPatternBCount ||
+                        Regex.Matches(phone, UiText.PhoneLimitPatternC).Count > options.MaxPatternCCount ||
+                        Regex.Matches(phone, ",").Count > options.MaxCommaCount)
+                        continue;
+
+                    var digits = phone.Count(char.IsDigit);
+                    // digitSlack is the lower bound and batchSize the upper bound on digits. For
+                    // example, with 7 and 15, a match with 20 digits is treated as several numbers
+                    // run together and is split.
+                    if (digits < digitSlack) continue;
+
+                    if (digits > batchSize)
+                    {
+                        // The split uses the original match, not the noise-stripped text, so
+                        // separators that the noise pattern would remove are still available.
+                        var parts = Regex.Matches(match.ToLower().Trim(), UiText.PhoneSplitPattern);
+                        for (var j = 0; j < parts.Count; j++)
+                        {
+                            flag = false;
+                            var part = parts[j].Groups[0].Value;
+                            phone = Regex.Replace(part.ToLower().Trim(), UiText.PhonePartNoisePattern, "");
+                            digits = phone.Count(char.IsDigit);
+                            // A part that is still outside the digit range is tried once more by
+                            // splitting on a single separator. The separator is used only if it
+                            // occurs exactly once, otherwise the part is abandoned.
+                            if (digits < digitSlack || digits > batchSize)
+                            {
+                                char separator;
+                                if (Regex.Matches(phone, "-").Count == 1)
+                                    separator = '-';
+                                else if (Regex.Matches(phone, ",").Count == 1)
+                                    separator = ',';
+                                else if (Regex.Matches(phone, @"\.").Count == 1)
+                                    separator = '.';
+                                else if (Regex.Matches(phone, UiText.SpaceSeparatorPattern).Count == 1)
+                                    separator = ' ';
+                                else
+                                    continue;
+
+                                foreach (var splitPhone in phone.Split(separator)
+                                    .Where(s => excludedTerms == null || !excludedTerms.Any(term => s.Contains(term)))
+                                    .Where(s => Regex.Match(s, defaultSearch).Success))
+                                {
+                                    // Date-looking strings are rejected only when at least one
+                                    // date format is configured.
+                                    if (options.DateFormats.Any() && LooksLikeDate(splitPhone)) continue;
+                                    // When keywords are set, a piece must contain one of them
+                                    // unless it matches the bypass pattern.
+                                    if (queuedUrls.Count > 0 && !Regex.Match(splitPhone, UiText.KeywordBypassPatternA).Success &&
+                                        !queuedUrls.Any(keyword => splitPhone.Contains(keyword))) continue;
+                                    // A piece still over the upper bound after this second split
+                                    // is dropped and not split again.
+                                    if (splitPhone.Count(char.IsDigit) > batchSize) continue;
+
+                                    var normalized = Regex.Replace(splitPhone.Trim(), UiText.PhoneDigitsPatternA, "");
+                                    // When no context keywords, exclusions or name tokens are set,
+                                    // TryParsePhone is skipped and flag stays false.
+                                    if (contextKeywords.Count <= 0 && excludeTerms.Count <= 0 && nameTokens.Count <= 0 ||
+                                        TryParsePhone(splitPhone, ref normalized, ref flag))
+                                    {
+                                        // With ExtractFromOtherDomain on, only numbers for which
+                                        // TryParsePhone set flag are kept. Because of this, that
+                                        // option together with empty filter lists adds nothing.
+                                        if (!options.ExtractFromOtherDomain || (options.ExtractFromOtherDomain & flag))
+                                            AddPageIfNew(3, Regex.Replace(splitPhone.Trim(), UiText.PhoneDisplayPatternA, ""),
+                                                normalized, url, domain, false);
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                if (excludedTerms != null && excludedTerms.Any(term => part.Contains(term))) continue;
+                                if (!Regex.Match(part, defaultSearch).Success) continue;
+                                if (options.DateFormats.Any() && LooksLikeDate(part)) continue;
+                                if (queuedUrls.Count > 0 && !Regex.Match(phone, UiText.KeywordBypassPatternB).Success &&
+                                    !queuedUrls.Any(keyword => phone.Contains(keyword))) continue;
+
+                                var normalized = Regex.Replace(phone.Trim(), UiText.PhoneDigitsPatternB, "");
+                                if (contextKeywords.Count <= 0 && excludeTerms.Count <= 0 && nameTokens.Count <= 0 ||
+                                    TryParsePhone(phone, ref normalized, ref flag))
+                                {
+                                    if (!options.ExtractFromOtherDomain || (options.ExtractFromOtherDomain & flag))
+                                        AddPageIfNew(3, Regex.Replace(phone.Trim(), UiText.PhoneDisplayPatternB, ""),
+                                            normalized, url, domain, false);
+                                }
+                            }
+                        }
+                    }
+                    else
+                    {
+                        if (excludedTerms != null && excludedTerms.Any(term => match.Contains(term))) continue;
+                        if (!Regex.Match(match, defaultSearch).Success) continue;
+                        if (options.DateFormats.Any() && LooksLikeDate(match)) continue;
+                        if (queuedUrls.Count > 0 && !Regex.Match(phone, UiText.KeywordBypassPatternC).Success &&
+                            !queuedUrls.Any(keyword => phone.Contains(keyword))) continue;
+
+                        var normalized = Regex.Replace(phone.Trim(), UiText.PhoneDigitsPatternC, "");
+                        if (contextKeywords.Count <= 0 && excludeTerms.Count <= 0 && nameTokens.Count <= 0 ||
+                            TryParsePhone(phone, ref normalized, ref flag))
+                        {
+                            if (!options.ExtractFromOtherDomain || (options.ExtractFromOtherDomain & flag))
+                                AddPageIfNew(3, Regex.Replace(phone.Trim(), UiText.PhoneDisplayPatternC, ""),
+                                    normalized, url, domain, false);
+                        }
+                    }
+                }
+            }
+        }
+        catch (Exception)
+        {
+        }
+    }
+
+    private void ProcessPageContent(string content, string url)
+    {
+        try
+        {
+            IncrementCrawledCount();
+            if (!exportRunning && IsLimitReached(0)) return;
+            if (isStopping) return;
+
+            // The domain is taken from the page content, not from the URL. If the pattern finds
+            // nothing, it is an empty string, and Contains on an empty string is false for any
+            // non-empty rule.
+            var emailDomain = Regex.Match(content, UiText.DomainPattern, RegexOptions.IgnoreCase)
+                .Groups[UiText.DomainGroup].Value;
+
+            // Exclusion runs first. A page dropped here is never checked against the include
+            // rules.
+            if (domainList != null && domainList.Count > 0)
+            {
+                if (options.ExcludeByDomain)
+                {
+                    if (options.ExcludeMatchAll)
+                    {
+                        // In match-all mode a page is excluded only if every rule term appears.
+                        // Otherwise one term is enough.
+                        if (domainList.All(a => emailDomain.ToLower().Contains(a.ToLower()))) return;
+                    }
+                    else if (domainList.Any(a => emailDomain.ToLower().Contains(a.ToLower()))) return;
+                }
+                else if (options.ExcludeMatchAll)
+                {
+                    if (domainList.All(a => content.ToLower().Contains(a.ToLower()))) return;
+                }
+                else if (domainList.Any(a => content.ToLower().Contains(a.ToLower()))) return;
+            }
+
+            if (emailList != null && emailList.Count > 0)
+            {
+                if (options.IncludeByDomain)
+                {
+                    if (options.IncludeMatchAll)
+                    {
+                        // The include rules mirror the exclusion rules, but with the opposite
+                        // sense. The page is kept only if all or any of the terms appear.
+                        if (!emailList.All(a => emailDomain.ToLower().Contains(a.ToLower()))) return;
+                    }
+                    else if (!emailList.Any(a => emailDomain.ToLower().Contains(a.ToLower()))) return;
+                }
+                else if (options.IncludeMatchAll)
+                {
+                    if (!emailList.All(a => content.ToLower().Contains(a.ToLower()))) return;
+                }
+                else if (!emailList.Any(a => content.ToLower().Contains(a.ToLower()))) return;
+            }
+
+            var pageUrl = url;
+            // Redirect-style URLs carry the real target inside them. The first absolute URI found
+            // replaces the reported page address.
+            if (url.Contains(UiText.UrlMarker))
+            {
+                var urlRegex = new Regex(UiText.UrlPattern, RegexOptions.IgnoreCase);
+                var urlMatches = urlRegex.Matches(url);
+                for (var k = 0; k < urlMatches.Count; k++)
+                {
+                    try
+                    {
+                        var value = urlMatches[k].Groups[0].Value;
+                        if (value == string.Empty ||
+                            !value.Contains(UiText.UrlSchemeMarker) && !value.Contains("."))
+                            continue;
+                        // new Uri throws on malformed input. The surrounding catch makes that
+                        // candidate be skipped and the next one tried.
+                        if (!new Uri(value).IsAbsoluteUri) continue;
+                        pageUrl = value.ToLower();
+                        break;
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+            }
+
+            if (content != null)
+            {
+                if (dotTerms != null && dotTerms.Any())
+                {
+                    try
+                    {
+                        foreach (var domain in dotTerms.Where(a => content.ToLower().Contains(a.ToLower())))
+                        {
+                            content = content.Replace(domain, ".");
+                        }
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+
+                if (atTerms != null && atTerms.Any())
+                {
+                    try
+                    {
+                        foreach (var domain in atTerms.Where(a => content.ToLower().Contains(a.ToLower())))
+                        {
+                            content = content.Replace(domain, "@");
+                        }
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+
+                if (pendingEmails.Count > 0)
+                {
+                    try
+                    {
+                        for (var cobj = 0; cobj < pendingEmails.Count; cobj++) content = content.Replace(pendingEmails[cobj], pendingLinks[cobj]);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+
+                if (errorList.Count > 0)
+                {
+                    try
+                    {
+                        content = errorList.Aggregate(content,
+                            (current, replacement) =>
+                                SplittedContent(current, replacement));
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+            }
+
+            // environmentChecked forces phone extraction on and email extraction off, whatever the
+            // options say.
+            if (options.IsProcessPhone || environmentChecked)
+            {
+                ExtractPhoneNumbers(content, emailDomain, pageUrl, false);
+            }
+
+            if (!environmentChecked && options.IsProcessEmail)
+            {
+                ExtractEmailAddresses(content, emailDomain, pageUrl, false);
+            }
+
+            // The labels are refreshed only when called off the UI thread. On the UI thread
+            // nothing is refreshed here.
+            if (rowsLabel.InvokeRequired)
+                rowsLabel.Invoke(new MethodInvoker(delegate { rowsLabel.Refresh(); }));
+            if (keywordLabel.InvokeRequired)
+                keywordLabel.Invoke(new MethodInvoker(delegate { keywordLabel.Refresh(); }));
+        }
+        catch (Exception)
+        {
+        }
+    }
+
+    /// <summary>
+    /// This is the background consumer. It drains the shared backlog and runs each entry through
+    /// ProcessPageContent.
+    /// </summary>
+    private void ProcessQueue2()
+    {
+        var completedSuccessfully = true;
+        try
+        {
+
+            // The non-short-circuit | calls StopActions on every pass, even while items are still
+            // being taken. The loop runs while something was taken last time or StopActions
+            // reports true.
+            while (StopActions(false) | completedSuccessfully)
+            {
+                var link = "";
+                var emailDomain = "";
+                // AddOrTakeFromQueue with inserPage false only dequeues. The first out value
+                // carries page content and the second carries the page address.
+                completedSuccessfully = AddOrTakeFromQueue("", "", ref link, ref emailDomain, false);
+                if (completedSuccessfully && !string.IsNullOrEmpty(link))
+                {
+                    try
+                    {
+                        ProcessPageContent(link, emailDomain);
+                    }
+                    catch
+                    {
+                    }
+                }
+                else
+                {
+                    // This yields briefly when the backlog is empty so the worker does not spin a
+                    // core at full speed.
+                    Thread.Sleep(1);
+                }
+            }
+
+        }
+        catch (Exception)
+        {
+        }
+    }
+
+    /// <summary>
+    /// This public wrapper only enqueues, and it passes rawContentFetch for both out parameters.
+    /// </summary>
+    public void QueueContent(string rawContent, string url, ref string rawContentFetch,
+        ref string urlFetch, bool inserPage = true)
+    {
+        try
+        {
+            AddOrTakeFromQueue(rawContent, url, ref rawContentFetch, ref rawContentFetch, true);
+        }
+        catch
+        {
+        }
+    }
+
+    /// <summary>
+    /// This single entry point is shared by producers (crawl callbacks and search pages) and the
+    /// consumer. inserPage chooses between adding and taking, and the return value is true only
+    /// when an item was taken.
+    /// </summary>
+    private bool AddOrTakeFromQueue(string rawContent, string url, ref string rawContentFetch, ref string urlFetch,
+        bool inserPage = true)
+    {
+        var isFetch = false;
+        try
+        {
+            // One lock guards both lists so they are always added to and removed from together. A
+            // host at a given index belongs with the path at the same index.
+            lock (emailLock)
+            {
+                if (inserPage)
+                {
+                    seenHosts.Add(rawContent);
+                    seenPaths.Add(url);
+                }
+                else
+                {
+                    // Taking from the front makes the backlog first in, first out. When it is
+                    // empty, both out values are set to null and false is returned.
+                    if (seenHosts.Any())
+                    {
+                        rawContentFetch = seenHosts[0];
+                        seenHosts.RemoveAt(0);
+                        urlFetch = seenPaths[0];
+                        seenPaths.RemoveAt(0);
+                        isFetch = true;
+                    }
+                    else
+                    {
+                        rawContentFetch = null;
+                        urlFetch = null;
+                    }
+                }
+
+                // The backlog is capped at 50 entries. Above that the crawler is paused, and below
+                // it the crawler resumes. showWarnings records which state was last applied, so
+                // PauseCrawler is only called on a transition. At exactly 50 neither branch runs
+                // and the current state is kept.
+                if (seenHosts.Count > 50 && showWarnings)
+                {
+                    showWarnings = false;
+                    crawler.PauseCrawler(true);
+                }
+                else if (seenHosts.Count < 50 && !showWarnings)
+                {
+                    showWarnings = true;
+                    crawler.PauseCrawler(false);
+                }
+            }
+
+            // The count is read after the lock is released, so the label can lag the true size by
+            // one concurrent change.
+            Invoke(new MethodInvoker(delegate { pendingLabel.Text = seenHosts.Count.ToString() ?? ""; }));
+        }
+        catch (Exception)
+        {
+        }
+
+        return isFetch;
+    }
+
+    private void IncrementCrawledCount()
+    {
+        try
+        {
+            // The counter is incremented inside Invoke, so it only changes on the UI thread and
+            // needs no lock. Invoke blocks the caller until the UI thread runs it.
+            Invoke(new MethodInvoker(delegate { activeInstances++; countLabel.Text = activeInstances.ToString() ?? ""; }));
+        }
+        catch
+        {
+        }
+    }
+
+
+    /// <summary>
+    /// This is a static crawler callback that works through activeForm. Every early exit increments
+    /// the crawled count so that the progress total stays in step with the pages visited.
+    /// </summary>
+    public static void OnPageCrawlCompleted(object sender, PageCrawlCompletedArgs e)
+    {
+        try
+        {
+            try
+            {
+                try
+                {
+                    // With file filtering on, a page whose domain cannot be reserved is counted
+                    // and then ignored.
+                    if (activeForm.options.FilterFilesToCrawl &&
+                        !string.IsNullOrEmpty(e.CrawledPage.Uri.ToString()))
+                        if (!activeForm.TryReserveDomain(e.CrawledPage.Uri.ToString()))
+                        {
+                            activeForm.IncrementCrawledCount();
+                            return;
+                        }
+
+                }
+                catch
+                {
+                }
+
+                if (e.CrawledPage != null && e.CrawledPage.HttpWebResponse != null &&
+                        e.CrawledPage.HttpWebResponse.StatusCode == HttpStatusCode.OK)
+                {
+                    string fetchcontent = "";
+
+                    // collect marked links
+                    if (activeForm.options.ExtractHiddenUrl && e.CrawledPage.ParsedLinks != null)
+                    {
+                        try
+                        {
+                            var productPagesUrls = "";
+
+                            foreach (var link in e.CrawledPage.ParsedLinks)
+                            {
+                                try
+                                {
+                                    if (link.AbsoluteUri.Contains(UiText.HiddenLinkMarkerA) ||
+                                        link.AbsoluteUri.Contains(UiText.HiddenLinkMarkerB))
+                                        productPagesUrls = productPagesUrls + link.AbsoluteUri + " ";
+                                }
+                                catch
+                                {
+                                }
+                            }
+
+                            // The collected hidden links are sent as one space-separated string to
+                            // the alternate phone extractor.
+                            if (!string.IsNullOrEmpty(productPagesUrls))
+                            {
+                                var emailDomain = new Regex(UiText.ContentDomainPattern, RegexOptions.IgnoreCase)
+                                    .Match(e.CrawledPage.Content.Text).Groups[UiText.ContentDomainGroup].Value;
+                                activeForm.ExtractPhoneNumbersAlt(productPagesUrls, emailDomain,
+                                    e.CrawledPage.Uri.ToString());
+                            }
+                        }
+                        catch
+                        {
+                        }
+                    }
+
+                    // The content type is compared exactly. A type with a charset or other
+                    // parameter falls through to the plain text branch.
+                    if (e.CrawledPage.HttpWebResponse.ContentType == UiText.PdfContentType)
+                    {
+                        var pdflinks = new List<Uri>();
+                        string text = LorbeRen.UtilFunctions.ReadPDF(e.CrawledPage.Content.Bytes, ref pdflinks);
+                        if (string.IsNullOrEmpty(text))
+                        {
+                            activeForm.IncrementCrawledCount();
+                            activeForm.InsertLog(UiText.PdfReadFailed,
+                                e.CrawledPage.Uri.ToString(), MessageKind.ERRORMESSAGE);
+                            return;
+                        }
+
+                        // Links found inside the PDF are fed back to the crawler as new work.
+                        if (pdflinks.Count > 0)
+                        {
+                            activeForm.crawler.AddWebsitesList(pdflinks, e.CrawledPage);
+                        }
+
+                        activeForm.AddOrTakeFromQueue(text, e.CrawledPage.Uri.ToString(), ref fetchcontent, ref fetchcontent, true);
+                    }
+                    else if (activeForm.options.IsProcessWordProcessingContent &&
+                             e.CrawledPage.HttpWebResponse.ContentType == UiText.WordContentType)
+                    {
+                        string text = LorbeRen.UtilFunctions.ReadWordProcessing(e.CrawledPage.Content.Bytes);
+                        if (string.IsNullOrEmpty(text))
+                        {
+                            activeForm.IncrementCrawledCount();
+                            activeForm.InsertLog(UiText.WordReadFailed,
+                                e.CrawledPage.Uri.ToString(), MessageKind.ERRORMESSAGE);
+                            return;
+                        }
+
+                        activeForm.AddOrTakeFromQueue(text, e.CrawledPage.Uri.ToString(), ref fetchcontent, ref fetchcontent, true);
+                    }
+                    else if (activeForm.options.IsProcessWordProcessingContent &&
+                             e.CrawledPage.HttpWebResponse.ContentType == UiText.ExcelContentType)
+                    {
+                        // Spreadsheets of 3 MB (3145728 bytes) or more are skipped without being
+                        // counted or logged. Parsing is serialised under syncLock, so only one
+                        // workbook is read at a time.
+                        if (e.CrawledPage.Content.Bytes != null && e.CrawledPage.Content.Bytes.Length < 3145728)
+                            lock (activeForm.syncLock)
+                            {
+                                string text = LorbeRen.UtilFunctions.ReadExcelFileSAX(e.CrawledPage.Content.Bytes,
+                                    e.CrawledPage.Uri.ToString(), activeForm);
+                                if (string.IsNullOrEmpty(text))
+                                {
+                                    activeForm.IncrementCrawledCount();
+                                    activeForm.InsertLog(UiText.ExcelReadFailed,
+                                        e.CrawledPage.Uri.ToString(), MessageKind.ERRORMESSAGE);
+                                    return;
+                                }
+
+                                activeForm.AddOrTakeFromQueue(text, e.CrawledPage.Uri.ToString(),
+                                    ref fetchcontent, ref fetchcontent, true);
+                            }
+                    }
+
+                    else
+                    {
+                        if (string.IsNullOrEmpty(e.CrawledPage.Content.Text))
+                        {
+                            activeForm.IncrementCrawledCount();
+                            activeForm.InsertLog(UiText.EmptyContent,
+                                e.CrawledPage.Uri.ToString(), MessageKind.ERRORMESSAGE);
+                            return;
+                        }
+
+                        activeForm.AddOrTakeFromQueue(e.CrawledPage.Content.Text, e.CrawledPage.Uri.ToString(),
+                            ref fetchcontent, ref fetchcontent, true);
+                        activeForm.InsertLog(e.CrawledPage.HttpWebResponse.StatusCode.ToString(),
+                            e.CrawledPage.Uri.ToString(), MessageKind.NORMALMESSAGE);
+                    }
+                }
+                else if (e.CrawledPage == null)
+                {
+                    activeForm.IncrementCrawledCount();
+                    activeForm.InsertLog(UiText.NoCrawledPage,
+                        e.CrawledPage.Uri.ToString(), MessageKind.WARNING);
+                }
+                else
+                {
+                    activeForm.IncrementCrawledCount();
+                    activeForm.InsertLog(
+                        e.CrawledPage.HttpWebResponse != null
+                            ? e.CrawledPage.HttpWebResponse.StatusCode.ToString()
+                            : UiText.NoResponse,
+                        e.CrawledPage.Uri.ToString(), MessageKind.ERRORMESSAGE);
+                }
+            }
+            catch
+            {
+                activeForm.IncrementCrawledCount();
+                activeForm.InsertLog(UiText.PageProcessingFailed, e.CrawledPage.Uri.ToString(), MessageKind.WARNING);
+            }
+        }
+        catch
+        {
+        }
+    }
+
+    private static void OnPageLinksCrawlDisallowed(object sender, PageLinksCrawlDisallowedArgs e)
+    {
+    }
+
+    private static void OnSearchEngineLink(object sender, SearchEngineLinkArgs e)
+    {
+        try
+        {
+            // A duplicate absolute URI is ignored. Only the first sighting is recorded with its
+            // row id and counted.
+            if (e != null && !activeForm.sizeCache.TryAdd(
+                e.PageToCrawl.Uri.AbsoluteUri,
+                e.dbRowId)) return;
+            activeForm.IncreaseCrawledLinks(UiText.SearchEngineLinkQueued);
+        }
+        catch (Exception)
+        {
+        }
+    }
+
+    /// <summary>
+    /// This blocks until the async frame call finishes, pumping messages so the UI stays
+    /// responsive. If the frame lookup itself throws, the input is returned instead of page text.
+    /// </summary>
+    private string GetBrowserFrameText(string link)
+    {
+        try
+        {
+            var frame = browser.GetFocusedFrame();
+            var htmlResponse = "";
+            var htmlResponseIsComplete = false;
+            try
+            {
+
+                frame.GetValueById(link).ContinueWith(p =>
+                {
+                    htmlResponse = p?.Result ?? "";
+                    htmlResponseIsComplete = true;
+                });
+
+                // The flag is set from a continuation on another thread, and the wait loop polls
+                // it every 100 ms.
+                WaitUntilSet(ref htmlResponseIsComplete);
+            }
+            catch
+            {
+            }
+
+            return htmlResponse;
+        }
+        catch
+        {
+            return link;
+        }
+    }
+
+    private string GetBrowserFrameSource(string link)
+    {
+        try
+        {
+            var frame = browser.GetFocusedFrame();
+            var htmlResponse = "";
+            var htmlResponseIsComplete = false;
+            try
+            {
+                frame.GetTextByTag(link).ContinueWith(p =>
+                {
+                    htmlResponse = p?.Result ?? "";
+                    htmlResponseIsComplete = true;
+                });
+
+                WaitUntilSet(ref htmlResponseIsComplete);
+            }
+            catch
+            {
+            }
+
+            return htmlResponse;
+        }
+        catch
+        {
+            return link;
+        }
+    }
+
+    /// <summary>
+    /// This must be called on the UI thread because of DoEvents. If the task never completes, the
+    /// loop never exits.
+    /// </summary>
+    private void WaitUntilSet(ref bool done)
+    {
+        try
+        {
+            while (!done)
+            {
+                Thread.Sleep(100);
+                Application.DoEvents();
+            }
+        }
+        catch
+        {
+        }
+    }
+
+    /// <summary>
+    /// Get or set under messageLock. A set always returns false, and so does a failure.
+    /// </summary>
+    private bool CrawlAllowedFlag(bool set = false, bool value = false)
+    {
+        try
+        {
+            lock (messageLock)
+            {
+                if (set)
+                    stopOnError = value;
+                else
+                    return stopOnError;
+            }
+        }
+        catch
+        {
+        }
+
+        return false;
+    }
+
+    /// <summary>
+    /// This handles a search engine result page. Blocked pages halt crawling through
+    /// CrawlAllowedFlag, and other pages go to the crawler and onto the processing backlog.
+    /// </summary>
+    private void HandleSearchEnginePage(string page, string keyword)
+    {
+        try
+        {
+            if (page == "") return;
+            // A matching blocked term shows the page in both panels and sets the stop flag. The
+            // flag is cleared again by the next page that is not blocked.
+            if (blockedPageTerms != null && blockedPageTerms.Count > 0 &&
+                blockedPageTerms.Any(a => page.Contains(a)))
+            {
+                leftPanel.Invoke(new MethodInvoker(delegate { leftPanel.Text = page; }));
+                rightPanel.Invoke(new MethodInvoker(delegate { rightPanel.Text = page; }));
+                CrawlAllowedFlag(true, true);
+                activeForm.InsertLog(UiText.BlockedSearchPage,
+                    keyword, MessageKind.ERRORMESSAGE);
+                return;
+            }
+
+            CrawlAllowedFlag(true, false);
+            // lastId must be a valid row id (zero or more) before the results are handed on.
+            if (crawler != null && lastId > -1)
+            {
+                var fetched = "";
+                var getCon = GetBrowserFrameSource(UiText.SearchResultsTag);
+                // For these keywords the two result blocks are preferred. The tagged source, or
+                // the raw page, is used only if either block is empty.
+                if (keyword.StartsWith(UiText.SearchKeywordPrefix))
+                {
+                    string bh = GetBrowserFrameText(UiText.ResultBlockA);
+                    string bh2 = GetBrowserFrameText(UiText.ResultBlockB);
+                    if (bh != "" && bh2 != "")
+                    {
+                        crawler.PassSearchEnginePage(bh + bh2, keyword, lastId);
+                    }
+                    else
+                    {
+                        crawler.PassSearchEnginePage((getCon != "" ? getCon : page), keyword, lastId);
+                    }
+                }
+                else
+                {
+                    crawler.PassSearchEnginePage((getCon != "" ? getCon : page), keyword, lastId);
+                }
+
+                activeForm.AddOrTakeFromQueue((getCon != "" ? getCon : page), keyword, ref fetched, ref fetched, true);
+                activeForm.InsertLog((getCon != "" ? UiText.SourceCaptured : UiText.SourceMissing),
+                    keyword, MessageKind.NORMALMESSAGE);
+            }
+        }
+        catch
+        {
+        }
+    }
+
+    /// <summary>
+    /// This waits for the navigation time in 10 ms steps while pumping messages. The wait ends
+    /// early once isLicensed is true.
+    /// </summary>
+    private void WaitForDelay()
+    {
+        try
+        {
+            var iterations = WaitForNavigationTime();
+            var counts = 0;
+            while (counts < iterations && !isLicensed)
+            {
+                Thread.Sleep(10);
+                counts = counts + 10;
+                Application.DoEvents();
+            }
+        }
+        catch (Exception)
+        {
+        }
+    }
+
+    #endregion
+}

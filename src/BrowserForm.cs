@@ -1,0 +1,732 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Management;
+using System.Security.Principal;
+using System.Threading;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+using System.Data.SQLite;
+
+using System.Web;
+using CefSharp;
+using CefSharp.WinForms;
+using Abot.Crawler;
+using DocumentFormat.OpenXml.Packaging;
+
+using HtmlAgilityPack;
+using LinkProcessorLeadLib;
+using NetFwTypeLib;
+
+public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestHandler
+{
+	private const string CefSharpVersion = "3.1.70";
+	private int retryCount;
+	private const string ChromiumVersion = "3.1.70";
+	private ChromiumWebBrowser browser;
+	private bool browserReady = false;
+	private static BrowserForm activeForm;
+	private IWebCrawler crawler;
+	private static int activeInstances = default;
+	private Thread crawlThread = default;
+	private Thread workerThread;
+	private readonly object lockObject = new object();
+	private string allDoneMessage = "";
+	private string errorMessage = "";
+	private int linkCount = default;
+	private int parentWindowHandle;
+	private object syncLock = new object();
+	private System.Collections.Concurrent.ConcurrentDictionary<string, object> cache = new System.Collections.Concurrent.ConcurrentDictionary<string, object>();
+	private System.Collections.Concurrent.ConcurrentDictionary<string, System.Tuple<int, int>> domainHits = new System.Collections.Concurrent.ConcurrentDictionary<string, System.Tuple<int, int>>();
+	private System.Collections.Concurrent.ConcurrentQueue<CrawlTask> deferredEmails = new System.Collections.Concurrent.ConcurrentQueue<CrawlTask>();
+	private System.Collections.Concurrent.ConcurrentDictionary<string, long> sizeCache = new System.Collections.Concurrent.ConcurrentDictionary<string, long>();
+	private object bufferLock = new object();
+	private int digitSlack = 8;
+	private List<string> excludedTerms;
+	private List<string> blockedWords;
+	private Stopwatch crawlTimer;
+
+	private int batchSize = 12;
+	private List<string> queuedUrls = new List<string>();
+	private List<string> queuedEmails = new List<string>();
+	private readonly List<string> seenHosts = new List<string>();
+	private readonly List<string> seenPaths = new List<string>();
+	private bool crawling = false;
+	private bool isPaused = false;
+	private bool isStopping = false;
+	private int pageCount = 0;
+	private int linkCount2 = 0;
+	private List<string> pendingEmails = new List<string>();
+	private List<string> pendingLinks = new List<string>();
+	private LinkProcessorLeadLib.Crawler crawler2;
+	private ExportDialog exportDialog;
+	private long lastCount = 0;
+	private object emailLock = new object();
+	private object linkLock = new object();
+	private bool digitFilterOff;
+	private bool digitFilterLocked = default;
+	private int exportCount = 0;
+	private bool isFiltering;
+	private string lastUrl;
+	private List<string> emailList;
+	private List<string> domainList;
+	private List<string> allowedWords;
+	private List<string> keywordList;
+	private string outputPath;
+	private readonly SolidBrush highlightBrush;
+	private StreamWriter logWriter;
+	private StreamWriter appendWriter;
+	private object logLock = new object();
+	private List<string> warningList = new List<string>();
+	private List<string> errorList = new List<string>();
+	private List<string> nameTokens = new List<string>();
+	private List<string> excludeTerms = new List<string>();
+	private int exportFilterIndex = 1;
+	private int selectedIndex = -1;
+	private object gridLock = new object();
+	private object writeLock = new object();
+	private List<string> contextKeywords = new List<string>();
+	private bool showWarnings = true;
+	private int gridPropertyIndex;
+	private string[] importInfo = new string[3];
+	private bool importEnabled = true;
+	private bool flushing = false;
+	private int flushedRowCount = 0;
+	private int delayMs;
+	private int minDepth = 1;
+	private int maxDepth = 2;
+	private int connectionId = 0;
+	private int connectionCount = default;
+	private int port = default;
+	private List<string> dotTerms;
+	private List<string> atTerms;
+	private bool useProxy;
+	private bool useCookies;
+	private bool followRedirects;
+	private long maxBytes;
+	private bool stopOnError = false;
+	private string lastPasteText = Environment.NewLine + Environment.NewLine + UiText.ᝨᙘ;
+	private string selectedCategory = "";
+	private object statusLock = new object();
+	private string lastMessage = "";
+	private object messageLock = new object();
+	private long lastId = -1L;
+	private readonly object pageLock = new object();
+	private bool registrationEnhanced;
+	private int pageSize = 1;
+	private int depthLimit;
+	private bool exportRunning;
+	private List<string> extraDomains;
+	private short threadPriority;
+	private short firstPriority = 1;
+	private short secondPriority = 2;
+	private int startLevel = 1;
+	private int workerCount = 8;
+	private int startIndex = -1;
+	private int endIndex = -1;
+	private int exportRowNumber = 0;
+	private string[] defaultDomains = new string[]{UiText.ᝪᙘ};
+	private int defaultRow = -1;
+	private System.Collections.Concurrent.ConcurrentDictionary<string, bool> knownDomains = new System.Collections.Concurrent.ConcurrentDictionary<string, bool>();
+	private System.Collections.Concurrent.ConcurrentDictionary<string, bool> blockedDomains = new System.Collections.Concurrent.ConcurrentDictionary<string, bool>();
+	private string defaultSearch = UiText.ᝬᙘ;
+	private string defaultFilter = UiText.ᝮᙘ;
+	private string defaultOutput = UiText.ᝰᙘ;
+	private int maxQueueLength = 500;
+	private bool autoScroll;
+	private int registrationLevel;
+	private bool showLog;
+	private bool sortResults = false;
+	private bool exportOnFinish = false;
+	private static bool isLicensed = default;
+	private IContainer components;
+	private DataGridView resultGrid;
+	private int rowCount;
+	private Panel mainPanel;
+	private PictureBox logoBox;
+	private Label statusLabel;
+	private Button startButton;
+	private Button stopButton;
+	private Panel sidePanel;
+	private Label titleLabel;
+	private Label domainLabel;
+	private Label countLabel;
+	private Label rowsLabel;
+	private TextBox urlTextBox;
+	private Label hintLabel2;
+	private int activeSessionId;
+	private Label emailLabel;
+	private Label keywordLabel;
+	private const string EmailPattern = @"([a-zA-Z0-9_\-\.]{1,50})@([a-zA-Z0-9_\-\.]{1,100})\.([a-zA-Z]{2,5})";
+	private MenuStrip menuStrip;
+	private ToolStripMenuItem fileMenu;
+	private ToolStripMenuItem editMenu;
+	private ToolStripMenuItem viewMenu;
+	private ToolStripMenuItem toolsMenu;
+	private ToolStripMenuItem helpMenu;
+	private ToolStripMenuItem exportMenu;
+	private ToolStripMenuItem importMenu;
+	private ToolStripMenuItem startMenuItem;
+	private ToolStripMenuItem stopMenuItem;
+	private ToolStripSeparator separatorOne;
+	private ToolStripSeparator separatorTwo;
+	private ToolStripSeparator separatorThree;
+	private System.ComponentModel.BackgroundWorker crawlWorker;
+	private ImageList iconList;
+	private Label pendingLabel;
+	private Panel headerPanel;
+	private Label headerLabel;
+	private Label footerLabel;
+	private Label progressLabel;
+	private Label errorLabel;
+	private Label infoLabel;
+	private Panel toolbarPanel;
+	private Label toolbarLabel;
+	private Panel statusPanel;
+	private Label statusTextLabel;
+	private TabPage crawlTab;
+	private TextBox addTextBox;
+	private Label searchLabel;
+	private RadioButton radioAll;
+	private RadioButton radioEmails;
+	private RadioButton radioLinks;
+	private ListView excludedListView;
+	private Button browseButton;
+	private Button clearButton;
+	private Button saveButton;
+	private Button loadButton;
+	private Button closeButton;
+	private TabControl mainTabs;
+	private TabPage exportTab;
+	private Button addButton;
+	private ComboBox sourceComboBox;
+	private Label hintLabel;
+	private ComboBox delayCombo;
+	private Button resetButton;
+	private ListView configListView;
+	private Button removeButton;
+	private RichTextBox pasteBox;
+	private Label proxyLabel;
+	private Label cookieLabel;
+	private Label timeoutLabel;
+	private Label depthLabel;
+	private Label modeLabel;
+	private Label limitLabel;
+	private ToolStrip mainToolStrip;
+	private ToolStripButton openButton;
+	private ToolStripSeparator toolSeparatorOne;
+	private ToolStripButton saveToolButton;
+	private ToolStripSeparator toolSeparatorTwo;
+	private ToolStripButton pauseButton;
+	private ToolStripButton resumeButton;
+	private ToolStripSeparator toolSeparatorThree;
+	private ToolStripButton exportToolButton;
+	private ToolStripSeparator toolSeparatorFour;
+	private ToolStripButton refreshButton;
+	private ToolStripButton copyButton;
+	private ToolStripSeparator toolSeparatorFive;
+	private ToolStripButton pasteButton;
+	private ToolStripButton cutButton;
+	private ToolStripSeparator toolSeparatorSix;
+	private ToolStripSeparator toolSeparator;
+	private Panel toolPanel;
+	private ToolStripSeparator toolSeparatorEight;
+	private ToolStripButton helpButton;
+	private ToolStripSeparator toolSeparatorNine;
+	private Label captionOne;
+	private Label captionTwo;
+	private ImageList toolIcons;
+	private ToolStripMenuItem optionsMenu;
+	private ToolStripSeparator optionsSeparator;
+	private ToolStripMenuItem aboutMenu;
+	private ToolStripSeparator menuSeparatorOne;
+	private ToolStripSeparator menuSeparatorTwo;
+	private Panel bottomPanel;
+	private Label busyLabel;
+	private Button cancelButton;
+	private ToolStripMenuItem reportMenu;
+	private ToolStripSeparator reportSeparatorOne;
+	private ToolStripSeparator reportSeparatorTwo;
+	private ToolStripMenuItem saveMenuItem;
+	private ToolStripButton hideButton;
+	private ToolStripSeparator hideSeparator;
+	private BackgroundWorker exportWorker;
+	private ToolStripMenuItem languageMenu;
+	private CheckBox checkBoxOne;
+	private readonly MainForm options;
+	private CheckBox checkBoxTwo;
+	private ListView logList;
+	private Button addButton2;
+	private CheckBox checkBoxThree;
+	private Button refreshAllButton;
+	private ToolStripContainer toolContainer;
+	private Label speedLabel;
+	private Label percentLabel;
+	private ToolStrip secondToolStrip;
+	private ToolStripButton addToolButton;
+	private ToolStripButton removeToolButton;
+	private ToolStripTextBox filterToolBox;
+	private ToolStripButton searchToolButton;
+	private Panel leftPanel;
+	private Panel rightPanel;
+	private TextBox categoryTextBox;
+	private Label filterLabel;
+	private ComboBox categoryComboBox;
+	private CheckBox includeCheck;
+	private Button applyButton;
+	private Button undoButton;
+	private Button redoButton;
+	private Label dateLabel;
+	private Label sizeLabel;
+	private ImageList thumbIcons;
+	private ToolStripMenuItem contextMenu;
+	private TableLayoutPanel layoutLeft;
+	private TableLayoutPanel layoutRight;
+	private Panel footerPanel;
+	private ToolStripSeparator footerSeparator;
+	private ToolStripMenuItem printMenu;
+	private ToolStripMenuItem previewMenu;
+	private ToolStripSeparator previewSeparator;
+	private TableLayoutPanel layoutFooter;
+	private ListView outputListView;
+	private ComboBox columnCombo;
+	private Label summaryLabel;
+	private Label averageLabel;
+	private Label totalLabel;
+	private ToolStripSeparator summarySeparatorOne;
+	private ToolStripSeparator summarySeparatorTwo;
+	private ToolStripMenuItem aboutMenuItem;
+	private Button browseButton2;
+	private CheckBox checkBoxFour;
+	private ToolStripMenuItem exitMenuItem;
+	private Panel contentPanel;
+	private Panel scrollPanel;
+	private Panel splitPanel;
+	private Panel buttonPanel;
+	private TabPage settingsTab;
+	private TableLayoutPanel settingsLayout;
+	private ListView headerList;
+	private Panel radioPanel;
+	private RadioButton radioFirst;
+	private RadioButton radioSecond;
+	private Button okButton;
+	private Button applyAllButton;
+	private Button resetAllButton;
+	private Button closeAllButton;
+
+	public BrowserForm()
+	{
+		// Each setup step has its own try block, so a failing step shows a message box and the
+		// rest of the constructor still runs. This outer catch only sees exceptions thrown by
+		// those handlers themselves.
+		try
+		{
+			try
+			{
+				this.InitializeComponent();
+			}
+			catch (Exception th)
+			{
+				MessageBox.Show(UiText.bnh + th.StackTrace + UiText.គᙘ + th.Source);
+			}
+
+			try
+			{
+				activeForm = this;
+				this.ᢥᙒ(UiText.ងᙘ);
+				// When this flag is set, captions, toolbar and status backgrounds and colours are
+				// switched to an alternate look before the rest of the setup runs.
+				if (environmentChecked)
+				{
+					this.Text = UiText.ឆᙘ;
+					depthLabel.Text = UiText.ឈᙘ;
+					radioFirst.Text = UiText.ដᙘ;
+					// gridPropertyIndex is taken from crawler2 here and handed back to
+					// crawler2.GridProptery at line 496. If this branch is skipped, it keeps its
+					// default of 0.
+					gridPropertyIndex = crawler2.GridPropertyB;
+					hideButton.Visible = false;
+					toolSeparatorTwo.Visible = false;
+					toolbarPanel.BackgroundImage = LorbeRen.Properties.Resources.Toolbar;
+					toolbarPanel.BackColor = Color.Transparent;
+					addButton2.BackColor = Color.Transparent;
+					statusPanel.BackgroundImage = LorbeRen.Properties.Resources.Toolbar;
+					statusPanel.BackColor = Color.Transparent;
+					contentPanel.BackColor = Color.MintCream;
+				}
+
+				options = new MainForm(this);
+				exportDialog = new ExportDialog();
+				// Counts every running process with this executable's name, including this one.
+				// Above 50 the user is told and this instance kills itself before the form is
+				// shown.
+				runningProcessCount = Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length;
+				if (runningProcessCount > 50)
+				{
+					MessageBox.Show(UiText.មᙘ);
+					Process.GetCurrentProcess().Kill();
+				}
+
+				pasteBox.GotFocus += new EventHandler(this.OnPlaceholderGotFocus);
+				pasteBox.LostFocus += new EventHandler(this.OnPlaceholderLostFocus);
+				// The two leading line breaks in lastPasteText put the hint text below two empty
+				// lines. The gray 13pt italic style marks it as a placeholder, not user input.
+				pasteBox.Text = lastPasteText;
+				pasteBox.SelectAll();
+				pasteBox.SelectionAlignment = HorizontalAlignment.Center;
+				pasteBox.ForeColor = Color.Gray;
+				pasteBox.Font = new Font(pasteBox.Font.Name, 13, FontStyle.Italic);
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(UiText.ណᙘ + ex.StackTrace + UiText.bni + ex.Source);
+			}
+
+			try
+			{
+				// GetSharedFilePath is called with an empty name, giving crawler2 the shared
+				// folder path itself rather than a file inside it.
+				crawler2.verdpth = GetSharedFilePath("");
+				AppInfo.ᙨ();
+			}
+			catch (Exception ex2)
+			{
+				MessageBox.Show(UiText.ធᙘ + ex2.StackTrace + UiText.បᙘ + ex2.Source);
+			}
+
+			try
+			{
+				// The rule is written only while the stored value contains the marker. Line 403
+				// then overwrites that value, so the firewall setup normally runs once per config
+				// file rather than on every start.
+				string value = crawler2.ReadConfig(UiText.ពᙘ, UiText.កᙘ, UiText.រᙘ, 1000, GetSharedFilePath(UiText.យᙘ));
+				string rule = Process.GetCurrentProcess().ProcessName + UiText.ឞᙘ;
+				if (value.Contains(UiText.ហᙘ))
+				{
+					// Removes the rule suffix from the executable path, and line 398 appends it
+					// again. The rule name therefore always ends with that suffix, whether or not
+					// the path already contained it.
+					string appname = Process.GetCurrentProcess().MainModule.FileName.Replace(rule, "");
+					// The outbound rule is added only when adding the inbound rule returns false.
+					// If the inbound rule succeeds, no outbound rule is created.
+					if (File.Exists(Process.GetCurrentProcess().MainModule.FileName) && !this.ᢠᙒ(appname + rule, NET_FW_RULE_DIRECTION_.NET_FW_RULE_DIR_IN, NET_FW_ACTION_.NET_FW_ACTION_ALLOW, "1", true))
+					{
+						this.ᢠᙒ(appname + rule, NET_FW_RULE_DIRECTION_.NET_FW_RULE_DIR_OUT, NET_FW_ACTION_.NET_FW_ACTION_ALLOW, "1", false);
+					}
+
+					crawler2.WriteConfig(UiText.អᙘ, UiText.ឤᙘ, UiText.ឦᙘ, GetSharedFilePath(UiText.ឨᙘ));
+				}
+			}
+			catch (Exception ex3)
+			{
+				MessageBox.Show(UiText.ឪᙘ + ex3.StackTrace + UiText.ឬᙘ + ex3.Source);
+			}
+
+			try
+			{
+				ᢝᙒ();
+				categoryComboBox.SelectedIndex = 0;
+				pasteBox.Focus();
+			}
+			catch (Exception ex4)
+			{
+				MessageBox.Show(UiText.ឮᙘ + ex4.StackTrace + UiText.ឰᙘ + ex4.Source);
+			}
+
+			try
+			{
+				// Each label keeps the text set in the designer, with a prefix from UiText placed
+				// in front of it.
+				modeLabel.Text = UiText.ឲᙘ + modeLabel.Text;
+				dateLabel.Text = UiText.bnl + dateLabel.Text;
+				limitLabel.Text = UiText.bnn + limitLabel.Text;
+				depthLabel.Text = UiText.bnp + depthLabel.Text;
+				timeoutLabel.Text = UiText.bnr + timeoutLabel.Text;
+				cookieLabel.Text = UiText.bnt + cookieLabel.Text;
+				proxyLabel.Text = UiText.bnv + proxyLabel.Text;
+				totalLabel.Text = UiText.bnx + totalLabel.Text;
+				sizeLabel.Text = UiText.bnz + sizeLabel.Text;
+			}
+			catch (Exception ex5)
+			{
+				MessageBox.Show(UiText.bob + ex5.StackTrace + UiText.bod + ex5.Source);
+			}
+
+			try
+			{
+				ᙀᙓ();
+			}
+			catch (Exception ex6)
+			{
+				MessageBox.Show(UiText.boe + ex6.StackTrace + UiText.bog + ex6.Source);
+			}
+
+			try
+			{
+				rightPanel.Dock = DockStyle.Fill;
+				resultGrid.Dock = DockStyle.Fill;
+				leftPanel.Dock = DockStyle.Fill;
+				toolContainer.Dock = DockStyle.Fill;
+			}
+			catch (Exception ex7)
+			{
+				MessageBox.Show(UiText.boi + ex7.StackTrace + UiText.bok + ex7.Source);
+			}
+
+			try
+			{
+				this.ᤑᙒ();
+				logList.Visible = false;
+				ResizeRedraw = true;
+			}
+			catch (Exception ex8)
+			{
+				MessageBox.Show(UiText.bom + ex8.StackTrace + UiText.boo + ex8.Source);
+			}
+
+			try
+			{
+				// Reading Handle forces the window handle to be created during construction. Its
+				// value is stored as an int.
+				parentWindowHandle = (int)Handle;
+				// The loop runs for 0 to 100. delayCombo skips 0 and holds 1 to 100, while
+				// sourceComboBox and columnCombo hold 0 to 100. For those two lists the item index
+				// equals the number: "3" sits at index 3.
+				for (int i = 0; i < 101; i++)
+				{
+					if (i > 0)
+					{
+						delayCombo.Items.Add(i.ToString());
+					}
+
+					sourceComboBox.Items.Add(i.ToString());
+					columnCombo.Items.Add(i.ToString());
+				}
+
+				// If the text is not in the list, IndexOf returns -1. Setting SelectedIndex to -1
+				// leaves the combo with no selection rather than throwing.
+				delayCombo.SelectedIndex = delayCombo.Items.IndexOf(UiText.boq);
+				sourceComboBox.SelectedIndex = sourceComboBox.Items.IndexOf("3");
+				columnCombo.SelectedIndex = columnCombo.Items.IndexOf("2");
+			}
+			catch (Exception ex9)
+			{
+				MessageBox.Show(UiText.bos + ex9.StackTrace + UiText.bou + ex9.Source);
+			}
+
+			try
+			{
+				crawler2.GridProptery = gridPropertyIndex;
+				importInfo = crawler2.GetImportInfo.Split('|');
+				// When importEnabled is false, the import info is split again after one substring
+				// replacement. Code that indexes importInfo still receives '|'-separated parts
+				// either way.
+				importEnabled = ᢞᙒ();
+				if (!importEnabled)
+				{
+					importInfo = crawler2.GetImportInfo.Replace(UiText.bow, UiText.boy).Split('|');
+				}
+
+				port = crawler2.nxyz232;
+				connectionId = crawler2.GetConnVal;
+				connectionCount = crawler2.GetnConnVal;
+				activeSessionId = crawler2.GridPrinting;
+				// Each ColumnHeader is created separately so its caption and width can be set
+				// before it is added.
+				ColumnHeader columnHeader = new ColumnHeader
+				{
+					Text = UiText.bpa,
+					Width = 50
+				};
+				ColumnHeader columnHeader2 = new ColumnHeader
+				{
+					Text = UiText.bpc,
+					Width = 50
+				};
+				ColumnHeader columnHeader3 = new ColumnHeader
+				{
+					Text = UiText.bpe,
+					Width = 50
+				};
+				ColumnHeader columnHeader4 = new ColumnHeader
+				{
+					Text = UiText.bpf,
+					Width = 50
+				};
+				// The array order, not the creation order, sets the display order: the second
+				// header becomes the first column.
+				outputListView.Columns.AddRange(new ColumnHeader[4] { columnHeader2, columnHeader, columnHeader3, columnHeader4 });
+				outputListView.View = View.Details;
+				outputListView.GridLines = true;
+				outputListView.FullRowSelect = true;
+				saveMenuItem.Enabled = false;
+				columnHeader = new ColumnHeader
+				{
+					Text = UiText.bph,
+					Width = configListView.Width / 2 - 20
+				};
+				configListView.Columns.AddRange(new ColumnHeader[1] { columnHeader });
+				columnHeader = new ColumnHeader
+				{
+					Text = UiText.bpj,
+					Width = configListView.Width / 2 - 10
+				};
+				configListView.Columns.AddRange(new ColumnHeader[1] { columnHeader });
+				columnHeader = new ColumnHeader
+				{
+					Text = UiText.bpl,
+					Width = 0
+				};
+				configListView.Columns.AddRange(new ColumnHeader[1] { columnHeader });
+				configListView.View = View.Details;
+				configListView.CheckBoxes = true;
+				configListView.FullRowSelect = true;
+				configListView.GridLines = true;
+				configListView.SmallImageList = toolIcons;
+			}
+			catch (Exception ex10)
+			{
+				MessageBox.Show(UiText.bpn + ex10.StackTrace + UiText.bpp + ex10.Source);
+			}
+
+			try
+			{
+				ᢢᙒ();
+				// The stored export filter falls back to 1 when the value is missing or not
+				// numeric, matching the field's initial value.
+				string text = crawler2.ReadConfig(UiText.bpr, UiText.bpt, "1", 1000, GetSharedFilePath(UiText.ᠾᙘ));
+				exportFilterIndex = (IsNumeric(text) ? Convert.ToInt32(text) : 1);
+				excludedListView.Columns.AddRange(new ColumnHeader[1]
+				{
+					new ColumnHeader
+					{
+						Text = UiText.bpw,
+						Width = excludedListView.Width - 30
+					}
+				});
+				excludedListView.View = View.Details;
+				excludedListView.GridLines = true;
+				excludedListView.FullRowSelect = true;
+				// The image column is added first, so it has index 0. The four text columns that
+				// follow take indexes 1 to 4.
+				DataGridViewImageColumn dataGridViewImageColumn = new DataGridViewImageColumn();
+				resultGrid.Columns.Add(dataGridViewImageColumn);
+				dataGridViewImageColumn.HeaderText = "";
+				dataGridViewImageColumn.Name = UiText.bpy;
+				resultGrid.Columns[0].Width = 20;
+				DataGridViewTextBoxColumn dataGridViewTextBoxColumn = new DataGridViewTextBoxColumn
+				{
+					HeaderText = UiText.bqa
+				};
+				resultGrid.Columns.Add(dataGridViewTextBoxColumn);
+				DataGridViewTextBoxColumn dataGridViewTextBoxColumn2 = new DataGridViewTextBoxColumn
+				{
+					HeaderText = UiText.bqb
+				};
+				resultGrid.Columns.Add(dataGridViewTextBoxColumn2);
+				DataGridViewTextBoxColumn dataGridViewTextBoxColumn3 = new DataGridViewTextBoxColumn
+				{
+					HeaderText = UiText.bqd
+				};
+				resultGrid.Columns.Add(dataGridViewTextBoxColumn3);
+				resultGrid.Columns[0].Width = 100;
+				DataGridViewTextBoxColumn dataGridViewTextBoxColumn4 = new DataGridViewTextBoxColumn
+				{
+					HeaderText = UiText.bqf
+				};
+				resultGrid.Columns.Add(dataGridViewTextBoxColumn4);
+				resultGrid.RowHeadersWidth = 70;
+				crawler2.SDYVer = GetDefaultName();
+				// Index 4 is the last text column added, the one captioned UiText.bqf. It is
+				// hidden from view but still holds its values.
+				resultGrid.Columns[4].Visible = false;
+				// The whole grid is read-only, so results can be selected and copied but not
+				// edited in place.
+				resultGrid.ReadOnly = true;
+			}
+			catch (Exception ex11)
+			{
+				MessageBox.Show(UiText.bqh + ex11.StackTrace + UiText.ᠠᙘ + ex11.Source);
+			}
+
+			try
+			{
+				// mainPanel is hidden while the options and help handler are set up, then shown
+				// and brought to the front at lines 626 and 627 once that work is done.
+				mainPanel.Hide();
+				options.ឦᙂ();
+				options.អᙂ();
+				ᝄᙄ(true);
+				HelpRequested += new HelpEventHandler(this.ᢡᙒ);
+				// The brush starts from the row header fore colour, but the initializer overwrites
+				// it with SteelBlue right away. SteelBlue is the colour actually used.
+				highlightBrush = new SolidBrush(resultGrid.RowHeadersDefaultCellStyle.ForeColor)
+				{
+					Color = Color.SteelBlue
+				};
+				busyLabel.Visible = false;
+				mainPanel.Visible = true;
+				mainPanel.BringToFront();
+				this.ᢟᙒ();
+			}
+			catch (Exception ex12)
+			{
+				MessageBox.Show(UiText.ᠢᙘ + ex12.StackTrace + UiText.ᠤᙘ + ex12.Source);
+			}
+
+			// Sizing this column 25 pixels narrower than the list leaves room for a vertical
+			// scroll bar, so no horizontal one appears.
+			try
+			{
+				ColumnHeader column = new ColumnHeader
+				{
+					Text = UiText.ᠦᙘ,
+					Width = headerList.Width - 25
+				};
+				headerList.Columns.AddRange(new ColumnHeader[1] { column });
+				headerList.View = View.Details;
+				headerList.GridLines = true;
+				headerList.FullRowSelect = true;
+			}
+			catch (Exception ex13)
+			{
+				MessageBox.Show(UiText.ᠨᙘ + ex13.StackTrace + UiText.ᠪᙘ + ex13.Source);
+			}
+		}
+		catch (Exception ex14)
+		{
+			MessageBox.Show(UiText.ᠬᙘ + ex14.StackTrace);
+		}
+	}
+
+	public void OnPlaceholderGotFocus(object sender, EventArgs e)
+	{
+		// Clears the box only while it still holds the placeholder. Text the user typed is kept on
+		// focus. Font size 10 regular is the style used for real input.
+		if (sender.Equals(pasteBox) && pasteBox.Text.Contains(UiText.ᝦᙘ))
+		{
+			pasteBox.Text = "";
+			pasteBox.ForeColor = SystemColors.WindowText;
+			pasteBox.Font = new Font(pasteBox.Font.Name, 10, FontStyle.Regular);
+		}
+	}
+
+	public void OnPlaceholderLostFocus(object sender, EventArgs e)
+	{
+		if (sender.Equals(pasteBox) && pasteBox.Text == "")
+		{
+			// Restores the placeholder only when the box is exactly empty. Whitespace the user
+			// leaves behind is not treated as empty.
+			pasteBox.Text = lastPasteText;
+			pasteBox.SelectAll();
+			pasteBox.SelectionAlignment = HorizontalAlignment.Center;
+			pasteBox.ForeColor = Color.Gray;
+			pasteBox.Font = new Font(pasteBox.Font.Name, 13, FontStyle.Italic);
+		}
+	}
+}

@@ -1,0 +1,585 @@
+/*
+ * Holds the part of the crawler form that picks and saves fonts, keeps the list of folders and
+ * files to scan, and pulls links and phone numbers out of their text. Font settings are read and
+ * written through crawler2's ReadConfig and WriteConfig, then pushed onto every nested control and
+ * onto each menu entry. ProcessAllFiles walks the file list from the last row up, expands folders
+ * recursively and passes each file to ProcessFile. ProcessFile picks a reader by extension and
+ * sends the text to ProcessText or ProcessTextMatches. Control access from the work loop is
+ * marshalled with Invoke through small state objects, and CheckButtonActions must pass before a
+ * run starts.
+ */
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using CefSharp;
+using LorbeRen;
+
+public partial class CrawlerForm : Form
+{
+    /// <summary>
+    /// Walks the control tree depth first, so a button inside a panel gets the new font before the
+    /// panel does. Only the family and size change; each control keeps its own FontStyle.
+    /// </summary>
+    public static void ApplyFontToControls(Control.ControlCollection ctrls, string fontName, float fontSize)
+    {
+        // The try wraps the whole loop, so one failing control stops the walk and leaves later
+        // controls on the old font.
+        try
+        {
+            foreach (Control ctrl in ctrls)
+            {
+                if (ctrl.Controls != null) { ApplyFontToControls(ctrl.Controls, fontName, fontSize); }
+
+                if (ctrl != null) { ctrl.Font = new Font(fontName, fontSize, ctrl.Font.Style); }
+            }
+
+        }
+        catch (Exception ex) {
+            MessageBox.Show("Have issues: " + ex.StackTrace + "\n" + ex.Source);
+        }
+    }
+
+    /// <summary>
+    /// Menu entries are set one by one by name, each keeping its current style. An exception on any
+    /// entry skips every entry after it.
+    /// </summary>
+    private void ApplyFontToMenus(string fontName, float fontSize)
+    {
+        try
+        {
+            fileMenuItem.Font = new Font(fontName, fontSize, fileMenuItem.Font.Style);
+            helpMenuItem.Font = new Font(fontName, fontSize, helpMenuItem.Font.Style);
+            exportMenuItem.Font = new Font(fontName, fontSize, exportMenuItem.Font.Style);
+            helpMenuEntry.Font = new Font(fontName, fontSize, helpMenuEntry.Font.Style);
+            editMenuItem.Font = new Font(fontName, fontSize, editMenuItem.Font.Style);
+            redoButton.Font = new Font(fontName, fontSize, redoButton.Font.Style);
+            copyMenuItem.Font = new Font(fontName, fontSize, copyMenuItem.Font.Style);
+            exitMenuItem2.Font = new Font(fontName, fontSize, exitMenuItem2.Font.Style);
+            toolsMenuItem.Font = new Font(fontName, fontSize, toolsMenuItem.Font.Style);
+            helpMenuItem2.Font = new Font(fontName, fontSize, helpMenuItem2.Font.Style);
+            openMenuItem.Font = new Font(fontName, fontSize, openMenuItem.Font.Style);
+            fitMenuItem.Font = new Font(fontName, fontSize, fitMenuItem.Font.Style);
+            closeMenuItem.Font = new Font(fontName, fontSize, closeMenuItem.Font.Style);
+            copyMenuItem.Font = new Font(fontName, fontSize, copyMenuItem.Font.Style);
+            aboutMenuItem3.Font = new Font(fontName, fontSize, aboutMenuItem3.Font.Style);
+            closeMenuItem.Font = new Font(fontName, fontSize, closeMenuItem.Font.Style);
+            clearMenuItem.Font = new Font(fontName, fontSize, clearMenuItem.Font.Style);
+            saveMenuItem.Font = new Font(fontName, fontSize, saveMenuItem.Font.Style);
+            exitMenuItem.Font = new Font(fontName, fontSize, exitMenuItem.Font.Style);
+            aboutMenuItem.Font = new Font(fontName, fontSize, aboutMenuItem.Font.Style);
+            countryMenuItem.Font = new Font(fontName, fontSize, countryMenuItem.Font.Style);
+            aboutMenuItem2.Font = new Font(fontName, fontSize, aboutMenuItem2.Font.Style);
+        }
+        catch (Exception ex) {
+            MessageBox.Show("Have issue: " + ex.StackTrace + "\n" + ex.Source);
+        }
+    }
+
+    private void OnFontSettingsClick(object sender, EventArgs e)
+    {
+        try
+        {
+            // If no font name was saved, the dialog opens with its default font; otherwise it is
+            // pre-filled with the saved name, size and style.
+            FontDialog f = new FontDialog();
+            string fontName = crawler2.ReadConfig(UiStrings.FontNameSection, UiStrings.FontNameKey, "", 200, GetSharedPath(UiStrings.FontNameIniFile));
+            if (fontName != "")
+            {
+                // The size falls back to "8" when nothing is stored.
+                string fontSize = crawler2.ReadConfig(UiStrings.FontSizeSection, UiStrings.FontSizeKey, "8", 100, GetSharedPath(UiStrings.FontSizeIniFile));
+                string fontStyle = crawler2.ReadConfig(UiStrings.FontStyleSection, UiStrings.FontStyleKey, UiStrings.FontStyleDefault, 100, GetSharedPath(UiStrings.FontStyleIniFile));
+                // The checks run in a fixed order: regular text wins first, then bold and italic
+                // together, then italic alone, then bold alone, and anything else gives Regular.
+                FontStyle fontStyle2 = fontStyle.Contains(UiStrings.RegularStyleText) ? FontStyle.Regular : (fontStyle.Contains(UiStrings.BoldStyleText2) && fontStyle.Contains(UiStrings.ItalicStyleText2)) ? (FontStyle.Bold | FontStyle.Italic) : fontStyle.Contains(UiStrings.ItalicStyleText)
+                    ? FontStyle.Italic : fontStyle.Contains(UiStrings.BoldStyleText) ? FontStyle.Bold : FontStyle.Regular;
+#pragma warning disable CA1305 // Specify IFormatProvider
+                // The size is saved with InvariantCulture, so it is parsed the same way. For
+                // example, "8.25" reads as 8.25 even on a comma-decimal system. A value that is
+                // not a number throws, and the outer catch shows the message without opening the
+                // dialog.
+                f.Font = new Font(fontName, float.Parse(fontSize, NumberFormatInfo.InvariantInfo), fontStyle2);
+#pragma warning restore CA1305 // Specify IFormatProvider
+            }
+            // Cancel leaves the controls and saved settings as they were. OK applies the font to
+            // controls and menus, saves name, size and style, and then re-runs the layout.
+            if (f.ShowDialog() == DialogResult.OK)
+            {
+                ApplyFontToControls(Controls, f.Font.Name, f.Font.Size);
+                ApplyFontToMenus(f.Font.Name, f.Font.Size);
+                crawler2.WriteConfig(UiStrings.FontNameSection2, UiStrings.FontNameKey2, f.Font.Name, GetSharedPath(UiStrings.FontNameIniFile2));
+                crawler2.WriteConfig(UiStrings.FontSizeSection2, UiStrings.FontSizeKey2, f.Font.Size.ToString(CultureInfo.InvariantCulture), GetSharedPath(UiStrings.FontSizeIniFile2));
+                crawler2.WriteConfig(UiStrings.FontStyleSection2, UiStrings.FontStyleKey2, f.Font.Style.ToString(), GetSharedPath(UiStrings.FontStyleIniFile2));
+                RefreshLayout(null, null);
+            }
+        }
+        catch (Exception ex) {
+            MessageBox.Show("An exception has occurred, " + ex.StackTrace + "\n" + ex.Source);
+        }
+    }
+
+    /// <summary>
+    /// Re-runs the layout; any exception is swallowed.
+    /// </summary>
+    private void OnReloadClick(object sender, EventArgs e)
+    {
+        try
+        {
+            RefreshLayout(null, null);
+        }
+        catch { }
+    }
+
+
+    #region Browse Control
+    private void OnAddFolderClick(object sender, EventArgs e)
+    {
+        try
+        {
+            // ShowNewFolderButton lets the user create a folder from inside the dialog.
+            FolderBrowserDialog dlg = new FolderBrowserDialog {ShowNewFolderButton = true};
+
+            if (dlg.ShowDialog() == DialogResult.OK)
+            {
+                try
+                {
+                    // A path already found in the list is not added a second time.
+                    ListViewItem itemFound = detailList.FindItemWithText(dlg.SelectedPath);
+                    if (itemFound == null || !detailList.Items.Contains(itemFound)) { detailList.Items.Add(new ListViewItem(dlg.SelectedPath)); }
+                }
+                catch (System.Security.SecurityException ex)
+                {
+                    MessageBox.Show("Security error.\n" + "Error message: " + ex.Message + "\n" + "Details (send to Support): " + ex.StackTrace);
+                }
+                catch (Exception ex)
+                {
+                    // The Substring keeps the last backslash and what follows it, so
+                    // "C:\Data\Leads" is shown as "\Leads".
+                    MessageBox.Show("Cannot display the directory you selected. You may not have permission to read the directory called " + dlg.SelectedPath.Substring(dlg.SelectedPath.LastIndexOf('\\')) + "\nError message: " + ex.Message);
+                }
+            }
+        }
+        catch { }
+    }
+
+    /// <summary>
+    /// FilterIndex is 1-based, so the dialog opens on the Txt filter. Each chosen file has its own
+    /// try, so one failing path does not stop the rest.
+    /// </summary>
+    private void OnAddFilesClick(object sender, EventArgs e)
+    {
+        OpenFileDialog dlg = new OpenFileDialog
+        {
+            Filter = "All files (*.*)|*.*|" + "Txt (*.txt)|*.txt|" + "PDF (*.pdf)|*.pdf|" + "Doc (*.doc)|*.doc|" + "Xls (*.xls)|*.xls|" + "Vcf (*.vcf)|*.vcf|" +
+     "Html (*.html, *.htm, *.cfm, *.php, *.jsp, *.asp, *.aspx,*.shtml)|*.html;*.htm;*.cfm;*.php;*.jsp;*.asp;*.aspx;*.shtml;",
+            FilterIndex = 2,
+            RestoreDirectory = true,
+            Multiselect = true,
+            Title = "Select a folder, file to import"
+        };
+
+        // Cancel adds nothing.
+        if (dlg.ShowDialog() != DialogResult.OK) return;
+        foreach (var filename in dlg.FileNames)
+        {
+            try
+            {
+                ListViewItem itemFound = detailList.FindItemWithText(filename);
+                if (itemFound == null || !detailList.Items.Contains(itemFound)) { detailList.Items.Add(new ListViewItem(filename)); }
+            }
+            catch (System.Security.SecurityException ex)
+            {
+                MessageBox.Show("Security error.\n" + "Error message: " + ex.Message + "\n" + "Details: " + ex.StackTrace);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Can not display the selected directory you selected. You may not have permission to read the directory or file called " + filename.Substring(filename.LastIndexOf('\\')) + "\nError message: " + ex.Message);
+            }
+        }
+    }
+
+    private void OnRemoveSelectedClick2(object sender, EventArgs e)
+    {
+        if (MessageBox.Show(UiStrings.RemoveSelectedPrompt, !IsSimpleMode ? UiStrings.RemoveSelectedTitle : UiStrings.RemoveSelectedTitleSimple, MessageBoxButtons.YesNo) != DialogResult.Yes) { return; }
+        // Runs from the last selected item down, because every removal shrinks SelectedItems and
+        // would shift the indices still to be visited.
+        try { for (int ib = detailList.SelectedItems.Count - 1; ib >= 0; ib--) { var item = detailList.SelectedItems[ib]; detailList.Items.Remove(item); } }
+        catch (Exception ex) { MessageBox.Show(UiStrings.RemoveSelectedError + ex.StackTrace + UiStrings.RemoveSelectedErrorSeparator + ex.Source); }
+    }
+
+    /// <summary>
+    /// Processes every listed path from the bottom row to the top, for example rows 2, 1 and 0 for
+    /// three entries. CheckButtonActions(false) must succeed first or nothing runs. At the end it
+    /// calls FinishProcessing, resets IsSingleRun and calls CheckButtonActions(true).
+    /// </summary>
+    private void ProcessAllFiles()
+    {
+        FileLoopState g = new FileLoopState();
+        g.Owner = this;
+        if (!CheckButtonActions(false)) { return; }
+        g.ItemText = "";
+        g.RowIndex = detailList.Items.Count - 1;
+        while (g.RowIndex >= 0)
+        {
+            // IsSingleRun is checked before each row and before each file in a folder, so setting
+            // it stops the run after the current file.
+            if (IsSingleRun) break;
+            // The row text is read through Invoke on the list's thread and then taken from
+            // g.ItemText.
+            detailList.Invoke(new MethodInvoker(g.ReadItemText));
+            var attr = System.IO.File.GetAttributes(g.ItemText);
+            if ((attr & FileAttributes.Directory) == FileAttributes.Directory)
+            {
+                try
+                {
+                    // Folders are searched with AllDirectories. A failure in one folder shows its
+                    // message, and the loop moves on to the next row.
+                    string[] fileArray = Directory.GetFiles(g.ItemText, UiStrings.FileSearchPattern, SearchOption.AllDirectories);
+                    foreach (string files in fileArray) { if (IsSingleRun) break; ProcessFile(files); }
+                }
+                catch (Exception ex) { MessageBox.Show(ex.Message); }
+            }
+            else ProcessFile(g.ItemText);
+            g.RowIndex = g.RowIndex - 1;
+        }
+        instance.FinishProcessing();
+        IsSingleRun = false;
+        CheckButtonActions(true);
+    }
+
+    /// <summary>
+    /// Writes the path to the log through Invoke, skips paths that no longer exist, and then
+    /// chooses a reader by the lower-cased extension. Every exception is swallowed, so an
+    /// unreadable file is skipped without a message.
+    /// </summary>
+    private void ProcessFile(string filepath)
+    {
+        FileProcessState g = new FileProcessState();
+        g.Owner = this;
+        g.Value = filepath;
+        try
+        {
+            LogTextBox.Invoke(new MethodInvoker(g.ApplyText));
+            if (!System.IO.File.Exists(g.Value)) return;
+            string ext = Path.GetExtension(g.Value).ToLower();
+            if (ext == UiStrings.PdfExtension)
+            {
+                // PDF text always goes through ProcessText, whatever radio button is chosen.
+                ProcessText(UtilFunctions.ReadPDF(g.Value), g.Value, true);
+            }
+            else if (ext == UiStrings.SpreadsheetExtension || ext == UiStrings.SpreadsheetExtension2 || ext == UiStrings.SpreadsheetExtension3
+                || ext == UiStrings.SpreadsheetExtension4 || ext == UiStrings.SpreadsheetExtension5)
+            {
+                // With extractPerFileRadio checked, spreadsheet text goes through the filtered
+                // phone and link extraction. Otherwise it goes only to the anchor-tag matcher.
+                if (extractPerFileRadio.Checked) { ProcessText(UtilFunctions.ReadExcelFileSAX(g.Value), g.Value, true); } else { ProcessTextMatches(UtilFunctions.ReadExcelFileSAX(g.Value), ""); }
+            }
+            else if (ext == UiStrings.DocumentExtension || ext == UiStrings.DocumentExtension2 || ext == UiStrings.DocumentExtension3 || ext == UiStrings.DocumentExtension4
+                || ext == UiStrings.DocumentExtension5 || ext == UiStrings.DocumentExtension6 || ext == UiStrings.DocumentExtension7)
+            {
+                if (extractPerFileRadio.Checked) { ProcessText(UtilFunctions.ReadWordProcessing(g.Value), g.Value, true); } else { ProcessTextMatches(UtilFunctions.ReadWordProcessing(g.Value), ""); }
+            }
+            else if (ext == "" || ext == UiStrings.TextExtension || ext == UiStrings.TextExtension2 || ext == UiStrings.TextExtension3 || ext == UiStrings.TextExtension4
+                || ext == UiStrings.TextExtension5 || ext == UiStrings.TextExtension6 || ext == UiStrings.TextExtension7 || ext == UiStrings.TextExtension8
+                || ext == UiStrings.TextExtension9 || ext == UiStrings.TextExtension10 || ext == UiStrings.TextExtension11 || ext == UiStrings.TextExtension12
+                || ext == UiStrings.TextExtension13 || ext == UiStrings.TextExtension14 || ext == UiStrings.TextExtension15 || ext == UiStrings.TextExtension16
+                || ext == UiStrings.TextExtension17 || ext == UiStrings.TextExtension18 || ext == UiStrings.TextExtension19 || ext == UiStrings.TextExtension20)
+            {
+                if (extractPerFileRadio.Checked)
+                {
+                    FileInfo f = new FileInfo(g.Value);
+                    // An empty file produces nothing.
+                    if (f.Length <= 0) { return; }
+                    // Integer division in megabytes: 5,242,879 bytes gives 4 and is read whole,
+                    // while 5,242,880 bytes gives 5 and is processed in chunks.
+                    if (f.Length / 1048576 < 5) { ProcessText(System.IO.File.ReadAllText(g.Value), g.Value, true); }
+                    else
+                    {
+                        string fulltxt = "";
+                        int i = 0;
+                        foreach (var line in System.IO.File.ReadAllLines(g.Value))
+                        {
+                            // The post-increment compares the old count, so the first 1001 lines
+                            // only build up text. The 1002nd line is appended, and then the chunk
+                            // is processed and the counter reset. Every chunk is therefore 1002
+                            // lines.
+                            if (i++ > 1000) {
+                                fulltxt = fulltxt + line + Environment.NewLine;
+                                ProcessText(fulltxt, g.Value, true);
+                                fulltxt = "";
+                                i = 0;
+                            }else fulltxt = fulltxt + line + Environment.NewLine;
+                        }
+                        // The last partial chunk is flushed after the loop.
+                        if (fulltxt.Length > 0) ProcessText(fulltxt, g.Value, true);
+                    }
+                }
+                else ProcessTextMatches(System.IO.File.ReadAllText(g.Value), "");
+            }
+        }
+        catch { }
+    }
+
+    #endregion
+
+    #region Extractor Methods
+    /// <summary>
+    /// Finds anchor tags in the text and inserts one grid row per match; the second parameter is
+    /// ignored. CheckButtonActions(false) is checked before the loop and after every row, and a
+    /// false result stops the insertion early.
+    /// </summary>
+    private void ProcessTextMatches(string s2, string unused)
+    {
+        CountUpdater g = new CountUpdater();
+        g.Owner = this;
+        if (!CheckButtonActions(false)) return;
+        // The url group appears in three alternatives: double-quoted, single-quoted or unquoted.
+        // .NET keeps whichever one matched, so <a class="x" href='/c'>Call</a> gives url "/c" and
+        // text "Call". The lazy text part stops at the first closing </a>.
+        string regex = @"(?i)(?:<a[^>]*)(href\s*=\s*(?:(?:""(?<url>[^""]*)"")|(?:'(?<url>[^']*)')|(?<url>[^>\s]+))[^>]*)>(?<text>.*?)</a>(?si)";
+        g.Matches = new Regex(regex, RegexOptions.IgnoreCase).Matches(s2);
+        MatchLoopState loop = new MatchLoopState();
+        loop.State = g;
+        loop.Index = 0;
+        while (loop.Index < loop.State.Matches.Count)
+        {
+            // The row is built on the grid's thread from loop.Index, so the index must not change
+            // until Invoke returns.
+            resultGrid.Invoke(new MethodInvoker(loop.InsertRow));
+            if (!CheckButtonActions(false)) break;
+            loop.Index = loop.Index + 1;
+        }
+        // Both counters are refreshed once after the loop, not for every row.
+        depthLabel.Invoke(new MethodInvoker(g.ShowRowCount));
+        countLabel2.Invoke(new MethodInvoker(g.ShowItemCount));
+    }
+
+    private void OnClearListClick(object sender, EventArgs e)
+    {
+        if (MessageBox.Show(UiStrings.ClearListPrompt, !IsSimpleMode ? UiStrings.ClearListTitle : UiStrings.ClearListTitleSimple, MessageBoxButtons.YesNo) != DialogResult.Yes) { return; }
+        // Removes from the end so that earlier indices stay valid.
+        for (int jj = detailList.Items.Count - 1; jj >= 0; jj--) { var item = detailList.Items[jj]; detailList.Items.Remove(item); }
+    }
+
+    /// <summary>
+    /// Rewrites the text in a fixed order before extraction: required terms, then optional terms,
+    /// then the regex replacements, then the header lines. Later steps see the output of earlier
+    /// ones. Any exception drops the whole text without a message.
+    /// </summary>
+    private void ProcessText(string content, string path, bool src = false)
+    {
+        FilterState state = new FilterState();
+        state.Source = content;
+        state.Owner = this;
+        try
+        {
+            if (state.Source != null)
+            {
+                if (RequiredTerms != null && RequiredTerms.Any())
+                {
+                    // Each required term that passes MatchesFirstSymbol is replaced everywhere by
+                    // ".". String.Replace is ordinal and case-sensitive.
+                    foreach (string term in RequiredTerms.Where(state.MatchesFirstSymbol)) { state.Source = state.Source.Replace(term, "."); }
+                }
+                if (OptionalTerms != null && OptionalTerms.Any())
+                {
+                    // Each optional term that passes MatchesSecondSymbol is replaced everywhere by
+                    // "@".
+                    foreach (string term in OptionalTerms.Where(state.MatchesSecondSymbol)) { state.Source = state.Source.Replace(term, "@"); }
+                }
+                if (replacePatterns.Count > 0)
+                {
+                    // Pattern i is paired with ParameterValues[i]. If there are fewer values than
+                    // patterns, the index throws, and the outer catch skips this text entirely.
+                    for (int i = 0; i < replacePatterns.Count; i++) { state.Source = Regex.Replace(state.Source, replacePatterns[i], ParameterValues[i]); }
+                }
+                if (HeaderLines.Count > 0)
+                {
+                    // Each header line is folded over the text in list order through
+                    // ApplyHeaderLine.
+                    state.Source = HeaderLines.Aggregate(state.Source, DelegateCache.FilterPredicates.ApplyHeaderLine);
+                }
+            }
+            // Phone numbers are extracted in simple mode or when EtaChecked is set. Links are
+            // extracted only in full mode with ZetaChecked.
+            if (options.EtaChecked || IsSimpleMode) { ExtractPhoneNumbers(state.Source, "", path, true); }
+            if (!IsSimpleMode && options.ZetaChecked) { ExtractLinks(state.Source, "", path, true); }
+            // The labels are refreshed only when called off the UI thread. A call made on the UI
+            // thread leaves them unchanged here.
+            if (depthLabel.InvokeRequired) { depthLabel.Invoke(new MethodInvoker(state.UpdateRowCount)); }
+            if (countLabel2.InvokeRequired) { countLabel2.Invoke(new MethodInvoker(state.UpdateItemCount)); }
+        }
+        catch (Exception) { }
+    }
+
+    #endregion
+
+    /// <summary>
+    /// Reports the same flag as IsSimpleMode.
+    /// </summary>
+    public static bool IsDemoMode()
+    {
+        return IsSimpleMode;
+    }
+
+    public static string GetModeLabel()
+    {
+        if (!IsSimpleMode) { return UiStrings.FullModeLabel; }
+        return UiStrings.SimpleModeLabel;
+    }
+
+    public void OnBrowserInitialized(IWebBrowser chromiumWebBrowser, IBrowser browser)
+    {
+    }
+
+    public void OnInputGotFocus(object sender, EventArgs e)
+    {
+        // Clears the placeholder only while it is still shown, so text the user typed is kept on
+        // focus.
+        if (sender.Equals(inputTextBox) && inputTextBox.Text.Contains(UiStrings.InputPlaceholder))
+        {
+            inputTextBox.Text = "";
+            inputTextBox.ForeColor = SystemColors.WindowText;
+            // Restores normal typing appearance: system text colour, 10-point Regular.
+            inputTextBox.Font = new Font(inputTextBox.Font.Name, 10f, FontStyle.Regular);
+        }
+    }
+
+    public void OnInputLostFocus(object sender, EventArgs e)
+    {
+        if (sender.Equals(inputTextBox) && inputTextBox.Text == "")
+        {
+            // An empty box is refilled with lastInput. SelectAll comes first because
+            // SelectionAlignment applies only to the selected text, so the whole hint gets
+            // centred.
+            inputTextBox.Text = lastInput;
+            inputTextBox.SelectAll();
+            inputTextBox.SelectionAlignment = HorizontalAlignment.Center;
+            inputTextBox.ForeColor = Color.Gray;
+            inputTextBox.Font = new Font(inputTextBox.Font.Name, 13f, FontStyle.Italic);
+        }
+    }
+
+    /// <summary>
+    /// Saves the word list and four option flags. Blank input writes an empty value, which clears
+    /// the saved list.
+    /// </summary>
+    public void SaveFirstWordList()
+    {
+        string words = TextInput.GetInputText().Trim();
+        if (words != "")
+        {
+            // Line breaks are rewritten by the pattern and the text is split on '\r'. Each line is
+            // normalized, unwanted lines are dropped, and the rest are joined with TermSeparator
+            // and no leading separator.
+            List<string> lines = Regex.Replace(words.ToLower(), UiStrings.TermLineBreakPattern, UiStrings.TermLineBreakReplacement).Split(new char[] { '\r' })
+                .Select(DelegateCache.FilterPredicates.NormalizeTermLine)
+                .Where(DelegateCache.FilterPredicates.KeepTermLine)
+                .ToList();
+            words = "";
+            foreach (string line in lines) { words += words == "" ? line : UiStrings.TermSeparator + line; }
+        }
+        crawler2.WriteConfig(UiStrings.TermSection, UiStrings.TermKey, words, GetSharedPath(UiStrings.TermIniFile));
+        // Each option is stored as "1" or "0".
+        crawler2.WriteConfig(UiStrings.ScriptOptionSection, UiStrings.ScriptOptionKey, TextInput.GetScriptOption() ? "1" : "0", GetSharedPath(UiStrings.ScriptOptionIniFile));
+        crawler2.WriteConfig(UiStrings.ImageOptionSection, UiStrings.ImageOptionKey, TextInput.GetImageOption() ? "1" : "0", GetSharedPath(UiStrings.ImageOptionIniFile));
+        crawler2.WriteConfig(UiStrings.FontOptionSection, UiStrings.FontOptionKey, TextInput.GetFontOption() ? "1" : "0", GetSharedPath(UiStrings.FontOptionIniFile));
+        crawler2.WriteConfig(UiStrings.CssOptionSection, UiStrings.CssOptionKey, TextInput.GetCssOption() ? "1" : "0", GetSharedPath(UiStrings.CssOptionIniFile));
+    }
+
+    public void SaveSecondWordList()
+    {
+        string words = excludeFilter.GetInputText().Trim();
+        if (words != "")
+        {
+            // Same steps as the first list but with the exclude pattern, filters and separator; no
+            // option flags are stored.
+            List<string> lines = Regex.Replace(words.ToLower(), UiStrings.ExcludeLineBreakPattern, UiStrings.ExcludeLineBreakReplacement).Split(new char[] { '\r' })
+                .Select(DelegateCache.FilterPredicates.NormalizeExcludeLine)
+                .Where(DelegateCache.FilterPredicates.KeepExcludeLine)
+                .ToList();
+            words = "";
+            foreach (string line in lines) { words += words == "" ? line : UiStrings.ExcludeSeparator + line; }
+        }
+        crawler2.WriteConfig(UiStrings.ExcludeSection, UiStrings.ExcludeKey, words, GetSharedPath(UiStrings.ExcludeIniFile));
+    }
+
+    public void ClearAutoSaveCheckBox()
+    {
+        RegexCheckBox.Checked = false;
+    }
+
+    public void ClearOptionCheckBox()
+    {
+        checkThree.Checked = false;
+    }
+
+    public void SetCountry(string country)
+    {
+        countryComboBox.Text = country;
+    }
+
+    private void OnCountryBoxClick(object sender, MouseEventArgs e)
+    {
+        // Moves the dialog half the combo's width to the left of the combo's screen X, fixes its
+        // top at 20 and shows it modally.
+        Point location = GetScreenLocation(countryComboBox);
+        reportBuilder.Left = location.X - countryComboBox.Width / 2;
+        reportBuilder.Top = 20;
+        reportBuilder.ShowDialog();
+    }
+
+    /// <summary>
+    /// Counts processes sharing this process's name, including this one, so two open copies give 2.
+    /// The count is also stored in loginMode.
+    /// </summary>
+    public static int CountRunningInstances()
+    {
+        string _I = Process.GetCurrentProcess().ProcessName;
+        return loginMode = Process.GetProcessesByName(_I).Length;
+    }
+
+    public bool IsActivated()
+    {
+        return activated;
+    }
+
+    public void OnRenderProcessTerminated(IWebBrowser chromiumWebBrowser, IBrowser browser, CefTerminationStatus status, int errorCode, string errorMessage)
+    {
+    }
+
+    /// <summary>
+    /// Acts only while openButton2 shows the running text. Kind 1 selects the first tab, kind 2 the
+    /// second, and any other kind leaves the tab alone.
+    /// </summary>
+    public void SelectResultTab(int browserNumber)
+    {
+        try
+        {
+            if (openButton2.Text != UiStrings.RunningButtonText) { return; }
+            // A browser number outside CrawlJobs throws, and the empty catch ignores it.
+            byte kind = CrawlJobs[browserNumber].GetResultKind();
+            if (kind == 1) { mainTabs.SelectedIndex = 0; }
+            else if (kind == 2) { mainTabs.SelectedIndex = 1; }
+        }
+        catch { }
+    }
+
+    /// <summary>
+    /// Disposes designer components only on an explicit dispose, then lets the base form release
+    /// the rest.
+    /// </summary>
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && components != null)
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+}

@@ -1,0 +1,630 @@
+/*
+ * Builds and runs crawls for this form. CreateCrawler turns the form controls and the options
+ * object into a CrawlConfiguration, picks a crawl type of 1, 2 or 3, records it in ActionState for
+ * plain crawls, and returns a PoliteWebCrawler, or null after an error. DoWork and DoWorkOnBrowser
+ * then work through the crawler field rather than their crawler parameter. They register parent
+ * domains, extra seed links, URL and keyword filters and event handlers, run Crawl to the end, and
+ * then tear down the crawler and reset the UI. So the result of CreateCrawler must be stored in
+ * that field before either method runs. AddParentDomainFromUrl and ForwardSearchEnginePage feed
+ * hosts and search-engine pages into that same field while a crawl runs.
+ */
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Security;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using Abot.Crawler;
+using Abot.Poco;
+using Abot.Util;
+using CefSharp;
+using CefSharp.WinForms;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using log4net.Config;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
+using HtmlAgilityPack;
+using System.Reflection;
+
+public partial class CrawlerForm : Form
+{
+    /// <summary>
+    /// Returns null after showing a message box if any step throws, including a non-numeric combo
+    /// value or a short proxy list, so callers must check the result before storing or using it.
+    /// </summary>
+    private IWebCrawler CreateCrawler(bool bChromeBrowsers, bool bAutoProxy = false)
+    {
+        try
+        {
+            // PrepareCrawlState is skipped when bAutoProxy is true; the same flag is passed on to
+            // the PoliteWebCrawler constructor at the end.
+            if (!bAutoProxy)
+            {
+                PrepareCrawlState();
+            }
+
+            // Type 2 stays in effect in plain mode when neither radio below is checked, and in
+            // browser mode when checkOne is unchecked. For example, plain mode with allPagesRadio
+            // checked gives 3, and browser mode with checkOne checked gives 1.
+            int iCrawlerType = 2;
+
+            if (bChromeBrowsers == false)
+            {
+                if (imagesOnlyRadio.Checked) // Current Site
+                {
+                    iCrawlerType = 1;
+                }
+                else if (allPagesRadio.Checked) // Just the given URL
+                {
+                    iCrawlerType = 3;
+                }
+            }
+            else if (checkOne.Checked) // Search Engine
+            {
+                iCrawlerType = 1;
+            }
+
+            // Several of these values are overwritten below, so the final depths are decided in
+            // the branches that follow. MaxCrawlDepth becomes 5000 here only for a plain crawl
+            // with filterCheck checked, allPagesRadio unchecked and tab 1 or 3 selected.
+            // ExternalWebsiteCrawlDepth is non-zero only in browser mode without checkOne, or in
+            // plain mode with domainStopRadio checked. An empty options.Message falls back to the
+            // default content types.
+            CrawlConfiguration crawlConfiguration = new CrawlConfiguration
+            {
+                CrawlTimeoutSeconds = 0,
+                DownloadableContentTypes = ((options.Message == "") ? UiStrings.DefaultContentTypes : options.Message),
+                IsExternalPageCrawlingEnabled = true,
+                IsExternalPageLinksCrawlingEnabled = true,
+                MaxRetryCount = options.ShowStatistics ? 2 : 0,
+                IsMaxEmailsPerDomainEnabled = options.UseBuffer,
+                IsStopCrawlingDomainWithNoResults = options.IncludeSubfolders,
+                MaxCrawlDepth = ((!filterCheck.Checked || bChromeBrowsers || allPagesRadio.Checked || (mainTabs.SelectedIndex != 1 && mainTabs.SelectedIndex != 3)) ? Convert.ToInt32(depthCombo.SelectedItem) : 5000),
+                ExternalWebsiteCrawlDepth = ((bChromeBrowsers && !checkOne.Checked) || (!bChromeBrowsers && domainStopRadio.Checked) ? Convert.ToInt32(externalDepthCombo.SelectedItem) : 0),
+                crawlType = iCrawlerType,
+                IsOnlyParseURLHaving = (options.ReplaceExisting && options.Author.Length > 0),
+                MaxConcurrentThreads = Convert.ToInt32(PageLimitBox.SelectedItem),
+                IsBrowserCrawlingEnabledForAllWebsites = options.CompressData,
+                bScrollAllPage = options.CompressData && options.AppendOutput,
+                bAutoAdjustSearchEngineDelayTiming = options.EnableLogging,
+                bScrollEnginePage = options.EnableLogging2 && options.ConfirmExit
+            };
+            // Replace with an empty string removes every occurrence of the two optional content
+            // types, so they are crawled only when EnableOutline is set.
+            if (!options.EnableOutline)
+            {
+                crawlConfiguration.DownloadableContentTypes = crawlConfiguration.DownloadableContentTypes.Replace(UiStrings.OptionalContentType1, "").Replace(UiStrings.OptionalContentType2, "");
+            }
+            crawlConfiguration.IsExtractLinksFromText = options.IsDryRunEnabled();
+            // In plain mode the switch recomputes both depths without the tab-index test used in
+            // the initializer. That test therefore does not change the final depth of plain
+            // crawls.
+            if (!bChromeBrowsers)
+            {
+                // Falls back to 10 threads when IsNumber rejects the selected text.
+                crawlConfiguration.MaxConcurrentThreads = (IsNumber(PageLimitBox.SelectedItem.ToString()) ? Convert.ToInt32(PageLimitBox.SelectedItem) : 10);
+                // ActionState is written only for plain crawls; in browser mode it keeps its
+                // previous value. DoWork later checks for 1 or 2 to decide whether seed hosts
+                // become parent search domains.
+                ActionState = iCrawlerType;
+                switch (iCrawlerType)
+                {
+                    // Type 1 fetches external pages but does not follow their links, so external
+                    // depth is forced to 0.
+                    case 1:
+                        crawlConfiguration.IsExternalPageCrawlingEnabled = true;
+                        crawlConfiguration.IsExternalPageLinksCrawlingEnabled = false;
+                        crawlConfiguration.ExternalWebsiteCrawlDepth = 0;
+                        crawlConfiguration.MaxCrawlDepth = ((!filterCheck.Checked) ? Convert.ToInt32(depthCombo.SelectedItem) : 5000);
+                        break;
+                    // Type 2 follows external pages and their links, down to the depth chosen in
+                    // externalDepthCombo.
+                    case 2:
+                        crawlConfiguration.IsExternalPageCrawlingEnabled = true;
+                        crawlConfiguration.IsExternalPageLinksCrawlingEnabled = true;
+                        crawlConfiguration.MaxCrawlDepth = ((!filterCheck.Checked) ? Convert.ToInt32(depthCombo.SelectedItem) : 5000);
+                        crawlConfiguration.ExternalWebsiteCrawlDepth = Convert.ToInt32(externalDepthCombo.SelectedItem);
+                        break;
+                    // Type 3 fetches only the start page: depth 0, and nothing external.
+                    case 3:
+                        crawlConfiguration.IsExternalPageCrawlingEnabled = false;
+                        crawlConfiguration.IsExternalPageLinksCrawlingEnabled = false;
+                        crawlConfiguration.MaxCrawlDepth = 0;
+                        crawlConfiguration.ExternalWebsiteCrawlDepth = 0;
+                        break;
+                }
+            }
+            else if (!checkOne.Checked)
+            {
+                crawlConfiguration.IsExternalPageCrawlingEnabled = true;
+                crawlConfiguration.IsExternalPageLinksCrawlingEnabled = true;
+                crawlConfiguration.MaxCrawlDepth = Convert.ToInt32(depthCombo.SelectedItem);
+                crawlConfiguration.ExternalWebsiteCrawlDepth = Convert.ToInt32(externalDepthCombo.SelectedItem);
+            }
+            else
+            {
+                // Browser mode with checkOne checked mirrors plain type 1: external pages are
+                // fetched, but not their links.
+                crawlConfiguration.IsExternalPageCrawlingEnabled = true;
+                crawlConfiguration.IsExternalPageLinksCrawlingEnabled = false;
+                crawlConfiguration.MaxCrawlDepth = Convert.ToInt32(depthCombo.SelectedItem);
+                crawlConfiguration.ExternalWebsiteCrawlDepth = 0;
+            }
+            // This false is overwritten at two later points by options.ShowErrors, so the final
+            // robots.txt setting is always ShowErrors.
+            crawlConfiguration.IsRespectRobotsDotTextEnabled = false;
+            crawlConfiguration.IsUriRecrawlingEnabled = false;
+            // Page caps and delays are copied from options unchanged. The two search-engine delay
+            // values are the lower and upper bound of the delay between search-engine requests.
+            crawlConfiguration.MaxPagesToCrawl = options.MinSize;
+            crawlConfiguration.MaxPagesToCrawlPerSearchEngine = options.EndOffset;
+            crawlConfiguration.MaxPagesToCrawlPerDomain = options.MinAge;
+            crawlConfiguration.MinCrawlDelayPerDomainMilliSeconds = options.MaxAge;
+            crawlConfiguration.MinSearchEningeMinCrawlDelayPerDomainMilliSeconds = options.LowerLimit;
+            crawlConfiguration.MinSearchEningeMaxCrawlDelayPerDomainMilliSeconds = options.ProcessedBytes;
+            crawlConfiguration.GetSetUserAgentString(options.Encoding, true);
+            crawlConfiguration.IsSaveLinksEnabled = (options.IsDirty && options.EnableNotifications);
+            crawlConfiguration.IsRespectRobotsDotTextEnabled = options.ShowErrors;
+            if (options.ShowErrors)
+            {
+                // The robots user agent is set only when robots.txt is respected.
+                crawlConfiguration.RobotsDotTextUserAgentString = UiStrings.RobotsUserAgent;
+            }
+            crawlConfiguration.IsSendingCookiesEnabled = options.ConfirmBeforeDelete;
+            crawlConfiguration.IsHttpRequestAutomaticDecompressionEnabled = options.IsValid;
+            crawlConfiguration.IsSslCertificateValidationEnabled = options.AllowMultiple2;
+            crawlConfiguration.IsRespectRobotsDotTextEnabled = options.ShowErrors;
+            crawlConfiguration.IsRespectMetaRobotsNoFollowEnabled = options.CaseSensitive;
+            crawlConfiguration.IsRespectHttpXRobotsTagHeaderNoFollowEnabled = options.EncryptOutput;
+            crawlConfiguration.IsRespectAnchorRelNoFollowEnabled = options.UseRegex;
+            crawlConfiguration.IsIgnoreRobotsDotTextIfRootDisallowedEnabled = options.Notify;
+            crawlConfiguration.IsAlwaysLogin = options.Compact;
+            // A connection limit of 0 or less falls back to 2.
+            crawlConfiguration.HttpServicePointConnectionLimit = ((options.MarginTop > 0) ? options.MarginTop : 2);
+            crawlConfiguration.MaxLinksPerPage = options.Height;
+            crawlConfiguration.MaxMemoryUsageInMb = options.MarginRight;
+            // Only timeouts from 1 to 299 seconds are accepted. For example, 45 stays 45, while 0
+            // or 300 becomes 10.
+            crawlConfiguration.HttpRequestTimeoutInSeconds = ((options.MarginBottom2 > 0 && options.MarginBottom2 < 300) ? options.MarginBottom2 : 10);
+            crawlConfiguration.LoginUser = options.Caption;
+            crawlConfiguration.LoginPassword = options.Hint;
+            // Limiting the crawl to domains found on a search engine follows checkOne, the same
+            // box that selects the search-engine crawl type above.
+            crawlConfiguration.IsCrawlDomainFoundOnSearchEngineOnly = checkOne.Checked;
+            crawlConfiguration.autoSaveDirectory = AppInfo.AutoSaveDirectory;
+            crawlConfiguration.bPhoneExtractorOnly = IsSimpleMode;
+            crawlConfiguration.bUseBrowserforSearchEngine = options.EnableLogging2;
+            // Proxies are read from five parallel '\r'-separated lists: hosts, ports, user names,
+            // passwords and markers. The index num is shared across all of them. It advances only
+            // after a proxy is added, so lines line up by position only while every port is
+            // numeric. A port, password or marker list shorter than the host list throws, and the
+            // outer catch turns that into a null crawler.
+            if (options.IsReadOnly && options.NameList.Length > 0)
+            {
+                string[] array = options.NameList.Split('\r');
+                string[] array2 = options.Password.Split('\r');
+                string[] array3 = options.Host.Split('\r');
+                string[] array4 = options.DateList.Split('\r');
+                string[] array5 = options.Domain.Split('\r');
+                int num = 0;
+                foreach (string text in array)
+                {
+                    if (IsNumber(array2[num]))
+                    {
+                        // A marker line containing one of the three markers selects a fixed proxy
+                        // address. Otherwise the address is built from the scheme, host and port:
+                        // host h with port 8080 gives ProxyScheme + "h:8080".
+                        WebProxy webProxy = new WebProxy(array5[num].Contains(UiStrings.ProxyMarker1) ? UiStrings.ProxyAddress1 : (array5[num].Contains(UiStrings.ProxyMarker2) ? UiStrings.ProxyAddress2 : (array5[num].Contains(UiStrings.ProxyMarker3) ? UiStrings.ProxyAddress3 : (UiStrings.ProxyScheme + text + ":" + Convert.ToInt32(array2[num]).ToString()))));
+                        // Credentials are attached only when a user name exists at this index; the
+                        // password list is read at that same index.
+                        if (array3.Length > num && array3[num].Length > 0)
+                        {
+                            // Uses the user name and password at this index as the proxy
+                            // credentials.
+                            webProxy.Credentials = new NetworkCredential(array3[num], array4[num]);
+                        }
+                        // Updates the status and pumps messages so the form stays responsive while
+                        // a long proxy list loads.
+                        ShowStatus(UiStrings.LoadingProxiesStatus);
+                        Thread.Sleep(1);
+                        Application.DoEvents();
+                        crawlConfiguration.ProxyServer.Add(webProxy);
+                        num++;
+                    }
+                }
+            }
+            else
+            {
+                // With proxies disabled or no host list, ProxyServer is null rather than empty.
+                crawlConfiguration.ProxyServer = null;
+            }
+
+            crawlConfiguration.ConfigurationExtensions.Add(UiStrings.ExtensionKey1, UiStrings.ExtensionValue1);
+            crawlConfiguration.ConfigurationExtensions.Add(UiStrings.ExtensionKey2, UiStrings.ExtensionValue2);
+
+            // Passes null for every other constructor dependency, and passes bAutoProxy through.
+            return new PoliteWebCrawler(crawlConfiguration, null, null, null, null, null, null, null, null, bAutoProxy);
+        }
+        catch (Exception ex)
+        {
+            // Shows the stack trace and source of the failure; callers receive null.
+            MessageBox.Show(UiStrings.CrawlerErrorPrefix + ex.StackTrace + UiStrings.CrawlerErrorSource + ex.Source);
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// Runs a whole plain crawl and returns only after Crawl finishes. It uses Invoke to reach
+    /// controls, so it is meant for a worker thread. The crawler parameter is not read; everything
+    /// goes through the crawler field. The last entry of urlList becomes the start URI, and the
+    /// other entries become extra seeds, so the caller's list is changed. Any exception, including
+    /// an empty list, ends the method silently and skips the cleanup after Crawl.
+    /// </summary>
+    private void DoWork(List<string> urlList, bool isSearchEngineEmailCrawling, IWebCrawler crawler, int searchTab)
+    {
+        try
+        {
+            KeywordState state = new KeywordState();
+            state.Owner = this;
+            // These controls belong to the UI thread, hence Invoke. Search-engine-only scanning is
+            // on only when the first tab is selected and autoScrollCheck is checked.
+            this.Invoke(new MethodInvoker(() =>
+            {
+                IWebCrawler webCrawler = this.crawler;
+                int isBChromeBrowser;
+                if (mainTabs.SelectedIndex == 0 && autoScrollCheck.Checked)
+                {
+                    isBChromeBrowser = 1;
+                }
+                else
+                {
+                    isBChromeBrowser = 0;
+                }
+                webCrawler.ScanOnlySearchEngine(isBChromeBrowser != 0);
+            }));
+            // Loads the log4net configuration from the application config file on every run.
+            XmlConfigurator.Configure();
+            if (searchTab == 1 && (ActionState == 1 || ActionState == 2))
+            {
+                List<string> list = new List<string>();
+                List<string> list2 = new List<string>();
+                foreach (string item in urlList)
+                {
+                    try
+                    {
+                        string text = new Uri(item).Host.ToLower();
+                        list.Add(text);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(UiStrings.InvalidUrlPrefix + item + UiStrings.InvalidUrlSuffix + ex.Message);
+                        list2.Add(item);
+                    }
+                }
+                if (list.Count > 0)
+                {
+                    this.crawler.ParentSearchDomains(list);
+                }
+
+                if (list2.Count > 0)
+                {
+                    foreach (string item2 in list2)
+                    {
+                        urlList.Remove(item2);
+                    }
+                }
+            }
+            // Takes the last remaining URL as the start and removes it, so only the other entries
+            // become extra seeds. An empty list throws here and is swallowed by the outer catch.
+            Uri uri = ToStartUri(urlList[urlList.Count - 1]);
+            urlList.RemoveAt(urlList.Count - 1);
+            // On tab 1 with a top-level-domain mode set, the remaining seeds are also passed on as
+            // parent site links.
+            if (searchTab == 1 && !string.IsNullOrEmpty(options.Mode))
+            {
+                this.crawler.ParentSitesLinks(urlList);
+            }
+            if (urlList.Count > 0)
+            {
+                this.crawler.AddLinksToCrawl(urlList);
+            }
+            // About 100 sleeps of at least 1 ms each, pumping messages, so the starting status can
+            // paint before the filters are parsed.
+            int num = 0;
+            ShowStatus(UiStrings.StartingStatus);
+            while (num < 100)
+            {
+                Thread.Sleep(1);
+                Application.DoEvents();
+                num++;
+            }
+            // Each option text is lowercased, normalised by a pattern, split on '\r' and trimmed,
+            // and only lines matching the filter are kept. If none survive, no filter is
+            // registered. The later option blocks follow the same scheme.
+            if (options.Title != null)
+            {
+                List<string> list3 = (from url in Regex.Replace(options.Title.ToLower(), UiStrings.ExcludeUrlPattern, UiStrings.ExcludeUrlReplacement).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.ExcludeUrlFilter)).ToList();
+                if (list3.Any())
+                {
+                    this.crawler.FilterURLList(list3);
+                }
+            }
+            // Reset so that a null Path means no keyword filter, and ShowKeywords sees null
+            // instead of a list from an earlier run.
+            state.Keywords = null;
+            if (options.Path != null)
+            {
+                string[] array = Regex.Replace(options.Path.ToLower(), UiStrings.KeywordPattern, UiStrings.KeywordReplacement).Split('\r');
+                state.Keywords = (from keyword in array
+                         select keyword.Trim()).Where(keyword => Regex.IsMatch(keyword, UiStrings.KeywordFilter)).ToList();
+            }
+            // Keywords are shown on the UI thread, and only for tab 0.
+            if (searchTab == 0)
+            {
+                this.Invoke(new MethodInvoker(state.ShowKeywords));
+            }
+            if (state.Keywords != null && state.Keywords.Any())
+            {
+                // Registers the keyword filter only when at least one keyword line passed the
+                // filter; the IsVisible and IsActive flags go along with it.
+                this.crawler.PageHasKeywords(state.Keywords, options.IsVisible, options.IsActive);
+            }
+            if (options.Target != null)
+            {
+                List<string> list5 = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.InternalLinkPattern, UiStrings.InternalLinkReplacement).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.InternalLinkFilter)).ToList();
+                // Stored in the form's internalLinks field, with null meaning none. If Target
+                // itself is null, the field keeps its value from the previous run.
+                internalLinks = (list5.Any() ? list5 : null);
+            }
+            if (options.Author != null)
+            {
+                List<string> list6 = (from url in Regex.Replace(options.Author.ToLower(), UiStrings.MustHavePattern, UiStrings.MustHaveReplacement).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.MustHaveFilter)).ToList();
+                if (list6.Any())
+                {
+                    this.crawler.FilterPageURLMustHaveList(list6);
+                }
+            }
+            if (options.Label != null)
+            {
+                List<string> list7 = (from url in Regex.Replace(options.Label.ToLower(), UiStrings.MustNotHavePattern, UiStrings.MustNotHaveReplacement).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.MustNotHaveFilter)).ToList();
+                if (list7.Any())
+                {
+                    this.crawler.FilterPageURLMustNotHaveList(list7);
+                }
+            }
+            // The top-level-domain mode string is passed as is; it also gates ParentSitesLinks
+            // above.
+            if (!string.IsNullOrEmpty(options.Mode))
+            {
+                this.crawler.TopLevelDomainsToCrawl(options.Mode);
+            }
+            this.crawler.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
+            // Handlers are added to the crawler object used in this run. Reusing one object for
+            // another run would attach them a second time.
+            this.crawler.PageCrawlStartingAsync += OnPageCrawlStarting;
+            this.crawler.PageCrawlCompletedAsync += OnPageCrawlCompleted;
+            this.crawler.PageCrawlDisallowedAsync += OnPageCrawlDisallowed;
+            this.crawler.PageLinksCrawlDisallowedAsync += OnLinksDisallowed;
+            this.crawler.SearchEnginePageLink += OnSearchEngineLink;
+            this.crawler.ESearchComplete += OnSearchComplete;
+            // Crawl blocks until the crawl ends. OnSearchComplete also calls FinishCrawl(true), so
+            // FinishCrawl can run twice for one crawl.
+            this.crawler.Crawl(uri, null);
+            this.crawler.StopCrawler();
+            FinishCrawl(true);
+            instance.RestoreControls();
+            this.crawler?.Dispose();
+            // The counter label is reset on the UI thread.
+            this.Invoke(new MethodInvoker(() =>
+            {
+                countLabel.Text = "0";
+            }));
+        }
+        catch (Exception)
+        {
+        }
+    }
+
+    /// <summary>
+    /// The browser version of DoWork. The keywordsList and crawler parameters are not read. The
+    /// only seed is the URL of the browser job at lActiveBrowserID, and the crawl itself always
+    /// starts at the fixed search start URL.
+    /// </summary>
+    private void DoWorkOnBrowser(List<string> keywordsList, bool isSearchEngineEmailCrawling, IWebCrawler crawler, int searchTab, int lActiveBrowserID)
+    {
+        try
+        {
+            BrowserKeywordState state = new BrowserKeywordState();
+            state.Owner = this;
+            // Single-entry list, so after the start entry is removed below, no extra seeds remain.
+            List<string> list = new List<string> { CrawlJobs[lActiveBrowserID].GetUrl() };
+            this.Invoke(new MethodInvoker(() =>
+            {
+                IWebCrawler webCrawler = this.crawler;
+                int isBChromeBrowser;
+                if (mainTabs.SelectedIndex == 0 && autoScrollCheck.Checked)
+                {
+                    isBChromeBrowser = 1;
+                }
+                else
+                {
+                    isBChromeBrowser = 0;
+                }
+                webCrawler.ScanOnlySearchEngine(isBChromeBrowser != 0);
+            }));
+            XmlConfigurator.Configure();
+            if (searchTab == 1 && (ActionState == 1 || ActionState == 2))
+            {
+                List<string> list2 = new List<string>();
+                List<string> list3 = new List<string>();
+                foreach (string item in list)
+                {
+                    try
+                    {
+                        string text = new Uri(item).Host.ToLower();
+                        list2.Add(text);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(UiStrings.BrowserInvalidUrlPrefix + item + UiStrings.BrowserInvalidUrlSuffix + ex.Message);
+                        list3.Add(item);
+                    }
+                }
+                if (list2.Count > 0)
+                {
+                    this.crawler.ParentSearchDomains(list2);
+                }
+
+                if (list3.Count > 0)
+                {
+                    foreach (string item2 in list3)
+                    {
+                        list.Remove(item2);
+                    }
+                }
+            }
+            // The parsed start URI is discarded, and removing the only entry leaves the list
+            // empty. ParentSitesLinks then gets an empty list, and AddLinksToCrawl is skipped. If
+            // the job URL failed to parse on tab 1, the list is already empty here, so this throws
+            // and the outer catch silently ends the run.
+            ToStartUri(list[list.Count - 1]);
+            list.RemoveAt(list.Count - 1);
+            if (searchTab == 1 && !string.IsNullOrEmpty(options.Mode))
+            {
+                this.crawler.ParentSitesLinks(list);
+            }
+            if (list.Count > 0)
+            {
+                this.crawler.AddLinksToCrawl(list);
+            }
+            int num = 0;
+            ShowStatus(UiStrings.BrowserStartingStatus);
+            while (num < 100)
+            {
+                Thread.Sleep(1);
+                Application.DoEvents();
+                num++;
+            }
+            if (options.Title != null)
+            {
+                List<string> list4 = (from url in Regex.Replace(options.Title.ToLower(), UiStrings.BrowserExcludeUrlPattern, UiStrings.BrowserExcludeUrlReplacement).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserExcludeUrlFilter)).ToList();
+                if (list4.Any())
+                {
+                    this.crawler.FilterURLList(list4);
+                }
+            }
+            state.Keywords = null;
+            if (options.Path != null)
+            {
+                string[] array = Regex.Replace(options.Path.ToLower(), UiStrings.BrowserKeywordPattern, UiStrings.BrowserKeywordReplacement).Split('\r');
+                state.Keywords = (from keyword in array
+                         select keyword.Trim()).Where(keyword => Regex.IsMatch(keyword, UiStrings.BrowserKeywordFilter)).ToList();
+            }
+            if (searchTab == 0)
+            {
+                this.Invoke(new MethodInvoker(state.ShowKeywords));
+            }
+            if (state.Keywords != null && state.Keywords.Any())
+            {
+                this.crawler.PageHasKeywords(state.Keywords, options.IsVisible, options.IsActive);
+            }
+            if (options.Target != null)
+            {
+                List<string> list6 = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.BrowserInternalLinkPattern, UiStrings.BrowserInternalLinkReplacement).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserInternalLinkFilter)).ToList();
+                internalLinks = ((list6.Any<string>()) ? list6 : null);
+            }
+            if (options.Author != null)
+            {
+                List<string> list7 = (from url in Regex.Replace(options.Author.ToLower(), UiStrings.BrowserMustHavePattern, UiStrings.BrowserMustHaveReplacement).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserMustHaveFilter)).ToList();
+                if (list7.Any())
+                {
+                    this.crawler.FilterPageURLMustHaveList(list7);
+                }
+            }
+            if (options.Label != null)
+            {
+                List<string> list8 = (from url in Regex.Replace(options.Label.ToLower(), UiStrings.BrowserMustNotHavePattern, UiStrings.BrowserMustNotHaveReplacement).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserMustNotHaveFilter)).ToList();
+                if (list8.Any())
+                {
+                    this.crawler.FilterPageURLMustNotHaveList(list8);
+                }
+            }
+            if (!string.IsNullOrEmpty(options.Mode))
+            {
+                this.crawler.TopLevelDomainsToCrawl(options.Mode);
+            }
+            this.crawler.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
+            // The browser job is activated before the handlers are attached and the crawl starts.
+            CrawlJobs[lActiveBrowserID].Activate();
+            this.crawler.PageCrawlStartingAsync += OnPageCrawlStarting;
+            this.crawler.PageCrawlCompletedAsync += OnPageCrawlCompleted;
+            this.crawler.PageCrawlDisallowedAsync += OnPageCrawlDisallowed;
+            this.crawler.PageLinksCrawlDisallowedAsync += OnLinksDisallowed;
+            this.crawler.SearchEnginePageLink += OnSearchEngineLink;
+            this.crawler.ESearchComplete += OnSearchComplete;
+
+            // Crawling starts at the fixed search start URL rather than at the job URL.
+            this.crawler.Crawl(new Uri(UiStrings.SearchStartUrl), null);
+            this.crawler.StopCrawler();
+            FinishCrawl(true);
+            instance.RestoreControls();
+            this.crawler?.Dispose();
+            this.Invoke(new MethodInvoker(() =>
+            {
+                countLabel.Text = "0";
+            }));
+        }
+        catch (Exception)
+        {
+        }
+    }
+
+    public void AddParentDomainFromUrl(string url)
+    {
+        try
+        {
+            string text = new Uri(url).Host.ToLower();
+            crawler.AddParentDomain(text);
+        }
+        catch
+        {
+        }
+    }
+
+    /// <summary>
+    /// Forwards a search-engine page only while a crawler exists and rowNumber is zero or more; -1
+    /// is treated as no row.
+    /// </summary>
+    public void ForwardSearchEnginePage(string source, string strURL, long rowNumber)
+    {
+        if (crawler != null && rowNumber > -1L)
+        {
+            crawler.PassSearchEnginePage(source, strURL, rowNumber);
+        }
+    }
+
+    /// <summary>
+    /// Static handler, so it finishes the crawl through the static instance rather than through
+    /// sender.
+    /// </summary>
+    private static void OnSearchComplete(object sender, SearchComplete e)
+    {
+        instance.FinishCrawl(true);
+    }
+}

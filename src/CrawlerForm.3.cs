@@ -1,0 +1,1064 @@
+/*
+ * Controls a background crawl thread through stop, pause and resume, and filters and records the
+ * leads it finds. A toolbar stop calls the crawler's StopCrawler, then a background thread polls
+ * StopRequested for up to 90 seconds before CompleteStop aborts the crawl thread and re-enables
+ * the tabs. A stop raised from a browser goes through HardStop and FinishStop instead. Pause and
+ * resume suspend and resume crawlThread directly and change the action button text, which
+ * OnPauseResumeClick later reads to pick the next action. Found values go through AddResult, which
+ * drops duplicates via visitedUrls before updating the grid on the UI thread; digit-count and URL
+ * term checks use options and the term lists.
+ */
+using Abot.Crawler;
+using Abot.Poco;
+using LorbeRen.Properties;
+using CefSharp;
+using CefSharp.WinForms;
+using HtmlAgilityPack;
+using iTextSharp.text.pdf;
+using iTextSharp.text.pdf.parser;
+using Microsoft.VisualBasic.CompilerServices;
+using OSVersionInfo;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.Drawing;
+using System.Linq;
+using System.Management;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Web;
+using System.Windows.Forms;
+
+public partial class CrawlerForm : Form
+{
+    /// <summary>
+    /// Runs the whole shutdown inside one Invoke on the UI thread, so the nested Invoke calls below
+    /// run inline on that same thread. Setting StopRequested ends the polling loop in
+    /// WaitForCrawlerStop. Any exception silently skips the remaining steps.
+    /// </summary>
+    private void FinishStop()
+    {
+        try
+        {
+            this.Invoke(new MethodInvoker(() =>
+            {
+                // When hasErrors is set, as StopCrawlFromBrowser does, this call is skipped.
+                if (!ProgressPanel.Visible && !hasErrors)
+                {
+                    ᢥᙕ();
+                }
+                StopRequested = true;
+                activated = true;
+                // IsFinished is set right after, so a second stop does not save progress again.
+                if (!IsFinished)
+                {
+                    SaveProgress();
+                }
+                IsFinished = true;
+                try
+                {
+                    // The second call runs only when the first returns true and monitorThread is
+                    // running. Failures here are swallowed so the rest of the shutdown still runs.
+                    if (ᤞᙕ(false) && monitorThread != null && monitorThread.ThreadState == System.Threading.ThreadState.Running)
+                    {
+                        ᤞᙕ(true);
+                    }
+                }
+                catch
+                {
+                }
+                LogTextBox.Invoke(new MethodInvoker(() => { LogTextBox.Visible = false; }));
+                PageCounter = 0;
+                // The writer is nulled after closing, so CompleteStop later sees null and does not
+                // close it a second time.
+                if (errorWriter != null)
+                {
+                    errorWriter.Close();
+                    errorWriter = null;
+                }
+                ShowProgressPanel(false);
+                mainTabs.Invoke(new MethodInvoker(() =>
+                {
+                    foreach (Control control in mainTabs.Controls)
+                    {
+                        control.Enabled = true;
+                    }
+                }));
+                ProgressPanel.Invoke(new MethodInvoker(() => { ProgressPanel.Visible = false; }));
+                this.Invoke(new MethodInvoker(() => { SetBusyState(true); }));
+                if (crawler != null)
+                {
+                    try
+                    {
+                        // A return of -1 leaves CaptureCount and the label untouched. Any value
+                        // below 100 is shown as 0: for example, 42 displays "0" and 250 displays
+                        // "250".
+                        downloadedBytes = crawler.UrlInQueque(true);
+                        if (downloadedBytes != -1L)
+                        {
+                            CaptureCount = downloadedBytes;
+                            if (downloadedBytes < 100L)
+                            {
+                                countLabel.Invoke(new MethodInvoker(() => { countLabel.Text = 0.ToString(); }));
+                            }
+                            else
+                            {
+                                countLabel.Invoke(new MethodInvoker(() => { countLabel.Text = downloadedBytes.ToString(); }));
+                            }
+                        }
+                    }
+                    catch
+                    {
+                    }
+                }
+            }));
+        }
+        catch (Exception)
+        {
+        }
+    }
+
+    /// <summary>
+    /// The options dialog is modal. Like the other handlers here, a failure is reported in a
+    /// MessageBox made of two UiStrings prefixes, the stack trace and the exception source, and is
+    /// not rethrown.
+    /// </summary>
+    private void OnOptionsClick(object sender, EventArgs e)
+    {
+        try
+        {
+            options.ShowDialog();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.ᠨᙏ + ex.StackTrace + UiStrings.ᠪᙏ + ex.Source);
+        }
+    }
+
+    private void OnHelpClick(object sender, EventArgs e)
+    {
+        try
+        {
+            // Starts the target named by the UiStrings.ᠬᙏ value through the shell.
+            Process.Start(UiStrings.ᠬᙏ);
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.ᠮᙏ + ex.StackTrace + UiStrings.ᠰᙏ + ex.Source);
+        }
+    }
+
+    private void OnExitClick(object sender, EventArgs e)
+    {
+        try
+        {
+            Close();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.ᠲᙏ + ex.StackTrace + UiStrings.ᡂᙏ + ex.Source);
+        }
+    }
+
+    private void OnAboutClick(object sender, EventArgs e)
+    {
+        try
+        {
+            // The dialog receives the simple-mode flag and a UiStrings value.
+            AboutDialog dialog = new AboutDialog(IsSimpleMode, UiStrings.ᡄᙏ);
+            dialog.ShowDialog();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.ᡆᙏ + ex.StackTrace + UiStrings.ᡈᙏ + ex.Source);
+        }
+    }
+
+    /// <summary>
+    /// Shows or hides ProgressPanel and LogTextBox together, and acts only when the panel's
+    /// visibility would actually change. Repeated calls therefore do nothing except the
+    /// bottomPanel2 refresh, which always runs.
+    /// </summary>
+    private void ShowProgressPanel(bool show)
+    {
+        try
+        {
+            if (!show)
+            {
+                if (ProgressPanel.Visible)
+                {
+                    ProgressPanel.Invoke(new MethodInvoker(() => { ProgressPanel.Visible = false; }));
+                    LogTextBox.Invoke(new MethodInvoker(() => { LogTextBox.Visible = false; }));
+                }
+            }
+            else if (!ProgressPanel.Visible)
+            {
+                ProgressPanel.Invoke(new MethodInvoker(() => { ProgressPanel.Visible = true; }));
+                // Bringing the panel to the front keeps it above the tab contents it overlays.
+                ProgressPanel.Invoke(new MethodInvoker(() => { ProgressPanel.BringToFront(); }));
+                LogTextBox.Invoke(new MethodInvoker(() => { LogTextBox.Visible = true; }));
+                this.Refresh();
+            }
+            bottomPanel2.Refresh();
+        }
+        catch
+        {
+        }
+    }
+
+    /// <summary>
+    /// Runs on the background thread that OnStopClick starts, so the UI thread stays free while the
+    /// crawler winds down. Either way it ends, it hides the status label, closes the crawler's
+    /// database connection and calls CompleteStop through the static instance.
+    /// </summary>
+    private void WaitForCrawlerStop()
+    {
+        try
+        {
+            int waited = 0;
+            activated = true;
+            ShowProgressPanel(false);
+            while (!StopRequested)
+            {
+                Thread.Sleep(100);
+                waited += 100;
+                // waited grows by 100 on each poll, so the limit is passed on the 901st poll,
+                // about 90 seconds after the loop starts.
+                if (waited > 90000)
+                {
+                    statusLabel.Invoke(new MethodInvoker(() => { statusLabel.Visible = false; }));
+                    crawler.CloseDBConnection();
+                    break;
+                }
+            }
+            statusLabel.Invoke(new MethodInvoker(() => { statusLabel.Visible = false; }));
+            crawler.CloseDBConnection();
+            // CompleteStop runs on this background thread, not on the UI thread.
+            instance.CompleteStop();
+        }
+        catch (Exception)
+        {
+        }
+    }
+
+    /// <summary>
+    /// Final stage of a toolbar stop. Progress is saved once, guarded by IsFinished, before
+    /// crawlThread is aborted. The panel is hidden, the counters and timer are reset, and each tab
+    /// control is handed to a ControlStopper whose ᥲᙃ runs on that control's thread.
+    /// </summary>
+    private void CompleteStop()
+    {
+        try
+        {
+            if (!IsFinished)
+            {
+                SaveProgress();
+            }
+            IsFinished = true;
+            // Abort raises ThreadAbortException in the crawl thread. It comes after SaveProgress
+            // so progress is written first.
+            crawlThread.Abort();
+            ProgressPanel.Invoke(new MethodInvoker(() => { ProgressPanel.Hide(); }));
+            PageCounter = 0;
+            elapsedTimer.Stop();
+            IsRunning = false;
+            foreach (Control control in mainTabs.Controls)
+            {
+                ControlStopper stopper = new ControlStopper();
+                stopper.ᙂᙄ = control;
+                stopper.ᙂᙄ.Invoke(new MethodInvoker(stopper.ᥲᙃ));
+            }
+        }
+        catch
+        {
+        }
+        // The three try blocks are separate, so a failure while resetting the tabs still lets the
+        // busy state and the error writer be handled.
+        try
+        {
+            SetBusyState(true);
+        }
+        catch
+        {
+        }
+        try
+        {
+            if (errorWriter == null)
+            {
+                return;
+            }
+            errorWriter.Close();
+            errorWriter = null;
+        }
+        catch (Exception)
+        {
+        }
+    }
+
+    /// <summary>
+    /// Asks for confirmation with text chosen by IsSimpleMode, and continues only on Yes. In batch
+    /// mode it only resumes a suspended thread, sets IsSingleRun and returns without calling
+    /// StopCrawler.
+    /// </summary>
+    private void OnStopClick(object sender, EventArgs e)
+    {
+        try
+        {
+            if (MessageBox.Show(UiStrings.ᡊᙏ + (!IsSimpleMode ? UiStrings.ᡎᙏ : UiStrings.ᡘᙏ) + UiStrings.chx, !IsSimpleMode ? UiStrings.ᡔᙏ : UiStrings.ᡒᙏ, MessageBoxButtons.YesNo) != DialogResult.Yes)
+            {
+                return;
+            }
+            if (IsBatchMode)
+            {
+                try
+                {
+                    if (crawlThread.ThreadState == System.Threading.ThreadState.Suspended)
+                    {
+                        crawlThread.Resume();
+                    }
+                    IsSingleRun = true;
+                }
+                catch
+                {
+                }
+                return;
+            }
+            // The thread is resumed before the crawler is stopped, so it is not left suspended
+            // during shutdown.
+            try
+            {
+                if (crawlThread.ThreadState == System.Threading.ThreadState.Suspended)
+                {
+                    crawlThread.Resume();
+                }
+            }
+            catch
+            {
+            }
+            try
+            {
+                // If the button text contains UiStrings.ᡖᙏ, the paused look is undone first: pause
+                // caption and image, and isPaused cleared. The one-second sleep blocks the UI
+                // thread before the stop goes on.
+                if (actionButton.Text.Contains(UiStrings.ᡖᙏ))
+                {
+                    if (crawlThread.ThreadState == System.Threading.ThreadState.Suspended)
+                    {
+                        crawlThread.Resume();
+                    }
+                    actionButton.Text = UiStrings.ᡀᙏ;
+                    isPaused = false;
+                    actionButton.Image = Resources.pause;
+                    Thread.Sleep(1000);
+                }
+            }
+            catch
+            {
+            }
+            try
+            {
+                // With dst at 0 the status label is centred in its parent. For example, a parent
+                // 800 wide and a label 200 wide gives Left = (800 − 200) / 2 = 300.
+                if (dst == 0)
+                {
+                    statusLabel.Invoke(new MethodInvoker(() =>
+                    {
+                        statusLabel.Left = (statusLabel.Parent.Width - statusLabel.Width) / 2;
+                        statusLabel.Top = (statusLabel.Parent.Height - statusLabel.Height) / 2;
+                        statusLabel.Text = UiStrings.dqm;
+                        statusLabel.Visible = true;
+                        statusLabel.BringToFront();
+                    }));
+                }
+            }
+            catch
+            {
+            }
+            try
+            {
+                activated = true;
+                // After StopCrawler, the background WaitForCrawlerStop waits for StopRequested,
+                // which FinishStop sets, and then runs CompleteStop.
+                crawler.StopCrawler();
+                new Thread(new ThreadStart(WaitForCrawlerStop)) { IsBackground = true }.Start();
+                if (!ProgressPanel.Visible)
+                {
+                    ᢥᙕ();
+                }
+            }
+            catch
+            {
+            }
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.ᡚᙏ + ex.StackTrace + UiStrings.ᡙᙏ + ex.Source);
+        }
+    }
+
+    /// <summary>
+    /// Sets hasErrors first, so FinishStop skips its ᢥᙕ call. It then runs stopper.ᙆᙄ on the UI
+    /// thread, hard-stops the crawler and runs FinishStop. stopper.ᙈᙄ runs only when bbrowserStop
+    /// is true. The form and browserID are stored on the BrowserStopper before its delegates run,
+    /// and all exceptions are swallowed.
+    /// </summary>
+    public void StopCrawlFromBrowser(int browserID, bool bbrowserStop)
+    {
+        BrowserStopper stopper = new BrowserStopper();
+        stopper.ᝈ = this;
+        stopper.ᙊᙄ = browserID;
+        try
+        {
+            hasErrors = true;
+            this.Invoke(new MethodInvoker(stopper.ᙆᙄ));
+            crawler.HardStop();
+            FinishStop();
+            if (bbrowserStop)
+            {
+                this.Invoke(new MethodInvoker(stopper.ᙈᙄ));
+            }
+        }
+        catch
+        {
+        }
+    }
+
+    /// <summary>
+    /// Puts the browser id, the flag (false by default) and the form on a CaptchaNotifier, then
+    /// runs its ᙎᙄ on the UI thread. Failures are ignored.
+    /// </summary>
+    public void NotifyCaptcha(int browserID, bool bCaptchaAppearedNow = false)
+    {
+        CaptchaNotifier notifier = new CaptchaNotifier();
+        notifier.ᙾᙄ = bCaptchaAppearedNow;
+        notifier.ᙊᙄ = browserID;
+        notifier.ᝈ = this;
+        try
+        {
+            this.Invoke(new MethodInvoker(notifier.ᙎᙄ));
+        }
+        catch
+        {
+        }
+    }
+
+    /// <summary>
+    /// Thread.Suspend stops crawlThread wherever it is. The action button then gets the
+    /// UiStrings.ᡞᙏ text and the resume image, and isPaused is set. OnPauseResumeClick picks its
+    /// action by comparing the button text, so the text must stay in step with the thread state.
+    /// Start is disabled, each tab control goes through a ControlSuspender on its own thread, and
+    /// the toolbar is enabled while paused.
+    /// </summary>
+    private void PauseCrawl()
+    {
+        try
+        {
+            crawlThread.Suspend();
+            actionButton.Text = UiStrings.ᡞᙏ;
+            startButton.Enabled = false;
+            isPaused = true;
+            actionButton.Image = Resources.resume;
+            foreach (Control control in mainTabs.Controls)
+            {
+                ControlSuspender suspender = new ControlSuspender();
+                suspender.ᙂᙄ = control;
+                suspender.ᙂᙄ.Invoke(new MethodInvoker(suspender.ᙔᙄ));
+            }
+            SetToolbarEnabled(true);
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.ᡠᙏ + ex.StackTrace + UiStrings.ᡢᙏ + ex.Source);
+        }
+    }
+
+    /// <summary>
+    /// Reverses PauseCrawl. The thread resumes, Start is enabled again, and every tab control and
+    /// the toolbar are disabled while crawling. The tabs are changed directly, without Invoke, so
+    /// this must be called on the UI thread, as the click handler does.
+    /// </summary>
+    private void ResumeCrawl()
+    {
+        try
+        {
+            crawlThread.Resume();
+            actionButton.Text = UiStrings.ᡤᙏ;
+            isPaused = false;
+            startButton.Enabled = true;
+            actionButton.Image = Resources.pause;
+            foreach (Control control in mainTabs.Controls)
+            {
+                control.Enabled = false;
+            }
+            SetToolbarEnabled(false);
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.ᡦᙏ + ex.StackTrace + UiStrings.ᡨᙏ + ex.Source);
+        }
+    }
+
+    /// <summary>
+    /// Applies one flag to a fixed set of buttons and menu items. The flag is true when omitted.
+    /// </summary>
+    private void SetToolbarEnabled(bool enabled = true)
+    {
+        try
+        {
+            redoButton.Enabled = enabled;
+            openButton.Enabled = enabled;
+            refreshButton2.Enabled = enabled;
+            printButton.Enabled = enabled;
+            clearButton2.Enabled = enabled;
+            copyButton.Enabled = enabled;
+            openMenuItem.Enabled = enabled;
+            closeMenuItem.Enabled = enabled;
+            aboutMenuItem2.Enabled = enabled;
+            aboutMenuItem3.Enabled = enabled;
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.ᡪᙏ + ex.StackTrace + UiStrings.ᡬᙏ + ex.Source);
+        }
+    }
+
+    /// <summary>
+    /// Branches on the current button text. Resume happens only if the thread is Suspended, and
+    /// pause only if it is Running or WaitSleepJoin. A click in any other thread state, for example
+    /// after the thread has ended, does nothing.
+    /// </summary>
+    private void OnPauseResumeClick(object sender, EventArgs e)
+    {
+        try
+        {
+            string text = actionButton.Text;
+            if (text == UiStrings.ᡮᙏ)
+            {
+                if (crawlThread.ThreadState == System.Threading.ThreadState.Suspended)
+                {
+                    ResumeCrawl();
+                }
+            }
+            else if (text == UiStrings.ᡰᙏ)
+            {
+                if (crawlThread.ThreadState == System.Threading.ThreadState.Running || crawlThread.ThreadState == System.Threading.ThreadState.WaitSleepJoin)
+                {
+                    PauseCrawl();
+                }
+            }
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.ᡲᙏ + ex.StackTrace + UiStrings.ᢂᙏ + ex.Source);
+        }
+    }
+
+    /// <summary>
+    /// Returns a new PoliteWebCrawler. If construction throws, it shows the error and returns null,
+    /// so callers must handle null.
+    /// </summary>
+    private static IWebCrawler CreateCrawler()
+    {
+        try
+        {
+            return new PoliteWebCrawler();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.ᢄᙏ + ex.StackTrace + UiStrings.chz + ex.Source);
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// Returns null in three cases. A zero-length address shows a message. A whitespace-only
+    /// address of length one or more throws ApplicationException, which the catch reports. An
+    /// address the Uri constructor rejects also throws. For example, "" takes the message path, "
+    /// " the exception path, and a null address fails on Length and is caught.
+    /// </summary>
+    private static Uri ParseSeedUri(string address)
+    {
+        try
+        {
+            if (address.Length >= 1)
+            {
+                string value = address;
+                if (string.IsNullOrWhiteSpace(address))
+                {
+                    throw new ApplicationException(UiStrings.ᢈᙏ);
+                }
+                return new Uri(value);
+            }
+            MessageBox.Show(UiStrings.ᢊᙏ, UiStrings.ᢘᙏ);
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.ᢎᙏ + ex.StackTrace + UiStrings.ᢾᙏ + ex.Source);
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// The message travels on a StatusUpdater whose ᙚᙄ runs through LogTextBox.Invoke, so this can
+    /// be called from crawler threads.
+    /// </summary>
+    private void AppendLog(string message)
+    {
+        StatusUpdater updater = new StatusUpdater();
+        updater.ᝈ = this;
+        updater.ᙙᙄ = message;
+        try
+        {
+            LogTextBox.Invoke(new MethodInvoker(updater.ᙚᙄ));
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.ᢒᙏ + ex.StackTrace + UiStrings.ᢔᙏ + ex.Source);
+        }
+    }
+
+    /// <summary>
+    /// Does nothing unless ᤞᙕ(false) returns true. Otherwise it logs the URL and reads
+    /// UrlInQueque(false) on the UI thread. Unlike FinishStop, it shows every value except -1 as it
+    /// is, with no rounding below 100.
+    /// </summary>
+    private void ReportCrawling(string url)
+    {
+        try
+        {
+            if (!ᤞᙕ(false))
+            {
+                return;
+            }
+            AppendLog(url);
+            countLabel.Invoke(new MethodInvoker(() =>
+            {
+                downloadedBytes = crawler.UrlInQueque(false);
+                if (downloadedBytes != -1L)
+                {
+                    CaptureCount = downloadedBytes;
+                    countLabel.Text = downloadedBytes.ToString();
+                }
+            }));
+        }
+        catch
+        {
+        }
+    }
+
+    /// <summary>
+    /// Runs only when UseBuffer or IncludeSubfolders is set. Every domain whose first counter has
+    /// reached BufferSize2 is passed to DonotCrawlDomain. For example, with BufferSize2 = 50, an
+    /// entry ("example.com", (50, 3)) is excluded and one with (49, 3) is not.
+    /// </summary>
+    private void SkipExhaustedDomains()
+    {
+        if (!options.UseBuffer && !options.IncludeSubfolders)
+        {
+            return;
+        }
+        try
+        {
+            foreach (KeyValuePair<string, Tuple<int, int>> entry in domainStats.Where(k => k.Value.Item1 >= options.BufferSize2))
+            {
+                crawler.DonotCrawlDomain(entry.Key);
+                // DoEvents processes pending UI messages after each excluded domain.
+                Application.DoEvents();
+            }
+        }
+        catch (Exception)
+        {
+        }
+    }
+
+    /// <summary>
+    /// Static handler for the crawler's page-starting event. It forwards the page's absolute URI to
+    /// the form through the static instance.
+    /// </summary>
+    private static void OnPageCrawlStarting(object sender, PageCrawlStartingArgs e)
+    {
+        try
+        {
+            instance.ReportCrawling(e.PageToCrawl.Uri.AbsoluteUri);
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.ᢖᙏ + ex.StackTrace + UiStrings.ᢀᙏ + ex.Source);
+        }
+    }
+
+    /// <summary>
+    /// XORs each character with enc, walking from the last character to the first. Applying it
+    /// twice with the same enc gives back the input: 'A' (65) XOR 1 gives 64 ('@'), and 64 XOR 1
+    /// gives 65. A null string gives "" through the catch.
+    /// </summary>
+    public string XorString(string str, int enc)
+    {
+        try
+        {
+            int index = str.Length;
+            char[] chars = str.ToCharArray();
+            while (--index >= 0)
+            {
+                chars[index] = (char)(chars[index] ^ enc);
+            }
+            return new string(chars);
+        }
+        catch
+        {
+            return "";
+        }
+    }
+
+    /// <summary>
+    /// Picks one of three patterns from the two flags and removes every match, ignoring case and
+    /// letting '.' match newlines. A regex failure returns the HTML unchanged.
+    /// </summary>
+    public string RemoveStylesAndScripts(string HTML, bool bRemoveCSS, bool bRemoveJS)
+    {
+        try
+        {
+            string pattern = "";
+            if (bRemoveCSS & bRemoveJS)
+            {
+                pattern = UiStrings.ᢚᙏ;
+            }
+            else if (bRemoveJS)
+            {
+                pattern = UiStrings.ᢙᙏ;
+            }
+            else if (bRemoveCSS)
+            {
+                pattern = UiStrings.ᢞᙏ;
+            }
+            return Regex.Replace(HTML, pattern, "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        }
+        catch (Exception)
+        {
+        }
+        return HTML;
+    }
+
+    /// <summary>
+    /// Removes matches of UiStrings.ᢠᙏ first, ignoring any failure, then parses the result with
+    /// HtmlAgilityPack. With ShowHidden set, the selected nodes that pass the cached predicate each
+    /// add one attribute value and a separator to hiddenValues. Finally, styles and scripts are
+    /// removed as options.AutoStart and options.Verbose direct, one more replacement runs, and the
+    /// gathered values are appended after UiStrings.cid. Any failure returns the text as it stood
+    /// at that point.
+    /// </summary>
+    public string CleanHtml(string htmlString)
+    {
+        try
+        {
+            try
+            {
+                Regex regex = new Regex(UiStrings.ᢠᙏ, RegexOptions.Compiled | RegexOptions.Singleline);
+                htmlString = regex.Replace(htmlString, "");
+            }
+            catch
+            {
+            }
+            string hiddenValues = "";
+            HtmlAgilityPack.HtmlDocument document = new HtmlAgilityPack.HtmlDocument();
+            document.LoadHtml(htmlString);
+            if (options.ShowHidden)
+            {
+                try
+                {
+                    // SelectNodes returns null when nothing matches. Where then throws, and the
+                    // inner catch leaves hiddenValues empty.
+                    IEnumerable<HtmlNode> nodes = document.DocumentNode.SelectNodes(UiStrings.ᢢᙏ).Where(DelegateCache.FilterPredicates.ᥔᙃ);
+                    if (nodes != null)
+                    {
+                        foreach (HtmlNode node in nodes)
+                        {
+                            // A node without this attribute makes Value throw, and the catch keeps
+                            // the values gathered so far.
+                            hiddenValues = hiddenValues + node.Attributes[UiStrings.ᢤᙏ].Value + UiStrings.ᢦᙏ;
+                        }
+                    }
+                }
+                catch
+                {
+                }
+            }
+            return Regex.Replace(RemoveStylesAndScripts(htmlString, options.AutoStart, options.Verbose), UiStrings.ᢨᙏ, UiStrings.ᢪᙏ) + UiStrings.cid + hiddenValues;
+        }
+        catch
+        {
+            return htmlString;
+        }
+    }
+
+    /// <summary>
+    /// Removes every match of UiStrings.cif, or returns the text unchanged if the regex fails.
+    /// </summary>
+    private string StripFirstPattern(string text)
+    {
+        try
+        {
+            return Regex.Replace(text, UiStrings.cif, "");
+        }
+        catch
+        {
+            return text;
+        }
+    }
+
+    /// <summary>
+    /// Same as StripFirstPattern, but with the UiStrings.ᢰᙏ pattern.
+    /// </summary>
+    private string StripSecondPattern(string text)
+    {
+        try
+        {
+            return Regex.Replace(text, UiStrings.ᢰᙏ, "");
+        }
+        catch
+        {
+            return text;
+        }
+    }
+
+    /// <summary>
+    /// Builds a UrlEnqueuer holding kind, value, email and website, with its result preset to 1.
+    /// Outside batch mode, with UseBuffer set and skipDomainCheck false, a website whose domain is
+    /// exhausted returns 1 at once. A value already in visitedUrls also returns 1 without touching
+    /// the grid. A new one runs ᙠᙄ on the grid's thread, and the method returns whatever ᙪᙄ holds
+    /// afterwards.
+    /// </summary>
+    private short AddResult(int kind, string value, string source, string email, string website, bool skipDomainCheck = false)
+    {
+        UrlEnqueuer entry = new UrlEnqueuer();
+        entry.ᝈ = this;
+        entry.ᙤᙄ = kind;
+        entry.ᙢᙄ = value;
+        entry.ᙦᙄ = email;
+        entry.ᙨᙄ = website;
+        entry.ᙪᙄ = 1;
+        try
+        {
+            if (!IsBatchMode && options.UseBuffer && !skipDomainCheck && IsDomainExhausted(entry.ᙨᙄ, 0, true))
+            {
+                return 1;
+            }
+            int entryKind = entry.ᙤᙄ;
+            // Kinds 1 and 3 are stored with UiStrings.ᢲᙏ matches removed. Other kinds are
+            // lowercased, so values differing only in case count as one. TryAdd fails for a key
+            // already present, so the first occurrence wins.
+            if (entryKind == 1 || entryKind == 3)
+            {
+                if (!visitedUrls.TryAdd(Regex.Replace(entry.ᙢᙄ, UiStrings.ᢲᙏ, ""), null))
+                {
+                    return 1;
+                }
+            }
+            else if (!visitedUrls.TryAdd(entry.ᙢᙄ.ToLower(), null))
+            {
+                return 1;
+            }
+            resultGrid.Invoke(new MethodInvoker(entry.ᙠᙄ));
+        }
+        catch (Exception)
+        {
+            return entry.ᙪᙄ;
+        }
+        return entry.ᙪᙄ;
+    }
+
+    /// <summary>
+    /// Start is the first letter, digit, '+' or '(' (the last character is never checked), and end
+    /// is the last letter or digit. For example, " (+1) 555-0100." gives start 1 and end on the
+    /// final '0', returning "(+1) 555-0100". With no match, start stays 0 and end stays at the last
+    /// index. A negative length makes Substring throw, and the text is returned as it is.
+    /// </summary>
+    private string TrimNonAlphanumeric(string text)
+    {
+        try
+        {
+            int start = 0;
+            int end = 0;
+            char[] chars = text.ToCharArray();
+            for (int i = 0; i < text.Length - 1; i++)
+            {
+                if (char.IsLetterOrDigit(chars[i]) || chars[i] == '+' || chars[i] == '(')
+                {
+                    start = i;
+                    break;
+                }
+            }
+            end = text.Length - 1;
+            for (int i = text.Length - 1; i >= 0; i--)
+            {
+                if (char.IsLetterOrDigit(chars[i]))
+                {
+                    end = i;
+                    break;
+                }
+            }
+            return text.Substring(start, end - start + 1);
+        }
+        catch
+        {
+            return text;
+        }
+    }
+
+    /// <summary>
+    /// Counts only digits and checks them against the limits in options. The ImageWidth/ImageHeight
+    /// limits apply to the first kind when CaseSensitive2 is set. The
+    /// FirstColumnCount/FirstRowCount limits apply to the second kind when IsCancelled is set.
+    /// extra widens the upper limit for numbers starting with "0". For example, ImageWidth 9,
+    /// ImageHeight 11 and IsPaused give a leading-zero first-kind range of 10 to 12 digits.
+    /// </summary>
+    private bool IsValidPhoneLength(string number, bool isSecondKind, bool ignoreLeadingZero = false)
+    {
+        try
+        {
+            // With HasErrors set, and the leading zero not ignored, any number not starting with
+            // "0" is rejected before its digits are counted.
+            if (!ignoreLeadingZero && options.HasErrors && !number.StartsWith("0"))
+            {
+                return false;
+            }
+            int digits = number.Count(char.IsDigit);
+            int extra = options.IsPaused ? 1 : 0;
+            if (!ignoreLeadingZero && number.StartsWith("0"))
+            {
+                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth + 1 && digits <= options.ImageHeight + extra)
+                {
+                    return true;
+                }
+                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount + 1 && digits <= options.FirstRowCount + extra)
+                {
+                    return true;
+                }
+                return false;
+            }
+            // Without a leading zero, the first kind has only an upper limit, ImageHeight, so even
+            // a 3-digit number passes.
+            if (!ignoreLeadingZero && !number.StartsWith("0"))
+            {
+                if (options.CaseSensitive2 && !isSecondKind && digits <= options.ImageHeight)
+                {
+                    return true;
+                }
+                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount)
+                {
+                    return true;
+                }
+            }
+            else if (ignoreLeadingZero && !number.StartsWith("0"))
+            {
+                if (options.CaseSensitive2 && !isSecondKind && digits >= options.FirstColumnCount && digits <= options.ImageHeight)
+                {
+                    return true;
+                }
+                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount)
+                {
+                    return true;
+                }
+            }
+            else if (ignoreLeadingZero && number.StartsWith("0"))
+            {
+                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight + extra)
+                {
+                    return true;
+                }
+                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount + extra)
+                {
+                    return true;
+                }
+            }
+            else
+            {
+                if (!HasZeroExcludeTerm && options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight)
+                {
+                    return true;
+                }
+                if ((!HasZeroUrlTerm && options.IsCancelled) & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount)
+                {
+                    return true;
+                }
+                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight - 1)
+                {
+                    return true;
+                }
+                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount - 1)
+                {
+                    return true;
+                }
+            }
+        }
+        catch
+        {
+            return false;
+        }
+        return false;
+    }
+
+    private bool PassesUrlFilters(string url)
+    {
+        try
+        {
+            if (ExcludedTerms.Count > 0)
+            {
+                switch (MatchMode)
+                {
+                    case 0:
+                        if (ExcludedTerms.Any(url.StartsWith))
+                        {
+                            return false;
+                        }
+                        break;
+                    case 1:
+                        if (ExcludedTerms.Any(url.EndsWith))
+                        {
+                            return false;
+                        }
+                        break;
+                    case 2:
+                        if (ExcludedTerms.Any(url.Contains))
+                        {
+                            return false;
+                        }
+                        break;
+                }
+            }
+            if (BlockedWords.Count > 0)
+            {
+                switch (MatchMode)
+                {
+                    case 0:
+                        if (BlockedWords.Any(url.StartsWith))
+                        {
+                            return true;
+                        }
+                        break;
+                    case 1:
+                        if (BlockedWords.Any(url.EndsWith))
+                        {
+                            return true;
+                        }
+                        break;
+                    case 2:
+                        if (BlockedWords.Any(url.Contains))
+                        {
+                            return true;
+                        }
+                        break;
+                }
+            }
+        }
+        catch
+        {
+        }
+        return true;
+    }
+}

@@ -1,0 +1,537 @@
+/*
+ * Scans crawled page content for phone-number and mail-address candidates, runs each through
+ * digit-count, pattern, keyword, URL and domain filters, and passes survivors to AddResult, tagged
+ * 9 for numbers and 0 for addresses. Both extractors first ask IsDomainExhausted whether the
+ * page's host has already reached its result limit, and return early if it has. Per-host counts
+ * live in domainStats as a tuple of results found and failures. IsDomainExhausted adds to the
+ * first item and CheckDomainLimit to the second, and each asks the crawler to drop a domain once
+ * its limit is met. Every method swallows exceptions, so a failure yields fewer results for that
+ * page rather than an error.
+ */
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using System.Web;
+using System.Windows.Forms;
+
+public partial class CrawlerForm : Form
+{
+	/// <summary>
+	/// Candidates come from NumberRegex run over the decoded, optionally section-filtered and
+	/// cleaned content; matches with fewer than minDigitCount digits are dropped before any other
+	/// check.
+	/// </summary>
+	private void ExtractNumbers(string content, string source, string pageUrl)
+	{
+		try
+		{
+			NumberScan scan = new NumberScan();
+			// A count of 0 only registers the host or reads its running total without adding to
+			// it.
+			if (options.UseBuffer && IsDomainExhausted(pageUrl, 0))
+			{
+				return;
+			}
+			string text = StripHtml(content);
+			Match[] array;
+			bool flag;
+			if (replacePatterns.Count > 0)
+			{
+				// Each pattern is paired by index with ParameterValues and applied in order, so
+				// later patterns see earlier replacements.
+				for (int i = 0; i < replacePatterns.Count; i++)
+				{
+					string pattern = replacePatterns[i];
+					string replacement = ParameterValues[i];
+					text = Regex.Replace(text, pattern, replacement);
+				}
+			}
+			if (HeaderLines.Count > 0)
+			{
+				text = HeaderLines.Aggregate(text, DelegateCache.FilterPredicates.ApplyLine);
+			}
+			content = HttpUtility.HtmlDecode(content).Replace(UiStrings.DecodedTextNoise, "");
+			// FilterSections runs only when AutoStart or Verbose is set, and both flags are passed
+			// so it can decide which sections to keep.
+			string input = (!options.AutoStart && !options.Verbose) ? content : FilterSections(content, options.AutoStart, options.Verbose);
+			input = (options.IsEnabled ? StripHtml(input) : CleanText(input));
+			// The matches are copied into an array so LINQ can filter them; the regex runs twice
+			// here.
+			array = new Match[NumberRegex.Matches(input).Count];
+			NumberRegex.Matches(input).CopyTo(array, 0);
+			// For example, with minDigitCount 7, a match holding only five digits never reaches
+			// the loop.
+			scan.Matches = (from o in array
+			where o.ToString().Trim().Count(char.IsDigit) >= minDigitCount
+			select o).ToList();
+			scan.Index = 0;
+			while (scan.Index < scan.Matches.Count)
+			{
+				ScanCandidate candidate = new ScanCandidate();
+				flag = false;
+				if (IsPhoneNumber(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim()))
+				{
+					candidate.Text = Regex.Replace(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim(), UiStrings.NumberCleanupPattern, "");
+					// Digits are recounted after the cleanup pattern, since the cleanup may remove
+					// characters.
+					int num2 = (from o in new string(candidate.Text.ToCharArray())
+					where char.IsDigit(o)
+					select o).Count();
+					if (num2 >= minDigitCount)
+					{
+						// More than 15 digits is handled by splitting the match with
+						// LongNumberPattern and checking each piece on its own.
+						if (num2 > 15)
+						{
+							MatchCollection matchCollection = Regex.Matches(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim(), UiStrings.LongNumberPattern);
+							for (int j = 0; j < matchCollection.Count; j++)
+							{
+								flag = false;
+								candidate.Text = Regex.Replace(matchCollection[j].Groups[0].Value.ToLower().Trim(), UiStrings.PartCleanupPattern, "");
+								num2 = (from o in new string(candidate.Text.ToCharArray())
+								where char.IsDigit(o)
+								select o).Count();
+								// A piece outside minDigitCount to maxDigitCount is split on the
+								// first separator that occurs exactly once, trying '-', ',', '.'
+								// and then the space pattern. If none occurs exactly once, the
+								// piece is skipped, so a piece with two hyphens is never split.
+								if (num2 < minDigitCount || num2 > maxDigitCount)
+								{
+									char c;
+									if (Regex.Matches(candidate.Text, "-").Count == 1)
+									{
+										c = '-';
+									}
+									else if (Regex.Matches(candidate.Text, ",").Count == 1)
+									{
+										c = ',';
+									}
+									else if (Regex.Matches(candidate.Text, "\\.").Count == 1)
+									{
+										c = '.';
+									}
+									else
+									{
+										if (Regex.Matches(candidate.Text, UiStrings.SpacePattern).Count != 1)
+										{
+											continue;
+										}
+										c = ' ';
+									}
+									// Halves are kept only if they contain no ExcludedWords entry
+									// and match DatePattern.
+									using (IEnumerator<string> enumerator = (from splitPhone in (from splitPhone in candidate.Text.Split(c)
+									where ExcludedWords == null || !ExcludedWords.Any(new WordMatcher
+									{
+										Text = splitPhone
+									}.ContainsWord)
+									select splitPhone)
+									where Regex.Match(splitPhone, DatePattern).Success
+									select splitPhone).GetEnumerator())
+										while (enumerator.MoveNext())
+										{
+											SplitPart2 part = new SplitPart2();
+											part.Text = enumerator.Current;
+											// When PendingLines has entries, halves that
+											// IsDateLike accepts are dropped.
+											if (!options.PendingLines.Any() || !IsDateLike(part.Text))
+											{
+												// With BlockedUrls set, a half must match
+												// PartAllowPattern or satisfy IsUrlMatch against
+												// some entry.
+												if (BlockedUrls.Count > 0 && !Regex.Match(part.Text, UiStrings.PartAllowPattern).Success && !BlockedUrls.Any(part.IsUrlMatch))
+												{
+													continue;
+												}
+												// Split halves are rechecked only against
+												// maxDigitCount.
+												if (new string(part.Text.ToCharArray()).Count((char ch) => char.IsDigit(ch)) <= maxDigitCount)
+												{
+													string id = Regex.Replace(part.Text.Trim(), UiStrings.PartIdPattern, "");
+													// IsValidCandidate runs only when at least one of
+													// the three word lists is non-empty. It can rewrite
+													// the id and set flag through its ref parameters.
+													if (!(BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0) && !IsValidCandidate(candidate.Text, ref id, ref flag))
+													{
+														continue;
+													}
+													// Flag starts false and only IsValidCandidate sets
+													// it. With EnableShadow on and all word lists empty,
+													// nothing is added.
+													if (!options.EnableShadow || (options.EnableShadow && flag))
+													{
+														AddResult(9, Regex.Replace(part.Text.Trim(), UiStrings.PartValuePattern, ""), id, source, pageUrl, false);
+													}
+												}
+											}
+										}
+								}
+								else if (Regex.Match(matchCollection[j].Groups[0].Value, DatePattern).Success && (!options.PendingLines.Any() || !IsDateLike(matchCollection[j].Groups[0].Value)))
+								{
+									// In-range pieces pass the same URL, word-list and shadow
+									// checks, then are added whole.
+									if (BlockedUrls.Count > 0 && !Regex.Match(candidate.Text, UiStrings.SplitAllowPattern).Success && !BlockedUrls.Any(candidate.IsSplitUrlMatch))
+									{
+										continue;
+									}
+									string by = Regex.Replace(candidate.Text.Trim(), UiStrings.SplitIdPattern, "");
+									if ((!(BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0) && !IsValidCandidate(candidate.Text, ref by, ref flag)) || (options.EnableShadow && !flag))
+									{
+										continue;
+									}
+									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.SplitValuePattern, ""), by, source, pageUrl, false);
+								}
+							}
+						}
+						else if (ExcludedWords == null || !ExcludedWords.Any(scan.ContainsMatch))
+						{
+							// Numbers of up to 15 digits need no ExcludedWords hit, a DatePattern
+							// match, no IsDateLike veto while PendingLines is non-empty, and a URL
+							// check when BlockedUrls is set.
+							if (Regex.Match(scan.Matches[scan.Index].Groups[0].Value, DatePattern).Success
+								&& (!options.PendingLines.Any() || !IsDateLike(scan.Matches[scan.Index].Groups[0].Value))
+								&& (BlockedUrls.Count <= 0 || Regex.Match(candidate.Text, UiStrings.NumberAllowPattern).Success || BlockedUrls.Any(candidate.IsUrlMatch)))
+							{
+								string c2 = Regex.Replace(candidate.Text.Trim(), UiStrings.NumberIdPattern, "");
+								if ((BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0 || IsValidCandidate(candidate.Text, ref c2, ref flag)) && (!options.EnableShadow || flag))
+								{
+									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.NumberValuePattern, ""), c2, source, pageUrl, false);
+								}
+							}
+						}
+					}
+				}
+				scan.Index++;
+			}
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	/// <summary>
+	/// Lower-cases the URL and prepends DefaultUrlScheme when neither scheme marker appears, so a
+	/// bare host still parses. It returns an empty string when parsing fails, and callers treat
+	/// that as "no host".
+	/// </summary>
+	private string GetHost(string url)
+	{
+		try
+		{
+			string text = url.ToLower();
+			return new Uri((text.Contains(UiStrings.UrlSchemeMarker) || text.Contains(UiStrings.UrlSchemeMarker2)) ? text : (UiStrings.DefaultUrlScheme + text)).Host;
+		}
+		catch (Exception)
+		{
+		}
+		return "";
+	}
+
+	/// <summary>
+	/// Addresses are matched with linkRegex on decoded content, lower-cased, then filtered.
+	/// Survivors are added with type 0, or queued for later when Minimized is set. isDirect is only
+	/// forwarded to AddResult.
+	/// </summary>
+	private void ExtractLinks(string content, string source, string pageUrl, bool isDirect = false)
+	{
+		try
+		{
+			LinkScan scan = new LinkScan();
+			if (options.UseBuffer && IsDomainExhausted(pageUrl, 0))
+			{
+				return;
+			}
+			try
+			{
+				content = WebUtility.HtmlDecode(content);
+				// Explicit entity and escape replacements follow the general decode, so escaped
+				// forms it leaves in place still become plain characters.
+				content = content.Replace(UiStrings.AtEntity, UiStrings.AtSign).Replace(UiStrings.AmpEntity, "&").Replace(UiStrings.LtEntity, "<")
+					.Replace(UiStrings.GtEntity, ">")
+					.Replace(UiStrings.SlashEntity, "/")
+					.Replace(UiStrings.QuoteEntity, UiStrings.QuoteChar)
+					.Replace(UiStrings.AposEntity, "'")
+					.Replace(UiStrings.AmpEscape, "&")
+					.Replace(UiStrings.LtEscape, "<")
+					.Replace(UiStrings.GtEscape, ">")
+					.Replace(UiStrings.SpaceEscape, " ");
+			}
+			catch (Exception)
+			{
+			}
+			string input = content;
+			try
+			{
+				if (options.ShowDetails || options.UseCache)
+				{
+					input = FilterSections(content, options.ShowDetails, options.UseCache);
+				}
+			}
+			catch (Exception)
+			{
+			}
+			scan.Matches = linkRegex.Matches(input);
+			for (scan.Index = 0; scan.Index < scan.Matches.Count; scan.Index++)
+			{
+				string address = scan.Matches[scan.Index].Groups[0].Value.ToLower();
+				if (!IsValidMailLink(address))
+				{
+					continue;
+				}
+				if (KeywordFilters != null && KeywordFilters.Count > 0)
+				{
+					bool matched;
+					// SortIndex sets how a keyword must match: 0 as a prefix, 1 as a suffix, 2
+					// anywhere. Any other value accepts every address.
+					switch (options.SortIndex)
+					{
+					case 0:
+						matched = KeywordFilters.Any(scan.MatchBeginsWith);
+						break;
+					case 1:
+						matched = KeywordFilters.Any(scan.MatchEndsWith);
+						break;
+					case 2:
+						matched = KeywordFilters.Any(address.Contains);
+						break;
+					default:
+						matched = true;
+						break;
+					}
+					if (!matched)
+					{
+						continue;
+					}
+				}
+				if (AllowedDomains != null && AllowedDomains.Count > 0)
+				{
+					// A hit in AllowedDomains drops the address. ModeIndex selects prefix, suffix
+					// or substring matching, and other values drop nothing.
+					bool excluded;
+					switch (options.ModeIndex)
+					{
+					case 0:
+						excluded = AllowedDomains.Any(scan.MatchStartsWith);
+						break;
+					case 1:
+						excluded = AllowedDomains.Any(scan.MatchSuffix);
+						break;
+					case 2:
+						excluded = AllowedDomains.Any(address.Contains);
+						break;
+					default:
+						excluded = false;
+						break;
+					}
+					if (excluded)
+					{
+						continue;
+					}
+				}
+				// A non-empty BlockedWords2 acts as a required list: the address must contain at
+				// least one entry.
+				if (BlockedWords2 != null && BlockedWords2.Count > 0 && !BlockedWords2.Any(address.Contains))
+				{
+					continue;
+				}
+				int num = 0;
+				if (options.AllowMultiple)
+				{
+					string[] array = address.Split('@');
+					if (array.Length > 1)
+					{
+						try
+						{
+							if (!string.IsNullOrEmpty(pageUrl) && !new Uri(pageUrl).Host.ToLower().Trim()
+								.Contains(array[1].ToLower().Trim()))
+							{
+								continue;
+							}
+						}
+						catch (Exception)
+						{
+						}
+					}
+				}
+				// Addresses already present as keys in visitedUrls are skipped.
+				if (visitedUrls.ContainsKey(address))
+				{
+					continue;
+				}
+				// In Minimized mode, an address whose domain is in mailDomainsFound is added at
+				// once. A domain in failedUrls is dropped. Any other domain is queued as a
+				// PendingLink. The closing continue keeps the address from also reaching the
+				// AddResult call below.
+				if (options.Minimized)
+				{
+					try
+					{
+						string[] array2 = scan.Matches[scan.Index].Groups[0].Value.ToLower()
+							.Trim()
+							.Split('@');
+						if (mailDomainsFound.ContainsKey(array2[1]))
+						{
+							AddResult(num, address, "", source, pageUrl, isDirect);
+						}
+						else if (!failedUrls.ContainsKey(array2[1]))
+						{
+							PendingLink item = new PendingLink
+							{
+								Address = address,
+								Source = source,
+								PageUrl = pageUrl
+							};
+							messageQueue.Enqueue(item);
+						}
+					}
+					catch (Exception)
+					{
+					}
+					continue;
+				}
+				AddResult(num, address, "", source, pageUrl, isDirect);
+			}
+		}
+		catch (Exception)
+		{
+		}
+	}
+
+	/// <summary>
+	/// The limits apply only when positive: Columns caps the length before '@' and MarginBottom
+	/// caps the length after it. The domain must also pass IsValidUrl. An address without '@', or
+	/// one that throws, is accepted.
+	/// </summary>
+	private bool IsValidMailLink(string address)
+	{
+		try
+		{
+			string[] array = address.Split('@');
+			if (array.Length > 1)
+			{
+				if (options.Columns > 0 && array[0].Length > options.Columns)
+				{
+					return false;
+				}
+				if (options.MarginBottom > 0 && array[1].Length > options.MarginBottom)
+				{
+					return false;
+				}
+				if (!IsValidUrl(array[1]))
+				{
+					return false;
+				}
+			}
+		}
+		catch (Exception)
+		{
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// Always returns true in batch mode. On a host's first sighting it stores (count, 0) and
+	/// checks the limit only if IncludeSubfolders is also set. Later sightings add a positive count
+	/// to the stored total and check against BufferSize2. For example, with a stored total of 8, a
+	/// count of 3 and a BufferSize2 of 10, the result is 11, which is at least 10, so it returns
+	/// true. A status appears only when the crawler accepts the stop and domainStopRadio is
+	/// unchecked.
+	/// </summary>
+	private bool IsDomainExhausted(string url, int count, bool checkLimit = true)
+	{
+		try
+		{
+			if (IsBatchMode)
+			{
+				return true;
+			}
+			string text = GetHost(url);
+			if (text != null && !(text == ""))
+			{
+				if (domainStats.TryAdd(text, new Tuple<int, int>(count, 0)))
+				{
+					if (checkLimit && (options.IncludeSubfolders && options.UseBuffer) && count >= options.BufferSize2)
+					{
+						if (!domainStopRadio.Checked && crawler != null && crawler.DonotCrawlDomain(text))
+						{
+							ShowStatus(UiStrings.DomainLimitStart + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd, text, MessageKind.HAPPYMESSAGE);
+						}
+						return true;
+					}
+				}
+				else
+				{
+					domainStats.TryGetValue(text, out var value);
+					if (count > 0)
+					{
+						// Inside this branch count is positive, so a successful batch always
+						// resets the failure count to zero.
+						domainStats[text] = new Tuple<int, int>(value.Item1 + count, (count > 0) ? 0 : value.Item2);
+					}
+					if (crawler != null && checkLimit && options.UseBuffer && value.Item1 + count >= options.BufferSize2)
+					{
+						if (!domainStopRadio.Checked && crawler.DonotCrawlDomain(text))
+						{
+							ShowStatus(UiStrings.DomainLimitStart2 + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd2, text, MessageKind.HAPPYMESSAGE);
+						}
+						return true;
+					}
+				}
+			}
+		}
+		catch (Exception)
+		{
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Records one failure for the host and returns false once failures reach BufferSize while
+	/// IncludeSubfolders is set; true means crawling may continue. A host's first failure counts as
+	/// 1, so a BufferSize of 1 stops the domain at once. For example, with 2 stored failures and a
+	/// BufferSize of 3, the new total is 3 and it returns false.
+	/// </summary>
+	private bool CheckDomainLimit(string url)
+	{
+		try
+		{
+			string text = GetHost(url);
+			if (text != null && !(text == ""))
+			{
+				if (domainStats.TryAdd(text, new Tuple<int, int>(0, 1)))
+				{
+					if (options.IncludeSubfolders && 1 >= options.BufferSize)
+					{
+						if (crawler.DonotCrawlDomain(text))
+						{
+							ShowStatus(UiStrings.ErrorLimitStart + options.BufferSize.ToString() + UiStrings.ErrorLimitEnd, text, MessageKind.WARNING);
+						}
+						return false;
+					}
+				}
+				else
+				{
+					domainStats.TryGetValue(text, out var value);
+					if (value != null)
+					{
+						domainStats[text] = new Tuple<int, int>(value.Item1, value.Item2 + 1);
+						if (options.IncludeSubfolders && value.Item2 + 1 >= options.BufferSize)
+						{
+							if (crawler.DonotCrawlDomain(text))
+							{
+								ShowStatus(UiStrings.ErrorLimitStart2 + options.BufferSize.ToString() + UiStrings.ErrorLimitEnd2, text, MessageKind.WARNING);
+							}
+							return false;
+						}
+					}
+				}
+			}
+		}
+		catch (Exception)
+		{
+		}
+		return true;
+	}
+}

@@ -1,0 +1,245 @@
+/*
+ * Stops a running crawl once the user confirms, builds one readable line from a found contact row,
+ * and pulls the decoded search terms out of a job's search-engine address. StopCrawl resumes a
+ * suspended crawl thread before it asks, so the worker does not stay frozen while the dialog
+ * waits. After confirmation it stops the crawler and hands the follow-up work to a background
+ * thread. FormatItemText and GetSearchQuery swallow every exception and return an empty string
+ * instead.
+ */
+#pragma warning disable CS1702, CS0169, CS0168, CS0067, CS0414, IDE1006, IDE0060, IDE0051, IDE0052, SYSLIB0014, CS0162
+
+using System;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Web;
+using System.Windows.Forms;
+using Abot.Crawler;
+using LorbeRen.Properties;
+
+public partial class CrawlerForm : Form
+{
+    private void StopCrawl()
+    {
+        try
+        {
+            ᢥᙕ();
+            // dst goes up by one on each call here, and once it is above one the extra reset steps
+            // below run before the prompt.
+            dst = (short)(dst + 1);
+            if (dst > 1)
+            {
+                ᤞᙕ(true);
+                ᤘᙕ();
+                SetBusyState(true);
+            }
+            try
+            {
+                if (!contentPanel.Visible)
+                {
+                    contentPanel.Visible = true;
+                    bottomPanel.Visible = false;
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(UiStrings.csx + ex.Message);
+            }
+            // The thread is resumed before the modal prompt, so the crawl keeps working while the
+            // question is open.
+            if (crawlThread.ThreadState == ThreadState.Suspended)
+            {
+                crawlThread.Resume();
+            }
+            // Any answer other than Yes returns here and leaves the crawl running.
+            if (MessageBox.Show(UiStrings.csz, UiStrings.ᠾᙑ, MessageBoxButtons.YesNo) != DialogResult.Yes)
+            {
+                return;
+            }
+            // When the button text holds UiStrings.ctc, the thread is resumed, the button is reset
+            // to UiStrings.cte with the pause image, isPaused is cleared, and a one-second sleep
+            // follows before stopping.
+            if (actionButton.Text.Contains(UiStrings.ctc))
+            {
+                if (crawlThread.ThreadState == ThreadState.Suspended)
+                {
+                    crawlThread.Resume();
+                }
+                actionButton.Text = UiStrings.cte;
+                isPaused = false;
+                actionButton.Image = Resources.pause;
+                Thread.Sleep(1000);
+            }
+        }
+        catch
+        {
+            // A failure in the prompt stage still sets the busy state and falls through to the
+            // stop below.
+            SetBusyState(true);
+        }
+        try
+        {
+            if (!IsBatchMode)
+            {
+                // Invoke runs the centring on the label's UI thread; for example, a 400-wide
+                // parent and a 100-wide label give Left = 150.
+                statusLabel.Invoke(new MethodInvoker(delegate
+                {
+                    statusLabel.Left = (statusLabel.Parent.Width - statusLabel.Width) / 2;
+                    statusLabel.Top = (statusLabel.Parent.Height - statusLabel.Height) / 2;
+                    statusLabel.Text = UiStrings.dqr;
+                }));
+            }
+            activated = true;
+            crawler.StopCrawler();
+            // A background thread will not keep the process alive if the form closes before ᣎᙕ
+            // finishes.
+            new Thread(ᣎᙕ)
+            {
+                IsBackground = true
+            }.Start();
+        }
+        catch
+        {
+            SetBusyState(true);
+        }
+    }
+
+    /// <summary>
+    /// Appends each non-blank, trimmed sub-item in a fixed order. Column 1 comes first after the
+    /// ctg prefix, then column 0, separated by a space only if column 1 was non-blank; for example,
+    /// "Jane" and "Doe" give ctg + "Jane Doe". A row with fewer than six sub-items throws, and the
+    /// catch turns that into an empty string.
+    /// </summary>
+    private string FormatItemText(ListViewItem item, bool appendDetails = true)
+    {
+        try
+        {
+            string text = "";
+            if (item.SubItems[1].Text != null && item.SubItems[1].Text.Trim().Length > 0)
+            {
+                text = UiStrings.ctg + item.SubItems[1].Text.Trim();
+            }
+            if (item.SubItems[0].Text != null && item.SubItems[0].Text.Trim().Length > 0)
+            {
+                if (item.SubItems[1].Text.Trim().Length > 0)
+                {
+                    text = text + " " + item.SubItems[0].Text.Trim();
+                }
+                else
+                {
+                    text += item.SubItems[0].Text.Trim();
+                }
+            }
+            if (item.SubItems[2].Text != null && item.SubItems[2].Text.Trim().Length > 0)
+            {
+                text = text + UiStrings.cth + item.SubItems[2].Text.Trim();
+            }
+            if (item.SubItems[3].Text != null && item.SubItems[3].Text.Trim().Length > 0)
+            {
+                // For columns 3 to 5, the prefix depends on whether the text built so far already
+                // contains a given marker string.
+                if (item.SubItems[3].Text.Trim().Length > 0 && text.Contains(UiStrings.ctj))
+                {
+                    text = text + UiStrings.ctl + item.SubItems[3].Text.Trim();
+                }
+                else
+                {
+                    text = text + UiStrings.ctn + item.SubItems[3].Text.Trim();
+                }
+            }
+            if (item.SubItems[4].Text != null && item.SubItems[4].Text.Trim().Length > 0)
+            {
+                if (item.SubItems[4].Text.Trim().Length > 0 && text.Contains(UiStrings.ᠠᙑ))
+                {
+                    text = text + UiStrings.ᠢᙑ + item.SubItems[4].Text.Trim();
+                }
+                else
+                {
+                    text = text + UiStrings.ᠤᙑ + item.SubItems[4].Text.Trim();
+                }
+            }
+            if (item.SubItems[0].Text != null && item.SubItems[5].Text.Trim().Length > 0)
+            {
+                if (item.SubItems[5].Text.Trim().Length > 0 && text.Contains(UiStrings.ᠦᙑ))
+                {
+                    text = text + UiStrings.ᠨᙑ + item.SubItems[5].Text.Trim();
+                }
+                else
+                {
+                    text = text + UiStrings.ᠪᙑ + item.SubItems[5].Text.Trim();
+                }
+            }
+            return text;
+        }
+        catch
+        {
+        }
+        return "";
+    }
+
+    private string GetSearchQuery(int index)
+    {
+        try
+        {
+            // Group 1 of each match is a parameter name and group 2 is its value.
+            string url = CrawlJobs[index].ᠮ();
+            string pattern = UiStrings.ᠬᙑ;
+            MatchCollection matches = Regex.Matches(url, pattern);
+            foreach (Match item in matches)
+            {
+                string key = item.Groups[1].Value;
+                string text = item.Groups[2].Value;
+                bool hostMatches;
+                // A name counts only when the address also contains the host text paired with it;
+                // "q" accepts any of three.
+                if (key == "p")
+                {
+                    hostMatches = url.Contains(UiStrings.ᡂᙑ);
+                }
+                else if (key == "q")
+                {
+                    hostMatches = url.Contains(UiStrings.ᡄᙑ) || url.Contains(UiStrings.ᡆᙑ) || url.Contains(UiStrings.ᡈᙑ);
+                }
+                else if (key == UiStrings.ᠮᙑ)
+                {
+                    hostMatches = url.Contains(UiStrings.ᡊᙑ);
+                }
+                else if (key == UiStrings.ᠰᙑ)
+                {
+                    hostMatches = url.Contains(UiStrings.ᡘᙑ);
+                }
+                else if (key == UiStrings.ᠲᙑ)
+                {
+                    hostMatches = url.Contains(UiStrings.ᡎᙑ);
+                }
+                else
+                {
+                    // Parameter names outside this list are skipped.
+                    continue;
+                }
+                if (!hostMatches)
+                {
+                    continue;
+                }
+                text = item.Groups[2].Value;
+                if (string.IsNullOrEmpty(text))
+                {
+                    // The first accepted match decides the result, so an empty value returns here
+                    // without trying later matches.
+                    return "";
+                }
+                // UrlDecode turns plus signs into spaces and %xx escapes into characters, so
+                // "web+design" becomes "web design".
+                text = HttpUtility.UrlDecode(text);
+                return text;
+            }
+        }
+        catch
+        {
+            // An index out of range, or any other exception, gives the same empty result as
+            // finding no accepted match.
+            return "";
+        }
+        return "";
+    }
+}

@@ -1,0 +1,594 @@
+/*
+ * Validates the selected crawl job and turns the options dialog's text fields into filter lists
+ * held in shared fields. It then resets the run state and starts the crawl on background threads.
+ * Each text field goes through a replace pattern and is split on carriage returns, and the
+ * DelegateCache.FilterPredicates predicates normalize and select its lines. On the batch tab,
+ * ProcessAllFiles handles every file on one thread; otherwise a BrowserWorkItem drives the crawler
+ * alongside a pool of RunProcessingLoop threads. Both paths end by starting the RunCrawlLoop
+ * monitor and AutoSaveLoop and disabling the tab controls.
+ */
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+
+public partial class CrawlerForm : Form
+{
+    /// <summary>
+    /// Every early return happens before IsRunning is set and before any thread is started, so a
+    /// refused start launches no worker; any exception is caught at the end and shown with its
+    /// stack trace.
+    /// </summary>
+    private void StartCrawl()
+    {
+        try
+        {
+            // The work item carries the job index (Limit), the keyword list, the Retry flag and
+            // Depth into RunBrowserWork, which runs later on crawlThread.
+            BrowserWorkItem work = new BrowserWorkItem();
+            work.Owner = this;
+            work.Limit = SelectedSiteIndex;
+            // PrepareJobs runs before CrawlJobs is indexed with the selected site index.
+            PrepareJobs();
+            if (CrawlJobs[work.Limit].GetUrl() == "")
+            {
+                MessageBox.Show(this, UiStrings.EmptyUrlMessage, UiStrings.EmptyUrlCaption);
+                return;
+            }
+
+            string keyword = "";
+            // Search mode 1 requires a keyword, but a URL holding either search token also counts
+            // as a search; that case has no keyword, so work.Keywords then holds a single empty
+            // string.
+            bool isSearch = CrawlJobs[work.Limit].GetSearchMode() == 1;
+            if (isSearch)
+            {
+                keyword = GetKeywordText(work.Limit);
+                if (keyword == "")
+                {
+                    MessageBox.Show(this, UiStrings.EmptyKeywordMessage, UiStrings.EmptyKeywordCaption);
+                    return;
+                }
+            }
+            else if (CrawlJobs[work.Limit].GetUrl().Contains(UiStrings.SearchUrlToken) || CrawlJobs[work.Limit].GetUrl().Contains(UiStrings.SearchUrlToken2))
+            {
+                isSearch = true;
+            }
+
+            List<string> urls = new List<string> { CrawlJobs[work.Limit].GetUrl() };
+            work.Keywords = new List<string> { keyword };
+            work.Retry = false;
+            string prompt = "";
+            if (SkipPatterns != null && SkipPatterns.Any())
+            {
+                SkipPatterns.Clear();
+            }
+            // Clearing the flags and dropping the previous regex filters and pattern list keeps an
+            // earlier run's filters from carrying over when the checkbox is now off.
+            StopRequested = false;
+            IsFinished = false;
+            RegexFilters = null;
+            PatternList = null;
+            if (isSearch)
+            {
+                if (PatternList == null)
+                {
+                    PatternList = new List<string>();
+                }
+                if (RegexCheckBox.Checked)
+                {
+                    string input = TextInput.GetInputText().Trim();
+                    if (input != "")
+                    {
+                        // The regex filter text is lowercased and its line breaks are normalized
+                        // by the replace before splitting on '\r'. Each line is then normalized,
+                        // and only lines the predicate accepts are kept.
+                        string[] lines = Regex.Replace(input.ToLower(), UiStrings.RegexFilterLinePattern, UiStrings.RegexFilterLineReplacement).Split('\r');
+                        RegexFilters = lines.Select(DelegateCache.FilterPredicates.NormalizeRegexFilter).Where(DelegateCache.FilterPredicates.KeepRegexFilter).ToList();
+                    }
+                }
+                // An empty list is stored as null, so after this step each of these lists is
+                // either null or non-empty.
+                if (PatternList != null && PatternList.Count <= 0)
+                {
+                    PatternList = null;
+                }
+                if (RegexFilters != null && RegexFilters.Count <= 0)
+                {
+                    RegexFilters = null;
+                }
+                // Retry marks a search run; later it decides whether the crawler gets the keyword
+                // list and when the search-engine URL call is made.
+                work.Retry = true;
+            }
+
+            // Visited and queued URLs are cleared so pages seen in the previous run are crawled
+            // again.
+            VisitedUrls.Clear();
+            QueuedUrls.Clear();
+            // In simple mode or with ShowSubtitle set, at least one of Category, Keywords and
+            // Notes must be non-blank. The dialog opens once on tab 1 so they can be filled, and
+            // the start is abandoned if all three are still blank afterwards.
+            if (IsSimpleMode || options.ShowSubtitle)
+            {
+                if (options.Category.Trim().Length == 0 && options.Keywords.Trim().Length == 0 && options.Notes.Trim().Length == 0)
+                {
+                    MessageBox.Show(UiStrings.MissingFiltersMessage, UiStrings.MissingFiltersCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    options.SelectTab(1);
+                    options.ShowDialog();
+                    if (options.Category.Trim().Length == 0 && options.Keywords.Trim().Length == 0 && options.Notes.Trim().Length == 0)
+                    {
+                        MessageBox.Show(UiStrings.FiltersRequiredMessage, UiStrings.FiltersRequiredCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return;
+                    }
+                }
+            }
+
+            // Example: with IsCancelled and CaseSensitive2 both true, FirstColumnCount 3 and
+            // ImageWidth 5 give minDigitCount 3, and FirstRowCount 8 with ImageHeight 6 give
+            // maxDigitCount 8. With only IsCancelled true the First* values are used as they are;
+            // otherwise the Image* values are used.
+            minDigitCount = options.IsCancelled && options.CaseSensitive2 ? Math.Min(options.FirstColumnCount, options.ImageWidth) : options.IsCancelled ? options.FirstColumnCount : options.ImageWidth;
+            maxDigitCount = options.IsCancelled && options.CaseSensitive2 ? Math.Max(options.FirstRowCount, options.ImageHeight) : options.IsCancelled ? options.FirstRowCount : options.ImageHeight;
+            MatchMode = options.Timeout;
+            if (mainTabs.SelectedIndex != 2 && urls.Count == 0)
+            {
+                MessageBox.Show(UiStrings.NoUrlsMessage);
+                return;
+            }
+
+            // DatePattern embeds minDigitCount between a fixed prefix and suffix, so the pattern
+            // follows that bound.
+            DatePattern = UiStrings.DatePatternPrefix + minDigitCount.ToString() + UiStrings.DatePatternSuffix;
+            if (!ProgressPanel.Visible)
+            {
+                ShowProgressPanel(true);
+            }
+
+            if (options.Version != null)
+            {
+                // Separators become spaces and the text is split on single spaces; kept words are
+                // lowercased. When Version is null, ExcludedWords keeps the list from the previous
+                // run.
+                string[] words = Regex.Replace(options.Version, UiStrings.ExcludedWordSeparatorPattern, " ").Split(' ');
+                ExcludedWords = new List<string>();
+                foreach (string word in words.Select(DelegateCache.FilterPredicates.NormalizeExcludedWord).Where(DelegateCache.FilterPredicates.KeepExcludedWord))
+                {
+                    ExcludedWords.Add(word.ToLower());
+                }
+            }
+
+            // Blocked URL lines are added as they come, untrimmed, unlike the word lists built
+            // below.
+            string[] blockedLines = Regex.Replace(options.Comment, UiStrings.BlockedUrlLinePattern, UiStrings.BlockedUrlLineReplacement).Split('\r');
+            if (BlockedUrls != null && BlockedUrls.Any())
+            {
+                BlockedUrls.Clear();
+            }
+            foreach (string line in blockedLines.Where(DelegateCache.FilterPredicates.KeepBlockedUrl))
+            {
+                BlockedUrls.Add(line);
+            }
+
+            if (FilterWords != null && FilterWords.Any())
+            {
+                FilterWords.Clear();
+            }
+            // Category, Keywords and Notes fill FilterWords, ExcludedTerms and BlockedWords in the
+            // same way: normalize the line breaks, split on '\r', filter, then trim each kept
+            // line.
+            foreach (string line in Regex.Replace(options.Category, UiStrings.FilterWordLinePattern, UiStrings.FilterWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepFilterWord))
+            {
+                FilterWords.Add(line.Trim());
+            }
+
+            if (ExcludedTerms != null && ExcludedTerms.Any())
+            {
+                ExcludedTerms.Clear();
+            }
+            foreach (string line in Regex.Replace(options.Keywords, UiStrings.ExcludedTermLinePattern, UiStrings.ExcludedTermLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepExcludedTerm))
+            {
+                ExcludedTerms.Add(line.Trim());
+            }
+
+            if (BlockedWords != null && BlockedWords.Any())
+            {
+                BlockedWords.Clear();
+            }
+            foreach (string line in Regex.Replace(options.Notes, UiStrings.BlockedWordLinePattern, UiStrings.BlockedWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepBlockedWord))
+            {
+                BlockedWords.Add(line.Trim());
+            }
+
+            // A single blocked word or excluded term starting with "0" is enough to set the
+            // matching flag, so each loop stops at its first hit.
+            foreach (string word in BlockedWords)
+            {
+                if (word.StartsWith("0"))
+                {
+                    HasZeroUrlTerm = true;
+                    break;
+                }
+            }
+            foreach (string term in ExcludedTerms)
+            {
+                if (term.StartsWith("0"))
+                {
+                    HasZeroExcludeTerm = true;
+                    break;
+                }
+            }
+
+            // Allowed domains are rebuilt only in full mode and only when Owner is set; each kept
+            // domain is lowercased.
+            if (!IsSimpleMode && options.Owner != null)
+            {
+                string[] domainLines = Regex.Replace(options.Owner, UiStrings.AllowedDomainLinePattern, UiStrings.AllowedDomainLineReplacement).Split('\r');
+                AllowedDomains = new List<string>();
+                foreach (string domain in domainLines.Select(DelegateCache.FilterPredicates.NormalizeAllowedDomain).Where(DelegateCache.FilterPredicates.KeepAllowedDomain))
+                {
+                    AllowedDomains.Add(domain.ToLower());
+                }
+            }
+
+            if (KeywordFilters != null && KeywordFilters.Any())
+            {
+                KeywordFilters.Clear();
+            }
+            // KeywordFilters is rebuilt from the lowercased Location text before the Mode entries
+            // are merged into it below.
+            if (options.Location != null)
+            {
+                string[] keywordLines = Regex.Replace(options.Location.ToLower(), UiStrings.KeywordFilterLinePattern, UiStrings.KeywordFilterLineReplacement).Split('\r');
+                KeywordFilters = keywordLines.Select(DelegateCache.FilterPredicates.NormalizeKeywordFilter).Where(DelegateCache.FilterPredicates.KeepKeywordFilter).ToList();
+            }
+
+            if (!IsSimpleMode)
+            {
+                if (BlockedWords2 != null && BlockedWords2.Any())
+                {
+                    BlockedWords2.Clear();
+                }
+                if (options.Reference != null)
+                {
+                    string[] referenceLines = Regex.Replace(options.Reference.ToLower(), UiStrings.BlockedWord2LinePattern, UiStrings.BlockedWord2LineReplacement).Split('\r');
+                    BlockedWords2 = referenceLines.Select(DelegateCache.FilterPredicates.NormalizeBlockedWord2).Where(DelegateCache.FilterPredicates.KeepBlockedWord2).ToList();
+                }
+            }
+
+            // Mode is split on '!', and each trimmed, lowercased part longer than one character is
+            // added unless it is already present. For example, "Shop! a !Store" adds "shop" and
+            // "store" but skips "a".
+            if (!string.IsNullOrEmpty(options.Mode))
+            {
+                foreach (string part in options.Mode.Split('!'))
+                {
+                    if (part.Trim().Length > 1 && !KeywordFilters.Contains(part.Trim().ToLower()))
+                    {
+                        KeywordFilters.Add(part.Trim().ToLower());
+                    }
+                }
+            }
+
+            // The log restarts with a header built around ExcludePattern, and the page counter
+            // starts again from zero.
+            LogEntries.Clear();
+            LogEntries.Add(UiStrings.LogHeaderPrefix + options.ExcludePattern + UiStrings.LogHeaderSuffix);
+            PageCounter = 0;
+            // The preview file is truncated to empty, and a failed write is ignored so the start
+            // goes on.
+            if (options.ShowPreview2)
+            {
+                try
+                {
+                    File.WriteAllText(GetSharedPath(UiStrings.PreviewFileName), string.Empty);
+                }
+                catch (Exception)
+                {
+                }
+            }
+
+            // The kept skip lines are appended to the list cleared earlier; if none survive, the
+            // list becomes null. With Prefix null, the list stays as it was after that clear.
+            if (options.Prefix != null)
+            {
+                if (SkipPatterns == null)
+                {
+                    SkipPatterns = new List<string>();
+                }
+                List<string> skipLines = Regex.Replace(options.Prefix.ToLower(), UiStrings.SkipPatternLinePattern, UiStrings.SkipPatternLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeSkipPattern).Where(DelegateCache.FilterPredicates.KeepSkipPattern).ToList();
+                if (skipLines.Any())
+                {
+                    SkipPatterns.AddRange(skipLines);
+                }
+                else
+                {
+                    SkipPatterns = null;
+                }
+            }
+
+            // Each kept line splits at the first '=' that is not at position 0 and is not preceded
+            // by a backslash. The text before it goes to replacePatterns and the rest to
+            // ParameterValues, so the two lists stay index-aligned. Example: for "a\=b=c=d", the
+            // escaped '=' stays in the name "a\=b" (before the escape replacement), and the value
+            // is "c=d". A line with no such '=' gets an empty value.
+            string[] replaceLines = Regex.Replace(options.Source, UiStrings.ReplaceLinePattern, UiStrings.ReplaceLineReplacement).Split('\r');
+            replacePatterns.Clear();
+            ParameterValues.Clear();
+            foreach (string line in replaceLines.Where(DelegateCache.FilterPredicates.KeepReplaceLine))
+            {
+                string name = "";
+                string value = "";
+                bool inValue = false;
+                for (int i = 0; i < line.Length; i++)
+                {
+                    if (!inValue && line[i] == '=' && i > 0 && line[i - 1] != '\\')
+                    {
+                        inValue = true;
+                    }
+                    else if (!inValue)
+                    {
+                        name += line[i].ToString();
+                    }
+                    else
+                    {
+                        value += line[i].ToString();
+                    }
+                }
+                replacePatterns.Add(name.Replace(UiStrings.EscapedEqualsKey, "="));
+                ParameterValues.Add(value.Replace(UiStrings.EscapedEqualsValue, "="));
+            }
+
+            // HeaderLines is emptied and then replaced by the lowercased, filtered Tag lines.
+            if (options.Tag != null)
+            {
+                HeaderLines.Clear();
+                string[] headerLines = Regex.Replace(options.Tag.ToLower(), UiStrings.HeaderLinePattern, UiStrings.HeaderLineReplacement).Split('\r');
+                HeaderLines = headerLines.Select(DelegateCache.FilterPredicates.NormalizeHeaderLine).Where(DelegateCache.FilterPredicates.KeepHeaderLine).ToList();
+            }
+
+            // Required and optional terms are built only in full mode, and each becomes null when
+            // no line survives the predicates.
+            if (!IsSimpleMode)
+            {
+                if (RequiredTerms != null && RequiredTerms.Any())
+                {
+                    RequiredTerms.Clear();
+                }
+                if (OptionalTerms != null && OptionalTerms.Any())
+                {
+                    OptionalTerms.Clear();
+                }
+                if (options.Format != null)
+                {
+                    List<string> required = Regex.Replace(options.Format.ToLower(), UiStrings.RequiredTermLinePattern, UiStrings.RequiredTermLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeRequiredTerm).Where(DelegateCache.FilterPredicates.KeepRequiredTerm).ToList();
+                    RequiredTerms = required.Any() ? required : null;
+                }
+                if (options.FooterText != null)
+                {
+                    List<string> optional = Regex.Replace(options.FooterText.ToLower(), UiStrings.OptionalTermLinePattern, UiStrings.OptionalTermLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeOptionalTerm).Where(DelegateCache.FilterPredicates.KeepOptionalTerm).ToList();
+                    OptionalTerms = optional.Any() ? optional : null;
+                }
+            }
+
+            // AppendLog goes through Invoke so it runs on the thread that owns LogTextBox.
+            LogTextBox.Invoke(new MethodInvoker(() => AppendLog(UiStrings.StartingCrawlText)));
+            LoadCounters();
+            IsRunning = true;
+
+            // Tab 2 is the batch path. StartMode 0 archives the existing file before clearing the
+            // results; any other value clears without archiving. ProcessAllFiles then runs on a
+            // single background thread.
+            if (mainTabs.SelectedIndex == 2)
+            {
+                if (StartMode == 0)
+                {
+                    TryArchiveFile();
+                    ClearResults();
+                    SaveProgress();
+                }
+                else
+                {
+                    ClearResults();
+                    SaveProgress();
+                }
+                IsBatchMode = true;
+                IsSingleRun = false;
+                crawlThread = new Thread(new ThreadStart(ProcessAllFiles));
+                crawlThread.IsBackground = true;
+                crawlThread.Start();
+            }
+            else
+            {
+                IsBatchMode = false;
+                IsSingleRun = true;
+                // On the single-run path, the list views are exported before the results are
+                // cleared.
+                ExportListViews();
+                if (StartMode == 0)
+                {
+                    TryArchiveFile();
+                    ClearResults();
+                    SaveProgress();
+                }
+                else
+                {
+                    ClearResults();
+                    SaveProgress();
+                }
+                ClearResults();
+                SaveProgress();
+
+                // keepResults decides whether the results file is truncated and is passed to
+                // CreateCrawler. With ShowStatistics on and the same tab as last time, the
+                // question depends on the tab: tab 0 compares prompt with LastPrompt, and tabs 1
+                // and 3 pick the message by ActionState 1 or 2. Any other ActionState or tab asks
+                // nothing and clears. Every question is asked only when CaptureCount is above
+                // zero.
+                bool keepResults = false;
+                work.Depth = mainTabs.SelectedIndex;
+                if (options.ShowStatistics)
+                {
+                    if (LastTabIndex == work.Depth)
+                    {
+                        switch (mainTabs.SelectedIndex)
+                        {
+                            case 0:
+                                if (LastPrompt != prompt)
+                                {
+                                    if (CaptureCount > 0L)
+                                    {
+                                        if (MessageBox.Show(UiStrings.KeepResultsNewPromptPrefix + CaptureCount.ToString() + UiStrings.KeepResultsNewPromptSuffix, UiStrings.KeepResultsNewPromptCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                        {
+                                            keepResults = true;
+                                        }
+                                        // LastPrompt changes only when there were captured results
+                                        // to ask about.
+                                        LastPrompt = prompt;
+                                    }
+                                }
+                                else if (CaptureCount > 0L && MessageBox.Show(UiStrings.KeepResultsSamePromptPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSamePromptSuffix, UiStrings.KeepResultsSamePromptCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                {
+                                    keepResults = true;
+                                }
+                                break;
+                            case 1:
+                            case 3:
+                                switch (ActionState)
+                                {
+                                    case 1:
+                                        if (CaptureCount > 0L && MessageBox.Show(UiStrings.KeepResultsFirstActionPrefix + CaptureCount.ToString() + UiStrings.KeepResultsFirstActionSuffix, UiStrings.KeepResultsFirstActionCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                        {
+                                            keepResults = true;
+                                        }
+                                        break;
+                                    case 2:
+                                        if (CaptureCount > 0L && MessageBox.Show(UiStrings.KeepResultsSecondActionPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSecondActionSuffix, UiStrings.KeepResultsSecondActionCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                        {
+                                            keepResults = true;
+                                        }
+                                        break;
+                                }
+                                break;
+                        }
+                    }
+                    else if (CaptureCount > 0L && MessageBox.Show(UiStrings.KeepResultsOtherTabPrefix + CaptureCount.ToString() + UiStrings.KeepResultsOtherTabSuffix, UiStrings.KeepResultsOtherTabCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    {
+                        keepResults = true;
+                    }
+                }
+                else if (CaptureCount > 0L && MessageBox.Show(UiStrings.KeepResultsPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSuffix, UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                {
+                    keepResults = true;
+                }
+
+                // Opening with FileMode.Create truncates the results file to zero length. The
+                // writer is closed at once, and any failure is ignored.
+                if (!keepResults)
+                {
+                    try
+                    {
+                        LogWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.ResultsFileName), FileMode.Create), Encoding.UTF8);
+                        LogWriter.Close();
+                        LogWriter = null;
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+
+                // options.Limit is used as a 1-based position, so Limit 1 selects the first
+                // page-limit entry. Settings are applied only to the first job, and only when a
+                // job exists.
+                if (options.IsLimitEnabled())
+                {
+                    ToggleOptions(false);
+                    PageLimitBox.SelectedIndex = options.Limit - 1;
+                    if (CrawlJobs.Count > 0)
+                    {
+                        CrawlJobs[0].ApplySettings(options);
+                    }
+                }
+                else if (options.EnableLogging2)
+                {
+                    ToggleOptions(false);
+                    if (CrawlJobs.Count > 0)
+                    {
+                        CrawlJobs[0].ApplySettings(options);
+                    }
+                }
+
+                // The crawler is created before any thread starts, and search runs hand it the
+                // keyword list first.
+                crawler = CreateCrawler(work.Retry, keepResults);
+                if (work.Retry)
+                {
+                    crawler.SetKeywordsList(work.Keywords);
+                }
+                // crawlThread is created here but started only after PrepareThreads and the
+                // optional search-engine thread, so both are in place before RunBrowserWork
+                // begins.
+                crawlThread = new Thread(new ThreadStart(work.RunBrowserWork));
+                crawlThread.IsBackground = true;
+                PrepareThreads();
+                if (work.Retry && options.EnableLogging)
+                {
+                    crawler.IsSearchEngineURLQEmpty(true, true);
+                    new Thread(new ThreadStart(() => crawler.SearchEngineURLThread())) { IsBackground = true }.Start();
+                }
+                crawlThread.Start();
+                // Captcha state is reset in both the form and the crawler, and the current tab is
+                // recorded for the next run's keep-results question.
+                CaptchaAppeared = false;
+                CaptchaIndex = -1;
+                crawler.SetCaptchaAppreared(false);
+                LastTabIndex = mainTabs.SelectedIndex;
+                if (options.Minimized)
+                {
+                    new Thread(new ThreadStart(MinimizeLoop)) { IsBackground = true }.Start();
+                }
+
+                // The worker count is raised to at least a fifth of the page limit, using integer
+                // division. Example: a page limit of 50 with 4 threads selected gives 10 threads,
+                // and the box moves to the entry "10".
+                int threadCount = Convert.ToInt32(ThreadCountBox.SelectedItem);
+                if (threadCount < Convert.ToInt32(PageLimitBox.SelectedItem) / 5)
+                {
+                    threadCount = Convert.ToInt32(PageLimitBox.SelectedItem) / 5;
+                    ThreadCountBox.SelectedIndex = ThreadCountBox.Items.IndexOf(threadCount.ToString());
+                }
+                for (int i = 0; i < threadCount; i++)
+                {
+                    new Thread(new ThreadStart(RunProcessingLoop)) { IsBackground = true }.Start();
+                }
+                // Non-search runs make the crawler's search-engine URL call here, after the
+                // processing threads are running.
+                if (!work.Retry)
+                {
+                    crawler.IsSearchEngineURLQEmpty(true, true);
+                }
+            }
+
+            // Both paths meet here: stage 3 is set, the monitor and autosave threads start, and
+            // every control on the tabs is disabled.
+            SetStage(3);
+            monitorThread = new Thread(new ThreadStart(RunCrawlLoop));
+            monitorThread.IsBackground = true;
+            monitorThread.Start();
+            new Thread(new ThreadStart(AutoSaveLoop)) { IsBackground = true }.Start();
+            foreach (Control control in mainTabs.Controls)
+            {
+                control.Enabled = false;
+            }
+            SetBusyState(false);
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.StartErrorPrefix + ex.Message + Environment.NewLine + ex.StackTrace);
+        }
+    }
+}

@@ -1,0 +1,745 @@
+/*
+ * Starts a collection run when the start button is clicked, or stops the current run when the
+ * button already shows the stop label. It checks activation, internet access, options and required
+ * filters. It then builds the job's entry list from the selected tab: generated addresses per
+ * checked source and keyword row on tab 0, first-column entries of the list view on tab 1, and
+ * nothing on tab 2, which processes files instead. Next it rebuilds the shared filter, skip,
+ * replace and header lists from the options text, and asks whether to resume earlier captures.
+ * Finally it creates the crawler and starts the request thread, the worker loops, the monitor loop
+ * and the autosave loop, with the tab controls disabled for the run.
+ */
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+
+public partial class CrawlerForm : Form {
+    /// <summary>
+    /// Almost every check below ends the handler with a plain return and leaves the form idle, so
+    /// the user only has to click again after correcting the input.
+    /// </summary>
+    private void StartButtonClick(object sender, EventArgs e)
+    {
+        try
+        {
+            // The job is created before the stop check, so a click that stops a run simply
+            // discards it.
+            SearchJob job=new SearchJob();
+            job.Owner=this;
+            // These flags are reset on every click, including a click that only stops the current
+            // run.
+            activated=false;hasErrors=false;
+            // The same button both starts and stops a run: when its caption equals the stop text,
+            // a run is active, so the click stops it and nothing else happens.
+            if (openButton2.Text==UiStrings.StopButtonText)
+            {
+                StopCrawl();
+                return;
+            }
+            failureCount=0;
+            // Activation is checked only when no serial key is stored, and a failed check aborts
+            // the start.
+            if (AppInfo.SerialKey=="" && !ValidateActivation())
+            {
+                return;
+            }
+            // If the form itself is not marked running but GetOrSetRunning(0) reports true, the
+            // start is refused. A stored errorMessage, when present, is shown instead of the
+            // generic already-running notice.
+            if (!isRunning && GetOrSetRunning(0))
+            {
+                if (errorMessage!="")
+                {
+                    MessageBox.Show(this.Parent, errorMessage, UiStrings.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
+                else
+                {
+                    MessageBox.Show(this.Parent, UiStrings.AlreadyRunningText + Environment.NewLine + UiStrings.AlreadyRunningHint, UiStrings.AlreadyRunningTitle);
+                }
+                return;
+            }
+            // The progress panel is centred in its parent on the UI thread. For example, a
+            // 300-wide panel in an 800-wide parent gets Left = (800 - 300) / 2 = 250.
+            ProgressPanel.Invoke(new MethodInvoker(() =>
+            {
+                ProgressPanel.Left=(ProgressPanel.Parent.Width-ProgressPanel.Width)/2;
+                ProgressPanel.Top=(ProgressPanel.Parent.Height-ProgressPanel.Height)/2;
+            }));
+            isDirty=false;
+            bool resume=false;
+            // A result of 0 blocks the start on every tab except tab 2, the file-processing tab.
+            if (crawler2.IsInternetAvailable()==0 && mainTabs.SelectedIndex!=2)
+            {
+                MessageBox.Show(UiStrings.NoInternetText, UiStrings.NoInternetTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            // Invalid options open the options dialog and end the click, so the run does not start
+            // automatically after the dialog closes.
+            if (!options.IsValid())
+            {
+                options.ShowDialog();
+                return;
+            }
+            // When the bottom panel is visible, StartCrawl takes over and none of the setup below
+            // runs.
+            if (bottomPanel.Visible)
+            {
+                StartCrawl();
+                return;
+            }
+            job.Keywords=new List<string>();
+            List<string> keywordList=new List<string>();
+            job.Retry=false;
+            minDigitCount=options.MinMobileDigits>options.MinPhoneDigits?options.MinPhoneDigits:options.MinMobileDigits;
+            maxDigitCount=options.MaxMobileDigits>options.MaxPhoneDigits?options.MaxMobileDigits:options.MaxPhoneDigits;
+            // The signature is built by concatenating each distinct row key in list order. Later
+            // it is compared with LastPrompt to choose the resume message, so adding, removing or
+            // reordering keyword rows changes it.
+            var signature="";
+            if (SkipPatterns!=null && SkipPatterns.Any())
+            {
+                SkipPatterns.Clear();
+            }
+            // The per-run state is cleared here so that filters left over from the previous run
+            // cannot leak into this one.
+            StopRequested=false;IsFinished=false;RegexFilters=null;PatternList=null;
+            int tabIndex=mainTabs.SelectedIndex;
+            switch (tabIndex)
+            {
+                case 0:
+                {
+                    // Tab 0 needs at least one keyword row and at least one checked source.
+                    if (columnList.Items.Count<1)
+                    {
+                        MessageBox.Show(UiStrings.NoKeywordsText);
+                        return;
+                    }
+                    if (configList.CheckedItems.Count==0)
+                    {
+                        MessageBox.Show(UiStrings.NoSourcesText);
+                        return;
+                    }
+                    // Each checked source is matched against the source names in a fixed order.
+                    // The first name found in its text decides which rows are used and which URL
+                    // builder creates the addresses, and the continue stops one source from
+                    // matching twice. Every filter shares the same job, so all generated addresses
+                    // end up in one Keywords list.
+                    foreach (var checkedItem in configList.CheckedItems)
+                    {
+                        ItemFilter filter=new ItemFilter();
+                        filter.Request=job;
+                        filter.Row=(ListViewItem)checkedItem;
+                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.QuerySourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        {
+                            filter.Request.Keywords.AddRange(columnList.Items.Cast<ListViewItem>().Where(this.IsQueryRow).Select(filter.BuildQueryUrl));
+                            continue;
+                        }
+                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.PagedSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        {
+                            filter.Request.Keywords.AddRange(columnList.Items.Cast<ListViewItem>().Where(this.IsPagedRow).Select(filter.BuildPagedUrl));
+                            continue;
+                        }
+                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.RegionSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        {
+                            filter.Request.Keywords.AddRange(columnList.Items.Cast<ListViewItem>().Where(this.IsRegionRow).Select(filter.BuildRegionUrl));
+                            continue;
+                        }
+                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.LocalSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        {
+                            filter.Request.Keywords.AddRange(columnList.Items.Cast<ListViewItem>().Where(this.IsLocalRow).Select(filter.BuildLocalUrl));
+                            continue;
+                        }
+                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.DetailSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        {
+                            filter.Request.Keywords.AddRange(columnList.Items.Cast<ListViewItem>().Where(this.IsDetailRow).Select(filter.BuildDetailUrl));
+                            continue;
+                        }
+                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.ListSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        {
+                            filter.Request.Keywords.AddRange(columnList.Items.Cast<ListViewItem>().Where(this.IsListRow).Select(filter.BuildListUrl));
+                            continue;
+                        }
+                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.SortedSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        {
+                            filter.Request.Keywords.AddRange(columnList.Items.Cast<ListViewItem>().Where(this.IsSortedRow).Select(filter.BuildSortedUrl));
+                            continue;
+                        }
+                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.FilteredSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        {
+                            filter.Request.Keywords.AddRange(columnList.Items.Cast<ListViewItem>().Where(this.IsFilteredRow).Select(filter.BuildFilteredUrl));
+                            continue;
+                        }
+                    }
+                    // The cleaner pattern strips text from each column value before it is compared
+                    // and stored in PatternList.
+                    Regex cleaner=new Regex(UiStrings.CleanupPattern);
+                    for (int i=0; i<columnList.Items.Count; i++)
+                    {
+                        if (PatternList==null)
+                            PatternList=new List<string>();
+                        if (RegexCheckBox.Checked)
+                        {
+                            // Columns 2 to 5 each add their cleaned, trimmed text at most once
+                            // across all rows, and only when that column is in use. Null or
+                            // whitespace-only cells are skipped.
+                            if (TextInput.UsesSecondColumn() && columnList.Items[i].SubItems[2].Text!=null && columnList.Items[i].SubItems[2].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(columnList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker,""),"").Trim()))
+                            {
+                                PatternList.Add(cleaner.Replace(columnList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker2,""),"").Trim());
+                            }
+                            if (TextInput.UsesThirdColumn() && columnList.Items[i].SubItems[3].Text!=null && columnList.Items[i].SubItems[3].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(columnList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker,""),"").Trim()))
+                            {
+                                PatternList.Add(cleaner.Replace(columnList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker2,""),"").Trim());
+                            }
+                            if (TextInput.UsesFourthColumn() && columnList.Items[i].SubItems[4].Text!=null && columnList.Items[i].SubItems[4].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(columnList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker,""),"").Trim()))
+                            {
+                                PatternList.Add(cleaner.Replace(columnList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker2,""),"").Trim());
+                            }
+                            if (TextInput.UsesFifthColumn() && columnList.Items[i].SubItems[5].Text!=null && columnList.Items[i].SubItems[5].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(columnList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker,""),"").Trim()))
+                            {
+                                PatternList.Add(cleaner.Replace(columnList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker2,""),"").Trim());
+                            }
+                        }
+                        // Rows with an empty first column add nothing to the keyword list or the
+                        // signature.
+                        if (columnList.Items[i].SubItems[0].Text!="")
+                        {
+                            string rowKey=GetRowKey(columnList.Items[i],true);
+                            // A duplicate row key is skipped, so the same keyword repeated in
+                            // several rows is searched once and counted once in the signature.
+                            if (!keywordList.Contains(rowKey))
+                            {
+                                signature+=rowKey;
+                                keywordList.Add(rowKey);
+                            }
+                        }
+                    }
+                    if (RegexCheckBox.Checked)
+                    {
+                        // The pattern text is lowercased, normalised with the line pattern and
+                        // split on carriage returns. A line is kept only if it contains the
+                        // separator after its first character, so a line that starts with the
+                        // separator or lacks one is dropped.
+                        string patternText=TextInput.GetPatternText().Trim();if (patternText!="")
+                        {
+                            string[] patternLines=Regex.Replace(patternText.ToLower(), UiStrings.RegexLinePattern, UiStrings.RegexLineReplacement).Split('\r');
+                            RegexFilters=patternLines.Select(line => line.Trim()).Where(line => line.Length>0 && line.IndexOf(UiStrings.RegexSeparator)>0).ToList();
+                        }
+                    }
+                    // Empty pattern and filter lists are reset to null, so an empty list and an
+                    // absent list end in the same state.
+                    if (PatternList!=null && PatternList.Count<=0)
+                    {
+                        PatternList=null;
+                    }
+                    if (RegexFilters!=null && RegexFilters.Count<=0)
+                    {
+                        RegexFilters=null;
+                    }
+                    // Retry marks a tab 0 run. Later it decides whether the crawler gets the
+                    // keyword list and whether the search-engine thread starts.
+                    job.Retry=true;
+                    break;
+                }
+                case 1:
+                    // Tab 1 uses the first-column text of each list item as the entries, without
+                    // deduplication.
+                    job.Keywords.AddRange(blockedList.Items.Cast<ListViewItem>().Select(item => item.SubItems[0].Text));
+                    break;
+                // Tab 2 adds no entries; the count check further down exempts this tab.
+                case 2:
+                    break;
+            }
+            // The visited and queued address sets are cleared before the filter check, so they are
+            // empty even if that check aborts the start.
+            VisitedUrls.Clear();QueuedUrls.Clear();
+            // In simple mode, or when the options require it, at least one of filter words,
+            // excluded terms or blocked words must be non-blank. The user gets one chance to fill
+            // them in through the options dialog on tab 1, and the start is refused if they are
+            // still all blank.
+            if (IsSimpleMode || options.RequireFilters)
+            {
+                if (options.FilterWordsText.Trim().Length==0 && options.ExcludedTermsText.Trim().Length==0 && options.BlockedWordsText.Trim().Length==0)
+                {
+                    MessageBox.Show(UiStrings.NoFiltersText, UiStrings.NoFiltersTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    options.SelectTab(1);options.ShowDialog();
+                    if (options.FilterWordsText.Trim().Length==0 && options.ExcludedTermsText.Trim().Length==0 && options.BlockedWordsText.Trim().Length==0)
+                    {
+                        MessageBox.Show(UiStrings.StillNoFiltersText, UiStrings.StillNoFiltersTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return;
+                    }
+                }
+            }
+            // These are the final digit bounds. With both phones and mobiles extracted, the range
+            // is the widest span across the two settings. Otherwise only the active kind's
+            // settings are used; for example, mobiles only with 10–12 gives 10 and 12.
+            minDigitCount=options.ExtractPhones && options.ExtractMobiles?Math.Min(options.MinPhoneDigits, options.MinMobileDigits):options.ExtractPhones?options.MinPhoneDigits:options.MinMobileDigits;
+            maxDigitCount=options.ExtractPhones && options.ExtractMobiles?Math.Max(options.MaxPhoneDigits, options.MaxMobileDigits):options.ExtractPhones?options.MaxPhoneDigits:options.MaxMobileDigits;
+            MatchMode=options.MatchMode;
+            // Every tab except the file-processing tab needs at least one entry to search.
+            if (mainTabs.SelectedIndex!=2 && job.Keywords.Count==0)
+            {
+                MessageBox.Show(UiStrings.NothingToSearchText);
+                return;
+            }
+            // The minimum digit count is placed between the prefix and suffix, so DatePattern
+            // changes whenever that minimum changes.
+            DatePattern=UiStrings.DatePatternPrefix+minDigitCount+UiStrings.DatePatternSuffix;
+            if (!ProgressPanel.Visible)
+            {
+                ShowProgress(true);
+            }
+            // Separators become spaces, the text is split on spaces, and words of two or more
+            // characters are stored in lowercase. When the text is null, the previous list is
+            // kept.
+            if (options.ExcludedWordsText!=null)
+            {
+                var words=Regex.Replace(options.ExcludedWordsText, UiStrings.WordSeparatorPattern, " ").Split(' ');
+                ExcludedWords= new List<string>();
+                foreach (var word in words.Select(item => item.Trim()).Where(item => item.Length>1))
+                {
+                    ExcludedWords.Add(word.ToLower());
+                }
+            }
+            // Blocked addresses are split on carriage returns after the line pattern is applied.
+            // Only zero-length lines are dropped, and lines are not trimmed, so surrounding spaces
+            // stay part of each entry.
+            var urlLines=Regex.Replace(options.BlockedUrlsText, UiStrings.BlockedUrlsLinePattern, UiStrings.BlockedUrlsLineReplacement).Split('\r');
+            if (BlockedUrls!=null && BlockedUrls.Any())
+            {
+                BlockedUrls.Clear();
+            }
+            foreach (var url in urlLines.Where(line => line.Length>0))
+            {
+                BlockedUrls.Add(url);
+            }
+            // Filter words, excluded terms and blocked words follow the same rule: a line is kept,
+            // trimmed and with its case unchanged, only if its trimmed length is at least 2. For
+            // example, "a" is dropped and " ab " is stored as "ab".
+            if (FilterWords!=null && FilterWords.Any())
+            {
+                FilterWords.Clear();
+            }
+            foreach (var filterWord in Regex.Replace(options.FilterWordsText, UiStrings.FilterWordsLinePattern, UiStrings.FilterWordsLineReplacement).Split('\r').Where(line => line.Trim().Length>1))
+            {
+                FilterWords.Add(filterWord.Trim());
+            }
+            if (ExcludedTerms!=null && ExcludedTerms.Any())
+            {
+                ExcludedTerms.Clear();
+            }
+            foreach (var excludedTerm in Regex.Replace(options.ExcludedTermsText, UiStrings.ExcludedTermsLinePattern, UiStrings.ExcludedTermsLineReplacement).Split('\r').Where(line => line.Trim().Length>1))
+            {
+                ExcludedTerms.Add(excludedTerm.Trim());
+            }
+            if (BlockedWords!=null && BlockedWords.Any())
+            {
+                BlockedWords.Clear();
+            }
+            foreach (var blockedWord in Regex.Replace(options.BlockedWordsText, UiStrings.BlockedWordsLinePattern, UiStrings.BlockedWordsLineReplacement).Split('\r').Where(line => line.Trim().Length>1))
+            {
+                BlockedWords.Add(blockedWord.Trim());
+            }
+            // The flag is set as soon as any blocked word starts with "0", and the scan stops at
+            // the first such word.
+            foreach (string blockedWord in BlockedWords)
+            {
+                if (blockedWord.StartsWith("0"))
+                {
+                    HasZeroUrlTerm=true;
+                    break;
+                }
+            }
+            // Excluded terms are scanned the same way for a leading "0".
+            foreach (var excludedTerm in ExcludedTerms)
+            {
+                if (excludedTerm.StartsWith("0"))
+                {
+                    HasZeroExcludeTerm=true;
+                    break;
+                }
+            }
+            // Allowed domains are read only outside simple mode. Lines are trimmed and lowercased,
+            // and those shorter than 2 characters are dropped.
+            if (!IsSimpleMode && options.AllowedDomainsText!=null)
+            {
+                var domainLines=Regex.Replace(options.AllowedDomainsText, UiStrings.AllowedDomainsLinePattern, UiStrings.AllowedDomainsLineReplacement).Split('\r');
+                AllowedDomains= new List<string>();
+                foreach (string domain in domainLines.Select(line => line.Trim()).Where(line => line.Length>1))
+                {
+                    AllowedDomains.Add(domain.ToLower());
+                }
+            }
+            if (KeywordFilters!=null && KeywordFilters.Any())
+            {
+                KeywordFilters.Clear();
+            }
+            // Keyword filters are lowercased and every non-empty trimmed line is kept, including
+            // single characters.
+            if (options.KeywordFiltersText!=null)
+            {
+                var keywordLines=Regex.Replace(options.KeywordFiltersText.ToLower(), UiStrings.KeywordFiltersLinePattern, UiStrings.KeywordFiltersLineReplacement).Split('\r');
+                KeywordFilters=keywordLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
+            }
+            // The second blocked list is rebuilt only outside simple mode, so simple mode leaves
+            // it unchanged.
+            if (!IsSimpleMode)
+            {
+                if (BlockedWords2!=null && BlockedWords2.Any())
+                {
+                    BlockedWords2.Clear();
+                }
+                if (options.BlockedWords2Text!=null)
+                {
+                    var blockedLines=Regex.Replace(options.BlockedWords2Text.ToLower(), UiStrings.BlockedWords2LinePattern, UiStrings.BlockedWords2LineReplacement).Split('\r');
+                    BlockedWords2=blockedLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
+                }
+            }
+            // Extra keywords are separated by '!'. Each one is trimmed and lowercased, and added
+            // only if it has two or more characters and is not already a keyword filter. For
+            // example, "Plumber!a!plumber" adds "plumber" once.
+            if (!string.IsNullOrEmpty(options.ExtraKeywords))
+            {
+                foreach (var extraKeyword in options.ExtraKeywords.Split('!')){
+                    if (extraKeyword.Trim().Length>1 && !KeywordFilters.Contains(extraKeyword.Trim().ToLower())){
+                        KeywordFilters.Add(extraKeyword.Trim().ToLower());
+                    }
+                }
+            }
+            // The log restarts with a header that contains the project name, and the page counter
+            // returns to zero.
+            LogEntries.Clear();
+            LogEntries.Add(UiStrings.LogHeaderPrefix+options.ProjectName+UiStrings.LogHeaderSuffix);PageCounter=0;
+            // A failure to empty the shared file is ignored, so it cannot block the start.
+            if (options.ClearSharedFile)
+            {
+                try
+                {
+                    File.WriteAllText(GetSharedPath(UiStrings.SharedFileName), string.Empty);
+                }
+                catch (Exception)
+                {
+                }
+            }
+            // SkipPatterns was cleared earlier, so this appends to an empty list. If no non-empty
+            // line remains, it is set to null instead.
+            if (options.SkipPatternsText!=null)
+            {
+                if (SkipPatterns==null)
+                {SkipPatterns=new List<string>();}
+                var skipLines=Regex.Replace(options.SkipPatternsText.ToLower(), UiStrings.SkipPatternsLinePattern, UiStrings.SkipPatternsLineReplacement).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
+                if (skipLines.Any())
+                {
+                    SkipPatterns.AddRange(skipLines);
+                }
+                else
+                {
+                    SkipPatterns=null;
+                }
+            }
+            // Each non-blank line is split at its first '=' that is not preceded by a backslash.
+            // For example, "x=y=z" gives pattern "x" and value "y=z", and a line with no such '='
+            // gives an empty value. Pattern and value are added together, so replacePatterns and
+            // ParameterValues stay aligned by index.
+            var replaceLines=Regex.Replace(options.ReplacePatternsText, UiStrings.ReplacePatternsLinePattern, UiStrings.ReplacePatternsLineReplacement).Split('\r');
+            replacePatterns.Clear();ParameterValues.Clear();
+            foreach (var replaceLine in replaceLines.Where(line => line.Trim().Length>0))
+            {
+                string pattern="";string value="";
+                bool inValue=false;
+                for (int pos=0; pos<replaceLine.Length; pos++)
+                {
+                    // The pos > 0 test also guards the pos - 1 lookup, so an '=' in the first
+                    // position stays part of the pattern.
+                    if (!inValue && replaceLine[pos]=='=' && pos>0 && replaceLine[pos-1]!='\\')
+                    {
+                        inValue=true;continue;
+                    }
+
+                    if (!inValue)
+                    {
+                        pattern+=replaceLine[pos];continue;
+                    }
+
+                    value+=replaceLine[pos];continue;
+                }
+                replacePatterns.Add(pattern.Replace(UiStrings.EscapedEquals,"="));ParameterValues.Add(value.Replace(UiStrings.EscapedEquals2,"="));
+            }
+            // Header lines are lowercased and every non-empty trimmed line is kept.
+            if (options.HeaderLinesText!=null)
+            {
+                HeaderLines.Clear();
+                var headerLines=Regex.Replace(options.HeaderLinesText.ToLower(), UiStrings.HeaderLinesLinePattern, UiStrings.HeaderLinesLineReplacement).Split('\r');
+                HeaderLines=headerLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
+            }
+            // Required and optional terms are read only outside simple mode. Each ends as null
+            // when no non-empty line remains.
+            if (!IsSimpleMode)
+            {
+                if (RequiredTerms!=null && RequiredTerms.Any())
+                {
+                    RequiredTerms.Clear();
+                }
+                if (OptionalTerms!=null && OptionalTerms.Any())
+                {
+                    OptionalTerms.Clear();
+                }
+                if (options.RequiredTermsText!=null)
+                {
+                    var requiredLines=Regex.Replace(options.RequiredTermsText.ToLower(), UiStrings.RequiredTermsLinePattern, UiStrings.RequiredTermsLineReplacement).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
+                    RequiredTerms=requiredLines.Any()?requiredLines:null;
+                }
+                if (options.OptionalTermsText!=null)
+                {
+                    var optionalLines=Regex.Replace(options.OptionalTermsText.ToLower(), UiStrings.OptionalTermsLinePattern, UiStrings.OptionalTermsLineReplacement).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
+                    OptionalTerms=optionalLines.Any()?optionalLines:null;
+                }
+            }
+            // The status is set on the UI thread through the log box's Invoke.
+            LogTextBox.Invoke(new MethodInvoker(() =>
+            {
+                SetStatus(UiStrings.StartingStatus);
+            }));
+            LoadCounters();
+            IsRunning=true;
+            // Tab 2 runs in batch mode on a single background thread that processes the files.
+            // StartMode 0 first tries to archive the current file, and in both modes the results
+            // are then cleared and progress saved.
+            if (mainTabs.SelectedIndex==2)
+            {
+                if (StartMode==0)
+                {
+                    TryArchiveFile();ClearResults();SaveProgress();
+                }
+                else
+                {
+                    ClearResults();SaveProgress();
+                }
+                IsBatchMode=true;IsSingleRun=false;
+                crawlThread = new Thread(ProcessAllFiles);
+                crawlThread.IsBackground = true;
+                crawlThread.Start();
+            }
+            else
+            {
+                // The runner wraps the job, and its RunRequest method becomes the body of the
+                // request thread.
+                RequestRunner runner=new RequestRunner();runner.Request=job;
+                IsBatchMode=false;IsSingleRun=true;
+                // The list views are exported before the results are cleared below.
+                ExportListViews();
+                if (StartMode==0)
+                {
+                    TryArchiveFile();ClearResults();SaveProgress();
+                }
+                else
+                {
+                    ClearResults();SaveProgress();
+                }
+                
+                ClearResults();SaveProgress();
+                // Depth holds the tab index. It is compared with LastTabIndex to tell whether this
+                // run uses the same tab as the previous one.
+                runner.Depth=mainTabs.SelectedIndex;
+                // A resume prompt appears only when earlier captures exist (CaptureCount > 0). For
+                // the same tab 0 run, the message depends on whether the keyword signature
+                // changed; for tabs 1 and 3 it depends on ActionState; a different tab gets its
+                // own message. Any Yes answer sets resume.
+                if (options.AskToResume)
+                {
+                    if (LastTabIndex==runner.Depth)
+                    {
+                        switch (mainTabs.SelectedIndex)
+                        {
+                            case 0:
+                            {
+                                if (LastPrompt!=signature)
+                                {
+                                    if (CaptureCount>0)
+                                    {
+                                        if (
+                                            MessageBox.Show(
+                                                UiStrings.ResumeChangedPrefix + CaptureCount + UiStrings.ResumeChangedSuffix,
+                                                UiStrings.ResumeChangedTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question)==DialogResult.Yes)
+                                        {
+                                            resume=true;
+                                        }
+                                        // LastPrompt is updated only here, after a changed
+                                        // signature was prompted, so the next run with the same
+                                        // rows gets the same-signature message.
+                                        LastPrompt=signature;
+                                    }
+                                    else
+                                    {
+                                        if (CaptureCount>0)
+                                            if (
+                                                MessageBox.Show(
+                                                    UiStrings.ResumeEmptyPrefix + CaptureCount + UiStrings.ResumeEmptySuffix,
+                                                    UiStrings.ResumeEmptyTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question)==
+                                                DialogResult.Yes)
+                                            {
+                                                resume=true;
+                                            }
+                                    }
+                                }
+                                else
+                                {
+                                    if ((CaptureCount>0) && (MessageBox.Show(
+                                        UiStrings.ResumeSamePrefix + CaptureCount + UiStrings.ResumeSameSuffix, UiStrings.ResumeSameTitle,
+                                        MessageBoxButtons.YesNo, MessageBoxIcon.Question))==DialogResult.Yes)
+                                    {
+                                        resume=true;
+                                    }
+                                }
+                                break;
+                            }
+                            case 1:
+                            case 3:
+                                // ActionState 1 and 2 choose the list or file message. State 3 and
+                                // any other value start without asking.
+                                switch (ActionState)
+                                {
+                                    case 3:
+                                        break;
+                                    case 1:
+                                        if ((CaptureCount>0) && MessageBox.Show(UiStrings.ResumeListPrefix+CaptureCount+UiStrings.ResumeListSuffix,UiStrings.ResumeListTitle, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
+                                        {
+                                            resume=true;
+                                        }
+                                        break;
+                                    case 2:
+                                        if ((CaptureCount>0) && MessageBox.Show(UiStrings.ResumeFilePrefix+CaptureCount+UiStrings.ResumeFileSuffix,UiStrings.ResumeFileTitle, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
+                                        {
+                                            resume=true;
+                                        }
+                                        break;
+                                    default:
+                                        break;
+                                }
+                                break;
+                            case 2:
+                                break;
+                        }
+                    }
+                    else if ((CaptureCount>0) && MessageBox.Show(UiStrings.ResumeOtherTabPrefix+CaptureCount+UiStrings.ResumeOtherTabSuffix,UiStrings.ResumeOtherTabTitle, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
+                    {
+                        resume=true;
+                    }
+                }
+                else
+                {
+                    if ((CaptureCount>0) && MessageBox.Show(UiStrings.ResumePrefix+CaptureCount+UiStrings.ResumeSuffix,UiStrings.ResumeTitle, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
+                    {
+                        resume=true;
+                    }
+                }
+                // Without resume, the results file is truncated by opening it with FileMode.Create
+                // and closing it at once. Errors are ignored.
+                if (!resume)
+                {
+                    try
+                    {
+                        LogWriter= new StreamWriter(File.Open(GetDataPath(UiStrings.ResultsFileName), FileMode.Create), Encoding.UTF8);
+                        LogWriter.Close();LogWriter=null;
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+                // With a page limit, the inputs are locked and the combo index is PageLimit - 1;
+                // for example, limit 3 selects index 2. The first saved job, if any, is then
+                // applied to the options.
+                if (options.HasPageLimit())
+                {
+                    EnableInputs(false);PageLimitBox.SelectedIndex=options.PageLimit-1;
+                    if (CrawlJobs.Count > 0)
+                        CrawlJobs[0].Apply(options);
+                }
+                else if (options.UseSavedJob)
+                {
+                    EnableInputs(false);
+                    if (CrawlJobs.Count > 0)
+                        CrawlJobs[0].Apply(options);
+                }
+                // The crawler is created after the results file is handled, and it is told whether
+                // this is a tab 0 run and whether to resume.
+                crawler=CreateCrawler(runner.Request.Retry,resume);
+                if (runner.Request.Retry)
+                {
+                    // Only tab 0 runs pass the distinct row keys to the crawler.
+                    crawler.SetKeywordsList(keywordList);
+                }
+                // The request thread is created here but starts only after PrepareCrawl and the
+                // optional search-engine thread.
+                crawlThread = new Thread(runner.RunRequest);crawlThread.IsBackground=true;
+                PrepareCrawl();
+                // The search-engine address thread runs only for tab 0 runs when search engines
+                // are enabled.
+                if (runner.Request.Retry && options.UseSearchEngines)
+                {
+                    crawler.IsSearchEngineURLQEmpty(true, true);
+                    new Thread(()=>{crawler.SearchEngineURLThread();}){IsBackground=true}.Start();
+                }
+                // The captcha state is reset on both the form and the crawler after the request
+                // thread starts.
+                crawlThread.Start();CaptchaAppeared=false;CaptchaIndex=-1;
+                crawler.SetCaptchaAppreared(false);
+                // The tab is remembered so the next start can tell whether the same tab is being
+                // resumed.
+                LastTabIndex=mainTabs.SelectedIndex;
+                if (options.MonitorEnabled)
+                {
+                    new Thread(MonitorSession){IsBackground=true}.Start();
+                }
+                if (IsNumber(PageLimitBox.SelectedItem.ToString()))
+                {
+                    Convert.ToInt32(PageLimitBox.SelectedItem);
+                }
+                if (!runner.Request.Retry && IsNumber(PageLimitBox.SelectedItem.ToString()))
+                {
+                    Convert.ToInt32(PageLimitBox.SelectedItem);
+                }
+                // The worker count is raised to at least the page limit divided by 5, using
+                // integer division. For example, a limit of 50 with 4 selected threads gives 10
+                // workers, and the combo then selects the item "10".
+                var threadCount=Convert.ToInt32(ThreadCountBox.SelectedItem);
+                if (threadCount<Convert.ToInt32(PageLimitBox.SelectedItem)/5)
+                {
+                    threadCount=Convert.ToInt32(PageLimitBox.SelectedItem)/5;
+                    ThreadCountBox.SelectedIndex=ThreadCountBox.Items.IndexOf(threadCount.ToString());
+                }
+                // Each worker runs RunProcessingLoop on its own background thread.
+                for (var threadIndex=0; threadIndex<threadCount; threadIndex++)
+                {
+                    new Thread(new ThreadStart(RunProcessingLoop)){IsBackground=true}.Start();
+                }
+                // For tab 1 runs, this crawler call happens after the workers start; for tab 0
+                // runs with search engines, it happens before the search-engine thread.
+                if (!runner.Request.Retry)
+                {
+                    crawler.IsSearchEngineURLQEmpty(true, true);
+                }
+            }
+            // Both run paths end here: the state is updated, then the monitor loop and the
+            // autosave loop start as background threads.
+            UpdateState(3);
+            monitorThread = new Thread(RunCrawlLoop);
+            monitorThread.IsBackground = true;
+            monitorThread.Start();
+            new Thread(AutoSaveLoop){IsBackground=true}.Start();
+            // Every control on the tabs is disabled so the inputs cannot change while the run is
+            // active.
+            foreach(Control control in mainTabs.Controls) control.Enabled=false;
+            SetBusyState(false);
+        }
+        catch (Exception ex)
+        {
+            // Any exception during setup is shown with its message and stack trace rather than
+            // leaving the click handler.
+            MessageBox.Show(UiStrings.StartErrorText + ex.Message + Environment.NewLine + ex.StackTrace);
+        }
+    }
+}

@@ -1,0 +1,832 @@
+using System;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using CefSharp;
+
+/// <summary>
+/// Each helper runs a script in the given frame and checks response.Success before reading the
+/// result. The wait has no timeout, so a call lasts until the frame answers.
+/// </summary>
+public static class FrameExtensions
+{
+	/// <summary>
+	/// Every placeholder match in the script template is replaced with the id. The id is a Regex
+	/// replacement string, so "$" sequences in it are treated as substitution tokens, and a null id
+	/// throws before any script runs.
+	/// </summary>
+	public static async Task<bool> ElementExistsById(this IFrame frame, string id)
+	{
+		// A null frame raises ArgumentException, not ArgumentNullException, so callers that catch
+		// only the latter will not see it. The same holds for every helper here.
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᠰᙃ, UiText.ᠲᙃ);
+		}
+		string script = UiText.ᡂᙃ;
+		script = Regex.Replace(script, UiText.ᡄᙃ, id);
+		// The second argument is the script URL and 1 is the starting line number, so error
+		// messages point into the script's own lines.
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᡆᙃ, 1);
+		// A failed evaluation becomes a plain Exception that carries the browser's message, so
+		// callers cannot tell a script error from a frame error by type.
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		// Unboxing needs a true JavaScript boolean. A null or non-boolean result throws
+		// InvalidCastException.
+		return (bool)response.Result;
+	}
+
+	public static async Task<bool> ClassExists(this IFrame frame, string className)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.pt, UiText.pv);
+		}
+		string script = UiText.px;
+		script = Regex.Replace(script, UiText.ᠠᙃ, className);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᠢᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (bool)response.Result;
+	}
+
+	/// <summary>
+	/// The class name is substituted first and the attribute second. If the inserted class name
+	/// contains the second placeholder, that text is replaced by the attribute too.
+	/// </summary>
+	public static async Task<bool> ClassHasAttribute(this IFrame frame, string className, string attribute)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᠤᙃ, UiText.ᠦᙃ);
+		}
+		string script = UiText.ᠨᙃ;
+		script = Regex.Replace(script, UiText.ᠪᙃ, className);
+		script = Regex.Replace(script, UiText.ᠬᙃ, attribute);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᠮᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (bool)response.Result;
+	}
+
+	/// <summary>
+	/// The input name goes in before the value. Both pass through the same replacement-string rules
+	/// as the id in ElementExistsById.
+	/// </summary>
+	public static async Task<bool> SetInputValue(this IFrame frame, string input, string val)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ងᙄ, UiText.ឆᙄ);
+		}
+		string script = UiText.ឈᙄ;
+		script = Regex.Replace(script, UiText.ដᙄ, input);
+		script = Regex.Replace(script, UiText.មᙄ, val);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ណᙄ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (bool)response.Result;
+	}
+
+	/// <summary>
+	/// This takes no arguments. The fixed script must return a boolean or the cast below throws.
+	/// </summary>
+	public static async Task<bool> EvaluateFlagScript(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.pb, UiText.pd);
+		}
+		string script = UiText.pf;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ph, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (bool)response.Result;
+	}
+
+	public static async Task<bool> ConfirmElementById(this IFrame frame, string Id)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᙨᙄ, UiText.ᙪᙄ);
+		}
+		string script = UiText.ᙬᙄ;
+		script = Regex.Replace(script, UiText.ry, Id);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᙰᙄ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (bool)response.Result;
+	}
+
+	/// <summary>
+	/// The link text is spliced into the script as is, and the page may navigate as a result. The
+	/// result only tells whether the script reported success.
+	/// </summary>
+	public static async Task<bool> ClickLink(this IFrame frame, string link)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᙲᙄ, UiText.ᝂᙄ);
+		}
+		string script = UiText.ᝄᙄ;
+		script = Regex.Replace(script, UiText.ᝆᙄ, link);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᝈᙄ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (bool)response.Result;
+	}
+
+	public static async Task<bool> TagHasClass(this IFrame frame, string tagName, string className)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.pj, UiText.ᠾᙃ);
+		}
+		string script = UiText.pm;
+		script = Regex.Replace(script, UiText.po, tagName);
+		script = Regex.Replace(script, UiText.pq, className);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.pr, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (bool)response.Result;
+	}
+
+	public static async Task<bool> TagClassExists(this IFrame frame, string tagName, string className)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.nj, UiText.nl);
+		}
+		string script = UiText.nn;
+		script = Regex.Replace(script, UiText.np, tagName);
+		script = Regex.Replace(script, UiText.nr, className);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ns, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (bool)response.Result;
+	}
+
+	/// <summary>
+	/// The three substitutions run in order: tag, class, then inner tag. Text that an earlier value
+	/// inserts can be matched by a later pattern.
+	/// </summary>
+	public static async Task<bool> HasNestedTagWithClass(this IFrame frame, string tagName, string className, string innerTag)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.nu, UiText.nw);
+		}
+		string script = UiText.ny;
+		script = Regex.Replace(script, UiText.oa, tagName);
+		script = Regex.Replace(script, UiText.oc, className);
+		script = Regex.Replace(script, UiText.oe, innerTag);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.og, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (bool)response.Result;
+	}
+
+	/// <summary>
+	/// A (string) cast returns null when the script yields null or undefined. Any other non-string
+	/// result throws InvalidCastException.
+	/// </summary>
+	public static async Task<string> GetDocumentContent(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᡨᙃ, UiText.ᡪᙃ);
+		}
+		string script = UiText.ᡬᙃ;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᡮᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (string)response.Result;
+	}
+
+	/// <summary>
+	/// ToString() on a null result throws NullReferenceException, so the script has to return
+	/// something for a missing element. Non-string results come back as their .NET text form, for
+	/// example true becomes "True".
+	/// </summary>
+	public static async Task<string> GetElementTextById(this IFrame frame, string Id)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᤂᙃ, UiText.ᤄᙃ);
+		}
+		string script = UiText.ᤆᙃ;
+		script = Regex.Replace(script, UiText.ᤈᙃ, Id);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᤊᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	public static async Task<string> GetTextByTag(this IFrame frame, string tag)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᙞᙄ, UiText.ᙠᙄ);
+		}
+		string script = UiText.ᙢᙄ;
+		script = Regex.Replace(script, UiText.ᙤᙄ, tag);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᙦᙄ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	public static async Task<string> GetValueById(this IFrame frame, string id)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᣠᙃ, UiText.ᣢᙃ);
+		}
+		string script = UiText.ᣤᙃ;
+		script = Regex.Replace(script, UiText.ᣦᙃ, id);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᣨᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	public static async Task<bool> HasClassElement(this IFrame frame, string classname)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.qe, UiText.qg);
+		}
+		string script = UiText.ᢰᙃ;
+		script = Regex.Replace(script, UiText.ᢲᙃ, classname);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᣂᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (bool)response.Result;
+	}
+
+	/// <summary>
+	/// The size is wrapped between two fixed pieces before it is inserted. For example, 300 becomes
+	/// prefix + "300" + suffix. The number is formatted with the current culture.
+	/// </summary>
+	public static async Task<bool> ScrollBy(this IFrame frame, int size)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᝨᙄ, UiText.ᝪᙄ);
+		}
+		string script = UiText.ᝬᙄ;
+		script = Regex.Replace(script, UiText.ᝮᙄ, UiText.ᝰᙄ + size.ToString() + UiText.ss);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.គᙄ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (bool)response.Result;
+	}
+
+	/// <summary>
+	/// The class name is wrapped between two fixed pieces before it replaces the placeholder, so
+	/// the script receives more than the bare name.
+	/// </summary>
+	public static async Task<bool> ClassIsVisible(this IFrame frame, string className)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᢞᙃ, UiText.ᢠᙃ);
+		}
+		string script = UiText.ᢢᙃ;
+		script = Regex.Replace(script, UiText.ᢤᙃ, UiText.ᢦᙃ + className + UiText.ᢨᙃ);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᢪᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (bool)response.Result;
+	}
+
+	public static async Task<string> GetDocumentTitle(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᤙᙃ, UiText.ᤞᙃ);
+		}
+		string script = UiText.qn;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.qp, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	public static async Task<string> GetPageUrl(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᥒᙃ, UiText.ᥔᙃ);
+		}
+		string script = UiText.ᥖᙃ;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ru, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	/// <summary>
+	/// The tag is substituted before the class, even though the parameters are declared the other
+	/// way round.
+	/// </summary>
+	public static async Task<string> GetTextByClassAndTag(this IFrame frame, string className, string tagName)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᢒᙃ, UiText.ᢔᙃ);
+		}
+		string script = UiText.ᢖᙃ;
+		script = Regex.Replace(script, UiText.ᢀᙃ, tagName);
+		script = Regex.Replace(script, UiText.ᢚᙃ, className);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᢙᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (string)response.Result;
+	}
+
+	public static async Task<string> GetFirstClassValue(this IFrame frame, string classname)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᣖᙃ, UiText.ᣀᙃ);
+		}
+		string script = UiText.ᣚᙃ;
+		script = Regex.Replace(script, UiText.ᣙᙃ, classname);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᣞᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	public static async Task<string> GetClassInnerHtml(this IFrame frame, string classname)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᣘᙃ, UiText.ᣎᙃ);
+		}
+		string script = UiText.qh;
+		script = Regex.Replace(script, UiText.ᣒᙃ, classname);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᣔᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	public static async Task<string> GetClassOuterHtml(this IFrame frame, string classname)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᙔᙄ, UiText.ᙖᙄ);
+		}
+		string script = UiText.ᙀᙄ;
+		script = Regex.Replace(script, UiText.ᙚᙄ, classname);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᙙᙄ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	public static async Task<string> GetElementClassById(this IFrame frame, string id)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᣪᙃ, UiText.ᣬᙃ);
+		}
+		string script = UiText.ᣮᙃ;
+		script = Regex.Replace(script, UiText.ᣰᙃ, id);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᣲᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	/// <summary>
+	/// Only a boolean result is accepted. If the script returns null when no element matches, the
+	/// cast throws instead of returning false.
+	/// </summary>
+	public static async Task<bool> IsClassChecked(this IFrame frame, string classname)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.sf, UiText.sh);
+		}
+		string script = UiText.ᝀᙄ;
+		script = Regex.Replace(script, UiText.sk, classname);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.sm, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (bool)response.Result;
+	}
+
+	public static async Task<bool> IsClassDisabled(this IFrame frame, string classname)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᝊᙄ, UiText.sa);
+		}
+		string script = UiText.ᝎᙄ;
+		script = Regex.Replace(script, UiText.sb, classname);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.sd, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (bool)response.Result;
+	}
+
+	public static async Task<string> GetSelectedText(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᥲᙃ, UiText.ᙂᙄ);
+		}
+		string script = UiText.ᙄᙄ;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᙆᙄ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	/// <summary>
+	/// Only what the page script can read is returned. The result is a single string and must not
+	/// be null.
+	/// </summary>
+	public static async Task<string> GetCookies(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.rp, UiText.ᥘᙃ);
+		}
+		string script = UiText.rs;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.rt, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	public static async Task<string> GetLocalStorage(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᥪᙃ, UiText.ᥬᙃ);
+		}
+		string script = UiText.rw;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᥰᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	public static async Task<string> GetSessionStorage(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᤔᙃ, UiText.ᤖᙃ);
+		}
+		string script = UiText.ᤀᙃ;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᤚᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	public static async Task<bool> HasFocus(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ou, UiText.ov);
+		}
+		string script = UiText.ox;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.oz, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (bool)response.Result;
+	}
+
+	public static async Task<string> GetActiveElementId(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.rh, UiText.rj);
+		}
+		string script = UiText.rl;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.rn, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	public static async Task<string> GetWindowName(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᥚᙃ, UiText.ᥙᙃ);
+		}
+		string script = UiText.ᥞᙃ;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᥠᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	public static async Task<string> GetUserAgent(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.qz, UiText.rb);
+		}
+		string script = UiText.rd;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.rf, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	public static async Task<string> GetLanguage(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᤘᙃ, UiText.ᤎᙃ);
+		}
+		string script = UiText.qj;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᤒᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	public static async Task<string> GetDocumentCharset(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᥢᙃ, UiText.ᥤᙃ);
+		}
+		string script = UiText.ᥦᙃ;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᥨᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	public static async Task<string> GetReferrer(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.qr, UiText.qt);
+		}
+		string script = UiText.qv;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.qx, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	/// <summary>
+	/// The id is substituted before the class name. A null result comes back as null rather than
+	/// throwing.
+	/// </summary>
+	public static async Task<string> GetAttributeByIdAndClass(this IFrame frame, string id, string className)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᙈᙄ, UiText.ᙊᙄ);
+		}
+		string script = UiText.ᙘᙄ;
+		script = Regex.Replace(script, UiText.ᙎᙄ, id);
+		script = Regex.Replace(script, UiText.ᙾᙄ, className);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᙒᙄ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (string)response.Result;
+	}
+
+	public static async Task<bool> IsPageLoaded(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᣄᙃ, UiText.ᣆᙃ);
+		}
+		string script = UiText.ᣈᙃ;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᣊᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (bool)response.Result;
+	}
+
+	/// <summary>
+	/// Unboxing to int works only if CefSharp returns the number as an Int32. A value returned as a
+	/// double throws InvalidCastException here.
+	/// </summary>
+	public static async Task<int> CountElements(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᡠᙃ, UiText.ᡢᙃ);
+		}
+		string script = UiText.ᡤᙃ;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᡦᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (int)response.Result;
+	}
+
+	public static async Task<int> CountLinks(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᡰᙃ, UiText.ᡲᙃ);
+		}
+		string script = UiText.ᢂᙃ;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᢄᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (int)response.Result;
+	}
+
+	/// <summary>
+	/// AttibName is inserted before AttibVal. The result is cast with (string), so null passes
+	/// through.
+	/// </summary>
+	public static async Task<string> GetElementAttribute(this IFrame frame, string AttibName, string AttibVal)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.qa, UiText.ᢈᙃ);
+		}
+		string script = UiText.ᢊᙃ;
+		script = Regex.Replace(script, UiText.ᢘᙃ, AttibName);
+		script = Regex.Replace(script, UiText.ᢎᙃ, AttibVal);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᢾᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (string)response.Result;
+	}
+
+	/// <summary>
+	/// The XPath is spliced into the script text, so quote characters in it become part of the
+	/// script source. A null result is returned as null.
+	/// </summary>
+	public static async Task<string> GetTextByXPath(this IFrame frame, string xpath)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.so, UiText.ᝠᙄ);
+		}
+		string script = UiText.ᝢᙄ;
+		script = Regex.Replace(script, UiText.ᝤᙄ, xpath);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᝦᙄ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (string)response.Result;
+	}
+
+	public static async Task<string> GetBodyText(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᡈᙃ, UiText.ᡊᙃ);
+		}
+		string script = UiText.ᡘᙃ;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᡎᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	public static async Task<string> GetHeadHtml(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.ᡀᙃ, UiText.ᡚᙃ);
+		}
+		string script = UiText.ᡙᙃ;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᡞᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	public static async Task<string> GetBodyHtml(this IFrame frame)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.py, UiText.ᡒᙃ);
+		}
+		string script = UiText.ᡔᙃ;
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᡖᙃ, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return response.Result.ToString();
+	}
+
+	/// <summary>
+	/// Only a boolean is accepted from the script. Any other result type throws
+	/// InvalidCastException.
+	/// </summary>
+	public static async Task<bool> XPathExists(this IFrame frame, string xpath)
+	{
+		if (frame == null)
+		{
+			throw new ArgumentException(UiText.oi, UiText.ok);
+		}
+		string script = UiText.om;
+		script = Regex.Replace(script, UiText.op, xpath);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.os, 1);
+		if (!response.Success)
+		{
+			throw new Exception(response.Message);
+		}
+		return (bool)response.Result;
+	}
+}

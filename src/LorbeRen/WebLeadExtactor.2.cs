@@ -1,0 +1,795 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace LorbeRen
+{
+    public partial class WebLeadExtactor : Form
+    {
+        //ADD WEBSITE USING MOUSE
+        private void addFileWebsiteBtn_Click(object sender, EventArgs e)
+        {
+            // Nothing is done unless CheckGridVals returns gridValsId.
+            if (oCrawler.CheckGridVals() != gridValsId)
+                return;
+
+            // Hiding the toolbar also switches grid copying to leave out header text.
+            if (this.toolStrip.Visible == true)
+            {
+                this.toolStrip.Visible = false;
+                this.toolStripGridSeparator.Visible = false;
+                this.dataGridView_Mails.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+            }
+
+            OpenFileDialog openFileDialog = new OpenFileDialog
+            {
+                Filter = "Open as text file|*.txt",
+                FilterIndex = 1,
+                RestoreDirectory = true,
+                CheckPathExists = true,
+                CheckFileExists = true
+            };
+            if (openFileDialog.ShowDialog() != DialogResult.OK) return;
+
+            string[] lines = System.IO.File.ReadAllLines(openFileDialog.FileName);
+
+            var fileListForMouseWheel = lines.Where(line => line.Trim() != "")
+                .Select(line => line.Contains("www") && !line.Contains("http://") ? "http://" + line : line)
+                .Where(line => line.Contains("http://"))
+                .Select(line => line.Split(new [] {"http://"}, StringSplitOptions.None))
+                .SelectMany(arr => arr.Skip(1), (arr, completeUrl) => "http://" + completeUrl)
+                .Where(completeUrl => completeUrl.Contains("http://"))
+                .Select(completeUrl1 => new { completeUrl = completeUrl1, item = searchResultListView.FindItemWithText(completeUrl1.Trim()) })
+                .Where(@t => @t.item == null || !searchResultListView.Items.Contains(@t.item))
+                .Select(@t => @t.completeUrl);
+
+            foreach (var item in fileListForMouseWheel)
+                searchResultListView.Items.Add(new ListViewItem(item.Trim()));
+        }
+
+        //SAVE THE WEBSITES TO A TEXT FILE
+        private void saveWebsitesBtn_Click(object sender, EventArgs e)
+        {
+            if (searchResultListView.Items.Count <= 0)
+            {
+                MessageBox.Show("Empty List can not be saved.");
+                return;
+            }
+
+            if (oCrawler.CheckGridVals() != gridValsId)
+                return;
+
+            if (this.toolStrip.Visible == true)
+            {
+                this.toolStrip.Visible = false;
+                this.toolStripGridSeparator.Visible = false;
+                this.dataGridView_Mails.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+            }
+
+            SaveFileDialog saveFileDialog = new SaveFileDialog
+            {
+                Filter = "Save as text file|*.txt",
+                FilterIndex = 1,
+                RestoreDirectory = true
+            };
+
+            if (saveFileDialog.ShowDialog() != DialogResult.OK)
+                return;
+
+            var searchUrlList = searchResultListView.Items.Cast<ListViewItem>().Select(item => item.Text).ToList();
+            System.IO.File.WriteAllLines(saveFileDialog.FileName, searchUrlList);
+        }
+
+        //REMOVE SELECTED WEBSITES
+        private void removeWebsiteBtn_Click(object sender, EventArgs e)
+        {
+            // This iterates backwards because each removal shrinks SelectedItems.
+            for (int i = searchResultListView.SelectedItems.Count - 1; i >= 0; i--)
+            {
+                ListViewItem lvi = searchResultListView.SelectedItems[i];
+                searchResultListView.Items.Remove(lvi);
+            }
+        }
+
+        //DELETE ALL WEBSITES
+        private void deleteWebbtn_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show("Are you sure to clear the websites/pages list?", "Top Lead Extractor ", MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+
+            for (int i = searchResultListView.Items.Count - 1; i >= 0; i--)
+            {
+                ListViewItem lvi = searchResultListView.Items[i];
+                searchResultListView.Items.Remove(lvi);
+            }
+        }
+
+        //ADD ENGINE KEYWORDS
+        private void AddkeyBtn_Click(object sender, EventArgs e)
+        {
+            string myKeyLst = keyRichText.Text.Trim();
+
+            if (myKeyLst.Length <= 0)
+                return;
+
+            string[] lines = myKeyLst.Split('\n');
+            foreach (string term in lines)
+            {
+                // Each line is added only if no existing item already has that text.
+                ListViewItem newItem = keyWordsListView.FindItemWithText(term);
+                if (newItem == null || !keyWordsListView.Items.Contains(newItem))
+                    keyWordsListView.Items.Add(new ListViewItem(term));
+                else
+                    MessageBox.Show("Item already exists in keywords list.");
+            }
+            keyRichText.Text = "";
+        }
+
+        //CHECK / UNCHECK ALL ENGINE
+        private void selectallcheck_CheckedChanged(object sender, EventArgs e)
+        {
+            if (selectallcheck.Checked)
+            {
+                foreach (ListViewItem item in searchEngineListView.Items)
+                    item.Checked = true;
+            }
+            else
+            {
+                foreach (ListViewItem item in searchEngineListView.Items)
+                    item.Checked = false;
+            }
+        }
+
+        //FILTER RESULTS (ON LEAD DATA GRID)
+        private void FilterBtn_Click(object sender, EventArgs e)
+        {
+        }
+
+        //KEEP THE STATUS UPDATED WHILE CRAWLING
+        private void stopwatchAndGridUpdaterWorker()
+        {
+            stopwatch = new System.Diagnostics.Stopwatch();
+            stopwatch.Start();
+            // This loop refreshes the elapsed time once a second for as long as UpdateG(false)
+            // returns true.
+            while (UpdateG(false))
+            {
+                UpdateElapsedTime();
+                Thread.Sleep(1000);
+            }
+            stopwatch.Stop();
+        }
+
+        private Abot.Crawler.IWebCrawler StartMethod(bool skipCrawling)
+        {
+            // Mode 2 is the default when neither the internal nor the external option is checked.
+            int crawlMode = 2;
+            if (this.cbtn_internal.Checked)
+                crawlMode = 1;
+            else if (this.cbtn_external.Checked)
+                crawlMode = 3;
+
+            var config = new Abot.Poco.CrawlConfiguration
+            {
+                CrawlTimeoutSeconds = 0,
+                DownloadableContentTypes = "text/html, text/plain",
+                IsExternalPageCrawlingEnabled = true,
+                IsExternalPageLinksCrawlingEnabled = true,
+                MaxCrawlDepth = Convert.ToInt32(depthCombo.SelectedItem),
+                MaxConcurrentThreads = Convert.ToInt32(threadCombo.SelectedItem)
+            };
+
+            // When skipCrawling is true, the initializer values stay as they are and crId is left
+            // unchanged.
+            if (skipCrawling == false)
+            {
+                config.MaxConcurrentThreads = Convert.ToInt32(threadCombo.SelectedItem);
+                config.MaxCrawlDepth = Convert.ToInt32(depthCombo.SelectedItem);
+                crId = crawlMode;
+
+                switch (crawlMode)
+                {
+                    case 1:
+                        config.IsExternalPageCrawlingEnabled = true;
+                        config.IsExternalPageLinksCrawlingEnabled = true;
+                        break;
+                    case 2:
+                        config.IsExternalPageCrawlingEnabled = true;
+                        config.IsExternalPageLinksCrawlingEnabled = true;
+                        break;
+                    case 3:
+                        config.IsExternalPageCrawlingEnabled = true;
+                        config.IsExternalPageLinksCrawlingEnabled = false;
+                        // External mode uses depth 0, so only the given pages are fetched and
+                        // their links are not followed.
+                        config.MaxCrawlDepth = 0;
+                        break;
+                }
+            }
+
+
+            config.IsRespectRobotsDotTextEnabled = false;
+            config.IsUriRecrawlingEnabled = false;
+            config.MaxPagesToCrawl = oAutoSettingsForm.MaxPagesPerSearch;
+            config.MaxPagesToCrawlPerSearchEngine = oAutoSettingsForm.MaxPagesPerSearchEngine;
+            config.MaxPagesToCrawlPerDomain = oAutoSettingsForm.MaxPerDomain;
+            config.MinCrawlDelayPerDomainMilliSeconds = oAutoSettingsForm.Delay;
+            config.UserAgentString = oAutoSettingsForm.UserAgent;
+            // Unprocessed links are saved only when auto-save and link saving are both on.
+            config.IsSaveLinksEnabled = oAutoSettingsForm.AutoSave && oAutoSettingsForm.bSaveUnprocesssedLinks;
+
+            // A proxy is used only when ProxyServer equals 1. Any other value clears it.
+            if (oAutoSettingsForm.ProxyServer == 1)
+            {
+                IWebProxy proxyObject = new WebProxy(oAutoSettingsForm.ProxyAddress, oAutoSettingsForm.ProxyPortNumber);
+                proxyObject.Credentials = new NetworkCredential(oAutoSettingsForm.ProxyUsername, oAutoSettingsForm.ProxyPassword);
+                config.ProxyServer = proxyObject;
+            }
+            else
+                config.ProxyServer = null;
+
+            config.ConfigurationExtensions.Add("Somekey1", "SomeValue1");
+            config.ConfigurationExtensions.Add("Somekey2", "SomeValue2");
+
+            return new Abot.Crawler.PoliteWebCrawler(config, null, null, null, null, null, null, null, null);
+
+        }
+
+        //THIS METHOD PERFORMS WEB CRAWLING ON A SEPRATE THREAD
+        private void DoWork(List<string> urlList, bool isSearchEngineEmailCrawling, Abot.Crawler.IWebCrawler crawler, int searchTab)
+        {
+             //initialise the log file for crawler
+            log4net.Config.XmlConfigurator.Configure();
+
+            // In internal-links-only mode, the lower-cased host of each start URL is handed to the
+            // crawler as the allowed domain list.
+            if (searchTab == 1 && crId == 1) // if search only websites is enabled and Internal Links Only
+            {
+                this.crawler.IsSameDomain(crId);
+
+                List<string> fileListForMouseWheel = new List<string>();
+                List<string> detectInvalidURLList = new List<string>();
+                foreach (string item in urlList)
+                {
+                    try
+                    {
+                        var uri = new Uri(item);
+                        var urlHost = uri.Host.ToLower();
+                        fileListForMouseWheel.Add(urlHost);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show("Invalid URL:" + item + " Exception "+ex.Message);
+                        detectInvalidURLList.Add(item);
+                    }
+
+                }
+                if (fileListForMouseWheel.Count > 0)
+                    this.crawler.SameSiteDomainList(fileListForMouseWheel);
+
+                // Invalid URLs are collected during the loop and removed afterwards, because a
+                // list cannot be changed while foreach is walking it.
+                if (detectInvalidURLList.Count > 0)
+                {
+                    foreach (string d in detectInvalidURLList)
+                    {
+                        urlList.Remove(d);
+                    }
+                }
+                
+
+            }
+            else
+                this.crawler.IsSameDomain(0);
+
+            // The last URL in the list becomes the seed passed to Crawl, and the rest are queued
+            // as extra links. The list must hold at least one entry, or the index of -1 throws.
+            Uri uriToCrawl = GetSiteToCrawl(urlList[urlList.Count - 1]);
+            urlList.RemoveAt(urlList.Count - 1);
+            this.crawler.AddLinksToCrawl(urlList);
+
+             //adding other options filter
+            if (oAutoSettingsForm.SkipUrlParsing != null)
+            {
+                // Tabs, line feeds and carriage returns all become '\r' so one split handles any
+                // line ending. Entries are then trimmed and empty ones dropped. For example,
+                // "A\r\nb" gives "a", "", "b", which becomes ["a","b"].
+                var pattern = Regex.Replace(oAutoSettingsForm.SkipUrlParsing.ToLower(), @"\t|\n|\r", "\r");
+                string[] sppatt=pattern.Split('\r');
+                // The cleaned list is also kept in skipUrlList as well as being passed to the
+                // crawler.
+                var myskipList = skipUrlList = sppatt.Select(t => t.Trim()).Where(t => t != "").ToList();
+                if (myskipList.Any())
+                    this.crawler.FilterURLList(myskipList);
+            }
+            if (oAutoSettingsForm.OnlyParseUrlHaving != null)
+            {
+                var pattern = Regex.Replace(oAutoSettingsForm.OnlyParseUrlHaving.ToLower(), @"\t|\n|\r", "\r");
+                string[] sppatt = pattern.Split('\r');
+
+                var myskipList = sppatt.Select(t => t.Trim()).Where(t => t != "").ToList();
+                if (myskipList.Any())
+                    this.crawler.FilterPageURLMustHaveList(myskipList);
+            }
+            
+            this.crawler.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
+
+            // The handlers must be attached before Crawl, since Crawl runs the whole crawl on this
+            // thread and returns only when it ends.
+            this.crawler.PageCrawlStartingAsync += crawler_PageCrawlStarting;
+            this.crawler.PageCrawlCompletedAsync += crawler_ProcessPageCrawlCompleted;
+            this.crawler.PageCrawlDisallowedAsync += crawler_PageCrawlDisallowed;
+            this.crawler.PageLinksCrawlDisallowedAsync += crawler_PageLinksCrawlDisallowed;
+            this.crawler.ELinksHisotry += crawler_linkshisotry;
+            this.crawler.MyBackupLinksOnStop += crawler_BackupLinksOnStop;
+            this.crawler.ESearchComplete += Crawler_SearchComplete;
+            this.crawler.Crawl(uriToCrawl);
+            // Crawl has returned, so the final grid update and completion UI run after all pages
+            // are processed.
+            this.crawler.StopCrawler();
+            UpdateG(true);
+            oWebExtactor.CompleteMethod();
+        }
+
+
+        static void Crawler_SearchComplete(object sender, Abot.Crawler.SearchComplete e)
+        {
+            searchCompleted = true;
+        }
+
+        //COMMON UI FOR LEAD CRAWLING STATUS
+        private void CompleteMethod()
+        {
+            MethodInvoker mi = null;
+            try
+            {
+                // Load  all the collected Email to settings and save to main
+                if (!enabled)
+                {
+                    SaveData();
+                }
+
+                // SaveData runs only while enabled is false. Setting it true here stops StopMethod
+                // or a later call from saving the same data a second time.
+                enabled = true;
+
+                UpdateG(true);
+                ThreadCount = 0;
+
+       
+
+                gifpictureBox.Invoke(mi = () =>
+               {
+                   countLbl.Invoke(new MethodInvoker(() =>
+                   {
+                       // The remaining queue count is shown only if a crawler exists.
+                       if (crawler != null) countLbl.Text = "" + crawler.UrlInQueque();
+                   }));
+
+
+                   processlabel(false);
+
+                   // Enable controls
+                   foreach (Control ctl in seacrhConfigsSplitPanel.Controls)
+                       ctl.Enabled = true;
+                   foreach (Control ctl in bootomPanel.Controls)
+                       ctl.Enabled = true;
+                   ToggleBackgroundForStatus(true);
+
+               });
+
+
+                if (sw != null)
+                {
+                    sw.Close();
+                    sw = null;
+                }
+                if (swtlog == null)
+                    return;
+                swtlog.Close();
+                swtlog = null;
+            }
+            catch (Exception ex)
+            {
+                return;
+            }
+        }
+
+        //END PROCESS/TERMINATE APP
+        private void exitProg_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        //SHOW HELP FILE
+        private void helpHowToUseToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start("Help.chm");
+        }
+
+        //SHOW ABOUT
+        private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var oABOUT = new ASPhoneExtactor.About();
+            oABOUT.ShowDialog();
+        }
+
+        //SHOW AUTO SETTINGS FORM
+        private void settings_Click(object sender, EventArgs e)
+        {
+            oAutoSettingsForm.ShowDialog();
+        }
+
+        private void processlabel(bool status)
+        {
+
+            MethodInvoker mi = null;
+            // This is the space left over once the other panels are taken out, plus a 7 px
+            // allowance. While the progress GIF is visible, 45 px more is kept back for it.
+            int height = (ClientSize.Height + 7) - mainMenu.Height - seacrhConfigsSplitPanel.Height - bootomPanel.Height - statusStrip.Height - stopresusme_Panel.Height;
+
+            if (status == false)
+            {
+                if (gifpictureBox.Visible == true)
+                {
+                    gifpictureBox.Invoke(new MethodInvoker(() => { gifpictureBox.Visible = false; }));
+                    guage_panel.Invoke(mi =  () => { guage_panel.Height = height; });
+                    searchResult_panel.Invoke(mi =  () => { searchResult_panel.Height = height; });
+                }
+
+            }
+            else
+            {
+                if (gifpictureBox.Visible == false)
+                {
+                    gifpictureBox.Invoke(mi = () => { gifpictureBox.Visible = true; });
+                    guage_panel.Invoke (mi = () =>  { guage_panel.Height = height - 45; });
+                    searchResult_panel.Invoke(mi = () =>  { searchResult_panel.Height = height - 45; });
+                }
+            }
+        }
+
+        private void stopNowBtn_Click()
+        {
+            int sleepTime;
+            MethodInvoker mi = null;
+            sleepTime = 0;
+            processlabel(false);
+
+            //waiting for a searchCompleted signal 
+            while (searchCompleted==false)
+            {
+                Thread.Sleep(100);
+                sleepTime = sleepTime + 100;
+                if (sleepTime > 90000)
+                {
+                    crawlerRunningGIF.Invoke(mi =  () => { crawlerRunningGIF.Visible = false; });
+                    break;
+                }
+
+            }
+
+            crawlerRunningGIF.Invoke((MethodInvoker)delegate { crawlerRunningGIF.Visible = false; });
+            oWebExtactor.StopMethod();
+        
+        }
+
+        //STOP PROCESSING AND UPDATE STATS
+        private void StopMethod()
+        {
+            if (!enabled)
+            {
+                SaveData();
+            }
+
+            enabled = true;
+
+            addFilesThread.Abort();
+
+            gifpictureBox.Invoke(new MethodInvoker(() => { gifpictureBox.Hide(); }));
+
+            //ALL RESETS
+            ThreadCount = 0;
+            stopwatch.Stop();
+            isStarted = false;
+
+            // Disable controls
+            foreach (Control ctl in seacrhConfigsSplitPanel.Controls)
+            {
+                ctl.Invoke(new MethodInvoker(() => { ctl.Enabled = false; }));
+            }
+            foreach (Control ctl in bootomPanel.Controls)
+            {
+                ctl.Invoke(new MethodInvoker(() => { ctl.Enabled = false; }));
+            }
+
+            ToggleBackgroundForStatus(true);
+            try
+            {
+                if (sw == null)
+                    return;
+                sw.Close();
+                sw = null;
+
+                if (swtlog == null)
+                    return;
+                swtlog.Close();
+                swtlog = null;
+                
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        //SEND CLICK EVENT TO STOP BUTTON
+        private void sendClickToAppliStopBtn(object sender, EventArgs e)
+        {
+            if (!gifpictureBox.Visible)
+                return;
+
+            if (MessageBox.Show("Are you sure to stop the Lead Extractor?", "Top Lead Extractor", MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+
+            crawlerRunningGIF.Invoke(new MethodInvoker(() => {
+                crawlerRunningGIF.Left = (crawlerRunningGIF.Parent.Width - crawlerRunningGIF.Width) / 2;
+                crawlerRunningGIF.Top = (crawlerRunningGIF.Parent.Height - crawlerRunningGIF.Height) / 2;
+                crawlerRunningGIF.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
+                crawlerRunningGIF.Visible = true;
+            }));
+
+            //Stop the crawling 
+            crawler.StopCrawler();
+
+
+            // The wait for completion runs on its own thread so the UI thread stays responsive
+            // while connections close.
+            new Thread(stopNowBtn_Click).Start();
+
+        }
+
+
+        //ACTION CALLED ON THE TO PAUSE AND RESUME THREAD BUTTON CLICK
+        private void PauseAndResumeBtn_Click(object sender, EventArgs e)
+        {
+            // The switch compares the exact button text, leading spaces included, so it must match
+            // the strings set in both branches.
+            switch (PauseAndResumeBtn.Text)
+            {
+                case "      Resume":
+                    addFilesThread.Resume();
+                    PauseAndResumeBtn.Text = "    Pause";
+                    thaw = false;
+                    //Reset to blue pause button
+                    PauseAndResumeBtn.Image = global::LorbeRen.Properties.Resources.pause;
+                    break;
+                case "    Pause":
+                    addFilesThread.Suspend();
+                    PauseAndResumeBtn.Text = "      Resume";
+                    thaw = true;
+                    PauseAndResumeBtn.Image = global::LorbeRen.Properties.Resources.resume;
+
+                    break;
+            }
+        }
+
+        private static Abot.Crawler.IWebCrawler GetDefaultWebCrawler()
+        {
+            return new Abot.Crawler.PoliteWebCrawler();
+
+        }
+
+        /// <summary>
+        /// An empty URL shows a prompt and returns null. A whitespace-only one throws.
+        /// </summary>
+        private static Uri GetSiteToCrawl(string siteUrl)
+        {
+            if (siteUrl.Length >= 1)
+            {
+                string lowerSiteToCrawl = siteUrl;
+                if (String.IsNullOrWhiteSpace(lowerSiteToCrawl))
+                    throw new ApplicationException("Site url to crawl is as a required parameter");
+                return new Uri(lowerSiteToCrawl);
+            }
+
+            MessageBox.Show("Please enter URL", "Message");
+            return null;
+
+        }
+
+        private void UpdateUrlLabel(string link)
+        {
+            MethodInvoker mi = null;
+
+            if (!UpdateG(false))
+                return;
+
+            if (currentUrl.InvokeRequired)
+                currentUrl.Invoke((mi =  () => { currentUrl.Text = link; }));
+
+            if (countLbl.InvokeRequired)
+                countLbl.Invoke((mi =  () => { countLbl.Text = "" + crawler.UrlInQueque(); }));
+        }
+
+        private static void crawler_PageCrawlStarting(object sender, Abot.Crawler.PageCrawlStartingArgs e)
+        {
+            oWebExtactor.UpdateUrlLabel(e.PageToCrawl.Uri.AbsoluteUri);
+        }
+
+        /// <summary>
+        /// Each character is XORed with enc. Running the result through again with the same enc
+        /// gives back the input.
+        /// </summary>
+        public string Real(string str, int enc)
+        {
+            int index = str.Length;
+            char[] charArr = str.ToCharArray();
+
+            while ((index = index - 1) >= 0)
+            {
+                charArr[index] = (char)(charArr[index] ^ enc);
+            }
+
+            return new string(charArr);
+        }
+
+        public string RemoveScriptAndStyle(string HTML)
+        {
+            // Singleline lets the lazy match span lines, and \1 requires the closing tag to match
+            // the opening one, so a whole script or style block is removed.
+            string ScriptPattern = "<(script|style)\\b[^>]*?>.*?</\\1>";
+            return Regex.Replace(HTML, ScriptPattern, "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+        }
+
+        public string StripHTML(string htmlString)
+        {
+            // Each tag becomes a newline, so text from neighbouring elements does not run
+            // together. Script and style content is removed first.
+            string pattern = @"<(.|\n)*?>";
+            return Regex.Replace(RemoveScriptAndStyle(htmlString), pattern, "\n");
+        }
+
+        private void AddEmailAddress(int image, string contact, string pageTitle, string pageUrl)
+        {
+            try
+            {
+                // The lock makes the duplicate check and the row insert one step, so two crawler
+                // threads cannot add the same contact.
+                lock (lockObj)
+                {
+                    //do the common thing -- if unique add
+                    switch (image)
+                    {
+                        //Email
+                        case 0:
+                            // Emails and text contacts are keyed in lower case, and phones by
+                            // digits only. For example, "+1 (234) 567-8900" is keyed as
+                            // "12345678900". All types share one key set.
+                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                                return;
+                            break;
+                            //Phone
+                        case 1:
+                            if (!whitelistedContacts.TryAdd(Regex.Replace(contact, @"[^0-9]", ""), null))
+                                return;
+                            break;
+                            //Deep links
+                        case 2:
+                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                                return;
+                            break;
+                            //Honey pot
+                        case 3:
+                            if (!whitelistedContacts.TryAdd(Regex.Replace(contact, @"[^0-9]", ""), null))
+                                return;
+                            break;
+                            //facebook 
+                        case 4:
+                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                                return;
+                            break;
+                            //twitter
+                        case 5:
+                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                                return;
+                            break;
+                            //linkedin
+                        case 6:
+                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                                return;
+                            break;
+                            //skype
+                        case 7:
+                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                                return;
+                            break;
+                            //others
+                        case 8:
+                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                                return;
+                            break;
+                    }
+
+                    dataGridView_Mails.Invoke(new MethodInvoker(() =>
+                    {
+                        // New rows go just above the grid's last row.
+                        nRows = dataGridView_Mails.RowCount - 1;
+                        dataGridView_Mails.Rows.Insert(nRows, new object[] { });
+                        dataGridView_Mails[0, nRows].Value = uriImageCollection.Images[image];
+                        dataGridView_Mails[1, nRows].Value = contact;
+                        dataGridView_Mails[2, nRows].Value = pageTitle;
+                        dataGridView_Mails[3, nRows].Value = pageUrl;
+                        dataGridView_Mails[4, nRows].Value = image;
+
+                        // The grid follows new rows until it has 1000 rows. At exactly 1000 it
+                        // jumps back to the top, and after that it no longer scrolls.
+                        if (dataGridView_Mails.RowCount < 1000)
+                            dataGridView_Mails.FirstDisplayedScrollingRowIndex = dataGridView_Mails.RowCount- 1;
+                        else if (dataGridView_Mails.RowCount == 1000)
+                            dataGridView_Mails.FirstDisplayedScrollingRowIndex = 0;    
+
+                        // Save data after every configured number of records
+                        if (dataGridView_Mails.RowCount >= autoSaveNumRecords + oAutoSettingsForm.iAutoSaveNumRecords)
+                            SaveData();
+
+                        if (pageUrl != "" )
+                        {
+                            if (pageUrl.Contains("http://"))
+                            {
+                                var uri = new Uri(pageUrl);
+                                domainList.TryAdd(uri.Host, null);
+                            }
+                            else
+                            {
+                                var uri = new Uri("http://" + pageUrl);
+                                domainList.TryAdd(uri.Host, null);
+                            }
+                           
+                        }
+                    }));
+                }
+            }
+            catch (Exception)
+            {
+                return;
+            }
+        }
+
+        /// <summary>
+        /// Leading characters are skipped up to the first letter, digit, '+' or '(', and trailing
+        /// ones back to the last letter or digit. For example, " +12 34- " gives "+12 34".
+        /// </summary>
+        private string numbersOnly(string str)
+        {
+            int start = 0;
+            int last = 0;
+            char[] charArray = str.ToCharArray();
+            for (int t = 0; t < str.Length - 1; t++)
+            {
+                if (Char.IsLetterOrDigit(charArray[t]) || charArray[t] == '+' || (charArray[t] == '('))
+                {
+                    start = t;
+                    break;
+                }
+            }
+            last = str.Length - 1;
+            for (int t = str.Length - 1; t >= 0; t--)
+            {
+                if (Char.IsLetterOrDigit(charArray[t]))
+                {
+                    last = t;
+                    break;
+                }
+            }
+            return str.Substring(start, last - start + 1);
+        }
+    }
+}

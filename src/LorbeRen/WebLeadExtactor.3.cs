@@ -1,0 +1,675 @@
+using Abot.Crawler;
+using Abot.Poco;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using System.Net.NetworkInformation;
+using log4net;
+namespace LorbeRen
+{
+	public partial class WebLeadExtactor : Form
+	{
+		/// <summary>
+		/// Decides whether a phone passes the prefix lists. bs picks the match mode (0 start, 1
+		/// end, 2 anywhere). BFAAA is checked first, then CFAA1 (mobile) and br (landline). Any
+		/// exception rejects the number.
+		/// </summary>
+		private bool IsAllowedByPrefixes(string phone)
+		{
+			try
+			{
+				string c = phone;
+				bool f = true;
+				// An empty BFAAA skips this stage and leaves f true.
+				if (BFAAA.Count > 0)
+				{
+					switch (bs)
+					{
+					case 0:
+						if (!BFAAA.Any(new Func<string, bool>(c.StartsWith)))
+						{
+							f = false;
+						}
+						break;
+					case 1:
+						if (!BFAAA.Any(new Func<string, bool>(c.EndsWith)))
+						{
+							f = false;
+						}
+						break;
+					case 2:
+						if (!BFAAA.Any(new Func<string, bool>(c.Contains)))
+						{
+							f = false;
+						}
+						break;
+					}
+					// With both landline and mobile wanted, a BFAAA match is enough to accept, and
+					// the mobile and landline lists are never consulted.
+					if (f && am.bFetchLandline && am.bFetchMobile)
+					{
+						return true;
+					}
+					if (f)
+					{
+						try
+						{
+							// Only the first matching BFAAA entry is removed, so the later checks
+							// see the rest of the number. For example, with BFAAA ["+44"] in mode
+							// 0, "+447700" is tested as "7700".
+							bool i = false;
+							foreach (string j in BFAAA)
+							{
+								switch (bs)
+								{
+								case 0:
+									if (c.StartsWith(j))
+									{
+										// Mode 0 removes the leading copy of the entry.
+										c = c.Remove(0, j.Length);
+										i = true;
+									}
+									break;
+								case 1:
+									if (c.EndsWith(j))
+									{
+										// Mode 1 removes the trailing copy.
+										c = c.Remove(c.Length - j.Length, j.Length);
+										i = true;
+									}
+									break;
+								case 2:
+									if (c.Contains(j))
+									{
+										// Mode 2 removes every occurrence, not just one.
+										c = c.Replace(j, "");
+										i = true;
+									}
+									break;
+								}
+								if (i)
+								{
+									break;
+								}
+							}
+						}
+						catch (Exception)
+						{
+							return false;
+						}
+					}
+				}
+				if (br.Count > 0 || CFAA1.Count > 0)
+				{
+					// With both kinds wanted, a CFAA1 match accepts at once. Otherwise br alone
+					// decides, when it has entries.
+					if (am.bFetchLandline && am.bFetchMobile)
+					{
+						f = true;
+						if (CFAA1.Count > 0)
+						{
+							switch (bs)
+							{
+							case 0:
+								if (!CFAA1.Any(new Func<string, bool>(c.StartsWith)))
+								{
+									f = false;
+								}
+								break;
+							case 1:
+								if (!CFAA1.Any(new Func<string, bool>(c.EndsWith)))
+								{
+									f = false;
+								}
+								break;
+							case 2:
+								if (!CFAA1.Any(new Func<string, bool>(c.Contains)))
+								{
+									f = false;
+								}
+								break;
+							}
+							if (f)
+							{
+								return true;
+							}
+						}
+						f = true;
+						if (br.Count > 0)
+						{
+							switch (bs)
+							{
+							case 0:
+								if (!br.Any(new Func<string, bool>(c.StartsWith)))
+								{
+									f = false;
+								}
+								break;
+							case 1:
+								if (!br.Any(new Func<string, bool>(c.EndsWith)))
+								{
+									f = false;
+								}
+								break;
+							case 2:
+								if (!br.Any(new Func<string, bool>(c.Contains)))
+								{
+									f = false;
+								}
+								break;
+							}
+							return f;
+						}
+					}
+				}
+				// Mobile only: a non-empty CFAA1 must match. br is ignored.
+				if (!am.bFetchLandline && am.bFetchMobile && CFAA1.Count > 0)
+				{
+					switch (bs)
+					{
+					case 0:
+						if (!CFAA1.Any(new Func<string, bool>(c.StartsWith)))
+						{
+							return false;
+						}
+						break;
+					case 1:
+						if (!CFAA1.Any(new Func<string, bool>(c.EndsWith)))
+						{
+							return false;
+						}
+						break;
+					case 2:
+						if (!CFAA1.Any(new Func<string, bool>(c.Contains)))
+						{
+							return false;
+						}
+						break;
+					}
+					return true;
+				}
+				// Landline only: a non-empty br must match. CFAA1 is ignored.
+				if (am.bFetchLandline && !am.bFetchMobile && br.Count > 0)
+				{
+					switch (bs)
+					{
+					case 0:
+						if (!br.Any(new Func<string, bool>(c.StartsWith)))
+						{
+							return false;
+						}
+						break;
+					case 1:
+						if (!br.Any(new Func<string, bool>(c.EndsWith)))
+						{
+							return false;
+						}
+						break;
+					case 2:
+						if (!br.Any(new Func<string, bool>(c.Contains)))
+						{
+							return false;
+						}
+						break;
+					}
+					return true;
+				}
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+			// Any case with no applicable list falls through to accept.
+			return true;
+		}
+
+		/// <summary>
+		/// Returns true when the first match of a date pattern splits on '-' into exactly three
+		/// parts. One end must be a four-digit year from 1971 to 2027 and the other a one- to
+		/// two-digit value from 1 to 31. For example, "05-12-2020" and "2020-12-05" count as dates.
+		/// Matches that don't give three parts move on to the next pattern.
+		/// </summary>
+		private bool IsDate(string value)
+		{
+			string numDate = value;
+			try
+			{
+				if (am._dateRegEx.Any(dateRegx => Regex.Match(numDate, dateRegx).Success))
+				{
+					foreach (string dateRegx in am._dateRegEx)
+					{
+						MatchCollection matchCollection = Regex.Matches(numDate, dateRegx);
+						if (matchCollection.Count > 0)
+						{
+							string str = matchCollection[0].Groups[0].Value.ToLower().Trim();
+							string[] array = str.Split(new char[]
+							{
+								'-'
+							});
+							bool flag2 = false;
+							int num = 0;
+							if (array.Length == 3)
+							{
+								// Non-digits are stripped so that padding or text the pattern
+								// captured doesn't break Convert.ToInt32.
+								array[0] = Regex.Replace(array[0], "[^0-9]", "");
+								array[1] = Regex.Replace(array[1], "[^0-9]", "");
+								array[2] = Regex.Replace(array[2], "[^0-9]", "");
+								// A two-digit middle part outside 1..31 rules out a date outright.
+								// Its num value is overwritten below, so only the two ends decide.
+								if (array[1].Length == 2)
+								{
+									if (Convert.ToInt32(array[1]) > 0 && Convert.ToInt32(array[1]) < 32)
+									{
+										num = 1;
+									}
+									else
+									{
+										return false;
+									}
+								}
+								switch (array[0].Length)
+								{
+								case 4:
+									if (Convert.ToInt32(array[0]) > 1970 && Convert.ToInt32(array[0]) < 2028)
+									{
+										flag2 = true;
+									}
+									break;
+								case 2:
+									if (Convert.ToInt32(array[0]) > 0 && Convert.ToInt32(array[0]) < 32)
+									{
+										num = 2;
+									}
+									break;
+								}
+								switch (array[2].Length)
+								{
+								case 4:
+									if (Convert.ToInt32(array[2]) > 1970 && Convert.ToInt32(array[2]) < 2028)
+									{
+										flag2 = true;
+									}
+									break;
+								case 2:
+									if (Convert.ToInt32(array[2]) > 0 && Convert.ToInt32(array[2]) < 32)
+									{
+										num = 2;
+									}
+									break;
+								}
+								// num reaches 2 only from a day-like end, and flag2 only from a
+								// year-like end. Both are needed.
+								return num == 2 && flag2;
+							}
+						}
+					}
+				}
+			}
+			catch (Exception)
+			{
+				// A parse failure counts as "not a date", so the value stays a phone candidate.
+				return false;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Finds phone numbers in the page text with the df pattern and emits them as kind 1. The
+		/// ExtractCustomPhones method repeats this flow with the bj patterns and kind 3.
+		/// </summary>
+		private void ExtractPhones(string html, string url, string source)
+		{
+			try
+			{
+				string text = StripHTML(html);
+				MatchCollection matchCollection = Regex.Matches(text, df);
+				for (int i = 0; i < matchCollection.Count; i++)
+				{
+					// Keeps digits, '+', '.', space, ',' and '-' so that the separator limits
+					// below can be counted.
+					string phone = Regex.Replace(matchCollection[i].Groups[0].Value.ToLower().Trim(), "[^0-9+. ,-]", "");
+					// Each separator kind has its own upper limit. A number over any limit is
+					// dropped entirely.
+					if (Regex.Matches(phone, "[-]").Count <= am.Dashes && Regex.Matches(phone, "[.]").Count <= am.Dots && Regex.Matches(phone, "[ ]").Count <= am.Spaces && Regex.Matches(phone, ",").Count <= am.Commas)
+					{
+						int num = phone.Count(new Func<char, bool>(char.IsDigit));
+						// bd is the minimum and be the maximum digit count.
+						if (num >= bd)
+						{
+							// Too many digits may mean several numbers were run together. The raw
+							// match is rescanned for shorter digit groups.
+							if (num > be)
+							{
+								MatchCollection more = Regex.Matches(matchCollection[i].Groups[0].Value.ToLower().Trim(), "([+(]?\\d+[)]?)([-/.\\s]?\\d+)+");
+								for (int j = 0; j < more.Count; j++)
+								{
+									phone = Regex.Replace(more[j].Groups[0].Value.ToLower().Trim(), "[^0-9., +-]", "");
+									num = phone.Count(new Func<char, bool>(char.IsDigit));
+									// When a group is still out of range, it is split on a
+									// separator that occurs exactly once, into two candidate
+									// halves. The priority is dash, comma, dot, then space. A
+									// group with no single separator is skipped. For example,
+									// "0201234567-0207654321" splits on its one dash.
+									if (num < bd || num > be)
+									{
+										char c2;
+										if (Regex.Matches(phone, "-").Count == 1)
+										{
+											c2 = '-';
+										}
+										else if (Regex.Matches(phone, ",").Count == 1)
+										{
+											c2 = ',';
+										}
+										else if (Regex.Matches(phone, "[.]").Count == 1)
+										{
+											c2 = '.';
+										}
+										else
+										{
+											if (Regex.Matches(phone, "[ ]").Count != 1)
+											{
+												continue;
+											}
+											c2 = ' ';
+										}
+										string[] array = phone.Split(new char[]
+										{
+											c2
+										});
+										// Exclusion words in aw are compared in lower case, and
+										// each half is filtered on its own.
+										IEnumerable<string> collection = from part in array
+										where aw == null || !aw.Any(w => part.ToLower().Contains(w.ToLower()))
+										select part;
+										foreach (string splitPhone in from part in collection
+										where Regex.Match(part, co).Success
+										select part)
+										{
+											// Date filtering only runs when date patterns are
+											// configured.
+											if (!am._dateRegEx.Any<string>() || !IsDate(splitPhone))
+											{
+												if (bf.Count > 0 && !Regex.Match(splitPhone, "([+(]?\\d{0,2}[)]?)").Success && !bf.Any(new Func<string, bool>(splitPhone.StartsWith)))
+												{
+													continue;
+												}
+												// The prefix check is skipped when all three prefix
+												// lists are empty.
+												if (splitPhone.Count(new Func<char, bool>(char.IsDigit)) <= be && ((br.Count <= 0 && CFAA1.Count <= 0 && BFAAA.Count <= 0) || IsAllowedByPrefixes(phone)))
+												{
+													// The stored value keeps only digits, '+' and '-',
+													// so spaces, dots and commas are dropped after the
+													// separator limits were applied.
+													jf(1, Regex.Replace(splitPhone.Trim(), "[^0-9+-]", ""), url, source);
+												}
+											}
+										}
+									}
+									else
+									{
+										if (aw != null && aw.Any(w => more[j].Groups[0].Value.ToLower().Contains(w.ToLower())))
+										{
+											continue;
+										}
+										if (Regex.Match(more[j].Groups[0].Value, co).Success)
+										{
+											if (!am._dateRegEx.Any<string>() || !IsDate(more[j].Groups[0].Value))
+											{
+												if (bf.Count > 0 && !Regex.Match(phone, "([+(]?\\d{0,2}[)]?)").Success && !bf.Any(new Func<string, bool>(phone.StartsWith)))
+												{
+													continue;
+												}
+												if (phone.Count(new Func<char, bool>(char.IsDigit)) <= be && ((br.Count <= 0 && CFAA1.Count <= 0 && BFAAA.Count <= 0) || IsAllowedByPrefixes(phone)))
+												{
+													jf(1, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
+												}
+											}
+										}
+									}
+								}
+							}
+							else
+							{
+								if (aw != null && aw.Any(w => matchCollection[i].Groups[0].Value.ToLower().Contains(w.ToLower())))
+								{
+									continue;
+								}
+								if (Regex.Match(matchCollection[i].Groups[0].Value, co).Success)
+								{
+									if (!am._dateRegEx.Any<string>() || !IsDate(matchCollection[i].Groups[0].Value))
+									{
+										if (bf.Count > 0 && !Regex.Match(phone, "([+(]?\\d{0,2}[)]?)").Success && !bf.Any(new Func<string, bool>(phone.StartsWith)))
+										{
+											continue;
+										}
+										if (phone.Count(new Func<char, bool>(char.IsDigit)) <= be && ((br.Count <= 0 && CFAA1.Count <= 0 && BFAAA.Count <= 0) || IsAllowedByPrefixes(phone)))
+										{
+											jf(1, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+			catch (Exception)
+			{
+			}
+		}
+
+		/// <summary>
+		/// Scans the raw HTML, not the stripped text, so addresses inside attributes such as mailto
+		/// links are found too.
+		/// </summary>
+		private void ExtractEmails(string html, string url, string source)
+		{
+			try
+			{
+				MatchCollection mc = Regex.Matches(html, B00AA);
+				for (int i = 0; i < mc.Count; i++)
+				{
+					if (bz.IsValidEmail(mc[i].Groups[0].Value))
+					{
+						// When bx has entries, an address must end with one of them.
+						if (bx != null && bx.Count > 0 && !bx.Any(new Func<string, bool>(mc[i].Groups[0].Value.EndsWith)))
+						{
+							continue;
+						}
+						// Unlike the phone checks, this exclusion test is case-sensitive.
+						if (aw != null && aw.Count > 0 && aw.Any(new Func<string, bool>(mc[i].Groups[0].Value.Contains)))
+						{
+							continue;
+						}
+						// Kind 0 is a plain e-mail. Provider kinds apply only when their option is
+						// on. The first hit wins in the order MSN, Yahoo, Google, so an address
+						// containing both "msn." and "gmail." becomes 4.
+						int num = 0;
+						if (am.bMSN && (mc[i].Groups[0].Value.Contains("hotmail.") || mc[i].Groups[0].Value.Contains("msn.")))
+						{
+							num = 4;
+						}
+						else if (am.bYahoo && mc[i].Groups[0].Value.Contains("yahoo."))
+						{
+							num = 7;
+						}
+						else if (am.bGoogle && mc[i].Groups[0].Value.Contains("gmail."))
+						{
+							num = 8;
+						}
+						// Addresses are stored in lower case, so case variants collapse to one
+						// value.
+						jf(num, mc[i].Groups[0].Value.ToLower(), url, source);
+					}
+				}
+			}
+			catch (Exception)
+			{
+			}
+		}
+
+		/// <summary>
+		/// Each CEAA1 pattern is run over the stripped text. Hits are emitted as kind 2.
+		/// </summary>
+		private void ExtractIds(string html, string url, string source)
+		{
+			try
+			{
+				string param = StripHTML(html);
+				foreach (MatchCollection matchCollection in from reg in CEAA1
+				select Regex.Matches(param, reg))
+				{
+					for (int i = 0; i < matchCollection.Count; i++)
+					{
+						// Raw hits must be 5 to 32 characters after trimming.
+						if (matchCollection[i].Groups[0].Value.ToLower().Trim().Length >= 5 && matchCollection[i].Groups[0].Value.ToLower().Trim().Length <= 32)
+						{
+							string text = lw(matchCollection[i].Groups[0].Value);
+							// The length is checked again after the lw transform, which may
+							// shorten the value.
+							if (text.Length >= 5)
+							{
+								jf(2, text, url, source);
+							}
+						}
+					}
+				}
+			}
+			catch (Exception)
+			{
+			}
+		}
+
+		private void ExtractCustomPhones(string html, string url, string source)
+		{
+			try
+			{
+				string text = StripHTML(html);
+				foreach (MatchCollection mc in from reg in bj
+				select Regex.Matches(text, reg))
+				{
+					for (int i = 0; i < mc.Count; i++)
+					{
+						string phone = Regex.Replace(mc[i].Groups[0].Value.ToLower().Trim(), "[^0-9+. ,-]", "");
+						if (Regex.Matches(phone, "[-]").Count <= am.Dashes && Regex.Matches(phone, "[.]").Count <= am.Dots && Regex.Matches(phone, "[ ]").Count <= am.Spaces && Regex.Matches(phone, ",").Count <= am.Commas)
+						{
+							int num = phone.Count(new Func<char, bool>(char.IsDigit));
+							if (num >= bd)
+							{
+								if (num > be)
+								{
+									// This rescan allows at most two digits before the first
+									// separator, which is stricter than the one in ExtractPhones.
+									MatchCollection more = Regex.Matches(mc[i].Groups[0].Value.ToLower().Trim(), "([+(]?\\d{0,2}[)]?)([-/.\\s]?\\d+)+");
+									for (int j = 0; j < more.Count; j++)
+									{
+										phone = Regex.Replace(more[j].Groups[0].Value.ToLower().Trim(), "[^0-9., +-]", "");
+										num = phone.Count(new Func<char, bool>(char.IsDigit));
+										if (num < bd || num > be)
+										{
+											char c2;
+											if (Regex.Matches(phone, "-").Count == 1)
+											{
+												c2 = '-';
+											}
+											else if (Regex.Matches(phone, ",").Count == 1)
+											{
+												c2 = ',';
+											}
+											else if (Regex.Matches(phone, "[.]").Count == 1)
+											{
+												c2 = '.';
+											}
+											else
+											{
+												if (Regex.Matches(phone, "[ ]").Count != 1)
+												{
+													continue;
+												}
+												c2 = ' ';
+											}
+											string[] array = phone.Split(new char[]
+											{
+												c2
+											});
+											IEnumerable<string> collection = from part in array
+											where aw == null || !aw.Any(w => part.ToLower().Contains(w.ToLower()))
+											select part;
+											foreach (string splitPhone in from part in collection
+											where Regex.Match(part, co).Success
+											select part)
+											{
+												if (!am._dateRegEx.Any<string>() || !IsDate(splitPhone))
+												{
+													if (bf.Count > 0 && !Regex.Match(splitPhone, "([+(]?\\d{0,2}[)]?)").Success && !bf.Any(new Func<string, bool>(splitPhone.StartsWith)))
+													{
+														continue;
+													}
+													// The prefix check here uses the split half itself.
+													if (splitPhone.Count(new Func<char, bool>(char.IsDigit)) <= be && ((br.Count <= 0 && CFAA1.Count <= 0 && BFAAA.Count <= 0) || IsAllowedByPrefixes(splitPhone)))
+													{
+														jf(3, Regex.Replace(splitPhone.Trim(), "[^0-9+-]", ""), url, source);
+													}
+												}
+											}
+										}
+										else
+										{
+											if (aw != null && aw.Any(w => more[j].Groups[0].Value.ToLower().Contains(w.ToLower())))
+											{
+												continue;
+											}
+											if (Regex.Match(more[j].Groups[0].Value, co).Success)
+											{
+												if (!am._dateRegEx.Any<string>() || !IsDate(more[j].Groups[0].Value))
+												{
+													if (bf.Count > 0 && !Regex.Match(phone, "([+(]?\\d{0,2}[)]?)").Success && !bf.Any(new Func<string, bool>(phone.StartsWith)))
+													{
+														continue;
+													}
+													if (phone.Count(new Func<char, bool>(char.IsDigit)) <= be && ((br.Count <= 0 && CFAA1.Count <= 0 && BFAAA.Count <= 0) || IsAllowedByPrefixes(phone)))
+													{
+														jf(3, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
+													}
+												}
+											}
+										}
+									}
+								}
+								else
+								{
+									if (aw != null && aw.Any(w => mc[i].Groups[0].Value.ToLower().Contains(w.ToLower())))
+									{
+										continue;
+									}
+									if (Regex.Match(mc[i].Groups[0].Value, co).Success)
+									{
+										if (!am._dateRegEx.Any<string>() || !IsDate(mc[i].Groups[0].Value))
+										{
+											if (bf.Count > 0 && !Regex.Match(phone, "([+(]?\\d{0,2}[)]?)").Success && !bf.Any(new Func<string, bool>(phone.StartsWith)))
+											{
+												continue;
+											}
+											if (phone.Count(new Func<char, bool>(char.IsDigit)) <= be && ((br.Count <= 0 && CFAA1.Count <= 0 && BFAAA.Count <= 0) || IsAllowedByPrefixes(phone)))
+											{
+												jf(3, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
+											}
+										}
+									}
+								}
+							}
+						}
+					}
+				}
+			}
+			catch (Exception)
+			{
+			}
+		}
+	}
+}

@@ -1,0 +1,884 @@
+using System;
+using System.Text.RegularExpressions;
+using System.Net;
+using System.Net.Configuration;
+using System.IO;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Linq;
+using System.Diagnostics;
+using System.Drawing;
+using System.Management;
+using System.Reflection;
+using System.Threading;
+using System.ComponentModel;
+using Abot.Crawler;
+using Abot.Poco;
+using System.Collections.Concurrent;
+using LeadTreasure;
+
+namespace LorbeRen
+{
+    public partial class WebLeadExtactor : Form
+    {
+        #region new methods
+        void jl(string content, string title, string address)
+        {
+            try
+            {
+                var content1 = StripHTML(content);
+
+                // Builds one pattern per prefix in bh, followed by a run of Utils.validchars, and
+                // tries each pattern against the tag-stripped text. Matches shorter than 5
+                // characters, before or after lw, are dropped.
+                foreach (var m2 in bh.Select(w => Regex.Matches(content1, @w + @"[" + Utils.validchars + "]+", RegexOptions.IgnoreCase)))
+                {
+                    for (int i = 0; i < m2.Count; i++)
+                    {
+                        if (m2[i].Groups[0].Value.ToLower().Trim().Length >= 5)
+                        {
+                            string email = lw(m2[i].Groups[0].Value);
+                            if (email.Length >= 5)
+                            {
+                                jf(5, email, title, address);
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        void jm(string content, string title, string address)
+        {
+            try
+            {
+                var content1 = StripHTML(content);
+                // Same as jl but uses the BEAAA entries as complete patterns and stores results
+                // under kind 6.
+                foreach (var m3 in BEAAA.Select(w => Regex.Matches(content1, w, RegexOptions.IgnoreCase)))
+                {
+                    for (int i = 0; i < m3.Count; i++)
+                    {
+                        if (m3[i].Groups[0].Value.ToLower().Trim().Length >= 5)
+                        {
+                            string email = lw(m3[i].Groups[0].Value);
+                            if (email.Length >= 5)
+                            {
+                                jf(6, email, title, address);
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+        /// <summary>
+        /// Extracts contacts from one crawled page and updates the counters. Returns early when
+        /// kj() is set, when bb is set, when the address contains any entry of bq, or when keyword
+        /// filter bw is non-empty and the page contains none of its words (case-insensitive).
+        /// </summary>
+        void jn(string content, string address)
+        {
+            {
+                var rawContent = content;
+                if (kj())
+                {
+                    return;
+                }
+
+                if(bb)
+                {
+                    return;
+                }
+                if (address!="" && bq.Any(address.Contains))
+                {
+                    return;
+                }
+
+                if (bw != null && bw.Count > 0)
+                {
+                    if (!bw.Any((w) => rawContent.ToLower().Contains(w.ToLower())))
+                    {
+                        return;
+                    }
+                }
+
+                // For google.com result links the real target sits in a query parameter. The regex
+                // takes each value between '=' and the next '&', and the first one that looks like
+                // a URL and parses as absolute becomes the recorded address. Otherwise the
+                // original address is kept.
+                var cloudeDress = address;
+                if(address.Contains("google.com"))
+                {
+                    var m1 = new Regex("(?<==).*?(?=&)", RegexOptions.IgnoreCase);
+                    var res1 = m1.Matches(address);
+                    for (int i = 0; i < res1.Count; i++)
+                    {
+                        try
+                        {
+                            if (res1[i].Groups[0].Value == string.Empty)
+                            {
+                                continue;
+                            }
+                            if (!res1[i].Groups[0].Value.Contains("http") && !res1[i].Groups[0].Value.Contains("."))
+                            {
+                                continue;
+                            }
+                            // Uri throws on relative or malformed values; the catch treats that as
+                            // "not this parameter" and moves to the next one.
+                            var url = new Uri(res1[i].Groups[0].Value);
+                            if (!url.IsAbsoluteUri)
+                            {
+                                continue;
+                            }
+                            cloudeDress = res1[i].Groups[0].Value.ToLower();
+                            break;
+                        }
+                        catch (Exception)
+                        {
+                            continue;
+                        }
+                        
+                    }
+                }
+                // Title is taken from the raw HTML before any stripping; with no <title> element
+                // the group is empty and the title is "".
+                var title = Regex.Match(rawContent, @"\<title\b[^>]*\>\s*(?<Title>[\s\S]*?)\</title\>", RegexOptions.IgnoreCase).Groups["Title"].Value;
+                if (am.bFax)
+                {
+                    jk(rawContent, title, cloudeDress);
+                }
+                if (am.bPhone)
+                {
+                    jh(rawContent, title, cloudeDress);
+                }
+                if (am.bEmail)
+                {
+                    ji(rawContent, title, cloudeDress);
+                }
+                if (am.bSkype)
+                {
+                    jj(rawContent, title, cloudeDress);
+                }
+                if (am.bAIM)
+                {
+                    jl(rawContent, title, cloudeDress);
+                }
+                if (am.bICQ)
+                {
+                    jm(rawContent, title, cloudeDress);
+                }
+            }
+            
+            // Counts every page that passes the filters, whether or not it yielded contacts.
+            ap++;
+            
+            if (cy.InvokeRequired)
+            {
+                cq.Invoke(new MethodInvoker(() => cy.Text = ap + ""));
+            }
+            if (cy.InvokeRequired)
+            {
+                // RowCount - 1 because the grid keeps a trailing new-row placeholder.
+                cq.Invoke(new MethodInvoker(() => cz.Text = cq.RowCount - 1 + ""));
+            }
+            if (cy.InvokeRequired)
+            {
+                cq.Invoke(new MethodInvoker(() => de.Text = ay.Count + ""));
+            }
+            if (ba)
+            {
+                return;
+            }
+            // Past this point only the row limit check remains. It is skipped when cr equals dc or
+            // when the grid is still within dg rows.
+            if(cr == dc)
+            {
+                return;
+            }
+            if (cq.RowCount <= dg)
+            {
+                return;
+            }
+            // Monitor with the ref flag ensures the lock on cb is released only if it was actually
+            // taken. ca makes the limit handling run once, even if several threads hit the limit
+            // together.
+            var lockThis = false;
+            try
+            {
+                Monitor.Enter(cb, ref lockThis);
+                if (!ca)
+                {
+                    return;
+                }
+                // Sets bb first so later pages return at the top of jn while the crawl is being
+                // stopped and the dialog is shown.
+                bb = true;
+                kh();
+                ca = false;
+                MessageBox.Show(C00A1);
+
+                // Only a result of 1 from Activate lifts the limit (cr = dc). On any other result
+                // the crawl stays stopped.
+                var ret = bo.Activate();
+                if (ret != 1)
+                {
+                    return;
+                }
+                cr = dc;
+
+                fs.Visible = false;
+                fv.Visible = false;
+                if (!dt.IsBusy)
+                {
+                    dt.RunWorkerAsync();
+                }
+                cq.Invoke(new MethodInvoker(() =>
+                {
+                    cq.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                }));
+                return;
+            }
+            finally
+            {
+                if (lockThis)
+                {
+                    Monitor.Exit(cb);
+                }
+            }
+
+        }
+        void jo()
+        {
+            string url = "";
+            string source = "";
+            var found = true;
+
+            try
+            {
+                // Keeps draining while kb() reports running, and after a stop keeps going until
+                // one dequeue comes back empty, so pages already queued are still processed.
+                while (kb() || found)
+                {
+                    // jp stores the page body in url and the page address in source, so jn gets
+                    // (content, address) in the right order despite the variable names.
+                    found = jp("", "", ref url, ref source, false);
+                    if (found)
+                    {
+
+                        jn(url, source);
+                        ll(source);
+                        Thread.Sleep(10);
+                    }
+                    else
+                    {
+                        // Sleeps longer when the queue is empty so idle polling stays cheap; after
+                        // a hit it sleeps only briefly to drain a backlog quickly.
+                        Thread.Sleep(1000);
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+
+        }
+        /// <summary>
+        /// Shared queue between the crawler callback and the worker loop. With getAdd true it
+        /// appends a page; with getAdd false it dequeues the oldest one into url and source and
+        /// returns true, or sets both to null and returns false when empty. bk and bl are parallel
+        /// lists, so every add and remove touches both at the same index under the bm lock.
+        /// </summary>
+        bool jp(string content, string address, ref string url, ref string source, bool getAdd = true)
+        {
+            var res = false;
+            try
+            {
+                lock (bm)
+                {
+                    if (getAdd)
+                    {
+                        bk.Add(content);
+                        bl.Add(address);
+                    }
+                    else if (bk.Any())
+                    {
+                        url = bk[0];
+                        bk.RemoveAt(0);
+                        source = bl[0];
+                        bl.RemoveAt(0);
+
+                        res = true;
+                    }
+                    else
+                    {
+                        url = null;
+                        source = null;
+                    }
+                    dv.Invoke(new MethodInvoker(() => dv.Text = bk.Count + ""));
+                    // Backpressure on the crawler with hysteresis flag cl. More than 20 queued
+                    // pages pauses the crawler once, and fewer than 20 resumes it once. At exactly
+                    // 20 neither branch runs, so the previous state is kept.
+                    if(bk.Count > 20 && cl)
+                    {
+                        cl = false;
+                        ao.PauseCrawler(true);
+                    }
+                    else if (bk.Count < 20 && !cl)
+                    {
+                        cl = true;
+                        ao.PauseCrawler(false);
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return res;
+        }
+        private static void jq(object sender, PageCrawlCompletedArgs e)
+        {
+            var url = "";
+            // The same local is passed for both ref outputs; with getAdd left true jp only
+            // enqueues and never writes them.
+            CCAA1.jp(e.CrawledPage.RawContent, e.CrawledPage.Uri.ToString(), ref url, ref url);
+            // Records the page as crawled so jr does not put it back into the pending queue when
+            // the crawl stops.
+            CGAA1.TryAdd(e.CrawledPage.Uri.AbsoluteUri, null);
+        }
+        private static void B5AAA(object sender, PageLinksCrawlDisallowedArgs e)
+        {
+
+        }
+        private static void C5AA1(object sender, PagesCrawlHistoryArgs e)
+        {
+            BGAAA = e._pagesToCrawl;
+        }
+        /// <summary>
+        /// When the crawl stops, each backed-up link that never completed is put back on BGAAA;
+        /// pages already in CGAA1 are skipped to avoid re-crawling them.
+        /// </summary>
+        private static void jr(object sender, Abot.Crawler.MyBackupLinksOnStopArg e)
+        {
+            try
+            {
+                if(!CGAA1.ContainsKey(e.page.Uri.AbsoluteUri))
+                {
+                    BGAAA.Enqueue(e.page);
+                }
+            }
+            catch(Exception)
+            {
+
+            }
+        }
+        private static void js(object sender, Abot.Crawler.PageCrawlDisallowedArgs e)
+        {
+
+        }
+        #endregion
+        #region events
+        /// <summary>
+        /// Starts maximised. A previous session is reloaded in the background only when the limit
+        /// is lifted (cr == dc) and both auto-save options are on.
+        /// </summary>
+        void jt(object sender, EventArgs e)
+        {
+            WindowState = FormWindowState.Maximized;
+
+            C3AA1(false);
+            if (cr != dc)
+                return;
+            if (am.AutoSave && am.bLoadLastSearchAndData)
+            {
+                var rr1 = new Thread(BBAAA);
+                rr1.Start();
+                lq();
+            }
+
+        }
+        void ju(object sender, EventArgs e)
+        {
+            jy();
+        }
+        void jv(object sender, PaintEventArgs e)
+        {
+            OnPaintBackground(e);
+        }
+        /// <summary>
+        /// Removes the selected items from the last index down so that the remaining indexes stay
+        /// valid while deleting.
+        /// </summary>
+        void jw(object sender, KeyEventArgs e)
+        {
+            if (e.KeyData == Keys.Delete)
+            {
+                for (int i = ((ListView)sender).SelectedItems.Count - 1; i >= 0; i--)
+                {
+                    ListViewItem itm = ((ListView)sender).SelectedItems[i];
+                    ((ListView)sender).Items.Remove(itm);
+                }
+            }
+        }
+        void jx(object sender, EventArgs e)
+        {
+            if (MessageBox.Show("Are you sure to clear the keywords list?", "Top Lead Extractor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            {
+                for (int i = ey.Items.Count - 1; i >= 0; i--)
+                {
+                    ListViewItem itm = ey.Items[i];
+                    ey.Items.Remove(itm);
+                }
+            }
+        }
+        /// <summary>
+        /// Splits the results grid into thirds of its width with fixed offsets. It also hides dd
+        /// when CA0A1 is narrower than 850 pixels.
+        /// </summary>
+        void jy()
+        {
+            cq.Columns[0].Width = 20;
+            cq.Columns[1].Width = cq.Width / 3 - 90;
+            cq.Columns[2].Width = cq.Width / 3 - 20;
+            cq.Columns[3].Width = cq.Width / 3 + 3;
+
+            C40A1.Columns[0].Width = (int)(C40A1.Width / 2.0) - 8;
+            C40A1.Columns[1].Width = (int)(C40A1.Width / 2.0) - 15;
+
+            ey.Columns[0].Width = ey.Width - 20;
+            B30AA.Columns[0].Width = B30AA.Width - 20;
+
+            dd.Visible = CA0A1.Width >= 850;
+        }
+        void jz(object sender, EventArgs e)
+        {
+            jy();
+            if (eq.SelectedIndex == 1)
+            {
+                ka(true);
+            }
+            else
+            {
+                ka(false);
+            }
+        }
+        /// <summary>
+        /// Moves fy down 10 pixels when the extra fields are shown and back up when they are
+        /// hidden. Calls must alternate, or fy drifts.
+        /// </summary>
+        void ka(bool visible = true)
+        {
+            ei.Visible = visible;
+            ej.Visible = visible;
+            ek.Visible = visible;
+            if (visible)
+            {
+                var l1 = fy.Location;
+                l1.Y = l1.Y + 10;
+                fy.Location = l1;
+            }
+            else
+            {
+                var l1 = fy.Location;
+                l1.Y = l1.Y - 10;
+                fy.Location = l1;
+            }
+        }
+        /// <summary>
+        /// Runs only while the crawl is active. It updates the elapsed time label, then suspends
+        /// worker aq when IsInternetAvailable returns 0. It resumes aq only if it is suspended and
+        /// az is not set, so a deliberate pause is not undone.
+        /// </summary>
+        void B6AAA()
+        {
+            if (!kb())
+            {
+                return;
+            }
+            var t = BDAAA.Elapsed;
+
+            string elapsedTime = String.Format("Time Elapse: {0:00}:{1:00}:{2:00}",
+                t.Hours, t.Minutes, t.Seconds);
+            if (cw.InvokeRequired)
+            {
+                cw.Invoke(new MethodInvoker(() => cw.Text = elapsedTime));
+            }
+            if (ba)
+            {
+                return;
+            }
+            if (bo.IsInternetAvailable() == 0)
+            {
+                // Thread.Suspend throws if the thread is not running, so callers must only reach
+                // this while aq is alive.
+                aq.Suspend();
+                db.Invoke(new MethodInvoker(() => db.Visible = true));
+                da.Invoke(new MethodInvoker(() => da.Visible = false));
+            }
+            else
+            {
+                if (!az && aq.ThreadState == System.Threading.ThreadState.Suspended)
+                {
+                    aq.Resume();
+                    db.Invoke(new MethodInvoker(() => db.Visible = false));
+                    da.Invoke(new MethodInvoker(() => da.Visible = true));
+                }
+            }
+
+        }
+        void C6AA1()
+        {
+            CCAA1.it();
+        }
+        #endregion
+        #region utils
+        /// <summary>
+        /// Thread-safe read of the running flag CDAA1 under lock cn. Passing true clears it first,
+        /// which makes every loop that polls kb() wind down.
+        /// </summary>
+        private bool kb(bool stop = false)
+        {
+            var lockThis = false;
+            try
+            {
+                Monitor.Enter(cn, ref lockThis);
+                if (stop)
+                {
+                    CDAA1 = false;
+                }
+                return CDAA1;
+            }
+            finally
+            {
+                if (lockThis)
+                {
+                    Monitor.Exit(cn);
+                }
+            }
+        }
+        /// <summary>
+        /// Builds the machine string as the board serial followed by the processor ID, keeping only
+        /// letters, digits, spaces and '-'. With several processors or boards, the last one
+        /// enumerated wins.
+        /// </summary>
+        string kc()
+        {
+            var res = "";
+            {
+                ManagementObjectSearcher s1 = new ManagementObjectSearcher("Select * From Win32_processor");
+                ManagementObjectCollection r1 = s1.Get();
+                foreach (ManagementObject mo in r1)
+                {
+                    res = mo["ProcessorID"].ToString();
+                }
+            }
+            {
+                ManagementObjectSearcher win32ComputerSystem = new ManagementObjectSearcher("SELECT * FROM Win32_BaseBoard");
+                ManagementObjectCollection res1 = win32ComputerSystem.Get();
+                {
+                    string cpuAddress = "";
+                    foreach (ManagementObject board in res1)
+                    {
+                        cpuAddress = (string)board["SerialNumber"];
+                    }
+                    {
+                        var putStr1KDs = new Regex("[^a-zA-Z0-9 -]");
+                        return putStr1KDs.Replace(cpuAddress + res, "");
+                    }
+                }
+
+            }
+        }
+        /// <summary>
+        /// Closing is refused while a crawl runs and needs a Yes confirmation. After that kb(true)
+        /// clears the running flag so background loops exit.
+        /// </summary>
+        private void iw(object sender, FormClosingEventArgs e)
+        {
+            if (kb())
+            {
+                MessageBox.Show("Top Lead Extractor is fetching contacts. Please first stop it and try again to close the application.", "Top Lead Extractor ");
+                e.Cancel = true;
+                return;
+            }
+            if (MessageBox.Show("Are you sure to close the Top Lead Extractor?", "Top Lead Extractor ", MessageBoxButtons.YesNo) != DialogResult.Yes)
+            {
+                e.Cancel = true;
+                return;
+            }
+            kb(true);
+        }
+        void kd(object sender, DataGridViewCellEventArgs e)
+        {
+
+        }
+        void ke(object sender, DataGridViewCellEventArgs e)
+        {
+            if (bo.CheckGridVals() != dc)
+                return;
+            if (cq.RowCount < 2)
+            {
+                return;
+            }
+            if (cq.CurrentRow == null || cq.CurrentRow.Cells[4] == null || cq.CurrentRow.Cells[4].Value == null || cq.CurrentRow.Cells[4].Value.Equals(""))
+            {
+                return;
+            }
+            if (!cq.CurrentRow.Cells[4].Value.ToString().Contains("http://") && !cq.CurrentRow.Cells[4].Value.ToString().Contains("https://"))
+            {
+                Process.Start("http://" + cq.CurrentRow.Cells[4].Value);
+            }
+            else
+            {
+                Process.Start(cq.CurrentRow.Cells[4].Value.ToString());
+            }
+        }
+        void kf(object sender, EventArgs e)
+        {
+            Process.Start("http://www.vendor.example");
+        }
+        void kg(object sender, EventArgs e)
+        {
+
+            for (int i = ey.SelectedItems.Count - 1; i >= 0; i--)
+            {
+                ListViewItem itm = ey.SelectedItems[i];
+                ey.Items.Remove(itm);
+            }
+        }
+        /// <summary>
+        /// Does nothing unless cs is visible. Otherwise it centres and shows the gl overlay, stops
+        /// the crawler, and finishes the shutdown on a separate thread so the caller is not
+        /// blocked.
+        /// </summary>
+        void kh()
+        {
+
+            if (!cs.Visible)
+            {
+                return;
+            }
+            gl.Invoke(new MethodInvoker(() =>
+           {
+               gl.Left = (gl.Parent.Width - gl.Width) / 2;
+               gl.Top = (gl.Parent.Height - gl.Height) / 2;
+               gl.Visible = true;
+           }));
+            ao.StopCrawler();
+            new Thread(ix).Start();
+        }
+        /// <summary>
+        /// Uses reflection on a non-public type in System.Net to change the process-wide header
+        /// parsing setting. Returns false if the type, the section or the field cannot be found,
+        /// which leaves the setting unchanged.
+        /// </summary>
+        public static bool ToggleAllowUnsafeHeaderParsing(bool enable)
+        {
+            Assembly assembly = Assembly.GetAssembly(typeof(SettingsSection));
+            if (assembly != null)
+            {
+                Type settingsSectionType = assembly.GetType("System.Net.Configuration.SettingsSectionInternal");
+                if (settingsSectionType != null)
+                {
+                    object anInstance = settingsSectionType.InvokeMember("Section",
+                      BindingFlags.Static | BindingFlags.GetProperty | BindingFlags.NonPublic, null, null, new object[] { });
+                    if (anInstance != null)
+                    {
+                        FieldInfo aUseUnsafeHeaderParsing = settingsSectionType.GetField("useUnsafeHeaderParsing", BindingFlags.NonPublic | BindingFlags.Instance);
+                        if (aUseUnsafeHeaderParsing != null)
+                        {
+                            aUseUnsafeHeaderParsing.SetValue(anInstance, enable);
+                            return true;
+                        }
+                    }
+                }
+            }
+            return false;
+        }
+        void ki(object sender, EventArgs e)
+        {
+            if (B10AA.CheckState == CheckState.Checked)
+            {
+                B10AA.Checked = false;
+                ToggleAllowUnsafeHeaderParsing(false);
+            }
+            else
+            {
+                B10AA.Checked = true;
+                ToggleAllowUnsafeHeaderParsing(true);
+            }
+        }
+        /// <summary>
+        /// Lock-guarded access to bt. i == 0 reads it. Any other value writes it, with 1 meaning
+        /// true and anything else false, and then returns false.
+        /// </summary>
+        bool kj(int i = 0)
+        {
+            var lockThis = false;
+            try
+            {
+                Monitor.Enter(bv, ref lockThis);
+                if (!(i == 0))
+                {
+                    bt = i == 1;
+                    return false;
+                }
+                else
+                {
+                    return bt;
+                }
+            }
+            finally
+            {
+                if (lockThis)
+                {
+                    Monitor.Exit(bv);
+                }
+            }
+        }
+        /// <summary>
+        /// Returns 1 if the reply contains "true", 2 if it contains "false", and 0 on no stream,
+        /// any exception or an unrecognised reply. The "true" check comes first, so a reply with
+        /// both words gives 1.
+        /// </summary>
+        int B7AAA()
+        {
+            try
+            {
+                WebClient wC1 = new WebClient();
+                wC1.UseDefaultCredentials = true;
+                var ie = wC1;
+                ie.Headers.Add("user-agent", "ASP.NET WebClient");
+                var d = ie.OpenRead("http://www.vendor.example/cheater.php?key=" + bu);
+                if (d == null)
+                    return 0;
+                StreamReader sr2 = new StreamReader(d);
+                string r2 = sr2.ReadToEnd();
+                d.Close();
+                sr2.Close();
+                if (r2.Contains("true"))
+                {
+                    return 1;
+                }
+                else if (r2.Contains("false"))
+                {
+                    return 2;
+                }
+            }
+            catch (Exception)
+            {
+                return 0;
+            }
+            return 0;
+        }
+        /// <summary>
+        /// Stores a non-zero result in bt, then polls every second until bt is true. The counter k
+        /// wraps every 3,600,000 ms (one hour), and every third wrap (three hours) the check is
+        /// repeated.
+        /// </summary>
+        void B7AAA(object sender, DoWorkEventArgs e)
+        {
+
+            var i = B7AAA();
+            int k = 0;
+            if (i != 0)
+            {
+                kj(i);
+            }
+            var l = 0;
+            while (!kj())
+            {
+                Thread.Sleep(1000);
+                k += 1000;
+                if (k >= 3600000)
+                {
+                    k = 0;
+                    l++;
+                    if (l >= 3)
+                    {
+                        l = 0;
+                        i = B7AAA();
+                        if (i != 0)
+                        {
+                            kj(i);
+                        }
+
+                    }
+                }
+            }
+        }
+        /// <summary>
+        /// Runs when the check worker ends. It warns the user only when bt was set.
+        /// </summary>
+        void kk(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (bt)
+            {
+                MessageBox.Show(this.Parent, "Your registration has been canceled due to refunding amount or any reason. Your software copy will not work properly." + Environment.NewLine
+                    + "Please contact support@vendor.example with your purchase information.", "Registeraton Cancelled");
+            }
+        }
+        void kl(object sender, EventArgs e)
+        {
+            di.ForeColor = Color.White;
+        }
+        void km(object sender, EventArgs e)
+        {
+            di.ForeColor = Color.Black;
+        }
+        void kn(object sender, EventArgs e)
+        {
+            dl.ForeColor = Color.White;
+        }
+        void ko(object sender, EventArgs e)
+        {
+            dl.ForeColor = Color.Black;
+        }
+        void kp(object sender, EventArgs e)
+        {
+            dn.ForeColor = Color.White;
+        }
+        void kq(object sender, EventArgs e)
+        {
+            dn.ForeColor = Color.Black;
+        }
+        void kr(object sender, EventArgs e)
+        {
+            Process.Start("http://www.vendor.example/10/call-recording-software-aslogger.html");
+        }
+        void ks(object sender, EventArgs e)
+        {
+            Process.Start("http://www.vendor.example/87/bulk-sms-sender-smsgadget.html");
+        }
+        void kt(object sender, EventArgs e)
+        {
+            Process.Start("http://www.vendor.example/72/cute-web-phone-number-extractor.html");
+        }
+        void B8AAA(object sender, EventArgs e)
+        {
+            Process.Start("http://www.vendor.example/69/cute-web-email-address-extractor.html");
+        }
+        void C8AA1(object sender, EventArgs e)
+        {
+            Process.Start("http://www.vendor.example/56/backup-manager-fastsqlbackup.html");
+        }
+        void ku(object sender, EventArgs e)
+        {
+            Process.Start("http://www.vendor.example/80/fastbackup-backup-software.html");
+        }
+        void kv(object sender, EventArgs e)
+        {
+            Process.Start("http://www.vendor.example/55/free-screen-recorder-software-intellirec.html");
+        }
+        void kw(object sender, EventArgs e)
+        {
+            am.ShowDialog();
+        }
+        #endregion
+
+    }
+}

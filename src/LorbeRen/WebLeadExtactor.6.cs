@@ -1,0 +1,797 @@
+using BelmeRix;
+using Microsoft.Office.Interop.Excel;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace LorbeRen
+{
+    public partial class WebLeadExtactor : Form
+    {
+        private void kz(object sender, EventArgs e)
+        {
+            try
+            {
+                if (kj(0))
+                {
+                    MessageBox.Show(Parent, "Your registration has been canceled due to refunding amount or any reason. Your software copy will not work properly." + Environment.NewLine + "Please contact support@vendor.example with your purchase information.", "Registeraton Cancelled");
+                }
+                else if (cq.RowCount < 2)
+                {
+                    MessageBox.Show("contact list is empty.");
+                }
+                else
+                {
+                    // Export stops unless CheckGridVals matches dc, the same value C9AA1 copies
+                    // into cr.
+                    if (bo.CheckGridVals() != dc)
+                    {
+                        return;
+                    }
+                    if (fs.Visible)
+                    {
+                        // Hides fs and fv and sets copying to leave out header text, the same
+                        // state C9AA1 sets.
+                        fs.Visible = false;
+                        fv.Visible = false;
+                        cq.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                    }
+                    if (bp.ShowDialog() != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    // Export needs at least one of Contact, Website or Serial. Title alone is not
+                    // enough.
+                    if (!bp.Contact && !bp.Website && !bp.Serial)
+                    {
+                        return;
+                    }
+                    SaveFileDialog saveFileDialog = new SaveFileDialog
+                    {
+                        Filter = "Save as Excel file(.xlsx)|*.xlsx | Save as csv file(.csv)|*.csv | Save as text file(.txt)|*.txt",
+                        FilterIndex = 1,
+                        RestoreDirectory = true
+                    };
+                    if (saveFileDialog.ShowDialog() != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    int serial = 0;
+                    // The format is chosen only by the file extension, not by FilterIndex.
+                    if (saveFileDialog.FileName.ToLower().Trim().EndsWith(".xlsx"))
+                    {
+                        try
+                        {
+                            var type = Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046"));
+                            var excel = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(type);
+                            var workbook = excel.Workbooks.Add(Missing.Value);
+                            Worksheet sheet = ((dynamic)workbook.ActiveSheet);
+                            var cells = sheet.Cells;
+                            // Every cell is set to text format before writing, so phone numbers
+                            // keep leading zeros and are not turned into numbers.
+                            cells.NumberFormat = "@";
+                            excel.Visible = true;
+                            sheet.Name = "Contact List";
+                            var column = 1;
+                            // Widths are filled in output order, so the width for each column
+                            // matches the columns that were actually chosen. Unused columns keep
+                            // width 0, which hides them.
+                            var widths = new[]
+                            {
+                                0,
+                                0,
+                                0,
+                                0
+                            };
+                            if (bp.Serial)
+                            {
+                                widths[column - 1] = 10;
+                                sheet.Cells[1, column++] = "Sr#";
+                            }
+                            if (bp.Contact)
+                            {
+                                widths[column - 1] = 35;
+                                sheet.Cells[1, column++] = cq.Columns[1].HeaderText;
+                            }
+                            if (bp.Title)
+                            {
+                                widths[column - 1] = 35;
+                                sheet.Cells[1, column++] = cq.Columns[2].HeaderText;
+                            }
+                            if (bp.Website)
+                            {
+                                widths[column - 1] = 50;
+                                // The last optional column does not advance column, because
+                                // nothing follows it.
+                                sheet.Cells[1, column] = cq.Columns[3].HeaderText;
+                            }
+                            // The last grid row is the empty new-entry row, so it is skipped.
+                            for (var row = 0; row < cq.Rows.Count - 1; row++)
+                            {
+                                // Cells 2 and 3 are compared with Equals without a null check. A
+                                // row with a null title or URL throws here and ends the whole
+                                // export in the catch below.
+                                if (cq.Rows[row].Cells[1].Value != null && (!(cq.Rows[row].Cells[2].Value.Equals("")) || !(cq.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(cq.Rows[row].Cells[4].Value)))
+                                {
+                                    column = 1;
+                                    if (bp.Serial)
+                                    {
+                                        // Excel rows keep the grid index (row + 2, with row 1 as
+                                        // the header), so rows that fail the filter leave blank
+                                        // lines in the sheet. Only the serial number stays
+                                        // consecutive, starting at 0.
+                                        sheet.Cells[row + 2, column++] = serial++.ToString();
+                                    }
+                                    if (bp.Contact)
+                                    {
+                                        sheet.Cells[row + 2, column++] = cq.Rows[row].Cells[1].Value?.ToString() ?? "";
+                                    }
+                                    if (bp.Title)
+                                    {
+                                        sheet.Cells[row + 2, column++] = cq.Rows[row].Cells[2].Value?.ToString() ?? "";
+                                    }
+                                    if (bp.Website)
+                                    {
+                                        sheet.Cells[row + 2, column] = cq.Rows[row].Cells[3].Value?.ToString() ?? "";
+                                    }
+                                }
+                            }
+                            Range range = sheet.Rows[1];
+                            range.Font.Bold = true;
+                            column = 0;
+                            range = sheet.Range["A:A"];
+                            range.EntireColumn.ColumnWidth = widths[column++];
+                            range = sheet.Range["B:B"];
+                            range.EntireColumn.ColumnWidth = widths[column++];
+                            range = sheet.Range["C:C"];
+                            range.EntireColumn.ColumnWidth = widths[column++];
+                            range = sheet.Range["D:D"];
+                            range.EntireColumn.ColumnWidth = widths[column];
+                            // The file is saved as xlsx with no prompts. Saved = true and Close(0)
+                            // then stop Excel from asking to save again before Quit.
+                            workbook.SaveAs(saveFileDialog.FileName, XlFileFormat.xlOpenXMLWorkbook, Missing.Value, Missing.Value, false, false, XlSaveAsAccessMode.xlNoChange, XlSaveConflictResolution.xlUserResolution, true, Missing.Value, Missing.Value, Missing.Value);
+                            workbook.Saved = true;
+                            workbook.Close(0, Missing.Value, Missing.Value);
+                            excel.Quit();
+                            // lx is given each COM object after Quit. Release here lets the Excel
+                            // process exit.
+                            lx(excel);
+                            lx(workbook);
+                            lx(sheet);
+                            lx(range);
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message);
+                        }
+                    }
+                    else
+                    {
+                        // Without IsUnicode, StreamWriter uses its default encoding. With
+                        // IsUnicode, it writes UTF-8 with a byte order mark.
+                        StreamWriter streamWriter = bp.IsUnicode ? new StreamWriter(File.Open(saveFileDialog.FileName.Trim(), FileMode.Create), Encoding.UTF8) : new StreamWriter(File.Open(saveFileDialog.FileName.Trim(), FileMode.Create));
+                        try
+                        {
+                            var rowCount = cq.Rows.Count;
+                            var stringBuilder = new StringBuilder();
+                            var pending = 0;
+                            if (saveFileDialog.FileName.ToLower().EndsWith(".txt"))
+                            {
+                                stringBuilder.Clear();
+                                // Here the loop runs to rowCount, including the new-entry row.
+                                // That row's null in Cells[1] fails the first check, so it is
+                                // skipped.
+                                for (var row = 0; row < rowCount; row++)
+                                {
+                                    // Only cell 3 is tested against the empty string when cell 1
+                                    // is empty. The title cell is read later with ToString and
+                                    // must be non-null when Title is chosen.
+                                    if (cq.Rows[row].Cells[1].Value != null && (!(cq.Rows[row].Cells[1].Value.Equals("")) || !(cq.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(cq.Rows[row].Cells[4].Value)))
+                                    {
+                                        if (bp.Serial)
+                                        {
+                                            stringBuilder.Append(serial++.ToString());
+                                            // The separator goes out only if a later column will
+                                            // follow, so no line ends with trailing tabs.
+                                            stringBuilder.Append(bp.Contact ? "\t\t" : bp.Title ? "\t\t" : bp.Website ? "\t\t" : "");
+                                        }
+                                        if (bp.Contact)
+                                        {
+                                            // Contacts are padded to 50 characters and titles to
+                                            // 100, so the columns line up in a plain text viewer.
+                                            // Longer values push the next column out.
+                                            stringBuilder.Append(cq.Rows[row].Cells[1].Value.ToString().PadRight(50, ' '));
+                                            stringBuilder.Append(bp.Title ? "\t\t" : bp.Website ? "\t\t" : "");
+                                        }
+                                        if (bp.Title)
+                                        {
+                                            stringBuilder.Append(cq.Rows[row].Cells[2].Value.ToString().PadRight(100, ' '));
+                                            stringBuilder.Append(bp.Website ? "\t\t" : "");
+                                        }
+                                        if (bp.Website)
+                                        {
+                                            stringBuilder.Append(cq.Rows[row].Cells[3].Value);
+                                        }
+                                        stringBuilder.AppendLine("");
+                                        // Output is written every 101 lines, to keep the buffer
+                                        // small on large lists. The remainder is written after the
+                                        // loop.
+                                        if (++pending > 100)
+                                        {
+                                            streamWriter.Write(stringBuilder);
+                                            stringBuilder.Clear();
+                                            pending = 0;
+                                        }
+                                    }
+                                }
+                                streamWriter.Write(stringBuilder);
+                                stringBuilder.Clear();
+                                // Close is followed by Dispose in the finally block. Disposing an
+                                // already closed writer does nothing.
+                                streamWriter.Close();
+                            }
+                            else
+                            {
+                                if (bp.Serial)
+                                {
+                                    // The CSV headers are fixed text here, unlike the xlsx path,
+                                    // which copies the grid header texts. Field values are written
+                                    // without quoting, so a comma inside a value splits the field.
+                                    stringBuilder.Append("Sr#");
+                                    stringBuilder.Append(bp.Contact ? "," : bp.Title ? "," : bp.Website ? "," : "");
+                                }
+                                if (bp.Contact)
+                                {
+                                    stringBuilder.Append("Contacts");
+                                    stringBuilder.Append(bp.Title ? "," : bp.Website ? "," : "");
+                                }
+                                if (bp.Title)
+                                {
+                                    stringBuilder.Append("Page Title");
+                                    stringBuilder.Append(bp.Website ? "," : "");
+                                }
+                                if (bp.Website)
+                                {
+                                    stringBuilder.Append("Websites");
+                                }
+                                stringBuilder.AppendLine("");
+                                for (var row = 0; row < rowCount; row++)
+                                {
+                                    if (cq.Rows[row].Cells[1].Value != null && (!(cq.Rows[row].Cells[1].Value.Equals("")) || !(cq.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(cq.Rows[row].Cells[4].Value)))
+                                    {
+                                        if (bp.Serial)
+                                        {
+                                            stringBuilder.Append(serial++.ToString());
+                                            stringBuilder.Append(bp.Contact ? "," : bp.Title ? "," : bp.Website ? "," : "");
+                                        }
+                                        if (bp.Contact)
+                                        {
+                                            stringBuilder.Append(cq.Rows[row].Cells[1].Value);
+                                            stringBuilder.Append(bp.Title ? "," : bp.Website ? "," : "");
+                                        }
+                                        if (bp.Title)
+                                        {
+                                            stringBuilder.Append(cq.Rows[row].Cells[2].Value);
+                                            stringBuilder.Append(bp.Website ? "," : "");
+                                        }
+                                        if (bp.Website)
+                                        {
+                                            stringBuilder.Append(cq.Rows[row].Cells[3].Value);
+                                        }
+                                        stringBuilder.AppendLine("");
+                                        if (++pending > 100)
+                                        {
+                                            streamWriter.Write(stringBuilder);
+                                            stringBuilder.Clear();
+                                            pending = 0;
+                                        }
+                                    }
+                                }
+                                streamWriter.Write(stringBuilder);
+                                stringBuilder.Clear();
+                                streamWriter.Close();
+                            }
+                        }
+                        finally
+                        {
+                            streamWriter?.Dispose();
+                        }
+                    }
+                }
+            }
+            catch (Exception ex1)
+            {
+                MessageBox.Show(ex1.ToString(), "Save Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        private void la(bool enable = true)
+        {
+            bool bEnable = enable;
+            try
+            {
+                // Runs on fh's UI thread, so this can be called from worker threads. Errors, for
+                // example when the form is already disposed, are ignored.
+                fh.Invoke(new MethodInvoker(delegate
+                {
+                    fk.Enabled = bEnable;
+                    fi.Enabled = bEnable;
+                    ft.Enabled = bEnable;
+                    fm.Enabled = bEnable;
+                    fs.Enabled = bEnable;
+                    fp.Enabled = bEnable;
+                    fn.Enabled = bEnable;
+                    fq.Enabled = bEnable;
+                    C60A1.Enabled = bEnable;
+                    dj.Enabled = bEnable;
+                    dk.Enabled = bEnable;
+                    dm.Enabled = bEnable;
+                    C70A1.Enabled = bEnable;
+                }));
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void lb(object sender, EventArgs e)
+        {
+            if (MessageBox.Show("Are you sure to clear the Contacts list?", "Top Lead Extractor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            {
+                cq.Rows.Clear();
+                // The dedupe sets are replaced along with the grid rows. Otherwise, contacts that
+                // were cleared could never be added again.
+                ax = new ConcurrentDictionary<string, object>();
+                ay = new ConcurrentDictionary<string, object>();
+                at = 0;
+            }
+            // The crawl history prompt runs whether or not the list was cleared.
+            lf(null, null);
+        }
+
+        private void lc(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private void ld(object sender, EventArgs e)
+        {
+            try
+            {
+                Help.ShowHelp(this, "Help.chm");
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("Help.chm", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        private void B9AAA(object sender, EventArgs e)
+        {
+            if (an.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            var filters = an.RunTimeFilters();
+            var charFilters = an.RunTimeCharFilters();
+            if (filters != null)
+            {
+                var rowCount = cq.Rows.Count;
+                // After RemoveAt, both i and rowCount are stepped back, so the row that moves into
+                // slot i is checked next and the loop does not go past the end.
+                for (var i = 0; i < rowCount; i++)
+                {
+                    if (cq.Rows[i].Cells[1].Value != null)
+                    {
+                        // 0 removes rows whose contact contains a filter, 1 removes exact matches
+                        // and 2 removes rows that start with a filter. All compare
+                        // case-insensitively. Any other value removes every non-empty row.
+                        var removeMatch = an.DontShowMatch;
+                        switch (removeMatch)
+                        {
+                            case 0:
+                                {
+                                    var any = filters.Any(item => cq.Rows[i].Cells[1].Value.ToString().ToLower().Contains(item.ToLower()));
+                                    if (!any)
+                                    {
+                                        continue;
+                                    }
+                                    break;
+                                }
+                            case 1:
+                                {
+                                    var any = filters.Any(item => item.ToLower().Equals(cq.Rows[i].Cells[1].Value.ToString().ToLower()));
+                                    if (!any)
+                                    {
+                                        continue;
+                                    }
+                                    break;
+                                }
+                            case 2:
+                                {
+                                    var any = filters.Any(item => cq.Rows[i].Cells[1].Value.ToString().ToLower().StartsWith(item.ToLower()));
+                                    if (!any)
+                                    {
+                                        continue;
+                                    }
+                                    break;
+                                }
+                        }
+                        cq.Rows.RemoveAt(i);
+                        rowCount--;
+                        i--;
+                    }
+                }
+            }
+            if (charFilters == null || charFilters.Count <= 0)
+            {
+                return;
+            }
+            var rowCount2 = cq.Rows.Count;
+            for (var j = 0; j < rowCount2; j++)
+            {
+                if (cq.Rows[j].Cells[1].Value != null)
+                {
+                    var text = cq.Rows[j].Cells[1].Value.ToString();
+                    var removeCharMatch = an.RemoveCharMatch;
+                    switch (removeCharMatch)
+                    {
+                        case 0:
+                            // Character filters are case-sensitive, unlike the row filters. The
+                            // mode only decides whether a row is edited. The edit always removes
+                            // every occurrence of every filter.
+                            if (!charFilters.Any(text.Contains))
+                            {
+                                continue;
+                            }
+                            break;
+                        case 1:
+                            if (!charFilters.Any(text.Equals))
+                            {
+                                continue;
+                            }
+                            break;
+                        case 2:
+                            if (!charFilters.Any(text.StartsWith))
+                            {
+                                continue;
+                            }
+                            break;
+                    }
+                    // Filters are removed in list order, so removing one can join text that a
+                    // later filter then matches.
+                    text = charFilters.Aggregate(text, (current, item) => current.Replace(item, ""));
+                    cq[1, j].Value = text;
+                }
+            }
+        }
+
+        private void C9AA1(object sender, EventArgs e)
+        {
+            // Search starts only if Activate returns 1. RunWorkerAsync is skipped while a run is
+            // busy, so clicking twice does not start a second worker.
+            if (bo.Activate() != 1)
+            {
+                return;
+            }
+            fs.Visible = false;
+            fv.Visible = false;
+            cr = dc;
+            cq.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+            if (!dt.IsBusy)
+            {
+                dt.RunWorkerAsync();
+            }
+        }
+
+        private void le(object sender, EventArgs e)
+        {
+            new About().ShowDialog();
+        }
+
+        private void lf(object sender, EventArgs e)
+        {
+            if (MessageBox.Show("Would you like to clear the history of crawled pages?" + Environment.NewLine + Environment.NewLine + "Note:- If you clear crawled pages history then already crawled pages will again be crawled on your new search.", "Top Lead Extractor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            {
+                // Dropping CGAA1 and BGAAA makes pages that were already visited eligible to be
+                // crawled again.
+                CGAA1 = new ConcurrentDictionary<string, object>();
+                BGAAA = null;
+            }
+        }
+
+        private void lg(object sender, ItemCheckedEventArgs e)
+        {
+            e.Item.BackColor = (e.Item.Checked ? Color.PowderBlue : Color.Azure);
+        }
+
+        private void lh(object sender, MouseEventArgs e)
+        {
+            if (C40A1.SelectedItems.Count > 0)
+            {
+                C40A1.SelectedItems[0].Checked = !C40A1.SelectedItems[0].Checked;
+            }
+        }
+
+        private void li(object sender, DataGridViewRowPostPaintEventArgs e)
+        {
+            try
+            {
+                // Draws the 1-based row number in each row's header area. Paint errors are
+                // ignored, so a failed draw does not break grid painting.
+                e.Graphics.DrawString((e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font, ce, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void lj(object sender, EventArgs e)
+        {
+            if (File.Exists("log.txt"))
+            {
+                // log.txt is resolved against the current working directory, not the program
+                // folder.
+                Process.Start("notepad.exe", "log.txt");
+            }
+            else
+            {
+                MessageBox.Show("log file not found.");
+            }
+        }
+
+        private void lk(object sender, EventArgs e)
+        {
+            // BBAAA runs on its own thread while lq continues on the calling thread.
+            new Thread(BBAAA).Start();
+            lq();
+        }
+
+        private void ll(string link)
+        {
+            try
+            {
+                // Autosave only runs when cr equals dc, the same check the export makes through
+                // CheckGridVals.
+                if (cr != dc)
+                {
+                    return;
+                }
+                if (!am.AutoSave || !am.bSaveFetchedLinks)
+                {
+                    return;
+                }
+                if (cf == null)
+                {
+                    cf = new StreamWriter(File.Open(CBAA1("LinksProcessed.dat"), FileMode.Append), Encoding.UTF8);
+                }
+                if (cf == null)
+                {
+                    return;
+                }
+                var stringBuilder = new StringBuilder();
+                stringBuilder.Append(link);
+                stringBuilder.AppendLine("");
+                cf.Write(stringBuilder);
+                cf.Flush();
+                stringBuilder.Clear();
+                // The link file is closed and reopened about every 22 writes, so the handle is not
+                // held open through a whole crawl. Each line is flushed at once, so a crash loses
+                // at most the current line.
+                if (cj++ > 20)
+                {
+                    cf.Close();
+                    cf = null;
+                    cj = 0;
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void lm()
+        {
+            try
+            {
+                if (cr != dc)
+                {
+                    return;
+                }
+                if (!am.AutoSave || !am.bAutoSaveGrid)
+                {
+                    return;
+                }
+                // ch guards against overlapping runs. It must be reset on every exit path, which
+                // is why the catch clears it too.
+                if (ch)
+                {
+                    return;
+                }
+                ch = true;
+                if (cg == null)
+                {
+                    cg = new StreamWriter(File.Open(CBAA1("GridData.csv"), FileMode.Append), Encoding.UTF8);
+                }
+                // If File.Open fails it throws, so this null branch returns with ch still set.
+                if (cg == null)
+                {
+                    return;
+                }
+                var stringBuilder = new StringBuilder();
+                var num = 0;
+                // ci marks the first grid row not yet written, so each autosave appends only new
+                // rows to GridData.csv. Line 582 moves it forward to the current end, not counting
+                // the new-entry row.
+                for (var i = ci; i < cq.Rows.Count - 1; i++)
+                {
+                    if (cq.Rows[i].Cells[0].Value != null)
+                    {
+                        // Commas become ';' and line breaks are removed, so each record stays one
+                        // comma-separated line of four fields.
+                        stringBuilder.Append(cq.Rows[i].Cells[1].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+                        stringBuilder.Append(",");
+                        stringBuilder.Append(cq.Rows[i].Cells[2].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+                        stringBuilder.Append(",");
+                        stringBuilder.Append(cq.Rows[i].Cells[3].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+                        stringBuilder.Append(",");
+                        stringBuilder.Append(cq.Rows[i].Cells[4].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+                        stringBuilder.AppendLine("");
+                        num++;
+                        // Rows are flushed every iAutoSaveNumRecords + 1 rows. For example, a
+                        // setting of 100 writes after 101 rows. The rest are written after the
+                        // loop.
+                        if (num > am.iAutoSaveNumRecords)
+                        {
+                            cg.Write(stringBuilder);
+                            stringBuilder.Clear();
+                            num = 0;
+                        }
+                    }
+                }
+                cg.Write(stringBuilder);
+                cg.Close();
+                cg = null;
+                stringBuilder.Clear();
+                ci = cq.Rows.Count - 1;
+                // stats.dat is overwritten each time, not appended, and holds only the latest
+                // counter texts joined by ';'.
+                using (var streamWriter = new StreamWriter(File.Open(CBAA1("stats.dat"), FileMode.Create), Encoding.UTF8))
+                {
+                    stringBuilder = new StringBuilder();
+                    string[] value = new[]
+                    {
+                        cx.Text,
+                        ";",
+                        dv.Text,
+                        ";",
+                        cy.Text,
+                        ";",
+                        cz.Text,
+                        ";",
+                        de.Text
+                    };
+                    stringBuilder.Append(string.Concat(value));
+                    streamWriter.Write(stringBuilder);
+                    stringBuilder.Clear();
+                    streamWriter.Close();
+                }
+                ch = false;
+            }
+            catch (Exception ex1)
+            {
+                ch = false;
+                MessageBox.Show(ex1.Message);
+            }
+        }
+
+        private void ln(int image, string contact, string pageTitle, string pageUrl)
+        {
+            try
+            {
+                // The lock on bn makes the duplicate check and the row insert one step for
+                // concurrent callers. Without it, two threads could both pass TryAdd and insert in
+                // an interleaved order.
+                lock (bn)
+                {
+                    switch (image)
+                    {
+                        case 0:
+                            if (!ax.TryAdd(contact.ToLower(), null))
+                            {
+                                return;
+                            }
+                            break;
+                        case 1:
+                            // Phone-type contacts are keyed by their digits only, so "(555) 123"
+                            // and "555-123" give the same key "555123" and only the first is kept.
+                            if (!ax.TryAdd(Regex.Replace(contact, "[^0-9]", ""), null))
+                            {
+                                return;
+                            }
+                            break;
+                        case 2:
+                            if (!ax.TryAdd(contact.ToLower(), null))
+                            {
+                                return;
+                            }
+                            break;
+                        case 3:
+                            if (!ax.TryAdd(Regex.Replace(contact, "[^0-9]", ""), null))
+                            {
+                                return;
+                            }
+                            break;
+                        case 4:
+                            if (!ax.TryAdd(contact.ToLower(), null))
+                            {
+                                return;
+                            }
+                            break;
+                        case 5:
+                            if (!ax.TryAdd(contact.ToLower(), null))
+                            {
+                                return;
+                            }
+                            break;
+                        case 6:
+                            if (!ax.TryAdd(contact.ToLower(), null))
+                            {
+                                return;
+                            }
+                            break;
+                        case 7:
+                            if (!ax.TryAdd(contact.ToLower(), null))
+                            {
+                                return;
+                            }
+                            break;
+                        case 8:
+                            if (!ax.TryAdd(contact.ToLower(), null))
+                            {
+                                return;
+                            }
+                            break;
+                    }
+                    // Grid changes must run on the UI thread, so the insert is marshalled with
+                    // Invoke. The caller blocks until the row exists.
+                    cq.Invoke(new MethodInvoker(delegate
+                    {
+                        // The new row goes just above the last row, so the grid's trailing
+                        // new-entry row stays at the bottom. Every loop that walks the grid to
+                        // Rows.Count - 1 relies on this.
+                        at = cq.RowCount - 1;
+                        cq.Rows.Insert(at);
+                        cq[0, at].Value = du.Images[image];
+                        cq[1, at].Value = contact;
+                        cq[2, at].Value = pageTitle;
+                        cq[3, at].Value = pageUrl;
+                        // The image index is also stored as a value in column 4. The export
+                        // filters read it back through ky(Convert.ToInt32(...)).
+                        cq[4, at].Value = image;
+                        if (pageUrl != "")
+                        {
+                            // Only the host is stored, for example "example.com" from
+                            // "example.com/page". A scheme is added first because Uri rejects a
+                            // bare host. An unparsable URL throws, and the outer catch drops it
+                            // silently after the contact row is already in the grid.
+                            ay.TryAdd(new Uri(pageUrl.Contains("://") ? pageUrl : "http://" + pageUrl).Host, null);
+                        }
+                    }));
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,502 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+
+namespace LorbeRen
+{
+    public partial class WebLeadExtactor : Form
+    {
+        private void LoadAutoSaveData()
+        {
+            try
+            {
+                gl.Invoke((MethodInvoker)(() =>
+                {
+                    gl.Left = (gl.Parent.Width - gl.Width) / 2;
+                    gl.Top = (gl.Parent.Height - gl.Height) / 2;
+                    gl.Text = "Loading auto save data. Please Wait...";
+                    gl.Visible = true;
+                }));
+
+
+
+                // GridData.csv gates the whole grid and stats restore: if it is missing, stats.dat
+                // is never read, but the pending and processed link lists below are still loaded.
+                string atmpFilePath = GetTempFilePath("GridData.csv");
+                if (System.IO.File.Exists(atmpFilePath))
+                {
+                    // Each row is split on ';' with empty fields dropped, and only rows with
+                    // exactly four fields are kept, so a row with an empty field or a ';' inside a
+                    // value is skipped. The fourth field must parse as an integer, or
+                    // Convert.ToInt32 throws and the outer catch ends the whole load.
+                    foreach (var p in System.IO.File.ReadLines(atmpFilePath).Select(x => x.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries)).Where(y => y.Length == 4))
+                    {
+                        ln(Convert.ToInt32(p[3]), p[0], p[1], p[2]);
+                    }
+
+                    atmpFilePath = GetTempFilePath("stats.dat");
+                    if (System.IO.File.Exists(atmpFilePath))
+                    {
+                        // Only the first non-blank line that parses is used; the break below stops
+                        // the loop after it. A line with fewer than seven ';' fields throws on
+                        // param[6], lands in the empty catch, and the next line is tried.
+                        foreach (var line in System.IO.File.ReadLines(atmpFilePath).Where(x => !string.IsNullOrWhiteSpace(x)))
+                        {
+                            try
+                            {
+                                var param = line.Split(';');
+
+                                cx.Invoke((MethodInvoker)(() =>
+                                {
+                                    cx.Text = param[0];
+                                }));
+                                cy.Invoke((MethodInvoker)(() =>
+                                {
+                                    cy.Text = param[1];
+                                }));
+                                cz.Invoke((MethodInvoker)(() =>
+                                {
+                                    cz.Text = param[2];
+                                }));
+                                de.Invoke((MethodInvoker)(() =>
+                                {
+                                    de.Text = param[6];
+                                }));
+                                break;
+                            }
+                            catch (Exception ex)
+                            {
+                            }
+                        }
+                    }
+
+                    // This overwrites the count just read from stats.dat with the grid's row
+                    // count. The minus one assumes the grid keeps one extra row, such as the
+                    // new-row placeholder.
+                    cz.Invoke((MethodInvoker)(() =>
+                    {
+                        cz.Text = (cq.Rows.Count - 1).ToString();
+                    }));
+                }
+
+                // This runs whether or not any file was found, so it also replaces the stats.dat
+                // value written into this label.
+                de.Invoke((MethodInvoker)(() =>
+                {
+                    de.Text = ay.Count.ToString();
+                }));
+
+                atmpFilePath = GetTempFilePath("LinksProcessed.dat");
+                if (System.IO.File.Exists(atmpFilePath))
+                {
+                    foreach (var item in System.IO.File.ReadLines(atmpFilePath).Where(x => !string.IsNullOrWhiteSpace(x)))
+                    {
+                        // TryAdd ignores duplicates, so a URL repeated in the file is counted once
+                        // in the label below.
+                        CGAA1.TryAdd(item.Trim(), null);
+                    }
+
+                    cy.Invoke((MethodInvoker)(() =>
+                    {
+                        cy.Text = CGAA1.Count.ToString();
+                    }));
+
+                }
+
+                // This file must be read after LinksProcessed.dat, because links already present
+                // in CGAA1 are skipped here rather than queued again.
+                atmpFilePath = GetTempFilePath("UnprocesssedLinks.dat");
+                if (System.IO.File.Exists(atmpFilePath))
+                {
+                    if (BGAAA == null)
+                    {
+                        BGAAA = new System.Collections.Concurrent.ConcurrentQueue<Abot.Poco.PageToCrawl>();
+                    }
+
+                    // The set is seeded with the URLs already in the queue, so a second load, or
+                    // links queued before the load, do not produce duplicate entries.
+                    var uniqueLinks = new System.Collections.Concurrent.ConcurrentDictionary<string, object>();
+                    foreach (var old in BGAAA)
+                    {
+                        uniqueLinks.TryAdd(old.Uri.AbsoluteUri, null);
+                    }
+
+                    // Lines are not trimmed, unlike the processed list, so a trailing space makes
+                    // a link miss the CGAA1 match. A blank or relative line makes the Uri
+                    // constructor throw, and that one line is skipped by the empty catch.
+                    foreach (var link in System.IO.File.ReadLines(atmpFilePath))
+                    {
+                        try
+                        {
+                            if (CGAA1.ContainsKey(link))
+                            {
+                                continue;
+                            }
+                            if (!uniqueLinks.TryAdd(link, null))
+                            {
+                                continue;
+                            }
+
+                            // A CrawledPage is queued as the PageToCrawl that BGAAA holds.
+                            var crawledPage = new Abot.Poco.CrawledPage(new System.Uri(link));
+                            BGAAA.Enqueue(crawledPage);
+                        }
+                        catch (Exception ex)
+                        {
+                        }
+                    }
+
+                    cx.Invoke((MethodInvoker)(() =>
+                    {
+                        cx.Text = BGAAA.Count.ToString();
+                    }));
+                }
+
+                // The overlay text is reset to the stop-crawl message so the label can be reused
+                // later. The catch below does the same, so a failed load never leaves the overlay
+                // showing.
+                gl.Invoke((MethodInvoker)(() =>
+                {
+                    gl.Visible = false;
+                    gl.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
+                }));
+            }
+            catch (Exception ex)
+            {
+                gl.Invoke((MethodInvoker)(() =>
+                {
+                    gl.Visible = false;
+                    gl.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
+                }));
+            }
+        }
+        /// <summary>
+        /// This builds %TEMP%\&lt;app name up to the first '.'&gt;\filename and creates the folder
+        /// if needed. For example, "Foo.exe" maps to %TEMP%\Foo\GridData.csv. A friendly name
+        /// without a '.' makes Substring throw, and the method then returns "".
+        /// </summary>
+        private static string GetTempFilePath(string filename)
+        {
+            try
+            {
+                string aTempFolderName = System.AppDomain.CurrentDomain.FriendlyName;
+                aTempFolderName = aTempFolderName.Substring(0, aTempFolderName.IndexOf('.'));
+                string atmpFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), aTempFolderName);
+                System.IO.Directory.CreateDirectory(atmpFolder);
+                // The separator is hard-coded as '\\' instead of using Path.Combine, so the path
+                // is Windows-only.
+                return atmpFolder + "\\" + filename;
+            }
+            catch (Exception ex)
+            {
+
+            }
+            return "";
+        }
+
+        private void ClearAutoSaveFiles()
+        {
+            try
+            {
+                if (!am.AutoSave)
+                {
+                    return;
+                }
+
+                // cg and cf are closed and cleared before the files are truncated, because
+                // FileMode.Create on a file another stream still holds open would fail.
+                if (cg != null)
+                {
+                    cg.Close();
+                    cg = null;
+                }
+                if (cf != null)
+                {
+                    cf.Close();
+                    cf = null;
+                }
+
+                // FileMode.Create truncates each file to zero length, so the saved data is emptied
+                // but the files still exist. ShowProcessedLinks and ShowUnprocessedLinks can
+                // therefore still open them.
+                System.IO.StreamWriter file = new System.IO.StreamWriter(System.IO.File.Open(GetTempFilePath("LinksProcessed.dat"), System.IO.FileMode.Create), System.Text.Encoding.UTF8);
+                file.Close();
+
+                file = new System.IO.StreamWriter(System.IO.File.Open(GetTempFilePath("GridData.csv"), System.IO.FileMode.Create), System.Text.Encoding.UTF8);
+                file.Close();
+
+                file = new System.IO.StreamWriter(System.IO.File.Open(GetTempFilePath("UnprocesssedLinks.dat"), System.IO.FileMode.Create), System.Text.Encoding.UTF8);
+                file.Close();
+
+                // ci is reset to zero together with the truncated files.
+                ci = 0;
+            }
+            catch (Exception ex)
+            {
+
+            }
+        }
+
+        private void SaveSearchSettings()
+        {
+            try
+            {
+                if (!am.AutoSave)
+                {
+                    return;
+                }
+
+                // FileMode.Create replaces the previous settings entirely. If an exception occurs
+                // before Close, the stream is left open until it is collected.
+                System.IO.StreamWriter file = new System.IO.StreamWriter(System.IO.File.Open(GetTempFilePath("SearchSettings.dat"), System.IO.FileMode.Create), System.Text.Encoding.UTF8);
+
+                StringBuilder sb = new StringBuilder();
+                // The header lines must match the strings that LoadSearchSettings looks for
+                // exactly. Each header is followed by one line of items, each ending in "^!~".
+                sb.Append("***#####([Keyword]***#####)");
+                sb.AppendLine("");
+
+                // The cursor is reset only on success; if an exception occurs, the wait cursor
+                // remains.
+                System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
+                foreach (ListViewItem lItem in ey.Items)
+                {
+                    sb.Append(lItem.SubItems[0].Text);
+                    sb.Append("^!~");
+                }
+                sb.AppendLine("");
+                file.Write(sb);
+                sb.Clear();
+
+
+
+                sb.Append("***#####([WebSitesList]***#####)");
+                sb.AppendLine("");
+                foreach (ListViewItem lItem in B30AA.Items)
+                {
+                    sb.Append(lItem.SubItems[0].Text);
+                    sb.Append("^!~");
+                }
+                sb.AppendLine("");
+                file.Write(sb);
+                sb.Clear();
+
+
+
+                file.Close();
+                System.Windows.Forms.Cursor.Current = Cursors.Default;
+            }
+            catch (Exception ex)
+            {
+
+            }
+        }
+
+
+        private void LoadSearchSettings()
+        {
+            try
+            {
+                if (!am.AutoSave)
+                {
+                    return;
+                }
+
+                System.Windows.Forms.Application.UseWaitCursor = false;
+                string atmpFilePath = GetTempFilePath("SearchSettings.dat");
+                if (!System.IO.File.Exists(atmpFilePath))
+                {
+                    return;
+                }
+
+                var lines = System.IO.File.ReadLines(atmpFilePath);
+
+                // The code variable stays -1 until a header is seen, so any data line before the
+                // first header matches no case and is ignored.
+                int code = -1;
+                string[] seprator = { "^!~" };
+                foreach (var line in lines)
+                {
+                    bool aNotread = true;
+
+                    if (line.Contains("***#####([Keyword]***#####)"))
+                    {
+                        aNotread = false;
+                        code = 0;
+                    }
+                    else if (line.Contains("***#####([WebSitesList]***#####)"))
+                    {
+                        aNotread = false;
+                        code = 1;
+                    }
+
+                    if (aNotread)
+                    {
+                        // StringSplitOptions.None keeps the empty entry after the trailing "^!~".
+                        // The empty-value filters below discard it.
+                        string[] values = line.Split(seprator, StringSplitOptions.None);
+                        if (values.Any())
+                        {
+                            switch (code)
+                            {
+                                case 0:
+                                    // Keywords whose text is already found in the list are
+                                    // skipped. FindItemWithText matches by prefix, so a keyword
+                                    // that starts an existing item's text is also skipped.
+                                    var keywordes = from lkeyword in values
+                                                    select new
+                                                    {
+                                                        Keyword = lkeyword,
+                                                        item = ey.FindItemWithText(lkeyword)
+                                                    }
+                                                    into c
+                                                    where
+                                                      c.item == null || !ey.Items.Contains(c.item)
+                                                    select
+                                                      c.Keyword
+                                                    into k
+                                                    where !string.IsNullOrWhiteSpace(k)
+                                                    select
+                                                      k;
+
+                                    foreach (var wkeyword in keywordes)
+                                    {
+                                        ey.Items.Add(new ListViewItem(wkeyword));
+                                    }
+                                    break;
+                                case 1:
+                                    // Only entries that do not start with "HTTP" (compared
+                                    // case-insensitively after trimming) are restored. Entries
+                                    // saved with a scheme are dropped here.
+                                    var websites = from website in values where !string.IsNullOrWhiteSpace(website) select website into completeUrl where !completeUrl.Trim().ToUpper().StartsWith("HTTP") select completeUrl;
+
+                                    var completewebsites = from completeUrl in websites
+                                                           select new
+                                                           {
+                                                               Website = completeUrl,
+                                                               item = B30AA.FindItemWithText(completeUrl.Trim())
+                                                           }
+                                                               into c
+                                                               where
+                                                                 c.item == null || !B30AA.Items.Contains(c.item)
+                                                               select
+                                                                 c.Website;
+                                    foreach (var website in completewebsites)
+                                    {
+                                        B30AA.Items.Add(new ListViewItem(website.Trim()));
+                                    }
+                                    break;
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+
+            }
+        }
+
+        private void ShowProcessedLinks(object sender, EventArgs e)
+        {
+            try
+            {
+                // The link viewers work only when cr equals dc; otherwise the free-version message
+                // is shown.
+                if (cr != dc)
+                {
+                    System.Windows.Forms.MessageBox.Show("We cannot show this in free version. Please register full version", "Alert Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                    return;
+                }
+
+                // Both AutoSave and the matching save option must be on, since otherwise the file
+                // is not kept up to date.
+                if (!am.AutoSave || !am.bSaveFetchedLinks)
+                {
+                    System.Windows.Forms.MessageBox.Show("You have not enabled this feature. Please go to advance settings and enable this fearture.", "Alert Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                    return;
+                }
+
+                if (System.IO.File.Exists(GetTempFilePath("LinksProcessed.dat")))
+                {
+                    System.Diagnostics.Process.Start("notepad.exe", GetTempFilePath("LinksProcessed.dat"));
+                }
+                else
+                {
+                    System.Windows.Forms.MessageBox.Show("File not found at path:" + GetTempFilePath("LinksProcessed.dat"));
+                }
+            }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
+        }
+
+        private void ShowUnprocessedLinks(object sender, EventArgs e)
+        {
+            try
+            {
+                if (cr != dc)
+                {
+                    System.Windows.Forms.MessageBox.Show("We cannot show the links in free version. Please register full version", "Alert Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                    return;
+                }
+
+                if (!am.AutoSave || !am.bSaveUnprocesssedLinks)
+                {
+                    System.Windows.Forms.MessageBox.Show("You have not enabled this feature. Please go to advance settings and enable this fearture.", "Alert Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                    return;
+                }
+
+                if (System.IO.File.Exists(GetTempFilePath("UnprocesssedLinks.dat")))
+                {
+                    System.Diagnostics.Process.Start("notepad.exe", GetTempFilePath("UnprocesssedLinks.dat"));
+                }
+                else
+                {
+                    System.Windows.Forms.MessageBox.Show("File not found at path:" + GetTempFilePath("UnprocesssedLinks.dat"));
+                }
+            }
+            catch (Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.Message);
+            }
+        }
+
+        private void ShowSearchHelp(object sender, EventArgs e)
+        {
+            SearchHelp asearchHelp = new SearchHelp();
+            asearchHelp.ShowDialog();
+        }
+
+        private void OpenContactPage(object sender, EventArgs e)
+        {
+            try
+            {
+                System.Diagnostics.Process.Start("http://www.leadtools-vendor.example/contactus.html");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Error:" + ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            // cp is disposed here along with the form's own resources.
+            if (disposing && (cp != null))
+            {
+                cp.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+    }
+}

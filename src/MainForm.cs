@@ -1,0 +1,686 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Abot.Poco;
+using Point = System.Drawing.Point;
+
+public partial class MainForm : Form
+{
+    /// <summary>
+    /// Runs on a worker thread started by TestProxiesButton_Click. The whole loop is marshalled
+    /// back to the UI thread through ᥰᙒ.Invoke, so the list and its item colours are only touched
+    /// on the thread that owns them.
+    /// </summary>
+    private void CheckSelectedProxies()
+    {
+        try
+        {
+            ᙳᙓ.Invoke(new MethodInvoker((() => ᙳᙓ.Visible = true)));
+            ᥰᙒ.Invoke(new MethodInvoker((() =>
+            {
+                foreach (ListViewItem item in ᥰᙒ.CheckedItems)
+                {
+                    // Shows the host in column 0 while it is checked. Each item's column 1 goes
+                    // through Convert.ToInt32, so a non-numeric value throws and ends the whole
+                    // run through the catch below.
+                    ᙳᙓ.Invoke(new MethodInvoker((() => ᙳᙓ.Text =  "Checking (" + item.SubItems[0].Text.Trim() + ")...")));
+                    Thread.Sleep(1);
+                    // The loop blocks the UI thread it was marshalled to, so DoEvents lets the
+                    // status label and the list repaint between checks.
+                    Application.DoEvents();
+                    // Green when ᡢᙒ returns true for columns 0 to 3, red otherwise. The colour
+                    // stays until the next test run.
+                    item.ForeColor = ᡢᙒ(item.SubItems[0].Text.Trim(), Convert.ToInt32(item.SubItems[1].Text.Trim()),item.SubItems[2].Text.Trim(),item.SubItems[3].Text.Trim()) ? Color.Green : Color.Red;
+                    ᥰᙒ.Refresh();
+                }
+            })));
+            ᙳᙓ.Invoke(new MethodInvoker((() => ᙳᙓ.Visible = false)));
+        }
+        catch (Exception)
+        {
+            ᙳᙓ.Invoke(new MethodInvoker((() => ᙳᙓ.Visible = false)));
+            // ᙀᙓ was disabled by TestProxiesButton_Click. It is re-enabled on both the failure
+            // path and the normal path, so the button cannot stay greyed out.
+            ᙀᙓ.Invoke(new MethodInvoker((() => ᙀᙓ.Enabled = true)));
+        }
+        ᙳᙓ.Invoke(new MethodInvoker((() => ᙳᙓ.Visible = false)));
+        ᙀᙓ.Invoke(new MethodInvoker((() => ᙀᙓ.Enabled = true)));
+    }
+
+    private void StatisticCheckBox_CheckedChanged(object sender, EventArgs e)
+    {
+        try
+        {
+            ᥞᙒ.Enabled = ᥟᙒ.Checked;
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1158" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    private void AutosaveCheckBox_CheckedChanged(object sender, EventArgs e)
+    {
+        try
+        {
+            ᝢᙓ.Enabled = ᝣᙓ.Checked;
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1159" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    private void TestProxiesButton_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            ᙀᙓ.Enabled = false;
+            // Starts a new, unpooled thread per click. The button stays disabled until
+            // CheckSelectedProxies finishes, which stops overlapping runs.
+            new Thread(CheckSelectedProxies).Start(); 
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1160" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    private void ApplyProxyText_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            // A blank or whitespace-only box is rejected before any list change or save.
+            if (dqz.Text.Trim().Length <= 0)
+            {
+                MessageBox.Show(@"Please write a class.", @"Peldeno", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            var lines = dqz.Text.Trim().Split('\n');
+            // With ᢡᙒ empty, each line is added as a new checked item unless an item starting with
+            // that text already exists. Otherwise the lines overwrite the items whose indices
+            // EditProxiesButton_Click stored in ᢢᙒ.
+            if(ᢡᙒ.Count == 0)
+            {
+                for (int i = 0; i < lines.Length; i++)
+                {
+                    ListViewItem found = ᝀᙓ.FindItemWithText(lines[i].Trim());
+                    if (found == null || !ᝀᙓ.Items.Contains(found))
+                    {
+                        ᝀᙓ.Items.Add(new ListViewItem(lines[i])).Checked = true;
+                    }
+                }
+            }else
+            {
+                // Line i replaces item ᢢᙒ[i], so the counts must match exactly. An extra or
+                // missing line aborts with nothing written.
+                if(lines.Length != ᢢᙒ.Count)
+                {
+                    MessageBox.Show(@"You have selected more item in the list.", @"Peldeno", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
+                for(int i = 0; i < ᢢᙒ.Count; i++)
+                {
+                    ᝀᙓ.Items[ᢢᙒ[i]].SubItems[0].Text = lines[i].Trim();
+                }
+            }
+            // The list is persisted before the box and the stored indices are cleared. If saving
+            // fails, the message comes from SaveProxies and clearing still runs.
+            SaveProxies();
+            dqz.Text = "";
+            ᢢᙒ.Clear();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1161" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    private void EditProxiesButton_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            // Joins the checked items with '\n' in list order and records each index.
+            // ApplyProxyText_Click relies on both having the same order.
+            dqz.Text = "";
+            foreach (ListViewItem item in ᝀᙓ.CheckedItems)
+            {
+                if(dqz.Text == "")
+                {
+                    dqz.Text = item.SubItems[0].Text;
+                }else
+                {
+                    dqz.Text += @"" + '\n' + item.SubItems[0].Text;
+                }
+                ᢢᙒ.Add(item.Index);
+            }
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1162" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    /// <summary>
+    /// Returns the checked column-0 values joined by commas, e.g. "a:80,b:81". Returns "" when
+    /// nothing is checked or when reading fails.
+    /// </summary>
+    private string GetCheckedProxies()
+    {
+        string result = "";
+        try
+        {
+            foreach (ListViewItem item in ᝀᙓ.CheckedItems)
+            {
+                if (result == "")
+                    result = item.SubItems[0].Text;
+                else
+                    result = result + "," + item.SubItems[0].Text;
+            }
+            return result;
+        }
+        catch (Exception)
+        {
+            return "";
+        }
+    }
+
+    private void LimitTextBox_TextChanged(object sender, EventArgs e)
+    {
+        try
+        {
+            // An empty box is allowed. Any value above 300 is clamped to "300". Non-numeric text
+            // throws in Convert.ToInt32 and shows the error box.
+            if (dqa.Text != "")
+            {
+                if (Convert.ToInt32(dqa.Text) > 300)
+                    dqa.Text = "300";
+            }
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1163" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    private void ImportDefaultProxies_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            if (MessageBox.Show(
+                    this,
+                    @"Are you sure you want to import default proxies list from the driver?", @"Peldeno",
+                    MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+                return;
+            string basePath = BrowserForm.GetSharedFilePath(@"");
+            // Import runs only when both the shared base folder and its Libraries subfolder exist.
+            // Otherwise it returns without a message.
+            if (!Directory.Exists(basePath) || !Directory.Exists(basePath + @"Libraries"))
+                return;
+            // The "/" is added only when basePath lacks a trailing slash, so the path never gets a
+            // doubled separator.
+            DirectoryInfo driversDir = new DirectoryInfo(basePath + (basePath.EndsWith(@"/")? "":"/") + @"Drivers");
+            var files = driversDir.GetFiles(@"*.ini");
+            for (int i = 0; i < files.Length; i++)
+            {
+                var file = files[i];
+                // Copies every *.ini from Drivers into the base folder, overwriting files of the
+                // same name.
+                file.CopyTo(basePath + (basePath.EndsWith(@"/")? "":"/") + file.Name, true);
+            }
+            ឦᙂ();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1164" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    private void ClearConnectionFields_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            ᙅᙓ.Text = "";
+            ᙵᙓ.Text = "";
+            ᙆᙓ.Text = "";
+            ᙃᙓ.Text = "";
+            // Clears ᢡᙒ together with the four fields. ApplyProxyText_Click checks that count to
+            // choose between adding and overwriting.
+            ᢡᙒ.Clear();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1165" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    private void OptionCheckBox_CheckedChanged(object sender, EventArgs e)
+    {
+        ឃᙓ.Enabled = ᝯᙓ.Checked;
+    }
+
+    /// <summary>
+    /// Right-aligns labels against the control that follows them: a label's X becomes the anchor's
+    /// X minus the label's width. For example, anchor X 120 and width 45 give X 75. It must run
+    /// after any font change, because widths follow the font.
+    /// </summary>
+    private void AlignLabels()
+    {
+        try
+        {
+            var x = ᥨᙒ.Location.X;
+
+            var location = ᥫᙒ.Location;
+            location.X = x - ᥫᙒ.Width;
+            ᥫᙒ.Location = location;
+
+            location = ᥪᙒ.Location;
+            location.X = x - ᥪᙒ.Width;
+            ᥪᙒ.Location = location;
+
+            location = ᥡᙒ.Location;
+            location.X = x - ᥡᙒ.Width;
+            ᥡᙒ.Location = location;
+
+            x = ᥛᙒ.Location.X;
+
+            location = ᥚᙒ.Location;
+            location.X = x - ᥚᙒ.Width;
+            ᥚᙒ.Location = location;
+
+            location = ᥙᙒ.Location;
+            // Places ᥙᙒ left of ᥚᙒ as well. The block starting at 276 sets ᥙᙒ again, and that
+            // later value is the one kept.
+            location.X = x - ᥚᙒ.Width - ᥙᙒ.Width;
+            ᥙᙒ.Location = location;
+
+            location = ᥦᙒ.Location;
+            location.X = x - ᥦᙒ.Width;
+            ᥦᙒ.Location = location;
+
+            location = ᥟᙒ.Location;
+            // The 3-pixel gap keeps these check boxes from touching the anchor.
+            location.X = x - ᥟᙒ.Width - 3;
+            ᥟᙒ.Location = location;
+
+            location = ᝣᙓ.Location;
+            location.X = x - ᝣᙓ.Width - 3;
+            ᝣᙓ.Location = location;
+
+            x = ᥳᙒ.Location.X;
+            location = dqm.Location;
+            location.X = x - dqm.Width;
+            dqm.Location = location;
+
+            x = ᥛᙒ.Location.X;
+            location = ᥙᙒ.Location;
+            location.X = x - ᥙᙒ.Width;
+            ᥙᙒ.Location = location;
+
+            x = dpv.Location.X;
+
+            location = dpx.Location;
+            location.X = x - dpx.Width;
+            dpx.Location = location;
+
+            location = dqd.Location;
+            location.X = x - dqd.Width;
+            dqd.Location = location;
+
+            x = dpw.Location.X;
+
+            location = dpu.Location;
+            location.X = x - dpu.Width;
+            dpu.Location = location;
+
+            location = dpy.Location;
+            location.X = x - dpy.Width;
+            dpy.Location = location;
+
+            x = ᥘᙒ.Location.X;
+
+            location = dqi.Location;
+            location.X = x - dqi.Width;
+            dqi.Location = location;
+
+            x = dqg.Location.X;
+
+            location = dqh.Location;
+            location.X = x - dqh.Width;
+            dqh.Location = location;
+
+            x = ᥤᙒ.Location.X;
+
+            location = ᥧᙒ.Location;
+            location.X = x - ᥧᙒ.Width;
+            ᥧᙒ.Location = location;
+
+            location = ᥢᙒ.Location;
+            // ᥢᙒ sits to the right of ᥤᙒ rather than the left. The block at 331 sets it again with
+            // a 3-pixel gap.
+            location.X = ᥤᙒ.Location.X + ᥤᙒ.Width;
+            ᥢᙒ.Location = location;
+
+            location = dqr.Location;
+            location.X = x;
+            dqr.Location = location;
+
+            location = ᝤᙓ.Location;
+            location.X = x + dqr.Width + 5;
+            ᝤᙓ.Location = location;
+
+            location = ᥢᙒ.Location;
+            location.X = x + ᥤᙒ.Width + 3;
+            ᥢᙒ.Location = location;
+
+            location = ᙏᙓ.Location;
+            location.X = ᙾᙓ.Location.X + ᙾᙓ.Width + 2;
+            ᙏᙓ.Location = location;
+
+            location = ᝫᙓ.Location;
+            location.X = ᝬᙓ.Location.X + ᝬᙓ.Width + 2;
+            ᝫᙓ.Location = location;
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1166" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    private void ToggleOptionVisibility(object sender, EventArgs e)
+    {
+        ᝰᙓ.Visible = ᝎᙓ.Checked;
+    }
+
+    /// <summary>
+    /// Recurses into children before setting each control's own font. Each control keeps its
+    /// existing style and changes only the family and size.
+    /// </summary>
+    private void ApplyFont(Control.ControlCollection controls, string fontName, float fontSize)
+    {
+        try
+        {
+            foreach (Control control in controls)
+            {
+                if (control.Controls != null)
+                    ApplyFont(control.Controls, fontName, fontSize);
+
+                if (control != null)
+                    control.Font = new Font(fontName, fontSize, control.Font.Style);
+            }
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1167" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    private void FontButton_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            FontDialog dialog = new FontDialog();
+            string fontName = BrowserForm.ᙊᙄ("Advanced", "FontName", "", 200, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+            if (fontName != "")
+            {
+                var fontSize = BrowserForm.ᙊᙄ("Advanced", "FontSize", "8", 100, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+                var styleText = BrowserForm.ᙊᙄ("Advanced", "FontStyle", "Regular", 100, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+                // "Regular" is tested first, so any stored text containing it maps to Regular.
+                var style = styleText.Contains("Regular") ? FontStyle.Regular : (styleText.Contains("Italic") ? FontStyle.Italic : (styleText.Contains("Bold") ? FontStyle.Bold : (styleText.Contains("Bold") && styleText.Contains("Italic") ? FontStyle.Bold | FontStyle.Italic : FontStyle.Regular)));
+                // The size is parsed with the invariant culture to match how it is written below.
+                // For example, "9.75" reads the same under a comma-decimal locale.
+                dialog.Font = new Font(fontName, float.Parse(fontSize, System.Globalization.CultureInfo.InvariantCulture.NumberFormat), style);
+            }
+
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                // The font is applied to every control before the labels are realigned, because
+                // AlignLabels uses the new widths.
+                ApplyFont(Controls, dialog.Font.Name, dialog.Font.Size);
+                BrowserForm.ᙰᙄ("Advanced", "FontName", dialog.Font.Name, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+                // Written with the invariant culture so both the load path and the dialog path can
+                // parse it back.
+                BrowserForm.ᙰᙄ("Advanced", "FontSize", dialog.Font.Size.ToString(System.Globalization.CultureInfo.InvariantCulture), BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+                BrowserForm.ᙰᙄ("Advanced", "FontStyle", dialog.Font.Style.ToString(), BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+                AlignLabels();
+            }
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1168" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    /// <summary>
+    /// Recurses like ApplyFont and raises only text boxes, rich text boxes and combo boxes, so they
+    /// are drawn above any overlapping labels.
+    /// </summary>
+    private void BringInputsToFront(Control.ControlCollection controls)
+    {
+        try
+        {
+            foreach (Control control in controls)
+            {
+                if (control.Controls != null)
+                    BringInputsToFront(control.Controls);
+
+                if (control != null)
+                {
+                    if (control is TextBox || control is RichTextBox || control is ComboBox)
+                        control.BringToFront();
+                }
+            }
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1169" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    private void ApplySavedFont_Load(object sender, EventArgs e)
+    {
+        try
+        {
+            // When no font name is saved, the designer font stays in place. Layout and z-order
+            // still run afterwards.
+            var fontName = BrowserForm.ᙊᙄ("Advanced", "FontName", "", 200, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+            if (fontName != "")
+            {
+                var fontSize = BrowserForm.ᙊᙄ("Advanced", "FontSize", "8", 100, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+                ApplyFont(Controls, fontName, float.Parse(fontSize, System.Globalization.CultureInfo.InvariantCulture.NumberFormat));
+            }
+            BringInputsToFront(this.Controls);
+            AlignLabels();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1170" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    private void DeleteProxies_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            if (MessageBox.Show(@"Are you sure you want to delete selected proxies?", @"Peldeno",
+                    MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+                return;
+            ᝀᙓ.Invoke(new MethodInvoker((() =>
+            {
+                // Removes the selected items, not the checked ones. The list is then saved, so the
+                // deletion reaches the file.
+                foreach (ListViewItem item in ᝀᙓ.SelectedItems)
+                    item.Remove();
+                ᝀᙓ.Refresh();
+            })));
+            SaveProxies();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1171" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    private void SaveProxies()
+    {
+        try
+        {
+            // The file is deleted first and rebuilt from the list. Without this step, sections for
+            // removed proxies would stay on disk.
+            File.Delete(BrowserForm.GetSharedFilePath(@"Drivers/proxies.ini"));
+            string proxiesPath = BrowserForm.GetSharedFilePath(@"Drivers/proxies.ini");
+            for (int i = 0; i < ᝀᙓ.Items.Count; i++)
+            {
+                ListViewItem item = ᝀᙓ.Items[i];
+                // Writes one section per item, named by the trimmed column 0, with Enable set to
+                // "true" or "false" from its check state.
+                BrowserForm.ᙰᙄ(item.SubItems[0].Text.Trim(), "Enable",
+                    item.Checked ? "true" : "false", proxiesPath);
+            }
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1172" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    private void LoadProxies()
+    {
+        try
+        {
+            string proxiesPath = BrowserForm.GetSharedFilePath(@"Drivers/proxies.ini");
+            if (!File.Exists(proxiesPath)) return;
+            // Keeps only section header lines. Headers containing "$" or "useragent" (in any case)
+            // are not treated as proxies.
+            foreach (var section in File.ReadAllLines(proxiesPath).Where((line => line.StartsWith("[") && line.EndsWith("]"))).Where((line => !line.Contains("$"))).Where((line => !line.ToLower().Contains("useragent"))))
+            {
+                var name = section.Replace(']', ' ').Replace('[',' ').Trim();
+                ListViewItem item = ᝀᙓ.Items.Add(name);
+                // A missing Enable key defaults to "false". An item is checked only when the value
+                // contains "true".
+                string enabled = BrowserForm.ᙊᙄ(name, "Enable", "false", 10000, proxiesPath);
+                if (enabled.Length <= 0) continue;
+                if (!enabled.Contains("true")) continue;
+                item.Checked = true;
+            }
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1173" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    private void UrlCheckBox_CheckedChanged(object sender, EventArgs e)
+    {
+        try
+        {
+            // The box unchecks itself if the list is empty or nothing is checked. That uncheck
+            // raises this handler again, which then does nothing.
+            if (dqq.Checked)
+            {
+                if (ᥰᙒ.Items.Count <= 0)
+                {
+                    MessageBox.Show(@"You must enter an URL to check! For example: www.website.com/searchforexample");
+                    dqq.Checked = false;
+                    return;
+                }
+
+                if (ᥰᙒ.CheckedItems.Count <= 0)
+                {
+                    MessageBox.Show(@"You must select/checked an URL!");
+                    dqq.Checked = false;
+                }
+            }
+
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1174" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    private void TestConnection_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            // The port goes through Convert.ToInt32, so an empty or non-numeric port throws and
+            // shows the error box instead of a result.
+            MessageBox.Show(ᡢᙒ(ᙅᙓ.Text, Convert.ToInt32(ᙵᙓ.Text.Trim()), ᙆᙓ.Text.Trim(), ᙃᙓ.Text) ? "Connected!" : "Connection Failed!");
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1175" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    private void TabControl_DrawItem(object sender, DrawItemEventArgs e)
+    {
+        try
+        {
+            e.DrawBackground();
+            // The selected tab is drawn in white. Other tabs 0 to 8 cycle through three colours by
+            // index. Any tab past 8 gets only its background, with no text.
+            if (e.Index == ᢤᙒ.SelectedIndex)
+            {
+                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(255, 255, 255));
+            }
+            else if (e.Index == 0)
+            {
+                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(51, 77, 56));
+            }
+            else if (e.Index == 1)
+            {
+                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(32, 115, 4));
+            }
+            else if (e.Index == 2)
+            {
+                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(56, 1, 118));
+            }
+            else if (e.Index == 3)
+            {
+                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(51, 77, 56));
+            }
+            else if (e.Index == 4)
+            {
+                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(32, 115, 4));
+            }
+            else if (e.Index == 5)
+            {
+                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(56, 1, 118));
+            }
+            else if (e.Index == 6)
+            {
+                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(51, 77, 56));
+            }
+            else if (e.Index == 7)
+            {
+                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(32, 115, 4));
+            }
+            else if (e.Index == 8)
+            {
+                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(56, 1, 118));
+            }
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1176" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    #region Window Designer generated code
+    protected override void Dispose(bool disposing)
+    {
+        // Disposes ᢣᙒ before the base form releases its own resources.
+        if (disposing && (ᢣᙒ != null))
+        {
+            ᢣᙒ.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+    #endregion
+}

@@ -1,0 +1,1166 @@
+/*
+ * Lets the user pick a domain, then one of that domain's menus, then up to three of its sub-menus,
+ * plus an optional free-text category, all read from a local SQLite database. On load the database
+ * file is created when it is missing: tables and indexes are built first, then filled from script
+ * files, and otherwise a connection is simply opened. Choosing a domain fills the menu combo box,
+ * and choosing a menu fills the checked list; each list starts with a placeholder whose value 0
+ * means "nothing chosen". All loaders share the one connection in cn, reopening it on demand, and
+ * the getters wrap returned values in prefix and suffix text when the prefix box is checked.
+ */
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data.SQLite;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+
+public class SelectionForm : Form
+{
+    /// <summary>
+    /// Read through IsConfirmed; cancel and the close handler set it to false.
+    /// </summary>
+    private bool isOk = false;
+    /// <summary>
+    /// The single connection used by every loader. BindFilterConnection opens it lazily and
+    /// CloseConnection disposes it and sets it back to null.
+    /// </summary>
+    private SQLiteConnection cn;
+    /// <summary>
+    /// Set to 2 through Interlocked.Exchange whenever a connection cannot be made or used.
+    /// </summary>
+    private long m_Working;
+    /// <summary>
+    /// Receives the chosen domain text when OK is pressed.
+    /// </summary>
+    private CrawlerForm mParentForm;
+    private IContainer components;
+    private Button btCancel;
+    private GroupBox gCheck;
+    private CheckBox chbRecursive;
+    private Label lMenuLavel;
+    private Label lSubMenu;
+    private CheckBox chbAutoClick;
+    private CheckedListBox lbxCheck;
+    private Label lCategory;
+    private TextBox tbCategory;
+    private Label lMenu;
+    private Label lDomains;
+    private CheckBox chbCategoryRegex;
+    private ComboBox cbMenu;
+    private ComboBox cbDomain;
+    private Button btOk;
+
+    #region " C'tor "
+
+    public SelectionForm(CrawlerForm parent)
+    {
+        InitializeComponent();
+        try
+        {
+            // The parent is stored after the controls exist; any failure is reported in a message
+            // box instead of aborting construction.
+            mParentForm = parent;
+
+
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.AppEventError, ex.Message);
+        }
+
+    }
+    #endregion
+
+    #region " Events "
+
+    void BindFormControls()
+    {
+        try
+        {
+            // Centres the group box horizontally inside the client area.
+            gCheck.Left = (this.ClientSize.Width - gCheck.Width) / 2;
+
+            // horizonSpan is a running top offset: each control is placed at it, and the offset
+            // then grows by that control's height plus 5 after a label or 10 after an input.
+            // Example: lDomains sits at 20 and is 13 high, so cbDomain goes to 38; cbDomain is 21
+            // high, so lMenu goes to 69.
+            int horizonSpan = 20;
+            int marginLeft = 3;
+            lDomains.Left = gCheck.Left + marginLeft;
+            lDomains.Top = horizonSpan;
+            horizonSpan = horizonSpan + lDomains.Height + 5;
+
+            cbDomain.Left = gCheck.Left + marginLeft;
+            cbDomain.Top = horizonSpan;
+            horizonSpan = horizonSpan + cbDomain.Height + 10;
+
+            lMenu.Left = gCheck.Left + marginLeft;
+            lMenu.Top = horizonSpan;
+            horizonSpan = horizonSpan + lMenu.Height + 5;
+
+            cbMenu.Left = gCheck.Left + marginLeft;
+            cbMenu.Top = horizonSpan;
+            horizonSpan = horizonSpan + cbMenu.Height + 10;
+
+            // The offset is not advanced here, so chbRecursive and lMenuLavel share the same top.
+            chbRecursive.Left = gCheck.Left + marginLeft;
+            chbRecursive.Top = horizonSpan;
+
+            lMenuLavel.Left = gCheck.Left + marginLeft;
+            lMenuLavel.Top = horizonSpan;
+            horizonSpan = horizonSpan + lMenuLavel.Height + 5;
+
+            lSubMenu.Left = gCheck.Left + marginLeft;
+            lSubMenu.Top = horizonSpan;
+            horizonSpan = horizonSpan + lSubMenu.Height + 5;
+
+            lbxCheck.Left = gCheck.Left + marginLeft;
+            lbxCheck.Top = horizonSpan;
+            horizonSpan = horizonSpan + lbxCheck.Height + 10;
+
+            lCategory.Left = gCheck.Left + marginLeft;
+            lCategory.Top = horizonSpan;
+            horizonSpan = horizonSpan + lCategory.Height + 5;
+
+            tbCategory.Left = gCheck.Left + marginLeft;
+            tbCategory.Top = horizonSpan;
+            horizonSpan = horizonSpan + tbCategory.Height + 10;
+
+            chbCategoryRegex.Left = gCheck.Left + marginLeft;
+            chbCategoryRegex.Top = horizonSpan;
+            horizonSpan = horizonSpan + chbCategoryRegex.Height + 10;
+
+            chbAutoClick.Left = gCheck.Left + marginLeft;
+            chbAutoClick.Top = horizonSpan;
+        }
+        catch (Exception ex)
+        {
+            System.Windows.Forms.MessageBox.Show(UiStrings.AppLayoutError, ex.Message);
+        }
+    }
+
+    private void SelectionForm_Load(object sender, EventArgs e)
+    {
+        try
+        {
+            // Returns early when the domain list already holds more than two entries, so showing
+            // the form again does not append the placeholder and the rows a second time.
+            if (cbDomain.Items.Count > 2)
+            {
+                return;
+            }
+
+            // The order matters: the file is created first, the tables and indexes next, and the
+            // script inserts last, because each step needs the one before it. Any exception in
+            // this handler is swallowed without a message.
+            if (!File.Exists(CrawlerForm.GetSharedPath(UiStrings.EasyDbCheckPath)))
+            {
+                SQLiteConnection.CreateFile(CrawlerForm.GetSharedPath(UiStrings.EasyDbCreatePath));
+                // CREATE THE TABLES
+                InitializeFilterDB();
+                // FILL THE TABLES FROM THE SCRIPT FILES
+                CreateFilterTable();
+            }
+            else
+            {
+                // CONNECT TO DATABASE
+                BindFilterConnection();
+            }
+
+            // LOAD THE COMBOBOX
+            LoadDomains();
+        }
+        catch
+        {
+        }
+    }
+    #endregion
+
+    #region " Dispose "
+
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing && (components != null))
+        {
+            components.Dispose();
+        }
+        base.Dispose(disposing);
+    }
+
+    #endregion " Dispose "
+
+    #region " 2.5 Connect to the Database service "
+
+    private bool BindFilterConnection()
+    {
+        string conString = "";
+        try
+        {
+            // An already open connection is reused, so callers can invoke this before every query
+            // at no cost.
+            if (cn != null)
+            {
+                if (cn.State == System.Data.ConnectionState.Open)
+                {
+                    return true;
+                }
+            }
+            // The connection string is the prefix, the shared database path and the options joined
+            // together; the new connection replaces whatever cn held.
+            conString = UiStrings.ConnectionStringPrefix + CrawlerForm.GetSharedPath(UiStrings.EasyDbPath) + UiStrings.ConnectionStringOptions;
+
+            cn = new SQLiteConnection(conString);
+            cn.Open();
+            if (cn != null && cn.State == System.Data.ConnectionState.Open)
+            {
+                return true;
+            }
+            return false;
+        }
+        catch (Exception ex)
+        {
+            // On failure the stack trace and an error text are shown in two boxes, and false is
+            // returned.
+            System.Windows.Forms.MessageBox.Show(ex.StackTrace);
+            System.Windows.Forms.MessageBox.Show(CrawlerForm.GetSharedPath(UiStrings.EasyDbConnectionError));
+            return false;
+        }
+    }
+
+    private bool InitializeFilterDB()
+    {
+        try
+        {
+
+            if (BindFilterConnection() == false)
+            {
+                // A failed bind is recorded here; the check below then covers both a failed bind
+                // and a connection that is not open, and stops before any command runs.
+                Interlocked.Exchange(ref m_Working, 2);
+            }
+            if (cn == null || !cn.State.HasFlag(System.Data.ConnectionState.Open))
+            {
+                Interlocked.Exchange(ref m_Working, 2);
+                MessageBox.Show(UiStrings.InitializeConnectionError);
+                return false;
+            }
+
+            // Each table statement runs before its index statement, since an index needs its
+            // table. The index statement runs only when the table statement returns a count above
+            // -1.
+            SQLiteCommand cm = new SQLiteCommand(UiStrings.EasyDbMenuTable, cn);
+
+            if (cm.ExecuteNonQuery() > -1)
+            {
+                cm = new SQLiteCommand(UiStrings.EasyDbMenuIndex, cn);
+                cm.ExecuteNonQuery();
+            }
+            cm?.Dispose();
+
+            cm = new SQLiteCommand(UiStrings.EasyDbCategoryTable, cn);
+
+            if (cm.ExecuteNonQuery() > -1)
+            {
+                cm = new SQLiteCommand(UiStrings.EasyDbCategoryIndex, cn);
+                cm.ExecuteNonQuery();
+            }
+            cm?.Dispose();
+
+
+            cm = new SQLiteCommand(UiStrings.EasyDbDomainTable, cn);
+
+            if (cm.ExecuteNonQuery() > -1)
+            {
+                cm = new SQLiteCommand(UiStrings.EasyDbDomainIndex, cn);
+                cm.ExecuteNonQuery();
+            }
+            cm?.Dispose();
+
+            return true;
+
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.AppInitializeError, ex.Message);
+            return false;
+        }
+
+    }
+
+
+    #endregion " 2.5 Connect to the Database service "
+
+    /// <summary>
+    /// Every match of the pattern is replaced with an empty string; a null text makes Regex.Replace
+    /// throw ArgumentNullException.
+    /// </summary>
+    public static string StripMatches(string text)
+    {
+        return Regex.Replace(text, UiStrings.HtmlTagPattern, "");
+    }
+
+    /// <summary>
+    /// char.IsNumber accepts any Unicode numeric character, not just 0 to 9. An empty string
+    /// returns true because the loop never runs, and a null text throws.
+    /// </summary>
+    public bool IsNumeric(string text)
+    {
+        string haystack = text;
+        // Example: for "12a" the loop passes indexes 0 and 1 and returns false at index 2.
+        for (int i = 0; i < haystack.Length; i++)
+        {
+            if (!char.IsNumber(haystack[i]))
+            {
+                return false;
+            }
+        }
+        return true;
+    }
+
+    /// <summary>
+    ///  WRITES THE LIST AND THE CLOSING TEXT TO THE FILE
+    /// </summary>
+    private void WriteExtractionList(StringBuilder strBuilder, string fPath)
+    {
+        try
+        {
+            // FileMode.Create truncates an existing file, so the list plus the closing text
+            // replace its old contents.
+            StreamWriter writer = new StreamWriter(File.Open(CrawlerForm.GetSharedPath(fPath), FileMode.Create));
+            writer.Write(strBuilder);
+            writer.Write(UiStrings.ResultSaved);
+            writer.Dispose();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.EventFilterDataSaving, ex.Message);
+        }
+    }
+
+    /// <summary>
+    ///  FILL THE TABLES OF THE DB FROM THE SCRIPT FILES
+    ///  AND DELETE EACH SCRIPT FILE AFTER IT WAS EXECUTED
+    /// </summary>
+    private bool CreateFilterTable()
+    {
+        try
+        {
+            // Ensures an open connection before the transaction starts; if binding fails, no
+            // script runs.
+            if (cn == null || cn.State != System.Data.ConnectionState.Open)
+            {
+                if (BindFilterConnection() == false)
+                {
+                    Interlocked.Exchange(ref m_Working, 2);
+                    MessageBox.Show(UiStrings.InsertConnectionError);
+                    return false;
+                }
+            }
+
+            // All three scripts run inside one transaction on one reused command, in the order
+            // menu, category, domain. Each script has its own try block, so a failing or missing
+            // script shows a message while the others still run and the transaction is still
+            // committed.
+            using (SQLiteTransaction sqliteTransaction = cn.BeginTransaction())
+            using (SQLiteCommand command = cn.CreateCommand())
+            {
+                // INSERT MENU
+
+                if (File.Exists(CrawlerForm.GetSharedPath(UiStrings.InsertMenuPath)) == false)
+                {
+                    // A missing script only shows an error and that table stays empty; the rest
+                    // continue.
+                    MessageBox.Show(UiStrings.MenuScriptFilePathInterrupted, UiStrings.MenuScriptHeader, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else
+                {
+                    try
+                    {
+                        command.CommandText = File.ReadAllText(CrawlerForm.GetSharedPath(UiStrings.InsertMenuScriptPath));
+                        command.ExecuteNonQuery();
+                        // The script file is deleted only after its script executed without
+                        // throwing.
+                        File.Delete(CrawlerForm.GetSharedPath(UiStrings.InsertMenuDeletePath));
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(UiStrings.ExecutingInsertMenuScript + ex.Message);
+                    }
+                }
+
+                // INSERT CATEGORY
+                if (File.Exists(CrawlerForm.GetSharedPath(UiStrings.InsertCategoryPath)) == false)
+                {
+                    MessageBox.Show(UiStrings.CategoryScriptFilePathInterrupted, UiStrings.CategoryScriptHeader, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else
+                {
+                    try
+                    {
+                        command.CommandText = File.ReadAllText(CrawlerForm.GetSharedPath(UiStrings.InsertCategoryScriptPath));
+                        command.ExecuteNonQuery();
+                        File.Delete(CrawlerForm.GetSharedPath(UiStrings.InsertCategoryDeletePath));
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(UiStrings.ExecutingInsertCategoryScript + ex.Message);
+                    }
+                }
+
+                // INSERT DOMAIN
+                if (File.Exists(CrawlerForm.GetSharedPath(UiStrings.InsertDomainPath)) == false)
+                {
+                    MessageBox.Show(UiStrings.DomainScriptFilePathInterrupted, UiStrings.DomainScriptHeader, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else
+                {
+                    try
+                    {
+                        command.CommandText = File.ReadAllText(CrawlerForm.GetSharedPath(UiStrings.InsertDomainScriptPath));
+                        command.ExecuteNonQuery();
+                        File.Delete(CrawlerForm.GetSharedPath(UiStrings.InsertDomainDeletePath));
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(UiStrings.ExecutingInsertDomainScript + ex.Message);
+                    }
+                }
+
+                command?.Dispose();
+
+                // The commit happens here, after all three scripts have been attempted.
+                sqliteTransaction?.Commit();
+                sqliteTransaction?.Dispose();
+                return true;
+            }
+
+        }
+        catch (Exception ex)
+        {
+
+            MessageBox.Show(UiStrings.AppTransactionError, ex.Message);
+        }
+        return true;
+    }
+
+    public bool CloseConnection()
+    {
+        try
+
+        {
+            // Close is skipped when the connection is already closed, but Dispose still runs.
+            if (cn != null && cn.State != System.Data.ConnectionState.Closed)
+            {
+                cn?.Close();
+            }
+            cn?.Dispose();
+            // A collection is forced and pending finalizers are awaited before cn is cleared; the
+            // next loader call then goes through BindFilterConnection and opens a fresh
+            // connection. Returns true on every path.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            cn = null;
+
+        }
+        catch (Exception ex)
+        {
+            System.Windows.Forms.MessageBox.Show(UiStrings.AppDBConnectionClosing, ex.Message);
+        }
+        return true;
+    }
+
+    private void btOk_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            // Only the displayed domain text goes to the parent; the other choices are read
+            // through the public getters.
+            mParentForm.SetCountry(cbDomain.Text);
+            Close();
+        }
+        catch (Exception ex)
+        { MessageBox.Show(UiStrings.EasyConfigurationOk, ex.Message); }
+    }
+
+    private void SelectionForm_FormClosed(object sender, EventArgs e)
+    {
+        try
+        {
+            // Resets the confirmation flag, hides the form and releases the database connection.
+            isOk = false;
+            this.Visible = false;
+            CloseConnection();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.AppHideError, ex.Message);
+        }
+    }
+
+    public void ResetState()
+    {
+    }
+
+    public bool IsConfirmed()
+    {
+        return isOk;
+    }
+
+    // LOAD THE DOMAINS
+    private void LoadDomains()
+    {
+        string EasyCategoryLoad = UiStrings.EasyCategoryLoadScript;
+        try
+        {
+            // The placeholder pair with value 0 is added before the connection check, so index 0
+            // always means "no domain", even when loading fails.
+            cbDomain.Items.Add(new KeyValuePair<string, int>(UiStrings.DomainsText, 0));
+
+            // CHECK CONNECTION WITH DB
+            if (cn == null || cn.State != System.Data.ConnectionState.Open)
+            {
+                if (BindFilterConnection() == false)
+                {
+                    Interlocked.Exchange(ref m_Working, 2);
+                    MessageBox.Show(UiStrings.DomainConnectionError);
+                    return;
+                }
+            }
+
+            using (SQLiteCommand command = new SQLiteCommand(EasyCategoryLoad, cn))
+            {
+                command.CommandType = System.Data.CommandType.Text;
+
+                using (SQLiteDataReader reader = command.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        try
+                        {
+                            // The id is converted through its string form. A row that fails to
+                            // convert shows a message and is skipped, and reading continues with
+                            // the next row.
+                            cbDomain.Items.Add(new KeyValuePair<string, int>(reader[UiStrings.DomainNameColumn].ToString(), Convert.ToInt32(reader[UiStrings.DomainIdColumn].ToString())));
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(UiStrings.EasyConfigurationInsertDomainList, ex.Message);
+                        }
+                    }
+
+                    reader?.Close();
+                    reader?.Dispose();
+                }
+
+                command?.Dispose();
+            }
+
+            cbDomain.DisplayMember = UiStrings.DomainDisplayMember;
+            cbDomain.ValueMember = UiStrings.DomainValueMember;
+            // Selecting index 0 raises SelectedIndexChanged with the placeholder, which clears the
+            // menu combo box.
+            cbDomain.SelectedIndex = 0;
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.AppObtainDomainList, ex.Message);
+        }
+    }
+
+    private void LoadCategoryEasy(int ix)
+    {
+        // The query is the script text with the domain id appended; ix is an int, so only digits
+        // and a sign can be added.
+        string cmd = UiStrings.EasyLoadCategoryScript + ix.ToString();
+        try
+        {
+
+            cbMenu.DataSource = null;
+            // Menus are keyed by name, so a duplicate name makes Add throw inside the row loop:
+            // the first row is kept and a message is shown. The stored value is the sort-order
+            // column, and it is this value that cbMenu_SelectedIndexChanged later passes to
+            // LoadMenuEasy.
+            Dictionary<string, int> list = new Dictionary<string, int>
+            {
+                { UiStrings.MenuPlaceholderText, 0 }
+            };
+
+            // CHECK CONNECTION WITH DB
+            if (cn == null || cn.State != System.Data.ConnectionState.Open)
+            {
+                if (BindFilterConnection() == false)
+                {
+                    Interlocked.Exchange(ref m_Working, 2);
+                    MessageBox.Show(UiStrings.CategoryConnectionError);
+                    return;
+                }
+            }
+
+            using (SQLiteCommand command = new SQLiteCommand(cmd, cn))
+            {
+                command.CommandType = System.Data.CommandType.Text;
+
+                using (SQLiteDataReader reader = command.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        try
+                        {
+
+                            list.Add(reader[UiStrings.CategoryNameColumn].ToString(), Convert.ToInt32(reader[UiStrings.CategorySortOrderColumn].ToString()));
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(UiStrings.CategoryInsertError, ex.Message);
+                        }
+                    }
+
+                    reader?.Close();
+                    reader?.Dispose();
+                }
+
+                command?.Dispose();
+            }
+            // Binding the dictionary through a BindingSource turns each entry into a KeyValuePair
+            // item, which the getters and handlers unbox. Selecting index 0 lands on the
+            // placeholder, which clears the sub-menu list.
+            cbMenu.DataSource = new BindingSource(list, null);
+            cbMenu.DisplayMember = UiStrings.CategoryDisplayMember;
+            cbMenu.ValueMember = UiStrings.CategoryValueMember;
+            cbMenu.SelectedIndex = 0;
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.EasyObtainCategoryList, ex.Message);
+        }
+    }
+
+    private void LoadMenuEasy(int ix)
+    {
+        string cmd = UiStrings.EasyLoadSubMenuScript + ix.ToString();
+        try
+        {
+            // Clearing first drops the old sub-menus together with their check marks, so checks
+            // never carry over from another menu.
+            lbxCheck.Items.Clear();
+
+            // CHECK CONNECTION WITH DB
+            if (cn == null || cn.State != System.Data.ConnectionState.Open)
+            {
+                if (BindFilterConnection() == false)
+                {
+                    Interlocked.Exchange(ref m_Working, 2);
+                    MessageBox.Show(UiStrings.SubMenuConnectionError);
+                    return;
+                }
+            }
+
+            using (SQLiteCommand command = new SQLiteCommand(cmd, cn))
+            {
+                command.CommandType = System.Data.CommandType.Text;
+
+                using (SQLiteDataReader reader = command.ExecuteReader())
+                {
+                    int i = 0;
+                    while (reader.Read())
+                    {
+                        try
+                        {
+                            // Names are inserted in reader order at increasing positions.
+                            lbxCheck.Items.Insert(i++, reader[UiStrings.MenuNameColumn].ToString());
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(UiStrings.EventErrorDisplayMenu, ex.Message);
+                        }
+                    }
+                    reader?.Close();
+                    reader?.Dispose();
+                }
+                command?.Dispose();
+            }
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.EventErrDisplayingMenu, ex.Message);
+        }
+    }
+
+    // GET DOMAIN NAME
+
+    #region " D. GET DOMAIN NAME "
+
+    public string GetCategoryValue()
+    {
+        try
+        {
+            KeyValuePair<string, int> pair = new KeyValuePair<string, int>("", 0);
+            if (cbDomain.Items.Count > 0)
+            {
+                // Unboxing a null SelectedItem throws; that is caught, reported, and turned into
+                // "".
+                pair = (KeyValuePair<string, int>)cbDomain.SelectedItem;
+                // The placeholder (value 0) yields "". Otherwise the name is trimmed and wrapped
+                // in the domain prefix and suffix only when the prefix box is checked. Example: "
+                // Foo " becomes "Foo", or prefix + "Foo" + suffix.
+                return ((pair.Value == 0) ? "" : ((chbCategoryRegex.Checked) ? UiStrings.DomainPrefix + pair.Key.Trim() + UiStrings.DomainSuffix : pair.Key.Trim()));
+            }
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.AppObtainDomainName, ex.Message);
+        }
+        return "";
+    }
+
+    #endregion " D. GET DOMAIN NAME "
+
+    #region " E. GET MENU NAME "
+
+    // GET MENU NAME
+    public string GetItemValue()
+    {
+        try
+        {
+            KeyValuePair<string, int> pair = new KeyValuePair<string, int>("", 0);
+            if (cbMenu.Items.Count > 0)
+            {
+                pair = (KeyValuePair<string, int>)cbMenu.SelectedItem;
+                // Same rule as the domain getter, but with the menu prefix and suffix and the
+                // menu's stored value.
+                return ((pair.Value == 0) ? "" : ((chbCategoryRegex.Checked) ? UiStrings.MenuPrefix + pair.Key.Trim() + UiStrings.MenuSuffix : pair.Key.Trim()));
+            }
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.EasyBuildMenuList, ex.Message);
+        }
+        return "";
+    }
+
+    #endregion
+
+    #region "F. FILL SUBMENU "
+
+    // FILL THE CHECKED MENUS WHICH SHALL BE EXECUTED
+    public List<string> GetCheckedItems()
+    {
+        try
+        {
+            // When nothing is checked the result is null rather than an empty list, so callers
+            // must test for null.
+            if (lbxCheck.CheckedItems.Count > 0)
+            {
+                List<string> menus = new List<string>();
+
+                foreach (Object item in lbxCheck.CheckedItems)
+                {
+                    // Empty entries are skipped; the others are trimmed and wrapped in the
+                    // sub-menu prefix and suffix when the prefix box is checked.
+                    if (string.IsNullOrEmpty(item.ToString()) == false)
+                        menus.Add((chbCategoryRegex.Checked) ? UiStrings.SubMenuPrefix + item.ToString().Trim() + UiStrings.SubMenuSuffix : item.ToString().Trim());
+                }
+
+                return menus;
+            }
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.DataListRetrieved, ex.Message);
+        }
+        return null;
+    }
+
+    #endregion
+
+    #region "G. GET CATEGORY NAME "
+
+    // GET THE CATEGORY
+    public string GetInputText()
+    {
+        try
+        {
+            // Blank or whitespace-only input gives ""; otherwise the trimmed text is returned,
+            // wrapped in the category prefix and suffix when the prefix box is checked.
+            return ((tbCategory.Text.Trim() != "") ? ((chbCategoryRegex.Checked) ? UiStrings.CategoryPrefix + tbCategory.Text.Trim() + UiStrings.CategorySuffix : tbCategory.Text.Trim()) : "");
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.EasyObtainCategoryName, ex.Message);
+            return "";
+        }
+    }
+
+    #endregion
+
+    #region "H. GET AUTOMATICALLY CLICK OPTION "
+
+    // RETURNS THE AUTO-CLICK OPTION
+    public bool IsFooterOptionChecked()
+    {
+        return chbAutoClick.Checked;
+    }
+    #endregion
+
+    #region"I. GET PREFIX OPTION "
+
+    // DETERMINES WHETHER TO ADD THE PREFIX AND SUFFIX TO THE VALUES
+    public bool IsPrefixEnabled()
+    {
+        // Same checkbox that every getter consults before adding prefix and suffix.
+        return chbCategoryRegex.Checked;
+    }
+    #endregion
+
+    #region "J. RECONFIGURE FORM IF RESIZED "
+
+    private void SelectionForm_SizeChanged(object sender, EventArgs e)
+    {
+        // Uses the outer form width, not the client width. Example: a 678-pixel-wide form gives a
+        // 658-pixel group box.
+        gCheck.Width = (this.Width - 20);
+    }
+
+    #endregion
+
+    #region "K. LIMITED TO 3 CATEGORY to BE SELECTED  "
+
+    private void lbxCheck_ItemCheck(object sender, ItemCheckEventArgs e)
+    {
+        try
+        {
+            // ItemCheck fires before the new state is applied, so this count still excludes the
+            // item being checked.
+            int checkedItem = lbxCheck.CheckedItems.Count;
+
+            // Example: with three items already checked, a fourth check is reverted by setting
+            // NewValue to Unchecked. Unchecking is never blocked.
+            if ((e.NewValue == CheckState.Checked) && (checkedItem >= 3))
+            {
+
+                MessageBox.Show(this, UiStrings.AppMaximumCategory + Environment.NewLine + Environment.NewLine + UiStrings.AppSettingCategory, UiStrings.MaxCategoryHeader, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                e.NewValue = CheckState.Unchecked;
+            }
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.AppExceedCheckItem, ex.Message);
+        }
+    }
+
+    #endregion
+
+    private void cbMenu_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        try
+        {
+            // VERIFY THE SELECTED ITEM
+            if (cbMenu.SelectedItem == null)
+                return;
+
+            KeyValuePair<string, int> pair = (KeyValuePair<string, int>)cbMenu.SelectedItem;
+
+            // NO MENU SELECTED
+            if (pair.Value == 0)
+            {
+                // The placeholder empties the sub-menu list; any other value loads that menu's
+                // sub-menus.
+                if (lbxCheck.Items.Count > 0)
+                    lbxCheck.Items.Clear();
+                return;
+            }
+            // LOAD SUB-MENUS
+            LoadMenuEasy(pair.Value);
+        }
+        catch (Exception ex)
+        {
+            System.Windows.Forms.MessageBox.Show(UiStrings.EasyMenu, ex.Message);
+        }
+    }
+
+    private void cbDomain_SelectedIndexChanged(object sender, EventArgs e)
+    {
+
+        try
+        {
+            // VERIFY THE SELECTED ITEM
+            if (cbDomain.SelectedItem == null)
+                return;
+
+            KeyValuePair<string, int> pair = (KeyValuePair<string, int>)cbDomain.SelectedItem;
+
+            // NO DOMAIN SELECTED
+            if (pair.Value == 0)
+            {
+                // The placeholder unbinds the menu combo box; any other value reloads menus for
+                // that domain id.
+                if (cbMenu.Items.Count > 0)
+                    cbMenu.DataSource = null;
+                return;
+            }
+            // LOAD MENUS
+            LoadCategoryEasy(pair.Value);
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.EasyDomain, ex.Message);
+        }
+    }
+
+    private void BtCancel_Click(object sender, EventArgs e)
+    {
+        // Marks the dialog as not confirmed before closing it.
+        isOk = false;
+        Close();
+    }
+
+    #region " Windows Form Designer generated code "
+
+    /// <summary>
+    /// Builds every control at a fixed position and size inside the group box. It wires the form's
+    /// Load event, both combo boxes' SelectedIndexChanged handlers and the Click handlers of the
+    /// two buttons.
+    /// </summary>
+    private void InitializeComponent()
+    {
+        ComponentResourceManager resources = new ComponentResourceManager(typeof(SelectionForm));
+        this.gCheck = new GroupBox();
+        this.chbRecursive = new CheckBox();
+        this.lMenuLavel = new Label();
+        this.lSubMenu = new Label();
+        this.chbAutoClick = new CheckBox();
+        this.lbxCheck = new CheckedListBox();
+        this.lCategory = new Label();
+        this.tbCategory = new TextBox();
+        this.lMenu = new Label();
+        this.lDomains = new Label();
+        this.chbCategoryRegex = new CheckBox();
+        this.cbMenu = new ComboBox();
+        this.cbDomain = new ComboBox();
+        this.btCancel = new Button();
+        this.btOk = new Button();
+        this.gCheck.SuspendLayout();
+        this.SuspendLayout();
+        // 
+        // gCheck
+        // 
+        this.gCheck.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right));
+        this.gCheck.BackColor = Color.FromArgb(251, 252, 252);
+        this.gCheck.Controls.Add(this.chbRecursive);
+        this.gCheck.Controls.Add(this.lMenuLavel);
+        this.gCheck.Controls.Add(this.lSubMenu);
+        this.gCheck.Controls.Add(this.chbAutoClick);
+        this.gCheck.Controls.Add(this.lbxCheck);
+        this.gCheck.Controls.Add(this.lCategory);
+        this.gCheck.Controls.Add(this.tbCategory);
+        this.gCheck.Controls.Add(this.lMenu);
+        this.gCheck.Controls.Add(this.lDomains);
+        this.gCheck.Controls.Add(this.chbCategoryRegex);
+        this.gCheck.Controls.Add(this.cbMenu);
+        this.gCheck.Controls.Add(this.cbDomain);
+        this.gCheck.Font = new Font(UiStrings.GroupFontName, 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+        this.gCheck.ForeColor = Color.Green;
+        this.gCheck.Location = new Point(2, 2);
+        this.gCheck.Name = UiStrings.GroupCheckName;
+        this.gCheck.Size = new Size(657, 393);
+        this.gCheck.TabIndex = 4;
+        this.gCheck.TabStop = false;
+        this.gCheck.Text = UiStrings.GroupCheckText;
+        // 
+        // chbRecursive
+        // 
+        this.chbRecursive.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left));
+        this.chbRecursive.AutoSize = true;
+        this.chbRecursive.Font = new Font(UiStrings.RecursiveFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.chbRecursive.ForeColor = Color.Gray;
+        this.chbRecursive.Location = new Point(12, 140);
+        this.chbRecursive.Name = UiStrings.RecursiveName;
+        this.chbRecursive.Size = new Size(191, 17);
+        this.chbRecursive.TabIndex = 28;
+        this.chbRecursive.Text = UiStrings.RecursiveText;
+        this.chbRecursive.UseVisualStyleBackColor = true;
+        this.chbRecursive.Visible = false;
+        // 
+        // lMenuLavel
+        // 
+        this.lMenuLavel.Font = new Font(UiStrings.MenuLevelFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.lMenuLavel.ForeColor = Color.Red;
+        this.lMenuLavel.Location = new Point(9, 119);
+        this.lMenuLavel.Name = UiStrings.MenuLevelName;
+        this.lMenuLavel.Size = new Size(638, 38);
+        this.lMenuLavel.TabIndex = 27;
+        this.lMenuLavel.Text = resources.GetString(UiStrings.MenuLevelTextKey);
+        this.lMenuLavel.TextAlign = ContentAlignment.MiddleLeft;
+        // 
+        // lSubMenu
+        // 
+        this.lSubMenu.AutoSize = true;
+        this.lSubMenu.Font = new Font(UiStrings.SubMenuLabelFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.lSubMenu.ForeColor = Color.Blue;
+        this.lSubMenu.Location = new Point(12, 164);
+        this.lSubMenu.Name = UiStrings.SubMenuLabelName;
+        this.lSubMenu.Size = new Size(118, 13);
+        this.lSubMenu.TabIndex = 26;
+        this.lSubMenu.Text = UiStrings.SubMenuLabelText;
+        // 
+        // chbAutoClick
+        // 
+        this.chbAutoClick.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left));
+        this.chbAutoClick.AutoSize = true;
+        this.chbAutoClick.Font = new Font(UiStrings.AutoClickFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.chbAutoClick.ForeColor = Color.Blue;
+        this.chbAutoClick.Location = new Point(11, 364);
+        this.chbAutoClick.Name = UiStrings.AutoClickName;
+        this.chbAutoClick.Size = new Size(392, 17);
+        this.chbAutoClick.TabIndex = 25;
+        this.chbAutoClick.Text = UiStrings.AutoClickText;
+        this.chbAutoClick.UseVisualStyleBackColor = true;
+        // 
+        // lbxCheck
+        // 
+        this.lbxCheck.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right));
+        this.lbxCheck.BorderStyle = BorderStyle.FixedSingle;
+        this.lbxCheck.CheckOnClick = true;
+        this.lbxCheck.Font = new Font(UiStrings.CheckListFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.lbxCheck.FormattingEnabled = true;
+        this.lbxCheck.Location = new Point(11, 184);
+        this.lbxCheck.Name = UiStrings.CheckListName;
+        this.lbxCheck.Size = new Size(636, 92);
+        this.lbxCheck.TabIndex = 23;
+        // 
+        // lCategory
+        // 
+        this.lCategory.AutoSize = true;
+        this.lCategory.Font = new Font(UiStrings.CategoryLabelFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.lCategory.ForeColor = Color.Blue;
+        this.lCategory.Location = new Point(9, 284);
+        this.lCategory.Name = UiStrings.CategoryLabelName;
+        this.lCategory.Size = new Size(176, 13);
+        this.lCategory.TabIndex = 22;
+        this.lCategory.Text = UiStrings.CategoryLabelText;
+        // 
+        // tbCategory
+        // 
+        this.tbCategory.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right));
+        this.tbCategory.BorderStyle = BorderStyle.FixedSingle;
+        this.tbCategory.Font = new Font(UiStrings.CategoryTextFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.tbCategory.Location = new Point(11, 304);
+        this.tbCategory.Name = UiStrings.CategoryTextName;
+        this.tbCategory.Size = new Size(636, 20);
+        this.tbCategory.TabIndex = 21;
+        // 
+        // lMenu
+        // 
+        this.lMenu.AutoSize = true;
+        this.lMenu.Font = new Font(UiStrings.MenuLabelFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.lMenu.ForeColor = Color.Blue;
+        this.lMenu.Location = new Point(13, 74);
+        this.lMenu.Name = UiStrings.MenuLabelName;
+        this.lMenu.Size = new Size(106, 13);
+        this.lMenu.TabIndex = 20;
+        this.lMenu.Text = UiStrings.MenuLabelText;
+        // 
+        // lDomains
+        // 
+        this.lDomains.AutoSize = true;
+        this.lDomains.Font = new Font(UiStrings.DomainLabelFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.lDomains.ForeColor = Color.Blue;
+        this.lDomains.Location = new Point(13, 27);
+        this.lDomains.Name = UiStrings.DomainLabelName;
+        this.lDomains.Size = new Size(79, 13);
+        this.lDomains.TabIndex = 19;
+        this.lDomains.Text = UiStrings.DomainLabelText;
+        // 
+        // chbCategoryRegex
+        // 
+        this.chbCategoryRegex.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left));
+        this.chbCategoryRegex.AutoSize = true;
+        this.chbCategoryRegex.Font = new Font(UiStrings.RegexFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.chbCategoryRegex.ForeColor = Color.Blue;
+        this.chbCategoryRegex.Location = new Point(11, 337);
+        this.chbCategoryRegex.Name = UiStrings.RegexName;
+        this.chbCategoryRegex.Size = new Size(404, 17);
+        this.chbCategoryRegex.TabIndex = 18;
+        this.chbCategoryRegex.Text = UiStrings.RegexText;
+        this.chbCategoryRegex.UseVisualStyleBackColor = true;
+        // 
+        // cbMenu
+        // 
+        this.cbMenu.DropDownStyle = ComboBoxStyle.DropDownList;
+        this.cbMenu.Font = new Font(UiStrings.MenuComboFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.cbMenu.FormattingEnabled = true;
+        this.cbMenu.Location = new Point(11, 94);
+        this.cbMenu.Name = UiStrings.MenuComboName;
+        this.cbMenu.Size = new Size(640, 21);
+        this.cbMenu.TabIndex = 17;
+        this.cbMenu.SelectedIndexChanged += new EventHandler(this.cbMenu_SelectedIndexChanged);
+        // 
+        // cbDomain
+        // 
+        this.cbDomain.DropDownStyle = ComboBoxStyle.DropDownList;
+        this.cbDomain.Font = new Font(UiStrings.DomainComboFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.cbDomain.FormattingEnabled = true;
+        this.cbDomain.Location = new Point(11, 46);
+        this.cbDomain.Name = UiStrings.DomainComboName;
+        this.cbDomain.Size = new Size(640, 21);
+        this.cbDomain.TabIndex = 16;
+        this.cbDomain.SelectedIndexChanged += new EventHandler(this.cbDomain_SelectedIndexChanged);
+        // 
+        // btCancel
+        // 
+        this.btCancel.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Right));
+        this.btCancel.BackgroundImage = ((Image)(resources.GetObject(UiStrings.CancelImageKey)));
+        this.btCancel.FlatStyle = FlatStyle.Popup;
+        this.btCancel.Font = new Font(UiStrings.CancelFontName, 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+        this.btCancel.ForeColor = Color.Black;
+        this.btCancel.Location = new Point(507, 408);
+        this.btCancel.Name = UiStrings.CancelName;
+        this.btCancel.Size = new Size(148, 39);
+        this.btCancel.TabIndex = 5;
+        this.btCancel.Text = UiStrings.CancelText;
+        this.btCancel.UseVisualStyleBackColor = true;
+        this.btCancel.Click += new EventHandler(this.BtCancel_Click);
+        // 
+        // btOk
+        // 
+        this.btOk.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left));
+        this.btOk.BackgroundImage = ((Image)(resources.GetObject(UiStrings.OkImageKey)));
+        this.btOk.FlatStyle = FlatStyle.Popup;
+        this.btOk.Font = new Font(UiStrings.OkFontName, 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+        this.btOk.ForeColor = Color.Black;
+        this.btOk.Location = new Point(9, 408);
+        this.btOk.Name = UiStrings.OkName;
+        this.btOk.Size = new Size(148, 39);
+        this.btOk.TabIndex = 3;
+        this.btOk.Text = UiStrings.OkText;
+        this.btOk.UseVisualStyleBackColor = true;
+        this.btOk.Click += new EventHandler(this.btOk_Click);
+        // 
+        // SelectionForm
+        // 
+        this.AutoScaleDimensions = new SizeF(6F, 13F);
+        this.AutoScaleMode = AutoScaleMode.Font;
+        this.BackColor = Color.FromArgb(251, 252, 252);
+        this.ClientSize = new Size(662, 455);
+        this.Controls.Add(this.btCancel);
+        this.Controls.Add(this.gCheck);
+        this.Controls.Add(this.btOk);
+        this.MaximizeBox = false;
+        this.MinimizeBox = false;
+        this.Name = UiStrings.FormName;
+        this.ShowIcon = false;
+        this.ShowInTaskbar = false;
+        this.StartPosition = FormStartPosition.CenterParent;
+        this.Text = UiStrings.FormText;
+        this.Load += new EventHandler(this.SelectionForm_Load);
+        this.gCheck.ResumeLayout(false);
+        this.gCheck.PerformLayout();
+        this.ResumeLayout(false);
+    }
+
+    #endregion
+}

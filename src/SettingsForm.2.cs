@@ -1,0 +1,829 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+
+public partial class SettingsForm : Form
+{
+    private bool TestProxy(string proxyType, string host, int port, string userName, string password)
+    {
+        try
+        {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(textSettingSixteen.Text.Trim());
+            request.AllowAutoRedirect = true;
+            request.UserAgent = UiStrings.ProxyTestUserAgent;
+            WebProxy proxy = new WebProxy(((proxyType.Contains(UiStrings.ProxyTypeFirst)) ? UiStrings.ProxySchemeFirst :
+                                     (proxyType.Contains(UiStrings.ProxyTypeSecond)) ? UiStrings.ProxySchemeSecond :
+                                     (proxyType.Contains(UiStrings.ProxyTypeThird)) ? UiStrings.ProxySchemeThird :
+                                     UiStrings.ProxySchemeDefault) + host + ":" + port.ToString());
+            if (userName.Length > 0)
+            {
+                proxy.Credentials = new NetworkCredential(userName, password);
+            }
+            request.Proxy = proxy;
+            request.Accept = UiStrings.ProxyTestAccept;
+            request.MaximumAutomaticRedirections = 3;
+            request.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
+            request.Timeout = 10000;
+            if (request != null)
+            {
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                {
+                }
+            }
+        }
+        catch (WebException Index)
+        {
+            labelSettingTwentySix.Text = UiStrings.ProxyWebErrorText + host + ":" + port.ToString() + UiStrings.ProxyWebErrorDetail + Index.Message;
+            return false;
+        }
+        catch (Exception ex)
+        {
+            labelSettingTwentySix.Text = UiStrings.ProxyErrorText + host + ":" + port.ToString() + UiStrings.ProxyErrorDetail + ex.Message;
+            return false;
+        }
+        return true;
+    }
+
+    private void CheckSelectedProxies()
+    {
+        try
+        {
+            labelSettingTwentySix.Invoke(new MethodInvoker(delegate ()
+            {
+                labelSettingTwentySix.Visible = true;
+            }));
+            FilterList.Invoke((MethodInvoker)delegate ()
+            {
+                foreach (ListViewItem item in FilterList.CheckedItems)
+                {
+                    labelSettingTwentySix.Invoke(new MethodInvoker(delegate ()
+                    {
+                        labelSettingTwentySix.Text = UiStrings.CheckingProxyText + item.SubItems[1].Text;
+                    }));
+                    Thread.Sleep(1);
+                    Application.DoEvents();
+                    item.ForeColor =
+                            TestProxy(item.SubItems[2].Text.Trim(), item.SubItems[1].Text.Trim(), Convert.ToInt32(item.SubItems[3].Text.Trim()),
+                            item.SubItems[4].Text.Trim(), item.SubItems[5].Text.Trim()) ?
+                            Color.Green : Color.Red;
+                    FilterList.Refresh();
+                }
+            });
+            labelSettingTwentySix.Invoke(new MethodInvoker(delegate ()
+            {
+                labelSettingTwentySix.Visible = false;
+            }));
+        }
+        catch
+        {
+            labelSettingTwentySix.Invoke(new MethodInvoker(delegate ()
+            {
+                labelSettingTwentySix.Visible = false;
+            }));
+            buttonSettingFive.Invoke(new MethodInvoker(delegate ()
+            {
+                buttonSettingFive.Enabled = true;
+            }));
+            return;
+        }
+        labelSettingTwentySix.Invoke(new MethodInvoker(delegate ()
+        {
+            labelSettingTwentySix.Visible = false;
+        }));
+        buttonSettingFive.Invoke(new MethodInvoker(delegate ()
+        {
+            buttonSettingFive.Enabled = true;
+        }));
+    }
+
+    private void OnPrimaryCheckChanged(object sender, EventArgs e)
+    {
+        try
+        {
+            BufferSizeBox.Enabled = UseBufferCheck.Checked;
+        }
+        catch (Exception Index)
+        {
+            MessageBox.Show(UiStrings.PrimaryCheckError + Index.StackTrace + UiStrings.PrimaryCheckErrorSource + Index.Source);
+        }
+    }
+
+    private void OnSecondaryCheckChanged(object sender, EventArgs e)
+    {
+        try
+        {
+            RetryBox.Enabled = KeepBackupCheck.Checked;
+        }
+        catch (Exception Index)
+        {
+            MessageBox.Show(UiStrings.SecondaryCheckError + Index.StackTrace + UiStrings.SecondaryCheckErrorSource + Index.Source);
+        }
+    }
+
+    private void StartCheckThread(object sender, EventArgs e)
+    {
+        try
+        {
+            buttonSettingFive.Enabled = false;
+            Thread checkThread = new Thread(CheckSelectedProxies)
+            {
+                IsBackground = true
+            };
+            checkThread.Start();
+        }
+        catch (Exception Index)
+        {
+            MessageBox.Show(UiStrings.StartCheckError + Index.StackTrace + UiStrings.StartCheckErrorSource + Index.Source);
+        }
+    }
+
+    private void AddProxyEntries(object sender, EventArgs e)
+    {
+        try
+        {
+            if (textExtrasTwo.Text.Trim().Length <= 0)
+            {
+                MessageBox.Show(UiStrings.EntriesEmptyMessage, UiStrings.EntriesEmptyCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            string[] lines = textExtrasTwo.Text.Trim().Split('\n');
+            if (fontSizeChoices.Count == 0)
+            {
+                for (int i = 0; i < lines.Length; i++)
+                {
+                    ListViewItem existing = listExtras.FindItemWithText(lines[i].Trim());
+                    if (existing == null || !listExtras.Items.Contains(existing))
+                    {
+                        listExtras.Items.Add(new ListViewItem(lines[i] + "")).Checked = true;
+                    }
+                }
+            }
+            else
+            {
+                if (lines.Length != lineChoices.Count())
+                {
+                    MessageBox.Show(UiStrings.LineCountMismatchMessage, UiStrings.LineCountMismatchCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
+                for (int i = 0; i < lineChoices.Count; i++)
+                {
+                    listExtras.Items[lineChoices[i]].SubItems[0].Text = lines[i].Trim();
+                }
+            }
+            SaveProxyList();
+            textExtrasTwo.Text = "";
+            lineChoices.Clear();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.AddEntriesError + ex.StackTrace + UiStrings.AddEntriesErrorSource + ex.Source);
+        }
+    }
+
+    private void CopyCheckedToInput(object sender, EventArgs e)
+    {
+        try
+        {
+            textExtrasTwo.Text = "";
+            foreach (ListViewItem item in listExtras.CheckedItems)
+            {
+                if (textExtrasTwo.Text == "")
+                {
+                    textExtrasTwo.Text = item.SubItems[0].Text;
+                }
+                else
+                {
+                    textExtrasTwo.Text += UiStrings.LineSeparator + item.SubItems[0].Text;
+                }
+                lineChoices.Add(item.Index);
+            }
+        }
+        catch (Exception Index)
+        {
+            MessageBox.Show(UiStrings.CopyCheckedError + Index.StackTrace + UiStrings.CopyCheckedErrorSource + Index.Source);
+        }
+    }
+
+    private string BuildCheckedList()
+    {
+        try
+        {
+            string result = "";
+            foreach (ListViewItem item in listExtras.CheckedItems)
+            {
+                if (result == "")
+                {
+                    result = item.SubItems[0].Text;
+                }
+                else
+                {
+                    result += "," + item.SubItems[0].Text;
+                }
+            }
+            return result + "";
+        }
+        catch (Exception)
+        {
+            return UiStrings.CheckedListFallback;
+        }
+    }
+
+    private void ClampPortInput(object sender, EventArgs e)
+    {
+        try
+        {
+            if (MarginBottomBox.Text != "" && Convert.ToInt32(MarginBottomBox.Text) > 300)
+            {
+                MarginBottomBox.Text = UiStrings.MaxMarginValue;
+            }
+        }
+        catch (Exception Index)
+        {
+            MessageBox.Show(UiStrings.ClampMarginError + Index.StackTrace + UiStrings.ClampMarginErrorSource + Index.Source);
+        }
+    }
+
+    private void CopyFilesToDirectory(object sender, EventArgs e)
+    {
+        try
+        {
+            DialogResult answer = MessageBox.Show(this, UiStrings.CopyFilesPrompt, UiStrings.CopyFilesCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+            if (answer == DialogResult.No)
+            {
+                return;
+            }
+            string basePath = CrawlerForm.GetSharedPath("");
+            if (Directory.Exists(basePath) && Directory.Exists(basePath + UiStrings.CopySourceFolder))
+            {
+                DirectoryInfo sourceDir = new DirectoryInfo(basePath + (basePath.EndsWith("/") ? "" : "/") + UiStrings.CopySourceSubfolder);
+                foreach (var file in sourceDir.GetFiles(UiStrings.CopyFilePattern))
+                {
+                    file.CopyTo(basePath + (basePath.EndsWith("/") ? "" : "/") + file.Name, true);
+                }
+                LoadConfiguration();
+            }
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.CopyFilesError + ex.StackTrace + UiStrings.CopyFilesErrorSource + ex.Source);
+        }
+    }
+
+    private void SyncDependentCheckBoxes(object sender, EventArgs e)
+    {
+        StripCommentsCheck.Enabled = SkipHeaderCheck.Checked;
+        if (AppendCheck.Checked)
+        {
+            SkipHeaderCheck.Checked = true;
+        }
+    }
+
+    private void ImportEntriesFromFile(object sender, EventArgs e)
+    {
+        OpenFileDialog dialog = new OpenFileDialog()
+        {
+            Filter = UiStrings.ProxyFileFilter,
+            FilterIndex = 1,
+            RestoreDirectory = true,
+            CheckPathExists = true,
+            CheckFileExists = true
+        };
+        if (dialog.ShowDialog() != DialogResult.OK)
+        {
+            return;
+        }
+        string[] fileLines = File.ReadAllLines(dialog.FileName);
+        foreach (string line in fileLines)
+        {
+            if (line.Trim() == string.Empty)
+            {
+                continue;
+            }
+            string trimmed = line.Trim();
+            if (trimmed.Length <= 0)
+            {
+                continue;
+            }
+            string[] parts = trimmed.Split(':');
+            if (parts.Count() < 3)
+            {
+                continue;
+            }
+            if (parts[0] == "" || parts[1] == "" || parts[2] == "")
+            {
+                continue;
+            }
+            ListViewItem item = FilterList.FindItemWithText(parts[1].Trim());
+            if (item == null || !FilterList.Items.Contains(item))
+            {
+                ListViewItem newItem = FilterList.Items.Add(new ListViewItem(""));
+                newItem.SubItems.Add(parts[1].Trim());
+                newItem.SubItems.Add(parts[0].Trim());
+                newItem.SubItems.Add(parts[2].Trim());
+                newItem.SubItems.Add(parts.Count() > 3 ? parts[3].Trim() : "");
+                newItem.SubItems.Add(parts.Count() > 4 ? parts[4].Trim() : "");
+            }
+        }
+    }
+
+    private void ShowAbout(object sender, EventArgs e)
+    {
+        SaveEntriesToFile();
+        MessageBox.Show(UiStrings.SavedMessage);
+    }
+
+    private void DrawHeaderCheckBox(object sender, DrawListViewColumnHeaderEventArgs e)
+    {
+        if (e.ColumnIndex == 0)
+        {
+            e.DrawBackground();
+            bool isChecked = false;
+            try
+            {
+                isChecked = Convert.ToBoolean(e.Header.Tag);
+            }
+            catch (Exception)
+            {
+            }
+            if (FilterList.CheckedItems.Count == 0 || FilterList.CheckedItems.Count < FilterList.Items.Count)
+            {
+                isChecked = false;
+            }
+            CheckBoxRenderer.DrawCheckBox(e.Graphics, new Point(e.Bounds.Left + 4, e.Bounds.Top + 4), (isChecked) ?
+                                          System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal :
+                                          System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal);
+        }
+        else
+        {
+            e.DrawDefault = true;
+        }
+    }
+
+    private void DrawItemDefault(object sender, DrawListViewItemEventArgs e)
+    {
+        e.DrawDefault = true;
+    }
+
+    private void DrawSubItemDefault(object sender, DrawListViewSubItemEventArgs e)
+    {
+        e.DrawDefault = true;
+    }
+
+    private void UpdateEnabledStates(object sender, EventArgs e)
+    {
+        LowerLimitBox.Enabled = labelSettingFive.Enabled = UpperLimitBox.Enabled = LoggingCheck.Checked;
+        labelSettingSix.Enabled = LoggingCheck.Checked;
+        labelSettingSeven.Enabled = LoggingCheck.Checked;
+    }
+
+    private void ResizeColumns(object sender, EventArgs e)
+    {
+        if (ConfigList != null && ConfigList.Columns.Count > 0)
+        {
+            ConfigList.Columns[1].Width = ConfigList.Width - 140;
+        }
+    }
+
+    private void SaveEntry(object sender, EventArgs e)
+    {
+        try
+        {
+            string name = textLimitFour.Text.Trim().Replace(UiStrings.EntryNameRemoveFirst, "").Replace(UiStrings.EntryNameRemoveSecond, "").Replace(UiStrings.EntryNameRemoveThird, "");
+            if (name == "")
+            {
+                MessageBox.Show(UiStrings.EntryNameEmptyMessage, UiStrings.EntryNameEmptyCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            string value = Regex.Replace(textExtras.Text, UiStrings.EntryValuePattern, UiStrings.EntryValueReplacement);
+            if (value == "")
+            {
+                MessageBox.Show(UiStrings.EntryValueEmptyMessage, UiStrings.EntryValueEmptyCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            if (lastCheckedIndex == -1)
+            {
+                string[] values = value.Split('\r');
+                for (int i = 0; i < values.Length; i++)
+                {
+                    if (values[i] == "")
+                    {
+                        continue;
+                    }
+                    ConfigList.Items.Add(new ListViewItem(name)).SubItems.Add(values[i]);
+                }
+            }
+            else
+            {
+                string[] values = value.Split('\r');
+                ListViewItem entry = ConfigList.Items[lastCheckedIndex];
+                entry.SubItems[0].Text = name;
+                if (values[0] != "")
+                {
+                    if (entry.SubItems.Count > 1)
+                    {
+                        entry.SubItems[1].Text = values[0];
+                    }
+                    else
+                    {
+                        entry.SubItems.Add(values[0]);
+                    }
+                }
+                if (values.Count() > 1)
+                {
+                    for (int i = 1; i < values.Length; i++)
+                    {
+                        if (values[i] == "")
+                        {
+                            continue;
+                        }
+                        ConfigList.Items.Add(new ListViewItem(name)).SubItems.Add(values[i]);
+                    }
+                }
+            }
+            textLimitFour.Text = "";
+            textExtras.Text = "";
+            lastCheckedIndex = -1;
+            SaveEntriesToIni();
+        }
+        catch (Exception Index)
+        {
+            MessageBox.Show(UiStrings.SaveEntryError + Index.StackTrace + UiStrings.SaveEntryErrorSource + Index.Source);
+        }
+    }
+
+    private void LoadSelectedEntry(object sender, EventArgs e)
+    {
+        try
+        {
+            foreach (ListViewItem item in ConfigList.SelectedItems)
+            {
+                if (item.SubItems.Count > 0)
+                {
+                    textLimitFour.Text = item.SubItems[0].Text;
+                }
+                if (item.SubItems.Count > 1)
+                {
+                    textExtras.Text = item.SubItems[1].Text;
+                }
+                lastCheckedIndex = item.Index;
+                break;
+            }
+        }
+        catch (Exception Index)
+        {
+            MessageBox.Show(UiStrings.LoadEntryError + Index.StackTrace + UiStrings.LoadEntryErrorSource + Index.Source);
+        }
+    }
+
+    private void DeleteSelectedEntries(object sender, EventArgs e)
+    {
+        try
+        {
+            if (MessageBox.Show(UiStrings.DeleteEntriesPrompt, UiStrings.DeleteEntriesCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+            {
+                return;
+            }
+            ConfigList.Invoke(new MethodInvoker(delegate ()
+            {
+                foreach (ListViewItem item in ConfigList.SelectedItems)
+                {
+                    item.Remove();
+                }
+                ConfigList.Refresh();
+            }));
+            SaveEntriesToIni();
+        }
+        catch (Exception Index)
+        {
+            MessageBox.Show(UiStrings.DeleteEntriesError + Index.StackTrace + UiStrings.DeleteEntriesErrorSource + Index.Source);
+        }
+    }
+
+    private void LoadEntriesFromIni()
+    {
+        try
+        {
+            string[] separators = { UiStrings.EntryValueSeparator };
+            string path = CrawlerForm.GetSharedPath(UiStrings.EntriesFileName);
+            if (File.Exists(path))
+            {
+                string[] sections =
+                    File.ReadAllLines(path).Where(text => text.Trim() != string.Empty).
+                    Where(i => i.Trim() != "").ToArray().ToArray();
+                foreach (var line in sections)
+                {
+                    string section = line.Replace("[", "").Replace("]", "");
+                    string[] values =
+                        CrawlerForm.ReadIniValue(section, UiStrings.EntriesValueKey, "", 10000, CrawlerForm.GetSharedPath(UiStrings.EntriesValuesFileName)).Split(separators, StringSplitOptions.None);
+                    foreach (var value in values)
+                    {
+                        ConfigList.Items.Add(new ListViewItem(section)).SubItems.Add(value);
+                    }
+                }
+            }
+        }
+        catch (Exception Index)
+        {
+            MessageBox.Show(UiStrings.LoadEntriesError + Index.StackTrace + UiStrings.LoadEntriesErrorSource + Index.Source);
+        }
+    }
+
+    private void SaveEntriesToIni()
+    {
+        try
+        {
+            File.Delete(CrawlerForm.GetSharedPath(UiStrings.EntriesDeleteFileName));
+            string iniPath = CrawlerForm.GetSharedPath(UiStrings.EntriesSaveFileName);
+            string separator = UiStrings.EntryJoinSeparator;
+            for (int i = 0; i < ConfigList.Items.Count; i++)
+            {
+                ListViewItem item = ConfigList.Items[i];
+                string value = CrawlerForm.ReadIniValue(item.SubItems[0].Text, UiStrings.EntriesExistingKey, "", 10000, CrawlerForm.GetSharedPath(UiStrings.EntriesExistingFileName));
+                if (!string.IsNullOrEmpty(value))
+                {
+                    value = value + separator + item.SubItems[1].Text.Trim().Replace(UiStrings.EntryLineBreak, separator);
+                }
+                else
+                {
+                    value = item.SubItems[1].Text.Trim().Replace(UiStrings.EntryLineBreakAlt, separator);
+                }
+                CrawlerForm.WriteIniValue(item.SubItems[0].Text.Trim(), UiStrings.EntriesSaveKey, value, iniPath);
+            }
+        }
+        catch (Exception Index)
+        {
+            MessageBox.Show(UiStrings.SaveEntriesError + Index.StackTrace + UiStrings.SaveEntriesErrorSource + Index.Source);
+        }
+    }
+
+    private void ToggleColumnCheck(object sender, ColumnClickEventArgs e)
+    {
+        if (e.Column == 0)
+        {
+            bool isChecked = false;
+            try
+            {
+                isChecked = Convert.ToBoolean(FilterList.Columns[e.Column].Tag);
+                if (isChecked == true)
+                {
+                    if (FilterList.CheckedItems.Count < FilterList.Items.Count)
+                    {
+                        isChecked = !isChecked;
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            FilterList.Columns[e.Column].Tag = !isChecked;
+            foreach (ListViewItem item in FilterList.Items)
+            {
+                item.Checked = !isChecked;
+            }
+            FilterList.Refresh();
+            FilterList.Invalidate();
+        }
+    }
+
+    private void RefreshList(object sender, ItemCheckedEventArgs e)
+    {
+        FilterList.Refresh();
+    }
+
+    private void UpdateOptionStates(object sender, EventArgs e)
+    {
+        if (AppendCheck.Checked)
+        {
+            labelLimitFour.Enabled = SortCombo.Enabled = labelLimitOne.Enabled = labelLimitTwo.Enabled = TimeoutBox.Enabled = ThreadsBox.Enabled = AppendOutputCheck.Checked;
+        }
+    }
+
+    private void UpdateAllStates()
+    {
+        labelLimitThree.Enabled = DelayBox.Enabled = AppendOutputCheck.Enabled = AppendCheck.Checked;
+        labelExtrasFifteen.Enabled = StartIndexCombo.Enabled = AppendCheck.Checked;
+        labelLimitFour.Enabled = SortCombo.Enabled = labelLimitOne.Enabled = labelLimitTwo.Enabled = TimeoutBox.Enabled = ThreadsBox.Enabled = AppendOutputCheck.Checked && AppendCheck.Checked;
+        if (AppendCheck.Checked)
+        {
+            SkipHeaderCheck.Checked = true;
+        }
+    }
+
+    private void RefreshStates(object sender, EventArgs e)
+    {
+        UpdateAllStates();
+    }
+
+    private void ClearInputs(object sender, EventArgs e)
+    {
+        try
+        {
+            HostInput.Text = "";
+            CountInput.Text = "";
+            PathInput.Text = "";
+            AgentInput.Text = "";
+            fontSizeChoices.Clear();
+        }
+        catch (Exception Index)
+        {
+            MessageBox.Show(UiStrings.ClearInputsError + Index.StackTrace + UiStrings.ClearInputsErrorSource + Index.Source);
+        }
+    }
+
+    private void SyncFieldEnabled(object sender, EventArgs e)
+    {
+        PreserveTimeCheck.Enabled = OverwriteCheck.Checked;
+    }
+
+    private void ResizeColumnsSafely()
+    {
+        try
+        {
+            ResizeColumns(null, null);
+        }
+        catch (Exception Index)
+        {
+            MessageBox.Show(UiStrings.ResizeColumnsError + Index.StackTrace + UiStrings.ResizeColumnsErrorSource + Index.Source);
+        }
+    }
+
+    private void SyncVisibility(object sender, EventArgs e)
+    {
+        checkExtrasFourteen.Visible = checkExtrasThree.Checked;
+    }
+
+    private void ApplyFontRecursive(Control.ControlCollection controls, string fontName, float fontSize)
+    {
+        try
+        {
+            foreach (Control item in controls)
+            {
+                if (item.Controls != null)
+                {
+                    ApplyFontRecursive(item.Controls, fontName, fontSize);
+                }
+                if (item != null)
+                {
+                    item.Font = new Font(fontName, fontSize, item.Font.Style);
+                }
+            }
+        }
+        catch (Exception Index)
+        {
+            MessageBox.Show(UiStrings.ApplyFontError + Index.StackTrace + UiStrings.ApplyFontErrorSource + Index.Source);
+        }
+    }
+
+    private void OnChooseFontClick(object sender, EventArgs e)
+    {
+        try
+        {
+            FontDialog fontDialog = new FontDialog();
+            string fontName = CrawlerForm.ReadIniValue(UiStrings.FontNameSection, UiStrings.FontNameKey, "", 200, CrawlerForm.GetSharedPath(UiStrings.FontNameFile));
+            if (fontName != "")
+            {
+                var fontSize = CrawlerForm.ReadIniValue(UiStrings.FontSizeSection, UiStrings.FontSizeKey, "8", 100, CrawlerForm.GetSharedPath(UiStrings.FontSizeFile));
+                var styleText = CrawlerForm.ReadIniValue(UiStrings.FontStyleSection, UiStrings.FontStyleKey, UiStrings.FontStyleDefault, 100, CrawlerForm.GetSharedPath(UiStrings.FontStyleFile));
+                FontStyle style = (styleText.Contains(UiStrings.FontStyleRegularName)) ? FontStyle.Regular :
+                    (styleText.Contains(UiStrings.FontStyleItalicName)) ? FontStyle.Italic : (styleText.Contains(UiStrings.FontStyleBoldName)) ? FontStyle.Bold :
+                    (styleText.Contains(UiStrings.FontStyleCombinedFirst) && styleText.Contains(UiStrings.FontStyleCombinedSecond)) ? FontStyle.Bold | FontStyle.Italic : FontStyle.Regular;
+                fontDialog.Font = new Font(fontName, float.Parse(fontSize, System.Globalization.CultureInfo.InvariantCulture.NumberFormat), style);
+            }
+
+            if (fontDialog.ShowDialog() == DialogResult.OK)
+            {
+                ApplyFontRecursive(this.Controls, fontDialog.Font.Name, fontDialog.Font.Size);
+                CrawlerForm.WriteIniValue(UiStrings.FontNameSaveSection, UiStrings.FontNameSaveKey, fontDialog.Font.Name, CrawlerForm.GetSharedPath(UiStrings.FontNameSaveFile));
+                CrawlerForm.WriteIniValue(UiStrings.FontSizeSaveSection, UiStrings.FontSizeSaveKey, fontDialog.Font.Size.ToString(), CrawlerForm.GetSharedPath(UiStrings.FontSizeSaveFile));
+                CrawlerForm.WriteIniValue(UiStrings.FontStyleSaveSection, UiStrings.FontStyleSaveKey, fontDialog.Font.Style.ToString(), CrawlerForm.GetSharedPath(UiStrings.FontStyleSaveFile));
+                ResizeColumnsSafely();
+            }
+        }
+        catch (Exception Index)
+        {
+            MessageBox.Show(UiStrings.ChooseFontError + Index.StackTrace + UiStrings.ChooseFontErrorSource + Index.Source);
+        }
+    }
+
+    private void BringInputsToFront(Control.ControlCollection controls)
+    {
+        try
+        {
+            foreach (Control item in controls)
+            {
+                if (item.Controls != null)
+                {
+                    BringInputsToFront(item.Controls);
+                }
+                if (item != null)
+                {
+                    if (item is TextBox || item is RichTextBox || item is ComboBox)
+                    {
+                        item.BringToFront();
+                    }
+                }
+            }
+        }
+        catch (Exception Index)
+        {
+            MessageBox.Show(UiStrings.BringToFrontError + Index.StackTrace + UiStrings.BringToFrontErrorSource + Index.Source);
+        }
+    }
+
+    private void LoadSavedFont(object sender, EventArgs e)
+    {
+        try
+        {
+            string fontName = CrawlerForm.ReadIniValue(UiStrings.SavedFontNameSection, UiStrings.SavedFontNameKey, "", 200, CrawlerForm.GetSharedPath(UiStrings.SavedFontNameFile));
+            if (fontName != "")
+            {
+                var fontSize = CrawlerForm.ReadIniValue(UiStrings.SavedFontSizeSection, UiStrings.SavedFontSizeKey, "8", 100, CrawlerForm.GetSharedPath(UiStrings.SavedFontSizeFile));
+                ApplyFontRecursive(this.Controls, fontName, float.Parse(fontSize, System.Globalization.CultureInfo.InvariantCulture.NumberFormat));
+            }
+            BringInputsToFront(this.Controls);
+            ResizeColumnsSafely();
+        }
+        catch (Exception Index)
+        {
+            MessageBox.Show(UiStrings.LoadFontError + Index.StackTrace + UiStrings.LoadFontErrorSource + Index.Source);
+        }
+    }
+
+    private void DeleteCheckedProxies(object sender, EventArgs e)
+    {
+        try
+        {
+            if (MessageBox.Show(UiStrings.DeleteProxiesPrompt, UiStrings.DeleteProxiesCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+            {
+                return;
+            }
+            listExtras.Invoke(new MethodInvoker(delegate ()
+            {
+                foreach (ListViewItem item in listExtras.SelectedItems)
+                {
+                    item.Remove();
+                }
+
+                listExtras.Refresh();
+            }));
+            SaveProxyList();
+        }
+        catch (Exception Index)
+        {
+            MessageBox.Show(UiStrings.DeleteProxiesError + Index.StackTrace + UiStrings.DeleteProxiesErrorSource + Index.Source);
+        }
+    }
+
+    private void SaveProxyList()
+    {
+        try
+        {
+            File.Delete(CrawlerForm.GetSharedPath(UiStrings.ExtrasDeleteFileName));
+            string iniPath = CrawlerForm.GetSharedPath(UiStrings.ExtrasSaveFileName);
+            for (int i = 0; i < listExtras.Items.Count; i++)
+            {
+                ListViewItem item = listExtras.Items[i];
+                CrawlerForm.WriteIniValue(item.SubItems[0].Text.Trim(), UiStrings.ExtrasStateKey, (item.Checked) ? UiStrings.ExtrasCheckedValue : UiStrings.ExtrasUncheckedValue, iniPath);
+            }
+        }
+        catch (Exception Index)
+        {
+            MessageBox.Show(UiStrings.SaveProxiesError + Index.StackTrace + UiStrings.SaveProxiesErrorSource + Index.Source);
+        }
+    }
+
+    private void LoadProxyList()
+    {
+        try
+        {
+            string path = CrawlerForm.GetSharedPath(UiStrings.ExtrasLoadFileName);
+            if (File.Exists(path))
+            {
+                string[] sections =
+                    File.ReadAllLines(path).Where(i => i.Trim() != string.Empty).
+                    Where(x => x.Contains("[")).Where(y => y.Contains("]")).ToArray();
+                foreach (string line in sections)
+                {
+                    string name = line.Replace(']', ' ').Replace('[', ' ').Trim();
+                    ListViewItem listItem = listExtras.Items.Add(name);
+                    string state = CrawlerForm.ReadIniValue(name, UiStrings.ExtrasLoadKey, UiStrings.ExtrasLoadDefault, 10000, path);
+                    if (state.Length > 0 && state.Contains(UiStrings.ExtrasLoadCheckedMarker))
+                    {
+                        listItem.Checked = true;
+                    }
+
+                }
+            }
+        }
+        catch (Exception Index)
+        {
+            MessageBox.Show(UiStrings.LoadProxiesError + Index.StackTrace + UiStrings.LoadProxiesErrorSource + Index.Source);
+        }
+    }
+}
