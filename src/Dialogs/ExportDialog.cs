@@ -1,0 +1,133 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+/// <summary>
+/// Export options: which columns to write and which kinds of rows (the grid's kind column, 0 to 9).
+/// BrowserForm keeps one as exportDialog, CrawlerForm as exportOptions; CrawlerForm's names reach
+/// the same check boxes.
+/// </summary>
+public class ExportDialog : Form
+{
+	private CheckBox serialCheck;
+	private CheckBox websiteCheck;
+	private CheckBox emailCheck;
+	private CheckBox phoneCheck;
+	private CheckBox utf8Check;
+	private CheckBox everyKindCheck;
+	private CheckBox[] kindChecks;
+
+	public ExportDialog()
+	{
+		InitializeComponent();
+	}
+
+	public bool bChkSerial => serialCheck.Checked;
+
+	public bool bChkWebSite => websiteCheck.Checked;
+
+	public bool bChkEmail => emailCheck.Checked;
+
+	public bool bChkPhNo => phoneCheck.Checked;
+
+	public bool bIsWriteUTF8 => utf8Check.Checked;
+
+	public bool isConfigNew => everyKindCheck.Checked;
+
+	public bool DoAll => kindChecks[0].Checked;
+
+	public bool DoWebsite => kindChecks[1].Checked;
+
+	public bool DoEmailsOnly => kindChecks[2].Checked;
+
+	public bool DoPhonesOnly => kindChecks[3].Checked;
+
+	public bool DoWebsiteEmails => kindChecks[4].Checked;
+
+	public bool DoWebsitePhones => kindChecks[5].Checked;
+
+	public bool DoEmailsPhones => kindChecks[6].Checked;
+
+	public bool DoMode7 => kindChecks[7].Checked;
+
+	public bool DoMode8 => kindChecks[8].Checked;
+
+	public bool DoMode9 => kindChecks[9].Checked;
+
+	public bool GammaChecked => bChkSerial;
+
+	public bool AlphaChecked => bChkWebSite;
+
+	public bool DeltaChecked => bChkEmail;
+
+	public bool BetaChecked => bChkPhNo;
+
+	public bool EpsilonChecked => bIsWriteUTF8;
+
+	public bool AllThreeChecked => isConfigNew;
+
+	public bool ZetaChecked => DoAll;
+
+	public bool EtaChecked => DoWebsite;
+
+	public bool FlagOne => DoEmailsOnly;
+
+	public bool FlagSeven => DoPhonesOnly;
+
+	public bool FlagThree => DoWebsiteEmails;
+
+	public bool FlagFive => DoWebsitePhones;
+
+	public bool FlagFour => DoEmailsPhones;
+
+	public bool FlagSix => DoMode7;
+
+	public bool FlagTwo => DoMode8;
+
+	public bool ThetaChecked => DoMode9;
+
+	private static CheckBox AddCheck(Control parent, string text, int x, int y)
+	{
+		CheckBox check = new CheckBox { Text = text, Location = new Point(x, y), AutoSize = true, Checked = true };
+		parent.Controls.Add(check);
+		return check;
+	}
+
+	private void InitializeComponent()
+	{
+		GroupBox columnsBox = new GroupBox { Text = "Columns", Location = new Point(10, 10), Size = new Size(400, 80) };
+		serialCheck = AddCheck(columnsBox, "Serial number", 10, 20);
+		websiteCheck = AddCheck(columnsBox, "Website", 130, 20);
+		emailCheck = AddCheck(columnsBox, "E-mail", 230, 20);
+		phoneCheck = AddCheck(columnsBox, "Phone", 320, 20);
+		utf8Check = AddCheck(columnsBox, "Write text files as UTF-8 with a byte-order mark", 10, 50);
+		utf8Check.Checked = false;
+		GroupBox rowsBox = new GroupBox { Text = "Rows", Location = new Point(10, 100), Size = new Size(400, 200) };
+		everyKindCheck = AddCheck(rowsBox, "Every kind of row", 10, 20);
+		string[] kinds = { "All", "Website", "E-mails only", "Phones only", "Website and e-mails", "Website and phones", "E-mails and phones", "Kind 7", "Kind 8", "Kind 9" };
+		kindChecks = new CheckBox[kinds.Length];
+		for (int i = 0; i < kinds.Length; i++)
+		{
+			kindChecks[i] = AddCheck(rowsBox, kinds[i], 10 + i / 5 * 190, 50 + i % 5 * 28);
+			kindChecks[i].Enabled = false;
+		}
+		everyKindCheck.CheckedChanged += (sender, e) =>
+		{
+			foreach (CheckBox check in kindChecks)
+			{
+				check.Enabled = !everyKindCheck.Checked;
+			}
+		};
+		Button okButton = new Button { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(250, 310), Size = new Size(75, 28) };
+		Button cancelButton = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(335, 310), Size = new Size(75, 28) };
+		Controls.AddRange(new Control[] { columnsBox, rowsBox, okButton, cancelButton });
+		AcceptButton = okButton;
+		CancelButton = cancelButton;
+		ClientSize = new Size(420, 348);
+		FormBorderStyle = FormBorderStyle.FixedDialog;
+		MaximizeBox = false;
+		MinimizeBox = false;
+		ShowInTaskbar = false;
+		StartPosition = FormStartPosition.CenterParent;
+		Text = "Export";
+	}
+}
