@@ -695,7 +695,7 @@ public partial class BrowserForm : Form, IRequestHandler
 
 	private void OnSettingsClicked(object sender, EventArgs e)
 	{
-		AboutForm2 aboutForm = new AboutForm2();
+		AboutForm aboutForm = new AboutForm(environmentChecked, UiText.AboutFormTitle);
 		aboutForm.ShowDialog();
 	}
 

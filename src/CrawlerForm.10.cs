@@ -524,7 +524,7 @@ public partial class CrawlerForm : Form
         // predicates over slist, so the index must point at the row under test.
         RowCellFilter clsEx = new RowCellFilter();
         clsEx.Owner = this;
-        LineFilterDialog obj = new LineFilterDialog();
+        RemoveRowsDialog obj = new RemoveRowsDialog();
         if ((obj.ShowDialog() != DialogResult.OK))
         {
             return;
@@ -726,7 +726,7 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            ProductKeyForm R = new ProductKeyForm(crawler2.GetWorkerProc(), IsSimpleMode ? "DEMO VERSION" : "BETA VERSION", IsSimpleMode);
+            RegistrationForm R = new RegistrationForm(crawler2.GetWorkerProc(), IsSimpleMode ? "DEMO VERSION" : "BETA VERSION", IsSimpleMode);
             if ((enhanceLevel > 0))
             {
                 R.ShowMessage("Please provide a Valid Subscription #" + enhanceLevel.ToString() + ", E-mail ID and Password to Activate your Account");
@@ -753,7 +753,7 @@ public partial class CrawlerForm : Form
     /// </summary>
     private void OnOptionsClick(object sender, EventArgs e)
     {
-        AboutDialog _About = new AboutDialog(IsSimpleMode, UiStrings.AboutInfo);
+        AboutForm _About = new AboutForm(IsSimpleMode, UiStrings.AboutInfo);
         _About.ShowDialog();
     }
 

@@ -787,7 +787,7 @@ catch (Exception ex)
 
 	private void ShowAbout(object sender, EventArgs e)
 	{
-        AboutForm aboutForm = new AboutForm();
+        AboutForm aboutForm = new AboutForm(IsSimpleMode, UiStrings.AboutInfo);
 		aboutForm.ShowDialog();
 	}
 
@@ -805,7 +805,7 @@ catch (Exception ex)
 
 	private void ImportUrls(object sender, EventArgs e)
 	{
-		ImportDialog importDialog = new ImportDialog();
+		ImportForm importDialog = new ImportForm();
 		if (importDialog.ShowDialog() != DialogResult.OK)
 		{
 			return;

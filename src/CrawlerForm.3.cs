@@ -170,7 +170,7 @@ public partial class CrawlerForm : Form
         try
         {
             // The dialog receives the simple-mode flag and a UiStrings value.
-            AboutDialog dialog = new AboutDialog(IsSimpleMode, UiStrings.ᡄᙏ);
+            AboutForm dialog = new AboutForm(IsSimpleMode, UiStrings.ᡄᙏ);
             dialog.ShowDialog();
         }
         catch (Exception ex)

@@ -830,7 +830,7 @@ public partial class CrawlerForm : Form
 
 	/// <summary>
 	/// Opens the 64-bit or 32-bit registry path under HKLM with write access. It shows
-	/// ActivationDialog when the key is missing or its value is not "1". An exception while opening
+	/// the licence dialog (AppInfo) when the key is missing or its value is not "1". An exception while opening
 	/// or reading ends the method without a dialog.
 	/// </summary>
 	private void CheckRegistration()
@@ -840,13 +840,13 @@ public partial class CrawlerForm : Form
 			RegistryKey registryKey = Registry.LocalMachine.OpenSubKey(Environment.Is64BitOperatingSystem ? UiStrings.RegistryPath64 : UiStrings.RegistryPath32, writable: true);
 			if (registryKey == null)
 			{
-				new ActivationDialog().ShowDialog();
+				new AppInfo(loginMode, preLicFormClose: true).ShowDialog();
 				return;
 			}
 			string text = Convert.ToString(registryKey.GetValue(UiStrings.RegistryValueName));
 			if (text != "1")
 			{
-				ActivationDialog activationDialog = new ActivationDialog();
+				AppInfo activationDialog = new AppInfo(loginMode, preLicFormClose: true);
 				activationDialog.ShowDialog();
 			}
 		}

@@ -1,0 +1,34 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+public partial class BrowserForm : Form, CefSharp.IRequestHandler
+{
+	/// <summary>
+	/// The INI read under the name AboutForm uses; ᙊᙄ does the reading.
+	/// </summary>
+	public static string ReadSetting(string section, string key, string defaultValue, int size, string path)
+	{
+		return ᙊᙄ(section, key, defaultValue, size, path);
+	}
+
+	/// <summary>
+	/// Gives every control in the tree, children first, the font family and size, keeping each
+	/// control's own style. A failing control stops the walk and is reported.
+	/// </summary>
+	public static void ApplyFont(Control.ControlCollection controls, string fontName, float fontSize)
+	{
+		try
+		{
+			foreach (Control control in controls)
+			{
+				ApplyFont(control.Controls, fontName, fontSize);
+				control.Font = new Font(fontName, fontSize, control.Font.Style);
+			}
+		}
+		catch (Exception ex)
+		{
+			MessageBox.Show(ex.StackTrace + "\n" + ex.Source);
+		}
+	}
+}
