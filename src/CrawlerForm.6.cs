@@ -829,8 +829,8 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// Opens the 64-bit or 32-bit registry path under HKLM with write access. It shows
-	/// the licence dialog (AppInfo) when the key is missing or its value is not "1". An exception while opening
+	/// Opens the 64-bit or 32-bit registry path under HKLM with write access. It shows the licence
+	/// dialog (AppInfo) when the key is missing or its value is not "1". An exception while opening
 	/// or reading ends the method without a dialog.
 	/// </summary>
 	private void CheckRegistration()
