@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-public partial class BrowserForm : Form, CefSharp.IRequestHandler
+public partial class BrowserForm
 {
 	/// <summary>
 	/// The INI read under the name AboutForm uses; ᙊᙄ does the reading.
