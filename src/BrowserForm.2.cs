@@ -280,7 +280,7 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			crawler2 = (Crawler)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(UiText.CrawlerClassId)));
+			crawler2 = new Crawler();
 		}
 		catch (Exception)
 		{

@@ -134,11 +134,9 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            // The crawler is a COM object, created by class ID. This works only if the class is
-            // registered on the machine.
+            // The crawler is a COM object, created through its class.
             Guid theGuid = new Guid("805C0A85-8E34-4A02-8967-76C3310F1EBD");
-            Type MyTestType = Marshal.GetTypeFromCLSID(theGuid);
-            crawler2 = (LinkProcessorLeadLib.Crawler)Activator.CreateInstance(MyTestType);
+            crawler2 = new LinkProcessorLeadLib.Crawler();
         }
         catch (Exception ex)
         {

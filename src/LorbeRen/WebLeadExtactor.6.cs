@@ -72,7 +72,7 @@ namespace LorbeRen
                         try
                         {
                             var type = Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046"));
-                            var excel = (Microsoft.Office.Interop.Excel.Application)Activator.CreateInstance(type);
+                            var excel = new Microsoft.Office.Interop.Excel.Application();
                             var workbook = excel.Workbooks.Add(Missing.Value);
                             Worksheet sheet = ((dynamic)workbook.ActiveSheet);
                             var cells = sheet.Cells;

@@ -568,7 +568,7 @@ namespace LorbeRen
         }
 
         /// <summary>
-        /// Creates the COM lead processor by CLSID. If that fails, it registers the dll silently
+        /// Creates the COM lead processor through its class. If that fails, it registers the dll silently
         /// through regsvr32 in a temporary batch file and tries once more. If the second attempt
         /// also fails, it shows the register command and kills the process.
         /// </summary>
@@ -577,7 +577,7 @@ namespace LorbeRen
             try
             {
                 Type type = Type.GetTypeFromCLSID(new Guid("3CF1F89E-46D1-4524-841C-AA7C9866640C"));
-                objLeadProcessor = (Crawler)(Activator.CreateInstance(type));
+                objLeadProcessor = new Crawler();
             }
             catch (Exception )
             {
