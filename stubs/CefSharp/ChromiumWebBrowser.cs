@@ -106,7 +106,7 @@ namespace CefSharp.WinForms
 				}
 			}
 			frame.Source = html;
-			frame.Text = HtmlEntity.DeEntitize(document.DocumentNode.InnerText);
+			frame.Text = HtmlEntity.DeEntitize((document.DocumentNode.SelectSingleNode("//body") ?? document.DocumentNode).InnerText);
 			Address = address;
 			Raise(() => AddressChanged?.Invoke(this, new AddressChangedEventArgs(address)));
 			Raise(() => TitleChanged?.Invoke(this, new TitleChangedEventArgs(title != "" ? title : address)));
