@@ -189,8 +189,8 @@ public static class UiStrings
 	public const string LtEntity = "&lt;";
 	public const string GtEntity = "&gt;";
 	public const string SlashEntity = "&#47;";
-	public const string HtmlEntity2 = "&#45;";
-	public const string HtmlEntity2Text = "-";
+	public const string HtmlEntity2 = "&quot;";
+	public const string HtmlEntity2Text = "\"";
 	public const string AposEntity = "&#39;";
 	public const string AmpEntity2 = "&#38;";
 	public const string LtEntity2 = "&#60;";
@@ -273,8 +273,8 @@ public static class UiStrings
 	public const string ResponseNull = "No response";
 	public const string ReadingError = "The page could not be read.";
 	public const string SearchLinkNull = "The search-engine link is empty.";
-	public const string RegistryPath64 = "SOFTWARE/Wow6432Node/LeadCrawler";
-	public const string RegistryPath32 = "SOFTWARE/LeadCrawler";
+	public const string RegistryPath64 = "SOFTWARE\\WOW6432Node\\LeadCrawler";
+	public const string RegistryPath32 = "SOFTWARE\\LeadCrawler";
 	public const string RegistryValueName = "Activated";
 	public const string ActivationRequired = "Please activate this copy before you start.";
 	public const string ActivationCancelled = "Activation was cancelled.";
@@ -656,7 +656,7 @@ public static class UiStrings
 	public const string ConnectionStringPrefix = "Data Source=";
 	public const string EasyDbPath = "Selection.db";
 	public const string ConnectionStringOptions = ";Version=3;";
-	public const string EasyDbConnectionError = "SelectionDbError.txt";
+	public const string EasyDbConnectionError = "The selection database could not be opened.";
 	public const string InitializeConnectionError = "The selection database could not be opened, so its tables were not created.";
 	public const string EasyDbMenuTable = "CREATE TABLE IF NOT EXISTS menus (id INTEGER PRIMARY KEY AUTOINCREMENT, category_id INTEGER NOT NULL, name TEXT NOT NULL)";
 	public const string EasyDbMenuIndex = "CREATE INDEX IF NOT EXISTS idx_menus_category ON menus (category_id)";
