@@ -922,8 +922,8 @@ public class SelectionForm : Form
 
     /// <summary>
     /// Builds every control at a fixed position and size inside the group box. It wires the form's
-    /// Load event, both combo boxes' SelectedIndexChanged handlers and the Click handlers of the
-    /// two buttons.
+    /// Load, FormClosed and SizeChanged events, both combo boxes' SelectedIndexChanged handlers,
+    /// the sub-menu list's ItemCheck handler and the Click handlers of the two buttons.
     /// </summary>
     private void InitializeComponent()
     {
@@ -1031,6 +1031,7 @@ public class SelectionForm : Form
         this.lbxCheck.Name = UiStrings.CheckListName;
         this.lbxCheck.Size = new Size(636, 92);
         this.lbxCheck.TabIndex = 23;
+        this.lbxCheck.ItemCheck += new ItemCheckEventHandler(this.lbxCheck_ItemCheck);
         // 
         // lCategory
         // 
@@ -1157,6 +1158,8 @@ public class SelectionForm : Form
         this.StartPosition = FormStartPosition.CenterParent;
         this.Text = UiStrings.FormText;
         this.Load += new EventHandler(this.SelectionForm_Load);
+        this.FormClosed += new FormClosedEventHandler(this.SelectionForm_FormClosed);
+        this.SizeChanged += new EventHandler(this.SelectionForm_SizeChanged);
         this.gCheck.ResumeLayout(false);
         this.gCheck.PerformLayout();
         this.ResumeLayout(false);

@@ -1,0 +1,2 @@
+INSERT INTO domains (id, name) VALUES (1, 'Australia');
+INSERT INTO domains (id, name) VALUES (2, 'United States');
