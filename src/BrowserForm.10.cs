@@ -508,6 +508,77 @@ public partial class BrowserForm : Form, IRequestHandler
 		return "";
 	}
 
+	/// <summary>
+	/// Reads key from [section] of the INI file at path, as the Windows profile call does: names
+	/// match without regard to case, a missing file, section or key gives defaultValue, and the
+	/// result is cut to size - 1 characters.
+	/// </summary>
+	public static string ᙊᙄ(string section, string key, string defaultValue, int size, string path)
+	{
+		string value = defaultValue;
+		try
+		{
+			bool inSection = false;
+			foreach (string line in File.Exists(path) ? File.ReadAllLines(path) : new string[0])
+			{
+				string text = line.Trim();
+				if (text.StartsWith("[") && text.EndsWith("]"))
+				{
+					inSection = string.Equals(text.Substring(1, text.Length - 2).Trim(), section, StringComparison.OrdinalIgnoreCase);
+				}
+				else if (inSection && text.IndexOf('=') > 0 && string.Equals(text.Substring(0, text.IndexOf('=')).Trim(), key, StringComparison.OrdinalIgnoreCase))
+				{
+					value = text.Substring(text.IndexOf('=') + 1).Trim();
+					break;
+				}
+			}
+		}
+		catch (Exception)
+		{
+		}
+		return value.Length > size - 1 ? value.Substring(0, Math.Max(size - 1, 0)) : value;
+	}
+
+	/// <summary>
+	/// Writes key=value into [section] of the INI file at path, replacing the key where it stands
+	/// and adding the section, the key or the file where they are missing.
+	/// </summary>
+	public static void ᙰᙄ(string section, string key, string value, string path)
+	{
+		try
+		{
+			List<string> lines = File.Exists(path) ? File.ReadAllLines(path).ToList() : new List<string>();
+			int index = lines.FindIndex(line => line.Trim().StartsWith("[") && line.Trim().EndsWith("]") && string.Equals(line.Trim().Substring(1, line.Trim().Length - 2).Trim(), section, StringComparison.OrdinalIgnoreCase));
+			if (index < 0)
+			{
+				lines.Add("[" + section + "]");
+				lines.Add(key + "=" + value);
+			}
+			else
+			{
+				int end = index + 1;
+				while (end < lines.Count && !lines[end].Trim().StartsWith("["))
+				{
+					end++;
+				}
+				int keyLine = lines.FindIndex(index + 1, end - index - 1, line => line.IndexOf('=') > 0 && string.Equals(line.Substring(0, line.IndexOf('=')).Trim(), key, StringComparison.OrdinalIgnoreCase));
+				if (keyLine >= 0)
+				{
+					lines[keyLine] = key + "=" + value;
+				}
+				else
+				{
+					lines.Insert(end, key + "=" + value);
+				}
+			}
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			File.WriteAllLines(path, lines);
+		}
+		catch (Exception)
+		{
+		}
+	}
+
 	private static string GetDataFilePath(string fileName)
 	{
 		try

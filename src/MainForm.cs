@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using Abot.Poco;
@@ -11,6 +12,25 @@ using Point = System.Drawing.Point;
 
 public partial class MainForm : Form
 {
+    private BrowserForm browserForm;
+
+    /// <summary>
+    /// Indices that ApplyProxyText_Click tests to choose between adding and overwriting;
+    /// ClearConnectionFields_Click empties it.
+    /// </summary>
+    private List<int> ᢡᙒ = new List<int>();
+
+    /// <summary>
+    /// Indices of the proxy list items that EditProxiesButton_Click copied into dqz.
+    /// </summary>
+    private List<int> ᢢᙒ = new List<int>();
+
+    public MainForm(BrowserForm browserForm)
+    {
+        this.browserForm = browserForm;
+        InitializeComponent();
+    }
+
     /// <summary>
     /// Runs on a worker thread started by TestProxiesButton_Click. The whole loop is marshalled
     /// back to the UI thread through ᥰᙒ.Invoke, so the list and its item colours are only touched
@@ -531,7 +551,8 @@ public partial class MainForm : Form
         try
         {
             // The file is deleted first and rebuilt from the list. Without this step, sections for
-            // removed proxies would stay on disk.
+            // removed proxies would stay on disk. Its folder is made first on a new install.
+            Directory.CreateDirectory(Path.GetDirectoryName(BrowserForm.GetSharedFilePath(@"Drivers/proxies.ini")));
             File.Delete(BrowserForm.GetSharedFilePath(@"Drivers/proxies.ini"));
             string proxiesPath = BrowserForm.GetSharedFilePath(@"Drivers/proxies.ini");
             for (int i = 0; i < ᝀᙓ.Items.Count; i++)
@@ -542,6 +563,7 @@ public partial class MainForm : Form
                 BrowserForm.ᙰᙄ(item.SubItems[0].Text.Trim(), "Enable",
                     item.Checked ? "true" : "false", proxiesPath);
             }
+            FillProxyGrid();
         }
         catch (Exception ex)
         {
@@ -671,6 +693,321 @@ public partial class MainForm : Form
             MessageBox.Show(@"Error Code: 1176" + ex.StackTrace + @"  Inner Error: " + ex.Source);
         }
     }
+
+    /// <summary>
+    /// Requests the test URL (dqg) through the proxy with a 10-second timeout. True when an answer
+    /// comes back through it.
+    /// </summary>
+    private bool ᡢᙒ(string host, int port, string user, string password)
+    {
+        try
+        {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(ProxyTestUrl);
+            WebProxy proxy = new WebProxy(host, port);
+            if (user.Length > 0)
+            {
+                proxy.Credentials = new NetworkCredential(user, password);
+            }
+            request.Proxy = proxy;
+            request.Timeout = 10000;
+            using (request.GetResponse())
+            {
+            }
+            return true;
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+    }
+
+    /// <summary>
+    /// Reloads the proxy list from Drivers/proxies.ini and the proxies in use from its checked items.
+    /// </summary>
+    public void ឦᙂ()
+    {
+        ᝀᙓ.Items.Clear();
+        LoadProxies();
+        FillProxyGrid();
+    }
+
+    /// <summary>
+    /// Loads the saved options from Data/Settings.ini into their controls. An option that was never
+    /// saved keeps its designer default.
+    /// </summary>
+    public void អᙂ()
+    {
+        try
+        {
+            LoadOptions(ᢤᙒ.Controls);
+            utf8Check.Checked = BrowserForm.ᙊᙄ(UiText.cUTF8SECTION, UiText.cBCHKUTF8, UiText.cZERO, 10, BrowserForm.GetSharedFilePath(UiText.cUTF8CONFIGFILE)) != UiText.cZERO;
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1177" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    /// <summary>
+    /// False when a number box holds no whole number of zero or more, or when proxies are to be
+    /// used but none is checked; the tab holding the fault is then selected.
+    /// </summary>
+    public bool IsValid()
+    {
+        foreach (TextBox box in new TextBox[] { ᥨᙒ, maxPagesPerSearchEngineBox, maxPagesPerDomainBox, dpw, dqa, ᥤᙒ, dqr, ᥛᙒ, connectionLimitBox, maxMemoryBox, minDigitsBox, maxDigitsBox, localMinDigitsBox, localMaxDigitsBox, maxPatternABox, maxPatternBBox, maxPatternCBox, maxCommaBox, ᙾᙓ, ᝬᙓ, ᥞᙒ, ᝢᙓ, exportLimitBox })
+        {
+            long number;
+            if (!long.TryParse(box.Text.Trim(), out number) || number < 0)
+            {
+                ᢤᙒ.SelectedTab = (TabPage)box.Parent;
+                return false;
+            }
+        }
+        if (UseProxies && ProxyHosts.Length == 0)
+        {
+            ᢤᙒ.SelectedTab = proxiesPage;
+            return false;
+        }
+        return true;
+    }
+
+    public void SelectTab(int index)
+    {
+        ᢤᙒ.SelectedIndex = index;
+    }
+
+    /// <summary>
+    /// Shows the checked items of the proxy list, split into host, port, user and password, as the
+    /// proxies in use.
+    /// </summary>
+    private void FillProxyGrid()
+    {
+        ᥰᙒ.Items.Clear();
+        foreach (ListViewItem item in ᝀᙓ.CheckedItems)
+        {
+            string[] parts = (item.SubItems[0].Text.Trim() + ":::").Split(':');
+            ᥰᙒ.Items.Add(new ListViewItem(new string[] { parts[0], parts[1], parts[2], parts[3] })).Checked = true;
+        }
+    }
+
+    private void ProxyList_ItemChecked(object sender, ItemCheckedEventArgs e)
+    {
+        FillProxyGrid();
+    }
+
+    private void SaveOptions_FormClosing(object sender, FormClosingEventArgs e)
+    {
+        try
+        {
+            SaveOptions(ᢤᙒ.Controls);
+            BrowserForm.ᙰᙄ(UiText.cUTF8SECTION, UiText.cBCHKUTF8, utf8Check.Checked ? "1" : UiText.cZERO, BrowserForm.GetSharedFilePath(UiText.cUTF8CONFIGFILE));
+            SaveProxies();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(@"Error Code: 1178" + ex.StackTrace + @"  Inner Error: " + ex.Source);
+        }
+    }
+
+    /// <summary>
+    /// Writes every named text box, check box and combo box to [Options] in Data/Settings.ini under
+    /// its name. The lines of a multi-line box are joined by tabs.
+    /// </summary>
+    private void SaveOptions(Control.ControlCollection controls)
+    {
+        foreach (Control control in controls)
+        {
+            SaveOptions(control.Controls);
+            string value = control.Name == "" ? null : control is CheckBox ? ((CheckBox)control).Checked.ToString() : control is ComboBox ? ((ComboBox)control).SelectedIndex.ToString() : control is TextBox ? string.Join("\t", ((TextBox)control).Lines) : null;
+            if (value != null)
+                BrowserForm.ᙰᙄ("Options", control.Name, value, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+        }
+    }
+
+    private void LoadOptions(Control.ControlCollection controls)
+    {
+        foreach (Control control in controls)
+        {
+            LoadOptions(control.Controls);
+            if (control.Name == "")
+                continue;
+            string value = BrowserForm.ᙊᙄ("Options", control.Name, "\0", 65536, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+            if (value == "\0")
+                continue;
+            if (control is CheckBox)
+                ((CheckBox)control).Checked = value == bool.TrueString;
+            else if (control is ComboBox)
+                ((ComboBox)control).SelectedIndex = Convert.ToInt32(value);
+            else if (control is TextBox)
+                ((TextBox)control).Lines = value.Split('\t');
+        }
+    }
+
+    private static long ToNumber(TextBox box)
+    {
+        long number;
+        return long.TryParse(box.Text.Trim(), out number) ? number : 0;
+    }
+
+    /// <summary>
+    /// The lines of a multi-line box joined by "\r\n", whatever line ends the box keeps.
+    /// </summary>
+    private static string ToText(TextBox box)
+    {
+        return string.Join("\r\n", box.Lines);
+    }
+
+    private string ProxyColumn(int column)
+    {
+        return string.Join("\r", ᥰᙒ.CheckedItems.Cast<ListViewItem>().Select(item => item.SubItems[column].Text.Trim()));
+    }
+
+    #region Options read by BrowserForm
+    // Each option reads the control that holds it, so a crawl uses what the dialog shows. Where
+    // BrowserForm reads one option under two names, both names read the same control.
+
+    public long MaxPagesToCrawl => ToNumber(ᥨᙒ);
+    public long MaxPagesPerSearchEngine => ToNumber(maxPagesPerSearchEngineBox);
+    public long MaxPagesPerDomain => ToNumber(maxPagesPerDomainBox);
+    public long MinCrawlDelay => ToNumber(dpw);
+    public int RequestTimeoutSeconds => (int)ToNumber(dqa);
+    public long SearchEngineMinDelay => ToNumber(ᥤᙒ);
+    public long SearchEngineMaxDelay => ToNumber(dqr);
+    public int MaxLinksPerPage => (int)ToNumber(ᥛᙒ);
+    public int ConnectionLimit => (int)ToNumber(connectionLimitBox);
+    public int MaxMemoryMb => (int)ToNumber(maxMemoryBox);
+    public string UserAgent => ᥳᙒ.Text.Trim();
+    public string ContentTypes => ᥘᙒ.Text.Trim();
+    public string LoginUser => dpv.Text.Trim();
+    public string LoginPassword => loginPasswordBox.Text;
+    public bool RetryFailedPages => retryFailedPagesCheck.Checked;
+    public bool SendCookies => sendCookiesCheck.Checked;
+    public bool AutomaticDecompression => decompressionCheck.Checked;
+    public bool ValidateSslCertificates => validateSslCheck.Checked;
+    public bool AlwaysLogin => alwaysLoginCheck.Checked;
+    public bool IncludeDocuments => includeDocumentsCheck.Checked;
+    public bool IsProcessWordProcessingContent => readDocumentsCheck.Checked;
+    public bool UseBrowserForSearchEngine => browserForSearchCheck.Checked;
+    public bool AutoAdjustSearchEngineDelay { get => autoAdjustDelayCheck.Checked; set => autoAdjustDelayCheck.Checked = value; }
+
+    public bool RequireLocation => requireLocationCheck.Checked;
+    public string StateFilter => ToText(stateBox);
+    public string CityFilter => ToText(cityBox);
+    public string ZipFilter => ToText(zipBox);
+
+    public bool ExtractPhones => extractPhonesCheck.Checked;
+    public bool IsProcessPhone => ExtractPhones;
+    public bool CombineFilters => generalNumbersCheck.Checked;
+    public bool ᙘᙂ => CombineFilters;
+    public int DigitSlack => (int)ToNumber(minDigitsBox);
+    public int dnx => DigitSlack;
+    public int BatchSize => (int)ToNumber(maxDigitsBox);
+    public int dny => BatchSize;
+    public bool UseLocalFilter => localNumbersCheck.Checked;
+    public bool ᙊᙂ => UseLocalFilter;
+    public int LocalDigitSlack => (int)ToNumber(localMinDigitsBox);
+    public int ហᙂ => LocalDigitSlack;
+    public int LocalBatchSize => (int)ToNumber(localMaxDigitsBox);
+    public int ឞᙂ => LocalBatchSize;
+    public bool ᙖᙂ => extraDigitCheck.Checked;
+    public bool ᙠᙂ => leadingZeroCheck.Checked;
+    public bool OnlyVerifiedPhones => verifiedPhonesCheck.Checked;
+    public bool ᙢᙂ => OnlyVerifiedPhones;
+    public bool ExtractFromOtherDomain => OnlyVerifiedPhones;
+    public bool ᙈᙂ => hideUnverifiedCheck.Checked;
+    public int MaxPatternACount => (int)ToNumber(maxPatternABox);
+    public int ᝨᙂ => MaxPatternACount;
+    public int MaxPatternBCount => (int)ToNumber(maxPatternBBox);
+    public int ᝮᙂ => MaxPatternBCount;
+    public int MaxPatternCCount => (int)ToNumber(maxPatternCBox);
+    public int ᠰᙂ => MaxPatternCCount;
+    public int MaxCommaCount => (int)ToNumber(maxCommaBox);
+    public int ᝠᙂ => MaxCommaCount;
+    public List<string> DateFormats => dateFormatsBox.Lines.Where(line => line.Trim().Length > 0).ToList();
+    public List<string> ᣄ => DateFormats;
+
+    public bool ExtractEmails => extractEmailsCheck.Checked;
+    public bool IsProcessEmail => ExtractEmails;
+    public bool EmailRemoveCss => emailRemoveCssCheck.Checked;
+    public bool EmailRemoveScripts => emailRemoveScriptsCheck.Checked;
+    public bool SameDomainEmailsOnly => sameDomainCheck.Checked;
+    public bool VerifyEmailDomains => verifyDomainsCheck.Checked;
+    public int MaxEmailUserLength => (int)ToNumber(ᙾᙓ);
+    public int MaxEmailDomainLength => (int)ToNumber(ᝬᙓ);
+    public int AllowedWordsMode => allowedModeCombo.SelectedIndex;
+    public string ForbiddenDomainsText => ToText(allowedBox);
+    public int BlockedWordsMode => blockedModeCombo.SelectedIndex;
+    public string BlockedWordsText => ToText(blockedBox);
+    public string ForbiddenUrlsText => ToText(containsBox);
+
+    public string UrlFilterList => ToText(urlFilterBox);
+    public string UrlMustHave => ToText(urlMustHaveBox);
+    public string UrlMustNotHave => ToText(urlMustNotHaveBox);
+    public bool OnlyParseUrlsHaving => onlyParseCheck.Checked;
+    public string Keywords => ToText(keywordsBox);
+    public bool KeywordScope => keywordScopeCheck.Checked;
+    public bool KeywordMode => keywordModeCheck.Checked;
+    public string TopLevelDomains => tldBox.Text.Trim();
+    public string ClubbedUrls => clubbedBox.Text.Trim();
+    public string SearchTerm => searchTermBox.Text.Trim();
+
+    public string ExcludedUrls => ToText(excludedBox);
+    public bool ExcludeByDomain => excludeByDomainCheck.Checked;
+    public bool ExcludeMatchAll => excludeMatchAllCheck.Checked;
+    public string ExtraKeywordsText => ToText(includeBox);
+    public bool IncludeByDomain => ᝯᙓ.Checked;
+    public bool IncludeMatchAll => ឃᙓ.Checked;
+    public string ExcludedTermsText => ToText(excludedTermsBox);
+    public string NegativeFilterText => ToText(negativeBox);
+    public string ForbiddenNewsText => ToText(newsBox);
+    public string ReplacementRulesText => ToText(rulesBox);
+    public string ErrorPatternsText => ToText(errorsBox);
+    public string DotTermsText => ToText(dotTermsBox);
+    public string AtTermsText => ToText(atTermsBox);
+
+    public bool RespectRobotsTxt => ᝎᙓ.Checked;
+    public bool IgnoreRobotsIfRootDisallowed => ᝰᙓ.Checked;
+    public bool RespectMetaNoFollow => metaNoFollowCheck.Checked;
+    public bool RespectXRobotsNoFollow => xRobotsNoFollowCheck.Checked;
+    public bool RespectAnchorNoFollow => anchorNoFollowCheck.Checked;
+    public bool RemoveCss => removeCssCheck.Checked;
+    public bool ᙪᙂ => RemoveCss;
+    public bool RemoveScripts => removeScriptsCheck.Checked;
+    public bool dnz => RemoveScripts;
+    public bool StripTags => stripTagsCheck.Checked;
+    public bool StripScripts => stripScriptsCheck.Checked;
+    public bool ᙎᙂ => hiddenValuesCheck.Checked;
+    public bool ExtractHiddenUrl => hiddenUrlCheck.Checked;
+
+    public bool SaveLinksOption => saveSessionCheck.Checked;
+    public bool ᥢ => SaveLinksOption;
+    public bool SaveLinksEnabled => saveLinksCheck.Checked;
+    public bool ᥦ => ᝣᙓ.Checked;
+    public int ធᙂ => (int)ToNumber(ᝢᙓ);
+    public bool AskBeforeReset => askBeforeResetCheck.Checked;
+    public bool ClearSharedFile => clearSharedFileCheck.Checked;
+    public bool CheckSizes => checkSizesCheck.Checked;
+    public bool ProcessQueueEnabled => processQueueCheck.Checked;
+    public bool StopCrawlingDomain => stopDomainCheck.Checked;
+    public bool ᝎᙂ => StopCrawlingDomain;
+    public bool StopDomainWithNoResults => stopNoResultsCheck.Checked;
+    public bool LimitEmailsPerDomain => limitEmailsCheck.Checked;
+    public bool FilterFilesToCrawl => countFilesCheck.Checked;
+    public bool bIsWriteUTF8 => utf8Check.Checked;
+    public bool LimitPerDomain => ᥟᙒ.Checked;
+    public bool ᙙᙂ => LimitPerDomain;
+    public bool StopWhenReachingEmailLimit => LimitPerDomain;
+    public int MaxResultsPerDomain => (int)ToNumber(ᥞᙒ);
+    public int ពᙂ => MaxResultsPerDomain;
+    public int ExportLimit => (int)ToNumber(exportLimitBox);
+
+    public bool UseProxies => dqq.Checked;
+    public string ProxyTestUrl => dqg.Text.Trim();
+    public string ProxyHosts => ProxyColumn(0);
+    public string ProxyPorts => ProxyColumn(1);
+    public string ProxyUsers => ProxyColumn(2);
+    public string ProxyPasswords => ProxyColumn(3);
+    #endregion
 
     #region Window Designer generated code
     protected override void Dispose(bool disposing)
