@@ -418,7 +418,7 @@ namespace LorbeRen
         //SHOW ABOUT
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var oABOUT = new ASPhoneExtactor.About();
+            var oABOUT = new AboutForm(true, ProductVersion);
             oABOUT.ShowDialog();
         }
 

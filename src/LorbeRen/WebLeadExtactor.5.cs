@@ -535,7 +535,7 @@ namespace LorbeRen
 			{
 				control2.Enabled = false;
 			}
-			la(isfrmVisbleReady: false);
+			la(false);
 		}
 
 		/// <summary>

@@ -1,4 +1,3 @@
-using BelmeRix;
 using Microsoft.Office.Interop.Excel;
 using System;
 using System.Collections.Concurrent;
@@ -495,7 +494,7 @@ namespace LorbeRen
 
         private void le(object sender, EventArgs e)
         {
-            new About().ShowDialog();
+            new AboutForm(false, ProductVersion).ShowDialog();
         }
 
         private void lf(object sender, EventArgs e)

@@ -499,14 +499,11 @@ namespace LorbeRen
 
                     ListViewItem li = listView1.Items.Add(title, img_index);
 
-                    // len is the number of characters copied, not counting the terminator.
-                    // Math.Max guards against a negative length. Bytes are decoded with the system
-                    // ANSI code page because the import uses LPStr.
-                    int len = GetPrivateProfileString(title, "Country", "", retVal, 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini");
-                    li.SubItems.Add(Encoding.Default.GetString(retVal, 0, Math.Max(0, len)));
+                    // The lead processor reads the INI keys as GetPrivateProfileString does
+                    // (kernel32 is not there to call on every system).
+                    li.SubItems.Add(objLeadProcessor.ReadConfig(title, "Country", "", 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini"));
 
-                    len = GetPrivateProfileString(title, "URL", "", retVal, 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini");
-                    li.SubItems.Add(Encoding.Default.GetString(retVal, 0, Math.Max(0, len)));
+                    li.SubItems.Add(objLeadProcessor.ReadConfig(title, "URL", "", 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini"));
 
                     // Only entries whose Country contains "International" and whose title contains
                     // "Google" start checked. SubItems[0] is the item text itself.
