@@ -261,8 +261,9 @@ namespace LorbeRen
             try
             {
                 // Keeps draining while kb() reports running, and after a stop keeps going until
-                // one dequeue comes back empty, so pages already queued are still processed.
-                while (kb() || found)
+                // the queue is empty, so pages already queued (also during the last sleep) are
+                // still processed.
+                while (kb() || found || bk.Count > 0)
                 {
                     // jp stores the page body in url and the page address in source, so jn gets
                     // (content, address) in the right order despite the variable names.
@@ -624,17 +625,17 @@ namespace LorbeRen
             {
                 return;
             }
-            if (cq.CurrentRow == null || cq.CurrentRow.Cells[4] == null || cq.CurrentRow.Cells[4].Value == null || cq.CurrentRow.Cells[4].Value.Equals(""))
+            if (cq.CurrentRow == null || cq.CurrentRow.Cells[3] == null || cq.CurrentRow.Cells[3].Value == null || cq.CurrentRow.Cells[3].Value.Equals(""))
             {
                 return;
             }
-            if (!cq.CurrentRow.Cells[4].Value.ToString().Contains("http://") && !cq.CurrentRow.Cells[4].Value.ToString().Contains("https://"))
+            if (!cq.CurrentRow.Cells[3].Value.ToString().Contains("http://") && !cq.CurrentRow.Cells[3].Value.ToString().Contains("https://"))
             {
-                Process.Start("http://" + cq.CurrentRow.Cells[4].Value);
+                Process.Start("http://" + cq.CurrentRow.Cells[3].Value);
             }
             else
             {
-                Process.Start(cq.CurrentRow.Cells[4].Value.ToString());
+                Process.Start(cq.CurrentRow.Cells[3].Value.ToString());
             }
         }
         void kf(object sender, EventArgs e)

@@ -368,10 +368,9 @@ namespace LorbeRen
                                     }
                                     break;
                                 case 1:
-                                    // Only entries that do not start with "HTTP" (compared
-                                    // case-insensitively after trimming) are restored. Entries
-                                    // saved with a scheme are dropped here.
-                                    var websites = from website in values where !string.IsNullOrWhiteSpace(website) select website into completeUrl where !completeUrl.Trim().ToUpper().StartsWith("HTTP") select completeUrl;
+                                    // Every non-blank entry is restored, with the scheme it was
+                                    // saved with.
+                                    var websites = from website in values where !string.IsNullOrWhiteSpace(website) select website into completeUrl select completeUrl;
 
                                     var completewebsites = from completeUrl in websites
                                                            select new

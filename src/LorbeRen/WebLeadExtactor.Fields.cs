@@ -149,7 +149,7 @@ namespace LorbeRen
         private Label currentUrl => lblStatusLeft;
         private Panel CA0A1 => pnlFooter;
         private Panel statusStrip => pnlFooter;
-        private Panel guage_panel => pnlCounters;
+        private Panel guage_panel => pnlResults;
         private Panel searchResult_panel => pnlGrid;
         private Panel stopresusme_Panel => pnlProgress;
         private ToolStrip fh => mainToolStrip;

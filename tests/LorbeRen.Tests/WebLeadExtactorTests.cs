@@ -1,0 +1,236 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace LorbeRen.Tests
+{
+	// The lead extractor window's jobs, run on a window with its own message loop; handlers are
+	// called as its controls call them.
+	public class WebLeadExtactorTests
+	{
+		private const string Contacts = "<html><head><title>Contact us</title></head><body><p>Call +1 555 123 4567</p><p>Mail sales@example.test</p>"
+			+ "<p>Fax: +1 555 987 6543</p><p>Skype: lead.seller</p><p>AIM aim:goim?screenname=leadbuddy</p><p>ICQ: 1234567</p></body></html>";
+
+		private static WebLeadExtactor Open()
+		{
+			WebLeadExtactor form = null;
+			ManualResetEvent ready = new ManualResetEvent(false);
+			Thread ui = new Thread(() =>
+			{
+				form = new WebLeadExtactor();
+				form.Load += (s, e) => ready.Set();
+				Application.Run(form);
+			}) { IsBackground = true };
+			ui.SetApartmentState(ApartmentState.STA);
+			ui.Start();
+			ready.WaitOne(30000);
+			// Phone filters set, so Start does not ask for them; the last queue is not offered again.
+			File.WriteAllText((string)Call(form, "GetTempFilePath", "AutoSettings.dat"), "CountryCodes=+1");
+			Ui(form, () => Get<CheckBox>(form, "downHighlighter").Checked = false);
+			return form;
+		}
+
+		private static object Call(object target, string name, params object[] args)
+		{
+			return target.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
+		}
+
+		private static T Get<T>(object target, string name)
+		{
+			BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+			return (T)(target.GetType().GetField(name, flags)?.GetValue(target) ?? target.GetType().GetProperty(name, flags).GetValue(target));
+		}
+
+		private static void Ui(Form form, Action action)
+		{
+			form.Invoke(action);
+		}
+
+		private static List<string> Rows(WebLeadExtactor form)
+		{
+			List<string> rows = new List<string>();
+			Ui(form, () => rows.AddRange(Get<DataGridView>(form, "dataGridView").Rows.Cast<DataGridViewRow>().Where(r => r.Cells[1].Value != null).Select(r => r.Cells[4].Value + " " + r.Cells[1].Value)));
+			return rows;
+		}
+
+		private static List<string> WaitForRows(WebLeadExtactor form, int count)
+		{
+			for (int i = 0; i < 300 && Rows(form).Count < count; i++)
+				Thread.Sleep(100);
+			return Rows(form);
+		}
+
+		private static void Start(WebLeadExtactor form, int tab)
+		{
+			Ui(form, () =>
+			{
+				Get<TabControl>(form, "tabSources").SelectedIndex = tab;
+				Call(form, "kx", null, EventArgs.Empty);
+			});
+		}
+
+		[Fact]
+		public void StartOpensTheWindowWithItsControls()
+		{
+			WebLeadExtactor form = Open();
+			Assert.Equal(3, Get<TabControl>(form, "tabSources").TabCount);
+			Assert.Equal(5, Get<DataGridView>(form, "dataGridView").ColumnCount);
+		}
+
+		[Fact]
+		public void KeywordsAndWebsitesAreAddedAndRemoved()
+		{
+			WebLeadExtactor form = Open();
+			Ui(form, () =>
+			{
+				Get<RichTextBox>(form, "rtbKeywords").Text = "red shoes\nblue hats";
+				Call(form, "AddkeyBtn_Click", null, EventArgs.Empty);
+				Get<ListView>(form, "lvKeywords").Items[0].Selected = true;
+				Call(form, "kg", null, EventArgs.Empty);
+				Get<TabControl>(form, "tabSources").SelectedIndex = 1;
+				Get<TextBox>(form, "txtWebsites").Text = "a.example.test\nhttp://b.example.test";
+				Call(form, "btnAddWebsite_Click", null, EventArgs.Empty);
+				Get<ListView>(form, "lvWebSites").Items[1].Selected = true;
+				Call(form, "removeWebsiteBtn_Click", null, EventArgs.Empty);
+			});
+			Assert.Equal(new[] { "blue hats" }, Get<ListView>(form, "lvKeywords").Items.Cast<ListViewItem>().Select(i => i.Text));
+			Assert.Equal(new[] { "http://a.example.test" }, Get<ListView>(form, "lvWebSites").Items.Cast<ListViewItem>().Select(i => i.Text));
+		}
+
+		[Fact]
+		public void CrawlOfTheWebsiteListFillsTheGridWithEachKind()
+		{
+			using (TestSite site = new TestSite(new Dictionary<string, string> { { "contact", Contacts } }))
+			{
+				WebLeadExtactor form = Open();
+				Ui(form, () => Get<ListView>(form, "lvWebSites").Items.Add(site.Url("contact")));
+				Start(form, 1);
+				List<string> rows = WaitForRows(form, 6);
+				Assert.Contains("0 sales@example.test", rows);
+				Assert.Contains("1 +15551234567", rows);
+				Assert.Contains("2 lead.seller", rows);
+				Assert.Contains("3 +15559876543", rows);
+				Assert.Contains("5 leadbuddy", rows);
+				Assert.Contains("6 1234567", rows);
+			}
+		}
+
+		[Fact]
+		public void CrawlFromASearchEngineFollowsItsResults()
+		{
+			using (TestSite site = new TestSite(new Dictionary<string, string> { { "search", "<html><body><a href=\"contact\">result</a></body></html>" }, { "contact", Contacts } }))
+			{
+				WebLeadExtactor form = Open();
+				Ui(form, () =>
+				{
+					ListViewItem engine = Get<ListView>(form, "listView1").Items.Add("Google Local");
+					engine.SubItems.Add("International");
+					engine.SubItems.Add(site.Url("search") + "?q=%search%&start=%page%");
+					engine.Checked = true;
+					Get<ListView>(form, "lvKeywords").Items.Add("leads");
+				});
+				Start(form, 0);
+				Assert.Contains("0 sales@example.test", WaitForRows(form, 6));
+			}
+		}
+
+		[Fact]
+		public void LocalFilesAreRead()
+		{
+			string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
+			File.WriteAllText(file, "Write to local@example.test");
+			WebLeadExtactor form = Open();
+			Ui(form, () => Get<ListView>(form, "lvLocalFiles").Items.Add(file));
+			Start(form, 2);
+			Assert.Contains("0 local@example.test", WaitForRows(form, 1));
+			File.Delete(file);
+		}
+
+		[Fact]
+		public void CrawlPausesResumesAndStops()
+		{
+			Dictionary<string, string> pages = new Dictionary<string, string>();
+			for (int i = 0; i < 200; i++)
+				pages["p" + i] = "<html><body>info" + i + "@example.test</body></html>";
+			pages["p0"] = "<html><body>" + string.Concat(pages.Keys.Select(p => "<a href=\"" + p + "\">" + p + "</a>")) + "</body></html>";
+			using (TestSite site = new TestSite(pages))
+			{
+				WebLeadExtactor form = Open();
+				Ui(form, () => Get<ListView>(form, "lvWebSites").Items.Add(site.Url("p0")));
+				Start(form, 1);
+				WaitForRows(form, 1);
+				ToolStripButton pause = Get<ToolStripButton>(form, "pauseSearch");
+				Ui(form, () => Call(form, "PauseAndResumeBtn_Click", null, EventArgs.Empty));
+				Assert.Equal("      Resume", pause.Text);
+				Ui(form, () => Call(form, "PauseAndResumeBtn_Click", null, EventArgs.Empty));
+				Assert.Equal("    Pause", pause.Text);
+				Ui(form, () => Call(form, "kh"));
+				for (int i = 0; i < 100 && (bool)Call(form, "kb", false); i++)
+					Thread.Sleep(100);
+				Assert.False((bool)Call(form, "kb", false));
+			}
+		}
+
+		[Fact]
+		public void FilterRemovesMatchingContacts()
+		{
+			WebLeadExtactor form = Open();
+			FilterForm filter = Get<FilterForm>(form, "an");
+			filter.Shown += (s, e) =>
+			{
+				Get<TextBox>(filter, "filtersBox").Text = "spam";
+				filter.DialogResult = DialogResult.OK;
+			};
+			Call(form, "AddEmailAddress", 0, "spam@example.test", "", "http://a.example.test/");
+			Call(form, "AddEmailAddress", 0, "good@example.test", "", "http://a.example.test/");
+			Ui(form, () => Call(form, "B9AAA", null, EventArgs.Empty));
+			Assert.Equal(new[] { "0 good@example.test" }, Rows(form));
+		}
+
+		[Fact]
+		public void SettingsAreSavedAndLoadedBack()
+		{
+			WebLeadExtactor form = Open();
+			AutoSettingsForm settings = Get<AutoSettingsForm>(form, "am");
+			settings.Shown += (s, e) => settings.AcceptButton.PerformClick();
+			Ui(form, () =>
+			{
+				settings.LoadSettings();
+				Call(form, "kw", null, EventArgs.Empty);
+			});
+			Assert.Contains("CountryCodes=+1", File.ReadAllText((string)Call(form, "GetTempFilePath", "AutoSettings.dat")));
+			Assert.Equal("+1", settings.CountryCodes);
+		}
+
+		[Fact]
+		public void ActivationIsRefused()
+		{
+			WebLeadExtactor form = Open();
+			Ui(form, () => Call(form, "C9AA1", null, EventArgs.Empty));
+			Assert.True(Get<ToolStripButton>(form, "stopSearch").Visible);
+			Assert.NotEqual(Get<int>(form, "pm"), Get<int>(form, "workerMode"));
+		}
+
+		[Fact]
+		public void SavedSearchIsLoadedBack()
+		{
+			WebLeadExtactor form = Open();
+			Ui(form, () =>
+			{
+				Get<ListView>(form, "lvKeywords").Items.Add("saved keyword");
+				Get<ListView>(form, "lvWebSites").Items.Add("http://saved.example.test");
+				Call(form, "SaveSearchSettings");
+				Get<ListView>(form, "lvKeywords").Items.Clear();
+				Get<ListView>(form, "lvWebSites").Items.Clear();
+				Call(form, "lk", null, EventArgs.Empty);
+			});
+			Assert.Equal("saved keyword", Get<ListView>(form, "lvKeywords").Items[0].Text);
+			Assert.Equal("http://saved.example.test", Get<ListView>(form, "lvWebSites").Items[0].Text);
+		}
+	}
+}
