@@ -49,17 +49,17 @@ namespace Abot.Poco
 
 		public bool IsUriRecrawlingEnabled { get; set; }
 
-		public int MaxPagesToCrawl { get; set; } = 1000;
+		public long MaxPagesToCrawl { get; set; } = 1000;
 
-		public int MaxPagesToCrawlPerSearchEngine { get; set; }
+		public long MaxPagesToCrawlPerSearchEngine { get; set; }
 
-		public int MaxPagesToCrawlPerDomain { get; set; }
+		public long MaxPagesToCrawlPerDomain { get; set; }
 
-		public int MinCrawlDelayPerDomainMilliSeconds { get; set; }
+		public long MinCrawlDelayPerDomainMilliSeconds { get; set; }
 
-		public int MinSearchEningeMinCrawlDelayPerDomainMilliSeconds { get; set; }
+		public long MinSearchEningeMinCrawlDelayPerDomainMilliSeconds { get; set; }
 
-		public int MinSearchEningeMaxCrawlDelayPerDomainMilliSeconds { get; set; }
+		public long MinSearchEningeMaxCrawlDelayPerDomainMilliSeconds { get; set; }
 
 		public string UserAgentString { get; set; } = "Mozilla/5.0 (compatible; crawler)";
 

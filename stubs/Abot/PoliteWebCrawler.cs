@@ -258,7 +258,7 @@ namespace Abot.Crawler
 			{
 				return false;
 			}
-			int limit = searchEngineHosts.ContainsKey(host) ? config.MaxPagesToCrawlPerSearchEngine : config.MaxPagesToCrawlPerDomain;
+			long limit = searchEngineHosts.ContainsKey(host) ? config.MaxPagesToCrawlPerSearchEngine : config.MaxPagesToCrawlPerDomain;
 			pagesPerHost.TryGetValue(host, out int count);
 			if (limit > 0 && count >= limit)
 			{
@@ -278,13 +278,13 @@ namespace Abot.Crawler
 			{
 				Thread.Sleep(100);
 			}
-			int delay = config.MinCrawlDelayPerDomainMilliSeconds;
+			int delay = (int)config.MinCrawlDelayPerDomainMilliSeconds;
 			if (searchEngine && config.MinSearchEningeMaxCrawlDelayPerDomainMilliSeconds > 0)
 			{
-				int min = config.MinSearchEningeMinCrawlDelayPerDomainMilliSeconds;
+				int min = (int)config.MinSearchEningeMinCrawlDelayPerDomainMilliSeconds;
 				lock (random)
 				{
-					delay = random.Next(min, Math.Max(min, config.MinSearchEningeMaxCrawlDelayPerDomainMilliSeconds) + 1);
+					delay = random.Next(min, (int)Math.Max(min, config.MinSearchEningeMaxCrawlDelayPerDomainMilliSeconds) + 1);
 				}
 			}
 			DateTime until = DateTime.UtcNow + rateLimiter.Reserve(host, delay);
