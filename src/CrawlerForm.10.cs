@@ -493,7 +493,7 @@ public partial class CrawlerForm : Form
         }
     }
 
-    private void OnExitClick(object sender, EventArgs e)
+    private void CloseWindow(object sender, EventArgs e)
     {
         Close();
     }
@@ -751,7 +751,7 @@ public partial class CrawlerForm : Form
     /// <summary>
     /// Shows the about dialog modally with the mode flag and the about text.
     /// </summary>
-    private void OnOptionsClick(object sender, EventArgs e)
+    private void ShowAboutBox(object sender, EventArgs e)
     {
         AboutDialog _About = new AboutDialog(IsSimpleMode, UiStrings.AboutInfo);
         _About.ShowDialog();

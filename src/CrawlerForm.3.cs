@@ -14,10 +14,7 @@ using LorbeRen.Properties;
 using CefSharp;
 using CefSharp.WinForms;
 using HtmlAgilityPack;
-using iTextSharp.text.pdf;
-using iTextSharp.text.pdf.parser;
 using Microsoft.VisualBasic.CompilerServices;
-using OSVersionInfo;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -140,7 +137,7 @@ public partial class CrawlerForm : Form
         }
     }
 
-    private void OnHelpClick(object sender, EventArgs e)
+    private void OpenHelpTarget(object sender, EventArgs e)
     {
         try
         {
