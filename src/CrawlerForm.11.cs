@@ -164,7 +164,7 @@ public partial class CrawlerForm : Form
 			// The rotation setting is read once, so changing it during a crawl takes effect only
 			// on the next call.
 			bool rotate = options.IsRotationEnabled();
-			while (CheckCrawling(false))
+			while (CheckRunning(false))
 			{
 				// A save fires once at least RetryTimeout rows exist past StartMode: with
 				// StartMode 100 and RetryTimeout 50 it waits until RowCount - 1 reaches 150, and
@@ -192,7 +192,7 @@ public partial class CrawlerForm : Form
 				}
 				Thread.Sleep(1000);
 				// The loop also exits when GetOrSetRunning(0) is true, and not only when
-				// CheckCrawling(false) turns false.
+				// CheckRunning(false) turns false.
 				if (GetOrSetRunning(0))
 				{
 					break;

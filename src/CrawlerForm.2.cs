@@ -233,7 +233,7 @@ public partial class CrawlerForm : Form
                         }
                         // Updates the status and pumps messages so the form stays responsive while
                         // a long proxy list loads.
-                        ShowStatus(UiStrings.LoadingProxiesStatus);
+                        AppendLog(UiStrings.LoadingProxiesStatus);
                         Thread.Sleep(1);
                         Application.DoEvents();
                         crawlConfiguration.ProxyServer.Add(webProxy);
@@ -324,7 +324,7 @@ public partial class CrawlerForm : Form
             }
             // Takes the last remaining URL as the start and removes it, so only the other entries
             // become extra seeds. An empty list throws here and is swallowed by the outer catch.
-            Uri uri = ToStartUri(urlList[urlList.Count - 1]);
+            Uri uri = ParseSeedUri(urlList[urlList.Count - 1]);
             urlList.RemoveAt(urlList.Count - 1);
             // On tab 1 with a top-level-domain mode set, the remaining seeds are also passed on as
             // parent site links.
@@ -339,7 +339,7 @@ public partial class CrawlerForm : Form
             // About 100 sleeps of at least 1 ms each, pumping messages, so the starting status can
             // paint before the filters are parsed.
             int num = 0;
-            ShowStatus(UiStrings.StartingStatus);
+            AppendLog(UiStrings.StartingStatus);
             while (num < 100)
             {
                 Thread.Sleep(1);
@@ -499,7 +499,7 @@ public partial class CrawlerForm : Form
             // empty. ParentSitesLinks then gets an empty list, and AddLinksToCrawl is skipped. If
             // the job URL failed to parse on tab 1, the list is already empty here, so this throws
             // and the outer catch silently ends the run.
-            ToStartUri(list[list.Count - 1]);
+            ParseSeedUri(list[list.Count - 1]);
             list.RemoveAt(list.Count - 1);
             if (searchTab == 1 && !string.IsNullOrEmpty(options.Mode))
             {
@@ -510,7 +510,7 @@ public partial class CrawlerForm : Form
                 this.crawler.AddLinksToCrawl(list);
             }
             int num = 0;
-            ShowStatus(UiStrings.BrowserStartingStatus);
+            AppendLog(UiStrings.BrowserStartingStatus);
             while (num < 100)
             {
                 Thread.Sleep(1);

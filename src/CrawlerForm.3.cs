@@ -47,7 +47,7 @@ public partial class CrawlerForm : Form
                 // When hasErrors is set, as StopCrawlFromBrowser does, this call is skipped.
                 if (!ProgressPanel.Visible && !hasErrors)
                 {
-                    ᢥᙕ();
+                    SaveProgress();
                 }
                 StopRequested = true;
                 activated = true;
@@ -61,9 +61,9 @@ public partial class CrawlerForm : Form
                 {
                     // The second call runs only when the first returns true and monitorThread is
                     // running. Failures here are swallowed so the rest of the shutdown still runs.
-                    if (ᤞᙕ(false) && monitorThread != null && monitorThread.ThreadState == System.Threading.ThreadState.Running)
+                    if (CheckRunning(false) && monitorThread != null && monitorThread.ThreadState == System.Threading.ThreadState.Running)
                     {
-                        ᤞᙕ(true);
+                        CheckRunning(true);
                     }
                 }
                 catch
@@ -385,7 +385,7 @@ public partial class CrawlerForm : Form
                 new Thread(new ThreadStart(WaitForCrawlerStop)) { IsBackground = true }.Start();
                 if (!ProgressPanel.Visible)
                 {
-                    ᢥᙕ();
+                    SaveProgress();
                 }
             }
             catch
@@ -620,7 +620,7 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Does nothing unless ᤞᙕ(false) returns true. Otherwise it logs the URL and reads
+    /// Does nothing unless CheckRunning(false) returns true. Otherwise it logs the URL and reads
     /// UrlInQueque(false) on the UI thread. Unlike FinishStop, it shows every value except -1 as it
     /// is, with no rounding below 100.
     /// </summary>
@@ -628,7 +628,7 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            if (!ᤞᙕ(false))
+            if (!CheckRunning(false))
             {
                 return;
             }

@@ -130,7 +130,7 @@ public partial class CrawlerForm : Form
 							return false;
 						}
 					}
-					return this.CheckCandidate(text, this.HasPrefix(value), flag2);
+					return this.IsValidPhoneLength(text, this.HasPrefix(value), flag2);
 				}
 			}
 			// Otherwise the same strip is applied and control falls through to the excluded and
@@ -209,7 +209,7 @@ public partial class CrawlerForm : Form
 					}
 					if (flag)
 					{
-						return this.CheckCandidate(text, false, false);
+						return this.IsValidPhoneLength(text, false, false);
 					}
 				}
 				flag = true;
@@ -238,7 +238,7 @@ public partial class CrawlerForm : Form
 					}
 					if (flag)
 					{
-						return this.CheckCandidate(text, true, false);
+						return this.IsValidPhoneLength(text, true, false);
 					}
 				}
 			}
@@ -267,7 +267,7 @@ public partial class CrawlerForm : Form
 					}
 					break;
 				}
-				return this.CheckCandidate(text, false, false);
+				return this.IsValidPhoneLength(text, false, false);
 			}
 			// With IsCancelled alone, text must match a BlockedWords entry; the second argument
 			// true marks that route.
@@ -294,7 +294,7 @@ public partial class CrawlerForm : Form
 					}
 					break;
 				}
-				return this.CheckCandidate(text, true, false);
+				return this.IsValidPhoneLength(text, true, false);
 			}
 		}
 		catch (Exception)
@@ -534,11 +534,11 @@ public partial class CrawlerForm : Form
 			{
 				// ExtractText runs only when AutoStart or Verbose is set, and IsEnabled also
 				// triggers RemoveTags. A failure leaves input empty or partly processed.
-				input = ((this.options.AutoStart || this.options.Verbose) ? this.ExtractText(content, this.options.IsEnabled, this.options.Compact) : content);
-				input = this.CleanText(input);
+				input = ((this.options.AutoStart || this.options.Verbose) ? this.RemoveStylesAndScripts(content, this.options.IsEnabled, this.options.Compact) : content);
+				input = this.StripFirstPattern(input);
 				if (this.options.IsEnabled)
 				{
-					input = this.RemoveTags(input);
+					input = this.StripSecondPattern(input);
 				}
 			}
 			catch

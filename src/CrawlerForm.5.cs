@@ -34,7 +34,7 @@ public partial class CrawlerForm : Form
 			{
 				return;
 			}
-			string text = StripHtml(content);
+			string text = StripSecondPattern(content);
 			Match[] array;
 			bool flag;
 			if (replacePatterns.Count > 0)
@@ -55,8 +55,8 @@ public partial class CrawlerForm : Form
 			content = HttpUtility.HtmlDecode(content).Replace(UiStrings.DecodedTextNoise, "");
 			// FilterSections runs only when AutoStart or Verbose is set, and both flags are passed
 			// so it can decide which sections to keep.
-			string input = (!options.AutoStart && !options.Verbose) ? content : FilterSections(content, options.AutoStart, options.Verbose);
-			input = (options.IsEnabled ? StripHtml(input) : CleanText(input));
+			string input = (!options.AutoStart && !options.Verbose) ? content : RemoveStylesAndScripts(content, options.AutoStart, options.Verbose);
+			input = (options.IsEnabled ? StripSecondPattern(input) : StripFirstPattern(input));
 			// The matches are copied into an array so LINQ can filter them; the regex runs twice
 			// here.
 			array = new Match[NumberRegex.Matches(input).Count];
@@ -266,7 +266,7 @@ public partial class CrawlerForm : Form
 			{
 				if (options.ShowDetails || options.UseCache)
 				{
-					input = FilterSections(content, options.ShowDetails, options.UseCache);
+					input = RemoveStylesAndScripts(content, options.ShowDetails, options.UseCache);
 				}
 			}
 			catch (Exception)
@@ -456,7 +456,7 @@ public partial class CrawlerForm : Form
 					{
 						if (!domainStopRadio.Checked && crawler != null && crawler.DonotCrawlDomain(text))
 						{
-							ShowStatus(UiStrings.DomainLimitStart + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd, text, MessageKind.HAPPYMESSAGE);
+							ShowLogMessage(UiStrings.DomainLimitStart + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd, text, MessageKind.HAPPYMESSAGE);
 						}
 						return true;
 					}
@@ -474,7 +474,7 @@ public partial class CrawlerForm : Form
 					{
 						if (!domainStopRadio.Checked && crawler.DonotCrawlDomain(text))
 						{
-							ShowStatus(UiStrings.DomainLimitStart2 + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd2, text, MessageKind.HAPPYMESSAGE);
+							ShowLogMessage(UiStrings.DomainLimitStart2 + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd2, text, MessageKind.HAPPYMESSAGE);
 						}
 						return true;
 					}
@@ -506,7 +506,7 @@ public partial class CrawlerForm : Form
 					{
 						if (crawler.DonotCrawlDomain(text))
 						{
-							ShowStatus(UiStrings.ErrorLimitStart + options.BufferSize.ToString() + UiStrings.ErrorLimitEnd, text, MessageKind.WARNING);
+							ShowLogMessage(UiStrings.ErrorLimitStart + options.BufferSize.ToString() + UiStrings.ErrorLimitEnd, text, MessageKind.WARNING);
 						}
 						return false;
 					}
@@ -521,7 +521,7 @@ public partial class CrawlerForm : Form
 						{
 							if (crawler.DonotCrawlDomain(text))
 							{
-								ShowStatus(UiStrings.ErrorLimitStart2 + options.BufferSize.ToString() + UiStrings.ErrorLimitEnd2, text, MessageKind.WARNING);
+								ShowLogMessage(UiStrings.ErrorLimitStart2 + options.BufferSize.ToString() + UiStrings.ErrorLimitEnd2, text, MessageKind.WARNING);
 							}
 							return false;
 						}

@@ -41,7 +41,7 @@ public partial class CrawlerForm : Form
 				return;
 			}
 			
-			string cleanedContent = NormalizeContent(rawContent);
+			string cleanedContent = CleanHtml(rawContent);
 			bool flag;
 			if (replacePatterns.Count > 0)
 			{
@@ -480,7 +480,7 @@ public partial class CrawlerForm : Form
 		bool flag = true;
 		try
 		{
-			while (CheckCrawling(false) || flag)
+			while (CheckRunning(false) || flag)
 			{
 				string rawContent = "";
 				string url = "";
@@ -655,7 +655,7 @@ public partial class CrawlerForm : Form
 						{
 						}
 					}
-					instance.WriteLog(e.CrawledPage.HttpWebResponse.StatusCode.ToString(), e.CrawledPage.Uri.ToString(), MessageKind.NORMALMESSAGE);
+					instance.ShowLogMessage(e.CrawledPage.HttpWebResponse.StatusCode.ToString(), e.CrawledPage.Uri.ToString(), MessageKind.NORMALMESSAGE);
 					if (e.CrawledPage.HttpWebResponse.ContentType == UiStrings.PdfContentType)
 					{
 						List<Uri> list = new List<Uri>();
@@ -718,20 +718,20 @@ public partial class CrawlerForm : Form
 				else if (e.CrawledPage == null)
 				{
 					instance.IncrementPageCount();
-					instance.WriteLog(UiStrings.CrawledPageNull, e.CrawledPage.Uri.ToString(), MessageKind.WARNING);
+					instance.ShowLogMessage(UiStrings.CrawledPageNull, e.CrawledPage.Uri.ToString(), MessageKind.WARNING);
 				}
 				else
 				{
 					// Responses other than OK log their status code, or ResponseNull when no
 					// response exists.
 					instance.IncrementPageCount();
-					instance.WriteLog((e.CrawledPage.HttpWebResponse == null) ? UiStrings.ResponseNull : e.CrawledPage.HttpWebResponse.StatusCode.ToString(), e.CrawledPage.Uri.ToString(), MessageKind.ERRORMESSAGE);
+					instance.ShowLogMessage((e.CrawledPage.HttpWebResponse == null) ? UiStrings.ResponseNull : e.CrawledPage.HttpWebResponse.StatusCode.ToString(), e.CrawledPage.Uri.ToString(), MessageKind.ERRORMESSAGE);
 				}
 			}
 			catch
 			{
 				instance.IncrementPageCount();
-				instance.WriteLog(UiStrings.ReadingError, e.CrawledPage.Uri.ToString(), MessageKind.WARNING);
+				instance.ShowLogMessage(UiStrings.ReadingError, e.CrawledPage.Uri.ToString(), MessageKind.WARNING);
 			}
 		}
 		catch
@@ -796,7 +796,7 @@ public partial class CrawlerForm : Form
 						{
 							continue;
 						}
-						RecordUrl(url);
+						ReportCrawling(url);
 						LogTextBox.Invoke(new MethodInvoker(delegate
 						{
 							LogTextBox.Text = url;

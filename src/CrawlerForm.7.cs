@@ -22,14 +22,14 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            ᢥᙕ();
+            SaveProgress();
             // dst goes up by one on each call here, and once it is above one the extra reset steps
             // below run before the prompt.
             dst = (short)(dst + 1);
             if (dst > 1)
             {
-                ᤞᙕ(true);
-                ᤘᙕ();
+                CheckRunning(true);
+                CompleteStop();
                 SetBusyState(true);
             }
             try
@@ -93,7 +93,7 @@ public partial class CrawlerForm : Form
             crawler.StopCrawler();
             // A background thread will not keep the process alive if the form closes before ᣎᙕ
             // finishes.
-            new Thread(ᣎᙕ)
+            new Thread(WaitForCrawlerStop)
             {
                 IsBackground = true
             }.Start();

@@ -290,7 +290,7 @@ public partial class CrawlerForm : Form {
             DatePattern=UiStrings.DatePatternPrefix+minDigitCount+UiStrings.DatePatternSuffix;
             if (!ProgressPanel.Visible)
             {
-                ShowProgress(true);
+                ShowProgressPanel(true);
             }
             // Separators become spaces, the text is split on spaces, and words of two or more
             // characters are stored in lowercase. When the text is null, the previous list is
@@ -501,7 +501,7 @@ public partial class CrawlerForm : Form {
             // The status is set on the UI thread through the log box's Invoke.
             LogTextBox.Invoke(new MethodInvoker(() =>
             {
-                SetStatus(UiStrings.StartingStatus);
+                AppendLog(UiStrings.StartingStatus);
             }));
             LoadCounters();
             IsRunning=true;
@@ -656,13 +656,13 @@ public partial class CrawlerForm : Form {
                 {
                     EnableInputs(false);PageLimitBox.SelectedIndex=options.PageLimit-1;
                     if (CrawlJobs.Count > 0)
-                        CrawlJobs[0].Apply(options);
+                        CrawlJobs[0].ApplySettings(options);
                 }
                 else if (options.UseSavedJob)
                 {
                     EnableInputs(false);
                     if (CrawlJobs.Count > 0)
-                        CrawlJobs[0].Apply(options);
+                        CrawlJobs[0].ApplySettings(options);
                 }
                 // The crawler is created after the results file is handled, and it is told whether
                 // this is a tab 0 run and whether to resume.

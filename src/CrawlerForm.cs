@@ -134,11 +134,8 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            // The crawler is a COM object, created by class ID. This works only if the class is
-            // registered on the machine.
-            Guid theGuid = new Guid("805C0A85-8E34-4A02-8967-76C3310F1EBD");
-            Type MyTestType = Marshal.GetTypeFromCLSID(theGuid);
-            crawler2 = (LinkProcessorLeadLib.Crawler)Activator.CreateInstance(MyTestType);
+            // The crawler is a COM class, created with new (the C# form of creating a COM class).
+            crawler2 = new LinkProcessorLeadLib.Crawler();
         }
         catch (Exception ex)
         {
@@ -586,9 +583,9 @@ public partial class CrawlerForm : Form
             elapsedTimer.Start();
             // Each pass runs one fetch round and then sleeps one second. The calling thread is
             // held until StartCrawling returns false.
-            while (StartCrawling(false))
+            while (CheckRunning(false))
             {
-                StartCrawlerForDataFetch();
+                SkipExhaustedDomains();
                 Thread.Sleep(1000);
             }
             elapsedTimer.Stop();
