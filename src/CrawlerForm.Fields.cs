@@ -61,8 +61,8 @@ public partial class CrawlerForm : Form
 	private ConcurrentDictionary<string, bool> mailDomainsFound = new ConcurrentDictionary<string, bool>();
 	private ConcurrentDictionary<string, bool> failedUrls = new ConcurrentDictionary<string, bool>();
 	private ConcurrentQueue<PendingLink> messageQueue = new ConcurrentQueue<PendingLink>();
-	private Regex NumberRegex;
-	private Regex linkRegex;
+	private Regex NumberRegex = new Regex(@"\+?\(?\d[\d\s\-\.\(\)]{5,}\d");
+	private Regex linkRegex = new Regex(@"([a-zA-Z0-9_\-\.]{1,50})@([a-zA-Z0-9_\-\.]{1,100})\.([a-zA-Z]{2,5})");
 	private string DatePattern = "";
 	private int minDigitCount;
 	private int maxDigitCount;
@@ -101,6 +101,8 @@ public partial class CrawlerForm : Form
 	private bool isExporting;
 	private bool isInitialized;
 	private bool hasErrors;
+	private bool isDirty;
+	private bool isFiltered;
 	private bool activated;
 	private bool StopRequested;
 	private bool CaptchaAppeared;

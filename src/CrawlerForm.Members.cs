@@ -61,4 +61,13 @@ public partial class CrawlerForm : Form
 			MessageBox.Show(ex.Message + Environment.NewLine + ex.StackTrace);
 		}
 	}
+
+	private sealed class PendingLink
+	{
+		public string Address;
+
+		public string Source;
+
+		public string PageUrl;
+	}
 }
