@@ -116,6 +116,7 @@ public partial class CrawlerForm : Form
 	private object sessionLock = new object();
 	private object queueLock2 = new object();
 	private object browserLock = new object();
+	private object excelLock = new object();
 	private SolidBrush highlightBrush;
 	private IContainer components;
 	private Panel mainLayout;
