@@ -134,7 +134,8 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            // The crawler is a COM class, created with new (the C# form of creating a COM class).
+            // The crawler is a COM object, created through its class.
+            Guid theGuid = new Guid("805C0A85-8E34-4A02-8967-76C3310F1EBD");
             crawler2 = new LinkProcessorLeadLib.Crawler();
         }
         catch (Exception ex)
@@ -583,9 +584,9 @@ public partial class CrawlerForm : Form
             elapsedTimer.Start();
             // Each pass runs one fetch round and then sleeps one second. The calling thread is
             // held until StartCrawling returns false.
-            while (CheckRunning(false))
+            while (StartCrawling(false))
             {
-                SkipExhaustedDomains();
+                StartCrawlerForDataFetch();
                 Thread.Sleep(1000);
             }
             elapsedTimer.Stop();
