@@ -579,14 +579,14 @@ public partial class CrawlerForm : Form
         try
         {
             // elapsedTimer measures the whole crawl, from the first round until
-            // StartCrawling(false) returns false.
+            // CheckRunning(false) returns false.
             elapsedTimer = new Stopwatch();
             elapsedTimer.Start();
             // Each pass runs one fetch round and then sleeps one second. The calling thread is
-            // held until StartCrawling returns false.
-            while (StartCrawling(false))
+            // held until CheckRunning returns false.
+            while (CheckRunning(false))
             {
-                StartCrawlerForDataFetch();
+                SkipExhaustedDomains();
                 Thread.Sleep(1000);
             }
             elapsedTimer.Stop();
