@@ -5,7 +5,7 @@
  * onto each menu entry. ProcessAllFiles walks the file list from the last row up, expands folders
  * recursively and passes each file to ProcessFile. ProcessFile picks a reader by extension and
  * sends the text to ProcessText or ProcessTextMatches. Control access from the work loop is
- * marshalled with Invoke through small state objects, and CheckButtonActions must pass before a
+ * marshalled with Invoke through small state objects, and CheckRunning must pass before a
  * run starts.
  */
 using System;
@@ -115,7 +115,7 @@ public partial class CrawlerForm : Form
                 crawler2.WriteConfig(UiStrings.FontNameSection2, UiStrings.FontNameKey2, f.Font.Name, GetSharedPath(UiStrings.FontNameIniFile2));
                 crawler2.WriteConfig(UiStrings.FontSizeSection2, UiStrings.FontSizeKey2, f.Font.Size.ToString(CultureInfo.InvariantCulture), GetSharedPath(UiStrings.FontSizeIniFile2));
                 crawler2.WriteConfig(UiStrings.FontStyleSection2, UiStrings.FontStyleKey2, f.Font.Style.ToString(), GetSharedPath(UiStrings.FontStyleIniFile2));
-                RefreshLayout(null, null);
+                CrawlerForm_Resize(null, null);
             }
         }
         catch (Exception ex) {
@@ -130,7 +130,7 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            RefreshLayout(null, null);
+            CrawlerForm_Resize(null, null);
         }
         catch { }
     }
@@ -214,14 +214,14 @@ public partial class CrawlerForm : Form
 
     /// <summary>
     /// Processes every listed path from the bottom row to the top, for example rows 2, 1 and 0 for
-    /// three entries. CheckButtonActions(false) must succeed first or nothing runs. At the end it
-    /// calls FinishProcessing, resets IsSingleRun and calls CheckButtonActions(true).
+    /// three entries. CheckRunning(false) must succeed first or nothing runs. At the end it
+    /// calls FinishStop, resets IsSingleRun and calls CheckRunning(true).
     /// </summary>
     private void ProcessAllFiles()
     {
         FileLoopState g = new FileLoopState();
         g.Owner = this;
-        if (!CheckButtonActions(false)) { return; }
+        if (!CheckRunning(false)) { return; }
         g.ItemText = "";
         g.RowIndex = detailList.Items.Count - 1;
         while (g.RowIndex >= 0)
@@ -247,9 +247,9 @@ public partial class CrawlerForm : Form
             else ProcessFile(g.ItemText);
             g.RowIndex = g.RowIndex - 1;
         }
-        instance.FinishProcessing();
+        instance.FinishStop();
         IsSingleRun = false;
-        CheckButtonActions(true);
+        CheckRunning(true);
     }
 
     /// <summary>
@@ -330,14 +330,14 @@ public partial class CrawlerForm : Form
     #region Extractor Methods
     /// <summary>
     /// Finds anchor tags in the text and inserts one grid row per match; the second parameter is
-    /// ignored. CheckButtonActions(false) is checked before the loop and after every row, and a
+    /// ignored. CheckRunning(false) is checked before the loop and after every row, and a
     /// false result stops the insertion early.
     /// </summary>
     private void ProcessTextMatches(string s2, string unused)
     {
         CountUpdater g = new CountUpdater();
         g.Owner = this;
-        if (!CheckButtonActions(false)) return;
+        if (!CheckRunning(false)) return;
         // The url group appears in three alternatives: double-quoted, single-quoted or unquoted.
         // .NET keeps whichever one matched, so <a class="x" href='/c'>Call</a> gives url "/c" and
         // text "Call". The lazy text part stops at the first closing </a>.
@@ -351,7 +351,7 @@ public partial class CrawlerForm : Form
             // The row is built on the grid's thread from loop.Index, so the index must not change
             // until Invoke returns.
             resultGrid.Invoke(new MethodInvoker(loop.InsertRow));
-            if (!CheckButtonActions(false)) break;
+            if (!CheckRunning(false)) break;
             loop.Index = loop.Index + 1;
         }
         // Both counters are refreshed once after the loop, not for every row.

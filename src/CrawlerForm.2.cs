@@ -419,12 +419,12 @@ public partial class CrawlerForm : Form
             this.crawler.PageLinksCrawlDisallowedAsync += OnLinksDisallowed;
             this.crawler.SearchEnginePageLink += OnSearchEngineLink;
             this.crawler.ESearchComplete += OnSearchComplete;
-            // Crawl blocks until the crawl ends. OnSearchComplete also calls FinishCrawl(true), so
-            // FinishCrawl can run twice for one crawl.
+            // Crawl blocks until the crawl ends. OnSearchComplete also calls CheckRunning(true), so
+            // CheckRunning(true) can run twice for one crawl.
             this.crawler.Crawl(uri, null);
             this.crawler.StopCrawler();
-            FinishCrawl(true);
-            instance.RestoreControls();
+            CheckRunning(true);
+            instance.FinishStop();
             this.crawler?.Dispose();
             // The counter label is reset on the UI thread.
             this.Invoke(new MethodInvoker(() =>
@@ -582,8 +582,8 @@ public partial class CrawlerForm : Form
             // Crawling starts at the fixed search start URL rather than at the job URL.
             this.crawler.Crawl(new Uri(UiStrings.SearchStartUrl), null);
             this.crawler.StopCrawler();
-            FinishCrawl(true);
-            instance.RestoreControls();
+            CheckRunning(true);
+            instance.FinishStop();
             this.crawler?.Dispose();
             this.Invoke(new MethodInvoker(() =>
             {
@@ -625,6 +625,6 @@ public partial class CrawlerForm : Form
     /// </summary>
     private static void OnSearchComplete(object sender, SearchComplete e)
     {
-        instance.FinishCrawl(true);
+        instance.CheckRunning(true);
     }
 }

@@ -47,7 +47,7 @@ public partial class CrawlerForm : Form
             bool isSearch = CrawlJobs[work.Limit].GetSearchMode() == 1;
             if (isSearch)
             {
-                keyword = GetKeywordText(work.Limit);
+                keyword = GetSearchQuery(work.Limit);
                 if (keyword == "")
                 {
                     MessageBox.Show(this, UiStrings.EmptyKeywordMessage, UiStrings.EmptyKeywordCaption);
@@ -506,7 +506,7 @@ public partial class CrawlerForm : Form
                 // job exists.
                 if (options.IsLimitEnabled())
                 {
-                    ToggleOptions(false);
+                    EnableInputs(false);
                     PageLimitBox.SelectedIndex = options.Limit - 1;
                     if (CrawlJobs.Count > 0)
                     {
@@ -515,7 +515,7 @@ public partial class CrawlerForm : Form
                 }
                 else if (options.EnableLogging2)
                 {
-                    ToggleOptions(false);
+                    EnableInputs(false);
                     if (CrawlJobs.Count > 0)
                     {
                         CrawlJobs[0].ApplySettings(options);
@@ -529,12 +529,12 @@ public partial class CrawlerForm : Form
                 {
                     crawler.SetKeywordsList(work.Keywords);
                 }
-                // crawlThread is created here but started only after PrepareThreads and the
+                // crawlThread is created here but started only after SkipExhaustedDomains and the
                 // optional search-engine thread, so both are in place before RunBrowserWork
                 // begins.
                 crawlThread = new Thread(new ThreadStart(work.RunBrowserWork));
                 crawlThread.IsBackground = true;
-                PrepareThreads();
+                SkipExhaustedDomains();
                 if (work.Retry && options.EnableLogging)
                 {
                     crawler.IsSearchEngineURLQEmpty(true, true);
@@ -549,7 +549,7 @@ public partial class CrawlerForm : Form
                 LastTabIndex = mainTabs.SelectedIndex;
                 if (options.Minimized)
                 {
-                    new Thread(new ThreadStart(MinimizeLoop)) { IsBackground = true }.Start();
+                    new Thread(new ThreadStart(MonitorSession)) { IsBackground = true }.Start();
                 }
 
                 // The worker count is raised to at least a fifth of the page limit, using integer
@@ -575,7 +575,7 @@ public partial class CrawlerForm : Form
 
             // Both paths meet here: stage 3 is set, the monitor and autosave threads start, and
             // every control on the tabs is disabled.
-            SetStage(3);
+            ToggleResultList(3);
             monitorThread = new Thread(new ThreadStart(RunCrawlLoop));
             monitorThread.IsBackground = true;
             monitorThread.Start();

@@ -207,7 +207,7 @@ public partial class CrawlerForm : Form {
                         // signature.
                         if (columnList.Items[i].SubItems[0].Text!="")
                         {
-                            string rowKey=GetRowKey(columnList.Items[i],true);
+                            string rowKey=FormatItemText(columnList.Items[i],true);
                             // A duplicate row key is skipped, so the same keyword repeated in
                             // several rows is searched once and counted once in the signature.
                             if (!keywordList.Contains(rowKey))
@@ -672,10 +672,10 @@ public partial class CrawlerForm : Form {
                     // Only tab 0 runs pass the distinct row keys to the crawler.
                     crawler.SetKeywordsList(keywordList);
                 }
-                // The request thread is created here but starts only after PrepareCrawl and the
+                // The request thread is created here but starts only after SkipExhaustedDomains and the
                 // optional search-engine thread.
                 crawlThread = new Thread(runner.RunRequest);crawlThread.IsBackground=true;
-                PrepareCrawl();
+                SkipExhaustedDomains();
                 // The search-engine address thread runs only for tab 0 runs when search engines
                 // are enabled.
                 if (runner.Request.Retry && options.UseSearchEngines)
@@ -725,7 +725,7 @@ public partial class CrawlerForm : Form {
             }
             // Both run paths end here: the state is updated, then the monitor loop and the
             // autosave loop start as background threads.
-            UpdateState(3);
+            ToggleResultList(3);
             monitorThread = new Thread(RunCrawlLoop);
             monitorThread.IsBackground = true;
             monitorThread.Start();

@@ -597,7 +597,7 @@ public partial class CrawlerForm : Form
         {
             if (this.LogWriter == null)
             {
-                this.LogWriter = new StreamWriter(File.Open(this.GetDataPath(UiStrings.LogFileName), FileMode.Append), Encoding.UTF8);
+                this.LogWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.LogFileName), FileMode.Append), Encoding.UTF8);
             }
             if (this.LogWriter != null)
             {

@@ -349,10 +349,10 @@ public partial class CrawlerForm : Form
             if (crawler2.CheckGridVals() != currentDepth)
                 return;
 
-            // StopCrawling is called only when the button text is not "Stop", before the save
+            // UpdateLicense is called only when the button text is not "Stop", before the save
             // dialog opens.
             if (refreshButton2.Text != "Stop")
-                StopCrawling(true, false, "");
+                UpdateLicense(true, false, "");
 
             var saveFileDlg = new SaveFileDialog
             {
@@ -479,7 +479,7 @@ public partial class CrawlerForm : Form
                         // No lookup happens for an empty source or for the on-the-fly source.
                         if (currentSource.Replace(UiStrings.DefaultSelect, "") != string.Empty && currentSource.Replace(UiStrings.DefaultSelect2, string.Empty) != UiStrings.OnFlyGenerated)
                         {
-                            category = ExecHandler(currentSource.Replace("* ", ""), UiStrings.CategoryKey, string.Empty, 100, GetSharedPath(UiStrings.CommonInfoDb)).Trim();
+                            category = ReadIniValue(currentSource.Replace("* ", ""), UiStrings.CategoryKey, string.Empty, 100, GetSharedPath(UiStrings.CommonInfoDb)).Trim();
                         }
                     }
                     catch

@@ -1,0 +1,655 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using HtmlAgilityPack;
+
+/// <summary>
+/// The small state objects the crawler window hands to Invoke, LINQ and its threads (each holds
+/// what one call site needs), and the cached line filters of DelegateCache.
+/// </summary>
+public partial class CrawlerForm : Form
+{
+	/// <summary>
+	/// The blank image of a result row's first cell; a row with a null first cell is not saved.
+	/// </summary>
+	private static readonly Bitmap RowImage = new Bitmap(16, 16);
+
+	private sealed class LogEntryWriter
+	{
+		public CrawlerForm Owner;
+
+		public MessageKind Level;
+
+		public string Title;
+
+		public string Message;
+
+		/// <summary>
+		/// Adds the entry to the log list, coloured by its kind, and appends it to the log file.
+		/// </summary>
+		internal void AppendLogEntry()
+		{
+			ListViewItem item = new ListViewItem(Title);
+			item.SubItems.Add(Message);
+			item.ForeColor = Level == MessageKind.HAPPYMESSAGE ? Color.Green : Level == MessageKind.WARNING ? Color.DarkOrange : Level == MessageKind.ERRORMESSAGE ? Color.Red : SystemColors.WindowText;
+			Owner.resultList.Items.Add(item);
+			item.EnsureVisible();
+			Owner.WriteLogLine(Title, Message);
+		}
+	}
+
+	private sealed class ElapsedUpdater
+	{
+		public CrawlerForm Owner;
+
+		public string Title;
+
+		internal void SetTitleText()
+		{
+			Owner.legendLabel.Text = Title;
+		}
+	}
+
+	private sealed class KeywordState
+	{
+		public CrawlerForm Owner;
+
+		public List<string> Keywords;
+
+		/// <summary>
+		/// Shows the page keywords of the run in the status box; with none it shows nothing.
+		/// </summary>
+		internal void ShowKeywords()
+		{
+			if (Keywords != null)
+			{
+				Owner.LogTextBox.Text = string.Join(", ", Keywords);
+			}
+		}
+	}
+
+	private sealed class BrowserKeywordState
+	{
+		public CrawlerForm Owner;
+
+		public List<string> Keywords;
+
+		internal void ShowKeywords()
+		{
+			if (Keywords != null)
+			{
+				Owner.LogTextBox.Text = string.Join(", ", Keywords);
+			}
+		}
+	}
+
+	/// <summary>
+	/// A browser run: the job index (Limit), the search entries, whether it is a search (Retry) and
+	/// the tab it was started from (Depth).
+	/// </summary>
+	private sealed class BrowserWorkItem
+	{
+		public CrawlerForm Owner;
+
+		public int Limit;
+
+		public List<string> Keywords;
+
+		public bool Retry;
+
+		public int Depth;
+
+		internal void RunBrowserWork()
+		{
+			Owner.DoWorkOnBrowser(Keywords, Retry, Owner.crawler, Depth, Limit);
+		}
+	}
+
+	/// <summary>
+	/// A plain run: its start entries and whether it is a tab 0 search (Retry).
+	/// </summary>
+	private sealed class SearchJob
+	{
+		public CrawlerForm Owner;
+
+		public List<string> Keywords;
+
+		public bool Retry;
+	}
+
+	private sealed class RequestRunner
+	{
+		public SearchJob Request;
+
+		public int Depth;
+
+		internal void RunRequest()
+		{
+			Request.Owner.DoWork(Request.Keywords, Request.Retry, Request.Owner.crawler, Depth);
+		}
+	}
+
+	/// <summary>
+	/// Builds the start addresses of one checked source (Row, a line of the source list) from the
+	/// keyword rows: the source's address followed by the row's readable text, escaped.
+	/// </summary>
+	private sealed class ItemFilter
+	{
+		public SearchJob Request;
+
+		public ListViewItem Row;
+
+		internal string BuildQueryUrl(ListViewItem item)
+		{
+			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+		}
+
+		internal string BuildPagedUrl(ListViewItem item)
+		{
+			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+		}
+
+		internal string BuildRegionUrl(ListViewItem item)
+		{
+			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+		}
+
+		internal string BuildLocalUrl(ListViewItem item)
+		{
+			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+		}
+
+		internal string BuildDetailUrl(ListViewItem item)
+		{
+			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+		}
+
+		internal string BuildListUrl(ListViewItem item)
+		{
+			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+		}
+
+		internal string BuildSortedUrl(ListViewItem item)
+		{
+			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+		}
+
+		internal string BuildFilteredUrl(ListViewItem item)
+		{
+			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+		}
+	}
+
+	private sealed class ControlStopper
+	{
+		public Control ᙂᙄ;
+
+		internal void ᥲᙃ()
+		{
+			ᙂᙄ.Enabled = true;
+		}
+	}
+
+	private sealed class ControlSuspender
+	{
+		public Control ᙂᙄ;
+
+		internal void ᙔᙄ()
+		{
+			ᙂᙄ.Enabled = true;
+		}
+	}
+
+	private sealed class BrowserStopper
+	{
+		public CrawlerForm ᝈ;
+
+		public int ᙊᙄ;
+
+		/// <summary>
+		/// Shows the stopping status in the middle of the results.
+		/// </summary>
+		internal void ᙆᙄ()
+		{
+			ᝈ.statusLabel.Left = (ᝈ.statusLabel.Parent.Width - ᝈ.statusLabel.Width) / 2;
+			ᝈ.statusLabel.Top = (ᝈ.statusLabel.Parent.Height - ᝈ.statusLabel.Height) / 2;
+			ᝈ.statusLabel.Text = UiStrings.dqm;
+			ᝈ.statusLabel.Visible = true;
+			ᝈ.statusLabel.BringToFront();
+		}
+
+		/// <summary>
+		/// Frees the browser job that asked for the stop.
+		/// </summary>
+		internal void ᙈᙄ()
+		{
+			if (ᙊᙄ >= 0 && ᙊᙄ < ᝈ.CrawlJobs.Count)
+			{
+				ᝈ.CrawlJobs[ᙊᙄ].CheckUsable(true, true);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Records which browser job shows a captcha (or that none does), for the form and the crawler.
+	/// </summary>
+	private sealed class CaptchaNotifier
+	{
+		public bool ᙾᙄ;
+
+		public int ᙊᙄ;
+
+		public CrawlerForm ᝈ;
+
+		internal void ᙎᙄ()
+		{
+			ᝈ.CaptchaAppeared = ᙾᙄ;
+			ᝈ.CaptchaIndex = ᙾᙄ ? ᙊᙄ : -1;
+			ᝈ.crawler?.SetCaptchaAppreared(ᙾᙄ);
+		}
+	}
+
+	private sealed class StatusUpdater
+	{
+		public CrawlerForm ᝈ;
+
+		public string ᙙᙄ;
+
+		internal void ᙚᙄ()
+		{
+			ᝈ.LogTextBox.Text = ᙙᙄ;
+		}
+	}
+
+	/// <summary>
+	/// One result row: kind (ᙤᙄ), value (ᙢᙄ), second cell (ᙦᙄ), page (ᙨᙄ); ᙪᙄ becomes 0 once added.
+	/// </summary>
+	private sealed class UrlEnqueuer
+	{
+		public CrawlerForm ᝈ;
+
+		public int ᙤᙄ;
+
+		public string ᙢᙄ;
+
+		public string ᙦᙄ;
+
+		public string ᙨᙄ;
+
+		public short ᙪᙄ;
+
+		/// <summary>
+		/// Adds the row above the grid's new-row line and counts it for its page's domain.
+		/// </summary>
+		internal void ᙠᙄ()
+		{
+			int row = ᝈ.resultGrid.Rows.Add(RowImage, ᙢᙄ, ᙦᙄ, ᙨᙄ, ᙤᙄ);
+			ᝈ.resultGrid.FirstDisplayedScrollingRowIndex = row;
+			ᙪᙄ = 0;
+			if (!string.IsNullOrEmpty(ᙨᙄ))
+			{
+				ᝈ.IsDomainExhausted(ᙨᙄ, 1, false);
+			}
+		}
+	}
+
+	/// <summary>
+	/// A saved result row read back: kind, value, second cell and page.
+	/// </summary>
+	private sealed class CrawlRequest
+	{
+		public CrawlerForm Owner;
+
+		public int ImageIndex;
+
+		public string Name;
+
+		public string Email;
+
+		public string Website;
+
+		internal void AddRowToGrid()
+		{
+			Owner.resultGrid.Rows.Add(RowImage, Name, Email, Website, ImageIndex);
+		}
+	}
+
+	private sealed class NumberScan
+	{
+		public List<Match> Matches;
+
+		public int Index;
+
+		internal bool ContainsMatch(string word)
+		{
+			return Matches[Index].Groups[0].Value.Contains(word);
+		}
+	}
+
+	/// <summary>
+	/// The address matches of a page and the one being checked; only the match is lower-cased.
+	/// </summary>
+	private sealed class LinkScan
+	{
+		public MatchCollection Matches;
+
+		public int Index;
+
+		internal bool MatchBeginsWith(string keyword)
+		{
+			return Matches[Index].Groups[0].Value.ToLower().StartsWith(keyword);
+		}
+
+		internal bool MatchEndsWith(string keyword)
+		{
+			return Matches[Index].Groups[0].Value.ToLower().EndsWith(keyword);
+		}
+
+		internal bool MatchStartsWith(string domain)
+		{
+			return Matches[Index].Groups[0].Value.ToLower().StartsWith(domain);
+		}
+
+		internal bool MatchSuffix(string domain)
+		{
+			return Matches[Index].Groups[0].Value.ToLower().EndsWith(domain);
+		}
+	}
+
+	private sealed class ScanCandidate
+	{
+		public string Text;
+
+		internal bool IsUrlMatch(string item)
+		{
+			return Text.Contains(item);
+		}
+
+		internal bool IsSplitUrlMatch(string item)
+		{
+			return Text.Contains(item);
+		}
+	}
+
+	private sealed class SplitPart2
+	{
+		public string Text;
+
+		internal bool IsUrlMatch(string item)
+		{
+			return Text.Contains(item);
+		}
+	}
+
+	private sealed class WordMatcher
+	{
+		public string Text;
+
+		internal bool ContainsWord(string word)
+		{
+			return Text.Contains(word);
+		}
+	}
+
+	/// <summary>
+	/// The busy flag for the start button and the toolbar: IsRunning true means idle (Start shown,
+	/// toolbar usable), false means a run is on (Stop shown, toolbar locked).
+	/// </summary>
+	private sealed class ControlStateUpdater
+	{
+		public CrawlerForm Owner;
+
+		public bool IsRunning;
+
+		internal void UpdateSearchButton()
+		{
+			Owner.openButton2.Text = IsRunning ? "Start" : UiStrings.StopButtonText;
+			Owner.openButton2.Image = IsRunning ? LorbeRen.Properties.Resources.search : LorbeRen.Properties.Resources.stop;
+		}
+
+		internal void SetControlsEnabled()
+		{
+			Owner.SetToolbarEnabled(IsRunning);
+			Owner.stopToolButton.Enabled = IsRunning;
+		}
+	}
+
+	/// <summary>
+	/// Only the cell text is lower-cased, so the filter strings must already be lower-case. A null
+	/// cell throws.
+	/// </summary>
+	private sealed class RowCellFilter
+	{
+		public CrawlerForm Owner;
+
+		public int RowIndex;
+
+		internal bool Column1StartsWith(string f)
+		{
+			return Owner.resultGrid.Rows[RowIndex].Cells[1].Value.ToString().ToLower().StartsWith(f);
+		}
+
+		internal bool Column1EndsWith(string f)
+		{
+			return Owner.resultGrid.Rows[RowIndex].Cells[1].Value.ToString().ToLower().EndsWith(f);
+		}
+
+		internal bool Column1Contains(string f)
+		{
+			return Owner.resultGrid.Rows[RowIndex].Cells[1].Value.ToString().ToLower().Contains(f);
+		}
+
+		internal bool Column2StartsWith(string f)
+		{
+			return Owner.resultGrid.Rows[RowIndex].Cells[2].Value.ToString().ToLower().StartsWith(f);
+		}
+
+		internal bool Column2EndsWith(string f)
+		{
+			return Owner.resultGrid.Rows[RowIndex].Cells[2].Value.ToString().ToLower().EndsWith(f);
+		}
+
+		internal bool Column2Contains(string f)
+		{
+			return Owner.resultGrid.Rows[RowIndex].Cells[2].Value.ToString().ToLower().Contains(f);
+		}
+
+		internal bool Column3StartsWith(string f)
+		{
+			return Owner.resultGrid.Rows[RowIndex].Cells[3].Value.ToString().ToLower().StartsWith(f);
+		}
+
+		internal bool Column3EndsWith(string f)
+		{
+			return Owner.resultGrid.Rows[RowIndex].Cells[3].Value.ToString().ToLower().EndsWith(f);
+		}
+
+		internal bool Column3Contains(string f)
+		{
+			return Owner.resultGrid.Rows[RowIndex].Cells[3].Value.ToString().ToLower().Contains(f);
+		}
+	}
+
+	private sealed class CellValueContext
+	{
+		public string Value;
+
+		internal bool TextStartsWith(string f)
+		{
+			return Value.ToLower().StartsWith(f);
+		}
+
+		internal bool TextEndsWith(string f)
+		{
+			return Value.ToLower().EndsWith(f);
+		}
+
+		internal bool TextContains(string f)
+		{
+			return Value.ToLower().Contains(f);
+		}
+	}
+
+	private sealed class FileLoopState
+	{
+		public CrawlerForm Owner;
+
+		public string ItemText;
+
+		public int RowIndex;
+
+		internal void ReadItemText()
+		{
+			ItemText = Owner.detailList.Items[RowIndex].Text;
+		}
+	}
+
+	private sealed class FileProcessState
+	{
+		public CrawlerForm Owner;
+
+		public string Value;
+
+		internal void ApplyText()
+		{
+			Owner.LogTextBox.Text = Value;
+		}
+	}
+
+	private sealed class CountUpdater
+	{
+		public CrawlerForm Owner;
+
+		public MatchCollection Matches;
+
+		internal void ShowRowCount()
+		{
+			Owner.depthLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
+		}
+
+		internal void ShowItemCount()
+		{
+			Owner.countLabel2.Text = Owner.domainStats.Count.ToString();
+		}
+	}
+
+	private sealed class MatchLoopState
+	{
+		public CountUpdater State;
+
+		public int Index;
+
+		/// <summary>
+		/// Adds one link row: the anchor's address, its text, and kind 2.
+		/// </summary>
+		internal void InsertRow()
+		{
+			Match match = State.Matches[Index];
+			int row = State.Owner.resultGrid.Rows.Add(RowImage, match.Groups["url"].Value, match.Groups["text"].Value, "", 2);
+			State.Owner.resultGrid.FirstDisplayedScrollingRowIndex = row;
+		}
+	}
+
+	private sealed class FilterState
+	{
+		public string Source;
+
+		public CrawlerForm Owner;
+
+		internal bool MatchesFirstSymbol(string symb)
+		{
+			return Source.Contains(symb);
+		}
+
+		internal bool MatchesSecondSymbol(string symb)
+		{
+			return Source.Contains(symb);
+		}
+
+		internal void UpdateRowCount()
+		{
+			Owner.depthLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
+		}
+
+		internal void UpdateItemCount()
+		{
+			Owner.countLabel2.Text = Owner.domainStats.Count.ToString();
+		}
+	}
+
+	/// <summary>
+	/// The cached lambdas of the list builders: lines are trimmed, word lists keep lines of two or
+	/// more characters, the other lists any non-empty line.
+	/// </summary>
+	private static class DelegateCache
+	{
+		internal static class FilterPredicates
+		{
+			internal static readonly Func<string, string> NormalizeRegexFilter = line => line.Trim();
+
+			internal static readonly Func<string, bool> KeepRegexFilter = line => line.Length > 0 && line.IndexOf(UiStrings.RegexSeparator) > 0;
+
+			internal static readonly Func<string, string> NormalizeExcludedWord = word => word.Trim();
+
+			internal static readonly Func<string, bool> KeepExcludedWord = word => word.Length > 1;
+
+			internal static readonly Func<string, bool> KeepBlockedUrl = line => line.Length > 0;
+
+			internal static readonly Func<string, bool> KeepFilterWord = line => line.Trim().Length > 1;
+
+			internal static readonly Func<string, bool> KeepExcludedTerm = line => line.Trim().Length > 1;
+
+			internal static readonly Func<string, bool> KeepBlockedWord = line => line.Trim().Length > 1;
+
+			internal static readonly Func<string, string> NormalizeAllowedDomain = line => line.Trim();
+
+			internal static readonly Func<string, bool> KeepAllowedDomain = line => line.Length > 1;
+
+			internal static readonly Func<string, string> NormalizeKeywordFilter = line => line.Trim();
+
+			internal static readonly Func<string, bool> KeepKeywordFilter = line => line.Length > 0;
+
+			internal static readonly Func<string, string> NormalizeBlockedWord2 = line => line.Trim();
+
+			internal static readonly Func<string, bool> KeepBlockedWord2 = line => line.Length > 0;
+
+			internal static readonly Func<string, string> NormalizeSkipPattern = line => line.Trim();
+
+			internal static readonly Func<string, bool> KeepSkipPattern = line => line.Length > 0;
+
+			internal static readonly Func<string, bool> KeepReplaceLine = line => line.Trim().Length > 0;
+
+			internal static readonly Func<string, string> NormalizeHeaderLine = line => line.Trim();
+
+			internal static readonly Func<string, bool> KeepHeaderLine = line => line.Length > 0;
+
+			internal static readonly Func<string, string> NormalizeRequiredTerm = line => line.Trim();
+
+			internal static readonly Func<string, bool> KeepRequiredTerm = line => line.Length > 0;
+
+			internal static readonly Func<string, string> NormalizeOptionalTerm = line => line.Trim();
+
+			internal static readonly Func<string, bool> KeepOptionalTerm = line => line.Length > 0;
+
+			internal static readonly Func<string, string> NormalizeTermLine = line => line.Trim();
+
+			internal static readonly Func<string, bool> KeepTermLine = line => line.Length > 0;
+
+			internal static readonly Func<string, string> NormalizeExcludeLine = line => line.Trim();
+
+			internal static readonly Func<string, bool> KeepExcludeLine = line => line.Length > 0;
+
+			internal static readonly Func<string, string, string> ApplyLine = (current, header) => current.Replace(header, "");
+
+			internal static readonly Func<string, string, string> ApplyHeaderLine = (current, header) => current.Replace(header, "");
+
+			/// <summary>
+			/// Hidden inputs that carry a value.
+			/// </summary>
+			internal static readonly Func<HtmlNode, bool> ᥔᙃ = node => node.GetAttributeValue(UiStrings.ᢤᙏ, "").Length > 0;
+		}
+	}
+}
