@@ -189,7 +189,7 @@ public partial class CrawlerForm : Form
 		this.columnList.View = View.Details;
 		this.columnList.FullRowSelect = true;
 		this.columnList.GridLines = true;
-		this.columnList.Columns.AddRange(new ColumnHeader[] { new ColumnHeader { Text = "Keyword", Width = 160 }, new ColumnHeader { Text = "Category", Width = 100 }, new ColumnHeader { Text = "City", Width = 80 }, new ColumnHeader { Text = "State", Width = 80 }, new ColumnHeader { Text = "Postcode", Width = 80 }, new ColumnHeader { Text = "Country", Width = 80 } });
+		this.columnList.Columns.AddRange(new ColumnHeader[] { new ColumnHeader { Text = "Keyword", Width = 160 }, new ColumnHeader { Text = "Category", Width = 100 }, new ColumnHeader { Text = "City", Width = 80 }, new ColumnHeader { Text = "Postcode", Width = 80 }, new ColumnHeader { Text = "State", Width = 80 }, new ColumnHeader { Text = "Country", Width = 80 } });
 		this.configList.Dock = DockStyle.Right;
 		this.configList.Width = 220;
 		this.configList.View = View.Details;
@@ -416,9 +416,11 @@ public partial class CrawlerForm : Form
 		this.resultGrid.RowPostPaint += new DataGridViewRowPostPaintEventHandler(this.OnRowPostPaint);
 		this.mainTabs.DrawItem += new DrawItemEventHandler(this.MainTabs_DrawItem);
 		this.elapsedTick.Tick += delegate { this.UpdateElapsedTime(); };
-		this.Resize += new EventHandler(this.CrawlerForm_Resize);
 		// Form.
 		this.ClientSize = new Size(1000, 650);
+		// The layout reaches controls through Invoke, so it runs once the window has its handle.
+		this.Load += new EventHandler(this.CrawlerForm_Resize);
+		this.Resize += new EventHandler(this.CrawlerForm_Resize);
 		this.Controls.Add(this.mainLayout);
 		this.Controls.Add(this.bottomPanel);
 		this.Controls.Add(this.statsPanel);

@@ -48,7 +48,7 @@ public partial class CrawlerForm : Form
 			ThreadCountBox.SelectedIndex = ThreadCountBox.Items.IndexOf("4");
 			// Column 0 holds the row image; cells 1 to 3 the contact, its source and its page;
 			// cell 4 the hidden type code that the export and the results file read.
-			resultGrid.Columns.Add(new DataGridViewImageColumn { HeaderText = "", Width = 20 });
+			resultGrid.Columns.Add(new DataGridViewImageColumn { HeaderText = "", Width = 20, DefaultCellStyle = { NullValue = null } });
 			resultGrid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Contact" });
 			resultGrid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Source" });
 			resultGrid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Page" });
@@ -59,7 +59,6 @@ public partial class CrawlerForm : Form
 			LoadStopWords();
 			PrepareJobs();
 			elapsedTick.Start();
-			ResizeLayout();
 		}
 		catch (Exception ex)
 		{
@@ -162,25 +161,19 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// Fits the columns of the keyword, source and URL lists to their widths; the source list's
-	/// two hidden columns stay hidden.
+	/// Widens the last column of the keyword, source and URL lists to fill their width; no column
+	/// gets narrower than it is.
 	/// </summary>
 	private void ResizeColumns()
 	{
-		if (columnList.Columns.Count > 0)
+		foreach (ListView list in new ListView[] { columnList, configList, blockedList })
 		{
-			foreach (ColumnHeader column in columnList.Columns)
+			if (list.Columns.Count > 0)
 			{
-				column.Width = (columnList.ClientSize.Width - 4) / columnList.Columns.Count;
+				int rest = list.Columns.Cast<ColumnHeader>().Take(list.Columns.Count - 1).Sum(column => column.Width);
+				ColumnHeader last = list == configList ? list.Columns[0] : list.Columns[list.Columns.Count - 1];
+				last.Width = Math.Max(last.Width, list.ClientSize.Width - (list == configList ? 0 : rest) - 4);
 			}
-		}
-		if (configList.Columns.Count > 0)
-		{
-			configList.Columns[0].Width = configList.ClientSize.Width - 4;
-		}
-		if (blockedList.Columns.Count > 0)
-		{
-			blockedList.Columns[0].Width = blockedList.ClientSize.Width - 4;
 		}
 	}
 
