@@ -207,7 +207,7 @@ public partial class CrawlerForm : Form {
                         // signature.
                         if (columnList.Items[i].SubItems[0].Text!="")
                         {
-                            string rowKey=GetRowKey(columnList.Items[i],true);
+                            string rowKey=FormatItemText(columnList.Items[i],true);
                             // A duplicate row key is skipped, so the same keyword repeated in
                             // several rows is searched once and counted once in the signature.
                             if (!keywordList.Contains(rowKey))
@@ -290,7 +290,7 @@ public partial class CrawlerForm : Form {
             DatePattern=UiStrings.DatePatternPrefix+minDigitCount+UiStrings.DatePatternSuffix;
             if (!ProgressPanel.Visible)
             {
-                ShowProgress(true);
+                ShowProgressPanel(true);
             }
             // Separators become spaces, the text is split on spaces, and words of two or more
             // characters are stored in lowercase. When the text is null, the previous list is
@@ -501,7 +501,7 @@ public partial class CrawlerForm : Form {
             // The status is set on the UI thread through the log box's Invoke.
             LogTextBox.Invoke(new MethodInvoker(() =>
             {
-                SetStatus(UiStrings.StartingStatus);
+                AppendLog(UiStrings.StartingStatus);
             }));
             LoadCounters();
             IsRunning=true;
@@ -656,13 +656,13 @@ public partial class CrawlerForm : Form {
                 {
                     EnableInputs(false);PageLimitBox.SelectedIndex=options.PageLimit-1;
                     if (CrawlJobs.Count > 0)
-                        CrawlJobs[0].Apply(options);
+                        CrawlJobs[0].ApplySettings(options);
                 }
                 else if (options.UseSavedJob)
                 {
                     EnableInputs(false);
                     if (CrawlJobs.Count > 0)
-                        CrawlJobs[0].Apply(options);
+                        CrawlJobs[0].ApplySettings(options);
                 }
                 // The crawler is created after the results file is handled, and it is told whether
                 // this is a tab 0 run and whether to resume.
@@ -672,10 +672,10 @@ public partial class CrawlerForm : Form {
                     // Only tab 0 runs pass the distinct row keys to the crawler.
                     crawler.SetKeywordsList(keywordList);
                 }
-                // The request thread is created here but starts only after PrepareCrawl and the
+                // The request thread is created here but starts only after SkipExhaustedDomains and the
                 // optional search-engine thread.
                 crawlThread = new Thread(runner.RunRequest);crawlThread.IsBackground=true;
-                PrepareCrawl();
+                SkipExhaustedDomains();
                 // The search-engine address thread runs only for tab 0 runs when search engines
                 // are enabled.
                 if (runner.Request.Retry && options.UseSearchEngines)
@@ -725,7 +725,7 @@ public partial class CrawlerForm : Form {
             }
             // Both run paths end here: the state is updated, then the monitor loop and the
             // autosave loop start as background threads.
-            UpdateState(3);
+            ToggleResultList(3);
             monitorThread = new Thread(RunCrawlLoop);
             monitorThread.IsBackground = true;
             monitorThread.Start();

@@ -349,10 +349,10 @@ public partial class CrawlerForm : Form
             if (crawler2.CheckGridVals() != currentDepth)
                 return;
 
-            // StopCrawling is called only when the button text is not "Stop", before the save
+            // UpdateLicense is called only when the button text is not "Stop", before the save
             // dialog opens.
             if (refreshButton2.Text != "Stop")
-                StopCrawling(true, false, "");
+                UpdateLicense(true, false, "");
 
             var saveFileDlg = new SaveFileDialog
             {
@@ -479,7 +479,7 @@ public partial class CrawlerForm : Form
                         // No lookup happens for an empty source or for the on-the-fly source.
                         if (currentSource.Replace(UiStrings.DefaultSelect, "") != string.Empty && currentSource.Replace(UiStrings.DefaultSelect2, string.Empty) != UiStrings.OnFlyGenerated)
                         {
-                            category = ExecHandler(currentSource.Replace("* ", ""), UiStrings.CategoryKey, string.Empty, 100, GetSharedPath(UiStrings.CommonInfoDb)).Trim();
+                            category = ReadIniValue(currentSource.Replace("* ", ""), UiStrings.CategoryKey, string.Empty, 100, GetSharedPath(UiStrings.CommonInfoDb)).Trim();
                         }
                     }
                     catch
@@ -579,14 +579,14 @@ public partial class CrawlerForm : Form
         try
         {
             // elapsedTimer measures the whole crawl, from the first round until
-            // StartCrawling(false) returns false.
+            // CheckRunning(false) returns false.
             elapsedTimer = new Stopwatch();
             elapsedTimer.Start();
             // Each pass runs one fetch round and then sleeps one second. The calling thread is
-            // held until StartCrawling returns false.
-            while (StartCrawling(false))
+            // held until CheckRunning returns false.
+            while (CheckRunning(false))
             {
-                StartCrawlerForDataFetch();
+                SkipExhaustedDomains();
                 Thread.Sleep(1000);
             }
             elapsedTimer.Stop();
