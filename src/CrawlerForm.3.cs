@@ -14,10 +14,7 @@ using LorbeRen.Properties;
 using CefSharp;
 using CefSharp.WinForms;
 using HtmlAgilityPack;
-using iTextSharp.text.pdf;
-using iTextSharp.text.pdf.parser;
 using Microsoft.VisualBasic.CompilerServices;
-using OSVersionInfo;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -50,7 +47,7 @@ public partial class CrawlerForm : Form
                 // When hasErrors is set, as StopCrawlFromBrowser does, this call is skipped.
                 if (!ProgressPanel.Visible && !hasErrors)
                 {
-                    ᢥᙕ();
+                    SaveProgress();
                 }
                 StopRequested = true;
                 activated = true;
@@ -64,9 +61,9 @@ public partial class CrawlerForm : Form
                 {
                     // The second call runs only when the first returns true and monitorThread is
                     // running. Failures here are swallowed so the rest of the shutdown still runs.
-                    if (ᤞᙕ(false) && monitorThread != null && monitorThread.ThreadState == System.Threading.ThreadState.Running)
+                    if (CheckRunning(false) && monitorThread != null && monitorThread.ThreadState == System.Threading.ThreadState.Running)
                     {
-                        ᤞᙕ(true);
+                        CheckRunning(true);
                     }
                 }
                 catch
@@ -140,7 +137,7 @@ public partial class CrawlerForm : Form
         }
     }
 
-    private void OnHelpClick(object sender, EventArgs e)
+    private void OpenHelpTarget(object sender, EventArgs e)
     {
         try
         {
@@ -388,7 +385,7 @@ public partial class CrawlerForm : Form
                 new Thread(new ThreadStart(WaitForCrawlerStop)) { IsBackground = true }.Start();
                 if (!ProgressPanel.Visible)
                 {
-                    ᢥᙕ();
+                    SaveProgress();
                 }
             }
             catch
@@ -623,7 +620,7 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Does nothing unless ᤞᙕ(false) returns true. Otherwise it logs the URL and reads
+    /// Does nothing unless CheckRunning(false) returns true. Otherwise it logs the URL and reads
     /// UrlInQueque(false) on the UI thread. Unlike FinishStop, it shows every value except -1 as it
     /// is, with no rounding below 100.
     /// </summary>
@@ -631,7 +628,7 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            if (!ᤞᙕ(false))
+            if (!CheckRunning(false))
             {
                 return;
             }
