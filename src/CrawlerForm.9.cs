@@ -79,7 +79,7 @@ public partial class CrawlerForm : Form {
             }
             // Invalid options open the options dialog and end the click, so the run does not start
             // automatically after the dialog closes.
-            if (!options.IsValid())
+            if (!options.ValidateChildren())
             {
                 options.ShowDialog();
                 return;
