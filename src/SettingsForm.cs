@@ -2,8 +2,9 @@
  * Holds the extraction settings as public fields and string properties that other code reads and
  * writes directly, next to the controls of the tabbed settings window. The string properties pass
  * values straight through to private fields with no checks, so null or empty strings are stored
- * exactly as given. Only two methods read the controls: IsAppendEnabled reports the state of the
- * append box, and UpdateLimit turns the append, starting-row and skip-header choices into Limit.
+ * exactly as given. The options are copied from their controls when the dialog is accepted
+ * (SettingsForm.Members.cs); IsAppendEnabled reports the state of the append box, and UpdateLimit
+ * turns the append, starting-row and skip-header choices into Limit.
  * Several members reuse names that Form already has, so which member a caller reaches depends on
  * the declared type of its reference. PagesByHost is the only collection, and it is built when the
  * form is constructed.
@@ -78,8 +79,8 @@ public partial class SettingsForm : Form
 	public bool CompressData;
 
 	/// <summary>
-	/// Separate from AppendCheck and AppendOutputCheck: neither IsAppendEnabled nor UpdateLimit
-	/// reads or writes this field, so it can disagree with the checkbox state.
+	/// Separate from AppendCheck: neither IsAppendEnabled nor UpdateLimit reads or writes this
+	/// field. It takes AppendOutputCheck's state when the dialog is accepted.
 	/// </summary>
 	public bool AppendOutput;
 
