@@ -632,16 +632,16 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 	}
 
-	private void MonitorCrawl()
+	private void WatchProgress()
 	{
 		try
 		{
 			crawlTimer = new Stopwatch();
 			crawlTimer.Start();
 			// Polls once a second until the crawl ends; the stopwatch restarts on every call.
-			while (IsCrawlActive(false))
+			while (IsCrawling(false))
 			{
-				RefreshElapsedTime();
+				UpdateElapsedTime();
 				Thread.Sleep(1000);
 			}
 			crawlTimer.Stop();
