@@ -40,9 +40,9 @@ public partial class BrowserForm : Form, IRequestHandler
 				string commandText = UiText.ᢒᙏ;
 				using (SQLiteCommand sQLiteCommand = new SQLiteCommand(UiText.ᢔᙏ + commandText, sQLiteConnection))
 				{
-					// The export runs only if no export is already running or the dds(0) check
+					// The export runs only if no export is already running or the IsTrialExpired(0) check
 					// passes. Otherwise an error is shown, preferring the stored error message.
-					if (!exportRunning && dds(0))
+					if (!exportRunning && IsTrialExpired(0))
 					{
 						if (errorMessage != "")
 						{
@@ -102,7 +102,7 @@ public partial class BrowserForm : Form, IRequestHandler
 
 	private void OnStartClicked(object sender, EventArgs e)
 	{
-		if (AppInfo.ᙤ == "" && !ᤅᙒ())
+		if (AppInfo.ᙤ == "" && !SelectTotals())
 		{
 			return;
 		}
@@ -124,7 +124,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				return;
 			}
-			while (ᤀᙒ(false))
+			while (IsCrawling(false))
 			{
 				// A flush happens once the grid holds at least the configured number of rows
 				// beyond the last flushed count. For example, with 100 flushed and a setting of
@@ -134,7 +134,7 @@ public partial class BrowserForm : Form, IRequestHandler
 					FlushResultsToLog();
 				}
 				Thread.Sleep(1000);
-				if (dds(0))
+				if (IsTrialExpired(0))
 				{
 					break;
 				}
@@ -727,7 +727,7 @@ public partial class BrowserForm : Form, IRequestHandler
 								value.SubItems.Add((array3.Length > 1) ? array3[1] : "");
 								value.SubItems.Add((array3.Length > 2) ? array3[2] : "");
 								value.SubItems.Add((array3.Length > 3) ? array3[3] : "");
-								if (value == null || !dcw(value))
+								if (value == null || !ContainsOutputItem(value))
 								{
 									outputListView.Items.Add(value);
 								}
@@ -899,7 +899,7 @@ public partial class BrowserForm : Form, IRequestHandler
 				crawling = true;
 				crawlThread = new Thread(StartCrawlerThread);
 				crawlThread.Start();
-				workerThread = new Thread(dcy);
+				workerThread = new Thread(WatchProgress);
 				workerThread.Start();
 			}
 		}
@@ -1056,7 +1056,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			bool flag = HasNetworkAccess();
 			// The loop keeps draining deferred addresses even after the crawl stops, so queued
 			// e-mails are still validated. It spins with a 1 ms sleep while the queue is empty.
-			while (ᤀᙒ(false) || deferredEmails.Count > 0)
+			while (IsCrawling(false) || deferredEmails.Count > 0)
 			{
 				checked
 				{

@@ -83,6 +83,60 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 	}
 
+	public IResourceRequestHandler GetResourceRequestHandler(IWebBrowser chromiumWebBrowser, IBrowser browser, IFrame frame, IRequest request, bool isNavigation, bool isDownload, string requestInitiator, ref bool disableDefaultHandling)
+	{
+		// No crawl job supplies per-request settings here, so every request keeps default handling.
+		return null;
+	}
+
+	public bool OnBeforeBrowse(IWebBrowser chromiumWebBrowser, IBrowser browser, IFrame frame, IRequest request, bool userGesture, bool isRedirect)
+	{
+		return false;
+	}
+
+	public bool OnOpenUrlFromTab(IWebBrowser chromiumWebBrowser, IBrowser browser, IFrame frame, string targetUrl, WindowOpenDisposition targetDisposition, bool userGesture)
+	{
+		return false;
+	}
+
+	public bool GetAuthCredentials(IWebBrowser chromiumWebBrowser, IBrowser browser, string originUrl, bool isProxy, string host, int port, string realm, string scheme, IAuthCallback callback)
+	{
+		// No stored credentials here, so every login challenge is cancelled.
+		return false;
+	}
+
+	public bool OnCertificateError(IWebBrowser chromiumWebBrowser, IBrowser browser, CefErrorCode errorCode, string requestUrl, ISslInfo sslInfo, IRequestCallback callback)
+	{
+		try
+		{
+			callback.Dispose();
+		}
+		catch
+		{
+		}
+		return false;
+	}
+
+	public bool OnSelectClientCertificate(IWebBrowser chromiumWebBrowser, IBrowser browser, bool isProxy, string host, int port, System.Security.Cryptography.X509Certificates.X509Certificate2Collection certificates, ISelectClientCertificateCallback callback)
+	{
+		try
+		{
+			callback.Dispose();
+		}
+		catch
+		{
+		}
+		return false;
+	}
+
+	public void OnRenderViewReady(IWebBrowser chromiumWebBrowser, IBrowser browser)
+	{
+	}
+
+	public void OnRenderProcessTerminated(IWebBrowser chromiumWebBrowser, IBrowser browser, CefTerminationStatus status, int errorCode, string errorMessage)
+	{
+	}
+
 	protected override void Dispose(bool disposing)
 	{
 		if (disposing && this.components != null)

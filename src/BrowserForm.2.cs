@@ -487,7 +487,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			// A running crawl is stopped before the save dialog opens.
 			if (pasteButton.Text != UiText.StartButtonText)
 			{
-				ToggleRunState(true, false, "");
+				UpdateUiState(true, false, "");
 			}
 			SaveFileDialog saveFileDialog = new SaveFileDialog
 			{

@@ -21,7 +21,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		{
 			if (!resume)
 			{
-				ResetCrawlState();
+				InitializeCrawlCaches();
 			}
 			// Crawl modes: 1 = links only, 2 = the default for e-mail crawls and search results, 3
 			// = from radioAll. A search-engine crawl drops to mode 1 when checkBoxOne is checked.
@@ -110,12 +110,12 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			crawlConfiguration.IsRespectRobotsDotTextEnabled = false;
 			crawlConfiguration.IsUriRecrawlingEnabled = false;
 			crawlConfiguration.bAutoAdjustSearchEngineDelayTiming = (this.options.AutoAdjustSearchEngineDelay = false);
-			crawlConfiguration.MaxPagesToCrawl = this.options.MaxPagesToCrawl;
-			crawlConfiguration.MaxPagesToCrawlPerSearchEngine = this.options.MaxPagesPerSearchEngine;
-			crawlConfiguration.MaxPagesToCrawlPerDomain = this.options.MaxPagesPerDomain;
-			crawlConfiguration.MinCrawlDelayPerDomainMilliSeconds = this.options.MinCrawlDelay;
-			crawlConfiguration.MinSearchEningeMinCrawlDelayPerDomainMilliSeconds = this.options.SearchEngineMinDelay;
-			crawlConfiguration.MinSearchEningeMaxCrawlDelayPerDomainMilliSeconds = this.options.SearchEngineMaxDelay;
+			crawlConfiguration.MaxPagesToCrawl = (int)this.options.MaxPagesToCrawl;
+			crawlConfiguration.MaxPagesToCrawlPerSearchEngine = (int)this.options.MaxPagesPerSearchEngine;
+			crawlConfiguration.MaxPagesToCrawlPerDomain = (int)this.options.MaxPagesPerDomain;
+			crawlConfiguration.MinCrawlDelayPerDomainMilliSeconds = (int)this.options.MinCrawlDelay;
+			crawlConfiguration.MinSearchEningeMinCrawlDelayPerDomainMilliSeconds = (int)this.options.SearchEngineMinDelay;
+			crawlConfiguration.MinSearchEningeMaxCrawlDelayPerDomainMilliSeconds = (int)this.options.SearchEngineMaxDelay;
 			crawlConfiguration.UserAgentString = this.options.UserAgent;
 			crawlConfiguration.IsSaveLinksEnabled = (this.options.SaveLinksOption && this.options.SaveLinksEnabled);
 			crawlConfiguration.IsRespectRobotsDotTextEnabled = this.options.RespectRobotsTxt;
@@ -143,7 +143,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			crawlConfiguration.LoginPassword = this.options.LoginPassword;
 			crawlConfiguration.IsCrawlDomainFoundOnSearchEngineOnly = this.checkBoxOne.Checked;
 			crawlConfiguration.autoSaveDirectory = AppInfo.AutoSaveDirectory;
-			crawlConfiguration.bPhoneExtractorOnly = this.environmentChecked;
+			crawlConfiguration.bPhoneExtractorOnly = environmentChecked;
 			crawlConfiguration.bUseBrowserforSearchEngine = this.options.UseBrowserForSearchEngine;
 			// Proxy lists are parallel, one entry per line split on '\r', so host N pairs with
 			// port N, user N and password N. Hosts whose port is not numeric are skipped, but the
@@ -347,17 +347,17 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				this.crawler.TopLevelDomainsToCrawl(this.options.TopLevelDomains);
 			}
 			this.crawler.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
-			this.crawler.PageCrawlStartingAsync += this.OnPageCrawlStarting;
-			this.crawler.PageCrawlCompletedAsync += this.OnPageCrawlCompleted;
-			this.crawler.PageCrawlDisallowedAsync += this.OnPageCrawlDisallowed;
-			this.crawler.PageLinksCrawlDisallowedAsync += this.OnPageLinksCrawlDisallowed;
-			this.crawler.SearchEnginePageLink += this.OnSearchEngineLink;
+			this.crawler.PageCrawlStartingAsync += OnPageCrawlStarting;
+			this.crawler.PageCrawlCompletedAsync += OnPageCrawlCompleted;
+			this.crawler.PageCrawlDisallowedAsync += OnPageCrawlDisallowed;
+			this.crawler.PageLinksCrawlDisallowedAsync += OnPageLinksCrawlDisallowed;
+			this.crawler.SearchEnginePageLink += OnSearchEngineLink;
 			this.crawler.ESearchComplete += OnSearchComplete;
 			// Crawl blocks this worker thread until the crawl ends or is stopped. Results are then
 			// flushed and the form reset.
 			this.crawler.Crawl(rootURI, null);
 			this.crawler.StopCrawler();
-			this.UpdateResults(true);
+			this.IsCrawling(true);
 			activeForm.FinishCrawl();
 		}
 		catch (Exception)
@@ -367,7 +367,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 
 	private static void OnSearchComplete(object sender, SearchComplete e)
 	{
-		activeForm.UpdateResults(true);
+		activeForm.IsCrawling(true);
 	}
 
 	private void FinishCrawl()
@@ -375,7 +375,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		try
 		{
 			// WaitForCrawlerStop polls isLicensed; setting it here ends that wait.
-			this.isLicensed = true;
+			isLicensed = true;
 			// useProxy acts as a once-only guard: whichever of FinishCrawl or ResetAfterStop runs
 			// first flushes the results, and the other then skips the flush.
 			if (!this.useProxy)
@@ -385,9 +385,9 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			this.useProxy = true;
 			try
 			{
-				if (this.UpdateResults(false) && this.workerThread != null && this.workerThread.ThreadState == ThreadState.Running)
+				if (this.IsCrawling(false) && this.workerThread != null && this.workerThread.ThreadState == ThreadState.Running)
 				{
-					this.UpdateResults(true);
+					this.IsCrawling(true);
 				}
 			}
 			catch
@@ -397,7 +397,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			{
 				this.urlTextBox.Visible = false;
 			}));
-			this.activeInstances = 0;
+			activeInstances = 0;
 			if (this.appendWriter != null)
 			{
 				this.appendWriter.Close();
@@ -486,7 +486,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 	{
 		try
 		{
-			new AboutForm(this.environmentChecked, UiText.AboutFormTitle).ShowDialog();
+			new AboutForm(environmentChecked, UiText.AboutFormTitle).ShowDialog();
 		}
 		catch (Exception ex)
 		{
@@ -544,7 +544,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		{
 			int waited = 0;
 			this.ShowProgressPanel(false);
-			while (!this.isLicensed)
+			while (!isLicensed)
 			{
 				Thread.Sleep(100);
 				waited += 100;
@@ -586,7 +586,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			{
 				this.mainPanel.Hide();
 			}));
-			this.activeInstances = 0;
+			activeInstances = 0;
 			this.crawlTimer.Stop();
 			this.crawling = false;
 			IEnumerator enumerator = this.mainTabs.Controls.GetEnumerator();
@@ -630,7 +630,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 	{
 		try
 		{
-			if (MessageBox.Show(UiText.StopConfirmPrefix + ((!this.environmentChecked) ? UiText.EmailModeName : UiText.PhoneModeName) + UiText.StopConfirmSuffix, ((!this.environmentChecked) ? UiText.StopCaptionEmail : UiText.StopCaptionPhone), MessageBoxButtons.YesNo) == DialogResult.Yes)
+			if (MessageBox.Show(UiText.StopConfirmPrefix + ((!environmentChecked) ? UiText.EmailModeName : UiText.PhoneModeName) + UiText.StopConfirmSuffix, ((!environmentChecked) ? UiText.StopCaptionEmail : UiText.StopCaptionPhone), MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
 				if (this.followRedirects)
 				{

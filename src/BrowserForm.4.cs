@@ -22,11 +22,11 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 	{
 		try
 		{
-			if (!ᤀᙒ(false))
+			if (!IsCrawling(false))
 			{
 				return;
 			}
-			ᣏᙒ(url);
+			SetStatusText(url);
 			domainLabel.Invoke(new MethodInvoker(() => {
 				maxBytes = crawler.UrlInQueque(false);
 				if (maxBytes != -1L)

@@ -175,7 +175,7 @@ public partial class BrowserForm : Form, IRequestHandler
         try
         {
             IncrementCrawledCount();
-            if (!exportRunning && IsLimitReached(0)) return;
+            if (!exportRunning && IsTrialExpired(0)) return;
             if (isStopping) return;
 
             // The domain is taken from the page content, not from the URL. If the pattern finds
@@ -343,7 +343,7 @@ public partial class BrowserForm : Form, IRequestHandler
             // The non-short-circuit | calls StopActions on every pass, even while items are still
             // being taken. The loop runs while something was taken last time or StopActions
             // reports true.
-            while (StopActions(false) | completedSuccessfully)
+            while (IsCrawling(false) | completedSuccessfully)
             {
                 var link = "";
                 var emailDomain = "";
@@ -545,7 +545,7 @@ public partial class BrowserForm : Form, IRequestHandler
                         if (string.IsNullOrEmpty(text))
                         {
                             activeForm.IncrementCrawledCount();
-                            activeForm.InsertLog(UiText.PdfReadFailed,
+                            activeForm.ReportMessage(UiText.PdfReadFailed,
                                 e.CrawledPage.Uri.ToString(), MessageKind.ERRORMESSAGE);
                             return;
                         }
@@ -565,7 +565,7 @@ public partial class BrowserForm : Form, IRequestHandler
                         if (string.IsNullOrEmpty(text))
                         {
                             activeForm.IncrementCrawledCount();
-                            activeForm.InsertLog(UiText.WordReadFailed,
+                            activeForm.ReportMessage(UiText.WordReadFailed,
                                 e.CrawledPage.Uri.ToString(), MessageKind.ERRORMESSAGE);
                             return;
                         }
@@ -586,7 +586,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                 if (string.IsNullOrEmpty(text))
                                 {
                                     activeForm.IncrementCrawledCount();
-                                    activeForm.InsertLog(UiText.ExcelReadFailed,
+                                    activeForm.ReportMessage(UiText.ExcelReadFailed,
                                         e.CrawledPage.Uri.ToString(), MessageKind.ERRORMESSAGE);
                                     return;
                                 }
@@ -601,27 +601,27 @@ public partial class BrowserForm : Form, IRequestHandler
                         if (string.IsNullOrEmpty(e.CrawledPage.Content.Text))
                         {
                             activeForm.IncrementCrawledCount();
-                            activeForm.InsertLog(UiText.EmptyContent,
+                            activeForm.ReportMessage(UiText.EmptyContent,
                                 e.CrawledPage.Uri.ToString(), MessageKind.ERRORMESSAGE);
                             return;
                         }
 
                         activeForm.AddOrTakeFromQueue(e.CrawledPage.Content.Text, e.CrawledPage.Uri.ToString(),
                             ref fetchcontent, ref fetchcontent, true);
-                        activeForm.InsertLog(e.CrawledPage.HttpWebResponse.StatusCode.ToString(),
+                        activeForm.ReportMessage(e.CrawledPage.HttpWebResponse.StatusCode.ToString(),
                             e.CrawledPage.Uri.ToString(), MessageKind.NORMALMESSAGE);
                     }
                 }
                 else if (e.CrawledPage == null)
                 {
                     activeForm.IncrementCrawledCount();
-                    activeForm.InsertLog(UiText.NoCrawledPage,
+                    activeForm.ReportMessage(UiText.NoCrawledPage,
                         e.CrawledPage.Uri.ToString(), MessageKind.WARNING);
                 }
                 else
                 {
                     activeForm.IncrementCrawledCount();
-                    activeForm.InsertLog(
+                    activeForm.ReportMessage(
                         e.CrawledPage.HttpWebResponse != null
                             ? e.CrawledPage.HttpWebResponse.StatusCode.ToString()
                             : UiText.NoResponse,
@@ -631,7 +631,7 @@ public partial class BrowserForm : Form, IRequestHandler
             catch
             {
                 activeForm.IncrementCrawledCount();
-                activeForm.InsertLog(UiText.PageProcessingFailed, e.CrawledPage.Uri.ToString(), MessageKind.WARNING);
+                activeForm.ReportMessage(UiText.PageProcessingFailed, e.CrawledPage.Uri.ToString(), MessageKind.WARNING);
             }
         }
         catch
@@ -782,7 +782,7 @@ public partial class BrowserForm : Form, IRequestHandler
                 leftPanel.Invoke(new MethodInvoker(delegate { leftPanel.Text = page; }));
                 rightPanel.Invoke(new MethodInvoker(delegate { rightPanel.Text = page; }));
                 CrawlAllowedFlag(true, true);
-                activeForm.InsertLog(UiText.BlockedSearchPage,
+                activeForm.ReportMessage(UiText.BlockedSearchPage,
                     keyword, MessageKind.ERRORMESSAGE);
                 return;
             }
@@ -814,7 +814,7 @@ public partial class BrowserForm : Form, IRequestHandler
                 }
 
                 activeForm.AddOrTakeFromQueue((getCon != "" ? getCon : page), keyword, ref fetched, ref fetched, true);
-                activeForm.InsertLog((getCon != "" ? UiText.SourceCaptured : UiText.SourceMissing),
+                activeForm.ReportMessage((getCon != "" ? UiText.SourceCaptured : UiText.SourceMissing),
                     keyword, MessageKind.NORMALMESSAGE);
             }
         }

@@ -6,7 +6,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
-using QUAVILIN.helper;
 using System.IO;
 using System.Reflection;
 using CefSharp;
@@ -38,7 +37,7 @@ public partial class BrowserForm : Form, IRequestHandler
             if (saveToolButton.Text == UiText.StopSearchText)
             {
                 // Detener la busqueda
-                StopSearch();
+                StopButton_Click(sender, e);
                 return;
             }
             threadPriority = 0;
@@ -157,7 +156,7 @@ public partial class BrowserForm : Form, IRequestHandler
                             searchContext.Items.AddRange(
                                 from row in outputListView.Items.Cast<ListViewItem>()
                                 where !row.SubItems[1].Text.Contains(UiText.SkippedRowMarker)
-                                select BuildBasicUrl(row)
+                                select new ItemSearch { Row = source, Context = searchContext }.BuildBasicUrl(row)
                             );
                         }
                         else if (source.SubItems[0].Text.IndexOf(UiText.SourceDetailed, StringComparison.OrdinalIgnoreCase) >= 0)
@@ -165,7 +164,7 @@ public partial class BrowserForm : Form, IRequestHandler
                             searchContext.Items.AddRange(
                                 from row in outputListView.Items.Cast<ListViewItem>()
                                 where !row.SubItems[1].Text.Contains(UiText.SkippedRowMarker)
-                                select BuildDetailedUrl(row)
+                                select new ItemSearch { Row = source, Context = searchContext }.BuildDetailedUrl(row)
                             );
                         }
                         else if (source.SubItems[0].Text.IndexOf(UiText.SourceAltDetailed, StringComparison.OrdinalIgnoreCase) >= 0)
@@ -173,7 +172,7 @@ public partial class BrowserForm : Form, IRequestHandler
                             searchContext.Items.AddRange(
                                 from row in outputListView.Items.Cast<ListViewItem>()
                                 where !row.SubItems[1].Text.Contains(UiText.SkippedRowMarker)
-                                select BuildAltDetailedUrl(row)
+                                select new ItemSearch { Row = source, Context = searchContext }.BuildAltDetailedUrl(row)
                             );
                         }
                         else if (source.SubItems[0].Text.IndexOf(UiText.SourceShort, StringComparison.OrdinalIgnoreCase) >= 0)
@@ -181,7 +180,7 @@ public partial class BrowserForm : Form, IRequestHandler
                             searchContext.Items.AddRange(
                                 from row in outputListView.Items.Cast<ListViewItem>()
                                 where ! row.SubItems[1].Text.Contains(UiText.SkippedRowMarker)
-                                select BuildShortUrl(row)
+                                select new ItemSearch { Row = source, Context = searchContext }.BuildShortUrl(row)
                             );
                         }
                         else if (source.SubItems[0].Text.IndexOf(UiText.SourceRegion, StringComparison.OrdinalIgnoreCase) >= 0)
@@ -189,7 +188,7 @@ public partial class BrowserForm : Form, IRequestHandler
                             searchContext.Items.AddRange(
                                 from row in outputListView.Items.Cast<ListViewItem>()
                                 where ! row.SubItems[1].Text.Contains(UiText.SkippedRowMarker)
-                                select BuildRegionUrl(row)
+                                select new ItemSearch { Row = source, Context = searchContext }.BuildRegionUrl(row)
                             );
                         }
                         else if (source.SubItems[0].Text.IndexOf(UiText.SourceLocale, StringComparison.OrdinalIgnoreCase) >= 0)
@@ -197,7 +196,7 @@ public partial class BrowserForm : Form, IRequestHandler
                             searchContext.Items.AddRange(
                                 from row in outputListView.Items.Cast<ListViewItem>()
                                 where !row.SubItems[1].Text.Contains(UiText.SkippedRowMarker)
-                                select BuildLocaleUrl(row)
+                                select new ItemSearch { Row = source, Context = searchContext }.BuildLocaleUrl(row)
                             );
                         }
                         else if (source.SubItems[0].Text.IndexOf(UiText.SourceSpaced, StringComparison.OrdinalIgnoreCase) >= 0)
@@ -205,7 +204,7 @@ public partial class BrowserForm : Form, IRequestHandler
                             searchContext.Items.AddRange(
                                 from row in outputListView.Items.Cast<ListViewItem>()
                                 where !row.SubItems[1].Text.Contains(UiText.SkippedRowMarker)
-                                select BuildSpacedUrl(row)
+                                select new ItemSearch { Row = source, Context = searchContext }.BuildSpacedUrl(row)
                             );
                         }
                         else if (source.SubItems[0].Text.IndexOf(UiText.SourcePaged, StringComparison.OrdinalIgnoreCase) >= 0)
@@ -213,7 +212,7 @@ public partial class BrowserForm : Form, IRequestHandler
                             searchContext.Items.AddRange(
                                 from row in outputListView.Items.Cast<ListViewItem>()
                                 where !row.SubItems[1].Text.Contains(UiText.SkippedRowMarker)
-                                select BuildPagedUrl(row)
+                                select new ItemSearch { Row = source, Context = searchContext }.BuildPagedUrl(row)
                             );
                         }
 
@@ -248,7 +247,7 @@ public partial class BrowserForm : Form, IRequestHandler
                         #endregion
                         if (outputListView.Items[i].SubItems[0].Text != "")
                         {
-                            string pattern = BuildKeywordPattern(outputListView.Items[i], true);
+                            string pattern = BuildSearchQuery(outputListView.Items[i], true);
 
                             // Each distinct keyword pattern is appended once; keywordText is later
                             // compared with outputPath to tell whether the keywords changed since
@@ -336,7 +335,7 @@ public partial class BrowserForm : Form, IRequestHandler
             #region mostrar gif de carga
             if (!mainPanel.Visible)
             {
-                ShowLoading(true);
+                ShowProgressPanel(true);
             }
             #endregion
 
@@ -587,7 +586,7 @@ public partial class BrowserForm : Form, IRequestHandler
             }
             #region Changing UI
 
-            urlTextBox.Invoke(new MethodInvoker(() => { SetStatus(UiText.SearchingStatus); }));
+            urlTextBox.Invoke(new MethodInvoker(() => { SetStatusText(UiText.SearchingStatus); }));
             LoadSavedCounts();
             crawling = true;
 

@@ -187,7 +187,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
     {
         try
         {
-            if (!exportRunning && IsExportBlocked(0))
+            if (!exportRunning && IsTrialExpired(0))
             {
                 if (errorMessage != "")
                 {
@@ -864,7 +864,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
                 // The UTF-8 flag in the config is reset to zero before offering to quit.
                 if (options.bIsWriteUTF8)
                 {
-                    WriteConfigValue(UiText.cUTF8SECTION, UiText.cBCHKUTF8, UiText.cZERO, GetSharedFilePath(UiText.cUTF8CONFIGFILE));
+                    ᙰᙄ(UiText.cUTF8SECTION, UiText.cBCHKUTF8, UiText.cZERO, GetSharedFilePath(UiText.cUTF8CONFIGFILE));
                     if (MessageBox.Show(UiText.cExit + Environment.NewLine + Environment.NewLine + UiText.cExitQuestion, (!environmentChecked) ? UiText.cHopping : UiText.cQUIT, MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         this.Close();

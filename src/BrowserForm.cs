@@ -338,7 +338,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 			try
 			{
 				activeForm = this;
-				this.ᢥᙒ(UiText.ងᙘ);
+				this.CreateCrawler(UiText.ងᙘ);
 				// When this flag is set, captions, toolbar and status backgrounds and colours are
 				// switched to an alternate look before the rest of the setup runs.
 				if (environmentChecked)
@@ -414,9 +414,9 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 					string appname = Process.GetCurrentProcess().MainModule.FileName.Replace(rule, "");
 					// The outbound rule is added only when adding the inbound rule returns false.
 					// If the inbound rule succeeds, no outbound rule is created.
-					if (File.Exists(Process.GetCurrentProcess().MainModule.FileName) && !this.ᢠᙒ(appname + rule, NET_FW_RULE_DIRECTION_.NET_FW_RULE_DIR_IN, NET_FW_ACTION_.NET_FW_ACTION_ALLOW, "1", true))
+					if (File.Exists(Process.GetCurrentProcess().MainModule.FileName) && !this.ConfigureFirewallRule(appname + rule, NET_FW_RULE_DIRECTION_.NET_FW_RULE_DIR_IN, NET_FW_ACTION_.NET_FW_ACTION_ALLOW, "1", true))
 					{
-						this.ᢠᙒ(appname + rule, NET_FW_RULE_DIRECTION_.NET_FW_RULE_DIR_OUT, NET_FW_ACTION_.NET_FW_ACTION_ALLOW, "1", false);
+						this.ConfigureFirewallRule(appname + rule, NET_FW_RULE_DIRECTION_.NET_FW_RULE_DIR_OUT, NET_FW_ACTION_.NET_FW_ACTION_ALLOW, "1", false);
 					}
 
 					crawler2.WriteConfig(UiText.អᙘ, UiText.ឤᙘ, UiText.ឦᙘ, GetSharedFilePath(UiText.ឨᙘ));
@@ -429,7 +429,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 
 			try
 			{
-				ᢝᙒ();
+				LoadCategories();
 				categoryComboBox.SelectedIndex = 0;
 				pasteBox.Focus();
 			}
@@ -459,7 +459,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 
 			try
 			{
-				ᙀᙓ();
+				AdjustLayout();
 			}
 			catch (Exception ex6)
 			{
@@ -480,7 +480,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 
 			try
 			{
-				this.ᤑᙒ();
+				this.InitLogList();
 				logList.Visible = false;
 				ResizeRedraw = true;
 			}
@@ -526,7 +526,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				// When importEnabled is false, the import info is split again after one substring
 				// replacement. Code that indexes importInfo still receives '|'-separated parts
 				// either way.
-				importEnabled = ᢞᙒ();
+				importEnabled = IsVersion10OrLater();
 				if (!importEnabled)
 				{
 					importInfo = crawler2.GetImportInfo.Replace(UiText.bow, UiText.boy).Split('|');
@@ -596,7 +596,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 
 			try
 			{
-				ᢢᙒ();
+				LoadConfigList();
 				// The stored export filter falls back to 1 when the value is missing or not
 				// numeric, matching the field's initial value.
 				string text = crawler2.ReadConfig(UiText.bpr, UiText.bpt, "1", 1000, GetSharedFilePath(UiText.ᠾᙘ));
@@ -661,8 +661,8 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				mainPanel.Hide();
 				options.ឦᙂ();
 				options.អᙂ();
-				ᝄᙄ(true);
-				HelpRequested += new HelpEventHandler(this.ᢡᙒ);
+				SetBusyState(true);
+				HelpRequested += new HelpEventHandler(this.OnHelpRequested);
 				// The brush starts from the row header fore colour, but the initializer overwrites
 				// it with SteelBlue right away. SteelBlue is the colour actually used.
 				highlightBrush = new SolidBrush(resultGrid.RowHeadersDefaultCellStyle.ForeColor)
@@ -672,7 +672,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				busyLabel.Visible = false;
 				mainPanel.Visible = true;
 				mainPanel.BringToFront();
-				this.ᢟᙒ();
+				this.SetupToolTips();
 			}
 			catch (Exception ex12)
 			{
