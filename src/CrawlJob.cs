@@ -33,6 +33,7 @@ public class CrawlJob
 		searchMode = mode;
 		blockImages = noImages;
 		browser.Dock = System.Windows.Forms.DockStyle.Fill;
+		browser.RequestHandler = new LorbeRen.MyRequestHandler(this);
 		browser.LoadingStateChanged += OnLoadingStateChanged;
 	}
 

@@ -11,16 +11,26 @@ namespace LorbeRen.Tests
 {
 	// The lead extractor window's jobs, run on a window with its own message loop; handlers are
 	// called as its controls call them.
-	public class WebLeadExtactorTests
+	public class WebLeadExtactorTests : IDisposable
 	{
 		private const string Contacts = "<html><head><title>Contact us</title></head><body><p>Call +1 555 123 4567</p><p>Mail sales@example.test</p>"
 			+ "<p>Fax: +1 555 987 6543</p><p>Skype: lead.seller</p><p>AIM aim:goim?screenname=leadbuddy</p><p>ICQ: 1234567</p></body></html>";
 
-		private static WebLeadExtactor Open()
+		private WebLeadExtactor form;
+
+		private Thread ui;
+
+		// Ends the window's message loop after each test, so that no window is left running.
+		public void Dispose()
 		{
-			WebLeadExtactor form = null;
+			form?.BeginInvoke(new Action(Application.ExitThread));
+			ui?.Join(10000);
+		}
+
+		private WebLeadExtactor Open()
+		{
 			ManualResetEvent ready = new ManualResetEvent(false);
-			Thread ui = new Thread(() =>
+			ui = new Thread(() =>
 			{
 				form = new WebLeadExtactor();
 				form.Load += (s, e) => ready.Set();
@@ -77,7 +87,7 @@ namespace LorbeRen.Tests
 		[Fact]
 		public void StartOpensTheWindowWithItsControls()
 		{
-			WebLeadExtactor form = Open();
+			Open();
 			Assert.Equal(3, Get<TabControl>(form, "tabSources").TabCount);
 			Assert.Equal(5, Get<DataGridView>(form, "dataGridView").ColumnCount);
 		}
@@ -85,7 +95,7 @@ namespace LorbeRen.Tests
 		[Fact]
 		public void KeywordsAndWebsitesAreAddedAndRemoved()
 		{
-			WebLeadExtactor form = Open();
+			Open();
 			Ui(form, () =>
 			{
 				Get<RichTextBox>(form, "rtbKeywords").Text = "red shoes\nblue hats";
@@ -107,7 +117,7 @@ namespace LorbeRen.Tests
 		{
 			using (TestSite site = new TestSite(new Dictionary<string, string> { { "contact", Contacts } }))
 			{
-				WebLeadExtactor form = Open();
+				Open();
 				Ui(form, () => Get<ListView>(form, "lvWebSites").Items.Add(site.Url("contact")));
 				Start(form, 1);
 				List<string> rows = WaitForRows(form, 6);
@@ -125,7 +135,7 @@ namespace LorbeRen.Tests
 		{
 			using (TestSite site = new TestSite(new Dictionary<string, string> { { "search", "<html><body><a href=\"contact\">result</a></body></html>" }, { "contact", Contacts } }))
 			{
-				WebLeadExtactor form = Open();
+				Open();
 				Ui(form, () =>
 				{
 					ListViewItem engine = Get<ListView>(form, "listView1").Items.Add("Google Local");
@@ -144,7 +154,7 @@ namespace LorbeRen.Tests
 		{
 			string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
 			File.WriteAllText(file, "Write to local@example.test");
-			WebLeadExtactor form = Open();
+			Open();
 			Ui(form, () => Get<ListView>(form, "lvLocalFiles").Items.Add(file));
 			Start(form, 2);
 			Assert.Contains("0 local@example.test", WaitForRows(form, 1));
@@ -160,7 +170,7 @@ namespace LorbeRen.Tests
 			pages["p0"] = "<html><body>" + string.Concat(pages.Keys.Select(p => "<a href=\"" + p + "\">" + p + "</a>")) + "</body></html>";
 			using (TestSite site = new TestSite(pages))
 			{
-				WebLeadExtactor form = Open();
+				Open();
 				Ui(form, () => Get<ListView>(form, "lvWebSites").Items.Add(site.Url("p0")));
 				Start(form, 1);
 				WaitForRows(form, 1);
@@ -179,7 +189,7 @@ namespace LorbeRen.Tests
 		[Fact]
 		public void FilterRemovesMatchingContacts()
 		{
-			WebLeadExtactor form = Open();
+			Open();
 			FilterForm filter = Get<FilterForm>(form, "an");
 			filter.Shown += (s, e) =>
 			{
@@ -195,7 +205,7 @@ namespace LorbeRen.Tests
 		[Fact]
 		public void SettingsAreSavedAndLoadedBack()
 		{
-			WebLeadExtactor form = Open();
+			Open();
 			AutoSettingsForm settings = Get<AutoSettingsForm>(form, "am");
 			settings.Shown += (s, e) => settings.AcceptButton.PerformClick();
 			Ui(form, () =>
@@ -210,7 +220,7 @@ namespace LorbeRen.Tests
 		[Fact]
 		public void ActivationIsRefused()
 		{
-			WebLeadExtactor form = Open();
+			Open();
 			Ui(form, () => Call(form, "C9AA1", null, EventArgs.Empty));
 			Assert.True(Get<ToolStripButton>(form, "stopSearch").Visible);
 			Assert.NotEqual(Get<int>(form, "pm"), Get<int>(form, "workerMode"));
@@ -219,7 +229,7 @@ namespace LorbeRen.Tests
 		[Fact]
 		public void SavedSearchIsLoadedBack()
 		{
-			WebLeadExtactor form = Open();
+			Open();
 			Ui(form, () =>
 			{
 				Get<ListView>(form, "lvKeywords").Items.Add("saved keyword");
