@@ -50,6 +50,12 @@ public partial class BrowserForm : Form, IRequestHandler
 	/// </summary>
 	private bool IsVersion10OrLater()
 	{
+		// The version is asked of WMI, which only Windows has (Mono throws): elsewhere it is not
+		// Windows 10.
+		if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+		{
+			return false;
+		}
 		try
 		{
 			ManagementObjectSearcher searcher = new ManagementObjectSearcher(UiText.VersionQuery);
