@@ -110,12 +110,12 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			crawlConfiguration.IsRespectRobotsDotTextEnabled = false;
 			crawlConfiguration.IsUriRecrawlingEnabled = false;
 			crawlConfiguration.bAutoAdjustSearchEngineDelayTiming = (this.options.AutoAdjustSearchEngineDelay = false);
-			crawlConfiguration.MaxPagesToCrawl = (int)this.options.MaxPagesToCrawl;
-			crawlConfiguration.MaxPagesToCrawlPerSearchEngine = (int)this.options.MaxPagesPerSearchEngine;
-			crawlConfiguration.MaxPagesToCrawlPerDomain = (int)this.options.MaxPagesPerDomain;
-			crawlConfiguration.MinCrawlDelayPerDomainMilliSeconds = (int)this.options.MinCrawlDelay;
-			crawlConfiguration.MinSearchEningeMinCrawlDelayPerDomainMilliSeconds = (int)this.options.SearchEngineMinDelay;
-			crawlConfiguration.MinSearchEningeMaxCrawlDelayPerDomainMilliSeconds = (int)this.options.SearchEngineMaxDelay;
+			crawlConfiguration.MaxPagesToCrawl = this.options.MaxPagesToCrawl;
+			crawlConfiguration.MaxPagesToCrawlPerSearchEngine = this.options.MaxPagesPerSearchEngine;
+			crawlConfiguration.MaxPagesToCrawlPerDomain = this.options.MaxPagesPerDomain;
+			crawlConfiguration.MinCrawlDelayPerDomainMilliSeconds = this.options.MinCrawlDelay;
+			crawlConfiguration.MinSearchEningeMinCrawlDelayPerDomainMilliSeconds = this.options.SearchEngineMinDelay;
+			crawlConfiguration.MinSearchEningeMaxCrawlDelayPerDomainMilliSeconds = this.options.SearchEngineMaxDelay;
 			crawlConfiguration.UserAgentString = this.options.UserAgent;
 			crawlConfiguration.IsSaveLinksEnabled = (this.options.SaveLinksOption && this.options.SaveLinksEnabled);
 			crawlConfiguration.IsRespectRobotsDotTextEnabled = this.options.RespectRobotsTxt;
