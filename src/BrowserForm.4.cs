@@ -226,9 +226,9 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 	{
 		short num1;
 		short status = 1;
-		// isValid is never set to true here, so every added row takes the invalid colouring and is
-		// hidden whenever the hide option is on.
-		bool isValid = false;
+		// A value that reaches here has passed its extractor's checks, so its row takes the valid
+		// colouring.
+		bool isValid = true;
 		try
 		{
 			// Domain skipping applies only when redirects are not followed and force is false;

@@ -612,32 +612,37 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				excludedListView.View = View.Details;
 				excludedListView.GridLines = true;
 				excludedListView.FullRowSelect = true;
-				// The image column is added first, so it has index 0. The four text columns that
-				// follow take indexes 1 to 4.
-				DataGridViewImageColumn dataGridViewImageColumn = new DataGridViewImageColumn();
+				// The row-number column is added first, so it has index 0 (AddPageIfNew writes the
+				// row index there, so it holds text, not an image). The four text columns that
+				// follow take indexes 1 to 4; the columns carry the names AddPageIfNew addresses.
+				DataGridViewColumn dataGridViewImageColumn = new DataGridViewTextBoxColumn();
 				resultGrid.Columns.Add(dataGridViewImageColumn);
 				dataGridViewImageColumn.HeaderText = "";
 				dataGridViewImageColumn.Name = UiText.bpy;
 				resultGrid.Columns[0].Width = 20;
 				DataGridViewTextBoxColumn dataGridViewTextBoxColumn = new DataGridViewTextBoxColumn
 				{
-					HeaderText = UiText.bqa
+					HeaderText = UiText.bqa,
+					Name = "Column2"
 				};
 				resultGrid.Columns.Add(dataGridViewTextBoxColumn);
 				DataGridViewTextBoxColumn dataGridViewTextBoxColumn2 = new DataGridViewTextBoxColumn
 				{
-					HeaderText = UiText.bqb
+					HeaderText = UiText.bqb,
+					Name = "Column3"
 				};
 				resultGrid.Columns.Add(dataGridViewTextBoxColumn2);
 				DataGridViewTextBoxColumn dataGridViewTextBoxColumn3 = new DataGridViewTextBoxColumn
 				{
-					HeaderText = UiText.bqd
+					HeaderText = UiText.bqd,
+					Name = "Column4"
 				};
 				resultGrid.Columns.Add(dataGridViewTextBoxColumn3);
 				resultGrid.Columns[0].Width = 100;
 				DataGridViewTextBoxColumn dataGridViewTextBoxColumn4 = new DataGridViewTextBoxColumn
 				{
-					HeaderText = UiText.bqf
+					HeaderText = UiText.bqf,
+					Name = "Column5"
 				};
 				resultGrid.Columns.Add(dataGridViewTextBoxColumn4);
 				resultGrid.RowHeadersWidth = 70;

@@ -69,7 +69,7 @@ public static class UiText
 	public const string bpt = "FilterIndex";
 	public const string ᠾᙘ = "Data/Settings.ini";
 	public const string bpw = "Excluded URLs";
-	public const string bpy = "Icon";
+	public const string bpy = "Column1";
 	public const string bqa = "Website";
 	public const string bqb = "E-mail";
 	public const string bqd = "Phone";
@@ -687,7 +687,7 @@ public static class UiText
 	public const string ciu = "Verify e-mail domains";
 	public const string ciw = "Stop";
 	public const string czc = "Verifying e-mail domains, please wait...";
-	public const string ciy = @"^https?://[^\s/$.?#][^\s]*$";
+	public const string ciy = @"^[a-z0-9\-]+(\.[a-z0-9\-]+)*\.[a-z]{2,}$";
 	public const string cja = "Microsoft Sans Serif";
 
 	// BrowserForm.11.cs: names handed to the licence object

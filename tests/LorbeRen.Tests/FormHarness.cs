@@ -4,6 +4,11 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
+
+// The program's windows share static state (BrowserForm.activeForm receives the crawler's pages),
+// so tests that open them run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace LorbeRen.Tests
 {

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using Abot.Crawler;
+using Xunit;
+
+namespace LorbeRen.Tests
+{
+	public class BrowserFormCrawlTests
+	{
+		private static readonly Dictionary<string, string> Site = new Dictionary<string, string>
+		{
+			["a"] = "<html><body><a href=\"/b\">next</a> Write to info@shop.test or call +1 555 010 0199 (info@shop.test)</body></html>",
+			["b"] = "<html><body>sales@shop.test, info@shop.test <a href=\"/a\">back</a></body></html>",
+		};
+
+		// What ProcessQueue2 does with each page past ProcessPageContent's licence gate: the
+		// backlog is drained and each page goes through the extraction step.
+		private static void ExtractBacklog(BrowserForm form)
+		{
+			MethodInfo take = typeof(BrowserForm).GetMethod("AddOrTakeFromQueue", Reach.Any);
+			object[] args = { "", "", null, null, false };
+			while ((bool)take.Invoke(form, args))
+			{
+				string content = (string)args[2], url = (string)args[3];
+				string domain = Regex.Match(content, UiText.DomainPattern, RegexOptions.IgnoreCase).Groups[UiText.DomainGroup].Value;
+				Reach.Call(form, "ExtractPhoneNumbers", content, domain, url, false);
+				Reach.Call(form, "ExtractEmailAddresses", content, domain, url, false);
+			}
+		}
+
+		private static List<string[]> Rows(BrowserForm form) => Reach.Get<DataGridView>(form, "resultGrid").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value?.ToString()).ToArray()).ToList();
+
+		[Fact]
+		public void UrlListCrawlPutsEachLeadInTheGridOnceWithItsPageAndKind()
+		{
+			using (TestSite site = new TestSite(Site))
+			{
+				FormHarness.Run(() => new BrowserForm(), (form, ui) =>
+				{
+					List<string> dialogs = new List<string>();
+					ui.OnDialog = d => { dialogs.Add(d.GetType().Name); d.DialogResult = DialogResult.Cancel; };
+					Reach.Get<ListView>(form, "excludedListView").Items.Add(site.Url("a"));
+					Reach.Get<TabControl>(form, "mainTabs").SelectedIndex = 1;
+					// The start is refused by the licence gate: the key dialog opens, nothing runs.
+					Reach.Call(form, "StartSearchButton_Click", null, EventArgs.Empty);
+					ui.Pump(500);
+					Assert.Contains("AppInfo", dialogs);
+					Assert.Empty(Rows(form));
+					// Behind the gate: the crawler the start creates crawls the list on its worker.
+					IWebCrawler crawler = (IWebCrawler)form.GetType().GetMethod("CreateCrawler", Reach.Any, null, new[] { typeof(bool), typeof(bool) }, null).Invoke(form, new object[] { false, false });
+					Reach.Set(form, "crawler", crawler);
+					Thread worker = new Thread(() => Reach.Call(form, "DoWork", new List<string> { site.Url("a") }, false, crawler, 1));
+					worker.Start();
+					Assert.True(ui.WaitUntil(() => !worker.IsAlive, 20));
+					ExtractBacklog(form);
+					// Each lead once, with its kind (0 e-mail, 1 phone) and the page it was found on.
+					Assert.Equal(new[] { "+1 555 010 0199|1|" + site.Url("a"), "info@shop.test|0|" + site.Url("a"), "sales@shop.test|0|" + site.Url("b") }, Rows(form).Select(r => r[1] + "|" + r[2] + "|" + r[4]).OrderBy(r => r));
+				});
+			}
+		}
+
+		// Runs what the start runs past its licence gate: the crawler it creates crawls the list on
+		// its worker, and the backlog goes through the extraction step.
+		private static void CrawlBehindTheGate(BrowserForm form, FormHarness ui, string start)
+		{
+			IWebCrawler crawler = (IWebCrawler)typeof(BrowserForm).GetMethod("CreateCrawler", Reach.Any, null, new[] { typeof(bool), typeof(bool) }, null).Invoke(form, new object[] { false, false });
+			Reach.Set(form, "crawler", crawler);
+			Thread worker = new Thread(() => Reach.Call(form, "DoWork", new List<string> { start }, false, crawler, 1));
+			worker.Start();
+			Assert.True(ui.WaitUntil(() => !worker.IsAlive, 20));
+			ExtractBacklog(form);
+			ui.Pump(300);
+		}
+
+		[Fact]
+		public void OptionFiltersChangeWhatIsKept()
+		{
+			using (TestSite site = new TestSite(new Dictionary<string, string>
+			{
+				["a"] = "<html><body><a href=\"/shop/b\">b</a> <a href=\"/shop/private/c\">c</a> <a href=\"/other/d\">d</a></body></html>",
+				["shop/b"] = "<html><body>info@shop.test sales@shop.test spam@junk.test +1 555 010 0199</body></html>",
+				["shop/private/c"] = "<html><body>boss@shop.test</body></html>",
+				["other/d"] = "<html><body>desk@shop.test</body></html>",
+			}))
+			{
+				FormHarness.Run(() => new BrowserForm(), (form, ui) =>
+				{
+					MainForm options = Reach.Get<MainForm>(form, "options");
+					// Page URLs must have "shop" and must not have "private" (DoWork hands them to the crawler).
+					Reach.Get<TextBox>(options, "urlMustHaveBox").Text = "shop";
+					Reach.Get<TextBox>(options, "urlMustNotHaveBox").Text = "private";
+					// The lists the start fills from the options: blocked words and allowed domains
+					// (matched anywhere, the options' default), and at least 12 digits per phone.
+					Reach.Set(form, "blockedWords", new List<string> { "sales" });
+					Reach.Set(form, "allowedWords", new List<string> { "shop.test" });
+					Reach.Set(form, "digitSlack", 12);
+					CrawlBehindTheGate(form, ui, site.Url("a"));
+					Assert.Equal(new[] { "info@shop.test|" + site.Url("shop/b") }, Rows(form).Select(r => r[1] + "|" + r[4]));
+				});
+			}
+		}
+	}
+}
