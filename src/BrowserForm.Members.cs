@@ -251,26 +251,29 @@ public partial class BrowserForm : Form, IRequestHandler
 
 	/// <summary>
 	/// Loads each search-engine link the crawler hands over (sizeCache: address and link row id)
-	/// into the browser, one at a time, until the crawl ends; the loaded page reaches
-	/// HandleSearchEnginePage through the browser's loading event.
+	/// into the browser, one at a time, while the crawl runs and then until every link handed over
+	/// is loaded, unless the run is stopped; the loaded page reaches HandleSearchEnginePage through
+	/// the browser's loading event.
 	/// </summary>
 	private void LoadSiteSizes()
 	{
 		try
 		{
 			List<string> loaded = new List<string>();
-			while (IsCrawling(false))
+			while (!isStopping && (IsCrawling(false) || sizeCache.Keys.Any(k => !loaded.Contains(k))))
 			{
 				foreach (string url in sizeCache.Keys.Where(k => !loaded.Contains(k)).ToList())
 				{
-					if (!IsCrawling(false))
+					if (isStopping)
 					{
 						break;
 					}
 					loaded.Add(url);
 					lastId = sizeCache[url];
-					browser.Invoke(new MethodInvoker(() => browser.Load(url)));
-					WaitForDelay();
+					Invoke(new MethodInvoker(() => browser.Load(url)));
+					// The browser shows one page at a time: each gets the navigation time before the
+					// next is loaded.
+					Thread.Sleep(WaitForNavigationTime());
 				}
 				Thread.Sleep(500);
 			}

@@ -66,11 +66,11 @@ namespace LorbeRen.Tests
 
 		// Runs what the start runs past its licence gate: the crawler it creates crawls the list on
 		// its worker, and the backlog goes through the extraction step.
-		private static void CrawlBehindTheGate(BrowserForm form, FormHarness ui, string start)
+		private static void CrawlBehindTheGate(BrowserForm form, FormHarness ui, string start, bool searchEngine = false)
 		{
-			IWebCrawler crawler = (IWebCrawler)typeof(BrowserForm).GetMethod("CreateCrawler", Reach.Any, null, new[] { typeof(bool), typeof(bool) }, null).Invoke(form, new object[] { false, false });
+			IWebCrawler crawler = (IWebCrawler)typeof(BrowserForm).GetMethod("CreateCrawler", Reach.Any, null, new[] { typeof(bool), typeof(bool) }, null).Invoke(form, new object[] { searchEngine, false });
 			Reach.Set(form, "crawler", crawler);
-			Thread worker = new Thread(() => Reach.Call(form, "DoWork", new List<string> { start }, false, crawler, 1));
+			Thread worker = new Thread(() => Reach.Call(form, "DoWork", new List<string> { start }, searchEngine, crawler, searchEngine ? 0 : 1));
 			worker.Start();
 			Assert.True(ui.WaitUntil(() => !worker.IsAlive, 20));
 			ExtractBacklog(form);
@@ -101,6 +101,55 @@ namespace LorbeRen.Tests
 					Reach.Set(form, "digitSlack", 12);
 					CrawlBehindTheGate(form, ui, site.Url("a"));
 					Assert.Equal(new[] { "info@shop.test|" + site.Url("shop/b") }, Rows(form).Select(r => r[1] + "|" + r[4]));
+				});
+			}
+		}
+
+		[Fact]
+		public void SearchEngineCrawlBuildsTheSearchUrlAndTheBrowserBringsTheResultsLeads()
+		{
+			Dictionary<string, string> pages = new Dictionary<string, string>();
+			using (TestSite site = new TestSite(pages))
+			{
+				// The result links lead to another site (another loopback address, the same server).
+				string other = site.Root.Replace("127.0.0.1", "127.0.0.2");
+				pages["search"] = "<html><body><a href=\"" + other + "r1\">r1</a> <a href=\"" + other + "r2\">r2</a></body></html>";
+				pages["r1"] = "<html><body>Plumbing: desk@pipes.test</body></html>";
+				pages["r2"] = "<html><body>Call +1 555 010 0123</body></html>";
+				FormHarness.Run(() => new BrowserForm(), (form, ui) =>
+				{
+					ListView sources = Reach.Get<ListView>(form, "configListView");
+					sources.Items.Clear();
+					ListViewItem source = sources.Items.Add("Basic Search");
+					source.SubItems.Add("Local search page");
+					source.SubItems.Add(site.Url("search?q={query}&page={page}{extra}"));
+					source.Checked = true;
+					Reach.Get<RichTextBox>(form, "pasteBox").Text = "plumber";
+					Reach.Call(form, "AddPastedLines_Click", null, EventArgs.Empty);
+					ListViewItem row = Reach.Get<ListView>(form, "outputListView").Items[0];
+					MainForm options = Reach.Get<MainForm>(form, "options");
+					Reach.Get<CheckBox>(options, "browserForSearchCheck").Checked = true;
+					Reach.Get<CheckBox>(options, "checkSizesCheck").Checked = true;
+					Reach.Get<TextBox>(options, "dqr").Text = "1000";
+					// The start is refused by the licence gate.
+					Reach.Call(form, "StartSearchButton_Click", null, EventArgs.Empty);
+					ui.Pump(300);
+					Assert.Empty(Rows(form));
+					// Behind the gate: the search URL the start builds for the checked source and the row.
+					object context = Activator.CreateInstance(typeof(BrowserForm).GetNestedType("SearchContext", Reach.Any), true);
+					Reach.Set(context, "Owner", form);
+					object search = Activator.CreateInstance(typeof(BrowserForm).GetNestedType("ItemSearch", Reach.Any), true);
+					Reach.Set(search, "Row", source);
+					Reach.Set(search, "Context", context);
+					string url = (string)Reach.Call(search, "BuildBasicUrl", row);
+					Assert.Equal(site.Url("search?q=plumber&page=1"), url);
+					// The crawler fetches the search page; its result links go to the browser, whose
+					// pages reach the backlog.
+					Reach.Set(form, "crawling", true);
+					new Thread(() => Reach.Call(form, "LoadSiteSizes")).Start();
+					CrawlBehindTheGate(form, ui, url, true);
+					Assert.True(ui.WaitUntil(() => { ExtractBacklog(form); return Rows(form).Count == 2; }, 10));
+					Assert.Equal(new[] { "+1 555 010 0123|1|" + other + "r2", "desk@pipes.test|0|" + other + "r1" }, Rows(form).Select(r => r[1] + "|" + r[2] + "|" + r[4]).OrderBy(r => r));
 				});
 			}
 		}

@@ -22,7 +22,8 @@ namespace LorbeRen.Tests
 			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
 			probe.Stop();
 			Root = "http://127.0.0.1:" + port + "/";
-			listener.Prefixes.Add(Root);
+			// Any loopback address reaches it, so a page may link to "another site" at 127.0.0.2.
+			listener.Prefixes.Add("http://+:" + port + "/");
 			listener.Start();
 			new Thread(Serve) { IsBackground = true }.Start();
 		}
