@@ -153,5 +153,33 @@ namespace LorbeRen.Tests
 				});
 			}
 		}
+
+		[Fact]
+		public void LocalModeTakesLeadsFromTheListedFiles()
+		{
+			string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
+			System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "sub"));
+			System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "a.txt"), "Office: office@local.test");
+			System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "sub", "b.txt"), "Phone +44 20 7946 0018");
+			FormHarness.Run(() => new BrowserForm(), (form, ui) =>
+			{
+				Reach.Get<ListView>(form, "headerList").Items.Add(dir);
+				Reach.Get<TabControl>(form, "mainTabs").SelectedIndex = 2;
+				// The start is refused by the licence gate.
+				Reach.Call(form, "StartSearchButton_Click", null, EventArgs.Empty);
+				ui.Pump(300);
+				Assert.Empty(Rows(form));
+				// Behind the gate: the local run the start begins reads the folder and its subfolder.
+				Reach.Set(form, "followRedirects", true);
+				Reach.Set(form, "useCookies", false);
+				Reach.Set(form, "crawling", true);
+				Thread local = new Thread(() => Reach.Call(form, "RunLocalMode"));
+				local.Start();
+				Assert.True(ui.WaitUntil(() => !local.IsAlive, 10));
+				ui.Pump(200);
+				Assert.Equal(new[] { "+44 20 7946 0018|1|" + System.IO.Path.Combine(dir, "sub", "b.txt"), "office@local.test|0|" + System.IO.Path.Combine(dir, "a.txt") }, Rows(form).Select(r => r[1] + "|" + r[2] + "|" + r[4]).OrderBy(r => r));
+			});
+			System.IO.Directory.Delete(dir, true);
+		}
 	}
 }
