@@ -796,9 +796,8 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 		checked
 		{
-			// Splitting on '\n' alone leaves a trailing '\r' on each line of CRLF text, and that
-			// '\r' becomes part of the item text.
-			string[] array = text.Split('\n');
+			// The '\r' of CRLF text is dropped, so it does not become part of the item text.
+			string[] array = text.Replace("\r", "").Split('\n');
 			foreach (string text2 in array)
 			{
 				// When the session check matches, the user is asked before importing past 50

@@ -426,12 +426,12 @@ public partial class BrowserForm : Form, IRequestHandler
                     if (!secondPass && i + 1 == rowCount)
                     {
                         // Counters and Pending are zeroed so the second pass reports its own
-                        // progress. Restarting at i = 0 relies on the loop increment that follows.
+                        // progress. The loop increment that follows restarts it at row 0.
                         MatchedCount = 0;
                         ProcessedCount = 0;
                         counter.Pending = 0;
                         secondPass = true;
-                        i = 0;
+                        i = -1;
                     }
                 }
                 else
@@ -543,7 +543,7 @@ public partial class BrowserForm : Form, IRequestHandler
                             ProcessedCount = 0;
                             counter.Pending = 0;
                             secondPass = true;
-                            i = 0;
+                            i = -1;
                         }
                     }
                     catch (Exception)

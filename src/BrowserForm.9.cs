@@ -230,9 +230,8 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
             {
                 return;
             }
-            // The dialog returns silently unless website, phone or serial is selected. E-mail
-            // alone does not pass this check.
-            if (!exportDialog.bChkWebSite && !exportDialog.bChkPhNo && !exportDialog.bChkSerial)
+            // The dialog returns silently when no column is selected.
+            if (!exportDialog.bChkWebSite && !exportDialog.bChkEmail && !exportDialog.bChkPhNo && !exportDialog.bChkSerial)
             {
                 return;
             }
@@ -334,7 +333,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
                         if (resultGrid.Rows[i].Cells[1].Value != null)
                         {
                             // Rows with both an empty website and an empty phone are skipped.
-                            if (resultGrid.Rows[i].Cells[1].Value.Equals("") && resultGrid.Rows[i].Cells[3].Value.Equals(""))
+                            if (resultGrid.Rows[i].Cells[1].Value.Equals("") && Convert.ToString(resultGrid.Rows[i].Cells[3].Value) == "")
                             {
                                 continue;
                             }
@@ -357,7 +356,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
                             }
                             if (exportDialog.bChkEmail)
                             {
-                                theString.Append(resultGrid.Rows[i].Cells[2].Value.ToString().PadRight(100, ' '));
+                                theString.Append(Convert.ToString(resultGrid.Rows[i].Cells[2].Value).PadRight(100, ' '));
                                 theString.Append(exportDialog.bChkPhNo ? UiText.tEmailPhone : "");
                             }
                             if (exportDialog.bChkPhNo)
@@ -408,7 +407,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
                 {
                     if (resultGrid.Rows[i].Cells[1].Value != null)
                     {
-                        if (resultGrid.Rows[i].Cells[1].Value.Equals("") && resultGrid.Rows[i].Cells[3].Value.Equals(""))
+                        if (resultGrid.Rows[i].Cells[1].Value.Equals("") && Convert.ToString(resultGrid.Rows[i].Cells[3].Value) == "")
                         {
                             continue;
                         }

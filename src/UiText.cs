@@ -590,8 +590,8 @@ public static class UiText
 	public const string cDataFiles = "Delete settings";
 	public const string cDel = "This deletes the saved settings of the program.";
 	public const string cQDel = "Do you want to continue?";
-	public const string cDATAFILE = "Settings.ini";
-	public const string cISet = "Settings.ini";
+	public const string cDATAFILE = "Data/Settings.ini";
+	public const string cISet = "Data/Settings.ini";
 	public const string cBCHKUTF8 = "WriteUTF8";
 	public const string cUTF8CONFIGFILE = "Data/Settings.ini";
 	public const string cUTF8SECTION = "Export";
@@ -687,7 +687,7 @@ public static class UiText
 	public const string ciu = "Verify e-mail domains";
 	public const string ciw = "Stop";
 	public const string czc = "Verifying e-mail domains, please wait...";
-	public const string ciy = @"^https?://[^\s/$.?#][^\s]*$";
+	public const string ciy = @"^[a-z0-9_-]+(\.[a-z0-9_-]+)*$";
 	public const string cja = "Microsoft Sans Serif";
 
 	// BrowserForm.11.cs: names handed to the licence object
