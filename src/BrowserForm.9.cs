@@ -86,7 +86,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
     }
 
     /// <summary>
-    /// mode comes from grid column 4. A new configuration exports every mode, and unknown modes
+    /// mode comes from grid column 2, where AddPageIfNew puts the kind. A new configuration exports every mode, and unknown modes
     /// return false. If reading the dialog throws, the error is shown and the row is treated as
     /// exportable.
     /// </summary>
@@ -148,7 +148,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
         List<string> lsXLRowToInsert = new List<string>();
 
         if (resultGrid.Rows[CurrentRowId].Cells[1].Value == null) { return lsXLRowToInsert; }
-        if (!(IsColumnExportable(Convert.ToInt32(resultGrid.Rows[CurrentRowId].Cells[4].Value))))
+        if (!(IsColumnExportable(Convert.ToInt32(resultGrid.Rows[CurrentRowId].Cells[2].Value))))
         {
             return lsXLRowToInsert; // Dont save
         }
@@ -337,7 +337,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
                             {
                                 continue;
                             }
-                            if (!IsColumnExportable(Convert.ToInt32(resultGrid.Rows[i].Cells[4].Value)))
+                            if (!IsColumnExportable(Convert.ToInt32(resultGrid.Rows[i].Cells[2].Value)))
                             {
                                 continue;
                                 // Dont save
@@ -411,7 +411,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
                         {
                             continue;
                         }
-                        if (!IsColumnExportable(Convert.ToInt32(resultGrid.Rows[i].Cells[4].Value)))
+                        if (!IsColumnExportable(Convert.ToInt32(resultGrid.Rows[i].Cells[2].Value)))
                         {
                             continue/*Dont save*/;
                         }

@@ -69,7 +69,7 @@ public static class UiText
 	public const string bpt = "FilterIndex";
 	public const string ᠾᙘ = "Data/Settings.ini";
 	public const string bpw = "Excluded URLs";
-	public const string bpy = "Icon";
+	public const string bpy = "Column1";
 	public const string bqa = "Website";
 	public const string bqb = "E-mail";
 	public const string bqd = "Phone";
