@@ -20,7 +20,7 @@ namespace LorbeRen.Tests
 
 		// What ProcessQueue2 does with each page past ProcessPageContent's licence gate: the
 		// backlog is drained and each page goes through the extraction step.
-		private static void ExtractBacklog(BrowserForm form)
+		internal static void ExtractBacklog(BrowserForm form)
 		{
 			MethodInfo take = typeof(BrowserForm).GetMethod("AddOrTakeFromQueue", Reach.Any);
 			object[] args = { "", "", null, null, false };
@@ -33,7 +33,7 @@ namespace LorbeRen.Tests
 			}
 		}
 
-		private static List<string[]> Rows(BrowserForm form) => Reach.Get<DataGridView>(form, "resultGrid").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value?.ToString()).ToArray()).ToList();
+		internal static List<string[]> Rows(BrowserForm form) => Reach.Get<DataGridView>(form, "resultGrid").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value?.ToString()).ToArray()).ToList();
 
 		[Fact]
 		public void UrlListCrawlPutsEachLeadInTheGridOnceWithItsPageAndKind()

@@ -1,0 +1,61 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Abot.Crawler;
+using Xunit;
+
+namespace LorbeRen.Tests
+{
+	public class BrowserFormSessionTests
+	{
+		[Fact]
+		public void PauseHoldsTheCrawlResumeGoesOnAndStopEndsIt()
+		{
+			Dictionary<string, string> pages = new Dictionary<string, string>();
+			pages["a"] = "<html><body>" + string.Concat(Enumerable.Range(0, 20).Select(i => "<a href=\"/p" + i + "\">p</a> ")) + "</body></html>";
+			for (int i = 0; i < 20; i++)
+			{
+				pages["p" + i] = "<html><body>Mail m" + i + "@shop.test</body></html>";
+			}
+			using (TestSite site = new TestSite(pages))
+			{
+				FormHarness.Run(() => new BrowserForm(), (form, ui) =>
+				{
+					// One page at a time, 300 ms apart.
+					Reach.Get<TextBox>(Reach.Get<MainForm>(form, "options"), "dpw").Text = "300";
+					ComboBox threads = Reach.Get<ComboBox>(form, "delayCombo");
+					threads.SelectedIndex = threads.Items.IndexOf("1");
+					// What the start does past its licence gate: the tabs are locked and the crawl
+					// thread runs the crawler it creates.
+					Control[] tabs = Reach.Get<TabControl>(form, "mainTabs").Controls.Cast<Control>().ToArray();
+					Array.ForEach(tabs, c => c.Enabled = false);
+					Reach.Set(form, "isLicensed", false);
+					IWebCrawler crawler = (IWebCrawler)typeof(BrowserForm).GetMethod("CreateCrawler", Reach.Any, null, new[] { typeof(bool), typeof(bool) }, null).Invoke(form, new object[] { false, false });
+					Reach.Set(form, "crawler", crawler);
+					Thread worker = new Thread(() => Reach.Call(form, "DoWork", new List<string> { site.Url("a") }, false, crawler, 1));
+					Reach.Set(form, "crawlThread", worker);
+					worker.Start();
+					Func<int> found = () => { BrowserFormCrawlTests.ExtractBacklog(form); return BrowserFormCrawlTests.Rows(form).Count; };
+					Assert.True(ui.WaitUntil(() => found() >= 2, 10));
+					Button pause = Reach.Get<Button>(form, "stopButton");
+					pause.PerformClick();
+					Assert.Equal("Resume", pause.Text);
+					ui.Pump(1000);
+					int held = found();
+					ui.Pump(1000);
+					Assert.Equal(held, found());
+					pause.PerformClick();
+					Assert.Equal("Pause", pause.Text);
+					Assert.True(ui.WaitUntil(() => found() > held, 5));
+					// Stop (the confirmation is answered yes): the crawl thread ends, the tabs come back.
+					Reach.Get<Button>(form, "startButton").PerformClick();
+					Assert.True(ui.WaitUntil(() => !worker.IsAlive && tabs.All(c => c.Enabled), 10));
+					Assert.Contains(ui.Messages, m => m.StartsWith("Stop e-mail search"));
+					Assert.InRange(found(), held + 1, 19);
+				});
+			}
+		}
+	}
+}
