@@ -352,10 +352,10 @@ public partial class BrowserForm : Form, IRequestHandler
 			string text = GetDataFilePath(UiText.ᣈᙏ);
 			if (File.Exists(text))
 			{
-				// Stored rows are split on character 29. Field 3 is the image index and fields 0–2
-				// are link, title and domain. A non-numeric or missing field throws and aborts the
-				// rest of the load.
-				IEnumerable<string[]> source = from item in File.ReadLines(text).Select((string toRow) => toRow.Split(Strings.ChrW(29))).Where(delegate(string[] item)
+				// Stored rows are split on the comma FlushResultsToLog writes. Field 1 is the image
+				// index and fields 0, 2 and 3 are link, title and domain. A non-numeric or missing
+				// field throws and aborts the rest of the load.
+				IEnumerable<string[]> source = from item in File.ReadLines(text).Select((string toRow) => toRow.Split(',')).Where(delegate(string[] item)
 					{
 						checked
 						{
@@ -367,7 +367,7 @@ public partial class BrowserForm : Form, IRequestHandler
 				{
 					foreach (string[] item2 in source)
 					{
-						QueueCandidate(Convert.ToInt32(item2[3]), item2[0], item2[1], item2[2]);
+						QueueCandidate(Convert.ToInt32(item2[1]), item2[0], item2[2], item2[3]);
 					}
 					text = GetDataFilePath(UiText.ᣊᙏ);
 					if (File.Exists(text))

@@ -330,11 +330,11 @@ public partial class BrowserForm : Form, IRequestHandler
             Owner.resultGrid.Rows.Insert(Owner.linkCount);
             Owner.resultGrid[0, Owner.linkCount].Value = Owner.iconList.Images[ImageIndex];
             Owner.resultGrid[1, Owner.linkCount].Value = LinkValue;
-            Owner.resultGrid[2, Owner.linkCount].Value = TitleValue;
-            Owner.resultGrid[3, Owner.linkCount].Value = DomainValue;
-            // Column 4 keeps the icon index as a number next to the image, so it can be read back
-            // later.
-            Owner.resultGrid[4, Owner.linkCount].Value = ImageIndex;
+            // Column 2 keeps the icon index as a number, as AddPageIfNew puts the kind there, so
+            // it can be read back later.
+            Owner.resultGrid[2, Owner.linkCount].Value = ImageIndex;
+            Owner.resultGrid[3, Owner.linkCount].Value = TitleValue;
+            Owner.resultGrid[4, Owner.linkCount].Value = DomainValue;
             // Rows with no domain are not passed on to ShouldSkipDomain.
             if (DomainValue != "")
             {

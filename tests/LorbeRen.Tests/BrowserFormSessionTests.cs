@@ -57,5 +57,44 @@ namespace LorbeRen.Tests
 				});
 			}
 		}
+
+		[Fact]
+		public void TheSavedSessionLoadsBackFromBehindTheGate()
+		{
+			FormHarness.Run(() => new BrowserForm(), (form, ui) =>
+			{
+				Func<string, string> file = name => (string)Reach.Call(form, "GetDataFilePath", name);
+				ListView search = Reach.Get<ListView>(form, "outputListView"), excluded = Reach.Get<ListView>(form, "excludedListView");
+				try
+				{
+					// The start saves the lists; the autosave writes the grid rows (lead, kind, title,
+					// page) and the labels the way FlushResultsToLog does.
+					search.Items.Add(new ListViewItem(new[] { "plumber", "pipes", "Trades", "" }));
+					excluded.Items.Add("http://127.0.0.1/skip");
+					Reach.Call(form, "SaveListViews");
+					System.IO.File.WriteAllLines(file("Results.txt"), new[] { "info@shop.test,0,Shop,http://127.0.0.1/a", "+1 555 010 0199,1,Shop,http://127.0.0.1/a" });
+					System.IO.File.WriteAllText(file("Stats.txt"), "4;9;12;2;1");
+					search.Items.Clear();
+					excluded.Items.Clear();
+					// Loading is refused by the licence gate: the key dialog opens, nothing loads.
+					Reach.Get<ToolStripButton>(form, "openButton").PerformClick();
+					ui.Pump(300);
+					Assert.Empty(BrowserFormCrawlTests.Rows(form));
+					Assert.Equal(0, search.Items.Count);
+					// Behind the gate: the loaders it starts.
+					new Thread(() => Reach.Call(form, "LoadInputFiles")).Start();
+					Reach.Call(form, "LoadQueueFromFile");
+					Assert.True(ui.WaitUntil(() => BrowserFormCrawlTests.Rows(form).Count == 2 && !Reach.Get<Label>(form, "busyLabel").Visible, 5));
+					Assert.Equal(new[] { "+1 555 010 0199|1|Shop|http://127.0.0.1/a", "info@shop.test|0|Shop|http://127.0.0.1/a" }, BrowserFormCrawlTests.Rows(form).Select(r => string.Join("|", r.Skip(1))).OrderBy(r => r));
+					Assert.Equal("12", Reach.Get<Label>(form, "countLabel").Text);
+					Assert.Equal("plumber|pipes|Trades|", string.Join("|", search.Items.Cast<ListViewItem>().Single().SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text)));
+					Assert.Equal("http://127.0.0.1/skip", excluded.Items.Cast<ListViewItem>().Single().Text);
+				}
+				finally
+				{
+					Array.ForEach(new[] { "Results.txt", "Stats.txt", "Lists.txt" }, name => System.IO.File.Delete(file(name)));
+				}
+			});
+		}
 	}
 }
