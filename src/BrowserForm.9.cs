@@ -461,16 +461,15 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 
     void SetBusyState(bool toggle = true)
     {
-        MethodInvoker mi = delegate
-        {
-            return;
-        };
+        BusyStateHelper helper = new BusyStateHelper { Owner = this, IsSearching = toggle };
+        MethodInvoker mi = helper.SetSearchButtonState;
         // Runs on the tool strip's thread, so it shows and checks the paste button together in one
-        // step.
+        // step, and sets the tool buttons and menus.
         MethodInvoker mi1 = delegate
         {
             pasteButton.Visible = toggle;
             pasteButton.Checked = toggle;
+            helper.SetControlsEnabled();
             return;
         };
         try

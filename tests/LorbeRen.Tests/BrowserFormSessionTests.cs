@@ -49,9 +49,10 @@ namespace LorbeRen.Tests
 					pause.PerformClick();
 					Assert.Equal("Pause", pause.Text);
 					Assert.True(ui.WaitUntil(() => found() > held, 5));
-					// Stop (the confirmation is answered yes): the crawl thread ends, the tabs come back.
+					// Stop (the confirmation is answered yes): the crawl thread ends, the tabs and the
+					// tool buttons (disabled again by the resume) come back.
 					Reach.Get<Button>(form, "startButton").PerformClick();
-					Assert.True(ui.WaitUntil(() => !worker.IsAlive && tabs.All(c => c.Enabled), 10));
+					Assert.True(ui.WaitUntil(() => !worker.IsAlive && tabs.All(c => c.Enabled) && Reach.Get<ToolStripButton>(form, "cutButton").Enabled, 10));
 					Assert.Contains(ui.Messages, m => m.StartsWith("Stop e-mail search"));
 					Assert.InRange(found(), held + 1, 19);
 				});
