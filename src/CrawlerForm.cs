@@ -229,7 +229,7 @@ public partial class CrawlerForm : Form
                     continue;
                 }
 
-                ListViewItem exists = blockedList.FindItemWithText(urlString.Trim());
+                ListViewItem exists = blockedList.Items.Count == 0 ? null : blockedList.FindItemWithText(urlString.Trim(), false, 0, false);
                 if (exists == null || !blockedList.Items.Contains(exists))
                     blockedList.Items.Add(new ListViewItem(urlString.Trim()));
                 else
@@ -298,7 +298,7 @@ public partial class CrawlerForm : Form
 
                 if (Regex.Match(urlString.Trim(), @"^http(s)?://[\w+&@#/%?=~_|!:,.;-]*[\w+@#/%=~_|-]$").Success)
                 {
-                    ListViewItem exists = blockedList.FindItemWithText(urlString.Trim());
+                    ListViewItem exists = blockedList.Items.Count == 0 ? null : blockedList.FindItemWithText(urlString.Trim(), false, 0, false);
                     if (exists == null || !blockedList.Items.Contains(exists))
                     {
                         try
