@@ -552,7 +552,7 @@ public static class UiStrings
 	public const string StartConfirmLine2 = "Do you want to go on?";
 	public const string StartConfirmCaption = "Start";
 	public const string RunningButtonText = "Stop";
-	public const string UrlPattern = "^https?://[\\w\\-]+(\\.[\\w\\-]+)*(:[0-9]+)?(/\\S*)?$";
+	public const string UrlPattern = @"^[a-z0-9\-]+(\.[a-z0-9\-]+)*\.[a-z]{2,}$";
 
 	// CrawlerForm.12.cs
 	public const string FontNameSection = "Font";

@@ -2,7 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
+using Abot.Crawler;
 using Xunit;
 
 namespace LorbeRen.Tests
@@ -121,6 +125,97 @@ namespace LorbeRen.Tests
 				Assert.Contains("roofer|Trades|Sydney|2150|New South Wales|Australia", rows);
 				Assert.Empty(ui.Messages);
 			});
+		}
+
+		private static List<string[]> Rows(CrawlerForm form) => Reach.Get<DataGridView>(form, "resultGrid").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value?.ToString()).ToArray()).ToList();
+
+		// What the start runs past its licence gate: the crawler it creates crawls the list on the
+		// crawl thread; and what HandleDocument does with each queued page past its own gate: the
+		// extraction steps.
+		private static Thread CrawlBehindTheGate(CrawlerForm form, FormHarness ui, string start)
+		{
+			IWebCrawler crawler = (IWebCrawler)typeof(CrawlerForm).GetMethod("CreateCrawler", Reach.Any, null, new[] { typeof(bool), typeof(bool) }, null).Invoke(form, new object[] { false, false });
+			Reach.Set(form, "crawler", crawler);
+			Thread worker = new Thread(() => Reach.Call(form, "DoWork", new List<string> { start }, false, crawler, 1)) { IsBackground = true };
+			Reach.Set(form, "crawlThread", worker);
+			worker.Start();
+			return worker;
+		}
+
+		private static int ExtractBacklog(CrawlerForm form)
+		{
+			MethodInfo take = typeof(CrawlerForm).GetMethod("TransferItem", Reach.Any);
+			object[] args = { "", "", null, null, false };
+			while ((bool)take.Invoke(form, args))
+			{
+				string content = (string)args[2], url = (string)args[3];
+				string title = Regex.Match(content, UiStrings.TitlePattern, RegexOptions.IgnoreCase).Groups[UiStrings.TitleGroup].Value;
+				Reach.Call(form, "ExtractPhoneNumbers", content, title, url, false);
+				Reach.Call(form, "ExtractLinks", content, title, url, false);
+			}
+			return Rows(form).Count;
+		}
+
+		[Fact]
+		public void UrlListCrawlPutsEachLeadInTheGridOnce()
+		{
+			using (TestSite site = new TestSite(new Dictionary<string, string>
+			{
+				["a"] = "<html><head><title>Shop</title></head><body><a href=\"/b\">next</a> Write to info@shop.test or call +1 555 010 0199 (info@shop.test)</body></html>",
+				["b"] = "<html><body>sales@shop.test, info@shop.test <a href=\"/a\">back</a></body></html>",
+			}))
+			{
+				FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
+				{
+					Reach.Get<ListView>(form, "blockedList").Items.Add(site.Url("a"));
+					Reach.Get<TabControl>(form, "mainTabs").SelectedIndex = 1;
+					// The start is refused by the licence gate: no key, nothing runs.
+					Reach.Get<ToolStripButton>(form, "openButton2").PerformClick();
+					ui.Pump(300);
+					Assert.Contains(ui.Messages, m => m.EndsWith(UiStrings.LicenseMissing));
+					Assert.Null(Reach.Get<Thread>(form, "crawlThread"));
+					Thread worker = CrawlBehindTheGate(form, ui, site.Url("a"));
+					Assert.True(ui.WaitUntil(() => !worker.IsAlive, 20));
+					ExtractBacklog(form);
+					// Each lead once, with the page it was found on and its kind (0 e-mail, 1 phone).
+					Assert.Equal(new[] { "+1 555 010 0199|Shop|" + site.Url("a") + "|1", "info@shop.test|Shop|" + site.Url("a") + "|0", "sales@shop.test||" + site.Url("b") + "|0" }, Rows(form).Select(r => string.Join("|", r.Skip(1))).OrderBy(r => r));
+				});
+			}
+		}
+
+		[Fact]
+		public void OptionFiltersChangeWhatIsKept()
+		{
+			using (TestSite site = new TestSite(new Dictionary<string, string>
+			{
+				["a"] = "<html><body><a href=\"/shop/b\">b</a> <a href=\"/shop/private/c\">c</a> <a href=\"/other/d\">d</a></body></html>",
+				["shop/b"] = "<html><body>info@shop.test sales@shop.test spam@junk.test +1 555 010 0199</body></html>",
+				["shop/private/c"] = "<html><body>boss@shop.test</body></html>",
+				["other/d"] = "<html><body>desk@shop.test</body></html>",
+			}))
+			{
+				FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
+				{
+					SettingsForm options = Reach.Get<SettingsForm>(form, "options");
+					// Page URLs must have "shop" and must not have "private" (DoWork hands them to
+					// the crawler); e-mails must begin with a keyword filter, and those ending in an
+					// excluded domain are dropped.
+					Reach.Get<RichTextBox>(options, "SubjectBox").Text = "shop";
+					Reach.Get<RichTextBox>(options, "DescriptionBox").Text = "private";
+					Reach.Get<ComboBox>(options, "SourceCombo").SelectedIndex = 0;
+					Reach.Get<ComboBox>(options, "ModeCombo").SelectedIndex = 1;
+					Reach.Get<TextBox>(options, "MaxAgeBox").Text = "0";
+					Reach.Call(options, "AcceptOptions", null, EventArgs.Empty);
+					// The lists the start fills from these options, and at least 12 digits per phone.
+					Reach.Set(form, "KeywordFilters", new List<string> { "info", "spam", "boss", "desk" });
+					Reach.Set(form, "AllowedDomains", new List<string> { "junk.test" });
+					Reach.Set(form, "minDigitCount", 12);
+					Thread worker = CrawlBehindTheGate(form, ui, site.Url("a"));
+					Assert.True(ui.WaitUntil(() => !worker.IsAlive, 20));
+					ExtractBacklog(form);
+					Assert.Equal(new[] { "info@shop.test|" + site.Url("shop/b") }, Rows(form).Select(r => r[1] + "|" + r[3]));
+				});
+			}
 		}
 	}
 }
