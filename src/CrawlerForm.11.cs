@@ -758,15 +758,14 @@ catch (Exception ex)
 					case 1:
 						{
 							// Blocked entries that are blank or start with the ignore prefix,
-							// compared case-insensitively, are skipped. FindItemWithText matches
-							// by leading text, so an entry that is the start of an existing item's
-							// text counts as a duplicate and is not added.
+							// compared case-insensitively, are skipped, and so are entries already
+							// in the list.
 							foreach (string item2 in
                                 from completeUrl in 
                                 (from strUrls in array
 						     where !strUrls.StartsWith(UiStrings.IgnorePrefix, StringComparison.OrdinalIgnoreCase) && strUrls.Trim().Length > 0 
                              select strUrls)
-						    select new { completeUrl, item = blockedList.FindItemWithText(completeUrl.Trim()) }
+						    select new { completeUrl, item = blockedList.Items.Count == 0 ? null : blockedList.FindItemWithText(completeUrl.Trim(), false, 0, false) }
                                 into b
                                 where b.item == null || !blockedList.Items.Contains(b.item)
                                 select b.completeUrl)

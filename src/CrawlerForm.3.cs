@@ -61,7 +61,7 @@ public partial class CrawlerForm : Form
                 {
                     // The second call runs only when the first returns true and monitorThread is
                     // running. Failures here are swallowed so the rest of the shutdown still runs.
-                    if (CheckRunning(false) && monitorThread != null && monitorThread.ThreadState == System.Threading.ThreadState.Running)
+                    if (CheckRunning(false) && monitorThread != null && (monitorThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Running)
                     {
                         CheckRunning(true);
                     }
@@ -314,7 +314,7 @@ public partial class CrawlerForm : Form
             {
                 try
                 {
-                    if (crawlThread.ThreadState == System.Threading.ThreadState.Suspended)
+                    if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Suspended)
                     {
                         crawlThread.Resume();
                     }
@@ -329,7 +329,7 @@ public partial class CrawlerForm : Form
             // during shutdown.
             try
             {
-                if (crawlThread.ThreadState == System.Threading.ThreadState.Suspended)
+                if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Suspended)
                 {
                     crawlThread.Resume();
                 }
@@ -344,7 +344,7 @@ public partial class CrawlerForm : Form
                 // thread before the stop goes on.
                 if (actionButton.Text.Contains(UiStrings.ᡖᙏ))
                 {
-                    if (crawlThread.ThreadState == System.Threading.ThreadState.Suspended)
+                    if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Suspended)
                     {
                         crawlThread.Resume();
                     }
@@ -536,14 +536,14 @@ public partial class CrawlerForm : Form
             string text = actionButton.Text;
             if (text == UiStrings.ᡮᙏ)
             {
-                if (crawlThread.ThreadState == System.Threading.ThreadState.Suspended)
+                if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Suspended)
                 {
                     ResumeCrawl();
                 }
             }
             else if (text == UiStrings.ᡰᙏ)
             {
-                if (crawlThread.ThreadState == System.Threading.ThreadState.Running || crawlThread.ThreadState == System.Threading.ThreadState.WaitSleepJoin)
+                if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Running || (crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.WaitSleepJoin)
                 {
                     PauseCrawl();
                 }

@@ -46,7 +46,7 @@ public partial class CrawlerForm : Form
             }
             // The thread is resumed before the modal prompt, so the crawl keeps working while the
             // question is open.
-            if (crawlThread.ThreadState == ThreadState.Suspended)
+            if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == ThreadState.Suspended)
             {
                 crawlThread.Resume();
             }
@@ -60,7 +60,7 @@ public partial class CrawlerForm : Form
             // follows before stopping.
             if (actionButton.Text.Contains(UiStrings.ctc))
             {
-                if (crawlThread.ThreadState == ThreadState.Suspended)
+                if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == ThreadState.Suspended)
                 {
                     crawlThread.Resume();
                 }

@@ -658,7 +658,7 @@ public partial class CrawlerForm : Form
                 {
                     if (this.crawler2.IsInternetAvailable() == 0)
                     {
-                        if (this.crawlThread.ThreadState == ThreadState.Running || this.crawlThread.ThreadState == ThreadState.WaitSleepJoin)
+                        if ((this.crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == ThreadState.Running || (this.crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == ThreadState.WaitSleepJoin)
                         {
                             try
                             {
@@ -677,7 +677,7 @@ public partial class CrawlerForm : Form
                             }));
                         }
                     }
-                    else if (!this.isPaused && this.crawlThread.ThreadState == ThreadState.Suspended)
+                    else if (!this.isPaused && (this.crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == ThreadState.Suspended)
                     {
                         try
                         {

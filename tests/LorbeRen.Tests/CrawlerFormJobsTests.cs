@@ -217,5 +217,53 @@ namespace LorbeRen.Tests
 				});
 			}
 		}
+
+		[Fact]
+		public void TheSavedStateLoadsBackFromBehindTheGate()
+		{
+			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
+			{
+				Func<string, string> file = name => (string)Reach.Call(form, "GetDataPath", name);
+				ListView rows = Reach.Get<ListView>(form, "columnList"), urls = Reach.Get<ListView>(form, "blockedList");
+				try
+				{
+					// The start saves the lists; the autosave writes the grid rows (contact, source,
+					// page, kind) and the counters the way SaveProgress does; the crawler keeps its links.
+					rows.Items.Add(new ListViewItem(new[] { "plumber", "Shops", "Sydney", "2000", "New South Wales", "Australia" }));
+					urls.Items.Add("http://127.0.0.1/a/b");
+					urls.Items.Add("http://127.0.0.1/a");
+					Reach.Call(form, "ExportListViews");
+					File.WriteAllLines(file("Results.txt"), new[] { "info@shop.test,Shop,http://127.0.0.1/a,0", "+1 555 010 0199,Shop,http://127.0.0.1/a,1" });
+					File.WriteAllText(file("Stats.txt"), "4;9;12;2;1");
+					File.Delete(file("links.db"));
+					using (var db = new System.Data.SQLite.SQLiteConnection("Data Source=" + file("links.db") + ";Version=3;"))
+					{
+						db.Open();
+						new System.Data.SQLite.SQLiteCommand("CREATE TABLE links (id INTEGER PRIMARY KEY AUTOINCREMENT, url TEXT UNIQUE, parent TEXT, depth INTEGER, crawled INTEGER DEFAULT 0, searchengine INTEGER DEFAULT 0); INSERT INTO links (url, crawled) VALUES ('http://127.0.0.1/a', 1), ('http://127.0.0.1/b', 1), ('http://127.0.0.1/c', 0)", db).ExecuteNonQuery();
+					}
+					rows.Items.Clear();
+					urls.Items.Clear();
+					// Loading is refused by the licence gate: no key, nothing loads.
+					Reach.Get<ToolStripMenuItem>(form, "openMenuItem").PerformClick();
+					ui.Pump(300);
+					Assert.Contains(ui.Messages, m => m.EndsWith(UiStrings.LicenseMissing));
+					Assert.Empty(Rows(form));
+					Assert.Empty(rows.Items);
+					// Behind the gate: the loaders it starts.
+					new Thread(() => Reach.Call(form, "LoadResults")).Start();
+					Reach.Call(form, "LoadTargetList");
+					Assert.True(ui.WaitUntil(() => Rows(form).Count == 2 && !Reach.Get<Label>(form, "statusLabel").Visible, 10));
+					Assert.Equal(new[] { "+1 555 010 0199|Shop|http://127.0.0.1/a|1", "info@shop.test|Shop|http://127.0.0.1/a|0" }, Rows(form).Select(r => string.Join("|", r.Skip(1))).OrderBy(r => r));
+					Assert.Equal("12", Reach.Get<Label>(form, "urlLabel").Text);
+					Assert.Equal("2", Reach.Get<Label>(form, "countLabel").Text);
+					Assert.Equal(new[] { "plumber|Shops|Sydney|2000|New South Wales|Australia" }, Texts(rows));
+					Assert.Equal(new[] { "http://127.0.0.1/a/b", "http://127.0.0.1/a" }, Texts(urls));
+				}
+				finally
+				{
+					Array.ForEach(new[] { "Results.txt", "Stats.txt", "Targets.txt", "links.db" }, name => File.Delete(file(name)));
+				}
+			});
+		}
 	}
 }
