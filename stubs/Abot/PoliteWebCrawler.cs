@@ -167,17 +167,13 @@ namespace Abot.Crawler
 				started = true;
 			}
 			Raise(ELinksHisotry, new PagesCrawlHistoryArgs { _pagesToCrawl = pagesToCrawl });
-			int threadCount = Math.Max(1, config.MaxConcurrentThreads);
-			List<Thread> threads = new List<Thread>();
-			for (int i = 0; i < threadCount; i++)
+			// Pages are handed out from the calling thread, each to a thread of its own, up to the
+			// configured number at a time: suspending the calling thread holds back every page not
+			// yet started (the pages under way finish).
+			Work(Math.Max(1, config.MaxConcurrentThreads));
+			while (activeWorkers > 0)
 			{
-				Thread thread = new Thread(Work) { IsBackground = true };
-				threads.Add(thread);
-				thread.Start();
-			}
-			foreach (Thread thread in threads)
-			{
-				thread.Join();
+				Thread.Sleep(50);
 			}
 			finished = true;
 			crawlTime.Stop();
@@ -187,13 +183,13 @@ namespace Abot.Crawler
 			}
 		}
 
-		private void Work()
+		private void Work(int threadCount)
 		{
 			while (!stopped && !finished)
 			{
-				if (paused)
+				if (paused || activeWorkers >= threadCount)
 				{
-					Thread.Sleep(100);
+					Thread.Sleep(20);
 					continue;
 				}
 				PageToCrawl page = null;
@@ -231,21 +227,24 @@ namespace Abot.Crawler
 					Raise(PageCrawlDisallowedAsync, new PageCrawlDisallowedArgs());
 					continue;
 				}
-				try
+				new Thread(delegate()
 				{
-					CrawlPage(page);
-				}
-				catch (Exception)
-				{
-				}
-				finally
-				{
-					lock (queueLock)
+					try
 					{
-						activeWorkers--;
-						inProgress.TryRemove(page, out _);
+						CrawlPage(page);
 					}
-				}
+					catch (Exception)
+					{
+					}
+					finally
+					{
+						lock (queueLock)
+						{
+							activeWorkers--;
+							inProgress.TryRemove(page, out _);
+						}
+					}
+				}) { IsBackground = true }.Start();
 			}
 		}
 

@@ -265,5 +265,50 @@ namespace LorbeRen.Tests
 				}
 			});
 		}
+
+		[Fact]
+		public void PauseHoldsTheCrawlResumeGoesOnAndStopEndsIt()
+		{
+			Dictionary<string, string> pages = new Dictionary<string, string>();
+			pages["a"] = "<html><body>" + string.Concat(Enumerable.Range(0, 20).Select(i => "<a href=\"/p" + i + "\">p</a> ")) + "</body></html>";
+			for (int i = 0; i < 20; i++)
+			{
+				pages["p" + i] = "<html><body>Mail m" + i + "@shop.test</body></html>";
+			}
+			using (TestSite site = new TestSite(pages))
+			{
+				FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
+				{
+					// One page at a time, 300 ms apart.
+					Reach.Get<TextBox>(Reach.Get<SettingsForm>(form, "options"), "MaxAgeBox").Text = "300";
+					Reach.Call(Reach.Get<SettingsForm>(form, "options"), "AcceptOptions", null, EventArgs.Empty);
+					ComboBox threads = Reach.Get<ComboBox>(form, "PageLimitBox");
+					threads.SelectedIndex = threads.Items.IndexOf("1");
+					// What the start does past its licence gate: the progress panel shows, the tabs
+					// are locked and the crawl thread runs the crawler it creates.
+					Reach.Call(form, "ShowProgressPanel", true);
+					Control[] tabs = Reach.Get<TabControl>(form, "mainTabs").Controls.Cast<Control>().ToArray();
+					Array.ForEach(tabs, c => c.Enabled = false);
+					Thread worker = CrawlBehindTheGate(form, ui, site.Url("a"));
+					Func<int> found = () => ExtractBacklog(form);
+					Assert.True(ui.WaitUntil(() => found() >= 2, 10));
+					Button pause = Reach.Get<Button>(form, "actionButton");
+					pause.PerformClick();
+					Assert.Equal("Resume", pause.Text);
+					ui.Pump(1000);
+					int held = found();
+					ui.Pump(1000);
+					Assert.Equal(held, found());
+					pause.PerformClick();
+					Assert.Equal("Pause", pause.Text);
+					Assert.True(ui.WaitUntil(() => found() > held, 5));
+					// Stop (the confirmation is answered yes): the crawl thread ends, the tabs come back.
+					Reach.Get<Button>(form, "startButton").PerformClick();
+					Assert.True(ui.WaitUntil(() => !worker.IsAlive && tabs.All(c => c.Enabled), 10));
+					Assert.Contains(ui.Messages, m => m.EndsWith("Do you want to stop the e-mail search?"));
+					Assert.InRange(found(), held + 1, 19);
+				});
+			}
+		}
 	}
 }
