@@ -552,7 +552,8 @@ public static class UiStrings
 	public const string StartConfirmLine2 = "Do you want to go on?";
 	public const string StartConfirmCaption = "Start";
 	public const string RunningButtonText = "Stop";
-	public const string UrlPattern = "^https?://[\\w\\-]+(\\.[\\w\\-]+)*(:[0-9]+)?(/\\S*)?$";
+	// IsValidUrl is handed the domain part of an e-mail address (CrawlerForm.5.cs, .Members.cs).
+	public const string UrlPattern = "^[\\w\\-]+(\\.[\\w\\-]+)+$";
 
 	// CrawlerForm.12.cs
 	public const string FontNameSection = "Font";
