@@ -235,8 +235,8 @@ public partial class CrawlerForm : Form
             {
                 return;
             }
-            // Export stops when none of sequence, column 1 or column 3 is selected.
-            if ((!exportOptions.AlphaChecked && !exportOptions.BetaChecked && !exportOptions.GammaChecked))
+            // Export stops when none of sequence, column 1, column 2 or column 3 is selected.
+            if ((!exportOptions.AlphaChecked && !exportOptions.BetaChecked && !exportOptions.GammaChecked && !exportOptions.DeltaChecked))
             {
                 return;
             }
@@ -255,10 +255,10 @@ public partial class CrawlerForm : Form
                 crawler2.WriteConfig("savetype", "value", exportFormat.ToString(), GetSharedPath("s"));
             }
             int Counter = 0;
-            // Only .xls goes to the Excel writer. The .xlsx, .csv, .txt and .html names all fall
+            // .xls and .xlsx go to the Excel writer. The .csv, .txt and .html names all fall
             // through to the stream below, where .txt gets tab-separated output and every other
             // extension gets comma-separated output.
-            if ((dlg.FileName.ToLower().Trim().EndsWith(".xls")))
+            if ((dlg.FileName.ToLower().Trim().EndsWith(".xls") || dlg.FileName.ToLower().Trim().EndsWith(".xlsx")))
             {
                 try
                 {
@@ -326,7 +326,7 @@ public partial class CrawlerForm : Form
                             // A row is skipped only when both column 1 and column 3 hold the empty
                             // string. Equals("") is false for values that aren't strings, so those
                             // rows are kept.
-                            if (!((resultGrid.Rows[i].Cells[1].Value.Equals("") && resultGrid.Rows[i].Cells[3].Value.Equals(""))))
+                            if (!((resultGrid.Rows[i].Cells[1].Value.Equals("") && "".Equals(resultGrid.Rows[i].Cells[3].Value))))
                             {
                                 if (IsStatusAccepted(Convert.ToInt32(resultGrid.Rows[i].Cells[4].Value)))
                                 {
@@ -349,7 +349,7 @@ public partial class CrawlerForm : Form
                                     }
                                     if ((exportOptions.DeltaChecked))
                                     {
-                                        strRow.Append((resultGrid.Rows[i].Cells[2].Value.ToString()).PadRight(100, ' '));
+                                        strRow.Append(Convert.ToString(resultGrid.Rows[i].Cells[2].Value).PadRight(100, ' '));
                                         strRow.Append((exportOptions.BetaChecked) ? "\t" : "");
                                     }
                                     if ((exportOptions.BetaChecked))
@@ -406,7 +406,7 @@ public partial class CrawlerForm : Form
                     {
                         if (resultGrid.Rows[i].Cells[1].Value != null)
                         {
-                            if (!((resultGrid.Rows[i].Cells[1].Value.Equals("") && resultGrid.Rows[i].Cells[3].Value.Equals(""))))
+                            if (!((resultGrid.Rows[i].Cells[1].Value.Equals("") && "".Equals(resultGrid.Rows[i].Cells[3].Value))))
                             {
                                 if (IsStatusAccepted(Convert.ToInt32(resultGrid.Rows[i].Cells[4].Value)))
                                 {
@@ -768,7 +768,7 @@ public partial class CrawlerForm : Form
             try
             {
                 if ((File.Exists(GetDataPath("deg"))))
-                    File.Delete(GetDataPath("Chr3"));
+                    File.Delete(GetDataPath("deg"));
                 if (options.EnableLogging2)
                 {
                     SaveRegistration("", "", "", GetSharedPath(UiStrings.ResetScope));

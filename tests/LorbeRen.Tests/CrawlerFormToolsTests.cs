@@ -71,5 +71,73 @@ namespace LorbeRen.Tests
 			});
 			Directory.Delete(dir, true);
 		}
+
+		[Fact]
+		public void GridExportWritesTheRowsAndColumnsTheExportOptionsKeep()
+		{
+			string file = Path.Combine(NewFolder(), "out.xlsx");
+			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
+			{
+				DataGridView grid = Reach.Get<DataGridView>(form, "resultGrid");
+				grid.Rows.Add(null, "info@shop.test", "shop", "http://127.0.0.1/a", 0);
+				grid.Rows.Add(null, "+1 555 010 0199", "shop", "http://127.0.0.1/b", 1);
+				// Both exports are refused by their licence gates, before any dialog or file.
+				Reach.Call(form, "OnExportClick", null, EventArgs.Empty);
+				Reach.Call(form, "ExportResults", null, EventArgs.Empty);
+				ui.Pump(300);
+				Assert.Equal(new[] { "No Data: HTML Report Generation Failed" + Environment.NewLine + "Check Report Path in Settings", UiStrings.ExportUnavailableCaption + ": " + UiStrings.ExportUnavailableMessage }, ui.Messages);
+				// Behind the gate: the workbook writer fed by GetExportRow, with the export options
+				// set to no serial number and e-mail rows (kind 0) only.
+				ExportDialog options = Reach.Get<ExportDialog>(form, "exportOptions");
+				Reach.Get<CheckBox>(options, "serialCheck").Checked = false;
+				Reach.Get<CheckBox>(options, "everyKindCheck").Checked = false;
+				Reach.Get<CheckBox[]>(options, "kindChecks")[1].Checked = false;
+				Assert.Equal("", new ExcelExport().CreateExcelDoc(file, new List<string> { "Contact", "Source", "Page" }, grid.Rows.Count, form));
+			});
+			using (DocumentFormat.OpenXml.Packaging.SpreadsheetDocument book = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(file, false))
+			{
+				Assert.Equal(new[] { "Contact|Source|Page", "info@shop.test|shop|http://127.0.0.1/a" }, book.WorkbookPart.WorksheetParts.Single().Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Row>().Select(r => string.Join("|", r.Elements<DocumentFormat.OpenXml.Spreadsheet.Cell>().Select(c => c.InnerText))));
+			}
+		}
+
+		[Fact]
+		public void FilterDialogRemovesAndStripsRowsThenClearAndResetAsAnswered()
+		{
+			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
+			{
+				DataGridView grid = Reach.Get<DataGridView>(form, "resultGrid");
+				grid.Rows.Add(null, "info@shop.test", "", "http://127.0.0.1/a", 0);
+				grid.Rows.Add(null, "spam@junk.test", "", "http://127.0.0.1/a", 0);
+				grid.Rows.Add(null, "tel:+1 555 010 0199", "", "http://127.0.0.1/b", 1);
+				// The line filter: rows whose contact contains "junk" go, and "tel:" is taken off.
+				ui.OnDialog = d =>
+				{
+					Reach.Get<TextBox>(d, "searchBox").Text = "junk";
+					Reach.Get<TextBox>(d, "replaceBox").Text = "tel:";
+					d.DialogResult = DialogResult.OK;
+				};
+				Reach.Call(form, "OnFilterClick", null, EventArgs.Empty);
+				Assert.Equal(new[] { "info@shop.test", "+1 555 010 0199" }, Rows(form).Select(r => r[0]));
+				// Clear answered No keeps the rows, Yes empties the grid.
+				ui.Answer = DialogResult.No;
+				Reach.Call(form, "OnClearClick", null, EventArgs.Empty);
+				Assert.Equal(2, Rows(form).Count);
+				ui.Answer = DialogResult.Yes;
+				Reach.Call(form, "OnClearClick", null, EventArgs.Empty);
+				Assert.Empty(Rows(form));
+				// Reset with the options' saved-job choice set: the data file and the registration
+				// details go, and the window closes as answered.
+				SettingsForm options = Reach.Get<SettingsForm>(form, "options");
+				Reach.Get<CheckBox>(options, "ShowProgressCheck").Checked = true;
+				Reach.Call(options, "AcceptOptions", null, EventArgs.Empty);
+				string registration = CrawlerForm.GetSharedPath(UiStrings.ResetScope), data = (string)Reach.Call(form, "GetDataPath", "deg");
+				File.WriteAllText(registration, "[Registration]\nUser=someone\n");
+				File.WriteAllText(data, "");
+				Reach.Call(form, "OnResetClick", null, EventArgs.Empty);
+				Assert.False(File.Exists(data));
+				Assert.Equal("", new LinkProcessorLeadLib.Crawler().ReadConfig("Registration", "User", "", 100, registration));
+				Assert.True(form.IsDisposed);
+			});
+		}
 	}
 }
