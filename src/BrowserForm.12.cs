@@ -328,7 +328,8 @@ public partial class BrowserForm : Form, IRequestHandler
         {
             Owner.linkCount = Owner.resultGrid.RowCount - 1;
             Owner.resultGrid.Rows.Insert(Owner.linkCount);
-            Owner.resultGrid[0, Owner.linkCount].Value = Owner.iconList.Images[ImageIndex];
+            // Column 0 holds the row number, as AddPageIfNew writes it.
+            Owner.resultGrid[0, Owner.linkCount].Value = Owner.linkCount;
             Owner.resultGrid[1, Owner.linkCount].Value = LinkValue;
             // Column 2 keeps the icon index as a number, as AddPageIfNew puts the kind there, so
             // it can be read back later.

@@ -87,6 +87,7 @@ namespace LorbeRen.Tests
 					Reach.Call(form, "LoadQueueFromFile");
 					Assert.True(ui.WaitUntil(() => BrowserFormCrawlTests.Rows(form).Count == 2 && !Reach.Get<Label>(form, "busyLabel").Visible, 5));
 					Assert.Equal(new[] { "+1 555 010 0199|1|Shop|http://127.0.0.1/a", "info@shop.test|0|Shop|http://127.0.0.1/a" }, BrowserFormCrawlTests.Rows(form).Select(r => string.Join("|", r.Skip(1))).OrderBy(r => r));
+					Assert.Equal(new[] { "0", "1" }, BrowserFormCrawlTests.Rows(form).Select(r => r[0]));
 					Assert.Equal("12", Reach.Get<Label>(form, "countLabel").Text);
 					Assert.Equal("plumber|pipes|Trades|", string.Join("|", search.Items.Cast<ListViewItem>().Single().SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text)));
 					Assert.Equal("http://127.0.0.1/skip", excluded.Items.Cast<ListViewItem>().Single().Text);
