@@ -1134,8 +1134,9 @@ public partial class BrowserForm : Form, IRequestHandler
 		try
 		{
 			// The crawl job is invoked onto the UI thread, so it runs there even though this
-			// method starts on its own thread.
+			// method starts on its own thread. Its end ends the run, so the clock stops.
 			Invoke(new MethodInvoker(job.Crawl));
+			IsCrawling(true);
 		}
 		catch (Exception)
 		{

@@ -86,9 +86,9 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
     }
 
     /// <summary>
-    /// mode comes from grid column 2, where AddPageIfNew puts the kind. A new configuration exports every mode, and unknown modes
-    /// return false. If reading the dialog throws, the error is shown and the row is treated as
-    /// exportable.
+    /// mode comes from grid column 2, where AddPageIfNew puts the kind. A new configuration
+    /// exports every mode, and unknown modes return false. If reading the dialog throws, the error
+    /// is shown and the row is treated as exportable.
     /// </summary>
     bool IsColumnExportable(int mode)
     {
