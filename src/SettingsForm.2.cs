@@ -515,7 +515,7 @@ public partial class SettingsForm : Form
             {
                 string[] sections =
                     File.ReadAllLines(path).Where(text => text.Trim() != string.Empty).
-                    Where(i => i.Trim() != "").ToArray().ToArray();
+                    Where(i => i.Contains("[") && i.Contains("]")).ToArray().ToArray();
                 foreach (var line in sections)
                 {
                     string section = line.Replace("[", "").Replace("]", "");

@@ -139,5 +139,61 @@ namespace LorbeRen.Tests
 				Assert.True(form.IsDisposed);
 			});
 		}
+
+		[Fact]
+		public void OptionsDialogTestsProxiesAndKeepsItsListsEntriesAndFont()
+		{
+			using (TestSite site = new TestSite(new Dictionary<string, string> { ["a"] = "<html>ok</html>" }))
+			{
+				File.Delete(CrawlerForm.GetSharedPath(UiStrings.EntriesSaveFileName));
+				File.Delete(CrawlerForm.GetSharedPath(UiStrings.ExtrasSaveFileName));
+				FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
+				{
+					ListView proxies = null;
+					string font = null;
+					ui.OnDialog = d =>
+					{
+						if (!(d is SettingsForm))
+						{
+							Reach.Get<FontDialog>(d, "owner").Font = new System.Drawing.Font(font = System.Drawing.FontFamily.GenericSerif.Name, 11);
+							d.DialogResult = DialogResult.OK;
+							return;
+						}
+						// Proxy test of a page elsewhere (never reached but through the proxy, as loopback
+						// addresses bypass proxies): the site as proxy passes, a closed port fails.
+						Reach.Get<TextBox>(d, "textSettingSixteen").Text = "http://page.test/a";
+						proxies = Reach.Get<ListView>(d, "FilterList");
+						foreach (string port in new[] { new Uri(site.Root).Port.ToString(), "1" })
+						{
+							proxies.Items.Add(new ListViewItem(new[] { "", "127.0.0.1", "http", port, "", "" })).Checked = true;
+						}
+						Reach.Call(d, "StartCheckThread", null, EventArgs.Empty);
+						Assert.True(ui.WaitUntil(() => Reach.Get<Button>(d, "buttonSettingFive").Enabled, 20));
+						// The list and the entries editor, each saved as it changes.
+						Reach.Get<TextBox>(d, "textExtrasTwo").Text = "2024-01-01";
+						Reach.Call(d, "AddProxyEntries", null, EventArgs.Empty);
+						Reach.Get<TextBox>(d, "textLimitFour").Text = "Shops";
+						Reach.Get<TextBox>(d, "textExtras").Text = "plumber\r\nbaker";
+						Reach.Call(d, "SaveEntry", null, EventArgs.Empty);
+						Reach.Call(d, "AcceptOptions", null, EventArgs.Empty);
+					};
+					Reach.Call(form, "OnOptionsClick", null, EventArgs.Empty);
+					// Its font button: the font dialog's choice is applied and saved.
+					Reach.Call(Reach.Get<SettingsForm>(form, "options"), "OnChooseFontClick", null, EventArgs.Empty);
+					Assert.Equal(new[] { System.Drawing.Color.Green, System.Drawing.Color.Red }, proxies.Items.Cast<ListViewItem>().Select(i => i.ForeColor));
+					Assert.Equal(new[] { "2024-01-01" }, Reach.Get<SettingsForm>(form, "options").PendingLines);
+					// A new dialog, as at the next start, reads the list, the entries and the font back.
+					using (SettingsForm again = new SettingsForm(form))
+					{
+						Assert.Equal(new[] { "2024-01-01" }, Reach.Get<ListView>(again, "listExtras").CheckedItems.Cast<ListViewItem>().Select(i => i.Text));
+						Assert.Equal(new[] { "Shops=plumber", "Shops=baker" }, Reach.Get<ListView>(again, "ConfigList").Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[1].Text));
+						again.Show();
+						Assert.NotEqual(font, form.Font.Name);
+						Assert.Equal(font, Reach.Get<ListView>(again, "ConfigList").Font.Name);
+					}
+				});
+				File.Delete(CrawlerForm.GetSharedPath(UiStrings.FontNameSaveFile));
+			}
+		}
 	}
 }
