@@ -539,8 +539,8 @@ namespace LorbeRen
 		}
 
 		/// <summary>
-		/// Maps a contact type index to its flag in bp. bAll enables every index. Index 8 and any
-		/// index above 9 have no flag, so they are true only through bAll.
+		/// Maps a contact type index to its flag in bp. bAll enables every index. Any index above 8
+		/// has no flag, so it is true only through bAll.
 		/// </summary>
 		private bool ky(int index)
 		{
@@ -580,7 +580,7 @@ namespace LorbeRen
 			{
 				return true;
 			}
-			if (index == 9 && this.bp.bGoogle)
+			if (index == 8 && this.bp.bGoogle)
 			{
 				return true;
 			}

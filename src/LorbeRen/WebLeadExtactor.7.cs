@@ -28,11 +28,10 @@ namespace LorbeRen
                 string atmpFilePath = GetTempFilePath("GridData.csv");
                 if (System.IO.File.Exists(atmpFilePath))
                 {
-                    // Each row is split on ';' with empty fields dropped, and only rows with
-                    // exactly four fields are kept, so a row with an empty field or a ';' inside a
-                    // value is skipped. The fourth field must parse as an integer, or
-                    // Convert.ToInt32 throws and the outer catch ends the whole load.
-                    foreach (var p in System.IO.File.ReadLines(atmpFilePath).Select(x => x.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries)).Where(y => y.Length == 4))
+                    // Each row is split on ',' as lm writes it (commas in values became ';'), and
+                    // only rows with exactly four fields are kept. The fourth field must parse as
+                    // an integer, or Convert.ToInt32 throws and the outer catch ends the whole load.
+                    foreach (var p in System.IO.File.ReadLines(atmpFilePath).Select(x => x.Split(new string[] { "," }, StringSplitOptions.None)).Where(y => y.Length == 4))
                     {
                         ln(Convert.ToInt32(p[3]), p[0], p[1], p[2]);
                     }
@@ -41,8 +40,9 @@ namespace LorbeRen
                     if (System.IO.File.Exists(atmpFilePath))
                     {
                         // Only the first non-blank line that parses is used; the break below stops
-                        // the loop after it. A line with fewer than seven ';' fields throws on
-                        // param[6], lands in the empty catch, and the next line is tried.
+                        // the loop after it. lm writes cx;dv;cy;cz;de. A line with fewer than five
+                        // ';' fields throws on param[4], lands in the empty catch, and the next
+                        // line is tried.
                         foreach (var line in System.IO.File.ReadLines(atmpFilePath).Where(x => !string.IsNullOrWhiteSpace(x)))
                         {
                             try
@@ -55,15 +55,15 @@ namespace LorbeRen
                                 }));
                                 cy.Invoke((MethodInvoker)(() =>
                                 {
-                                    cy.Text = param[1];
+                                    cy.Text = param[2];
                                 }));
                                 cz.Invoke((MethodInvoker)(() =>
                                 {
-                                    cz.Text = param[2];
+                                    cz.Text = param[3];
                                 }));
                                 de.Invoke((MethodInvoker)(() =>
                                 {
-                                    de.Text = param[6];
+                                    de.Text = param[4];
                                 }));
                                 break;
                             }

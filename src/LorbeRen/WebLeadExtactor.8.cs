@@ -55,7 +55,8 @@ namespace LorbeRen
         {
             try
             {
-                Marshal.ReleaseComObject(obj);
+                if (Marshal.IsComObject(obj))
+                    Marshal.ReleaseComObject(obj);
                 obj = null;
             }
             catch (Exception ex)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -241,6 +242,91 @@ namespace LorbeRen.Tests
 			});
 			Assert.Equal("saved keyword", Get<ListView>(form, "lvKeywords").Items[0].Text);
 			Assert.Equal("http://saved.example.test", Get<ListView>(form, "lvWebSites").Items[0].Text);
+		}
+
+		[Fact]
+		public void ClearingKeywordsWebsitesAndContactsAsksFirst()
+		{
+			FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
+			{
+				Get<ListView>(w, "lvKeywords").Items.Add("red shoes");
+				Get<ListView>(w, "lvWebSites").Items.Add("http://a.example.test");
+				Call(w, "AddEmailAddress", 0, "a@example.test", "", "http://a.example.test/");
+				Call(w, "jx", null, EventArgs.Empty);
+				Call(w, "deleteWebbtn_Click", null, EventArgs.Empty);
+				Call(w, "lb", null, EventArgs.Empty);
+				Assert.Empty(Get<ListView>(w, "lvKeywords").Items);
+				Assert.Empty(Get<ListView>(w, "lvWebSites").Items);
+				Assert.Empty(Rows(w));
+				// Keywords, websites, contacts, then the history of crawled pages.
+				Assert.Equal(4, ui.Messages.Count);
+			});
+		}
+
+		// The licence check refuses export and opening a result's URL; past it, the writers sit
+		// inline in kz, so their own steps are run: the export options pick the kinds (ky) and the
+		// Excel objects are released (lx) without a message.
+		[Fact]
+		public void ExportAndOpeningAUrlAreRefusedAndTheExportStepsWork()
+		{
+			FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
+			{
+				List<Form> dialogs = new List<Form>();
+				ui.OnDialog = d => dialogs.Add(d);
+				Call(w, "AddEmailAddress", 8, "lead@gmail.test", "", "http://a.example.test/");
+				Call(w, "kz", null, EventArgs.Empty);
+				Call(w, "ke", null, new DataGridViewCellEventArgs(3, 0));
+				Assert.Empty(dialogs);
+				SaveOptions options = Get<SaveOptions>(w, "bp");
+				Get<CheckBox>(options, "allCheck").Checked = false;
+				Get<CheckBox[]>(options, "kindChecks")[8].Checked = true;
+				Assert.True((bool)Call(w, "ky", 8));
+				Assert.False((bool)Call(w, "ky", 0));
+				Microsoft.Office.Interop.Excel.Application excel = new Microsoft.Office.Interop.Excel.Application();
+				Call(w, "lx", excel.Workbooks.Add(null));
+				Call(w, "lx", excel);
+				Assert.Empty(ui.Messages);
+			});
+		}
+
+		[Fact]
+		public void AutosavedGridStatsAndProcessedLinksAreLoadedBack()
+		{
+			FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
+			{
+				Func<string, string> file = name => (string)Call(w, "GetTempFilePath", name);
+				// As lm and ll write them: contact,title,url,kind; cx;dv;cy;cz;de; one link a line.
+				File.WriteAllText(file("GridData.csv"), "a@example.test,,http://a.example.test/,0" + Environment.NewLine);
+				File.WriteAllText(file("stats.dat"), "5;9;7;1;1");
+				File.WriteAllText(file("LinksProcessed.dat"), "http://a.example.test/\nhttp://b.example.test/\n");
+				File.Delete(file("UnprocesssedLinks.dat"));
+				Call(w, "lk", null, EventArgs.Empty);
+				// The processed links join the window's history of crawled pages (shared by windows).
+				ConcurrentDictionary<string, object> crawled = Get<ConcurrentDictionary<string, object>>(w, "CGAA1");
+				Assert.True(ui.WaitUntil(() => crawled.ContainsKey("http://b.example.test/") && Get<Label>(w, "cy").Text == crawled.Count.ToString(), 10));
+				Assert.Equal(new[] { "0 a@example.test" }, Rows(w));
+				Assert.Equal("5", Get<Label>(w, "cx").Text);
+				foreach (string name in new[] { "GridData.csv", "stats.dat", "LinksProcessed.dat" })
+					File.Delete(file(name));
+			});
+		}
+
+		[Fact]
+		public void AboutShowsItsDialogAndHelpItsError()
+		{
+			FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
+			{
+				List<Form> dialogs = new List<Form>();
+				ui.OnDialog = d =>
+				{
+					dialogs.Add(d);
+					d.DialogResult = DialogResult.Cancel;
+				};
+				Call(w, "le", null, EventArgs.Empty);
+				Call(w, "ld", null, EventArgs.Empty);
+				Assert.IsType<AboutForm>(Assert.Single(dialogs));
+				Assert.Contains("Help.chm", Assert.Single(ui.Messages));
+			});
 		}
 	}
 }
