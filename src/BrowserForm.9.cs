@@ -86,7 +86,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
     }
 
     /// <summary>
-    /// mode comes from grid column 4. A new configuration exports every mode, and unknown modes
+    /// mode comes from grid column 2, where AddPageIfNew puts the kind. A new configuration exports every mode, and unknown modes
     /// return false. If reading the dialog throws, the error is shown and the row is treated as
     /// exportable.
     /// </summary>
@@ -148,7 +148,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
         List<string> lsXLRowToInsert = new List<string>();
 
         if (resultGrid.Rows[CurrentRowId].Cells[1].Value == null) { return lsXLRowToInsert; }
-        if (!(IsColumnExportable(Convert.ToInt32(resultGrid.Rows[CurrentRowId].Cells[4].Value))))
+        if (!(IsColumnExportable(Convert.ToInt32(resultGrid.Rows[CurrentRowId].Cells[2].Value))))
         {
             return lsXLRowToInsert; // Dont save
         }
@@ -230,9 +230,8 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
             {
                 return;
             }
-            // The dialog returns silently unless website, phone or serial is selected. E-mail
-            // alone does not pass this check.
-            if (!exportDialog.bChkWebSite && !exportDialog.bChkPhNo && !exportDialog.bChkSerial)
+            // The dialog returns silently when no column is selected.
+            if (!exportDialog.bChkWebSite && !exportDialog.bChkEmail && !exportDialog.bChkPhNo && !exportDialog.bChkSerial)
             {
                 return;
             }
@@ -334,11 +333,11 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
                         if (resultGrid.Rows[i].Cells[1].Value != null)
                         {
                             // Rows with both an empty website and an empty phone are skipped.
-                            if (resultGrid.Rows[i].Cells[1].Value.Equals("") && resultGrid.Rows[i].Cells[3].Value.Equals(""))
+                            if (resultGrid.Rows[i].Cells[1].Value.Equals("") && Convert.ToString(resultGrid.Rows[i].Cells[3].Value) == "")
                             {
                                 continue;
                             }
-                            if (!IsColumnExportable(Convert.ToInt32(resultGrid.Rows[i].Cells[4].Value)))
+                            if (!IsColumnExportable(Convert.ToInt32(resultGrid.Rows[i].Cells[2].Value)))
                             {
                                 continue;
                                 // Dont save
@@ -357,7 +356,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
                             }
                             if (exportDialog.bChkEmail)
                             {
-                                theString.Append(resultGrid.Rows[i].Cells[2].Value.ToString().PadRight(100, ' '));
+                                theString.Append(Convert.ToString(resultGrid.Rows[i].Cells[2].Value).PadRight(100, ' '));
                                 theString.Append(exportDialog.bChkPhNo ? UiText.tEmailPhone : "");
                             }
                             if (exportDialog.bChkPhNo)
@@ -408,11 +407,11 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
                 {
                     if (resultGrid.Rows[i].Cells[1].Value != null)
                     {
-                        if (resultGrid.Rows[i].Cells[1].Value.Equals("") && resultGrid.Rows[i].Cells[3].Value.Equals(""))
+                        if (resultGrid.Rows[i].Cells[1].Value.Equals("") && Convert.ToString(resultGrid.Rows[i].Cells[3].Value) == "")
                         {
                             continue;
                         }
-                        if (!IsColumnExportable(Convert.ToInt32(resultGrid.Rows[i].Cells[4].Value)))
+                        if (!IsColumnExportable(Convert.ToInt32(resultGrid.Rows[i].Cells[2].Value)))
                         {
                             continue/*Dont save*/;
                         }
@@ -461,16 +460,15 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 
     void SetBusyState(bool toggle = true)
     {
-        MethodInvoker mi = delegate
-        {
-            return;
-        };
+        BusyStateHelper helper = new BusyStateHelper { Owner = this, IsSearching = toggle };
+        MethodInvoker mi = helper.SetSearchButtonState;
         // Runs on the tool strip's thread, so it shows and checks the paste button together in one
-        // step.
+        // step, and sets the tool buttons and menus.
         MethodInvoker mi1 = delegate
         {
             pasteButton.Visible = toggle;
             pasteButton.Checked = toggle;
+            helper.SetControlsEnabled();
             return;
         };
         try

@@ -1,0 +1,143 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using UglyToad.PdfPig.Core;
+using UglyToad.PdfPig.Fonts.Standard14Fonts;
+using UglyToad.PdfPig.Writer;
+using Xunit;
+
+namespace LorbeRen.Tests
+{
+	public class CrawlerFormToolsTests
+	{
+		private static List<string[]> Rows(CrawlerForm form) => Reach.Get<DataGridView>(form, "resultGrid").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells.Cast<DataGridViewCell>().Skip(1).Select(c => c.Value?.ToString()).ToArray()).ToList();
+
+		private static string NewFolder()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			Directory.CreateDirectory(dir);
+			return dir;
+		}
+
+		[Fact]
+		public void BatchFilesGiveThePhonesAndEmailsOfTheListedFolderAndFile()
+		{
+			string dir = NewFolder();
+			Directory.CreateDirectory(Path.Combine(dir, "sub"));
+			File.WriteAllText(Path.Combine(dir, "sub", "a.txt"), "Office: office@local.test");
+			PdfDocumentBuilder pdf = new PdfDocumentBuilder();
+			pdf.AddPage(UglyToad.PdfPig.Content.PageSize.A4).AddText("Call +44 20 7946 0018", 12, new PdfPoint(40, 700), pdf.AddStandard14Font(Standard14Font.Helvetica));
+			string pdfFile = Path.Combine(NewFolder(), "b.pdf");
+			File.WriteAllBytes(pdfFile, pdf.Build());
+			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
+			{
+				List<string> dialogs = new List<string>();
+				// The options dialog: phones (ShowSubtitle) and e-mails (ShowTitle) ticked, then accepted.
+				ui.OnDialog = d =>
+				{
+					dialogs.Add(d.GetType().Name);
+					if (d is SettingsForm)
+					{
+						Reach.Get<CheckBox>(d, "checkOptionOne").Checked = true;
+						Reach.Get<CheckBox>(d, "ShowTitleCheck").Checked = true;
+						Reach.Call(d, "AcceptOptions", null, EventArgs.Empty);
+					}
+					else
+					{
+						d.DialogResult = DialogResult.Cancel;
+					}
+				};
+				Reach.Call(form, "OnOptionsClick", null, EventArgs.Empty);
+				ListView files = Reach.Get<ListView>(form, "detailList");
+				files.Items.Add(dir);
+				files.Items.Add(pdfFile);
+				Reach.Get<TabControl>(form, "mainTabs").SelectedIndex = 2;
+				// The start is refused by the licence gate (the key dialog or, with one copy running,
+				// the missing-licence message): nothing runs.
+				Reach.Call(form, "StartButtonClick", null, EventArgs.Empty);
+				ui.Pump(300);
+				Assert.True(dialogs.Contains("AppInfo") || ui.Messages.Contains(": " + UiStrings.LicenseMissing), string.Join(";", ui.Messages));
+				Assert.Empty(Rows(form));
+				// Behind the gate: the batch run the start begins on its thread.
+				Reach.Set(form, "IsRunning", true);
+				Thread run = new Thread(() => Reach.Call(form, "ProcessAllFiles"));
+				run.Start();
+				Assert.True(ui.WaitUntil(() => !run.IsAlive, 20));
+				ui.Pump(200);
+				Assert.Equal(new[] { "+44 20 7946 0018|" + pdfFile, "office@local.test|" + Path.Combine(dir, "sub", "a.txt") }, Rows(form).Select(r => r[0] + "|" + r[2]).OrderBy(r => r));
+			});
+			Directory.Delete(dir, true);
+		}
+
+		[Fact]
+		public void GridExportWritesTheRowsAndColumnsTheExportOptionsKeep()
+		{
+			string file = Path.Combine(NewFolder(), "out.xlsx");
+			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
+			{
+				DataGridView grid = Reach.Get<DataGridView>(form, "resultGrid");
+				grid.Rows.Add(null, "info@shop.test", "shop", "http://127.0.0.1/a", 0);
+				grid.Rows.Add(null, "+1 555 010 0199", "shop", "http://127.0.0.1/b", 1);
+				// Both exports are refused by their licence gates, before any dialog or file.
+				Reach.Call(form, "OnExportClick", null, EventArgs.Empty);
+				Reach.Call(form, "ExportResults", null, EventArgs.Empty);
+				ui.Pump(300);
+				Assert.Equal(new[] { "No Data: HTML Report Generation Failed" + Environment.NewLine + "Check Report Path in Settings", UiStrings.ExportUnavailableCaption + ": " + UiStrings.ExportUnavailableMessage }, ui.Messages);
+				// Behind the gate: the workbook writer fed by GetExportRow, with the export options
+				// set to no serial number and e-mail rows (kind 0) only.
+				ExportDialog options = Reach.Get<ExportDialog>(form, "exportOptions");
+				Reach.Get<CheckBox>(options, "serialCheck").Checked = false;
+				Reach.Get<CheckBox>(options, "everyKindCheck").Checked = false;
+				Reach.Get<CheckBox[]>(options, "kindChecks")[1].Checked = false;
+				Assert.Equal("", new ExcelExport().CreateExcelDoc(file, new List<string> { "Contact", "Source", "Page" }, grid.Rows.Count, form));
+			});
+			using (DocumentFormat.OpenXml.Packaging.SpreadsheetDocument book = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(file, false))
+			{
+				Assert.Equal(new[] { "Contact|Source|Page", "info@shop.test|shop|http://127.0.0.1/a" }, book.WorkbookPart.WorksheetParts.Single().Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Row>().Select(r => string.Join("|", r.Elements<DocumentFormat.OpenXml.Spreadsheet.Cell>().Select(c => c.InnerText))));
+			}
+		}
+
+		[Fact]
+		public void FilterDialogRemovesAndStripsRowsThenClearAndResetAsAnswered()
+		{
+			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
+			{
+				DataGridView grid = Reach.Get<DataGridView>(form, "resultGrid");
+				grid.Rows.Add(null, "info@shop.test", "", "http://127.0.0.1/a", 0);
+				grid.Rows.Add(null, "spam@junk.test", "", "http://127.0.0.1/a", 0);
+				grid.Rows.Add(null, "tel:+1 555 010 0199", "", "http://127.0.0.1/b", 1);
+				// The line filter: rows whose contact contains "junk" go, and "tel:" is taken off.
+				ui.OnDialog = d =>
+				{
+					Reach.Get<TextBox>(d, "searchBox").Text = "junk";
+					Reach.Get<TextBox>(d, "replaceBox").Text = "tel:";
+					d.DialogResult = DialogResult.OK;
+				};
+				Reach.Call(form, "OnFilterClick", null, EventArgs.Empty);
+				Assert.Equal(new[] { "info@shop.test", "+1 555 010 0199" }, Rows(form).Select(r => r[0]));
+				// Clear answered No keeps the rows, Yes empties the grid.
+				ui.Answer = DialogResult.No;
+				Reach.Call(form, "OnClearClick", null, EventArgs.Empty);
+				Assert.Equal(2, Rows(form).Count);
+				ui.Answer = DialogResult.Yes;
+				Reach.Call(form, "OnClearClick", null, EventArgs.Empty);
+				Assert.Empty(Rows(form));
+				// Reset with the options' saved-job choice set: the data file and the registration
+				// details go, and the window closes as answered.
+				SettingsForm options = Reach.Get<SettingsForm>(form, "options");
+				Reach.Get<CheckBox>(options, "ShowProgressCheck").Checked = true;
+				Reach.Call(options, "AcceptOptions", null, EventArgs.Empty);
+				string registration = CrawlerForm.GetSharedPath(UiStrings.ResetScope), data = (string)Reach.Call(form, "GetDataPath", "deg");
+				File.WriteAllText(registration, "[Registration]\nUser=someone\n");
+				File.WriteAllText(data, "");
+				Reach.Call(form, "OnResetClick", null, EventArgs.Empty);
+				Assert.False(File.Exists(data));
+				Assert.Equal("", new LinkProcessorLeadLib.Crawler().ReadConfig("Registration", "User", "", 100, registration));
+				Assert.True(form.IsDisposed);
+			});
+		}
+	}
+}
