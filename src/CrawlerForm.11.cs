@@ -815,9 +815,8 @@ catch (Exception ex)
 		{
 			return;
 		}
-		// Splitting on '\n' alone leaves a trailing '\r' on lines that end in CRLF, and those
-		// characters are kept in the added item text.
-		string[] array = text.Split(new char[1] { '\n' });
+		// Line ends may be CRLF or LF: the '\r' is dropped before splitting on '\n'.
+		string[] array = text.Replace("\r", "").Split(new char[1] { '\n' });
 		foreach (string text2 in array)
 		{
 			// In the gated mode the prompt shows only while the list holds exactly 50 items.

@@ -397,7 +397,7 @@ public partial class CrawlerForm : Form
 		this.aboutMenuItem3.Click += new EventHandler(this.ShowAbout);
 		this.deselectButton.Click += new EventHandler(this.OpenHelpTarget);
 		this.chartButton.Click += new EventHandler(this.OpenHomepage);
-		this.openLogButton.Click += new EventHandler(this.EditSelectedLabel);
+		this.columnList.DoubleClick += new EventHandler(this.EditSelectedLabel);
 		this.parseButton.Click += new EventHandler(this.ParsePastedRows);
 		this.addUrlButton.Click += new EventHandler(this.AddUrlsFromInput);
 		this.importUrlButton.Click += new EventHandler(this.ImportLinksFromFile);

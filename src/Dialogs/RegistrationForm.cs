@@ -66,11 +66,11 @@ public class RegistrationForm : Form
 		workerIdBox = new TextBox { ReadOnly = true, Location = new Point(100, 52), Size = new Size(290, 24) };
 		Label emailLabel = new Label { Text = "E-mail:", Location = new Point(10, 88), AutoSize = true };
 		emailBox = new TextBox { Location = new Point(100, 85), Size = new Size(290, 24) };
-		ActiveControl = emailBox;
 		Button okButton = new Button { Text = "Register", Location = new Point(230, 122), Size = new Size(75, 28) };
 		okButton.Click += OkButton_Click;
 		Button cancelButton = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(315, 122), Size = new Size(75, 28) };
 		Controls.AddRange(new Control[] { statusLabel, workerIdLabel, workerIdBox, emailLabel, emailBox, okButton, cancelButton });
+		ActiveControl = emailBox;
 		AcceptButton = okButton;
 		CancelButton = cancelButton;
 		ClientSize = new Size(400, 160);

@@ -195,5 +195,84 @@ namespace LorbeRen.Tests
 				File.Delete(CrawlerForm.GetSharedPath(UiStrings.FontNameSaveFile));
 			}
 		}
+
+		[Fact]
+		public void RegisterAndActivationDialogsOpenAndTheLicenceObjectRefusesTheCopy()
+		{
+			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
+			{
+				List<string> seen = new List<string>();
+				ui.OnDialog = d =>
+				{
+					seen.Add(d.GetType().Name);
+					if (d is RegistrationForm)
+					{
+						// Register: the licence object refuses, the dialog stays open and says so.
+						Reach.Get<TextBox>(d, "emailBox").Text = "me@shop.test";
+						Reach.Call(d, "OkButton_Click", null, EventArgs.Empty);
+						seen.Add(Reach.Get<Label>(d, "statusLabel").Text + " " + d.DialogResult);
+						d.DialogResult = DialogResult.Cancel;
+					}
+					else
+					{
+						Reach.Get<TextBox>(d, "keyBox").Text = "KEY-1234";
+						Reach.Call(d, "OkButton_Click", null, EventArgs.Empty);
+					}
+				};
+				Reach.Call(form, "OnRegisterClick", null, EventArgs.Empty);
+				Assert.Equal("Register", Reach.Get<ToolStripItem>(form, "refreshButton2").Text);
+				// Activation with two copies running: the key dialog opens, the key is not taken.
+				Reach.Set(form, "loginMode", 2);
+				Assert.False((bool)Reach.Call(form, "ValidateActivation"));
+				Assert.Equal(new[] { "RegistrationForm", "The licence was not accepted. None", "AppInfo" }, seen);
+				Assert.Equal(new[] { ": " + UiStrings.ActivationFailed }, ui.Messages);
+				Assert.Equal("", AppInfo.LicenseKey);
+			});
+		}
+
+		[Fact]
+		public void ImportUrlsEditLabelFontsAboutHelpHomepageDataFolderAndExit()
+		{
+			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
+			{
+				List<string> seen = new List<string>();
+				string font = System.Drawing.FontFamily.GenericSerif.Name;
+				ui.OnDialog = d =>
+				{
+					seen.Add(d.GetType().Name);
+					if (d is ImportForm)
+					{
+						Reach.Get<TextBox>(d, "pasteBox").Text = "http://127.0.0.1/a\r\nhttp://127.0.0.1/b";
+					}
+					else if (d.GetType().DeclaringType == typeof(CommonDialog))
+					{
+						Reach.Get<FontDialog>(d, "owner").Font = new System.Drawing.Font(font, 11);
+					}
+					d.DialogResult = DialogResult.OK;
+				};
+				ListView rows = Reach.Get<ListView>(form, "columnList");
+				Reach.Call(form, "ImportUrls", null, EventArgs.Empty);
+				Assert.Equal(new[] { "http://127.0.0.1/a", "http://127.0.0.1/b" }, rows.Items.Cast<ListViewItem>().Select(i => i.Text));
+				// A double click on a keyword row starts editing its label.
+				rows.Items[0].Selected = true;
+				Reach.Call(form, "EditSelectedLabel", rows, EventArgs.Empty);
+				Assert.True(rows.LabelEdit);
+				Reach.Call(form, "OnFontSettingsClick", null, EventArgs.Empty);
+				Assert.Equal(font, Reach.Get<DataGridView>(form, "resultGrid").Font.Name);
+				Reach.Call(form, "OnReloadClick", null, EventArgs.Empty);
+				foreach (string about in new[] { "OnAboutClick", "ShowAboutBox", "ShowAbout", "OnHelpClick", "OpenHomepage", "OpenDataFolder" })
+				{
+					Reach.Call(form, about, null, EventArgs.Empty);
+				}
+				ui.Pump(300);
+				Assert.Equal(new[] { "ImportForm", "DialogForm", "AboutForm", "AboutForm", "AboutForm" }, seen);
+				// This machine has no help viewer and no program to open a web address with: each says so.
+				Assert.Equal(2, ui.Messages.Count);
+				Assert.StartsWith(": " + UiStrings.OpenHomepageError, ui.Messages[1]);
+				Reach.Call(form, "OnExitClick", null, EventArgs.Empty);
+				Assert.True(form.IsDisposed);
+			});
+			File.Delete(CrawlerForm.GetSharedPath(UiStrings.FontNameIniFile2));
+		}
 	}
 }
