@@ -328,13 +328,14 @@ public partial class BrowserForm : Form, IRequestHandler
         {
             Owner.linkCount = Owner.resultGrid.RowCount - 1;
             Owner.resultGrid.Rows.Insert(Owner.linkCount);
-            Owner.resultGrid[0, Owner.linkCount].Value = Owner.iconList.Images[ImageIndex];
+            // Column 0 holds the row number, as AddPageIfNew writes it.
+            Owner.resultGrid[0, Owner.linkCount].Value = Owner.linkCount;
             Owner.resultGrid[1, Owner.linkCount].Value = LinkValue;
-            Owner.resultGrid[2, Owner.linkCount].Value = TitleValue;
-            Owner.resultGrid[3, Owner.linkCount].Value = DomainValue;
-            // Column 4 keeps the icon index as a number next to the image, so it can be read back
-            // later.
-            Owner.resultGrid[4, Owner.linkCount].Value = ImageIndex;
+            // Column 2 keeps the icon index as a number, as AddPageIfNew puts the kind there, so
+            // it can be read back later.
+            Owner.resultGrid[2, Owner.linkCount].Value = ImageIndex;
+            Owner.resultGrid[3, Owner.linkCount].Value = TitleValue;
+            Owner.resultGrid[4, Owner.linkCount].Value = DomainValue;
             // Rows with no domain are not passed on to ShouldSkipDomain.
             if (DomainValue != "")
             {
@@ -426,12 +427,12 @@ public partial class BrowserForm : Form, IRequestHandler
                     if (!secondPass && i + 1 == rowCount)
                     {
                         // Counters and Pending are zeroed so the second pass reports its own
-                        // progress. Restarting at i = 0 relies on the loop increment that follows.
+                        // progress. The loop increment that follows restarts it at row 0.
                         MatchedCount = 0;
                         ProcessedCount = 0;
                         counter.Pending = 0;
                         secondPass = true;
-                        i = 0;
+                        i = -1;
                     }
                 }
                 else
@@ -543,7 +544,7 @@ public partial class BrowserForm : Form, IRequestHandler
                             ProcessedCount = 0;
                             counter.Pending = 0;
                             secondPass = true;
-                            i = 0;
+                            i = -1;
                         }
                     }
                     catch (Exception)
