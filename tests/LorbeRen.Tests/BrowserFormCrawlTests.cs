@@ -80,13 +80,7 @@ namespace LorbeRen.Tests
 		[Fact]
 		public void OptionFiltersChangeWhatIsKept()
 		{
-			using (TestSite site = new TestSite(new Dictionary<string, string>
-			{
-				["a"] = "<html><body><a href=\"/shop/b\">b</a> <a href=\"/shop/private/c\">c</a> <a href=\"/other/d\">d</a></body></html>",
-				["shop/b"] = "<html><body>info@shop.test sales@shop.test spam@junk.test +1 555 010 0199</body></html>",
-				["shop/private/c"] = "<html><body>boss@shop.test</body></html>",
-				["other/d"] = "<html><body>desk@shop.test</body></html>",
-			}))
+			using (TestSite site = new TestSite(TestSite.FilterPages()))
 			{
 				FormHarness.Run(() => new BrowserForm(), (form, ui) =>
 				{

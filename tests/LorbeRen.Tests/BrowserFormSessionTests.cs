@@ -13,13 +13,7 @@ namespace LorbeRen.Tests
 		[Fact]
 		public void PauseHoldsTheCrawlResumeGoesOnAndStopEndsIt()
 		{
-			Dictionary<string, string> pages = new Dictionary<string, string>();
-			pages["a"] = "<html><body>" + string.Concat(Enumerable.Range(0, 20).Select(i => "<a href=\"/p" + i + "\">p</a> ")) + "</body></html>";
-			for (int i = 0; i < 20; i++)
-			{
-				pages["p" + i] = "<html><body>Mail m" + i + "@shop.test</body></html>";
-			}
-			using (TestSite site = new TestSite(pages))
+			using (TestSite site = new TestSite(TestSite.MailPages(20)))
 			{
 				FormHarness.Run(() => new BrowserForm(), (form, ui) =>
 				{

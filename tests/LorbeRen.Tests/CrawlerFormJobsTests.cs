@@ -186,13 +186,7 @@ namespace LorbeRen.Tests
 		[Fact]
 		public void OptionFiltersChangeWhatIsKept()
 		{
-			using (TestSite site = new TestSite(new Dictionary<string, string>
-			{
-				["a"] = "<html><body><a href=\"/shop/b\">b</a> <a href=\"/shop/private/c\">c</a> <a href=\"/other/d\">d</a></body></html>",
-				["shop/b"] = "<html><body>info@shop.test sales@shop.test spam@junk.test +1 555 010 0199</body></html>",
-				["shop/private/c"] = "<html><body>boss@shop.test</body></html>",
-				["other/d"] = "<html><body>desk@shop.test</body></html>",
-			}))
+			using (TestSite site = new TestSite(TestSite.FilterPages()))
 			{
 				FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 				{
@@ -269,13 +263,7 @@ namespace LorbeRen.Tests
 		[Fact]
 		public void PauseHoldsTheCrawlResumeGoesOnAndStopEndsIt()
 		{
-			Dictionary<string, string> pages = new Dictionary<string, string>();
-			pages["a"] = "<html><body>" + string.Concat(Enumerable.Range(0, 20).Select(i => "<a href=\"/p" + i + "\">p</a> ")) + "</body></html>";
-			for (int i = 0; i < 20; i++)
-			{
-				pages["p" + i] = "<html><body>Mail m" + i + "@shop.test</body></html>";
-			}
-			using (TestSite site = new TestSite(pages))
+			using (TestSite site = new TestSite(TestSite.MailPages(20)))
 			{
 				FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 				{

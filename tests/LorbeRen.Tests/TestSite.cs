@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -29,6 +30,31 @@ namespace LorbeRen.Tests
 		}
 
 		public string Url(string path) => Root + path.TrimStart('/');
+
+		// Pages for the filter tests: under /shop and /other, one under /shop/private, with
+		// e-mails of kept and blocked words and domains and one phone.
+		public static Dictionary<string, string> FilterPages()
+		{
+			return new Dictionary<string, string>
+			{
+				["a"] = "<html><body><a href=\"/shop/b\">b</a> <a href=\"/shop/private/c\">c</a> <a href=\"/other/d\">d</a></body></html>",
+				["shop/b"] = "<html><body>info@shop.test sales@shop.test spam@junk.test +1 555 010 0199</body></html>",
+				["shop/private/c"] = "<html><body>boss@shop.test</body></html>",
+				["other/d"] = "<html><body>desk@shop.test</body></html>",
+			};
+		}
+
+		// A page "a" linking to count pages, each holding one e-mail: enough work to pause.
+		public static Dictionary<string, string> MailPages(int count)
+		{
+			Dictionary<string, string> pages = new Dictionary<string, string>();
+			pages["a"] = "<html><body>" + string.Concat(Enumerable.Range(0, count).Select(i => "<a href=\"/p" + i + "\">p</a> ")) + "</body></html>";
+			for (int i = 0; i < count; i++)
+			{
+				pages["p" + i] = "<html><body>Mail m" + i + "@shop.test</body></html>";
+			}
+			return pages;
+		}
 
 		private void Serve()
 		{
