@@ -139,8 +139,8 @@ namespace LorbeRen.Tests
 							});
 							return;
 						}
-						// The font dialog: another family, then OK.
-						ListBox families = Descendants(dialog).OfType<ListBox>().Where(l => l.Items.Count > 0 && !char.IsDigit(l.Items[0].ToString()[0])).OrderByDescending(l => l.Items.Count).First();
+						// The font dialog: another family (not a size or style), then OK.
+						ListBox families = Descendants(dialog).OfType<ListBox>().First(l => l.Items.Count > 0 && !char.IsDigit(l.Items[0].ToString()[0]) && !l.Items.Contains("Bold"));
 						families.SelectedIndex = families.FindStringExact("DejaVu Serif") >= 0 ? families.FindStringExact("DejaVu Serif") : (families.SelectedIndex + 1) % families.Items.Count;
 						font = families.SelectedItem.ToString();
 						Descendants(dialog).OfType<Button>().First(b => b.Text == "OK").PerformClick();

@@ -35,6 +35,10 @@ namespace LorbeRen.Tests
 			All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open" || b.Text.Replace("&", "") == "Save").PerformClick();
 		}
 
+		// What the licence gate says when it refuses: with one copy running the missing licence, or,
+		// after keys were entered or with more copies, the key dialog that the harness cancels.
+		private static bool RefusedByTheGate(string message) => new[] { UiStrings.LicenseMissing, UiStrings.ActivationCancelled, UiStrings.ActivationAborted }.Any(message.EndsWith);
+
 		private static string[] Texts(ListView list) => list.Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray();
 
 		[Fact]
@@ -172,7 +176,7 @@ namespace LorbeRen.Tests
 					// The start is refused by the licence gate: no key, nothing runs.
 					Reach.Get<ToolStripButton>(form, "openButton2").PerformClick();
 					ui.Pump(300);
-					Assert.Contains(ui.Messages, m => m.EndsWith(UiStrings.LicenseMissing));
+					Assert.Contains(ui.Messages, RefusedByTheGate);
 					Assert.Null(Reach.Get<Thread>(form, "crawlThread"));
 					Thread worker = CrawlBehindTheGate(form, ui, site.Url("a"));
 					Assert.True(ui.WaitUntil(() => !worker.IsAlive, 20));
@@ -240,7 +244,7 @@ namespace LorbeRen.Tests
 					// Loading is refused by the licence gate: no key, nothing loads.
 					Reach.Get<ToolStripMenuItem>(form, "openMenuItem").PerformClick();
 					ui.Pump(300);
-					Assert.Contains(ui.Messages, m => m.EndsWith(UiStrings.LicenseMissing));
+					Assert.Contains(ui.Messages, RefusedByTheGate);
 					Assert.Empty(Rows(form));
 					Assert.Empty(rows.Items);
 					// Behind the gate: the loaders it starts.

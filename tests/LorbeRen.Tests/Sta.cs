@@ -5,7 +5,7 @@ using System.Threading;
 namespace LorbeRen.Tests
 {
 	// Runs test code on a single-threaded apartment thread, as a Windows Forms program runs, and
-	// hands its failure back to the test.
+	// hands its failure (or a hang) back to the test.
 	public static class Sta
 	{
 		public static void Run(Action action)
@@ -25,7 +25,10 @@ namespace LorbeRen.Tests
 			thread.SetApartmentState(ApartmentState.STA);
 			thread.IsBackground = true;
 			thread.Start();
-			thread.Join();
+			if (!thread.Join(TimeSpan.FromMinutes(2)))
+			{
+				throw new TimeoutException("The window's test did not end: a dialog is left open.");
+			}
 			if (failure != null)
 			{
 				ExceptionDispatchInfo.Capture(failure).Throw();
