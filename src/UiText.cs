@@ -70,10 +70,10 @@ public static class UiText
 	public const string ᠾᙘ = "Data/Settings.ini";
 	public const string bpw = "Excluded URLs";
 	public const string bpy = "Column1";
-	public const string bqa = "Website";
-	public const string bqb = "E-mail";
-	public const string bqd = "Phone";
-	public const string bqf = "Mode";
+	public const string bqa = "Contact";
+	public const string bqb = "Kind";
+	public const string bqd = "Page title";
+	public const string bqf = "Page";
 	public const string bqh = "Error Code: 1012  ";
 	public const string ᠠᙘ = "  Inner Error: ";
 	public const string ᠢᙘ = "Error Code: 1013  ";
@@ -547,9 +547,9 @@ public static class UiText
 	public const string tEmailPhone = " ";
 	public const string crTxtSave = "The text file has been saved.";
 	public const string cCsvIdx = "No.";
-	public const string cWebsite = "Website";
-	public const string CEmail = "E-mail";
-	public const string cPhone = "Phone";
+	public const string cWebsite = "Contact";
+	public const string CEmail = "Kind";
+	public const string cPhone = "Page title";
 	public const string cSaveTxt = "The file has been saved.";
 	public const string cExportError = "Export error";
 	public const string crToggleInner = "  Inner Error: ";

@@ -96,9 +96,9 @@ public class ExportDialog : Form
 	{
 		GroupBox columnsBox = new GroupBox { Text = "Columns", Location = new Point(10, 10), Size = new Size(400, 80) };
 		serialCheck = AddCheck(columnsBox, "Serial number", 10, 20);
-		websiteCheck = AddCheck(columnsBox, "Website", 130, 20);
-		emailCheck = AddCheck(columnsBox, "E-mail", 230, 20);
-		phoneCheck = AddCheck(columnsBox, "Phone", 320, 20);
+		websiteCheck = AddCheck(columnsBox, "Contact", 115, 20);
+		emailCheck = AddCheck(columnsBox, "Kind or source", 190, 20);
+		phoneCheck = AddCheck(columnsBox, "Title or page", 300, 20);
 		utf8Check = AddCheck(columnsBox, "Write text files as UTF-8 with a byte-order mark", 10, 50);
 		utf8Check.Checked = false;
 		GroupBox rowsBox = new GroupBox { Text = "Rows", Location = new Point(10, 100), Size = new Size(400, 200) };

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// Remove rows whose chosen columns match a line of the first box, then strip the lines of the
-/// second box from the website column. BrowserForm and CrawlerForm (its LineFilterDialog names)
+/// second box from the contact column. BrowserForm and CrawlerForm (its LineFilterDialog names)
 /// read the same controls.
 /// </summary>
 public class RemoveRowsDialog : Form
@@ -78,15 +78,15 @@ public class RemoveRowsDialog : Form
 		string[] modes = { "Starts with", "Ends with", "Contains" };
 		Label searchLabel = new Label { Text = "Remove rows whose value matches a line:", Location = new Point(10, 10), AutoSize = true };
 		searchBox = new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical, AcceptsReturn = true, Location = new Point(10, 30), Size = new Size(400, 110) };
-		websiteCheck = new CheckBox { Text = "Website", Checked = true, Location = new Point(10, 148), AutoSize = true };
-		emailCheck = new CheckBox { Text = "E-mail", Location = new Point(100, 148), AutoSize = true };
-		phoneCheck = new CheckBox { Text = "Phone", Location = new Point(180, 148), AutoSize = true };
-		searchModeCombo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(280, 146), Size = new Size(130, 24) };
+		websiteCheck = new CheckBox { Text = "Contact", Checked = true, Location = new Point(10, 148), AutoSize = true };
+		emailCheck = new CheckBox { Text = "Kind or source", Location = new Point(85, 148), AutoSize = true };
+		phoneCheck = new CheckBox { Text = "Title or page", Location = new Point(195, 148), AutoSize = true };
+		searchModeCombo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(300, 146), Size = new Size(110, 24) };
 		searchModeCombo.Items.AddRange(modes);
 		searchModeCombo.SelectedIndex = 2;
-		Label replaceLabel = new Label { Text = "Remove these texts from the website column:", Location = new Point(10, 182), AutoSize = true };
+		Label replaceLabel = new Label { Text = "Remove these texts from the contact column:", Location = new Point(10, 182), AutoSize = true };
 		replaceBox = new TextBox { Multiline = true, ScrollBars = ScrollBars.Vertical, AcceptsReturn = true, Location = new Point(10, 202), Size = new Size(400, 110) };
-		Label replaceModeLabel = new Label { Text = "Only where the website", Location = new Point(10, 323), AutoSize = true };
+		Label replaceModeLabel = new Label { Text = "Only where the contact", Location = new Point(10, 323), AutoSize = true };
 		replaceModeCombo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(150, 320), Size = new Size(130, 24) };
 		replaceModeCombo.Items.AddRange(modes);
 		replaceModeCombo.SelectedIndex = 2;

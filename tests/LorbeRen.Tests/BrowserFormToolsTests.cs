@@ -45,11 +45,11 @@ namespace LorbeRen.Tests
 				Check(dialog, "everyKindCheck", false);
 				Reach.Get<CheckBox[]>(dialog, "kindChecks")[1].Checked = false;
 				Reach.Set(form, "exportRowNumber", 1);
-				Assert.Equal("", new ExcelExport().CreateExcelDoc(path, new List<string> { "No.", "Website", "E-mail" }, Reach.Get<DataGridView>(form, "resultGrid").Rows.Count, form));
+				Assert.Equal("", new ExcelExport().CreateExcelDoc(path, new List<string> { "No.", "Contact", "Kind" }, Reach.Get<DataGridView>(form, "resultGrid").Rows.Count, form));
 			});
 			using (SpreadsheetDocument book = SpreadsheetDocument.Open(path, false))
 			{
-				Assert.Equal(new[] { "No.|Website|E-mail", "1|info@localhost|0", "2|sales@nowhere.invalid|0", "3|bad@gone.invalid|0" }, book.WorkbookPart.WorksheetParts.First().Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Row>().Select(r => string.Join("|", r.Elements<DocumentFormat.OpenXml.Spreadsheet.Cell>().Select(c => c.InnerText))));
+				Assert.Equal(new[] { "No.|Contact|Kind", "1|info@localhost|0", "2|sales@nowhere.invalid|0", "3|bad@gone.invalid|0" }, book.WorkbookPart.WorksheetParts.First().Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Row>().Select(r => string.Join("|", r.Elements<DocumentFormat.OpenXml.Spreadsheet.Cell>().Select(c => c.InnerText))));
 			}
 			File.Delete(path);
 		}
