@@ -177,7 +177,21 @@ public partial class BrowserForm : Form, IRequestHandler
             IncrementCrawledCount();
             if (!exportRunning && IsTrialExpired(0)) return;
             if (isStopping) return;
+            ExtractFromPage(content, url);
+        }
+        catch (Exception)
+        {
+        }
+    }
 
+    /// <summary>
+    /// What a page goes through past ProcessPageContent's licence gate: the domain rules, the
+    /// text replacements, the extraction, and the counters.
+    /// </summary>
+    private void ExtractFromPage(string content, string url)
+    {
+        try
+        {
             // The domain is taken from the page content, not from the URL. If the pattern finds
             // nothing, it is an empty string, and Contains on an empty string is false for any
             // non-empty rule.
@@ -318,12 +332,12 @@ public partial class BrowserForm : Form, IRequestHandler
                 ExtractEmailAddresses(content, emailDomain, pageUrl, false);
             }
 
-            // The labels are refreshed only when called off the UI thread. On the UI thread
-            // nothing is refreshed here.
+            // The counters are set only when called off the UI thread, as local mode sets them. On
+            // the UI thread nothing is set here.
             if (rowsLabel.InvokeRequired)
-                rowsLabel.Invoke(new MethodInvoker(delegate { rowsLabel.Refresh(); }));
+                rowsLabel.Invoke(new MethodInvoker(delegate { rowsLabel.Text = (resultGrid.RowCount - 1).ToString(); }));
             if (keywordLabel.InvokeRequired)
-                keywordLabel.Invoke(new MethodInvoker(delegate { keywordLabel.Refresh(); }));
+                keywordLabel.Invoke(new MethodInvoker(delegate { keywordLabel.Text = domainHits.Count.ToString(); }));
         }
         catch (Exception)
         {

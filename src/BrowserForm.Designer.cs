@@ -419,8 +419,8 @@ public partial class BrowserForm
 		this.radioPanel.Size = new Size(200, 200);
 		this.resetAllButton.Location = new Point(8, 8);
 		this.resetAllButton.Size = new Size(180, 25);
-		this.resetAllButton.Text = "Extract from the files";
-		this.resetAllButton.Enabled = false;
+		this.resetAllButton.Text = "Add files or a folder...";
+		this.resetAllButton.Click += new EventHandler(this.AddLocalFilesButton_Click);
 		this.radioFirst.AutoSize = true;
 		this.radioFirst.Checked = true;
 		this.radioFirst.Location = new Point(11, 42);

@@ -284,6 +284,36 @@ public partial class BrowserForm : Form, IRequestHandler
 	}
 
 	/// <summary>
+	/// The Local Files tab's button: Yes picks a folder, No picks files; each picked path not yet
+	/// listed joins headerList, which RunLocalMode reads.
+	/// </summary>
+	private void AddLocalFilesButton_Click(object sender, EventArgs e)
+	{
+		List<string> paths = new List<string>();
+		DialogResult choice = MessageBox.Show(this, UiText.AddFolderQuestion, UiText.AddLocalFilesTitle, MessageBoxButtons.YesNoCancel);
+		if (choice == DialogResult.Yes)
+		{
+			FolderBrowserDialog folderDialog = new FolderBrowserDialog();
+			if (folderDialog.ShowDialog(this) == DialogResult.OK)
+			{
+				paths.Add(folderDialog.SelectedPath);
+			}
+		}
+		else if (choice == DialogResult.No)
+		{
+			OpenFileDialog fileDialog = new OpenFileDialog { Filter = UiText.LocalFilesFilter, Multiselect = true, RestoreDirectory = true };
+			if (fileDialog.ShowDialog(this) == DialogResult.OK)
+			{
+				paths.AddRange(fileDialog.FileNames);
+			}
+		}
+		foreach (string path in paths.Where(p => !headerList.Items.Cast<ListViewItem>().Any(item => item.Text == p)))
+		{
+			headerList.Items.Add(path);
+		}
+	}
+
+	/// <summary>
 	/// Local mode: reads every file of the local list, folders with their subfolders, from the
 	/// last row up, and extracts from its text. StopButton_Click sets useCookies to stop it.
 	/// </summary>

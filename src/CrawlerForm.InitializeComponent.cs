@@ -211,7 +211,7 @@ public partial class CrawlerForm : Form
 		this.blockedList.FullRowSelect = true;
 		this.blockedList.GridLines = true;
 		this.blockedList.Columns.Add(new ColumnHeader { Text = "URL", Width = 400 });
-		FlowLayoutPanel urlButtons = new FlowLayoutPanel { Dock = DockStyle.Right, Width = 110, FlowDirection = FlowDirection.TopDown };
+		FlowLayoutPanel urlButtons = new FlowLayoutPanel { Dock = DockStyle.Right, Width = 175, FlowDirection = FlowDirection.TopDown };
 		this.addUrlButton.Text = "Add";
 		this.importUrlButton.Text = "Import";
 		this.exportUrlButton.Text = "Export";
@@ -230,7 +230,7 @@ public partial class CrawlerForm : Form
 		this.detailList.FullRowSelect = true;
 		this.detailList.GridLines = true;
 		this.detailList.Columns.Add(new ColumnHeader { Text = "File or Folder", Width = 400 });
-		FlowLayoutPanel fileButtons = new FlowLayoutPanel { Dock = DockStyle.Right, Width = 130, FlowDirection = FlowDirection.TopDown };
+		FlowLayoutPanel fileButtons = new FlowLayoutPanel { Dock = DockStyle.Right, Width = 205, FlowDirection = FlowDirection.TopDown };
 		this.addFolderButton.Text = "Add Folder";
 		this.downloadButton.Text = "Add Files";
 		this.removeFileButton.Text = "Remove";
@@ -303,7 +303,7 @@ public partial class CrawlerForm : Form
 		this.footerPanel.Controls.Add(this.resultGrid);
 		this.detailLabel.Text = "Statistics";
 		this.detailLabel.AutoSize = true;
-		this.deselectButton.Text = "Log";
+		this.deselectButton.Text = "Help";
 		this.detailPanel.Controls.AddRange(new Control[] { this.detailLabel, this.deselectButton });
 		this.errorLabel.Text = "Domains:";
 		this.countLabel2.Text = "0";
@@ -351,7 +351,7 @@ public partial class CrawlerForm : Form
 		// Status bar.
 		this.bottomPanel2.Height = 26;
 		this.bottomPanel2.Dock = DockStyle.Bottom;
-		this.chartButton.Text = "Log";
+		this.chartButton.Text = "Homepage";
 		this.chartButton.Height = 22;
 		this.axisLabel.Text = "";
 		this.axisLabel.AutoSize = true;
@@ -410,7 +410,7 @@ public partial class CrawlerForm : Form
 		this.clearFilesButton.Click += new EventHandler(this.OnClearListClick);
 		this.inputTextBox.GotFocus += new EventHandler(this.OnInputGotFocus);
 		this.inputTextBox.LostFocus += new EventHandler(this.OnInputLostFocus);
-		this.countryComboBox.MouseClick += new MouseEventHandler(this.OnCountryBoxClick);
+		this.countryComboBox.MouseDown += new MouseEventHandler(this.OnCountryBoxClick);
 		this.configList.ItemChecked += new ItemCheckedEventHandler(this.OnItemChecked);
 		this.configList.MouseDown += new MouseEventHandler(this.OnListMouseDown);
 		this.resultGrid.RowPostPaint += new DataGridViewRowPostPaintEventHandler(this.OnRowPostPaint);

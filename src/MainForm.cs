@@ -986,7 +986,9 @@ public partial class MainForm : Form
     public int ធᙂ => (int)ToNumber(ᝢᙓ);
     public bool AskBeforeReset => askBeforeResetCheck.Checked;
     public bool ClearSharedFile => clearSharedFileCheck.Checked;
-    public bool CheckSizes => checkSizesCheck.Checked;
+    // The start runs LoadSiteSizes, the loader that feeds result links to the browser, when this
+    // is set: so also whenever the browser is the one that fetches them.
+    public bool CheckSizes => checkSizesCheck.Checked || UseBrowserForSearchEngine;
     public bool ProcessQueueEnabled => processQueueCheck.Checked;
     public bool StopCrawlingDomain => stopDomainCheck.Checked;
     public bool ᝎᙂ => StopCrawlingDomain;

@@ -54,7 +54,9 @@ public partial class SettingsForm : Form
     {
         try
         {
-            labelSettingTwentySix.Invoke(new MethodInvoker(delegate ()
+            // Shown from the list's thread, so the label's handle is made there and the
+            // label's Invoke inside the list's Invoke below runs at once.
+            FilterList.Invoke(new MethodInvoker(delegate ()
             {
                 labelSettingTwentySix.Visible = true;
             }));

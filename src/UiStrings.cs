@@ -19,7 +19,8 @@ public static class UiStrings
 	public const string ProfileKey2 = "description";
 	public const string EnabledKey = "isenable";
 	public const string EnabledDefault = "No";
-	public const string SettingsFile = "Settings.ini";
+	// The file OnItemChecked writes the ticks to (GetSharedPath("s")).
+	public const string SettingsFile = "s";
 	public const string EnabledValue = "Yes";
 	public const string UnexpectedError = "Sorry, an unexpected error occurred. Please contact support.\r\n";
 	public const string LineBreak = "\r\n";

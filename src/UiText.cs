@@ -1095,4 +1095,8 @@ public static class UiText
 	public const string om = "document.evaluate(\"__XPATH__\", document, null, XPathResult.FIRST_ORDERED_NODE_TYPE, null).singleNodeValue !== null;";
 	public const string op = "__XPATH__";
 	public const string os = "about:blank";
+	// BrowserForm.Members.cs: the Local Files tab's button
+	public const string AddFolderQuestion = "Add a whole folder, with its subfolders? (No picks files.)";
+	public const string AddLocalFilesTitle = "Local files";
+	public const string LocalFilesFilter = "Documents (*.txt;*.htm;*.html;*.csv;*.pdf;*.docx;*.xlsx)|*.txt;*.htm;*.html;*.csv;*.pdf;*.docx;*.xlsx|All files (*.*)|*.*";
 }

@@ -103,7 +103,8 @@ public class ExportDialog : Form
 		utf8Check.Checked = false;
 		GroupBox rowsBox = new GroupBox { Text = "Rows", Location = new Point(10, 100), Size = new Size(400, 200) };
 		everyKindCheck = AddCheck(rowsBox, "Every kind of row", 10, 20);
-		string[] kinds = { "All", "Website", "E-mails only", "Phones only", "Website and e-mails", "Website and phones", "E-mails and phones", "Kind 7", "Kind 8", "Kind 9" };
+		// Box i selects the rows of kind i (grid column 2): what each window puts there.
+		string[] kinds = { "E-mails", "Phones", "Kind 2", "Phones by your patterns (3)", "Kind 4", "Kind 5", "Kind 6", "Kind 7", "Kind 8", "Other numbers (9)" };
 		kindChecks = new CheckBox[kinds.Length];
 		for (int i = 0; i < kinds.Length; i++)
 		{

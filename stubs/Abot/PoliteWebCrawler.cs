@@ -39,6 +39,9 @@ namespace Abot.Crawler
 		// Result links handed to the browser side, by row id, until their page comes back.
 		private readonly ConcurrentDictionary<long, CrawledPage> browserPages = new ConcurrentDictionary<long, CrawledPage>();
 
+		// When a result link was last handed to the browser side or a page last came back (ticks).
+		private long browserActivity = DateTime.UtcNow.Ticks;
+
 		private readonly ConcurrentDictionary<string, byte> scheduled = new ConcurrentDictionary<string, byte>();
 
 		private readonly ConcurrentDictionary<PageToCrawl, byte> inProgress = new ConcurrentDictionary<PageToCrawl, byte>();
@@ -209,7 +212,7 @@ namespace Abot.Crawler
 							inProgress.TryAdd(page, 0);
 						}
 					}
-					else if (activeWorkers == 0 && searchEngineLinks.IsEmpty && searchEngineQueueEmpty)
+					else if (activeWorkers == 0 && searchEngineLinks.IsEmpty && searchEngineQueueEmpty && !IsWaitingForBrowser())
 					{
 						finished = true;
 					}
@@ -246,6 +249,15 @@ namespace Abot.Crawler
 					}
 				}) { IsBackground = true }.Start();
 			}
+		}
+
+		// The crawl waits for the result links handed to the browser side while their pages come
+		// back: the browser loads one at a time, each within the longest search-engine delay (its
+		// wait between pages) and the request timeout of the one before.
+		private bool IsWaitingForBrowser()
+		{
+			long wait = Math.Max(1000, config.MinSearchEningeMaxCrawlDelayPerDomainMilliSeconds) + config.HttpRequestTimeoutInSeconds * 1000L;
+			return !browserPages.IsEmpty && DateTime.UtcNow.Ticks - Interlocked.Read(ref browserActivity) < wait * TimeSpan.TicksPerMillisecond;
 		}
 
 		// Under queueLock: a page of a blocked host, or of a host that has had its pages, is not
@@ -419,6 +431,7 @@ namespace Abot.Crawler
 				{
 					// The browser side loads the result and passes its page back in.
 					browserPages[page.RowId] = crawledPage;
+					Interlocked.Exchange(ref browserActivity, DateTime.UtcNow.Ticks);
 				}
 				if (dispatcherRunning)
 				{
@@ -724,6 +737,7 @@ namespace Abot.Crawler
 					searchEngineHosts.TryAdd(HostOf(uri), 0);
 					scheduled.TryAdd(uri.AbsoluteUri, 0);
 				}
+				Interlocked.Exchange(ref browserActivity, DateTime.UtcNow.Ticks);
 				page.Content.Text = html ?? "";
 				page.RawContent = page.Content.Text;
 				database.MarkCrawled(page.Uri.AbsoluteUri, page.ParentUrl, page.CrawlDepth);

@@ -26,10 +26,7 @@ namespace LorbeRen.Tests
 			object[] args = { "", "", null, null, false };
 			while ((bool)take.Invoke(form, args))
 			{
-				string content = (string)args[2], url = (string)args[3];
-				string domain = Regex.Match(content, UiText.DomainPattern, RegexOptions.IgnoreCase).Groups[UiText.DomainGroup].Value;
-				Reach.Call(form, "ExtractPhoneNumbers", content, domain, url, false);
-				Reach.Call(form, "ExtractEmailAddresses", content, domain, url, false);
+				Reach.Call(form, "ExtractFromPage", (string)args[2], (string)args[3]);
 			}
 		}
 
@@ -46,6 +43,8 @@ namespace LorbeRen.Tests
 					ui.OnDialog = d => { dialogs.Add(d.GetType().Name); d.DialogResult = DialogResult.Cancel; };
 					Reach.Get<ListView>(form, "excludedListView").Items.Add(site.Url("a"));
 					Reach.Get<TabControl>(form, "mainTabs").SelectedIndex = 1;
+					// Results per domain are limited, so the window counts the domains.
+					Reach.Get<CheckBox>(Reach.Get<MainForm>(form, "options"), "ᥟᙒ").Checked = true;
 					// The start is refused by the licence gate: the key dialog opens, nothing runs.
 					Reach.Call(form, "StartSearchButton_Click", null, EventArgs.Empty);
 					ui.Pump(500);
@@ -57,9 +56,15 @@ namespace LorbeRen.Tests
 					Thread worker = new Thread(() => Reach.Call(form, "DoWork", new List<string> { site.Url("a") }, false, crawler, 1));
 					worker.Start();
 					Assert.True(ui.WaitUntil(() => !worker.IsAlive, 20));
-					ExtractBacklog(form);
+					// The extraction runs off the window's thread, as ProcessQueue2 does.
+					Thread extraction = new Thread(() => ExtractBacklog(form));
+					extraction.Start();
+					Assert.True(ui.WaitUntil(() => !extraction.IsAlive, 10));
 					// Each lead once, with its kind (0 e-mail, 1 phone) and the page it was found on.
 					Assert.Equal(new[] { "+1 555 010 0199|1|" + site.Url("a"), "info@shop.test|0|" + site.Url("a"), "sales@shop.test|0|" + site.Url("b") }, Rows(form).Select(r => r[1] + "|" + r[2] + "|" + r[4]).OrderBy(r => r));
+					// The counters: three results, from one domain.
+					Assert.Equal("3", Reach.Get<Label>(form, "rowsLabel").Text);
+					Assert.Equal("1", Reach.Get<Label>(form, "keywordLabel").Text);
 				});
 			}
 		}
@@ -100,16 +105,18 @@ namespace LorbeRen.Tests
 		}
 
 		[Fact]
-		public void SearchEngineCrawlBuildsTheSearchUrlAndTheBrowserBringsTheResultsLeads()
+		public void SearchEngineCrawlBuildsTheSearchUrlAndTheBrowserBringsEveryResultsLeads()
 		{
 			Dictionary<string, string> pages = new Dictionary<string, string>();
 			using (TestSite site = new TestSite(pages))
 			{
 				// The result links lead to another site (another loopback address, the same server).
 				string other = site.Root.Replace("127.0.0.1", "127.0.0.2");
-				pages["search"] = "<html><body><a href=\"" + other + "r1\">r1</a> <a href=\"" + other + "r2\">r2</a></body></html>";
-				pages["r1"] = "<html><body>Plumbing: desk@pipes.test</body></html>";
-				pages["r2"] = "<html><body>Call +1 555 010 0123</body></html>";
+				pages["search"] = "<html><body>" + string.Concat(Enumerable.Range(0, 5).Select(i => "<a href=\"" + other + "r" + i + "\">r</a> ")) + "</body></html>";
+				for (int i = 0; i < 5; i++)
+				{
+					pages["r" + i] = "<html><body>Plumbing: desk" + i + "@pipes.test</body></html>";
+				}
 				FormHarness.Run(() => new BrowserForm(), (form, ui) =>
 				{
 					ListView sources = Reach.Get<ListView>(form, "configListView");
@@ -123,7 +130,6 @@ namespace LorbeRen.Tests
 					ListViewItem row = Reach.Get<ListView>(form, "outputListView").Items[0];
 					MainForm options = Reach.Get<MainForm>(form, "options");
 					Reach.Get<CheckBox>(options, "browserForSearchCheck").Checked = true;
-					Reach.Get<CheckBox>(options, "checkSizesCheck").Checked = true;
 					Reach.Get<TextBox>(options, "dqr").Text = "1000";
 					// The start is refused by the licence gate.
 					Reach.Call(form, "StartSearchButton_Click", null, EventArgs.Empty);
@@ -137,33 +143,56 @@ namespace LorbeRen.Tests
 					Reach.Set(search, "Context", context);
 					string url = (string)Reach.Call(search, "BuildBasicUrl", row);
 					Assert.Equal(site.Url("search?q=plumber&page=1"), url);
-					// The crawler fetches the search page; its result links go to the browser, whose
-					// pages reach the backlog.
+					// The crawl the start begins: the crawler fetches the search page and hands its
+					// result links to the browser's loader, which the start runs as the options ask.
+					IWebCrawler crawler = (IWebCrawler)typeof(BrowserForm).GetMethod("CreateCrawler", Reach.Any, null, new[] { typeof(bool), typeof(bool) }, null).Invoke(form, new object[] { true, false });
+					Reach.Set(form, "crawler", crawler);
 					Reach.Set(form, "crawling", true);
-					new Thread(() => Reach.Call(form, "LoadSiteSizes")).Start();
-					CrawlBehindTheGate(form, ui, url, true);
-					Assert.True(ui.WaitUntil(() => { ExtractBacklog(form); return Rows(form).Count == 2; }, 10));
-					Assert.Equal(new[] { "+1 555 010 0123|1|" + other + "r2", "desk@pipes.test|0|" + other + "r1" }, Rows(form).Select(r => r[1] + "|" + r[2] + "|" + r[4]).OrderBy(r => r));
+					Thread worker = new Thread(() => Reach.Call(form, "DoWork", new List<string> { url }, true, crawler, 0));
+					worker.Start();
+					if (options.CheckSizes)
+					{
+						new Thread(() => Reach.Call(form, "LoadSiteSizes")).Start();
+					}
+					else
+					{
+						crawler.IsSearchEngineURLQEmpty(true, true);
+					}
+					// The crawl ends once every result page has come back from the browser.
+					Assert.True(ui.WaitUntil(() => !worker.IsAlive, 40));
+					ExtractBacklog(form);
+					Assert.Equal(Enumerable.Range(0, 5).Select(i => "desk" + i + "@pipes.test|0|" + other + "r" + i), Rows(form).Select(r => r[1] + "|" + r[2] + "|" + r[4]).OrderBy(r => r));
 				});
 			}
 		}
 
 		[Fact]
-		public void LocalModeTakesLeadsFromTheListedFiles()
+		public void LocalModeTakesLeadsFromTheFilesAndFoldersAddedThroughItsButton()
 		{
 			string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName());
 			System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "sub"));
 			System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "a.txt"), "Office: office@local.test");
 			System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "sub", "b.txt"), "Phone +44 20 7946 0018");
+			string file = dir + "-c.txt";
+			System.IO.File.WriteAllText(file, "Desk: desk@local.test");
 			FormHarness.Run(() => new BrowserForm(), (form, ui) =>
 			{
-				Reach.Get<ListView>(form, "headerList").Items.Add(dir);
 				Reach.Get<TabControl>(form, "mainTabs").SelectedIndex = 2;
+				// The tab's button: Yes picks a folder, No picks files.
+				Button add = Reach.Get<Button>(form, "resetAllButton");
+				ui.OnDialog = d => FormHarness.ChooseFolder(d, dir);
+				add.PerformClick();
+				ui.Answer = DialogResult.No;
+				ui.OnDialog = d => FormHarness.Choose(d, file);
+				add.PerformClick();
+				Assert.Equal(new[] { dir, file }, Reach.Get<ListView>(form, "headerList").Items.Cast<ListViewItem>().Select(i => i.Text));
 				// The start is refused by the licence gate.
+				ui.Answer = DialogResult.Yes;
+				ui.OnDialog = d => d.DialogResult = DialogResult.Cancel;
 				Reach.Call(form, "StartSearchButton_Click", null, EventArgs.Empty);
 				ui.Pump(300);
 				Assert.Empty(Rows(form));
-				// Behind the gate: the local run the start begins reads the folder and its subfolder.
+				// Behind the gate: the local run the start begins reads the file, the folder and its subfolder.
 				Reach.Set(form, "followRedirects", true);
 				Reach.Set(form, "useCookies", false);
 				Reach.Set(form, "crawling", true);
@@ -171,9 +200,10 @@ namespace LorbeRen.Tests
 				local.Start();
 				Assert.True(ui.WaitUntil(() => !local.IsAlive, 10));
 				ui.Pump(200);
-				Assert.Equal(new[] { "+44 20 7946 0018|1|" + System.IO.Path.Combine(dir, "sub", "b.txt"), "office@local.test|0|" + System.IO.Path.Combine(dir, "a.txt") }, Rows(form).Select(r => r[1] + "|" + r[2] + "|" + r[4]).OrderBy(r => r));
+				Assert.Equal(new[] { "+44 20 7946 0018|1|" + System.IO.Path.Combine(dir, "sub", "b.txt"), "desk@local.test|0|" + file, "office@local.test|0|" + System.IO.Path.Combine(dir, "a.txt") }, Rows(form).Select(r => r[1] + "|" + r[2] + "|" + r[4]).OrderBy(r => r));
 			});
 			System.IO.Directory.Delete(dir, true);
+			System.IO.File.Delete(file);
 		}
 	}
 }

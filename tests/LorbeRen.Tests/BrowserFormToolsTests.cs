@@ -43,13 +43,17 @@ namespace LorbeRen.Tests
 				ExportDialog dialog = Reach.Get<ExportDialog>(form, "exportDialog");
 				Check(dialog, "phoneCheck", false);
 				Check(dialog, "everyKindCheck", false);
-				Reach.Get<CheckBox[]>(dialog, "kindChecks")[1].Checked = false;
+				// The phone box alone.
+				foreach (CheckBox kind in Reach.Get<CheckBox[]>(dialog, "kindChecks"))
+				{
+					kind.Checked = kind.Text == "Phones";
+				}
 				Reach.Set(form, "exportRowNumber", 1);
 				Assert.Equal("", new ExcelExport().CreateExcelDoc(path, new List<string> { "No.", "Contact", "Kind" }, Reach.Get<DataGridView>(form, "resultGrid").Rows.Count, form));
 			});
 			using (SpreadsheetDocument book = SpreadsheetDocument.Open(path, false))
 			{
-				Assert.Equal(new[] { "No.|Contact|Kind", "1|info@localhost|0", "2|sales@nowhere.invalid|0", "3|bad@gone.invalid|0" }, book.WorkbookPart.WorksheetParts.First().Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Row>().Select(r => string.Join("|", r.Elements<DocumentFormat.OpenXml.Spreadsheet.Cell>().Select(c => c.InnerText))));
+				Assert.Equal(new[] { "No.|Contact|Kind", "1|555 0100|1" }, book.WorkbookPart.WorksheetParts.First().Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Row>().Select(r => string.Join("|", r.Elements<DocumentFormat.OpenXml.Spreadsheet.Cell>().Select(c => c.InnerText))));
 			}
 			File.Delete(path);
 		}

@@ -26,15 +26,6 @@ namespace LorbeRen.Tests
 			}
 		}
 
-		private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
-		// Fills in a file dialog as a user does: types the path and presses Open or Save.
-		private static void Choose(Form dialog, string path)
-		{
-			All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-			All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open" || b.Text.Replace("&", "") == "Save").PerformClick();
-		}
-
 		// What the licence gate says when it refuses: with one copy running the missing licence, or,
 		// after keys were entered or with more copies, the key dialog that the harness cancels.
 		private static bool RefusedByTheGate(string message) => new[] { UiStrings.LicenseMissing, UiStrings.ActivationCancelled, UiStrings.ActivationAborted }.Any(message.EndsWith);
@@ -42,25 +33,29 @@ namespace LorbeRen.Tests
 		private static string[] Texts(ListView list) => list.Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray();
 
 		[Fact]
-		public void StartLoadsTheSourcesTheirTicksAndTheStopWords()
+		public void StartLoadsTheSourcesTheTicksOfTheLastWindowAndTheStopWords()
 		{
 			InstallSeed();
-			File.WriteAllText(CrawlerForm.GetSharedPath("Settings.ini"), "[Query search]\r\nisenable=Yes\r\n");
+			File.Delete(CrawlerForm.GetSharedPath(UiStrings.SettingsFile));
 			File.WriteAllText(CrawlerForm.GetSharedPath("StopWords.txt"), "junk.test\r\n");
 			try
 			{
 				FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 				{
 					Assert.True(form.Visible);
-					Assert.Equal(new[] { "Query search|http://127.0.0.1:8080/search?q=|Local search page, one query per keyword row", "Local directory|http://127.0.0.1:8080/directory?q=|Local directory, one query per keyword row with a postcode" }, Texts(Reach.Get<ListView>(form, "configList")));
-					Assert.Equal(new[] { true, false }, Reach.Get<ListView>(form, "configList").Items.Cast<ListViewItem>().Select(i => i.Checked));
+					ListView sources = Reach.Get<ListView>(form, "configList");
+					Assert.Equal(new[] { "Query search|http://127.0.0.1:8080/search?q=|Local search page, one query per keyword row", "Local directory|http://127.0.0.1:8080/directory?q=|Local directory, one query per keyword row with a postcode" }, Texts(sources));
+					Assert.Equal(new[] { false, false }, sources.Items.Cast<ListViewItem>().Select(i => i.Checked));
+					sources.Items[0].Checked = true;
 					Assert.True(Reach.Get<System.Collections.Concurrent.ConcurrentDictionary<string, bool>>(form, "mailDomainsFound").ContainsKey("junk.test"));
 					Assert.Empty(ui.Messages);
 				});
+				// A new window, as at the next start, has the source ticked.
+				FormHarness.Run(() => new CrawlerForm(), (form, ui) => Assert.Equal(new[] { true, false }, Reach.Get<ListView>(form, "configList").Items.Cast<ListViewItem>().Select(i => i.Checked)));
 			}
 			finally
 			{
-				File.Delete(CrawlerForm.GetSharedPath("Settings.ini"));
+				File.Delete(CrawlerForm.GetSharedPath(UiStrings.SettingsFile));
 				File.Delete(CrawlerForm.GetSharedPath("StopWords.txt"));
 			}
 		}
@@ -79,7 +74,7 @@ namespace LorbeRen.Tests
 				Reach.Get<Button>(form, "addUrlButton").PerformClick();
 				Assert.Equal(new[] { "http://127.0.0.1/ab", "http://127.0.0.1/a" }, Texts(urls));
 				Assert.Contains(ui.Messages, m => m.Contains("Duplicate or invalid URLs found."));
-				ui.OnDialog = d => Choose(d, file);
+				ui.OnDialog = d => FormHarness.Choose(d, file);
 				Reach.Get<Button>(form, "importUrlButton").PerformClick();
 				Assert.Equal(new[] { "http://127.0.0.1/ab", "http://127.0.0.1/a", "http://127.0.0.1/c", "http://127.0.0.1/d" }, Texts(urls));
 				// The export is refused by the licence gate: no save dialog opens.
@@ -119,7 +114,8 @@ namespace LorbeRen.Tests
 					Reach.Get<TextBox>(d, "tbCategory").Text = "Sydney";
 					Reach.Get<Button>(d, "btOk").PerformClick();
 				};
-				Reach.Call(form, "OnCountryBoxClick", null, null);
+				// A click on the Country box: Mono raises its MouseDown.
+				typeof(Control).GetMethod("OnMouseDown", Reach.Any).Invoke(Reach.Get<ComboBox>(form, "countryComboBox"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
 				Assert.Equal("Australia", Reach.Get<ComboBox>(form, "countryComboBox").Text);
 				Reach.Get<RichTextBox>(form, "inputTextBox").Text = "plumber\nroofer";
 				Reach.Get<Button>(form, "parseButton").PerformClick();

@@ -167,8 +167,12 @@ namespace LorbeRen.Tests
 						{
 							proxies.Items.Add(new ListViewItem(new[] { "", "127.0.0.1", "http", port, "", "" })).Checked = true;
 						}
-						Reach.Call(d, "StartCheckThread", null, EventArgs.Empty);
+						// Its proxies tab's button.
+						Reach.Get<TabControl>(d, "MainTabs").SelectedTab = Reach.Get<TabPage>(d, "tabSettings");
+						ui.Pump(200);
+						Reach.Get<Button>(d, "buttonSettingFive").PerformClick();
 						Assert.True(ui.WaitUntil(() => Reach.Get<Button>(d, "buttonSettingFive").Enabled, 20));
+						Assert.False(Reach.Get<Label>(d, "labelSettingTwentySix").Visible);
 						// The list and the entries editor, each saved as it changes.
 						Reach.Get<TextBox>(d, "textExtrasTwo").Text = "2024-01-01";
 						Reach.Call(d, "AddProxyEntries", null, EventArgs.Empty);

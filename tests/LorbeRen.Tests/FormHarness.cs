@@ -75,6 +75,32 @@ namespace LorbeRen.Tests
 			}
 		}
 
+		private static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+		// Fills in a file dialog as a user does: types the path and presses Open or Save.
+		public static void Choose(Form dialog, string path)
+		{
+			All(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+			All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open" || b.Text.Replace("&", "") == "Save").PerformClick();
+		}
+
+		// Fills in a folder dialog as a user does: opens the folders of the path in its tree, from
+		// the file system's root, selects the last and presses OK.
+		public static void ChooseFolder(Form dialog, string path)
+		{
+			TreeView tree = All(dialog).OfType<TreeView>().First();
+			TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "My Computer");
+			node.Expand();
+			node = node.Nodes.Cast<TreeNode>().First(n => (string)n.GetType().GetProperty("RealPath").GetValue(n) == "/");
+			foreach (string folder in path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+			{
+				node.Expand();
+				node = node.Nodes.Cast<TreeNode>().First(n => n.Text == folder);
+			}
+			tree.SelectedNode = node;
+			All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "OK").PerformClick();
+		}
+
 		public void Pump(int milliseconds)
 		{
 			DateTime until = DateTime.UtcNow.AddMilliseconds(milliseconds);
