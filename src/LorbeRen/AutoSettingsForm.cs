@@ -107,6 +107,16 @@ namespace LorbeRen
             }
         }
 
+        /// <summary>
+        /// Each opening shows the saved options.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            if (Visible)
+                LoadSettings();
+            base.OnVisibleChanged(e);
+        }
+
         private void SaveSettings(object sender, EventArgs e)
         {
             File.WriteAllLines(settingsFile, fields.Select(f => f.Key + "=" + (f.Value is CheckBox ? (((CheckBox)f.Value).Checked ? "1" : "0") : f.Value is ComboBox ? ((ComboBox)f.Value).SelectedIndex.ToString() : f.Value.Text.Replace("\r\n", "^!~").Replace("\n", "^!~"))));

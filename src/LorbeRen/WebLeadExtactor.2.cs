@@ -351,14 +351,20 @@ namespace LorbeRen
             MethodInvoker mi = null;
             try
             {
+                // The run's rows are all in the grid once its jo workers have drained the page
+                // queue: they end when the run no longer runs and the queue is empty.
+                UpdateG(true);
+                while (ThreadCount > 0)
+                    Thread.Sleep(100);
+
                 // Load  all the collected Email to settings and save to main
                 if (!enabled)
                 {
                     SaveData();
                 }
 
-                // SaveData runs only while enabled is false. Setting it true here stops StopMethod
-                // or a later call from saving the same data a second time.
+                // SaveData runs only while enabled is false, as the start sets it. Setting it true
+                // here stops StopMethod or a later call from saving the same data a second time.
                 enabled = true;
 
                 UpdateG(true);
@@ -478,7 +484,11 @@ namespace LorbeRen
             }
 
             crawlerRunningGIF.Invoke((MethodInvoker)delegate { crawlerRunningGIF.Visible = false; });
+            // The crawl thread ends the run first (CompleteMethod saves it whole); after the
+            // stop's resets, CompleteMethod leaves the window idle with its inputs enabled.
+            addFilesThread.Join();
             oWebExtactor.StopMethod();
+            oWebExtactor.CompleteMethod();
         
         }
 
@@ -547,6 +557,9 @@ namespace LorbeRen
             }));
 
             //Stop the crawling 
+            // A paused crawl thread is resumed first, so that the crawl can end.
+            if (thaw)
+                PauseAndResumeBtn_Click(sender, e);
             crawler.StopCrawler();
 
 

@@ -286,6 +286,10 @@ namespace LorbeRen
             catch (Exception)
             {
             }
+            finally
+            {
+                Interlocked.Decrement(ref ThreadCount);
+            }
 
         }
         /// <summary>

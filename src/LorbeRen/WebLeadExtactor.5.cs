@@ -511,16 +511,19 @@ namespace LorbeRen
 					num2 = Convert.ToInt32(ev.SelectedItem);
 				}
 				// jo workers are started as half the selected count, rounded down, with at least
-				// one. For example, 5 starts 2 threads and 1 starts 1.
+				// one. For example, 5 starts 2 threads and 1 starts 1. ThreadCount counts them
+				// until they end.
 				if (num2 >= 2)
 				{
 					for (int j = 0; j < num2 / 2; j++)
 					{
+						Interlocked.Increment(ref ThreadCount);
 						new Thread(jo).Start();
 					}
 				}
 				else
 				{
+					Interlocked.Increment(ref ThreadCount);
 					new Thread(jo).Start();
 				}
 			}

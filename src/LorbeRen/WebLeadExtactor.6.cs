@@ -68,110 +68,7 @@ namespace LorbeRen
                     // The format is chosen only by the file extension, not by FilterIndex.
                     if (saveFileDialog.FileName.ToLower().Trim().EndsWith(".xlsx"))
                     {
-                        try
-                        {
-                            var type = Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046"));
-                            var excel = new Microsoft.Office.Interop.Excel.Application();
-                            var workbook = excel.Workbooks.Add(Missing.Value);
-                            Worksheet sheet = ((dynamic)workbook.ActiveSheet);
-                            var cells = sheet.Cells;
-                            // Every cell is set to text format before writing, so phone numbers
-                            // keep leading zeros and are not turned into numbers.
-                            cells.NumberFormat = "@";
-                            excel.Visible = true;
-                            sheet.Name = "Contact List";
-                            var column = 1;
-                            // Widths are filled in output order, so the width for each column
-                            // matches the columns that were actually chosen. Unused columns keep
-                            // width 0, which hides them.
-                            var widths = new[]
-                            {
-                                0,
-                                0,
-                                0,
-                                0
-                            };
-                            if (bp.Serial)
-                            {
-                                widths[column - 1] = 10;
-                                sheet.Cells[1, column++] = "Sr#";
-                            }
-                            if (bp.Contact)
-                            {
-                                widths[column - 1] = 35;
-                                sheet.Cells[1, column++] = cq.Columns[1].HeaderText;
-                            }
-                            if (bp.Title)
-                            {
-                                widths[column - 1] = 35;
-                                sheet.Cells[1, column++] = cq.Columns[2].HeaderText;
-                            }
-                            if (bp.Website)
-                            {
-                                widths[column - 1] = 50;
-                                // The last optional column does not advance column, because
-                                // nothing follows it.
-                                sheet.Cells[1, column] = cq.Columns[3].HeaderText;
-                            }
-                            // The last grid row is the empty new-entry row, so it is skipped.
-                            for (var row = 0; row < cq.Rows.Count - 1; row++)
-                            {
-                                // Cells 2 and 3 are compared with Equals without a null check. A
-                                // row with a null title or URL throws here and ends the whole
-                                // export in the catch below.
-                                if (cq.Rows[row].Cells[1].Value != null && (!(cq.Rows[row].Cells[2].Value.Equals("")) || !(cq.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(cq.Rows[row].Cells[4].Value)))
-                                {
-                                    column = 1;
-                                    if (bp.Serial)
-                                    {
-                                        // Excel rows keep the grid index (row + 2, with row 1 as
-                                        // the header), so rows that fail the filter leave blank
-                                        // lines in the sheet. Only the serial number stays
-                                        // consecutive, starting at 0.
-                                        sheet.Cells[row + 2, column++] = serial++.ToString();
-                                    }
-                                    if (bp.Contact)
-                                    {
-                                        sheet.Cells[row + 2, column++] = cq.Rows[row].Cells[1].Value?.ToString() ?? "";
-                                    }
-                                    if (bp.Title)
-                                    {
-                                        sheet.Cells[row + 2, column++] = cq.Rows[row].Cells[2].Value?.ToString() ?? "";
-                                    }
-                                    if (bp.Website)
-                                    {
-                                        sheet.Cells[row + 2, column] = cq.Rows[row].Cells[3].Value?.ToString() ?? "";
-                                    }
-                                }
-                            }
-                            Range range = sheet.Rows[1];
-                            range.Font.Bold = true;
-                            column = 0;
-                            range = sheet.Range["A:A"];
-                            range.EntireColumn.ColumnWidth = widths[column++];
-                            range = sheet.Range["B:B"];
-                            range.EntireColumn.ColumnWidth = widths[column++];
-                            range = sheet.Range["C:C"];
-                            range.EntireColumn.ColumnWidth = widths[column++];
-                            range = sheet.Range["D:D"];
-                            range.EntireColumn.ColumnWidth = widths[column];
-                            // The file is saved as xlsx with no prompts. Saved = true and Close(0)
-                            // then stop Excel from asking to save again before Quit.
-                            workbook.SaveAs(saveFileDialog.FileName, XlFileFormat.xlOpenXMLWorkbook, Missing.Value, Missing.Value, false, false, XlSaveAsAccessMode.xlNoChange, XlSaveConflictResolution.xlUserResolution, true, Missing.Value, Missing.Value, Missing.Value);
-                            workbook.Saved = true;
-                            workbook.Close(0, Missing.Value, Missing.Value);
-                            excel.Quit();
-                            // lx is given each COM object after Quit. Release here lets the Excel
-                            // process exit.
-                            lx(excel);
-                            lx(workbook);
-                            lx(sheet);
-                            lx(range);
-                        }
-                        catch (Exception ex)
-                        {
-                            MessageBox.Show(ex.Message);
-                        }
+                        WriteWorkbook(saveFileDialog);
                     }
                     else
                     {
@@ -310,6 +207,120 @@ namespace LorbeRen
             catch (Exception ex1)
             {
                 MessageBox.Show(ex1.ToString(), "Save Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+        /// <summary>
+        /// The workbook export kz runs for an .xlsx name: the chosen columns, a header row, then the
+        /// kept rows one under another.
+        /// </summary>
+        private void WriteWorkbook(SaveFileDialog saveFileDialog)
+        {
+            int serial = 0;
+            // The sheet row of the last row written: row 1 is the header.
+            int sheetRow = 1;
+            try
+            {
+                var type = Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046"));
+                var excel = new Microsoft.Office.Interop.Excel.Application();
+                var workbook = excel.Workbooks.Add(Missing.Value);
+                Worksheet sheet = ((dynamic)workbook.ActiveSheet);
+                var cells = sheet.Cells;
+                // Every cell is set to text format before writing, so phone numbers
+                // keep leading zeros and are not turned into numbers.
+                cells.NumberFormat = "@";
+                excel.Visible = true;
+                sheet.Name = "Contact List";
+                var column = 1;
+                // Widths are filled in output order, so the width for each column
+                // matches the columns that were actually chosen. Unused columns keep
+                // width 0, which hides them.
+                var widths = new[]
+                {
+                    0,
+                    0,
+                    0,
+                    0
+                };
+                if (bp.Serial)
+                {
+                    widths[column - 1] = 10;
+                    sheet.Cells[1, column++] = "Sr#";
+                }
+                if (bp.Contact)
+                {
+                    widths[column - 1] = 35;
+                    sheet.Cells[1, column++] = cq.Columns[1].HeaderText;
+                }
+                if (bp.Title)
+                {
+                    widths[column - 1] = 35;
+                    sheet.Cells[1, column++] = cq.Columns[2].HeaderText;
+                }
+                if (bp.Website)
+                {
+                    widths[column - 1] = 50;
+                    // The last optional column does not advance column, because
+                    // nothing follows it.
+                    sheet.Cells[1, column] = cq.Columns[3].HeaderText;
+                }
+                // The last grid row is the empty new-entry row, so it is skipped.
+                for (var row = 0; row < cq.Rows.Count - 1; row++)
+                {
+                    // Cells 2 and 3 are compared with Equals without a null check. A
+                    // row with a null title or URL throws here and ends the whole
+                    // export in the catch below.
+                    if (cq.Rows[row].Cells[1].Value != null && (!(cq.Rows[row].Cells[2].Value.Equals("")) || !(cq.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(cq.Rows[row].Cells[4].Value)))
+                    {
+                        column = 1;
+                        // Kept rows go one under another, as in the text export; the serial
+                        // number starts at 0.
+                        sheetRow++;
+                        if (bp.Serial)
+                        {
+                            sheet.Cells[sheetRow, column++] = serial++.ToString();
+                        }
+                        if (bp.Contact)
+                        {
+                            sheet.Cells[sheetRow, column++] = cq.Rows[row].Cells[1].Value?.ToString() ?? "";
+                        }
+                        if (bp.Title)
+                        {
+                            sheet.Cells[sheetRow, column++] = cq.Rows[row].Cells[2].Value?.ToString() ?? "";
+                        }
+                        if (bp.Website)
+                        {
+                            sheet.Cells[sheetRow, column] = cq.Rows[row].Cells[3].Value?.ToString() ?? "";
+                        }
+                    }
+                }
+                Range range = sheet.Rows[1];
+                range.Font.Bold = true;
+                column = 0;
+                range = sheet.Range["A:A"];
+                range.EntireColumn.ColumnWidth = widths[column++];
+                range = sheet.Range["B:B"];
+                range.EntireColumn.ColumnWidth = widths[column++];
+                range = sheet.Range["C:C"];
+                range.EntireColumn.ColumnWidth = widths[column++];
+                range = sheet.Range["D:D"];
+                range.EntireColumn.ColumnWidth = widths[column];
+                // The file is saved as xlsx with no prompts. Saved = true and Close(0)
+                // then stop Excel from asking to save again before Quit.
+                workbook.SaveAs(saveFileDialog.FileName, XlFileFormat.xlOpenXMLWorkbook, Missing.Value, Missing.Value, false, false, XlSaveAsAccessMode.xlNoChange, XlSaveConflictResolution.xlUserResolution, true, Missing.Value, Missing.Value, Missing.Value);
+                workbook.Saved = true;
+                workbook.Close(0, Missing.Value, Missing.Value);
+                excel.Quit();
+                // lx is given each COM object after Quit. Release here lets the Excel
+                // process exit.
+                lx(excel);
+                lx(workbook);
+                lx(sheet);
+                lx(range);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
             }
         }
 

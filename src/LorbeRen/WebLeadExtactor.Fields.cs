@@ -38,7 +38,6 @@ namespace LorbeRen
         private bool cm;
         private bool ch;
         private bool CDAA1;
-        private bool enabled;
         private static bool ck;
         private int bs;
         private int bc;
@@ -100,6 +99,7 @@ namespace LorbeRen
         private bool az => pause;
         private bool thaw { get => pause; set => pause = value; }
         private bool isStarted { get => started; set => started = value; }
+        private bool enabled { get => cm; set => cm = value; }
         private static bool searchCompleted { get => ck; set => ck = value; }
         private Thread addFilesThread => aq;
         private List<string> bq => skipUrlList;

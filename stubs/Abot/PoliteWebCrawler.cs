@@ -180,10 +180,8 @@ namespace Abot.Crawler
 			}
 			finished = true;
 			crawlTime.Stop();
-			if (!stopped)
-			{
-				Raise(ESearchComplete, new SearchComplete());
-			}
+			// Raised for a stopped crawl too: the forms' stop flow waits for it.
+			Raise(ESearchComplete, new SearchComplete());
 		}
 
 		private void Work(int threadCount)

@@ -162,28 +162,76 @@ namespace LorbeRen.Tests
 			File.Delete(file);
 		}
 
-		[Fact]
-		public void CrawlPausesResumesAndStops()
+		// A window driven through its buttons: phone filters set (Start does not ask for them), the
+		// last queue not offered again, one page at a time and the given pages.
+		private static void Prepare(WebLeadExtactor w, string settings, params string[] sites)
 		{
-			Dictionary<string, string> pages = new Dictionary<string, string>();
-			for (int i = 0; i < 200; i++)
-				pages["p" + i] = "<html><body>info" + i + "@example.test</body></html>";
-			pages["p0"] = "<html><body>" + string.Concat(pages.Keys.Select(p => "<a href=\"" + p + "\">" + p + "</a>")) + "</body></html>";
-			using (TestSite site = new TestSite(pages))
+			File.WriteAllText((string)Call(w, "GetTempFilePath", "AutoSettings.dat"), "CountryCodes=+1" + Environment.NewLine + settings);
+			Get<CheckBox>(w, "downHighlighter").Checked = false;
+			ComboBox threads = Get<ComboBox>(w, "cb_gThreads");
+			threads.SelectedIndex = threads.Items.IndexOf("1");
+			Get<TabControl>(w, "tabSources").SelectedIndex = 1;
+			Get<ListView>(w, "lvWebSites").Items.Clear();
+			Array.ForEach(sites, site => Get<ListView>(w, "lvWebSites").Items.Add(site));
+		}
+
+		// The run has ended and the window is idle: Start and the tabs are enabled again.
+		private static bool Idle(WebLeadExtactor w) => !(bool)Call(w, "kb", false) && Get<Button>(w, "btnStart").Enabled && Get<TabControl>(w, "tabSources").Controls.Cast<Control>().All(c => c.Enabled);
+
+		[Fact]
+		public void PauseHoldsTheCrawlAndAfterStopTheWindowIsIdleForTheNextCrawl()
+		{
+			using (TestSite site = new TestSite(TestSite.MailPages(20)))
+			using (TestSite next = new TestSite(new Dictionary<string, string> { { "b", "<html><body>next@shop.test</body></html>" } }))
 			{
-				Open();
-				Ui(form, () => Get<ListView>(form, "lvWebSites").Items.Add(site.Url("p0")));
-				Start(form, 1);
-				WaitForRows(form, 1);
-				ToolStripButton pause = Get<ToolStripButton>(form, "pauseSearch");
-				Ui(form, () => Call(form, "PauseAndResumeBtn_Click", null, EventArgs.Empty));
-				Assert.Equal("      Resume", pause.Text);
-				Ui(form, () => Call(form, "PauseAndResumeBtn_Click", null, EventArgs.Empty));
-				Assert.Equal("    Pause", pause.Text);
-				Ui(form, () => Call(form, "kh"));
-				for (int i = 0; i < 100 && (bool)Call(form, "kb", false); i++)
-					Thread.Sleep(100);
-				Assert.False((bool)Call(form, "kb", false));
+				FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
+				{
+					Prepare(w, "Delay=300", site.Url("a"));
+					Get<Button>(w, "btnStart").PerformClick();
+					Assert.True(ui.WaitUntil(() => Rows(w).Count >= 2, 10));
+					ToolStripButton pause = Get<ToolStripButton>(w, "pauseSearch");
+					pause.PerformClick();
+					Assert.Equal("      Resume", pause.Text);
+					// The pages under way and those queued are done; then no row is added.
+					ui.Pump(1500);
+					int held = Rows(w).Count;
+					ui.Pump(1000);
+					Assert.Equal(held, Rows(w).Count);
+					pause.PerformClick();
+					Assert.Equal("    Pause", pause.Text);
+					Assert.True(ui.WaitUntil(() => Rows(w).Count > held, 5));
+					// Stop, answered Yes: within a few seconds the window is idle.
+					Get<Button>(w, "btnStop").PerformClick();
+					Assert.True(ui.WaitUntil(() => Idle(w), 10));
+					Assert.InRange(Rows(w).Count, held + 1, 19);
+					// The next crawl runs.
+					Prepare(w, "", next.Url("b"));
+					Get<Button>(w, "btnStart").PerformClick();
+					Assert.True(ui.WaitUntil(() => Rows(w).Contains("0 next@shop.test") && Idle(w), 20));
+				});
+			}
+		}
+
+		[Fact]
+		public void EachRunEndsWithAllItsRowsAndEachStartArmsItsSave()
+		{
+			using (TestSite site = new TestSite(TestSite.MailPages(6)))
+			using (TestSite next = new TestSite(new Dictionary<string, string> { { "b", "<html><body><a href=\"/c\">c</a> one@next.test</body></html>" }, { "c", "<html><body>two@next.test</body></html>" } }))
+			{
+				FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
+				{
+					foreach (string start in new[] { site.Url("a"), next.Url("b") })
+					{
+						Prepare(w, "", start);
+						Get<Button>(w, "btnStart").PerformClick();
+						// The end-of-run save is armed, and when the window is idle (after the save)
+						// every row of the run is in the grid.
+						Assert.False(Get<bool>(w, "enabled"));
+						Assert.True(ui.WaitUntil(() => Idle(w), 20));
+						Assert.Equal(start == next.Url("b") ? 8 : 6, Rows(w).Count);
+						Assert.True(Get<bool>(w, "enabled"));
+					}
+				});
 			}
 		}
 
@@ -204,18 +252,30 @@ namespace LorbeRen.Tests
 		}
 
 		[Fact]
-		public void SettingsAreSavedAndLoadedBack()
+		public void SettingsChangedInTheDialogAreShownByTheNextWindowsDialog()
 		{
-			Open();
-			AutoSettingsForm settings = Get<AutoSettingsForm>(form, "am");
-			settings.Shown += (s, e) => settings.AcceptButton.PerformClick();
-			Ui(form, () =>
+			FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
 			{
-				settings.LoadSettings();
-				Call(form, "kw", null, EventArgs.Empty);
+				File.WriteAllText((string)Call(w, "GetTempFilePath", "AutoSettings.dat"), "CountryCodes=+1");
+				ui.OnDialog = d =>
+				{
+					Get<Dictionary<string, Control>>(d, "fields")["MobileCodes"].Text = "+44 7";
+					((AutoSettingsForm)d).AcceptButton.PerformClick();
+				};
+				Get<ToolStripButton>(w, "optionsButton").PerformClick();
 			});
-			Assert.Contains("CountryCodes=+1", File.ReadAllText((string)Call(form, "GetTempFilePath", "AutoSettings.dat")));
-			Assert.Equal("+1", settings.CountryCodes);
+			string shown = null;
+			FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
+			{
+				ui.OnDialog = d =>
+				{
+					Dictionary<string, Control> fields = Get<Dictionary<string, Control>>(d, "fields");
+					shown = fields["CountryCodes"].Text + "|" + fields["MobileCodes"].Text;
+					d.DialogResult = DialogResult.Cancel;
+				};
+				Get<ToolStripButton>(w, "optionsButton").PerformClick();
+			});
+			Assert.Equal("+1|+44 7", shown);
 		}
 
 		[Fact]
@@ -263,30 +323,40 @@ namespace LorbeRen.Tests
 			});
 		}
 
-		// The licence check refuses export and opening a result's URL; past it, the writers sit
-		// inline in kz, so their own steps are run: the export options pick the kinds (ky) and the
+		// The licence check refuses export and opening a result's URL; past it, the workbook writer
+		// (WriteWorkbook) writes the kinds the export options pick (ky) one under another, and the
 		// Excel objects are released (lx) without a message.
 		[Fact]
-		public void ExportAndOpeningAUrlAreRefusedAndTheExportStepsWork()
+		public void ExportAndOpeningAUrlAreRefusedAndTheWorkbookHoldsThePickedKindsWithoutGaps()
 		{
+			string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xlsx");
 			FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
 			{
 				List<Form> dialogs = new List<Form>();
 				ui.OnDialog = d => dialogs.Add(d);
-				Call(w, "AddEmailAddress", 8, "lead@gmail.test", "", "http://a.example.test/");
+				Call(w, "AddEmailAddress", 8, "lead@gmail.test", "Home", "http://a.example.test/");
+				Call(w, "AddEmailAddress", 1, "+15551234567", "Home", "http://a.example.test/");
+				Call(w, "AddEmailAddress", 0, "desk@example.test", "Shop", "http://b.example.test/");
 				Call(w, "kz", null, EventArgs.Empty);
 				Call(w, "ke", null, new DataGridViewCellEventArgs(3, 0));
 				Assert.Empty(dialogs);
 				SaveOptions options = Get<SaveOptions>(w, "bp");
 				Get<CheckBox>(options, "allCheck").Checked = false;
+				Get<CheckBox[]>(options, "kindChecks")[0].Checked = true;
 				Get<CheckBox[]>(options, "kindChecks")[8].Checked = true;
-				Assert.True((bool)Call(w, "ky", 8));
-				Assert.False((bool)Call(w, "ky", 0));
+				Assert.False((bool)Call(w, "ky", 1));
+				Call(w, "WriteWorkbook", new SaveFileDialog { FileName = path });
 				Microsoft.Office.Interop.Excel.Application excel = new Microsoft.Office.Interop.Excel.Application();
 				Call(w, "lx", excel.Workbooks.Add(null));
 				Call(w, "lx", excel);
 				Assert.Empty(ui.Messages);
 			});
+			using (DocumentFormat.OpenXml.Packaging.SpreadsheetDocument book = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(path, false))
+			{
+				// Under the header row, the e-mail and the Google contact; the phone leaves no gap.
+				Assert.Equal(new[] { "2 lead@gmail.test|Home|http://a.example.test/", "3 desk@example.test|Shop|http://b.example.test/" }, book.WorkbookPart.WorksheetParts.First().Worksheet.Descendants<DocumentFormat.OpenXml.Spreadsheet.Row>().Skip(1).Select(r => r.RowIndex + " " + string.Join("|", r.Elements<DocumentFormat.OpenXml.Spreadsheet.Cell>().Select(c => c.InnerText))));
+			}
+			File.Delete(path);
 		}
 
 		[Fact]
