@@ -173,6 +173,9 @@ namespace LorbeRen.Tests
 			System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "sub"));
 			System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "a.txt"), "Office: office@local.test");
 			System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "sub", "b.txt"), "Phone +44 20 7946 0018");
+			string pdf = TestDocuments.Pdf(System.IO.Path.Combine(dir, "sub", "d.pdf"), "Mail pdf@local.test");
+			string word = TestDocuments.Word(System.IO.Path.Combine(dir, "e.docx"), "Mail word@local.test");
+			string sheet = TestDocuments.Excel(System.IO.Path.Combine(dir, "f.xlsx"), "Mail", "sheet@local.test");
 			string file = dir + "-c.txt";
 			System.IO.File.WriteAllText(file, "Desk: desk@local.test");
 			FormHarness.Run(() => new BrowserForm(), (form, ui) =>
@@ -200,7 +203,7 @@ namespace LorbeRen.Tests
 				local.Start();
 				Assert.True(ui.WaitUntil(() => !local.IsAlive, 10));
 				ui.Pump(200);
-				Assert.Equal(new[] { "+44 20 7946 0018|1|" + System.IO.Path.Combine(dir, "sub", "b.txt"), "desk@local.test|0|" + file, "office@local.test|0|" + System.IO.Path.Combine(dir, "a.txt") }, Rows(form).Select(r => r[1] + "|" + r[2] + "|" + r[4]).OrderBy(r => r));
+				Assert.Equal(new[] { "+44 20 7946 0018|1|" + System.IO.Path.Combine(dir, "sub", "b.txt"), "desk@local.test|0|" + file, "office@local.test|0|" + System.IO.Path.Combine(dir, "a.txt"), "pdf@local.test|0|" + pdf, "sheet@local.test|0|" + sheet, "word@local.test|0|" + word }, Rows(form).Select(r => r[1] + "|" + r[2] + "|" + r[4]).OrderBy(r => r, StringComparer.Ordinal));
 			});
 			System.IO.Directory.Delete(dir, true);
 			System.IO.File.Delete(file);

@@ -9,16 +9,6 @@ namespace LorbeRen.Tests
 	public class BrowserFormStartTests
 	{
 		[Fact]
-		public void WindowOpensWithItsControlsAndNoMessage()
-		{
-			FormHarness.Run(() => new BrowserForm(), (form, ui) =>
-			{
-				Assert.True(form.Visible);
-				Assert.Empty(ui.Messages);
-			});
-		}
-
-		[Fact]
 		public void WindowLoadsItsCategoriesAndSourcesFromTheirFiles()
 		{
 			// The shipped lists are put where the window reads them, as the program's start does.
@@ -30,6 +20,7 @@ namespace LorbeRen.Tests
 			}
 			FormHarness.Run(() => new BrowserForm(), (form, ui) =>
 			{
+				Assert.True(form.Visible);
 				ComboBox categories = Reach.Get<ComboBox>(form, "categoryComboBox");
 				ListView sources = Reach.Get<ListView>(form, "configListView");
 				Assert.Contains("Shops", categories.Items.Cast<string>());

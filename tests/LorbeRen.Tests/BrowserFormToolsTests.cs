@@ -225,8 +225,7 @@ namespace LorbeRen.Tests
 					dialog.DialogResult = DialogResult.OK;
 				};
 				Click(form, "aboutMenu");
-				Click(form, "pauseButton");
-				Assert.Equal(new[] { "AboutForm", "AboutForm" }, dialogs);
+				Assert.Equal(new[] { "AboutForm" }, dialogs);
 				Click(form, "contextMenu");
 				Assert.False(File.Exists(settings));
 				Click(form, "exitMenuItem");

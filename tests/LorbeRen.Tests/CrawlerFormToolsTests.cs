@@ -4,9 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using UglyToad.PdfPig.Core;
-using UglyToad.PdfPig.Fonts.Standard14Fonts;
-using UglyToad.PdfPig.Writer;
 using Xunit;
 
 namespace LorbeRen.Tests
@@ -28,10 +25,9 @@ namespace LorbeRen.Tests
 			string dir = NewFolder();
 			Directory.CreateDirectory(Path.Combine(dir, "sub"));
 			File.WriteAllText(Path.Combine(dir, "sub", "a.txt"), "Office: office@local.test");
-			PdfDocumentBuilder pdf = new PdfDocumentBuilder();
-			pdf.AddPage(UglyToad.PdfPig.Content.PageSize.A4).AddText("Call +44 20 7946 0018", 12, new PdfPoint(40, 700), pdf.AddStandard14Font(Standard14Font.Helvetica));
-			string pdfFile = Path.Combine(NewFolder(), "b.pdf");
-			File.WriteAllBytes(pdfFile, pdf.Build());
+			string word = TestDocuments.Word(Path.Combine(dir, "c.docx"), "Mail word@local.test");
+			string sheet = TestDocuments.Excel(Path.Combine(dir, "sub", "d.xlsx"), "Mail", "sheet@local.test");
+			string pdfFile = TestDocuments.Pdf(Path.Combine(NewFolder(), "b.pdf"), "Call +44 20 7946 0018");
 			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 			{
 				List<string> dialogs = new List<string>();
@@ -67,7 +63,7 @@ namespace LorbeRen.Tests
 				run.Start();
 				Assert.True(ui.WaitUntil(() => !run.IsAlive, 20));
 				ui.Pump(200);
-				Assert.Equal(new[] { "+44 20 7946 0018|" + pdfFile, "office@local.test|" + Path.Combine(dir, "sub", "a.txt") }, Rows(form).Select(r => r[0] + "|" + r[2]).OrderBy(r => r));
+				Assert.Equal(new[] { "+44 20 7946 0018|" + pdfFile, "office@local.test|" + Path.Combine(dir, "sub", "a.txt"), "sheet@local.test|" + sheet, "word@local.test|" + word }, Rows(form).Select(r => r[0] + "|" + r[2]).OrderBy(r => r));
 			});
 			Directory.Delete(dir, true);
 		}
@@ -264,12 +260,12 @@ namespace LorbeRen.Tests
 				Reach.Call(form, "OnFontSettingsClick", null, EventArgs.Empty);
 				Assert.Equal(font, Reach.Get<DataGridView>(form, "resultGrid").Font.Name);
 				Reach.Call(form, "OnReloadClick", null, EventArgs.Empty);
-				foreach (string about in new[] { "OnAboutClick", "ShowAboutBox", "ShowAbout", "OnHelpClick", "OpenHomepage", "OpenDataFolder" })
+				foreach (string about in new[] { "OnAboutClick", "OnHelpClick", "OpenHomepage", "OpenDataFolder" })
 				{
 					Reach.Call(form, about, null, EventArgs.Empty);
 				}
 				ui.Pump(300);
-				Assert.Equal(new[] { "ImportForm", "DialogForm", "AboutForm", "AboutForm", "AboutForm" }, seen);
+				Assert.Equal(new[] { "ImportForm", "DialogForm", "AboutForm" }, seen);
 				// This machine has no help viewer and no program to open a web address with: each says so.
 				Assert.Equal(2, ui.Messages.Count);
 				Assert.StartsWith(": " + UiStrings.OpenHomepageError, ui.Messages[1]);

@@ -153,13 +153,15 @@ namespace LorbeRen.Tests
 		[Fact]
 		public void LocalFilesAreRead()
 		{
-			string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
-			File.WriteAllText(file, "Write to local@example.test");
+			string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(dir, "a.txt"), "Write to local@example.test");
+			string[] files = { Path.Combine(dir, "a.txt"), TestDocuments.Pdf(Path.Combine(dir, "b.pdf"), "Mail pdf@example.test"), TestDocuments.Word(Path.Combine(dir, "c.docx"), "Mail word@example.test"), TestDocuments.Excel(Path.Combine(dir, "d.xlsx"), "Mail", "sheet@example.test") };
 			Open();
-			Ui(form, () => Get<ListView>(form, "lvLocalFiles").Items.Add(file));
+			Ui(form, () => Array.ForEach(files, file => Get<ListView>(form, "lvLocalFiles").Items.Add(file)));
 			Start(form, 2);
-			Assert.Contains("0 local@example.test", WaitForRows(form, 1));
-			File.Delete(file);
+			Assert.Equal(new[] { "0 local@example.test", "0 pdf@example.test", "0 sheet@example.test", "0 word@example.test" }, WaitForRows(form, 4).OrderBy(r => r, StringComparer.Ordinal));
+			Directory.Delete(dir, true);
 		}
 
 		// A window driven through its buttons: phone filters set (Start does not ask for them), the
