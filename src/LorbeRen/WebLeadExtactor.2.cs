@@ -352,8 +352,8 @@ namespace LorbeRen
             try
             {
                 // The run's rows are all in the grid once its jo workers have drained the page
-                // queue: they end when the run no longer runs and the queue is empty.
-                UpdateG(true);
+                // queue: every caller has already cleared the running flag (kb(true)), so they
+                // end once the queue is empty.
                 while (ThreadCount > 0)
                     Thread.Sleep(100);
 
