@@ -1253,7 +1253,7 @@ public partial class MainForm
         dqg.Name = "ProxyTestUrl";
         dqg.Size = new Size(224, 20);
         dqg.TabIndex = 2;
-        dqg.Text = "http://127.0.0.1/";
+        dqg.Text = "http://example.com/";
         ᥰᙒ.Location = new Point(16, 36);
         ᥰᙒ.Size = new Size(440, 200);
         ᥰᙒ.TabIndex = 3;

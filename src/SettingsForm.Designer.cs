@@ -1889,7 +1889,7 @@ public partial class SettingsForm : Form
 		this.textSettingSixteen.Size = new Size(300, 20);
 		this.textSettingSixteen.Name = "textSettingSixteen";
 		this.textSettingSixteen.TabIndex = 6;
-		this.textSettingSixteen.Text = "http://127.0.0.1/";
+		this.textSettingSixteen.Text = "http://example.com/";
 		// 
 		// labelListTen
 		// 

@@ -484,9 +484,9 @@ namespace LorbeRen
             }
 
             crawlerRunningGIF.Invoke((MethodInvoker)delegate { crawlerRunningGIF.Visible = false; });
-            // The crawl thread ends the run first (CompleteMethod saves it whole); after the
-            // stop's resets, CompleteMethod leaves the window idle with its inputs enabled.
-            addFilesThread.Join();
+            // With the signal, the crawl thread ends the run first (CompleteMethod saves it whole);
+            // without it, StopMethod aborts the run. CompleteMethod then leaves the window idle.
+            if (searchCompleted) addFilesThread.Join();
             oWebExtactor.StopMethod();
             oWebExtactor.CompleteMethod();
         

@@ -723,7 +723,8 @@ namespace Abot.Crawler
 		{
 			try
 			{
-				if (!browserPages.TryRemove(dbRowId, out CrawledPage page))
+				// The page stays pending until its links are scheduled, so the crawl cannot end in between.
+				if (!browserPages.TryGetValue(dbRowId, out CrawledPage page))
 				{
 					string rowUrl = database.UrlOf(dbRowId);
 					if (!Uri.TryCreate(url ?? "", UriKind.Absolute, out Uri uri) && !Uri.TryCreate(rowUrl ?? "", UriKind.Absolute, out uri))
@@ -745,6 +746,10 @@ namespace Abot.Crawler
 			}
 			catch (Exception)
 			{
+			}
+			finally
+			{
+				browserPages.TryRemove(dbRowId, out _);
 			}
 		}
 
