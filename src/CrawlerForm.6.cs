@@ -767,8 +767,8 @@ public partial class CrawlerForm : Form
 
 	/// <summary>
 	/// Waits until one of the first options.Limit browser jobs reports usable, then starts the load
-	/// there. browserLock makes callers take turns, and each pass over the jobs ends with a 100 ms
-	/// sleep.
+	/// there; a stop ends the wait. browserLock makes callers take turns, and each pass over the
+	/// jobs ends with a 100 ms sleep.
 	/// </summary>
 	private void LoadPageInBrowser(string url, CrawledPage crawledPage, int dbRowId)
 	{
@@ -785,8 +785,11 @@ public partial class CrawlerForm : Form
 			{
 				for (int i = 0; i < options.Limit; i++)
 				{
+					// A stop while waiting marks the page loaded, as a stop before the wait does.
 					if (IsActivated())
 					{
+						crawledPage.pageLoadCompleted = true;
+						flag = true;
 						break;
 					}
 					if (CrawlJobs[i].CheckUsable(false, false))

@@ -298,5 +298,25 @@ namespace LorbeRen.Tests
 				});
 			}
 		}
+
+		[Fact]
+		public void AStopEndsTheWaitOfASearchLinkForABusyBrowser()
+		{
+			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
+			{
+				// One browser job, still loading a page: the next search-engine link waits for it.
+				Reach.Get<SettingsForm>(form, "options").Limit = 1;
+				Reach.Get<List<CrawlJob>>(form, "CrawlJobs")[0].CheckUsable(true, false);
+				Abot.Poco.CrawledPage page = new Abot.Poco.CrawledPage(new Uri("http://127.0.0.1/a"));
+				Thread waiting = new Thread(() => Reach.Call(form, "LoadPageInBrowser", "http://127.0.0.1/a", page, 0)) { IsBackground = true };
+				waiting.Start();
+				ui.Pump(500);
+				Assert.True(waiting.IsAlive);
+				// The stop (its flag, as Stop sets it) ends the wait; the page counts as loaded.
+				Reach.Set(form, "activated", true);
+				Assert.True(ui.WaitUntil(() => !waiting.IsAlive, 5));
+				Assert.True(page.pageLoadCompleted);
+			});
+		}
 	}
 }
