@@ -232,8 +232,8 @@ public partial class CrawlerForm : Form
             // The row text is read through Invoke on the list's thread and then taken from
             // g.ItemText.
             detailList.Invoke(new MethodInvoker(g.ReadItemText));
-            var attr = System.IO.File.GetAttributes(g.ItemText);
-            if ((attr & FileAttributes.Directory) == FileAttributes.Directory)
+            // A path deleted or renamed since it was listed is not a folder; ProcessFile skips it.
+            if (System.IO.Directory.Exists(g.ItemText))
             {
                 try
                 {
@@ -340,8 +340,8 @@ public partial class CrawlerForm : Form
         if (!CheckRunning(false)) return;
         // The url group appears in three alternatives: double-quoted, single-quoted or unquoted.
         // .NET keeps whichever one matched, so <a class="x" href='/c'>Call</a> gives url "/c" and
-        // text "Call". The lazy text part stops at the first closing </a>.
-        string regex = @"(?i)(?:<a[^>]*)(href\s*=\s*(?:(?:""(?<url>[^""]*)"")|(?:'(?<url>[^']*)')|(?<url>[^>\s]+))[^>]*)>(?<text>.*?)</a>(?si)";
+        // text "Call". The lazy text part, which may span lines, stops at the first closing </a>.
+        string regex = @"(?si)(?:<a[^>]*)(href\s*=\s*(?:(?:""(?<url>[^""]*)"")|(?:'(?<url>[^']*)')|(?<url>[^>\s]+))[^>]*)>(?<text>.*?)</a>";
         g.Matches = new Regex(regex, RegexOptions.IgnoreCase).Matches(s2);
         MatchLoopState loop = new MatchLoopState();
         loop.State = g;

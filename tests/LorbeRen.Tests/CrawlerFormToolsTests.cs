@@ -69,6 +69,32 @@ namespace LorbeRen.Tests
 		}
 
 		[Fact]
+		public void BatchLinksTakeAnchorsOverLineBreaksAndSkipAFileGoneBeforeItsTurn()
+		{
+			string dir = NewFolder(), page = Path.Combine(dir, "a.txt"), gone = Path.Combine(dir, "gone.txt");
+			File.WriteAllText(page, "<p><a href=\"/call\">Call\nus</a></p>");
+			File.WriteAllText(gone, "");
+			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
+			{
+				ListView files = Reach.Get<ListView>(form, "detailList");
+				files.Items.Add(page);
+				files.Items.Add(gone);
+				File.Delete(gone);
+				Reach.Get<RadioButton>(form, "sortDescRadio").Checked = true;
+				// Behind the gate: the batch run the start begins on its thread.
+				Reach.Set(form, "IsRunning", true);
+				Exception error = null;
+				Thread run = new Thread(() => { try { Reach.Call(form, "ProcessAllFiles"); } catch (Exception ex) { error = ex.InnerException; } });
+				run.Start();
+				Assert.True(ui.WaitUntil(() => !run.IsAlive, 20));
+				Assert.Null(error);
+				Assert.False(Reach.Get<bool>(form, "IsRunning"));
+				Assert.Equal(new[] { "/call|Call\nus" }, Rows(form).Select(r => r[0] + "|" + r[1]));
+			});
+			Directory.Delete(dir, true);
+		}
+
+		[Fact]
 		public void GridExportWritesTheRowsAndColumnsTheExportOptionsKeep()
 		{
 			string file = Path.Combine(NewFolder(), "out.xlsx");
