@@ -239,7 +239,9 @@ public partial class CrawlerForm : Form
 			int num = 0;
 			// Rows run from StartMode up to the row before the last, which skips the grid's empty
 			// new-row placeholder; a row with a null first cell is skipped but still counted past.
-			for (int i = StartMode; i < resultGrid.Rows.Count - 1; i++)
+			// The end is taken once, so rows added during the save wait for the next one.
+			int end = resultGrid.Rows.Count - 1;
+			for (int i = StartMode; i < end; i++)
 			{
 				if (resultGrid.Rows[i].Cells[0].Value != null)
 				{
@@ -271,9 +273,9 @@ public partial class CrawlerForm : Form
 			// again and nothing stays locked between saves.
 			errorWriter = null;
 			stringBuilder.Clear();
-			// Moving StartMode to the current row count means the next save writes only rows added
-			// after this one.
-			StartMode = resultGrid.Rows.Count - 1;
+			// Moving StartMode to the end this save reached means the next save writes only rows
+			// added after that end.
+			StartMode = end;
 			using StreamWriter streamWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.StatsFile), FileMode.Create), Encoding.UTF8);
 			stringBuilder = new StringBuilder();
 			// The stats file is overwritten with five label texts joined by ';'; LoadResults reads
@@ -826,12 +828,12 @@ catch (Exception ex)
 				break;
 			}
 			// The duplicate test uses FindItemWithText's leading-text match, so a line that begins
-			// an existing item's text is not added. Imported items get only a text with no
-			// subitems.
+			// an existing item's text is not added. Imported items get the text and five empty
+			// subitems, as every keyword row has six columns.
 			ListViewItem listViewItem = columnList.FindItemWithText(text2);
 			if (listViewItem == null || !columnList.Items.Contains(listViewItem))
 			{
-				columnList.Items.Add(new ListViewItem(text2));
+				columnList.Items.Add(new ListViewItem(new string[] { text2, "", "", "", "", "" }));
 			}
 		}
 	}

@@ -279,6 +279,11 @@ namespace LorbeRen.Tests
 				ListView rows = Reach.Get<ListView>(form, "columnList");
 				Reach.Call(form, "ImportUrls", null, EventArgs.Empty);
 				Assert.Equal(new[] { "http://127.0.0.1/a", "http://127.0.0.1/b" }, rows.Items.Cast<ListViewItem>().Select(i => i.Text));
+				// The saved target list keeps the imported rows.
+				string targets = (string)Reach.Call(form, "GetDataPath", UiStrings.TargetListFile);
+				Reach.Call(form, "ExportListViews");
+				Assert.Contains("http://127.0.0.1/b", File.ReadAllText(targets));
+				File.Delete(targets);
 				// A double click on a keyword row starts editing its label.
 				rows.Items[0].Selected = true;
 				Reach.Call(form, "EditSelectedLabel", rows, EventArgs.Empty);
