@@ -203,10 +203,10 @@ public partial class CrawlerForm : Form
             crawlConfiguration.bPhoneExtractorOnly = IsSimpleMode;
             crawlConfiguration.bUseBrowserforSearchEngine = options.EnableLogging2;
             // Proxies are read from five parallel '\r'-separated lists: hosts, ports, user names,
-            // passwords and markers. The index num is shared across all of them. It advances only
-            // after a proxy is added, so lines line up by position only while every port is
-            // numeric. A port, password or marker list shorter than the host list throws, and the
-            // outer catch turns that into a null crawler.
+            // passwords and markers. The index num is shared across all of them and advances with
+            // every host line, so a host whose port is not numeric is skipped and the lines after
+            // it keep their own port and login. A port, password or marker list shorter than the
+            // host list throws, and the outer catch turns that into a null crawler.
             if (options.IsReadOnly && options.NameList.Length > 0)
             {
                 string[] array = options.NameList.Split('\r');
@@ -237,8 +237,8 @@ public partial class CrawlerForm : Form
                         Thread.Sleep(1);
                         Application.DoEvents();
                         crawlConfiguration.ProxyServer.Add(webProxy);
-                        num++;
                     }
+                    num++;
                 }
             }
             else
@@ -266,7 +266,7 @@ public partial class CrawlerForm : Form
     /// controls, so it is meant for a worker thread. The crawler parameter is not read; everything
     /// goes through the crawler field. The last entry of urlList becomes the start URI, and the
     /// other entries become extra seeds, so the caller's list is changed. Any exception, including
-    /// an empty list, ends the method silently and skips the cleanup after Crawl.
+    /// an empty list, is logged and ends the run with the same cleanup as after Crawl.
     /// </summary>
     private void DoWork(List<string> urlList, bool isSearchEngineEmailCrawling, IWebCrawler crawler, int searchTab)
     {
@@ -323,7 +323,7 @@ public partial class CrawlerForm : Form
                 }
             }
             // Takes the last remaining URL as the start and removes it, so only the other entries
-            // become extra seeds. An empty list throws here and is swallowed by the outer catch.
+            // become extra seeds. An empty list throws here and the outer catch ends the run.
             Uri uri = ParseSeedUri(urlList[urlList.Count - 1]);
             urlList.RemoveAt(urlList.Count - 1);
             // On tab 1 with a top-level-domain mode set, the remaining seeds are also passed on as
@@ -432,8 +432,18 @@ public partial class CrawlerForm : Form
                 countLabel.Text = "0";
             }));
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            // A run that fails is logged and ended as a finished run is. The abort of a stop is
+            // left to CompleteStop, which ends the run itself.
+            if (!(ex is ThreadAbortException))
+            {
+                ShowLogMessage(UiStrings.ErrorTitle, ex.Message, MessageKind.ERRORMESSAGE);
+                this.crawler?.StopCrawler();
+                CheckRunning(true);
+                instance.FinishStop();
+                this.crawler?.Dispose();
+            }
         }
     }
 
@@ -498,7 +508,7 @@ public partial class CrawlerForm : Form
             // The parsed start URI is discarded, and removing the only entry leaves the list
             // empty. ParentSitesLinks then gets an empty list, and AddLinksToCrawl is skipped. If
             // the job URL failed to parse on tab 1, the list is already empty here, so this throws
-            // and the outer catch silently ends the run.
+            // and the outer catch ends the run.
             ParseSeedUri(list[list.Count - 1]);
             list.RemoveAt(list.Count - 1);
             if (searchTab == 1 && !string.IsNullOrEmpty(options.Mode))
@@ -590,8 +600,18 @@ public partial class CrawlerForm : Form
                 countLabel.Text = "0";
             }));
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            // A run that fails is logged and ended as a finished run is. The abort of a stop is
+            // left to CompleteStop, which ends the run itself.
+            if (!(ex is ThreadAbortException))
+            {
+                ShowLogMessage(UiStrings.ErrorTitle, ex.Message, MessageKind.ERRORMESSAGE);
+                this.crawler?.StopCrawler();
+                CheckRunning(true);
+                instance.FinishStop();
+                this.crawler?.Dispose();
+            }
         }
     }
 

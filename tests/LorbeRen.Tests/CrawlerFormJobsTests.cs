@@ -184,6 +184,24 @@ namespace LorbeRen.Tests
 		}
 
 		[Fact]
+		public void ACrawlRunThatFailsEndsAsAFinishedOneDoes()
+		{
+			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
+			{
+				// What the start does past its licence gate: the run is on, the tabs are locked and
+				// the button shows Stop; the only listed URL does not parse, so nothing is left to crawl.
+				Reach.Set(form, "IsRunning", true);
+				Control[] tabs = Reach.Get<TabControl>(form, "mainTabs").Controls.Cast<Control>().ToArray();
+				Array.ForEach(tabs, c => c.Enabled = false);
+				Reach.Call(form, "SetBusyState", false);
+				Thread worker = CrawlBehindTheGate(form, ui, "bad^url");
+				Assert.True(ui.WaitUntil(() => !worker.IsAlive && tabs.All(c => c.Enabled), 10));
+				Assert.False(Reach.Get<bool>(form, "IsRunning"));
+				Assert.Equal("Start", Reach.Get<ToolStripButton>(form, "openButton2").Text);
+			});
+		}
+
+		[Fact]
 		public void OptionFiltersChangeWhatIsKept()
 		{
 			using (TestSite site = new TestSite(TestSite.FilterPages()))

@@ -223,6 +223,26 @@ namespace LorbeRen.Tests
 		}
 
 		[Fact]
+		public void ProxiesAfterOneWithoutAPortKeepTheirOwnPortAndLogin()
+		{
+			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
+			{
+				// The checked proxies as the options dialog keeps them: the first has no port.
+				SettingsForm options = Reach.Get<SettingsForm>(form, "options");
+				options.IsReadOnly = true;
+				options.NameList = "10.0.0.1\r10.0.0.2";
+				options.Domain = "http\rhttp";
+				options.Password = "\r8080";
+				options.Host = "\rme";
+				options.DateList = "\rsecret";
+				object crawler = typeof(CrawlerForm).GetMethod("CreateCrawler", Reach.Any, null, new[] { typeof(bool), typeof(bool) }, null).Invoke(form, new object[] { false, false });
+				System.Net.WebProxy proxy = (System.Net.WebProxy)Assert.Single((List<System.Net.IWebProxy>)Reach.Get<Abot.Poco.CrawlConfiguration>(crawler, "config").ProxyServer);
+				Assert.Equal("http://10.0.0.2:8080/", proxy.Address.ToString());
+				Assert.Equal("me", ((System.Net.NetworkCredential)proxy.Credentials).UserName);
+			});
+		}
+
+		[Fact]
 		public void RegisterAndActivationDialogsOpenAndTheLicenceObjectRefusesTheCopy()
 		{
 			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
