@@ -1051,6 +1051,8 @@ public partial class CrawlerForm : Form
                         }
                         break;
                 }
+                // With a word list, a URL that matches none of its words fails.
+                return false;
             }
         }
         catch

@@ -52,7 +52,7 @@ public partial class CrawlerForm : Form
 			{
 				text = HeaderLines.Aggregate(text, DelegateCache.FilterPredicates.ApplyLine);
 			}
-			content = HttpUtility.HtmlDecode(content).Replace(UiStrings.DecodedTextNoise, "");
+			content = HttpUtility.HtmlDecode(text).Replace(UiStrings.DecodedTextNoise, "");
 			// FilterSections runs only when AutoStart or Verbose is set, and both flags are passed
 			// so it can decide which sections to keep.
 			string input = (!options.AutoStart && !options.Verbose) ? content : RemoveStylesAndScripts(content, options.AutoStart, options.Verbose);

@@ -184,6 +184,20 @@ namespace LorbeRen.Tests
 		}
 
 		[Fact]
+		public void TelLinksAreReadWithoutTheHeaderLines()
+		{
+			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
+			{
+				// The start's header lines from the options: a fax number to leave out.
+				Reach.Set(form, "HeaderLines", new List<string> { "tel:+15550100100" });
+				// What a crawled page's handler passes on with the tel: links option: its tel: links.
+				Reach.Call(form, "ExtractNumbers", "tel:+15550100199 tel:+15550100100 ", "Shop", "http://127.0.0.1/a");
+				ui.Pump(300);
+				Assert.Equal(new[] { "+15550100199" }, Rows(form).Select(r => r[1]));
+			});
+		}
+
+		[Fact]
 		public void ACrawlRunThatFailsEndsAsAFinishedOneDoes()
 		{
 			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
