@@ -1,10 +1,10 @@
 /*
  * Stops a running crawl once the user confirms, builds one readable line from a found contact row,
  * and pulls the decoded search terms out of a job's search-engine address. StopCrawl resumes a
- * suspended crawl thread before it asks, so the worker does not stay frozen while the dialog
- * waits. After confirmation it stops the crawler and hands the follow-up work to a background
- * thread. FormatItemText and GetSearchQuery swallow every exception and return an empty string
- * instead.
+ * crawl thread suspended by a lost connection (not a paused one) before it asks, so the worker
+ * does not stay frozen while the dialog waits. After confirmation it stops the crawler and hands
+ * the follow-up work to a background thread. FormatItemText and GetSearchQuery swallow every
+ * exception and return an empty string instead.
  */
 #pragma warning disable CS1702, CS0169, CS0168, CS0067, CS0414, IDE1006, IDE0060, IDE0051, IDE0052, SYSLIB0014, CS0162
 
@@ -44,13 +44,13 @@ public partial class CrawlerForm : Form
             {
                 MessageBox.Show(UiStrings.csx + ex.Message);
             }
-            // The thread is resumed before the modal prompt, so the crawl keeps working while the
-            // question is open.
-            if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == ThreadState.Suspended)
+            // A thread suspended while the connection was down is resumed before the modal prompt,
+            // so the crawl keeps working while the question is open; a paused one stays paused.
+            if (!isPaused && (crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == ThreadState.Suspended)
             {
                 crawlThread.Resume();
             }
-            // Any answer other than Yes returns here and leaves the crawl running.
+            // Any answer other than Yes returns here and leaves the crawl as it was.
             if (MessageBox.Show(UiStrings.csz, UiStrings.ᠾᙑ, MessageBoxButtons.YesNo) != DialogResult.Yes)
             {
                 return;

@@ -305,10 +305,11 @@ namespace LorbeRen.Tests
 					ComboBox threads = Reach.Get<ComboBox>(form, "PageLimitBox");
 					threads.SelectedIndex = threads.Items.IndexOf("1");
 					// What the start does past its licence gate: the progress panel shows, the tabs
-					// are locked and the crawl thread runs the crawler it creates.
+					// are locked, the button shows Stop and the crawl thread runs the crawler it creates.
 					Reach.Call(form, "ShowProgressPanel", true);
 					Control[] tabs = Reach.Get<TabControl>(form, "mainTabs").Controls.Cast<Control>().ToArray();
 					Array.ForEach(tabs, c => c.Enabled = false);
+					Reach.Call(form, "SetBusyState", false);
 					Thread worker = CrawlBehindTheGate(form, ui, site.Url("a"));
 					Func<int> found = () => ExtractBacklog(form);
 					Assert.True(ui.WaitUntil(() => found() >= 2, 10));
@@ -319,6 +320,13 @@ namespace LorbeRen.Tests
 					int held = found();
 					ui.Pump(1000);
 					Assert.Equal(held, found());
+					// Stop on the toolbar answered No: the crawl stays paused.
+					ui.Answer = DialogResult.No;
+					Reach.Get<ToolStripButton>(form, "openButton2").PerformClick();
+					ui.Pump(1000);
+					Assert.Equal(held, found());
+					Assert.Equal("Resume", pause.Text);
+					ui.Answer = DialogResult.Yes;
 					pause.PerformClick();
 					Assert.Equal("Pause", pause.Text);
 					Assert.True(ui.WaitUntil(() => found() > held, 5));
