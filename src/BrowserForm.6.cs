@@ -689,7 +689,7 @@ public partial class BrowserForm : Form, IRequestHandler
 
                 frame.GetValueById(link).ContinueWith(p =>
                 {
-                    htmlResponse = p?.Result ?? "";
+                    htmlResponse = (p.Status == System.Threading.Tasks.TaskStatus.RanToCompletion ? p.Result : null) ?? "";
                     htmlResponseIsComplete = true;
                 });
 
@@ -720,7 +720,7 @@ public partial class BrowserForm : Form, IRequestHandler
             {
                 frame.GetTextByTag(link).ContinueWith(p =>
                 {
-                    htmlResponse = p?.Result ?? "";
+                    htmlResponse = (p.Status == System.Threading.Tasks.TaskStatus.RanToCompletion ? p.Result : null) ?? "";
                     htmlResponseIsComplete = true;
                 });
 
