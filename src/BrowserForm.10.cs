@@ -809,7 +809,7 @@ public partial class BrowserForm : Form, IRequestHandler
 				ListViewItem listViewItem = outputListView.FindItemWithText(text2);
 				if (listViewItem == null || !outputListView.Items.Contains(listViewItem))
 				{
-					outputListView.Items.Add(new ListViewItem(text2));
+					outputListView.Items.Add(new ListViewItem(new string[] { text2, "", "", "" }));
 				}
 			}
 		}

@@ -103,6 +103,11 @@ namespace LorbeRen.Tests
 				};
 				Click(form, "refreshButton");
 				Assert.Equal(new[] { "http://a.test/", "http://b.test/" }, Reach.Get<ListView>(form, "outputListView").Items.Cast<ListViewItem>().Select(i => i.Text));
+				// The start saves the lists, imported lines among them.
+				string lists = (string)Reach.Call(form, "GetDataFilePath", "Lists.txt");
+				Reach.Call(form, "SaveListViews");
+				Assert.Contains("http://b.test/", File.ReadAllText(lists));
+				File.Delete(lists);
 				Click(form, "resumeButton");
 				Assert.Empty(ui.Messages);
 			});
