@@ -258,7 +258,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			}
 			// The last entry of urlList is the crawl root; it is read here and removed below, so
 			// every entry before it is queued as an extra start link. With an empty list this
-			// index is -1 and the catch below swallows the error.
+			// index is -1 and the catch below ends the run.
 			Uri rootURI = ToUri(urlList[urlList.Count - 1]);
 			if (searchTab == 1 && !string.IsNullOrEmpty(this.options.TopLevelDomains))
 			{
@@ -362,6 +362,9 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		}
 		catch (Exception)
 		{
+			// A run that fails (no start address, for one) ends as a finished one does.
+			this.IsCrawling(true);
+			activeForm.FinishCrawl();
 		}
 	}
 

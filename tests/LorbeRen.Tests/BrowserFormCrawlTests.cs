@@ -65,6 +65,12 @@ namespace LorbeRen.Tests
 					// The counters: three results, from one domain.
 					Assert.Equal("3", Reach.Get<Label>(form, "rowsLabel").Text);
 					Assert.Equal("1", Reach.Get<Label>(form, "keywordLabel").Text);
+					// A run with no address to start from ends too: the tabs the start locked come back.
+					Control[] tabs = Reach.Get<TabControl>(form, "mainTabs").Controls.Cast<Control>().ToArray();
+					Array.ForEach(tabs, c => c.Enabled = false);
+					worker = new Thread(() => Reach.Call(form, "DoWork", new List<string>(), false, crawler, 1));
+					worker.Start();
+					Assert.True(ui.WaitUntil(() => !worker.IsAlive && tabs.All(c => c.Enabled), 10));
 				});
 			}
 		}
