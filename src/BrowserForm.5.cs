@@ -32,9 +32,7 @@ public partial class BrowserForm : Form, IRequestHandler
             string text = "";
             try
             {
-                // The CSS and script flags decide whether to strip, but the tag and script
-                // stripping options are what get passed to RemoveCssAndJs.
-                text = ((this.options.RemoveCss || this.options.RemoveScripts) ? this.RemoveCssAndJs(content, this.options.StripTags, this.options.StripScripts) : content);
+                text = ((this.options.RemoveCss || this.options.RemoveScripts) ? this.RemoveCssAndJs(content, this.options.RemoveCss, this.options.RemoveScripts) : content);
                 text = this.StripPatternTwo(text);
                 if (this.options.StripTags)
                 {

@@ -106,6 +106,10 @@ namespace LorbeRen.Tests
 					Reach.Set(form, "digitSlack", 12);
 					CrawlBehindTheGate(form, ui, site.Url("a"));
 					Assert.Equal(new[] { "info@shop.test|" + site.Url("shop/b") }, Rows(form).Select(r => r[1] + "|" + r[4]));
+					// Styles are removed as asked with the tags kept: a number in a style sheet is no lead.
+					Reach.Get<CheckBox>(options, "stripTagsCheck").Checked = false;
+					Reach.Call(form, "ExtractFromPage", "<html><head><style>.call:after { content: '+44 20 7946 0018' }</style></head><body>Shop</body></html>", site.Url("shop/e"));
+					Assert.Single(Rows(form));
 				});
 			}
 		}
