@@ -525,26 +525,30 @@ public partial class BrowserForm : Form, IRequestHandler
                             // the Increment above.
                             Interlocked.Decrement(ref counter.Pending);
                         }
-                        // First pass only: wait while more than maxThreads checks are running, and
-                        // on the last row wait until every check has finished. That way
-                        // blockedDomains is complete before the second pass and the removal.
-                        while (!secondPass && (counter.Pending > maxThreads || i + 1 == rowCount))
+                        finally
                         {
-                            Thread.Sleep(1);
-                            Application.DoEvents();
-                            if (counter.Pending == 0)
+                            // First pass only: wait while more than maxThreads checks are running,
+                            // and on the last row wait until every check has finished. That way
+                            // blockedDomains is complete before the second pass and the removal.
+                            // It runs after a row skipped by a continue above as well.
+                            while (!secondPass && (counter.Pending > maxThreads || i + 1 == rowCount))
                             {
-                                break;
+                                Thread.Sleep(1);
+                                Application.DoEvents();
+                                if (counter.Pending == 0)
+                                {
+                                    break;
+                                }
                             }
-                        }
-                        // This repeats the pass switch for when the last row holds an address.
-                        if (!secondPass && i + 1 == rowCount)
-                        {
-                            MatchedCount = 0;
-                            ProcessedCount = 0;
-                            counter.Pending = 0;
-                            secondPass = true;
-                            i = -1;
+                            // This repeats the pass switch for when the last row holds an address.
+                            if (!secondPass && i + 1 == rowCount)
+                            {
+                                MatchedCount = 0;
+                                ProcessedCount = 0;
+                                counter.Pending = 0;
+                                secondPass = true;
+                                i = -1;
+                            }
                         }
                     }
                     catch (Exception)
