@@ -517,10 +517,10 @@ public partial class BrowserForm : Form, IRequestHandler
                 {
                     emailList.AddRange(extraKeywords);
                 }
-                else
+                else if (!emailList.Any())
                 {
                     // Extra keywords replace nothing; an extra-keywords text with no usable lines
-                    // sets the whole list to null, dropping words collected from the rows above.
+                    // leaves an empty list null and keeps words collected from the rows above.
                     emailList = null;
                 }
             }
