@@ -670,7 +670,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			httpWebRequest.Timeout = 2000;
 			try
 			{
-				httpWebRequest.GetResponse();
+				httpWebRequest.GetResponse().Close();
 			}
 			catch (Exception)
 			{
