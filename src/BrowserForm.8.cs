@@ -664,6 +664,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                         outputPath = keywordText;
                                         break;
                                     }
+                                    outputPath = keywordText;
                                     if (lastCount > 0 && MessageBox.Show(UiText.KeepResultsText + lastCount.ToString() + UiText.KeepResultsSuffix, UiText.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                     {
                                         keepResults = true;
