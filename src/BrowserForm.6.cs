@@ -589,8 +589,8 @@ public partial class BrowserForm : Form, IRequestHandler
                     else if (activeForm.options.IsProcessWordProcessingContent &&
                              e.CrawledPage.HttpWebResponse.ContentType == UiText.ExcelContentType)
                     {
-                        // Spreadsheets of 3 MB (3145728 bytes) or more are skipped without being
-                        // counted or logged. Parsing is serialised under syncLock, so only one
+                        // Spreadsheets of 3 MB (3145728 bytes) or more are skipped, counted and
+                        // logged as unread. Parsing is serialised under syncLock, so only one
                         // workbook is read at a time.
                         if (e.CrawledPage.Content.Bytes != null && e.CrawledPage.Content.Bytes.Length < 3145728)
                             lock (activeForm.syncLock)
@@ -608,6 +608,12 @@ public partial class BrowserForm : Form, IRequestHandler
                                 activeForm.AddOrTakeFromQueue(text, e.CrawledPage.Uri.ToString(),
                                     ref fetchcontent, ref fetchcontent, true);
                             }
+                        else
+                        {
+                            activeForm.IncrementCrawledCount();
+                            activeForm.ReportMessage(UiText.ExcelReadFailed,
+                                e.CrawledPage.Uri.ToString(), MessageKind.ERRORMESSAGE);
+                        }
                     }
 
                     else
