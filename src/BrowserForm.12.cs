@@ -703,6 +703,7 @@ public partial class BrowserForm : Form, IRequestHandler
                     error.Error = ex;
                     // Invoke marshals the message box to the form's thread.
                     About.Owner.Invoke(new Action(error.ShowError));
+                    return;
                 }
             }
             Thread.Sleep(100);
