@@ -686,7 +686,7 @@ public partial class BrowserForm : Form, IRequestHandler
                 if (flag2)
                 {
                     // A page cap of 1 or less stops the host on its very first page. The method
-                    // then returns false, so the caller must not crawl that page.
+                    // returns false only past the cap, so with a cap of 1 that page is still taken.
                     bool flag3 = this.options.StopCrawlingDomain && 1 >= this.options.MaxPagesPerDomain;
                     if (flag3)
                     {
@@ -700,7 +700,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                 UiText.DomainPageLimitSuffix
                             }), text, MessageKind.WARNING);
                         }
-                        return false;
+                        return 1 <= this.options.MaxPagesPerDomain;
                     }
                 }
                 else
@@ -711,8 +711,8 @@ public partial class BrowserForm : Form, IRequestHandler
                     if (flag5)
                     {
                         // The page counter is incremented before the limit test. With
-                        // MaxPagesPerDomain 3, the third page for a host returns false and the
-                        // host is banned.
+                        // MaxPagesPerDomain 3, the third page for a host bans the host and is
+                        // still taken; a later one returns false.
                         this.domainHits[text] = Tuple.Create<int, int>(hits.Item1, hits.Item2 + 1);
                         bool flag6 = this.options.StopCrawlingDomain && hits.Item2 + 1 >= this.options.MaxPagesPerDomain;
                         if (flag6)
@@ -727,7 +727,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                     UiText.DomainPageLimitSuffix2
                                 }), text, MessageKind.WARNING);
                             }
-                            return false;
+                            return hits.Item2 + 1 <= this.options.MaxPagesPerDomain;
                         }
                     }
                 }
