@@ -65,6 +65,12 @@ namespace LorbeRen.Tests
 					// The counters: three results, from one domain.
 					Assert.Equal("3", Reach.Get<Label>(form, "rowsLabel").Text);
 					Assert.Equal("1", Reach.Get<Label>(form, "keywordLabel").Text);
+					// A run with no address to start from ends too: the tabs the start locked come back.
+					Control[] tabs = Reach.Get<TabControl>(form, "mainTabs").Controls.Cast<Control>().ToArray();
+					Array.ForEach(tabs, c => c.Enabled = false);
+					worker = new Thread(() => Reach.Call(form, "DoWork", new List<string>(), false, crawler, 1));
+					worker.Start();
+					Assert.True(ui.WaitUntil(() => !worker.IsAlive && tabs.All(c => c.Enabled), 10));
 				});
 			}
 		}
@@ -100,6 +106,10 @@ namespace LorbeRen.Tests
 					Reach.Set(form, "digitSlack", 12);
 					CrawlBehindTheGate(form, ui, site.Url("a"));
 					Assert.Equal(new[] { "info@shop.test|" + site.Url("shop/b") }, Rows(form).Select(r => r[1] + "|" + r[4]));
+					// Styles are removed as asked with the tags kept: a number in a style sheet is no lead.
+					Reach.Get<CheckBox>(options, "stripTagsCheck").Checked = false;
+					Reach.Call(form, "ExtractFromPage", "<html><head><style>.call:after { content: '+44 20 7946 0018' }</style></head><body>Shop</body></html>", site.Url("shop/e"));
+					Assert.Single(Rows(form));
 				});
 			}
 		}
