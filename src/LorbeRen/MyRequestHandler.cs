@@ -27,7 +27,7 @@ namespace LorbeRen
         {
             try
             {
-                return new RequestHeaderHandler(crawlJob, crawlJob.ShouldBlockImages() && ImageExtensions.Any(w => request.Url.ToLower().Contains(w.ToLower())));
+                return new RequestHeaderHandler(crawlJob, crawlJob.ShouldBlockImages() && ImageExtensions.Any(w => new System.Uri(request.Url).AbsolutePath.ToLower().EndsWith(w.ToLower())));
             }
             catch
             {
@@ -46,8 +46,8 @@ namespace LorbeRen
         {
         }
         /// <summary>
-        /// Entries are matched as lowered substrings, so short ones such as ".ai" also hit URLs
-        /// that merely contain that text.
+        /// Entries are matched, lowered, against the end of the URL's path, so ".ai" hits
+        /// "/logo.ai" but not "/mail.aiml" or a host that contains that text.
         /// </summary>
         private static List<string> ImageExtensions = new List<string>() { ".jpg", ".png", ".gif", ".webp", ".tiff", ".psd", ".raw", ".bmp", ".heif", ".indd", ".jpeg", ".svg", ".ai", ".eps", ".ico" };
 

@@ -184,6 +184,29 @@ namespace LorbeRen.Tests
 		}
 
 		[Fact]
+		public void BrowserJobsWithImagesOffSkipImagesOnly()
+		{
+			using (TestSite site = new TestSite(new Dictionary<string, string> { ["logo.png"] = "<html>logo</html>", ["mail.aiml"] = "<html><body>info@shop.test</body></html>" }))
+			{
+				FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
+				{
+					// Images off in the words dialog; the browser jobs made after it block image addresses.
+					Reach.Get<CheckBox>(Reach.Get<TextInput>(form, "TextInput"), "imageCheck").Checked = true;
+					List<CrawlJob> jobs = Reach.Get<List<CrawlJob>>(form, "CrawlJobs");
+					jobs.Clear();
+					Reach.Call(form, "PrepareJobs");
+					foreach (string path in new[] { "logo.png", "mail.aiml" })
+					{
+						Abot.Poco.CrawledPage page = new Abot.Poco.CrawledPage(new Uri(site.Url(path)));
+						jobs[0].LoadUrl(site.Url(path), page);
+						Assert.True(ui.WaitUntil(() => page.pageLoadCompleted, 10));
+						Assert.Equal(path != "logo.png", page.Content.Text.Contains("info@shop.test"));
+					}
+				});
+			}
+		}
+
+		[Fact]
 		public void OptionFiltersChangeWhatIsKept()
 		{
 			using (TestSite site = new TestSite(TestSite.FilterPages()))
