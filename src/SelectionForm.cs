@@ -21,7 +21,7 @@ using System.Windows.Forms;
 public class SelectionForm : Form
 {
     /// <summary>
-    /// Read through IsConfirmed; cancel and the close handler set it to false.
+    /// Read through IsConfirmed; the close handler sets it true after OK, cancel sets it false.
     /// </summary>
     private bool isOk = false;
     /// <summary>
@@ -480,6 +480,7 @@ public class SelectionForm : Form
             // Only the displayed domain text goes to the parent; the other choices are read
             // through the public getters.
             mParentForm.SetCountry(cbDomain.Text);
+            DialogResult = DialogResult.OK;
             Close();
         }
         catch (Exception ex)
@@ -490,8 +491,9 @@ public class SelectionForm : Form
     {
         try
         {
-            // Resets the confirmation flag, hides the form and releases the database connection.
-            isOk = false;
+            // Sets the confirmation flag from how the dialog closed (OK or not), hides the form
+            // and releases the database connection.
+            isOk = DialogResult == DialogResult.OK;
             this.Visible = false;
             CloseConnection();
         }

@@ -117,6 +117,7 @@ namespace LorbeRen.Tests
 				// A click on the Country box: Mono raises its MouseDown.
 				typeof(Control).GetMethod("OnMouseDown", Reach.Any).Invoke(Reach.Get<ComboBox>(form, "countryComboBox"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
 				Assert.Equal("Australia", Reach.Get<ComboBox>(form, "countryComboBox").Text);
+				Assert.True(Reach.Get<SelectionForm>(form, "reportBuilder").IsConfirmed());
 				Reach.Get<RichTextBox>(form, "inputTextBox").Text = "plumber\nroofer";
 				Reach.Get<Button>(form, "parseButton").PerformClick();
 				string[] rows = Texts(Reach.Get<ListView>(form, "columnList"));
