@@ -444,7 +444,7 @@ public partial class CrawlerForm : Form
             if (keyword.Length <= 0)
                 return;
 
-            string[] keywordStrings = keyword.Split('\n');
+            string[] keywordStrings = keyword.Replace("\r", "").Split('\n');
             string city = String.Empty;
             string state = String.Empty;
             List<string> zipcode = null;

@@ -118,7 +118,8 @@ namespace LorbeRen.Tests
 				typeof(Control).GetMethod("OnMouseDown", Reach.Any).Invoke(Reach.Get<ComboBox>(form, "countryComboBox"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
 				Assert.Equal("Australia", Reach.Get<ComboBox>(form, "countryComboBox").Text);
 				Assert.True(Reach.Get<SelectionForm>(form, "reportBuilder").IsConfirmed());
-				Reach.Get<RichTextBox>(form, "inputTextBox").Text = "plumber\nroofer";
+				// Keywords pasted one a line, with Windows line ends.
+				Reach.Get<RichTextBox>(form, "inputTextBox").Text = "plumber\r\nroofer";
 				Reach.Get<Button>(form, "parseButton").PerformClick();
 				string[] rows = Texts(Reach.Get<ListView>(form, "columnList"));
 				Assert.Equal(8, rows.Length);
