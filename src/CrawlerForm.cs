@@ -145,7 +145,7 @@ public partial class CrawlerForm : Form
             StreamWriter writer = new StreamWriter(File.Open(AppDomain.CurrentDomain.BaseDirectory + "/LL_register.ur", FileMode.Create));
 
             var sb = new StringBuilder();
-            string strCommand = @"C:\Windows\Microsoft.NET\Framework\v4.0.30319\RegAsm.exe " + AppDomain.CurrentDomain.BaseDirectory + dllPath + @" /codebase";
+            string strCommand = @"C:\Windows\Microsoft.NET\Framework\v4.0.30319\RegAsm.exe """ + AppDomain.CurrentDomain.BaseDirectory + dllPath + @""" /codebase";
             sb.Append(strCommand);
             sb.AppendLine("");
             writer.Write(sb);
