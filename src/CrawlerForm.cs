@@ -160,7 +160,7 @@ public partial class CrawlerForm : Form
 
             if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "/LL_register.ur"))
             {
-                File.Delete(AppDomain.CurrentDomain.BaseDirectory + "/LL_register.txt");
+                File.Delete(AppDomain.CurrentDomain.BaseDirectory + "/LL_register.ur");
             }
             try
             {
