@@ -381,7 +381,8 @@ public partial class CrawlerForm : Form
                 {
                     // The CSV headers are fixed labels rather than the grid's header texts.
                     // Separators follow the same rule as the tab path, so a line never ends with a
-                    // trailing comma.
+                    // trailing comma. Each grid value is quoted, its quotes doubled, so a comma,
+                    // quote or line break stays inside its column.
                     if ((exportOptions.GammaChecked))
                     {
                         strRow.Append("Seq");
@@ -417,17 +418,17 @@ public partial class CrawlerForm : Form
                                     }
                                     if ((exportOptions.AlphaChecked))
                                     {
-                                        strRow.Append(resultGrid.Rows[i].Cells[1].Value);
+                                        strRow.Append("\"" + Convert.ToString(resultGrid.Rows[i].Cells[1].Value).Replace("\"", "\"\"") + "\"");
                                         strRow.Append((exportOptions.DeltaChecked) | (exportOptions.BetaChecked) ? "," : "");
                                     }
                                     if ((exportOptions.DeltaChecked))
                                     {
-                                        strRow.Append(resultGrid.Rows[i].Cells[2].Value);
+                                        strRow.Append("\"" + Convert.ToString(resultGrid.Rows[i].Cells[2].Value).Replace("\"", "\"\"") + "\"");
                                         strRow.Append((exportOptions.BetaChecked) ? "," : "");
                                     }
                                     if ((exportOptions.BetaChecked))
                                     {
-                                        strRow.Append(resultGrid.Rows[i].Cells[3].Value);
+                                        strRow.Append("\"" + Convert.ToString(resultGrid.Rows[i].Cells[3].Value).Replace("\"", "\"\"") + "\"");
                                     }
                                     strRow.AppendLine("");
                                     RowsBatched += 1;
