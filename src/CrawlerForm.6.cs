@@ -113,9 +113,9 @@ public partial class CrawlerForm : Form
 											{
 												seperator = ',';
 											}
-											else if (Regex.Matches(numberText, ".").Count == 1)
+											else if (Regex.Matches(numberText, "\\.").Count == 1)
 											{
-												seperator = ',';
+												seperator = '.';
 											}
 											else
 											{
