@@ -718,7 +718,7 @@ public partial class CrawlerForm : Form
 				else if (e.CrawledPage == null)
 				{
 					instance.IncrementPageCount();
-					instance.ShowLogMessage(UiStrings.CrawledPageNull, e.CrawledPage.Uri.ToString(), MessageKind.WARNING);
+					instance.ShowLogMessage(UiStrings.CrawledPageNull, "", MessageKind.WARNING);
 				}
 				else
 				{
