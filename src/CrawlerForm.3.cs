@@ -938,11 +938,10 @@ public partial class CrawlerForm : Form
                 }
                 return false;
             }
-            // Without a leading zero, the first kind has only an upper limit, ImageHeight, so even
-            // a 3-digit number passes.
+            // Without a leading zero, the first kind takes ImageWidth to ImageHeight digits.
             if (!ignoreLeadingZero && !number.StartsWith("0"))
             {
-                if (options.CaseSensitive2 && !isSecondKind && digits <= options.ImageHeight)
+                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight)
                 {
                     return true;
                 }
