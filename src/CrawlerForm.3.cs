@@ -952,7 +952,7 @@ public partial class CrawlerForm : Form
             }
             else if (ignoreLeadingZero && !number.StartsWith("0"))
             {
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.FirstColumnCount && digits <= options.ImageHeight)
+                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight)
                 {
                     return true;
                 }
