@@ -634,13 +634,14 @@ catch (Exception ex)
 
 	private void ExportListViews()
 	{
+		StreamWriter streamWriter = null;
 		try
 		{
 			if (!options.IsDirty)
 			{
 				return;
 			}
-			StreamWriter streamWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.TargetListFile), FileMode.Create), Encoding.UTF8);
+			streamWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.TargetListFile), FileMode.Create), Encoding.UTF8);
 			StringBuilder value = new StringBuilder();
 			// The file holds two sections, each a header line followed by all its items on one
 			// line with a separator after each; LoadTargetList reads the same layout back.
@@ -679,6 +680,9 @@ catch (Exception ex)
 catch (Exception ex)
 #pragma warning restore RCS1163 // Unused parameter.
 		{
+			// A failed export still releases the file and the wait cursor.
+			streamWriter?.Close();
+			Cursor.Current = Cursors.Default;
 		}
 	}
 
