@@ -624,6 +624,7 @@ public partial class CrawlerForm : Form
         catch (Exception Ex)
         {
             MessageBox.Show("Sorry an unexpected error occured. Please contact support." + Ex.StackTrace + "\r\n" + Ex.Source);
+            return false;
         }
         return true;
     }
