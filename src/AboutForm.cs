@@ -10,8 +10,8 @@ public class AboutForm : Form
 	public AboutForm(bool bPhoneExtractorOnly, string version)
 	{
 		InitializeComponent();
-		// Any exception while reading settings, parsing the size or setting texts is dropped, so
-		// the dialog still opens with whatever was applied before it.
+		// Any exception while reading settings or setting texts is dropped, so the dialog still
+		// opens with whatever was applied before it; a size that is no number leaves the font as is.
 		try
 		{
 			string textFromDefaultFile = BrowserForm.ReadSetting(UiText.FontSettingsSection, UiText.FontNameKey, "", 200, BrowserForm.GetSharedFilePath(UiText.FontSettingsFile));
@@ -21,7 +21,8 @@ public class AboutForm : Form
 				string setting = BrowserForm.ReadSetting(UiText.FontSizeSection, UiText.FontSizeKey, "8", 100, BrowserForm.GetSharedFilePath(UiText.FontSizeFile));
 
 				// Invariant culture makes a stored "8.5" parse the same under every locale.
-				BrowserForm.ApplyFont(Controls, textFromDefaultFile, float.Parse(setting, CultureInfo.InvariantCulture.NumberFormat));
+				if (float.TryParse(setting, NumberStyles.Float, CultureInfo.InvariantCulture.NumberFormat, out float size))
+					BrowserForm.ApplyFont(Controls, textFromDefaultFile, size);
 			}
 			if (bPhoneExtractorOnly)
 			{
