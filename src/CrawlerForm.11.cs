@@ -636,21 +636,22 @@ catch (Exception ex)
 
 	private void ExportListViews()
 	{
+		StreamWriter streamWriter = null;
 		try
 		{
 			if (!options.IsDirty)
 			{
 				return;
 			}
-			StreamWriter streamWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.TargetListFile), FileMode.Create), Encoding.UTF8);
+			streamWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.TargetListFile), FileMode.Create), Encoding.UTF8);
 			StringBuilder value = new StringBuilder();
 			// The file holds two sections, each a header line followed by all its items on one
 			// line with a separator after each; LoadTargetList reads the same layout back.
 			value.Append(UiStrings.ColumnSectionHeader);
 			value.AppendLine("");
 			Cursor.Current = Cursors.WaitCursor;
-			// Each column item must have six subitems; an item with fewer throws on SubItems and
-			// the empty catch ends the export.
+			// Each column item has six subitems (imported ones too); an item with fewer throws on
+			// SubItems and the catch ends the export.
 			foreach (ListViewItem item in columnList.Items)
 			{
 				value.Append(item.SubItems[0].Text);
@@ -681,6 +682,9 @@ catch (Exception ex)
 catch (Exception ex)
 #pragma warning restore RCS1163 // Unused parameter.
 		{
+			// A failed export still releases the file and the wait cursor.
+			streamWriter?.Close();
+			Cursor.Current = Cursors.Default;
 		}
 	}
 

@@ -113,9 +113,9 @@ public partial class CrawlerForm : Form
 											{
 												seperator = ',';
 											}
-											else if (Regex.Matches(numberText, ".").Count == 1)
+											else if (Regex.Matches(numberText, "\\.").Count == 1)
 											{
-												seperator = ',';
+												seperator = '.';
 											}
 											else
 											{
@@ -718,7 +718,7 @@ public partial class CrawlerForm : Form
 				else if (e.CrawledPage == null)
 				{
 					instance.IncrementPageCount();
-					instance.ShowLogMessage(UiStrings.CrawledPageNull, e.CrawledPage.Uri.ToString(), MessageKind.WARNING);
+					instance.ShowLogMessage(UiStrings.CrawledPageNull, "", MessageKind.WARNING);
 				}
 				else
 				{

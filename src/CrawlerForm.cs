@@ -145,7 +145,7 @@ public partial class CrawlerForm : Form
             StreamWriter writer = new StreamWriter(File.Open(AppDomain.CurrentDomain.BaseDirectory + "/LL_register.ur", FileMode.Create));
 
             var sb = new StringBuilder();
-            string strCommand = @"C:\Windows\Microsoft.NET\Framework\v4.0.30319\RegAsm.exe " + AppDomain.CurrentDomain.BaseDirectory + dllPath + @" /codebase";
+            string strCommand = @"C:\Windows\Microsoft.NET\Framework\v4.0.30319\RegAsm.exe """ + AppDomain.CurrentDomain.BaseDirectory + dllPath + @""" /codebase";
             sb.Append(strCommand);
             sb.AppendLine("");
             writer.Write(sb);
@@ -160,7 +160,7 @@ public partial class CrawlerForm : Form
 
             if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "/LL_register.ur"))
             {
-                File.Delete(AppDomain.CurrentDomain.BaseDirectory + "/LL_register.txt");
+                File.Delete(AppDomain.CurrentDomain.BaseDirectory + "/LL_register.ur");
             }
             try
             {
@@ -444,7 +444,7 @@ public partial class CrawlerForm : Form
             if (keyword.Length <= 0)
                 return;
 
-            string[] keywordStrings = keyword.Split('\n');
+            string[] keywordStrings = keyword.Replace("\r", "").Split('\n');
             string city = String.Empty;
             string state = String.Empty;
             List<string> zipcode = null;
@@ -624,6 +624,7 @@ public partial class CrawlerForm : Form
         catch (Exception Ex)
         {
             MessageBox.Show("Sorry an unexpected error occured. Please contact support." + Ex.StackTrace + "\r\n" + Ex.Source);
+            return false;
         }
         return true;
     }

@@ -117,7 +117,9 @@ namespace LorbeRen.Tests
 				// A click on the Country box: Mono raises its MouseDown.
 				typeof(Control).GetMethod("OnMouseDown", Reach.Any).Invoke(Reach.Get<ComboBox>(form, "countryComboBox"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
 				Assert.Equal("Australia", Reach.Get<ComboBox>(form, "countryComboBox").Text);
-				Reach.Get<RichTextBox>(form, "inputTextBox").Text = "plumber\nroofer";
+				Assert.True(Reach.Get<SelectionForm>(form, "reportBuilder").IsConfirmed());
+				// Keywords pasted one a line, with Windows line ends.
+				Reach.Get<RichTextBox>(form, "inputTextBox").Text = "plumber\r\nroofer";
 				Reach.Get<Button>(form, "parseButton").PerformClick();
 				string[] rows = Texts(Reach.Get<ListView>(form, "columnList"));
 				Assert.Equal(8, rows.Length);
@@ -213,6 +215,29 @@ namespace LorbeRen.Tests
 				Assert.False(Reach.Get<bool>(form, "IsRunning"));
 				Assert.Equal("Start", Reach.Get<ToolStripButton>(form, "openButton2").Text);
 			});
+		}
+
+		[Fact]
+		public void BrowserJobsWithImagesOffSkipImagesOnly()
+		{
+			using (TestSite site = new TestSite(new Dictionary<string, string> { ["logo.png"] = "<html>logo</html>", ["mail.aiml"] = "<html><body>info@shop.test</body></html>" }))
+			{
+				FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
+				{
+					// Images off in the words dialog; the browser jobs made after it block image addresses.
+					Reach.Get<CheckBox>(Reach.Get<TextInput>(form, "TextInput"), "imageCheck").Checked = true;
+					List<CrawlJob> jobs = Reach.Get<List<CrawlJob>>(form, "CrawlJobs");
+					jobs.Clear();
+					Reach.Call(form, "PrepareJobs");
+					foreach (string path in new[] { "logo.png", "mail.aiml" })
+					{
+						Abot.Poco.CrawledPage page = new Abot.Poco.CrawledPage(new Uri(site.Url(path)));
+						jobs[0].LoadUrl(site.Url(path), page);
+						Assert.True(ui.WaitUntil(() => page.pageLoadCompleted, 10));
+						Assert.Equal(path != "logo.png", page.Content.Text.Contains("info@shop.test"));
+					}
+				});
+			}
 		}
 
 		[Fact]
