@@ -33,7 +33,7 @@ public partial class BrowserForm : Form, IRequestHandler
 				{
 					for (int i = 0; i < this.pendingEmails.Count; i++)
 					{
-						filter.Text = Regex.Replace(filter.Text, this.pendingEmails[i], this.pendingLinks[i]);
+						filter.Text = filter.Text.Replace(this.pendingEmails[i], this.pendingLinks[i]);
 					}
 				}
 				if (this.errorList.Count > 0)

@@ -164,26 +164,26 @@ public partial class BrowserForm : Form, IRequestHandler
             {
                 return;
             }
-            // This cleaned text receives the email and error-list substitutions. The regex scan
-            // below runs on the separately prepared input instead.
+            // This cleaned text receives the email and error-list substitutions, and is what the
+            // regex scan below prepares its input from.
             string text = this.CleanHtml(content);
             if (this.pendingEmails.Count > 0)
             {
                 for (int i = 0; i < this.pendingEmails.Count; i++)
                 {
                     // pendingEmails and pendingLinks are read by matching index, so pendingLinks
-                    // must be at least as long as pendingEmails. Each entry is used as a regex
-                    // pattern, not as literal text.
-                    text = Regex.Replace(text, this.pendingEmails[i], this.pendingLinks[i]);
+                    // must be at least as long as pendingEmails. Each entry is replaced as literal
+                    // text.
+                    text = text.Replace(this.pendingEmails[i], this.pendingLinks[i]);
                 }
             }
             if (this.errorList.Count > 0)
             {
-                text = this.errorList.Aggregate(text, (string current, string o) => Regex.Replace(current, o, " "));
+                text = this.errorList.Aggregate(text, (string current, string o) => current.Replace(o, " "));
             }
-            // Decoding happens after CleanHtml has already read the raw content. The decoded copy
-            // is what the regex scan sees.
-            content = HttpUtility.HtmlDecode(content).Replace(UiText.AltDecodeRemove, "");
+            // Decoding happens after CleanHtml and the substitutions. The decoded copy is what the
+            // regex scan sees.
+            content = HttpUtility.HtmlDecode(text).Replace(UiText.AltDecodeRemove, "");
             string input = (this.options.RemoveCss || this.options.RemoveScripts) ? this.RemoveCssAndJs(content, this.options.RemoveCss, this.options.RemoveScripts) : content;
             // When tags are kept, StripPatternTwo is applied instead of CleanHtml. The two
             // branches never both run.

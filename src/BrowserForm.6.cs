@@ -30,12 +30,12 @@ public partial class BrowserForm : Form, IRequestHandler
             if (options.StopWhenReachingEmailLimit && ShouldSkipDomain(domain, 0, true)) return;
             var text = CleanHtml(content);
             // The replacement pairs are applied by index, so pendingEmails and pendingLinks must
-            // stay the same length. Each entry of pendingEmails is treated as a regex pattern
-            // here, while ProcessPageContent replaces it as a literal string.
+            // stay the same length. Each entry of pendingEmails is replaced as a literal string,
+            // as ProcessPageContent does.
             if (pendingEmails.Count > 0)
             {
                 for (var i = 0; i < pendingEmails.Count; i++)
-                    text = Regex.Replace(text, pendingEmails[i], pendingLinks[i]);
+                    text = text.Replace(pendingEmails[i], pendingLinks[i]);
             }
 
             if (errorList.Count > 0)

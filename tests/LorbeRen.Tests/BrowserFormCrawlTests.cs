@@ -105,6 +105,27 @@ namespace LorbeRen.Tests
 		}
 
 		[Fact]
+		public void ReplacementRulesAreTakenAsWrittenByThePhoneExtractors()
+		{
+			using (TestSite site = new TestSite(new Dictionary<string, string> { ["a"] = "<html><body><a href=\"call?to=tel:+44(0)2079460018\">Call us</a></body></html>" }))
+			{
+				FormHarness.Run(() => new BrowserForm(), (form, ui) =>
+				{
+					Reach.Get<CheckBox>(Reach.Get<MainForm>(form, "options"), "hiddenUrlCheck").Checked = true;
+					// The lists the start fills from the options' replacement rules: "(0)=" drops "(0)".
+					Reach.Set(form, "pendingEmails", new List<string> { "(0)" });
+					Reach.Set(form, "pendingLinks", new List<string> { "" });
+					// The link to a tel: address goes through the hidden-link extractor (kind 9), a
+					// text through the pattern extractor (kind 3) with the pattern the start builds.
+					CrawlBehindTheGate(form, ui, site.Url("a"));
+					Reach.Set(form, "queuedEmails", new List<string> { @"(?:)?\+?\(?\d[\d \-\.\(\)/]{5,}\d" });
+					Reach.Call(form, "ExtractPhones", "Call +44 (0)20 7946 0019", site.Url("b"), "shop.test");
+					Assert.Equal(new[] { "+44 20 7946 0019|3", "+442079460018|9" }, Rows(form).Select(r => r[1] + "|" + r[2]).OrderBy(r => r));
+				});
+			}
+		}
+
+		[Fact]
 		public void SearchEngineCrawlBuildsTheSearchUrlAndTheBrowserBringsEveryResultsLeads()
 		{
 			Dictionary<string, string> pages = new Dictionary<string, string>();
