@@ -374,8 +374,6 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 	{
 		try
 		{
-			// WaitForCrawlerStop polls isLicensed; setting it here ends that wait.
-			isLicensed = true;
 			// useProxy acts as a once-only guard: whichever of FinishCrawl or ResetAfterStop runs
 			// first flushes the results, and the other then skips the flush.
 			if (!this.useProxy)
@@ -444,6 +442,9 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		catch (Exception)
 		{
 		}
+		// WaitForCrawlerStop polls isLicensed; setting it once the rest has run ends that wait,
+		// so ResetAfterStop neither flushes again nor aborts this thread part way.
+		isLicensed = true;
 	}
 
 	private void OptionsMenu_Click(object sender, EventArgs e)
