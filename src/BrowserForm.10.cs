@@ -213,9 +213,10 @@ public partial class BrowserForm : Form, IRequestHandler
 			appendWriter.Close();
 			appendWriter = null;
 			stringBuilder.Clear();
-			// The last grid row is skipped (Count - 1) because it is the empty new-row slot.
+			// The loop stopped before the last grid row, the empty new-row slot; rows added since
+			// then are left for the next flush, and a grid that shrank sets the count back.
 			// MonitorCrawl compares against this value to decide when the next flush is due.
-			flushedRowCount = resultGrid.Rows.Count - 1;
+			flushedRowCount = Math.Min(num2, resultGrid.Rows.Count - 1);
 			using (StreamWriter streamWriter = new StreamWriter(File.Open(GetDataFilePath(UiText.ᣂᙏ), FileMode.Create), Encoding.UTF8))
 			{
 				stringBuilder = new StringBuilder();
