@@ -1129,13 +1129,14 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		CrawlJob job = new CrawlJob();
 		job.Owner = this;
-		busyLabel.Font = new Font(UiText.cja, 8f, FontStyle.Bold);
 		job.MatchedCount = 0;
 		job.ProcessedCount = 0;
 		try
 		{
-			// The crawl job is invoked onto the UI thread, so it runs there even though this
-			// method starts on its own thread. Its end ends the run, so the clock stops.
+			// The label's font and the crawl job are invoked onto the UI thread, so they run there
+			// even though this method starts on its own thread. Its end ends the run, so the clock
+			// stops.
+			Invoke(new MethodInvoker(delegate { busyLabel.Font = new Font(UiText.cja, 8f, FontStyle.Bold); }));
 			Invoke(new MethodInvoker(job.Crawl));
 			IsCrawling(true);
 		}
