@@ -580,9 +580,8 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				return;
 			}
-			// Splitting only on '\n' leaves any '\r' at the end of each line, so such rows differ
-			// from ones entered without it.
-			string[] lines = text.Split(new char[]
+			// The '\r' of CRLF text is dropped, so it does not become part of the row text.
+			string[] lines = text.Replace("\r", "").Split(new char[]
 			{
 				'\n'
 			});

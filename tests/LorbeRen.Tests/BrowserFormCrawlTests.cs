@@ -146,8 +146,10 @@ namespace LorbeRen.Tests
 					source.SubItems.Add("Local search page");
 					source.SubItems.Add(site.Url("search?q={query}&page={page}{extra}"));
 					source.Checked = true;
-					Reach.Get<RichTextBox>(form, "pasteBox").Text = "plumber";
+					// Pasted lines with Windows line breaks: one row each, a repeat once.
+					Reach.Get<RichTextBox>(form, "pasteBox").Text = "plumber\r\nroofer\r\nplumber";
 					Reach.Call(form, "AddPastedLines_Click", null, EventArgs.Empty);
+					Assert.Equal(new[] { "plumber", "roofer" }, Reach.Get<ListView>(form, "outputListView").Items.Cast<ListViewItem>().Select(i => i.Text));
 					ListViewItem row = Reach.Get<ListView>(form, "outputListView").Items[0];
 					MainForm options = Reach.Get<MainForm>(form, "options");
 					Reach.Get<CheckBox>(options, "browserForSearchCheck").Checked = true;
