@@ -464,9 +464,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				}
 				if (!prefixStripped && !number.StartsWith("0"))
 				{
-					// Unstripped numbers without a leading "0" have no lower bound in the plain
-					// range, only the upper one.
-					if ((!options.ᙘᙂ || contextMatch ? false : num <= options.dny))
+					if ((!options.ᙘᙂ || contextMatch ? false : num >= options.dnx && num <= options.dny))
 					{
 						return true;
 					}
@@ -474,7 +472,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				}
 				if (prefixStripped && !number.StartsWith("0"))
 				{
-					if ((!options.ᙘᙂ || contextMatch ? false : num >= options.ហᙂ && num <= options.dny))
+					if ((!options.ᙘᙂ || contextMatch ? false : num >= options.dnx && num <= options.dny))
 					{
 						return true;
 					}
@@ -980,9 +978,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				}
 				else
 				{
-					// The test is '0' through '8' only, since '9' is excluded by the strict
-					// less-than, so nines do not count toward the 8.
-					if ((text[num1] > '/' ? text[num1] < '9' : false))
+					if ((text[num1] > '/' ? text[num1] <= '9' : false))
 					{
 						num++;
 					}
