@@ -630,7 +630,7 @@ public partial class BrowserForm : Form, IRequestHandler
                 {
                     activeForm.IncrementCrawledCount();
                     activeForm.ReportMessage(UiText.NoCrawledPage,
-                        e.CrawledPage.Uri.ToString(), MessageKind.WARNING);
+                        "", MessageKind.WARNING);
                 }
                 else
                 {
