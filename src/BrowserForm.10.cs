@@ -55,7 +55,7 @@ public partial class BrowserForm : Form, IRequestHandler
 					}
 					else
 					{
-						StreamWriter streamWriter = new StreamWriter(File.Open(GetDataFilePath(UiText.ᢞᙏ), FileMode.Create), Encoding.UTF8);
+						using StreamWriter streamWriter = new StreamWriter(File.Open(GetDataFilePath(UiText.ᢞᙏ), FileMode.Create), Encoding.UTF8);
 						busyLabel.Invoke((MethodInvoker)delegate
 						{
 							busyLabel.Left = (busyLabel.Parent.Width - busyLabel.Width) / 2;
@@ -807,7 +807,7 @@ public partial class BrowserForm : Form, IRequestHandler
 				{
 					break;
 				}
-				ListViewItem listViewItem = outputListView.FindItemWithText(text2);
+				ListViewItem listViewItem = outputListView.Items.Cast<ListViewItem>().FirstOrDefault(item => item.Text == text2);
 				if (listViewItem == null || !outputListView.Items.Contains(listViewItem))
 				{
 					outputListView.Items.Add(new ListViewItem(text2));

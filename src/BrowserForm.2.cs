@@ -367,10 +367,8 @@ public partial class BrowserForm : Form, IRequestHandler
 				}
 				else
 				{
-					ListViewItem existing = excludedListView.FindItemWithText(url.Trim());
-					// An item counts as present only when FindItemWithText finds it; that search
-					// matches by prefix, so a shorter URL already in the list can mark a longer
-					// one as a duplicate.
+					ListViewItem existing = excludedListView.Items.Cast<ListViewItem>().FirstOrDefault(item => item.Text == url.Trim());
+					// An item counts as present only when its text is the URL itself.
 					if (existing == null || !excludedListView.Items.Contains(existing))
 					{
 						excludedListView.Items.Add(new ListViewItem(url.Trim()));
