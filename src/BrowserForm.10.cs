@@ -55,7 +55,7 @@ public partial class BrowserForm : Form, IRequestHandler
 					}
 					else
 					{
-						StreamWriter streamWriter = new StreamWriter(File.Open(GetDataFilePath(UiText.ᢞᙏ), FileMode.Create), Encoding.UTF8);
+						using StreamWriter streamWriter = new StreamWriter(File.Open(GetDataFilePath(UiText.ᢞᙏ), FileMode.Create), Encoding.UTF8);
 						busyLabel.Invoke((MethodInvoker)delegate
 						{
 							busyLabel.Left = (busyLabel.Parent.Width - busyLabel.Width) / 2;
@@ -213,9 +213,10 @@ public partial class BrowserForm : Form, IRequestHandler
 			appendWriter.Close();
 			appendWriter = null;
 			stringBuilder.Clear();
-			// The last grid row is skipped (Count - 1) because it is the empty new-row slot.
+			// The loop stopped before the last grid row, the empty new-row slot; rows added since
+			// then are left for the next flush, and a grid that shrank sets the count back.
 			// MonitorCrawl compares against this value to decide when the next flush is due.
-			flushedRowCount = resultGrid.Rows.Count - 1;
+			flushedRowCount = Math.Min(num2, resultGrid.Rows.Count - 1);
 			using (StreamWriter streamWriter = new StreamWriter(File.Open(GetDataFilePath(UiText.ᣂᙏ), FileMode.Create), Encoding.UTF8))
 			{
 				stringBuilder = new StringBuilder();
@@ -806,7 +807,7 @@ public partial class BrowserForm : Form, IRequestHandler
 				{
 					break;
 				}
-				ListViewItem listViewItem = outputListView.FindItemWithText(text2);
+				ListViewItem listViewItem = outputListView.Items.Cast<ListViewItem>().FirstOrDefault(item => item.Text == text2);
 				if (listViewItem == null || !outputListView.Items.Contains(listViewItem))
 				{
 					outputListView.Items.Add(new ListViewItem(new string[] { text2, "", "", "" }));
@@ -1128,13 +1129,14 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		CrawlJob job = new CrawlJob();
 		job.Owner = this;
-		busyLabel.Font = new Font(UiText.cja, 8f, FontStyle.Bold);
 		job.MatchedCount = 0;
 		job.ProcessedCount = 0;
 		try
 		{
-			// The crawl job is invoked onto the UI thread, so it runs there even though this
-			// method starts on its own thread. Its end ends the run, so the clock stops.
+			// The label's font and the crawl job are invoked onto the UI thread, so they run there
+			// even though this method starts on its own thread. Its end ends the run, so the clock
+			// stops.
+			Invoke(new MethodInvoker(delegate { busyLabel.Font = new Font(UiText.cja, 8f, FontStyle.Bold); }));
 			Invoke(new MethodInvoker(job.Crawl));
 			IsCrawling(true);
 		}
