@@ -47,6 +47,11 @@ namespace LorbeRen
 						}
 						break;
 					}
+					// A number that matches no BFAAA entry is rejected.
+					if (!f)
+					{
+						return false;
+					}
 					// With both landline and mobile wanted, a BFAAA match is enough to accept, and
 					// the mobile and landline lists are never consulted.
 					if (f && am.bFetchLandline && am.bFetchMobile)
@@ -394,13 +399,13 @@ namespace LorbeRen
 											// configured.
 											if (!am._dateRegEx.Any<string>() || !IsDate(splitPhone))
 											{
-												if (bf.Count > 0 && !Regex.Match(splitPhone, "([+(]?\\d{0,2}[)]?)").Success && !bf.Any(new Func<string, bool>(splitPhone.StartsWith)))
+												if (bf.Count > 0 && !bf.Any(new Func<string, bool>(splitPhone.StartsWith)))
 												{
 													continue;
 												}
 												// The prefix check is skipped when all three prefix
 												// lists are empty.
-												if (splitPhone.Count(new Func<char, bool>(char.IsDigit)) <= be && ((br.Count <= 0 && CFAA1.Count <= 0 && BFAAA.Count <= 0) || IsAllowedByPrefixes(phone)))
+												if (splitPhone.Count(new Func<char, bool>(char.IsDigit)) <= be && ((br.Count <= 0 && CFAA1.Count <= 0 && BFAAA.Count <= 0) || IsAllowedByPrefixes(splitPhone)))
 												{
 													// The stored value keeps only digits, '+' and '-',
 													// so spaces, dots and commas are dropped after the
@@ -420,7 +425,7 @@ namespace LorbeRen
 										{
 											if (!am._dateRegEx.Any<string>() || !IsDate(more[j].Groups[0].Value))
 											{
-												if (bf.Count > 0 && !Regex.Match(phone, "([+(]?\\d{0,2}[)]?)").Success && !bf.Any(new Func<string, bool>(phone.StartsWith)))
+												if (bf.Count > 0 && !bf.Any(new Func<string, bool>(phone.StartsWith)))
 												{
 													continue;
 												}
@@ -443,7 +448,7 @@ namespace LorbeRen
 								{
 									if (!am._dateRegEx.Any<string>() || !IsDate(matchCollection[i].Groups[0].Value))
 									{
-										if (bf.Count > 0 && !Regex.Match(phone, "([+(]?\\d{0,2}[)]?)").Success && !bf.Any(new Func<string, bool>(phone.StartsWith)))
+										if (bf.Count > 0 && !bf.Any(new Func<string, bool>(phone.StartsWith)))
 										{
 											continue;
 										}
@@ -606,7 +611,7 @@ namespace LorbeRen
 											{
 												if (!am._dateRegEx.Any<string>() || !IsDate(splitPhone))
 												{
-													if (bf.Count > 0 && !Regex.Match(splitPhone, "([+(]?\\d{0,2}[)]?)").Success && !bf.Any(new Func<string, bool>(splitPhone.StartsWith)))
+													if (bf.Count > 0 && !bf.Any(new Func<string, bool>(splitPhone.StartsWith)))
 													{
 														continue;
 													}
@@ -628,7 +633,7 @@ namespace LorbeRen
 											{
 												if (!am._dateRegEx.Any<string>() || !IsDate(more[j].Groups[0].Value))
 												{
-													if (bf.Count > 0 && !Regex.Match(phone, "([+(]?\\d{0,2}[)]?)").Success && !bf.Any(new Func<string, bool>(phone.StartsWith)))
+													if (bf.Count > 0 && !bf.Any(new Func<string, bool>(phone.StartsWith)))
 													{
 														continue;
 													}
@@ -651,7 +656,7 @@ namespace LorbeRen
 									{
 										if (!am._dateRegEx.Any<string>() || !IsDate(mc[i].Groups[0].Value))
 										{
-											if (bf.Count > 0 && !Regex.Match(phone, "([+(]?\\d{0,2}[)]?)").Success && !bf.Any(new Func<string, bool>(phone.StartsWith)))
+											if (bf.Count > 0 && !bf.Any(new Func<string, bool>(phone.StartsWith)))
 											{
 												continue;
 											}

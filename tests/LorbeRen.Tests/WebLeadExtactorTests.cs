@@ -237,6 +237,24 @@ namespace LorbeRen.Tests
 			}
 		}
 
+		// Country codes +1, 555 and 666; numbers must start with "+" or "555". A long group is
+		// split in two and each half is checked on its own; fax numbers take the same filters.
+		[Fact]
+		public void PhoneFiltersKeepOnlyTheNumbersWithACountryCodeAndAWantedStart()
+		{
+			const string Phones = "<html><body><p>+1 555 123 4567</p><p>+44 20 7946 0958</p><p>666 123 4567</p><p>4441234567-5551234567</p><p>Fax: 666 987 6543</p></body></html>";
+			using (TestSite site = new TestSite(new Dictionary<string, string> { { "a", Phones } }))
+			{
+				FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
+				{
+					Prepare(w, "CountryCodes=+1 555 666" + Environment.NewLine + "RegExTxt=+^!~555", site.Url("a"));
+					Get<Button>(w, "btnStart").PerformClick();
+					Assert.True(ui.WaitUntil(() => Idle(w), 20));
+					Assert.Equal(new[] { "1 +15551234567", "1 5551234567" }, Rows(w).OrderBy(r => r, StringComparer.Ordinal));
+				});
+			}
+		}
+
 		[Fact]
 		public void FilterRemovesMatchingContacts()
 		{
