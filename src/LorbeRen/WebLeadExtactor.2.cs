@@ -284,6 +284,13 @@ namespace LorbeRen
                         urlList.Remove(d);
                     }
                 }
+                // With no valid start URL left there is nothing to crawl: the run ends here.
+                if (urlList.Count == 0)
+                {
+                    UpdateG(true);
+                    oWebExtactor.CompleteMethod();
+                    return;
+                }
                 
 
             }

@@ -255,6 +255,21 @@ namespace LorbeRen.Tests
 			}
 		}
 
+		// In internal-links mode a start address that is no URL is reported and dropped; with none
+		// left the run ends.
+		[Fact]
+		public void InternalLinksCrawlWithNoValidStartEndsIdle()
+		{
+			FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
+			{
+				Prepare(w, "", "http://127.0.0.1:99999/");
+				Get<RadioButton>(w, "ei").Checked = true;
+				Get<Button>(w, "btnStart").PerformClick();
+				Assert.True(ui.WaitUntil(() => Idle(w), 20));
+				Assert.Contains(ui.Messages, m => m.Contains("Invalid URL:http://127.0.0.1:99999/"));
+			});
+		}
+
 		[Fact]
 		public void FilterRemovesMatchingContacts()
 		{
