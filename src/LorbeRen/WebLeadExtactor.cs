@@ -444,15 +444,14 @@ namespace LorbeRen
         private object dynamicRes = new object();
 
         /// <summary>
-        /// Reads se.ini from the current directory to find section headers, but reads the values
-        /// from the copy in the application base directory. The two paths can differ, for example
-        /// after a restart with a changed working directory.
+        /// Reads the section headers and their values from se.ini in the application base
+        /// directory, whatever the current directory is.
         /// </summary>
         private void LoadSeFromFile()
         {
-            if (File.Exists("se.ini"))
+            if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "se.ini"))
             {
-                var all_lines = File.ReadAllLines("se.ini");
+                var all_lines = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "se.ini");
 
                 // Keeps only lines containing "[" that are not "#" comments. The repeated Where
                 // filters on the same condition, so it has no extra effect.
@@ -549,7 +548,7 @@ namespace LorbeRen
             ProcessStartInfo exeInfo = new ProcessStartInfo() { UseShellExecute = true };
             exeInfo.FileName = Application.ExecutablePath;
             // The elevated copy gets the same working directory, so relative paths such as
-            // "se.ini" and "Help.chm" resolve as they do in this process.
+            // "Help.chm" resolve as they do in this process.
             exeInfo.WorkingDirectory = Environment.CurrentDirectory;
             exeInfo.FileName = System.Windows.Forms.Application.ExecutablePath;
             exeInfo.Verb = "runas";

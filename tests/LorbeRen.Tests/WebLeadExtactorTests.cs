@@ -270,6 +270,30 @@ namespace LorbeRen.Tests
 			});
 		}
 
+		// se.ini is read beside the exe when the program starts in another folder.
+		[Fact]
+		public void SearchEnginesAreReadBesideTheExeFromAnyFolder()
+		{
+			// The path as the window makes it (the test runner's base directory has no final "/").
+			string ini = AppDomain.CurrentDomain.BaseDirectory + "se.ini";
+			string folder = Environment.CurrentDirectory;
+			File.WriteAllText(ini, "[Test Engine]\nCountry=Here\nURL=http://127.0.0.1:8080/search?q=%search%\n");
+			Environment.CurrentDirectory = Path.GetTempPath();
+			try
+			{
+				FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
+				{
+					ListViewItem engine = Assert.Single(Get<ListView>(w, "listView1").Items.Cast<ListViewItem>());
+					Assert.Equal(new[] { "Test Engine", "Here", "http://127.0.0.1:8080/search?q=%search%" }, engine.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text));
+				});
+			}
+			finally
+			{
+				Environment.CurrentDirectory = folder;
+				File.Delete(ini);
+			}
+		}
+
 		[Fact]
 		public void FilterRemovesMatchingContacts()
 		{
