@@ -509,6 +509,10 @@ namespace LorbeRen
 
             enabled = true;
 
+            // A paused crawl thread is resumed first, as the Stop button does: a suspended thread
+            // cannot be aborted.
+            if (thaw)
+                gifpictureBox.Invoke(new MethodInvoker(() => PauseAndResumeBtn_Click(null, EventArgs.Empty)));
             addFilesThread.Abort();
 
             gifpictureBox.Invoke(new MethodInvoker(() => { gifpictureBox.Hide(); }));
