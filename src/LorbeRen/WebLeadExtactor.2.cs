@@ -42,11 +42,11 @@ namespace LorbeRen
             string[] lines = System.IO.File.ReadAllLines(openFileDialog.FileName);
 
             var fileListForMouseWheel = lines.Where(line => line.Trim() != "")
-                .Select(line => line.Contains("www") && !line.Contains("http://") ? "http://" + line : line)
-                .Where(line => line.Contains("http://"))
-                .Select(line => line.Split(new [] {"http://"}, StringSplitOptions.None))
-                .SelectMany(arr => arr.Skip(1), (arr, completeUrl) => "http://" + completeUrl)
-                .Where(completeUrl => completeUrl.Contains("http://"))
+                .Select(line => line.Contains("www") && !line.Contains("http://") && !line.Contains("https://") ? "http://" + line : line)
+                .Where(line => line.Contains("http://") || line.Contains("https://"))
+                .Select(line => Regex.Split(line, "(?=https?://)"))
+                .SelectMany(arr => arr.Skip(1), (arr, completeUrl) => completeUrl)
+                .Where(completeUrl => completeUrl.Contains("://"))
                 .Select(completeUrl1 => new { completeUrl = completeUrl1, item = searchResultListView.FindItemWithText(completeUrl1.Trim()) })
                 .Where(@t => @t.item == null || !searchResultListView.Items.Contains(@t.item))
                 .Select(@t => @t.completeUrl);
@@ -766,7 +766,7 @@ namespace LorbeRen
 
                         if (pageUrl != "" )
                         {
-                            if (pageUrl.Contains("http://"))
+                            if (pageUrl.Contains("http://") || pageUrl.Contains("https://"))
                             {
                                 var uri = new Uri(pageUrl);
                                 domainList.TryAdd(uri.Host, null);
