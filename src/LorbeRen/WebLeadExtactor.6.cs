@@ -363,6 +363,8 @@ namespace LorbeRen
                 ax = new ConcurrentDictionary<string, object>();
                 ay = new ConcurrentDictionary<string, object>();
                 at = 0;
+                // The grid autosave starts again from the first row.
+                ci = 0;
             }
             // The crawl history prompt runs whether or not the list was cleared.
             lf(null, null);
