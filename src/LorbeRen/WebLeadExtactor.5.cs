@@ -175,10 +175,10 @@ namespace LorbeRen
 				}
 				for (int i = 0; i < ey.Items.Count; i++)
 				{
-					// The keywords are joined with no separator into a key that is compared with
-					// cc. For example, "a" and "b" give "ab", the same key as the single keyword
-					// "ab".
-					text += ey.Items[i].SubItems[0].Text;
+					// The keywords are joined, each ended by a line break, into a key that is
+					// compared with cc. For example, "a" and "b" give "a\nb\n", unlike the single
+					// keyword "ab".
+					text += ey.Items[i].SubItems[0].Text + "\n";
 				}
 				isSearchEngineEmailCrawling = true;
 			}
@@ -326,8 +326,8 @@ namespace LorbeRen
 			this.CEAA1.Add("((?<=(?i)Skype\\s*[" + this.am.strSepSkype + "]+[-]?\\s*)|(?<=(?i)Skype id\\s*[" + this.am.strSepSkype + "]+[-]?\\s*)|(?<=(?i)Skype name\\s*[" + this.am.strSepSkype + "]+[-*]?\\s*))([_,-.:]?\\w*)+");
 			this.bj.Clear();
 			// Fax digits start with a digit or '+' and may continue with digits, parentheses,
-			// spaces and the range between '-' and '.'.
-			this.bj.Add("((?<=(?i)Fax No[" + this.am.strSepFax + "]+\\s*)|(?<=(?i)Fax Number[" + this.am.strSepFax + "]+\\s*)|(?<=(?i)fax[" + this.am.strSepFax + "]+\\s*))([0-9+][0-9() -.]*)");
+			// spaces, '.' and '-'.
+			this.bj.Add("((?<=(?i)Fax No[" + this.am.strSepFax + "]+\\s*)|(?<=(?i)Fax Number[" + this.am.strSepFax + "]+\\s*)|(?<=(?i)fax[" + this.am.strSepFax + "]+\\s*))([0-9+][0-9() .-]*)");
 			this.bh.Clear();
 			// AIM names are taken from a "screenname=" query parameter.
 			this.bh.Add("(?<=(?i)[?]+screenname=)(\\w*)+");
@@ -489,7 +489,7 @@ namespace LorbeRen
 							break;
 						}
 					}
-					else if (BGAAA != null && MessageBox.Show("In the last search there were " + BGAAA.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+					else if (BGAAA != null && BGAAA.Count > 0 && MessageBox.Show("In the last search there were " + BGAAA.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 					{
 						BGAAA = null;
 					}

@@ -25,10 +25,10 @@ namespace LorbeRen
                 int start = 0;
                 int end = text.Length;
                 char[] chars = text.ToCharArray();
-                // The loop stops one short of the last character. If no letter or digit is found,
-                // start stays 0 and end stays at Length, so text with no letters or digits comes
-                // back unchanged. For example, "--ab--" gives "ab", and "" gives "".
-                for (int i = 0; i < text.Length - 1; i++)
+                // If no letter or digit is found, start stays 0 and end stays at Length, so text
+                // with no letters or digits comes back unchanged. For example, "--ab--" gives "ab",
+                // "--a" gives "a", and "" gives "".
+                for (int i = 0; i < text.Length; i++)
                 {
                     if (char.IsLetterOrDigit(chars[i]))
                     {
