@@ -237,6 +237,63 @@ namespace LorbeRen.Tests
 			}
 		}
 
+		// Country codes +1, 555 and 666; numbers must start with "+" or "555". A long group is
+		// split in two and each half is checked on its own; fax numbers take the same filters.
+		[Fact]
+		public void PhoneFiltersKeepOnlyTheNumbersWithACountryCodeAndAWantedStart()
+		{
+			const string Phones = "<html><body><p>+1 555 123 4567</p><p>+44 20 7946 0958</p><p>666 123 4567</p><p>4441234567-5551234567</p><p>Fax: 666 987 6543</p></body></html>";
+			using (TestSite site = new TestSite(new Dictionary<string, string> { { "a", Phones } }))
+			{
+				FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
+				{
+					Prepare(w, "CountryCodes=+1 555 666" + Environment.NewLine + "RegExTxt=+^!~555", site.Url("a"));
+					Get<Button>(w, "btnStart").PerformClick();
+					Assert.True(ui.WaitUntil(() => Idle(w), 20));
+					Assert.Equal(new[] { "1 +15551234567", "1 5551234567" }, Rows(w).OrderBy(r => r, StringComparer.Ordinal));
+				});
+			}
+		}
+
+		// In internal-links mode a start address that is no URL is reported and dropped; with none
+		// left the run ends.
+		[Fact]
+		public void InternalLinksCrawlWithNoValidStartEndsIdle()
+		{
+			FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
+			{
+				Prepare(w, "", "http://127.0.0.1:99999/");
+				Get<RadioButton>(w, "ei").Checked = true;
+				Get<Button>(w, "btnStart").PerformClick();
+				Assert.True(ui.WaitUntil(() => Idle(w), 20));
+				Assert.Contains(ui.Messages, m => m.Contains("Invalid URL:http://127.0.0.1:99999/"));
+			});
+		}
+
+		// se.ini is read beside the exe when the program starts in another folder.
+		[Fact]
+		public void SearchEnginesAreReadBesideTheExeFromAnyFolder()
+		{
+			// The path as the window makes it (the test runner's base directory has no final "/").
+			string ini = AppDomain.CurrentDomain.BaseDirectory + "se.ini";
+			string folder = Environment.CurrentDirectory;
+			File.WriteAllText(ini, "[Test Engine]\nCountry=Here\nURL=http://127.0.0.1:8080/search?q=%search%\n");
+			Environment.CurrentDirectory = Path.GetTempPath();
+			try
+			{
+				FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
+				{
+					ListViewItem engine = Assert.Single(Get<ListView>(w, "listView1").Items.Cast<ListViewItem>());
+					Assert.Equal(new[] { "Test Engine", "Here", "http://127.0.0.1:8080/search?q=%search%" }, engine.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text));
+				});
+			}
+			finally
+			{
+				Environment.CurrentDirectory = folder;
+				File.Delete(ini);
+			}
+		}
+
 		[Fact]
 		public void FilterRemovesMatchingContacts()
 		{
