@@ -434,16 +434,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            // A run that fails is logged and ended as a finished run is. The abort of a stop is
-            // left to CompleteStop, which ends the run itself.
-            if (!(ex is ThreadAbortException))
-            {
-                ShowLogMessage(UiStrings.ErrorTitle, ex.Message, MessageKind.ERRORMESSAGE);
-                this.crawler?.StopCrawler();
-                CheckRunning(true);
-                instance.FinishStop();
-                this.crawler?.Dispose();
-            }
+            EndFailedRun(ex);
         }
     }
 
@@ -602,16 +593,23 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            // A run that fails is logged and ended as a finished run is. The abort of a stop is
-            // left to CompleteStop, which ends the run itself.
-            if (!(ex is ThreadAbortException))
-            {
-                ShowLogMessage(UiStrings.ErrorTitle, ex.Message, MessageKind.ERRORMESSAGE);
-                this.crawler?.StopCrawler();
-                CheckRunning(true);
-                instance.FinishStop();
-                this.crawler?.Dispose();
-            }
+            EndFailedRun(ex);
+        }
+    }
+
+    /// <summary>
+    /// A crawl run (DoWork or DoWorkOnBrowser) that fails is logged and ended as a finished run
+    /// is. The abort of a stop is left to CompleteStop, which ends the run itself.
+    /// </summary>
+    private void EndFailedRun(Exception ex)
+    {
+        if (!(ex is ThreadAbortException))
+        {
+            ShowLogMessage(UiStrings.ErrorTitle, ex.Message, MessageKind.ERRORMESSAGE);
+            this.crawler?.StopCrawler();
+            CheckRunning(true);
+            instance.FinishStop();
+            this.crawler?.Dispose();
         }
     }
 
