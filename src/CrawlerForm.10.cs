@@ -381,8 +381,7 @@ public partial class CrawlerForm : Form
                 {
                     // The CSV headers are fixed labels rather than the grid's header texts.
                     // Separators follow the same rule as the tab path, so a line never ends with a
-                    // trailing comma. Each grid value is quoted, its quotes doubled, so a comma,
-                    // quote or line break stays inside its column.
+                    // trailing comma. Each grid value is written as a quoted CsvField.
                     if ((exportOptions.GammaChecked))
                     {
                         strRow.Append("Seq");
@@ -418,17 +417,17 @@ public partial class CrawlerForm : Form
                                     }
                                     if ((exportOptions.AlphaChecked))
                                     {
-                                        strRow.Append("\"" + Convert.ToString(resultGrid.Rows[i].Cells[1].Value).Replace("\"", "\"\"") + "\"");
+                                        strRow.Append(CsvField(resultGrid.Rows[i].Cells[1].Value));
                                         strRow.Append((exportOptions.DeltaChecked) | (exportOptions.BetaChecked) ? "," : "");
                                     }
                                     if ((exportOptions.DeltaChecked))
                                     {
-                                        strRow.Append("\"" + Convert.ToString(resultGrid.Rows[i].Cells[2].Value).Replace("\"", "\"\"") + "\"");
+                                        strRow.Append(CsvField(resultGrid.Rows[i].Cells[2].Value));
                                         strRow.Append((exportOptions.BetaChecked) ? "," : "");
                                     }
                                     if ((exportOptions.BetaChecked))
                                     {
-                                        strRow.Append("\"" + Convert.ToString(resultGrid.Rows[i].Cells[3].Value).Replace("\"", "\"\"") + "\"");
+                                        strRow.Append(CsvField(resultGrid.Rows[i].Cells[3].Value));
                                     }
                                     strRow.AppendLine("");
                                     RowsBatched += 1;
@@ -456,6 +455,15 @@ public partial class CrawlerForm : Form
             // Any failure, including a file that cannot be opened, shows the full exception text.
             MessageBox.Show(exh.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
+    }
+
+    /// <summary>
+    /// A grid value as one CSV field: quoted, its quotes doubled, so a comma, quote or line break
+    /// stays inside its column.
+    /// </summary>
+    private static string CsvField(object value)
+    {
+        return "\"" + Convert.ToString(value).Replace("\"", "\"\"") + "\"";
     }
 
     /// <summary>
