@@ -27,7 +27,10 @@ namespace LorbeRen
         {
             try
             {
-                return new RequestHeaderHandler(crawlJob, crawlJob.ShouldBlockImages() && ImageExtensions.Any(w => new System.Uri(request.Url).AbsolutePath.ToLower().EndsWith(w.ToLower())));
+                bool blockImages = crawlJob.ShouldBlockImages();
+                // The address is parsed once, and only when images are blocked.
+                string path = blockImages ? new System.Uri(request.Url).AbsolutePath.ToLower() : "";
+                return new RequestHeaderHandler(crawlJob, blockImages && ImageExtensions.Any(w => path.EndsWith(w.ToLower())));
             }
             catch
             {
