@@ -21,7 +21,7 @@ public partial class MainForm : Form
     private List<int> ᢡᙒ = new List<int>();
 
     /// <summary>
-    /// Indices of the proxy list items that EditProxiesButton_Click copied into dqz.
+    /// Indices of the proxy list items that EditProxiesButton_Click copied into proxyTextBox.
     /// </summary>
     private List<int> ᢢᙒ = new List<int>();
 
@@ -33,22 +33,22 @@ public partial class MainForm : Form
 
     /// <summary>
     /// Runs on a worker thread started by TestProxiesButton_Click. The whole loop is marshalled
-    /// back to the UI thread through ᥰᙒ.Invoke, so the list and its item colours are only touched
-    /// on the thread that owns them.
+    /// back to the UI thread through proxyGrid.Invoke, so the list and its item colours are only
+    /// touched on the thread that owns them.
     /// </summary>
     private void CheckSelectedProxies()
     {
         try
         {
-            ᙳᙓ.Invoke(new MethodInvoker((() => ᙳᙓ.Visible = true)));
-            ᥰᙒ.Invoke(new MethodInvoker((() =>
+            proxyTestStatusLabel.Invoke(new MethodInvoker((() => proxyTestStatusLabel.Visible = true)));
+            proxyGrid.Invoke(new MethodInvoker((() =>
             {
-                foreach (ListViewItem item in ᥰᙒ.CheckedItems)
+                foreach (ListViewItem item in proxyGrid.CheckedItems)
                 {
                     // Shows the host in column 0 while it is checked. Each item's column 1 goes
                     // through Convert.ToInt32, so a non-numeric value throws and ends the whole
                     // run through the catch below.
-                    ᙳᙓ.Invoke(new MethodInvoker((() => ᙳᙓ.Text =  "Checking (" + item.SubItems[0].Text.Trim() + ")...")));
+                    proxyTestStatusLabel.Invoke(new MethodInvoker((() => proxyTestStatusLabel.Text =  "Checking (" + item.SubItems[0].Text.Trim() + ")...")));
                     Thread.Sleep(1);
                     // The loop blocks the UI thread it was marshalled to, so DoEvents lets the
                     // status label and the list repaint between checks.
@@ -56,27 +56,27 @@ public partial class MainForm : Form
                     // Green when ᡢᙒ returns true for columns 0 to 3, red otherwise. The colour
                     // stays until the next test run.
                     item.ForeColor = ᡢᙒ(item.SubItems[0].Text.Trim(), Convert.ToInt32(item.SubItems[1].Text.Trim()),item.SubItems[2].Text.Trim(),item.SubItems[3].Text.Trim()) ? Color.Green : Color.Red;
-                    ᥰᙒ.Refresh();
+                    proxyGrid.Refresh();
                 }
             })));
-            ᙳᙓ.Invoke(new MethodInvoker((() => ᙳᙓ.Visible = false)));
+            proxyTestStatusLabel.Invoke(new MethodInvoker((() => proxyTestStatusLabel.Visible = false)));
         }
         catch (Exception)
         {
-            ᙳᙓ.Invoke(new MethodInvoker((() => ᙳᙓ.Visible = false)));
-            // ᙀᙓ was disabled by TestProxiesButton_Click. It is re-enabled on both the failure
-            // path and the normal path, so the button cannot stay greyed out.
-            ᙀᙓ.Invoke(new MethodInvoker((() => ᙀᙓ.Enabled = true)));
+            proxyTestStatusLabel.Invoke(new MethodInvoker((() => proxyTestStatusLabel.Visible = false)));
+            // testProxiesButton was disabled by TestProxiesButton_Click. It is re-enabled on both the
+            // failure path and the normal path, so the button cannot stay greyed out.
+            testProxiesButton.Invoke(new MethodInvoker((() => testProxiesButton.Enabled = true)));
         }
-        ᙳᙓ.Invoke(new MethodInvoker((() => ᙳᙓ.Visible = false)));
-        ᙀᙓ.Invoke(new MethodInvoker((() => ᙀᙓ.Enabled = true)));
+        proxyTestStatusLabel.Invoke(new MethodInvoker((() => proxyTestStatusLabel.Visible = false)));
+        testProxiesButton.Invoke(new MethodInvoker((() => testProxiesButton.Enabled = true)));
     }
 
     private void StatisticCheckBox_CheckedChanged(object sender, EventArgs e)
     {
         try
         {
-            ᥞᙒ.Enabled = ᥟᙒ.Checked;
+            maxResultsPerDomainBox.Enabled = limitPerDomainCheck.Checked;
         }
         catch (Exception ex)
         {
@@ -88,7 +88,7 @@ public partial class MainForm : Form
     {
         try
         {
-            ᝢᙓ.Enabled = ᝣᙓ.Checked;
+            autoSaveRowsBox.Enabled = autoSaveCheck.Checked;
         }
         catch (Exception ex)
         {
@@ -100,7 +100,7 @@ public partial class MainForm : Form
     {
         try
         {
-            ᙀᙓ.Enabled = false;
+            testProxiesButton.Enabled = false;
             // Starts a new, unpooled thread per click. The button stays disabled until
             // CheckSelectedProxies finishes, which stops overlapping runs.
             new Thread(CheckSelectedProxies).Start(); 
@@ -116,12 +116,12 @@ public partial class MainForm : Form
         try
         {
             // A blank or whitespace-only box is rejected before any list change or save.
-            if (dqz.Text.Trim().Length <= 0)
+            if (proxyTextBox.Text.Trim().Length <= 0)
             {
                 MessageBox.Show(@"Please write a class.", @"Peldeno", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            var lines = dqz.Text.Trim().Split('\n');
+            var lines = proxyTextBox.Text.Trim().Split('\n');
             // With ᢡᙒ empty, each line is added as a new checked item unless an item starting with
             // that text already exists. Otherwise the lines overwrite the items whose indices
             // EditProxiesButton_Click stored in ᢢᙒ.
@@ -129,10 +129,10 @@ public partial class MainForm : Form
             {
                 for (int i = 0; i < lines.Length; i++)
                 {
-                    ListViewItem found = ᝀᙓ.FindItemWithText(lines[i].Trim());
-                    if (found == null || !ᝀᙓ.Items.Contains(found))
+                    ListViewItem found = proxyList.FindItemWithText(lines[i].Trim());
+                    if (found == null || !proxyList.Items.Contains(found))
                     {
-                        ᝀᙓ.Items.Add(new ListViewItem(lines[i])).Checked = true;
+                        proxyList.Items.Add(new ListViewItem(lines[i])).Checked = true;
                     }
                 }
             }else
@@ -146,13 +146,13 @@ public partial class MainForm : Form
                 }
                 for(int i = 0; i < ᢢᙒ.Count; i++)
                 {
-                    ᝀᙓ.Items[ᢢᙒ[i]].SubItems[0].Text = lines[i].Trim();
+                    proxyList.Items[ᢢᙒ[i]].SubItems[0].Text = lines[i].Trim();
                 }
             }
             // The list is persisted before the box and the stored indices are cleared. If saving
             // fails, the message comes from SaveProxies and clearing still runs.
             SaveProxies();
-            dqz.Text = "";
+            proxyTextBox.Text = "";
             ᢢᙒ.Clear();
         }
         catch (Exception ex)
@@ -167,15 +167,15 @@ public partial class MainForm : Form
         {
             // Joins the checked items with '\n' in list order and records each index.
             // ApplyProxyText_Click relies on both having the same order.
-            dqz.Text = "";
-            foreach (ListViewItem item in ᝀᙓ.CheckedItems)
+            proxyTextBox.Text = "";
+            foreach (ListViewItem item in proxyList.CheckedItems)
             {
-                if(dqz.Text == "")
+                if(proxyTextBox.Text == "")
                 {
-                    dqz.Text = item.SubItems[0].Text;
+                    proxyTextBox.Text = item.SubItems[0].Text;
                 }else
                 {
-                    dqz.Text += @"" + '\n' + item.SubItems[0].Text;
+                    proxyTextBox.Text += @"" + '\n' + item.SubItems[0].Text;
                 }
                 ᢢᙒ.Add(item.Index);
             }
@@ -195,7 +195,7 @@ public partial class MainForm : Form
         string result = "";
         try
         {
-            foreach (ListViewItem item in ᝀᙓ.CheckedItems)
+            foreach (ListViewItem item in proxyList.CheckedItems)
             {
                 if (result == "")
                     result = item.SubItems[0].Text;
@@ -216,10 +216,10 @@ public partial class MainForm : Form
         {
             // An empty box is allowed. Any value above 300 is clamped to "300". Non-numeric text
             // throws in Convert.ToInt32 and shows the error box.
-            if (dqa.Text != "")
+            if (requestTimeoutBox.Text != "")
             {
-                if (Convert.ToInt32(dqa.Text) > 300)
-                    dqa.Text = "300";
+                if (Convert.ToInt32(requestTimeoutBox.Text) > 300)
+                    requestTimeoutBox.Text = "300";
             }
         }
         catch (Exception ex)
@@ -265,10 +265,10 @@ public partial class MainForm : Form
     {
         try
         {
-            ᙅᙓ.Text = "";
-            ᙵᙓ.Text = "";
-            ᙆᙓ.Text = "";
-            ᙃᙓ.Text = "";
+            hostBox.Text = "";
+            portBox.Text = "";
+            userBox.Text = "";
+            passwordBox.Text = "";
             // Clears ᢡᙒ together with the four fields. ApplyProxyText_Click checks that count to
             // choose between adding and overwriting.
             ᢡᙒ.Clear();
@@ -281,7 +281,7 @@ public partial class MainForm : Form
 
     private void OptionCheckBox_CheckedChanged(object sender, EventArgs e)
     {
-        ឃᙓ.Enabled = ᝯᙓ.Checked;
+        includeMatchAllCheck.Enabled = includeByDomainCheck.Checked;
     }
 
     /// <summary>
@@ -293,118 +293,118 @@ public partial class MainForm : Form
     {
         try
         {
-            var x = ᥨᙒ.Location.X;
+            var x = maxPagesToCrawlBox.Location.X;
 
-            var location = ᥫᙒ.Location;
-            location.X = x - ᥫᙒ.Width;
-            ᥫᙒ.Location = location;
+            var location = maxPagesToCrawlLabel.Location;
+            location.X = x - maxPagesToCrawlLabel.Width;
+            maxPagesToCrawlLabel.Location = location;
 
-            location = ᥪᙒ.Location;
-            location.X = x - ᥪᙒ.Width;
-            ᥪᙒ.Location = location;
+            location = maxPagesPerSearchEngineLabel.Location;
+            location.X = x - maxPagesPerSearchEngineLabel.Width;
+            maxPagesPerSearchEngineLabel.Location = location;
 
-            location = ᥡᙒ.Location;
-            location.X = x - ᥡᙒ.Width;
-            ᥡᙒ.Location = location;
+            location = maxPagesPerDomainLabel.Location;
+            location.X = x - maxPagesPerDomainLabel.Width;
+            maxPagesPerDomainLabel.Location = location;
 
-            x = ᥛᙒ.Location.X;
+            x = maxLinksPerPageBox.Location.X;
 
-            location = ᥚᙒ.Location;
-            location.X = x - ᥚᙒ.Width;
-            ᥚᙒ.Location = location;
+            location = maxLinksPerPageLabel.Location;
+            location.X = x - maxLinksPerPageLabel.Width;
+            maxLinksPerPageLabel.Location = location;
 
-            location = ᥙᙒ.Location;
-            // Places ᥙᙒ left of ᥚᙒ as well. The block starting at 276 sets ᥙᙒ again, and that
-            // later value is the one kept.
-            location.X = x - ᥚᙒ.Width - ᥙᙒ.Width;
-            ᥙᙒ.Location = location;
+            location = connectionLimitLabel.Location;
+            // Places connectionLimitLabel left of maxLinksPerPageLabel as well. A later block sets
+            // connectionLimitLabel again, and that later value is the one kept.
+            location.X = x - maxLinksPerPageLabel.Width - connectionLimitLabel.Width;
+            connectionLimitLabel.Location = location;
 
-            location = ᥦᙒ.Location;
-            location.X = x - ᥦᙒ.Width;
-            ᥦᙒ.Location = location;
+            location = maxMemoryLabel.Location;
+            location.X = x - maxMemoryLabel.Width;
+            maxMemoryLabel.Location = location;
 
-            location = ᥟᙒ.Location;
+            location = limitPerDomainCheck.Location;
             // The 3-pixel gap keeps these check boxes from touching the anchor.
-            location.X = x - ᥟᙒ.Width - 3;
-            ᥟᙒ.Location = location;
+            location.X = x - limitPerDomainCheck.Width - 3;
+            limitPerDomainCheck.Location = location;
 
-            location = ᝣᙓ.Location;
-            location.X = x - ᝣᙓ.Width - 3;
-            ᝣᙓ.Location = location;
+            location = autoSaveCheck.Location;
+            location.X = x - autoSaveCheck.Width - 3;
+            autoSaveCheck.Location = location;
 
-            x = ᥳᙒ.Location.X;
-            location = dqm.Location;
-            location.X = x - dqm.Width;
-            dqm.Location = location;
+            x = userAgentBox.Location.X;
+            location = userAgentLabel.Location;
+            location.X = x - userAgentLabel.Width;
+            userAgentLabel.Location = location;
 
-            x = ᥛᙒ.Location.X;
-            location = ᥙᙒ.Location;
-            location.X = x - ᥙᙒ.Width;
-            ᥙᙒ.Location = location;
+            x = maxLinksPerPageBox.Location.X;
+            location = connectionLimitLabel.Location;
+            location.X = x - connectionLimitLabel.Width;
+            connectionLimitLabel.Location = location;
 
-            x = dpv.Location.X;
+            x = loginUserBox.Location.X;
 
-            location = dpx.Location;
-            location.X = x - dpx.Width;
-            dpx.Location = location;
+            location = loginUserLabel.Location;
+            location.X = x - loginUserLabel.Width;
+            loginUserLabel.Location = location;
 
-            location = dqd.Location;
-            location.X = x - dqd.Width;
-            dqd.Location = location;
+            location = loginPasswordLabel.Location;
+            location.X = x - loginPasswordLabel.Width;
+            loginPasswordLabel.Location = location;
 
-            x = dpw.Location.X;
+            x = minCrawlDelayBox.Location.X;
 
-            location = dpu.Location;
-            location.X = x - dpu.Width;
-            dpu.Location = location;
+            location = minCrawlDelayLabel.Location;
+            location.X = x - minCrawlDelayLabel.Width;
+            minCrawlDelayLabel.Location = location;
 
-            location = dpy.Location;
-            location.X = x - dpy.Width;
-            dpy.Location = location;
+            location = requestTimeoutLabel.Location;
+            location.X = x - requestTimeoutLabel.Width;
+            requestTimeoutLabel.Location = location;
 
-            x = ᥘᙒ.Location.X;
+            x = contentTypesBox.Location.X;
 
-            location = dqi.Location;
-            location.X = x - dqi.Width;
-            dqi.Location = location;
+            location = contentTypesLabel.Location;
+            location.X = x - contentTypesLabel.Width;
+            contentTypesLabel.Location = location;
 
-            x = dqg.Location.X;
+            x = proxyTestUrlBox.Location.X;
 
-            location = dqh.Location;
-            location.X = x - dqh.Width;
-            dqh.Location = location;
+            location = proxyTestUrlLabel.Location;
+            location.X = x - proxyTestUrlLabel.Width;
+            proxyTestUrlLabel.Location = location;
 
-            x = ᥤᙒ.Location.X;
+            x = searchEngineMinDelayBox.Location.X;
 
-            location = ᥧᙒ.Location;
-            location.X = x - ᥧᙒ.Width;
-            ᥧᙒ.Location = location;
+            location = searchEngineDelayLabel.Location;
+            location.X = x - searchEngineDelayLabel.Width;
+            searchEngineDelayLabel.Location = location;
 
-            location = ᥢᙒ.Location;
-            // ᥢᙒ sits to the right of ᥤᙒ rather than the left. The block at 331 sets it again with
-            // a 3-pixel gap.
-            location.X = ᥤᙒ.Location.X + ᥤᙒ.Width;
-            ᥢᙒ.Location = location;
+            location = searchEngineMinLabel.Location;
+            // searchEngineMinLabel sits to the right of searchEngineMinDelayBox rather than the left.
+            // A later block sets it again with a 3-pixel gap.
+            location.X = searchEngineMinDelayBox.Location.X + searchEngineMinDelayBox.Width;
+            searchEngineMinLabel.Location = location;
 
-            location = dqr.Location;
+            location = searchEngineMaxDelayBox.Location;
             location.X = x;
-            dqr.Location = location;
+            searchEngineMaxDelayBox.Location = location;
 
-            location = ᝤᙓ.Location;
-            location.X = x + dqr.Width + 5;
-            ᝤᙓ.Location = location;
+            location = searchEngineMaxLabel.Location;
+            location.X = x + searchEngineMaxDelayBox.Width + 5;
+            searchEngineMaxLabel.Location = location;
 
-            location = ᥢᙒ.Location;
-            location.X = x + ᥤᙒ.Width + 3;
-            ᥢᙒ.Location = location;
+            location = searchEngineMinLabel.Location;
+            location.X = x + searchEngineMinDelayBox.Width + 3;
+            searchEngineMinLabel.Location = location;
 
-            location = ᙏᙓ.Location;
-            location.X = ᙾᙓ.Location.X + ᙾᙓ.Width + 2;
-            ᙏᙓ.Location = location;
+            location = maxEmailUserLengthLabel.Location;
+            location.X = maxEmailUserLengthBox.Location.X + maxEmailUserLengthBox.Width + 2;
+            maxEmailUserLengthLabel.Location = location;
 
-            location = ᝫᙓ.Location;
-            location.X = ᝬᙓ.Location.X + ᝬᙓ.Width + 2;
-            ᝫᙓ.Location = location;
+            location = maxEmailDomainLengthLabel.Location;
+            location.X = maxEmailDomainLengthBox.Location.X + maxEmailDomainLengthBox.Width + 2;
+            maxEmailDomainLengthLabel.Location = location;
         }
         catch (Exception ex)
         {
@@ -414,7 +414,7 @@ public partial class MainForm : Form
 
     private void ToggleOptionVisibility(object sender, EventArgs e)
     {
-        ᝰᙓ.Visible = ᝎᙓ.Checked;
+        ignoreRobotsIfRootDisallowedCheck.Visible = respectRobotsCheck.Checked;
     }
 
     /// <summary>
@@ -530,13 +530,13 @@ public partial class MainForm : Form
             if (MessageBox.Show(@"Are you sure you want to delete selected proxies?", @"Peldeno",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
                 return;
-            ᝀᙓ.Invoke(new MethodInvoker((() =>
+            proxyList.Invoke(new MethodInvoker((() =>
             {
                 // Removes the selected items, not the checked ones. The list is then saved, so the
                 // deletion reaches the file.
-                foreach (ListViewItem item in ᝀᙓ.SelectedItems)
+                foreach (ListViewItem item in proxyList.SelectedItems)
                     item.Remove();
-                ᝀᙓ.Refresh();
+                proxyList.Refresh();
             })));
             SaveProxies();
         }
@@ -555,9 +555,9 @@ public partial class MainForm : Form
             Directory.CreateDirectory(Path.GetDirectoryName(BrowserForm.GetSharedFilePath(@"Drivers/proxies.ini")));
             File.Delete(BrowserForm.GetSharedFilePath(@"Drivers/proxies.ini"));
             string proxiesPath = BrowserForm.GetSharedFilePath(@"Drivers/proxies.ini");
-            for (int i = 0; i < ᝀᙓ.Items.Count; i++)
+            for (int i = 0; i < proxyList.Items.Count; i++)
             {
-                ListViewItem item = ᝀᙓ.Items[i];
+                ListViewItem item = proxyList.Items[i];
                 // Writes one section per item, named by the trimmed column 0, with Enable set to
                 // "true" or "false" from its check state.
                 BrowserForm.ᙰᙄ(item.SubItems[0].Text.Trim(), "Enable",
@@ -582,7 +582,7 @@ public partial class MainForm : Form
             foreach (var section in File.ReadAllLines(proxiesPath).Where((line => line.StartsWith("[") && line.EndsWith("]"))).Where((line => !line.Contains("$"))).Where((line => !line.ToLower().Contains("useragent"))))
             {
                 var name = section.Replace(']', ' ').Replace('[',' ').Trim();
-                ListViewItem item = ᝀᙓ.Items.Add(name);
+                ListViewItem item = proxyList.Items.Add(name);
                 // A missing Enable key defaults to "false". An item is checked only when the value
                 // contains "true".
                 string enabled = BrowserForm.ᙊᙄ(name, "Enable", "false", 10000, proxiesPath);
@@ -603,19 +603,19 @@ public partial class MainForm : Form
         {
             // The box unchecks itself if the list is empty or nothing is checked. That uncheck
             // raises this handler again, which then does nothing.
-            if (dqq.Checked)
+            if (useProxiesCheck.Checked)
             {
-                if (ᥰᙒ.Items.Count <= 0)
+                if (proxyGrid.Items.Count <= 0)
                 {
                     MessageBox.Show(@"You must enter an URL to check! For example: www.website.com/searchforexample");
-                    dqq.Checked = false;
+                    useProxiesCheck.Checked = false;
                     return;
                 }
 
-                if (ᥰᙒ.CheckedItems.Count <= 0)
+                if (proxyGrid.CheckedItems.Count <= 0)
                 {
                     MessageBox.Show(@"You must select/checked an URL!");
-                    dqq.Checked = false;
+                    useProxiesCheck.Checked = false;
                 }
             }
 
@@ -632,7 +632,7 @@ public partial class MainForm : Form
         {
             // The port goes through Convert.ToInt32, so an empty or non-numeric port throws and
             // shows the error box instead of a result.
-            MessageBox.Show(ᡢᙒ(ᙅᙓ.Text, Convert.ToInt32(ᙵᙓ.Text.Trim()), ᙆᙓ.Text.Trim(), ᙃᙓ.Text) ? "Connected!" : "Connection Failed!");
+            MessageBox.Show(ᡢᙒ(hostBox.Text, Convert.ToInt32(portBox.Text.Trim()), userBox.Text.Trim(), passwordBox.Text) ? "Connected!" : "Connection Failed!");
         }
         catch (Exception ex)
         {
@@ -647,45 +647,45 @@ public partial class MainForm : Form
             e.DrawBackground();
             // The selected tab is drawn in white. Other tabs 0 to 8 cycle through three colours by
             // index. Any tab past 8 gets only its background, with no text.
-            if (e.Index == ᢤᙒ.SelectedIndex)
+            if (e.Index == tabControl.SelectedIndex)
             {
-                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(255, 255, 255));
+                TextRenderer.DrawText(e.Graphics, tabControl.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(255, 255, 255));
             }
             else if (e.Index == 0)
             {
-                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(51, 77, 56));
+                TextRenderer.DrawText(e.Graphics, tabControl.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(51, 77, 56));
             }
             else if (e.Index == 1)
             {
-                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(32, 115, 4));
+                TextRenderer.DrawText(e.Graphics, tabControl.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(32, 115, 4));
             }
             else if (e.Index == 2)
             {
-                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(56, 1, 118));
+                TextRenderer.DrawText(e.Graphics, tabControl.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(56, 1, 118));
             }
             else if (e.Index == 3)
             {
-                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(51, 77, 56));
+                TextRenderer.DrawText(e.Graphics, tabControl.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(51, 77, 56));
             }
             else if (e.Index == 4)
             {
-                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(32, 115, 4));
+                TextRenderer.DrawText(e.Graphics, tabControl.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(32, 115, 4));
             }
             else if (e.Index == 5)
             {
-                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(56, 1, 118));
+                TextRenderer.DrawText(e.Graphics, tabControl.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(56, 1, 118));
             }
             else if (e.Index == 6)
             {
-                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(51, 77, 56));
+                TextRenderer.DrawText(e.Graphics, tabControl.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(51, 77, 56));
             }
             else if (e.Index == 7)
             {
-                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(32, 115, 4));
+                TextRenderer.DrawText(e.Graphics, tabControl.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(32, 115, 4));
             }
             else if (e.Index == 8)
             {
-                TextRenderer.DrawText(e.Graphics, ᢤᙒ.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(56, 1, 118));
+                TextRenderer.DrawText(e.Graphics, tabControl.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(56, 1, 118));
             }
         }
         catch (Exception ex)
@@ -695,8 +695,8 @@ public partial class MainForm : Form
     }
 
     /// <summary>
-    /// Requests the test URL (dqg) through the proxy with a 10-second timeout. True when an answer
-    /// comes back through it.
+    /// Requests the test URL (proxyTestUrlBox) through the proxy with a 10-second timeout. True when
+    /// an answer comes back through it.
     /// </summary>
     private bool ᡢᙒ(string host, int port, string user, string password)
     {
@@ -726,7 +726,7 @@ public partial class MainForm : Form
     /// </summary>
     public void ឦᙂ()
     {
-        ᝀᙓ.Items.Clear();
+        proxyList.Items.Clear();
         LoadProxies();
         FillProxyGrid();
     }
@@ -739,7 +739,7 @@ public partial class MainForm : Form
     {
         try
         {
-            LoadOptions(ᢤᙒ.Controls);
+            LoadOptions(tabControl.Controls);
             utf8Check.Checked = BrowserForm.ᙊᙄ(UiText.cUTF8SECTION, UiText.cBCHKUTF8, UiText.cZERO, 10, BrowserForm.GetSharedFilePath(UiText.cUTF8CONFIGFILE)) != UiText.cZERO;
         }
         catch (Exception ex)
@@ -754,18 +754,18 @@ public partial class MainForm : Form
     /// </summary>
     public bool IsValid()
     {
-        foreach (TextBox box in new TextBox[] { ᥨᙒ, maxPagesPerSearchEngineBox, maxPagesPerDomainBox, dpw, dqa, ᥤᙒ, dqr, ᥛᙒ, connectionLimitBox, maxMemoryBox, minDigitsBox, maxDigitsBox, localMinDigitsBox, localMaxDigitsBox, maxPatternABox, maxPatternBBox, maxPatternCBox, maxCommaBox, ᙾᙓ, ᝬᙓ, ᥞᙒ, ᝢᙓ, exportLimitBox })
+        foreach (TextBox box in new TextBox[] { maxPagesToCrawlBox, maxPagesPerSearchEngineBox, maxPagesPerDomainBox, minCrawlDelayBox, requestTimeoutBox, searchEngineMinDelayBox, searchEngineMaxDelayBox, maxLinksPerPageBox, connectionLimitBox, maxMemoryBox, minDigitsBox, maxDigitsBox, localMinDigitsBox, localMaxDigitsBox, maxPatternABox, maxPatternBBox, maxPatternCBox, maxCommaBox, maxEmailUserLengthBox, maxEmailDomainLengthBox, maxResultsPerDomainBox, autoSaveRowsBox, exportLimitBox })
         {
             long number;
             if (!long.TryParse(box.Text.Trim(), out number) || number < 0)
             {
-                ᢤᙒ.SelectedTab = (TabPage)box.Parent;
+                tabControl.SelectedTab = (TabPage)box.Parent;
                 return false;
             }
         }
         if (UseProxies && ProxyHosts.Length == 0)
         {
-            ᢤᙒ.SelectedTab = proxiesPage;
+            tabControl.SelectedTab = proxiesPage;
             return false;
         }
         return true;
@@ -773,7 +773,7 @@ public partial class MainForm : Form
 
     public void SelectTab(int index)
     {
-        ᢤᙒ.SelectedIndex = index;
+        tabControl.SelectedIndex = index;
     }
 
     /// <summary>
@@ -782,11 +782,11 @@ public partial class MainForm : Form
     /// </summary>
     private void FillProxyGrid()
     {
-        ᥰᙒ.Items.Clear();
-        foreach (ListViewItem item in ᝀᙓ.CheckedItems)
+        proxyGrid.Items.Clear();
+        foreach (ListViewItem item in proxyList.CheckedItems)
         {
             string[] parts = (item.SubItems[0].Text.Trim() + ":::").Split(':');
-            ᥰᙒ.Items.Add(new ListViewItem(new string[] { parts[0], parts[1], parts[2], parts[3] })).Checked = true;
+            proxyGrid.Items.Add(new ListViewItem(new string[] { parts[0], parts[1], parts[2], parts[3] })).Checked = true;
         }
     }
 
@@ -799,7 +799,7 @@ public partial class MainForm : Form
     {
         try
         {
-            SaveOptions(ᢤᙒ.Controls);
+            SaveOptions(tabControl.Controls);
             BrowserForm.ᙰᙄ(UiText.cUTF8SECTION, UiText.cBCHKUTF8, utf8Check.Checked ? "1" : UiText.cZERO, BrowserForm.GetSharedFilePath(UiText.cUTF8CONFIGFILE));
             SaveProxies();
         }
@@ -859,26 +859,26 @@ public partial class MainForm : Form
 
     private string ProxyColumn(int column)
     {
-        return string.Join("\r", ᥰᙒ.CheckedItems.Cast<ListViewItem>().Select(item => item.SubItems[column].Text.Trim()));
+        return string.Join("\r", proxyGrid.CheckedItems.Cast<ListViewItem>().Select(item => item.SubItems[column].Text.Trim()));
     }
 
     #region Options read by BrowserForm
     // Each option reads the control that holds it, so a crawl uses what the dialog shows. Where
     // BrowserForm reads one option under two names, both names read the same control.
 
-    public long MaxPagesToCrawl => ToNumber(ᥨᙒ);
+    public long MaxPagesToCrawl => ToNumber(maxPagesToCrawlBox);
     public long MaxPagesPerSearchEngine => ToNumber(maxPagesPerSearchEngineBox);
     public long MaxPagesPerDomain => ToNumber(maxPagesPerDomainBox);
-    public long MinCrawlDelay => ToNumber(dpw);
-    public int RequestTimeoutSeconds => (int)ToNumber(dqa);
-    public long SearchEngineMinDelay => ToNumber(ᥤᙒ);
-    public long SearchEngineMaxDelay => ToNumber(dqr);
-    public int MaxLinksPerPage => (int)ToNumber(ᥛᙒ);
+    public long MinCrawlDelay => ToNumber(minCrawlDelayBox);
+    public int RequestTimeoutSeconds => (int)ToNumber(requestTimeoutBox);
+    public long SearchEngineMinDelay => ToNumber(searchEngineMinDelayBox);
+    public long SearchEngineMaxDelay => ToNumber(searchEngineMaxDelayBox);
+    public int MaxLinksPerPage => (int)ToNumber(maxLinksPerPageBox);
     public int ConnectionLimit => (int)ToNumber(connectionLimitBox);
     public int MaxMemoryMb => (int)ToNumber(maxMemoryBox);
-    public string UserAgent => ᥳᙒ.Text.Trim();
-    public string ContentTypes => ᥘᙒ.Text.Trim();
-    public string LoginUser => dpv.Text.Trim();
+    public string UserAgent => userAgentBox.Text.Trim();
+    public string ContentTypes => contentTypesBox.Text.Trim();
+    public string LoginUser => loginUserBox.Text.Trim();
     public string LoginPassword => loginPasswordBox.Text;
     public bool RetryFailedPages => retryFailedPagesCheck.Checked;
     public bool SendCookies => sendCookiesCheck.Checked;
@@ -932,8 +932,8 @@ public partial class MainForm : Form
     public bool EmailRemoveScripts => emailRemoveScriptsCheck.Checked;
     public bool SameDomainEmailsOnly => sameDomainCheck.Checked;
     public bool VerifyEmailDomains => verifyDomainsCheck.Checked;
-    public int MaxEmailUserLength => (int)ToNumber(ᙾᙓ);
-    public int MaxEmailDomainLength => (int)ToNumber(ᝬᙓ);
+    public int MaxEmailUserLength => (int)ToNumber(maxEmailUserLengthBox);
+    public int MaxEmailDomainLength => (int)ToNumber(maxEmailDomainLengthBox);
     public int AllowedWordsMode => allowedModeCombo.SelectedIndex;
     public string ForbiddenDomainsText => ToText(allowedBox);
     public int BlockedWordsMode => blockedModeCombo.SelectedIndex;
@@ -955,8 +955,8 @@ public partial class MainForm : Form
     public bool ExcludeByDomain => excludeByDomainCheck.Checked;
     public bool ExcludeMatchAll => excludeMatchAllCheck.Checked;
     public string ExtraKeywordsText => ToText(includeBox);
-    public bool IncludeByDomain => ᝯᙓ.Checked;
-    public bool IncludeMatchAll => ឃᙓ.Checked;
+    public bool IncludeByDomain => includeByDomainCheck.Checked;
+    public bool IncludeMatchAll => includeMatchAllCheck.Checked;
     public string ExcludedTermsText => ToText(excludedTermsBox);
     public string NegativeFilterText => ToText(negativeBox);
     public string ForbiddenNewsText => ToText(newsBox);
@@ -965,8 +965,8 @@ public partial class MainForm : Form
     public string DotTermsText => ToText(dotTermsBox);
     public string AtTermsText => ToText(atTermsBox);
 
-    public bool RespectRobotsTxt => ᝎᙓ.Checked;
-    public bool IgnoreRobotsIfRootDisallowed => ᝰᙓ.Checked;
+    public bool RespectRobotsTxt => respectRobotsCheck.Checked;
+    public bool IgnoreRobotsIfRootDisallowed => ignoreRobotsIfRootDisallowedCheck.Checked;
     public bool RespectMetaNoFollow => metaNoFollowCheck.Checked;
     public bool RespectXRobotsNoFollow => xRobotsNoFollowCheck.Checked;
     public bool RespectAnchorNoFollow => anchorNoFollowCheck.Checked;
@@ -982,8 +982,8 @@ public partial class MainForm : Form
     public bool SaveLinksOption => saveSessionCheck.Checked;
     public bool ᥢ => SaveLinksOption;
     public bool SaveLinksEnabled => saveLinksCheck.Checked;
-    public bool ᥦ => ᝣᙓ.Checked;
-    public int ធᙂ => (int)ToNumber(ᝢᙓ);
+    public bool ᥦ => autoSaveCheck.Checked;
+    public int ធᙂ => (int)ToNumber(autoSaveRowsBox);
     public bool AskBeforeReset => askBeforeResetCheck.Checked;
     public bool ClearSharedFile => clearSharedFileCheck.Checked;
     // The start runs LoadSiteSizes, the loader that feeds result links to the browser, when this
@@ -996,15 +996,15 @@ public partial class MainForm : Form
     public bool LimitEmailsPerDomain => limitEmailsCheck.Checked;
     public bool FilterFilesToCrawl => countFilesCheck.Checked;
     public bool bIsWriteUTF8 => utf8Check.Checked;
-    public bool LimitPerDomain => ᥟᙒ.Checked;
+    public bool LimitPerDomain => limitPerDomainCheck.Checked;
     public bool ᙙᙂ => LimitPerDomain;
     public bool StopWhenReachingEmailLimit => LimitPerDomain;
-    public int MaxResultsPerDomain => (int)ToNumber(ᥞᙒ);
+    public int MaxResultsPerDomain => (int)ToNumber(maxResultsPerDomainBox);
     public int ពᙂ => MaxResultsPerDomain;
     public int ExportLimit => (int)ToNumber(exportLimitBox);
 
-    public bool UseProxies => dqq.Checked;
-    public string ProxyTestUrl => dqg.Text.Trim();
+    public bool UseProxies => useProxiesCheck.Checked;
+    public string ProxyTestUrl => proxyTestUrlBox.Text.Trim();
     public string ProxyHosts => ProxyColumn(0);
     public string ProxyPorts => ProxyColumn(1);
     public string ProxyUsers => ProxyColumn(2);
@@ -1014,10 +1014,10 @@ public partial class MainForm : Form
     #region Window Designer generated code
     protected override void Dispose(bool disposing)
     {
-        // Disposes ᢣᙒ before the base form releases its own resources.
-        if (disposing && (ᢣᙒ != null))
+        // Disposes components before the base form releases its own resources.
+        if (disposing && (components != null))
         {
-            ᢣᙒ.Dispose();
+            components.Dispose();
         }
         base.Dispose(disposing);
     }

@@ -44,7 +44,7 @@ namespace LorbeRen.Tests
 					Reach.Get<ListView>(form, "excludedListView").Items.Add(site.Url("a"));
 					Reach.Get<TabControl>(form, "mainTabs").SelectedIndex = 1;
 					// Results per domain are limited, so the window counts the domains.
-					Reach.Get<CheckBox>(Reach.Get<MainForm>(form, "options"), "ᥟᙒ").Checked = true;
+					Reach.Get<CheckBox>(Reach.Get<MainForm>(form, "options"), "limitPerDomainCheck").Checked = true;
 					// The start is refused by the licence gate: the key dialog opens, nothing runs.
 					Reach.Call(form, "StartSearchButton_Click", null, EventArgs.Empty);
 					ui.Pump(500);
@@ -163,7 +163,7 @@ namespace LorbeRen.Tests
 					ListViewItem row = Reach.Get<ListView>(form, "outputListView").Items[0];
 					MainForm options = Reach.Get<MainForm>(form, "options");
 					Reach.Get<CheckBox>(options, "browserForSearchCheck").Checked = true;
-					Reach.Get<TextBox>(options, "dqr").Text = "1000";
+					Reach.Get<TextBox>(options, "searchEngineMaxDelayBox").Text = "1000";
 					// The start is refused by the licence gate.
 					Reach.Call(form, "StartSearchButton_Click", null, EventArgs.Empty);
 					ui.Pump(300);

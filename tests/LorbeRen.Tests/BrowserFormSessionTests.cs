@@ -18,7 +18,7 @@ namespace LorbeRen.Tests
 				FormHarness.Run(() => new BrowserForm(), (form, ui) =>
 				{
 					// One page at a time, 300 ms apart.
-					Reach.Get<TextBox>(Reach.Get<MainForm>(form, "options"), "dpw").Text = "300";
+					Reach.Get<TextBox>(Reach.Get<MainForm>(form, "options"), "minCrawlDelayBox").Text = "300";
 					ComboBox threads = Reach.Get<ComboBox>(form, "delayCombo");
 					threads.SelectedIndex = threads.Items.IndexOf("1");
 					// What the start does past its licence gate: the tabs are locked and the crawl

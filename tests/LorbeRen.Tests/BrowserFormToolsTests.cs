@@ -133,14 +133,14 @@ namespace LorbeRen.Tests
 						{
 							dialog.BeginInvoke((MethodInvoker)delegate
 							{
-								Reach.Get<TextBox>(dialog, "ᥨᙒ").Text = "77";
-								Reach.Get<TabControl>(dialog, "ᢤᙒ").SelectedTab = Reach.Get<TabPage>(dialog, "proxiesPage");
+								Reach.Get<TextBox>(dialog, "maxPagesToCrawlBox").Text = "77";
+								Reach.Get<TabControl>(dialog, "tabControl").SelectedTab = Reach.Get<TabPage>(dialog, "proxiesPage");
 								// The test address is not a loopback one, which would pass by the proxy.
-								Reach.Get<TextBox>(dialog, "dqg").Text = "http://site.invalid/probe";
-								Reach.Get<TextBox>(dialog, "dqz").Text = site.Root.Substring(7).TrimEnd('/') + "\n127.0.0.1:9";
+								Reach.Get<TextBox>(dialog, "proxyTestUrlBox").Text = "http://site.invalid/probe";
+								Reach.Get<TextBox>(dialog, "proxyTextBox").Text = site.Root.Substring(7).TrimEnd('/') + "\n127.0.0.1:9";
 								Reach.Get<Button>(dialog, "applyProxyTextButton").PerformClick();
-								ListView inUse = Reach.Get<ListView>(dialog, "ᥰᙒ");
-								Reach.Get<Button>(dialog, "ᙀᙓ").PerformClick();
+								ListView inUse = Reach.Get<ListView>(dialog, "proxyGrid");
+								Reach.Get<Button>(dialog, "testProxiesButton").PerformClick();
 								ui.WaitUntil(() => inUse.Items.Cast<ListViewItem>().All(i => i.ForeColor == Color.Green || i.ForeColor == Color.Red), 15);
 								colours = inUse.Items.Cast<ListViewItem>().Select(i => i.ForeColor).ToList();
 								Reach.Get<Button>(dialog, "fontButton").PerformClick();
