@@ -664,8 +664,8 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				// mainPanel is hidden while the options and help handler are set up, then shown
 				// and brought to the front at lines 626 and 627 once that work is done.
 				mainPanel.Hide();
-				options.ឦᙂ();
-				options.អᙂ();
+				options.ReloadProxies();
+				options.LoadSavedOptions();
 				SetBusyState(true);
 				HelpRequested += new HelpEventHandler(this.OnHelpRequested);
 				// The brush starts from the row header fore colour, but the initializer overwrites

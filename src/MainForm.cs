@@ -18,12 +18,12 @@ public partial class MainForm : Form
     /// Indices that ApplyProxyText_Click tests to choose between adding and overwriting;
     /// ClearConnectionFields_Click empties it.
     /// </summary>
-    private List<int> ᢡᙒ = new List<int>();
+    private List<int> overwriteIndices = new List<int>();
 
     /// <summary>
     /// Indices of the proxy list items that EditProxiesButton_Click copied into proxyTextBox.
     /// </summary>
-    private List<int> ᢢᙒ = new List<int>();
+    private List<int> editedIndices = new List<int>();
 
     public MainForm(BrowserForm browserForm)
     {
@@ -53,9 +53,9 @@ public partial class MainForm : Form
                     // The loop blocks the UI thread it was marshalled to, so DoEvents lets the
                     // status label and the list repaint between checks.
                     Application.DoEvents();
-                    // Green when ᡢᙒ returns true for columns 0 to 3, red otherwise. The colour
+                    // Green when TestProxy returns true for columns 0 to 3, red otherwise. The colour
                     // stays until the next test run.
-                    item.ForeColor = ᡢᙒ(item.SubItems[0].Text.Trim(), Convert.ToInt32(item.SubItems[1].Text.Trim()),item.SubItems[2].Text.Trim(),item.SubItems[3].Text.Trim()) ? Color.Green : Color.Red;
+                    item.ForeColor = TestProxy(item.SubItems[0].Text.Trim(), Convert.ToInt32(item.SubItems[1].Text.Trim()),item.SubItems[2].Text.Trim(),item.SubItems[3].Text.Trim()) ? Color.Green : Color.Red;
                     proxyGrid.Refresh();
                 }
             })));
@@ -122,10 +122,10 @@ public partial class MainForm : Form
                 return;
             }
             var lines = proxyTextBox.Text.Trim().Split('\n');
-            // With ᢡᙒ empty, each line is added as a new checked item unless an item starting with
-            // that text already exists. Otherwise the lines overwrite the items whose indices
-            // EditProxiesButton_Click stored in ᢢᙒ.
-            if(ᢡᙒ.Count == 0)
+            // With overwriteIndices empty, each line is added as a new checked item unless an item
+            // starting with that text already exists. Otherwise the lines overwrite the items whose
+            // indices EditProxiesButton_Click stored in editedIndices.
+            if(overwriteIndices.Count == 0)
             {
                 for (int i = 0; i < lines.Length; i++)
                 {
@@ -137,23 +137,23 @@ public partial class MainForm : Form
                 }
             }else
             {
-                // Line i replaces item ᢢᙒ[i], so the counts must match exactly. An extra or
-                // missing line aborts with nothing written.
-                if(lines.Length != ᢢᙒ.Count)
+                // Line i replaces item editedIndices[i], so the counts must match exactly. An extra
+                // or missing line aborts with nothing written.
+                if(lines.Length != editedIndices.Count)
                 {
                     MessageBox.Show(@"You have selected more item in the list.", @"Peldeno", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
-                for(int i = 0; i < ᢢᙒ.Count; i++)
+                for(int i = 0; i < editedIndices.Count; i++)
                 {
-                    proxyList.Items[ᢢᙒ[i]].SubItems[0].Text = lines[i].Trim();
+                    proxyList.Items[editedIndices[i]].SubItems[0].Text = lines[i].Trim();
                 }
             }
             // The list is persisted before the box and the stored indices are cleared. If saving
             // fails, the message comes from SaveProxies and clearing still runs.
             SaveProxies();
             proxyTextBox.Text = "";
-            ᢢᙒ.Clear();
+            editedIndices.Clear();
         }
         catch (Exception ex)
         {
@@ -177,7 +177,7 @@ public partial class MainForm : Form
                 {
                     proxyTextBox.Text += @"" + '\n' + item.SubItems[0].Text;
                 }
-                ᢢᙒ.Add(item.Index);
+                editedIndices.Add(item.Index);
             }
         }
         catch (Exception ex)
@@ -253,7 +253,7 @@ public partial class MainForm : Form
                 // same name.
                 file.CopyTo(basePath + (basePath.EndsWith(@"/")? "":"/") + file.Name, true);
             }
-            ឦᙂ();
+            ReloadProxies();
         }
         catch (Exception ex)
         {
@@ -269,9 +269,9 @@ public partial class MainForm : Form
             portBox.Text = "";
             userBox.Text = "";
             passwordBox.Text = "";
-            // Clears ᢡᙒ together with the four fields. ApplyProxyText_Click checks that count to
-            // choose between adding and overwriting.
-            ᢡᙒ.Clear();
+            // Clears overwriteIndices together with the four fields. ApplyProxyText_Click checks
+            // that count to choose between adding and overwriting.
+            overwriteIndices.Clear();
         }
         catch (Exception ex)
         {
@@ -632,7 +632,7 @@ public partial class MainForm : Form
         {
             // The port goes through Convert.ToInt32, so an empty or non-numeric port throws and
             // shows the error box instead of a result.
-            MessageBox.Show(ᡢᙒ(hostBox.Text, Convert.ToInt32(portBox.Text.Trim()), userBox.Text.Trim(), passwordBox.Text) ? "Connected!" : "Connection Failed!");
+            MessageBox.Show(TestProxy(hostBox.Text, Convert.ToInt32(portBox.Text.Trim()), userBox.Text.Trim(), passwordBox.Text) ? "Connected!" : "Connection Failed!");
         }
         catch (Exception ex)
         {
@@ -698,7 +698,7 @@ public partial class MainForm : Form
     /// Requests the test URL (proxyTestUrlBox) through the proxy with a 10-second timeout. True when
     /// an answer comes back through it.
     /// </summary>
-    private bool ᡢᙒ(string host, int port, string user, string password)
+    private bool TestProxy(string host, int port, string user, string password)
     {
         try
         {
@@ -724,7 +724,7 @@ public partial class MainForm : Form
     /// <summary>
     /// Reloads the proxy list from Drivers/proxies.ini and the proxies in use from its checked items.
     /// </summary>
-    public void ឦᙂ()
+    public void ReloadProxies()
     {
         proxyList.Items.Clear();
         LoadProxies();
@@ -735,7 +735,7 @@ public partial class MainForm : Form
     /// Loads the saved options from Data/Settings.ini into their controls. An option that was never
     /// saved keeps its designer default.
     /// </summary>
-    public void អᙂ()
+    public void LoadSavedOptions()
     {
         try
         {
