@@ -477,7 +477,7 @@ public partial class MainForm
         requestTimeoutBox.Size = new Size(90, 20);
         requestTimeoutBox.TabIndex = 9;
         requestTimeoutBox.Text = "10";
-        requestTimeoutBox.TextChanged += new System.EventHandler(LimitTextBox_TextChanged);
+        requestTimeoutBox.TextChanged += new System.EventHandler(RequestTimeoutBox_TextChanged);
         searchEngineDelayLabel.AutoSize = true;
         searchEngineDelayLabel.Location = new Point(114, 156);
         searchEngineDelayLabel.TabIndex = 10;
@@ -992,7 +992,7 @@ public partial class MainForm
         includeByDomainCheck.TabIndex = 6;
         includeByDomainCheck.Text = "in the domain only";
         includeByDomainCheck.Checked = false;
-        includeByDomainCheck.CheckedChanged += new System.EventHandler(OptionCheckBox_CheckedChanged);
+        includeByDomainCheck.CheckedChanged += new System.EventHandler(IncludeByDomainCheck_CheckedChanged);
         includeMatchAllCheck.AutoSize = true;
         includeMatchAllCheck.Location = new Point(200, 236);
         includeMatchAllCheck.Name = "IncludeMatchAll";
@@ -1076,7 +1076,7 @@ public partial class MainForm
         respectRobotsCheck.TabIndex = 0;
         respectRobotsCheck.Text = "Respect robots.txt";
         respectRobotsCheck.Checked = false;
-        respectRobotsCheck.CheckedChanged += new System.EventHandler(ToggleOptionVisibility);
+        respectRobotsCheck.CheckedChanged += new System.EventHandler(RespectRobotsCheck_CheckedChanged);
         ignoreRobotsIfRootDisallowedCheck.AutoSize = true;
         ignoreRobotsIfRootDisallowedCheck.Location = new Point(36, 36);
         ignoreRobotsIfRootDisallowedCheck.Name = "IgnoreRobotsIfRootDisallowed";
@@ -1209,7 +1209,7 @@ public partial class MainForm
         limitPerDomainCheck.TabIndex = 11;
         limitPerDomainCheck.Text = "Results per domain:";
         limitPerDomainCheck.Checked = false;
-        limitPerDomainCheck.CheckedChanged += new System.EventHandler(StatisticCheckBox_CheckedChanged);
+        limitPerDomainCheck.CheckedChanged += new System.EventHandler(LimitPerDomainCheck_CheckedChanged);
         maxResultsPerDomainBox.Location = new Point(650, 13);
         maxResultsPerDomainBox.Name = "MaxResultsPerDomain";
         maxResultsPerDomainBox.Size = new Size(90, 20);
@@ -1244,7 +1244,7 @@ public partial class MainForm
         useProxiesCheck.TabIndex = 0;
         useProxiesCheck.Text = "Use the checked proxies";
         useProxiesCheck.Checked = false;
-        useProxiesCheck.CheckedChanged += new System.EventHandler(UrlCheckBox_CheckedChanged);
+        useProxiesCheck.CheckedChanged += new System.EventHandler(UseProxiesCheck_CheckedChanged);
         proxyTestUrlLabel.AutoSize = true;
         proxyTestUrlLabel.Location = new Point(460, 13);
         proxyTestUrlLabel.TabIndex = 1;

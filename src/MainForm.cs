@@ -72,7 +72,7 @@ public partial class MainForm : Form
         testProxiesButton.Invoke(new MethodInvoker((() => testProxiesButton.Enabled = true)));
     }
 
-    private void StatisticCheckBox_CheckedChanged(object sender, EventArgs e)
+    private void LimitPerDomainCheck_CheckedChanged(object sender, EventArgs e)
     {
         try
         {
@@ -210,7 +210,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void LimitTextBox_TextChanged(object sender, EventArgs e)
+    private void RequestTimeoutBox_TextChanged(object sender, EventArgs e)
     {
         try
         {
@@ -279,7 +279,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void OptionCheckBox_CheckedChanged(object sender, EventArgs e)
+    private void IncludeByDomainCheck_CheckedChanged(object sender, EventArgs e)
     {
         includeMatchAllCheck.Enabled = includeByDomainCheck.Checked;
     }
@@ -412,7 +412,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void ToggleOptionVisibility(object sender, EventArgs e)
+    private void RespectRobotsCheck_CheckedChanged(object sender, EventArgs e)
     {
         ignoreRobotsIfRootDisallowedCheck.Visible = respectRobotsCheck.Checked;
     }
@@ -597,7 +597,7 @@ public partial class MainForm : Form
         }
     }
 
-    private void UrlCheckBox_CheckedChanged(object sender, EventArgs e)
+    private void UseProxiesCheck_CheckedChanged(object sender, EventArgs e)
     {
         try
         {
