@@ -120,7 +120,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				return;
 			}
-			if (!(options.ᥢ && options.ᥦ))
+			if (!(options.ᥢ && options.AutoSave))
 			{
 				return;
 			}
@@ -129,7 +129,7 @@ public partial class BrowserForm : Form, IRequestHandler
 				// A flush happens once the grid holds at least the configured number of rows
 				// beyond the last flushed count. For example, with 100 flushed and a setting of
 				// 50, it triggers at 150 data rows.
-				if (resultGrid.RowCount - 1 >= flushedRowCount + options.ធᙂ)
+				if (resultGrid.RowCount - 1 >= flushedRowCount + options.AutoSaveRows)
 				{
 					FlushResultsToLog();
 				}
@@ -154,7 +154,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				return;
 			}
-			if (!options.ᥢ || !options.ᥦ)
+			if (!options.ᥢ || !options.AutoSave)
 			{
 				return;
 			}
@@ -199,7 +199,7 @@ public partial class BrowserForm : Form, IRequestHandler
 						// The counter is checked after the increment, so the buffer is written
 						// once it holds one row more than the setting. With a setting of 100, rows
 						// go out to the file in blocks of 101.
-						if (num3 > options.ធᙂ)
+						if (num3 > options.AutoSaveRows)
 						{
 							appendWriter.Write(stringBuilder);
 							stringBuilder.Clear();

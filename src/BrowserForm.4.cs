@@ -156,7 +156,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			string str1 = "";
 			HtmlAgilityPack.HtmlDocument htmlDocument = new HtmlAgilityPack.HtmlDocument();
 			htmlDocument.LoadHtml(htmlString);
-			if (options.ᙎᙂ)
+			if (options.ReadHiddenValues)
 			{
 				try
 				{
@@ -280,7 +280,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 							resultGrid.Rows[rowIndex].Cells["Column3"].Style.ForeColor = Color.Black;
 							resultGrid.Rows[rowIndex].Cells["Column4"].Style.ForeColor = Color.Black;
 							resultGrid.Rows[rowIndex].Cells["Column5"].Style.ForeColor = Color.Black;
-							if (!isValid & options.ᙈᙂ)
+							if (!isValid & options.HideUnverified)
 							{
 								resultGrid.Rows[rowIndex].Visible = false;
 							}
@@ -300,7 +300,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 								else
 								{
 									item.SetValues(new object[] { rowIndex, value, category, title, domain });
-									if (options.ᙈᙂ)
+									if (options.HideUnverified)
 									{
 										item.Visible = false;
 									}
@@ -348,7 +348,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 						resultGrid.Rows[rowIndex].Cells["Column3"].Style.ForeColor = Color.Black;
 						resultGrid.Rows[rowIndex].Cells["Column4"].Style.ForeColor = Color.Black;
 						resultGrid.Rows[rowIndex].Cells["Column5"].Style.ForeColor = Color.Black;
-						if (!isValid & options.ᙈᙂ)
+						if (!isValid & options.HideUnverified)
 						{
 							resultGrid.Rows[rowIndex].Visible = false;
 						}
@@ -366,7 +366,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 							else
 							{
 								item.SetValues(new object[] { rowIndex, value, category, title, domain });
-								if (options.ᙈᙂ)
+								if (options.HideUnverified)
 								{
 									item.Visible = false;
 								}
@@ -441,7 +441,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		{
 			// With the leading-zero option on, an unstripped number not starting with "0" is
 			// rejected before any counting.
-			if (!prefixStripped && options.ᙠᙂ && !number.StartsWith("0"))
+			if (!prefixStripped && options.RequireLeadingZero && !number.StartsWith("0"))
 			{
 				v = false;
 			}
@@ -452,7 +452,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				{
 					// Example: with a plain range of 9 to 11 and the extra-digit option on, a
 					// number starting with "0" passes with 10 to 12 digits.
-					if ((!options.ᙘᙂ || contextMatch ? false : num >= options.dnx + 1 && num <= options.dny + (options.ᙖᙂ ? 1 : 0)))
+					if ((!options.ᙘᙂ || contextMatch ? false : num >= options.dnx + 1 && num <= options.dny + (options.AllowExtraDigit ? 1 : 0)))
 					{
 						return true;
 					}
@@ -460,7 +460,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					{
 						return false;
 					}
-					return (num < options.ហᙂ + 1 ? false : num <= options.ឞᙂ + (options.ᙖᙂ ? 1 : 0));
+					return (num < options.ហᙂ + 1 ? false : num <= options.ឞᙂ + (options.AllowExtraDigit ? 1 : 0));
 				}
 				if (!prefixStripped && !number.StartsWith("0"))
 				{
@@ -480,11 +480,11 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				}
 				if (prefixStripped && number.StartsWith("0"))
 				{
-					if ((!options.ᙘᙂ || contextMatch ? false : num >= options.dnx && num <= options.dny + (options.ᙖᙂ ? 1 : 0)))
+					if ((!options.ᙘᙂ || contextMatch ? false : num >= options.dnx && num <= options.dny + (options.AllowExtraDigit ? 1 : 0)))
 					{
 						return true;
 					}
-					return (!options.ᙊᙂ || !contextMatch || num < options.ហᙂ ? false : num <= options.ឞᙂ + (options.ᙖᙂ ? 1 : 0));
+					return (!options.ᙊᙂ || !contextMatch || num < options.ហᙂ ? false : num <= options.ឞᙂ + (options.AllowExtraDigit ? 1 : 0));
 				}
 				return false;
 			}

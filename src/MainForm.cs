@@ -909,12 +909,12 @@ public partial class MainForm : Form
     public int ហᙂ => LocalDigitSlack;
     public int LocalBatchSize => (int)ToNumber(localMaxDigitsBox);
     public int ឞᙂ => LocalBatchSize;
-    public bool ᙖᙂ => extraDigitCheck.Checked;
-    public bool ᙠᙂ => leadingZeroCheck.Checked;
+    public bool AllowExtraDigit => extraDigitCheck.Checked;
+    public bool RequireLeadingZero => leadingZeroCheck.Checked;
     public bool OnlyVerifiedPhones => verifiedPhonesCheck.Checked;
     public bool ᙢᙂ => OnlyVerifiedPhones;
     public bool ExtractFromOtherDomain => OnlyVerifiedPhones;
-    public bool ᙈᙂ => hideUnverifiedCheck.Checked;
+    public bool HideUnverified => hideUnverifiedCheck.Checked;
     public int MaxPatternACount => (int)ToNumber(maxPatternABox);
     public int ᝨᙂ => MaxPatternACount;
     public int MaxPatternBCount => (int)ToNumber(maxPatternBBox);
@@ -976,14 +976,14 @@ public partial class MainForm : Form
     public bool dnz => RemoveScripts;
     public bool StripTags => stripTagsCheck.Checked;
     public bool StripScripts => stripScriptsCheck.Checked;
-    public bool ᙎᙂ => hiddenValuesCheck.Checked;
+    public bool ReadHiddenValues => hiddenValuesCheck.Checked;
     public bool ExtractHiddenUrl => hiddenUrlCheck.Checked;
 
     public bool SaveLinksOption => saveSessionCheck.Checked;
     public bool ᥢ => SaveLinksOption;
     public bool SaveLinksEnabled => saveLinksCheck.Checked;
-    public bool ᥦ => autoSaveCheck.Checked;
-    public int ធᙂ => (int)ToNumber(autoSaveRowsBox);
+    public bool AutoSave => autoSaveCheck.Checked;
+    public int AutoSaveRows => (int)ToNumber(autoSaveRowsBox);
     public bool AskBeforeReset => askBeforeResetCheck.Checked;
     public bool ClearSharedFile => clearSharedFileCheck.Checked;
     // The start runs LoadSiteSizes, the loader that feeds result links to the browser, when this
