@@ -120,7 +120,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				return;
 			}
-			if (!(options.ᥢ && options.AutoSave))
+			if (!(options.SaveLinksOption && options.AutoSave))
 			{
 				return;
 			}
@@ -154,7 +154,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				return;
 			}
-			if (!options.ᥢ || !options.AutoSave)
+			if (!options.SaveLinksOption || !options.AutoSave)
 			{
 				return;
 			}
@@ -605,7 +605,7 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			if (options.ᥢ)
+			if (options.SaveLinksOption)
 			{
 				if (appendWriter != null)
 				{
@@ -628,7 +628,7 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			if (!options.ᥢ)
+			if (!options.SaveLinksOption)
 			{
 				return;
 			}
@@ -673,7 +673,7 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			if (!options.ᥢ)
+			if (!options.SaveLinksOption)
 			{
 				return;
 			}

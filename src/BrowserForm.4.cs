@@ -47,7 +47,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 
 	private void RemoveOverLimitDomains()
 	{
-		if (!options.ᙙᙂ && !options.ᝎᙂ)
+		if (!options.LimitPerDomain && !options.StopCrawlingDomain)
 		{
 			return;
 		}
@@ -55,7 +55,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		{
 			foreach (KeyValuePair<string, Tuple<int, int>> kVP in 
 				from k in domainHits
-				where k.Value.Item1 >= options.ពᙂ
+				where k.Value.Item1 >= options.MaxResultsPerDomain
 				select k)
 			{
 				crawler.DonotCrawlDomain(kVP.Key);
@@ -179,7 +179,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			// Stripping runs on the regex-cleaned text, not on the parsed document, so the
 			// collected attribute values are appended after the stripped body rather than replaced
 			// by it.
-			string stripped = RemoveCssAndJs(htmlString, options.ᙪᙂ, options.dnz);
+			string stripped = RemoveCssAndJs(htmlString, options.RemoveCss, options.RemoveScripts);
 			str = string.Concat(Regex.Replace(stripped, UiText.គᙍ, UiText.ងᙍ), UiText.ឆᙍ, str1);
 		}
 		catch
@@ -233,7 +233,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		{
 			// Domain skipping applies only when redirects are not followed and force is false;
 			// force bypasses the domain limit but not the duplicate check.
-			if (!followRedirects && options.ᙙᙂ && !force && ShouldSkipDomain(domain, 0, true))
+			if (!followRedirects && options.LimitPerDomain && !force && ShouldSkipDomain(domain, 0, true))
 			{
 				num1 = 1;
 			}
@@ -452,39 +452,39 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				{
 					// Example: with a plain range of 9 to 11 and the extra-digit option on, a
 					// number starting with "0" passes with 10 to 12 digits.
-					if ((!options.ᙘᙂ || contextMatch ? false : num >= options.dnx + 1 && num <= options.dny + (options.AllowExtraDigit ? 1 : 0)))
+					if ((!options.CombineFilters || contextMatch ? false : num >= options.DigitSlack + 1 && num <= options.BatchSize + (options.AllowExtraDigit ? 1 : 0)))
 					{
 						return true;
 					}
-					if (!options.ᙊᙂ || !contextMatch)
+					if (!options.UseLocalFilter || !contextMatch)
 					{
 						return false;
 					}
-					return (num < options.ហᙂ + 1 ? false : num <= options.ឞᙂ + (options.AllowExtraDigit ? 1 : 0));
+					return (num < options.LocalDigitSlack + 1 ? false : num <= options.LocalBatchSize + (options.AllowExtraDigit ? 1 : 0));
 				}
 				if (!prefixStripped && !number.StartsWith("0"))
 				{
-					if ((!options.ᙘᙂ || contextMatch ? false : num >= options.dnx && num <= options.dny))
+					if ((!options.CombineFilters || contextMatch ? false : num >= options.DigitSlack && num <= options.BatchSize))
 					{
 						return true;
 					}
-					return (!options.ᙊᙂ || !contextMatch || num < options.ហᙂ ? false : num <= options.ឞᙂ);
+					return (!options.UseLocalFilter || !contextMatch || num < options.LocalDigitSlack ? false : num <= options.LocalBatchSize);
 				}
 				if (prefixStripped && !number.StartsWith("0"))
 				{
-					if ((!options.ᙘᙂ || contextMatch ? false : num >= options.dnx && num <= options.dny))
+					if ((!options.CombineFilters || contextMatch ? false : num >= options.DigitSlack && num <= options.BatchSize))
 					{
 						return true;
 					}
-					return (!options.ᙊᙂ || !contextMatch || num < options.ហᙂ ? false : num <= options.ឞᙂ);
+					return (!options.UseLocalFilter || !contextMatch || num < options.LocalDigitSlack ? false : num <= options.LocalBatchSize);
 				}
 				if (prefixStripped && number.StartsWith("0"))
 				{
-					if ((!options.ᙘᙂ || contextMatch ? false : num >= options.dnx && num <= options.dny + (options.AllowExtraDigit ? 1 : 0)))
+					if ((!options.CombineFilters || contextMatch ? false : num >= options.DigitSlack && num <= options.BatchSize + (options.AllowExtraDigit ? 1 : 0)))
 					{
 						return true;
 					}
-					return (!options.ᙊᙂ || !contextMatch || num < options.ហᙂ ? false : num <= options.ឞᙂ + (options.AllowExtraDigit ? 1 : 0));
+					return (!options.UseLocalFilter || !contextMatch || num < options.LocalDigitSlack ? false : num <= options.LocalBatchSize + (options.AllowExtraDigit ? 1 : 0));
 				}
 				return false;
 			}
@@ -599,7 +599,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			}
 			bool flag1 = true;
 			int num = input.Count<char>(new Func<char, bool>(char.IsDigit));
-			if (options.ᙢᙂ)
+			if (options.OnlyVerifiedPhones)
 			{
 				// Needs at least the shortest name token's length plus digitSlack digits. Min
 				// throws on an empty token list, which the outer catch turns into false.
@@ -660,7 +660,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				prefixMatched = flag7;
 				if (flag7)
 				{
-					if ((!options.ᙊᙂ ? false : options.ᙘᙂ))
+					if ((!options.UseLocalFilter ? false : options.CombineFilters))
 					{
 						bool flag8 = false;
 						if (flag1)
@@ -784,7 +784,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			// keyword match the context range; exclude terms are checked first.
 			if ((contextKeywords.Count > 0 ? true : excludeTerms.Count > 0))
 			{
-				if ((!options.ᙊᙂ ? false : options.ᙘᙂ))
+				if ((!options.UseLocalFilter ? false : options.CombineFilters))
 				{
 					flag1 = true;
 					if (excludeTerms.Count > 0)
@@ -870,7 +870,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					}
 				}
 			}
-			if ((options.ᙊᙂ ? false : options.ᙘᙂ))
+			if ((options.UseLocalFilter ? false : options.CombineFilters))
 			{
 				if (excludeTerms.Count > 0)
 				{
@@ -910,7 +910,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					return IsValidDigitCount(str, false, false);
 				}
 			}
-			if ((!options.ᙊᙂ ? false : !options.ᙘᙂ))
+			if ((!options.UseLocalFilter ? false : !options.CombineFilters))
 			{
 				if (contextKeywords.Count > 0)
 				{
@@ -1009,9 +1009,9 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				return false;
 			}
 			string str = (RemoveSpacesKeepDigits(text));
-			if (options.ᣄ.Any<string>((string pattern) => Regex.IsMatch(str, pattern)))
+			if (options.DateFormats.Any<string>((string pattern) => Regex.IsMatch(str, pattern)))
 			{
-				foreach (string str1 in options.ᣄ)
+				foreach (string str1 in options.DateFormats)
 				{
 					MatchCollection matches = Regex.Matches(str, str1);
 					if (matches.Count > 0)
@@ -1156,11 +1156,11 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			}
 			// Each separator class has its own configured maximum count; exceeding any one rejects
 			// the text.
-			if ((Regex.Matches(text, UiText.ឨᙍ).Count > options.ᝨᙂ ? true : Regex.Matches(text, UiText.ឪᙍ).Count > options.ᝮᙂ))
+			if ((Regex.Matches(text, UiText.ឨᙍ).Count > options.MaxPatternACount ? true : Regex.Matches(text, UiText.ឪᙍ).Count > options.MaxPatternBCount))
 			{
 				return false;
 			}
-			if ((Regex.Matches(text, UiText.ឬᙍ).Count > options.ᠰᙂ ? true : Regex.Matches(text, ",").Count > options.ᝠᙂ))
+			if ((Regex.Matches(text, UiText.ឬᙍ).Count > options.MaxPatternCCount ? true : Regex.Matches(text, ",").Count > options.MaxCommaCount))
 			{
 				return false;
 			}

@@ -898,33 +898,21 @@ public partial class MainForm : Form
     public bool ExtractPhones => extractPhonesCheck.Checked;
     public bool IsProcessPhone => ExtractPhones;
     public bool CombineFilters => generalNumbersCheck.Checked;
-    public bool ᙘᙂ => CombineFilters;
     public int DigitSlack => (int)ToNumber(minDigitsBox);
-    public int dnx => DigitSlack;
     public int BatchSize => (int)ToNumber(maxDigitsBox);
-    public int dny => BatchSize;
     public bool UseLocalFilter => localNumbersCheck.Checked;
-    public bool ᙊᙂ => UseLocalFilter;
     public int LocalDigitSlack => (int)ToNumber(localMinDigitsBox);
-    public int ហᙂ => LocalDigitSlack;
     public int LocalBatchSize => (int)ToNumber(localMaxDigitsBox);
-    public int ឞᙂ => LocalBatchSize;
     public bool AllowExtraDigit => extraDigitCheck.Checked;
     public bool RequireLeadingZero => leadingZeroCheck.Checked;
     public bool OnlyVerifiedPhones => verifiedPhonesCheck.Checked;
-    public bool ᙢᙂ => OnlyVerifiedPhones;
     public bool ExtractFromOtherDomain => OnlyVerifiedPhones;
     public bool HideUnverified => hideUnverifiedCheck.Checked;
     public int MaxPatternACount => (int)ToNumber(maxPatternABox);
-    public int ᝨᙂ => MaxPatternACount;
     public int MaxPatternBCount => (int)ToNumber(maxPatternBBox);
-    public int ᝮᙂ => MaxPatternBCount;
     public int MaxPatternCCount => (int)ToNumber(maxPatternCBox);
-    public int ᠰᙂ => MaxPatternCCount;
     public int MaxCommaCount => (int)ToNumber(maxCommaBox);
-    public int ᝠᙂ => MaxCommaCount;
     public List<string> DateFormats => dateFormatsBox.Lines.Where(line => line.Trim().Length > 0).ToList();
-    public List<string> ᣄ => DateFormats;
 
     public bool ExtractEmails => extractEmailsCheck.Checked;
     public bool IsProcessEmail => ExtractEmails;
@@ -971,16 +959,13 @@ public partial class MainForm : Form
     public bool RespectXRobotsNoFollow => xRobotsNoFollowCheck.Checked;
     public bool RespectAnchorNoFollow => anchorNoFollowCheck.Checked;
     public bool RemoveCss => removeCssCheck.Checked;
-    public bool ᙪᙂ => RemoveCss;
     public bool RemoveScripts => removeScriptsCheck.Checked;
-    public bool dnz => RemoveScripts;
     public bool StripTags => stripTagsCheck.Checked;
     public bool StripScripts => stripScriptsCheck.Checked;
     public bool ReadHiddenValues => hiddenValuesCheck.Checked;
     public bool ExtractHiddenUrl => hiddenUrlCheck.Checked;
 
     public bool SaveLinksOption => saveSessionCheck.Checked;
-    public bool ᥢ => SaveLinksOption;
     public bool SaveLinksEnabled => saveLinksCheck.Checked;
     public bool AutoSave => autoSaveCheck.Checked;
     public int AutoSaveRows => (int)ToNumber(autoSaveRowsBox);
@@ -991,16 +976,13 @@ public partial class MainForm : Form
     public bool CheckSizes => checkSizesCheck.Checked || UseBrowserForSearchEngine;
     public bool ProcessQueueEnabled => processQueueCheck.Checked;
     public bool StopCrawlingDomain => stopDomainCheck.Checked;
-    public bool ᝎᙂ => StopCrawlingDomain;
     public bool StopDomainWithNoResults => stopNoResultsCheck.Checked;
     public bool LimitEmailsPerDomain => limitEmailsCheck.Checked;
     public bool FilterFilesToCrawl => countFilesCheck.Checked;
     public bool bIsWriteUTF8 => utf8Check.Checked;
     public bool LimitPerDomain => limitPerDomainCheck.Checked;
-    public bool ᙙᙂ => LimitPerDomain;
     public bool StopWhenReachingEmailLimit => LimitPerDomain;
     public int MaxResultsPerDomain => (int)ToNumber(maxResultsPerDomainBox);
-    public int ពᙂ => MaxResultsPerDomain;
     public int ExportLimit => (int)ToNumber(exportLimitBox);
 
     public bool UseProxies => useProxiesCheck.Checked;
