@@ -27,7 +27,7 @@ public partial class BrowserForm : Form, IRequestHandler
         {
             // With the email limit option on, a domain that has already reached its quota is
             // skipped before any parsing work.
-            if (options.StopWhenReachingEmailLimit && ShouldSkipDomain(domain, 0, true)) return;
+            if (options.LimitPerDomain && ShouldSkipDomain(domain, 0, true)) return;
             var text = CleanHtml(content);
             // The replacement pairs are applied by index, so pendingEmails and pendingLinks must
             // stay the same length. Each entry of pendingEmails is replaced as a literal string,
@@ -117,10 +117,10 @@ public partial class BrowserForm : Form, IRequestHandler
                                     if (contextKeywords.Count <= 0 && excludeTerms.Count <= 0 && nameTokens.Count <= 0 ||
                                         TryParsePhone(splitPhone, ref normalized, ref flag))
                                     {
-                                        // With ExtractFromOtherDomain on, only numbers for which
+                                        // With OnlyVerifiedPhones on, only numbers for which
                                         // TryParsePhone set flag are kept. Because of this, that
                                         // option together with empty filter lists adds nothing.
-                                        if (!options.ExtractFromOtherDomain || (options.ExtractFromOtherDomain & flag))
+                                        if (!options.OnlyVerifiedPhones || (options.OnlyVerifiedPhones & flag))
                                             AddPageIfNew(3, Regex.Replace(splitPhone.Trim(), UiText.PhoneDisplayPatternA, ""),
                                                 normalized, url, domain, false);
                                     }
@@ -138,7 +138,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                 if (contextKeywords.Count <= 0 && excludeTerms.Count <= 0 && nameTokens.Count <= 0 ||
                                     TryParsePhone(phone, ref normalized, ref flag))
                                 {
-                                    if (!options.ExtractFromOtherDomain || (options.ExtractFromOtherDomain & flag))
+                                    if (!options.OnlyVerifiedPhones || (options.OnlyVerifiedPhones & flag))
                                         AddPageIfNew(3, Regex.Replace(phone.Trim(), UiText.PhoneDisplayPatternB, ""),
                                             normalized, url, domain, false);
                                 }
@@ -157,7 +157,7 @@ public partial class BrowserForm : Form, IRequestHandler
                         if (contextKeywords.Count <= 0 && excludeTerms.Count <= 0 && nameTokens.Count <= 0 ||
                             TryParsePhone(phone, ref normalized, ref flag))
                         {
-                            if (!options.ExtractFromOtherDomain || (options.ExtractFromOtherDomain & flag))
+                            if (!options.OnlyVerifiedPhones || (options.OnlyVerifiedPhones & flag))
                                 AddPageIfNew(3, Regex.Replace(phone.Trim(), UiText.PhoneDisplayPatternC, ""),
                                     normalized, url, domain, false);
                         }

@@ -906,7 +906,6 @@ public partial class MainForm : Form
     public bool AllowExtraDigit => extraDigitCheck.Checked;
     public bool RequireLeadingZero => leadingZeroCheck.Checked;
     public bool OnlyVerifiedPhones => verifiedPhonesCheck.Checked;
-    public bool ExtractFromOtherDomain => OnlyVerifiedPhones;
     public bool HideUnverified => hideUnverifiedCheck.Checked;
     public int MaxPatternACount => (int)ToNumber(maxPatternABox);
     public int MaxPatternBCount => (int)ToNumber(maxPatternBBox);
@@ -981,7 +980,6 @@ public partial class MainForm : Form
     public bool FilterFilesToCrawl => countFilesCheck.Checked;
     public bool bIsWriteUTF8 => utf8Check.Checked;
     public bool LimitPerDomain => limitPerDomainCheck.Checked;
-    public bool StopWhenReachingEmailLimit => LimitPerDomain;
     public int MaxResultsPerDomain => (int)ToNumber(maxResultsPerDomainBox);
     public int ExportLimit => (int)ToNumber(exportLimitBox);
 
