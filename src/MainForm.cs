@@ -40,15 +40,15 @@ public partial class MainForm : Form
     {
         try
         {
-            proxyTestStatusLabel.Invoke(new MethodInvoker((() => proxyTestStatusLabel.Visible = true)));
-            proxyGrid.Invoke(new MethodInvoker((() =>
+            proxyTestStatusLabel.Invoke(new MethodInvoker(() => proxyTestStatusLabel.Visible = true));
+            proxyGrid.Invoke(new MethodInvoker(() =>
             {
                 foreach (ListViewItem item in proxyGrid.CheckedItems)
                 {
                     // Shows the host in column 0 while it is checked. Each item's column 1 goes
                     // through Convert.ToInt32, so a non-numeric value throws and ends the whole
                     // run through the catch below.
-                    proxyTestStatusLabel.Invoke(new MethodInvoker((() => proxyTestStatusLabel.Text =  "Checking (" + item.SubItems[0].Text.Trim() + ")...")));
+                    proxyTestStatusLabel.Invoke(new MethodInvoker(() => proxyTestStatusLabel.Text =  "Checking (" + item.SubItems[0].Text.Trim() + ")..."));
                     Thread.Sleep(1);
                     // The loop blocks the UI thread it was marshalled to, so DoEvents lets the
                     // status label and the list repaint between checks.
@@ -58,18 +58,18 @@ public partial class MainForm : Form
                     item.ForeColor = TestProxy(item.SubItems[0].Text.Trim(), Convert.ToInt32(item.SubItems[1].Text.Trim()),item.SubItems[2].Text.Trim(),item.SubItems[3].Text.Trim()) ? Color.Green : Color.Red;
                     proxyGrid.Refresh();
                 }
-            })));
-            proxyTestStatusLabel.Invoke(new MethodInvoker((() => proxyTestStatusLabel.Visible = false)));
+            }));
+            proxyTestStatusLabel.Invoke(new MethodInvoker(() => proxyTestStatusLabel.Visible = false));
         }
         catch (Exception)
         {
-            proxyTestStatusLabel.Invoke(new MethodInvoker((() => proxyTestStatusLabel.Visible = false)));
+            proxyTestStatusLabel.Invoke(new MethodInvoker(() => proxyTestStatusLabel.Visible = false));
             // testProxiesButton was disabled by TestProxiesButton_Click. It is re-enabled on both the
             // failure path and the normal path, so the button cannot stay greyed out.
-            testProxiesButton.Invoke(new MethodInvoker((() => testProxiesButton.Enabled = true)));
+            testProxiesButton.Invoke(new MethodInvoker(() => testProxiesButton.Enabled = true));
         }
-        proxyTestStatusLabel.Invoke(new MethodInvoker((() => proxyTestStatusLabel.Visible = false)));
-        testProxiesButton.Invoke(new MethodInvoker((() => testProxiesButton.Enabled = true)));
+        proxyTestStatusLabel.Invoke(new MethodInvoker(() => proxyTestStatusLabel.Visible = false));
+        testProxiesButton.Invoke(new MethodInvoker(() => testProxiesButton.Enabled = true));
     }
 
     private void LimitPerDomainCheck_CheckedChanged(object sender, EventArgs e)
@@ -530,14 +530,14 @@ public partial class MainForm : Form
             if (MessageBox.Show(@"Are you sure you want to delete selected proxies?", @"Peldeno",
                     MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
                 return;
-            proxyList.Invoke(new MethodInvoker((() =>
+            proxyList.Invoke(new MethodInvoker(() =>
             {
                 // Removes the selected items, not the checked ones. The list is then saved, so the
                 // deletion reaches the file.
                 foreach (ListViewItem item in proxyList.SelectedItems)
                     item.Remove();
                 proxyList.Refresh();
-            })));
+            }));
             SaveProxies();
         }
         catch (Exception ex)
@@ -579,7 +579,7 @@ public partial class MainForm : Form
             if (!File.Exists(proxiesPath)) return;
             // Keeps only section header lines. Headers containing "$" or "useragent" (in any case)
             // are not treated as proxies.
-            foreach (var section in File.ReadAllLines(proxiesPath).Where((line => line.StartsWith("[") && line.EndsWith("]"))).Where((line => !line.Contains("$"))).Where((line => !line.ToLower().Contains("useragent"))))
+            foreach (var section in File.ReadAllLines(proxiesPath).Where(line => line.StartsWith("[") && line.EndsWith("]")).Where(line => !line.Contains("$")).Where(line => !line.ToLower().Contains("useragent")))
             {
                 var name = section.Replace(']', ' ').Replace('[',' ').Trim();
                 ListViewItem item = proxyList.Items.Add(name);
