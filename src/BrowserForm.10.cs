@@ -514,7 +514,7 @@ public partial class BrowserForm : Form, IRequestHandler
 	/// match without regard to case, a missing file, section or key gives defaultValue, and the
 	/// result is cut to size - 1 characters.
 	/// </summary>
-	public static string ᙊᙄ(string section, string key, string defaultValue, int size, string path)
+	public static string ReadSetting(string section, string key, string defaultValue, int size, string path)
 	{
 		string value = defaultValue;
 		try
@@ -544,7 +544,7 @@ public partial class BrowserForm : Form, IRequestHandler
 	/// Writes key=value into [section] of the INI file at path, replacing the key where it stands
 	/// and adding the section, the key or the file where they are missing.
 	/// </summary>
-	public static void ᙰᙄ(string section, string key, string value, string path)
+	public static void WriteSetting(string section, string key, string value, string path)
 	{
 		try
 		{

@@ -862,7 +862,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
                 // The UTF-8 flag in the config is reset to zero before offering to quit.
                 if (options.bIsWriteUTF8)
                 {
-                    ᙰᙄ(UiText.cUTF8SECTION, UiText.cBCHKUTF8, UiText.cZERO, GetSharedFilePath(UiText.cUTF8CONFIGFILE));
+                    WriteSetting(UiText.cUTF8SECTION, UiText.cBCHKUTF8, UiText.cZERO, GetSharedFilePath(UiText.cUTF8CONFIGFILE));
                     if (MessageBox.Show(UiText.cExit + Environment.NewLine + Environment.NewLine + UiText.cExitQuestion, (!environmentChecked) ? UiText.cHopping : UiText.cQUIT, MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         this.Close();

@@ -5,14 +5,6 @@ using System.Windows.Forms;
 public partial class BrowserForm
 {
 	/// <summary>
-	/// The INI read under the name AboutForm uses; ᙊᙄ does the reading.
-	/// </summary>
-	public static string ReadSetting(string section, string key, string defaultValue, int size, string path)
-	{
-		return ᙊᙄ(section, key, defaultValue, size, path);
-	}
-
-	/// <summary>
 	/// Gives every control in the tree, children first, the font family and size, keeping each
 	/// control's own style. A failing control stops the walk and is reported.
 	/// </summary>

@@ -445,11 +445,11 @@ public partial class MainForm : Form
         try
         {
             FontDialog dialog = new FontDialog();
-            string fontName = BrowserForm.ᙊᙄ("Advanced", "FontName", "", 200, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+            string fontName = BrowserForm.ReadSetting("Advanced", "FontName", "", 200, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
             if (fontName != "")
             {
-                var fontSize = BrowserForm.ᙊᙄ("Advanced", "FontSize", "8", 100, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
-                var styleText = BrowserForm.ᙊᙄ("Advanced", "FontStyle", "Regular", 100, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+                var fontSize = BrowserForm.ReadSetting("Advanced", "FontSize", "8", 100, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+                var styleText = BrowserForm.ReadSetting("Advanced", "FontStyle", "Regular", 100, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
                 // "Regular" is tested first, so any stored text containing it maps to Regular.
                 var style = styleText.Contains("Regular") ? FontStyle.Regular : (styleText.Contains("Italic") ? FontStyle.Italic : (styleText.Contains("Bold") ? FontStyle.Bold : (styleText.Contains("Bold") && styleText.Contains("Italic") ? FontStyle.Bold | FontStyle.Italic : FontStyle.Regular)));
                 // The size is parsed with the invariant culture to match how it is written below.
@@ -462,11 +462,11 @@ public partial class MainForm : Form
                 // The font is applied to every control before the labels are realigned, because
                 // AlignLabels uses the new widths.
                 ApplyFont(Controls, dialog.Font.Name, dialog.Font.Size);
-                BrowserForm.ᙰᙄ("Advanced", "FontName", dialog.Font.Name, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+                BrowserForm.WriteSetting("Advanced", "FontName", dialog.Font.Name, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
                 // Written with the invariant culture so both the load path and the dialog path can
                 // parse it back.
-                BrowserForm.ᙰᙄ("Advanced", "FontSize", dialog.Font.Size.ToString(System.Globalization.CultureInfo.InvariantCulture), BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
-                BrowserForm.ᙰᙄ("Advanced", "FontStyle", dialog.Font.Style.ToString(), BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+                BrowserForm.WriteSetting("Advanced", "FontSize", dialog.Font.Size.ToString(System.Globalization.CultureInfo.InvariantCulture), BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+                BrowserForm.WriteSetting("Advanced", "FontStyle", dialog.Font.Style.ToString(), BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
                 AlignLabels();
             }
         }
@@ -508,10 +508,10 @@ public partial class MainForm : Form
         {
             // When no font name is saved, the designer font stays in place. Layout and z-order
             // still run afterwards.
-            var fontName = BrowserForm.ᙊᙄ("Advanced", "FontName", "", 200, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+            var fontName = BrowserForm.ReadSetting("Advanced", "FontName", "", 200, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
             if (fontName != "")
             {
-                var fontSize = BrowserForm.ᙊᙄ("Advanced", "FontSize", "8", 100, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+                var fontSize = BrowserForm.ReadSetting("Advanced", "FontSize", "8", 100, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
                 ApplyFont(Controls, fontName, float.Parse(fontSize, System.Globalization.CultureInfo.InvariantCulture.NumberFormat));
             }
             BringInputsToFront(this.Controls);
@@ -560,7 +560,7 @@ public partial class MainForm : Form
                 ListViewItem item = proxyList.Items[i];
                 // Writes one section per item, named by the trimmed column 0, with Enable set to
                 // "true" or "false" from its check state.
-                BrowserForm.ᙰᙄ(item.SubItems[0].Text.Trim(), "Enable",
+                BrowserForm.WriteSetting(item.SubItems[0].Text.Trim(), "Enable",
                     item.Checked ? "true" : "false", proxiesPath);
             }
             FillProxyGrid();
@@ -585,7 +585,7 @@ public partial class MainForm : Form
                 ListViewItem item = proxyList.Items.Add(name);
                 // A missing Enable key defaults to "false". An item is checked only when the value
                 // contains "true".
-                string enabled = BrowserForm.ᙊᙄ(name, "Enable", "false", 10000, proxiesPath);
+                string enabled = BrowserForm.ReadSetting(name, "Enable", "false", 10000, proxiesPath);
                 if (enabled.Length <= 0) continue;
                 if (!enabled.Contains("true")) continue;
                 item.Checked = true;
@@ -740,7 +740,7 @@ public partial class MainForm : Form
         try
         {
             LoadOptions(tabControl.Controls);
-            utf8Check.Checked = BrowserForm.ᙊᙄ(UiText.cUTF8SECTION, UiText.cBCHKUTF8, UiText.cZERO, 10, BrowserForm.GetSharedFilePath(UiText.cUTF8CONFIGFILE)) != UiText.cZERO;
+            utf8Check.Checked = BrowserForm.ReadSetting(UiText.cUTF8SECTION, UiText.cBCHKUTF8, UiText.cZERO, 10, BrowserForm.GetSharedFilePath(UiText.cUTF8CONFIGFILE)) != UiText.cZERO;
         }
         catch (Exception ex)
         {
@@ -800,7 +800,7 @@ public partial class MainForm : Form
         try
         {
             SaveOptions(tabControl.Controls);
-            BrowserForm.ᙰᙄ(UiText.cUTF8SECTION, UiText.cBCHKUTF8, utf8Check.Checked ? "1" : UiText.cZERO, BrowserForm.GetSharedFilePath(UiText.cUTF8CONFIGFILE));
+            BrowserForm.WriteSetting(UiText.cUTF8SECTION, UiText.cBCHKUTF8, utf8Check.Checked ? "1" : UiText.cZERO, BrowserForm.GetSharedFilePath(UiText.cUTF8CONFIGFILE));
             SaveProxies();
         }
         catch (Exception ex)
@@ -820,7 +820,7 @@ public partial class MainForm : Form
             SaveOptions(control.Controls);
             string value = control.Name == "" ? null : control is CheckBox ? ((CheckBox)control).Checked.ToString() : control is ComboBox ? ((ComboBox)control).SelectedIndex.ToString() : control is TextBox ? string.Join("\t", ((TextBox)control).Lines) : null;
             if (value != null)
-                BrowserForm.ᙰᙄ("Options", control.Name, value, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+                BrowserForm.WriteSetting("Options", control.Name, value, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
         }
     }
 
@@ -831,7 +831,7 @@ public partial class MainForm : Form
             LoadOptions(control.Controls);
             if (control.Name == "")
                 continue;
-            string value = BrowserForm.ᙊᙄ("Options", control.Name, "\0", 65536, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
+            string value = BrowserForm.ReadSetting("Options", control.Name, "\0", 65536, BrowserForm.GetSharedFilePath(@"Data/Settings.ini"));
             if (value == "\0")
                 continue;
             if (control is CheckBox)
