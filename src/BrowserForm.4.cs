@@ -31,11 +31,8 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				maxBytes = crawler.UrlInQueque(false);
 				if (maxBytes != -1L)
 				{
-					Label str = domainLabel;
-					long num = maxBytes;
-					long num1 = num;
-					lastCount = num;
-					str.Text = num1.ToString() ?? "";
+					lastCount = maxBytes;
+					domainLabel.Text = maxBytes.ToString();
 				}
 				return;
 			}));
@@ -115,23 +112,23 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 	{
 		try
 		{
-			string str = "";
+			string pattern = "";
 			// Non-short-circuit & is used, but both operands are plain bools so the result equals
 			// &&. When neither flag is set the pattern stays empty and the replace leaves HTML
 			// unchanged.
 			if (bRemoveCSS & bRemoveJS)
 			{
-				str = UiText.ᝦᙍ;
+				pattern = UiText.ᝦᙍ;
 			}
 			else if (bRemoveJS)
 			{
-				str = UiText.ᝨᙍ;
+				pattern = UiText.ᝨᙍ;
 			}
 			else if (bRemoveCSS)
 			{
-				str = UiText.ᝪᙍ;
+				pattern = UiText.ᝪᙍ;
 			}
-			HTML = (Regex.Replace(HTML, str, "", RegexOptions.IgnoreCase | RegexOptions.Singleline));
+			HTML = (Regex.Replace(HTML, pattern, "", RegexOptions.IgnoreCase | RegexOptions.Singleline));
 		}
 		catch (Exception)
 		{
@@ -141,7 +138,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 
 	public string CleanHtml(string htmlString)
 	{
-		string str;
+		string cleaned;
 		try
 		{
 			// A failure of the first pattern is swallowed so the document is still parsed from the
@@ -153,7 +150,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			catch
 			{
 			}
-			string str1 = "";
+			string hiddenValues = "";
 			HtmlAgilityPack.HtmlDocument htmlDocument = new HtmlAgilityPack.HtmlDocument();
 			htmlDocument.LoadHtml(htmlString);
 			if (options.ReadHiddenValues)
@@ -168,7 +165,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					{
 						foreach (HtmlNode htmlNode in htmlNodes)
 						{
-							str1 = string.Concat(str1, htmlNode.Attributes[UiText.ᝰᙍ].Value, UiText.btc);
+							hiddenValues = string.Concat(hiddenValues, htmlNode.Attributes[UiText.ᝰᙍ].Value, UiText.btc);
 						}
 					}
 				}
@@ -180,42 +177,42 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			// collected attribute values are appended after the stripped body rather than replaced
 			// by it.
 			string stripped = RemoveCssAndJs(htmlString, options.RemoveCss, options.RemoveScripts);
-			str = string.Concat(Regex.Replace(stripped, UiText.គᙍ, UiText.ងᙍ), UiText.ឆᙍ, str1);
+			cleaned = string.Concat(Regex.Replace(stripped, UiText.គᙍ, UiText.ងᙍ), UiText.ឆᙍ, hiddenValues);
 		}
 		catch
 		{
 			// Any failure returns the input as given, so callers always receive text, never null.
-			str = htmlString;
+			cleaned = htmlString;
 		}
-		return str;
+		return cleaned;
 	}
 
-	private string StripPatternOne(string text)
+	private string StripTags(string text)
 	{
-		string empty;
+		string stripped;
 		try
 		{
-			empty = Regex.Replace(text, UiText.ឈᙍ, "");
+			stripped = Regex.Replace(text, UiText.ឈᙍ, "");
 		}
 		catch
 		{
-			empty = text;
+			stripped = text;
 		}
-		return empty;
+		return stripped;
 	}
 
-	private string StripPatternTwo(string text)
+	private string StripComments(string text)
 	{
-		string empty;
+		string stripped;
 		try
 		{
-			empty = Regex.Replace(text, UiText.ដᙍ, "");
+			stripped = Regex.Replace(text, UiText.ដᙍ, "");
 		}
 		catch
 		{
-			empty = text;
+			stripped = text;
 		}
-		return empty;
+		return stripped;
 	}
 
 	/// <summary>
@@ -224,7 +221,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 	/// </summary>
 	private short AddPageIfNew(int category, string value, string url, string title, string domain, bool force = false)
 	{
-		short num1;
+		short result;
 		short status = 1;
 		// A value that reaches here has passed its extractor's checks, so its row takes the valid
 		// colouring.
@@ -235,23 +232,22 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			// force bypasses the domain limit but not the duplicate check.
 			if (!followRedirects && options.LimitPerDomain && !force && ShouldSkipDomain(domain, 0, true))
 			{
-				num1 = 1;
+				result = 1;
 			}
 			else
 			{
-				int num = category;
 				// Categories 1 and 3 are deduplicated after a regex replace of the value; every
 				// other category is deduplicated on the lower-cased value. The cache is the single
 				// gate, so a value is shown at most once.
-				if (num == 1 || num == 3)
+				if (category == 1 || category == 3)
 				{
 					if (!cache.TryAdd(Regex.Replace(value, UiText.មᙍ, ""), null))
 					{
-						num1 = 1;
+						result = 1;
 					}
 					else
 					{
-						// Invoke blocks until the UI thread has added the row, so num1 is only set
+						// Invoke blocks until the UI thread has added the row, so result is only set
 						// after the row exists.
 						resultGrid.Invoke(new MethodInvoker(() => {
 							int rowIndex = resultGrid.Rows.Add();
@@ -312,12 +308,12 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 							}
 						}
 						));
-						num1 = status;
+						result = status;
 					}
 				}
-				else if (!cache.TryAdd((value).ToLower(), null))
+				else if (!cache.TryAdd(value.ToLower(), null))
 				{
-					num1 = 1;
+					result = 1;
 				}
 				else
 				{
@@ -377,7 +373,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 						{
 						}
 					}));
-					num1 = status;
+					result = status;
 				}
 			}
 		}
@@ -385,7 +381,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		{
 			return status;
 		}
-		return num1;
+		return result;
 	}
 
 	/// <summary>
@@ -394,11 +390,11 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 	/// </summary>
 	private string TrimToPhoneCore(string text)
 	{
-		string str;
+		string trimmed;
 		try
 		{
-			int num = 0;
-			int length = 0;
+			int start = 0;
+			int end = 0;
 			char[] charArray = text.ToCharArray();
 			// The start scan stops before the last character, so a string whose only kept
 			// character is the last one keeps its leading junk. An empty string throws on
@@ -407,26 +403,26 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			{
 				if (char.IsLetterOrDigit(charArray[i]) || charArray[i] == '+' || charArray[i] == '(')
 				{
-					num = i;
+					start = i;
 					break;
 				}
 			}
-			length = text.Length - 1;
+			end = text.Length - 1;
 			for (int j = text.Length - 1; j >= 0; j--)
 			{
 				if (char.IsLetterOrDigit(charArray[j]))
 				{
-					length = j;
+					end = j;
 					break;
 				}
 			}
-			str = text.Substring(num, length - num + 1);
+			trimmed = text.Substring(start, end - start + 1);
 		}
 		catch
 		{
-			str = text;
+			trimmed = text;
 		}
-		return str;
+		return trimmed;
 	}
 
 	/// <summary>
@@ -436,23 +432,23 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 	/// </summary>
 	private bool IsValidDigitCount(string number, bool contextMatch, bool prefixStripped = false)
 	{
-		bool v;
+		bool valid;
 		try
 		{
 			// With the leading-zero option on, an unstripped number not starting with "0" is
 			// rejected before any counting.
 			if (!prefixStripped && options.RequireLeadingZero && !number.StartsWith("0"))
 			{
-				v = false;
+				valid = false;
 			}
 			else
 			{
-				int num = number.Count<char>(new Func<char, bool>(char.IsDigit));
+				int digitCount = number.Count(char.IsDigit);
 				if (!prefixStripped && number.StartsWith("0"))
 				{
 					// Example: with a plain range of 9 to 11 and the extra-digit option on, a
 					// number starting with "0" passes with 10 to 12 digits.
-					if ((!options.CombineFilters || contextMatch ? false : num >= options.DigitSlack + 1 && num <= options.BatchSize + (options.AllowExtraDigit ? 1 : 0)))
+					if ((!options.CombineFilters || contextMatch ? false : digitCount >= options.DigitSlack + 1 && digitCount <= options.BatchSize + (options.AllowExtraDigit ? 1 : 0)))
 					{
 						return true;
 					}
@@ -460,31 +456,31 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					{
 						return false;
 					}
-					return (num < options.LocalDigitSlack + 1 ? false : num <= options.LocalBatchSize + (options.AllowExtraDigit ? 1 : 0));
+					return (digitCount < options.LocalDigitSlack + 1 ? false : digitCount <= options.LocalBatchSize + (options.AllowExtraDigit ? 1 : 0));
 				}
 				if (!prefixStripped && !number.StartsWith("0"))
 				{
-					if ((!options.CombineFilters || contextMatch ? false : num >= options.DigitSlack && num <= options.BatchSize))
+					if ((!options.CombineFilters || contextMatch ? false : digitCount >= options.DigitSlack && digitCount <= options.BatchSize))
 					{
 						return true;
 					}
-					return (!options.UseLocalFilter || !contextMatch || num < options.LocalDigitSlack ? false : num <= options.LocalBatchSize);
+					return (!options.UseLocalFilter || !contextMatch || digitCount < options.LocalDigitSlack ? false : digitCount <= options.LocalBatchSize);
 				}
 				if (prefixStripped && !number.StartsWith("0"))
 				{
-					if ((!options.CombineFilters || contextMatch ? false : num >= options.DigitSlack && num <= options.BatchSize))
+					if ((!options.CombineFilters || contextMatch ? false : digitCount >= options.DigitSlack && digitCount <= options.BatchSize))
 					{
 						return true;
 					}
-					return (!options.UseLocalFilter || !contextMatch || num < options.LocalDigitSlack ? false : num <= options.LocalBatchSize);
+					return (!options.UseLocalFilter || !contextMatch || digitCount < options.LocalDigitSlack ? false : digitCount <= options.LocalBatchSize);
 				}
 				if (prefixStripped && number.StartsWith("0"))
 				{
-					if ((!options.CombineFilters || contextMatch ? false : num >= options.DigitSlack && num <= options.BatchSize + (options.AllowExtraDigit ? 1 : 0)))
+					if ((!options.CombineFilters || contextMatch ? false : digitCount >= options.DigitSlack && digitCount <= options.BatchSize + (options.AllowExtraDigit ? 1 : 0)))
 					{
 						return true;
 					}
-					return (!options.UseLocalFilter || !contextMatch || num < options.LocalDigitSlack ? false : num <= options.LocalBatchSize + (options.AllowExtraDigit ? 1 : 0));
+					return (!options.UseLocalFilter || !contextMatch || digitCount < options.LocalDigitSlack ? false : digitCount <= options.LocalBatchSize + (options.AllowExtraDigit ? 1 : 0));
 				}
 				return false;
 			}
@@ -493,7 +489,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		{
 			return false;
 		}
-		return v;
+		return valid;
 	}
 
 	/// <summary>
@@ -511,8 +507,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				{
 					case 0:
 					{
-						bool flag = excludeTerms.Any<string>(new Func<string, bool>(text.StartsWith));
-						if (flag)
+						if (excludeTerms.Any(text.StartsWith))
 						{
 							return false;
 						}
@@ -520,8 +515,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					}
 					case 1:
 					{
-						bool flag3 = excludeTerms.Any<string>(new Func<string, bool>(text.EndsWith));
-						if (flag3)
+						if (excludeTerms.Any(text.EndsWith))
 						{
 							return false;
 						}
@@ -529,8 +523,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					}
 					case 2:
 					{
-						bool flag2 = excludeTerms.Any<string>(new Func<string, bool>(text.Contains));
-						if (flag2)
+						if (excludeTerms.Any(text.Contains))
 						{
 							return false;
 						}
@@ -544,8 +537,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				{
 					case 0:
 					{
-						bool flag4 = contextKeywords.Any<string>(new Func<string, bool>(text.StartsWith));
-						if (flag4)
+						if (contextKeywords.Any(text.StartsWith))
 						{
 							return true;
 						}
@@ -553,8 +545,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					}
 					case 1:
 					{
-						bool flag6 = contextKeywords.Any<string>(new Func<string, bool>(text.EndsWith));
-						if (flag6)
+						if (contextKeywords.Any(text.EndsWith))
 						{
 							return true;
 						}
@@ -562,8 +553,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					}
 					case 2:
 					{
-						bool flag5 = contextKeywords.Any<string>(new Func<string, bool>(text.Contains));
-						if (flag5)
+						if (contextKeywords.Any(text.Contains))
 						{
 							return true;
 						}
@@ -586,24 +576,24 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 	{
 		try
 		{
-			string str = (Regex.Replace(input.Trim(), UiText.ណᙍ, ""));
+			string number = (Regex.Replace(input.Trim(), UiText.ណᙍ, ""));
 			// Rejects strings with fewer than 3 distinct characters, such as "0000000" or "1-1-1".
-			if (str.Distinct<char>().Count<char>() < 3)
+			if (number.Distinct<char>().Count<char>() < 3)
 			{
 				return false;
 			}
 			// A '+' is allowed only as the first character.
-			if ((!str.Contains<char>('+') ? false : !str.StartsWith("+")))
+			if ((!number.Contains<char>('+') ? false : !number.StartsWith("+")))
 			{
 				return false;
 			}
-			bool flag1 = true;
-			int num = input.Count<char>(new Func<char, bool>(char.IsDigit));
+			bool matched = true;
+			int digitCount = input.Count(char.IsDigit);
 			if (options.OnlyVerifiedPhones)
 			{
 				// Needs at least the shortest name token's length plus digitSlack digits. Min
 				// throws on an empty token list, which the outer catch turns into false.
-				if (num < nameTokens.Min<string>((string token) => token.Length) + digitSlack)
+				if (digitCount < nameTokens.Min<string>((string token) => token.Length) + digitSlack)
 				{
 					return false;
 				}
@@ -612,13 +602,13 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			{
 				if (input.StartsWith("+"))
 				{
-					if (!nameTokens.Any<string>(new Func<string, bool>(input.StartsWith)))
+					if (!nameTokens.Any(input.StartsWith))
 					{
 						return false;
 					}
 					// An international number may hold at most one punctuation character; a second
 					// '-' or '.' rejects it.
-					if (input.Count<char>(new Func<char, bool>(char.IsPunctuation)) > 1)
+					if (input.Count(char.IsPunctuation) > 1)
 					{
 						return false;
 					}
@@ -627,87 +617,68 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				{
 					case 0:
 					{
-						bool flag4 = nameTokens.Any<string>(new Func<string, bool>(str.StartsWith));
-						flag1 = flag4;
-						if (!flag4)
-						{
-							flag1 = false;
-						}
+						matched = nameTokens.Any(number.StartsWith);
 						break;
 					}
 					case 1:
 					{
-						bool flag5 = nameTokens.Any<string>(new Func<string, bool>(str.EndsWith));
-						flag1 = flag5;
-						if (!flag5)
-						{
-							flag1 = false;
-						}
+						matched = nameTokens.Any(number.EndsWith);
 						break;
 					}
 					case 2:
 					{
-						bool flag6 = nameTokens.Any<string>(new Func<string, bool>(str.Contains));
-						flag1 = flag6;
-						if (!flag6)
-						{
-							flag1 = false;
-						}
+						matched = nameTokens.Any(number.Contains);
 						break;
 					}
 				}
-				bool flag7 = flag1;
-				prefixMatched = flag7;
-				if (flag7)
+				prefixMatched = matched;
+				if (matched)
 				{
 					if ((!options.UseLocalFilter ? false : options.CombineFilters))
 					{
-						bool flag8 = false;
-						if (flag1)
+						bool tokenStripped = false;
+						if (matched)
 						{
 							try
 							{
 								// Only the first matching token is removed; the loop breaks as
 								// soon as one has stripped the string.
-								foreach (string str1 in nameTokens)
+								foreach (string token in nameTokens)
 								{
 									switch (exportCount)
 									{
 										case 0:
 										{
-											if (str.StartsWith(str1))
+											if (number.StartsWith(token))
 											{
-												string str2 = (str.Remove(0, str1.Length).Trim());
-												stripped = str2;
-												str = str2;
-												flag8 = true;
+												stripped = number.Remove(0, token.Length).Trim();
+												number = stripped;
+												tokenStripped = true;
 											}
 											break;
 										}
 										case 1:
 										{
-											if (str.EndsWith(str1))
+											if (number.EndsWith(token))
 											{
-												string str3 = (str.Remove(str.Length - str1.Length, str1.Length).Trim());
-												stripped = str3;
-												str = str3;
-												flag8 = true;
+												stripped = number.Remove(number.Length - token.Length, token.Length).Trim();
+												number = stripped;
+												tokenStripped = true;
 											}
 											break;
 										}
 										case 2:
 										{
-											if (str.Contains(str1))
+											if (number.Contains(token))
 											{
-												string str4 = (str.Replace(str1, "").Trim());
-												stripped = str4;
-												str = str4;
-												flag8 = true;
+												stripped = number.Replace(token, "").Trim();
+												number = stripped;
+												tokenStripped = true;
 											}
 											break;
 										}
 									}
-									if (flag8)
+									if (tokenStripped)
 									{
 										break;
 									}
@@ -720,56 +691,53 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 						}
 						// The context flag passed on comes from the term filter run on the
 						// stripped remainder.
-						return IsValidDigitCount(str, PassesTermFilter(stripped), flag8);
+						return IsValidDigitCount(number, PassesTermFilter(stripped), tokenStripped);
 					}
 				}
 			}
 			// This second strip also runs when no tokens are configured; the loop is then empty
-			// and str is unchanged.
-			if (flag1)
+			// and number is unchanged.
+			if (matched)
 			{
 				try
 				{
-					bool flag11 = false;
-					foreach (string str5 in nameTokens)
+					bool tokenStripped = false;
+					foreach (string token in nameTokens)
 					{
 						switch (exportCount)
 						{
 							case 0:
 							{
-								if (str.StartsWith(str5))
+								if (number.StartsWith(token))
 								{
-									string str6 = (str.Remove(0, str5.Length).Trim());
-									stripped = str6;
-									str = str6;
-									flag11 = true;
+									stripped = number.Remove(0, token.Length).Trim();
+									number = stripped;
+									tokenStripped = true;
 								}
 								break;
 							}
 							case 1:
 							{
-								if (str.EndsWith(str5))
+								if (number.EndsWith(token))
 								{
-									string str7 = (str.Remove(str.Length - str5.Length, str5.Length).Trim());
-									stripped = str7;
-									str = str7;
-									flag11 = true;
+									stripped = number.Remove(number.Length - token.Length, token.Length).Trim();
+									number = stripped;
+									tokenStripped = true;
 								}
 								break;
 							}
 							case 2:
 							{
-								if (str.Contains(str5))
+								if (number.Contains(token))
 								{
-									string str8 = (str.Replace(str5, "").Trim());
-									stripped = str8;
-									str = str8;
-									flag11 = true;
+									stripped = number.Replace(token, "").Trim();
+									number = stripped;
+									tokenStripped = true;
 								}
 								break;
 							}
 						}
-						if (flag11)
+						if (tokenStripped)
 						{
 							break;
 						}
@@ -786,86 +754,56 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			{
 				if ((!options.UseLocalFilter ? false : options.CombineFilters))
 				{
-					flag1 = true;
+					matched = true;
 					if (excludeTerms.Count > 0)
 					{
 						switch (exportCount)
 						{
 							case 0:
 							{
-								bool flag9 = excludeTerms.Any<string>(new Func<string, bool>(str.StartsWith));
-								flag1 = flag9;
-								if (!flag9)
-								{
-									flag1 = false;
-								}
+								matched = excludeTerms.Any(number.StartsWith);
 								break;
 							}
 							case 1:
 							{
-								bool flag12 = excludeTerms.Any<string>(new Func<string, bool>(str.EndsWith));
-								flag1 = flag12;
-								if (!flag12)
-								{
-									flag1 = false;
-								}
+								matched = excludeTerms.Any(number.EndsWith);
 								break;
 							}
 							case 2:
 							{
-								bool flag13 = excludeTerms.Any<string>(new Func<string, bool>(str.Contains));
-								flag1 = flag13;
-								if (!flag13)
-								{
-									flag1 = false;
-								}
+								matched = excludeTerms.Any(number.Contains);
 								break;
 							}
 						}
-						if (flag1)
+						if (matched)
 						{
-							return IsValidDigitCount(str, false, false);
+							return IsValidDigitCount(number, false, false);
 						}
 					}
-					flag1 = true;
+					matched = true;
 					if (contextKeywords.Count > 0)
 					{
 						switch (exportCount)
 						{
 							case 0:
 							{
-								bool flag10 = contextKeywords.Any<string>(new Func<string, bool>(str.StartsWith));
-								flag1 = flag10;
-								if (!flag10)
-								{
-									flag1 = false;
-								}
+								matched = contextKeywords.Any(number.StartsWith);
 								break;
 							}
 							case 1:
 							{
-								bool flag15 = contextKeywords.Any<string>(new Func<string, bool>(str.EndsWith));
-								flag1 = flag15;
-								if (!flag15)
-								{
-									flag1 = false;
-								}
+								matched = contextKeywords.Any(number.EndsWith);
 								break;
 							}
 							case 2:
 							{
-								bool flag16 = contextKeywords.Any<string>(new Func<string, bool>(str.Contains));
-								flag1 = flag16;
-								if (!flag16)
-								{
-									flag1 = false;
-								}
+								matched = contextKeywords.Any(number.Contains);
 								break;
 							}
 						}
-						if (flag1)
+						if (matched)
 						{
-							return IsValidDigitCount(str, true, false);
+							return IsValidDigitCount(number, true, false);
 						}
 					}
 				}
@@ -878,9 +816,8 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					{
 						case 0:
 						{
-							bool flag14 = excludeTerms.Any<string>(new Func<string, bool>(str.StartsWith));
-							flag1 = flag14;
-							if (flag14)
+							matched = excludeTerms.Any(number.StartsWith);
+							if (matched)
 							{
 								break;
 							}
@@ -888,9 +825,8 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 						}
 						case 1:
 						{
-							bool flag17 = excludeTerms.Any<string>(new Func<string, bool>(str.EndsWith));
-							flag1 = flag17;
-							if (flag17)
+							matched = excludeTerms.Any(number.EndsWith);
+							if (matched)
 							{
 								break;
 							}
@@ -898,16 +834,15 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 						}
 						case 2:
 						{
-							bool flag18 = excludeTerms.Any<string>(new Func<string, bool>(str.Contains));
-							flag1 = flag18;
-							if (!flag18)
+							matched = excludeTerms.Any(number.Contains);
+							if (!matched)
 							{
 								return false;
 							}
 							break;
 						}
 					}
-					return IsValidDigitCount(str, false, false);
+					return IsValidDigitCount(number, false, false);
 				}
 			}
 			if ((!options.UseLocalFilter ? false : !options.CombineFilters))
@@ -918,9 +853,8 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					{
 						case 0:
 						{
-							bool flag19 = contextKeywords.Any<string>(new Func<string, bool>(str.StartsWith));
-							flag1 = flag19;
-							if (flag19)
+							matched = contextKeywords.Any(number.StartsWith);
+							if (matched)
 							{
 								break;
 							}
@@ -928,9 +862,8 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 						}
 						case 1:
 						{
-							bool flag20 = contextKeywords.Any<string>(new Func<string, bool>(str.EndsWith));
-							flag1 = flag20;
-							if (flag20)
+							matched = contextKeywords.Any(number.EndsWith);
+							if (matched)
 							{
 								break;
 							}
@@ -938,16 +871,15 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 						}
 						case 2:
 						{
-							bool flag21 = contextKeywords.Any<string>(new Func<string, bool>(str.Contains));
-							flag1 = flag21;
-							if (!flag21)
+							matched = contextKeywords.Any(number.Contains);
+							if (!matched)
 							{
 								return false;
 							}
 							break;
 						}
 					}
-					return IsValidDigitCount(str, true, false);
+					return IsValidDigitCount(number, true, false);
 				}
 			}
 		}
@@ -967,27 +899,27 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		try
 		{
 			text = (text.Trim());
-			int num = 0;
-			int num1 = 0;
-			while (num1 < text.Length)
+			int digitCount = 0;
+			int index = 0;
+			while (index < text.Length)
 			{
-				if (text[num1] == ' ')
+				if (text[index] == ' ')
 				{
-					text = (text.Remove(num1, 1));
-					num1--;
+					text = (text.Remove(index, 1));
+					index--;
 				}
 				else
 				{
-					if ((text[num1] > '/' ? text[num1] <= '9' : false))
+					if ((text[index] > '/' ? text[index] <= '9' : false))
 					{
-						num++;
+						digitCount++;
 					}
-					if (num >= 8)
+					if (digitCount >= 8)
 					{
 						return text;
 					}
 				}
-				num1++;
+				index++;
 			}
 		}
 		catch
@@ -1008,68 +940,68 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			{
 				return false;
 			}
-			string str = (RemoveSpacesKeepDigits(text));
-			if (options.DateFormats.Any<string>((string pattern) => Regex.IsMatch(str, pattern)))
+			string compact = (RemoveSpacesKeepDigits(text));
+			if (options.DateFormats.Any<string>((string pattern) => Regex.IsMatch(compact, pattern)))
 			{
-				foreach (string str1 in options.DateFormats)
+				foreach (string pattern in options.DateFormats)
 				{
-					MatchCollection matches = Regex.Matches(str, str1);
+					MatchCollection matches = Regex.Matches(compact, pattern);
 					if (matches.Count > 0)
 					{
-						string[] strArray = matches[0].Groups[0].Value.ToLower().Trim().Split(new char[] { '-' });
-						bool flag2 = false;
-						int num4 = 0;
-						if (strArray.Length == 3)
+						string[] parts = matches[0].Groups[0].Value.ToLower().Trim().Split(new char[] { '-' });
+						bool hasYear = false;
+						int dayPart = 0;
+						if (parts.Length == 3)
 						{
-							strArray[0] = (Regex.Replace(strArray[0], UiText.btd, ""));
-							strArray[1] = (Regex.Replace(strArray[1], UiText.ធᙍ, ""));
-							strArray[2] = (Regex.Replace(strArray[2], UiText.បᙍ, ""));
+							parts[0] = (Regex.Replace(parts[0], UiText.btd, ""));
+							parts[1] = (Regex.Replace(parts[1], UiText.ធᙍ, ""));
+							parts[2] = (Regex.Replace(parts[2], UiText.បᙍ, ""));
 							// A two-character middle part must be a day from 1 to 31, otherwise
 							// the whole text is not a date.
-							if (strArray[1].Length == 2)
+							if (parts[1].Length == 2)
 							{
-								if (IsNumeric(strArray[1]) && Convert.ToInt32(strArray[1]) > 0 && Convert.ToInt32(strArray[1]) < 32)
+								if (IsNumeric(parts[1]) && Convert.ToInt32(parts[1]) > 0 && Convert.ToInt32(parts[1]) < 32)
 								{
-									num4 = 1;
+									dayPart = 1;
 								}
 								else
 								{
 									return false;
 								}
 							}
-							int length = strArray[0].Length;
-							if (length != 2)
+							int firstLength = parts[0].Length;
+							if (firstLength != 2)
 							{
-								if (length == 4 && IsNumeric(strArray[0]) && Convert.ToInt32(strArray[0]) > 1970 && Convert.ToInt32(strArray[0]) < 2028)
+								if (firstLength == 4 && IsNumeric(parts[0]) && Convert.ToInt32(parts[0]) > 1970 && Convert.ToInt32(parts[0]) < 2028)
 								{
-									flag2 = true;
+									hasYear = true;
 								}
 							}
-							else if (IsNumeric(strArray[0]) && Convert.ToInt32(strArray[0]) > 0 && Convert.ToInt32(strArray[0]) < 32)
+							else if (IsNumeric(parts[0]) && Convert.ToInt32(parts[0]) > 0 && Convert.ToInt32(parts[0]) < 32)
 							{
-								num4 = 2;
+								dayPart = 2;
 							}
-							int length1 = strArray[2].Length;
-							if (length1 != 2)
+							int lastLength = parts[2].Length;
+							if (lastLength != 2)
 							{
-								if (length1 == 4 && IsNumeric(strArray[2]) && Convert.ToInt32(strArray[2]) > 1970 && Convert.ToInt32(strArray[2]) < 2028)
+								if (lastLength == 4 && IsNumeric(parts[2]) && Convert.ToInt32(parts[2]) > 1970 && Convert.ToInt32(parts[2]) < 2028)
 								{
-									flag2 = true;
+									hasYear = true;
 								}
 							}
-							else if (IsNumeric(strArray[2]) && Convert.ToInt32(strArray[2]) > 0 && Convert.ToInt32(strArray[2]) < 32)
+							else if (IsNumeric(parts[2]) && Convert.ToInt32(parts[2]) > 0 && Convert.ToInt32(parts[2]) < 32)
 							{
-								num4 = 2;
+								dayPart = 2;
 							}
 							// True only when an outer part reads as a day or month from 1 to 31
 							// and an outer part reads as a four-digit year from 1971 to 2027.
-							return (num4 != 2 ? false : flag2);
+							return (dayPart != 2 ? false : hasYear);
 						}
-						if (strArray.Length == 2)
+						if (parts.Length == 2)
 						{
-							int num5 = Convert.ToInt32(strArray[0]);
-							int num6 = Convert.ToInt32(strArray[1]);
-							if (num5 <= 1870 || num5 >= 2060 || num6 <= 1870 || num6 >= 2060)
+							int firstYear = Convert.ToInt32(parts[0]);
+							int secondYear = Convert.ToInt32(parts[1]);
+							if (firstYear <= 1870 || firstYear >= 2060 || secondYear <= 1870 || secondYear >= 2060)
 							{
 								break;
 							}
@@ -1090,10 +1022,9 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 	{
 		try
 		{
-			string str = text;
-			for (int i = 0; i < str.Length; i++)
+			for (int i = 0; i < text.Length; i++)
 			{
-				char chr = str[i];
+				char chr = text[i];
 				// Digits and spaces pass; of other characters only ( ) + , - . are allowed.
 				if (((chr < '0' ? false : chr <= '9') ? false : chr != ' '))
 				{

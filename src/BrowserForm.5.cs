@@ -33,7 +33,7 @@ public partial class BrowserForm : Form, IRequestHandler
             try
             {
                 text = ((this.options.RemoveCss || this.options.RemoveScripts) ? this.RemoveCssAndJs(content, this.options.RemoveCss, this.options.RemoveScripts) : content);
-                text = this.StripPatternTwo(text);
+                text = this.StripComments(text);
                 if (this.options.StripTags)
                 {
                     text = this.CleanHtml(text);
@@ -74,7 +74,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                 flag = false;
                                 phone = Regex.Replace(matchCollection[i].Groups[0].Value.ToLower().Trim(), UiText.PhonePartCleanPattern, "");
                                 num = phone.Count(char.IsDigit);
-                                bool flag2 = this.excludedTerms != null && this.excludedTerms.Any(new Func<string, bool>(phone.Contains));
+                                bool flag2 = this.excludedTerms != null && this.excludedTerms.Any(phone.Contains);
                                 if (!flag2)
                                 {
                                     bool success = Regex.Match(matchCollection[i].Groups[0].Value, this.defaultSearch).Success;
@@ -86,7 +86,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                             // When queuedUrls is non-empty, a piece must either
                                             // match the prefix pattern or contain one of the
                                             // queued entries. Otherwise it is skipped.
-                                            bool flag6 = this.queuedUrls.Count > 0 && !Regex.Match(phone, UiText.PhonePrefixPattern).Success && !this.queuedUrls.Any(new Func<string, bool>(phone.Contains));
+                                            bool flag6 = this.queuedUrls.Count > 0 && !Regex.Match(phone, UiText.PhonePrefixPattern).Success && !this.queuedUrls.Any(phone.Contains);
                                             if (!flag6)
                                             {
                                                 string text2 = Regex.Replace(phone.Trim(), UiText.PhoneDigitsPattern, "");
@@ -118,7 +118,7 @@ public partial class BrowserForm : Form, IRequestHandler
                         }
                         else
                         {
-                            bool flag9 = this.excludedTerms != null && this.excludedTerms.Any(new Func<string, bool>(value.Contains));
+                            bool flag9 = this.excludedTerms != null && this.excludedTerms.Any(value.Contains);
                             if (!flag9)
                             {
                                 bool success2 = Regex.Match(value, this.defaultSearch).Success;
@@ -127,7 +127,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                     bool flag12 = !this.options.DateFormats.Any<string>() || !this.LooksLikeDate(value);
                                     if (flag12)
                                     {
-                                        bool flag13 = this.queuedUrls.Count <= 0 || Regex.Match(phone, UiText.PhoneSinglePrefixPattern).Success || this.queuedUrls.Any(new Func<string, bool>(phone.Contains));
+                                        bool flag13 = this.queuedUrls.Count <= 0 || Regex.Match(phone, UiText.PhoneSinglePrefixPattern).Success || this.queuedUrls.Any(phone.Contains);
                                         if (flag13)
                                         {
                                             string text3 = Regex.Replace(phone.Trim(), UiText.PhoneSingleDigitsPattern, "");
@@ -183,9 +183,9 @@ public partial class BrowserForm : Form, IRequestHandler
             // regex scan sees.
             content = HttpUtility.HtmlDecode(text).Replace(UiText.AltDecodeRemove, "");
             string input = (this.options.RemoveCss || this.options.RemoveScripts) ? this.RemoveCssAndJs(content, this.options.RemoveCss, this.options.RemoveScripts) : content;
-            // When tags are kept, StripPatternTwo is applied instead of CleanHtml. The two
+            // When tags are kept, StripComments is applied instead of CleanHtml. The two
             // branches never both run.
-            input = (this.options.StripTags ? this.CleanHtml(input) : this.StripPatternTwo(input));
+            input = (this.options.StripTags ? this.CleanHtml(input) : this.StripComments(input));
             Match[] array = new Match[Regex.Matches(input, this.defaultFilter).Count];
             Regex.Matches(input, this.defaultFilter).CopyTo(array, 0);
             List<Match> matches = (from o in array
@@ -253,7 +253,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                     // prefix filters on its own.
                                     string[] parts = phone.Split(new char[] { separator });
                                     foreach (string part in from splitPhone in parts
-                                                             where this.excludedTerms == null || !this.excludedTerms.Any(new Func<string, bool>(splitPhone.Contains))
+                                                             where this.excludedTerms == null || !this.excludedTerms.Any(splitPhone.Contains)
                                                              select splitPhone into splitPhone
                                                              where Regex.Match(splitPhone, this.defaultSearch).Success
                                                              select splitPhone)
@@ -261,7 +261,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                         bool flag7 = !this.options.DateFormats.Any<string>() || !this.LooksLikeDate(part);
                                         if (flag7)
                                         {
-                                            bool flag8 = this.queuedUrls.Count <= 0 || Regex.Match(part, UiText.AltPartPrefixPattern).Success || this.queuedUrls.Any(new Func<string, bool>(part.Contains));
+                                            bool flag8 = this.queuedUrls.Count <= 0 || Regex.Match(part, UiText.AltPartPrefixPattern).Success || this.queuedUrls.Any(part.Contains);
                                             if (flag8)
                                             {
                                                 // Each half must have no more than batchSize digits.
@@ -295,7 +295,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                         bool flag13 = !this.options.DateFormats.Any<string>() || !this.LooksLikeDate(matchCollection[j].Groups[0].Value);
                                         if (flag13)
                                         {
-                                            bool flag14 = this.queuedUrls.Count > 0 && !Regex.Match(phone, UiText.AltPrefixPattern).Success && !this.queuedUrls.Any(new Func<string, bool>(phone.Contains));
+                                            bool flag14 = this.queuedUrls.Count > 0 && !Regex.Match(phone, UiText.AltPrefixPattern).Success && !this.queuedUrls.Any(phone.Contains);
                                             if (!flag14)
                                             {
                                                 text2 = Regex.Replace(phone.Trim(), UiText.AltDigitsPattern, "");
@@ -316,7 +316,7 @@ public partial class BrowserForm : Form, IRequestHandler
                         }
                         else
                         {
-                            bool flag17 = this.excludedTerms != null && this.excludedTerms.Any(new Func<string, bool>(value.Contains));
+                            bool flag17 = this.excludedTerms != null && this.excludedTerms.Any(value.Contains);
                             if (!flag17)
                             {
                                 bool success2 = Regex.Match(value, this.defaultSearch).Success;
@@ -325,7 +325,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                     bool flag20 = !this.options.DateFormats.Any<string>() || !this.LooksLikeDate(value);
                                     if (flag20)
                                     {
-                                        bool flag21 = this.queuedUrls.Count <= 0 || Regex.Match(phone, UiText.AltSinglePrefixPattern).Success || this.queuedUrls.Any(new Func<string, bool>(phone.Contains));
+                                        bool flag21 = this.queuedUrls.Count <= 0 || Regex.Match(phone, UiText.AltSinglePrefixPattern).Success || this.queuedUrls.Any(phone.Contains);
                                         if (flag21)
                                         {
                                             string text4 = Regex.Replace(phone.Trim(), UiText.AltSingleDigitsPattern, "");
@@ -421,7 +421,7 @@ public partial class BrowserForm : Form, IRequestHandler
                             allowed = this.allowedWords.Any((string o) => email.EndsWith(o));
                             break;
                         case 2:
-                            allowed = this.allowedWords.Any(new Func<string, bool>(email.Contains));
+                            allowed = this.allowedWords.Any(email.Contains);
                             break;
                         default:
                             allowed = true;
@@ -446,7 +446,7 @@ public partial class BrowserForm : Form, IRequestHandler
                             blocked = this.blockedWords.Any((string o) => email.EndsWith(o));
                             break;
                         case 2:
-                            blocked = this.blockedWords.Any(new Func<string, bool>(email.Contains));
+                            blocked = this.blockedWords.Any(email.Contains);
                             break;
                         default:
                             blocked = false;
@@ -459,7 +459,7 @@ public partial class BrowserForm : Form, IRequestHandler
                 }
                 // An empty or null keywordList accepts every address. Otherwise, the address must
                 // contain at least one keyword.
-                bool flag11 = this.keywordList == null || this.keywordList.Count <= 0 || this.keywordList.Any(new Func<string, bool>(email.Contains));
+                bool flag11 = this.keywordList == null || this.keywordList.Count <= 0 || this.keywordList.Any(email.Contains);
                 if (flag11)
                 {
                     // Kind 0 marks email leads.
