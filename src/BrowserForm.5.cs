@@ -29,85 +29,79 @@ public partial class BrowserForm : Form, IRequestHandler
             catch
             {
             }
-            string text = "";
+            string pageText = "";
             try
             {
-                text = ((this.options.RemoveCss || this.options.RemoveScripts) ? this.RemoveCssAndJs(content, this.options.RemoveCss, this.options.RemoveScripts) : content);
-                text = this.StripComments(text);
+                pageText = ((this.options.RemoveCss || this.options.RemoveScripts) ? this.RemoveCssAndJs(content, this.options.RemoveCss, this.options.RemoveScripts) : content);
+                pageText = this.StripComments(pageText);
                 if (this.options.StripTags)
                 {
-                    text = this.CleanHtml(text);
+                    pageText = this.CleanHtml(pageText);
                 }
             }
             catch
             {
             }
-            // The regex runs twice, once to size the array and once to fill it. Candidates with
+            // The regex runs twice, once to size the allMatches and once to fill it. Candidates with
             // fewer than digitSlack digits are dropped before any per-candidate checks run.
-            Match[] array = new Match[Regex.Matches(text, this.defaultFilter).Count];
-            Regex.Matches(text, this.defaultFilter).CopyTo(array, 0);
-            List<Match> matches = (from o in array
+            Match[] allMatches = new Match[Regex.Matches(pageText, this.defaultFilter).Count];
+            Regex.Matches(pageText, this.defaultFilter).CopyTo(allMatches, 0);
+            List<Match> matches = (from o in allMatches
                        where o.ToString().Trim().Count(char.IsDigit) >= this.digitSlack
                        select o).ToList<Match>();
-            bool flag = false;
+            bool prefixMatched = false;
             for (int index = 0; index < matches.Count; index++)
             {
-                // The flag is reset for each candidate. TryParsePhone sets it through the ref
+                // The prefixMatched is reset for each candidate. TryParsePhone sets it through the ref
                 // parameter, and OnlyVerifiedPhones relies on it not carrying over from an earlier
                 // match.
-                flag = false;
+                prefixMatched = false;
                 string value = matches[index].Groups[0].Value;
                 if (this.IsPhoneNumber(value.ToLower().Trim()))
                 {
                     string phone = Regex.Replace(value.ToLower().Trim(), UiText.PhoneCleanPattern, "");
-                    int num = phone.Count(char.IsDigit);
-                    if (num >= this.digitSlack)
+                    int digitCount = phone.Count(char.IsDigit);
+                    if (digitCount >= this.digitSlack)
                     {
                         // A cleaned candidate with more than 15 digits is treated as several
                         // numbers run together. It is split and each piece is checked on its own,
                         // so one long match can add several leads.
-                        if (num > 15)
+                        if (digitCount > 15)
                         {
                             MatchCollection matchCollection = Regex.Matches(value.ToLower().Trim(), UiText.PhoneSplitPattern);
                             for (int i = 0; i < matchCollection.Count; i++)
                             {
-                                flag = false;
+                                prefixMatched = false;
                                 phone = Regex.Replace(matchCollection[i].Groups[0].Value.ToLower().Trim(), UiText.PhonePartCleanPattern, "");
-                                num = phone.Count(char.IsDigit);
-                                bool flag2 = this.excludedTerms != null && this.excludedTerms.Any(phone.Contains);
-                                if (!flag2)
+                                digitCount = phone.Count(char.IsDigit);
+                                if (!(this.excludedTerms != null && this.excludedTerms.Any(phone.Contains)))
                                 {
-                                    bool success = Regex.Match(matchCollection[i].Groups[0].Value, this.defaultSearch).Success;
-                                    if (success)
+                                    if (Regex.Match(matchCollection[i].Groups[0].Value, this.defaultSearch).Success)
                                     {
-                                        bool flag5 = !this.options.DateFormats.Any<string>() || !this.LooksLikeDate(matchCollection[i].Groups[0].Value);
-                                        if (flag5)
+                                        if (!this.options.DateFormats.Any<string>() || !this.LooksLikeDate(matchCollection[i].Groups[0].Value))
                                         {
                                             // When queuedUrls is non-empty, a piece must either
                                             // match the prefix pattern or contain one of the
                                             // queued entries. Otherwise it is skipped.
-                                            bool flag6 = this.queuedUrls.Count > 0 && !Regex.Match(phone, UiText.PhonePrefixPattern).Success && !this.queuedUrls.Any(phone.Contains);
-                                            if (!flag6)
+                                            if (!(this.queuedUrls.Count > 0 && !Regex.Match(phone, UiText.PhonePrefixPattern).Success && !this.queuedUrls.Any(phone.Contains)))
                                             {
-                                                string text2 = Regex.Replace(phone.Trim(), UiText.PhoneDigitsPattern, "");
+                                                string stripped = Regex.Replace(phone.Trim(), UiText.PhoneDigitsPattern, "");
                                                 // TryParsePhone runs only when at least one keyword,
                                                 // exclusion or name list is non-empty. With all
-                                                // three empty, every candidate passes, and the flag
+                                                // three empty, every candidate passes, and the prefixMatched
                                                 // stays false for that candidate.
-                                                bool flag7 = (this.contextKeywords.Count <= 0 && this.excludeTerms.Count <= 0 && this.nameTokens.Count <= 0) || this.TryParsePhone(phone, ref text2, ref flag);
-                                                if (flag7)
+                                                if ((this.contextKeywords.Count <= 0 && this.excludeTerms.Count <= 0 && this.nameTokens.Count <= 0) || this.TryParsePhone(phone, ref stripped, ref prefixMatched))
                                                 {
                                                     // With OnlyVerifiedPhones on, a candidate is kept
-                                                    // only if TryParsePhone set the flag. When all
+                                                    // only if TryParsePhone set the prefixMatched. When all
                                                     // keyword lists are empty, that call is skipped, so
                                                     // no phone passes.
-                                                    bool flag8 = !this.options.OnlyVerifiedPhones || (this.options.OnlyVerifiedPhones && flag);
-                                                    if (flag8)
+                                                    if (!this.options.OnlyVerifiedPhones || (this.options.OnlyVerifiedPhones && prefixMatched))
                                                     {
                                                         // Kind 1 marks leads from this extractor.
                                                         // ExtractPhoneNumbersAlt records the same data under
                                                         // kind 9.
-                                                        this.AddPageIfNew(1, Regex.Replace(phone.Trim(), UiText.PhoneValuePattern, ""), text2, title, url, false);
+                                                        this.AddPageIfNew(1, Regex.Replace(phone.Trim(), UiText.PhoneValuePattern, ""), stripped, title, url, false);
                                                     }
                                                 }
                                             }
@@ -118,26 +112,20 @@ public partial class BrowserForm : Form, IRequestHandler
                         }
                         else
                         {
-                            bool flag9 = this.excludedTerms != null && this.excludedTerms.Any(value.Contains);
-                            if (!flag9)
+                            if (!(this.excludedTerms != null && this.excludedTerms.Any(value.Contains)))
                             {
-                                bool success2 = Regex.Match(value, this.defaultSearch).Success;
-                                if (success2)
+                                if (Regex.Match(value, this.defaultSearch).Success)
                                 {
-                                    bool flag12 = !this.options.DateFormats.Any<string>() || !this.LooksLikeDate(value);
-                                    if (flag12)
+                                    if (!this.options.DateFormats.Any<string>() || !this.LooksLikeDate(value))
                                     {
-                                        bool flag13 = this.queuedUrls.Count <= 0 || Regex.Match(phone, UiText.PhoneSinglePrefixPattern).Success || this.queuedUrls.Any(phone.Contains);
-                                        if (flag13)
+                                        if (this.queuedUrls.Count <= 0 || Regex.Match(phone, UiText.PhoneSinglePrefixPattern).Success || this.queuedUrls.Any(phone.Contains))
                                         {
-                                            string text3 = Regex.Replace(phone.Trim(), UiText.PhoneSingleDigitsPattern, "");
-                                            bool flag14 = (this.contextKeywords.Count <= 0 && this.excludeTerms.Count <= 0 && this.nameTokens.Count <= 0) || this.TryParsePhone(phone, ref text3, ref flag);
-                                            if (flag14)
+                                            string stripped = Regex.Replace(phone.Trim(), UiText.PhoneSingleDigitsPattern, "");
+                                            if ((this.contextKeywords.Count <= 0 && this.excludeTerms.Count <= 0 && this.nameTokens.Count <= 0) || this.TryParsePhone(phone, ref stripped, ref prefixMatched))
                                             {
-                                                bool flag15 = !this.options.OnlyVerifiedPhones || (this.options.OnlyVerifiedPhones && flag);
-                                                if (flag15)
+                                                if (!this.options.OnlyVerifiedPhones || (this.options.OnlyVerifiedPhones && prefixMatched))
                                                 {
-                                                    this.AddPageIfNew(1, Regex.Replace(phone.Trim(), UiText.PhoneSingleValuePattern, ""), text3, title, url, false);
+                                                    this.AddPageIfNew(1, Regex.Replace(phone.Trim(), UiText.PhoneSingleValuePattern, ""), stripped, title, url, false);
                                                 }
                                             }
                                         }
@@ -162,85 +150,81 @@ public partial class BrowserForm : Form, IRequestHandler
             {
                 return;
             }
-            // This cleaned text receives the email and error-list substitutions, and is what the
+            // This cleaned pageText receives the email and error-list substitutions, and is what the
             // regex scan below prepares its input from.
-            string text = this.CleanHtml(content);
+            string pageText = this.CleanHtml(content);
             if (this.pendingEmails.Count > 0)
             {
                 for (int i = 0; i < this.pendingEmails.Count; i++)
                 {
                     // pendingEmails and pendingLinks are read by matching index, so pendingLinks
                     // must be at least as long as pendingEmails. Each entry is replaced as literal
-                    // text.
-                    text = text.Replace(this.pendingEmails[i], this.pendingLinks[i]);
+                    // pageText.
+                    pageText = pageText.Replace(this.pendingEmails[i], this.pendingLinks[i]);
                 }
             }
             if (this.errorList.Count > 0)
             {
-                text = this.errorList.Aggregate(text, (string current, string o) => current.Replace(o, " "));
+                pageText = this.errorList.Aggregate(pageText, (string current, string o) => current.Replace(o, " "));
             }
             // Decoding happens after CleanHtml and the substitutions. The decoded copy is what the
             // regex scan sees.
-            content = HttpUtility.HtmlDecode(text).Replace(UiText.AltDecodeRemove, "");
+            content = HttpUtility.HtmlDecode(pageText).Replace(UiText.AltDecodeRemove, "");
             string input = (this.options.RemoveCss || this.options.RemoveScripts) ? this.RemoveCssAndJs(content, this.options.RemoveCss, this.options.RemoveScripts) : content;
             // When tags are kept, StripComments is applied instead of CleanHtml. The two
             // branches never both run.
             input = (this.options.StripTags ? this.CleanHtml(input) : this.StripComments(input));
-            Match[] array = new Match[Regex.Matches(input, this.defaultFilter).Count];
-            Regex.Matches(input, this.defaultFilter).CopyTo(array, 0);
-            List<Match> matches = (from o in array
+            Match[] allMatches = new Match[Regex.Matches(input, this.defaultFilter).Count];
+            Regex.Matches(input, this.defaultFilter).CopyTo(allMatches, 0);
+            List<Match> matches = (from o in allMatches
                        where o.ToString().Trim().Count(char.IsDigit) >= this.digitSlack
                        select o).ToList<Match>();
             for (int index = 0; index < matches.Count; index++)
             {
-                bool flag = false;
+                bool prefixMatched = false;
                 string value = matches[index].Groups[0].Value;
                 if (this.IsPhoneNumber(value.ToLower().Trim()))
                 {
                     string phone = Regex.Replace(value.ToLower().Trim(), UiText.AltCleanPattern, "");
-                    int num = phone.Count(char.IsDigit);
-                    if (num >= this.digitSlack)
+                    int digitCount = phone.Count(char.IsDigit);
+                    if (digitCount >= this.digitSlack)
                     {
-                        if (num > 15)
+                        if (digitCount > 15)
                         {
                             MatchCollection matchCollection = Regex.Matches(value.ToLower().Trim(), UiText.AltSplitPattern);
                             for (int j = 0; j < matchCollection.Count; j++)
                             {
-                                flag = false;
+                                prefixMatched = false;
                                 phone = Regex.Replace(matchCollection[j].Groups[0].Value.ToLower().Trim(), UiText.AltPartCleanPattern, "");
-                                num = phone.Count(char.IsDigit);
+                                digitCount = phone.Count(char.IsDigit);
                                 // A piece whose digit count falls outside the range from
                                 // digitSlack to batchSize is split once more on a separator. The
                                 // separator must occur exactly once, checked in the order dash,
                                 // comma, dot, space. Otherwise the piece is dropped.
-                                bool flag2 = num < this.digitSlack || num > this.batchSize;
-                                string text2;
-                                if (flag2)
+                                bool outOfRange = digitCount < this.digitSlack || digitCount > this.batchSize;
+                                string stripped;
+                                if (outOfRange)
                                 {
                                     char separator;
-                                    bool flag3 = Regex.Matches(phone, "-").Count == 1;
-                                    if (flag3)
+                                    if (Regex.Matches(phone, "-").Count == 1)
                                     {
                                         separator = '-';
                                     }
                                     else
                                     {
-                                        bool flag4 = Regex.Matches(phone, ",").Count == 1;
-                                        if (flag4)
+                                        if (Regex.Matches(phone, ",").Count == 1)
                                         {
                                             separator = ',';
                                         }
                                         else
                                         {
-                                            bool flag5 = Regex.Matches(phone, "\\.").Count == 1;
-                                            if (flag5)
+                                            if (Regex.Matches(phone, "\\.").Count == 1)
                                             {
                                                 separator = '.';
                                             }
                                             else
                                             {
-                                                bool flag6 = Regex.Matches(phone, UiText.AltSpacePattern).Count != 1;
-                                                if (flag6)
+                                                if (Regex.Matches(phone, UiText.AltSpacePattern).Count != 1)
                                                 {
                                                     continue;
                                                 }
@@ -258,28 +242,23 @@ public partial class BrowserForm : Form, IRequestHandler
                                                              where Regex.Match(splitPhone, this.defaultSearch).Success
                                                              select splitPhone)
                                     {
-                                        bool flag7 = !this.options.DateFormats.Any<string>() || !this.LooksLikeDate(part);
-                                        if (flag7)
+                                        if (!this.options.DateFormats.Any<string>() || !this.LooksLikeDate(part))
                                         {
-                                            bool flag8 = this.queuedUrls.Count <= 0 || Regex.Match(part, UiText.AltPartPrefixPattern).Success || this.queuedUrls.Any(part.Contains);
-                                            if (flag8)
+                                            if (this.queuedUrls.Count <= 0 || Regex.Match(part, UiText.AltPartPrefixPattern).Success || this.queuedUrls.Any(part.Contains))
                                             {
                                                 // Each half must have no more than batchSize digits.
                                                 // Halves that are still too long are discarded.
-                                                bool flag9 = part.Count(char.IsDigit) <= this.batchSize;
-                                                if (flag9)
+                                                if (part.Count(char.IsDigit) <= this.batchSize)
                                                 {
-                                                    string text3 = Regex.Replace(part.Trim(), UiText.AltPartDigitsPattern, "");
+                                                    string strippedPart = Regex.Replace(part.Trim(), UiText.AltPartDigitsPattern, "");
                                                     // The whole piece, not the half, is passed to
                                                     // TryParsePhone, while the half's digits arrive
                                                     // through ref.
-                                                    bool flag10 = (this.contextKeywords.Count <= 0 && this.excludeTerms.Count <= 0 && this.nameTokens.Count <= 0) || this.TryParsePhone(phone, ref text3, ref flag);
-                                                    if (flag10)
+                                                    if ((this.contextKeywords.Count <= 0 && this.excludeTerms.Count <= 0 && this.nameTokens.Count <= 0) || this.TryParsePhone(phone, ref strippedPart, ref prefixMatched))
                                                     {
-                                                        bool flag11 = !this.options.OnlyVerifiedPhones || (this.options.OnlyVerifiedPhones && flag);
-                                                        if (flag11)
+                                                        if (!this.options.OnlyVerifiedPhones || (this.options.OnlyVerifiedPhones && prefixMatched))
                                                         {
-                                                            this.AddPageIfNew(9, Regex.Replace(part.Trim(), UiText.AltPartValuePattern, ""), text3, title, url, false);
+                                                            this.AddPageIfNew(9, Regex.Replace(part.Trim(), UiText.AltPartValuePattern, ""), strippedPart, title, url, false);
                                                         }
                                                     }
                                                 }
@@ -289,23 +268,18 @@ public partial class BrowserForm : Form, IRequestHandler
                                 }
                                 else
                                 {
-                                    bool success = Regex.Match(matchCollection[j].Groups[0].Value, this.defaultSearch).Success;
-                                    if (success)
+                                    if (Regex.Match(matchCollection[j].Groups[0].Value, this.defaultSearch).Success)
                                     {
-                                        bool flag13 = !this.options.DateFormats.Any<string>() || !this.LooksLikeDate(matchCollection[j].Groups[0].Value);
-                                        if (flag13)
+                                        if (!this.options.DateFormats.Any<string>() || !this.LooksLikeDate(matchCollection[j].Groups[0].Value))
                                         {
-                                            bool flag14 = this.queuedUrls.Count > 0 && !Regex.Match(phone, UiText.AltPrefixPattern).Success && !this.queuedUrls.Any(phone.Contains);
-                                            if (!flag14)
+                                            if (!(this.queuedUrls.Count > 0 && !Regex.Match(phone, UiText.AltPrefixPattern).Success && !this.queuedUrls.Any(phone.Contains)))
                                             {
-                                                text2 = Regex.Replace(phone.Trim(), UiText.AltDigitsPattern, "");
-                                                bool flag15 = (this.contextKeywords.Count <= 0 && this.excludeTerms.Count <= 0 && this.nameTokens.Count <= 0) || this.TryParsePhone(phone, ref text2, ref flag);
-                                                if (flag15)
+                                                stripped = Regex.Replace(phone.Trim(), UiText.AltDigitsPattern, "");
+                                                if ((this.contextKeywords.Count <= 0 && this.excludeTerms.Count <= 0 && this.nameTokens.Count <= 0) || this.TryParsePhone(phone, ref stripped, ref prefixMatched))
                                                 {
-                                                    bool flag16 = !this.options.OnlyVerifiedPhones || (this.options.OnlyVerifiedPhones && flag);
-                                                    if (flag16)
+                                                    if (!this.options.OnlyVerifiedPhones || (this.options.OnlyVerifiedPhones && prefixMatched))
                                                     {
-                                                        this.AddPageIfNew(9, Regex.Replace(phone.Trim(), UiText.AltValuePattern, ""), text2, title, url, false);
+                                                        this.AddPageIfNew(9, Regex.Replace(phone.Trim(), UiText.AltValuePattern, ""), stripped, title, url, false);
                                                     }
                                                 }
                                             }
@@ -316,26 +290,20 @@ public partial class BrowserForm : Form, IRequestHandler
                         }
                         else
                         {
-                            bool flag17 = this.excludedTerms != null && this.excludedTerms.Any(value.Contains);
-                            if (!flag17)
+                            if (!(this.excludedTerms != null && this.excludedTerms.Any(value.Contains)))
                             {
-                                bool success2 = Regex.Match(value, this.defaultSearch).Success;
-                                if (success2)
+                                if (Regex.Match(value, this.defaultSearch).Success)
                                 {
-                                    bool flag20 = !this.options.DateFormats.Any<string>() || !this.LooksLikeDate(value);
-                                    if (flag20)
+                                    if (!this.options.DateFormats.Any<string>() || !this.LooksLikeDate(value))
                                     {
-                                        bool flag21 = this.queuedUrls.Count <= 0 || Regex.Match(phone, UiText.AltSinglePrefixPattern).Success || this.queuedUrls.Any(phone.Contains);
-                                        if (flag21)
+                                        if (this.queuedUrls.Count <= 0 || Regex.Match(phone, UiText.AltSinglePrefixPattern).Success || this.queuedUrls.Any(phone.Contains))
                                         {
-                                            string text4 = Regex.Replace(phone.Trim(), UiText.AltSingleDigitsPattern, "");
-                                            bool flag22 = (this.contextKeywords.Count <= 0 && this.excludeTerms.Count <= 0 && this.nameTokens.Count <= 0) || this.TryParsePhone(phone, ref text4, ref flag);
-                                            if (flag22)
+                                            string stripped = Regex.Replace(phone.Trim(), UiText.AltSingleDigitsPattern, "");
+                                            if ((this.contextKeywords.Count <= 0 && this.excludeTerms.Count <= 0 && this.nameTokens.Count <= 0) || this.TryParsePhone(phone, ref stripped, ref prefixMatched))
                                             {
-                                                bool flag23 = !this.options.OnlyVerifiedPhones || (this.options.OnlyVerifiedPhones && flag);
-                                                if (flag23)
+                                                if (!this.options.OnlyVerifiedPhones || (this.options.OnlyVerifiedPhones && prefixMatched))
                                                 {
-                                                    this.AddPageIfNew(9, Regex.Replace(phone.Trim(), UiText.AltSingleValuePattern, ""), text4, title, url, false);
+                                                    this.AddPageIfNew(9, Regex.Replace(phone.Trim(), UiText.AltSingleValuePattern, ""), stripped, title, url, false);
                                                 }
                                             }
                                         }
@@ -386,8 +354,7 @@ public partial class BrowserForm : Form, IRequestHandler
             string input = content;
             try
             {
-                bool flag = this.options.EmailRemoveCss || this.options.EmailRemoveScripts;
-                if (flag)
+                if (this.options.EmailRemoveCss || this.options.EmailRemoveScripts)
                 {
                     input = this.RemoveCssAndJs(content, this.options.EmailRemoveCss, this.options.EmailRemoveScripts);
                 }
@@ -401,13 +368,11 @@ public partial class BrowserForm : Form, IRequestHandler
                 // Addresses are lower-cased first, so the allow, block and keyword lists only
                 // match against lower-case text.
                 string email = matches[index].Groups[0].Value.ToLower();
-                bool flag2 = this.IsValidEmailAddress(email);
-                if (!flag2)
+                if (!this.IsValidEmailAddress(email))
                 {
                     continue;
                 }
-                bool flag3 = this.allowedWords != null && this.allowedWords.Count > 0;
-                if (flag3)
+                if (this.allowedWords != null && this.allowedWords.Count > 0)
                 {
                     bool allowed;
                     // Mode 0 matches the start of the address, 1 the end and 2 any position. Any
@@ -432,8 +397,7 @@ public partial class BrowserForm : Form, IRequestHandler
                         continue;
                     }
                 }
-                bool flag8 = this.blockedWords != null && this.blockedWords.Count > 0;
-                if (flag8)
+                if (this.blockedWords != null && this.blockedWords.Count > 0)
                 {
                     bool blocked;
                     // An unknown block mode blocks nothing.
@@ -459,28 +423,23 @@ public partial class BrowserForm : Form, IRequestHandler
                 }
                 // An empty or null keywordList accepts every address. Otherwise, the address must
                 // contain at least one keyword.
-                bool flag11 = this.keywordList == null || this.keywordList.Count <= 0 || this.keywordList.Any(email.Contains);
-                if (flag11)
+                if (this.keywordList == null || this.keywordList.Count <= 0 || this.keywordList.Any(email.Contains))
                 {
                     // Kind 0 marks email leads.
-                    int num3 = 0;
-                    bool sameDomainOnly = this.options.SameDomainEmailsOnly;
-                    if (sameDomainOnly)
+                    int kind = 0;
+                    if (this.options.SameDomainEmailsOnly)
                     {
-                        string[] array = email.Split(new char[] { '@' });
-                        bool flag12 = array.Length > 1;
-                        if (flag12)
+                        string[] parts = email.Split(new char[] { '@' });
+                        if (parts.Length > 1)
                         {
                             try
                             {
-                                bool flag13 = !string.IsNullOrEmpty(url);
-                                if (flag13)
+                                if (!string.IsNullOrEmpty(url))
                                 {
                                     // This is a substring test, so a page on a subdomain accepts
                                     // addresses at the parent domain. A missing or unparsable URL
                                     // skips the check and keeps the address.
-                                    bool flag14 = !new Uri(url).Host.ToLower().Trim().Contains(array[1].ToLower().Trim());
-                                    if (flag14)
+                                    if (!new Uri(url).Host.ToLower().Trim().Contains(parts[1].ToLower().Trim()))
                                     {
                                         continue;
                                     }
@@ -493,26 +452,22 @@ public partial class BrowserForm : Form, IRequestHandler
                     }
                     // An address already in the cache is skipped, so each address is recorded at
                     // most once per cache lifetime.
-                    bool flag15 = !this.cache.ContainsKey(email);
-                    if (flag15)
+                    if (!this.cache.ContainsKey(email))
                     {
-                        bool verifyDomains = this.options.VerifyEmailDomains;
-                        if (verifyDomains)
+                        if (this.options.VerifyEmailDomains)
                         {
                             try
                             {
-                                string[] array2 = matches[index].Groups[0].Value.ToLower().Trim().Split(new char[] { '@' });
+                                string[] addressParts = matches[index].Groups[0].Value.ToLower().Trim().Split(new char[] { '@' });
                                 // Domains already known as valid are recorded at once, and blocked
                                 // domains are dropped. Unknown domains are queued on
                                 // deferredEmails for later checking instead of being recorded now.
-                                bool flag16 = this.knownDomains.ContainsKey(array2[1]);
-                                if (flag16)
+                                if (this.knownDomains.ContainsKey(addressParts[1]))
                                 {
-                                    this.AddPageIfNew(num3, email, "", title, url, extraFlag);
+                                    this.AddPageIfNew(kind, email, "", title, url, extraFlag);
                                     continue;
                                 }
-                                bool flag17 = this.blockedDomains.ContainsKey(array2[1]);
-                                if (flag17)
+                                if (this.blockedDomains.ContainsKey(addressParts[1]))
                                 {
                                     continue;
                                 }
@@ -530,7 +485,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                 continue;
                             }
                         }
-                        this.AddPageIfNew(num3, email, "", title, url, extraFlag);
+                        this.AddPageIfNew(kind, email, "", title, url, extraFlag);
                     }
                 }
             }
@@ -549,18 +504,15 @@ public partial class BrowserForm : Form, IRequestHandler
             // disables that length check.
             if (parts.Length > 1)
             {
-                bool flag = this.options.MaxEmailUserLength > 0 && parts[0].Length > this.options.MaxEmailUserLength;
-                if (flag)
+                if (this.options.MaxEmailUserLength > 0 && parts[0].Length > this.options.MaxEmailUserLength)
                 {
                     return false;
                 }
-                bool flag2 = this.options.MaxEmailDomainLength > 0 && parts[1].Length > this.options.MaxEmailDomainLength;
-                if (flag2)
+                if (this.options.MaxEmailDomainLength > 0 && parts[1].Length > this.options.MaxEmailDomainLength)
                 {
                     return false;
                 }
-                bool flag3 = !this.IsValidUrl(parts[1]);
-                if (flag3)
+                if (!this.IsValidUrl(parts[1]))
                 {
                     return false;
                 }
@@ -579,45 +531,39 @@ public partial class BrowserForm : Form, IRequestHandler
         {
             // With followRedirects set, every page is reported as over the limit, so the
             // extractors return before scanning anything.
-            bool flag = this.followRedirects;
             bool result;
-            if (flag)
+            if (this.followRedirects)
             {
                 result = true;
             }
             else
             {
-                string text = this.GetHostName(url);
-                bool flag2 = text != "";
-                if (flag2)
+                string host = this.GetHostName(url);
+                if (host != "")
                 {
                     // Item1 counts results and Item2 counts pages for the host. The first call for
                     // a host creates the entry with count results and no pages. If the add fails,
                     // the entry already exists and is handled in the else branch.
-                    bool flag3 = this.domainHits.TryAdd(text, Tuple.Create<int, int>(count, 0));
-                    if (flag3)
+                    if (this.domainHits.TryAdd(host, Tuple.Create<int, int>(count, 0)))
                     {
-                        bool flag4 = stopCrawl && this.options.StopCrawlingDomain && this.options.LimitPerDomain;
-                        if (flag4)
+                        if (stopCrawl && this.options.StopCrawlingDomain && this.options.LimitPerDomain)
                         {
                             // On a host's first sighting, a count already at the cap stops the
                             // host at once. With count 0, this happens only when
                             // MaxResultsPerDomain is 0 or less.
-                            bool flag5 = count >= this.options.MaxResultsPerDomain;
-                            if (flag5)
+                            if (count >= this.options.MaxResultsPerDomain)
                             {
                                 // The message is shown only when the crawler accepts the ban. The
                                 // host is still reported as over the limit even if no crawler is
                                 // attached.
-                                bool flag6 = this.crawler != null && this.crawler.DonotCrawlDomain(text);
-                                if (flag6)
+                                if (this.crawler != null && this.crawler.DonotCrawlDomain(host))
                                 {
                                     this.ReportMessage(string.Concat(new string[]
                                     {
                                     UiText.DomainResultLimitPrefix,
                                     this.options.MaxResultsPerDomain.ToString(),
                                     UiText.DomainResultLimitSuffix
-                                    }), text, MessageKind.HAPPYMESSAGE);
+                                    }), host, MessageKind.HAPPYMESSAGE);
                                 }
                                 result = true;
                                 return result;
@@ -627,34 +573,30 @@ public partial class BrowserForm : Form, IRequestHandler
                     else
                     {
                         Tuple<int, int> tuple;
-                        this.domainHits.TryGetValue(text, out tuple);
-                        bool flag7 = count > 0;
-                        if (flag7)
+                        this.domainHits.TryGetValue(host, out tuple);
+                        if (count > 0)
                         {
                             // Only a positive count updates the entry. A call with count 0, as
                             // made by the extractors, reads the stored totals without changing
                             // them.
-                            this.domainHits[text] = Tuple.Create<int, int>(tuple.Item1 + count, (count <= 0) ? tuple.Item2 : 0);
+                            this.domainHits[host] = Tuple.Create<int, int>(tuple.Item1 + count, (count <= 0) ? tuple.Item2 : 0);
                         }
-                        bool flag8 = this.crawler != null && stopCrawl && this.options.LimitPerDomain;
-                        if (flag8)
+                        if (this.crawler != null && stopCrawl && this.options.LimitPerDomain)
                         {
                             // The cap is checked against the stored total plus this call's count,
                             // so a page that brings the host exactly to MaxResultsPerDomain
                             // already counts as over the limit. For example, 4 stored results, a
                             // count of 1 and a cap of 5 gives true.
-                            bool flag9 = tuple.Item1 + count >= this.options.MaxResultsPerDomain;
-                            if (flag9)
+                            if (tuple.Item1 + count >= this.options.MaxResultsPerDomain)
                             {
-                                bool flag10 = this.crawler.DonotCrawlDomain(text);
-                                if (flag10)
+                                if (this.crawler.DonotCrawlDomain(host))
                                 {
                                     this.ReportMessage(string.Concat(new string[]
                                     {
                                     UiText.DomainResultLimitPrefix2,
                                     this.options.MaxResultsPerDomain.ToString(),
                                     UiText.DomainResultLimitSuffix2
-                                    }), text, MessageKind.HAPPYMESSAGE);
+                                    }), host, MessageKind.HAPPYMESSAGE);
                                 }
                                 result = true;
                                 return result;
@@ -676,29 +618,25 @@ public partial class BrowserForm : Form, IRequestHandler
     {
         try
         {
-            string text = this.GetHostName(url);
-            bool flag = text != "";
-            if (flag)
+            string host = this.GetHostName(url);
+            if (host != "")
             {
                 // A newly seen host starts at one page and no results. The first page reserved for
                 // a host is the one that creates the entry.
-                bool flag2 = this.domainHits.TryAdd(text, Tuple.Create<int, int>(0, 1));
-                if (flag2)
+                if (this.domainHits.TryAdd(host, Tuple.Create<int, int>(0, 1)))
                 {
                     // A page cap of 1 or less stops the host on its very first page. The method
                     // returns false only past the cap, so with a cap of 1 that page is still taken.
-                    bool flag3 = this.options.StopCrawlingDomain && 1 >= this.options.MaxPagesPerDomain;
-                    if (flag3)
+                    if (this.options.StopCrawlingDomain && 1 >= this.options.MaxPagesPerDomain)
                     {
-                        bool flag4 = this.crawler.DonotCrawlDomain(text);
-                        if (flag4)
+                        if (this.crawler.DonotCrawlDomain(host))
                         {
                             this.ReportMessage(string.Concat(new string[]
                             {
                                 UiText.DomainPageLimitPrefix,
                                 this.options.MaxPagesPerDomain.ToString(),
                                 UiText.DomainPageLimitSuffix
-                            }), text, MessageKind.WARNING);
+                            }), host, MessageKind.WARNING);
                         }
                         return 1 <= this.options.MaxPagesPerDomain;
                     }
@@ -706,26 +644,23 @@ public partial class BrowserForm : Form, IRequestHandler
                 else
                 {
                     Tuple<int, int> hits;
-                    this.domainHits.TryGetValue(text, out hits);
-                    bool flag5 = hits != null;
-                    if (flag5)
+                    this.domainHits.TryGetValue(host, out hits);
+                    if (hits != null)
                     {
                         // The page counter is incremented before the limit test. With
                         // MaxPagesPerDomain 3, the third page for a host bans the host and is
                         // still taken; a later one returns false.
-                        this.domainHits[text] = Tuple.Create<int, int>(hits.Item1, hits.Item2 + 1);
-                        bool flag6 = this.options.StopCrawlingDomain && hits.Item2 + 1 >= this.options.MaxPagesPerDomain;
-                        if (flag6)
+                        this.domainHits[host] = Tuple.Create<int, int>(hits.Item1, hits.Item2 + 1);
+                        if (this.options.StopCrawlingDomain && hits.Item2 + 1 >= this.options.MaxPagesPerDomain)
                         {
-                            bool flag7 = this.crawler.DonotCrawlDomain(text);
-                            if (flag7)
+                            if (this.crawler.DonotCrawlDomain(host))
                             {
                                 this.ReportMessage(string.Concat(new string[]
                                 {
                                     UiText.DomainPageLimitPrefix2,
                                     this.options.MaxPagesPerDomain.ToString(),
                                     UiText.DomainPageLimitSuffix2
-                                }), text, MessageKind.WARNING);
+                                }), host, MessageKind.WARNING);
                             }
                             return hits.Item2 + 1 <= this.options.MaxPagesPerDomain;
                         }
