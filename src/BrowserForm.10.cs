@@ -30,15 +30,15 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				return;
 			}
-			using (SQLiteConnection sQLiteConnection = new SQLiteConnection(UiText.ᢘᙏ + GetDataFilePath(UiText.ᢎᙏ) + UiText.ᢾᙏ))
+			using (SQLiteConnection connection = new SQLiteConnection(UiText.ᢘᙏ + GetDataFilePath(UiText.ᢎᙏ) + UiText.ᢾᙏ))
 			{
-				sQLiteConnection.Open();
-				if (sQLiteConnection.State != ConnectionState.Open)
+				connection.Open();
+				if (connection.State != ConnectionState.Open)
 				{
 					return;
 				}
 				string commandText = UiText.ᢒᙏ;
-				using (SQLiteCommand sQLiteCommand = new SQLiteCommand(UiText.ᢔᙏ + commandText, sQLiteConnection))
+				using (SQLiteCommand command = new SQLiteCommand(UiText.ᢔᙏ + commandText, connection))
 				{
 					// The export runs only if no export is already running or the IsTrialExpired(0) check
 					// passes. Otherwise an error is shown, preferring the stored error message.
@@ -55,7 +55,7 @@ public partial class BrowserForm : Form, IRequestHandler
 					}
 					else
 					{
-						using StreamWriter streamWriter = new StreamWriter(File.Open(GetDataFilePath(UiText.ᢞᙏ), FileMode.Create), Encoding.UTF8);
+						using StreamWriter writer = new StreamWriter(File.Open(GetDataFilePath(UiText.ᢞᙏ), FileMode.Create), Encoding.UTF8);
 						busyLabel.Invoke((MethodInvoker)delegate
 						{
 							busyLabel.Left = (busyLabel.Parent.Width - busyLabel.Width) / 2;
@@ -67,21 +67,21 @@ public partial class BrowserForm : Form, IRequestHandler
 						// Each row's value is written followed by the separator, so the file ends
 						// with a trailing separator. An empty table produces an empty file that is
 						// still opened.
-						SQLiteDataReader sQLiteDataReader = sQLiteCommand.ExecuteReader();
-						while (sQLiteDataReader.Read())
+						SQLiteDataReader reader = command.ExecuteReader();
+						while (reader.Read())
 						{
-							streamWriter.Write(sQLiteDataReader[UiText.ᢠᙏ].ToString());
-							streamWriter.Write(UiText.ᢢᙏ);
+							writer.Write(reader[UiText.ᢠᙏ].ToString());
+							writer.Write(UiText.ᢢᙏ);
 						}
-						sQLiteDataReader.Close();
-						sQLiteDataReader.Dispose();
-						streamWriter.Close();
+						reader.Close();
+						reader.Dispose();
+						writer.Close();
 						busyLabel.Invoke((MethodInvoker)delegate
 						{
 							busyLabel.Visible = false;
 							busyLabel.Text = UiText.cyv;
 						});
-						sQLiteCommand.Dispose();
+						command.Dispose();
 						if (File.Exists(GetDataFilePath(UiText.ᢤᙏ)))
 						{
 							Process.Start(UiText.ᢦᙏ, GetDataFilePath(UiText.ᢨᙏ));
@@ -174,39 +174,38 @@ public partial class BrowserForm : Form, IRequestHandler
 				return;
 			}
 			StringBuilder stringBuilder = new StringBuilder();
-			int num = 0;
-			int num2 = flushedRowCount;
+			int bufferedRows = 0;
+			int rowIndex = flushedRowCount;
 			// Rows start at the last flushed index, so each call writes only rows added since the
 			// previous flush. A null first cell skips the row but still advances the index.
-			while (num2 < resultGrid.Rows.Count - 1)
+			while (rowIndex < resultGrid.Rows.Count - 1)
 			{
 				checked
 				{
-					if (resultGrid.Rows[num2].Cells[0].Value != null)
+					if (resultGrid.Rows[rowIndex].Cells[0].Value != null)
 					{
 						// Commas become semicolons and line breaks are dropped so each grid row
 						// stays one comma-separated line in the appended file.
-						stringBuilder.Append(resultGrid.Rows[num2].Cells[1].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+						stringBuilder.Append(resultGrid.Rows[rowIndex].Cells[1].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
 						stringBuilder.Append(",");
-						stringBuilder.Append(resultGrid.Rows[num2].Cells[2].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+						stringBuilder.Append(resultGrid.Rows[rowIndex].Cells[2].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
 						stringBuilder.Append(",");
-						stringBuilder.Append(resultGrid.Rows[num2].Cells[3].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+						stringBuilder.Append(resultGrid.Rows[rowIndex].Cells[3].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
 						stringBuilder.Append(",");
-						stringBuilder.Append(resultGrid.Rows[num2].Cells[4].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+						stringBuilder.Append(resultGrid.Rows[rowIndex].Cells[4].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
 						stringBuilder.AppendLine("");
-						int num3 = num + 1;
-						num = num3;
+						bufferedRows++;
 						// The counter is checked after the increment, so the buffer is written
 						// once it holds one row more than the setting. With a setting of 100, rows
 						// go out to the file in blocks of 101.
-						if (num3 > options.AutoSaveRows)
+						if (bufferedRows > options.AutoSaveRows)
 						{
 							appendWriter.Write(stringBuilder);
 							stringBuilder.Clear();
-							num = 0;
+							bufferedRows = 0;
 						}
 					}
-					num2++;
+					rowIndex++;
 				}
 			}
 			appendWriter.Write(stringBuilder);
@@ -216,14 +215,14 @@ public partial class BrowserForm : Form, IRequestHandler
 			// The loop stopped before the last grid row, the empty new-row slot; rows added since
 			// then are left for the next flush, and a grid that shrank sets the count back.
 			// MonitorCrawl compares against this value to decide when the next flush is due.
-			flushedRowCount = Math.Min(num2, resultGrid.Rows.Count - 1);
-			using (StreamWriter streamWriter = new StreamWriter(File.Open(GetDataFilePath(UiText.ᣂᙏ), FileMode.Create), Encoding.UTF8))
+			flushedRowCount = Math.Min(rowIndex, resultGrid.Rows.Count - 1);
+			using (StreamWriter countsWriter = new StreamWriter(File.Open(GetDataFilePath(UiText.ᣂᙏ), FileMode.Create), Encoding.UTF8))
 			{
 				stringBuilder = new StringBuilder();
 				stringBuilder.Append(domainLabel.Text + ";" + pendingLabel.Text + ";" + countLabel.Text + ";" + rowsLabel.Text + ";" + keywordLabel.Text);
-				streamWriter.Write(stringBuilder);
+				countsWriter.Write(stringBuilder);
 				stringBuilder.Clear();
-				streamWriter.Close();
+				countsWriter.Close();
 			}
 			flushing = false;
 		}
@@ -350,13 +349,13 @@ public partial class BrowserForm : Form, IRequestHandler
 				busyLabel.Visible = true;
 				busyLabel.BringToFront();
 			});
-			string text = GetDataFilePath(UiText.ᣈᙏ);
-			if (File.Exists(text))
+			string path = GetDataFilePath(UiText.ᣈᙏ);
+			if (File.Exists(path))
 			{
 				// Stored rows are split on the comma FlushResultsToLog writes. Field 1 is the image
 				// index and fields 0, 2 and 3 are link, title and domain. A non-numeric or missing
 				// field throws and aborts the rest of the load.
-				IEnumerable<string[]> source = from item in File.ReadLines(text).Select((string toRow) => toRow.Split(',')).Where(delegate(string[] item)
+				IEnumerable<string[]> rows = from item in File.ReadLines(path).Select((string toRow) => toRow.Split(',')).Where(delegate(string[] item)
 					{
 						checked
 						{
@@ -366,14 +365,14 @@ public partial class BrowserForm : Form, IRequestHandler
 					select item;
 				checked
 				{
-					foreach (string[] item2 in source)
+					foreach (string[] row in rows)
 					{
-						QueueCandidate(Convert.ToInt32(item2[1]), item2[0], item2[2], item2[3]);
+						QueueCandidate(Convert.ToInt32(row[1]), row[0], row[2], row[3]);
 					}
-					text = GetDataFilePath(UiText.ᣊᙏ);
-					if (File.Exists(text))
+					path = GetDataFilePath(UiText.ᣊᙏ);
+					if (File.Exists(path))
 					{
-						foreach (string line in from item in File.ReadLines(text)
+						foreach (string line in from item in File.ReadLines(path)
 							where !string.IsNullOrEmpty(item.Trim())
 							select item)
 						{
@@ -432,40 +431,40 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				return;
 			}
-			using (SQLiteConnection sQLiteConnection = new SQLiteConnection(UiText.ᣎᙏ + GetDataFilePath(UiText.cic) + UiText.ᣒᙏ))
+			using (SQLiteConnection connection = new SQLiteConnection(UiText.ᣎᙏ + GetDataFilePath(UiText.cic) + UiText.ᣒᙏ))
 			{
-				sQLiteConnection.Open();
-				if (sQLiteConnection.State != ConnectionState.Open)
+				connection.Open();
+				if (connection.State != ConnectionState.Open)
 				{
 					return;
 				}
-				using (SQLiteCommand sQLiteCommand = new SQLiteCommand(UiText.ᣔᙏ, sQLiteConnection))
+				using (SQLiteCommand countCommand = new SQLiteCommand(UiText.ᣔᙏ, connection))
 				{
-					SQLiteDataReader sQLiteDataReader = sQLiteCommand.ExecuteReader();
-					while (sQLiteDataReader.Read())
+					SQLiteDataReader countReader = countCommand.ExecuteReader();
+					while (countReader.Read())
 					{
-						if (!IsNumeric(sQLiteDataReader[0].ToString()))
+						if (!IsNumeric(countReader[0].ToString()))
 						{
 							break;
 						}
 						// Only the first row of each query is read. A non-numeric value leaves the
 						// earlier value in place.
-						maxBytes = Convert.ToInt32(sQLiteDataReader[0].ToString());
+						maxBytes = Convert.ToInt32(countReader[0].ToString());
 						break;
 					}
-					sQLiteDataReader.Close();
+					countReader.Close();
 				}
-				using (SQLiteCommand sQLiteCommand2 = new SQLiteCommand(UiText.ᣖᙏ, sQLiteConnection))
+				using (SQLiteCommand crawledCommand = new SQLiteCommand(UiText.ᣖᙏ, connection))
 				{
-					using (SQLiteDataReader sQLiteDataReader2 = sQLiteCommand2.ExecuteReader())
+					using (SQLiteDataReader crawledReader = crawledCommand.ExecuteReader())
 					{
-						while (sQLiteDataReader2.Read())
+						while (crawledReader.Read())
 						{
-							if (IsNumeric(sQLiteDataReader2[0].ToString()))
+							if (IsNumeric(crawledReader[0].ToString()))
 							{
 								checked
 								{
-									maxBytes = (lastCount = Convert.ToInt32(sQLiteDataReader2[0].ToString()));
+									maxBytes = (lastCount = Convert.ToInt32(crawledReader[0].ToString()));
 								}
 							}
 							domainLabel.Invoke((MethodInvoker)delegate
@@ -474,14 +473,14 @@ public partial class BrowserForm : Form, IRequestHandler
 							});
 							break;
 						}
-						sQLiteDataReader2.Close();
+						crawledReader.Close();
 					}
-					sQLiteConnection.Close();
+					connection.Close();
 					// The forced collection and finalizers run so the SQLite file handle is
 					// released after the connection closes.
 					GC.Collect();
 					GC.WaitForPendingFinalizers();
-					sQLiteConnection.Dispose();
+					connection.Dispose();
 				}
 			}
 		}
@@ -494,14 +493,14 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			string text = (environmentChecked ? UiText.ᣀᙏ : AppDomain.CurrentDomain.FriendlyName);
+			string folderName = (environmentChecked ? UiText.ᣀᙏ : AppDomain.CurrentDomain.FriendlyName);
 			// The folder name is the executable's friendly name up to its first dot. A name
 			// without a dot makes IndexOf return -1, Substring throws, and the method returns an
 			// empty path.
-			text = UiText.ᣚᙏ + (environmentChecked ? text : text.Substring(0, text.IndexOf('.')));
-			string personalPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + text);
-			Directory.CreateDirectory(personalPath);
-			return personalPath + UiText.ᣙᙏ + filename;
+			folderName = UiText.ᣚᙏ + (environmentChecked ? folderName : folderName.Substring(0, folderName.IndexOf('.')));
+			string sharedFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + folderName);
+			Directory.CreateDirectory(sharedFolder);
+			return sharedFolder + UiText.ᣙᙏ + filename;
 		}
 		catch (Exception)
 		{
@@ -584,16 +583,16 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			string text = (environmentChecked ? UiText.ᣞᙏ : AppDomain.CurrentDomain.FriendlyName);
-			text = UiText.ᣠᙏ + (environmentChecked ? text : text.Substring(0, text.IndexOf('.')));
+			string folderName = (environmentChecked ? UiText.ᣞᙏ : AppDomain.CurrentDomain.FriendlyName);
+			folderName = UiText.ᣠᙏ + (environmentChecked ? folderName : folderName.Substring(0, folderName.IndexOf('.')));
 			// Per-user data lives under a subfolder named by AppInfo.ᙤ below the shared folder. An
 			// empty value puts it directly in the shared folder.
-			string text2 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + text + UiText.ᣢᙏ + AppInfo.ᙤ);
-			if (!Directory.Exists(text2))
+			string dataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + folderName + UiText.ᣢᙏ + AppInfo.ᙤ);
+			if (!Directory.Exists(dataFolder))
 			{
-				Directory.CreateDirectory(text2);
+				Directory.CreateDirectory(dataFolder);
 			}
-			return text2 + UiText.ᣤᙏ + fileName;
+			return dataFolder + UiText.ᣤᙏ + fileName;
 		}
 		catch (Exception)
 		{
@@ -632,35 +631,35 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				return;
 			}
-			StreamWriter streamWriter = new StreamWriter(File.Open(GetDataFilePath(UiText.ᣨᙏ), FileMode.Create), Encoding.UTF8);
-			StringBuilder value = new StringBuilder();
-			value.Append(UiText.ᣪᙏ);
-			value.AppendLine("");
+			StreamWriter writer = new StreamWriter(File.Open(GetDataFilePath(UiText.ᣨᙏ), FileMode.Create), Encoding.UTF8);
+			StringBuilder builder = new StringBuilder();
+			builder.Append(UiText.ᣪᙏ);
+			builder.AppendLine("");
 			Cursor.Current = Cursors.WaitCursor;
 			checked
 			{
 				foreach (ListViewItem item in outputListView.Items)
 				{
-					value.Append(item.SubItems[0].Text);
-					value.Append(UiText.ᣬᙏ + item.SubItems[1].Text);
-					value.Append(UiText.ᣮᙏ + item.SubItems[2].Text);
-					value.Append(UiText.ᣰᙏ + item.SubItems[3].Text);
-					value.Append(UiText.ᣲᙏ);
+					builder.Append(item.SubItems[0].Text);
+					builder.Append(UiText.ᣬᙏ + item.SubItems[1].Text);
+					builder.Append(UiText.ᣮᙏ + item.SubItems[2].Text);
+					builder.Append(UiText.ᣰᙏ + item.SubItems[3].Text);
+					builder.Append(UiText.ᣲᙏ);
 				}
-				value.AppendLine("");
-				streamWriter.Write(value);
-				value.Clear();
-				value.Append(UiText.ᤂᙏ);
-				value.AppendLine("");
+				builder.AppendLine("");
+				writer.Write(builder);
+				builder.Clear();
+				builder.Append(UiText.ᤂᙏ);
+				builder.AppendLine("");
 				foreach (ListViewItem item2 in excludedListView.Items)
 				{
-					value.Append(item2.SubItems[0].Text);
-					value.Append(UiText.ᤄᙏ);
+					builder.Append(item2.SubItems[0].Text);
+					builder.Append(UiText.ᤄᙏ);
 				}
-				value.AppendLine("");
-				streamWriter.Write(value);
-				value.Clear();
-				streamWriter.Close();
+				builder.AppendLine("");
+				writer.Write(builder);
+				builder.Clear();
+				writer.Close();
 				Cursor.Current = Cursors.Default;
 			}
 		}
@@ -678,66 +677,65 @@ public partial class BrowserForm : Form, IRequestHandler
 				return;
 			}
 			global::System.Windows.Forms.Application.UseWaitCursor = false;
-			string text = GetDataFilePath(UiText.ᤆᙏ);
-			if (!File.Exists(text))
+			string path = GetDataFilePath(UiText.ᤆᙏ);
+			if (!File.Exists(path))
 			{
 				return;
 			}
-			IEnumerable<string> enumerable = File.ReadLines(text);
+			IEnumerable<string> lines = File.ReadLines(path);
 			// The section header lines switch the parse mode: 0 for the output list, 1 for the
 			// excluded list. Lines before any header leave the mode at -1 and are ignored.
-			int num = -1;
+			int section = -1;
 			checked
 			{
 				string[] stringSeparators = new string[1] { UiText.ᤈᙏ };
-				foreach (string line in enumerable)
+				foreach (string line in lines)
 				{
-					bool flag = true;
+					bool isEntryLine = true;
 					if (line.Contains(UiText.ᤊᙏ))
 					{
-						flag = false;
-						num = 0;
+						isEntryLine = false;
+						section = 0;
 					}
 					else if (line.Contains(UiText.ᤘᙏ))
 					{
-						flag = false;
-						num = 1;
+						isEntryLine = false;
+						section = 1;
 					}
-					if (!flag)
+					if (!isEntryLine)
 					{
 						continue;
 					}
-					string[] array = line.Split(stringSeparators, StringSplitOptions.None);
-					if (!array.Any())
+					string[] entries = line.Split(stringSeparators, StringSplitOptions.None);
+					if (!entries.Any())
 					{
 						continue;
 					}
-					switch (num)
+					switch (section)
 					{
 					case 0:
 					{
-						string[] array2 = array;
-						for (int i = 0; i < array2.Length; i++)
+						for (int i = 0; i < entries.Length; i++)
 						{
-							string[] array3 = array2[i].Split('ᙵ');
-							if (array3.Length >= 1 && array3[0].Trim().Length != 0)
+							string[] fields = entries[i].Split('ᙵ');
+							if (fields.Length >= 1 && fields[0].Trim().Length != 0)
 							{
 								// The first field must be non-blank. Missing sub-fields are padded
 								// with empty strings so every item has four columns.
-								ListViewItem value = new ListViewItem((array3.Length == 0) ? "" : array3[0]);
-								value.SubItems.Add((array3.Length > 1) ? array3[1] : "");
-								value.SubItems.Add((array3.Length > 2) ? array3[2] : "");
-								value.SubItems.Add((array3.Length > 3) ? array3[3] : "");
-								if (value == null || !ContainsOutputItem(value))
+								ListViewItem listItem = new ListViewItem((fields.Length == 0) ? "" : fields[0]);
+								listItem.SubItems.Add((fields.Length > 1) ? fields[1] : "");
+								listItem.SubItems.Add((fields.Length > 2) ? fields[2] : "");
+								listItem.SubItems.Add((fields.Length > 3) ? fields[3] : "");
+								if (listItem == null || !ContainsOutputItem(listItem))
 								{
-									outputListView.Items.Add(value);
+									outputListView.Items.Add(listItem);
 								}
 							}
 						}
 						break;
 					}
 					case 1:
-						foreach (string item2 in array.Where((string item) => !string.IsNullOrEmpty(item.Trim())).Select(delegate(string item)
+						foreach (string url in entries.Where((string item) => !string.IsNullOrEmpty(item.Trim())).Select(delegate(string item)
 						{
 							if (!item.Trim().ToLower().StartsWith("http"))
 							{
@@ -753,7 +751,7 @@ public partial class BrowserForm : Form, IRequestHandler
 							.Where(b => b.item == null || !excludedListView.Items.Contains(b.item))
 							.Select(ab => ab.completeUrl))
 						{
-							excludedListView.Items.Add(new ListViewItem(item2.Trim()));
+							excludedListView.Items.Add(new ListViewItem(url.Trim()));
 						}
 						break;
 					}
@@ -790,16 +788,16 @@ public partial class BrowserForm : Form, IRequestHandler
 		{
 			return;
 		}
-		string text = importForm.ᙔ();
-		if (text.Length <= 0)
+		string importedText = importForm.ᙔ();
+		if (importedText.Length <= 0)
 		{
 			return;
 		}
 		checked
 		{
 			// The '\r' of CRLF text is dropped, so it does not become part of the item text.
-			string[] array = text.Replace("\r", "").Split('\n');
-			foreach (string text2 in array)
+			string[] lines = importedText.Replace("\r", "").Split('\n');
+			foreach (string line in lines)
 			{
 				// When the session check matches, the user is asked before importing past 50
 				// items. Answering No stops the whole import.
@@ -807,10 +805,10 @@ public partial class BrowserForm : Form, IRequestHandler
 				{
 					break;
 				}
-				ListViewItem listViewItem = outputListView.Items.Cast<ListViewItem>().FirstOrDefault(item => item.Text == text2);
-				if (listViewItem == null || !outputListView.Items.Contains(listViewItem))
+				ListViewItem existing = outputListView.Items.Cast<ListViewItem>().FirstOrDefault(item => item.Text == line);
+				if (existing == null || !outputListView.Items.Contains(existing))
 				{
-					outputListView.Items.Add(new ListViewItem(new string[] { text2, "", "", "" }));
+					outputListView.Items.Add(new ListViewItem(new string[] { line, "", "", "" }));
 				}
 			}
 		}
@@ -820,11 +818,11 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			string text = (environmentChecked ? UiText.ᤖᙏ : AppDomain.CurrentDomain.FriendlyName);
-			text = UiText.ᤀᙏ + (environmentChecked ? text : text.Substring(0, text.IndexOf('.')));
-			string text2 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + text + UiText.ᤚᙏ + AppInfo.ᙤ);
-			Directory.CreateDirectory(text2);
-			Process.Start(text2);
+			string folderName = (environmentChecked ? UiText.ᤖᙏ : AppDomain.CurrentDomain.FriendlyName);
+			folderName = UiText.ᤀᙏ + (environmentChecked ? folderName : folderName.Substring(0, folderName.IndexOf('.')));
+			string dataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + folderName + UiText.ᤚᙏ + AppInfo.ᙤ);
+			Directory.CreateDirectory(dataFolder);
+			Process.Start(dataFolder);
 		}
 		catch (Exception)
 		{
@@ -1052,8 +1050,8 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			ulong num = 0uL;
-			bool flag = HasNetworkAccess();
+			ulong unresolvedCount = 0uL;
+			bool online = HasNetworkAccess();
 			// The loop keeps draining deferred addresses even after the crawl stops, so queued
 			// e-mails are still validated. It spins with a 1 ms sleep while the queue is empty.
 			while (IsCrawling(false) || deferredEmails.Count > 0)
@@ -1062,48 +1060,48 @@ public partial class BrowserForm : Form, IRequestHandler
 				{
 					if (deferredEmails.Count > 0)
 					{
-						deferredEmails.TryDequeue(out var result);
-						if (result == null)
+						deferredEmails.TryDequeue(out var task);
+						if (task == null)
 						{
 							continue;
 						}
-						string[] array = result.ᙄᙄ.ToLower().Trim().Split('@');
-						if (array.Length < 2)
+						string[] addressParts = task.ᙄᙄ.ToLower().Trim().Split('@');
+						if (addressParts.Length < 2)
 						{
 							continue;
 						}
-						array[1] = array[1].ToLower();
+						addressParts[1] = addressParts[1].ToLower();
 						// Domains already known to resolve are accepted without a lookup. Domains
 						// already recorded as failing are dropped without one.
-						if (knownDomains.ContainsKey(array[1]))
+						if (knownDomains.ContainsKey(addressParts[1]))
 						{
-							AddPageIfNew(0, result.ᙄᙄ, "", result.dtl, result.ᙆᙄ, false);
+							AddPageIfNew(0, task.ᙄᙄ, "", task.dtl, task.ᙆᙄ, false);
 						}
-						else if (!blockedDomains.ContainsKey(array[1]))
+						else if (!blockedDomains.ContainsKey(addressParts[1]))
 						{
 							// If the address domain equals the host of the page it was found on,
 							// that page has already loaded, so the domain is accepted and cached
 							// without DNS.
-							if (IsSameHost(array[1], result.ᙆᙄ))
+							if (IsSameHost(addressParts[1], task.ᙆᙄ))
 							{
-								AddPageIfNew(0, result.ᙄᙄ, "", result.dtl, result.ᙆᙄ, false);
+								AddPageIfNew(0, task.ᙄᙄ, "", task.dtl, task.ᙆᙄ, false);
 							}
 							else
 							{
 								// Network reachability is re-checked only on every hundredth
 								// unresolved domain, starting with the first. This keeps a DNS
 								// probe from running before each lookup.
-								if (num++ % 100uL == 0uL)
+								if (unresolvedCount++ % 100uL == 0uL)
 								{
-									flag = HasNetworkAccess();
+									online = HasNetworkAccess();
 								}
-								if (flag)
+								if (online)
 								{
 									try
 									{
-										if (TryValidateDomain(array[1]))
+										if (TryValidateDomain(addressParts[1]))
 										{
-											AddPageIfNew(0, result.ᙄᙄ, "", result.dtl, result.ᙆᙄ, false);
+											AddPageIfNew(0, task.ᙄᙄ, "", task.dtl, task.ᙆᙄ, false);
 										}
 									}
 									catch
