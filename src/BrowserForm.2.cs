@@ -292,14 +292,14 @@ public partial class BrowserForm : Form, IRequestHandler
 		{
 			// A failed first activation writes a one-line registration script next to the
 			// executable, runs it and waits, then tries activation once more.
-			StreamWriter streamWriter = new StreamWriter(File.Open(AppDomain.CurrentDomain.BaseDirectory + UiText.RegisterScriptFileName, FileMode.Create));
-			StringBuilder stringBuilder = new StringBuilder();
+			StreamWriter scriptWriter = new StreamWriter(File.Open(AppDomain.CurrentDomain.BaseDirectory + UiText.RegisterScriptFileName, FileMode.Create));
+			StringBuilder script = new StringBuilder();
 			string command = UiText.RegisterCommandPrefix + AppDomain.CurrentDomain.BaseDirectory + libraryName + UiText.RegisterCommandSuffix;
-			stringBuilder.Append(command);
-			stringBuilder.AppendLine("");
-			streamWriter.Write(stringBuilder);
-			stringBuilder.Clear();
-			streamWriter.Close();
+			script.Append(command);
+			script.AppendLine("");
+			scriptWriter.Write(script);
+			script.Clear();
+			scriptWriter.Close();
 			Process process = Process.Start(AppDomain.CurrentDomain.BaseDirectory + UiText.RegisterScriptRunName);
 			if (process != null)
 			{
@@ -393,7 +393,7 @@ public partial class BrowserForm : Form, IRequestHandler
 
 	private void ImportExcludedButton_Click(object sender, EventArgs e)
 	{
-		OpenFileDialog openFileDialog = new OpenFileDialog
+		OpenFileDialog fileDialog = new OpenFileDialog
 		{
 			Filter = UiText.TextFileFilter,
 			FilterIndex = 1,
@@ -401,12 +401,12 @@ public partial class BrowserForm : Form, IRequestHandler
 			CheckPathExists = true,
 			CheckFileExists = true
 		};
-		if (openFileDialog.ShowDialog() != DialogResult.OK)
+		if (fileDialog.ShowDialog() != DialogResult.OK)
 		{
 			return;
 		}
 		int count = 0;
-		foreach (string line in File.ReadAllLines(openFileDialog.FileName))
+		foreach (string line in File.ReadAllLines(fileDialog.FileName))
 		{
 			if (line.Trim() == string.Empty)
 			{
@@ -493,18 +493,18 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				UpdateUiState(true, false, "");
 			}
-			SaveFileDialog saveFileDialog = new SaveFileDialog
+			SaveFileDialog fileDialog = new SaveFileDialog
 			{
 				Filter = UiText.ExportFileFilter,
 				FilterIndex = 1,
 				RestoreDirectory = true
 			};
-			if (saveFileDialog.ShowDialog() != DialogResult.OK)
+			if (fileDialog.ShowDialog() != DialogResult.OK)
 			{
 				return;
 			}
-			List<string> list = Enumerable.ToList<string>(Enumerable.Select<ListViewItem, string>(Enumerable.Cast<ListViewItem>(excludedListView.Items), ItemTextSelector));
-			File.WriteAllLines(saveFileDialog.FileName, list);
+			List<string> urls = Enumerable.ToList<string>(Enumerable.Select<ListViewItem, string>(Enumerable.Cast<ListViewItem>(excludedListView.Items), ItemTextSelector));
+			File.WriteAllLines(fileDialog.FileName, urls);
 		}
 		catch (Exception ex)
 		{
@@ -605,25 +605,25 @@ public partial class BrowserForm : Form, IRequestHandler
 						'!'
 					}))
 					{
-						ListViewItem listViewItem = new ListViewItem(line);
-						listViewItem.SubItems.Add(keyword.Trim());
-						listViewItem.SubItems.Add(selectedCategory.Trim());
-						listViewItem.SubItems.Add(categoryText.Trim());
-						if (listViewItem == null || !ContainsOutputItem(listViewItem))
+						ListViewItem row = new ListViewItem(line);
+						row.SubItems.Add(keyword.Trim());
+						row.SubItems.Add(selectedCategory.Trim());
+						row.SubItems.Add(categoryText.Trim());
+						if (row == null || !ContainsOutputItem(row))
 						{
-							outputListView.Items.Add(listViewItem);
+							outputListView.Items.Add(row);
 						}
 					}
 				}
 				else
 				{
-					ListViewItem listViewItem2 = new ListViewItem(line);
-					listViewItem2.SubItems.Add("");
-					listViewItem2.SubItems.Add(selectedCategory.Trim());
-					listViewItem2.SubItems.Add(categoryText.Trim());
-					if (listViewItem2 == null || !ContainsOutputItem(listViewItem2))
+					ListViewItem row = new ListViewItem(line);
+					row.SubItems.Add("");
+					row.SubItems.Add(selectedCategory.Trim());
+					row.SubItems.Add(categoryText.Trim());
+					if (row == null || !ContainsOutputItem(row))
 					{
-						outputListView.Items.Add(listViewItem2);
+						outputListView.Items.Add(row);
 					}
 				}
 			}
@@ -659,15 +659,15 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(options.ProxyTestUrl);
-			httpWebRequest.Proxy = proxy;
-			httpWebRequest.UserAgent = UiText.ProxyTestUserAgent;
-			httpWebRequest.Accept = UiText.ProxyTestAccept;
+			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(options.ProxyTestUrl);
+			request.Proxy = proxy;
+			request.UserAgent = UiText.ProxyTestUserAgent;
+			request.Accept = UiText.ProxyTestAccept;
 			// The two-second timeout bounds how long a dead proxy blocks this check.
-			httpWebRequest.Timeout = 2000;
+			request.Timeout = 2000;
 			try
 			{
-				httpWebRequest.GetResponse().Close();
+				request.GetResponse().Close();
 			}
 			catch (Exception)
 			{
@@ -723,12 +723,12 @@ public partial class BrowserForm : Form, IRequestHandler
 						{
 							continue;
 						}
-						string text = resultGrid.Rows[i].Cells[3].Value.ToString();
+						string address = resultGrid.Rows[i].Cells[3].Value.ToString();
 						// Addresses without a scheme get the default one so Uri can parse them; a
 						// value that still fails to parse ends the row through the swallowed
 						// exception.
-						string key = GetHostName(new Uri(text.Contains(UiText.GridHttpPrefix) || text.Contains(UiText.GridHttpsPrefix) ? text : (UiText.GridDefaultScheme + text)).Host);
-						domainHits.TryAdd(key, Tuple.Create<int, int>(0, 0));
+						string host = GetHostName(new Uri(address.Contains(UiText.GridHttpPrefix) || address.Contains(UiText.GridHttpsPrefix) ? address : (UiText.GridDefaultScheme + address)).Host);
+						domainHits.TryAdd(host, Tuple.Create<int, int>(0, 0));
 					}
 					catch
 					{
