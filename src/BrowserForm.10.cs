@@ -219,7 +219,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			using (StreamWriter countsWriter = new StreamWriter(File.Open(GetDataFilePath(UiText.ᣂᙏ), FileMode.Create), Encoding.UTF8))
 			{
 				stringBuilder = new StringBuilder();
-				stringBuilder.Append(domainLabel.Text + ";" + pendingLabel.Text + ";" + countLabel.Text + ";" + rowsLabel.Text + ";" + keywordLabel.Text);
+				stringBuilder.Append(queueCountLabel.Text + ";" + waitingCountLabel.Text + ";" + crawledCountLabel.Text + ";" + resultCountLabel.Text + ";" + domainCountLabel.Text);
 				countsWriter.Write(stringBuilder);
 				stringBuilder.Clear();
 				countsWriter.Close();
@@ -381,10 +381,10 @@ public partial class BrowserForm : Form, IRequestHandler
 								RowDisplayContext display = new RowDisplayContext();
 								display.Owner = this;
 								display.Values = line.Split(';');
-								domainLabel.Invoke(new MethodInvoker(display.SetFirstLabel));
-								countLabel.Invoke(new MethodInvoker(display.SetThirdLabel));
-								rowsLabel.Invoke(new MethodInvoker(display.SetFourthLabel));
-								keywordLabel.Invoke(new MethodInvoker(display.SetFifthLabel));
+								queueCountLabel.Invoke(new MethodInvoker(display.SetFirstLabel));
+								crawledCountLabel.Invoke(new MethodInvoker(display.SetThirdLabel));
+								resultCountLabel.Invoke(new MethodInvoker(display.SetFourthLabel));
+								domainCountLabel.Invoke(new MethodInvoker(display.SetFifthLabel));
 								// Only the first line that splits and applies without error sets
 								// the labels. Failing lines are skipped, and the loop stops after
 								// the first success.
@@ -396,15 +396,15 @@ public partial class BrowserForm : Form, IRequestHandler
 							Application.DoEvents();
 						}
 					}
-					rowsLabel.Invoke((MethodInvoker)delegate
+					resultCountLabel.Invoke((MethodInvoker)delegate
 					{
-						rowsLabel.Text = (resultGrid.Rows.Count - 1).ToString();
+						resultCountLabel.Text = (resultGrid.Rows.Count - 1).ToString();
 					});
 				}
 			}
-			keywordLabel.Invoke((MethodInvoker)delegate
+			domainCountLabel.Invoke((MethodInvoker)delegate
 			{
-				keywordLabel.Text = domainHits.Count.ToString();
+				domainCountLabel.Text = domainHits.Count.ToString();
 			});
 			busyLabel.Invoke((MethodInvoker)delegate
 			{
@@ -467,9 +467,9 @@ public partial class BrowserForm : Form, IRequestHandler
 									maxBytes = (lastCount = Convert.ToInt32(crawledReader[0].ToString()));
 								}
 							}
-							domainLabel.Invoke((MethodInvoker)delegate
+							queueCountLabel.Invoke((MethodInvoker)delegate
 							{
-								domainLabel.Text = lastCount + "";
+								queueCountLabel.Text = lastCount + "";
 							});
 							break;
 						}
@@ -862,7 +862,7 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			if (hideButton.Text == UiText.cik)
+			if (verifyDomainsButton.Text == UiText.cik)
 			{
 				autoScroll = true;
 			}
@@ -877,7 +877,7 @@ public partial class BrowserForm : Form, IRequestHandler
 					return;
 				}
 				autoScroll = false;
-				hideButton.Text = UiText.ciw;
+				verifyDomainsButton.Text = UiText.ciw;
 				// All tabs are disabled while crawling. Only the hide button is re-enabled so the
 				// run can be controlled.
 				foreach (object control in mainTabs.Controls)
@@ -893,7 +893,7 @@ public partial class BrowserForm : Form, IRequestHandler
 					busyLabel.Visible = true;
 					busyLabel.BringToFront();
 				});
-				hideButton.Enabled = true;
+				verifyDomainsButton.Enabled = true;
 				crawling = true;
 				crawlThread = new Thread(StartCrawlerThread);
 				crawlThread.Start();

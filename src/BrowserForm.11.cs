@@ -49,15 +49,15 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				this.ExtractEmailAddresses(filter.Text, "", source, true);
 			}
-			if (this.rowsLabel.InvokeRequired)
+			if (this.resultCountLabel.InvokeRequired)
 			{
 				MethodInvoker method = new MethodInvoker(filter.ShowRowCount);
-				this.rowsLabel.Invoke(method);
+				this.resultCountLabel.Invoke(method);
 			}
-			if (this.keywordLabel.InvokeRequired)
+			if (this.domainCountLabel.InvokeRequired)
 			{
 				MethodInvoker method2 = new MethodInvoker(filter.ShowItemCount);
-				this.keywordLabel.Invoke(method2);
+				this.domainCountLabel.Invoke(method2);
 			}
 		}
 		catch (Exception)

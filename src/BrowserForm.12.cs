@@ -183,30 +183,30 @@ public partial class BrowserForm : Form, IRequestHandler
         {
             Owner.saveToolButton.Image = IsSearching ? LorbeRen.Properties.Resources.search : LorbeRen.Properties.Resources.stop;
             Owner.saveToolButton.Text = IsSearching ? UiText.SearchButtonText : UiText.StopButtonText;
-            Owner.mainTabs.Enabled = Owner.contentPanel.Enabled = IsSearching;
+            Owner.mainTabs.Enabled = Owner.crawlSettingsPanel.Enabled = IsSearching;
         }
 
         internal void SetControlsEnabled()
         {
-            Owner.openButton.Enabled = IsSearching;
-            Owner.cutButton.Enabled = IsSearching;
-            Owner.pauseButton.Enabled = IsSearching;
+            Owner.loadSessionButton.Enabled = IsSearching;
+            Owner.clearResultsButton.Enabled = IsSearching;
+            Owner.aboutButton.Enabled = IsSearching;
             Owner.pasteButton.Enabled = IsSearching;
             Owner.exportToolButton.Enabled = IsSearching;
-            Owner.hideButton.Enabled = IsSearching;
-            Owner.resumeButton.Enabled = IsSearching;
-            Owner.copyButton.Enabled = IsSearching;
-            Owner.refreshButton.Enabled = IsSearching;
+            Owner.verifyDomainsButton.Enabled = IsSearching;
+            Owner.dataFolderButton.Enabled = IsSearching;
+            Owner.removeRowsButton.Enabled = IsSearching;
+            Owner.importButton.Enabled = IsSearching;
             Owner.aboutMenu.Enabled = IsSearching;
-            Owner.previewMenu.Enabled = IsSearching;
+            Owner.onlineHelpMenu.Enabled = IsSearching;
             Owner.optionsMenu.Enabled = IsSearching;
-            Owner.contextMenu.Enabled = IsSearching;
-            Owner.printMenu.Enabled = IsSearching;
+            Owner.resetSettingsMenu.Enabled = IsSearching;
+            Owner.exportDatabaseMenu.Enabled = IsSearching;
             Owner.viewMenu.Enabled = IsSearching;
             Owner.helpMenu.Enabled = IsSearching;
-            // saveMenuItem is the only control with the opposite state, so it is usable only while
+            // stopSearchMenuItem is the only control with the opposite state, so it is usable only while
             // a search runs.
-            Owner.saveMenuItem.Enabled = !IsSearching;
+            Owner.stopSearchMenuItem.Enabled = !IsSearching;
             Owner.helpButton.Enabled = IsSearching;
         }
     }
@@ -352,22 +352,22 @@ public partial class BrowserForm : Form, IRequestHandler
 
         internal void SetFirstLabel()
         {
-            Owner.domainLabel.Text = Values[0];
+            Owner.queueCountLabel.Text = Values[0];
         }
 
         internal void SetThirdLabel()
         {
-            Owner.countLabel.Text = Values[2];
+            Owner.crawledCountLabel.Text = Values[2];
         }
 
         internal void SetFourthLabel()
         {
-            Owner.rowsLabel.Text = Values[3];
+            Owner.resultCountLabel.Text = Values[3];
         }
 
         internal void SetFifthLabel()
         {
-            Owner.keywordLabel.Text = Values[4];
+            Owner.domainCountLabel.Text = Values[4];
         }
     }
 
@@ -396,7 +396,7 @@ public partial class BrowserForm : Form, IRequestHandler
             int total = rowCount;
             // Convert.ToInt32 turns a null selection into 0, so an empty combo falls back to 10
             // concurrent checks.
-            int maxThreads = Convert.ToInt32(Owner.delayCombo.SelectedItem);
+            int maxThreads = Convert.ToInt32(Owner.threadsCombo.SelectedItem);
             if (maxThreads < 1)
             {
                 maxThreads = 10;
@@ -580,9 +580,9 @@ public partial class BrowserForm : Form, IRequestHandler
                                     + UiText.RemovingCheckedLabel + (ProcessedCount + 1).ToString() + Environment.NewLine
                                     + UiText.RemovedCountLabel + MatchedCount.ToString() + Environment.NewLine
                                     + UiText.RemovingWaitLabel;
-                                // rowsLabel is set before RemoveAt, so during removal it shows the
+                                // resultCountLabel is set before RemoveAt, so during removal it shows the
                                 // count including the row being removed.
-                                Owner.rowsLabel.Text = Owner.resultGrid.Rows.Count.ToString();
+                                Owner.resultCountLabel.Text = Owner.resultGrid.Rows.Count.ToString();
                                 Owner.resultGrid.Rows.RemoveAt(j);
                                 rowCount--;
                                 j--;
@@ -591,9 +591,9 @@ public partial class BrowserForm : Form, IRequestHandler
                     }
                 }
             }
-            Owner.hideButton.Text = UiText.HideButtonText;
+            Owner.verifyDomainsButton.Text = UiText.HideButtonText;
             // The final row count excludes the grid's last row, matching rowCount above.
-            Owner.rowsLabel.Text = (Owner.resultGrid.Rows.Count - 1).ToString();
+            Owner.resultCountLabel.Text = (Owner.resultGrid.Rows.Count - 1).ToString();
             Owner.busyLabel.Visible = false;
             Owner.busyLabel.Font = new Font(UiText.BusyFontName, 12f, FontStyle.Bold);
             Owner.busyLabel.Text = UiText.BusyLabelText;
@@ -601,7 +601,7 @@ public partial class BrowserForm : Form, IRequestHandler
             {
                 control.Enabled = true;
             }
-            Owner.keywordLabel.Text = Owner.knownDomains.Count.ToString();
+            Owner.domainCountLabel.Text = Owner.knownDomains.Count.ToString();
             Owner.SetBusyState(true);
             Owner.SetToolbarEnabled(true);
             if (Owner.autoScroll)
@@ -771,7 +771,7 @@ public partial class BrowserForm : Form, IRequestHandler
 
         internal void SetStatus()
         {
-            Owner.speedLabel.Text = EventArgs.Value;
+            Owner.browserStatusLabel.Text = EventArgs.Value;
         }
     }
 
@@ -795,7 +795,7 @@ public partial class BrowserForm : Form, IRequestHandler
 
         internal void SetEnabled()
         {
-            Owner.addToolButton.Enabled = IsEnabled;
+            Owner.backButton.Enabled = IsEnabled;
         }
     }
 
@@ -807,7 +807,7 @@ public partial class BrowserForm : Form, IRequestHandler
 
         internal void SetEnabled()
         {
-            Owner.removeToolButton.Enabled = IsEnabled;
+            Owner.forwardButton.Enabled = IsEnabled;
         }
     }
 
@@ -819,12 +819,12 @@ public partial class BrowserForm : Form, IRequestHandler
 
         internal void ClearAddress()
         {
-            Owner.filterToolBox.Text = UiText.EmptyAddress;
+            Owner.addressBox.Text = UiText.EmptyAddress;
         }
 
         internal void SetAddress()
         {
-            Owner.filterToolBox.Text = EventArgs.Address;
+            Owner.addressBox.Text = EventArgs.Address;
         }
     }
 
@@ -836,7 +836,7 @@ public partial class BrowserForm : Form, IRequestHandler
 
         internal void SetText()
         {
-            Owner.percentLabel.Text = Text;
+            Owner.localFileLabel.Text = Text;
         }
     }
 
@@ -855,7 +855,7 @@ public partial class BrowserForm : Form, IRequestHandler
         /// </summary>
         internal void ReadItemText()
         {
-            ItemText = Owner.headerList.Items[Index].SubItems[0].Text;
+            ItemText = Owner.localFilesList.Items[Index].SubItems[0].Text;
         }
     }
 
@@ -879,12 +879,12 @@ public partial class BrowserForm : Form, IRequestHandler
 
         internal void SetRowCountText()
         {
-            Owner.rowsLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
+            Owner.resultCountLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
         }
 
         internal void SetItemCountText()
         {
-            Owner.keywordLabel.Text = Owner.domainHits.Count.ToString();
+            Owner.domainCountLabel.Text = Owner.domainHits.Count.ToString();
         }
     }
 
@@ -935,12 +935,12 @@ public partial class BrowserForm : Form, IRequestHandler
 
         internal void ShowRowCount()
         {
-            Owner.rowsLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
+            Owner.resultCountLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
         }
 
         internal void ShowItemCount()
         {
-            Owner.keywordLabel.Text = Owner.domainHits.Count.ToString();
+            Owner.domainCountLabel.Text = Owner.domainHits.Count.ToString();
         }
     }
 }

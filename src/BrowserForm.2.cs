@@ -104,11 +104,11 @@ public partial class BrowserForm : Form, IRequestHandler
 				InitialDelay = 1000,
 				ReshowDelay = 500
 			};
-			toolTip.SetToolTip(addButton2, UiText.AddButtonToolTip);
-			toolTip.SetToolTip(browseButton2, UiText.BrowseButtonToolTip);
-			toolTip.SetToolTip(checkBoxTwo, UiText.CheckBoxToolTip);
-			toolTip.SetToolTip(hintLabel, UiText.HintLabelToolTip);
-			toolTip.SetToolTip(sourceComboBox, UiText.SourceComboToolTip);
+			toolTip.SetToolTip(addTermsButton, UiText.AddButtonToolTip);
+			toolTip.SetToolTip(importTermsButton, UiText.BrowseButtonToolTip);
+			toolTip.SetToolTip(wholeWebsiteCheck, UiText.CheckBoxToolTip);
+			toolTip.SetToolTip(crawlDepthLabel, UiText.HintLabelToolTip);
+			toolTip.SetToolTip(crawlDepthCombo, UiText.SourceComboToolTip);
 		}
 		catch (Exception ex)
 		{
@@ -590,9 +590,9 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				selectedCategory = categoryComboBox.SelectedItem.ToString();
 			}
-			if (categoryTextBox.Text.Trim() != "")
+			if (locationTextBox.Text.Trim() != "")
 			{
-				categoryText = categoryTextBox.Text.Trim();
+				categoryText = locationTextBox.Text.Trim();
 			}
 			foreach (string line in lines)
 			{

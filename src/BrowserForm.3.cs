@@ -24,7 +24,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				InitializeCrawlCaches();
 			}
 			// Crawl modes: 1 = links only, 2 = the default for e-mail crawls and search results, 3
-			// = from radioAll. A search-engine crawl drops to mode 1 when checkBoxOne is checked.
+			// = from radioAll. A search-engine crawl drops to mode 1 when linksOnlyCheck is checked.
 			int crawlMode = 2;
 			if (!isSearchEngine)
 			{
@@ -37,7 +37,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					crawlMode = 3;
 				}
 			}
-			else if (this.checkBoxOne.Checked)
+			else if (this.linksOnlyCheck.Checked)
 			{
 				crawlMode = 1;
 			}
@@ -50,11 +50,11 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				MaxRetryCount = (this.options.RetryFailedPages ? 2 : 0),
 				IsMaxEmailsPerDomainEnabled = this.options.LimitEmailsPerDomain,
 				IsStopCrawlingDomainWithNoResults = this.options.StopDomainWithNoResults,
-				MaxCrawlDepth = ((!this.checkBoxTwo.Checked || isSearchEngine || this.radioAll.Checked || (this.mainTabs.SelectedIndex != 1 && this.mainTabs.SelectedIndex != 3)) ? System.Convert.ToInt32(this.sourceComboBox.SelectedItem) : 5000),
-				ExternalWebsiteCrawlDepth = ((isSearchEngine && !this.checkBoxOne.Checked) || (!isSearchEngine && this.radioEmails.Checked) ? System.Convert.ToInt32(this.columnCombo.SelectedItem) : 0),
+				MaxCrawlDepth = ((!this.wholeWebsiteCheck.Checked || isSearchEngine || this.radioAll.Checked || (this.mainTabs.SelectedIndex != 1 && this.mainTabs.SelectedIndex != 3)) ? System.Convert.ToInt32(this.crawlDepthCombo.SelectedItem) : 5000),
+				ExternalWebsiteCrawlDepth = ((isSearchEngine && !this.linksOnlyCheck.Checked) || (!isSearchEngine && this.radioExternal.Checked) ? System.Convert.ToInt32(this.externalDepthCombo.SelectedItem) : 0),
 				crawlType = crawlMode,
 				IsOnlyParseURLHaving = (this.options.OnlyParseUrlsHaving && this.options.UrlMustHave.Length > 0),
-				MaxConcurrentThreads = System.Convert.ToInt32(this.delayCombo.SelectedItem)
+				MaxConcurrentThreads = System.Convert.ToInt32(this.threadsCombo.SelectedItem)
 			};
 			if (!this.options.IncludeDocuments)
 			{
@@ -64,10 +64,10 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			// initializer, so the initializer values matter mainly for the search-engine branches.
 			if (!isSearchEngine)
 			{
-				// MaxConcurrentThreads is taken from delayCombo despite the name. A non-numeric
+				// MaxConcurrentThreads is taken from threadsCombo. A non-numeric
 				// entry falls back to 10 threads here, but the initializer has already converted
 				// the same item, so such an entry throws there first.
-				crawlConfiguration.MaxConcurrentThreads = (IsNumeric(this.delayCombo.SelectedItem.ToString()) ? System.Convert.ToInt32(this.delayCombo.SelectedItem) : 10);
+				crawlConfiguration.MaxConcurrentThreads = (IsNumeric(this.threadsCombo.SelectedItem.ToString()) ? System.Convert.ToInt32(this.threadsCombo.SelectedItem) : 10);
 				this.pageCount = crawlMode;
 				switch (crawlMode)
 				{
@@ -75,13 +75,13 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					crawlConfiguration.IsExternalPageCrawlingEnabled = true;
 					crawlConfiguration.IsExternalPageLinksCrawlingEnabled = false;
 					crawlConfiguration.ExternalWebsiteCrawlDepth = 0;
-					crawlConfiguration.MaxCrawlDepth = (this.checkBoxTwo.Checked ? 5000 : System.Convert.ToInt32(this.sourceComboBox.SelectedItem));
+					crawlConfiguration.MaxCrawlDepth = (this.wholeWebsiteCheck.Checked ? 5000 : System.Convert.ToInt32(this.crawlDepthCombo.SelectedItem));
 					break;
 				case 2:
 					crawlConfiguration.IsExternalPageCrawlingEnabled = true;
 					crawlConfiguration.IsExternalPageLinksCrawlingEnabled = true;
-					crawlConfiguration.MaxCrawlDepth = (this.checkBoxTwo.Checked ? 5000 : System.Convert.ToInt32(this.sourceComboBox.SelectedItem));
-					crawlConfiguration.ExternalWebsiteCrawlDepth = System.Convert.ToInt32(this.columnCombo.SelectedItem);
+					crawlConfiguration.MaxCrawlDepth = (this.wholeWebsiteCheck.Checked ? 5000 : System.Convert.ToInt32(this.crawlDepthCombo.SelectedItem));
+					crawlConfiguration.ExternalWebsiteCrawlDepth = System.Convert.ToInt32(this.externalDepthCombo.SelectedItem);
 					break;
 				case 3:
 					crawlConfiguration.IsExternalPageCrawlingEnabled = false;
@@ -93,19 +93,19 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					break;
 				}
 			}
-			else if (this.checkBoxOne.Checked)
+			else if (this.linksOnlyCheck.Checked)
 			{
 				crawlConfiguration.IsExternalPageCrawlingEnabled = true;
 				crawlConfiguration.IsExternalPageLinksCrawlingEnabled = false;
-				crawlConfiguration.MaxCrawlDepth = System.Convert.ToInt32(this.sourceComboBox.SelectedItem);
+				crawlConfiguration.MaxCrawlDepth = System.Convert.ToInt32(this.crawlDepthCombo.SelectedItem);
 				crawlConfiguration.ExternalWebsiteCrawlDepth = 0;
 			}
 			else
 			{
 				crawlConfiguration.IsExternalPageCrawlingEnabled = true;
 				crawlConfiguration.IsExternalPageLinksCrawlingEnabled = true;
-				crawlConfiguration.MaxCrawlDepth = System.Convert.ToInt32(this.sourceComboBox.SelectedItem);
-				crawlConfiguration.ExternalWebsiteCrawlDepth = System.Convert.ToInt32(this.columnCombo.SelectedItem);
+				crawlConfiguration.MaxCrawlDepth = System.Convert.ToInt32(this.crawlDepthCombo.SelectedItem);
+				crawlConfiguration.ExternalWebsiteCrawlDepth = System.Convert.ToInt32(this.externalDepthCombo.SelectedItem);
 			}
 			crawlConfiguration.IsRespectRobotsDotTextEnabled = false;
 			crawlConfiguration.IsUriRecrawlingEnabled = false;
@@ -141,7 +141,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			crawlConfiguration.HttpRequestTimeoutInSeconds = ((this.options.RequestTimeoutSeconds > 0 && this.options.RequestTimeoutSeconds < 300) ? this.options.RequestTimeoutSeconds : 10);
 			crawlConfiguration.LoginUser = this.options.LoginUser;
 			crawlConfiguration.LoginPassword = this.options.LoginPassword;
-			crawlConfiguration.IsCrawlDomainFoundOnSearchEngineOnly = this.checkBoxOne.Checked;
+			crawlConfiguration.IsCrawlDomainFoundOnSearchEngineOnly = this.linksOnlyCheck.Checked;
 			crawlConfiguration.autoSaveDirectory = AppInfo.AutoSaveDirectory;
 			crawlConfiguration.bPhoneExtractorOnly = environmentChecked;
 			crawlConfiguration.bUseBrowserforSearchEngine = this.options.UseBrowserForSearchEngine;
@@ -216,8 +216,8 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			base.Invoke(new MethodInvoker(delegate()
 			{
 				// Runs on the UI thread because it reads the tab index and check box state.
-				// Search-engine-only scanning applies only on tab 0 with checkBoxFour checked.
-				this.crawler.ScanOnlySearchEngine(this.mainTabs.SelectedIndex == 0 && this.checkBoxFour.Checked);
+				// Search-engine-only scanning applies only on tab 0 with searchResultsOnlyCheck checked.
+				this.crawler.ScanOnlySearchEngine(this.mainTabs.SelectedIndex == 0 && this.searchResultsOnlyCheck.Checked);
 			}));
 			XmlConfigurator.Configure();
 			// Only for searchTab 1 with pageCount 1 or 2. pageCount holds the crawl mode set in
@@ -413,9 +413,9 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					control.Enabled = true;
 				}
 			}));
-			this.mainPanel.Invoke(new MethodInvoker(delegate()
+			this.progressPanel.Invoke(new MethodInvoker(delegate()
 			{
-				this.mainPanel.Visible = false;
+				this.progressPanel.Visible = false;
 			}));
 			base.Invoke(new MethodInvoker(delegate()
 			{
@@ -430,10 +430,10 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					this.maxBytes = this.crawler.UrlInQueque(true);
 					if (this.maxBytes != -1L)
 					{
-						this.domainLabel.Invoke(new MethodInvoker(delegate()
+						this.queueCountLabel.Invoke(new MethodInvoker(delegate()
 						{
 							this.lastCount = this.maxBytes;
-							this.domainLabel.Text = this.lastCount.ToString() ?? "";
+							this.queueCountLabel.Text = this.lastCount.ToString() ?? "";
 						}));
 					}
 				}
@@ -504,11 +504,11 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		{
 			if (!show)
 			{
-				if (this.mainPanel.Visible)
+				if (this.progressPanel.Visible)
 				{
-					this.mainPanel.Invoke(new MethodInvoker(delegate()
+					this.progressPanel.Invoke(new MethodInvoker(delegate()
 					{
-						this.mainPanel.Visible = false;
+						this.progressPanel.Visible = false;
 					}));
 					this.urlTextBox.Invoke(new MethodInvoker(delegate()
 					{
@@ -516,15 +516,15 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					}));
 				}
 			}
-			else if (!this.mainPanel.Visible)
+			else if (!this.progressPanel.Visible)
 			{
-				this.mainPanel.Invoke(new MethodInvoker(delegate()
+				this.progressPanel.Invoke(new MethodInvoker(delegate()
 				{
-					this.mainPanel.Visible = true;
+					this.progressPanel.Visible = true;
 				}));
-				this.mainPanel.Invoke(new MethodInvoker(delegate()
+				this.progressPanel.Invoke(new MethodInvoker(delegate()
 				{
-					this.mainPanel.BringToFront();
+					this.progressPanel.BringToFront();
 				}));
 				this.urlTextBox.Invoke(new MethodInvoker(delegate()
 				{
@@ -586,9 +586,9 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			// The crawl thread is aborted only after the flush above, so buffered results are
 			// written first.
 			this.crawlThread.Abort();
-			this.mainPanel.Invoke(new MethodInvoker(delegate()
+			this.progressPanel.Invoke(new MethodInvoker(delegate()
 			{
-				this.mainPanel.Hide();
+				this.progressPanel.Hide();
 			}));
 			activeInstances = 0;
 			this.crawlTimer.Stop();
@@ -668,15 +668,15 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					{
 						// When the button shows the resume caption the crawl is paused; the UI is
 						// first put back into the running state before stopping.
-						if (this.stopButton.Text.Contains(UiText.ResumeKeyword))
+						if (this.pauseButton.Text.Contains(UiText.ResumeKeyword))
 						{
 							if (this.crawlThread.ThreadState == ThreadState.Suspended)
 							{
 								this.crawlThread.Resume();
 							}
-							this.stopButton.Text = UiText.PauseCaptionText;
+							this.pauseButton.Text = UiText.PauseCaptionText;
 							this.isPaused = false;
-							this.stopButton.Image = Resources.pause;
+							this.pauseButton.Image = Resources.pause;
 							// Gives the resumed thread a moment to run before the stop request is
 							// sent.
 							Thread.Sleep(1000);
@@ -730,10 +730,10 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			// Suspending freezes the crawl thread where it is. The tabs and menus are re-enabled
 			// so settings can be changed while paused.
 			this.crawlThread.Suspend();
-			this.stopButton.Text = UiText.ResumeButtonText;
-			this.startButton.Enabled = false;
+			this.pauseButton.Text = UiText.ResumeButtonText;
+			this.stopButton.Enabled = false;
 			this.isPaused = true;
-			this.stopButton.Image = Resources.resume;
+			this.pauseButton.Image = Resources.resume;
 			IEnumerator enumerator = this.mainTabs.Controls.GetEnumerator();
 			{
 				while (enumerator.MoveNext())
@@ -758,10 +758,10 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		try
 		{
 			this.crawlThread.Resume();
-			this.stopButton.Text = UiText.PauseButtonText;
+			this.pauseButton.Text = UiText.PauseButtonText;
 			this.isPaused = false;
-			this.startButton.Enabled = true;
-			this.stopButton.Image = Resources.pause;
+			this.stopButton.Enabled = true;
+			this.pauseButton.Image = Resources.pause;
 			IEnumerator enumerator = this.mainTabs.Controls.GetEnumerator();
 			{
 				while (enumerator.MoveNext())
@@ -782,16 +782,16 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 	{
 		try
 		{
-			this.cutButton.Enabled = enabled;
-			this.pauseButton.Enabled = enabled;
+			this.clearResultsButton.Enabled = enabled;
+			this.aboutButton.Enabled = enabled;
 			this.pasteButton.Enabled = enabled;
-			this.resumeButton.Enabled = enabled;
-			this.copyButton.Enabled = enabled;
-			this.refreshButton.Enabled = enabled;
+			this.dataFolderButton.Enabled = enabled;
+			this.removeRowsButton.Enabled = enabled;
+			this.importButton.Enabled = enabled;
 			this.aboutMenu.Enabled = enabled;
 			this.optionsMenu.Enabled = enabled;
-			this.contextMenu.Enabled = enabled;
-			this.printMenu.Enabled = enabled;
+			this.resetSettingsMenu.Enabled = enabled;
+			this.exportDatabaseMenu.Enabled = enabled;
 		}
 		catch (Exception ex)
 		{
@@ -803,7 +803,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 	{
 		try
 		{
-			string caption = this.stopButton.Text;
+			string caption = this.pauseButton.Text;
 			// The action depends on the stop button's caption. Pause acts only on a running or
 			// sleeping thread, and resume only on a suspended one; any other state leaves
 			// everything unchanged.

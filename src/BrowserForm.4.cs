@@ -27,12 +27,12 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				return;
 			}
 			SetStatusText(url);
-			domainLabel.Invoke(new MethodInvoker(() => {
+			queueCountLabel.Invoke(new MethodInvoker(() => {
 				maxBytes = crawler.UrlInQueque(false);
 				if (maxBytes != -1L)
 				{
 					lastCount = maxBytes;
-					domainLabel.Text = maxBytes.ToString();
+					queueCountLabel.Text = maxBytes.ToString();
 				}
 				return;
 			}));

@@ -334,10 +334,10 @@ public partial class BrowserForm : Form, IRequestHandler
 
             // The counters are set only when called off the UI thread, as local mode sets them. On
             // the UI thread nothing is set here.
-            if (rowsLabel.InvokeRequired)
-                rowsLabel.Invoke(new MethodInvoker(delegate { rowsLabel.Text = (resultGrid.RowCount - 1).ToString(); }));
-            if (keywordLabel.InvokeRequired)
-                keywordLabel.Invoke(new MethodInvoker(delegate { keywordLabel.Text = domainHits.Count.ToString(); }));
+            if (resultCountLabel.InvokeRequired)
+                resultCountLabel.Invoke(new MethodInvoker(delegate { resultCountLabel.Text = (resultGrid.RowCount - 1).ToString(); }));
+            if (domainCountLabel.InvokeRequired)
+                domainCountLabel.Invoke(new MethodInvoker(delegate { domainCountLabel.Text = domainHits.Count.ToString(); }));
         }
         catch (Exception)
         {
@@ -460,7 +460,7 @@ public partial class BrowserForm : Form, IRequestHandler
 
             // The count is read after the lock is released, so the label can lag the true size by
             // one concurrent change.
-            Invoke(new MethodInvoker(delegate { pendingLabel.Text = seenHosts.Count.ToString() ?? ""; }));
+            Invoke(new MethodInvoker(delegate { waitingCountLabel.Text = seenHosts.Count.ToString() ?? ""; }));
         }
         catch (Exception)
         {
@@ -475,7 +475,7 @@ public partial class BrowserForm : Form, IRequestHandler
         {
             // The counter is incremented inside Invoke, so it only changes on the UI thread and
             // needs no lock. Invoke blocks the caller until the UI thread runs it.
-            Invoke(new MethodInvoker(delegate { activeInstances++; countLabel.Text = activeInstances.ToString() ?? ""; }));
+            Invoke(new MethodInvoker(delegate { activeInstances++; crawledCountLabel.Text = activeInstances.ToString() ?? ""; }));
         }
         catch
         {
@@ -799,8 +799,8 @@ public partial class BrowserForm : Form, IRequestHandler
             if (blockedPageTerms != null && blockedPageTerms.Count > 0 &&
                 blockedPageTerms.Any(a => page.Contains(a)))
             {
-                leftPanel.Invoke(new MethodInvoker(delegate { leftPanel.Text = page; }));
-                rightPanel.Invoke(new MethodInvoker(delegate { rightPanel.Text = page; }));
+                pastePanel.Invoke(new MethodInvoker(delegate { pastePanel.Text = page; }));
+                browserPanel.Invoke(new MethodInvoker(delegate { browserPanel.Text = page; }));
                 CrawlAllowedFlag(true, true);
                 activeForm.ReportMessage(UiText.BlockedSearchPage,
                     keyword, MessageKind.ERRORMESSAGE);

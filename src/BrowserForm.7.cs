@@ -21,11 +21,11 @@ public partial class BrowserForm {
         try {
             PrepareLayout();
 
-            layoutLeft.Width = ClientRectangle.Width;
-            var location = layoutLeft.Location;
+            topLayout.Width = ClientRectangle.Width;
+            var location = topLayout.Location;
             location.X = 0;
             location.Y = menuStrip.Height + 1;
-            layoutLeft.Location = location;
+            topLayout.Location = location;
 
             // When exportOnFinish is set, only the left layout is sized. Everything after this
             // point is skipped.
@@ -41,81 +41,81 @@ public partial class BrowserForm {
                 charHeight = (int)glyphSize.Height;
             }
 
-            layoutFooter.Height = exportTab.Height;
-            layoutRight.Width = crawlTab.Width;
+            websitesLayout.Height = websitesTab.Height;
+            searchTermsLayout.Width = searchTermsTab.Width;
 
 
 #region 底部任务栏的 调整
 
             var anchorX = categoryComboBox.Location.X;
-            var point = averageLabel.Location;
-            point.X = anchorX - averageLabel.Width;
-            averageLabel.Location = point;
-            point = hintLabel.Location;
-            point.X = anchorX - hintLabel.Width;
-            hintLabel.Location = point;
-            point = captionOne.Location;
-            point.X = anchorX - captionOne.Width;
-            captionOne.Location = point;
-            point = summaryLabel.Location;
-            point.X = anchorX - summaryLabel.Width;
-            summaryLabel.Location = point;
+            var point = categoryLabel.Location;
+            point.X = anchorX - categoryLabel.Width;
+            categoryLabel.Location = point;
+            point = crawlDepthLabel.Location;
+            point.X = anchorX - crawlDepthLabel.Width;
+            crawlDepthLabel.Location = point;
+            point = threadsLabel.Location;
+            point.X = anchorX - threadsLabel.Width;
+            threadsLabel.Location = point;
+            point = externalDepthLabel.Location;
+            point.X = anchorX - externalDepthLabel.Width;
+            externalDepthLabel.Location = point;
 
-            anchorX = categoryTextBox.Location.X;
-            point = filterLabel.Location;
-            point.X = anchorX - filterLabel.Width;
-            filterLabel.Location = point;
+            anchorX = locationTextBox.Location.X;
+            point = locationLabel.Location;
+            point.X = anchorX - locationLabel.Width;
+            locationLabel.Location = point;
 
-            point = checkBoxOne.Location;
+            point = linksOnlyCheck.Location;
             point.X = anchorX;
-            point.Y = categoryTextBox.Location.Y + categoryTextBox.Height + 7;
-            checkBoxOne.Location = point;
-            // checkBoxOne and radioLinks share one spot, and so do checkBoxFour and checkBoxTwo
+            point.Y = locationTextBox.Location.Y + locationTextBox.Height + 7;
+            linksOnlyCheck.Location = point;
+            // linksOnlyCheck and radioLinks share one spot, and so do searchResultsOnlyCheck and wholeWebsiteCheck
             // below. Only one of each pair is visible for a given tab.
             radioLinks.Location = point;
 
             anchorX = categoryComboBox.Location.X;
-            point = checkBoxFour.Location;
-            point.X = anchorX + sourceComboBox.Width + 4;
-            checkBoxFour.Location = point;
-            checkBoxTwo.Location = point;
+            point = searchResultsOnlyCheck.Location;
+            point.X = anchorX + crawlDepthCombo.Width + 4;
+            searchResultsOnlyCheck.Location = point;
+            wholeWebsiteCheck.Location = point;
 
             // 调整垂直居中
-            var centerY = contentPanel.Height / 2;
-            point = hintLabel.Location;
+            var centerY = crawlSettingsPanel.Height / 2;
+            point = crawlDepthLabel.Location;
             point.X = 2;
-            point.Y = centerY - hintLabel.Height / 2;
-            hintLabel.Location = point;
+            point.Y = centerY - crawlDepthLabel.Height / 2;
+            crawlDepthLabel.Location = point;
 
-            point = sourceComboBox.Location;
-            point.X = hintLabel.Location.X + hintLabel.Width;
-            point.Y = centerY - sourceComboBox.Height / 2;
-            // Each bottom-bar control is vertically centred on contentPanel's half height and
+            point = crawlDepthCombo.Location;
+            point.X = crawlDepthLabel.Location.X + crawlDepthLabel.Width;
+            point.Y = centerY - crawlDepthCombo.Height / 2;
+            // Each bottom-bar control is vertically centred on crawlSettingsPanel's half height and
             // placed right after the previous one. The previous control's final X must already be
             // set, so this chain has to run in this order.
-            sourceComboBox.Location = point;
+            crawlDepthCombo.Location = point;
 
-            point = summaryLabel.Location;
-            point.X = sourceComboBox.Location.X + sourceComboBox.Width + 2;
-            point.Y = centerY - summaryLabel.Height / 2;
-            summaryLabel.Location = point;
+            point = externalDepthLabel.Location;
+            point.X = crawlDepthCombo.Location.X + crawlDepthCombo.Width + 2;
+            point.Y = centerY - externalDepthLabel.Height / 2;
+            externalDepthLabel.Location = point;
 
-            point = columnCombo.Location;
-            point.X = summaryLabel.Location.X + summaryLabel.Width;
-            point.Y = centerY - columnCombo.Height / 2;
-            columnCombo.Location = point;
+            point = externalDepthCombo.Location;
+            point.X = externalDepthLabel.Location.X + externalDepthLabel.Width;
+            point.Y = centerY - externalDepthCombo.Height / 2;
+            externalDepthCombo.Location = point;
 
-            point = captionOne.Location;
-            point.X = columnCombo.Location.X + columnCombo.Width + 2;
-            point.Y = centerY - captionOne.Height / 2;
-            captionOne.Location = point;
+            point = threadsLabel.Location;
+            point.X = externalDepthCombo.Location.X + externalDepthCombo.Width + 2;
+            point.Y = centerY - threadsLabel.Height / 2;
+            threadsLabel.Location = point;
 
-            point = delayCombo.Location;
-            point.X = captionOne.Location.X + captionOne.Width;
-            point.Y = centerY - delayCombo.Height / 2;
-            delayCombo.Location = point;
+            point = threadsCombo.Location;
+            point.X = threadsLabel.Location.X + threadsLabel.Width;
+            point.Y = centerY - threadsCombo.Height / 2;
+            threadsCombo.Location = point;
 
-            contentPanel.Visible = true;
+            crawlSettingsPanel.Visible = true;
             toolPanel.BorderStyle = BorderStyle.FixedSingle;
 
             // Tab 0 shows the category and filter controls, and tab 1 shows the link/e-mail/all
@@ -123,96 +123,96 @@ public partial class BrowserForm {
             // shown whichever tab was active before.
             switch (mainTabs.SelectedIndex) {
                 case 0:
-                    point = checkBoxOne.Location;
-                    point.X = delayCombo.Location.X + delayCombo.Width + 10;
-                    point.Y = centerY - checkBoxOne.Height / 2;
-                    checkBoxOne.Location = point;
+                    point = linksOnlyCheck.Location;
+                    point.X = threadsCombo.Location.X + threadsCombo.Width + 10;
+                    point.Y = centerY - linksOnlyCheck.Height / 2;
+                    linksOnlyCheck.Location = point;
 
                     point = includeCheck.Location;
-                    point.X = checkBoxOne.Location.X + checkBoxOne.Width + 2;
+                    point.X = linksOnlyCheck.Location.X + linksOnlyCheck.Width + 2;
                     point.Y = centerY - includeCheck.Height / 2;
                     includeCheck.Location = point;
 
                     // The panel heights change after the first centring pass. centerY is
-                    // recomputed below from scrollPanel, so the second row is centred on the new
+                    // recomputed below from categoryPanel, so the second row is centred on the new
                     // height, not the old one.
-                    scrollPanel.Height = categoryComboBox.Height + 8;
-                    contentPanel.Height = sourceComboBox.Height + 10;
+                    categoryPanel.Height = categoryComboBox.Height + 8;
+                    crawlSettingsPanel.Height = crawlDepthCombo.Height + 10;
 
-                    centerY = scrollPanel.Height / 2;
-                    point = averageLabel.Location;
+                    centerY = categoryPanel.Height / 2;
+                    point = categoryLabel.Location;
                     point.X = 0;
-                    point.Y = centerY - averageLabel.Height / 2 + 1;
-                    averageLabel.Location = point;
+                    point.Y = centerY - categoryLabel.Height / 2 + 1;
+                    categoryLabel.Location = point;
 
                     point = categoryComboBox.Location;
-                    point.X = averageLabel.Location.X + averageLabel.Width;
+                    point.X = categoryLabel.Location.X + categoryLabel.Width;
                     point.Y = centerY - categoryComboBox.Height / 2 + 1;
                     categoryComboBox.Location = point;
 
-                    point = filterLabel.Location;
+                    point = locationLabel.Location;
                     point.X = categoryComboBox.Location.X + categoryComboBox.Width + 4;
-                    point.Y = centerY - filterLabel.Height / 2 + 1;
-                    filterLabel.Location = point;
+                    point.Y = centerY - locationLabel.Height / 2 + 1;
+                    locationLabel.Location = point;
 
-                    point = categoryTextBox.Location;
-                    point.X = filterLabel.Location.X + filterLabel.Width;
-                    point.Y = centerY - categoryTextBox.Height / 2 + 1;
-                    categoryTextBox.Location = point;
+                    point = locationTextBox.Location;
+                    point.X = locationLabel.Location.X + locationLabel.Width;
+                    point.Y = centerY - locationTextBox.Height / 2 + 1;
+                    locationTextBox.Location = point;
 
-                    point = checkBoxFour.Location;
-                    point.X = categoryTextBox.Location.X + categoryTextBox.Width + 10;
-                    point.Y = centerY - checkBoxFour.Height / 2 + 1;
-                    checkBoxFour.Location = point;
+                    point = searchResultsOnlyCheck.Location;
+                    point.X = locationTextBox.Location.X + locationTextBox.Width + 10;
+                    point.Y = centerY - searchResultsOnlyCheck.Height / 2 + 1;
+                    searchResultsOnlyCheck.Location = point;
 
-                    checkBoxOne.Visible = true;
-                    checkBoxTwo.Visible = false;
-                    sourceComboBox.Enabled = true;
-                    columnCombo.Enabled = !checkBoxOne.Checked;
-                    radioLinks.Visible = radioEmails.Visible = radioAll.Visible = false;
+                    linksOnlyCheck.Visible = true;
+                    wholeWebsiteCheck.Visible = false;
+                    crawlDepthCombo.Enabled = true;
+                    externalDepthCombo.Enabled = !linksOnlyCheck.Checked;
+                    radioLinks.Visible = radioExternal.Visible = radioAll.Visible = false;
 
-                    averageLabel.Visible = filterLabel.Visible = categoryTextBox.Visible = categoryComboBox.Visible = checkBoxOne.Visible = includeCheck.Visible = checkBoxFour.Visible = true;
+                    categoryLabel.Visible = locationLabel.Visible = locationTextBox.Visible = categoryComboBox.Visible = linksOnlyCheck.Visible = includeCheck.Visible = searchResultsOnlyCheck.Visible = true;
 
                     break;
                 case 1:
                     point = radioLinks.Location;
-                    point.X = delayCombo.Location.X + delayCombo.Width + 10;
+                    point.X = threadsCombo.Location.X + threadsCombo.Width + 10;
                     point.Y = centerY - radioLinks.Height / 2;
                     radioLinks.Location = point;
 
-                    point = radioEmails.Location;
+                    point = radioExternal.Location;
                     point.X = radioLinks.Location.X + radioLinks.Width + 2;
-                    point.Y = centerY - radioEmails.Height / 2;
-                    radioEmails.Location = point;
+                    point.Y = centerY - radioExternal.Height / 2;
+                    radioExternal.Location = point;
 
                     point = radioAll.Location;
-                    point.X = radioEmails.Location.X + radioEmails.Width + 2;
+                    point.X = radioExternal.Location.X + radioExternal.Width + 2;
                     point.Y = centerY - radioAll.Height / 2;
                     radioAll.Location = point;
 
-                    point = checkBoxTwo.Location;
+                    point = wholeWebsiteCheck.Location;
                     point.X = 0;
-                    point.Y = centerY - checkBoxTwo.Height / 2 + 1;
-                    checkBoxTwo.Location = point;
+                    point.Y = centerY - wholeWebsiteCheck.Height / 2 + 1;
+                    wholeWebsiteCheck.Location = point;
 
-                    checkBoxTwo.Visible = true;
-                    columnCombo.Enabled = radioEmails.Checked;
-                    checkBoxTwo.Visible = !radioAll.Checked;
-                    sourceComboBox.Enabled = !checkBoxTwo.Checked;
-                    radioLinks.Visible = radioEmails.Visible = radioAll.Visible = true;
+                    wholeWebsiteCheck.Visible = true;
+                    externalDepthCombo.Enabled = radioExternal.Checked;
+                    wholeWebsiteCheck.Visible = !radioAll.Checked;
+                    crawlDepthCombo.Enabled = !wholeWebsiteCheck.Checked;
+                    radioLinks.Visible = radioExternal.Visible = radioAll.Visible = true;
 
-                    filterLabel.Visible = categoryTextBox.Visible = averageLabel.Visible = categoryComboBox.Visible = checkBoxOne.Visible = includeCheck.Visible = checkBoxFour.Visible = false;
+                    locationLabel.Visible = locationTextBox.Visible = categoryLabel.Visible = categoryComboBox.Visible = linksOnlyCheck.Visible = includeCheck.Visible = searchResultsOnlyCheck.Visible = false;
 
                     break;
                 case 2:
                     toolPanel.BorderStyle = BorderStyle.None;
-                    contentPanel.Visible = false;
-                    point = radioSecond.Location;
-                    point.X = resetAllButton.Location.X + 3;
-                    radioSecond.Location = point;
-                    point = radioFirst.Location;
-                    point.X = resetAllButton.Location.X + 3;
-                    radioFirst.Location = point;
+                    crawlSettingsPanel.Visible = false;
+                    point = localLinksRadio.Location;
+                    point.X = addLocalFilesButton.Location.X + 3;
+                    localLinksRadio.Location = point;
+                    point = localEmailsRadio.Location;
+                    point.X = addLocalFilesButton.Location.X + 3;
+                    localEmailsRadio.Location = point;
                     break;
             }
 
@@ -221,7 +221,7 @@ public partial class BrowserForm {
             // 调整上方按钮图片背景大小
             var modeCharWidth = 12;
             using (var g = CreateGraphics()) {
-                var modeSize = g.MeasureString("S", modeLabel.Font);
+                var modeSize = g.MeasureString("S", pasteTipLabel.Font);
                 modeCharWidth = (int)modeSize.Width;
             }
 
@@ -231,7 +231,7 @@ public partial class BrowserForm {
             //调整顶部按钮大小
             var buttonHeight = logoBox.Height;
             // The logo box grows to the DXR image when the image is taller. buttonHeight then
-            // becomes the tallest of the logo, status label and start button, and mainPanel takes
+            // becomes the tallest of the logo, status label and stop button, and progressPanel takes
             // that height.
             if (LorbeRen.Properties.Resources.DXR.Height > buttonHeight) {
                 buttonHeight = LorbeRen.Properties.Resources.DXR.Height;
@@ -240,13 +240,13 @@ public partial class BrowserForm {
             }
 
             if (buttonHeight < statusLabel.Height) buttonHeight = statusLabel.Height;
-            if (buttonHeight < startButton.Height) buttonHeight = startButton.Height;
+            if (buttonHeight < stopButton.Height) buttonHeight = stopButton.Height;
 
             // With a measured width of 12, each button is 96 pixels wide.
-            startButton.Width = stopButton.Width = charWidth * 8;
+            stopButton.Width = pauseButton.Width = charWidth * 8;
 
-            mainPanel.Width = logoBox.Width + statusLabel.Width + startButton.Width + stopButton.Width;
-            mainPanel.Height = buttonHeight;
+            progressPanel.Width = logoBox.Width + statusLabel.Width + stopButton.Width + pauseButton.Width;
+            progressPanel.Height = buttonHeight;
 
             point = logoBox.Location;
             point.Y = 0;
@@ -254,21 +254,21 @@ public partial class BrowserForm {
             logoBox.Location = point;
 
             point = statusLabel.Location;
-            point.Y = (mainPanel.Height - statusLabel.Height) / 2;
+            point.Y = (progressPanel.Height - statusLabel.Height) / 2;
             point.X = logoBox.Width;
             statusLabel.Location = point;
 
-            startButton.Height = stopButton.Height = mainPanel.Height;
-
-            point = startButton.Location;
-            point.Y = -1;
-            point.X = statusLabel.Location.X + statusLabel.Width;
-            startButton.Location = point;
+            stopButton.Height = pauseButton.Height = progressPanel.Height;
 
             point = stopButton.Location;
             point.Y = -1;
-            point.X = startButton.Location.X + startButton.Width;
+            point.X = statusLabel.Location.X + statusLabel.Width;
             stopButton.Location = point;
+
+            point = pauseButton.Location;
+            point.Y = -1;
+            point.X = stopButton.Location.X + stopButton.Width;
+            pauseButton.Location = point;
 
             var busyCharWidth = 12;
             var busyCharHeight = 12;
@@ -289,214 +289,214 @@ public partial class BrowserForm {
 
             // 重要设置 任务布局 右边栏 的设置
 
-            headerPanel.Height = bottomPanel.Height = bottomPanel.Parent.Height;
-            bottomPanel.Parent.Width = this.ClientRectangle.Width;
-            headerPanel.Width = modeCharWidth * 25;
-            // headerPanel takes a fixed 25 glyph widths on the right, and bottomPanel fills the
-            // rest. headerPanel starts one pixel left of bottomPanel's edge so the borders
+            statisticsPanel.Height = resultPanel.Height = resultPanel.Parent.Height;
+            resultPanel.Parent.Width = this.ClientRectangle.Width;
+            statisticsPanel.Width = modeCharWidth * 25;
+            // statisticsPanel takes a fixed 25 glyph widths on the right, and resultPanel fills the
+            // rest. statisticsPanel starts one pixel left of resultPanel's edge so the borders
             // overlap.
-            bottomPanel.Width = bottomPanel.Parent.Width - headerPanel.Width;
+            resultPanel.Width = resultPanel.Parent.Width - statisticsPanel.Width;
 
-            point = headerPanel.Location;
-            point.Y = bottomPanel.Location.Y;
-            point.X = bottomPanel.Width - 1;
-            headerPanel.Location = point;
+            point = statisticsPanel.Location;
+            point.Y = resultPanel.Location.Y;
+            point.X = resultPanel.Width - 1;
+            statisticsPanel.Location = point;
 
             // 调整 列表 统计 区域图标的位置
-            toolbarPanel.Height = undoButton.Height;
-            toolbarPanel.Width = headerPanel.Width;
+            statisticsBar.Height = statisticsBarButton.Height;
+            statisticsBar.Width = statisticsPanel.Width;
             // Only this second width assignment takes effect. The strip leaves room for
-            // redoButton, which sits to its right at full header height.
-            toolbarPanel.Width = headerPanel.Width - redoButton.Width;
+            // statisticsEdgeButton, which sits to its right at full header height.
+            statisticsBar.Width = statisticsPanel.Width - statisticsEdgeButton.Width;
 
-            point = toolbarPanel.Location;
+            point = statisticsBar.Location;
             point.Y = -1;
             point.X = -1;
-            toolbarPanel.Location = point;
+            statisticsBar.Location = point;
 
 
-            point = toolbarLabel.Location;
-            point.Y = toolbarPanel.Height / 2 - toolbarLabel.Height / 2 - 2;
-            toolbarLabel.Location = point;
+            point = statisticsTitle.Location;
+            point.Y = statisticsBar.Height / 2 - statisticsTitle.Height / 2 - 2;
+            statisticsTitle.Location = point;
 
-            point = undoButton.Location;
-            point.Y = toolbarPanel.Height / 2 - undoButton.Height / 2 - 2;
-            point.X = toolbarPanel.Location.X + toolbarPanel.Width - undoButton.Width;
-            undoButton.Location = point;
+            point = statisticsBarButton.Location;
+            point.Y = statisticsBar.Height / 2 - statisticsBarButton.Height / 2 - 2;
+            point.X = statisticsBar.Location.X + statisticsBar.Width - statisticsBarButton.Width;
+            statisticsBarButton.Location = point;
 
             // The statistics rows stack downward, 8 pixels apart. Each caption label is
             // right-aligned against the left edge of its value label, so each Y must be set before
             // the next row reads it.
-            point = keywordLabel.Location;
-            point.Y = toolbarPanel.Height + 5;
-            point.X = toolbarPanel.Width - toolbarPanel.Width / 3;
-            keywordLabel.Location = point;
+            point = domainCountLabel.Location;
+            point.Y = statisticsBar.Height + 5;
+            point.X = statisticsBar.Width - statisticsBar.Width / 3;
+            domainCountLabel.Location = point;
 
-            point = footerLabel.Location;
-            point.Y = keywordLabel.Location.Y;
-            point.X = keywordLabel.Location.X - footerLabel.Width;
-            footerLabel.Location = point;
+            point = domainsCaption.Location;
+            point.Y = domainCountLabel.Location.Y;
+            point.X = domainCountLabel.Location.X - domainsCaption.Width;
+            domainsCaption.Location = point;
 
-            point = rowsLabel.Location;
-            point.Y = keywordLabel.Location.Y + keywordLabel.Height + 8;
-            point.X = keywordLabel.Location.X;
-            rowsLabel.Location = point;
+            point = resultCountLabel.Location;
+            point.Y = domainCountLabel.Location.Y + domainCountLabel.Height + 8;
+            point.X = domainCountLabel.Location.X;
+            resultCountLabel.Location = point;
 
 
-            point = progressLabel.Location;
-            point.Y = rowsLabel.Location.Y;
-            point.X = rowsLabel.Location.X - progressLabel.Width;
-            progressLabel.Location = point;
+            point = resultsCaption.Location;
+            point.Y = resultCountLabel.Location.Y;
+            point.X = resultCountLabel.Location.X - resultsCaption.Width;
+            resultsCaption.Location = point;
 
-            point = countLabel.Location;
-            point.Y = rowsLabel.Location.Y + rowsLabel.Height + 8;
-            point.X = rowsLabel.Location.X;
-            countLabel.Location = point;
+            point = crawledCountLabel.Location;
+            point.Y = resultCountLabel.Location.Y + resultCountLabel.Height + 8;
+            point.X = resultCountLabel.Location.X;
+            crawledCountLabel.Location = point;
 
-            point = errorLabel.Location;
-            point.Y = countLabel.Location.Y;
-            point.X = countLabel.Location.X - errorLabel.Width;
-            errorLabel.Location = point;
+            point = crawledCaption.Location;
+            point.Y = crawledCountLabel.Location.Y;
+            point.X = crawledCountLabel.Location.X - crawledCaption.Width;
+            crawledCaption.Location = point;
 
-            point = pendingLabel.Location;
-            point.Y = countLabel.Location.Y + countLabel.Height + 8;
-            point.X = countLabel.Location.X;
-            pendingLabel.Location = point;
+            point = waitingCountLabel.Location;
+            point.Y = crawledCountLabel.Location.Y + crawledCountLabel.Height + 8;
+            point.X = crawledCountLabel.Location.X;
+            waitingCountLabel.Location = point;
 
-            point = headerLabel.Location;
-            point.Y = pendingLabel.Location.Y;
-            point.X = pendingLabel.Location.X - headerLabel.Width;
-            headerLabel.Location = point;
+            point = waitingCaption.Location;
+            point.Y = waitingCountLabel.Location.Y;
+            point.X = waitingCountLabel.Location.X - waitingCaption.Width;
+            waitingCaption.Location = point;
 
-            point = domainLabel.Location;
-            point.Y = pendingLabel.Location.Y + pendingLabel.Height + 8;
-            point.X = pendingLabel.Location.X;
-            domainLabel.Location = point;
+            point = queueCountLabel.Location;
+            point.Y = waitingCountLabel.Location.Y + waitingCountLabel.Height + 8;
+            point.X = waitingCountLabel.Location.X;
+            queueCountLabel.Location = point;
 
-            point = infoLabel.Location;
-            point.Y = domainLabel.Location.Y;
-            point.X = domainLabel.Location.X - infoLabel.Width;
-            infoLabel.Location = point;
+            point = queueCaption.Location;
+            point.Y = queueCountLabel.Location.Y;
+            point.X = queueCountLabel.Location.X - queueCaption.Width;
+            queueCaption.Location = point;
 
-            statusPanel.Width = headerPanel.Width - redoButton.Width;
+            tipsBar.Width = statisticsPanel.Width - statisticsEdgeButton.Width;
 
-            // When addButton2 is the taller control, 4 pixels of padding are added. A taller
-            // statusTextLabel is used as is.
-            statusPanel.Height = statusTextLabel.Height > addButton2.Height ? statusTextLabel.Height : addButton2.Height + 4;
+            // When addTermsButton is the taller control, 4 pixels of padding are added. A taller
+            // tipsTitle is used as is.
+            tipsBar.Height = tipsTitle.Height > addTermsButton.Height ? tipsTitle.Height : addTermsButton.Height + 4;
 
-            point = statusPanel.Location;
+            point = tipsBar.Location;
             point.Y =
-                infoLabel.Location.Y +
-                infoLabel.Height +
+                queueCaption.Location.Y +
+                queueCaption.Height +
                 8;
             point.X = -1;
-            statusPanel.Location = point;
+            tipsBar.Location = point;
 
             // logList fills the header panel from below the status strip to the bottom.
-            // statusPanel must be placed before this line runs.
-            logList.Height = headerPanel.Height - statusPanel.Location.Y - statusPanel.Height;
-            logList.Width = headerPanel.Width - redoButton.Width;
+            // tipsBar must be placed before this line runs.
+            logList.Height = statisticsPanel.Height - tipsBar.Location.Y - tipsBar.Height;
+            logList.Width = statisticsPanel.Width - statisticsEdgeButton.Width;
 
-            redoButton.Height = headerPanel.Height;
-            point = redoButton.Location;
-            point.Y = toolbarPanel.Location.Y;
-            point.X = toolbarPanel.Width;
-            redoButton.Location = point;
+            statisticsEdgeButton.Height = statisticsPanel.Height;
+            point = statisticsEdgeButton.Location;
+            point.Y = statisticsBar.Location.Y;
+            point.X = statisticsBar.Width;
+            statisticsEdgeButton.Location = point;
 
 
-            point = browseButton2.Location;
+            point = importTermsButton.Location;
             point.Y =
-                statusPanel.Height / 2 - addButton2.Height / 2;
+                tipsBar.Height / 2 - addTermsButton.Height / 2;
             point.X =
-                statusPanel.Location.X + statusPanel.Width - browseButton2.Width - addButton2.Width - 12;
-            browseButton2.Location = point;
+                tipsBar.Location.X + tipsBar.Width - importTermsButton.Width - addTermsButton.Width - 12;
+            importTermsButton.Location = point;
             point = logList.Location;
-            point.Y = statusPanel.Location.Y + statusPanel.Height;
+            point.Y = tipsBar.Location.Y + tipsBar.Height;
             point.X = -1;
             logList.Location = point;
 
 
-            point = statusTextLabel.Location;
+            point = tipsTitle.Location;
             point.Y =
-                statusPanel.Height / 2 - checkBoxThree.Height / 2;
-            checkBoxThree.Location = statusTextLabel.Location = point;
+                tipsBar.Height / 2 - logCheck.Height / 2;
+            logCheck.Location = tipsTitle.Location = point;
 
 
-            point = addButton2.Location;
+            point = addTermsButton.Location;
             point.Y =
-                statusPanel.Height / 2 - addButton2.Height / 2;
+                tipsBar.Height / 2 - addTermsButton.Height / 2;
             point.X =
-                statusPanel.Location.X + statusPanel.Width - addButton2.Width;
-            addButton2.Location = point;
+                tipsBar.Location.X + tipsBar.Width - addTermsButton.Width;
+            addTermsButton.Location = point;
 
-            point = modeLabel.Location;
+            point = pasteTipLabel.Location;
             point.Y =
-                statusPanel.Location.Y + statusPanel.Height +
+                tipsBar.Location.Y + tipsBar.Height +
                 8;
             point.X = 10;
-            modeLabel.Location = point;
+            pasteTipLabel.Location = point;
 
-            point = limitLabel.Location;
+            point = addTipLabel.Location;
             point.Y =
-                modeLabel.Location.Y +
-                modeLabel.Height + 8;
+                pasteTipLabel.Location.Y +
+                pasteTipLabel.Height + 8;
             point.X = 10;
-            limitLabel.Location = point;
+            addTipLabel.Location = point;
 
-            point = depthLabel.Location;
+            point = foundTipLabel.Location;
             point.Y =
-                limitLabel.Location.Y +
-                limitLabel.Height + 8;
+                addTipLabel.Location.Y +
+                addTipLabel.Height + 8;
             point.X = 10;
-            depthLabel.Location = point;
+            foundTipLabel.Location = point;
 
-            point = timeoutLabel.Location;
+            point = sourcesTipLabel.Location;
             point.Y =
-                depthLabel.Location.Y +
-                depthLabel.Height + 8;
+                foundTipLabel.Location.Y +
+                foundTipLabel.Height + 8;
             point.X = 10;
-            timeoutLabel.Location = point;
+            sourcesTipLabel.Location = point;
 
-            point = cookieLabel.Location;
+            point = depthTipLabel.Location;
             point.Y =
-                timeoutLabel.Location.Y +
-                timeoutLabel.Height + 5;
+                sourcesTipLabel.Location.Y +
+                sourcesTipLabel.Height + 5;
             point.X = 10;
-            cookieLabel.Location = point;
+            depthTipLabel.Location = point;
 
-            point = proxyLabel.Location;
+            point = startTipLabel.Location;
             point.Y =
-                cookieLabel.Location.Y +
-                cookieLabel.Height + 8;
+                depthTipLabel.Location.Y +
+                depthTipLabel.Height + 8;
             point.X = 10;
-            proxyLabel.Location = point;
+            startTipLabel.Location = point;
 
-            point = totalLabel.Location;
+            point = resultsTipLabel.Location;
             point.Y =
-                proxyLabel.Location.Y +
-                proxyLabel.Height + 8;
+                startTipLabel.Location.Y +
+                startTipLabel.Height + 8;
             point.X = 10;
-            totalLabel.Location = point;
+            resultsTipLabel.Location = point;
 
-            point = sizeLabel.Location;
+            point = exportTipLabel.Location;
             point.Y =
-                totalLabel.Location.Y +
-                totalLabel.Height + 8;
+                resultsTipLabel.Location.Y +
+                resultsTipLabel.Height + 8;
             point.X = 10;
-            sizeLabel.Location = point;
+            exportTipLabel.Location = point;
 
-            point = dateLabel.Location;
+            point = optionsTipLabel.Location;
             point.Y =
-                sizeLabel.Location.Y +
-                sizeLabel.Height + 8;
+                exportTipLabel.Location.Y +
+                exportTipLabel.Height + 8;
             point.X = 10;
-            dateLabel.Location = point;
+            optionsTipLabel.Location = point;
 
-            point = speedLabel.Location;
-            point.Y = toolContainer.ContentPanel.Height - speedLabel.Height;
+            point = browserStatusLabel.Location;
+            point.Y = browserContainer.ContentPanel.Height - browserStatusLabel.Height;
             point.X = 0;
-            speedLabel.Location = point;
-            percentLabel.Location = point;
+            browserStatusLabel.Location = point;
+            localFileLabel.Location = point;
 
             excludedListView.Columns[0].Width = excludedListView.Width - 25;
 #endregion
@@ -504,40 +504,40 @@ public partial class BrowserForm {
 #region 底部控制按钮区域
 
             // 这里动态的话可能会出现问题
-            sidePanel.Height = 27 > charHeight ? 27 : charHeight + 4;
-            sidePanel.Width = this.ClientRectangle.Width;
-            point = sidePanel.Location;
-            point.Y = ClientRectangle.Height - sidePanel.Height;
+            statusBar.Height = 27 > charHeight ? 27 : charHeight + 4;
+            statusBar.Width = this.ClientRectangle.Width;
+            point = statusBar.Location;
+            point.Y = ClientRectangle.Height - statusBar.Height;
             point.X = 0;
-            sidePanel.Location = point;
+            statusBar.Location = point;
 
-            point = refreshAllButton.Location;
-            point.Y = (sidePanel.Height - refreshAllButton.Height) / 2;
+            point = statusBarButton.Location;
+            point.Y = (statusBar.Height - statusBarButton.Height) / 2;
             point.X = 0;
-            refreshAllButton.Location = point;
+            statusBarButton.Location = point;
 
-            point = emailLabel.Location;
-            point.Y = (sidePanel.Height - emailLabel.Height) / 2;
+            point = currentPageCaption.Location;
+            point.Y = (statusBar.Height - currentPageCaption.Height) / 2;
             point.X = 24;
-            emailLabel.Location = point;
+            currentPageCaption.Location = point;
 
-            urlTextBox.Height = sidePanel.Height;
+            urlTextBox.Height = statusBar.Height;
             // The URL box spans the bar between the e-mail label and the title label. The 35-pixel
             // gap matches the X offset below.
-            urlTextBox.Width = sidePanel.Width - (emailLabel.Width + titleLabel.Width + 35);
+            urlTextBox.Width = statusBar.Width - (currentPageCaption.Width + elapsedLabel.Width + 35);
             point = urlTextBox.Location;
             point.Y = 0;
-            point.X = emailLabel.Width + 35;
+            point.X = currentPageCaption.Width + 35;
             urlTextBox.Location = point;
 
-            point = hintLabel2.Location;
-            point.Y = (sidePanel.Height - hintLabel2.Height) / 2;
-            point.X = sidePanel.Width / 2;
-            hintLabel2.Location = point;
-            point = titleLabel.Location;
-            point.Y = (sidePanel.Height - titleLabel.Height) / 2;
-            point.X = sidePanel.Width - titleLabel.Width;
-            titleLabel.Location = point;
+            point = offlineLabel.Location;
+            point.Y = (statusBar.Height - offlineLabel.Height) / 2;
+            point.X = statusBar.Width / 2;
+            offlineLabel.Location = point;
+            point = elapsedLabel.Location;
+            point.Y = (statusBar.Height - elapsedLabel.Height) / 2;
+            point.X = statusBar.Width - elapsedLabel.Width;
+            elapsedLabel.Location = point;
 
             #endregion
 
@@ -588,16 +588,16 @@ public partial class BrowserForm {
                 resultGrid.Columns[2].Width = resultGrid.Width / 3 - 20;
                 resultGrid.Columns[3].Width = resultGrid.Width / 3 + 3;
                 // The e-mail label is hidden when the bottom bar is narrower than 850 pixels.
-                emailLabel.Visible = sidePanel.Width >= 850;
-                mainPanel.Invoke(new MethodInvoker(delegate {
-                    mainPanel.Left = (mainPanel.Parent.Width - mainPanel.Width) / 2;
-                    mainPanel.Top = (mainPanel.Parent.Height - mainPanel.Height) / 2;
+                currentPageCaption.Visible = statusBar.Width >= 850;
+                progressPanel.Invoke(new MethodInvoker(delegate {
+                    progressPanel.Left = (progressPanel.Parent.Width - progressPanel.Width) / 2;
+                    progressPanel.Top = (progressPanel.Parent.Height - progressPanel.Height) / 2;
                 }));
             }
 
-            if (headerList.Columns.Count > 0) {
-                headerList.Invoke(new MethodInvoker(delegate {
-                    headerList.Columns[0].Width = headerList.Width - 25;
+            if (localFilesList.Columns.Count > 0) {
+                localFilesList.Invoke(new MethodInvoker(delegate {
+                    localFilesList.Columns[0].Width = localFilesList.Width - 25;
                 }));
             }
         }
@@ -653,17 +653,17 @@ public partial class BrowserForm {
     private void ToggleLogList(int co = 0) {
         try {
             if (!logList.Visible || co == 3) {
-                statusTextLabel.Visible = false;
-                checkBoxThree.Location = statusTextLabel.Location;
-                browseButton2.Visible = logList.Visible = true;
+                tipsTitle.Visible = false;
+                logCheck.Location = tipsTitle.Location;
+                importTermsButton.Visible = logList.Visible = true;
                 logList.BringToFront();
-                checkBoxThree.Visible = true;
+                logCheck.Visible = true;
             }
             else {
-                statusTextLabel.Visible = true;
-                browseButton2.Visible = logList.Visible = false;
+                tipsTitle.Visible = true;
+                importTermsButton.Visible = logList.Visible = false;
                 logList.BringToFront();
-                checkBoxThree.Visible = false;
+                logCheck.Visible = false;
             }
         }
         catch {
@@ -728,9 +728,9 @@ public partial class BrowserForm {
             if (!IsCrawling()) return;
             var ts = crawlTimer.Elapsed;
             var sfd = string.Format(UiText.ElapsedTimeFormat, ts.Hours, ts.Minutes, ts.Seconds);
-            if (titleLabel.InvokeRequired)
-                titleLabel.Invoke(new MethodInvoker(delegate {
-                    titleLabel.Text = "ᢠᙘ" + sfd + "ᢢᙘ";
+            if (elapsedLabel.InvokeRequired)
+                elapsedLabel.Invoke(new MethodInvoker(delegate {
+                    elapsedLabel.Text = "ᢠᙘ" + sfd + "ᢢᙘ";
                 }));
             // When followRedirects is set, the connectivity check and the suspend/resume below are
             // skipped.
@@ -749,9 +749,9 @@ public partial class BrowserForm {
                     catch {
                     }
 
-                    hintLabel2.Invoke(new MethodInvoker(() => { hintLabel2.Visible = true; }));
+                    offlineLabel.Invoke(new MethodInvoker(() => { offlineLabel.Visible = true; }));
 
-                    titleLabel.Invoke(new MethodInvoker(delegate {
+                    elapsedLabel.Invoke(new MethodInvoker(delegate {
                         statusLabel.BringToFront();
                         statusLabel.Text = UiText.ConnectionLostText;
                     }));
@@ -765,9 +765,9 @@ public partial class BrowserForm {
                 catch {
                 }
 
-                hintLabel2.Invoke(new MethodInvoker(() => { hintLabel2.Visible = false; }));
+                offlineLabel.Invoke(new MethodInvoker(() => { offlineLabel.Visible = false; }));
 
-                titleLabel.Invoke(new MethodInvoker(delegate { statusLabel.Text = UiText.ConnectedText; }));
+                elapsedLabel.Invoke(new MethodInvoker(delegate { statusLabel.Text = UiText.ConnectedText; }));
             }
         }
         catch {

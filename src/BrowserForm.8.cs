@@ -79,12 +79,12 @@ public partial class BrowserForm : Form, IRequestHandler
             // The loading panel is centred inside its parent through Invoke; with a parent
             // narrower than the panel the offsets go negative, e.g. a 300 wide parent and 400 wide
             // panel give Left = -50.
-            mainPanel.Invoke(
+            progressPanel.Invoke(
                 new System.Windows.Forms.MethodInvoker(
                     delegate ()
                     {
-                        mainPanel.Left = (mainPanel.Parent.Width - mainPanel.Width) / 2;
-                        mainPanel.Top = (mainPanel.Parent.Height - mainPanel.Height) / 2;
+                        progressPanel.Left = (progressPanel.Parent.Width - progressPanel.Width) / 2;
+                        progressPanel.Top = (progressPanel.Parent.Height - progressPanel.Height) / 2;
                     }
                 ));
             #endregion
@@ -333,7 +333,7 @@ public partial class BrowserForm : Form, IRequestHandler
 
 
             #region mostrar gif de carga
-            if (!mainPanel.Visible)
+            if (!progressPanel.Visible)
             {
                 ShowProgressPanel(true);
             }
@@ -768,10 +768,10 @@ public partial class BrowserForm : Form, IRequestHandler
 
                 #region find tasks
                 // A non-numeric delay selection falls back to 5.
-                int threadCount = IsNumeric(delayCombo.SelectedItem.ToString()) ? Convert.ToInt32(delayCombo.SelectedItem) : 5;
+                int threadCount = IsNumeric(threadsCombo.SelectedItem.ToString()) ? Convert.ToInt32(threadsCombo.SelectedItem) : 5;
                 if (!worker.Work.ShouldRetry)
                 {
-                    threadCount = IsNumeric(delayCombo.SelectedItem.ToString()) ? Convert.ToInt32(delayCombo.SelectedItem) : 5;
+                    threadCount = IsNumeric(threadsCombo.SelectedItem.ToString()) ? Convert.ToInt32(threadsCombo.SelectedItem) : 5;
                 }
                 // Half the chosen count, rounded down, of queue threads start, with at least one:
                 // 5 gives 2, 1 gives 1.

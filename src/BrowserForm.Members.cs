@@ -76,9 +76,9 @@ public partial class BrowserForm : Form, IRequestHandler
 	/// </summary>
 	private void PrepareLayout()
 	{
-		splitPanel.Top = menuStrip.Height + 1 + layoutLeft.Height;
+		splitPanel.Top = menuStrip.Height + 1 + topLayout.Height;
 		splitPanel.Width = ClientRectangle.Width;
-		splitPanel.Height = ClientRectangle.Height - splitPanel.Top - sidePanel.Height;
+		splitPanel.Height = ClientRectangle.Height - splitPanel.Top - statusBar.Height;
 	}
 
 	/// <summary>
@@ -190,14 +190,14 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			openButton.Enabled = enabled;
-			cutButton.Enabled = enabled;
-			copyButton.Enabled = enabled;
-			refreshButton.Enabled = enabled;
+			loadSessionButton.Enabled = enabled;
+			clearResultsButton.Enabled = enabled;
+			removeRowsButton.Enabled = enabled;
+			importButton.Enabled = enabled;
 			exportToolButton.Enabled = enabled;
 			saveToolButton.Enabled = enabled;
 			optionsMenu.Enabled = enabled;
-			printMenu.Enabled = enabled;
+			exportDatabaseMenu.Enabled = enabled;
 		}
 		catch (Exception)
 		{
@@ -209,7 +209,7 @@ public partial class BrowserForm : Form, IRequestHandler
 	/// </summary>
 	private void SetLoading(bool isLoading)
 	{
-		searchToolButton.Enabled = !isLoading;
+		goButton.Enabled = !isLoading;
 	}
 
 	private int GetPageSize(int connection)
@@ -285,7 +285,7 @@ public partial class BrowserForm : Form, IRequestHandler
 
 	/// <summary>
 	/// The Local Files tab's button: Yes picks a folder, No picks files; each picked path not yet
-	/// listed joins headerList, which RunLocalMode reads.
+	/// listed joins localFilesList, which RunLocalMode reads.
 	/// </summary>
 	private void AddLocalFilesButton_Click(object sender, EventArgs e)
 	{
@@ -307,9 +307,9 @@ public partial class BrowserForm : Form, IRequestHandler
 				paths.AddRange(fileDialog.FileNames);
 			}
 		}
-		foreach (string path in paths.Where(p => !headerList.Items.Cast<ListViewItem>().Any(item => item.Text == p)))
+		foreach (string path in paths.Where(p => !localFilesList.Items.Cast<ListViewItem>().Any(item => item.Text == p)))
 		{
-			headerList.Items.Add(path);
+			localFilesList.Items.Add(path);
 		}
 	}
 
@@ -321,10 +321,10 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		ListItemReader reader = new ListItemReader();
 		reader.Owner = this;
-		reader.Index = headerList.Items.Count - 1;
+		reader.Index = localFilesList.Items.Count - 1;
 		while (reader.Index >= 0 && !useCookies)
 		{
-			headerList.Invoke(new MethodInvoker(reader.ReadItemText));
+			localFilesList.Invoke(new MethodInvoker(reader.ReadItemText));
 			try
 			{
 				if (Directory.Exists(reader.ItemText))
@@ -359,7 +359,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		setter.Text = path;
 		try
 		{
-			percentLabel.Invoke(new MethodInvoker(setter.SetText));
+			localFileLabel.Invoke(new MethodInvoker(setter.SetText));
 			if (!File.Exists(path))
 			{
 				return;

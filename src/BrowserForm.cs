@@ -147,21 +147,21 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 	private IContainer components;
 	private DataGridView resultGrid;
 	private int rowCount;
-	private Panel mainPanel;
+	private Panel progressPanel;
 	private PictureBox logoBox;
 	private Label statusLabel;
-	private Button startButton;
 	private Button stopButton;
-	private Panel sidePanel;
-	private Label titleLabel;
-	private Label domainLabel;
-	private Label countLabel;
-	private Label rowsLabel;
+	private Button pauseButton;
+	private Panel statusBar;
+	private Label elapsedLabel;
+	private Label queueCountLabel;
+	private Label crawledCountLabel;
+	private Label resultCountLabel;
 	private TextBox urlTextBox;
-	private Label hintLabel2;
+	private Label offlineLabel;
 	private int activeSessionId;
-	private Label emailLabel;
-	private Label keywordLabel;
+	private Label currentPageCaption;
+	private Label domainCountLabel;
 	private const string EmailPattern = @"([a-zA-Z0-9_\-\.]{1,50})@([a-zA-Z0-9_\-\.]{1,100})\.([a-zA-Z]{2,5})";
 	private MenuStrip menuStrip;
 	private ToolStripMenuItem fileMenu;
@@ -169,8 +169,8 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 	private ToolStripMenuItem viewMenu;
 	private ToolStripMenuItem toolsMenu;
 	private ToolStripMenuItem helpMenu;
-	private ToolStripMenuItem exportMenu;
-	private ToolStripMenuItem importMenu;
+	private ToolStripMenuItem dataFolderMenu;
+	private ToolStripMenuItem loadSessionMenu;
 	private ToolStripMenuItem startMenuItem;
 	private ToolStripMenuItem stopMenuItem;
 	private ToolStripSeparator separatorOne;
@@ -178,22 +178,22 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 	private ToolStripSeparator separatorThree;
 	private System.ComponentModel.BackgroundWorker crawlWorker;
 	private ImageList iconList;
-	private Label pendingLabel;
-	private Panel headerPanel;
-	private Label headerLabel;
-	private Label footerLabel;
-	private Label progressLabel;
-	private Label errorLabel;
-	private Label infoLabel;
-	private Panel toolbarPanel;
-	private Label toolbarLabel;
-	private Panel statusPanel;
-	private Label statusTextLabel;
-	private TabPage crawlTab;
+	private Label waitingCountLabel;
+	private Panel statisticsPanel;
+	private Label waitingCaption;
+	private Label domainsCaption;
+	private Label resultsCaption;
+	private Label crawledCaption;
+	private Label queueCaption;
+	private Panel statisticsBar;
+	private Label statisticsTitle;
+	private Panel tipsBar;
+	private Label tipsTitle;
+	private TabPage searchTermsTab;
 	private TextBox addTextBox;
 	private Label searchLabel;
 	private RadioButton radioAll;
-	private RadioButton radioEmails;
+	private RadioButton radioExternal;
 	private RadioButton radioLinks;
 	private ListView excludedListView;
 	private Button browseButton;
@@ -202,43 +202,43 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 	private Button loadButton;
 	private Button closeButton;
 	private TabControl mainTabs;
-	private TabPage exportTab;
+	private TabPage websitesTab;
 	private Button addButton;
-	private ComboBox sourceComboBox;
-	private Label hintLabel;
-	private ComboBox delayCombo;
+	private ComboBox crawlDepthCombo;
+	private Label crawlDepthLabel;
+	private ComboBox threadsCombo;
 	private Button resetButton;
 	private ListView configListView;
 	private Button removeButton;
 	private RichTextBox pasteBox;
-	private Label proxyLabel;
-	private Label cookieLabel;
-	private Label timeoutLabel;
-	private Label depthLabel;
-	private Label modeLabel;
-	private Label limitLabel;
+	private Label startTipLabel;
+	private Label depthTipLabel;
+	private Label sourcesTipLabel;
+	private Label foundTipLabel;
+	private Label pasteTipLabel;
+	private Label addTipLabel;
 	private ToolStrip mainToolStrip;
-	private ToolStripButton openButton;
+	private ToolStripButton loadSessionButton;
 	private ToolStripSeparator toolSeparatorOne;
 	private ToolStripButton saveToolButton;
 	private ToolStripSeparator toolSeparatorTwo;
-	private ToolStripButton pauseButton;
-	private ToolStripButton resumeButton;
+	private ToolStripButton aboutButton;
+	private ToolStripButton dataFolderButton;
 	private ToolStripSeparator toolSeparatorThree;
 	private ToolStripButton exportToolButton;
 	private ToolStripSeparator toolSeparatorFour;
-	private ToolStripButton refreshButton;
-	private ToolStripButton copyButton;
+	private ToolStripButton importButton;
+	private ToolStripButton removeRowsButton;
 	private ToolStripSeparator toolSeparatorFive;
 	private ToolStripButton pasteButton;
-	private ToolStripButton cutButton;
+	private ToolStripButton clearResultsButton;
 	private ToolStripSeparator toolSeparatorSix;
 	private ToolStripSeparator toolSeparator;
 	private Panel toolPanel;
 	private ToolStripSeparator toolSeparatorEight;
 	private ToolStripButton helpButton;
 	private ToolStripSeparator toolSeparatorNine;
-	private Label captionOne;
+	private Label threadsLabel;
 	private Label captionTwo;
 	private ImageList toolIcons;
 	private ToolStripMenuItem optionsMenu;
@@ -246,77 +246,77 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 	private ToolStripMenuItem aboutMenu;
 	private ToolStripSeparator menuSeparatorOne;
 	private ToolStripSeparator menuSeparatorTwo;
-	private Panel bottomPanel;
+	private Panel resultPanel;
 	private Label busyLabel;
 	private Button cancelButton;
 	private ToolStripMenuItem reportMenu;
 	private ToolStripSeparator reportSeparatorOne;
 	private ToolStripSeparator reportSeparatorTwo;
-	private ToolStripMenuItem saveMenuItem;
-	private ToolStripButton hideButton;
+	private ToolStripMenuItem stopSearchMenuItem;
+	private ToolStripButton verifyDomainsButton;
 	private ToolStripSeparator hideSeparator;
 	private BackgroundWorker exportWorker;
 	private ToolStripMenuItem languageMenu;
-	private CheckBox checkBoxOne;
+	private CheckBox linksOnlyCheck;
 	private readonly MainForm options;
-	private CheckBox checkBoxTwo;
+	private CheckBox wholeWebsiteCheck;
 	private ListView logList;
-	private Button addButton2;
-	private CheckBox checkBoxThree;
-	private Button refreshAllButton;
-	private ToolStripContainer toolContainer;
-	private Label speedLabel;
-	private Label percentLabel;
-	private ToolStrip secondToolStrip;
-	private ToolStripButton addToolButton;
-	private ToolStripButton removeToolButton;
-	private ToolStripTextBox filterToolBox;
-	private ToolStripButton searchToolButton;
-	private Panel leftPanel;
-	private Panel rightPanel;
-	private TextBox categoryTextBox;
-	private Label filterLabel;
+	private Button addTermsButton;
+	private CheckBox logCheck;
+	private Button statusBarButton;
+	private ToolStripContainer browserContainer;
+	private Label browserStatusLabel;
+	private Label localFileLabel;
+	private ToolStrip browserToolStrip;
+	private ToolStripButton backButton;
+	private ToolStripButton forwardButton;
+	private ToolStripTextBox addressBox;
+	private ToolStripButton goButton;
+	private Panel pastePanel;
+	private Panel browserPanel;
+	private TextBox locationTextBox;
+	private Label locationLabel;
 	private ComboBox categoryComboBox;
 	private CheckBox includeCheck;
 	private Button applyButton;
-	private Button undoButton;
-	private Button redoButton;
-	private Label dateLabel;
-	private Label sizeLabel;
+	private Button statisticsBarButton;
+	private Button statisticsEdgeButton;
+	private Label optionsTipLabel;
+	private Label exportTipLabel;
 	private ImageList thumbIcons;
-	private ToolStripMenuItem contextMenu;
-	private TableLayoutPanel layoutLeft;
-	private TableLayoutPanel layoutRight;
+	private ToolStripMenuItem resetSettingsMenu;
+	private TableLayoutPanel topLayout;
+	private TableLayoutPanel searchTermsLayout;
 	private Panel footerPanel;
 	private ToolStripSeparator footerSeparator;
-	private ToolStripMenuItem printMenu;
-	private ToolStripMenuItem previewMenu;
+	private ToolStripMenuItem exportDatabaseMenu;
+	private ToolStripMenuItem onlineHelpMenu;
 	private ToolStripSeparator previewSeparator;
-	private TableLayoutPanel layoutFooter;
+	private TableLayoutPanel websitesLayout;
 	private ListView outputListView;
-	private ComboBox columnCombo;
-	private Label summaryLabel;
-	private Label averageLabel;
-	private Label totalLabel;
+	private ComboBox externalDepthCombo;
+	private Label externalDepthLabel;
+	private Label categoryLabel;
+	private Label resultsTipLabel;
 	private ToolStripSeparator summarySeparatorOne;
 	private ToolStripSeparator summarySeparatorTwo;
-	private ToolStripMenuItem aboutMenuItem;
-	private Button browseButton2;
-	private CheckBox checkBoxFour;
+	private ToolStripMenuItem helpTopicsMenu;
+	private Button importTermsButton;
+	private CheckBox searchResultsOnlyCheck;
 	private ToolStripMenuItem exitMenuItem;
-	private Panel contentPanel;
-	private Panel scrollPanel;
+	private Panel crawlSettingsPanel;
+	private Panel categoryPanel;
 	private Panel splitPanel;
-	private Panel buttonPanel;
-	private TabPage settingsTab;
+	private Panel websitesPanel;
+	private TabPage localFilesTab;
 	private TableLayoutPanel settingsLayout;
-	private ListView headerList;
-	private Panel radioPanel;
-	private RadioButton radioFirst;
-	private RadioButton radioSecond;
+	private ListView localFilesList;
+	private Panel localFilesPanel;
+	private RadioButton localEmailsRadio;
+	private RadioButton localLinksRadio;
 	private Button okButton;
 	private Button applyAllButton;
-	private Button resetAllButton;
+	private Button addLocalFilesButton;
 	private Button closeAllButton;
 
 	public BrowserForm()
@@ -344,20 +344,20 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				if (environmentChecked)
 				{
 					this.Text = UiText.ឆᙘ;
-					depthLabel.Text = UiText.ឈᙘ;
-					radioFirst.Text = UiText.ដᙘ;
+					foundTipLabel.Text = UiText.ឈᙘ;
+					localEmailsRadio.Text = UiText.ដᙘ;
 					// gridPropertyIndex is taken from crawler2 here and handed back to
 					// crawler2.GridProptery at line 496. If this branch is skipped, it keeps its
 					// default of 0.
 					gridPropertyIndex = crawler2.GridPropertyB;
-					hideButton.Visible = false;
+					verifyDomainsButton.Visible = false;
 					toolSeparatorTwo.Visible = false;
-					toolbarPanel.BackgroundImage = LorbeRen.Properties.Resources.Toolbar;
-					toolbarPanel.BackColor = Color.Transparent;
-					addButton2.BackColor = Color.Transparent;
-					statusPanel.BackgroundImage = LorbeRen.Properties.Resources.Toolbar;
-					statusPanel.BackColor = Color.Transparent;
-					contentPanel.BackColor = Color.MintCream;
+					statisticsBar.BackgroundImage = LorbeRen.Properties.Resources.Toolbar;
+					statisticsBar.BackColor = Color.Transparent;
+					addTermsButton.BackColor = Color.Transparent;
+					tipsBar.BackgroundImage = LorbeRen.Properties.Resources.Toolbar;
+					tipsBar.BackColor = Color.Transparent;
+					crawlSettingsPanel.BackColor = Color.MintCream;
 				}
 
 				options = new MainForm(this);
@@ -442,15 +442,15 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 			{
 				// Each label keeps the text set in the designer, with a prefix from UiText placed
 				// in front of it.
-				modeLabel.Text = UiText.ឲᙘ + modeLabel.Text;
-				dateLabel.Text = UiText.bnl + dateLabel.Text;
-				limitLabel.Text = UiText.bnn + limitLabel.Text;
-				depthLabel.Text = UiText.bnp + depthLabel.Text;
-				timeoutLabel.Text = UiText.bnr + timeoutLabel.Text;
-				cookieLabel.Text = UiText.bnt + cookieLabel.Text;
-				proxyLabel.Text = UiText.bnv + proxyLabel.Text;
-				totalLabel.Text = UiText.bnx + totalLabel.Text;
-				sizeLabel.Text = UiText.bnz + sizeLabel.Text;
+				pasteTipLabel.Text = UiText.ឲᙘ + pasteTipLabel.Text;
+				optionsTipLabel.Text = UiText.bnl + optionsTipLabel.Text;
+				addTipLabel.Text = UiText.bnn + addTipLabel.Text;
+				foundTipLabel.Text = UiText.bnp + foundTipLabel.Text;
+				sourcesTipLabel.Text = UiText.bnr + sourcesTipLabel.Text;
+				depthTipLabel.Text = UiText.bnt + depthTipLabel.Text;
+				startTipLabel.Text = UiText.bnv + startTipLabel.Text;
+				resultsTipLabel.Text = UiText.bnx + resultsTipLabel.Text;
+				exportTipLabel.Text = UiText.bnz + exportTipLabel.Text;
 			}
 			catch (Exception ex5)
 			{
@@ -468,10 +468,10 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 
 			try
 			{
-				rightPanel.Dock = DockStyle.Fill;
+				browserPanel.Dock = DockStyle.Fill;
 				resultGrid.Dock = DockStyle.Fill;
-				leftPanel.Dock = DockStyle.Fill;
-				toolContainer.Dock = DockStyle.Fill;
+				pastePanel.Dock = DockStyle.Fill;
+				browserContainer.Dock = DockStyle.Fill;
 			}
 			catch (Exception ex7)
 			{
@@ -494,25 +494,25 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				// Reading Handle forces the window handle to be created during construction. Its
 				// value is stored as an int.
 				parentWindowHandle = (int)Handle;
-				// The loop runs for 0 to 100. delayCombo skips 0 and holds 1 to 100, while
-				// sourceComboBox and columnCombo hold 0 to 100. For those two lists the item index
+				// The loop runs for 0 to 100. threadsCombo skips 0 and holds 1 to 100, while
+				// crawlDepthCombo and externalDepthCombo hold 0 to 100. For those two lists the item index
 				// equals the number: "3" sits at index 3.
 				for (int i = 0; i < 101; i++)
 				{
 					if (i > 0)
 					{
-						delayCombo.Items.Add(i.ToString());
+						threadsCombo.Items.Add(i.ToString());
 					}
 
-					sourceComboBox.Items.Add(i.ToString());
-					columnCombo.Items.Add(i.ToString());
+					crawlDepthCombo.Items.Add(i.ToString());
+					externalDepthCombo.Items.Add(i.ToString());
 				}
 
 				// If the text is not in the list, IndexOf returns -1. Setting SelectedIndex to -1
 				// leaves the combo with no selection rather than throwing.
-				delayCombo.SelectedIndex = delayCombo.Items.IndexOf(UiText.boq);
-				sourceComboBox.SelectedIndex = sourceComboBox.Items.IndexOf("3");
-				columnCombo.SelectedIndex = columnCombo.Items.IndexOf("2");
+				threadsCombo.SelectedIndex = threadsCombo.Items.IndexOf(UiText.boq);
+				crawlDepthCombo.SelectedIndex = crawlDepthCombo.Items.IndexOf("3");
+				externalDepthCombo.SelectedIndex = externalDepthCombo.Items.IndexOf("2");
 			}
 			catch (Exception ex9)
 			{
@@ -564,7 +564,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				outputListView.View = View.Details;
 				outputListView.GridLines = true;
 				outputListView.FullRowSelect = true;
-				saveMenuItem.Enabled = false;
+				stopSearchMenuItem.Enabled = false;
 				columnHeader = new ColumnHeader
 				{
 					Text = UiText.bph,
@@ -661,9 +661,9 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 
 			try
 			{
-				// mainPanel is hidden while the options and help handler are set up, then shown
+				// progressPanel is hidden while the options and help handler are set up, then shown
 				// and brought to the front at lines 626 and 627 once that work is done.
-				mainPanel.Hide();
+				progressPanel.Hide();
 				options.ReloadProxies();
 				options.LoadSavedOptions();
 				SetBusyState(true);
@@ -675,8 +675,8 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 					Color = Color.SteelBlue
 				};
 				busyLabel.Visible = false;
-				mainPanel.Visible = true;
-				mainPanel.BringToFront();
+				progressPanel.Visible = true;
+				progressPanel.BringToFront();
 				this.SetupToolTips();
 			}
 			catch (Exception ex12)
@@ -691,12 +691,12 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				ColumnHeader column = new ColumnHeader
 				{
 					Text = UiText.ᠦᙘ,
-					Width = headerList.Width - 25
+					Width = localFilesList.Width - 25
 				};
-				headerList.Columns.AddRange(new ColumnHeader[1] { column });
-				headerList.View = View.Details;
-				headerList.GridLines = true;
-				headerList.FullRowSelect = true;
+				localFilesList.Columns.AddRange(new ColumnHeader[1] { column });
+				localFilesList.View = View.Details;
+				localFilesList.GridLines = true;
+				localFilesList.FullRowSelect = true;
 			}
 			catch (Exception ex13)
 			{

@@ -63,8 +63,8 @@ namespace LorbeRen.Tests
 					// Each lead once, with its kind (0 e-mail, 1 phone) and the page it was found on.
 					Assert.Equal(new[] { "+1 555 010 0199|1|" + site.Url("a"), "info@shop.test|0|" + site.Url("a"), "sales@shop.test|0|" + site.Url("b") }, Rows(form).Select(r => r[1] + "|" + r[2] + "|" + r[4]).OrderBy(r => r));
 					// The counters: three results, from one domain.
-					Assert.Equal("3", Reach.Get<Label>(form, "rowsLabel").Text);
-					Assert.Equal("1", Reach.Get<Label>(form, "keywordLabel").Text);
+					Assert.Equal("3", Reach.Get<Label>(form, "resultCountLabel").Text);
+					Assert.Equal("1", Reach.Get<Label>(form, "domainCountLabel").Text);
 					// A run with no address to start from ends too: the tabs the start locked come back.
 					Control[] tabs = Reach.Get<TabControl>(form, "mainTabs").Controls.Cast<Control>().ToArray();
 					Array.ForEach(tabs, c => c.Enabled = false);
@@ -215,13 +215,13 @@ namespace LorbeRen.Tests
 			{
 				Reach.Get<TabControl>(form, "mainTabs").SelectedIndex = 2;
 				// The tab's button: Yes picks a folder, No picks files.
-				Button add = Reach.Get<Button>(form, "resetAllButton");
+				Button add = Reach.Get<Button>(form, "addLocalFilesButton");
 				ui.OnDialog = d => FormHarness.ChooseFolder(d, dir);
 				add.PerformClick();
 				ui.Answer = DialogResult.No;
 				ui.OnDialog = d => FormHarness.Choose(d, file);
 				add.PerformClick();
-				Assert.Equal(new[] { dir, file }, Reach.Get<ListView>(form, "headerList").Items.Cast<ListViewItem>().Select(i => i.Text));
+				Assert.Equal(new[] { dir, file }, Reach.Get<ListView>(form, "localFilesList").Items.Cast<ListViewItem>().Select(i => i.Text));
 				// The start is refused by the licence gate.
 				ui.Answer = DialogResult.Yes;
 				ui.OnDialog = d => d.DialogResult = DialogResult.Cancel;

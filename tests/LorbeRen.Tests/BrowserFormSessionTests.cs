@@ -19,7 +19,7 @@ namespace LorbeRen.Tests
 				{
 					// One page at a time, 300 ms apart.
 					Reach.Get<TextBox>(Reach.Get<MainForm>(form, "options"), "minCrawlDelayBox").Text = "300";
-					ComboBox threads = Reach.Get<ComboBox>(form, "delayCombo");
+					ComboBox threads = Reach.Get<ComboBox>(form, "threadsCombo");
 					threads.SelectedIndex = threads.Items.IndexOf("1");
 					// What the start does past its licence gate: the tabs are locked and the crawl
 					// thread runs the crawler it creates.
@@ -33,7 +33,7 @@ namespace LorbeRen.Tests
 					worker.Start();
 					Func<int> found = () => { BrowserFormCrawlTests.ExtractBacklog(form); return BrowserFormCrawlTests.Rows(form).Count; };
 					Assert.True(ui.WaitUntil(() => found() >= 2, 10));
-					Button pause = Reach.Get<Button>(form, "stopButton");
+					Button pause = Reach.Get<Button>(form, "pauseButton");
 					pause.PerformClick();
 					Assert.Equal("Resume", pause.Text);
 					ui.Pump(1000);
@@ -45,8 +45,8 @@ namespace LorbeRen.Tests
 					Assert.True(ui.WaitUntil(() => found() > held, 5));
 					// Stop (the confirmation is answered yes): the crawl thread ends, the tabs and the
 					// tool buttons (disabled again by the resume) come back.
-					Reach.Get<Button>(form, "startButton").PerformClick();
-					Assert.True(ui.WaitUntil(() => !worker.IsAlive && tabs.All(c => c.Enabled) && Reach.Get<ToolStripButton>(form, "cutButton").Enabled, 10));
+					Reach.Get<Button>(form, "stopButton").PerformClick();
+					Assert.True(ui.WaitUntil(() => !worker.IsAlive && tabs.All(c => c.Enabled) && Reach.Get<ToolStripButton>(form, "clearResultsButton").Enabled, 10));
 					Assert.Contains(ui.Messages, m => m.StartsWith("Stop e-mail search"));
 					Assert.InRange(found(), held + 1, 19);
 				});
@@ -72,7 +72,7 @@ namespace LorbeRen.Tests
 					search.Items.Clear();
 					excluded.Items.Clear();
 					// Loading is refused by the licence gate: the key dialog opens, nothing loads.
-					Reach.Get<ToolStripButton>(form, "openButton").PerformClick();
+					Reach.Get<ToolStripButton>(form, "loadSessionButton").PerformClick();
 					ui.Pump(300);
 					Assert.Empty(BrowserFormCrawlTests.Rows(form));
 					Assert.Equal(0, search.Items.Count);
@@ -82,7 +82,7 @@ namespace LorbeRen.Tests
 					Assert.True(ui.WaitUntil(() => BrowserFormCrawlTests.Rows(form).Count == 2 && !Reach.Get<Label>(form, "busyLabel").Visible, 5));
 					Assert.Equal(new[] { "+1 555 010 0199|1|Shop|http://127.0.0.1/a", "info@shop.test|0|Shop|http://127.0.0.1/a" }, BrowserFormCrawlTests.Rows(form).Select(r => string.Join("|", r.Skip(1))).OrderBy(r => r));
 					Assert.Equal(new[] { "0", "1" }, BrowserFormCrawlTests.Rows(form).Select(r => r[0]));
-					Assert.Equal("12", Reach.Get<Label>(form, "countLabel").Text);
+					Assert.Equal("12", Reach.Get<Label>(form, "crawledCountLabel").Text);
 					Assert.Equal("plumber|pipes|Trades|", string.Join("|", search.Items.Cast<ListViewItem>().Single().SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text)));
 					Assert.Equal("http://127.0.0.1/skip", excluded.Items.Cast<ListViewItem>().Single().Text);
 				}

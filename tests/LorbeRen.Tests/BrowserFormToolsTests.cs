@@ -35,7 +35,7 @@ namespace LorbeRen.Tests
 			{
 				AddRows(form);
 				Click(form, "exportToolButton");
-				Click(form, "printMenu");
+				Click(form, "exportDatabaseMenu");
 				Assert.Equal(2, ui.Messages.Count);
 				Assert.Contains("trial period", ui.Messages[0]);
 				Assert.Contains("link database is not available", ui.Messages[1]);
@@ -64,7 +64,7 @@ namespace LorbeRen.Tests
 			FormHarness.Run(() => new BrowserForm(), (form, ui) =>
 			{
 				AddRows(form);
-				Click(form, "hideButton");
+				Click(form, "verifyDomainsButton");
 				// The check's threads end with the run, which the window's clock follows.
 				Assert.True(ui.WaitUntil(() => !Reach.Get<Thread>(form, "crawlThread").IsAlive && !Reach.Get<Thread>(form, "workerThread").IsAlive, 20));
 				Assert.Contains("2 rows removed of 4", ui.Messages[1]);
@@ -84,9 +84,9 @@ namespace LorbeRen.Tests
 					Reach.Get<TextBox>(dialog, "replaceBox").Text = "info@";
 					dialog.DialogResult = DialogResult.OK;
 				};
-				Click(form, "copyButton");
+				Click(form, "removeRowsButton");
 				Assert.Equal(new[] { "localhost", "555 0100" }, Values(form));
-				Click(form, "cutButton");
+				Click(form, "clearResultsButton");
 				Assert.Empty(Values(form));
 			});
 		}
@@ -101,14 +101,14 @@ namespace LorbeRen.Tests
 					Reach.Get<TextBox>(dialog, "pasteBox").Text = "http://a.test/\r\nhttp://b.test/";
 					dialog.DialogResult = DialogResult.OK;
 				};
-				Click(form, "refreshButton");
+				Click(form, "importButton");
 				Assert.Equal(new[] { "http://a.test/", "http://b.test/" }, Reach.Get<ListView>(form, "outputListView").Items.Cast<ListViewItem>().Select(i => i.Text));
 				// The start saves the lists, imported lines among them.
 				string lists = (string)Reach.Call(form, "GetDataFilePath", "Lists.txt");
 				Reach.Call(form, "SaveListViews");
 				Assert.Contains("http://b.test/", File.ReadAllText(lists));
 				File.Delete(lists);
-				Click(form, "resumeButton");
+				Click(form, "dataFolderButton");
 				Assert.Empty(ui.Messages);
 			});
 		}
@@ -208,7 +208,7 @@ namespace LorbeRen.Tests
 					dialog.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
 				};
 				Click(form, "pasteButton");
-				Click(form, "openButton");
+				Click(form, "loadSessionButton");
 				Assert.Equal("The licence was not accepted.", status);
 				Assert.False(AppInfo.IsLicensed);
 				Assert.Equal("Register", Reach.Get<ToolStripItem>(form, "pasteButton").Text);
@@ -231,7 +231,7 @@ namespace LorbeRen.Tests
 				};
 				Click(form, "aboutMenu");
 				Assert.Equal(new[] { "AboutForm" }, dialogs);
-				Click(form, "contextMenu");
+				Click(form, "resetSettingsMenu");
 				Assert.False(File.Exists(settings));
 				Click(form, "exitMenuItem");
 				Assert.False(form.Visible);
