@@ -381,10 +381,10 @@ public partial class BrowserForm : Form, IRequestHandler
 								RowDisplayContext display = new RowDisplayContext();
 								display.Owner = this;
 								display.Values = line.Split(';');
-								queueCountLabel.Invoke(new MethodInvoker(display.SetFirstLabel));
-								crawledCountLabel.Invoke(new MethodInvoker(display.SetThirdLabel));
-								resultCountLabel.Invoke(new MethodInvoker(display.SetFourthLabel));
-								domainCountLabel.Invoke(new MethodInvoker(display.SetFifthLabel));
+								queueCountLabel.Invoke(new MethodInvoker(display.SetQueueCount));
+								crawledCountLabel.Invoke(new MethodInvoker(display.SetCrawledCount));
+								resultCountLabel.Invoke(new MethodInvoker(display.SetResultCount));
+								domainCountLabel.Invoke(new MethodInvoker(display.SetDomainCount));
 								// Only the first line that splits and applies without error sets
 								// the labels. Failing lines are skipped, and the loop stops after
 								// the first success.
@@ -858,13 +858,13 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 	}
 
-	private void OnStartButtonClicked(object sender, EventArgs e)
+	private void VerifyDomainsButton_Click(object sender, EventArgs e)
 	{
 		try
 		{
 			if (verifyDomainsButton.Text == UiText.cik)
 			{
-				autoScroll = true;
+				stopVerifying = true;
 			}
 			else if (crawler2.IsInternetAvailable() == 0 || !HasNetworkAccess())
 			{
@@ -876,7 +876,7 @@ public partial class BrowserForm : Form, IRequestHandler
 				{
 					return;
 				}
-				autoScroll = false;
+				stopVerifying = false;
 				verifyDomainsButton.Text = UiText.ciw;
 				// All tabs are disabled while crawling. Only the hide button is re-enabled so the
 				// run can be controlled.
@@ -895,7 +895,7 @@ public partial class BrowserForm : Form, IRequestHandler
 				});
 				verifyDomainsButton.Enabled = true;
 				crawling = true;
-				crawlThread = new Thread(StartCrawlerThread);
+				crawlThread = new Thread(StartDomainCheck);
 				crawlThread.Start();
 				workerThread = new Thread(WatchProgress);
 				workerThread.Start();
@@ -1123,19 +1123,19 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 	}
 
-	private void StartCrawlerThread()
+	private void StartDomainCheck()
 	{
-		CrawlJob job = new CrawlJob();
+		DomainCheckJob job = new DomainCheckJob();
 		job.Owner = this;
 		job.MatchedCount = 0;
 		job.ProcessedCount = 0;
 		try
 		{
-			// The label's font and the crawl job are invoked onto the UI thread, so they run there
+			// The label's font and the domain check job are invoked onto the UI thread, so they run there
 			// even though this method starts on its own thread. Its end ends the run, so the clock
 			// stops.
 			Invoke(new MethodInvoker(delegate { busyLabel.Font = new Font(UiText.cja, 8f, FontStyle.Bold); }));
-			Invoke(new MethodInvoker(job.Crawl));
+			Invoke(new MethodInvoker(job.CheckDomains));
 			IsCrawling(true);
 		}
 		catch (Exception)

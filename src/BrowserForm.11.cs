@@ -56,7 +56,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			}
 			if (this.domainCountLabel.InvokeRequired)
 			{
-				MethodInvoker method2 = new MethodInvoker(filter.ShowItemCount);
+				MethodInvoker method2 = new MethodInvoker(filter.ShowDomainCount);
 				this.domainCountLabel.Invoke(method2);
 			}
 		}

@@ -350,28 +350,28 @@ public partial class BrowserForm : Form, IRequestHandler
 
         public BrowserForm Owner;
 
-        internal void SetFirstLabel()
+        internal void SetQueueCount()
         {
             Owner.queueCountLabel.Text = Values[0];
         }
 
-        internal void SetThirdLabel()
+        internal void SetCrawledCount()
         {
             Owner.crawledCountLabel.Text = Values[2];
         }
 
-        internal void SetFourthLabel()
+        internal void SetResultCount()
         {
             Owner.resultCountLabel.Text = Values[3];
         }
 
-        internal void SetFifthLabel()
+        internal void SetDomainCount()
         {
             Owner.domainCountLabel.Text = Values[4];
         }
     }
 
-    private sealed class CrawlJob
+    private sealed class DomainCheckJob
     {
         public BrowserForm Owner;
 
@@ -384,7 +384,7 @@ public partial class BrowserForm : Form, IRequestHandler
         /// domain ended up in blockedDomains. The first pass starts one thread per domain; the
         /// second pass checks on this thread.
         /// </summary>
-        internal void Crawl()
+        internal void CheckDomains()
         {
             PendingCounter counter = new PendingCounter();
             counter.Job = this;
@@ -406,9 +406,9 @@ public partial class BrowserForm : Form, IRequestHandler
             string domainText = "";
             for (int i = 0; i < rowCount; i++)
             {
-                // autoScroll doubles as the stop flag. Setting it ends the job with the controls
+                // stopVerifying is the stop flag. Setting it ends the job with the controls
                 // restored and no summary box.
-                if (Owner.autoScroll)
+                if (Owner.stopVerifying)
                 {
                     Owner.SetBusyState(true);
                     Owner.SetToolbarEnabled(true);
@@ -439,16 +439,16 @@ public partial class BrowserForm : Form, IRequestHandler
                 {
                     email = Owner.resultGrid.Rows[i].Cells[1].Value.ToString();
                     domainText = Owner.resultGrid.Rows[i].Cells[3].Value == null ? "" : Owner.resultGrid.Rows[i].Cells[3].Value.ToString();
-                    if (Owner.autoScroll)
+                    if (Owner.stopVerifying)
                     {
                         break;
                     }
-                    // Either check failing stops the whole job with autoScroll set, so the closing
+                    // Either check failing stops the whole job with stopVerifying set, so the closing
                     // summary is not shown.
                     if (Owner.crawler2.IsInternetAvailable() == 0 || !online)
                     {
                         MessageBox.Show(Owner.Parent, UiText.NoInternetMessage, UiText.NoInternetCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                        Owner.autoScroll = true;
+                        Owner.stopVerifying = true;
                         return;
                     }
                     // The job runs on the UI thread, so events are pumped here to keep the label
@@ -604,7 +604,7 @@ public partial class BrowserForm : Form, IRequestHandler
             Owner.domainCountLabel.Text = Owner.knownDomains.Count.ToString();
             Owner.SetBusyState(true);
             Owner.SetToolbarEnabled(true);
-            if (Owner.autoScroll)
+            if (Owner.stopVerifying)
             {
                 return;
             }
@@ -621,7 +621,7 @@ public partial class BrowserForm : Form, IRequestHandler
     {
         public int Pending;
 
-        public CrawlJob Job;
+        public DomainCheckJob Job;
     }
 
     private sealed class DomainWorker
@@ -828,7 +828,7 @@ public partial class BrowserForm : Form, IRequestHandler
         }
     }
 
-    private sealed class LabelTextSetter
+    private sealed class LocalFileLabelSetter
     {
         public BrowserForm Owner;
 
@@ -859,7 +859,7 @@ public partial class BrowserForm : Form, IRequestHandler
         }
     }
 
-    private sealed class ResultTextSetter
+    private sealed class PageAddressSetter
     {
         public BrowserForm Owner;
 
@@ -882,7 +882,7 @@ public partial class BrowserForm : Form, IRequestHandler
             Owner.resultCountLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
         }
 
-        internal void SetItemCountText()
+        internal void SetDomainCountText()
         {
             Owner.domainCountLabel.Text = Owner.domainHits.Count.ToString();
         }
@@ -938,7 +938,7 @@ public partial class BrowserForm : Form, IRequestHandler
             Owner.resultCountLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
         }
 
-        internal void ShowItemCount()
+        internal void ShowDomainCount()
         {
             Owner.domainCountLabel.Text = Owner.domainHits.Count.ToString();
         }

@@ -258,7 +258,7 @@ public partial class BrowserForm
 		this.removeRowsButton.Text = "Remove Rows";
 		this.removeRowsButton.Click += new EventHandler(this.RemoveFilteredRows);
 		this.verifyDomainsButton.Text = UiText.HideButtonText;
-		this.verifyDomainsButton.Click += new EventHandler(this.OnStartButtonClicked);
+		this.verifyDomainsButton.Click += new EventHandler(this.VerifyDomainsButton_Click);
 		this.importButton.Text = "Import";
 		this.importButton.Click += new EventHandler(this.OnImportClicked);
 		this.dataFolderButton.Text = "Data Folder";

@@ -354,7 +354,7 @@ public partial class BrowserForm : Form, IRequestHandler
 
 	private void ProcessLocalFile(string path)
 	{
-		LabelTextSetter setter = new LabelTextSetter();
+		LocalFileLabelSetter setter = new LocalFileLabelSetter();
 		setter.Owner = this;
 		setter.Text = path;
 		try

@@ -138,7 +138,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 	private string defaultFilter = UiText.ᝮᙘ;
 	private string defaultOutput = UiText.ᝰᙘ;
 	private int maxQueueLength = 500;
-	private bool autoScroll;
+	private bool stopVerifying;
 	private int registrationLevel;
 	private bool showLog;
 	private bool sortResults = false;
