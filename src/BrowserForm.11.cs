@@ -29,16 +29,16 @@ public partial class BrowserForm : Form, IRequestHandler
 						filter.Text = filter.Text.Replace(item2, "@");
 					}
 				}
-				if (this.pendingEmails.Count > 0)
+				if (this.replacementKeys.Count > 0)
 				{
-					for (int i = 0; i < this.pendingEmails.Count; i++)
+					for (int i = 0; i < this.replacementKeys.Count; i++)
 					{
-						filter.Text = filter.Text.Replace(this.pendingEmails[i], this.pendingLinks[i]);
+						filter.Text = filter.Text.Replace(this.replacementKeys[i], this.replacementValues[i]);
 					}
 				}
-				if (this.errorList.Count > 0)
+				if (this.removedTerms.Count > 0)
 				{
-					filter.Text = this.errorList.Aggregate(filter.Text, (string current, string term) => current.Replace(term, ""));
+					filter.Text = this.removedTerms.Aggregate(filter.Text, (string current, string term) => current.Replace(term, ""));
 				}
 			}
 			if (this.options.ExtractPhones || BrowserForm.environmentChecked)

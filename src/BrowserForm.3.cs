@@ -68,7 +68,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				// entry falls back to 10 threads here, but the initializer has already converted
 				// the same item, so such an entry throws there first.
 				crawlConfiguration.MaxConcurrentThreads = (IsNumeric(this.threadsCombo.SelectedItem.ToString()) ? System.Convert.ToInt32(this.threadsCombo.SelectedItem) : 10);
-				this.pageCount = crawlMode;
+				this.lastCrawlMode = crawlMode;
 				switch (crawlMode)
 				{
 				case 1:
@@ -220,12 +220,12 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				this.crawler.ScanOnlySearchEngine(this.mainTabs.SelectedIndex == 0 && this.searchResultsOnlyCheck.Checked);
 			}));
 			XmlConfigurator.Configure();
-			// Only for searchTab 1 with pageCount 1 or 2. pageCount holds the crawl mode set in
+			// Only for searchTab 1 with lastCrawlMode 1 or 2. lastCrawlMode holds the crawl mode set in
 			// CreateCrawler, so it is 0 before any non-search-engine crawl has run. Each URL's
 			// lower-cased host is registered as a parent domain. URLs that fail to parse are
 			// reported and then removed, so the root read below is always a parsable entry unless
 			// every URL failed.
-			if (searchTab == 1 && (this.pageCount == 1 || this.pageCount == 2))
+			if (searchTab == 1 && (this.lastCrawlMode == 1 || this.lastCrawlMode == 2))
 			{
 				List<string> domains = new List<string>();
 				List<string> invalidUrls = new List<string>();
@@ -302,9 +302,9 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			}
 			// Any previous exclusion list is cleared before it is rebuilt. It becomes null when no
 			// non-blank lines remain, so later checks must treat null as "no exclusions".
-			if (this.domainList != null && this.domainList.Any<string>())
+			if (this.excludedPageTerms != null && this.excludedPageTerms.Any<string>())
 			{
-				this.domainList.Clear();
+				this.excludedPageTerms.Clear();
 			}
 			if (this.options.ExcludedUrls != null)
 			{
@@ -314,7 +314,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					'\r'
 				})
 				select line.Trim()).Where(line => line.Length > 0).ToList<string>();
-				this.domainList = (excluded.Any<string>() ? excluded : null);
+				this.excludedPageTerms = (excluded.Any<string>() ? excluded : null);
 			}
 			if (this.options.UrlMustHave != null)
 			{
@@ -636,7 +636,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		{
 			if (MessageBox.Show(UiText.StopConfirmPrefix + ((!environmentChecked) ? UiText.EmailModeName : UiText.PhoneModeName) + UiText.StopConfirmSuffix, ((!environmentChecked) ? UiText.StopCaptionEmail : UiText.StopCaptionPhone), MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
-				if (this.followRedirects)
+				if (this.localMode)
 				{
 					try
 					{
@@ -646,7 +646,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 						{
 							this.crawlThread.Resume();
 						}
-						this.useCookies = true;
+						this.stopLocalMode = true;
 					}
 					catch
 					{

@@ -230,7 +230,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		{
 			// Domain skipping applies only when redirects are not followed and force is false;
 			// force bypasses the domain limit but not the duplicate check.
-			if (!followRedirects && options.LimitPerDomain && !force && ShouldSkipDomain(domain, 0, true))
+			if (!localMode && options.LimitPerDomain && !force && ShouldSkipDomain(domain, 0, true))
 			{
 				result = 1;
 			}
@@ -494,7 +494,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 
 	/// <summary>
 	/// Returns false only when an exclude term matches; otherwise true, whether or not a keyword
-	/// matched. exportCount chooses the match mode: 0 prefix, 1 suffix, 2 substring; any other
+	/// matched. termMatchMode chooses the match mode: 0 prefix, 1 suffix, 2 substring; any other
 	/// value matches nothing.
 	/// </summary>
 	private bool PassesTermFilter(string text)
@@ -503,7 +503,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		{
 			if (excludeTerms.Count > 0)
 			{
-				switch (exportCount)
+				switch (termMatchMode)
 				{
 					case 0:
 					{
@@ -533,7 +533,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			}
 			if (contextKeywords.Count > 0)
 			{
-				switch (exportCount)
+				switch (termMatchMode)
 				{
 					case 0:
 					{
@@ -591,9 +591,9 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			int digitCount = input.Count(char.IsDigit);
 			if (options.OnlyVerifiedPhones)
 			{
-				// Needs at least the shortest name token's length plus digitSlack digits. Min
+				// Needs at least the shortest name token's length plus minDigits digits. Min
 				// throws on an empty token list, which the outer catch turns into false.
-				if (digitCount < nameTokens.Min<string>((string token) => token.Length) + digitSlack)
+				if (digitCount < nameTokens.Min<string>((string token) => token.Length) + minDigits)
 				{
 					return false;
 				}
@@ -613,7 +613,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 						return false;
 					}
 				}
-				switch (exportCount)
+				switch (termMatchMode)
 				{
 					case 0:
 					{
@@ -645,7 +645,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 								// soon as one has stripped the string.
 								foreach (string token in nameTokens)
 								{
-									switch (exportCount)
+									switch (termMatchMode)
 									{
 										case 0:
 										{
@@ -704,7 +704,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					bool tokenStripped = false;
 					foreach (string token in nameTokens)
 					{
-						switch (exportCount)
+						switch (termMatchMode)
 						{
 							case 0:
 							{
@@ -757,7 +757,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					matched = true;
 					if (excludeTerms.Count > 0)
 					{
-						switch (exportCount)
+						switch (termMatchMode)
 						{
 							case 0:
 							{
@@ -783,7 +783,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					matched = true;
 					if (contextKeywords.Count > 0)
 					{
-						switch (exportCount)
+						switch (termMatchMode)
 						{
 							case 0:
 							{
@@ -812,7 +812,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			{
 				if (excludeTerms.Count > 0)
 				{
-					switch (exportCount)
+					switch (termMatchMode)
 					{
 						case 0:
 						{
@@ -849,7 +849,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			{
 				if (contextKeywords.Count > 0)
 				{
-					switch (exportCount)
+					switch (termMatchMode)
 					{
 						case 0:
 						{

@@ -43,11 +43,11 @@ public partial class BrowserForm : Form, IRequestHandler
             {
             }
             // The regex runs twice, once to size the allMatches and once to fill it. Candidates with
-            // fewer than digitSlack digits are dropped before any per-candidate checks run.
+            // fewer than minDigits digits are dropped before any per-candidate checks run.
             Match[] allMatches = new Match[Regex.Matches(pageText, this.defaultFilter).Count];
             Regex.Matches(pageText, this.defaultFilter).CopyTo(allMatches, 0);
             List<Match> matches = (from o in allMatches
-                       where o.ToString().Trim().Count(char.IsDigit) >= this.digitSlack
+                       where o.ToString().Trim().Count(char.IsDigit) >= this.minDigits
                        select o).ToList<Match>();
             bool prefixMatched = false;
             for (int index = 0; index < matches.Count; index++)
@@ -61,7 +61,7 @@ public partial class BrowserForm : Form, IRequestHandler
                 {
                     string phone = Regex.Replace(value.ToLower().Trim(), UiText.PhoneCleanPattern, "");
                     int digitCount = phone.Count(char.IsDigit);
-                    if (digitCount >= this.digitSlack)
+                    if (digitCount >= this.minDigits)
                     {
                         // A cleaned candidate with more than 15 digits is treated as several
                         // numbers run together. It is split and each piece is checked on its own,
@@ -80,10 +80,10 @@ public partial class BrowserForm : Form, IRequestHandler
                                     {
                                         if (!this.options.DateFormats.Any<string>() || !this.LooksLikeDate(matchCollection[i].Groups[0].Value))
                                         {
-                                            // When queuedUrls is non-empty, a piece must either
+                                            // When phoneMustContain is non-empty, a piece must either
                                             // match the prefix pattern or contain one of the
-                                            // queued entries. Otherwise it is skipped.
-                                            if (!(this.queuedUrls.Count > 0 && !Regex.Match(phone, UiText.PhonePrefixPattern).Success && !this.queuedUrls.Any(phone.Contains)))
+                                            // entries. Otherwise it is skipped.
+                                            if (!(this.phoneMustContain.Count > 0 && !Regex.Match(phone, UiText.PhonePrefixPattern).Success && !this.phoneMustContain.Any(phone.Contains)))
                                             {
                                                 string stripped = Regex.Replace(phone.Trim(), UiText.PhoneDigitsPattern, "");
                                                 // TryParsePhone runs only when at least one keyword,
@@ -118,7 +118,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                 {
                                     if (!this.options.DateFormats.Any<string>() || !this.LooksLikeDate(value))
                                     {
-                                        if (this.queuedUrls.Count <= 0 || Regex.Match(phone, UiText.PhoneSinglePrefixPattern).Success || this.queuedUrls.Any(phone.Contains))
+                                        if (this.phoneMustContain.Count <= 0 || Regex.Match(phone, UiText.PhoneSinglePrefixPattern).Success || this.phoneMustContain.Any(phone.Contains))
                                         {
                                             string stripped = Regex.Replace(phone.Trim(), UiText.PhoneSingleDigitsPattern, "");
                                             if ((this.contextKeywords.Count <= 0 && this.excludeTerms.Count <= 0 && this.nameTokens.Count <= 0) || this.TryParsePhone(phone, ref stripped, ref prefixMatched))
@@ -153,19 +153,19 @@ public partial class BrowserForm : Form, IRequestHandler
             // This cleaned pageText receives the email and error-list substitutions, and is what the
             // regex scan below prepares its input from.
             string pageText = this.CleanHtml(content);
-            if (this.pendingEmails.Count > 0)
+            if (this.replacementKeys.Count > 0)
             {
-                for (int i = 0; i < this.pendingEmails.Count; i++)
+                for (int i = 0; i < this.replacementKeys.Count; i++)
                 {
-                    // pendingEmails and pendingLinks are read by matching index, so pendingLinks
-                    // must be at least as long as pendingEmails. Each entry is replaced as literal
+                    // replacementKeys and replacementValues are read by matching index, so replacementValues
+                    // must be at least as long as replacementKeys. Each entry is replaced as literal
                     // pageText.
-                    pageText = pageText.Replace(this.pendingEmails[i], this.pendingLinks[i]);
+                    pageText = pageText.Replace(this.replacementKeys[i], this.replacementValues[i]);
                 }
             }
-            if (this.errorList.Count > 0)
+            if (this.removedTerms.Count > 0)
             {
-                pageText = this.errorList.Aggregate(pageText, (string current, string o) => current.Replace(o, " "));
+                pageText = this.removedTerms.Aggregate(pageText, (string current, string o) => current.Replace(o, " "));
             }
             // Decoding happens after CleanHtml and the substitutions. The decoded copy is what the
             // regex scan sees.
@@ -177,7 +177,7 @@ public partial class BrowserForm : Form, IRequestHandler
             Match[] allMatches = new Match[Regex.Matches(input, this.defaultFilter).Count];
             Regex.Matches(input, this.defaultFilter).CopyTo(allMatches, 0);
             List<Match> matches = (from o in allMatches
-                       where o.ToString().Trim().Count(char.IsDigit) >= this.digitSlack
+                       where o.ToString().Trim().Count(char.IsDigit) >= this.minDigits
                        select o).ToList<Match>();
             for (int index = 0; index < matches.Count; index++)
             {
@@ -187,7 +187,7 @@ public partial class BrowserForm : Form, IRequestHandler
                 {
                     string phone = Regex.Replace(value.ToLower().Trim(), UiText.AltCleanPattern, "");
                     int digitCount = phone.Count(char.IsDigit);
-                    if (digitCount >= this.digitSlack)
+                    if (digitCount >= this.minDigits)
                     {
                         if (digitCount > 15)
                         {
@@ -198,10 +198,10 @@ public partial class BrowserForm : Form, IRequestHandler
                                 phone = Regex.Replace(matchCollection[j].Groups[0].Value.ToLower().Trim(), UiText.AltPartCleanPattern, "");
                                 digitCount = phone.Count(char.IsDigit);
                                 // A piece whose digit count falls outside the range from
-                                // digitSlack to batchSize is split once more on a separator. The
+                                // minDigits to maxDigits is split once more on a separator. The
                                 // separator must occur exactly once, checked in the order dash,
                                 // comma, dot, space. Otherwise the piece is dropped.
-                                bool outOfRange = digitCount < this.digitSlack || digitCount > this.batchSize;
+                                bool outOfRange = digitCount < this.minDigits || digitCount > this.maxDigits;
                                 string stripped;
                                 if (outOfRange)
                                 {
@@ -244,11 +244,11 @@ public partial class BrowserForm : Form, IRequestHandler
                                     {
                                         if (!this.options.DateFormats.Any<string>() || !this.LooksLikeDate(part))
                                         {
-                                            if (this.queuedUrls.Count <= 0 || Regex.Match(part, UiText.AltPartPrefixPattern).Success || this.queuedUrls.Any(part.Contains))
+                                            if (this.phoneMustContain.Count <= 0 || Regex.Match(part, UiText.AltPartPrefixPattern).Success || this.phoneMustContain.Any(part.Contains))
                                             {
-                                                // Each half must have no more than batchSize digits.
+                                                // Each half must have no more than maxDigits digits.
                                                 // Halves that are still too long are discarded.
-                                                if (part.Count(char.IsDigit) <= this.batchSize)
+                                                if (part.Count(char.IsDigit) <= this.maxDigits)
                                                 {
                                                     string strippedPart = Regex.Replace(part.Trim(), UiText.AltPartDigitsPattern, "");
                                                     // The whole piece, not the half, is passed to
@@ -272,7 +272,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                     {
                                         if (!this.options.DateFormats.Any<string>() || !this.LooksLikeDate(matchCollection[j].Groups[0].Value))
                                         {
-                                            if (!(this.queuedUrls.Count > 0 && !Regex.Match(phone, UiText.AltPrefixPattern).Success && !this.queuedUrls.Any(phone.Contains)))
+                                            if (!(this.phoneMustContain.Count > 0 && !Regex.Match(phone, UiText.AltPrefixPattern).Success && !this.phoneMustContain.Any(phone.Contains)))
                                             {
                                                 stripped = Regex.Replace(phone.Trim(), UiText.AltDigitsPattern, "");
                                                 if ((this.contextKeywords.Count <= 0 && this.excludeTerms.Count <= 0 && this.nameTokens.Count <= 0) || this.TryParsePhone(phone, ref stripped, ref prefixMatched))
@@ -296,7 +296,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                 {
                                     if (!this.options.DateFormats.Any<string>() || !this.LooksLikeDate(value))
                                     {
-                                        if (this.queuedUrls.Count <= 0 || Regex.Match(phone, UiText.AltSinglePrefixPattern).Success || this.queuedUrls.Any(phone.Contains))
+                                        if (this.phoneMustContain.Count <= 0 || Regex.Match(phone, UiText.AltSinglePrefixPattern).Success || this.phoneMustContain.Any(phone.Contains))
                                         {
                                             string stripped = Regex.Replace(phone.Trim(), UiText.AltSingleDigitsPattern, "");
                                             if ((this.contextKeywords.Count <= 0 && this.excludeTerms.Count <= 0 && this.nameTokens.Count <= 0) || this.TryParsePhone(phone, ref stripped, ref prefixMatched))
@@ -529,10 +529,10 @@ public partial class BrowserForm : Form, IRequestHandler
     {
         try
         {
-            // With followRedirects set, every page is reported as over the limit, so the
+            // With localMode set, every page is reported as over the limit, so the
             // extractors return before scanning anything.
             bool result;
-            if (this.followRedirects)
+            if (this.localMode)
             {
                 result = true;
             }

@@ -29,23 +29,23 @@ public partial class BrowserForm : Form, IRequestHandler
             // skipped before any parsing work.
             if (options.LimitPerDomain && ShouldSkipDomain(domain, 0, true)) return;
             var text = CleanHtml(content);
-            // The replacement pairs are applied by index, so pendingEmails and pendingLinks must
-            // stay the same length. Each entry of pendingEmails is replaced as a literal string,
+            // The replacement pairs are applied by index, so replacementKeys and replacementValues must
+            // stay the same length. Each entry of replacementKeys is replaced as a literal string,
             // as ProcessPageContent does.
-            if (pendingEmails.Count > 0)
+            if (replacementKeys.Count > 0)
             {
-                for (var i = 0; i < pendingEmails.Count; i++)
-                    text = text.Replace(pendingEmails[i], pendingLinks[i]);
+                for (var i = 0; i < replacementKeys.Count; i++)
+                    text = text.Replace(replacementKeys[i], replacementValues[i]);
             }
 
-            if (errorList.Count > 0)
-                text = errorList.Aggregate(text, (current, replacement) => SplittedContent(current, replacement));
+            if (removedTerms.Count > 0)
+                text = removedTerms.Aggregate(text, (current, replacement) => SplittedContent(current, replacement));
 
             var flag = false;
-            // Every pattern in queuedEmails is run over the whole cleaned text. One candidate can
+            // Every pattern in phonePatterns is run over the whole cleaned text. One candidate can
             // therefore be reported by several patterns, and AddPageIfNew is relied on to drop
             // repeats.
-            foreach (var matches in queuedEmails.Select(pattern => Regex.Matches(text, pattern)))
+            foreach (var matches in phonePatterns.Select(pattern => Regex.Matches(text, pattern)))
             {
                 flag = false;
                 for (var i = 0; i < matches.Count; i++)
@@ -63,12 +63,12 @@ public partial class BrowserForm : Form, IRequestHandler
                         continue;
 
                     var digits = phone.Count(char.IsDigit);
-                    // digitSlack is the lower bound and batchSize the upper bound on digits. For
+                    // minDigits is the lower bound and maxDigits the upper bound on digits. For
                     // example, with 7 and 15, a match with 20 digits is treated as several numbers
                     // run together and is split.
-                    if (digits < digitSlack) continue;
+                    if (digits < minDigits) continue;
 
-                    if (digits > batchSize)
+                    if (digits > maxDigits)
                     {
                         // The split uses the original match, not the noise-stripped text, so
                         // separators that the noise pattern would remove are still available.
@@ -82,7 +82,7 @@ public partial class BrowserForm : Form, IRequestHandler
                             // A part that is still outside the digit range is tried once more by
                             // splitting on a single separator. The separator is used only if it
                             // occurs exactly once, otherwise the part is abandoned.
-                            if (digits < digitSlack || digits > batchSize)
+                            if (digits < minDigits || digits > maxDigits)
                             {
                                 char separator;
                                 if (Regex.Matches(phone, "-").Count == 1)
@@ -105,11 +105,11 @@ public partial class BrowserForm : Form, IRequestHandler
                                     if (options.DateFormats.Any() && LooksLikeDate(splitPhone)) continue;
                                     // When keywords are set, a piece must contain one of them
                                     // unless it matches the bypass pattern.
-                                    if (queuedUrls.Count > 0 && !Regex.Match(splitPhone, UiText.KeywordBypassPatternA).Success &&
-                                        !queuedUrls.Any(keyword => splitPhone.Contains(keyword))) continue;
+                                    if (phoneMustContain.Count > 0 && !Regex.Match(splitPhone, UiText.KeywordBypassPatternA).Success &&
+                                        !phoneMustContain.Any(keyword => splitPhone.Contains(keyword))) continue;
                                     // A piece still over the upper bound after this second split
                                     // is dropped and not split again.
-                                    if (splitPhone.Count(char.IsDigit) > batchSize) continue;
+                                    if (splitPhone.Count(char.IsDigit) > maxDigits) continue;
 
                                     var normalized = Regex.Replace(splitPhone.Trim(), UiText.PhoneDigitsPatternA, "");
                                     // When no context keywords, exclusions or name tokens are set,
@@ -131,8 +131,8 @@ public partial class BrowserForm : Form, IRequestHandler
                                 if (excludedTerms != null && excludedTerms.Any(term => part.Contains(term))) continue;
                                 if (!Regex.Match(part, defaultSearch).Success) continue;
                                 if (options.DateFormats.Any() && LooksLikeDate(part)) continue;
-                                if (queuedUrls.Count > 0 && !Regex.Match(phone, UiText.KeywordBypassPatternB).Success &&
-                                    !queuedUrls.Any(keyword => phone.Contains(keyword))) continue;
+                                if (phoneMustContain.Count > 0 && !Regex.Match(phone, UiText.KeywordBypassPatternB).Success &&
+                                    !phoneMustContain.Any(keyword => phone.Contains(keyword))) continue;
 
                                 var normalized = Regex.Replace(phone.Trim(), UiText.PhoneDigitsPatternB, "");
                                 if (contextKeywords.Count <= 0 && excludeTerms.Count <= 0 && nameTokens.Count <= 0 ||
@@ -150,8 +150,8 @@ public partial class BrowserForm : Form, IRequestHandler
                         if (excludedTerms != null && excludedTerms.Any(term => match.Contains(term))) continue;
                         if (!Regex.Match(match, defaultSearch).Success) continue;
                         if (options.DateFormats.Any() && LooksLikeDate(match)) continue;
-                        if (queuedUrls.Count > 0 && !Regex.Match(phone, UiText.KeywordBypassPatternC).Success &&
-                            !queuedUrls.Any(keyword => phone.Contains(keyword))) continue;
+                        if (phoneMustContain.Count > 0 && !Regex.Match(phone, UiText.KeywordBypassPatternC).Success &&
+                            !phoneMustContain.Any(keyword => phone.Contains(keyword))) continue;
 
                         var normalized = Regex.Replace(phone.Trim(), UiText.PhoneDigitsPatternC, "");
                         if (contextKeywords.Count <= 0 && excludeTerms.Count <= 0 && nameTokens.Count <= 0 ||
@@ -200,7 +200,7 @@ public partial class BrowserForm : Form, IRequestHandler
 
             // Exclusion runs first. A page dropped here is never checked against the include
             // rules.
-            if (domainList != null && domainList.Count > 0)
+            if (excludedPageTerms != null && excludedPageTerms.Count > 0)
             {
                 if (options.ExcludeByDomain)
                 {
@@ -208,18 +208,18 @@ public partial class BrowserForm : Form, IRequestHandler
                     {
                         // In match-all mode a page is excluded only if every rule term appears.
                         // Otherwise one term is enough.
-                        if (domainList.All(a => emailDomain.ToLower().Contains(a.ToLower()))) return;
+                        if (excludedPageTerms.All(a => emailDomain.ToLower().Contains(a.ToLower()))) return;
                     }
-                    else if (domainList.Any(a => emailDomain.ToLower().Contains(a.ToLower()))) return;
+                    else if (excludedPageTerms.Any(a => emailDomain.ToLower().Contains(a.ToLower()))) return;
                 }
                 else if (options.ExcludeMatchAll)
                 {
-                    if (domainList.All(a => content.ToLower().Contains(a.ToLower()))) return;
+                    if (excludedPageTerms.All(a => content.ToLower().Contains(a.ToLower()))) return;
                 }
-                else if (domainList.Any(a => content.ToLower().Contains(a.ToLower()))) return;
+                else if (excludedPageTerms.Any(a => content.ToLower().Contains(a.ToLower()))) return;
             }
 
-            if (emailList != null && emailList.Count > 0)
+            if (requiredTerms != null && requiredTerms.Count > 0)
             {
                 if (options.IncludeByDomain)
                 {
@@ -227,15 +227,15 @@ public partial class BrowserForm : Form, IRequestHandler
                     {
                         // The include rules mirror the exclusion rules, but with the opposite
                         // sense. The page is kept only if all or any of the terms appear.
-                        if (!emailList.All(a => emailDomain.ToLower().Contains(a.ToLower()))) return;
+                        if (!requiredTerms.All(a => emailDomain.ToLower().Contains(a.ToLower()))) return;
                     }
-                    else if (!emailList.Any(a => emailDomain.ToLower().Contains(a.ToLower()))) return;
+                    else if (!requiredTerms.Any(a => emailDomain.ToLower().Contains(a.ToLower()))) return;
                 }
                 else if (options.IncludeMatchAll)
                 {
-                    if (!emailList.All(a => content.ToLower().Contains(a.ToLower()))) return;
+                    if (!requiredTerms.All(a => content.ToLower().Contains(a.ToLower()))) return;
                 }
-                else if (!emailList.Any(a => content.ToLower().Contains(a.ToLower()))) return;
+                else if (!requiredTerms.Any(a => content.ToLower().Contains(a.ToLower()))) return;
             }
 
             var pageUrl = url;
@@ -295,22 +295,22 @@ public partial class BrowserForm : Form, IRequestHandler
                     }
                 }
 
-                if (pendingEmails.Count > 0)
+                if (replacementKeys.Count > 0)
                 {
                     try
                     {
-                        for (var cobj = 0; cobj < pendingEmails.Count; cobj++) content = content.Replace(pendingEmails[cobj], pendingLinks[cobj]);
+                        for (var cobj = 0; cobj < replacementKeys.Count; cobj++) content = content.Replace(replacementKeys[cobj], replacementValues[cobj]);
                     }
                     catch (Exception)
                     {
                     }
                 }
 
-                if (errorList.Count > 0)
+                if (removedTerms.Count > 0)
                 {
                     try
                     {
-                        content = errorList.Aggregate(content,
+                        content = removedTerms.Aggregate(content,
                             (current, replacement) =>
                                 SplittedContent(current, replacement));
                     }

@@ -732,9 +732,9 @@ public partial class BrowserForm {
                 elapsedLabel.Invoke(new MethodInvoker(delegate {
                     elapsedLabel.Text = "ᢠᙘ" + sfd + "ᢢᙘ";
                 }));
-            // When followRedirects is set, the connectivity check and the suspend/resume below are
+            // When localMode is set, the connectivity check and the suspend/resume below are
             // skipped.
-            if (followRedirects) return;
+            if (localMode) return;
 
             // 检测网络状态
             var ds = crawler2.IsInternetAvailable();

@@ -115,12 +115,12 @@ public partial class BrowserForm : Form, IRequestHandler
             List<string> keywordPatterns = new List<string>();
             searchContext.ShouldRetry = false;
             //-------------------------
-            digitSlack = options.DigitSlack > options.LocalDigitSlack ? options.LocalDigitSlack : options.DigitSlack;
-            batchSize = options.BatchSize > options.LocalBatchSize ? options.BatchSize : options.LocalBatchSize;
+            minDigits = options.DigitSlack > options.LocalDigitSlack ? options.LocalDigitSlack : options.DigitSlack;
+            maxDigits = options.BatchSize > options.LocalBatchSize ? options.BatchSize : options.LocalBatchSize;
             string keywordText = "";
-            if ((emailList != null) && emailList.Any())
+            if ((requiredTerms != null) && requiredTerms.Any())
             {
-                emailList.Clear();
+                requiredTerms.Clear();
             }
             isLicensed = false;
             //-------------------------
@@ -232,16 +232,16 @@ public partial class BrowserForm : Form, IRequestHandler
                                 ),
                                 ""
                                 ).Trim().Split(' ');
-                            if (emailList == null)
+                            if (requiredTerms == null)
                             {
-                                emailList = new List<string>();
+                                requiredTerms = new List<string>();
                             }
                             foreach (string word in words)
                             {
                                 // Words are added only once, so repeated words across rows do not
                                 // grow the list.
-                                if (!emailList.Contains(word))
-                                    emailList.Add(word);
+                                if (!requiredTerms.Contains(word))
+                                    requiredTerms.Add(word);
                             }
                         }
                         #endregion
@@ -312,10 +312,10 @@ public partial class BrowserForm : Form, IRequestHandler
             #region filtros de
             // With both filters combined the stricter pair is used: the smaller digit slack and
             // the larger batch size, e.g. slack 2 and 3 gives 2, batch 50 and 100 gives 100.
-            digitSlack = options.UseLocalFilter && options.CombineFilters ? Math.Min(options.LocalDigitSlack, options.DigitSlack) : options.UseLocalFilter ? options.LocalDigitSlack : options.DigitSlack;
+            minDigits = options.UseLocalFilter && options.CombineFilters ? Math.Min(options.LocalDigitSlack, options.DigitSlack) : options.UseLocalFilter ? options.LocalDigitSlack : options.DigitSlack;
             //-------------------------------
-            batchSize = options.UseLocalFilter && options.CombineFilters ? Math.Max(options.LocalBatchSize, options.BatchSize) : options.UseLocalFilter ? options.LocalBatchSize : options.BatchSize;
-            exportCount = options.ExportLimit;
+            maxDigits = options.UseLocalFilter && options.CombineFilters ? Math.Max(options.LocalBatchSize, options.BatchSize) : options.UseLocalFilter ? options.LocalBatchSize : options.BatchSize;
+            termMatchMode = options.ExportLimit;
             // Every non-local tab must have produced at least one search item.
             if (mainTabs.SelectedIndex != 2 && searchContext.Items.Count == 0)
             {
@@ -328,7 +328,7 @@ public partial class BrowserForm : Form, IRequestHandler
             #region keyword
             // The default search text embeds the digit slack chosen above, so it has to be built
             // after that value is final.
-            defaultSearch = $"{UiText.DefaultSearchPrefix}{digitSlack.ToString()}{UiText.DefaultSearchSuffix}";
+            defaultSearch = $"{UiText.DefaultSearchPrefix}{minDigits.ToString()}{UiText.DefaultSearchSuffix}";
             #endregion
 
 
@@ -361,10 +361,10 @@ public partial class BrowserForm : Form, IRequestHandler
             // Filter texts are normalised by a replacement and then split on carriage returns, so
             // each non-blank line becomes one entry.
             string[] queuedParts = Regex.Replace(options.NegativeFilterText, UiText.QueuedUrlsPattern, UiText.QueuedUrlsReplacement).Split('\r');
-            if (queuedUrls != null && queuedUrls.Any()) { queuedUrls.Clear(); }
+            if (phoneMustContain != null && phoneMustContain.Any()) { phoneMustContain.Clear(); }
             foreach (string line in queuedParts.Where(s => !String.IsNullOrWhiteSpace(s)))
             {
-                queuedUrls.Add(line);
+                phoneMustContain.Add(line);
             }
 
             #region state
@@ -492,9 +492,9 @@ public partial class BrowserForm : Form, IRequestHandler
             #endregion
 
             #region Iniciar búsqueda
-            queuedEmails.Clear();
-            // The queue is reset to a single entry built from the current search term.
-            queuedEmails.Add(UiText.QueuedEmailPrefix + options.SearchTerm + UiText.QueuedEmailSuffix);
+            phonePatterns.Clear();
+            // The phone patterns are reset to a single entry built from the current search term.
+            phonePatterns.Add(UiText.QueuedEmailPrefix + options.SearchTerm + UiText.QueuedEmailSuffix);
             activeInstances = 0;
             //------------------
             if (options.ClearSharedFile)
@@ -509,25 +509,25 @@ public partial class BrowserForm : Form, IRequestHandler
 
             if (options.ExtraKeywordsText != null)
             {
-                if (emailList == null) { emailList = new List<string>(); }
+                if (requiredTerms == null) { requiredTerms = new List<string>(); }
                 //------------
                 List<string> extraKeywords = Regex.Replace(options.ExtraKeywordsText.ToLower(), UiText.ExtraKeywordsPattern, UiText.ExtraKeywordsReplacement).Split('\r').Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
                 //-------------
                 if (extraKeywords.Any())
                 {
-                    emailList.AddRange(extraKeywords);
+                    requiredTerms.AddRange(extraKeywords);
                 }
-                else if (!emailList.Any())
+                else if (!requiredTerms.Any())
                 {
                     // Extra keywords replace nothing; an extra-keywords text with no usable lines
                     // leaves an empty list null and keeps words collected from the rows above.
-                    emailList = null;
+                    requiredTerms = null;
                 }
             }
 
             string[] rules = Regex.Replace(options.ReplacementRulesText, UiText.RulesPattern, UiText.RulesReplacement).Split('\r');
-            pendingEmails.Clear();
-            pendingLinks.Clear();
+            replacementKeys.Clear();
+            replacementValues.Clear();
             foreach (string rule in rules.Where(s => !String.IsNullOrWhiteSpace(s)))
             {
                 string key = "";
@@ -553,15 +553,15 @@ public partial class BrowserForm : Form, IRequestHandler
                 }
                 // Keys and values go into two parallel lists, so index i of one always pairs with
                 // index i of the other.
-                pendingEmails.Add(key.Replace(UiText.EscapedEqualsKey, "="));
-                pendingLinks.Add(value.Replace(UiText.EscapedEqualsValue, "="));
+                replacementKeys.Add(key.Replace(UiText.EscapedEqualsKey, "="));
+                replacementValues.Add(value.Replace(UiText.EscapedEqualsValue, "="));
             }
 
             if (options.ErrorPatternsText != null)
             {
-                errorList.Clear();
+                removedTerms.Clear();
                 string[] errorParts = Regex.Replace(options.ErrorPatternsText.ToLower(), UiText.ErrorPatternsPattern, UiText.ErrorPatternsReplacement).Split('\r');
-                errorList = errorParts.Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
+                removedTerms = errorParts.Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
             }
 
 
@@ -594,7 +594,7 @@ public partial class BrowserForm : Form, IRequestHandler
 
             #region
 
-            // Local mode follows redirects without cookies and runs one crawl thread; web modes do
+            // Local mode sets localMode, clears stopLocalMode and runs one crawl thread; web modes do
             // the opposite.
             if (mainTabs.SelectedIndex == 2)
             {
@@ -612,8 +612,8 @@ public partial class BrowserForm : Form, IRequestHandler
                     FlushResultsToLog();
                 }
                 //----
-                followRedirects = true;
-                useCookies = false;
+                localMode = true;
+                stopLocalMode = false;
 
                 crawlThread = new Thread(new ThreadStart(RunLocalMode));
                 crawlThread.Start();
@@ -622,8 +622,8 @@ public partial class BrowserForm : Form, IRequestHandler
             {
                 ThreadWorker worker = new ThreadWorker();
                 worker.Work = searchContext;
-                followRedirects = false;
-                useCookies = true;
+                localMode = false;
+                stopLocalMode = true;
                 SaveListViews();
                 if (flushedRowCount == 0)
                 {
@@ -683,7 +683,7 @@ public partial class BrowserForm : Form, IRequestHandler
                             case 3: // by Xpath
                                 // For dork and XPath, a page count of 3 asks nothing, so previous
                                 // results are discarded.
-                                switch (pageCount)
+                                switch (lastCrawlMode)
                                 {
                                     case 3:
                                         break;

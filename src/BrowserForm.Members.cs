@@ -245,8 +245,8 @@ public partial class BrowserForm : Form, IRequestHandler
 	/// </summary>
 	private void IncreaseCrawledLinks(string message)
 	{
-		Interlocked.Increment(ref linkCount2);
-		ReportMessage(message, linkCount2.ToString());
+		Interlocked.Increment(ref searchLinkCount);
+		ReportMessage(message, searchLinkCount.ToString());
 	}
 
 	/// <summary>
@@ -315,14 +315,14 @@ public partial class BrowserForm : Form, IRequestHandler
 
 	/// <summary>
 	/// Local mode: reads every file of the local list, folders with their subfolders, from the
-	/// last row up, and extracts from its text. StopButton_Click sets useCookies to stop it.
+	/// last row up, and extracts from its text. StopButton_Click sets stopLocalMode to stop it.
 	/// </summary>
 	private void RunLocalMode()
 	{
 		ListItemReader reader = new ListItemReader();
 		reader.Owner = this;
 		reader.Index = localFilesList.Items.Count - 1;
-		while (reader.Index >= 0 && !useCookies)
+		while (reader.Index >= 0 && !stopLocalMode)
 		{
 			localFilesList.Invoke(new MethodInvoker(reader.ReadItemText));
 			try
@@ -331,7 +331,7 @@ public partial class BrowserForm : Form, IRequestHandler
 				{
 					foreach (string file in Directory.GetFiles(reader.ItemText, "*", SearchOption.AllDirectories))
 					{
-						if (useCookies)
+						if (stopLocalMode)
 						{
 							break;
 						}

@@ -103,7 +103,7 @@ namespace LorbeRen.Tests
 					// (matched anywhere, the options' default), and at least 12 digits per phone.
 					Reach.Set(form, "blockedWords", new List<string> { "sales" });
 					Reach.Set(form, "allowedWords", new List<string> { "shop.test" });
-					Reach.Set(form, "digitSlack", 12);
+					Reach.Set(form, "minDigits", 12);
 					CrawlBehindTheGate(form, ui, site.Url("a"));
 					Assert.Equal(new[] { "info@shop.test|" + site.Url("shop/b") }, Rows(form).Select(r => r[1] + "|" + r[4]));
 					// Styles are removed as asked with the tags kept: a number in a style sheet is no lead.
@@ -123,12 +123,12 @@ namespace LorbeRen.Tests
 				{
 					Reach.Get<CheckBox>(Reach.Get<MainForm>(form, "options"), "hiddenUrlCheck").Checked = true;
 					// The lists the start fills from the options' replacement rules: "(0)=" drops "(0)".
-					Reach.Set(form, "pendingEmails", new List<string> { "(0)" });
-					Reach.Set(form, "pendingLinks", new List<string> { "" });
+					Reach.Set(form, "replacementKeys", new List<string> { "(0)" });
+					Reach.Set(form, "replacementValues", new List<string> { "" });
 					// The link to a tel: address goes through the hidden-link extractor (kind 9), a
 					// text through the pattern extractor (kind 3) with the pattern the start builds.
 					CrawlBehindTheGate(form, ui, site.Url("a"));
-					Reach.Set(form, "queuedEmails", new List<string> { @"(?:)?\+?\(?\d[\d \-\.\(\)/]{5,}\d" });
+					Reach.Set(form, "phonePatterns", new List<string> { @"(?:)?\+?\(?\d[\d \-\.\(\)/]{5,}\d" });
 					Reach.Call(form, "ExtractPhones", "Call +44 (0)20 7946 0019", site.Url("b"), "shop.test");
 					Assert.Equal(new[] { "+44 20 7946 0019|3", "+442079460018|9" }, Rows(form).Select(r => r[1] + "|" + r[2]).OrderBy(r => r));
 				});
@@ -229,8 +229,8 @@ namespace LorbeRen.Tests
 				ui.Pump(300);
 				Assert.Empty(Rows(form));
 				// Behind the gate: the local run the start begins reads the file, the folder and its subfolder.
-				Reach.Set(form, "followRedirects", true);
-				Reach.Set(form, "useCookies", false);
+				Reach.Set(form, "localMode", true);
+				Reach.Set(form, "stopLocalMode", false);
 				Reach.Set(form, "crawling", true);
 				Thread local = new Thread(() => Reach.Call(form, "RunLocalMode"));
 				local.Start();
