@@ -17,16 +17,16 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				if (this.dotTerms != null && this.dotTerms.Any<string>())
 				{
-					foreach (string item in this.dotTerms.Where(filter.ContainsSymbol))
+					foreach (string term in this.dotTerms.Where(filter.ContainsSymbol))
 					{
-						filter.Text = filter.Text.Replace(item, ".");
+						filter.Text = filter.Text.Replace(term, ".");
 					}
 				}
 				if (this.atTerms != null && this.atTerms.Any<string>())
 				{
-					foreach (string item2 in this.atTerms.Where(filter.ContainsSymbolAlt))
+					foreach (string term in this.atTerms.Where(filter.ContainsSymbolAlt))
 					{
-						filter.Text = filter.Text.Replace(item2, "@");
+						filter.Text = filter.Text.Replace(term, "@");
 					}
 				}
 				if (this.replacementKeys.Count > 0)
@@ -51,13 +51,11 @@ public partial class BrowserForm : Form, IRequestHandler
 			}
 			if (this.resultCountLabel.InvokeRequired)
 			{
-				MethodInvoker method = new MethodInvoker(filter.ShowRowCount);
-				this.resultCountLabel.Invoke(method);
+				this.resultCountLabel.Invoke(new MethodInvoker(filter.ShowRowCount));
 			}
 			if (this.domainCountLabel.InvokeRequired)
 			{
-				MethodInvoker method2 = new MethodInvoker(filter.ShowDomainCount);
-				this.domainCountLabel.Invoke(method2);
+				this.domainCountLabel.Invoke(new MethodInvoker(filter.ShowDomainCount));
 			}
 		}
 		catch (Exception)

@@ -849,12 +849,11 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			// throws and is reported through the catch, also returning null.
 			if (url.Length >= 1)
 			{
-				string s = url;
 				if (string.IsNullOrWhiteSpace(url))
 				{
 					throw new ApplicationException(UiText.EmptyUrlMessage);
 				}
-				return new Uri(s);
+				return new Uri(url);
 			}
 			else
 			{

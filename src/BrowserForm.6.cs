@@ -41,16 +41,16 @@ public partial class BrowserForm : Form, IRequestHandler
             if (removedTerms.Count > 0)
                 text = removedTerms.Aggregate(text, (current, replacement) => SplittedContent(current, replacement));
 
-            var flag = false;
+            var prefixMatched = false;
             // Every pattern in phonePatterns is run over the whole cleaned text. One candidate can
             // therefore be reported by several patterns, and AddPageIfNew is relied on to drop
             // repeats.
             foreach (var matches in phonePatterns.Select(pattern => Regex.Matches(text, pattern)))
             {
-                flag = false;
+                prefixMatched = false;
                 for (var i = 0; i < matches.Count; i++)
                 {
-                    flag = false;
+                    prefixMatched = false;
                     var match = matches[i].Groups[0].Value;
                     var phone = Regex.Replace(match.ToLower().Trim(), UiText.PhoneNoisePattern, "");
                     // Candidates with too many occurrences of any limit pattern or too many commas
@@ -75,7 +75,7 @@ public partial class BrowserForm : Form, IRequestHandler
                         var parts = Regex.Matches(match.ToLower().Trim(), UiText.PhoneSplitPattern);
                         for (var j = 0; j < parts.Count; j++)
                         {
-                            flag = false;
+                            prefixMatched = false;
                             var part = parts[j].Groups[0].Value;
                             phone = Regex.Replace(part.ToLower().Trim(), UiText.PhonePartNoisePattern, "");
                             digits = phone.Count(char.IsDigit);
@@ -115,12 +115,12 @@ public partial class BrowserForm : Form, IRequestHandler
                                     // When no context keywords, exclusions or name tokens are set,
                                     // TryParsePhone is skipped and flag stays false.
                                     if (contextKeywords.Count <= 0 && excludeTerms.Count <= 0 && nameTokens.Count <= 0 ||
-                                        TryParsePhone(splitPhone, ref normalized, ref flag))
+                                        TryParsePhone(splitPhone, ref normalized, ref prefixMatched))
                                     {
                                         // With OnlyVerifiedPhones on, only numbers for which
                                         // TryParsePhone set flag are kept. Because of this, that
                                         // option together with empty filter lists adds nothing.
-                                        if (!options.OnlyVerifiedPhones || (options.OnlyVerifiedPhones & flag))
+                                        if (!options.OnlyVerifiedPhones || (options.OnlyVerifiedPhones & prefixMatched))
                                             AddPageIfNew(3, Regex.Replace(splitPhone.Trim(), UiText.PhoneDisplayPatternA, ""),
                                                 normalized, url, domain, false);
                                     }
@@ -136,9 +136,9 @@ public partial class BrowserForm : Form, IRequestHandler
 
                                 var normalized = Regex.Replace(phone.Trim(), UiText.PhoneDigitsPatternB, "");
                                 if (contextKeywords.Count <= 0 && excludeTerms.Count <= 0 && nameTokens.Count <= 0 ||
-                                    TryParsePhone(phone, ref normalized, ref flag))
+                                    TryParsePhone(phone, ref normalized, ref prefixMatched))
                                 {
-                                    if (!options.OnlyVerifiedPhones || (options.OnlyVerifiedPhones & flag))
+                                    if (!options.OnlyVerifiedPhones || (options.OnlyVerifiedPhones & prefixMatched))
                                         AddPageIfNew(3, Regex.Replace(phone.Trim(), UiText.PhoneDisplayPatternB, ""),
                                             normalized, url, domain, false);
                                 }
@@ -155,9 +155,9 @@ public partial class BrowserForm : Form, IRequestHandler
 
                         var normalized = Regex.Replace(phone.Trim(), UiText.PhoneDigitsPatternC, "");
                         if (contextKeywords.Count <= 0 && excludeTerms.Count <= 0 && nameTokens.Count <= 0 ||
-                            TryParsePhone(phone, ref normalized, ref flag))
+                            TryParsePhone(phone, ref normalized, ref prefixMatched))
                         {
-                            if (!options.OnlyVerifiedPhones || (options.OnlyVerifiedPhones & flag))
+                            if (!options.OnlyVerifiedPhones || (options.OnlyVerifiedPhones & prefixMatched))
                                 AddPageIfNew(3, Regex.Replace(phone.Trim(), UiText.PhoneDisplayPatternC, ""),
                                     normalized, url, domain, false);
                         }
@@ -299,7 +299,7 @@ public partial class BrowserForm : Form, IRequestHandler
                 {
                     try
                     {
-                        for (var cobj = 0; cobj < replacementKeys.Count; cobj++) content = content.Replace(replacementKeys[cobj], replacementValues[cobj]);
+                        for (var i = 0; i < replacementKeys.Count; i++) content = content.Replace(replacementKeys[i], replacementValues[i]);
                     }
                     catch (Exception)
                     {

@@ -23,8 +23,8 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
     {
         try
         {
-            long x = 0;
-            return (long.TryParse(str, out x));
+            long number = 0;
+            return long.TryParse(str, out number);
         }
         catch
         {
@@ -44,12 +44,12 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
             string path = GetDataFilePath(UiText.cDATA).Replace(UiText.cSHARED, "");
             if (File.Exists(path + UiText.cUSER))
             {
-                DateTime x = File.GetLastWriteTime(path + UiText.cTmpUSER);
+                DateTime lastWrite = File.GetLastWriteTime(path + UiText.cTmpUSER);
                 if (!Directory.Exists(path + UiText.CBACK))
                 {
                     Directory.CreateDirectory(path + UiText.cBACKDIR);
                 }
-                File.Move(path + UiText.CUSER, path + UiText.cBACK + x.Year.ToString().PadLeft(4, '0') + x.Month.ToString().PadLeft(2, '0') + x.Day.ToString().PadLeft(2, '0') + x.Hour.ToString().PadLeft(2, '0') + x.Minute.ToString().PadLeft(2, '0') + x.Second.ToString().PadLeft(2, '0') + UiText.cTXT);
+                File.Move(path + UiText.CUSER, path + UiText.cBACK + lastWrite.Year.ToString().PadLeft(4, '0') + lastWrite.Month.ToString().PadLeft(2, '0') + lastWrite.Day.ToString().PadLeft(2, '0') + lastWrite.Hour.ToString().PadLeft(2, '0') + lastWrite.Minute.ToString().PadLeft(2, '0') + lastWrite.Second.ToString().PadLeft(2, '0') + UiText.cTXT);
                 DeleteOldBackups();
             }
             return true;
