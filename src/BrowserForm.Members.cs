@@ -9,8 +9,8 @@ using Abot.Crawler;
 using CefSharp;
 
 /// <summary>
-/// Members the other parts call and no part declared, written from their callers (and from
-/// their CrawlerForm twins where one exists).
+/// The line filters, the licence gate and UI state, the search query, the toolbar and loading
+/// state, the search-engine link loading, local-file mode and the browser's event handlers.
 /// </summary>
 public partial class BrowserForm : Form, IRequestHandler
 {

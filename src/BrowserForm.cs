@@ -347,7 +347,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 					foundTipLabel.Text = UiText.ឈᙘ;
 					localEmailsRadio.Text = UiText.ដᙘ;
 					// gridPropertyIndex is taken from crawler2 here and handed back to
-					// crawler2.GridProptery at line 496. If this branch is skipped, it keeps its
+					// crawler2.GridProptery further down. If this branch is skipped, it keeps its
 					// default of 0.
 					gridPropertyIndex = crawler2.GridPropertyB;
 					verifyDomainsButton.Visible = false;
@@ -401,14 +401,14 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 
 			try
 			{
-				// The rule is written only while the stored value contains the marker. Line 403
+				// The rule is written only while the stored value contains the marker. The WriteConfig call
 				// then overwrites that value, so the firewall setup normally runs once per config
 				// file rather than on every start.
 				string value = crawler2.ReadConfig(UiText.ពᙘ, UiText.កᙘ, UiText.រᙘ, 1000, GetSharedFilePath(UiText.យᙘ));
 				string rule = Process.GetCurrentProcess().ProcessName + UiText.ឞᙘ;
 				if (value.Contains(UiText.ហᙘ))
 				{
-					// Removes the rule suffix from the executable path, and line 398 appends it
+					// Removes the rule suffix from the executable path, and appname + rule appends it
 					// again. The rule name therefore always ends with that suffix, whether or not
 					// the path already contained it.
 					string appname = Process.GetCurrentProcess().MainModule.FileName.Replace(rule, "");
@@ -662,7 +662,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 			try
 			{
 				// progressPanel is hidden while the options and help handler are set up, then shown
-				// and brought to the front at lines 626 and 627 once that work is done.
+				// and brought to the front once that work is done.
 				progressPanel.Hide();
 				options.ReloadProxies();
 				options.LoadSavedOptions();
