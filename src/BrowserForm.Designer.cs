@@ -8,7 +8,7 @@ using CefSharp.WinForms;
 public partial class BrowserForm
 {
 	/// <summary>
-	/// Creates the controls the other parts use, placed as AdjustLayout and ResizeContent (BrowserForm.7.cs)
+	/// Creates the controls the other parts use, placed as AdjustLayout and ResizeContent (BrowserForm.Layout.cs)
 	/// lay them out, and attaches the handlers. Images the code does not load are blank placeholders.
 	/// </summary>
 	private void InitializeComponent()
@@ -393,7 +393,7 @@ public partial class BrowserForm
 		this.forwardButton.Enabled = false;
 		this.addressBox.Size = new Size(360, 23);
 		this.goButton.Text = "Go";
-		// The browser: the address it loads is handed on through its events (BrowserForm.12.cs).
+		// The browser: the address it loads is handed on through its events (BrowserForm.Nested.cs).
 		this.browser.Dock = DockStyle.Fill;
 		this.browser.Name = "browser";
 		this.browser.RequestHandler = this;
