@@ -647,12 +647,12 @@ public partial class BrowserForm {
 
 
     /// <summary>
-    /// Passing co = 3 forces the list to show even when it is already visible. Any other value
+    /// Passing mode = 3 forces the list to show even when it is already visible. Any other value
     /// toggles it.
     /// </summary>
-    private void ToggleLogList(int co = 0) {
+    private void ToggleLogList(int mode = 0) {
         try {
-            if (!logList.Visible || co == 3) {
+            if (!logList.Visible || mode == 3) {
                 tipsTitle.Visible = false;
                 logCheck.Location = tipsTitle.Location;
                 importTermsButton.Visible = logList.Visible = true;
@@ -779,12 +779,12 @@ public partial class BrowserForm {
     #region 网站设置
 
 
-    private bool IsCrawling(bool CanceIEmailtTask = false) {
+    private bool IsCrawling(bool endCrawl = false) {
         try {
             // The flag is read and cleared under pageLock, so clearing it and reading it from
             // other threads stay consistent.
             lock (pageLock) {
-                if (CanceIEmailtTask) {
+                if (endCrawl) {
                     crawling = false;
                     busyLabel.Invoke(new MethodInvoker(() => { busyLabel.Visible = false; }));
                 }

@@ -25,42 +25,42 @@ public partial class BrowserForm : Form, IRequestHandler
 
 	private List<string> blockedPageTerms;
 
-	private bool CategoryLineFilterFirst(string line)
+	private bool CategoryLineHasText(string line)
 	{
 		return line.Trim().Length > 0;
 	}
 
-	private bool CategoryLineFilterSecond(string line)
+	private bool CategoryLineOpensSection(string line)
 	{
 		return line.Trim().StartsWith("[");
 	}
 
-	private bool CategoryLineFilterThird(string line)
+	private bool CategoryLineClosesSection(string line)
 	{
 		return line.Trim().EndsWith("]");
 	}
 
-	private bool ConfigLineFilterFirst(string line)
+	private bool ConfigLineHasText(string line)
 	{
 		return line.Trim().Length > 0;
 	}
 
-	private bool ConfigLineFilterSecond(string line)
+	private bool ConfigLineOpensSection(string line)
 	{
 		return line.Trim().StartsWith("[");
 	}
 
-	private bool ConfigLineFilterThird(string line)
+	private bool ConfigLineClosesSection(string line)
 	{
 		return line.Trim().EndsWith("]");
 	}
 
-	private bool AddTokenFilter(string token)
+	private bool AddTokenHasText(string token)
 	{
 		return token.Trim().Length > 0;
 	}
 
-	private bool ImportTokenFilter(string token)
+	private bool ImportTokenHasText(string token)
 	{
 		return token.Trim().Length > 0;
 	}

@@ -28,7 +28,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				return;
 			}
-			foreach (string line in Enumerable.Where<string>(Enumerable.Where<string>(Enumerable.Where<string>(File.ReadAllLines(path), CategoryLineFilterFirst), CategoryLineFilterSecond), CategoryLineFilterThird))
+			foreach (string line in Enumerable.Where<string>(Enumerable.Where<string>(Enumerable.Where<string>(File.ReadAllLines(path), CategoryLineHasText), CategoryLineOpensSection), CategoryLineClosesSection))
 			{
 				// Lines holding either exclude marker are left out; brackets become spaces and are
 				// trimmed, so "[Shops]" becomes "Shops".
@@ -176,7 +176,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				return;
 			}
-			foreach (string line in Enumerable.Where<string>(Enumerable.Where<string>(Enumerable.Where<string>(File.ReadAllLines(filePath), ConfigLineFilterFirst), ConfigLineFilterSecond), ConfigLineFilterThird))
+			foreach (string line in Enumerable.Where<string>(Enumerable.Where<string>(Enumerable.Where<string>(File.ReadAllLines(filePath), ConfigLineHasText), ConfigLineOpensSection), ConfigLineClosesSection))
 			{
 				string name = line.Replace(']', ' ').Replace('[', ' ').Trim();
 				// Names that match no keyword keep image 5; keywords are checked in this order and
@@ -356,7 +356,7 @@ public partial class BrowserForm : Form, IRequestHandler
 				' '
 			});
 			bool rejected = false;
-			foreach (string token in Enumerable.Where<string>(tokens, AddTokenFilter))
+			foreach (string token in Enumerable.Where<string>(tokens, AddTokenHasText))
 			{
 				// Tokens without an http or https prefix get the default scheme before the URL
 				// pattern check.
@@ -429,7 +429,7 @@ public partial class BrowserForm : Form, IRequestHandler
 					busyLabel.Left = (resultGrid.Parent.Width - busyLabel.Width) / 2;
 					busyLabel.Top = (resultGrid.Parent.Height - busyLabel.Height) / 2;
 				}));
-				foreach (string token in Enumerable.Where<string>(tokens, ImportTokenFilter))
+				foreach (string token in Enumerable.Where<string>(tokens, ImportTokenHasText))
 				{
 					string url = !token.Contains(UiText.ImportHttpPrefix) && !token.Contains(UiText.ImportHttpsPrefix) ? UiText.ImportDefaultScheme + token : token;
 					if (Regex.Match(url.Trim(), UiText.ImportUrlPattern).Success)

@@ -330,9 +330,9 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 			{
 				this.InitializeComponent();
 			}
-			catch (Exception th)
+			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.bnh + th.StackTrace + UiText.គᙘ + th.Source);
+				MessageBox.Show(UiText.bnh + ex.StackTrace + UiText.គᙘ + ex.Source);
 			}
 
 			try
@@ -394,9 +394,9 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				crawler2.verdpth = GetSharedFilePath("");
 				AppInfo.ᙨ();
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.ធᙘ + ex2.StackTrace + UiText.បᙘ + ex2.Source);
+				MessageBox.Show(UiText.ធᙘ + ex.StackTrace + UiText.បᙘ + ex.Source);
 			}
 
 			try
@@ -422,9 +422,9 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 					crawler2.WriteConfig(UiText.អᙘ, UiText.ឤᙘ, UiText.ឦᙘ, GetSharedFilePath(UiText.ឨᙘ));
 				}
 			}
-			catch (Exception ex3)
+			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.ឪᙘ + ex3.StackTrace + UiText.ឬᙘ + ex3.Source);
+				MessageBox.Show(UiText.ឪᙘ + ex.StackTrace + UiText.ឬᙘ + ex.Source);
 			}
 
 			try
@@ -433,9 +433,9 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				categoryComboBox.SelectedIndex = 0;
 				pasteBox.Focus();
 			}
-			catch (Exception ex4)
+			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.ឮᙘ + ex4.StackTrace + UiText.ឰᙘ + ex4.Source);
+				MessageBox.Show(UiText.ឮᙘ + ex.StackTrace + UiText.ឰᙘ + ex.Source);
 			}
 
 			try
@@ -452,18 +452,18 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				resultsTipLabel.Text = UiText.bnx + resultsTipLabel.Text;
 				exportTipLabel.Text = UiText.bnz + exportTipLabel.Text;
 			}
-			catch (Exception ex5)
+			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.bob + ex5.StackTrace + UiText.bod + ex5.Source);
+				MessageBox.Show(UiText.bob + ex.StackTrace + UiText.bod + ex.Source);
 			}
 
 			try
 			{
 				AdjustLayout();
 			}
-			catch (Exception ex6)
+			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.boe + ex6.StackTrace + UiText.bog + ex6.Source);
+				MessageBox.Show(UiText.boe + ex.StackTrace + UiText.bog + ex.Source);
 			}
 
 			try
@@ -473,9 +473,9 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				pastePanel.Dock = DockStyle.Fill;
 				browserContainer.Dock = DockStyle.Fill;
 			}
-			catch (Exception ex7)
+			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.boi + ex7.StackTrace + UiText.bok + ex7.Source);
+				MessageBox.Show(UiText.boi + ex.StackTrace + UiText.bok + ex.Source);
 			}
 
 			try
@@ -484,9 +484,9 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				logList.Visible = false;
 				ResizeRedraw = true;
 			}
-			catch (Exception ex8)
+			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.bom + ex8.StackTrace + UiText.boo + ex8.Source);
+				MessageBox.Show(UiText.bom + ex.StackTrace + UiText.boo + ex.Source);
 			}
 
 			try
@@ -514,9 +514,9 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				crawlDepthCombo.SelectedIndex = crawlDepthCombo.Items.IndexOf("3");
 				externalDepthCombo.SelectedIndex = externalDepthCombo.Items.IndexOf("2");
 			}
-			catch (Exception ex9)
+			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.bos + ex9.StackTrace + UiText.bou + ex9.Source);
+				MessageBox.Show(UiText.bos + ex.StackTrace + UiText.bou + ex.Source);
 			}
 
 			try
@@ -543,24 +543,24 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 					Text = UiText.bpa,
 					Width = 50
 				};
-				ColumnHeader columnHeader2 = new ColumnHeader
+				ColumnHeader termHeader = new ColumnHeader
 				{
 					Text = UiText.bpc,
 					Width = 50
 				};
-				ColumnHeader columnHeader3 = new ColumnHeader
+				ColumnHeader categoryHeader = new ColumnHeader
 				{
 					Text = UiText.bpe,
 					Width = 50
 				};
-				ColumnHeader columnHeader4 = new ColumnHeader
+				ColumnHeader locationHeader = new ColumnHeader
 				{
 					Text = UiText.bpf,
 					Width = 50
 				};
 				// The array order, not the creation order, sets the display order: the second
 				// header becomes the first column.
-				outputListView.Columns.AddRange(new ColumnHeader[4] { columnHeader2, columnHeader, columnHeader3, columnHeader4 });
+				outputListView.Columns.AddRange(new ColumnHeader[4] { termHeader, columnHeader, categoryHeader, locationHeader });
 				outputListView.View = View.Details;
 				outputListView.GridLines = true;
 				outputListView.FullRowSelect = true;
@@ -589,9 +589,9 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				configListView.GridLines = true;
 				configListView.SmallImageList = toolIcons;
 			}
-			catch (Exception ex10)
+			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.bpn + ex10.StackTrace + UiText.bpp + ex10.Source);
+				MessageBox.Show(UiText.bpn + ex.StackTrace + UiText.bpp + ex.Source);
 			}
 
 			try
@@ -615,36 +615,36 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				// The row-number column is added first, so it has index 0 (AddPageIfNew writes the
 				// row index there, so it holds text, not an image). The four text columns that
 				// follow take indexes 1 to 4; the columns carry the names AddPageIfNew addresses.
-				DataGridViewColumn dataGridViewImageColumn = new DataGridViewTextBoxColumn();
-				resultGrid.Columns.Add(dataGridViewImageColumn);
-				dataGridViewImageColumn.HeaderText = "";
-				dataGridViewImageColumn.Name = UiText.bpy;
+				DataGridViewColumn rowNumberColumn = new DataGridViewTextBoxColumn();
+				resultGrid.Columns.Add(rowNumberColumn);
+				rowNumberColumn.HeaderText = "";
+				rowNumberColumn.Name = UiText.bpy;
 				resultGrid.Columns[0].Width = 20;
-				DataGridViewTextBoxColumn dataGridViewTextBoxColumn = new DataGridViewTextBoxColumn
+				DataGridViewTextBoxColumn contactColumn = new DataGridViewTextBoxColumn
 				{
 					HeaderText = UiText.bqa,
 					Name = "Column2"
 				};
-				resultGrid.Columns.Add(dataGridViewTextBoxColumn);
-				DataGridViewTextBoxColumn dataGridViewTextBoxColumn2 = new DataGridViewTextBoxColumn
+				resultGrid.Columns.Add(contactColumn);
+				DataGridViewTextBoxColumn kindColumn = new DataGridViewTextBoxColumn
 				{
 					HeaderText = UiText.bqb,
 					Name = "Column3"
 				};
-				resultGrid.Columns.Add(dataGridViewTextBoxColumn2);
-				DataGridViewTextBoxColumn dataGridViewTextBoxColumn3 = new DataGridViewTextBoxColumn
+				resultGrid.Columns.Add(kindColumn);
+				DataGridViewTextBoxColumn titleColumn = new DataGridViewTextBoxColumn
 				{
 					HeaderText = UiText.bqd,
 					Name = "Column4"
 				};
-				resultGrid.Columns.Add(dataGridViewTextBoxColumn3);
+				resultGrid.Columns.Add(titleColumn);
 				resultGrid.Columns[0].Width = 100;
-				DataGridViewTextBoxColumn dataGridViewTextBoxColumn4 = new DataGridViewTextBoxColumn
+				DataGridViewTextBoxColumn pageColumn = new DataGridViewTextBoxColumn
 				{
 					HeaderText = UiText.bqf,
 					Name = "Column5"
 				};
-				resultGrid.Columns.Add(dataGridViewTextBoxColumn4);
+				resultGrid.Columns.Add(pageColumn);
 				resultGrid.RowHeadersWidth = 70;
 				crawler2.SDYVer = GetDefaultName();
 				// Index 4 is the last text column added, the one captioned UiText.bqf. It is
@@ -654,9 +654,9 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				// edited in place.
 				resultGrid.ReadOnly = true;
 			}
-			catch (Exception ex11)
+			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.bqh + ex11.StackTrace + UiText.ᠠᙘ + ex11.Source);
+				MessageBox.Show(UiText.bqh + ex.StackTrace + UiText.ᠠᙘ + ex.Source);
 			}
 
 			try
@@ -679,9 +679,9 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				progressPanel.BringToFront();
 				this.SetupToolTips();
 			}
-			catch (Exception ex12)
+			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.ᠢᙘ + ex12.StackTrace + UiText.ᠤᙘ + ex12.Source);
+				MessageBox.Show(UiText.ᠢᙘ + ex.StackTrace + UiText.ᠤᙘ + ex.Source);
 			}
 
 			// Sizing this column 25 pixels narrower than the list leaves room for a vertical
@@ -698,14 +698,14 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				localFilesList.GridLines = true;
 				localFilesList.FullRowSelect = true;
 			}
-			catch (Exception ex13)
+			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.ᠨᙘ + ex13.StackTrace + UiText.ᠪᙘ + ex13.Source);
+				MessageBox.Show(UiText.ᠨᙘ + ex.StackTrace + UiText.ᠪᙘ + ex.Source);
 			}
 		}
-		catch (Exception ex14)
+		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.ᠬᙘ + ex14.StackTrace);
+			MessageBox.Show(UiText.ᠬᙘ + ex.StackTrace);
 		}
 	}
 
