@@ -398,7 +398,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			{
 				this.urlTextBox.Visible = false;
 			}));
-			activeInstances = 0;
+			crawledPages = 0;
 			if (this.appendWriter != null)
 			{
 				this.appendWriter.Close();
@@ -590,7 +590,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			{
 				this.progressPanel.Hide();
 			}));
-			activeInstances = 0;
+			crawledPages = 0;
 			this.crawlTimer.Stop();
 			this.crawling = false;
 			IEnumerator enumerator = this.mainTabs.Controls.GetEnumerator();

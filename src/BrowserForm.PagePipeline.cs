@@ -348,27 +348,27 @@ public partial class BrowserForm : Form, IRequestHandler
     /// This is the background consumer. It drains the shared backlog and runs each entry through
     /// ProcessPageContent.
     /// </summary>
-    private void ProcessQueue2()
+    private void ProcessBacklog()
     {
-        var completedSuccessfully = true;
+        var tookPage = true;
         try
         {
 
-            // The non-short-circuit | calls StopActions on every pass, even while items are still
-            // being taken. The loop runs while something was taken last time or StopActions
+            // The non-short-circuit | calls IsCrawling on every pass, even while items are still
+            // being taken. The loop runs while something was taken last time or IsCrawling
             // reports true.
-            while (IsCrawling(false) | completedSuccessfully)
+            while (IsCrawling(false) | tookPage)
             {
-                var link = "";
-                var emailDomain = "";
+                var content = "";
+                var pageUrl = "";
                 // AddOrTakeFromQueue with inserPage false only dequeues. The first out value
                 // carries page content and the second carries the page address.
-                completedSuccessfully = AddOrTakeFromQueue("", "", ref link, ref emailDomain, false);
-                if (completedSuccessfully && !string.IsNullOrEmpty(link))
+                tookPage = AddOrTakeFromQueue("", "", ref content, ref pageUrl, false);
+                if (tookPage && !string.IsNullOrEmpty(content))
                 {
                     try
                     {
-                        ProcessPageContent(link, emailDomain);
+                        ProcessPageContent(content, pageUrl);
                     }
                     catch
                     {
@@ -414,25 +414,25 @@ public partial class BrowserForm : Form, IRequestHandler
         var isFetch = false;
         try
         {
-            // One lock guards both lists so they are always added to and removed from together. A
-            // host at a given index belongs with the path at the same index.
-            lock (emailLock)
+            // One lock guards both lists so they are always added to and removed from together. The
+            // content at a given index belongs with the address at the same index.
+            lock (backlogLock)
             {
                 if (inserPage)
                 {
-                    seenHosts.Add(rawContent);
-                    seenPaths.Add(url);
+                    backlogContents.Add(rawContent);
+                    backlogUrls.Add(url);
                 }
                 else
                 {
                     // Taking from the front makes the backlog first in, first out. When it is
                     // empty, both out values are set to null and false is returned.
-                    if (seenHosts.Any())
+                    if (backlogContents.Any())
                     {
-                        rawContentFetch = seenHosts[0];
-                        seenHosts.RemoveAt(0);
-                        urlFetch = seenPaths[0];
-                        seenPaths.RemoveAt(0);
+                        rawContentFetch = backlogContents[0];
+                        backlogContents.RemoveAt(0);
+                        urlFetch = backlogUrls[0];
+                        backlogUrls.RemoveAt(0);
                         isFetch = true;
                     }
                     else
@@ -443,24 +443,24 @@ public partial class BrowserForm : Form, IRequestHandler
                 }
 
                 // The backlog is capped at 50 entries. Above that the crawler is paused, and below
-                // it the crawler resumes. showWarnings records which state was last applied, so
+                // it the crawler resumes. crawlerRunning records which state was last applied, so
                 // PauseCrawler is only called on a transition. At exactly 50 neither branch runs
                 // and the current state is kept.
-                if (seenHosts.Count > 50 && showWarnings)
+                if (backlogContents.Count > 50 && crawlerRunning)
                 {
-                    showWarnings = false;
+                    crawlerRunning = false;
                     crawler.PauseCrawler(true);
                 }
-                else if (seenHosts.Count < 50 && !showWarnings)
+                else if (backlogContents.Count < 50 && !crawlerRunning)
                 {
-                    showWarnings = true;
+                    crawlerRunning = true;
                     crawler.PauseCrawler(false);
                 }
             }
 
             // The count is read after the lock is released, so the label can lag the true size by
             // one concurrent change.
-            Invoke(new MethodInvoker(delegate { waitingCountLabel.Text = seenHosts.Count.ToString() ?? ""; }));
+            Invoke(new MethodInvoker(delegate { waitingCountLabel.Text = backlogContents.Count.ToString() ?? ""; }));
         }
         catch (Exception)
         {
@@ -475,7 +475,7 @@ public partial class BrowserForm : Form, IRequestHandler
         {
             // The counter is incremented inside Invoke, so it only changes on the UI thread and
             // needs no lock. Invoke blocks the caller until the UI thread runs it.
-            Invoke(new MethodInvoker(delegate { activeInstances++; crawledCountLabel.Text = activeInstances.ToString() ?? ""; }));
+            Invoke(new MethodInvoker(delegate { crawledPages++; crawledCountLabel.Text = crawledPages.ToString() ?? ""; }));
         }
         catch
         {

@@ -281,10 +281,10 @@ public partial class BrowserForm : Form, IRequestHandler
             #region cargar filtros
 
             #region limpiar filtros anteriores
-            // Hosts and paths seen in a previous run are forgotten so each run starts with empty
-            // de-duplication sets.
-            seenHosts.Clear();
-            seenPaths.Clear();
+            // Pages a previous run left in the backlog are dropped so each run starts with an empty
+            // backlog.
+            backlogContents.Clear();
+            backlogUrls.Clear();
             #endregion
 
 
@@ -495,7 +495,7 @@ public partial class BrowserForm : Form, IRequestHandler
             phonePatterns.Clear();
             // The phone patterns are reset to a single entry built from the current search term.
             phonePatterns.Add(UiText.QueuedEmailPrefix + options.SearchTerm + UiText.QueuedEmailSuffix);
-            activeInstances = 0;
+            crawledPages = 0;
             //------------------
             if (options.ClearSharedFile)
             {
@@ -779,13 +779,13 @@ public partial class BrowserForm : Form, IRequestHandler
                 {
                     for (int t = 0; t < threadCount / 2; t++)
                     {
-                        Thread queueThread = new Thread(new ThreadStart(ProcessQueue2));
+                        Thread queueThread = new Thread(new ThreadStart(ProcessBacklog));
                         queueThread.Start();
                     }
                 }
                 else
                 {
-                    Thread queueThread = new Thread(new ThreadStart(ProcessQueue2));
+                    Thread queueThread = new Thread(new ThreadStart(ProcessBacklog));
                     queueThread.Start();
                 }
                 #endregion

@@ -32,7 +32,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 	private bool browserReady = false;
 	private static BrowserForm activeForm;
 	private IWebCrawler crawler;
-	private static int activeInstances = default;
+	private static int crawledPages = default;
 	private Thread crawlThread = default;
 	private Thread workerThread;
 	private readonly object lockObject = new object();
@@ -54,8 +54,8 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 	private int maxDigits = 12;
 	private List<string> phoneMustContain = new List<string>();
 	private List<string> phonePatterns = new List<string>();
-	private readonly List<string> seenHosts = new List<string>();
-	private readonly List<string> seenPaths = new List<string>();
+	private readonly List<string> backlogContents = new List<string>();
+	private readonly List<string> backlogUrls = new List<string>();
 	private bool crawling = false;
 	private bool isPaused = false;
 	private bool isStopping = false;
@@ -66,7 +66,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 	private LinkProcessorLeadLib.Crawler crawler2;
 	private ExportDialog exportDialog;
 	private long lastCount = 0;
-	private object emailLock = new object();
+	private object backlogLock = new object();
 	private object linkLock = new object();
 	private bool digitFilterOff;
 	private bool digitFilterLocked = default;
@@ -91,7 +91,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 	private object gridLock = new object();
 	private object writeLock = new object();
 	private List<string> contextKeywords = new List<string>();
-	private bool showWarnings = true;
+	private bool crawlerRunning = true;
 	private int gridPropertyIndex;
 	private string[] importInfo = new string[3];
 	private bool importEnabled = true;

@@ -18,7 +18,7 @@ namespace LorbeRen.Tests
 			["b"] = "<html><body>sales@shop.test, info@shop.test <a href=\"/a\">back</a></body></html>",
 		};
 
-		// What ProcessQueue2 does with each page past ProcessPageContent's licence gate: the
+		// What ProcessBacklog does with each page past ProcessPageContent's licence gate: the
 		// backlog is drained and each page goes through the extraction step.
 		internal static void ExtractBacklog(BrowserForm form)
 		{
@@ -56,7 +56,7 @@ namespace LorbeRen.Tests
 					Thread worker = new Thread(() => Reach.Call(form, "DoWork", new List<string> { site.Url("a") }, false, crawler, 1));
 					worker.Start();
 					Assert.True(ui.WaitUntil(() => !worker.IsAlive, 20));
-					// The extraction runs off the window's thread, as ProcessQueue2 does.
+					// The extraction runs off the window's thread, as ProcessBacklog does.
 					Thread extraction = new Thread(() => ExtractBacklog(form));
 					extraction.Start();
 					Assert.True(ui.WaitUntil(() => !extraction.IsAlive, 10));
