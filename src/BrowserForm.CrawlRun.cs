@@ -377,13 +377,13 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 	{
 		try
 		{
-			// useProxy acts as a once-only guard: whichever of FinishCrawl or ResetAfterStop runs
+			// resultsFlushed acts as a once-only guard: whichever of FinishCrawl or ResetAfterStop runs
 			// first flushes the results, and the other then skips the flush.
-			if (!this.useProxy)
+			if (!this.resultsFlushed)
 			{
 				this.FlushResultsToLog();
 			}
-			this.useProxy = true;
+			this.resultsFlushed = true;
 			try
 			{
 				if (this.IsCrawling(false) && this.workerThread != null && this.workerThread.ThreadState == ThreadState.Running)
@@ -427,13 +427,13 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				{
 					// A value of -1 from UrlInQueque means there is no count to show, so the label
 					// keeps its text.
-					this.maxBytes = this.crawler.UrlInQueque(true);
-					if (this.maxBytes != -1L)
+					this.queuedLinks = this.crawler.UrlInQueque(true);
+					if (this.queuedLinks != -1L)
 					{
 						this.queueCountLabel.Invoke(new MethodInvoker(delegate()
 						{
-							this.lastCount = this.maxBytes;
-							this.queueCountLabel.Text = this.lastCount.ToString() ?? "";
+							this.lastQueuedLinks = this.queuedLinks;
+							this.queueCountLabel.Text = this.lastQueuedLinks.ToString() ?? "";
 						}));
 					}
 				}
@@ -578,11 +578,11 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 	{
 		try
 		{
-			if (!this.useProxy)
+			if (!this.resultsFlushed)
 			{
 				this.FlushResultsToLog();
 			}
-			this.useProxy = true;
+			this.resultsFlushed = true;
 			// The crawl thread is aborted only after the flush above, so buffered results are
 			// written first.
 			this.crawlThread.Abort();

@@ -449,7 +449,7 @@ public partial class BrowserForm : Form, IRequestHandler
 						}
 						// Only the first row of each query is read. A non-numeric value leaves the
 						// earlier value in place.
-						maxBytes = Convert.ToInt32(countReader[0].ToString());
+						queuedLinks = Convert.ToInt32(countReader[0].ToString());
 						break;
 					}
 					countReader.Close();
@@ -464,12 +464,12 @@ public partial class BrowserForm : Form, IRequestHandler
 							{
 								checked
 								{
-									maxBytes = (lastCount = Convert.ToInt32(crawledReader[0].ToString()));
+									queuedLinks = (lastQueuedLinks = Convert.ToInt32(crawledReader[0].ToString()));
 								}
 							}
 							queueCountLabel.Invoke((MethodInvoker)delegate
 							{
-								queueCountLabel.Text = lastCount + "";
+								queueCountLabel.Text = lastQueuedLinks + "";
 							});
 							break;
 						}

@@ -28,11 +28,11 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			}
 			SetStatusText(url);
 			queueCountLabel.Invoke(new MethodInvoker(() => {
-				maxBytes = crawler.UrlInQueque(false);
-				if (maxBytes != -1L)
+				queuedLinks = crawler.UrlInQueque(false);
+				if (queuedLinks != -1L)
 				{
-					lastCount = maxBytes;
-					queueCountLabel.Text = maxBytes.ToString();
+					lastQueuedLinks = queuedLinks;
+					queueCountLabel.Text = queuedLinks.ToString();
 				}
 				return;
 			}));

@@ -124,7 +124,7 @@ public partial class BrowserForm : Form, IRequestHandler
             }
             isLicensed = false;
             //-------------------------
-            useProxy = false;
+            resultsFlushed = false;
             int tabIndex = mainTabs.SelectedIndex;
             // Tab 0 builds one URL per checked source per non-skipped row, tab 1 takes the dork
             // list as is, and tab 2 builds no items because it runs from local data.
@@ -655,9 +655,9 @@ public partial class BrowserForm : Form, IRequestHandler
                             case 0: // keyword
                                 if (outputPath != keywordText)
                                 {
-                                    if (lastCount > 0)
+                                    if (lastQueuedLinks > 0)
                                     {
-                                        if (MessageBox.Show(UiText.KeywordsChangedText + lastCount.ToString() + UiText.KeywordsChangedSuffix, UiText.KeywordsChangedCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                        if (MessageBox.Show(UiText.KeywordsChangedText + lastQueuedLinks.ToString() + UiText.KeywordsChangedSuffix, UiText.KeywordsChangedCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
                                             keepResults = true;
                                         }
@@ -665,7 +665,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                         break;
                                     }
                                     outputPath = keywordText;
-                                    if (lastCount > 0 && MessageBox.Show(UiText.KeepResultsText + lastCount.ToString() + UiText.KeepResultsSuffix, UiText.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                    if (lastQueuedLinks > 0 && MessageBox.Show(UiText.KeepResultsText + lastQueuedLinks.ToString() + UiText.KeepResultsSuffix, UiText.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                     {
                                         keepResults = true;
                                     }
@@ -673,7 +673,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                 }
                                 else
                                 {
-                                    if (lastCount > 0 && MessageBox.Show(UiText.SameKeywordsText + lastCount.ToString() + UiText.SameKeywordsSuffix, UiText.SameKeywordsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                    if (lastQueuedLinks > 0 && MessageBox.Show(UiText.SameKeywordsText + lastQueuedLinks.ToString() + UiText.SameKeywordsSuffix, UiText.SameKeywordsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                     {
                                         keepResults = true;
                                     }
@@ -688,13 +688,13 @@ public partial class BrowserForm : Form, IRequestHandler
                                     case 3:
                                         break;
                                     case 1:
-                                        if (lastCount > 0 && MessageBox.Show(UiText.DorkResumeText + lastCount.ToString() + UiText.DorkResumeSuffix, UiText.DorkResumeCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                        if (lastQueuedLinks > 0 && MessageBox.Show(UiText.DorkResumeText + lastQueuedLinks.ToString() + UiText.DorkResumeSuffix, UiText.DorkResumeCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
                                             keepResults = true;
                                         }
                                         break;
                                     case 2:
-                                        if (lastCount > 0 && MessageBox.Show(UiText.XPathResumeText + lastCount.ToString() + UiText.XPathResumeSuffix, UiText.XPathResumeCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                        if (lastQueuedLinks > 0 && MessageBox.Show(UiText.XPathResumeText + lastQueuedLinks.ToString() + UiText.XPathResumeSuffix, UiText.XPathResumeCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
                                             keepResults = true;
                                         }
@@ -706,7 +706,7 @@ public partial class BrowserForm : Form, IRequestHandler
                     }
                     else
                     {
-                        if (lastCount > 0 && MessageBox.Show(UiText.TabChangedText + lastCount.ToString() + UiText.TabChangedSuffix, UiText.TabChangedCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                        if (lastQueuedLinks > 0 && MessageBox.Show(UiText.TabChangedText + lastQueuedLinks.ToString() + UiText.TabChangedSuffix, UiText.TabChangedCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
                             keepResults = true;
                         }
@@ -714,7 +714,7 @@ public partial class BrowserForm : Form, IRequestHandler
                 }
                 else
                 {
-                    if (lastCount > 0 && MessageBox.Show(UiText.PreviousResultsText + lastCount.ToString() + UiText.PreviousResultsSuffix, UiText.PreviousResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    if (lastQueuedLinks > 0 && MessageBox.Show(UiText.PreviousResultsText + lastQueuedLinks.ToString() + UiText.PreviousResultsSuffix, UiText.PreviousResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         keepResults = true;
                     }

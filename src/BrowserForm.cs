@@ -65,7 +65,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 	private List<string> replacementValues = new List<string>();
 	private LinkProcessorLeadLib.Crawler crawler2;
 	private ExportDialog exportDialog;
-	private long lastCount = 0;
+	private long lastQueuedLinks = 0;
 	private object backlogLock = new object();
 	private object linkLock = new object();
 	private bool digitFilterOff;
@@ -105,10 +105,10 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 	private int port = default;
 	private List<string> dotTerms;
 	private List<string> atTerms;
-	private bool useProxy;
+	private bool resultsFlushed;
 	private bool stopLocalMode;
 	private bool localMode;
-	private long maxBytes;
+	private long queuedLinks;
 	private bool stopOnError = false;
 	private string lastPasteText = Environment.NewLine + Environment.NewLine + UiText.ᝨᙘ;
 	private string selectedCategory = "";
