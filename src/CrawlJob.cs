@@ -55,7 +55,7 @@ public class CrawlJob
 	/// <summary>
 	/// The address the browser shows now (the job's own address before anything loaded).
 	/// </summary>
-	public string ᠮ()
+	public string GetCurrentAddress()
 	{
 		return string.IsNullOrEmpty(browser.Address) ? url : browser.Address;
 	}

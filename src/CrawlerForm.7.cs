@@ -182,7 +182,7 @@ public partial class CrawlerForm : Form
         try
         {
             // Group 1 of each match is a parameter name and group 2 is its value.
-            string url = CrawlJobs[index].ᠮ();
+            string url = CrawlJobs[index].GetCurrentAddress();
             string pattern = UiStrings.ᠬᙑ;
             MatchCollection matches = Regex.Matches(url, pattern);
             foreach (Match item in matches)
