@@ -1065,7 +1065,7 @@ public partial class BrowserForm : Form, IRequestHandler
 						{
 							continue;
 						}
-						string[] addressParts = task.ᙄᙄ.ToLower().Trim().Split('@');
+						string[] addressParts = task.Email.ToLower().Trim().Split('@');
 						if (addressParts.Length < 2)
 						{
 							continue;
@@ -1075,16 +1075,16 @@ public partial class BrowserForm : Form, IRequestHandler
 						// already recorded as failing are dropped without one.
 						if (knownDomains.ContainsKey(addressParts[1]))
 						{
-							AddPageIfNew(0, task.ᙄᙄ, "", task.dtl, task.ᙆᙄ, false);
+							AddPageIfNew(0, task.Email, "", task.Title, task.Url, false);
 						}
 						else if (!blockedDomains.ContainsKey(addressParts[1]))
 						{
 							// If the address domain equals the host of the page it was found on,
 							// that page has already loaded, so the domain is accepted and cached
 							// without DNS.
-							if (IsSameHost(addressParts[1], task.ᙆᙄ))
+							if (IsSameHost(addressParts[1], task.Url))
 							{
-								AddPageIfNew(0, task.ᙄᙄ, "", task.dtl, task.ᙆᙄ, false);
+								AddPageIfNew(0, task.Email, "", task.Title, task.Url, false);
 							}
 							else
 							{
@@ -1101,7 +1101,7 @@ public partial class BrowserForm : Form, IRequestHandler
 									{
 										if (TryValidateDomain(addressParts[1]))
 										{
-											AddPageIfNew(0, task.ᙄᙄ, "", task.dtl, task.ᙆᙄ, false);
+											AddPageIfNew(0, task.Email, "", task.Title, task.Url, false);
 										}
 									}
 									catch
