@@ -788,7 +788,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		{
 			return;
 		}
-		string importedText = importForm.ᙔ();
+		string importedText = importForm.GetText();
 		if (importedText.Length <= 0)
 		{
 			return;

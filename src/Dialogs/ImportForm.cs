@@ -2,8 +2,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// A paste box for a list, one entry a line. BrowserForm reads the text with ᙔ(), CrawlerForm
-/// with GetText().
+/// A paste box for a list, one entry a line; BrowserForm and CrawlerForm read the text with
+/// GetText().
 /// </summary>
 public class ImportForm : Form
 {
@@ -14,14 +14,9 @@ public class ImportForm : Form
 		InitializeComponent();
 	}
 
-	public string ᙔ()
-	{
-		return pasteBox.Text;
-	}
-
 	public string GetText()
 	{
-		return ᙔ();
+		return pasteBox.Text;
 	}
 
 	private void InitializeComponent()
