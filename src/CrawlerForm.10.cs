@@ -103,24 +103,24 @@ public partial class CrawlerForm : Form
 
     /// <summary>
     /// Maps a row's status code from 0 to 9 onto the matching export check flag, and
-    /// AllThreeChecked accepts every code. Codes outside 0 to 9 are rejected. If reading the
+    /// isConfigNew accepts every code. Codes outside 0 to 9 are rejected. If reading the
     /// options throws, the error is shown and the row is accepted by the final return.
     /// </summary>
     private bool IsStatusAccepted(int filtertype)
     {
         try
         {
-            if (exportOptions.AllThreeChecked) return true;
-            if (filtertype == 0 && exportOptions.ZetaChecked) return true;
-            if (filtertype == 1 && exportOptions.EtaChecked) return true;
-            if (filtertype == 2 && exportOptions.FlagOne) return true;
-            if (filtertype == 3 && exportOptions.FlagSeven) return true;
-            if (filtertype == 4 && exportOptions.FlagThree) return true;
-            if (filtertype == 5 && exportOptions.FlagFive) return true;
-            if (filtertype == 6 && exportOptions.FlagFour) return true;
-            if (filtertype == 7 && exportOptions.FlagSix) return true;
-            if (filtertype == 8 && exportOptions.FlagTwo) return true;
-            if (filtertype == 9) return exportOptions.ThetaChecked;
+            if (exportOptions.isConfigNew) return true;
+            if (filtertype == 0 && exportOptions.DoAll) return true;
+            if (filtertype == 1 && exportOptions.DoWebsite) return true;
+            if (filtertype == 2 && exportOptions.DoEmailsOnly) return true;
+            if (filtertype == 3 && exportOptions.DoPhonesOnly) return true;
+            if (filtertype == 4 && exportOptions.DoWebsiteEmails) return true;
+            if (filtertype == 5 && exportOptions.DoWebsitePhones) return true;
+            if (filtertype == 6 && exportOptions.DoEmailsPhones) return true;
+            if (filtertype == 7 && exportOptions.DoMode7) return true;
+            if (filtertype == 8 && exportOptions.DoMode8) return true;
+            if (filtertype == 9) return exportOptions.DoMode9;
             return false;
         }
         catch (Exception e)
@@ -145,23 +145,23 @@ public partial class CrawlerForm : Form
         if (!IsStatusAccepted(Convert.ToInt32(resultGrid.Rows[CurrentRowId].Cells[4].Value)))
             return lstRow;
 
-        if (exportOptions.GammaChecked)
+        if (exportOptions.bChkSerial)
         {
             // Only rows that pass both checks are numbered, so the sequence stays contiguous.
             lstRow.Add(rowCounter.ToString());
             rowCounter += 1;
         }
-        if (exportOptions.AlphaChecked)
+        if (exportOptions.bChkWebSite)
         {
             // Tabs and line breaks are removed so a multi-line cell stays on one row. For example
             // "Acme\r\nLtd" becomes "AcmeLtd".
             lstRow.Add(Regex.Replace(resultGrid.Rows[CurrentRowId].Cells[1].Value != null ? resultGrid.Rows[CurrentRowId].Cells[1].Value.ToString() : "", "[\\t\\n\\r]+", string.Empty));
         }
-        if (exportOptions.DeltaChecked)
+        if (exportOptions.bChkEmail)
         {
             lstRow.Add(Regex.Replace(resultGrid.Rows[CurrentRowId].Cells[2].Value != null ? resultGrid.Rows[CurrentRowId].Cells[2].Value.ToString() : "", "[\\t\\n\\r]+", string.Empty));
         }
-        if (exportOptions.BetaChecked)
+        if (exportOptions.bChkPhNo)
         {
             lstRow.Add(Regex.Replace(resultGrid.Rows[CurrentRowId].Cells[3].Value != null ? resultGrid.Rows[CurrentRowId].Cells[3].Value.ToString() : "", "[\\t\\n\\r]+", string.Empty));
         }
@@ -236,7 +236,7 @@ public partial class CrawlerForm : Form
                 return;
             }
             // Export stops when none of sequence, column 1, column 2 or column 3 is selected.
-            if ((!exportOptions.AlphaChecked && !exportOptions.BetaChecked && !exportOptions.GammaChecked && !exportOptions.DeltaChecked))
+            if ((!exportOptions.bChkWebSite && !exportOptions.bChkPhNo && !exportOptions.bChkSerial && !exportOptions.bChkEmail))
             {
                 return;
             }
@@ -275,14 +275,14 @@ public partial class CrawlerForm : Form
                     // Header names are collected in the same order that GetExportRow emits cells,
                     // so the headers line up with the data.
                     List<string> xrows = new List<string>();
-                    if (exportOptions.GammaChecked)
+                    if (exportOptions.bChkSerial)
                         xrows.Add("Seq");
 					
-                    if (exportOptions.AlphaChecked)
+                    if (exportOptions.bChkWebSite)
                             xrows.Add(resultGrid.Columns[1].HeaderText);
-                    if (exportOptions.DeltaChecked)
+                    if (exportOptions.bChkEmail)
                             xrows.Add(resultGrid.Columns[2].HeaderText);
-                    if (exportOptions.BetaChecked)
+                    if (exportOptions.bChkPhNo)
                             xrows.Add(resultGrid.Columns[3].HeaderText);
 					
                     LorbeRen.ExcelExport exi = new LorbeRen.ExcelExport();
@@ -308,10 +308,10 @@ public partial class CrawlerForm : Form
                 }
             }
 
-            // When EpsilonChecked is set, the file is written as UTF-8 with a byte order mark,
+            // When bIsWriteUTF8 is set, the file is written as UTF-8 with a byte order mark,
             // since Encoding.UTF8 emits one. Otherwise StreamWriter's default UTF-8 without a mark
             // is used. FileMode.Create truncates an existing file.
-            using (var strm = exportOptions.EpsilonChecked ? new System.IO.StreamWriter(System.IO.File.Open(dlg.FileName.Trim(), System.IO.FileMode.Create), Encoding.UTF8) : new System.IO.StreamWriter(System.IO.File.Open(dlg.FileName.Trim(), System.IO.FileMode.Create)))
+            using (var strm = exportOptions.bIsWriteUTF8 ? new System.IO.StreamWriter(System.IO.File.Open(dlg.FileName.Trim(), System.IO.FileMode.Create), Encoding.UTF8) : new System.IO.StreamWriter(System.IO.File.Open(dlg.FileName.Trim(), System.IO.FileMode.Create)))
             {
                 int RowCount = resultGrid.Rows.Count;
                 var strRow = new StringBuilder();
@@ -330,29 +330,29 @@ public partial class CrawlerForm : Form
                             {
                                 if (IsStatusAccepted(Convert.ToInt32(resultGrid.Rows[i].Cells[4].Value)))
                                 {
-                                    if (exportOptions.GammaChecked)
+                                    if (exportOptions.bChkSerial)
                                     {
                                         // Counter starts at 0 in the text paths, while the Excel
                                         // path numbers from 1.
                                         strRow.Append((Counter++).ToString());
                                         // A separator is added only when a later column follows,
                                         // so no line ends with a trailing tab.
-                                        strRow.Append(((exportOptions.AlphaChecked) | (exportOptions.DeltaChecked) | (exportOptions.BetaChecked) ? "\t" : ""));
+                                        strRow.Append(((exportOptions.bChkWebSite) | (exportOptions.bChkEmail) | (exportOptions.bChkPhNo) ? "\t" : ""));
                                     }
-                                    if ((exportOptions.AlphaChecked))
+                                    if ((exportOptions.bChkWebSite))
                                     {
                                         // Values are padded to 50 and 100 characters so the
                                         // columns line up in a plain text viewer; longer values
                                         // are kept whole.
                                         strRow.Append((resultGrid.Rows[i].Cells[1].Value.ToString()).PadRight(50, ' '));
-                                        strRow.Append((exportOptions.DeltaChecked) | (exportOptions.BetaChecked) ? "\t" : "");
+                                        strRow.Append((exportOptions.bChkEmail) | (exportOptions.bChkPhNo) ? "\t" : "");
                                     }
-                                    if ((exportOptions.DeltaChecked))
+                                    if ((exportOptions.bChkEmail))
                                     {
                                         strRow.Append(Convert.ToString(resultGrid.Rows[i].Cells[2].Value).PadRight(100, ' '));
-                                        strRow.Append((exportOptions.BetaChecked) ? "\t" : "");
+                                        strRow.Append((exportOptions.bChkPhNo) ? "\t" : "");
                                     }
-                                    if ((exportOptions.BetaChecked))
+                                    if ((exportOptions.bChkPhNo))
                                     {
                                         strRow.Append(resultGrid.Rows[i].Cells[3].Value);
                                     }
@@ -382,22 +382,22 @@ public partial class CrawlerForm : Form
                     // The CSV headers are fixed labels rather than the grid's header texts.
                     // Separators follow the same rule as the tab path, so a line never ends with a
                     // trailing comma. Each grid value is written as a quoted CsvField.
-                    if ((exportOptions.GammaChecked))
+                    if ((exportOptions.bChkSerial))
                     {
                         strRow.Append("Seq");
-                        strRow.Append((exportOptions.AlphaChecked) | (exportOptions.DeltaChecked) | (exportOptions.BetaChecked) ? "," : "");
+                        strRow.Append((exportOptions.bChkWebSite) | (exportOptions.bChkEmail) | (exportOptions.bChkPhNo) ? "," : "");
                     }
-                    if ((exportOptions.AlphaChecked))
+                    if ((exportOptions.bChkWebSite))
                     {
                         strRow.Append("Merge All Before After");
-                        strRow.Append((exportOptions.DeltaChecked) | (exportOptions.BetaChecked) ? "," : "");
+                        strRow.Append((exportOptions.bChkEmail) | (exportOptions.bChkPhNo) ? "," : "");
                     }
-                    if ((exportOptions.DeltaChecked))
+                    if ((exportOptions.bChkEmail))
                     {
                         strRow.Append("Before");
-                        strRow.Append((exportOptions.BetaChecked) ? "," : "");
+                        strRow.Append((exportOptions.bChkPhNo) ? "," : "");
                     }
-                    if ((exportOptions.BetaChecked))
+                    if ((exportOptions.bChkPhNo))
                     {
                         strRow.Append("URL");
                     }
@@ -410,22 +410,22 @@ public partial class CrawlerForm : Form
                             {
                                 if (IsStatusAccepted(Convert.ToInt32(resultGrid.Rows[i].Cells[4].Value)))
                                 {
-                                    if (exportOptions.GammaChecked == true)
+                                    if (exportOptions.bChkSerial == true)
                                     {
                                         strRow.Append((Counter++).ToString());
-                                        strRow.Append((exportOptions.AlphaChecked) | (exportOptions.DeltaChecked) | (exportOptions.BetaChecked) ? "," : "");
+                                        strRow.Append((exportOptions.bChkWebSite) | (exportOptions.bChkEmail) | (exportOptions.bChkPhNo) ? "," : "");
                                     }
-                                    if ((exportOptions.AlphaChecked))
+                                    if ((exportOptions.bChkWebSite))
                                     {
                                         strRow.Append(CsvField(resultGrid.Rows[i].Cells[1].Value));
-                                        strRow.Append((exportOptions.DeltaChecked) | (exportOptions.BetaChecked) ? "," : "");
+                                        strRow.Append((exportOptions.bChkEmail) | (exportOptions.bChkPhNo) ? "," : "");
                                     }
-                                    if ((exportOptions.DeltaChecked))
+                                    if ((exportOptions.bChkEmail))
                                     {
                                         strRow.Append(CsvField(resultGrid.Rows[i].Cells[2].Value));
-                                        strRow.Append((exportOptions.BetaChecked) ? "," : "");
+                                        strRow.Append((exportOptions.bChkPhNo) ? "," : "");
                                     }
-                                    if ((exportOptions.BetaChecked))
+                                    if ((exportOptions.bChkPhNo))
                                     {
                                         strRow.Append(CsvField(resultGrid.Rows[i].Cells[3].Value));
                                     }

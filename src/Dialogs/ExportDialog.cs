@@ -3,8 +3,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// Export options: which columns to write and which kinds of rows (the grid's kind column, 0 to 9).
-/// BrowserForm keeps one as exportDialog, CrawlerForm as exportOptions; CrawlerForm's names reach
-/// the same check boxes.
+/// BrowserForm keeps one as exportDialog, CrawlerForm as exportOptions.
 /// </summary>
 public class ExportDialog : Form
 {
@@ -52,38 +51,6 @@ public class ExportDialog : Form
 	public bool DoMode8 => kindChecks[8].Checked;
 
 	public bool DoMode9 => kindChecks[9].Checked;
-
-	public bool GammaChecked => bChkSerial;
-
-	public bool AlphaChecked => bChkWebSite;
-
-	public bool DeltaChecked => bChkEmail;
-
-	public bool BetaChecked => bChkPhNo;
-
-	public bool EpsilonChecked => bIsWriteUTF8;
-
-	public bool AllThreeChecked => isConfigNew;
-
-	public bool ZetaChecked => DoAll;
-
-	public bool EtaChecked => DoWebsite;
-
-	public bool FlagOne => DoEmailsOnly;
-
-	public bool FlagSeven => DoPhonesOnly;
-
-	public bool FlagThree => DoWebsiteEmails;
-
-	public bool FlagFive => DoWebsitePhones;
-
-	public bool FlagFour => DoEmailsPhones;
-
-	public bool FlagSix => DoMode7;
-
-	public bool FlagTwo => DoMode8;
-
-	public bool ThetaChecked => DoMode9;
 
 	private static CheckBox AddCheck(Control parent, string text, int x, int y)
 	{
