@@ -538,8 +538,8 @@ public partial class CrawlerForm : Form
         {
             return;
         }
-        List<string> slist = obj.GetInputLines();
-        List<string> xlist = obj.GetOutputLines();
+        List<string> slist = obj.SearchStr();
+        List<string> xlist = obj.ReplaceStr();
         int RowCount;
         bool Delme = false;
         if ((slist != null))
@@ -550,9 +550,9 @@ public partial class CrawlerForm : Form
             {
                 Delme = false;
                 // Once a column matches, Delme skips the checks on the later columns.
-                if (((obj.FilterOptionOne) && (!(resultGrid.Rows[clsEx.RowIndex].Cells[1].Value == null))))
+                if (((obj.isSearchWebsite) && (!(resultGrid.Rows[clsEx.RowIndex].Cells[1].Value == null))))
                 {
-                    switch ((obj.FirstChoiceIndex))
+                    switch ((obj.replaceOption))
                     {
                         case 0:
                             if ((slist.Any(clsEx.Column1StartsWith)))
@@ -574,11 +574,11 @@ public partial class CrawlerForm : Form
                             break;
                     }
                 }
-                if ((((Delme == false) && (obj.FilterOptionTwo)) && (!(resultGrid.Rows[clsEx.RowIndex].Cells[2].Value == null))))
+                if ((((Delme == false) && (obj.isSearchEmail)) && (!(resultGrid.Rows[clsEx.RowIndex].Cells[2].Value == null))))
                 {
-                    // All three columns use FirstChoiceIndex as the match mode: 0 is starts-with,
+                    // All three columns use replaceOption as the match mode: 0 is starts-with,
                     // 1 is ends-with and 2 is contains.
-                    switch ((obj.FirstChoiceIndex))
+                    switch ((obj.replaceOption))
                     {
                         case 0:
                             if ((slist.Any(clsEx.Column2StartsWith)))
@@ -600,9 +600,9 @@ public partial class CrawlerForm : Form
                             break;
                     }
                 }
-                if ((((Delme == false) && (obj.FilterOptionThree)) && (!(resultGrid.Rows[clsEx.RowIndex].Cells[3].Value == null))))
+                if ((((Delme == false) && (obj.isSearchPhone)) && (!(resultGrid.Rows[clsEx.RowIndex].Cells[3].Value == null))))
                 {
-                    switch ((obj.FirstChoiceIndex))
+                    switch ((obj.replaceOption))
                     {
                         case 0:
                             if ((slist.Any(clsEx.Column3StartsWith)))
@@ -640,7 +640,7 @@ public partial class CrawlerForm : Form
         if (((xlist != null) && (xlist.Count > 0)))
         {
             RowCount = resultGrid.Rows.Count;
-            // If SecondChoiceIndex is outside 0 to 2, no match test runs and every non-null row is
+            // If replacementColumn is outside 0 to 2, no match test runs and every non-null row is
             // stripped.
             for (int i = 0, loopTo = RowCount; i < loopTo; i++)
             {
@@ -648,7 +648,7 @@ public partial class CrawlerForm : Form
                 if (((resultGrid.Rows[i].Cells[1].Value != null)))
                 {
                     s.Value = (resultGrid.Rows[i].Cells[1].Value.ToString());
-                    switch ((obj.SecondChoiceIndex))
+                    switch ((obj.replacementColumn))
                     {
                         case 0:
                             {

@@ -6,8 +6,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// Remove rows whose chosen columns match a line of the first box, then strip the lines of the
-/// second box from the contact column. BrowserForm and CrawlerForm (its LineFilterDialog names)
-/// read the same controls.
+/// second box from the contact column. BrowserForm and CrawlerForm read it alike.
 /// </summary>
 public class RemoveRowsDialog : Form
 {
@@ -34,16 +33,6 @@ public class RemoveRowsDialog : Form
 
 	public int replacementColumn => replaceModeCombo.SelectedIndex;
 
-	public bool FilterOptionOne => isSearchWebsite;
-
-	public bool FilterOptionTwo => isSearchEmail;
-
-	public bool FilterOptionThree => isSearchPhone;
-
-	public int FirstChoiceIndex => replaceOption;
-
-	public int SecondChoiceIndex => replacementColumn;
-
 	/// <summary>
 	/// The non-blank lines of the box, trimmed; null when there are none.
 	/// </summary>
@@ -61,16 +50,6 @@ public class RemoveRowsDialog : Form
 	public List<string> ReplaceStr()
 	{
 		return GetLines(replaceBox);
-	}
-
-	public List<string> GetInputLines()
-	{
-		return SearchStr();
-	}
-
-	public List<string> GetOutputLines()
-	{
-		return ReplaceStr();
 	}
 
 	private void InitializeComponent()
