@@ -738,11 +738,11 @@ public partial class CrawlerForm : Form
             RegistrationForm R = new RegistrationForm(crawler2.GetWorkerProc(), IsSimpleMode ? "DEMO VERSION" : "BETA VERSION", IsSimpleMode);
             if ((enhanceLevel > 0))
             {
-                R.ShowMessage("Please provide a Valid Subscription #" + enhanceLevel.ToString() + ", E-mail ID and Password to Activate your Account");
+                R.SetLbl("Please provide a Valid Subscription #" + enhanceLevel.ToString() + ", E-mail ID and Password to Activate your Account");
             }
             else
             {
-                R.ResetStatus();
+                R.SetDefaultLbl();
             }
 
             DialogResult = R.ShowDialog();

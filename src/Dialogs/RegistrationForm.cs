@@ -4,8 +4,8 @@ using System.Windows.Forms;
 
 /// <summary>
 /// Registration: shows this copy's worker id and takes the user's e-mail address. OK asks the
-/// licence object (through AppInfo) and closes only when it accepts the copy. CrawlerForm uses
-/// it under its ProductKeyForm names.
+/// licence object (through AppInfo) and closes only when it accepts the copy. CrawlerForm reads
+/// the entered address as EnteredKey.
 /// </summary>
 public class RegistrationForm : Form
 {
@@ -36,16 +36,6 @@ public class RegistrationForm : Form
 	public void SetDefaultLbl()
 	{
 		statusLabel.Text = "Enter your e-mail address to register this copy.";
-	}
-
-	public void ShowMessage(string text)
-	{
-		SetLbl(text);
-	}
-
-	public void ResetStatus()
-	{
-		SetDefaultLbl();
 	}
 
 	private void OkButton_Click(object sender, EventArgs e)
