@@ -14,15 +14,15 @@ public class AboutForm : Form
 		// opens with whatever was applied before it; a size that is no number leaves the font as is.
 		try
 		{
-			string textFromDefaultFile = BrowserForm.ReadSetting(UiText.FontSettingsSection, UiText.FontNameKey, "", 200, BrowserForm.GetSharedFilePath(UiText.FontSettingsFile));
+			string fontName = BrowserForm.ReadSetting(UiText.FontSettingsSection, UiText.FontNameKey, "", 200, BrowserForm.GetSharedFilePath(UiText.FontSettingsFile));
 			// With no saved font name, the size file is never read.
-			if (textFromDefaultFile != "")
+			if (fontName != "")
 			{
-				string setting = BrowserForm.ReadSetting(UiText.FontSizeSection, UiText.FontSizeKey, "8", 100, BrowserForm.GetSharedFilePath(UiText.FontSizeFile));
+				string sizeText = BrowserForm.ReadSetting(UiText.FontSizeSection, UiText.FontSizeKey, "8", 100, BrowserForm.GetSharedFilePath(UiText.FontSizeFile));
 
 				// Invariant culture makes a stored "8.5" parse the same under every locale.
-				if (float.TryParse(setting, NumberStyles.Float, CultureInfo.InvariantCulture.NumberFormat, out float size))
-					BrowserForm.ApplyFont(Controls, textFromDefaultFile, size);
+				if (float.TryParse(sizeText, NumberStyles.Float, CultureInfo.InvariantCulture.NumberFormat, out float size))
+					BrowserForm.ApplyFont(Controls, fontName, size);
 			}
 			if (bPhoneExtractorOnly)
 			{
