@@ -19,9 +19,9 @@ namespace LorbeRen
         /// that uses it assumes the constructor received a non-null job.
         /// </summary>
         CrawlJob crawlJob = null;
-        public MyRequestHandler(CrawlJob detailBrowser)
+        public MyRequestHandler(CrawlJob job)
         {
-            crawlJob = detailBrowser;
+            crawlJob = job;
         }
         public IResourceRequestHandler GetResourceRequestHandler(IWebBrowser chromiumWebBrowser, IBrowser browser, IFrame frame, IRequest request, bool isNavigation, bool isDownload, string requestInitiator, ref bool disableDefaultHandling)
         {
