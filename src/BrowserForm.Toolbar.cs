@@ -86,7 +86,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
     }
 
     /// <summary>
-    /// mode comes from grid column 2, where AddPageIfNew puts the kind. A new configuration
+    /// mode comes from grid column 2, where AddPageIfNew puts the kind. The every-kind box
     /// exports every mode, and unknown modes return false. If reading the dialog throws, the error
     /// is shown and the row is treated as exportable.
     /// </summary>
@@ -94,41 +94,41 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
     {
         try
         {
-            if (exportDialog.isConfigNew)
+            if (exportDialog.DoEveryKind)
             {
                 return true;
             }
             switch (mode)
             {
                 case 0:
-                    return exportDialog.DoAll;
+                    return exportDialog.DoKind0;
 
                 case 1:
-                    return exportDialog.DoWebsite;
+                    return exportDialog.DoKind1;
 
                 case 2:
-                    return exportDialog.DoEmailsOnly;
+                    return exportDialog.DoKind2;
 
                 case 3:
-                    return exportDialog.DoPhonesOnly;
+                    return exportDialog.DoKind3;
 
                 case 4:
-                    return exportDialog.DoWebsiteEmails;
+                    return exportDialog.DoKind4;
 
                 case 5:
-                    return exportDialog.DoWebsitePhones;
+                    return exportDialog.DoKind5;
 
                 case 6:
-                    return exportDialog.DoEmailsPhones;
+                    return exportDialog.DoKind6;
 
                 case 7:
-                    return exportDialog.DoMode7;
+                    return exportDialog.DoKind7;
 
                 case 8:
-                    return exportDialog.DoMode8;
+                    return exportDialog.DoKind8;
 
                 case 9:
-                    return exportDialog.DoMode9;
+                    return exportDialog.DoKind9;
             }
             return false;
         }

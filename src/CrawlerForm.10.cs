@@ -103,24 +103,24 @@ public partial class CrawlerForm : Form
 
     /// <summary>
     /// Maps a row's status code from 0 to 9 onto the matching export check flag, and
-    /// isConfigNew accepts every code. Codes outside 0 to 9 are rejected. If reading the
+    /// DoEveryKind accepts every code. Codes outside 0 to 9 are rejected. If reading the
     /// options throws, the error is shown and the row is accepted by the final return.
     /// </summary>
     private bool IsStatusAccepted(int filtertype)
     {
         try
         {
-            if (exportOptions.isConfigNew) return true;
-            if (filtertype == 0 && exportOptions.DoAll) return true;
-            if (filtertype == 1 && exportOptions.DoWebsite) return true;
-            if (filtertype == 2 && exportOptions.DoEmailsOnly) return true;
-            if (filtertype == 3 && exportOptions.DoPhonesOnly) return true;
-            if (filtertype == 4 && exportOptions.DoWebsiteEmails) return true;
-            if (filtertype == 5 && exportOptions.DoWebsitePhones) return true;
-            if (filtertype == 6 && exportOptions.DoEmailsPhones) return true;
-            if (filtertype == 7 && exportOptions.DoMode7) return true;
-            if (filtertype == 8 && exportOptions.DoMode8) return true;
-            if (filtertype == 9) return exportOptions.DoMode9;
+            if (exportOptions.DoEveryKind) return true;
+            if (filtertype == 0 && exportOptions.DoKind0) return true;
+            if (filtertype == 1 && exportOptions.DoKind1) return true;
+            if (filtertype == 2 && exportOptions.DoKind2) return true;
+            if (filtertype == 3 && exportOptions.DoKind3) return true;
+            if (filtertype == 4 && exportOptions.DoKind4) return true;
+            if (filtertype == 5 && exportOptions.DoKind5) return true;
+            if (filtertype == 6 && exportOptions.DoKind6) return true;
+            if (filtertype == 7 && exportOptions.DoKind7) return true;
+            if (filtertype == 8 && exportOptions.DoKind8) return true;
+            if (filtertype == 9) return exportOptions.DoKind9;
             return false;
         }
         catch (Exception e)

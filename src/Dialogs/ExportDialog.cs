@@ -30,27 +30,27 @@ public class ExportDialog : Form
 
 	public bool bIsWriteUTF8 => utf8Check.Checked;
 
-	public bool isConfigNew => everyKindCheck.Checked;
+	public bool DoEveryKind => everyKindCheck.Checked;
 
-	public bool DoAll => kindChecks[0].Checked;
+	public bool DoKind0 => kindChecks[0].Checked;
 
-	public bool DoWebsite => kindChecks[1].Checked;
+	public bool DoKind1 => kindChecks[1].Checked;
 
-	public bool DoEmailsOnly => kindChecks[2].Checked;
+	public bool DoKind2 => kindChecks[2].Checked;
 
-	public bool DoPhonesOnly => kindChecks[3].Checked;
+	public bool DoKind3 => kindChecks[3].Checked;
 
-	public bool DoWebsiteEmails => kindChecks[4].Checked;
+	public bool DoKind4 => kindChecks[4].Checked;
 
-	public bool DoWebsitePhones => kindChecks[5].Checked;
+	public bool DoKind5 => kindChecks[5].Checked;
 
-	public bool DoEmailsPhones => kindChecks[6].Checked;
+	public bool DoKind6 => kindChecks[6].Checked;
 
-	public bool DoMode7 => kindChecks[7].Checked;
+	public bool DoKind7 => kindChecks[7].Checked;
 
-	public bool DoMode8 => kindChecks[8].Checked;
+	public bool DoKind8 => kindChecks[8].Checked;
 
-	public bool DoMode9 => kindChecks[9].Checked;
+	public bool DoKind9 => kindChecks[9].Checked;
 
 	private static CheckBox AddCheck(Control parent, string text, int x, int y)
 	{
