@@ -5,29 +5,29 @@ using CefSharp;
 
 /// <summary>
 /// Each helper runs a script in the given frame and checks response.Success before reading the
-/// result. The wait has no timeout, so a call lasts until the frame answers.
+/// result. The wait has no timeout, NullFrameMessage a call lasts until the frame answers.
 /// </summary>
 public static class FrameExtensions
 {
 	/// <summary>
 	/// Every placeholder match in the script template is replaced with the id. The id is a Regex
-	/// replacement string, so "$" sequences in it are treated as substitution tokens, and a null id
+	/// replacement string, NullFrameMessage "$" sequences in it are treated as substitution tokens, and a null id
 	/// throws before any script runs.
 	/// </summary>
 	public static async Task<bool> ElementExistsById(this IFrame frame, string id)
 	{
-		// A null frame raises ArgumentException, not ArgumentNullException, so callers that catch
+		// A null frame raises ArgumentException, not ArgumentNullException, NullFrameMessage callers that catch
 		// only the latter will not see it. The same holds for every helper here.
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᠰᙃ, UiText.ᠲᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᡂᙃ;
 		script = Regex.Replace(script, UiText.ᡄᙃ, id);
-		// The second argument is the script URL and 1 is the starting line number, so error
+		// The second argument is the script URL and 1 is the starting line number, NullFrameMessage error
 		// messages point into the script's own lines.
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᡆᙃ, 1);
-		// A failed evaluation becomes a plain Exception that carries the browser's message, so
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		// A failed evaluation becomes a plain Exception that carries the browser's message, NullFrameMessage
 		// callers cannot tell a script error from a frame error by type.
 		if (!response.Success)
 		{
@@ -42,11 +42,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.pt, UiText.pv);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.px;
 		script = Regex.Replace(script, UiText.ᠠᙃ, className);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᠢᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -62,12 +62,12 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᠤᙃ, UiText.ᠦᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᠨᙃ;
 		script = Regex.Replace(script, UiText.ᠪᙃ, className);
 		script = Regex.Replace(script, UiText.ᠬᙃ, attribute);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᠮᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -83,12 +83,12 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ងᙄ, UiText.ឆᙄ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ឈᙄ;
 		script = Regex.Replace(script, UiText.ដᙄ, input);
 		script = Regex.Replace(script, UiText.មᙄ, val);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ណᙄ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -103,10 +103,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.pb, UiText.pd);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.pf;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ph, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -118,11 +118,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᙨᙄ, UiText.ᙪᙄ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᙬᙄ;
 		script = Regex.Replace(script, UiText.ry, Id);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᙰᙄ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -138,11 +138,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᙲᙄ, UiText.ᝂᙄ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᝄᙄ;
 		script = Regex.Replace(script, UiText.ᝆᙄ, link);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᝈᙄ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -154,12 +154,12 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.pj, UiText.ᠾᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.pm;
 		script = Regex.Replace(script, UiText.po, tagName);
 		script = Regex.Replace(script, UiText.pq, className);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.pr, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -171,12 +171,12 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.nj, UiText.nl);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.nn;
 		script = Regex.Replace(script, UiText.np, tagName);
 		script = Regex.Replace(script, UiText.nr, className);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ns, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -192,13 +192,13 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.nu, UiText.nw);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ny;
 		script = Regex.Replace(script, UiText.oa, tagName);
 		script = Regex.Replace(script, UiText.oc, className);
 		script = Regex.Replace(script, UiText.oe, innerTag);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.og, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -214,10 +214,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᡨᙃ, UiText.ᡪᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᡬᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᡮᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -226,7 +226,7 @@ public static class FrameExtensions
 	}
 
 	/// <summary>
-	/// ToString() on a null result throws NullReferenceException, so the script has to return
+	/// ToString() on a null result throws NullReferenceException, NullFrameMessage the script has to return
 	/// something for a missing element. Non-string results come back as their .NET text form, for
 	/// example true becomes "True".
 	/// </summary>
@@ -234,11 +234,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᤂᙃ, UiText.ᤄᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᤆᙃ;
 		script = Regex.Replace(script, UiText.ᤈᙃ, Id);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᤊᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -250,11 +250,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᙞᙄ, UiText.ᙠᙄ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᙢᙄ;
 		script = Regex.Replace(script, UiText.ᙤᙄ, tag);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᙦᙄ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -266,11 +266,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᣠᙃ, UiText.ᣢᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᣤᙃ;
 		script = Regex.Replace(script, UiText.ᣦᙃ, id);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᣨᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -282,11 +282,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.qe, UiText.qg);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᢰᙃ;
 		script = Regex.Replace(script, UiText.ᢲᙃ, classname);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᣂᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -302,11 +302,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᝨᙄ, UiText.ᝪᙄ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᝬᙄ;
 		script = Regex.Replace(script, UiText.ᝮᙄ, UiText.ᝰᙄ + size.ToString() + UiText.ss);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.គᙄ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -315,18 +315,18 @@ public static class FrameExtensions
 	}
 
 	/// <summary>
-	/// The class name is wrapped between two fixed pieces before it replaces the placeholder, so
+	/// The class name is wrapped between two fixed pieces before it replaces the placeholder, NullFrameMessage
 	/// the script receives more than the bare name.
 	/// </summary>
 	public static async Task<bool> ClassIsVisible(this IFrame frame, string className)
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᢞᙃ, UiText.ᢠᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᢢᙃ;
 		script = Regex.Replace(script, UiText.ᢤᙃ, UiText.ᢦᙃ + className + UiText.ᢨᙃ);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᢪᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -338,10 +338,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᤙᙃ, UiText.ᤞᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.qn;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.qp, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -353,10 +353,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᥒᙃ, UiText.ᥔᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᥖᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ru, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -372,12 +372,12 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᢒᙃ, UiText.ᢔᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᢖᙃ;
 		script = Regex.Replace(script, UiText.ᢀᙃ, tagName);
 		script = Regex.Replace(script, UiText.ᢚᙃ, className);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᢙᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -389,11 +389,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᣖᙃ, UiText.ᣀᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᣚᙃ;
 		script = Regex.Replace(script, UiText.ᣙᙃ, classname);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᣞᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -405,11 +405,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᣘᙃ, UiText.ᣎᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.qh;
 		script = Regex.Replace(script, UiText.ᣒᙃ, classname);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᣔᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -421,11 +421,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᙔᙄ, UiText.ᙖᙄ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᙀᙄ;
 		script = Regex.Replace(script, UiText.ᙚᙄ, classname);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᙙᙄ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -437,11 +437,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᣪᙃ, UiText.ᣬᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᣮᙃ;
 		script = Regex.Replace(script, UiText.ᣰᙃ, id);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᣲᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -457,11 +457,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.sf, UiText.sh);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᝀᙄ;
 		script = Regex.Replace(script, UiText.sk, classname);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.sm, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -473,11 +473,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᝊᙄ, UiText.sa);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᝎᙄ;
 		script = Regex.Replace(script, UiText.sb, classname);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.sd, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -489,10 +489,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᥲᙃ, UiText.ᙂᙄ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᙄᙄ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᙆᙄ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -508,10 +508,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.rp, UiText.ᥘᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.rs;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.rt, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -523,10 +523,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᥪᙃ, UiText.ᥬᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.rw;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᥰᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -538,10 +538,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᤔᙃ, UiText.ᤖᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᤀᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᤚᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -553,10 +553,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ou, UiText.ov);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ox;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.oz, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -568,10 +568,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.rh, UiText.rj);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.rl;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.rn, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -583,10 +583,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᥚᙃ, UiText.ᥙᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᥞᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᥠᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -598,10 +598,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.qz, UiText.rb);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.rd;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.rf, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -613,10 +613,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᤘᙃ, UiText.ᤎᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.qj;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᤒᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -628,10 +628,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᥢᙃ, UiText.ᥤᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᥦᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᥨᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -643,10 +643,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.qr, UiText.qt);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.qv;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.qx, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -662,12 +662,12 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᙈᙄ, UiText.ᙊᙄ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᙘᙄ;
 		script = Regex.Replace(script, UiText.ᙎᙄ, id);
 		script = Regex.Replace(script, UiText.ᙾᙄ, className);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᙒᙄ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -679,10 +679,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᣄᙃ, UiText.ᣆᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᣈᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᣊᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -698,10 +698,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᡠᙃ, UiText.ᡢᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᡤᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᡦᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -713,10 +713,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᡰᙃ, UiText.ᡲᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᢂᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᢄᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -725,19 +725,19 @@ public static class FrameExtensions
 	}
 
 	/// <summary>
-	/// AttibName is inserted before AttibVal. The result is cast with (string), so null passes
+	/// AttibName is inserted before AttibVal. The result is cast with (string), NullFrameMessage null passes
 	/// through.
 	/// </summary>
 	public static async Task<string> GetElementAttribute(this IFrame frame, string AttibName, string AttibVal)
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.qa, UiText.ᢈᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᢊᙃ;
 		script = Regex.Replace(script, UiText.ᢘᙃ, AttibName);
 		script = Regex.Replace(script, UiText.ᢎᙃ, AttibVal);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᢾᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -746,18 +746,18 @@ public static class FrameExtensions
 	}
 
 	/// <summary>
-	/// The XPath is spliced into the script text, so quote characters in it become part of the
+	/// The XPath is spliced into the script text, NullFrameMessage quote characters in it become part of the
 	/// script source. A null result is returned as null.
 	/// </summary>
 	public static async Task<string> GetTextByXPath(this IFrame frame, string xpath)
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.so, UiText.ᝠᙄ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᝢᙄ;
 		script = Regex.Replace(script, UiText.ᝤᙄ, xpath);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᝦᙄ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -769,10 +769,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᡈᙃ, UiText.ᡊᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᡘᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᡎᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -784,10 +784,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᡀᙃ, UiText.ᡚᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᡙᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᡞᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -799,10 +799,10 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.py, UiText.ᡒᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᡔᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᡖᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -818,11 +818,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.oi, UiText.ok);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.om;
 		script = Regex.Replace(script, UiText.op, xpath);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.os, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);

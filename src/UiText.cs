@@ -819,282 +819,144 @@ public static class UiText
 	public const string AboutFormName = "AboutForm";
 	public const string AboutTitle = "About";
 
-	// FrameExtensions.cs: script templates run in the browser frame: each method gets the null-frame message, the
-	// parameter name, its script (placeholders filled by Regex.Replace) and the script URL
+	// FrameExtensions.cs: script templates run in the browser frame: every method shares the null-frame message, the
+	// parameter name and the script URL, and gets its script (placeholders filled by Regex.Replace)
+	public const string NullFrameMessage = "The frame must not be null.";
+	public const string FrameParameterName = "frame";
+	public const string FrameScriptUrl = "about:blank";
 	// ElementExistsById
-	public const string ᠰᙃ = "The frame must not be null.";
-	public const string ᠲᙃ = "frame";
 	public const string ᡂᙃ = "document.getElementById('__ID__') !== null;";
 	public const string ᡄᙃ = "__ID__";
-	public const string ᡆᙃ = "about:blank";
 	// ClassExists
-	public const string pt = "The frame must not be null.";
-	public const string pv = "frame";
 	public const string px = "document.getElementsByClassName('__CLASS__').length > 0;";
 	public const string ᠠᙃ = "__CLASS__";
-	public const string ᠢᙃ = "about:blank";
 	// ClassHasAttribute
-	public const string ᠤᙃ = "The frame must not be null.";
-	public const string ᠦᙃ = "frame";
 	public const string ᠨᙃ = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 && e[0].hasAttribute('__ATTRIBUTE__'); })();";
 	public const string ᠪᙃ = "__CLASS__";
 	public const string ᠬᙃ = "__ATTRIBUTE__";
-	public const string ᠮᙃ = "about:blank";
 	// SetInputValue
-	public const string ងᙄ = "The frame must not be null.";
-	public const string ឆᙄ = "frame";
 	public const string ឈᙄ = "(function () { var e = document.getElementsByName('__INPUT__')[0] || document.getElementById('__INPUT__'); if (!e) { return false; } e.value = '__VALUE__'; return true; })();";
 	public const string ដᙄ = "__INPUT__";
 	public const string មᙄ = "__VALUE__";
-	public const string ណᙄ = "about:blank";
 	// EvaluateFlagScript
-	public const string pb = "The frame must not be null.";
-	public const string pd = "frame";
 	public const string pf = "document.body !== null;";
-	public const string ph = "about:blank";
 	// ConfirmElementById
-	public const string ᙨᙄ = "The frame must not be null.";
-	public const string ᙪᙄ = "frame";
 	public const string ᙬᙄ = "(function () { var e = document.getElementById('__ID__'); if (!e) { return false; } e.click(); return true; })();";
 	public const string ry = "__ID__";
-	public const string ᙰᙄ = "about:blank";
 	// ClickLink
-	public const string ᙲᙄ = "The frame must not be null.";
-	public const string ᝂᙄ = "frame";
 	public const string ᝄᙄ = "(function () { var a = document.getElementsByTagName('a'); for (var i = 0; i < a.length; i++) { if (a[i].href === '__LINK__' || a[i].textContent.trim() === '__LINK__') { a[i].click(); return true; } } return false; })();";
 	public const string ᝆᙄ = "__LINK__";
-	public const string ᝈᙄ = "about:blank";
 	// TagHasClass
-	public const string pj = "The frame must not be null.";
-	public const string ᠾᙃ = "frame";
 	public const string pm = "(function () { var e = document.getElementsByTagName('__TAG__'); for (var i = 0; i < e.length; i++) { if (e[i].classList.contains('__CLASS__')) { return true; } } return false; })();";
 	public const string po = "__TAG__";
 	public const string pq = "__CLASS__";
-	public const string pr = "about:blank";
 	// TagClassExists
-	public const string nj = "The frame must not be null.";
-	public const string nl = "frame";
 	public const string nn = "document.querySelector('__TAG__.__CLASS__') !== null;";
 	public const string np = "__TAG__";
 	public const string nr = "__CLASS__";
-	public const string ns = "about:blank";
 	// HasNestedTagWithClass
-	public const string nu = "The frame must not be null.";
-	public const string nw = "frame";
 	public const string ny = "document.querySelector('__TAG__.__CLASS__ __INNERTAG__') !== null;";
 	public const string oa = "__TAG__";
 	public const string oc = "__CLASS__";
 	public const string oe = "__INNERTAG__";
-	public const string og = "about:blank";
 	// GetDocumentContent
-	public const string ᡨᙃ = "The frame must not be null.";
-	public const string ᡪᙃ = "frame";
 	public const string ᡬᙃ = "document.documentElement.outerHTML;";
-	public const string ᡮᙃ = "about:blank";
 	// GetElementTextById
-	public const string ᤂᙃ = "The frame must not be null.";
-	public const string ᤄᙃ = "frame";
 	public const string ᤆᙃ = "(function () { var e = document.getElementById('__ID__'); return e ? e.innerText : ''; })();";
 	public const string ᤈᙃ = "__ID__";
-	public const string ᤊᙃ = "about:blank";
 	// GetTextByTag
-	public const string ᙞᙄ = "The frame must not be null.";
-	public const string ᙠᙄ = "frame";
 	public const string ᙢᙄ = @"(function () { var e = document.getElementsByTagName('__TAG__'); var t = []; for (var i = 0; i < e.length; i++) { t.push(e[i].innerText); } return t.join('\n'); })();";
 	public const string ᙤᙄ = "__TAG__";
-	public const string ᙦᙄ = "about:blank";
 	// GetValueById
-	public const string ᣠᙃ = "The frame must not be null.";
-	public const string ᣢᙃ = "frame";
 	public const string ᣤᙃ = "(function () { var e = document.getElementById('__ID__'); if (!e) { return ''; } return e.value !== undefined ? String(e.value) : e.innerText; })();";
 	public const string ᣦᙃ = "__ID__";
-	public const string ᣨᙃ = "about:blank";
 	// HasClassElement
-	public const string qe = "The frame must not be null.";
-	public const string qg = "frame";
 	public const string ᢰᙃ = "document.getElementsByClassName('__CLASS__').length > 0;";
 	public const string ᢲᙃ = "__CLASS__";
-	public const string ᣂᙃ = "about:blank";
 	// ScrollBy
-	public const string ᝨᙄ = "The frame must not be null.";
-	public const string ᝪᙄ = "frame";
 	public const string ᝬᙄ = "(function () { window.scrollBy(__SCROLL__); return true; })();";
 	public const string ss = "";
 	public const string ᝮᙄ = "__SCROLL__";
 	public const string ᝰᙄ = "0, ";
-	public const string គᙄ = "about:blank";
 	// ClassIsVisible
-	public const string ᢞᙃ = "The frame must not be null.";
-	public const string ᢠᙃ = "frame";
 	public const string ᢢᙃ = "(function () { var e = document.querySelector(__SELECTOR__); return e !== null && e.offsetParent !== null; })();";
 	public const string ᢤᙃ = "__SELECTOR__";
 	public const string ᢦᙃ = "'.";
 	public const string ᢨᙃ = "'";
-	public const string ᢪᙃ = "about:blank";
 	// GetDocumentTitle
-	public const string ᤙᙃ = "The frame must not be null.";
-	public const string ᤞᙃ = "frame";
 	public const string qn = "document.title;";
-	public const string qp = "about:blank";
 	// GetPageUrl
-	public const string ᥒᙃ = "The frame must not be null.";
-	public const string ᥔᙃ = "frame";
 	public const string ᥖᙃ = "window.location.href;";
-	public const string ru = "about:blank";
 	// GetTextByClassAndTag
-	public const string ᢒᙃ = "The frame must not be null.";
-	public const string ᢔᙃ = "frame";
 	public const string ᢖᙃ = "(function () { var e = document.querySelector('__TAG__.__CLASS__'); return e ? e.innerText : ''; })();";
 	public const string ᢀᙃ = "__TAG__";
 	public const string ᢚᙃ = "__CLASS__";
-	public const string ᢙᙃ = "about:blank";
-	public const string ᣀᙃ = "frame";
 	// GetFirstClassValue
-	public const string ᣖᙃ = "The frame must not be null.";
 	public const string ᣚᙃ = "(function () { var e = document.getElementsByClassName('__CLASS__'); if (e.length === 0) { return ''; } return e[0].value !== undefined ? String(e[0].value) : e[0].innerText; })();";
 	public const string ᣙᙃ = "__CLASS__";
-	public const string ᣞᙃ = "about:blank";
-	public const string ᣎᙃ = "frame";
 	// GetClassInnerHtml
-	public const string ᣘᙃ = "The frame must not be null.";
 	public const string qh = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 ? e[0].innerHTML : ''; })();";
 	public const string ᣒᙃ = "__CLASS__";
-	public const string ᣔᙃ = "about:blank";
 	// GetClassOuterHtml
-	public const string ᙔᙄ = "The frame must not be null.";
-	public const string ᙖᙄ = "frame";
 	public const string ᙀᙄ = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 ? e[0].outerHTML : ''; })();";
 	public const string ᙚᙄ = "__CLASS__";
-	public const string ᙙᙄ = "about:blank";
 	// GetElementClassById
-	public const string ᣪᙃ = "The frame must not be null.";
-	public const string ᣬᙃ = "frame";
 	public const string ᣮᙃ = "(function () { var e = document.getElementById('__ID__'); return e ? e.className : ''; })();";
 	public const string ᣰᙃ = "__ID__";
-	public const string ᣲᙃ = "about:blank";
 	// IsClassChecked
-	public const string sf = "The frame must not be null.";
-	public const string sh = "frame";
 	public const string ᝀᙄ = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 && e[0].checked === true; })();";
 	public const string sk = "__CLASS__";
-	public const string sm = "about:blank";
-	public const string sa = "frame";
 	// IsClassDisabled
-	public const string ᝊᙄ = "The frame must not be null.";
 	public const string ᝎᙄ = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 && e[0].disabled === true; })();";
 	public const string sb = "__CLASS__";
-	public const string sd = "about:blank";
-	public const string ᙂᙄ = "frame";
 	// GetSelectedText
-	public const string ᥲᙃ = "The frame must not be null.";
 	public const string ᙄᙄ = "window.getSelection().toString();";
-	public const string ᙆᙄ = "about:blank";
 	// GetCookies
-	public const string rp = "The frame must not be null.";
-	public const string ᥘᙃ = "frame";
 	public const string rs = "document.cookie;";
-	public const string rt = "about:blank";
 	// GetLocalStorage
-	public const string ᥪᙃ = "The frame must not be null.";
-	public const string ᥬᙃ = "frame";
 	public const string rw = "JSON.stringify(window.localStorage);";
-	public const string ᥰᙃ = "about:blank";
 	// GetSessionStorage
-	public const string ᤔᙃ = "The frame must not be null.";
-	public const string ᤖᙃ = "frame";
 	public const string ᤀᙃ = "JSON.stringify(window.sessionStorage);";
-	public const string ᤚᙃ = "about:blank";
 	// HasFocus
-	public const string ou = "The frame must not be null.";
-	public const string ov = "frame";
 	public const string ox = "document.hasFocus();";
-	public const string oz = "about:blank";
 	// GetActiveElementId
-	public const string rh = "The frame must not be null.";
-	public const string rj = "frame";
 	public const string rl = "document.activeElement ? document.activeElement.id : '';";
-	public const string rn = "about:blank";
-	public const string ᥙᙃ = "frame";
 	// GetWindowName
-	public const string ᥚᙃ = "The frame must not be null.";
 	public const string ᥞᙃ = "window.name;";
-	public const string ᥠᙃ = "about:blank";
 	// GetUserAgent
-	public const string qz = "The frame must not be null.";
-	public const string rb = "frame";
 	public const string rd = "navigator.userAgent;";
-	public const string rf = "about:blank";
-	public const string ᤎᙃ = "frame";
 	// GetLanguage
-	public const string ᤘᙃ = "The frame must not be null.";
 	public const string qj = "navigator.language;";
-	public const string ᤒᙃ = "about:blank";
 	// GetDocumentCharset
-	public const string ᥢᙃ = "The frame must not be null.";
-	public const string ᥤᙃ = "frame";
 	public const string ᥦᙃ = "document.characterSet;";
-	public const string ᥨᙃ = "about:blank";
 	// GetReferrer
-	public const string qr = "The frame must not be null.";
-	public const string qt = "frame";
 	public const string qv = "document.referrer;";
-	public const string qx = "about:blank";
 	// GetAttributeByIdAndClass
-	public const string ᙈᙄ = "The frame must not be null.";
-	public const string ᙊᙄ = "frame";
 	public const string ᙘᙄ = "(function () { var e = document.getElementById('__ID__'); if (!e) { return null; } var c = e.getElementsByClassName('__CLASS__'); return c.length > 0 ? c[0].getAttribute('href') : null; })();";
 	public const string ᙎᙄ = "__ID__";
 	public const string ᙾᙄ = "__CLASS__";
-	public const string ᙒᙄ = "about:blank";
 	// IsPageLoaded
-	public const string ᣄᙃ = "The frame must not be null.";
-	public const string ᣆᙃ = "frame";
 	public const string ᣈᙃ = "document.readyState === 'complete';";
-	public const string ᣊᙃ = "about:blank";
 	// CountElements
-	public const string ᡠᙃ = "The frame must not be null.";
-	public const string ᡢᙃ = "frame";
 	public const string ᡤᙃ = "document.getElementsByTagName('*').length;";
-	public const string ᡦᙃ = "about:blank";
 	// CountLinks
-	public const string ᡰᙃ = "The frame must not be null.";
-	public const string ᡲᙃ = "frame";
 	public const string ᢂᙃ = "document.links.length;";
-	public const string ᢄᙃ = "about:blank";
 	// GetElementAttribute
-	public const string qa = "The frame must not be null.";
-	public const string ᢈᙃ = "frame";
 	public const string ᢊᙃ = "(function () { var e = document.querySelector('[__NAME__=\"__VALUE__\"]'); return e ? e.innerText : null; })();";
 	public const string ᢘᙃ = "__NAME__";
 	public const string ᢎᙃ = "__VALUE__";
-	public const string ᢾᙃ = "about:blank";
 	// GetTextByXPath
-	public const string so = "The frame must not be null.";
-	public const string ᝠᙄ = "frame";
 	public const string ᝢᙄ = "(function () { var n = document.evaluate(\"__XPATH__\", document, null, XPathResult.FIRST_ORDERED_NODE_TYPE, null).singleNodeValue; return n ? n.textContent : null; })();";
 	public const string ᝤᙄ = "__XPATH__";
-	public const string ᝦᙄ = "about:blank";
 	// GetBodyText
-	public const string ᡈᙃ = "The frame must not be null.";
-	public const string ᡊᙃ = "frame";
 	public const string ᡘᙃ = "document.body ? document.body.innerText : '';";
-	public const string ᡎᙃ = "about:blank";
 	// GetHeadHtml
-	public const string ᡀᙃ = "The frame must not be null.";
-	public const string ᡚᙃ = "frame";
 	public const string ᡙᙃ = "document.head ? document.head.innerHTML : '';";
-	public const string ᡞᙃ = "about:blank";
 	// GetBodyHtml
-	public const string py = "The frame must not be null.";
-	public const string ᡒᙃ = "frame";
 	public const string ᡔᙃ = "document.body ? document.body.innerHTML : '';";
-	public const string ᡖᙃ = "about:blank";
 	// XPathExists
-	public const string oi = "The frame must not be null.";
-	public const string ok = "frame";
 	public const string om = "document.evaluate(\"__XPATH__\", document, null, XPathResult.FIRST_ORDERED_NODE_TYPE, null).singleNodeValue !== null;";
 	public const string op = "__XPATH__";
-	public const string os = "about:blank";
 	// BrowserForm.Members.cs: the Local Files tab's button
 	public const string AddFolderQuestion = "Add a whole folder, with its subfolders? (No picks files.)";
 	public const string AddLocalFilesTitle = "Local files";
