@@ -23,7 +23,7 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᡂᙃ;
-		script = Regex.Replace(script, UiText.ᡄᙃ, id);
+		script = Regex.Replace(script, UiText.IdPlaceholder, id);
 		// The second argument is the script URL and 1 is the starting line number, NullFrameMessage error
 		// messages point into the script's own lines.
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
@@ -45,7 +45,7 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.px;
-		script = Regex.Replace(script, UiText.ᠠᙃ, className);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -65,8 +65,8 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᠨᙃ;
-		script = Regex.Replace(script, UiText.ᠪᙃ, className);
-		script = Regex.Replace(script, UiText.ᠬᙃ, attribute);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
+		script = Regex.Replace(script, UiText.AttributePlaceholder, attribute);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -86,8 +86,8 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ឈᙄ;
-		script = Regex.Replace(script, UiText.ដᙄ, input);
-		script = Regex.Replace(script, UiText.មᙄ, val);
+		script = Regex.Replace(script, UiText.InputPlaceholder, input);
+		script = Regex.Replace(script, UiText.ValuePlaceholder, val);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -121,7 +121,7 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᙬᙄ;
-		script = Regex.Replace(script, UiText.ry, Id);
+		script = Regex.Replace(script, UiText.IdPlaceholder, Id);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -141,7 +141,7 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᝄᙄ;
-		script = Regex.Replace(script, UiText.ᝆᙄ, link);
+		script = Regex.Replace(script, UiText.LinkPlaceholder, link);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -157,8 +157,8 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.pm;
-		script = Regex.Replace(script, UiText.po, tagName);
-		script = Regex.Replace(script, UiText.pq, className);
+		script = Regex.Replace(script, UiText.TagPlaceholder, tagName);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -174,8 +174,8 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.nn;
-		script = Regex.Replace(script, UiText.np, tagName);
-		script = Regex.Replace(script, UiText.nr, className);
+		script = Regex.Replace(script, UiText.TagPlaceholder, tagName);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -195,9 +195,9 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ny;
-		script = Regex.Replace(script, UiText.oa, tagName);
-		script = Regex.Replace(script, UiText.oc, className);
-		script = Regex.Replace(script, UiText.oe, innerTag);
+		script = Regex.Replace(script, UiText.TagPlaceholder, tagName);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
+		script = Regex.Replace(script, UiText.InnerTagPlaceholder, innerTag);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -237,7 +237,7 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᤆᙃ;
-		script = Regex.Replace(script, UiText.ᤈᙃ, Id);
+		script = Regex.Replace(script, UiText.IdPlaceholder, Id);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -253,7 +253,7 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᙢᙄ;
-		script = Regex.Replace(script, UiText.ᙤᙄ, tag);
+		script = Regex.Replace(script, UiText.TagPlaceholder, tag);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -269,7 +269,7 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᣤᙃ;
-		script = Regex.Replace(script, UiText.ᣦᙃ, id);
+		script = Regex.Replace(script, UiText.IdPlaceholder, id);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -285,7 +285,7 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᢰᙃ;
-		script = Regex.Replace(script, UiText.ᢲᙃ, classname);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, classname);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -305,7 +305,7 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᝬᙄ;
-		script = Regex.Replace(script, UiText.ᝮᙄ, UiText.ᝰᙄ + size.ToString() + UiText.ss);
+		script = Regex.Replace(script, UiText.ScrollPlaceholder, UiText.ᝰᙄ + size.ToString() + UiText.ss);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -325,7 +325,7 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᢢᙃ;
-		script = Regex.Replace(script, UiText.ᢤᙃ, UiText.ᢦᙃ + className + UiText.ᢨᙃ);
+		script = Regex.Replace(script, UiText.SelectorPlaceholder, UiText.ᢦᙃ + className + UiText.ᢨᙃ);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -375,8 +375,8 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᢖᙃ;
-		script = Regex.Replace(script, UiText.ᢀᙃ, tagName);
-		script = Regex.Replace(script, UiText.ᢚᙃ, className);
+		script = Regex.Replace(script, UiText.TagPlaceholder, tagName);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -392,7 +392,7 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᣚᙃ;
-		script = Regex.Replace(script, UiText.ᣙᙃ, classname);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, classname);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -408,7 +408,7 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.qh;
-		script = Regex.Replace(script, UiText.ᣒᙃ, classname);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, classname);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -424,7 +424,7 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᙀᙄ;
-		script = Regex.Replace(script, UiText.ᙚᙄ, classname);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, classname);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -440,7 +440,7 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᣮᙃ;
-		script = Regex.Replace(script, UiText.ᣰᙃ, id);
+		script = Regex.Replace(script, UiText.IdPlaceholder, id);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -460,7 +460,7 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᝀᙄ;
-		script = Regex.Replace(script, UiText.sk, classname);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, classname);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -476,7 +476,7 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᝎᙄ;
-		script = Regex.Replace(script, UiText.sb, classname);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, classname);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -665,8 +665,8 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᙘᙄ;
-		script = Regex.Replace(script, UiText.ᙎᙄ, id);
-		script = Regex.Replace(script, UiText.ᙾᙄ, className);
+		script = Regex.Replace(script, UiText.IdPlaceholder, id);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -735,8 +735,8 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᢊᙃ;
-		script = Regex.Replace(script, UiText.ᢘᙃ, AttibName);
-		script = Regex.Replace(script, UiText.ᢎᙃ, AttibVal);
+		script = Regex.Replace(script, UiText.AttributeNamePlaceholder, AttibName);
+		script = Regex.Replace(script, UiText.ValuePlaceholder, AttibVal);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -756,7 +756,7 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ᝢᙄ;
-		script = Regex.Replace(script, UiText.ᝤᙄ, xpath);
+		script = Regex.Replace(script, UiText.XPathPlaceholder, xpath);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -821,7 +821,7 @@ public static class FrameExtensions
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.om;
-		script = Regex.Replace(script, UiText.op, xpath);
+		script = Regex.Replace(script, UiText.XPathPlaceholder, xpath);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{

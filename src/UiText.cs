@@ -820,67 +820,57 @@ public static class UiText
 	public const string AboutTitle = "About";
 
 	// FrameExtensions.cs: script templates run in the browser frame: every method shares the null-frame message, the
-	// parameter name and the script URL, and gets its script (placeholders filled by Regex.Replace)
+	// parameter name, the script URL and the placeholders below, and gets its script (placeholders filled by Regex.Replace)
 	public const string NullFrameMessage = "The frame must not be null.";
 	public const string FrameParameterName = "frame";
 	public const string FrameScriptUrl = "about:blank";
+	public const string IdPlaceholder = "__ID__";
+	public const string ClassPlaceholder = "__CLASS__";
+	public const string TagPlaceholder = "__TAG__";
+	public const string ValuePlaceholder = "__VALUE__";
+	public const string XPathPlaceholder = "__XPATH__";
 	// ElementExistsById
 	public const string ᡂᙃ = "document.getElementById('__ID__') !== null;";
-	public const string ᡄᙃ = "__ID__";
 	// ClassExists
 	public const string px = "document.getElementsByClassName('__CLASS__').length > 0;";
-	public const string ᠠᙃ = "__CLASS__";
 	// ClassHasAttribute
 	public const string ᠨᙃ = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 && e[0].hasAttribute('__ATTRIBUTE__'); })();";
-	public const string ᠪᙃ = "__CLASS__";
-	public const string ᠬᙃ = "__ATTRIBUTE__";
+	public const string AttributePlaceholder = "__ATTRIBUTE__";
 	// SetInputValue
 	public const string ឈᙄ = "(function () { var e = document.getElementsByName('__INPUT__')[0] || document.getElementById('__INPUT__'); if (!e) { return false; } e.value = '__VALUE__'; return true; })();";
-	public const string ដᙄ = "__INPUT__";
-	public const string មᙄ = "__VALUE__";
+	public const string InputPlaceholder = "__INPUT__";
 	// EvaluateFlagScript
 	public const string pf = "document.body !== null;";
 	// ConfirmElementById
 	public const string ᙬᙄ = "(function () { var e = document.getElementById('__ID__'); if (!e) { return false; } e.click(); return true; })();";
-	public const string ry = "__ID__";
 	// ClickLink
 	public const string ᝄᙄ = "(function () { var a = document.getElementsByTagName('a'); for (var i = 0; i < a.length; i++) { if (a[i].href === '__LINK__' || a[i].textContent.trim() === '__LINK__') { a[i].click(); return true; } } return false; })();";
-	public const string ᝆᙄ = "__LINK__";
+	public const string LinkPlaceholder = "__LINK__";
 	// TagHasClass
 	public const string pm = "(function () { var e = document.getElementsByTagName('__TAG__'); for (var i = 0; i < e.length; i++) { if (e[i].classList.contains('__CLASS__')) { return true; } } return false; })();";
-	public const string po = "__TAG__";
-	public const string pq = "__CLASS__";
 	// TagClassExists
 	public const string nn = "document.querySelector('__TAG__.__CLASS__') !== null;";
-	public const string np = "__TAG__";
-	public const string nr = "__CLASS__";
 	// HasNestedTagWithClass
 	public const string ny = "document.querySelector('__TAG__.__CLASS__ __INNERTAG__') !== null;";
-	public const string oa = "__TAG__";
-	public const string oc = "__CLASS__";
-	public const string oe = "__INNERTAG__";
+	public const string InnerTagPlaceholder = "__INNERTAG__";
 	// GetDocumentContent
 	public const string ᡬᙃ = "document.documentElement.outerHTML;";
 	// GetElementTextById
 	public const string ᤆᙃ = "(function () { var e = document.getElementById('__ID__'); return e ? e.innerText : ''; })();";
-	public const string ᤈᙃ = "__ID__";
 	// GetTextByTag
 	public const string ᙢᙄ = @"(function () { var e = document.getElementsByTagName('__TAG__'); var t = []; for (var i = 0; i < e.length; i++) { t.push(e[i].innerText); } return t.join('\n'); })();";
-	public const string ᙤᙄ = "__TAG__";
 	// GetValueById
 	public const string ᣤᙃ = "(function () { var e = document.getElementById('__ID__'); if (!e) { return ''; } return e.value !== undefined ? String(e.value) : e.innerText; })();";
-	public const string ᣦᙃ = "__ID__";
 	// HasClassElement
 	public const string ᢰᙃ = "document.getElementsByClassName('__CLASS__').length > 0;";
-	public const string ᢲᙃ = "__CLASS__";
 	// ScrollBy
 	public const string ᝬᙄ = "(function () { window.scrollBy(__SCROLL__); return true; })();";
 	public const string ss = "";
-	public const string ᝮᙄ = "__SCROLL__";
+	public const string ScrollPlaceholder = "__SCROLL__";
 	public const string ᝰᙄ = "0, ";
 	// ClassIsVisible
 	public const string ᢢᙃ = "(function () { var e = document.querySelector(__SELECTOR__); return e !== null && e.offsetParent !== null; })();";
-	public const string ᢤᙃ = "__SELECTOR__";
+	public const string SelectorPlaceholder = "__SELECTOR__";
 	public const string ᢦᙃ = "'.";
 	public const string ᢨᙃ = "'";
 	// GetDocumentTitle
@@ -889,26 +879,18 @@ public static class UiText
 	public const string ᥖᙃ = "window.location.href;";
 	// GetTextByClassAndTag
 	public const string ᢖᙃ = "(function () { var e = document.querySelector('__TAG__.__CLASS__'); return e ? e.innerText : ''; })();";
-	public const string ᢀᙃ = "__TAG__";
-	public const string ᢚᙃ = "__CLASS__";
 	// GetFirstClassValue
 	public const string ᣚᙃ = "(function () { var e = document.getElementsByClassName('__CLASS__'); if (e.length === 0) { return ''; } return e[0].value !== undefined ? String(e[0].value) : e[0].innerText; })();";
-	public const string ᣙᙃ = "__CLASS__";
 	// GetClassInnerHtml
 	public const string qh = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 ? e[0].innerHTML : ''; })();";
-	public const string ᣒᙃ = "__CLASS__";
 	// GetClassOuterHtml
 	public const string ᙀᙄ = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 ? e[0].outerHTML : ''; })();";
-	public const string ᙚᙄ = "__CLASS__";
 	// GetElementClassById
 	public const string ᣮᙃ = "(function () { var e = document.getElementById('__ID__'); return e ? e.className : ''; })();";
-	public const string ᣰᙃ = "__ID__";
 	// IsClassChecked
 	public const string ᝀᙄ = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 && e[0].checked === true; })();";
-	public const string sk = "__CLASS__";
 	// IsClassDisabled
 	public const string ᝎᙄ = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 && e[0].disabled === true; })();";
-	public const string sb = "__CLASS__";
 	// GetSelectedText
 	public const string ᙄᙄ = "window.getSelection().toString();";
 	// GetCookies
@@ -933,8 +915,6 @@ public static class UiText
 	public const string qv = "document.referrer;";
 	// GetAttributeByIdAndClass
 	public const string ᙘᙄ = "(function () { var e = document.getElementById('__ID__'); if (!e) { return null; } var c = e.getElementsByClassName('__CLASS__'); return c.length > 0 ? c[0].getAttribute('href') : null; })();";
-	public const string ᙎᙄ = "__ID__";
-	public const string ᙾᙄ = "__CLASS__";
 	// IsPageLoaded
 	public const string ᣈᙃ = "document.readyState === 'complete';";
 	// CountElements
@@ -943,11 +923,9 @@ public static class UiText
 	public const string ᢂᙃ = "document.links.length;";
 	// GetElementAttribute
 	public const string ᢊᙃ = "(function () { var e = document.querySelector('[__NAME__=\"__VALUE__\"]'); return e ? e.innerText : null; })();";
-	public const string ᢘᙃ = "__NAME__";
-	public const string ᢎᙃ = "__VALUE__";
+	public const string AttributeNamePlaceholder = "__NAME__";
 	// GetTextByXPath
 	public const string ᝢᙄ = "(function () { var n = document.evaluate(\"__XPATH__\", document, null, XPathResult.FIRST_ORDERED_NODE_TYPE, null).singleNodeValue; return n ? n.textContent : null; })();";
-	public const string ᝤᙄ = "__XPATH__";
 	// GetBodyText
 	public const string ᡘᙃ = "document.body ? document.body.innerText : '';";
 	// GetHeadHtml
@@ -956,7 +934,6 @@ public static class UiText
 	public const string ᡔᙃ = "document.body ? document.body.innerHTML : '';";
 	// XPathExists
 	public const string om = "document.evaluate(\"__XPATH__\", document, null, XPathResult.FIRST_ORDERED_NODE_TYPE, null).singleNodeValue !== null;";
-	public const string op = "__XPATH__";
 	// BrowserForm.Members.cs: the Local Files tab's button
 	public const string AddFolderQuestion = "Add a whole folder, with its subfolders? (No picks files.)";
 	public const string AddLocalFilesTitle = "Local files";
