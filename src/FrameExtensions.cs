@@ -22,7 +22,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᡂᙃ;
+		string script = UiText.ElementExistsByIdScript;
 		script = Regex.Replace(script, UiText.IdPlaceholder, id);
 		// The second argument is the script URL and 1 is the starting line number, NullFrameMessage error
 		// messages point into the script's own lines.
@@ -44,7 +44,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.px;
+		string script = UiText.ClassExistsScript;
 		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
@@ -64,7 +64,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᠨᙃ;
+		string script = UiText.ClassHasAttributeScript;
 		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
 		script = Regex.Replace(script, UiText.AttributePlaceholder, attribute);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
@@ -85,7 +85,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ឈᙄ;
+		string script = UiText.SetInputValueScript;
 		script = Regex.Replace(script, UiText.InputPlaceholder, input);
 		script = Regex.Replace(script, UiText.ValuePlaceholder, val);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
@@ -105,7 +105,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.pf;
+		string script = UiText.HasBodyScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -120,7 +120,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᙬᙄ;
+		string script = UiText.ClickElementByIdScript;
 		script = Regex.Replace(script, UiText.IdPlaceholder, Id);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
@@ -140,7 +140,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᝄᙄ;
+		string script = UiText.ClickLinkScript;
 		script = Regex.Replace(script, UiText.LinkPlaceholder, link);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
@@ -156,7 +156,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.pm;
+		string script = UiText.TagHasClassScript;
 		script = Regex.Replace(script, UiText.TagPlaceholder, tagName);
 		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
@@ -173,7 +173,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.nn;
+		string script = UiText.TagClassExistsScript;
 		script = Regex.Replace(script, UiText.TagPlaceholder, tagName);
 		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
@@ -194,7 +194,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ny;
+		string script = UiText.NestedTagWithClassScript;
 		script = Regex.Replace(script, UiText.TagPlaceholder, tagName);
 		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
 		script = Regex.Replace(script, UiText.InnerTagPlaceholder, innerTag);
@@ -216,7 +216,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᡬᙃ;
+		string script = UiText.DocumentOuterHtmlScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -236,7 +236,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᤆᙃ;
+		string script = UiText.ElementTextByIdScript;
 		script = Regex.Replace(script, UiText.IdPlaceholder, Id);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
@@ -252,7 +252,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᙢᙄ;
+		string script = UiText.TextByTagScript;
 		script = Regex.Replace(script, UiText.TagPlaceholder, tag);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
@@ -268,7 +268,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᣤᙃ;
+		string script = UiText.ValueByIdScript;
 		script = Regex.Replace(script, UiText.IdPlaceholder, id);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
@@ -284,7 +284,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᢰᙃ;
+		string script = UiText.ClassExistsScript;
 		script = Regex.Replace(script, UiText.ClassPlaceholder, classname);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
@@ -304,8 +304,8 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᝬᙄ;
-		script = Regex.Replace(script, UiText.ScrollPlaceholder, UiText.ᝰᙄ + size.ToString() + UiText.ss);
+		string script = UiText.ScrollByScript;
+		script = Regex.Replace(script, UiText.ScrollPlaceholder, UiText.ScrollXArgument + size.ToString());
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -324,8 +324,8 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᢢᙃ;
-		script = Regex.Replace(script, UiText.SelectorPlaceholder, UiText.ᢦᙃ + className + UiText.ᢨᙃ);
+		string script = UiText.ClassIsVisibleScript;
+		script = Regex.Replace(script, UiText.SelectorPlaceholder, UiText.ClassSelectorStart + className + UiText.ClassSelectorEnd);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -340,7 +340,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.qn;
+		string script = UiText.DocumentTitleScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -355,7 +355,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᥖᙃ;
+		string script = UiText.PageUrlScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -374,7 +374,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᢖᙃ;
+		string script = UiText.TextByClassAndTagScript;
 		script = Regex.Replace(script, UiText.TagPlaceholder, tagName);
 		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
@@ -391,7 +391,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᣚᙃ;
+		string script = UiText.FirstClassValueScript;
 		script = Regex.Replace(script, UiText.ClassPlaceholder, classname);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
@@ -407,7 +407,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.qh;
+		string script = UiText.ClassInnerHtmlScript;
 		script = Regex.Replace(script, UiText.ClassPlaceholder, classname);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
@@ -423,7 +423,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᙀᙄ;
+		string script = UiText.ClassOuterHtmlScript;
 		script = Regex.Replace(script, UiText.ClassPlaceholder, classname);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
@@ -439,7 +439,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᣮᙃ;
+		string script = UiText.ElementClassByIdScript;
 		script = Regex.Replace(script, UiText.IdPlaceholder, id);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
@@ -459,7 +459,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᝀᙄ;
+		string script = UiText.ClassCheckedScript;
 		script = Regex.Replace(script, UiText.ClassPlaceholder, classname);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
@@ -475,7 +475,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᝎᙄ;
+		string script = UiText.ClassDisabledScript;
 		script = Regex.Replace(script, UiText.ClassPlaceholder, classname);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
@@ -491,7 +491,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᙄᙄ;
+		string script = UiText.SelectedTextScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -510,7 +510,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.rs;
+		string script = UiText.CookiesScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -525,7 +525,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.rw;
+		string script = UiText.LocalStorageScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -540,7 +540,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᤀᙃ;
+		string script = UiText.SessionStorageScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -555,7 +555,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ox;
+		string script = UiText.HasFocusScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -570,7 +570,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.rl;
+		string script = UiText.ActiveElementIdScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -585,7 +585,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᥞᙃ;
+		string script = UiText.WindowNameScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -600,7 +600,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.rd;
+		string script = UiText.UserAgentScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -615,7 +615,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.qj;
+		string script = UiText.LanguageScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -630,7 +630,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᥦᙃ;
+		string script = UiText.DocumentCharsetScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -645,7 +645,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.qv;
+		string script = UiText.ReferrerScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -664,7 +664,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᙘᙄ;
+		string script = UiText.HrefByIdAndClassScript;
 		script = Regex.Replace(script, UiText.IdPlaceholder, id);
 		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
@@ -681,7 +681,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᣈᙃ;
+		string script = UiText.PageLoadedScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -700,7 +700,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᡤᙃ;
+		string script = UiText.CountElementsScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -715,7 +715,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᢂᙃ;
+		string script = UiText.CountLinksScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -734,7 +734,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᢊᙃ;
+		string script = UiText.TextByAttributeScript;
 		script = Regex.Replace(script, UiText.AttributeNamePlaceholder, AttibName);
 		script = Regex.Replace(script, UiText.ValuePlaceholder, AttibVal);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
@@ -755,7 +755,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᝢᙄ;
+		string script = UiText.TextByXPathScript;
 		script = Regex.Replace(script, UiText.XPathPlaceholder, xpath);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
@@ -771,7 +771,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᡘᙃ;
+		string script = UiText.BodyTextScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -786,7 +786,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᡙᙃ;
+		string script = UiText.HeadHtmlScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -801,7 +801,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᡔᙃ;
+		string script = UiText.BodyHtmlScript;
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -820,7 +820,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.om;
+		string script = UiText.XPathExistsScript;
 		script = Regex.Replace(script, UiText.XPathPlaceholder, xpath);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)

@@ -830,110 +830,107 @@ public static class UiText
 	public const string ValuePlaceholder = "__VALUE__";
 	public const string XPathPlaceholder = "__XPATH__";
 	// ElementExistsById
-	public const string ᡂᙃ = "document.getElementById('__ID__') !== null;";
-	// ClassExists
-	public const string px = "document.getElementsByClassName('__CLASS__').length > 0;";
+	public const string ElementExistsByIdScript = "document.getElementById('__ID__') !== null;";
+	// ClassExists and HasClassElement
+	public const string ClassExistsScript = "document.getElementsByClassName('__CLASS__').length > 0;";
 	// ClassHasAttribute
-	public const string ᠨᙃ = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 && e[0].hasAttribute('__ATTRIBUTE__'); })();";
+	public const string ClassHasAttributeScript = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 && e[0].hasAttribute('__ATTRIBUTE__'); })();";
 	public const string AttributePlaceholder = "__ATTRIBUTE__";
 	// SetInputValue
-	public const string ឈᙄ = "(function () { var e = document.getElementsByName('__INPUT__')[0] || document.getElementById('__INPUT__'); if (!e) { return false; } e.value = '__VALUE__'; return true; })();";
+	public const string SetInputValueScript = "(function () { var e = document.getElementsByName('__INPUT__')[0] || document.getElementById('__INPUT__'); if (!e) { return false; } e.value = '__VALUE__'; return true; })();";
 	public const string InputPlaceholder = "__INPUT__";
 	// EvaluateFlagScript
-	public const string pf = "document.body !== null;";
+	public const string HasBodyScript = "document.body !== null;";
 	// ConfirmElementById
-	public const string ᙬᙄ = "(function () { var e = document.getElementById('__ID__'); if (!e) { return false; } e.click(); return true; })();";
+	public const string ClickElementByIdScript = "(function () { var e = document.getElementById('__ID__'); if (!e) { return false; } e.click(); return true; })();";
 	// ClickLink
-	public const string ᝄᙄ = "(function () { var a = document.getElementsByTagName('a'); for (var i = 0; i < a.length; i++) { if (a[i].href === '__LINK__' || a[i].textContent.trim() === '__LINK__') { a[i].click(); return true; } } return false; })();";
+	public const string ClickLinkScript = "(function () { var a = document.getElementsByTagName('a'); for (var i = 0; i < a.length; i++) { if (a[i].href === '__LINK__' || a[i].textContent.trim() === '__LINK__') { a[i].click(); return true; } } return false; })();";
 	public const string LinkPlaceholder = "__LINK__";
 	// TagHasClass
-	public const string pm = "(function () { var e = document.getElementsByTagName('__TAG__'); for (var i = 0; i < e.length; i++) { if (e[i].classList.contains('__CLASS__')) { return true; } } return false; })();";
+	public const string TagHasClassScript = "(function () { var e = document.getElementsByTagName('__TAG__'); for (var i = 0; i < e.length; i++) { if (e[i].classList.contains('__CLASS__')) { return true; } } return false; })();";
 	// TagClassExists
-	public const string nn = "document.querySelector('__TAG__.__CLASS__') !== null;";
+	public const string TagClassExistsScript = "document.querySelector('__TAG__.__CLASS__') !== null;";
 	// HasNestedTagWithClass
-	public const string ny = "document.querySelector('__TAG__.__CLASS__ __INNERTAG__') !== null;";
+	public const string NestedTagWithClassScript = "document.querySelector('__TAG__.__CLASS__ __INNERTAG__') !== null;";
 	public const string InnerTagPlaceholder = "__INNERTAG__";
 	// GetDocumentContent
-	public const string ᡬᙃ = "document.documentElement.outerHTML;";
+	public const string DocumentOuterHtmlScript = "document.documentElement.outerHTML;";
 	// GetElementTextById
-	public const string ᤆᙃ = "(function () { var e = document.getElementById('__ID__'); return e ? e.innerText : ''; })();";
+	public const string ElementTextByIdScript = "(function () { var e = document.getElementById('__ID__'); return e ? e.innerText : ''; })();";
 	// GetTextByTag
-	public const string ᙢᙄ = @"(function () { var e = document.getElementsByTagName('__TAG__'); var t = []; for (var i = 0; i < e.length; i++) { t.push(e[i].innerText); } return t.join('\n'); })();";
+	public const string TextByTagScript = @"(function () { var e = document.getElementsByTagName('__TAG__'); var t = []; for (var i = 0; i < e.length; i++) { t.push(e[i].innerText); } return t.join('\n'); })();";
 	// GetValueById
-	public const string ᣤᙃ = "(function () { var e = document.getElementById('__ID__'); if (!e) { return ''; } return e.value !== undefined ? String(e.value) : e.innerText; })();";
-	// HasClassElement
-	public const string ᢰᙃ = "document.getElementsByClassName('__CLASS__').length > 0;";
+	public const string ValueByIdScript = "(function () { var e = document.getElementById('__ID__'); if (!e) { return ''; } return e.value !== undefined ? String(e.value) : e.innerText; })();";
 	// ScrollBy
-	public const string ᝬᙄ = "(function () { window.scrollBy(__SCROLL__); return true; })();";
-	public const string ss = "";
+	public const string ScrollByScript = "(function () { window.scrollBy(__SCROLL__); return true; })();";
 	public const string ScrollPlaceholder = "__SCROLL__";
-	public const string ᝰᙄ = "0, ";
+	public const string ScrollXArgument = "0, ";
 	// ClassIsVisible
-	public const string ᢢᙃ = "(function () { var e = document.querySelector(__SELECTOR__); return e !== null && e.offsetParent !== null; })();";
+	public const string ClassIsVisibleScript = "(function () { var e = document.querySelector(__SELECTOR__); return e !== null && e.offsetParent !== null; })();";
 	public const string SelectorPlaceholder = "__SELECTOR__";
-	public const string ᢦᙃ = "'.";
-	public const string ᢨᙃ = "'";
+	public const string ClassSelectorStart = "'.";
+	public const string ClassSelectorEnd = "'";
 	// GetDocumentTitle
-	public const string qn = "document.title;";
+	public const string DocumentTitleScript = "document.title;";
 	// GetPageUrl
-	public const string ᥖᙃ = "window.location.href;";
+	public const string PageUrlScript = "window.location.href;";
 	// GetTextByClassAndTag
-	public const string ᢖᙃ = "(function () { var e = document.querySelector('__TAG__.__CLASS__'); return e ? e.innerText : ''; })();";
+	public const string TextByClassAndTagScript = "(function () { var e = document.querySelector('__TAG__.__CLASS__'); return e ? e.innerText : ''; })();";
 	// GetFirstClassValue
-	public const string ᣚᙃ = "(function () { var e = document.getElementsByClassName('__CLASS__'); if (e.length === 0) { return ''; } return e[0].value !== undefined ? String(e[0].value) : e[0].innerText; })();";
+	public const string FirstClassValueScript = "(function () { var e = document.getElementsByClassName('__CLASS__'); if (e.length === 0) { return ''; } return e[0].value !== undefined ? String(e[0].value) : e[0].innerText; })();";
 	// GetClassInnerHtml
-	public const string qh = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 ? e[0].innerHTML : ''; })();";
+	public const string ClassInnerHtmlScript = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 ? e[0].innerHTML : ''; })();";
 	// GetClassOuterHtml
-	public const string ᙀᙄ = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 ? e[0].outerHTML : ''; })();";
+	public const string ClassOuterHtmlScript = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 ? e[0].outerHTML : ''; })();";
 	// GetElementClassById
-	public const string ᣮᙃ = "(function () { var e = document.getElementById('__ID__'); return e ? e.className : ''; })();";
+	public const string ElementClassByIdScript = "(function () { var e = document.getElementById('__ID__'); return e ? e.className : ''; })();";
 	// IsClassChecked
-	public const string ᝀᙄ = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 && e[0].checked === true; })();";
+	public const string ClassCheckedScript = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 && e[0].checked === true; })();";
 	// IsClassDisabled
-	public const string ᝎᙄ = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 && e[0].disabled === true; })();";
+	public const string ClassDisabledScript = "(function () { var e = document.getElementsByClassName('__CLASS__'); return e.length > 0 && e[0].disabled === true; })();";
 	// GetSelectedText
-	public const string ᙄᙄ = "window.getSelection().toString();";
+	public const string SelectedTextScript = "window.getSelection().toString();";
 	// GetCookies
-	public const string rs = "document.cookie;";
+	public const string CookiesScript = "document.cookie;";
 	// GetLocalStorage
-	public const string rw = "JSON.stringify(window.localStorage);";
+	public const string LocalStorageScript = "JSON.stringify(window.localStorage);";
 	// GetSessionStorage
-	public const string ᤀᙃ = "JSON.stringify(window.sessionStorage);";
+	public const string SessionStorageScript = "JSON.stringify(window.sessionStorage);";
 	// HasFocus
-	public const string ox = "document.hasFocus();";
+	public const string HasFocusScript = "document.hasFocus();";
 	// GetActiveElementId
-	public const string rl = "document.activeElement ? document.activeElement.id : '';";
+	public const string ActiveElementIdScript = "document.activeElement ? document.activeElement.id : '';";
 	// GetWindowName
-	public const string ᥞᙃ = "window.name;";
+	public const string WindowNameScript = "window.name;";
 	// GetUserAgent
-	public const string rd = "navigator.userAgent;";
+	public const string UserAgentScript = "navigator.userAgent;";
 	// GetLanguage
-	public const string qj = "navigator.language;";
+	public const string LanguageScript = "navigator.language;";
 	// GetDocumentCharset
-	public const string ᥦᙃ = "document.characterSet;";
+	public const string DocumentCharsetScript = "document.characterSet;";
 	// GetReferrer
-	public const string qv = "document.referrer;";
+	public const string ReferrerScript = "document.referrer;";
 	// GetAttributeByIdAndClass
-	public const string ᙘᙄ = "(function () { var e = document.getElementById('__ID__'); if (!e) { return null; } var c = e.getElementsByClassName('__CLASS__'); return c.length > 0 ? c[0].getAttribute('href') : null; })();";
+	public const string HrefByIdAndClassScript = "(function () { var e = document.getElementById('__ID__'); if (!e) { return null; } var c = e.getElementsByClassName('__CLASS__'); return c.length > 0 ? c[0].getAttribute('href') : null; })();";
 	// IsPageLoaded
-	public const string ᣈᙃ = "document.readyState === 'complete';";
+	public const string PageLoadedScript = "document.readyState === 'complete';";
 	// CountElements
-	public const string ᡤᙃ = "document.getElementsByTagName('*').length;";
+	public const string CountElementsScript = "document.getElementsByTagName('*').length;";
 	// CountLinks
-	public const string ᢂᙃ = "document.links.length;";
+	public const string CountLinksScript = "document.links.length;";
 	// GetElementAttribute
-	public const string ᢊᙃ = "(function () { var e = document.querySelector('[__NAME__=\"__VALUE__\"]'); return e ? e.innerText : null; })();";
+	public const string TextByAttributeScript = "(function () { var e = document.querySelector('[__NAME__=\"__VALUE__\"]'); return e ? e.innerText : null; })();";
 	public const string AttributeNamePlaceholder = "__NAME__";
 	// GetTextByXPath
-	public const string ᝢᙄ = "(function () { var n = document.evaluate(\"__XPATH__\", document, null, XPathResult.FIRST_ORDERED_NODE_TYPE, null).singleNodeValue; return n ? n.textContent : null; })();";
+	public const string TextByXPathScript = "(function () { var n = document.evaluate(\"__XPATH__\", document, null, XPathResult.FIRST_ORDERED_NODE_TYPE, null).singleNodeValue; return n ? n.textContent : null; })();";
 	// GetBodyText
-	public const string ᡘᙃ = "document.body ? document.body.innerText : '';";
+	public const string BodyTextScript = "document.body ? document.body.innerText : '';";
 	// GetHeadHtml
-	public const string ᡙᙃ = "document.head ? document.head.innerHTML : '';";
+	public const string HeadHtmlScript = "document.head ? document.head.innerHTML : '';";
 	// GetBodyHtml
-	public const string ᡔᙃ = "document.body ? document.body.innerHTML : '';";
+	public const string BodyHtmlScript = "document.body ? document.body.innerHTML : '';";
 	// XPathExists
-	public const string om = "document.evaluate(\"__XPATH__\", document, null, XPathResult.FIRST_ORDERED_NODE_TYPE, null).singleNodeValue !== null;";
+	public const string XPathExistsScript = "document.evaluate(\"__XPATH__\", document, null, XPathResult.FIRST_ORDERED_NODE_TYPE, null).singleNodeValue !== null;";
 	// BrowserForm.Members.cs: the Local Files tab's button
 	public const string AddFolderQuestion = "Add a whole folder, with its subfolders? (No picks files.)";
 	public const string AddLocalFilesTitle = "Local files";
