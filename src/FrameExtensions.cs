@@ -5,18 +5,18 @@ using CefSharp;
 
 /// <summary>
 /// Each helper runs a script in the given frame and checks response.Success before reading the
-/// result. The wait has no timeout, NullFrameMessage a call lasts until the frame answers.
+/// result. The wait has no timeout, so a call lasts until the frame answers.
 /// </summary>
 public static class FrameExtensions
 {
 	/// <summary>
 	/// Every placeholder match in the script template is replaced with the id. The id is a Regex
-	/// replacement string, NullFrameMessage "$" sequences in it are treated as substitution tokens, and a null id
+	/// replacement string, so "$" sequences in it are treated as substitution tokens, and a null id
 	/// throws before any script runs.
 	/// </summary>
 	public static async Task<bool> ElementExistsById(this IFrame frame, string id)
 	{
-		// A null frame raises ArgumentException, not ArgumentNullException, NullFrameMessage callers that catch
+		// A null frame raises ArgumentException, not ArgumentNullException, so callers that catch
 		// only the latter will not see it. The same holds for every helper here.
 		if (frame == null)
 		{
@@ -24,10 +24,10 @@ public static class FrameExtensions
 		}
 		string script = UiText.ElementExistsByIdScript;
 		script = Regex.Replace(script, UiText.IdPlaceholder, id);
-		// The second argument is the script URL and 1 is the starting line number, NullFrameMessage error
+		// The second argument is the script URL and 1 is the starting line number, so error
 		// messages point into the script's own lines.
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
-		// A failed evaluation becomes a plain Exception that carries the browser's message, NullFrameMessage
+		// A failed evaluation becomes a plain Exception that carries the browser's message, so
 		// callers cannot tell a script error from a frame error by type.
 		if (!response.Success)
 		{
@@ -226,7 +226,7 @@ public static class FrameExtensions
 	}
 
 	/// <summary>
-	/// ToString() on a null result throws NullReferenceException, NullFrameMessage the script has to return
+	/// ToString() on a null result throws NullReferenceException, so the script has to return
 	/// something for a missing element. Non-string results come back as their .NET text form, for
 	/// example true becomes "True".
 	/// </summary>
@@ -315,7 +315,7 @@ public static class FrameExtensions
 	}
 
 	/// <summary>
-	/// The class name is wrapped between two fixed pieces before it replaces the placeholder, NullFrameMessage
+	/// The class name is wrapped between two fixed pieces before it replaces the placeholder, so
 	/// the script receives more than the bare name.
 	/// </summary>
 	public static async Task<bool> ClassIsVisible(this IFrame frame, string className)
@@ -725,7 +725,7 @@ public static class FrameExtensions
 	}
 
 	/// <summary>
-	/// AttibName is inserted before AttibVal. The result is cast with (string), NullFrameMessage null passes
+	/// AttibName is inserted before AttibVal. The result is cast with (string), so null passes
 	/// through.
 	/// </summary>
 	public static async Task<string> GetElementAttribute(this IFrame frame, string AttibName, string AttibVal)
@@ -746,7 +746,7 @@ public static class FrameExtensions
 	}
 
 	/// <summary>
-	/// The XPath is spliced into the script text, NullFrameMessage quote characters in it become part of the
+	/// The XPath is spliced into the script text, so quote characters in it become part of the
 	/// script source. A null result is returned as null.
 	/// </summary>
 	public static async Task<string> GetTextByXPath(this IFrame frame, string xpath)
