@@ -79,7 +79,7 @@ public static class FrameExtensions
 	/// The input name goes in before the value. Both pass through the same replacement-string rules
 	/// as the id in ElementExistsById.
 	/// </summary>
-	public static async Task<bool> SetInputValue(this IFrame frame, string input, string val)
+	public static async Task<bool> SetInputValue(this IFrame frame, string input, string value)
 	{
 		if (frame == null)
 		{
@@ -87,7 +87,7 @@ public static class FrameExtensions
 		}
 		string script = UiText.SetInputValueScript;
 		script = Regex.Replace(script, UiText.InputPlaceholder, input);
-		script = Regex.Replace(script, UiText.ValuePlaceholder, val);
+		script = Regex.Replace(script, UiText.ValuePlaceholder, value);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -99,7 +99,7 @@ public static class FrameExtensions
 	/// <summary>
 	/// This takes no arguments. The fixed script must return a boolean or the cast below throws.
 	/// </summary>
-	public static async Task<bool> EvaluateFlagScript(this IFrame frame)
+	public static async Task<bool> HasBody(this IFrame frame)
 	{
 		if (frame == null)
 		{
@@ -114,14 +114,14 @@ public static class FrameExtensions
 		return (bool)response.Result;
 	}
 
-	public static async Task<bool> ConfirmElementById(this IFrame frame, string Id)
+	public static async Task<bool> ClickElementById(this IFrame frame, string id)
 	{
 		if (frame == null)
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ClickElementByIdScript;
-		script = Regex.Replace(script, UiText.IdPlaceholder, Id);
+		script = Regex.Replace(script, UiText.IdPlaceholder, id);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -230,14 +230,14 @@ public static class FrameExtensions
 	/// something for a missing element. Non-string results come back as their .NET text form, for
 	/// example true becomes "True".
 	/// </summary>
-	public static async Task<string> GetElementTextById(this IFrame frame, string Id)
+	public static async Task<string> GetElementTextById(this IFrame frame, string id)
 	{
 		if (frame == null)
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ElementTextByIdScript;
-		script = Regex.Replace(script, UiText.IdPlaceholder, Id);
+		script = Regex.Replace(script, UiText.IdPlaceholder, id);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -278,14 +278,14 @@ public static class FrameExtensions
 		return response.Result.ToString();
 	}
 
-	public static async Task<bool> HasClassElement(this IFrame frame, string classname)
+	public static async Task<bool> HasClassElement(this IFrame frame, string className)
 	{
 		if (frame == null)
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ClassExistsScript;
-		script = Regex.Replace(script, UiText.ClassPlaceholder, classname);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -295,8 +295,8 @@ public static class FrameExtensions
 	}
 
 	/// <summary>
-	/// The size is wrapped between two fixed pieces before it is inserted. For example, 300 becomes
-	/// prefix + "300" + suffix. The number is formatted with the current culture.
+	/// The size is put after a fixed x argument before it is inserted, so the page scrolls
+	/// vertically. For example, 300 becomes "0, 300". The number is formatted with the current culture.
 	/// </summary>
 	public static async Task<bool> ScrollBy(this IFrame frame, int size)
 	{
@@ -385,14 +385,14 @@ public static class FrameExtensions
 		return (string)response.Result;
 	}
 
-	public static async Task<string> GetFirstClassValue(this IFrame frame, string classname)
+	public static async Task<string> GetFirstClassValue(this IFrame frame, string className)
 	{
 		if (frame == null)
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.FirstClassValueScript;
-		script = Regex.Replace(script, UiText.ClassPlaceholder, classname);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -401,14 +401,14 @@ public static class FrameExtensions
 		return response.Result.ToString();
 	}
 
-	public static async Task<string> GetClassInnerHtml(this IFrame frame, string classname)
+	public static async Task<string> GetClassInnerHtml(this IFrame frame, string className)
 	{
 		if (frame == null)
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ClassInnerHtmlScript;
-		script = Regex.Replace(script, UiText.ClassPlaceholder, classname);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -417,14 +417,14 @@ public static class FrameExtensions
 		return response.Result.ToString();
 	}
 
-	public static async Task<string> GetClassOuterHtml(this IFrame frame, string classname)
+	public static async Task<string> GetClassOuterHtml(this IFrame frame, string className)
 	{
 		if (frame == null)
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ClassOuterHtmlScript;
-		script = Regex.Replace(script, UiText.ClassPlaceholder, classname);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -453,14 +453,14 @@ public static class FrameExtensions
 	/// Only a boolean result is accepted. If the script returns null when no element matches, the
 	/// cast throws instead of returning false.
 	/// </summary>
-	public static async Task<bool> IsClassChecked(this IFrame frame, string classname)
+	public static async Task<bool> IsClassChecked(this IFrame frame, string className)
 	{
 		if (frame == null)
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ClassCheckedScript;
-		script = Regex.Replace(script, UiText.ClassPlaceholder, classname);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -469,14 +469,14 @@ public static class FrameExtensions
 		return (bool)response.Result;
 	}
 
-	public static async Task<bool> IsClassDisabled(this IFrame frame, string classname)
+	public static async Task<bool> IsClassDisabled(this IFrame frame, string className)
 	{
 		if (frame == null)
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.ClassDisabledScript;
-		script = Regex.Replace(script, UiText.ClassPlaceholder, classname);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
@@ -725,18 +725,19 @@ public static class FrameExtensions
 	}
 
 	/// <summary>
-	/// AttibName is inserted before AttibVal. The result is cast with (string), so null passes
-	/// through.
+	/// The script returns the text of the first element whose attribute attributeName has the value
+	/// attributeValue. attributeName is inserted before attributeValue. The result is cast with
+	/// (string), so null passes through.
 	/// </summary>
-	public static async Task<string> GetElementAttribute(this IFrame frame, string AttibName, string AttibVal)
+	public static async Task<string> GetTextByAttribute(this IFrame frame, string attributeName, string attributeValue)
 	{
 		if (frame == null)
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
 		string script = UiText.TextByAttributeScript;
-		script = Regex.Replace(script, UiText.AttributeNamePlaceholder, AttibName);
-		script = Regex.Replace(script, UiText.ValuePlaceholder, AttibVal);
+		script = Regex.Replace(script, UiText.AttributeNamePlaceholder, attributeName);
+		script = Regex.Replace(script, UiText.ValuePlaceholder, attributeValue);
 		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{

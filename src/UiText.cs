@@ -839,9 +839,9 @@ public static class UiText
 	// SetInputValue
 	public const string SetInputValueScript = "(function () { var e = document.getElementsByName('__INPUT__')[0] || document.getElementById('__INPUT__'); if (!e) { return false; } e.value = '__VALUE__'; return true; })();";
 	public const string InputPlaceholder = "__INPUT__";
-	// EvaluateFlagScript
+	// HasBody
 	public const string HasBodyScript = "document.body !== null;";
-	// ConfirmElementById
+	// ClickElementById
 	public const string ClickElementByIdScript = "(function () { var e = document.getElementById('__ID__'); if (!e) { return false; } e.click(); return true; })();";
 	// ClickLink
 	public const string ClickLinkScript = "(function () { var a = document.getElementsByTagName('a'); for (var i = 0; i < a.length; i++) { if (a[i].href === '__LINK__' || a[i].textContent.trim() === '__LINK__') { a[i].click(); return true; } } return false; })();";
@@ -918,7 +918,7 @@ public static class UiText
 	public const string CountElementsScript = "document.getElementsByTagName('*').length;";
 	// CountLinks
 	public const string CountLinksScript = "document.links.length;";
-	// GetElementAttribute
+	// GetTextByAttribute
 	public const string TextByAttributeScript = "(function () { var e = document.querySelector('[__NAME__=\"__VALUE__\"]'); return e ? e.innerText : null; })();";
 	public const string AttributeNamePlaceholder = "__NAME__";
 	// GetTextByXPath
