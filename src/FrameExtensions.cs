@@ -105,8 +105,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.HasBodyScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.HasBodyScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -216,8 +215,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.DocumentOuterHtmlScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.DocumentOuterHtmlScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -340,8 +338,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.DocumentTitleScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.DocumentTitleScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -355,8 +352,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.PageUrlScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.PageUrlScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -491,8 +487,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.SelectedTextScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.SelectedTextScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -510,8 +505,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.CookiesScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.CookiesScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -525,8 +519,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.LocalStorageScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.LocalStorageScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -540,8 +533,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.SessionStorageScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.SessionStorageScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -555,8 +547,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.HasFocusScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.HasFocusScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -570,8 +561,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ActiveElementIdScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.ActiveElementIdScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -585,8 +575,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.WindowNameScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.WindowNameScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -600,8 +589,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.UserAgentScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.UserAgentScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -615,8 +603,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.LanguageScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.LanguageScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -630,8 +617,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.DocumentCharsetScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.DocumentCharsetScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -645,8 +631,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ReferrerScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.ReferrerScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -681,8 +666,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.PageLoadedScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.PageLoadedScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -700,8 +684,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.CountElementsScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.CountElementsScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -715,8 +698,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.CountLinksScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.CountLinksScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -772,8 +754,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.BodyTextScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.BodyTextScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -787,8 +768,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.HeadHtmlScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.HeadHtmlScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -802,8 +782,7 @@ public static class FrameExtensions
 		{
 			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.BodyHtmlScript;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.BodyHtmlScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
