@@ -20,13 +20,13 @@ public static class FrameExtensions
 		// only the latter will not see it. The same holds for every helper here.
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᠰᙃ, UiText.ᠲᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᡂᙃ;
-		script = Regex.Replace(script, UiText.ᡄᙃ, id);
+		string script = UiText.ElementExistsByIdScript;
+		script = Regex.Replace(script, UiText.IdPlaceholder, id);
 		// The second argument is the script URL and 1 is the starting line number, so error
 		// messages point into the script's own lines.
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᡆᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		// A failed evaluation becomes a plain Exception that carries the browser's message, so
 		// callers cannot tell a script error from a frame error by type.
 		if (!response.Success)
@@ -42,11 +42,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.pt, UiText.pv);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.px;
-		script = Regex.Replace(script, UiText.ᠠᙃ, className);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᠢᙃ, 1);
+		string script = UiText.ClassExistsScript;
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -62,12 +62,12 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᠤᙃ, UiText.ᠦᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᠨᙃ;
-		script = Regex.Replace(script, UiText.ᠪᙃ, className);
-		script = Regex.Replace(script, UiText.ᠬᙃ, attribute);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᠮᙃ, 1);
+		string script = UiText.ClassHasAttributeScript;
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
+		script = Regex.Replace(script, UiText.AttributePlaceholder, attribute);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -79,16 +79,16 @@ public static class FrameExtensions
 	/// The input name goes in before the value. Both pass through the same replacement-string rules
 	/// as the id in ElementExistsById.
 	/// </summary>
-	public static async Task<bool> SetInputValue(this IFrame frame, string input, string val)
+	public static async Task<bool> SetInputValue(this IFrame frame, string input, string value)
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ងᙄ, UiText.ឆᙄ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ឈᙄ;
-		script = Regex.Replace(script, UiText.ដᙄ, input);
-		script = Regex.Replace(script, UiText.មᙄ, val);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ណᙄ, 1);
+		string script = UiText.SetInputValueScript;
+		script = Regex.Replace(script, UiText.InputPlaceholder, input);
+		script = Regex.Replace(script, UiText.ValuePlaceholder, value);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -99,14 +99,13 @@ public static class FrameExtensions
 	/// <summary>
 	/// This takes no arguments. The fixed script must return a boolean or the cast below throws.
 	/// </summary>
-	public static async Task<bool> EvaluateFlagScript(this IFrame frame)
+	public static async Task<bool> HasBody(this IFrame frame)
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.pb, UiText.pd);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.pf;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ph, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.HasBodyScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -114,15 +113,15 @@ public static class FrameExtensions
 		return (bool)response.Result;
 	}
 
-	public static async Task<bool> ConfirmElementById(this IFrame frame, string Id)
+	public static async Task<bool> ClickElementById(this IFrame frame, string id)
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᙨᙄ, UiText.ᙪᙄ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᙬᙄ;
-		script = Regex.Replace(script, UiText.ry, Id);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᙰᙄ, 1);
+		string script = UiText.ClickElementByIdScript;
+		script = Regex.Replace(script, UiText.IdPlaceholder, id);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -138,11 +137,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᙲᙄ, UiText.ᝂᙄ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᝄᙄ;
-		script = Regex.Replace(script, UiText.ᝆᙄ, link);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᝈᙄ, 1);
+		string script = UiText.ClickLinkScript;
+		script = Regex.Replace(script, UiText.LinkPlaceholder, link);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -154,12 +153,12 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.pj, UiText.ᠾᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.pm;
-		script = Regex.Replace(script, UiText.po, tagName);
-		script = Regex.Replace(script, UiText.pq, className);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.pr, 1);
+		string script = UiText.TagHasClassScript;
+		script = Regex.Replace(script, UiText.TagPlaceholder, tagName);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -171,12 +170,12 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.nj, UiText.nl);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.nn;
-		script = Regex.Replace(script, UiText.np, tagName);
-		script = Regex.Replace(script, UiText.nr, className);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ns, 1);
+		string script = UiText.TagClassExistsScript;
+		script = Regex.Replace(script, UiText.TagPlaceholder, tagName);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -192,13 +191,13 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.nu, UiText.nw);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ny;
-		script = Regex.Replace(script, UiText.oa, tagName);
-		script = Regex.Replace(script, UiText.oc, className);
-		script = Regex.Replace(script, UiText.oe, innerTag);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.og, 1);
+		string script = UiText.NestedTagWithClassScript;
+		script = Regex.Replace(script, UiText.TagPlaceholder, tagName);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
+		script = Regex.Replace(script, UiText.InnerTagPlaceholder, innerTag);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -214,10 +213,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᡨᙃ, UiText.ᡪᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᡬᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᡮᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.DocumentOuterHtmlScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -230,15 +228,15 @@ public static class FrameExtensions
 	/// something for a missing element. Non-string results come back as their .NET text form, for
 	/// example true becomes "True".
 	/// </summary>
-	public static async Task<string> GetElementTextById(this IFrame frame, string Id)
+	public static async Task<string> GetElementTextById(this IFrame frame, string id)
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᤂᙃ, UiText.ᤄᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᤆᙃ;
-		script = Regex.Replace(script, UiText.ᤈᙃ, Id);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᤊᙃ, 1);
+		string script = UiText.ElementTextByIdScript;
+		script = Regex.Replace(script, UiText.IdPlaceholder, id);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -250,11 +248,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᙞᙄ, UiText.ᙠᙄ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᙢᙄ;
-		script = Regex.Replace(script, UiText.ᙤᙄ, tag);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᙦᙄ, 1);
+		string script = UiText.TextByTagScript;
+		script = Regex.Replace(script, UiText.TagPlaceholder, tag);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -266,11 +264,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᣠᙃ, UiText.ᣢᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᣤᙃ;
-		script = Regex.Replace(script, UiText.ᣦᙃ, id);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᣨᙃ, 1);
+		string script = UiText.ValueByIdScript;
+		script = Regex.Replace(script, UiText.IdPlaceholder, id);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -278,15 +276,15 @@ public static class FrameExtensions
 		return response.Result.ToString();
 	}
 
-	public static async Task<bool> HasClassElement(this IFrame frame, string classname)
+	public static async Task<bool> HasClassElement(this IFrame frame, string className)
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.qe, UiText.qg);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᢰᙃ;
-		script = Regex.Replace(script, UiText.ᢲᙃ, classname);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᣂᙃ, 1);
+		string script = UiText.ClassExistsScript;
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -295,18 +293,18 @@ public static class FrameExtensions
 	}
 
 	/// <summary>
-	/// The size is wrapped between two fixed pieces before it is inserted. For example, 300 becomes
-	/// prefix + "300" + suffix. The number is formatted with the current culture.
+	/// The size is put after a fixed x argument before it is inserted, so the page scrolls
+	/// vertically. For example, 300 becomes "0, 300". The number is formatted with the current culture.
 	/// </summary>
 	public static async Task<bool> ScrollBy(this IFrame frame, int size)
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᝨᙄ, UiText.ᝪᙄ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᝬᙄ;
-		script = Regex.Replace(script, UiText.ᝮᙄ, UiText.ᝰᙄ + size.ToString() + UiText.ss);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.គᙄ, 1);
+		string script = UiText.ScrollByScript;
+		script = Regex.Replace(script, UiText.ScrollPlaceholder, UiText.ScrollXArgument + size.ToString());
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -322,11 +320,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᢞᙃ, UiText.ᢠᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᢢᙃ;
-		script = Regex.Replace(script, UiText.ᢤᙃ, UiText.ᢦᙃ + className + UiText.ᢨᙃ);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᢪᙃ, 1);
+		string script = UiText.ClassIsVisibleScript;
+		script = Regex.Replace(script, UiText.SelectorPlaceholder, UiText.ClassSelectorStart + className + UiText.ClassSelectorEnd);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -338,10 +336,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᤙᙃ, UiText.ᤞᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.qn;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.qp, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.DocumentTitleScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -353,10 +350,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᥒᙃ, UiText.ᥔᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᥖᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ru, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.PageUrlScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -372,12 +368,12 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᢒᙃ, UiText.ᢔᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᢖᙃ;
-		script = Regex.Replace(script, UiText.ᢀᙃ, tagName);
-		script = Regex.Replace(script, UiText.ᢚᙃ, className);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᢙᙃ, 1);
+		string script = UiText.TextByClassAndTagScript;
+		script = Regex.Replace(script, UiText.TagPlaceholder, tagName);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -385,15 +381,15 @@ public static class FrameExtensions
 		return (string)response.Result;
 	}
 
-	public static async Task<string> GetFirstClassValue(this IFrame frame, string classname)
+	public static async Task<string> GetFirstClassValue(this IFrame frame, string className)
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᣖᙃ, UiText.ᣀᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᣚᙃ;
-		script = Regex.Replace(script, UiText.ᣙᙃ, classname);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᣞᙃ, 1);
+		string script = UiText.FirstClassValueScript;
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -401,15 +397,15 @@ public static class FrameExtensions
 		return response.Result.ToString();
 	}
 
-	public static async Task<string> GetClassInnerHtml(this IFrame frame, string classname)
+	public static async Task<string> GetClassInnerHtml(this IFrame frame, string className)
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᣘᙃ, UiText.ᣎᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.qh;
-		script = Regex.Replace(script, UiText.ᣒᙃ, classname);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᣔᙃ, 1);
+		string script = UiText.ClassInnerHtmlScript;
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -417,15 +413,15 @@ public static class FrameExtensions
 		return response.Result.ToString();
 	}
 
-	public static async Task<string> GetClassOuterHtml(this IFrame frame, string classname)
+	public static async Task<string> GetClassOuterHtml(this IFrame frame, string className)
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᙔᙄ, UiText.ᙖᙄ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᙀᙄ;
-		script = Regex.Replace(script, UiText.ᙚᙄ, classname);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᙙᙄ, 1);
+		string script = UiText.ClassOuterHtmlScript;
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -437,11 +433,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᣪᙃ, UiText.ᣬᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᣮᙃ;
-		script = Regex.Replace(script, UiText.ᣰᙃ, id);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᣲᙃ, 1);
+		string script = UiText.ElementClassByIdScript;
+		script = Regex.Replace(script, UiText.IdPlaceholder, id);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -453,15 +449,15 @@ public static class FrameExtensions
 	/// Only a boolean result is accepted. If the script returns null when no element matches, the
 	/// cast throws instead of returning false.
 	/// </summary>
-	public static async Task<bool> IsClassChecked(this IFrame frame, string classname)
+	public static async Task<bool> IsClassChecked(this IFrame frame, string className)
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.sf, UiText.sh);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᝀᙄ;
-		script = Regex.Replace(script, UiText.sk, classname);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.sm, 1);
+		string script = UiText.ClassCheckedScript;
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -469,15 +465,15 @@ public static class FrameExtensions
 		return (bool)response.Result;
 	}
 
-	public static async Task<bool> IsClassDisabled(this IFrame frame, string classname)
+	public static async Task<bool> IsClassDisabled(this IFrame frame, string className)
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᝊᙄ, UiText.sa);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᝎᙄ;
-		script = Regex.Replace(script, UiText.sb, classname);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.sd, 1);
+		string script = UiText.ClassDisabledScript;
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -489,10 +485,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᥲᙃ, UiText.ᙂᙄ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᙄᙄ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᙆᙄ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.SelectedTextScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -508,10 +503,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.rp, UiText.ᥘᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.rs;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.rt, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.CookiesScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -523,10 +517,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᥪᙃ, UiText.ᥬᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.rw;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᥰᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.LocalStorageScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -538,10 +531,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᤔᙃ, UiText.ᤖᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᤀᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᤚᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.SessionStorageScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -553,10 +545,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ou, UiText.ov);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ox;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.oz, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.HasFocusScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -568,10 +559,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.rh, UiText.rj);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.rl;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.rn, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.ActiveElementIdScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -583,10 +573,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᥚᙃ, UiText.ᥙᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᥞᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᥠᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.WindowNameScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -598,10 +587,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.qz, UiText.rb);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.rd;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.rf, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.UserAgentScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -613,10 +601,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᤘᙃ, UiText.ᤎᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.qj;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᤒᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.LanguageScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -628,10 +615,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᥢᙃ, UiText.ᥤᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᥦᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᥨᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.DocumentCharsetScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -643,10 +629,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.qr, UiText.qt);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.qv;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.qx, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.ReferrerScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -662,12 +647,12 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᙈᙄ, UiText.ᙊᙄ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᙘᙄ;
-		script = Regex.Replace(script, UiText.ᙎᙄ, id);
-		script = Regex.Replace(script, UiText.ᙾᙄ, className);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᙒᙄ, 1);
+		string script = UiText.HrefByIdAndClassScript;
+		script = Regex.Replace(script, UiText.IdPlaceholder, id);
+		script = Regex.Replace(script, UiText.ClassPlaceholder, className);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -679,10 +664,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᣄᙃ, UiText.ᣆᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᣈᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᣊᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.PageLoadedScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -698,10 +682,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᡠᙃ, UiText.ᡢᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᡤᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᡦᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.CountElementsScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -713,10 +696,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᡰᙃ, UiText.ᡲᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᢂᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᢄᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.CountLinksScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -725,19 +707,20 @@ public static class FrameExtensions
 	}
 
 	/// <summary>
-	/// AttibName is inserted before AttibVal. The result is cast with (string), so null passes
-	/// through.
+	/// The script returns the text of the first element whose attribute attributeName has the value
+	/// attributeValue. attributeName is inserted before attributeValue. The result is cast with
+	/// (string), so null passes through.
 	/// </summary>
-	public static async Task<string> GetElementAttribute(this IFrame frame, string AttibName, string AttibVal)
+	public static async Task<string> GetTextByAttribute(this IFrame frame, string attributeName, string attributeValue)
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.qa, UiText.ᢈᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᢊᙃ;
-		script = Regex.Replace(script, UiText.ᢘᙃ, AttibName);
-		script = Regex.Replace(script, UiText.ᢎᙃ, AttibVal);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᢾᙃ, 1);
+		string script = UiText.TextByAttributeScript;
+		script = Regex.Replace(script, UiText.AttributeNamePlaceholder, attributeName);
+		script = Regex.Replace(script, UiText.ValuePlaceholder, attributeValue);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -753,11 +736,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.so, UiText.ᝠᙄ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᝢᙄ;
-		script = Regex.Replace(script, UiText.ᝤᙄ, xpath);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᝦᙄ, 1);
+		string script = UiText.TextByXPathScript;
+		script = Regex.Replace(script, UiText.XPathPlaceholder, xpath);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -769,10 +752,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᡈᙃ, UiText.ᡊᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᡘᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᡎᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.BodyTextScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -784,10 +766,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.ᡀᙃ, UiText.ᡚᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᡙᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᡞᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.HeadHtmlScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -799,10 +780,9 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.py, UiText.ᡒᙃ);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.ᡔᙃ;
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.ᡖᙃ, 1);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(UiText.BodyHtmlScript, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
@@ -818,11 +798,11 @@ public static class FrameExtensions
 	{
 		if (frame == null)
 		{
-			throw new ArgumentException(UiText.oi, UiText.ok);
+			throw new ArgumentException(UiText.NullFrameMessage, UiText.FrameParameterName);
 		}
-		string script = UiText.om;
-		script = Regex.Replace(script, UiText.op, xpath);
-		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.os, 1);
+		string script = UiText.XPathExistsScript;
+		script = Regex.Replace(script, UiText.XPathPlaceholder, xpath);
+		JavascriptResponse response = await frame.EvaluateScriptAsync(script, UiText.FrameScriptUrl, 1);
 		if (!response.Success)
 		{
 			throw new Exception(response.Message);
