@@ -52,31 +52,31 @@ public partial class CrawlerForm : Form
             }
 
             // Type 2 stays in effect in plain mode when neither radio below is checked, and in
-            // browser mode when checkOne is unchecked. For example, plain mode with allPagesRadio
-            // checked gives 3, and browser mode with checkOne checked gives 1.
+            // browser mode when searchEnginesCheck is unchecked. For example, plain mode with givenUrlOnlyRadio
+            // checked gives 3, and browser mode with searchEnginesCheck checked gives 1.
             int iCrawlerType = 2;
 
             if (bChromeBrowsers == false)
             {
-                if (imagesOnlyRadio.Checked) // Current Site
+                if (currentSiteRadio.Checked) // Current Site
                 {
                     iCrawlerType = 1;
                 }
-                else if (allPagesRadio.Checked) // Just the given URL
+                else if (givenUrlOnlyRadio.Checked) // Just the given URL
                 {
                     iCrawlerType = 3;
                 }
             }
-            else if (checkOne.Checked) // Search Engine
+            else if (searchEnginesCheck.Checked) // Search Engine
             {
                 iCrawlerType = 1;
             }
 
             // Several of these values are overwritten below, so the final depths are decided in
             // the branches that follow. MaxCrawlDepth becomes 5000 here only for a plain crawl
-            // with filterCheck checked, allPagesRadio unchecked and tab 1 or 3 selected.
-            // ExternalWebsiteCrawlDepth is non-zero only in browser mode without checkOne, or in
-            // plain mode with domainStopRadio checked. An empty options.Message falls back to the
+            // with wholeSiteCheck checked, givenUrlOnlyRadio unchecked and tab 1 or 3 selected.
+            // ExternalWebsiteCrawlDepth is non-zero only in browser mode without searchEnginesCheck, or in
+            // plain mode with externalSitesRadio checked. An empty options.Message falls back to the
             // default content types.
             CrawlConfiguration crawlConfiguration = new CrawlConfiguration
             {
@@ -87,11 +87,11 @@ public partial class CrawlerForm : Form
                 MaxRetryCount = options.ShowStatistics ? 2 : 0,
                 IsMaxEmailsPerDomainEnabled = options.UseBuffer,
                 IsStopCrawlingDomainWithNoResults = options.IncludeSubfolders,
-                MaxCrawlDepth = ((!filterCheck.Checked || bChromeBrowsers || allPagesRadio.Checked || (mainTabs.SelectedIndex != 1 && mainTabs.SelectedIndex != 3)) ? Convert.ToInt32(depthCombo.SelectedItem) : 5000),
-                ExternalWebsiteCrawlDepth = ((bChromeBrowsers && !checkOne.Checked) || (!bChromeBrowsers && domainStopRadio.Checked) ? Convert.ToInt32(externalDepthCombo.SelectedItem) : 0),
+                MaxCrawlDepth = ((!wholeSiteCheck.Checked || bChromeBrowsers || givenUrlOnlyRadio.Checked || (mainTabs.SelectedIndex != 1 && mainTabs.SelectedIndex != 3)) ? Convert.ToInt32(depthBox.SelectedItem) : 5000),
+                ExternalWebsiteCrawlDepth = ((bChromeBrowsers && !searchEnginesCheck.Checked) || (!bChromeBrowsers && externalSitesRadio.Checked) ? Convert.ToInt32(externalDepthBox.SelectedItem) : 0),
                 crawlType = iCrawlerType,
                 IsOnlyParseURLHaving = (options.ReplaceExisting && options.Author.Length > 0),
-                MaxConcurrentThreads = Convert.ToInt32(PageLimitBox.SelectedItem),
+                MaxConcurrentThreads = Convert.ToInt32(crawlThreadsBox.SelectedItem),
                 IsBrowserCrawlingEnabledForAllWebsites = options.CompressData,
                 bScrollAllPage = options.CompressData && options.AppendOutput,
                 bAutoAdjustSearchEngineDelayTiming = options.EnableLogging,
@@ -110,7 +110,7 @@ public partial class CrawlerForm : Form
             if (!bChromeBrowsers)
             {
                 // Falls back to 10 threads when IsNumber rejects the selected text.
-                crawlConfiguration.MaxConcurrentThreads = (IsNumber(PageLimitBox.SelectedItem.ToString()) ? Convert.ToInt32(PageLimitBox.SelectedItem) : 10);
+                crawlConfiguration.MaxConcurrentThreads = (IsNumber(crawlThreadsBox.SelectedItem.ToString()) ? Convert.ToInt32(crawlThreadsBox.SelectedItem) : 10);
                 // ActionState is written only for plain crawls; in browser mode it keeps its
                 // previous value. DoWork later checks for 1 or 2 to decide whether seed hosts
                 // become parent search domains.
@@ -123,15 +123,15 @@ public partial class CrawlerForm : Form
                         crawlConfiguration.IsExternalPageCrawlingEnabled = true;
                         crawlConfiguration.IsExternalPageLinksCrawlingEnabled = false;
                         crawlConfiguration.ExternalWebsiteCrawlDepth = 0;
-                        crawlConfiguration.MaxCrawlDepth = ((!filterCheck.Checked) ? Convert.ToInt32(depthCombo.SelectedItem) : 5000);
+                        crawlConfiguration.MaxCrawlDepth = ((!wholeSiteCheck.Checked) ? Convert.ToInt32(depthBox.SelectedItem) : 5000);
                         break;
                     // Type 2 follows external pages and their links, down to the depth chosen in
-                    // externalDepthCombo.
+                    // externalDepthBox.
                     case 2:
                         crawlConfiguration.IsExternalPageCrawlingEnabled = true;
                         crawlConfiguration.IsExternalPageLinksCrawlingEnabled = true;
-                        crawlConfiguration.MaxCrawlDepth = ((!filterCheck.Checked) ? Convert.ToInt32(depthCombo.SelectedItem) : 5000);
-                        crawlConfiguration.ExternalWebsiteCrawlDepth = Convert.ToInt32(externalDepthCombo.SelectedItem);
+                        crawlConfiguration.MaxCrawlDepth = ((!wholeSiteCheck.Checked) ? Convert.ToInt32(depthBox.SelectedItem) : 5000);
+                        crawlConfiguration.ExternalWebsiteCrawlDepth = Convert.ToInt32(externalDepthBox.SelectedItem);
                         break;
                     // Type 3 fetches only the start page: depth 0, and nothing external.
                     case 3:
@@ -142,20 +142,20 @@ public partial class CrawlerForm : Form
                         break;
                 }
             }
-            else if (!checkOne.Checked)
+            else if (!searchEnginesCheck.Checked)
             {
                 crawlConfiguration.IsExternalPageCrawlingEnabled = true;
                 crawlConfiguration.IsExternalPageLinksCrawlingEnabled = true;
-                crawlConfiguration.MaxCrawlDepth = Convert.ToInt32(depthCombo.SelectedItem);
-                crawlConfiguration.ExternalWebsiteCrawlDepth = Convert.ToInt32(externalDepthCombo.SelectedItem);
+                crawlConfiguration.MaxCrawlDepth = Convert.ToInt32(depthBox.SelectedItem);
+                crawlConfiguration.ExternalWebsiteCrawlDepth = Convert.ToInt32(externalDepthBox.SelectedItem);
             }
             else
             {
-                // Browser mode with checkOne checked mirrors plain type 1: external pages are
+                // Browser mode with searchEnginesCheck checked mirrors plain type 1: external pages are
                 // fetched, but not their links.
                 crawlConfiguration.IsExternalPageCrawlingEnabled = true;
                 crawlConfiguration.IsExternalPageLinksCrawlingEnabled = false;
-                crawlConfiguration.MaxCrawlDepth = Convert.ToInt32(depthCombo.SelectedItem);
+                crawlConfiguration.MaxCrawlDepth = Convert.ToInt32(depthBox.SelectedItem);
                 crawlConfiguration.ExternalWebsiteCrawlDepth = 0;
             }
             // This false is overwritten at two later points by options.ShowErrors, so the final
@@ -196,9 +196,9 @@ public partial class CrawlerForm : Form
             crawlConfiguration.HttpRequestTimeoutInSeconds = ((options.MarginBottom2 > 0 && options.MarginBottom2 < 300) ? options.MarginBottom2 : 10);
             crawlConfiguration.LoginUser = options.Caption;
             crawlConfiguration.LoginPassword = options.Hint;
-            // Limiting the crawl to domains found on a search engine follows checkOne, the same
+            // Limiting the crawl to domains found on a search engine follows searchEnginesCheck, the same
             // box that selects the search-engine crawl type above.
-            crawlConfiguration.IsCrawlDomainFoundOnSearchEngineOnly = checkOne.Checked;
+            crawlConfiguration.IsCrawlDomainFoundOnSearchEngineOnly = searchEnginesCheck.Checked;
             crawlConfiguration.autoSaveDirectory = AppInfo.AutoSaveDirectory;
             crawlConfiguration.bPhoneExtractorOnly = IsSimpleMode;
             crawlConfiguration.bUseBrowserforSearchEngine = options.EnableLogging2;
@@ -275,12 +275,12 @@ public partial class CrawlerForm : Form
             KeywordState state = new KeywordState();
             state.Owner = this;
             // These controls belong to the UI thread, hence Invoke. Search-engine-only scanning is
-            // on only when the first tab is selected and autoScrollCheck is checked.
+            // on only when the first tab is selected and searchInBrowserCheck is checked.
             this.Invoke(new MethodInvoker(() =>
             {
                 IWebCrawler webCrawler = this.crawler;
                 int isBChromeBrowser;
-                if (mainTabs.SelectedIndex == 0 && autoScrollCheck.Checked)
+                if (mainTabs.SelectedIndex == 0 && searchInBrowserCheck.Checked)
                 {
                     isBChromeBrowser = 1;
                 }
@@ -429,7 +429,7 @@ public partial class CrawlerForm : Form
             // The counter label is reset on the UI thread.
             this.Invoke(new MethodInvoker(() =>
             {
-                countLabel.Text = "0";
+                linksCountLabel.Text = "0";
             }));
         }
         catch (Exception ex)
@@ -455,7 +455,7 @@ public partial class CrawlerForm : Form
             {
                 IWebCrawler webCrawler = this.crawler;
                 int isBChromeBrowser;
-                if (mainTabs.SelectedIndex == 0 && autoScrollCheck.Checked)
+                if (mainTabs.SelectedIndex == 0 && searchInBrowserCheck.Checked)
                 {
                     isBChromeBrowser = 1;
                 }
@@ -588,7 +588,7 @@ public partial class CrawlerForm : Form
             this.crawler?.Dispose();
             this.Invoke(new MethodInvoker(() =>
             {
-                countLabel.Text = "0";
+                linksCountLabel.Text = "0";
             }));
         }
         catch (Exception ex)

@@ -15,30 +15,30 @@ public partial class CrawlerForm : Form
         {
             this.ResizeColumns();
             this.mainLayout.Width = this.ClientRectangle.Width;
-            this.mainLayout.Height = this.ClientRectangle.Height - this.mainMenu.Height - this.bottomPanel2.Height;
+            this.mainLayout.Height = this.ClientRectangle.Height - this.mainMenu.Height - this.statusBarPanel.Height;
             Point location = this.mainLayout.Location;
-            this.bottomPanel.Width = this.ClientRectangle.Width;
-            this.bottomPanel.Height = this.ClientRectangle.Height - this.mainMenu.Height - this.statsPanel.Height - this.infoPanel.Height - this.bottomPanel2.Height;
-            this.bottomPanel.Location = this.mainLayout.Location;
+            this.browserPanel.Width = this.ClientRectangle.Width;
+            this.browserPanel.Height = this.ClientRectangle.Height - this.mainMenu.Height - this.statsPanel.Height - this.infoPanel.Height - this.statusBarPanel.Height;
+            this.browserPanel.Location = this.mainLayout.Location;
             Point location2 = this.mainLayout.Location;
             location.X = location2.X;
-            location2 = this.bottomPanel.Location;
-            location.Y = location2.Y + this.toolBar.Height + this.leftPanel.Height + 4;
-            this.bottomPanel.Location = location;
+            location2 = this.browserPanel.Location;
+            location.Y = location2.Y + this.toolBar.Height + this.crawlSettingsPanel.Height + 4;
+            this.browserPanel.Location = location;
             location = this.mainMenu.Location;
             location.X = 0;
             location2 = this.mainMenu.Location;
             location.Y = location2.Y + this.mainMenu.Height;
             this.statsPanel.Location = location;
-            this.statsPanel.Width = this.toolPanel.Width;
-            this.statsPanel.Height = this.toolPanel.Height;
+            this.statsPanel.Width = this.tabsPanel.Width;
+            this.statsPanel.Height = this.tabsPanel.Height;
             location = this.statsPanel.Location;
             location.X = 0;
             location2 = this.statsPanel.Location;
             location.Y = location2.Y + this.statsPanel.Height;
             this.infoPanel.Location = location;
-            this.infoPanel.Width = this.leftPanel.Width;
-            this.infoPanel.Height = this.leftPanel.Height;
+            this.infoPanel.Width = this.crawlSettingsPanel.Width;
+            this.infoPanel.Height = this.crawlSettingsPanel.Height;
             location.X = 0;
             location.Y = this.mainMenu.Height + 1;
             this.mainLayout.Location = location;
@@ -50,158 +50,158 @@ public partial class CrawlerForm : Form
                     SizeF sizeF = graphics.MeasureString("S", this.mainTabs.Font);
                     num = (int)sizeF.Width;
                 }
-                this.actionLayout.Height = this.resultsTab.Height;
-                this.bottomLayout.Width = this.settingsTab.Width;
+                this.searchTabLayout.Height = this.searchTabPage.Height;
+                this.urlListLayout.Width = this.urlListTabPage.Width;
                 location2 = this.countryComboBox.Location;
                 int x = location2.X;
-                Point location3 = this.typeLabel.Location;
-                location3.X = x - this.typeLabel.Width;
-                this.typeLabel.Location = location3;
-                location3 = this.maxDepthLabel.Location;
-                location3.X = x - this.maxDepthLabel.Width;
-                this.maxDepthLabel.Location = location3;
-                location3 = this.footerLabel.Location;
-                location3.X = x - this.footerLabel.Width;
-                this.footerLabel.Location = location3;
-                location3 = this.bytesLabel.Location;
-                location3.X = x - this.bytesLabel.Width;
-                this.bytesLabel.Location = location3;
-                location3 = this.checkOne.Location;
+                Point location3 = this.countryLabel.Location;
+                location3.X = x - this.countryLabel.Width;
+                this.countryLabel.Location = location3;
+                location3 = this.depthCaption.Location;
+                location3.X = x - this.depthCaption.Width;
+                this.depthCaption.Location = location3;
+                location3 = this.crawlThreadsCaption.Location;
+                location3.X = x - this.crawlThreadsCaption.Width;
+                this.crawlThreadsCaption.Location = location3;
+                location3 = this.externalDepthCaption.Location;
+                location3.X = x - this.externalDepthCaption.Width;
+                this.externalDepthCaption.Location = location3;
+                location3 = this.searchEnginesCheck.Location;
                 location3.X = x;
-                location2 = this.ThreadCountBox.Location;
-                location3.Y = location2.Y + this.ThreadCountBox.Height + 7;
-                this.checkOne.Location = (this.imagesOnlyRadio.Location = location3);
+                location2 = this.workerCountBox.Location;
+                location3.Y = location2.Y + this.workerCountBox.Height + 7;
+                this.searchEnginesCheck.Location = (this.currentSiteRadio.Location = location3);
                 location2 = this.countryComboBox.Location;
                 x = location2.X;
-                location3 = this.autoScrollCheck.Location;
-                location3.X = x + this.depthCombo.Width + 8;
-                this.filterCheck.Location = location3;
-                int num3 = (int)Math.Round((double)(this.leftPanel.Height / 2), MidpointRounding.AwayFromZero);
-                location3 = this.maxDepthLabel.Location;
+                location3 = this.searchInBrowserCheck.Location;
+                location3.X = x + this.depthBox.Width + 8;
+                this.wholeSiteCheck.Location = location3;
+                int num3 = (int)Math.Round((double)(this.crawlSettingsPanel.Height / 2), MidpointRounding.AwayFromZero);
+                location3 = this.depthCaption.Location;
                 location3.X = 2;
-                location3.Y = num3 - this.maxDepthLabel.Height / 2;
-                this.maxDepthLabel.Location = location3;
-                location3 = this.depthCombo.Location;
-                location2 = this.maxDepthLabel.Location;
-                location3.X = location2.X + this.maxDepthLabel.Width;
-                location3.Y = num3 - this.depthCombo.Height / 2;
-                this.depthCombo.Location = location3;
-                location3 = this.bytesLabel.Location;
-                location2 = this.depthCombo.Location;
-                location3.X = location2.X + this.depthCombo.Width + 2;
-                location3.Y = num3 - this.bytesLabel.Height / 2;
-                this.bytesLabel.Location = location3;
-                location3 = this.externalDepthCombo.Location;
-                location2 = this.bytesLabel.Location;
-                location3.X = location2.X + this.bytesLabel.Width;
-                location3.Y = num3 - this.externalDepthCombo.Height / 2;
-                this.externalDepthCombo.Location = location3;
-                location3 = this.footerLabel.Location;
-                location2 = this.externalDepthCombo.Location;
-                location3.X = location2.X + this.externalDepthCombo.Width + 2;
-                location3.Y = num3 - this.footerLabel.Height / 2;
-                this.footerLabel.Location = location3;
-                location3 = this.PageLimitBox.Location;
-                location2 = this.footerLabel.Location;
-                location3.X = location2.X + this.footerLabel.Width;
-                location3.Y = num3 - this.PageLimitBox.Height / 2;
-                this.PageLimitBox.Location = location3;
-                location3 = this.detailsLabel.Location;
-                location2 = this.PageLimitBox.Location;
-                location3.X = location2.X + this.PageLimitBox.Width + 2;
-                location3.Y = num3 - this.detailsLabel.Height / 2;
-                this.detailsLabel.Location = location3;
-                location3 = this.ThreadCountBox.Location;
-                location2 = this.detailsLabel.Location;
-                location3.X = location2.X + this.detailsLabel.Width;
-                location3.Y = num3 - this.ThreadCountBox.Height / 2;
-                this.ThreadCountBox.Location = location3;
-                this.leftPanel.Visible = true;
-                this.toolPanel.BorderStyle = BorderStyle.FixedSingle;
+                location3.Y = num3 - this.depthCaption.Height / 2;
+                this.depthCaption.Location = location3;
+                location3 = this.depthBox.Location;
+                location2 = this.depthCaption.Location;
+                location3.X = location2.X + this.depthCaption.Width;
+                location3.Y = num3 - this.depthBox.Height / 2;
+                this.depthBox.Location = location3;
+                location3 = this.externalDepthCaption.Location;
+                location2 = this.depthBox.Location;
+                location3.X = location2.X + this.depthBox.Width + 2;
+                location3.Y = num3 - this.externalDepthCaption.Height / 2;
+                this.externalDepthCaption.Location = location3;
+                location3 = this.externalDepthBox.Location;
+                location2 = this.externalDepthCaption.Location;
+                location3.X = location2.X + this.externalDepthCaption.Width;
+                location3.Y = num3 - this.externalDepthBox.Height / 2;
+                this.externalDepthBox.Location = location3;
+                location3 = this.crawlThreadsCaption.Location;
+                location2 = this.externalDepthBox.Location;
+                location3.X = location2.X + this.externalDepthBox.Width + 2;
+                location3.Y = num3 - this.crawlThreadsCaption.Height / 2;
+                this.crawlThreadsCaption.Location = location3;
+                location3 = this.crawlThreadsBox.Location;
+                location2 = this.crawlThreadsCaption.Location;
+                location3.X = location2.X + this.crawlThreadsCaption.Width;
+                location3.Y = num3 - this.crawlThreadsBox.Height / 2;
+                this.crawlThreadsBox.Location = location3;
+                location3 = this.workerCountCaption.Location;
+                location2 = this.crawlThreadsBox.Location;
+                location3.X = location2.X + this.crawlThreadsBox.Width + 2;
+                location3.Y = num3 - this.workerCountCaption.Height / 2;
+                this.workerCountCaption.Location = location3;
+                location3 = this.workerCountBox.Location;
+                location2 = this.workerCountCaption.Location;
+                location3.X = location2.X + this.workerCountCaption.Width;
+                location3.Y = num3 - this.workerCountBox.Height / 2;
+                this.workerCountBox.Location = location3;
+                this.crawlSettingsPanel.Visible = true;
+                this.tabsPanel.BorderStyle = BorderStyle.FixedSingle;
                 this.statsPanel.BorderStyle = BorderStyle.FixedSingle;
                 switch (this.mainTabs.SelectedIndex)
                 {
                     case 0:
-                        location3 = this.checkOne.Location;
-                        location2 = this.ThreadCountBox.Location;
-                        location3.X = location2.X + this.ThreadCountBox.Width + 10;
-                        location3.Y = num3 - this.checkOne.Height / 2;
-                        this.checkOne.Location = location3;
-                        location3 = this.RegexCheckBox.Location;
-                        location2 = this.checkOne.Location;
-                        location3.X = location2.X + this.checkOne.Width + 2;
-                        location3.Y = num3 - this.RegexCheckBox.Height / 2;
-                        this.RegexCheckBox.Location = location3;
-                        location3 = this.checkThree.Location;
-                        location2 = this.RegexCheckBox.Location;
-                        location3.X = location2.X + this.RegexCheckBox.Width + 2;
-                        location3.Y = num3 - this.checkThree.Height / 2;
-                        this.checkThree.Location = location3;
-                        this.rightPanel.Height = this.countryComboBox.Height + 8;
-                        this.leftPanel.Height = this.depthCombo.Height + 10;
-                        num3 = (int)Math.Round((double)(this.rightPanel.Height / 2), MidpointRounding.AwayFromZero);
-                        location3 = this.typeLabel.Location;
+                        location3 = this.searchEnginesCheck.Location;
+                        location2 = this.workerCountBox.Location;
+                        location3.X = location2.X + this.workerCountBox.Width + 10;
+                        location3.Y = num3 - this.searchEnginesCheck.Height / 2;
+                        this.searchEnginesCheck.Location = location3;
+                        location3 = this.patternFilterCheck.Location;
+                        location2 = this.searchEnginesCheck.Location;
+                        location3.X = location2.X + this.searchEnginesCheck.Width + 2;
+                        location3.Y = num3 - this.patternFilterCheck.Height / 2;
+                        this.patternFilterCheck.Location = location3;
+                        location3 = this.browserCheck.Location;
+                        location2 = this.patternFilterCheck.Location;
+                        location3.X = location2.X + this.patternFilterCheck.Width + 2;
+                        location3.Y = num3 - this.browserCheck.Height / 2;
+                        this.browserCheck.Location = location3;
+                        this.countryPanel.Height = this.countryComboBox.Height + 8;
+                        this.crawlSettingsPanel.Height = this.depthBox.Height + 10;
+                        num3 = (int)Math.Round((double)(this.countryPanel.Height / 2), MidpointRounding.AwayFromZero);
+                        location3 = this.countryLabel.Location;
                         location3.X = 0;
-                        location3.Y = num3 - this.typeLabel.Height / 2 + 1;
-                        this.typeLabel.Location = location3;
+                        location3.Y = num3 - this.countryLabel.Height / 2 + 1;
+                        this.countryLabel.Location = location3;
                         location3 = this.countryComboBox.Location;
-                        location2 = this.typeLabel.Location;
-                        location3.X = location2.X + this.typeLabel.Width;
+                        location2 = this.countryLabel.Location;
+                        location3.X = location2.X + this.countryLabel.Width;
                         location3.Y = num3 - this.countryComboBox.Height / 2 + 1;
                         this.countryComboBox.Location = location3;
-                        location3 = this.autoScrollCheck.Location;
+                        location3 = this.searchInBrowserCheck.Location;
                         location2 = this.countryComboBox.Location;
                         location3.X = location2.X + this.countryComboBox.Width + 18;
-                        location3.Y = num3 - this.autoScrollCheck.Height / 2 + 1;
-                        this.autoScrollCheck.Location = location3;
-                        this.checkOne.Visible = true;
-                        this.filterCheck.Visible = false;
-                        this.depthCombo.Enabled = true;
-                        this.externalDepthCombo.Enabled = !this.checkOne.Checked;
-                        this.imagesOnlyRadio.Visible = (this.domainStopRadio.Visible = (this.allPagesRadio.Visible = false));
-                        this.typeLabel.Visible = (this.countryComboBox.Visible = true);
-                        this.autoScrollCheck.Visible = true;
-                        this.checkOne.Visible = (this.RegexCheckBox.Visible = (this.checkThree.Visible = true));
+                        location3.Y = num3 - this.searchInBrowserCheck.Height / 2 + 1;
+                        this.searchInBrowserCheck.Location = location3;
+                        this.searchEnginesCheck.Visible = true;
+                        this.wholeSiteCheck.Visible = false;
+                        this.depthBox.Enabled = true;
+                        this.externalDepthBox.Enabled = !this.searchEnginesCheck.Checked;
+                        this.currentSiteRadio.Visible = (this.externalSitesRadio.Visible = (this.givenUrlOnlyRadio.Visible = false));
+                        this.countryLabel.Visible = (this.countryComboBox.Visible = true);
+                        this.searchInBrowserCheck.Visible = true;
+                        this.searchEnginesCheck.Visible = (this.patternFilterCheck.Visible = (this.browserCheck.Visible = true));
                         break;
                     case 1:
-                        location3 = this.imagesOnlyRadio.Location;
-                        location2 = this.ThreadCountBox.Location;
-                        location3.X = location2.X + this.ThreadCountBox.Width + 10;
-                        location3.Y = num3 - this.imagesOnlyRadio.Height / 2;
-                        this.imagesOnlyRadio.Location = location3;
-                        location3 = this.domainStopRadio.Location;
-                        location2 = this.imagesOnlyRadio.Location;
-                        location3.X = location2.X + this.imagesOnlyRadio.Width + 2;
-                        location3.Y = num3 - this.domainStopRadio.Height / 2;
-                        this.domainStopRadio.Location = location3;
-                        location3 = this.allPagesRadio.Location;
-                        location2 = this.domainStopRadio.Location;
-                        location3.X = location2.X + this.domainStopRadio.Width + 2;
-                        location3.Y = num3 - this.allPagesRadio.Height / 2;
-                        this.allPagesRadio.Location = location3;
-                        location3 = this.filterCheck.Location;
+                        location3 = this.currentSiteRadio.Location;
+                        location2 = this.workerCountBox.Location;
+                        location3.X = location2.X + this.workerCountBox.Width + 10;
+                        location3.Y = num3 - this.currentSiteRadio.Height / 2;
+                        this.currentSiteRadio.Location = location3;
+                        location3 = this.externalSitesRadio.Location;
+                        location2 = this.currentSiteRadio.Location;
+                        location3.X = location2.X + this.currentSiteRadio.Width + 2;
+                        location3.Y = num3 - this.externalSitesRadio.Height / 2;
+                        this.externalSitesRadio.Location = location3;
+                        location3 = this.givenUrlOnlyRadio.Location;
+                        location2 = this.externalSitesRadio.Location;
+                        location3.X = location2.X + this.externalSitesRadio.Width + 2;
+                        location3.Y = num3 - this.givenUrlOnlyRadio.Height / 2;
+                        this.givenUrlOnlyRadio.Location = location3;
+                        location3 = this.wholeSiteCheck.Location;
                         location3.X = 0;
-                        location3.Y = num3 - this.filterCheck.Height / 2 + 1;
-                        this.filterCheck.Location = location3;
-                        this.filterCheck.Visible = true;
-                        this.externalDepthCombo.Enabled = this.domainStopRadio.Checked;
-                        this.filterCheck.Visible = !this.allPagesRadio.Checked;
-                        this.depthCombo.Enabled = !this.filterCheck.Checked;
-                        this.imagesOnlyRadio.Visible = (this.domainStopRadio.Visible = (this.allPagesRadio.Visible = true));
-                        this.autoScrollCheck.Visible = (this.checkOne.Visible = (this.RegexCheckBox.Visible = (this.countryComboBox.Visible = false)));
-                        this.typeLabel.Visible = (this.checkThree.Visible = false);
+                        location3.Y = num3 - this.wholeSiteCheck.Height / 2 + 1;
+                        this.wholeSiteCheck.Location = location3;
+                        this.wholeSiteCheck.Visible = true;
+                        this.externalDepthBox.Enabled = this.externalSitesRadio.Checked;
+                        this.wholeSiteCheck.Visible = !this.givenUrlOnlyRadio.Checked;
+                        this.depthBox.Enabled = !this.wholeSiteCheck.Checked;
+                        this.currentSiteRadio.Visible = (this.externalSitesRadio.Visible = (this.givenUrlOnlyRadio.Visible = true));
+                        this.searchInBrowserCheck.Visible = (this.searchEnginesCheck.Visible = (this.patternFilterCheck.Visible = (this.countryComboBox.Visible = false)));
+                        this.countryLabel.Visible = (this.browserCheck.Visible = false);
                         break;
                     case 2:
-                        this.toolPanel.BorderStyle = BorderStyle.None;
-                        this.leftPanel.Visible = false;
-                        location = this.sortDescRadio.Location;
+                        this.tabsPanel.BorderStyle = BorderStyle.None;
+                        this.crawlSettingsPanel.Visible = false;
+                        location = this.linksOnlyRadio.Location;
                         location2 = this.downloadButton.Location;
                         location.X = location2.X + 3;
-                        this.sortDescRadio.Location = location;
-                        location = this.extractPerFileRadio.Location;
+                        this.linksOnlyRadio.Location = location;
+                        location = this.allContactsRadio.Location;
                         location2 = this.downloadButton.Location;
                         location.X = location2.X + 3;
-                        this.extractPerFileRadio.Location = location;
+                        this.allContactsRadio.Location = location;
                         break;
                 }
                 int threadCharWidth = 12;
@@ -220,12 +220,12 @@ public partial class CrawlerForm : Form
                 {
                     height = this.titleLabel.Height;
                 }
-                if (height < this.startButton.Height)
+                if (height < this.stopButton.Height)
                 {
-                    height = this.startButton.Height;
+                    height = this.stopButton.Height;
                 }
-                this.actionButton.Width = (this.startButton.Width = num * 8);
-                this.ProgressPanel.Width = this.logoBox.Width + this.titleLabel.Width + this.startButton.Width + this.actionButton.Width;
+                this.pauseResumeButton.Width = (this.stopButton.Width = num * 8);
+                this.ProgressPanel.Width = this.logoBox.Width + this.titleLabel.Width + this.stopButton.Width + this.pauseResumeButton.Width;
                 this.ProgressPanel.Height = height;
                 location = this.logoBox.Location;
                 location.Y = this.ProgressPanel.Height / 2 - this.logoBox.Height / 2;
@@ -235,17 +235,17 @@ public partial class CrawlerForm : Form
                 location.Y = (this.ProgressPanel.Height - this.titleLabel.Height) / 2;
                 location.X = this.logoBox.Width;
                 this.titleLabel.Location = location;
-                this.actionButton.Height = (this.startButton.Height = this.ProgressPanel.Height);
-                location = this.startButton.Location;
+                this.pauseResumeButton.Height = (this.stopButton.Height = this.ProgressPanel.Height);
+                location = this.stopButton.Location;
                 location.Y = -1;
                 location2 = this.titleLabel.Location;
                 location.X = location2.X + this.titleLabel.Width;
-                this.startButton.Location = location;
-                location = this.actionButton.Location;
+                this.stopButton.Location = location;
+                location = this.pauseResumeButton.Location;
                 location.Y = -1;
-                location2 = this.startButton.Location;
-                location.X = location2.X + this.startButton.Width;
-                this.actionButton.Location = location;
+                location2 = this.stopButton.Location;
+                location.X = location2.X + this.stopButton.Width;
+                this.pauseResumeButton.Location = location;
                 int num4 = 12;
                 int num5 = 12;
                 using (Graphics graphics2 = this.CreateGraphics())
@@ -256,124 +256,124 @@ public partial class CrawlerForm : Form
                 }
                 this.statusLabel.Width = num4 * this.statusLabel.Text.Length / 2;
                 this.statusLabel.Height = num5 * 2 + 4;
-                this.mainPanel.Height = (this.footerPanel.Height = this.footerPanel.Parent.Height);
-                this.footerPanel.Parent.Width = this.ClientRectangle.Width;
-                this.mainPanel.Width = threadCharWidth * 25;
-                this.footerPanel.Width = this.footerPanel.Parent.Width - this.mainPanel.Width;
-                location = this.mainPanel.Location;
-                location2 = this.footerPanel.Location;
+                this.statisticsPanel.Height = (this.gridPanel.Height = this.gridPanel.Parent.Height);
+                this.gridPanel.Parent.Width = this.ClientRectangle.Width;
+                this.statisticsPanel.Width = threadCharWidth * 25;
+                this.gridPanel.Width = this.gridPanel.Parent.Width - this.statisticsPanel.Width;
+                location = this.statisticsPanel.Location;
+                location2 = this.gridPanel.Location;
                 location.Y = location2.Y;
-                location.X = this.footerPanel.Width - 1;
-                this.mainPanel.Location = location;
-                this.detailPanel.Height = this.deselectButton.Height;
-                this.detailPanel.Width = this.mainPanel.Width;
-                this.detailPanel.Width = this.mainPanel.Width - this.invertButton.Width;
-                location = this.detailPanel.Location;
+                location.X = this.gridPanel.Width - 1;
+                this.statisticsPanel.Location = location;
+                this.statisticsHeaderPanel.Height = this.helpButton.Height;
+                this.statisticsHeaderPanel.Width = this.statisticsPanel.Width;
+                this.statisticsHeaderPanel.Width = this.statisticsPanel.Width - this.invertButton.Width;
+                location = this.statisticsHeaderPanel.Location;
                 location.Y = -1;
                 location.X = -1;
-                this.detailPanel.Location = location;
-                location = this.detailLabel.Location;
-                location.Y = this.detailPanel.Height / 2 - this.detailLabel.Height / 2 - 2;
-                this.detailLabel.Location = location;
-                location = this.deselectButton.Location;
-                location.Y = this.detailPanel.Height / 2 - this.deselectButton.Height / 2 - 2;
-                location2 = this.detailPanel.Location;
-                location.X = location2.X + this.detailPanel.Width - this.deselectButton.Width;
-                this.deselectButton.Location = location;
-                location = this.countLabel2.Location;
-                location.Y = this.detailPanel.Height + 5;
-                location.X = this.detailPanel.Width - this.detailPanel.Width / 3;
-                this.countLabel2.Location = location;
-                location = this.errorLabel.Location;
-                location2 = this.countLabel2.Location;
+                this.statisticsHeaderPanel.Location = location;
+                location = this.statisticsCaption.Location;
+                location.Y = this.statisticsHeaderPanel.Height / 2 - this.statisticsCaption.Height / 2 - 2;
+                this.statisticsCaption.Location = location;
+                location = this.helpButton.Location;
+                location.Y = this.statisticsHeaderPanel.Height / 2 - this.helpButton.Height / 2 - 2;
+                location2 = this.statisticsHeaderPanel.Location;
+                location.X = location2.X + this.statisticsHeaderPanel.Width - this.helpButton.Width;
+                this.helpButton.Location = location;
+                location = this.domainsCountLabel.Location;
+                location.Y = this.statisticsHeaderPanel.Height + 5;
+                location.X = this.statisticsHeaderPanel.Width - this.statisticsHeaderPanel.Width / 3;
+                this.domainsCountLabel.Location = location;
+                location = this.domainsCaption.Location;
+                location2 = this.domainsCountLabel.Location;
                 location.Y = location2.Y;
-                location2 = this.countLabel2.Location;
-                location.X = location2.X - this.errorLabel.Width;
-                this.errorLabel.Location = location;
-                location = this.depthLabel.Location;
-                location2 = this.countLabel2.Location;
-                location.Y = location2.Y + this.countLabel2.Height + 8;
-                location2 = this.countLabel2.Location;
+                location2 = this.domainsCountLabel.Location;
+                location.X = location2.X - this.domainsCaption.Width;
+                this.domainsCaption.Location = location;
+                location = this.pagesCountLabel.Location;
+                location2 = this.domainsCountLabel.Location;
+                location.Y = location2.Y + this.domainsCountLabel.Height + 8;
+                location2 = this.domainsCountLabel.Location;
                 location.X = location2.X;
-                this.depthLabel.Location = location;
-                location = this.timeLabel.Location;
-                location2 = this.depthLabel.Location;
+                this.pagesCountLabel.Location = location;
+                location = this.pagesCaption.Location;
+                location2 = this.pagesCountLabel.Location;
                 location.Y = location2.Y;
-                location2 = this.depthLabel.Location;
-                location.X = location2.X - this.timeLabel.Width;
-                this.timeLabel.Location = location;
-                location = this.urlLabel.Location;
-                location2 = this.depthLabel.Location;
-                location.Y = location2.Y + this.depthLabel.Height + 8;
-                location2 = this.depthLabel.Location;
+                location2 = this.pagesCountLabel.Location;
+                location.X = location2.X - this.pagesCaption.Width;
+                this.pagesCaption.Location = location;
+                location = this.crawledCountLabel.Location;
+                location2 = this.pagesCountLabel.Location;
+                location.Y = location2.Y + this.pagesCountLabel.Height + 8;
+                location2 = this.pagesCountLabel.Location;
                 location.X = location2.X;
-                this.urlLabel.Location = location;
-                location = this.speedLabel.Location;
-                location2 = this.urlLabel.Location;
+                this.crawledCountLabel.Location = location;
+                location = this.crawledCaption.Location;
+                location2 = this.crawledCountLabel.Location;
                 location.Y = location2.Y;
-                location2 = this.urlLabel.Location;
-                location.X = location2.X - this.speedLabel.Width;
-                this.speedLabel.Location = location;
-                location = this.headerLabel.Location;
-                location2 = this.urlLabel.Location;
-                location.Y = location2.Y + this.urlLabel.Height + 8;
-                location2 = this.urlLabel.Location;
+                location2 = this.crawledCountLabel.Location;
+                location.X = location2.X - this.crawledCaption.Width;
+                this.crawledCaption.Location = location;
+                location = this.queuedCountLabel.Location;
+                location2 = this.crawledCountLabel.Location;
+                location.Y = location2.Y + this.crawledCountLabel.Height + 8;
+                location2 = this.crawledCountLabel.Location;
                 location.X = location2.X;
-                this.headerLabel.Location = location;
-                location = this.totalLabel.Location;
-                location2 = this.headerLabel.Location;
+                this.queuedCountLabel.Location = location;
+                location = this.queuedCaption.Location;
+                location2 = this.queuedCountLabel.Location;
                 location.Y = location2.Y;
-                location2 = this.headerLabel.Location;
-                location.X = location2.X - this.totalLabel.Width;
-                this.totalLabel.Location = location;
-                location = this.countLabel.Location;
-                location2 = this.headerLabel.Location;
-                location.Y = location2.Y + this.headerLabel.Height + 8;
-                location2 = this.headerLabel.Location;
+                location2 = this.queuedCountLabel.Location;
+                location.X = location2.X - this.queuedCaption.Width;
+                this.queuedCaption.Location = location;
+                location = this.linksCountLabel.Location;
+                location2 = this.queuedCountLabel.Location;
+                location.Y = location2.Y + this.queuedCountLabel.Height + 8;
+                location2 = this.queuedCountLabel.Location;
                 location.X = location2.X;
-                this.countLabel.Location = location;
-                location = this.sizeLabel.Location;
-                location2 = this.countLabel.Location;
+                this.linksCountLabel.Location = location;
+                location = this.linksCaption.Location;
+                location2 = this.linksCountLabel.Location;
                 location.Y = location2.Y;
-                location2 = this.countLabel.Location;
-                location.X = location2.X - this.sizeLabel.Width;
-                this.sizeLabel.Location = location;
-                this.filterPanel.Width = this.mainPanel.Width - this.invertButton.Width;
-                this.filterPanel.Height = ((this.filterLabel.Height > this.openLogButton.Height) ? this.filterLabel.Height : (this.openLogButton.Height + 4));
-                location = this.filterPanel.Location;
-                location2 = this.sizeLabel.Location;
-                location.Y = location2.Y + this.sizeLabel.Height + 8;
+                location2 = this.linksCountLabel.Location;
+                location.X = location2.X - this.linksCaption.Width;
+                this.linksCaption.Location = location;
+                this.logHeaderPanel.Width = this.statisticsPanel.Width - this.invertButton.Width;
+                this.logHeaderPanel.Height = ((this.logCaption.Height > this.openLogButton.Height) ? this.logCaption.Height : (this.openLogButton.Height + 4));
+                location = this.logHeaderPanel.Location;
+                location2 = this.linksCaption.Location;
+                location.Y = location2.Y + this.linksCaption.Height + 8;
                 location.X = -1;
-                this.filterPanel.Location = location;
-                this.resultList.Height = this.mainPanel.Height - this.filterPanel.Location.Y - this.filterPanel.Height;
-                this.resultList.Width = this.mainPanel.Width - this.invertButton.Width;
-                this.invertButton.Height = this.mainPanel.Height;
+                this.logHeaderPanel.Location = location;
+                this.logList.Height = this.statisticsPanel.Height - this.logHeaderPanel.Location.Y - this.logHeaderPanel.Height;
+                this.logList.Width = this.statisticsPanel.Width - this.invertButton.Width;
+                this.invertButton.Height = this.statisticsPanel.Height;
                 location = this.invertButton.Location;
-                location2 = this.detailPanel.Location;
+                location2 = this.statisticsHeaderPanel.Location;
                 location.Y = location2.Y;
-                location.X = this.detailPanel.Width;
+                location.X = this.statisticsHeaderPanel.Width;
                 this.invertButton.Location = location;
-                location = this.filterButton.Location;
-                location.Y = this.filterPanel.Height / 2 - this.openLogButton.Height / 2;
-                location2 = this.filterPanel.Location;
-                location.X = location2.X + this.filterPanel.Width - this.filterButton.Width - this.openLogButton.Width - 12;
-                this.filterButton.Location = location;
-                location = this.resultList.Location;
-                location2 = this.filterPanel.Location;
-                location.Y = location2.Y + this.filterPanel.Height;
+                location = this.hideLogButton.Location;
+                location.Y = this.logHeaderPanel.Height / 2 - this.openLogButton.Height / 2;
+                location2 = this.logHeaderPanel.Location;
+                location.X = location2.X + this.logHeaderPanel.Width - this.hideLogButton.Width - this.openLogButton.Width - 12;
+                this.hideLogButton.Location = location;
+                location = this.logList.Location;
+                location2 = this.logHeaderPanel.Location;
+                location.Y = location2.Y + this.logHeaderPanel.Height;
                 location.X = -1;
-                this.resultList.Location = location;
-                location = this.filterLabel.Location;
-                location.Y = this.filterPanel.Height / 2 - this.activeCheck.Height / 2;
-                this.activeCheck.Location = (this.filterLabel.Location = location);
+                this.logList.Location = location;
+                location = this.logCaption.Location;
+                location.Y = this.logHeaderPanel.Height / 2 - this.logCheck.Height / 2;
+                this.logCheck.Location = (this.logCaption.Location = location);
                 location = this.openLogButton.Location;
-                location.Y = this.filterPanel.Height / 2 - this.openLogButton.Height / 2;
-                location2 = this.filterPanel.Location;
-                location.X = location2.X + this.filterPanel.Width - this.openLogButton.Width;
+                location.Y = this.logHeaderPanel.Height / 2 - this.openLogButton.Height / 2;
+                location2 = this.logHeaderPanel.Location;
+                location.X = location2.X + this.logHeaderPanel.Width - this.openLogButton.Width;
                 this.openLogButton.Location = location;
                 location = this.threadLabel.Location;
-                location2 = this.filterPanel.Location;
-                location.Y = location2.Y + this.filterPanel.Height + 8;
+                location2 = this.logHeaderPanel.Location;
+                location.Y = location2.Y + this.logHeaderPanel.Height + 8;
                 location.X = 10;
                 this.threadLabel.Location = location;
                 location = this.memoryLabel.Location;
@@ -416,43 +416,43 @@ public partial class CrawlerForm : Form
                 location.Y = location2.Y + this.countSummaryLabel.Height + 8;
                 location.X = 10;
                 this.selectionLabel.Location = location;
-                this.blockedList.Columns[0].Width = this.blockedList.Width - 25;
-                location = this.bottomPanel2.Location;
-                location.Y = this.ClientRectangle.Height - this.bottomPanel2.Height - 1;
+                this.urlListView.Columns[0].Width = this.urlListView.Width - 25;
+                location = this.statusBarPanel.Location;
+                location.Y = this.ClientRectangle.Height - this.statusBarPanel.Height - 1;
                 location.X = 0;
-                this.bottomPanel2.Width = this.ClientRectangle.Width;
-                this.bottomPanel2.Location = location;
-                location = this.chartButton.Location;
-                location.Y = (this.bottomPanel2.Height - this.chartButton.Height) / 2;
+                this.statusBarPanel.Width = this.ClientRectangle.Width;
+                this.statusBarPanel.Location = location;
+                location = this.homepageButton.Location;
+                location.Y = (this.statusBarPanel.Height - this.homepageButton.Height) / 2;
                 location.X = 1;
-                this.chartButton.Location = location;
+                this.homepageButton.Location = location;
                 location = this.axisLabel.Location;
-                location.Y = (this.bottomPanel2.Height - this.axisLabel.Height) / 2;
-                location.X = this.bottomPanel2.Width / 2 - this.axisLabel.Width / 2;
+                location.Y = (this.statusBarPanel.Height - this.axisLabel.Height) / 2;
+                location.X = this.statusBarPanel.Width / 2 - this.axisLabel.Width / 2;
                 this.axisLabel.Location = location;
                 if (this.filterButtons.Count > 0)
                 {
-                    this.LogTextBox.Height = this.bottomPanel2.Height;
+                    this.LogTextBox.Height = this.statusBarPanel.Height;
                     location = this.LogTextBox.Location;
                     TextBox textBox = this.LogTextBox;
-                    int width = this.bottomPanel2.Width;
+                    int width = this.statusBarPanel.Width;
                     location2 = this.filterButtons[this.filterButtons.Count - 1].Location;
                     int x2 = location2.X;
-                    textBox.Width = width - (x2 + this.filterButtons[this.filterButtons.Count - 1].Width + this.legendLabel.Width + this.filterButtons.Count);
+                    textBox.Width = width - (x2 + this.filterButtons[this.filterButtons.Count - 1].Width + this.elapsedTimeLabel.Width + this.filterButtons.Count);
                     location2 = this.filterButtons[this.filterButtons.Count - 1].Location;
                     int x3 = location2.X;
                     location.X = x3 + this.filterButtons[this.filterButtons.Count - 1].Width + 2;
                     location.Y = -1;
                     this.LogTextBox.Location = location;
                 }
-                location = this.chartLabel.Location;
-                location.Y = (this.bottomPanel2.Height - this.chartLabel.Height) / 2;
-                location.X = this.bottomPanel2.Width / 2;
-                this.chartLabel.Location = location;
-                location = this.legendLabel.Location;
-                location.Y = (this.bottomPanel2.Height - this.legendLabel.Height) / 2;
-                location.X = this.bottomPanel2.Width - this.legendLabel.Width;
-                this.legendLabel.Location = location;
+                location = this.noInternetLabel.Location;
+                location.Y = (this.statusBarPanel.Height - this.noInternetLabel.Height) / 2;
+                location.X = this.statusBarPanel.Width / 2;
+                this.noInternetLabel.Location = location;
+                location = this.elapsedTimeLabel.Location;
+                location.Y = (this.statusBarPanel.Height - this.elapsedTimeLabel.Height) / 2;
+                location.X = this.statusBarPanel.Width - this.elapsedTimeLabel.Width;
+                this.elapsedTimeLabel.Location = location;
                 this.ResizeResultColumns();
             }
         }
@@ -507,10 +507,10 @@ public partial class CrawlerForm : Form
                     ProgressPanel.Top = (ProgressPanel.Parent.Height - ProgressPanel.Height) / 2;
                 }));
             }
-            if (this.detailList.Columns.Count > 0)
+            if (this.fileList.Columns.Count > 0)
             {
-                this.detailList.Invoke(new MethodInvoker(() => {
-                    detailList.Columns[0].Width = detailList.Width - 25;
+                this.fileList.Invoke(new MethodInvoker(() => {
+                    fileList.Columns[0].Width = fileList.Width - 25;
                 }));
             }
         }
@@ -528,7 +528,7 @@ public partial class CrawlerForm : Form
             {
                 Text = UiStrings.ResultColumnFirst
             };
-            this.resultList.Columns.AddRange(new ColumnHeader[]
+            this.logList.Columns.AddRange(new ColumnHeader[]
             {
                 columnHeader
             });
@@ -536,13 +536,13 @@ public partial class CrawlerForm : Form
             {
                 Text = UiStrings.ResultColumnSecond
             };
-            this.resultList.Columns.AddRange(new ColumnHeader[]
+            this.logList.Columns.AddRange(new ColumnHeader[]
             {
                 columnHeader
             });
-            this.resultList.View = View.Details;
-            this.resultList.GridLines = true;
-            this.resultList.FullRowSelect = true;
+            this.logList.View = View.Details;
+            this.logList.GridLines = true;
+            this.logList.FullRowSelect = true;
             this.ResizeResultColumns();
         }
         catch
@@ -554,11 +554,11 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            if (this.resultList.Columns.Count > 1)
+            if (this.logList.Columns.Count > 1)
             {
                 int num = 100;
-                this.resultList.Columns[0].Width = num;
-                this.resultList.Columns[1].Width = this.resultList.Width - 24 - num;
+                this.logList.Columns[0].Width = num;
+                this.logList.Columns[1].Width = this.logList.Width - 24 - num;
             }
         }
         catch
@@ -570,20 +570,20 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            if (!this.resultList.Visible || mode == 3)
+            if (!this.logList.Visible || mode == 3)
             {
-                this.filterLabel.Visible = false;
-                this.activeCheck.Location = this.filterLabel.Location;
-                this.filterButton.Visible = (this.resultList.Visible = true);
-                this.resultList.BringToFront();
-                this.activeCheck.Visible = true;
+                this.logCaption.Visible = false;
+                this.logCheck.Location = this.logCaption.Location;
+                this.hideLogButton.Visible = (this.logList.Visible = true);
+                this.logList.BringToFront();
+                this.logCheck.Visible = true;
             }
             else
             {
-                this.filterLabel.Visible = true;
-                this.filterButton.Visible = (this.resultList.Visible = false);
-                this.resultList.BringToFront();
-                this.activeCheck.Visible = false;
+                this.logCaption.Visible = true;
+                this.hideLogButton.Visible = (this.logList.Visible = false);
+                this.logList.BringToFront();
+                this.logCheck.Visible = false;
             }
         }
         catch
@@ -650,9 +650,9 @@ public partial class CrawlerForm : Form
             {
                 TimeSpan elapsed = this.elapsedTimer.Elapsed;
                 updater.Title = string.Format(UiStrings.ElapsedTimeFormat, elapsed.Hours, elapsed.Minutes, elapsed.Seconds);
-                if (this.legendLabel.InvokeRequired)
+                if (this.elapsedTimeLabel.InvokeRequired)
                 {
-                    this.legendLabel.Invoke(new MethodInvoker(updater.SetTitleText));
+                    this.elapsedTimeLabel.Invoke(new MethodInvoker(updater.SetTitleText));
                 }
                 if (!this.IsBatchMode)
                 {
@@ -667,11 +667,11 @@ public partial class CrawlerForm : Form
                             catch
                             {
                             }
-                            this.chartLabel.Invoke(new MethodInvoker(delegate ()
+                            this.noInternetLabel.Invoke(new MethodInvoker(delegate ()
                             {
-                                this.chartLabel.Visible = true;
+                                this.noInternetLabel.Visible = true;
                             }));
-                            this.legendLabel.Invoke(new MethodInvoker(() => {
+                            this.elapsedTimeLabel.Invoke(new MethodInvoker(() => {
                                 this.titleLabel.BringToFront();
                                 this.titleLabel.Text = UiStrings.NoInternetText;
                             }));
@@ -686,11 +686,11 @@ public partial class CrawlerForm : Form
                         catch
                         {
                         }
-                        this.chartLabel.Invoke(new MethodInvoker(delegate ()
+                        this.noInternetLabel.Invoke(new MethodInvoker(delegate ()
                         {
-                            this.chartLabel.Visible = false;
+                            this.noInternetLabel.Visible = false;
                         }));
-                        this.legendLabel.Invoke(new MethodInvoker(() => {
+                        this.elapsedTimeLabel.Invoke(new MethodInvoker(() => {
                             this.titleLabel.Text = UiStrings.ConnectionRestoredText;
                         }));
                     }

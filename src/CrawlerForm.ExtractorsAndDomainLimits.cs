@@ -436,7 +436,7 @@ public partial class CrawlerForm : Form
 	/// checks the limit only if IncludeSubfolders is also set. Later sightings add a positive count
 	/// to the stored total and check against BufferSize2. For example, with a stored total of 8, a
 	/// count of 3 and a BufferSize2 of 10, the result is 11, which is at least 10, so it returns
-	/// true. A status appears only when the crawler accepts the stop and domainStopRadio is
+	/// true. A status appears only when the crawler accepts the stop and externalSitesRadio is
 	/// unchecked.
 	/// </summary>
 	private bool IsDomainExhausted(string url, int count, bool checkLimit = true)
@@ -454,7 +454,7 @@ public partial class CrawlerForm : Form
 				{
 					if (checkLimit && (options.IncludeSubfolders && options.UseBuffer) && count >= options.BufferSize2)
 					{
-						if (!domainStopRadio.Checked && crawler != null && crawler.DonotCrawlDomain(text))
+						if (!externalSitesRadio.Checked && crawler != null && crawler.DonotCrawlDomain(text))
 						{
 							ShowLogMessage(UiStrings.DomainLimitStart + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd, text, MessageKind.HAPPYMESSAGE);
 						}
@@ -472,7 +472,7 @@ public partial class CrawlerForm : Form
 					}
 					if (crawler != null && checkLimit && options.UseBuffer && value.Item1 + count >= options.BufferSize2)
 					{
-						if (!domainStopRadio.Checked && crawler.DonotCrawlDomain(text))
+						if (!externalSitesRadio.Checked && crawler.DonotCrawlDomain(text))
 						{
 							ShowLogMessage(UiStrings.DomainLimitStart2 + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd2, text, MessageKind.HAPPYMESSAGE);
 						}

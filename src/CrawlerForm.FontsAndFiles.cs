@@ -56,25 +56,25 @@ public partial class CrawlerForm : Form
             fileMenuItem.Font = new Font(fontName, fontSize, fileMenuItem.Font.Style);
             helpMenuItem.Font = new Font(fontName, fontSize, helpMenuItem.Font.Style);
             exportMenuItem.Font = new Font(fontName, fontSize, exportMenuItem.Font.Style);
-            helpMenuEntry.Font = new Font(fontName, fontSize, helpMenuEntry.Font.Style);
+            helpFileMenuItem.Font = new Font(fontName, fontSize, helpFileMenuItem.Font.Style);
             editMenuItem.Font = new Font(fontName, fontSize, editMenuItem.Font.Style);
-            redoButton.Font = new Font(fontName, fontSize, redoButton.Font.Style);
-            copyMenuItem.Font = new Font(fontName, fontSize, copyMenuItem.Font.Style);
-            exitMenuItem2.Font = new Font(fontName, fontSize, exitMenuItem2.Font.Style);
+            relayoutMenuItem.Font = new Font(fontName, fontSize, relayoutMenuItem.Font.Style);
+            filterRowsMenuItem.Font = new Font(fontName, fontSize, filterRowsMenuItem.Font.Style);
+            closeWindowMenuItem.Font = new Font(fontName, fontSize, closeWindowMenuItem.Font.Style);
             toolsMenuItem.Font = new Font(fontName, fontSize, toolsMenuItem.Font.Style);
-            helpMenuItem2.Font = new Font(fontName, fontSize, helpMenuItem2.Font.Style);
-            openMenuItem.Font = new Font(fontName, fontSize, openMenuItem.Font.Style);
-            fitMenuItem.Font = new Font(fontName, fontSize, fitMenuItem.Font.Style);
-            closeMenuItem.Font = new Font(fontName, fontSize, closeMenuItem.Font.Style);
-            copyMenuItem.Font = new Font(fontName, fontSize, copyMenuItem.Font.Style);
-            aboutMenuItem3.Font = new Font(fontName, fontSize, aboutMenuItem3.Font.Style);
-            closeMenuItem.Font = new Font(fontName, fontSize, closeMenuItem.Font.Style);
+            openDataFolderMenuItem.Font = new Font(fontName, fontSize, openDataFolderMenuItem.Font.Style);
+            loadResultsMenuItem.Font = new Font(fontName, fontSize, loadResultsMenuItem.Font.Style);
+            fontMenuItem.Font = new Font(fontName, fontSize, fontMenuItem.Font.Style);
+            resetMenuItem.Font = new Font(fontName, fontSize, resetMenuItem.Font.Style);
+            filterRowsMenuItem.Font = new Font(fontName, fontSize, filterRowsMenuItem.Font.Style);
+            aboutProgramMenuItem.Font = new Font(fontName, fontSize, aboutProgramMenuItem.Font.Style);
+            resetMenuItem.Font = new Font(fontName, fontSize, resetMenuItem.Font.Style);
             clearMenuItem.Font = new Font(fontName, fontSize, clearMenuItem.Font.Style);
-            saveMenuItem.Font = new Font(fontName, fontSize, saveMenuItem.Font.Style);
+            exportDatabaseMenuItem.Font = new Font(fontName, fontSize, exportDatabaseMenuItem.Font.Style);
             exitMenuItem.Font = new Font(fontName, fontSize, exitMenuItem.Font.Style);
             aboutMenuItem.Font = new Font(fontName, fontSize, aboutMenuItem.Font.Style);
-            countryMenuItem.Font = new Font(fontName, fontSize, countryMenuItem.Font.Style);
-            aboutMenuItem2.Font = new Font(fontName, fontSize, aboutMenuItem2.Font.Style);
+            importUrlsMenuItem.Font = new Font(fontName, fontSize, importUrlsMenuItem.Font.Style);
+            aboutBoxMenuItem.Font = new Font(fontName, fontSize, aboutBoxMenuItem.Font.Style);
         }
         catch (Exception ex) {
             MessageBox.Show("Have issue: " + ex.StackTrace + "\n" + ex.Source);
@@ -149,8 +149,8 @@ public partial class CrawlerForm : Form
                 try
                 {
                     // A path already found in the list is not added a second time.
-                    ListViewItem itemFound = detailList.FindItemWithText(dlg.SelectedPath);
-                    if (itemFound == null || !detailList.Items.Contains(itemFound)) { detailList.Items.Add(new ListViewItem(dlg.SelectedPath)); }
+                    ListViewItem itemFound = fileList.FindItemWithText(dlg.SelectedPath);
+                    if (itemFound == null || !fileList.Items.Contains(itemFound)) { fileList.Items.Add(new ListViewItem(dlg.SelectedPath)); }
                 }
                 catch (System.Security.SecurityException ex)
                 {
@@ -189,8 +189,8 @@ public partial class CrawlerForm : Form
         {
             try
             {
-                ListViewItem itemFound = detailList.FindItemWithText(filename);
-                if (itemFound == null || !detailList.Items.Contains(itemFound)) { detailList.Items.Add(new ListViewItem(filename)); }
+                ListViewItem itemFound = fileList.FindItemWithText(filename);
+                if (itemFound == null || !fileList.Items.Contains(itemFound)) { fileList.Items.Add(new ListViewItem(filename)); }
             }
             catch (System.Security.SecurityException ex)
             {
@@ -208,7 +208,7 @@ public partial class CrawlerForm : Form
         if (MessageBox.Show(UiStrings.RemoveSelectedPrompt, !IsSimpleMode ? UiStrings.RemoveSelectedTitle : UiStrings.RemoveSelectedTitleSimple, MessageBoxButtons.YesNo) != DialogResult.Yes) { return; }
         // Runs from the last selected item down, because every removal shrinks SelectedItems and
         // would shift the indices still to be visited.
-        try { for (int ib = detailList.SelectedItems.Count - 1; ib >= 0; ib--) { var item = detailList.SelectedItems[ib]; detailList.Items.Remove(item); } }
+        try { for (int ib = fileList.SelectedItems.Count - 1; ib >= 0; ib--) { var item = fileList.SelectedItems[ib]; fileList.Items.Remove(item); } }
         catch (Exception ex) { MessageBox.Show(UiStrings.RemoveSelectedError + ex.StackTrace + UiStrings.RemoveSelectedErrorSeparator + ex.Source); }
     }
 
@@ -223,7 +223,7 @@ public partial class CrawlerForm : Form
         g.Owner = this;
         if (!CheckRunning(false)) { return; }
         g.ItemText = "";
-        g.RowIndex = detailList.Items.Count - 1;
+        g.RowIndex = fileList.Items.Count - 1;
         while (g.RowIndex >= 0)
         {
             // IsSingleRun is checked before each row and before each file in a folder, so setting
@@ -231,7 +231,7 @@ public partial class CrawlerForm : Form
             if (IsSingleRun) break;
             // The row text is read through Invoke on the list's thread and then taken from
             // g.ItemText.
-            detailList.Invoke(new MethodInvoker(g.ReadItemText));
+            fileList.Invoke(new MethodInvoker(g.ReadItemText));
             // A path deleted or renamed since it was listed is not a folder; ProcessFile skips it.
             if (System.IO.Directory.Exists(g.ItemText))
             {
@@ -275,14 +275,14 @@ public partial class CrawlerForm : Form
             else if (ext == UiStrings.SpreadsheetExtension || ext == UiStrings.SpreadsheetExtension2 || ext == UiStrings.SpreadsheetExtension3
                 || ext == UiStrings.SpreadsheetExtension4 || ext == UiStrings.SpreadsheetExtension5)
             {
-                // With extractPerFileRadio checked, spreadsheet text goes through the filtered
+                // With allContactsRadio checked, spreadsheet text goes through the filtered
                 // phone and link extraction. Otherwise it goes only to the anchor-tag matcher.
-                if (extractPerFileRadio.Checked) { ProcessText(UtilFunctions.ReadExcelFileSAX(g.Value), g.Value, true); } else { ProcessTextMatches(UtilFunctions.ReadExcelFileSAX(g.Value), ""); }
+                if (allContactsRadio.Checked) { ProcessText(UtilFunctions.ReadExcelFileSAX(g.Value), g.Value, true); } else { ProcessTextMatches(UtilFunctions.ReadExcelFileSAX(g.Value), ""); }
             }
             else if (ext == UiStrings.DocumentExtension || ext == UiStrings.DocumentExtension2 || ext == UiStrings.DocumentExtension3 || ext == UiStrings.DocumentExtension4
                 || ext == UiStrings.DocumentExtension5 || ext == UiStrings.DocumentExtension6 || ext == UiStrings.DocumentExtension7)
             {
-                if (extractPerFileRadio.Checked) { ProcessText(UtilFunctions.ReadWordProcessing(g.Value), g.Value, true); } else { ProcessTextMatches(UtilFunctions.ReadWordProcessing(g.Value), ""); }
+                if (allContactsRadio.Checked) { ProcessText(UtilFunctions.ReadWordProcessing(g.Value), g.Value, true); } else { ProcessTextMatches(UtilFunctions.ReadWordProcessing(g.Value), ""); }
             }
             else if (ext == "" || ext == UiStrings.TextExtension || ext == UiStrings.TextExtension2 || ext == UiStrings.TextExtension3 || ext == UiStrings.TextExtension4
                 || ext == UiStrings.TextExtension5 || ext == UiStrings.TextExtension6 || ext == UiStrings.TextExtension7 || ext == UiStrings.TextExtension8
@@ -290,7 +290,7 @@ public partial class CrawlerForm : Form
                 || ext == UiStrings.TextExtension13 || ext == UiStrings.TextExtension14 || ext == UiStrings.TextExtension15 || ext == UiStrings.TextExtension16
                 || ext == UiStrings.TextExtension17 || ext == UiStrings.TextExtension18 || ext == UiStrings.TextExtension19 || ext == UiStrings.TextExtension20)
             {
-                if (extractPerFileRadio.Checked)
+                if (allContactsRadio.Checked)
                 {
                     FileInfo f = new FileInfo(g.Value);
                     // An empty file produces nothing.
@@ -355,15 +355,15 @@ public partial class CrawlerForm : Form
             loop.Index = loop.Index + 1;
         }
         // Both counters are refreshed once after the loop, not for every row.
-        depthLabel.Invoke(new MethodInvoker(g.ShowRowCount));
-        countLabel2.Invoke(new MethodInvoker(g.ShowItemCount));
+        pagesCountLabel.Invoke(new MethodInvoker(g.ShowRowCount));
+        domainsCountLabel.Invoke(new MethodInvoker(g.ShowItemCount));
     }
 
     private void OnClearListClick(object sender, EventArgs e)
     {
         if (MessageBox.Show(UiStrings.ClearListPrompt, !IsSimpleMode ? UiStrings.ClearListTitle : UiStrings.ClearListTitleSimple, MessageBoxButtons.YesNo) != DialogResult.Yes) { return; }
         // Removes from the end so that earlier indices stay valid.
-        for (int jj = detailList.Items.Count - 1; jj >= 0; jj--) { var item = detailList.Items[jj]; detailList.Items.Remove(item); }
+        for (int jj = fileList.Items.Count - 1; jj >= 0; jj--) { var item = fileList.Items[jj]; fileList.Items.Remove(item); }
     }
 
     /// <summary>
@@ -411,8 +411,8 @@ public partial class CrawlerForm : Form
             if (!IsSimpleMode && options.ZetaChecked) { ExtractLinks(state.Source, "", path, true); }
             // The labels are refreshed only when called off the UI thread. A call made on the UI
             // thread leaves them unchanged here.
-            if (depthLabel.InvokeRequired) { depthLabel.Invoke(new MethodInvoker(state.UpdateRowCount)); }
-            if (countLabel2.InvokeRequired) { countLabel2.Invoke(new MethodInvoker(state.UpdateItemCount)); }
+            if (pagesCountLabel.InvokeRequired) { pagesCountLabel.Invoke(new MethodInvoker(state.UpdateRowCount)); }
+            if (domainsCountLabel.InvokeRequired) { domainsCountLabel.Invoke(new MethodInvoker(state.UpdateItemCount)); }
         }
         catch (Exception) { }
     }
@@ -441,27 +441,27 @@ public partial class CrawlerForm : Form
     {
         // Clears the placeholder only while it is still shown, so text the user typed is kept on
         // focus.
-        if (sender.Equals(inputTextBox) && inputTextBox.Text.Contains(UiStrings.InputPlaceholder))
+        if (sender.Equals(keywordInputBox) && keywordInputBox.Text.Contains(UiStrings.InputPlaceholder))
         {
-            inputTextBox.Text = "";
-            inputTextBox.ForeColor = SystemColors.WindowText;
+            keywordInputBox.Text = "";
+            keywordInputBox.ForeColor = SystemColors.WindowText;
             // Restores normal typing appearance: system text colour, 10-point Regular.
-            inputTextBox.Font = new Font(inputTextBox.Font.Name, 10f, FontStyle.Regular);
+            keywordInputBox.Font = new Font(keywordInputBox.Font.Name, 10f, FontStyle.Regular);
         }
     }
 
     public void OnInputLostFocus(object sender, EventArgs e)
     {
-        if (sender.Equals(inputTextBox) && inputTextBox.Text == "")
+        if (sender.Equals(keywordInputBox) && keywordInputBox.Text == "")
         {
             // An empty box is refilled with lastInput. SelectAll comes first because
             // SelectionAlignment applies only to the selected text, so the whole hint gets
             // centred.
-            inputTextBox.Text = lastInput;
-            inputTextBox.SelectAll();
-            inputTextBox.SelectionAlignment = HorizontalAlignment.Center;
-            inputTextBox.ForeColor = Color.Gray;
-            inputTextBox.Font = new Font(inputTextBox.Font.Name, 13f, FontStyle.Italic);
+            keywordInputBox.Text = lastInput;
+            keywordInputBox.SelectAll();
+            keywordInputBox.SelectionAlignment = HorizontalAlignment.Center;
+            keywordInputBox.ForeColor = Color.Gray;
+            keywordInputBox.Font = new Font(keywordInputBox.Font.Name, 13f, FontStyle.Italic);
         }
     }
 
@@ -511,12 +511,12 @@ public partial class CrawlerForm : Form
 
     public void ClearAutoSaveCheckBox()
     {
-        RegexCheckBox.Checked = false;
+        patternFilterCheck.Checked = false;
     }
 
     public void ClearOptionCheckBox()
     {
-        checkThree.Checked = false;
+        browserCheck.Checked = false;
     }
 
     public void SetCountry(string country)
@@ -554,14 +554,14 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Acts only while openButton2 shows the running text. Kind 1 selects the first tab, kind 2 the
+    /// Acts only while startToolButton shows the running text. Kind 1 selects the first tab, kind 2 the
     /// second, and any other kind leaves the tab alone.
     /// </summary>
     public void SelectResultTab(int browserNumber)
     {
         try
         {
-            if (openButton2.Text != UiStrings.RunningButtonText) { return; }
+            if (startToolButton.Text != UiStrings.RunningButtonText) { return; }
             // A browser number outside CrawlJobs throws, and the empty catch ignores it.
             byte kind = CrawlJobs[browserNumber].GetResultKind();
             if (kind == 1) { mainTabs.SelectedIndex = 0; }

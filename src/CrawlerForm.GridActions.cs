@@ -820,8 +820,8 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            if (((configList.SelectedItems.Count > 0)))
-                configList.SelectedItems[0].Checked = !configList.SelectedItems[0].Checked;
+            if (((sourceList.SelectedItems.Count > 0)))
+                sourceList.SelectedItems[0].Checked = !sourceList.SelectedItems[0].Checked;
         }
         catch (Exception ex)
         {

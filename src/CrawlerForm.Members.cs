@@ -36,16 +36,16 @@ public partial class CrawlerForm : Form
 			{
 				if (i > 0)
 				{
-					depthCombo.Items.Add(i.ToString());
-					PageLimitBox.Items.Add(i.ToString());
-					ThreadCountBox.Items.Add(i.ToString());
+					depthBox.Items.Add(i.ToString());
+					crawlThreadsBox.Items.Add(i.ToString());
+					workerCountBox.Items.Add(i.ToString());
 				}
-				externalDepthCombo.Items.Add(i.ToString());
+				externalDepthBox.Items.Add(i.ToString());
 			}
-			depthCombo.SelectedIndex = depthCombo.Items.IndexOf("2");
-			externalDepthCombo.SelectedIndex = externalDepthCombo.Items.IndexOf("1");
-			PageLimitBox.SelectedIndex = PageLimitBox.Items.IndexOf("10");
-			ThreadCountBox.SelectedIndex = ThreadCountBox.Items.IndexOf("4");
+			depthBox.SelectedIndex = depthBox.Items.IndexOf("2");
+			externalDepthBox.SelectedIndex = externalDepthBox.Items.IndexOf("1");
+			crawlThreadsBox.SelectedIndex = crawlThreadsBox.Items.IndexOf("10");
+			workerCountBox.SelectedIndex = workerCountBox.Items.IndexOf("4");
 			// Column 0 holds the row image; cells 1 to 3 the contact, its source and its page;
 			// cell 4 the hidden type code that the export and the results file read.
 			resultGrid.Columns.Add(new DataGridViewImageColumn { HeaderText = "", Width = 20, DefaultCellStyle = { NullValue = null } });
@@ -94,7 +94,7 @@ public partial class CrawlerForm : Form
 		try
 		{
 			refreshButton2.Text = crawler2.Activate() == currentDepth ? "Upgrade" : "Register";
-			openButton2.Enabled = enable;
+			startToolButton.Enabled = enable;
 			if (showMessage && message != "")
 			{
 				MessageBox.Show(this, message);
@@ -156,8 +156,8 @@ public partial class CrawlerForm : Form
 	/// </summary>
 	private void EnableInputs(bool enabled)
 	{
-		PageLimitBox.Enabled = enabled;
-		ThreadCountBox.Enabled = enabled;
+		crawlThreadsBox.Enabled = enabled;
+		workerCountBox.Enabled = enabled;
 	}
 
 	/// <summary>
@@ -166,13 +166,13 @@ public partial class CrawlerForm : Form
 	/// </summary>
 	private void ResizeColumns()
 	{
-		foreach (ListView list in new ListView[] { columnList, configList, blockedList })
+		foreach (ListView list in new ListView[] { keywordRowsList, sourceList, urlListView })
 		{
 			if (list.Columns.Count > 0)
 			{
 				int rest = list.Columns.Cast<ColumnHeader>().Take(list.Columns.Count - 1).Sum(column => column.Width);
-				ColumnHeader last = list == configList ? list.Columns[0] : list.Columns[list.Columns.Count - 1];
-				last.Width = Math.Max(last.Width, list.ClientSize.Width - (list == configList ? 0 : rest) - 4);
+				ColumnHeader last = list == sourceList ? list.Columns[0] : list.Columns[list.Columns.Count - 1];
+				last.Width = Math.Max(last.Width, list.ClientSize.Width - (list == sourceList ? 0 : rest) - 4);
 			}
 		}
 	}
@@ -244,11 +244,11 @@ public partial class CrawlerForm : Form
 	{
 		for (int i = CrawlJobs.Count; i < Math.Max(options.Limit, SelectedSiteIndex + 1); i++)
 		{
-			bool hasSource = i < configList.Items.Count;
-			string address = hasSource && configList.Items[i].SubItems.Count > 1 ? configList.Items[i].SubItems[1].Text : "";
-			bool search = hasSource && configList.Items[i].Text.IndexOf(UiStrings.ProfileTypeMarker1, StringComparison.OrdinalIgnoreCase) >= 0;
+			bool hasSource = i < sourceList.Items.Count;
+			string address = hasSource && sourceList.Items[i].SubItems.Count > 1 ? sourceList.Items[i].SubItems[1].Text : "";
+			bool search = hasSource && sourceList.Items[i].Text.IndexOf(UiStrings.ProfileTypeMarker1, StringComparison.OrdinalIgnoreCase) >= 0;
 			CrawlJob job = new CrawlJob(address, search ? 1 : 0, TextInput.GetImageOption());
-			bottomPanel.Controls.Add(job.Browser);
+			browserPanel.Controls.Add(job.Browser);
 			CrawlJobs.Add(job);
 		}
 	}
@@ -300,7 +300,7 @@ public partial class CrawlerForm : Form
 
 	/// <summary>
 	/// The mail-domain check that ToggleCrawl runs on its own thread. The domain of every address
-	/// row is looked up, at most ThreadCountBox lookups at a time; the domains that failed are
+	/// row is looked up, at most workerCountBox lookups at a time; the domains that failed are
 	/// looked up once more; then the rows whose domain still failed are removed. Setting
 	/// isStopping ends the check early, without the summary.
 	/// </summary>
@@ -315,7 +315,7 @@ public partial class CrawlerForm : Form
 			int maxThreads = 0;
 			Invoke(new MethodInvoker(() =>
 			{
-				maxThreads = Convert.ToInt32(ThreadCountBox.SelectedItem);
+				maxThreads = Convert.ToInt32(workerCountBox.SelectedItem);
 				total = resultGrid.Rows.Count - 1;
 			}));
 			if (maxThreads < 1)
@@ -370,7 +370,7 @@ public partial class CrawlerForm : Form
 						removed++;
 					}
 				}
-				depthLabel.Text = (resultGrid.Rows.Count - 1).ToString();
+				pagesCountLabel.Text = (resultGrid.Rows.Count - 1).ToString();
 			}));
 		}
 		catch (Exception)
@@ -381,7 +381,7 @@ public partial class CrawlerForm : Form
 			CheckRunning(true);
 			Invoke(new MethodInvoker(() =>
 			{
-				stopToolButton.Text = "Start Check";
+				checkDomainsToolButton.Text = "Start Check";
 				foreach (Control control in mainTabs.Controls)
 				{
 					control.Enabled = true;

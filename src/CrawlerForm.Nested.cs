@@ -35,7 +35,7 @@ public partial class CrawlerForm : Form
 			ListViewItem item = new ListViewItem(Title);
 			item.SubItems.Add(Message);
 			item.ForeColor = Level == MessageKind.HAPPYMESSAGE ? Color.Green : Level == MessageKind.WARNING ? Color.DarkOrange : Level == MessageKind.ERRORMESSAGE ? Color.Red : SystemColors.WindowText;
-			Owner.resultList.Items.Add(item);
+			Owner.logList.Items.Add(item);
 			item.EnsureVisible();
 			Owner.WriteLogLine(Title, Message);
 		}
@@ -49,7 +49,7 @@ public partial class CrawlerForm : Form
 
 		internal void SetTitleText()
 		{
-			Owner.legendLabel.Text = Title;
+			Owner.elapsedTimeLabel.Text = Title;
 		}
 	}
 
@@ -406,14 +406,14 @@ public partial class CrawlerForm : Form
 
 		internal void UpdateSearchButton()
 		{
-			Owner.openButton2.Text = IsRunning ? "Start" : UiStrings.StopButtonText;
-			Owner.openButton2.Image = IsRunning ? LorbeRen.Properties.Resources.search : LorbeRen.Properties.Resources.stop;
+			Owner.startToolButton.Text = IsRunning ? "Start" : UiStrings.StopButtonText;
+			Owner.startToolButton.Image = IsRunning ? LorbeRen.Properties.Resources.search : LorbeRen.Properties.Resources.stop;
 		}
 
 		internal void SetControlsEnabled()
 		{
 			Owner.SetToolbarEnabled(IsRunning);
-			Owner.stopToolButton.Enabled = IsRunning;
+			Owner.checkDomainsToolButton.Enabled = IsRunning;
 		}
 	}
 
@@ -503,7 +503,7 @@ public partial class CrawlerForm : Form
 
 		internal void ReadItemText()
 		{
-			ItemText = Owner.detailList.Items[RowIndex].Text;
+			ItemText = Owner.fileList.Items[RowIndex].Text;
 		}
 	}
 
@@ -527,12 +527,12 @@ public partial class CrawlerForm : Form
 
 		internal void ShowRowCount()
 		{
-			Owner.depthLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
+			Owner.pagesCountLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
 		}
 
 		internal void ShowItemCount()
 		{
-			Owner.countLabel2.Text = Owner.domainStats.Count.ToString();
+			Owner.domainsCountLabel.Text = Owner.domainStats.Count.ToString();
 		}
 	}
 
@@ -571,12 +571,12 @@ public partial class CrawlerForm : Form
 
 		internal void UpdateRowCount()
 		{
-			Owner.depthLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
+			Owner.pagesCountLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
 		}
 
 		internal void UpdateItemCount()
 		{
-			Owner.countLabel2.Text = Owner.domainStats.Count.ToString();
+			Owner.domainsCountLabel.Text = Owner.domainStats.Count.ToString();
 		}
 	}
 

@@ -454,15 +454,15 @@ public partial class CrawlerForm : Form
 			// The counters are changed inside Invoke so each increment and label write happens on
 			// the UI thread. IncrementPageCount at the start of this method also raises
 			// PageCounter.
-			depthLabel.Invoke(new MethodInvoker(delegate
+			pagesCountLabel.Invoke(new MethodInvoker(delegate
 			{
 				PageCounter++;
-				depthLabel.Text = PageCounter.ToString() + "";
+				pagesCountLabel.Text = PageCounter.ToString() + "";
 			}));
-			countLabel2.Invoke(new MethodInvoker(delegate
+			domainsCountLabel.Invoke(new MethodInvoker(delegate
 			{
 				processedCount++;
-				countLabel2.Text = processedCount.ToString() + "";
+				domainsCountLabel.Text = processedCount.ToString() + "";
 			}));
 		}
 		catch (Exception ex)
@@ -570,7 +570,7 @@ public partial class CrawlerForm : Form
 			// threads. The count is read outside the lock.
 			Invoke(new MethodInvoker(delegate
 			{
-				headerLabel.Text = VisitedUrls.Count.ToString() + "";
+				queuedCountLabel.Text = VisitedUrls.Count.ToString() + "";
 			}));
 		}
 		catch (Exception ex)
@@ -580,7 +580,7 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// Raises PageCounter and shows it in urlLabel on the UI thread; failures are ignored.
+	/// Raises PageCounter and shows it in crawledCountLabel on the UI thread; failures are ignored.
 	/// </summary>
 	private void IncrementPageCount()
 	{
@@ -589,7 +589,7 @@ public partial class CrawlerForm : Form
 			Invoke(new MethodInvoker(delegate
 			{
 				PageCounter++;
-				urlLabel.Text = PageCounter.ToString() + "";
+				crawledCountLabel.Text = PageCounter.ToString() + "";
 			}));
 		}
 		catch

@@ -280,7 +280,7 @@ public partial class CrawlerForm : Form
 			stringBuilder = new StringBuilder();
 			// The stats file is overwritten with five label texts joined by ';'; LoadResults reads
 			// these back by position.
-			stringBuilder.Append(countLabel.Text + ";" + headerLabel.Text + ";" + urlLabel.Text + ";" + depthLabel.Text + ";" + countLabel2.Text);
+			stringBuilder.Append(linksCountLabel.Text + ";" + queuedCountLabel.Text + ";" + crawledCountLabel.Text + ";" + pagesCountLabel.Text + ";" + domainsCountLabel.Text);
 			streamWriter.Write(stringBuilder);
 			stringBuilder.Clear();
 			streamWriter.Close();
@@ -429,21 +429,21 @@ catch (Exception ex)
 								// earlier labels may already be set, and the empty catch then
 								// moves on to the next line.
 								string[] array = item2.Split(new char[1] { ';' });
-								countLabel.Invoke((MethodInvoker)delegate
+								linksCountLabel.Invoke((MethodInvoker)delegate
 								{
-                                    countLabel.Text = array[0];
+                                    linksCountLabel.Text = array[0];
 								});
-								urlLabel.Invoke((MethodInvoker)delegate
+								crawledCountLabel.Invoke((MethodInvoker)delegate
 								{
-									urlLabel.Text = array[2];
+									crawledCountLabel.Text = array[2];
 								});
-								depthLabel.Invoke((MethodInvoker)delegate
+								pagesCountLabel.Invoke((MethodInvoker)delegate
 								{
-                                    depthLabel.Text = array[3];
+                                    pagesCountLabel.Text = array[3];
 								});
-								countLabel2.Invoke((MethodInvoker)delegate
+								domainsCountLabel.Invoke((MethodInvoker)delegate
 								{
-									countLabel2.Text = array[4];
+									domainsCountLabel.Text = array[4];
 								});
 								break;
 							}
@@ -456,25 +456,25 @@ catch (Exception ex)
 						}
 					}
 				}
-				// After loading, depthLabel is reset to the grid's row count without the
+				// After loading, pagesCountLabel is reset to the grid's row count without the
 				// placeholder, which replaces the value read from the stats file.
-				depthLabel.Invoke((MethodInvoker)delegate
+				pagesCountLabel.Invoke((MethodInvoker)delegate
 				{
-					depthLabel.Text = (resultGrid.Rows.Count - 1).ToString();
+					pagesCountLabel.Text = (resultGrid.Rows.Count - 1).ToString();
 				});
 			}
-			countLabel2.Invoke((MethodInvoker)delegate
+			domainsCountLabel.Invoke((MethodInvoker)delegate
 			{
-				// countLabel2 always ends up with domainStats.Count, which replaces the stats
+				// domainsCountLabel always ends up with domainStats.Count, which replaces the stats
 				// value even when no results file exists.
-				countLabel2.Text = domainStats.Count.ToString();
+				domainsCountLabel.Text = domainStats.Count.ToString();
 			});
 			statusLabel.Invoke((MethodInvoker)delegate
 			{
 				statusLabel.Visible = false;
 				statusLabel.Text = UiStrings.LoadedStatus;
 			});
-			// LoadCounters runs last, so its countLabel value replaces the one restored from the
+			// LoadCounters runs last, so its linksCountLabel value replaces the one restored from the
 			// stats file.
 			LoadCounters();
 		}
@@ -530,7 +530,7 @@ catch (Exception ex)
 				{
 					using SQLiteDataReader sQLiteDataReader2 = sQLiteCommand2.ExecuteReader();
 					// From the second query's first row, a numeric value sets both downloadedBytes
-					// and CaptureCount. countLabel is updated either way, so a non-numeric value
+					// and CaptureCount. linksCountLabel is updated either way, so a non-numeric value
 					// still shows the current CaptureCount. A value too large for Int32 throws and
 					// is swallowed by the outer catch.
 					while (sQLiteDataReader2.Read())
@@ -540,9 +540,9 @@ catch (Exception ex)
 							downloadedBytes = Convert.ToInt32(sQLiteDataReader2[0].ToString());
 							CaptureCount = Convert.ToInt32(sQLiteDataReader2[0].ToString());
 						}
-						countLabel.Invoke((MethodInvoker)delegate
+						linksCountLabel.Invoke((MethodInvoker)delegate
 						{
-							countLabel.Text = CaptureCount.ToString() ?? "";
+							linksCountLabel.Text = CaptureCount.ToString() ?? "";
 						});
 						break;
 					}
@@ -652,7 +652,7 @@ catch (Exception ex)
 			Cursor.Current = Cursors.WaitCursor;
 			// Each column item has six subitems (imported ones too); an item with fewer throws on
 			// SubItems and the catch ends the export.
-			foreach (ListViewItem item in columnList.Items)
+			foreach (ListViewItem item in keywordRowsList.Items)
 			{
 				value.Append(item.SubItems[0].Text);
 				value.Append(UiStrings.ColumnSeparator1 + item.SubItems[1].Text);
@@ -667,7 +667,7 @@ catch (Exception ex)
 			value.Clear();
 			value.Append(UiStrings.BlockedSectionHeader);
 			value.AppendLine("");
-			foreach (ListViewItem item2 in blockedList.Items)
+			foreach (ListViewItem item2 in urlListView.Items)
 			{
 				value.Append(item2.SubItems[0].Text);
 				value.Append(UiStrings.BlockedItemEnd);
@@ -756,7 +756,7 @@ catch (Exception ex)
 								// test never matters because value was just created.
 								if (value == null || !IsDuplicateRow(value))
 								{
-									columnList.Items.Add(value);
+									keywordRowsList.Items.Add(value);
 								}
 							}
 							break;
@@ -771,12 +771,12 @@ catch (Exception ex)
                                 (from strUrls in array
 						     where !strUrls.StartsWith(UiStrings.IgnorePrefix, StringComparison.OrdinalIgnoreCase) && strUrls.Trim().Length > 0 
                              select strUrls)
-						    select new { completeUrl, item = blockedList.Items.Count == 0 ? null : blockedList.FindItemWithText(completeUrl.Trim(), false, 0, false) }
+						    select new { completeUrl, item = urlListView.Items.Count == 0 ? null : urlListView.FindItemWithText(completeUrl.Trim(), false, 0, false) }
                                 into b
-                                where b.item == null || !blockedList.Items.Contains(b.item)
+                                where b.item == null || !urlListView.Items.Contains(b.item)
                                 select b.completeUrl)
 							{
-								blockedList.Items.Add(new ListViewItem(item2.Trim()));
+								urlListView.Items.Add(new ListViewItem(item2.Trim()));
 							}
 							break;
 						}
@@ -827,17 +827,17 @@ catch (Exception ex)
 			// In the gated mode the prompt shows only while the list holds exactly 50 items.
 			// Answering Yes lets the import go on, and the prompt shows again only if the count is
 			// still 50 on the next line.
-			if (gridRowIndex == currentDepth && columnList.Items.Count == 50 && MessageBox.Show(UiStrings.ImportLimitMessage, UiStrings.ImportLimitCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+			if (gridRowIndex == currentDepth && keywordRowsList.Items.Count == 50 && MessageBox.Show(UiStrings.ImportLimitMessage, UiStrings.ImportLimitCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
 			{
 				break;
 			}
 			// The duplicate test uses FindItemWithText's leading-text match, so a line that begins
 			// an existing item's text is not added. Imported items get the text and five empty
 			// subitems, as every keyword row has six columns.
-			ListViewItem listViewItem = columnList.FindItemWithText(text2);
-			if (listViewItem == null || !columnList.Items.Contains(listViewItem))
+			ListViewItem listViewItem = keywordRowsList.FindItemWithText(text2);
+			if (listViewItem == null || !keywordRowsList.Items.Contains(listViewItem))
 			{
-				columnList.Items.Add(new ListViewItem(new string[] { text2, "", "", "", "", "" }));
+				keywordRowsList.Items.Add(new ListViewItem(new string[] { text2, "", "", "", "", "" }));
 			}
 		}
 	}
@@ -896,7 +896,7 @@ catch (Exception ex)
 		{
 			// While the button shows the stop text, a click only sets isStopping and returns; the
 			// running loops must see that flag to end.
-			if (stopToolButton.Text == UiStrings.StopButtonText)
+			if (checkDomainsToolButton.Text == UiStrings.StopButtonText)
 			{
 				isStopping = true;
 				return;
@@ -915,7 +915,7 @@ catch (Exception ex)
 				return;
 			}
 			isStopping = false;
-			stopToolButton.Text = UiStrings.RunningButtonText;
+			checkDomainsToolButton.Text = UiStrings.RunningButtonText;
 			foreach (object control in mainTabs.Controls)
 			{
 				((Control)control).Enabled = false;
@@ -929,7 +929,7 @@ catch (Exception ex)
 				statusLabel.Visible = true;
 				statusLabel.BringToFront();
 			});
-			stopToolButton.Enabled = true;
+			checkDomainsToolButton.Enabled = true;
 			// IsRunning is set before either thread starts, so both threads see the running state
 			// from their first step.
 			IsRunning = true;

@@ -35,7 +35,7 @@ public partial class CrawlerForm : Form {
             activated=false;hasErrors=false;
             // The same button both starts and stops a run: when its caption equals the stop text,
             // a run is active, so the click stops it and nothing else happens.
-            if (openButton2.Text==UiStrings.StopButtonText)
+            if (startToolButton.Text==UiStrings.StopButtonText)
             {
                 StopCrawl();
                 return;
@@ -86,7 +86,7 @@ public partial class CrawlerForm : Form {
             }
             // When the bottom panel is visible, StartCrawl takes over and none of the setup below
             // runs.
-            if (bottomPanel.Visible)
+            if (browserPanel.Visible)
             {
                 StartCrawl();
                 return;
@@ -113,12 +113,12 @@ public partial class CrawlerForm : Form {
                 case 0:
                 {
                     // Tab 0 needs at least one keyword row and at least one checked source.
-                    if (columnList.Items.Count<1)
+                    if (keywordRowsList.Items.Count<1)
                     {
                         MessageBox.Show(UiStrings.NoKeywordsText);
                         return;
                     }
-                    if (configList.CheckedItems.Count==0)
+                    if (sourceList.CheckedItems.Count==0)
                     {
                         MessageBox.Show(UiStrings.NoSourcesText);
                         return;
@@ -128,86 +128,86 @@ public partial class CrawlerForm : Form {
                     // builder creates the addresses, and the continue stops one source from
                     // matching twice. Every filter shares the same job, so all generated addresses
                     // end up in one Keywords list.
-                    foreach (var checkedItem in configList.CheckedItems)
+                    foreach (var checkedItem in sourceList.CheckedItems)
                     {
                         ItemFilter filter=new ItemFilter();
                         filter.Request=job;
                         filter.Row=(ListViewItem)checkedItem;
                         if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.QuerySourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
-                            filter.Request.Keywords.AddRange(columnList.Items.Cast<ListViewItem>().Where(this.IsQueryRow).Select(filter.BuildQueryUrl));
+                            filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsQueryRow).Select(filter.BuildQueryUrl));
                             continue;
                         }
                         if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.PagedSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
-                            filter.Request.Keywords.AddRange(columnList.Items.Cast<ListViewItem>().Where(this.IsPagedRow).Select(filter.BuildPagedUrl));
+                            filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsPagedRow).Select(filter.BuildPagedUrl));
                             continue;
                         }
                         if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.RegionSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
-                            filter.Request.Keywords.AddRange(columnList.Items.Cast<ListViewItem>().Where(this.IsRegionRow).Select(filter.BuildRegionUrl));
+                            filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsRegionRow).Select(filter.BuildRegionUrl));
                             continue;
                         }
                         if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.LocalSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
-                            filter.Request.Keywords.AddRange(columnList.Items.Cast<ListViewItem>().Where(this.IsLocalRow).Select(filter.BuildLocalUrl));
+                            filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsLocalRow).Select(filter.BuildLocalUrl));
                             continue;
                         }
                         if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.DetailSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
-                            filter.Request.Keywords.AddRange(columnList.Items.Cast<ListViewItem>().Where(this.IsDetailRow).Select(filter.BuildDetailUrl));
+                            filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsDetailRow).Select(filter.BuildDetailUrl));
                             continue;
                         }
                         if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.ListSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
-                            filter.Request.Keywords.AddRange(columnList.Items.Cast<ListViewItem>().Where(this.IsListRow).Select(filter.BuildListUrl));
+                            filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsListRow).Select(filter.BuildListUrl));
                             continue;
                         }
                         if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.SortedSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
-                            filter.Request.Keywords.AddRange(columnList.Items.Cast<ListViewItem>().Where(this.IsSortedRow).Select(filter.BuildSortedUrl));
+                            filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsSortedRow).Select(filter.BuildSortedUrl));
                             continue;
                         }
                         if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.FilteredSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
-                            filter.Request.Keywords.AddRange(columnList.Items.Cast<ListViewItem>().Where(this.IsFilteredRow).Select(filter.BuildFilteredUrl));
+                            filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsFilteredRow).Select(filter.BuildFilteredUrl));
                             continue;
                         }
                     }
                     // The cleaner pattern strips text from each column value before it is compared
                     // and stored in PatternList.
                     Regex cleaner=new Regex(UiStrings.CleanupPattern);
-                    for (int i=0; i<columnList.Items.Count; i++)
+                    for (int i=0; i<keywordRowsList.Items.Count; i++)
                     {
                         if (PatternList==null)
                             PatternList=new List<string>();
-                        if (RegexCheckBox.Checked)
+                        if (patternFilterCheck.Checked)
                         {
                             // Columns 2 to 5 each add their cleaned, trimmed text at most once
                             // across all rows, and only when that column is in use. Null or
                             // whitespace-only cells are skipped.
-                            if (TextInput.UsesSecondColumn() && columnList.Items[i].SubItems[2].Text!=null && columnList.Items[i].SubItems[2].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(columnList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker,""),"").Trim()))
+                            if (TextInput.UsesSecondColumn() && keywordRowsList.Items[i].SubItems[2].Text!=null && keywordRowsList.Items[i].SubItems[2].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker,""),"").Trim()))
                             {
-                                PatternList.Add(cleaner.Replace(columnList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker2,""),"").Trim());
+                                PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker2,""),"").Trim());
                             }
-                            if (TextInput.UsesThirdColumn() && columnList.Items[i].SubItems[3].Text!=null && columnList.Items[i].SubItems[3].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(columnList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker,""),"").Trim()))
+                            if (TextInput.UsesThirdColumn() && keywordRowsList.Items[i].SubItems[3].Text!=null && keywordRowsList.Items[i].SubItems[3].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker,""),"").Trim()))
                             {
-                                PatternList.Add(cleaner.Replace(columnList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker2,""),"").Trim());
+                                PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker2,""),"").Trim());
                             }
-                            if (TextInput.UsesFourthColumn() && columnList.Items[i].SubItems[4].Text!=null && columnList.Items[i].SubItems[4].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(columnList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker,""),"").Trim()))
+                            if (TextInput.UsesFourthColumn() && keywordRowsList.Items[i].SubItems[4].Text!=null && keywordRowsList.Items[i].SubItems[4].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker,""),"").Trim()))
                             {
-                                PatternList.Add(cleaner.Replace(columnList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker2,""),"").Trim());
+                                PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker2,""),"").Trim());
                             }
-                            if (TextInput.UsesFifthColumn() && columnList.Items[i].SubItems[5].Text!=null && columnList.Items[i].SubItems[5].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(columnList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker,""),"").Trim()))
+                            if (TextInput.UsesFifthColumn() && keywordRowsList.Items[i].SubItems[5].Text!=null && keywordRowsList.Items[i].SubItems[5].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker,""),"").Trim()))
                             {
-                                PatternList.Add(cleaner.Replace(columnList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker2,""),"").Trim());
+                                PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker2,""),"").Trim());
                             }
                         }
                         // Rows with an empty first column add nothing to the keyword list or the
                         // signature.
-                        if (columnList.Items[i].SubItems[0].Text!="")
+                        if (keywordRowsList.Items[i].SubItems[0].Text!="")
                         {
-                            string rowKey=FormatItemText(columnList.Items[i],true);
+                            string rowKey=FormatItemText(keywordRowsList.Items[i],true);
                             // A duplicate row key is skipped, so the same keyword repeated in
                             // several rows is searched once and counted once in the signature.
                             if (!keywordList.Contains(rowKey))
@@ -217,7 +217,7 @@ public partial class CrawlerForm : Form {
                             }
                         }
                     }
-                    if (RegexCheckBox.Checked)
+                    if (patternFilterCheck.Checked)
                     {
                         // The pattern text is lowercased, normalised with the line pattern and
                         // split on carriage returns. A line is kept only if it contains the
@@ -247,7 +247,7 @@ public partial class CrawlerForm : Form {
                 case 1:
                     // Tab 1 uses the first-column text of each list item as the entries, without
                     // deduplication.
-                    job.Keywords.AddRange(blockedList.Items.Cast<ListViewItem>().Select(item => item.SubItems[0].Text));
+                    job.Keywords.AddRange(urlListView.Items.Cast<ListViewItem>().Select(item => item.SubItems[0].Text));
                     break;
                 // Tab 2 adds no entries; the count check further down exempts this tab.
                 case 2:
@@ -654,7 +654,7 @@ public partial class CrawlerForm : Form {
                 // applied to the options.
                 if (options.HasPageLimit())
                 {
-                    EnableInputs(false);PageLimitBox.SelectedIndex=options.PageLimit-1;
+                    EnableInputs(false);crawlThreadsBox.SelectedIndex=options.PageLimit-1;
                     if (CrawlJobs.Count > 0)
                         CrawlJobs[0].ApplySettings(options);
                 }
@@ -694,22 +694,22 @@ public partial class CrawlerForm : Form {
                 {
                     new Thread(MonitorSession){IsBackground=true}.Start();
                 }
-                if (IsNumber(PageLimitBox.SelectedItem.ToString()))
+                if (IsNumber(crawlThreadsBox.SelectedItem.ToString()))
                 {
-                    Convert.ToInt32(PageLimitBox.SelectedItem);
+                    Convert.ToInt32(crawlThreadsBox.SelectedItem);
                 }
-                if (!runner.Request.Retry && IsNumber(PageLimitBox.SelectedItem.ToString()))
+                if (!runner.Request.Retry && IsNumber(crawlThreadsBox.SelectedItem.ToString()))
                 {
-                    Convert.ToInt32(PageLimitBox.SelectedItem);
+                    Convert.ToInt32(crawlThreadsBox.SelectedItem);
                 }
                 // The worker count is raised to at least the page limit divided by 5, using
                 // integer division. For example, a limit of 50 with 4 selected threads gives 10
                 // workers, and the combo then selects the item "10".
-                var threadCount=Convert.ToInt32(ThreadCountBox.SelectedItem);
-                if (threadCount<Convert.ToInt32(PageLimitBox.SelectedItem)/5)
+                var threadCount=Convert.ToInt32(workerCountBox.SelectedItem);
+                if (threadCount<Convert.ToInt32(crawlThreadsBox.SelectedItem)/5)
                 {
-                    threadCount=Convert.ToInt32(PageLimitBox.SelectedItem)/5;
-                    ThreadCountBox.SelectedIndex=ThreadCountBox.Items.IndexOf(threadCount.ToString());
+                    threadCount=Convert.ToInt32(crawlThreadsBox.SelectedItem)/5;
+                    workerCountBox.SelectedIndex=workerCountBox.Items.IndexOf(threadCount.ToString());
                 }
                 // Each worker runs RunProcessingLoop on its own background thread.
                 for (var threadIndex=0; threadIndex<threadCount; threadIndex++)

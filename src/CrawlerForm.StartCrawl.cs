@@ -79,7 +79,7 @@ public partial class CrawlerForm : Form
                 {
                     PatternList = new List<string>();
                 }
-                if (RegexCheckBox.Checked)
+                if (patternFilterCheck.Checked)
                 {
                     string input = TextInput.GetInputText().Trim();
                     if (input != "")
@@ -507,7 +507,7 @@ public partial class CrawlerForm : Form
                 if (options.IsLimitEnabled())
                 {
                     EnableInputs(false);
-                    PageLimitBox.SelectedIndex = options.Limit - 1;
+                    crawlThreadsBox.SelectedIndex = options.Limit - 1;
                     if (CrawlJobs.Count > 0)
                     {
                         CrawlJobs[0].ApplySettings(options);
@@ -555,11 +555,11 @@ public partial class CrawlerForm : Form
                 // The worker count is raised to at least a fifth of the page limit, using integer
                 // division. Example: a page limit of 50 with 4 threads selected gives 10 threads,
                 // and the box moves to the entry "10".
-                int threadCount = Convert.ToInt32(ThreadCountBox.SelectedItem);
-                if (threadCount < Convert.ToInt32(PageLimitBox.SelectedItem) / 5)
+                int threadCount = Convert.ToInt32(workerCountBox.SelectedItem);
+                if (threadCount < Convert.ToInt32(crawlThreadsBox.SelectedItem) / 5)
                 {
-                    threadCount = Convert.ToInt32(PageLimitBox.SelectedItem) / 5;
-                    ThreadCountBox.SelectedIndex = ThreadCountBox.Items.IndexOf(threadCount.ToString());
+                    threadCount = Convert.ToInt32(crawlThreadsBox.SelectedItem) / 5;
+                    workerCountBox.SelectedIndex = workerCountBox.Items.IndexOf(threadCount.ToString());
                 }
                 for (int i = 0; i < threadCount; i++)
                 {

@@ -37,7 +37,7 @@ public partial class CrawlerForm : Form
                 if (!contentPanel.Visible)
                 {
                     contentPanel.Visible = true;
-                    bottomPanel.Visible = false;
+                    browserPanel.Visible = false;
                 }
             }
             catch (Exception ex)
@@ -58,15 +58,15 @@ public partial class CrawlerForm : Form
             // When the button text holds UiStrings.ctc, the thread is resumed, the button is reset
             // to UiStrings.cte with the pause image, isPaused is cleared, and a one-second sleep
             // follows before stopping.
-            if (actionButton.Text.Contains(UiStrings.ctc))
+            if (pauseResumeButton.Text.Contains(UiStrings.ctc))
             {
                 if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == ThreadState.Suspended)
                 {
                     crawlThread.Resume();
                 }
-                actionButton.Text = UiStrings.cte;
+                pauseResumeButton.Text = UiStrings.cte;
                 isPaused = false;
-                actionButton.Image = Resources.pause;
+                pauseResumeButton.Image = Resources.pause;
                 Thread.Sleep(1000);
             }
         }

@@ -101,11 +101,11 @@ public partial class CrawlerForm : Form
                             CaptureCount = downloadedBytes;
                             if (downloadedBytes < 100L)
                             {
-                                countLabel.Invoke(new MethodInvoker(() => { countLabel.Text = 0.ToString(); }));
+                                linksCountLabel.Invoke(new MethodInvoker(() => { linksCountLabel.Text = 0.ToString(); }));
                             }
                             else
                             {
-                                countLabel.Invoke(new MethodInvoker(() => { countLabel.Text = downloadedBytes.ToString(); }));
+                                linksCountLabel.Invoke(new MethodInvoker(() => { linksCountLabel.Text = downloadedBytes.ToString(); }));
                             }
                         }
                     }
@@ -179,7 +179,7 @@ public partial class CrawlerForm : Form
     /// <summary>
     /// Shows or hides ProgressPanel and LogTextBox together, and acts only when the panel's
     /// visibility would actually change. Repeated calls therefore do nothing except the
-    /// bottomPanel2 refresh, which always runs.
+    /// statusBarPanel refresh, which always runs.
     /// </summary>
     private void ShowProgressPanel(bool show)
     {
@@ -201,7 +201,7 @@ public partial class CrawlerForm : Form
                 LogTextBox.Invoke(new MethodInvoker(() => { LogTextBox.Visible = true; }));
                 this.Refresh();
             }
-            bottomPanel2.Refresh();
+            statusBarPanel.Refresh();
         }
         catch
         {
@@ -342,15 +342,15 @@ public partial class CrawlerForm : Form
                 // If the button text contains UiStrings.ᡖᙏ, the paused look is undone first: pause
                 // caption and image, and isPaused cleared. The one-second sleep blocks the UI
                 // thread before the stop goes on.
-                if (actionButton.Text.Contains(UiStrings.ᡖᙏ))
+                if (pauseResumeButton.Text.Contains(UiStrings.ᡖᙏ))
                 {
                     if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Suspended)
                     {
                         crawlThread.Resume();
                     }
-                    actionButton.Text = UiStrings.ᡀᙏ;
+                    pauseResumeButton.Text = UiStrings.ᡀᙏ;
                     isPaused = false;
-                    actionButton.Image = Resources.pause;
+                    pauseResumeButton.Image = Resources.pause;
                     Thread.Sleep(1000);
                 }
             }
@@ -456,10 +456,10 @@ public partial class CrawlerForm : Form
         try
         {
             crawlThread.Suspend();
-            actionButton.Text = UiStrings.ᡞᙏ;
-            startButton.Enabled = false;
+            pauseResumeButton.Text = UiStrings.ᡞᙏ;
+            stopButton.Enabled = false;
             isPaused = true;
-            actionButton.Image = Resources.resume;
+            pauseResumeButton.Image = Resources.resume;
             foreach (Control control in mainTabs.Controls)
             {
                 ControlSuspender suspender = new ControlSuspender();
@@ -484,10 +484,10 @@ public partial class CrawlerForm : Form
         try
         {
             crawlThread.Resume();
-            actionButton.Text = UiStrings.ᡤᙏ;
+            pauseResumeButton.Text = UiStrings.ᡤᙏ;
             isPaused = false;
-            startButton.Enabled = true;
-            actionButton.Image = Resources.pause;
+            stopButton.Enabled = true;
+            pauseResumeButton.Image = Resources.pause;
             foreach (Control control in mainTabs.Controls)
             {
                 control.Enabled = false;
@@ -507,16 +507,16 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            redoButton.Enabled = enabled;
-            openButton.Enabled = enabled;
+            relayoutMenuItem.Enabled = enabled;
+            optionsToolButton.Enabled = enabled;
             refreshButton2.Enabled = enabled;
-            printButton.Enabled = enabled;
-            clearButton2.Enabled = enabled;
-            copyButton.Enabled = enabled;
-            openMenuItem.Enabled = enabled;
-            closeMenuItem.Enabled = enabled;
-            aboutMenuItem2.Enabled = enabled;
-            aboutMenuItem3.Enabled = enabled;
+            exportToolButton.Enabled = enabled;
+            clearToolButton.Enabled = enabled;
+            filterToolButton.Enabled = enabled;
+            loadResultsMenuItem.Enabled = enabled;
+            resetMenuItem.Enabled = enabled;
+            aboutBoxMenuItem.Enabled = enabled;
+            aboutProgramMenuItem.Enabled = enabled;
         }
         catch (Exception ex)
         {
@@ -533,7 +533,7 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            string text = actionButton.Text;
+            string text = pauseResumeButton.Text;
             if (text == UiStrings.ᡮᙏ)
             {
                 if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Suspended)
@@ -633,13 +633,13 @@ public partial class CrawlerForm : Form
                 return;
             }
             AppendLog(url);
-            countLabel.Invoke(new MethodInvoker(() =>
+            linksCountLabel.Invoke(new MethodInvoker(() =>
             {
                 downloadedBytes = crawler.UrlInQueque(false);
                 if (downloadedBytes != -1L)
                 {
                     CaptureCount = downloadedBytes;
-                    countLabel.Text = downloadedBytes.ToString();
+                    linksCountLabel.Text = downloadedBytes.ToString();
                 }
             }));
         }

@@ -52,7 +52,7 @@ public partial class CrawlerForm : Form
                 else if (profileName.IndexOf(UiStrings.ProfileTypeMarker8, StringComparison.OrdinalIgnoreCase) >= 0)
                     imageIndex = 7;
 
-                ListViewItem profileItem = configList.Items.Add(profileName, imageIndex);
+                ListViewItem profileItem = sourceList.Items.Add(profileName, imageIndex);
                 // Both values come from the profile's own section in the profiles file, each read
                 // with a limit of 1000. An absent key gives an empty subitem.
                 string value = crawler2.ReadConfig(profileName, UiStrings.ProfileKey1, "", 1000, profilesPath);
@@ -210,7 +210,7 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            string url = searchBox.Text.Trim();
+            string url = urlInputBox.Text.Trim();
             if (url.Length <= 0)
                 return;
 
@@ -229,9 +229,9 @@ public partial class CrawlerForm : Form
                     continue;
                 }
 
-                ListViewItem exists = blockedList.Items.Count == 0 ? null : blockedList.FindItemWithText(urlString.Trim(), false, 0, false);
-                if (exists == null || !blockedList.Items.Contains(exists))
-                    blockedList.Items.Add(new ListViewItem(urlString.Trim()));
+                ListViewItem exists = urlListView.Items.Count == 0 ? null : urlListView.FindItemWithText(urlString.Trim(), false, 0, false);
+                if (exists == null || !urlListView.Items.Contains(exists))
+                    urlListView.Items.Add(new ListViewItem(urlString.Trim()));
                 else
                     urlErr = true;
             }
@@ -241,7 +241,7 @@ public partial class CrawlerForm : Form
                 MessageBox.Show("Duplicate or invalid URLs found.\r\nURL will be ignored.");
 
             // The input box is cleared even when some entries were rejected.
-            searchBox.Text = "";
+            urlInputBox.Text = "";
         }
         catch (Exception Ex)
         {
@@ -298,8 +298,8 @@ public partial class CrawlerForm : Form
 
                 if (Regex.Match(urlString.Trim(), @"^http(s)?://[\w+&@#/%?=~_|!:,.;-]*[\w+@#/%=~_|-]$").Success)
                 {
-                    ListViewItem exists = blockedList.Items.Count == 0 ? null : blockedList.FindItemWithText(urlString.Trim(), false, 0, false);
-                    if (exists == null || !blockedList.Items.Contains(exists))
+                    ListViewItem exists = urlListView.Items.Count == 0 ? null : urlListView.FindItemWithText(urlString.Trim(), false, 0, false);
+                    if (exists == null || !urlListView.Items.Contains(exists))
                     {
                         try
                         {
@@ -315,7 +315,7 @@ public partial class CrawlerForm : Form
                             continue;
 
                         }
-                        blockedList.Items.Add(new ListViewItem(urlString.Trim()));
+                        urlListView.Items.Add(new ListViewItem(urlString.Trim()));
                         cnt++;
                         // Every 100th address added, the label text is updated and pending UI
                         // messages are processed. After 200 addresses it reads "200 Urls Loaded
@@ -339,7 +339,7 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            if (blockedList.Items.Count <= 0)
+            if (urlListView.Items.Count <= 0)
             {
                 MessageBox.Show("The urls list is empty!");
                 return;
@@ -366,7 +366,7 @@ public partial class CrawlerForm : Form
 
             // Item texts are written one per line in list order, so an export can be read back by
             // ImportLinksFromFile.
-            var urlList = blockedList.Items.Cast<ListViewItem>().Select(item => item.Text).ToList();
+            var urlList = urlListView.Items.Cast<ListViewItem>().Select(item => item.Text).ToList();
             File.WriteAllLines(saveFileDlg.FileName, urlList);
         }
         catch (Exception Ex)
@@ -381,10 +381,10 @@ public partial class CrawlerForm : Form
         {
             // Removing items shrinks SelectedItems, so the loop walks from the end and each index
             // stays valid.
-            for (int i = blockedList.SelectedItems.Count - 1; i >= 0; i--)
+            for (int i = urlListView.SelectedItems.Count - 1; i >= 0; i--)
             {
-                ListViewItem itm = blockedList.SelectedItems[i];
-                blockedList.Items.Remove(itm);
+                ListViewItem itm = urlListView.SelectedItems[i];
+                urlListView.Items.Remove(itm);
             }
         }
         catch (Exception Ex)
@@ -401,10 +401,10 @@ public partial class CrawlerForm : Form
             // untouched.
             if (MessageBox.Show("Click 'Yes' to Clear URLs List", !IsSimpleMode ? "Do you want to delete this URL(s)?" : UiStrings.ClearListTitle, MessageBoxButtons.YesNo) != DialogResult.Yes) return;
 
-            for (int i = blockedList.Items.Count - 1; i >= 0; i--)
+            for (int i = urlListView.Items.Count - 1; i >= 0; i--)
             {
-                var itm = blockedList.Items[i];
-                blockedList.Items.Remove(itm);
+                var itm = urlListView.Items[i];
+                urlListView.Items.Remove(itm);
             }
         }
         catch (Exception Ex)
@@ -419,12 +419,12 @@ public partial class CrawlerForm : Form
     /// </summary>
     private bool IsDuplicateRow(ListViewItem myItem)
     {
-        for (int i = 0; i < columnList.Items.Count; i++)
+        for (int i = 0; i < keywordRowsList.Items.Count; i++)
         {
-            if (columnList.Items[i].SubItems[0].Text == myItem.SubItems[0].Text &&
-                    columnList.Items[i].SubItems[1].Text == myItem.SubItems[1].Text &&
-                    columnList.Items[i].SubItems[2].Text == myItem.SubItems[2].Text &&
-                    columnList.Items[i].SubItems[3].Text == myItem.SubItems[3].Text
+            if (keywordRowsList.Items[i].SubItems[0].Text == myItem.SubItems[0].Text &&
+                    keywordRowsList.Items[i].SubItems[1].Text == myItem.SubItems[1].Text &&
+                    keywordRowsList.Items[i].SubItems[2].Text == myItem.SubItems[2].Text &&
+                    keywordRowsList.Items[i].SubItems[3].Text == myItem.SubItems[3].Text
                 )
                 return true;
         }
@@ -435,10 +435,10 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            string keyword = inputTextBox.Text.Trim();
+            string keyword = keywordInputBox.Text.Trim();
             // Text equal to lastInput, or text still holding the "Keyword(s) List" placeholder, is
             // treated as empty and adds nothing.
-            if (lastInput == inputTextBox.Text.Trim() || inputTextBox.Text.Contains("Keyword(s) List"))
+            if (lastInput == keywordInputBox.Text.Trim() || keywordInputBox.Text.Contains("Keyword(s) List"))
                 keyword = String.Empty;
 
             if (keyword.Length <= 0)
@@ -513,7 +513,7 @@ public partial class CrawlerForm : Form
                                 lvItem.SubItems.Add(currentSource);
 
                                 if (lvItem != null && !IsDuplicateRow(lvItem))
-                                    columnList.Items.Add(lvItem);
+                                    keywordRowsList.Items.Add(lvItem);
                             }
 
                             // With postcodes present only the per-postcode rows are added. The row
@@ -530,7 +530,7 @@ public partial class CrawlerForm : Form
                         lvItem2.SubItems.Add(currentSource);
 
                         if (lvItem2 != null && !IsDuplicateRow(lvItem2))
-                            columnList.Items.Add(lvItem2);
+                            keywordRowsList.Items.Add(lvItem2);
                     }
                 }
                 else
@@ -549,7 +549,7 @@ public partial class CrawlerForm : Form
                             lvItem.SubItems.Add(currentSource);
 
                             if (lvItem != null && !IsDuplicateRow(lvItem))
-                                columnList.Items.Add(lvItem);
+                                keywordRowsList.Items.Add(lvItem);
                         }
 
                         continue;
@@ -563,10 +563,10 @@ public partial class CrawlerForm : Form
                     lvItem2.SubItems.Add(currentSource);
 
                     if (lvItem2 != null && !IsDuplicateRow(lvItem2))
-                        columnList.Items.Add(lvItem2);
+                        keywordRowsList.Items.Add(lvItem2);
                 }
             }
-            inputTextBox.Text = "";
+            keywordInputBox.Text = "";
         }
         catch (Exception Ex)
         {

@@ -43,7 +43,7 @@ namespace LorbeRen.Tests
 				FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 				{
 					Assert.True(form.Visible);
-					ListView sources = Reach.Get<ListView>(form, "configList");
+					ListView sources = Reach.Get<ListView>(form, "sourceList");
 					Assert.Equal(new[] { "Query search|http://127.0.0.1:8080/search?q=|Local search page, one query per keyword row", "Local directory|http://127.0.0.1:8080/directory?q=|Local directory, one query per keyword row with a postcode" }, Texts(sources));
 					Assert.Equal(new[] { false, false }, sources.Items.Cast<ListViewItem>().Select(i => i.Checked));
 					sources.Items[0].Checked = true;
@@ -51,7 +51,7 @@ namespace LorbeRen.Tests
 					Assert.Empty(ui.Messages);
 				});
 				// A new window, as at the next start, has the source ticked.
-				FormHarness.Run(() => new CrawlerForm(), (form, ui) => Assert.Equal(new[] { true, false }, Reach.Get<ListView>(form, "configList").Items.Cast<ListViewItem>().Select(i => i.Checked)));
+				FormHarness.Run(() => new CrawlerForm(), (form, ui) => Assert.Equal(new[] { true, false }, Reach.Get<ListView>(form, "sourceList").Items.Cast<ListViewItem>().Select(i => i.Checked)));
 			}
 			finally
 			{
@@ -67,10 +67,10 @@ namespace LorbeRen.Tests
 			File.WriteAllLines(file, new[] { "http://127.0.0.1/c", "127.0.0.1/d  http://127.0.0.1/a" });
 			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 			{
-				ListView urls = Reach.Get<ListView>(form, "blockedList");
+				ListView urls = Reach.Get<ListView>(form, "urlListView");
 				Reach.Get<TabControl>(form, "mainTabs").SelectedIndex = 1;
 				ui.Pump(200);
-				Reach.Get<TextBox>(form, "searchBox").Text = "127.0.0.1/ab http://127.0.0.1/a http://127.0.0.1/a bad^url";
+				Reach.Get<TextBox>(form, "urlInputBox").Text = "127.0.0.1/ab http://127.0.0.1/a http://127.0.0.1/a bad^url";
 				Reach.Get<Button>(form, "addUrlButton").PerformClick();
 				Assert.Equal(new[] { "http://127.0.0.1/ab", "http://127.0.0.1/a" }, Texts(urls));
 				Assert.Contains(ui.Messages, m => m.Contains("Duplicate or invalid URLs found."));
@@ -119,9 +119,9 @@ namespace LorbeRen.Tests
 				Assert.Equal("Australia", Reach.Get<ComboBox>(form, "countryComboBox").Text);
 				Assert.True(Reach.Get<SelectionForm>(form, "reportBuilder").IsConfirmed());
 				// Keywords pasted one a line, with Windows line ends.
-				Reach.Get<RichTextBox>(form, "inputTextBox").Text = "plumber\r\nroofer";
+				Reach.Get<RichTextBox>(form, "keywordInputBox").Text = "plumber\r\nroofer";
 				Reach.Get<Button>(form, "parseButton").PerformClick();
-				string[] rows = Texts(Reach.Get<ListView>(form, "columnList"));
+				string[] rows = Texts(Reach.Get<ListView>(form, "keywordRowsList"));
 				Assert.Equal(8, rows.Length);
 				Assert.Contains("plumber|Shops|Sydney|2000|New South Wales|Australia", rows);
 				Assert.Contains("roofer|Trades|Sydney|2150|New South Wales|Australia", rows);
@@ -169,10 +169,10 @@ namespace LorbeRen.Tests
 			{
 				FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 				{
-					Reach.Get<ListView>(form, "blockedList").Items.Add(site.Url("a"));
+					Reach.Get<ListView>(form, "urlListView").Items.Add(site.Url("a"));
 					Reach.Get<TabControl>(form, "mainTabs").SelectedIndex = 1;
 					// The start is refused by the licence gate: no key, nothing runs.
-					Reach.Get<ToolStripButton>(form, "openButton2").PerformClick();
+					Reach.Get<ToolStripButton>(form, "startToolButton").PerformClick();
 					ui.Pump(300);
 					Assert.Contains(ui.Messages, RefusedByTheGate);
 					Assert.Null(Reach.Get<Thread>(form, "crawlThread"));
@@ -213,7 +213,7 @@ namespace LorbeRen.Tests
 				Thread worker = CrawlBehindTheGate(form, ui, "bad^url");
 				Assert.True(ui.WaitUntil(() => !worker.IsAlive && tabs.All(c => c.Enabled), 10));
 				Assert.False(Reach.Get<bool>(form, "IsRunning"));
-				Assert.Equal("Start", Reach.Get<ToolStripButton>(form, "openButton2").Text);
+				Assert.Equal("Start", Reach.Get<ToolStripButton>(form, "startToolButton").Text);
 			});
 		}
 
@@ -275,7 +275,7 @@ namespace LorbeRen.Tests
 			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 			{
 				Func<string, string> file = name => (string)Reach.Call(form, "GetDataPath", name);
-				ListView rows = Reach.Get<ListView>(form, "columnList"), urls = Reach.Get<ListView>(form, "blockedList");
+				ListView rows = Reach.Get<ListView>(form, "keywordRowsList"), urls = Reach.Get<ListView>(form, "urlListView");
 				try
 				{
 					// The start saves the lists; the autosave writes the grid rows (contact, source,
@@ -295,7 +295,7 @@ namespace LorbeRen.Tests
 					rows.Items.Clear();
 					urls.Items.Clear();
 					// Loading is refused by the licence gate: no key, nothing loads.
-					Reach.Get<ToolStripMenuItem>(form, "openMenuItem").PerformClick();
+					Reach.Get<ToolStripMenuItem>(form, "loadResultsMenuItem").PerformClick();
 					ui.Pump(300);
 					Assert.Contains(ui.Messages, RefusedByTheGate);
 					Assert.Empty(Rows(form));
@@ -305,8 +305,8 @@ namespace LorbeRen.Tests
 					Reach.Call(form, "LoadTargetList");
 					Assert.True(ui.WaitUntil(() => Rows(form).Count == 2 && !Reach.Get<Label>(form, "statusLabel").Visible, 10));
 					Assert.Equal(new[] { "+1 555 010 0199|Shop|http://127.0.0.1/a|1", "info@shop.test|Shop|http://127.0.0.1/a|0" }, Rows(form).Select(r => string.Join("|", r.Skip(1))).OrderBy(r => r));
-					Assert.Equal("12", Reach.Get<Label>(form, "urlLabel").Text);
-					Assert.Equal("2", Reach.Get<Label>(form, "countLabel").Text);
+					Assert.Equal("12", Reach.Get<Label>(form, "crawledCountLabel").Text);
+					Assert.Equal("2", Reach.Get<Label>(form, "linksCountLabel").Text);
 					Assert.Equal(new[] { "plumber|Shops|Sydney|2000|New South Wales|Australia" }, Texts(rows));
 					Assert.Equal(new[] { "http://127.0.0.1/a/b", "http://127.0.0.1/a" }, Texts(urls));
 				}
@@ -327,7 +327,7 @@ namespace LorbeRen.Tests
 					// One page at a time, 300 ms apart.
 					Reach.Get<TextBox>(Reach.Get<SettingsForm>(form, "options"), "MaxAgeBox").Text = "300";
 					Reach.Call(Reach.Get<SettingsForm>(form, "options"), "AcceptOptions", null, EventArgs.Empty);
-					ComboBox threads = Reach.Get<ComboBox>(form, "PageLimitBox");
+					ComboBox threads = Reach.Get<ComboBox>(form, "crawlThreadsBox");
 					threads.SelectedIndex = threads.Items.IndexOf("1");
 					// What the start does past its licence gate: the progress panel shows, the tabs
 					// are locked, the button shows Stop and the crawl thread runs the crawler it creates.
@@ -338,7 +338,7 @@ namespace LorbeRen.Tests
 					Thread worker = CrawlBehindTheGate(form, ui, site.Url("a"));
 					Func<int> found = () => ExtractBacklog(form);
 					Assert.True(ui.WaitUntil(() => found() >= 2, 10));
-					Button pause = Reach.Get<Button>(form, "actionButton");
+					Button pause = Reach.Get<Button>(form, "pauseResumeButton");
 					pause.PerformClick();
 					Assert.Equal("Resume", pause.Text);
 					ui.Pump(1000);
@@ -347,7 +347,7 @@ namespace LorbeRen.Tests
 					Assert.Equal(held, found());
 					// Stop on the toolbar answered No: the crawl stays paused.
 					ui.Answer = DialogResult.No;
-					Reach.Get<ToolStripButton>(form, "openButton2").PerformClick();
+					Reach.Get<ToolStripButton>(form, "startToolButton").PerformClick();
 					ui.Pump(1000);
 					Assert.Equal(held, found());
 					Assert.Equal("Resume", pause.Text);
@@ -356,7 +356,7 @@ namespace LorbeRen.Tests
 					Assert.Equal("Pause", pause.Text);
 					Assert.True(ui.WaitUntil(() => found() > held, 5));
 					// Stop (the confirmation is answered yes): the crawl thread ends, the tabs come back.
-					Reach.Get<Button>(form, "startButton").PerformClick();
+					Reach.Get<Button>(form, "stopButton").PerformClick();
 					Assert.True(ui.WaitUntil(() => !worker.IsAlive && tabs.All(c => c.Enabled), 10));
 					Assert.Contains(ui.Messages, m => m.EndsWith("Do you want to stop the e-mail search?"));
 					Assert.InRange(found(), held + 1, 19);

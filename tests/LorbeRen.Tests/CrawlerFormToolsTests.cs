@@ -47,7 +47,7 @@ namespace LorbeRen.Tests
 					}
 				};
 				Reach.Call(form, "OnOptionsClick", null, EventArgs.Empty);
-				ListView files = Reach.Get<ListView>(form, "detailList");
+				ListView files = Reach.Get<ListView>(form, "fileList");
 				files.Items.Add(dir);
 				files.Items.Add(pdfFile);
 				Reach.Get<TabControl>(form, "mainTabs").SelectedIndex = 2;
@@ -76,11 +76,11 @@ namespace LorbeRen.Tests
 			File.WriteAllText(gone, "");
 			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 			{
-				ListView files = Reach.Get<ListView>(form, "detailList");
+				ListView files = Reach.Get<ListView>(form, "fileList");
 				files.Items.Add(page);
 				files.Items.Add(gone);
 				File.Delete(gone);
-				Reach.Get<RadioButton>(form, "sortDescRadio").Checked = true;
+				Reach.Get<RadioButton>(form, "linksOnlyRadio").Checked = true;
 				// Behind the gate: the batch run the start begins on its thread.
 				Reach.Set(form, "IsRunning", true);
 				Exception error = null;
@@ -296,7 +296,7 @@ namespace LorbeRen.Tests
 					}
 					d.DialogResult = DialogResult.OK;
 				};
-				ListView rows = Reach.Get<ListView>(form, "columnList");
+				ListView rows = Reach.Get<ListView>(form, "keywordRowsList");
 				Reach.Call(form, "ImportUrls", null, EventArgs.Empty);
 				Assert.Equal(new[] { "http://127.0.0.1/a", "http://127.0.0.1/b" }, rows.Items.Cast<ListViewItem>().Select(i => i.Text));
 				// The saved target list keeps the imported rows.
