@@ -185,50 +185,50 @@ public partial class CrawlerForm : Form
 
 	private sealed class ControlStopper
 	{
-		public Control ᙂᙄ;
+		public Control Target;
 
-		internal void ᥲᙃ()
+		internal void EnableTarget()
 		{
-			ᙂᙄ.Enabled = true;
+			Target.Enabled = true;
 		}
 	}
 
 	private sealed class ControlSuspender
 	{
-		public Control ᙂᙄ;
+		public Control Target;
 
-		internal void ᙔᙄ()
+		internal void EnableTarget()
 		{
-			ᙂᙄ.Enabled = true;
+			Target.Enabled = true;
 		}
 	}
 
 	private sealed class BrowserStopper
 	{
-		public CrawlerForm ᝈ;
+		public CrawlerForm Owner;
 
-		public int ᙊᙄ;
+		public int BrowserIndex;
 
 		/// <summary>
 		/// Shows the stopping status in the middle of the results.
 		/// </summary>
-		internal void ᙆᙄ()
+		internal void ShowStoppingStatus()
 		{
-			ᝈ.statusLabel.Left = (ᝈ.statusLabel.Parent.Width - ᝈ.statusLabel.Width) / 2;
-			ᝈ.statusLabel.Top = (ᝈ.statusLabel.Parent.Height - ᝈ.statusLabel.Height) / 2;
-			ᝈ.statusLabel.Text = UiStrings.dqm;
-			ᝈ.statusLabel.Visible = true;
-			ᝈ.statusLabel.BringToFront();
+			Owner.statusLabel.Left = (Owner.statusLabel.Parent.Width - Owner.statusLabel.Width) / 2;
+			Owner.statusLabel.Top = (Owner.statusLabel.Parent.Height - Owner.statusLabel.Height) / 2;
+			Owner.statusLabel.Text = UiStrings.dqm;
+			Owner.statusLabel.Visible = true;
+			Owner.statusLabel.BringToFront();
 		}
 
 		/// <summary>
 		/// Frees the browser job that asked for the stop.
 		/// </summary>
-		internal void ᙈᙄ()
+		internal void FreeBrowserJob()
 		{
-			if (ᙊᙄ >= 0 && ᙊᙄ < ᝈ.CrawlJobs.Count)
+			if (BrowserIndex >= 0 && BrowserIndex < Owner.CrawlJobs.Count)
 			{
-				ᝈ.CrawlJobs[ᙊᙄ].CheckUsable(true, true);
+				Owner.CrawlJobs[BrowserIndex].CheckUsable(true, true);
 			}
 		}
 	}
@@ -238,60 +238,60 @@ public partial class CrawlerForm : Form
 	/// </summary>
 	private sealed class CaptchaNotifier
 	{
-		public bool ᙾᙄ;
+		public bool Appeared;
 
-		public int ᙊᙄ;
+		public int BrowserIndex;
 
-		public CrawlerForm ᝈ;
+		public CrawlerForm Owner;
 
-		internal void ᙎᙄ()
+		internal void RecordCaptcha()
 		{
-			ᝈ.CaptchaAppeared = ᙾᙄ;
-			ᝈ.CaptchaIndex = ᙾᙄ ? ᙊᙄ : -1;
-			ᝈ.crawler?.SetCaptchaAppreared(ᙾᙄ);
+			Owner.CaptchaAppeared = Appeared;
+			Owner.CaptchaIndex = Appeared ? BrowserIndex : -1;
+			Owner.crawler?.SetCaptchaAppreared(Appeared);
 		}
 	}
 
 	private sealed class StatusUpdater
 	{
-		public CrawlerForm ᝈ;
+		public CrawlerForm Owner;
 
-		public string ᙙᙄ;
+		public string Message;
 
-		internal void ᙚᙄ()
+		internal void ShowMessage()
 		{
-			ᝈ.LogTextBox.Text = ᙙᙄ;
+			Owner.LogTextBox.Text = Message;
 		}
 	}
 
 	/// <summary>
-	/// One result row: kind (ᙤᙄ), value (ᙢᙄ), second cell (ᙦᙄ), page (ᙨᙄ); ᙪᙄ becomes 0 once added.
+	/// One result row: its kind, value, second cell (Source) and page; Status becomes 0 once added.
 	/// </summary>
-	private sealed class UrlEnqueuer
+	private sealed class ResultRow
 	{
-		public CrawlerForm ᝈ;
+		public CrawlerForm Owner;
 
-		public int ᙤᙄ;
+		public int Kind;
 
-		public string ᙢᙄ;
+		public string Value;
 
-		public string ᙦᙄ;
+		public string Source;
 
-		public string ᙨᙄ;
+		public string PageUrl;
 
-		public short ᙪᙄ;
+		public short Status;
 
 		/// <summary>
 		/// Adds the row above the grid's new-row line and counts it for its page's domain.
 		/// </summary>
-		internal void ᙠᙄ()
+		internal void AddToGrid()
 		{
-			int row = ᝈ.resultGrid.Rows.Add(RowImage, ᙢᙄ, ᙦᙄ, ᙨᙄ, ᙤᙄ);
-			ᝈ.resultGrid.FirstDisplayedScrollingRowIndex = row;
-			ᙪᙄ = 0;
-			if (!string.IsNullOrEmpty(ᙨᙄ))
+			int row = Owner.resultGrid.Rows.Add(RowImage, Value, Source, PageUrl, Kind);
+			Owner.resultGrid.FirstDisplayedScrollingRowIndex = row;
+			Status = 0;
+			if (!string.IsNullOrEmpty(PageUrl))
 			{
-				ᝈ.IsDomainExhausted(ᙨᙄ, 1, false);
+				Owner.IsDomainExhausted(PageUrl, 1, false);
 			}
 		}
 	}
@@ -649,7 +649,7 @@ public partial class CrawlerForm : Form
 			/// <summary>
 			/// Hidden inputs that carry a value.
 			/// </summary>
-			internal static readonly Func<HtmlNode, bool> ᥔᙃ = node => node.GetAttributeValue(UiStrings.ᢤᙏ, "").Length > 0;
+			internal static readonly Func<HtmlNode, bool> HasValueAttribute = node => node.GetAttributeValue(UiStrings.ᢤᙏ, "").Length > 0;
 		}
 	}
 }

@@ -246,7 +246,7 @@ public partial class CrawlerForm : Form
     /// <summary>
     /// Final stage of a toolbar stop. Progress is saved once, guarded by IsFinished, before
     /// crawlThread is aborted. The panel is hidden, the counters and timer are reset, and each tab
-    /// control is handed to a ControlStopper whose ᥲᙃ runs on that control's thread.
+    /// control is handed to a ControlStopper whose EnableTarget runs on that control's thread.
     /// </summary>
     private void CompleteStop()
     {
@@ -267,8 +267,8 @@ public partial class CrawlerForm : Form
             foreach (Control control in mainTabs.Controls)
             {
                 ControlStopper stopper = new ControlStopper();
-                stopper.ᙂᙄ = control;
-                stopper.ᙂᙄ.Invoke(new MethodInvoker(stopper.ᥲᙃ));
+                stopper.Target = control;
+                stopper.Target.Invoke(new MethodInvoker(stopper.EnableTarget));
             }
         }
         catch
@@ -399,25 +399,25 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Sets hasErrors first, so FinishStop skips its ᢥᙕ call. It then runs stopper.ᙆᙄ on the UI
-    /// thread, hard-stops the crawler and runs FinishStop. stopper.ᙈᙄ runs only when bbrowserStop
-    /// is true. The form and browserID are stored on the BrowserStopper before its delegates run,
+    /// Sets hasErrors first, so FinishStop skips its first SaveProgress call. It then runs
+    /// stopper.ShowStoppingStatus on the UI thread, hard-stops the crawler and runs FinishStop.
+    /// stopper.FreeBrowserJob runs only when bbrowserStop is true. The form and browserID are stored on the BrowserStopper before its delegates run,
     /// and all exceptions are swallowed.
     /// </summary>
     public void StopCrawlFromBrowser(int browserID, bool bbrowserStop)
     {
         BrowserStopper stopper = new BrowserStopper();
-        stopper.ᝈ = this;
-        stopper.ᙊᙄ = browserID;
+        stopper.Owner = this;
+        stopper.BrowserIndex = browserID;
         try
         {
             hasErrors = true;
-            this.Invoke(new MethodInvoker(stopper.ᙆᙄ));
+            this.Invoke(new MethodInvoker(stopper.ShowStoppingStatus));
             crawler.HardStop();
             FinishStop();
             if (bbrowserStop)
             {
-                this.Invoke(new MethodInvoker(stopper.ᙈᙄ));
+                this.Invoke(new MethodInvoker(stopper.FreeBrowserJob));
             }
         }
         catch
@@ -427,17 +427,17 @@ public partial class CrawlerForm : Form
 
     /// <summary>
     /// Puts the browser id, the flag (false by default) and the form on a CaptchaNotifier, then
-    /// runs its ᙎᙄ on the UI thread. Failures are ignored.
+    /// runs its RecordCaptcha on the UI thread. Failures are ignored.
     /// </summary>
     public void NotifyCaptcha(int browserID, bool bCaptchaAppearedNow = false)
     {
         CaptchaNotifier notifier = new CaptchaNotifier();
-        notifier.ᙾᙄ = bCaptchaAppearedNow;
-        notifier.ᙊᙄ = browserID;
-        notifier.ᝈ = this;
+        notifier.Appeared = bCaptchaAppearedNow;
+        notifier.BrowserIndex = browserID;
+        notifier.Owner = this;
         try
         {
-            this.Invoke(new MethodInvoker(notifier.ᙎᙄ));
+            this.Invoke(new MethodInvoker(notifier.RecordCaptcha));
         }
         catch
         {
@@ -463,8 +463,8 @@ public partial class CrawlerForm : Form
             foreach (Control control in mainTabs.Controls)
             {
                 ControlSuspender suspender = new ControlSuspender();
-                suspender.ᙂᙄ = control;
-                suspender.ᙂᙄ.Invoke(new MethodInvoker(suspender.ᙔᙄ));
+                suspender.Target = control;
+                suspender.Target.Invoke(new MethodInvoker(suspender.EnableTarget));
             }
             SetToolbarEnabled(true);
         }
@@ -601,17 +601,17 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// The message travels on a StatusUpdater whose ᙚᙄ runs through LogTextBox.Invoke, so this can
-    /// be called from crawler threads.
+    /// The message travels on a StatusUpdater whose ShowMessage runs through LogTextBox.Invoke, so
+    /// this can be called from crawler threads.
     /// </summary>
     private void AppendLog(string message)
     {
         StatusUpdater updater = new StatusUpdater();
-        updater.ᝈ = this;
-        updater.ᙙᙄ = message;
+        updater.Owner = this;
+        updater.Message = message;
         try
         {
-            LogTextBox.Invoke(new MethodInvoker(updater.ᙚᙄ));
+            LogTextBox.Invoke(new MethodInvoker(updater.ShowMessage));
         }
         catch (Exception ex)
         {
@@ -770,7 +770,7 @@ public partial class CrawlerForm : Form
                 {
                     // SelectNodes returns null when nothing matches. Where then throws, and the
                     // inner catch leaves hiddenValues empty.
-                    IEnumerable<HtmlNode> nodes = document.DocumentNode.SelectNodes(UiStrings.ᢢᙏ).Where(DelegateCache.FilterPredicates.ᥔᙃ);
+                    IEnumerable<HtmlNode> nodes = document.DocumentNode.SelectNodes(UiStrings.ᢢᙏ).Where(DelegateCache.FilterPredicates.HasValueAttribute);
                     if (nodes != null)
                     {
                         foreach (HtmlNode node in nodes)
@@ -824,49 +824,49 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Builds a UrlEnqueuer holding kind, value, email and website, with its result preset to 1.
-    /// Outside batch mode, with UseBuffer set and skipDomainCheck false, a website whose domain is
+    /// Builds a ResultRow holding kind, value, source and page, with its Status preset to 1.
+    /// Outside batch mode, with UseBuffer set and skipDomainCheck false, a page whose domain is
     /// exhausted returns 1 at once. A value already in visitedUrls also returns 1 without touching
-    /// the grid. A new one runs ᙠᙄ on the grid's thread, and the method returns whatever ᙪᙄ holds
-    /// afterwards.
+    /// the grid. A new one runs AddToGrid on the grid's thread, and the method returns whatever
+    /// Status holds afterwards. strippedValue is not stored.
     /// </summary>
-    private short AddResult(int kind, string value, string source, string email, string website, bool skipDomainCheck = false)
+    private short AddResult(int kind, string value, string strippedValue, string source, string pageUrl, bool skipDomainCheck = false)
     {
-        UrlEnqueuer entry = new UrlEnqueuer();
-        entry.ᝈ = this;
-        entry.ᙤᙄ = kind;
-        entry.ᙢᙄ = value;
-        entry.ᙦᙄ = email;
-        entry.ᙨᙄ = website;
-        entry.ᙪᙄ = 1;
+        ResultRow entry = new ResultRow();
+        entry.Owner = this;
+        entry.Kind = kind;
+        entry.Value = value;
+        entry.Source = source;
+        entry.PageUrl = pageUrl;
+        entry.Status = 1;
         try
         {
-            if (!IsBatchMode && options.UseBuffer && !skipDomainCheck && IsDomainExhausted(entry.ᙨᙄ, 0, true))
+            if (!IsBatchMode && options.UseBuffer && !skipDomainCheck && IsDomainExhausted(entry.PageUrl, 0, true))
             {
                 return 1;
             }
-            int entryKind = entry.ᙤᙄ;
+            int entryKind = entry.Kind;
             // Kinds 1 and 3 are stored with UiStrings.ᢲᙏ matches removed. Other kinds are
             // lowercased, so values differing only in case count as one. TryAdd fails for a key
             // already present, so the first occurrence wins.
             if (entryKind == 1 || entryKind == 3)
             {
-                if (!visitedUrls.TryAdd(Regex.Replace(entry.ᙢᙄ, UiStrings.ᢲᙏ, ""), null))
+                if (!visitedUrls.TryAdd(Regex.Replace(entry.Value, UiStrings.ᢲᙏ, ""), null))
                 {
                     return 1;
                 }
             }
-            else if (!visitedUrls.TryAdd(entry.ᙢᙄ.ToLower(), null))
+            else if (!visitedUrls.TryAdd(entry.Value.ToLower(), null))
             {
                 return 1;
             }
-            resultGrid.Invoke(new MethodInvoker(entry.ᙠᙄ));
+            resultGrid.Invoke(new MethodInvoker(entry.AddToGrid));
         }
         catch (Exception)
         {
-            return entry.ᙪᙄ;
+            return entry.Status;
         }
-        return entry.ᙪᙄ;
+        return entry.Status;
     }
 
     /// <summary>
