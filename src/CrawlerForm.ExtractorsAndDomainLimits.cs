@@ -230,7 +230,7 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// Addresses are matched with linkRegex on decoded content, lower-cased, then filtered.
+	/// Addresses are matched with mailAddressRegex on decoded content, lower-cased, then filtered.
 	/// Survivors are added with type 0, or queued for later when Minimized is set. isDirect is only
 	/// forwarded to AddResult.
 	/// </summary>
@@ -272,7 +272,7 @@ public partial class CrawlerForm : Form
 			catch (Exception)
 			{
 			}
-			scan.Matches = linkRegex.Matches(input);
+			scan.Matches = mailAddressRegex.Matches(input);
 			for (scan.Index = 0; scan.Index < scan.Matches.Count; scan.Index++)
 			{
 				string address = scan.Matches[scan.Index].Groups[0].Value.ToLower();
@@ -355,13 +355,13 @@ public partial class CrawlerForm : Form
 						}
 					}
 				}
-				// Addresses already present as keys in visitedUrls are skipped.
-				if (visitedUrls.ContainsKey(address))
+				// Addresses already present as keys in foundValues are skipped.
+				if (foundValues.ContainsKey(address))
 				{
 					continue;
 				}
 				// In Minimized mode, an address whose domain is in mailDomainsFound is added at
-				// once. A domain in failedUrls is dropped. Any other domain is queued as a
+				// once. A domain in failedMailDomains is dropped. Any other domain is queued as a
 				// PendingLink. The closing continue keeps the address from also reaching the
 				// AddResult call below.
 				if (options.Minimized)
@@ -375,7 +375,7 @@ public partial class CrawlerForm : Form
 						{
 							AddResult(num, address, "", source, pageUrl, isDirect);
 						}
-						else if (!failedUrls.ContainsKey(array2[1]))
+						else if (!failedMailDomains.ContainsKey(array2[1]))
 						{
 							PendingLink item = new PendingLink
 							{
@@ -383,7 +383,7 @@ public partial class CrawlerForm : Form
 								Source = source,
 								PageUrl = pageUrl
 							};
-							messageQueue.Enqueue(item);
+							pendingMailLinks.Enqueue(item);
 						}
 					}
 					catch (Exception)

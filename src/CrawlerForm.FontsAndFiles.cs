@@ -215,7 +215,7 @@ public partial class CrawlerForm : Form
     /// <summary>
     /// Processes every listed path from the bottom row to the top, for example rows 2, 1 and 0 for
     /// three entries. CheckRunning(false) must succeed first or nothing runs. At the end it
-    /// calls FinishStop, resets IsSingleRun and calls CheckRunning(true).
+    /// calls FinishStop, resets batchStopRequested and calls CheckRunning(true).
     /// </summary>
     private void ProcessAllFiles()
     {
@@ -226,9 +226,9 @@ public partial class CrawlerForm : Form
         g.RowIndex = fileList.Items.Count - 1;
         while (g.RowIndex >= 0)
         {
-            // IsSingleRun is checked before each row and before each file in a folder, so setting
+            // batchStopRequested is checked before each row and before each file in a folder, so setting
             // it stops the run after the current file.
-            if (IsSingleRun) break;
+            if (batchStopRequested) break;
             // The row text is read through Invoke on the list's thread and then taken from
             // g.ItemText.
             fileList.Invoke(new MethodInvoker(g.ReadItemText));
@@ -240,7 +240,7 @@ public partial class CrawlerForm : Form
                     // Folders are searched with AllDirectories. A failure in one folder shows its
                     // message, and the loop moves on to the next row.
                     string[] fileArray = Directory.GetFiles(g.ItemText, UiStrings.FileSearchPattern, SearchOption.AllDirectories);
-                    foreach (string files in fileArray) { if (IsSingleRun) break; ProcessFile(files); }
+                    foreach (string files in fileArray) { if (batchStopRequested) break; ProcessFile(files); }
                 }
                 catch (Exception ex) { MessageBox.Show(ex.Message); }
             }
@@ -248,7 +248,7 @@ public partial class CrawlerForm : Form
             g.RowIndex = g.RowIndex - 1;
         }
         instance.FinishStop();
-        IsSingleRun = false;
+        batchStopRequested = false;
         CheckRunning(true);
     }
 
@@ -529,9 +529,9 @@ public partial class CrawlerForm : Form
         // Moves the dialog half the combo's width to the left of the combo's screen X, fixes its
         // top at 20 and shows it modally.
         Point location = GetScreenLocation(countryComboBox);
-        reportBuilder.Left = location.X - countryComboBox.Width / 2;
-        reportBuilder.Top = 20;
-        reportBuilder.ShowDialog();
+        selectionDialog.Left = location.X - countryComboBox.Width / 2;
+        selectionDialog.Top = 20;
+        selectionDialog.ShowDialog();
     }
 
     /// <summary>
@@ -546,7 +546,7 @@ public partial class CrawlerForm : Form
 
     public bool IsActivated()
     {
-        return activated;
+        return stopStarted;
     }
 
     public void OnRenderProcessTerminated(IWebBrowser chromiumWebBrowser, IBrowser browser, CefTerminationStatus status, int errorCode, string errorMessage)

@@ -496,7 +496,7 @@ public partial class CrawlerForm : Form
         if ((MessageBox.Show("Clear Current List?", IsSimpleMode ? "~~~DBG~~~" : "000000", MessageBoxButtons.YesNo) == DialogResult.Yes))
         {
             resultGrid.Rows.Clear();
-            visitedUrls = new ConcurrentDictionary<string, object>();
+            foundValues = new ConcurrentDictionary<string, object>();
             domainStats = new ConcurrentDictionary<string, Tuple<int, int>>();
             nextIndex = 0;
         }

@@ -29,7 +29,7 @@ public partial class CrawlerForm : Form
 			currentDepth = crawler2.GridPrinting;
 			CountRunningInstances();
 			options = new SettingsForm(this);
-			reportBuilder = new SelectionForm(this);
+			selectionDialog = new SelectionForm(this);
 			exportOptions = new ExportDialog();
 			highlightBrush = new SolidBrush(Color.SteelBlue);
 			for (int i = 0; i <= 50; i++)
@@ -254,7 +254,7 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// Drains messageQueue while the crawl runs and until it is empty: an address whose mail domain
+	/// Drains pendingMailLinks while the crawl runs and until it is empty: an address whose mail domain
 	/// is known to resolve, or resolves now, becomes a result (kind 0); a domain that failed before
 	/// is not looked up again. The network is asked again on every hundredth lookup.
 	/// </summary>
@@ -264,9 +264,9 @@ public partial class CrawlerForm : Form
 		{
 			ulong lookups = 0uL;
 			bool online = crawler2.IsInternetAvailable() != 0;
-			while (CheckRunning(false) || messageQueue.Count > 0)
+			while (CheckRunning(false) || pendingMailLinks.Count > 0)
 			{
-				if (!messageQueue.TryDequeue(out PendingLink link))
+				if (!pendingMailLinks.TryDequeue(out PendingLink link))
 				{
 					Thread.Sleep(1);
 					continue;
@@ -280,7 +280,7 @@ public partial class CrawlerForm : Form
 				{
 					AddResult(0, link.Address, "", link.Source, link.PageUrl);
 				}
-				else if (!failedUrls.ContainsKey(parts[1]))
+				else if (!failedMailDomains.ContainsKey(parts[1]))
 				{
 					if (lookups++ % 100uL == 0uL)
 					{
@@ -333,10 +333,10 @@ public partial class CrawlerForm : Form
 				}
 				string domain = parts[1];
 				checkedCount++;
-				Invoke(new MethodInvoker(() => statusLabel.Text = "Checking " + email + Environment.NewLine + checkedCount.ToString() + " checked, " + failedUrls.Count.ToString() + " domains failed"));
+				Invoke(new MethodInvoker(() => statusLabel.Text = "Checking " + email + Environment.NewLine + checkedCount.ToString() + " checked, " + failedMailDomains.Count.ToString() + " domains failed"));
 				if (!IsValidUrl(domain))
 				{
-					failedUrls.TryAdd(domain, true);
+					failedMailDomains.TryAdd(domain, true);
 					continue;
 				}
 				// The count is raised before the thread starts, and ProcessDomain lowers it.
@@ -351,7 +351,7 @@ public partial class CrawlerForm : Form
 			{
 				Thread.Sleep(1);
 			}
-			foreach (string domain in failedUrls.Keys.ToList())
+			foreach (string domain in failedMailDomains.Keys.ToList())
 			{
 				if (isStopping)
 				{
@@ -364,7 +364,7 @@ public partial class CrawlerForm : Form
 				for (int j = resultGrid.Rows.Count - 2; j >= 0 && !isStopping; j--)
 				{
 					string[] parts = (resultGrid.Rows[j].Cells[1].Value?.ToString() ?? "").ToLower().Trim().Split('@');
-					if (parts.Length > 1 && failedUrls.ContainsKey(parts[1]) && !mailDomainsFound.ContainsKey(parts[1]))
+					if (parts.Length > 1 && failedMailDomains.ContainsKey(parts[1]) && !mailDomainsFound.ContainsKey(parts[1]))
 					{
 						resultGrid.Rows.RemoveAt(j);
 						removed++;

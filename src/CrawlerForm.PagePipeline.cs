@@ -1,7 +1,7 @@
 /*
  * Crawled pages arrive through the Abot callback OnPageCrawlCompleted. It turns PDF, Word, Excel
  * or HTML responses into text and pushes each text and its URL onto two parallel lists under
- * queueLock2 via TransferItem. RunProcessingLoop takes those items off one at a time and hands
+ * pageQueueLock via TransferItem. RunProcessingLoop takes those items off one at a time and hands
  * each to HandleDocument, which applies keyword gates, rewrites the text and calls the extractors;
  * ExtractContacts shows the phone-number filtering path that ends in AddResult. TransferItem
  * pauses the crawler when more than 50 items wait and resumes it below 50, which keeps producer
@@ -522,28 +522,28 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// The one lock-guarded gate for the queue. Insert mode appends the content to VisitedUrls and
-	/// its URL to QueuedUrls; fetch mode removes index 0 from both. The lists are parallel and must
-	/// always change together under queueLock2. Returns true only when an item was fetched.
+	/// The one lock-guarded gate for the queue. Insert mode appends the content to pendingPageTexts and
+	/// its URL to pendingPageUrls; fetch mode removes index 0 from both. The lists are parallel and must
+	/// always change together under pageQueueLock. Returns true only when an item was fetched.
 	/// </summary>
 	private bool TransferItem(string rawContent, string url, ref string rawContentFetch, ref string urlFetch, bool insertPage = true)
 	{
 		bool result = false;
 		try
 		{
-			lock (queueLock2)
+			lock (pageQueueLock)
 			{
 				if (insertPage)
 				{
-					VisitedUrls.Add(rawContent);
-					QueuedUrls.Add(url);
+					pendingPageTexts.Add(rawContent);
+					pendingPageUrls.Add(url);
 				}
-				else if (VisitedUrls.Any())
+				else if (pendingPageTexts.Any())
 				{
-					rawContentFetch = VisitedUrls[0];
-					VisitedUrls.RemoveAt(0);
-					urlFetch = QueuedUrls[0];
-					QueuedUrls.RemoveAt(0);
+					rawContentFetch = pendingPageTexts[0];
+					pendingPageTexts.RemoveAt(0);
+					urlFetch = pendingPageUrls[0];
+					pendingPageUrls.RemoveAt(0);
 					result = true;
 				}
 				else
@@ -553,16 +553,16 @@ public partial class CrawlerForm : Form
 					urlFetch = null;
 				}
 				// Above 50 waiting items the crawler is paused, and below 50 it is resumed.
-				// isThrottled records which call was made last, so each call fires once per
+				// crawlerResumed records which call was made last, so each call fires once per
 				// crossing; exactly 50 changes nothing.
-				if (VisitedUrls.Count > 50 && isThrottled)
+				if (pendingPageTexts.Count > 50 && crawlerResumed)
 				{
-					isThrottled = false;
+					crawlerResumed = false;
 					crawler.PauseCrawler(IsPaused: true);
 				}
-				else if (VisitedUrls.Count < 50 && !isThrottled)
+				else if (pendingPageTexts.Count < 50 && !crawlerResumed)
 				{
-					isThrottled = true;
+					crawlerResumed = true;
 					crawler.PauseCrawler(IsPaused: false);
 				}
 			}
@@ -570,7 +570,7 @@ public partial class CrawlerForm : Form
 			// threads. The count is read outside the lock.
 			Invoke(new MethodInvoker(delegate
 			{
-				queuedCountLabel.Text = VisitedUrls.Count.ToString() + "";
+				queuedCountLabel.Text = pendingPageTexts.Count.ToString() + "";
 			}));
 		}
 		catch (Exception ex)
@@ -773,9 +773,9 @@ public partial class CrawlerForm : Form
 	private void LoadPageInBrowser(string url, CrawledPage crawledPage, int dbRowId)
 	{
 		bool flag = false;
-		if (StopRequested || activated)
+		if (StopRequested || stopStarted)
 		{
-			// When stopping or activated, the page is marked loaded without opening a browser.
+			// When a stop is requested or has started, the page is marked loaded without opening a browser.
 			crawledPage.pageLoadCompleted = true;
 			return;
 		}

@@ -3,8 +3,8 @@
  * manages the target and blocked lists, starts and stops the crawl, and checks mail domains over
  * DNS. StartCrawl loads saved results on a background thread while the target list loads on the UI
  * thread. Background threads reach controls only through Invoke. During a crawl AutoSaveLoop
- * repeatedly calls SaveProgress, which appends only the grid rows after StartMode to the results
- * file and then advances StartMode. All data files live in a per-activation folder built by
+ * repeatedly calls SaveProgress, which appends only the grid rows after savedRowCount to the results
+ * file and then advances savedRowCount. All data files live in a per-activation folder built by
  * GetDataPath. ProcessDomain keeps a cache of resolved and failed domains shared by the worker
  * threads.
  */
@@ -166,10 +166,10 @@ public partial class CrawlerForm : Form
 			bool rotate = options.IsRotationEnabled();
 			while (CheckRunning(false))
 			{
-				// A save fires once at least RetryTimeout rows exist past StartMode: with
-				// StartMode 100 and RetryTimeout 50 it waits until RowCount - 1 reaches 150, and
+				// A save fires once at least RetryTimeout rows exist past savedRowCount: with
+				// savedRowCount 100 and RetryTimeout 50 it waits until RowCount - 1 reaches 150, and
 				// the new-row placeholder is excluded by the - 1.
-				if (resultGrid.RowCount - 1 >= StartMode + options.RetryTimeout)
+				if (resultGrid.RowCount - 1 >= savedRowCount + options.RetryTimeout)
 				{
 					SaveProgress();
 				}
@@ -225,23 +225,23 @@ public partial class CrawlerForm : Form
 				return;
 			}
 			isExporting = true;
-			if (errorWriter == null)
+			if (resultsWriter == null)
 			{
 				// The results file is opened in append mode, so each save adds only the new rows
 				// to what earlier saves wrote.
-				errorWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.ResultsFile), FileMode.Append), Encoding.UTF8);
+				resultsWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.ResultsFile), FileMode.Append), Encoding.UTF8);
 			}
-			if (errorWriter == null)
+			if (resultsWriter == null)
 			{
 				return;
 			}
 			StringBuilder stringBuilder = new StringBuilder();
 			int num = 0;
-			// Rows run from StartMode up to the row before the last, which skips the grid's empty
+			// Rows run from savedRowCount up to the row before the last, which skips the grid's empty
 			// new-row placeholder; a row with a null first cell is skipped but still counted past.
 			// The end is taken once, so rows added during the save wait for the next one.
 			int end = resultGrid.Rows.Count - 1;
-			for (int i = StartMode; i < end; i++)
+			for (int i = savedRowCount; i < end; i++)
 			{
 				if (resultGrid.Rows[i].Cells[0].Value != null)
 				{
@@ -261,21 +261,21 @@ public partial class CrawlerForm : Form
 					// rows are written in batches of 51 and the rest goes out after the loop.
 					if (num > options.RetryTimeout)
 					{
-						errorWriter.Write(stringBuilder);
+						resultsWriter.Write(stringBuilder);
 						stringBuilder.Clear();
 						num = 0;
 					}
 				}
 			}
-			errorWriter.Write(stringBuilder);
-			errorWriter.Close();
+			resultsWriter.Write(stringBuilder);
+			resultsWriter.Close();
 			// The writer is closed and nulled after each save, so the next save opens the file
 			// again and nothing stays locked between saves.
-			errorWriter = null;
+			resultsWriter = null;
 			stringBuilder.Clear();
-			// Moving StartMode to the end this save reached means the next save writes only rows
+			// Moving savedRowCount to the end this save reached means the next save writes only rows
 			// added after that end.
-			StartMode = end;
+			savedRowCount = end;
 			using StreamWriter streamWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.StatsFile), FileMode.Create), Encoding.UTF8);
 			stringBuilder = new StringBuilder();
 			// The stats file is overwritten with five label texts joined by ';'; LoadResults reads
@@ -311,61 +311,61 @@ catch (Exception ex)
 			switch (request.ImageIndex)
 			{
 				case 0:
-					if (!visitedUrls.TryAdd(request.Name.ToLower(), null))
+					if (!foundValues.TryAdd(request.Name.ToLower(), null))
 					{
 						return;
 					}
                     break;
 				case 1:
-					if (!visitedUrls.TryAdd(Regex.Replace(request.Name, UiStrings.CleanPatternType1, ""), null))
+					if (!foundValues.TryAdd(Regex.Replace(request.Name, UiStrings.CleanPatternType1, ""), null))
 					{
 						return;
 					}
 					break;
 				case 2:
-					if (!visitedUrls.TryAdd(request.Name.ToLower(), null))
+					if (!foundValues.TryAdd(request.Name.ToLower(), null))
 					{
 						return;
 					}
                     break;
                 case 3:
-					if (!visitedUrls.TryAdd(Regex.Replace(request.Name, UiStrings.CleanPatternType3, ""), null))
+					if (!foundValues.TryAdd(Regex.Replace(request.Name, UiStrings.CleanPatternType3, ""), null))
 					{
 						return;
 					}
 					break;
 				case 4:
-					if (!visitedUrls.TryAdd(request.Name.ToLower(), null))
+					if (!foundValues.TryAdd(request.Name.ToLower(), null))
 					{
 						return;
 					}
 					break;
 				case 5:
-					if (!visitedUrls.TryAdd(request.Name.ToLower(), null))
+					if (!foundValues.TryAdd(request.Name.ToLower(), null))
 					{
 						return;
 					}
 					break;
 				case 6:
-					if (!visitedUrls.TryAdd(request.Name.ToLower(), null))
+					if (!foundValues.TryAdd(request.Name.ToLower(), null))
 					{
 						return;
 					}
                     break;
                 case 7:
-					if (!visitedUrls.TryAdd(request.Name.ToLower(), null))
+					if (!foundValues.TryAdd(request.Name.ToLower(), null))
 					{
 						return;
 					}
 					break;
 				case 8:
-					if (!visitedUrls.TryAdd(request.Name.ToLower(), null))
+					if (!foundValues.TryAdd(request.Name.ToLower(), null))
 					{
 						return;
 					}
 					break;
 				case 9:
-					if (!visitedUrls.TryAdd(request.Name.ToLower(), null))
+					if (!foundValues.TryAdd(request.Name.ToLower(), null))
 					{
 						return;
 					}
@@ -511,7 +511,7 @@ catch (Exception ex)
 					return;
 				}
 				using SQLiteCommand sQLiteCommand = new SQLiteCommand(UiStrings.CounterQuery, sQLiteConnection);
-				// Only the first row is read; a non-numeric value leaves downloadedBytes
+				// Only the first row is read; a non-numeric value leaves queuedUrlCount
 				// unchanged.
 				SQLiteDataReader sQLiteDataReader = sQLiteCommand.ExecuteReader();
                 while (sQLiteDataReader.Read())
@@ -520,7 +520,7 @@ catch (Exception ex)
 					{
 						break;
 					}
-					downloadedBytes = Convert.ToInt32(sQLiteDataReader[0].ToString());
+					queuedUrlCount = Convert.ToInt32(sQLiteDataReader[0].ToString());
 					break;
 				}
 				sQLiteDataReader?.Close();
@@ -529,7 +529,7 @@ catch (Exception ex)
                 using (SQLiteCommand sQLiteCommand2 = new SQLiteCommand(UiStrings.CaptureCountQuery, sQLiteConnection))
 				{
 					using SQLiteDataReader sQLiteDataReader2 = sQLiteCommand2.ExecuteReader();
-					// From the second query's first row, a numeric value sets both downloadedBytes
+					// From the second query's first row, a numeric value sets both queuedUrlCount
 					// and CaptureCount. linksCountLabel is updated either way, so a non-numeric value
 					// still shows the current CaptureCount. A value too large for Int32 throws and
 					// is swallowed by the outer catch.
@@ -537,7 +537,7 @@ catch (Exception ex)
 					{
 						if (IsNumber(sQLiteDataReader2[0].ToString()))
 						{
-							downloadedBytes = Convert.ToInt32(sQLiteDataReader2[0].ToString());
+							queuedUrlCount = Convert.ToInt32(sQLiteDataReader2[0].ToString());
 							CaptureCount = Convert.ToInt32(sQLiteDataReader2[0].ToString());
 						}
 						linksCountLabel.Invoke((MethodInvoker)delegate
@@ -616,16 +616,16 @@ catch (Exception ex)
 			}
 			// The append writer is closed first so the file is not held open while it is truncated
 			// below.
-			if (errorWriter != null)
+			if (resultsWriter != null)
 			{
-				errorWriter.Close();
-				errorWriter = null;
+				resultsWriter.Close();
+				resultsWriter = null;
 			}
 			using StreamWriter streamWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.ResultsFileToClear), FileMode.Create), Encoding.UTF8);
 			streamWriter.Close();
-			// StartMode goes back to 0 so the next SaveProgress writes every grid row from the top
+			// savedRowCount goes back to 0 so the next SaveProgress writes every grid row from the top
 			// again.
-			StartMode = 0;
+			savedRowCount = 0;
 		}
 #pragma warning disable RCS1163 // Unused parameter.
 catch (Exception ex)
@@ -980,7 +980,7 @@ catch (Exception ex)
 		{
 			// A domain already in either cache returns false without a lookup, so true comes only
 			// from the call that first resolves it.
-			if (mailDomainsFound.ContainsKey(domain) || failedUrls.ContainsKey(domain))
+			if (mailDomainsFound.ContainsKey(domain) || failedMailDomains.ContainsKey(domain))
 			{
 				Interlocked.Decrement(ref threadCount);
 				return false;
@@ -988,15 +988,15 @@ catch (Exception ex)
 			if (ResolveAddressCount(domain) > 0)
 			{
 				mailDomainsFound.TryAdd(domain, value: true);
-				// A domain that resolves is moved out of failedUrls so the two caches do not both
+				// A domain that resolves is moved out of failedMailDomains so the two caches do not both
 				// hold it.
-				failedUrls.TryRemove(domain, out var _);
+				failedMailDomains.TryRemove(domain, out var _);
 				Interlocked.Decrement(ref threadCount);
 				return true;
 			}
 			// A lookup with no addresses records false; the catch below records true, which keeps
 			// a lookup that found nothing apart from one that failed by throwing.
-			failedUrls.TryAdd(domain, value: false);
+			failedMailDomains.TryAdd(domain, value: false);
 			Interlocked.Decrement(ref threadCount);
 			return false;
 		}
@@ -1006,7 +1006,7 @@ catch (Exception ex)
 		{
 			try
 			{
-				failedUrls.TryAdd(domain, value: true);
+				failedMailDomains.TryAdd(domain, value: true);
 				Interlocked.Decrement(ref threadCount);
 				return false;
 			}
@@ -1029,14 +1029,14 @@ catch (Exception ex)
 		try
 		{
 			// Unlike ProcessDomain this always does a fresh lookup, touches no counter, and leaves
-			// any failedUrls entry in place when the domain resolves.
+			// any failedMailDomains entry in place when the domain resolves.
 			if (ResolveAddressCount(domain) > 0)
 			{
 				mailDomainsFound.TryAdd(domain, value: true);
 				return true;
 			}
 #pragma warning disable RCS1021 // Use expression-bodied lambda.
-			failedUrls.TryAdd(domain, value: false);
+			failedMailDomains.TryAdd(domain, value: false);
 #pragma warning restore RCS1021 // Use expression-bodied lambda.
 			return false;
 		}
@@ -1046,7 +1046,7 @@ catch (Exception ex)
 		{
 			try
 			{
-				failedUrls.TryAdd(domain, value: true);
+				failedMailDomains.TryAdd(domain, value: true);
 				return false;
 			}
 #pragma warning disable RCS1075 // Avoid empty catch clause that catches System.Exception.

@@ -32,7 +32,7 @@ public partial class CrawlerForm : Form {
             job.Owner=this;
             // These flags are reset on every click, including a click that only stops the current
             // run.
-            activated=false;hasErrors=false;
+            stopStarted=false;stoppedFromBrowser=false;
             // The same button both starts and stops a run: when its caption equals the stop text,
             // a run is active, so the click stops it and nothing else happens.
             if (startToolButton.Text==UiStrings.StopButtonText)
@@ -255,7 +255,7 @@ public partial class CrawlerForm : Form {
             }
             // The visited and queued address sets are cleared before the filter check, so they are
             // empty even if that check aborts the start.
-            VisitedUrls.Clear();QueuedUrls.Clear();
+            pendingPageTexts.Clear();pendingPageUrls.Clear();
             // In simple mode, or when the options require it, at least one of filter words,
             // excluded terms or blocked words must be non-blank. The user gets one chance to fill
             // them in through the options dialog on tab 1, and the start is refused if they are
@@ -506,11 +506,11 @@ public partial class CrawlerForm : Form {
             LoadCounters();
             IsRunning=true;
             // Tab 2 runs in batch mode on a single background thread that processes the files.
-            // StartMode 0 first tries to archive the current file, and in both modes the results
+            // savedRowCount 0 first tries to archive the current file, and in both modes the results
             // are then cleared and progress saved.
             if (mainTabs.SelectedIndex==2)
             {
-                if (StartMode==0)
+                if (savedRowCount==0)
                 {
                     TryArchiveFile();ClearResults();SaveProgress();
                 }
@@ -518,7 +518,7 @@ public partial class CrawlerForm : Form {
                 {
                     ClearResults();SaveProgress();
                 }
-                IsBatchMode=true;IsSingleRun=false;
+                IsBatchMode=true;batchStopRequested=false;
                 crawlThread = new Thread(ProcessAllFiles);
                 crawlThread.IsBackground = true;
                 crawlThread.Start();
@@ -528,10 +528,10 @@ public partial class CrawlerForm : Form {
                 // The runner wraps the job, and its RunRequest method becomes the body of the
                 // request thread.
                 RequestRunner runner=new RequestRunner();runner.Request=job;
-                IsBatchMode=false;IsSingleRun=true;
+                IsBatchMode=false;batchStopRequested=true;
                 // The list views are exported before the results are cleared below.
                 ExportListViews();
-                if (StartMode==0)
+                if (savedRowCount==0)
                 {
                     TryArchiveFile();ClearResults();SaveProgress();
                 }

@@ -108,8 +108,8 @@ public partial class CrawlerForm : Form
 
             // Visited and queued URLs are cleared so pages seen in the previous run are crawled
             // again.
-            VisitedUrls.Clear();
-            QueuedUrls.Clear();
+            pendingPageTexts.Clear();
+            pendingPageUrls.Clear();
             // In simple mode or with ShowSubtitle set, at least one of Category, Keywords and
             // Notes must be non-blank. The dialog opens once on tab 1 so they can be filled, and
             // the start is abandoned if all three are still blank afterwards.
@@ -380,12 +380,12 @@ public partial class CrawlerForm : Form
             LoadCounters();
             IsRunning = true;
 
-            // Tab 2 is the batch path. StartMode 0 archives the existing file before clearing the
+            // Tab 2 is the batch path. savedRowCount 0 archives the existing file before clearing the
             // results; any other value clears without archiving. ProcessAllFiles then runs on a
             // single background thread.
             if (mainTabs.SelectedIndex == 2)
             {
-                if (StartMode == 0)
+                if (savedRowCount == 0)
                 {
                     TryArchiveFile();
                     ClearResults();
@@ -397,7 +397,7 @@ public partial class CrawlerForm : Form
                     SaveProgress();
                 }
                 IsBatchMode = true;
-                IsSingleRun = false;
+                batchStopRequested = false;
                 crawlThread = new Thread(new ThreadStart(ProcessAllFiles));
                 crawlThread.IsBackground = true;
                 crawlThread.Start();
@@ -405,11 +405,11 @@ public partial class CrawlerForm : Form
             else
             {
                 IsBatchMode = false;
-                IsSingleRun = true;
+                batchStopRequested = true;
                 // On the single-run path, the list views are exported before the results are
                 // cleared.
                 ExportListViews();
-                if (StartMode == 0)
+                if (savedRowCount == 0)
                 {
                     TryArchiveFile();
                     ClearResults();

@@ -23,10 +23,10 @@ public partial class CrawlerForm : Form
         try
         {
             SaveProgress();
-            // dst goes up by one on each call here, and once it is above one the extra reset steps
+            // stopCrawlCalls goes up by one on each call here, and once it is above one the extra reset steps
             // below run before the prompt.
-            dst = (short)(dst + 1);
-            if (dst > 1)
+            stopCrawlCalls = (short)(stopCrawlCalls + 1);
+            if (stopCrawlCalls > 1)
             {
                 CheckRunning(true);
                 CompleteStop();
@@ -89,7 +89,7 @@ public partial class CrawlerForm : Form
                     statusLabel.Text = UiStrings.dqr;
                 }));
             }
-            activated = true;
+            stopStarted = true;
             crawler.StopCrawler();
             // A background thread will not keep the process alive if the form closes before ᣎᙕ
             // finishes.

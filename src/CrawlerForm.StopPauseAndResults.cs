@@ -5,7 +5,7 @@
  * the tabs. A stop raised from a browser goes through HardStop and FinishStop instead. Pause and
  * resume suspend and resume crawlThread directly and change the action button text, which
  * OnPauseResumeClick later reads to pick the next action. Found values go through AddResult, which
- * drops duplicates via visitedUrls before updating the grid on the UI thread; digit-count and URL
+ * drops duplicates via foundValues before updating the grid on the UI thread; digit-count and URL
  * term checks use options and the term lists.
  */
 using Abot.Crawler;
@@ -44,13 +44,13 @@ public partial class CrawlerForm : Form
         {
             this.Invoke(new MethodInvoker(() =>
             {
-                // When hasErrors is set, as StopCrawlFromBrowser does, this call is skipped.
-                if (!ProgressPanel.Visible && !hasErrors)
+                // When stoppedFromBrowser is set, as StopCrawlFromBrowser does, this call is skipped.
+                if (!ProgressPanel.Visible && !stoppedFromBrowser)
                 {
                     SaveProgress();
                 }
                 StopRequested = true;
-                activated = true;
+                stopStarted = true;
                 // IsFinished is set right after, so a second stop does not save progress again.
                 if (!IsFinished)
                 {
@@ -73,10 +73,10 @@ public partial class CrawlerForm : Form
                 PageCounter = 0;
                 // The writer is nulled after closing, so CompleteStop later sees null and does not
                 // close it a second time.
-                if (errorWriter != null)
+                if (resultsWriter != null)
                 {
-                    errorWriter.Close();
-                    errorWriter = null;
+                    resultsWriter.Close();
+                    resultsWriter = null;
                 }
                 ShowProgressPanel(false);
                 mainTabs.Invoke(new MethodInvoker(() =>
@@ -95,17 +95,17 @@ public partial class CrawlerForm : Form
                         // A return of -1 leaves CaptureCount and the label untouched. Any value
                         // below 100 is shown as 0: for example, 42 displays "0" and 250 displays
                         // "250".
-                        downloadedBytes = crawler.UrlInQueque(true);
-                        if (downloadedBytes != -1L)
+                        queuedUrlCount = crawler.UrlInQueque(true);
+                        if (queuedUrlCount != -1L)
                         {
-                            CaptureCount = downloadedBytes;
-                            if (downloadedBytes < 100L)
+                            CaptureCount = queuedUrlCount;
+                            if (queuedUrlCount < 100L)
                             {
                                 linksCountLabel.Invoke(new MethodInvoker(() => { linksCountLabel.Text = 0.ToString(); }));
                             }
                             else
                             {
-                                linksCountLabel.Invoke(new MethodInvoker(() => { linksCountLabel.Text = downloadedBytes.ToString(); }));
+                                linksCountLabel.Invoke(new MethodInvoker(() => { linksCountLabel.Text = queuedUrlCount.ToString(); }));
                             }
                         }
                     }
@@ -218,7 +218,7 @@ public partial class CrawlerForm : Form
         try
         {
             int waited = 0;
-            activated = true;
+            stopStarted = true;
             ShowProgressPanel(false);
             while (!StopRequested)
             {
@@ -285,12 +285,12 @@ public partial class CrawlerForm : Form
         }
         try
         {
-            if (errorWriter == null)
+            if (resultsWriter == null)
             {
                 return;
             }
-            errorWriter.Close();
-            errorWriter = null;
+            resultsWriter.Close();
+            resultsWriter = null;
         }
         catch (Exception)
         {
@@ -299,7 +299,7 @@ public partial class CrawlerForm : Form
 
     /// <summary>
     /// Asks for confirmation with text chosen by IsSimpleMode, and continues only on Yes. In batch
-    /// mode it only resumes a suspended thread, sets IsSingleRun and returns without calling
+    /// mode it only resumes a suspended thread, sets batchStopRequested and returns without calling
     /// StopCrawler.
     /// </summary>
     private void OnStopClick(object sender, EventArgs e)
@@ -318,7 +318,7 @@ public partial class CrawlerForm : Form
                     {
                         crawlThread.Resume();
                     }
-                    IsSingleRun = true;
+                    batchStopRequested = true;
                 }
                 catch
                 {
@@ -359,9 +359,9 @@ public partial class CrawlerForm : Form
             }
             try
             {
-                // With dst at 0 the status label is centred in its parent. For example, a parent
+                // With stopCrawlCalls at 0 the status label is centred in its parent. For example, a parent
                 // 800 wide and a label 200 wide gives Left = (800 − 200) / 2 = 300.
-                if (dst == 0)
+                if (stopCrawlCalls == 0)
                 {
                     statusLabel.Invoke(new MethodInvoker(() =>
                     {
@@ -378,7 +378,7 @@ public partial class CrawlerForm : Form
             }
             try
             {
-                activated = true;
+                stopStarted = true;
                 // After StopCrawler, the background WaitForCrawlerStop waits for StopRequested,
                 // which FinishStop sets, and then runs CompleteStop.
                 crawler.StopCrawler();
@@ -399,7 +399,7 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Sets hasErrors first, so FinishStop skips its first SaveProgress call. It then runs
+    /// Sets stoppedFromBrowser first, so FinishStop skips its first SaveProgress call. It then runs
     /// stopper.ShowStoppingStatus on the UI thread, hard-stops the crawler and runs FinishStop.
     /// stopper.FreeBrowserJob runs only when bbrowserStop is true. The form and browserID are stored on the BrowserStopper before its delegates run,
     /// and all exceptions are swallowed.
@@ -411,7 +411,7 @@ public partial class CrawlerForm : Form
         stopper.BrowserIndex = browserID;
         try
         {
-            hasErrors = true;
+            stoppedFromBrowser = true;
             this.Invoke(new MethodInvoker(stopper.ShowStoppingStatus));
             crawler.HardStop();
             FinishStop();
@@ -635,11 +635,11 @@ public partial class CrawlerForm : Form
             AppendLog(url);
             linksCountLabel.Invoke(new MethodInvoker(() =>
             {
-                downloadedBytes = crawler.UrlInQueque(false);
-                if (downloadedBytes != -1L)
+                queuedUrlCount = crawler.UrlInQueque(false);
+                if (queuedUrlCount != -1L)
                 {
-                    CaptureCount = downloadedBytes;
-                    linksCountLabel.Text = downloadedBytes.ToString();
+                    CaptureCount = queuedUrlCount;
+                    linksCountLabel.Text = queuedUrlCount.ToString();
                 }
             }));
         }
@@ -826,7 +826,7 @@ public partial class CrawlerForm : Form
     /// <summary>
     /// Builds a ResultRow holding kind, value, source and page, with its Status preset to 1.
     /// Outside batch mode, with UseBuffer set and skipDomainCheck false, a page whose domain is
-    /// exhausted returns 1 at once. A value already in visitedUrls also returns 1 without touching
+    /// exhausted returns 1 at once. A value already in foundValues also returns 1 without touching
     /// the grid. A new one runs AddToGrid on the grid's thread, and the method returns whatever
     /// Status holds afterwards. strippedValue is not stored.
     /// </summary>
@@ -851,12 +851,12 @@ public partial class CrawlerForm : Form
             // already present, so the first occurrence wins.
             if (entryKind == 1 || entryKind == 3)
             {
-                if (!visitedUrls.TryAdd(Regex.Replace(entry.Value, UiStrings.ᢲᙏ, ""), null))
+                if (!foundValues.TryAdd(Regex.Replace(entry.Value, UiStrings.ᢲᙏ, ""), null))
                 {
                     return 1;
                 }
             }
-            else if (!visitedUrls.TryAdd(entry.Value.ToLower(), null))
+            else if (!foundValues.TryAdd(entry.Value.ToLower(), null))
             {
                 return 1;
             }

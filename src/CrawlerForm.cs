@@ -453,26 +453,26 @@ public partial class CrawlerForm : Form
 
             // State and postcodes are read only when a category is chosen, and postcodes only when
             // a state is set. Otherwise currentSource keeps whatever value it held before.
-            if (reportBuilder.GetCategoryValue() != UiStrings.NoCategory)
+            if (selectionDialog.GetCategoryValue() != UiStrings.NoCategory)
             {
-                currentSource = reportBuilder.GetCategoryValue();//get category text
-                state = reportBuilder.GetItemValue();
+                currentSource = selectionDialog.GetCategoryValue();//get category text
+                state = selectionDialog.GetItemValue();
                 if (state != String.Empty)
                 {
-                    zipcode = reportBuilder.GetCheckedItems();
+                    zipcode = selectionDialog.GetCheckedItems();
                 }
             }
 
-            if (reportBuilder.GetInputText().Trim() != "")
+            if (selectionDialog.GetInputText().Trim() != "")
             {
-                city = reportBuilder.GetInputText().Trim();
+                city = selectionDialog.GetInputText().Trim();
             }
 
             // A category is looked up from the common info database only when options.Mode is
             // empty and the footer option is checked. A failed lookup leaves the category empty.
             if (String.IsNullOrEmpty(options.Mode.Trim()))
             {
-                if (reportBuilder.IsFooterOptionChecked())
+                if (selectionDialog.IsFooterOptionChecked())
                 {
                     try
                     {
@@ -505,7 +505,7 @@ public partial class CrawlerForm : Form
                                 // When the prefix option is on and the keyword has no leading or
                                 // trailing '*', "plumber" becomes "+plumber " with a trailing
                                 // space. Starred keywords are kept as typed.
-                                ListViewItem lvItem = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && reportBuilder.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                                ListViewItem lvItem = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
                                 lvItem.SubItems.Add(categoryString.Trim());
                                 lvItem.SubItems.Add(city);
                                 lvItem.SubItems.Add(zcode.Trim());
@@ -522,7 +522,7 @@ public partial class CrawlerForm : Form
                             continue;
                         }
 
-                        ListViewItem lvItem2 = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && reportBuilder.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                        ListViewItem lvItem2 = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
                         lvItem2.SubItems.Add(categoryString.Trim());
                         lvItem2.SubItems.Add(city);
                         lvItem2.SubItems.Add("");
@@ -541,7 +541,7 @@ public partial class CrawlerForm : Form
                     {
                         foreach (var zcode in zipcode)
                         {
-                            ListViewItem lvItem = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && reportBuilder.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                            ListViewItem lvItem = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
                             lvItem.SubItems.Add(category);
                             lvItem.SubItems.Add(city);
                             lvItem.SubItems.Add(zcode.Trim());
@@ -555,7 +555,7 @@ public partial class CrawlerForm : Form
                         continue;
                     }
 
-                    ListViewItem lvItem2 = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && reportBuilder.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                    ListViewItem lvItem2 = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
                     lvItem2.SubItems.Add(category);
                     lvItem2.SubItems.Add(city);
                     lvItem2.SubItems.Add("");
@@ -635,7 +635,7 @@ public partial class CrawlerForm : Form
         {
             // Fresh dictionaries and a zero nextIndex remove the previous crawl's state before the
             // grid rows are added back in.
-            visitedUrls = new System.Collections.Concurrent.ConcurrentDictionary<string, object>();
+            foundValues = new System.Collections.Concurrent.ConcurrentDictionary<string, object>();
             domainStats = new System.Collections.Concurrent.ConcurrentDictionary<string, Tuple<int, int>>();
             nextIndex = 0;
 
@@ -652,11 +652,11 @@ public partial class CrawlerForm : Form
                             continue;
 
                         if (IsSimpleMode || !resultGrid.Rows[i].Cells[1].Value.ToString().Contains("@"))
-                            visitedUrls.TryAdd(Regex.Replace(resultGrid.Rows[i].Cells[1].Value.ToString(), @"^(.*?)@", ""), null);
+                            foundValues.TryAdd(Regex.Replace(resultGrid.Rows[i].Cells[1].Value.ToString(), @"^(.*?)@", ""), null);
                         else
-                            visitedUrls.TryAdd(resultGrid.Rows[i].Cells[1].Value.ToString(), null);
+                            foundValues.TryAdd(resultGrid.Rows[i].Cells[1].Value.ToString(), null);
 
-                        visitedUrls.TryAdd(resultGrid.Rows[i].Cells[1].Value.ToString(), null);
+                        foundValues.TryAdd(resultGrid.Rows[i].Cells[1].Value.ToString(), null);
                         if (resultGrid.Rows[i].Cells[3].Value == null || resultGrid.Rows[i].Cells[3].Value.Equals(""))
                             continue;
 

@@ -117,7 +117,7 @@ namespace LorbeRen.Tests
 				// A click on the Country box: Mono raises its MouseDown.
 				typeof(Control).GetMethod("OnMouseDown", Reach.Any).Invoke(Reach.Get<ComboBox>(form, "countryComboBox"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
 				Assert.Equal("Australia", Reach.Get<ComboBox>(form, "countryComboBox").Text);
-				Assert.True(Reach.Get<SelectionForm>(form, "reportBuilder").IsConfirmed());
+				Assert.True(Reach.Get<SelectionForm>(form, "selectionDialog").IsConfirmed());
 				// Keywords pasted one a line, with Windows line ends.
 				Reach.Get<RichTextBox>(form, "keywordInputBox").Text = "plumber\r\nroofer";
 				Reach.Get<Button>(form, "parseButton").PerformClick();
@@ -378,7 +378,7 @@ namespace LorbeRen.Tests
 				ui.Pump(500);
 				Assert.True(waiting.IsAlive);
 				// The stop (its flag, as Stop sets it) ends the wait; the page counts as loaded.
-				Reach.Set(form, "activated", true);
+				Reach.Set(form, "stopStarted", true);
 				Assert.True(ui.WaitUntil(() => !waiting.IsAlive, 5));
 				Assert.True(page.pageLoadCompleted);
 			});
