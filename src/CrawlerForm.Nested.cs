@@ -87,29 +87,29 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// A browser run: the job index (Limit), the search entries, whether it is a search (Retry) and
-	/// the tab it was started from (Depth).
+	/// A browser run: the job index, the search entries, whether it is a search and the tab
+	/// it was started from.
 	/// </summary>
 	private sealed class BrowserWorkItem
 	{
 		public CrawlerForm Owner;
 
-		public int Limit;
+		public int JobIndex;
 
 		public List<string> Keywords;
 
-		public bool Retry;
+		public bool IsSearch;
 
-		public int Depth;
+		public int TabIndex;
 
 		internal void RunBrowserWork()
 		{
-			Owner.DoWorkOnBrowser(Keywords, Retry, Owner.crawler, Depth, Limit);
+			Owner.DoWorkOnBrowser(Keywords, IsSearch, Owner.crawler, TabIndex, JobIndex);
 		}
 	}
 
 	/// <summary>
-	/// A plain run: its start entries and whether it is a tab 0 search (Retry).
+	/// A plain run: its start entries and whether it is a tab 0 search.
 	/// </summary>
 	private sealed class SearchJob
 	{
@@ -117,18 +117,18 @@ public partial class CrawlerForm : Form
 
 		public List<string> Keywords;
 
-		public bool Retry;
+		public bool IsSearch;
 	}
 
 	private sealed class RequestRunner
 	{
 		public SearchJob Request;
 
-		public int Depth;
+		public int TabIndex;
 
 		internal void RunRequest()
 		{
-			Request.Owner.DoWork(Request.Keywords, Request.Retry, Request.Owner.crawler, Depth);
+			Request.Owner.DoWork(Request.Keywords, Request.IsSearch, Request.Owner.crawler, TabIndex);
 		}
 	}
 

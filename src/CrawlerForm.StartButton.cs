@@ -93,7 +93,7 @@ public partial class CrawlerForm : Form {
             }
             job.Keywords=new List<string>();
             List<string> keywordList=new List<string>();
-            job.Retry=false;
+            job.IsSearch=false;
             minDigitCount=options.MinMobileDigits>options.MinPhoneDigits?options.MinPhoneDigits:options.MinMobileDigits;
             maxDigitCount=options.MaxMobileDigits>options.MaxPhoneDigits?options.MaxMobileDigits:options.MaxPhoneDigits;
             // The signature is built by concatenating each distinct row key in list order. Later
@@ -239,9 +239,9 @@ public partial class CrawlerForm : Form {
                     {
                         RegexFilters=null;
                     }
-                    // Retry marks a tab 0 run. Later it decides whether the crawler gets the
+                    // IsSearch marks a tab 0 run. Later it decides whether the crawler gets the
                     // keyword list and whether the search-engine thread starts.
-                    job.Retry=true;
+                    job.IsSearch=true;
                     break;
                 }
                 case 1:
@@ -541,16 +541,16 @@ public partial class CrawlerForm : Form {
                 }
                 
                 ClearResults();SaveProgress();
-                // Depth holds the tab index. It is compared with LastTabIndex to tell whether this
+                // TabIndex holds the tab index. It is compared with LastTabIndex to tell whether this
                 // run uses the same tab as the previous one.
-                runner.Depth=mainTabs.SelectedIndex;
+                runner.TabIndex=mainTabs.SelectedIndex;
                 // A resume prompt appears only when earlier captures exist (CaptureCount > 0). For
                 // the same tab 0 run, the message depends on whether the keyword signature
                 // changed; for tabs 1 and 3 it depends on ActionState; a different tab gets its
                 // own message. Any Yes answer sets resume.
                 if (options.AskToResume)
                 {
-                    if (LastTabIndex==runner.Depth)
+                    if (LastTabIndex==runner.TabIndex)
                     {
                         switch (mainTabs.SelectedIndex)
                         {
@@ -666,8 +666,8 @@ public partial class CrawlerForm : Form {
                 }
                 // The crawler is created after the results file is handled, and it is told whether
                 // this is a tab 0 run and whether to resume.
-                crawler=CreateCrawler(runner.Request.Retry,resume);
-                if (runner.Request.Retry)
+                crawler=CreateCrawler(runner.Request.IsSearch,resume);
+                if (runner.Request.IsSearch)
                 {
                     // Only tab 0 runs pass the distinct row keys to the crawler.
                     crawler.SetKeywordsList(keywordList);
@@ -678,7 +678,7 @@ public partial class CrawlerForm : Form {
                 SkipExhaustedDomains();
                 // The search-engine address thread runs only for tab 0 runs when search engines
                 // are enabled.
-                if (runner.Request.Retry && options.UseSearchEngines)
+                if (runner.Request.IsSearch && options.UseSearchEngines)
                 {
                     crawler.IsSearchEngineURLQEmpty(true, true);
                     new Thread(()=>{crawler.SearchEngineURLThread();}){IsBackground=true}.Start();
@@ -698,7 +698,7 @@ public partial class CrawlerForm : Form {
                 {
                     Convert.ToInt32(crawlThreadsBox.SelectedItem);
                 }
-                if (!runner.Request.Retry && IsNumber(crawlThreadsBox.SelectedItem.ToString()))
+                if (!runner.Request.IsSearch && IsNumber(crawlThreadsBox.SelectedItem.ToString()))
                 {
                     Convert.ToInt32(crawlThreadsBox.SelectedItem);
                 }
@@ -718,7 +718,7 @@ public partial class CrawlerForm : Form {
                 }
                 // For tab 1 runs, this crawler call happens after the workers start; for tab 0
                 // runs with search engines, it happens before the search-engine thread.
-                if (!runner.Request.Retry)
+                if (!runner.Request.IsSearch)
                 {
                     crawler.IsSearchEngineURLQEmpty(true, true);
                 }

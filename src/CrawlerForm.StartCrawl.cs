@@ -27,14 +27,14 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            // The work item carries the job index (Limit), the keyword list, the Retry flag and
-            // Depth into RunBrowserWork, which runs later on crawlThread.
+            // The work item carries the job index, the keyword list, the IsSearch flag and
+            // TabIndex into RunBrowserWork, which runs later on crawlThread.
             BrowserWorkItem work = new BrowserWorkItem();
             work.Owner = this;
-            work.Limit = SelectedSiteIndex;
+            work.JobIndex = SelectedSiteIndex;
             // PrepareJobs runs before CrawlJobs is indexed with the selected site index.
             PrepareJobs();
-            if (CrawlJobs[work.Limit].GetUrl() == "")
+            if (CrawlJobs[work.JobIndex].GetUrl() == "")
             {
                 MessageBox.Show(this, UiStrings.EmptyUrlMessage, UiStrings.EmptyUrlCaption);
                 return;
@@ -44,24 +44,24 @@ public partial class CrawlerForm : Form
             // Search mode 1 requires a keyword, but a URL holding either search token also counts
             // as a search; that case has no keyword, so work.Keywords then holds a single empty
             // string.
-            bool isSearch = CrawlJobs[work.Limit].GetSearchMode() == 1;
+            bool isSearch = CrawlJobs[work.JobIndex].GetSearchMode() == 1;
             if (isSearch)
             {
-                keyword = GetSearchQuery(work.Limit);
+                keyword = GetSearchQuery(work.JobIndex);
                 if (keyword == "")
                 {
                     MessageBox.Show(this, UiStrings.EmptyKeywordMessage, UiStrings.EmptyKeywordCaption);
                     return;
                 }
             }
-            else if (CrawlJobs[work.Limit].GetUrl().Contains(UiStrings.SearchUrlToken) || CrawlJobs[work.Limit].GetUrl().Contains(UiStrings.SearchUrlToken2))
+            else if (CrawlJobs[work.JobIndex].GetUrl().Contains(UiStrings.SearchUrlToken) || CrawlJobs[work.JobIndex].GetUrl().Contains(UiStrings.SearchUrlToken2))
             {
                 isSearch = true;
             }
 
-            List<string> urls = new List<string> { CrawlJobs[work.Limit].GetUrl() };
+            List<string> urls = new List<string> { CrawlJobs[work.JobIndex].GetUrl() };
             work.Keywords = new List<string> { keyword };
-            work.Retry = false;
+            work.IsSearch = false;
             string prompt = "";
             if (SkipPatterns != null && SkipPatterns.Any())
             {
@@ -101,9 +101,9 @@ public partial class CrawlerForm : Form
                 {
                     RegexFilters = null;
                 }
-                // Retry marks a search run; later it decides whether the crawler gets the keyword
+                // IsSearch marks a search run; later it decides whether the crawler gets the keyword
                 // list and when the search-engine URL call is made.
-                work.Retry = true;
+                work.IsSearch = true;
             }
 
             // Visited and queued URLs are cleared so pages seen in the previous run are crawled
@@ -430,10 +430,10 @@ public partial class CrawlerForm : Form
                 // nothing and clears. Every question is asked only when CaptureCount is above
                 // zero.
                 bool keepResults = false;
-                work.Depth = mainTabs.SelectedIndex;
+                work.TabIndex = mainTabs.SelectedIndex;
                 if (options.ShowStatistics)
                 {
-                    if (LastTabIndex == work.Depth)
+                    if (LastTabIndex == work.TabIndex)
                     {
                         switch (mainTabs.SelectedIndex)
                         {
@@ -524,8 +524,8 @@ public partial class CrawlerForm : Form
 
                 // The crawler is created before any thread starts, and search runs hand it the
                 // keyword list first.
-                crawler = CreateCrawler(work.Retry, keepResults);
-                if (work.Retry)
+                crawler = CreateCrawler(work.IsSearch, keepResults);
+                if (work.IsSearch)
                 {
                     crawler.SetKeywordsList(work.Keywords);
                 }
@@ -535,7 +535,7 @@ public partial class CrawlerForm : Form
                 crawlThread = new Thread(new ThreadStart(work.RunBrowserWork));
                 crawlThread.IsBackground = true;
                 SkipExhaustedDomains();
-                if (work.Retry && options.EnableLogging)
+                if (work.IsSearch && options.EnableLogging)
                 {
                     crawler.IsSearchEngineURLQEmpty(true, true);
                     new Thread(new ThreadStart(() => crawler.SearchEngineURLThread())) { IsBackground = true }.Start();
@@ -567,7 +567,7 @@ public partial class CrawlerForm : Form
                 }
                 // Non-search runs make the crawler's search-engine URL call here, after the
                 // processing threads are running.
-                if (!work.Retry)
+                if (!work.IsSearch)
                 {
                     crawler.IsSearchEngineURLQEmpty(true, true);
                 }
