@@ -54,22 +54,22 @@ public partial class CrawlerForm : Form
             // Type 2 stays in effect in plain mode when neither radio below is checked, and in
             // browser mode when searchEnginesCheck is unchecked. For example, plain mode with givenUrlOnlyRadio
             // checked gives 3, and browser mode with searchEnginesCheck checked gives 1.
-            int iCrawlerType = 2;
+            int crawlerType = 2;
 
             if (bChromeBrowsers == false)
             {
                 if (currentSiteRadio.Checked) // Current Site
                 {
-                    iCrawlerType = 1;
+                    crawlerType = 1;
                 }
                 else if (givenUrlOnlyRadio.Checked) // Just the given URL
                 {
-                    iCrawlerType = 3;
+                    crawlerType = 3;
                 }
             }
             else if (searchEnginesCheck.Checked) // Search Engine
             {
-                iCrawlerType = 1;
+                crawlerType = 1;
             }
 
             // Several of these values are overwritten below, so the final depths are decided in
@@ -89,7 +89,7 @@ public partial class CrawlerForm : Form
                 IsStopCrawlingDomainWithNoResults = options.IncludeSubfolders,
                 MaxCrawlDepth = ((!wholeSiteCheck.Checked || bChromeBrowsers || givenUrlOnlyRadio.Checked || (mainTabs.SelectedIndex != 1 && mainTabs.SelectedIndex != 3)) ? Convert.ToInt32(depthBox.SelectedItem) : 5000),
                 ExternalWebsiteCrawlDepth = ((bChromeBrowsers && !searchEnginesCheck.Checked) || (!bChromeBrowsers && externalSitesRadio.Checked) ? Convert.ToInt32(externalDepthBox.SelectedItem) : 0),
-                crawlType = iCrawlerType,
+                crawlType = crawlerType,
                 IsOnlyParseURLHaving = (options.ReplaceExisting && options.Author.Length > 0),
                 MaxConcurrentThreads = Convert.ToInt32(crawlThreadsBox.SelectedItem),
                 IsBrowserCrawlingEnabledForAllWebsites = options.CompressData,
@@ -114,8 +114,8 @@ public partial class CrawlerForm : Form
                 // ActionState is written only for plain crawls; in browser mode it keeps its
                 // previous value. DoWork later checks for 1 or 2 to decide whether seed hosts
                 // become parent search domains.
-                ActionState = iCrawlerType;
-                switch (iCrawlerType)
+                ActionState = crawlerType;
+                switch (crawlerType)
                 {
                     // Type 1 fetches external pages but does not follow their links, so external
                     // depth is forced to 0.
@@ -203,33 +203,33 @@ public partial class CrawlerForm : Form
             crawlConfiguration.bPhoneExtractorOnly = IsSimpleMode;
             crawlConfiguration.bUseBrowserforSearchEngine = options.EnableLogging2;
             // Proxies are read from five parallel '\r'-separated lists: hosts, ports, user names,
-            // passwords and markers. The index num is shared across all of them and advances with
-            // every host line, so a host whose port is not numeric is skipped and the lines after
-            // it keep their own port and login. A port, password or marker list shorter than the
+            // passwords and markers. The index proxyIndex is shared across all of them and advances
+            // with every host line, so a host whose port is not numeric is skipped and the lines
+            // after it keep their own port and login. A port, password or marker list shorter than the
             // host list throws, and the outer catch turns that into a null crawler.
             if (options.IsReadOnly && options.NameList.Length > 0)
             {
-                string[] array = options.NameList.Split('\r');
-                string[] array2 = options.Password.Split('\r');
-                string[] array3 = options.Host.Split('\r');
-                string[] array4 = options.DateList.Split('\r');
-                string[] array5 = options.Domain.Split('\r');
-                int num = 0;
-                foreach (string text in array)
+                string[] hosts = options.NameList.Split('\r');
+                string[] ports = options.Password.Split('\r');
+                string[] userNames = options.Host.Split('\r');
+                string[] passwords = options.DateList.Split('\r');
+                string[] markers = options.Domain.Split('\r');
+                int proxyIndex = 0;
+                foreach (string host in hosts)
                 {
-                    if (IsNumber(array2[num]))
+                    if (IsNumber(ports[proxyIndex]))
                     {
                         // A marker line containing one of the three markers selects a fixed proxy
                         // address. Otherwise the address is built from the scheme, host and port:
                         // host h with port 8080 gives ProxyScheme + "h:8080".
-                        WebProxy webProxy = new WebProxy(array5[num].Contains(UiStrings.ProxyMarker1) ? UiStrings.ProxyAddress1 : (array5[num].Contains(UiStrings.ProxyMarker2) ? UiStrings.ProxyAddress2 : (array5[num].Contains(UiStrings.ProxyMarker3) ? UiStrings.ProxyAddress3 : (UiStrings.ProxyScheme + text + ":" + Convert.ToInt32(array2[num]).ToString()))));
+                        WebProxy webProxy = new WebProxy(markers[proxyIndex].Contains(UiStrings.ProxyMarker1) ? UiStrings.ProxyAddress1 : (markers[proxyIndex].Contains(UiStrings.ProxyMarker2) ? UiStrings.ProxyAddress2 : (markers[proxyIndex].Contains(UiStrings.ProxyMarker3) ? UiStrings.ProxyAddress3 : (UiStrings.ProxyScheme + host + ":" + Convert.ToInt32(ports[proxyIndex]).ToString()))));
                         // Credentials are attached only when a user name exists at this index; the
                         // password list is read at that same index.
-                        if (array3.Length > num && array3[num].Length > 0)
+                        if (userNames.Length > proxyIndex && userNames[proxyIndex].Length > 0)
                         {
                             // Uses the user name and password at this index as the proxy
                             // credentials.
-                            webProxy.Credentials = new NetworkCredential(array3[num], array4[num]);
+                            webProxy.Credentials = new NetworkCredential(userNames[proxyIndex], passwords[proxyIndex]);
                         }
                         // Updates the status and pumps messages so the form stays responsive while
                         // a long proxy list loads.
@@ -238,7 +238,7 @@ public partial class CrawlerForm : Form
                         Application.DoEvents();
                         crawlConfiguration.ProxyServer.Add(webProxy);
                     }
-                    num++;
+                    proxyIndex++;
                 }
             }
             else
@@ -268,7 +268,7 @@ public partial class CrawlerForm : Form
     /// other entries become extra seeds, so the caller's list is changed. Any exception, including
     /// an empty list, is logged and ends the run with the same cleanup as after Crawl.
     /// </summary>
-    private void DoWork(List<string> urlList, bool isSearchEngineEmailCrawling, IWebCrawler crawler, int searchTab)
+    private void DoWork(List<string> urlList, bool isSearchEngineEmailCrawling, IWebCrawler crawler, int tabIndex)
     {
         try
         {
@@ -278,57 +278,47 @@ public partial class CrawlerForm : Form
             // on only when the first tab is selected and searchInBrowserCheck is checked.
             this.Invoke(new MethodInvoker(() =>
             {
-                IWebCrawler webCrawler = this.crawler;
-                int isBChromeBrowser;
-                if (mainTabs.SelectedIndex == 0 && searchInBrowserCheck.Checked)
-                {
-                    isBChromeBrowser = 1;
-                }
-                else
-                {
-                    isBChromeBrowser = 0;
-                }
-                webCrawler.ScanOnlySearchEngine(isBChromeBrowser != 0);
+                this.crawler.ScanOnlySearchEngine(mainTabs.SelectedIndex == 0 && searchInBrowserCheck.Checked);
             }));
             // Loads the log4net configuration from the application config file on every run.
             XmlConfigurator.Configure();
-            if (searchTab == 1 && (ActionState == 1 || ActionState == 2))
+            if (tabIndex == 1 && (ActionState == 1 || ActionState == 2))
             {
-                List<string> list = new List<string>();
-                List<string> list2 = new List<string>();
+                List<string> parentDomains = new List<string>();
+                List<string> badUrls = new List<string>();
                 foreach (string item in urlList)
                 {
                     try
                     {
-                        string text = new Uri(item).Host.ToLower();
-                        list.Add(text);
+                        string host = new Uri(item).Host.ToLower();
+                        parentDomains.Add(host);
                     }
                     catch (Exception ex)
                     {
                         MessageBox.Show(UiStrings.InvalidUrlPrefix + item + UiStrings.InvalidUrlSuffix + ex.Message);
-                        list2.Add(item);
+                        badUrls.Add(item);
                     }
                 }
-                if (list.Count > 0)
+                if (parentDomains.Count > 0)
                 {
-                    this.crawler.ParentSearchDomains(list);
+                    this.crawler.ParentSearchDomains(parentDomains);
                 }
 
-                if (list2.Count > 0)
+                if (badUrls.Count > 0)
                 {
-                    foreach (string item2 in list2)
+                    foreach (string badUrl in badUrls)
                     {
-                        urlList.Remove(item2);
+                        urlList.Remove(badUrl);
                     }
                 }
             }
             // Takes the last remaining URL as the start and removes it, so only the other entries
             // become extra seeds. An empty list throws here and the outer catch ends the run.
-            Uri uri = ParseSeedUri(urlList[urlList.Count - 1]);
+            Uri startUri = ParseSeedUri(urlList[urlList.Count - 1]);
             urlList.RemoveAt(urlList.Count - 1);
             // On tab 1 with a top-level-domain mode set, the remaining seeds are also passed on as
             // parent site links.
-            if (searchTab == 1 && !string.IsNullOrEmpty(options.Mode))
+            if (tabIndex == 1 && !string.IsNullOrEmpty(options.Mode))
             {
                 this.crawler.ParentSitesLinks(urlList);
             }
@@ -338,24 +328,24 @@ public partial class CrawlerForm : Form
             }
             // About 100 sleeps of at least 1 ms each, pumping messages, so the starting status can
             // paint before the filters are parsed.
-            int num = 0;
+            int pumps = 0;
             AppendLog(UiStrings.StartingStatus);
-            while (num < 100)
+            while (pumps < 100)
             {
                 Thread.Sleep(1);
                 Application.DoEvents();
-                num++;
+                pumps++;
             }
             // Each option text is lowercased, normalised by a pattern, split on '\r' and trimmed,
             // and only lines matching the filter are kept. If none survive, no filter is
             // registered. The later option blocks follow the same scheme.
             if (options.Title != null)
             {
-                List<string> list3 = (from url in Regex.Replace(options.Title.ToLower(), UiStrings.ExcludeUrlPattern, UiStrings.ExcludeUrlReplacement).Split('\r')
+                List<string> excludedUrls = (from url in Regex.Replace(options.Title.ToLower(), UiStrings.ExcludeUrlPattern, UiStrings.ExcludeUrlReplacement).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.ExcludeUrlFilter)).ToList();
-                if (list3.Any())
+                if (excludedUrls.Any())
                 {
-                    this.crawler.FilterURLList(list3);
+                    this.crawler.FilterURLList(excludedUrls);
                 }
             }
             // Reset so that a null Path means no keyword filter, and ShowKeywords sees null
@@ -363,12 +353,12 @@ public partial class CrawlerForm : Form
             state.Keywords = null;
             if (options.Path != null)
             {
-                string[] array = Regex.Replace(options.Path.ToLower(), UiStrings.KeywordPattern, UiStrings.KeywordReplacement).Split('\r');
-                state.Keywords = (from keyword in array
+                string[] keywordLines = Regex.Replace(options.Path.ToLower(), UiStrings.KeywordPattern, UiStrings.KeywordReplacement).Split('\r');
+                state.Keywords = (from keyword in keywordLines
                          select keyword.Trim()).Where(keyword => Regex.IsMatch(keyword, UiStrings.KeywordFilter)).ToList();
             }
             // Keywords are shown on the UI thread, and only for tab 0.
-            if (searchTab == 0)
+            if (tabIndex == 0)
             {
                 this.Invoke(new MethodInvoker(state.ShowKeywords));
             }
@@ -380,28 +370,28 @@ public partial class CrawlerForm : Form
             }
             if (options.Target != null)
             {
-                List<string> list5 = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.InternalLinkPattern, UiStrings.InternalLinkReplacement).Split('\r')
+                List<string> links = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.InternalLinkPattern, UiStrings.InternalLinkReplacement).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.InternalLinkFilter)).ToList();
                 // Stored in the form's internalLinks field, with null meaning none. If Target
                 // itself is null, the field keeps its value from the previous run.
-                internalLinks = (list5.Any() ? list5 : null);
+                internalLinks = (links.Any() ? links : null);
             }
             if (options.Author != null)
             {
-                List<string> list6 = (from url in Regex.Replace(options.Author.ToLower(), UiStrings.MustHavePattern, UiStrings.MustHaveReplacement).Split('\r')
+                List<string> mustHaveUrls = (from url in Regex.Replace(options.Author.ToLower(), UiStrings.MustHavePattern, UiStrings.MustHaveReplacement).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.MustHaveFilter)).ToList();
-                if (list6.Any())
+                if (mustHaveUrls.Any())
                 {
-                    this.crawler.FilterPageURLMustHaveList(list6);
+                    this.crawler.FilterPageURLMustHaveList(mustHaveUrls);
                 }
             }
             if (options.Label != null)
             {
-                List<string> list7 = (from url in Regex.Replace(options.Label.ToLower(), UiStrings.MustNotHavePattern, UiStrings.MustNotHaveReplacement).Split('\r')
+                List<string> mustNotHaveUrls = (from url in Regex.Replace(options.Label.ToLower(), UiStrings.MustNotHavePattern, UiStrings.MustNotHaveReplacement).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.MustNotHaveFilter)).ToList();
-                if (list7.Any())
+                if (mustNotHaveUrls.Any())
                 {
-                    this.crawler.FilterPageURLMustNotHaveList(list7);
+                    this.crawler.FilterPageURLMustNotHaveList(mustNotHaveUrls);
                 }
             }
             // The top-level-domain mode string is passed as is; it also gates ParentSitesLinks
@@ -421,7 +411,7 @@ public partial class CrawlerForm : Form
             this.crawler.ESearchComplete += OnSearchComplete;
             // Crawl blocks until the crawl ends. OnSearchComplete also calls CheckRunning(true), so
             // CheckRunning(true) can run twice for one crawl.
-            this.crawler.Crawl(uri, null);
+            this.crawler.Crawl(startUri, null);
             this.crawler.StopCrawler();
             CheckRunning(true);
             instance.FinishStop();
@@ -440,59 +430,49 @@ public partial class CrawlerForm : Form
 
     /// <summary>
     /// The browser version of DoWork. The keywordsList and crawler parameters are not read. The
-    /// only seed is the URL of the browser job at lActiveBrowserID, and the crawl itself always
+    /// only seed is the URL of the browser job at jobIndex, and the crawl itself always
     /// starts at the fixed search start URL.
     /// </summary>
-    private void DoWorkOnBrowser(List<string> keywordsList, bool isSearchEngineEmailCrawling, IWebCrawler crawler, int searchTab, int lActiveBrowserID)
+    private void DoWorkOnBrowser(List<string> keywordsList, bool isSearchEngineEmailCrawling, IWebCrawler crawler, int tabIndex, int jobIndex)
     {
         try
         {
             BrowserKeywordState state = new BrowserKeywordState();
             state.Owner = this;
             // Single-entry list, so after the start entry is removed below, no extra seeds remain.
-            List<string> list = new List<string> { CrawlJobs[lActiveBrowserID].GetUrl() };
+            List<string> seeds = new List<string> { CrawlJobs[jobIndex].GetUrl() };
             this.Invoke(new MethodInvoker(() =>
             {
-                IWebCrawler webCrawler = this.crawler;
-                int isBChromeBrowser;
-                if (mainTabs.SelectedIndex == 0 && searchInBrowserCheck.Checked)
-                {
-                    isBChromeBrowser = 1;
-                }
-                else
-                {
-                    isBChromeBrowser = 0;
-                }
-                webCrawler.ScanOnlySearchEngine(isBChromeBrowser != 0);
+                this.crawler.ScanOnlySearchEngine(mainTabs.SelectedIndex == 0 && searchInBrowserCheck.Checked);
             }));
             XmlConfigurator.Configure();
-            if (searchTab == 1 && (ActionState == 1 || ActionState == 2))
+            if (tabIndex == 1 && (ActionState == 1 || ActionState == 2))
             {
-                List<string> list2 = new List<string>();
-                List<string> list3 = new List<string>();
-                foreach (string item in list)
+                List<string> parentDomains = new List<string>();
+                List<string> badUrls = new List<string>();
+                foreach (string item in seeds)
                 {
                     try
                     {
-                        string text = new Uri(item).Host.ToLower();
-                        list2.Add(text);
+                        string host = new Uri(item).Host.ToLower();
+                        parentDomains.Add(host);
                     }
                     catch (Exception ex)
                     {
                         MessageBox.Show(UiStrings.BrowserInvalidUrlPrefix + item + UiStrings.BrowserInvalidUrlSuffix + ex.Message);
-                        list3.Add(item);
+                        badUrls.Add(item);
                     }
                 }
-                if (list2.Count > 0)
+                if (parentDomains.Count > 0)
                 {
-                    this.crawler.ParentSearchDomains(list2);
+                    this.crawler.ParentSearchDomains(parentDomains);
                 }
 
-                if (list3.Count > 0)
+                if (badUrls.Count > 0)
                 {
-                    foreach (string item2 in list3)
+                    foreach (string badUrl in badUrls)
                     {
-                        list.Remove(item2);
+                        seeds.Remove(badUrl);
                     }
                 }
             }
@@ -500,41 +480,41 @@ public partial class CrawlerForm : Form
             // empty. ParentSitesLinks then gets an empty list, and AddLinksToCrawl is skipped. If
             // the job URL failed to parse on tab 1, the list is already empty here, so this throws
             // and the outer catch ends the run.
-            ParseSeedUri(list[list.Count - 1]);
-            list.RemoveAt(list.Count - 1);
-            if (searchTab == 1 && !string.IsNullOrEmpty(options.Mode))
+            ParseSeedUri(seeds[seeds.Count - 1]);
+            seeds.RemoveAt(seeds.Count - 1);
+            if (tabIndex == 1 && !string.IsNullOrEmpty(options.Mode))
             {
-                this.crawler.ParentSitesLinks(list);
+                this.crawler.ParentSitesLinks(seeds);
             }
-            if (list.Count > 0)
+            if (seeds.Count > 0)
             {
-                this.crawler.AddLinksToCrawl(list);
+                this.crawler.AddLinksToCrawl(seeds);
             }
-            int num = 0;
+            int pumps = 0;
             AppendLog(UiStrings.BrowserStartingStatus);
-            while (num < 100)
+            while (pumps < 100)
             {
                 Thread.Sleep(1);
                 Application.DoEvents();
-                num++;
+                pumps++;
             }
             if (options.Title != null)
             {
-                List<string> list4 = (from url in Regex.Replace(options.Title.ToLower(), UiStrings.BrowserExcludeUrlPattern, UiStrings.BrowserExcludeUrlReplacement).Split('\r')
+                List<string> excludedUrls = (from url in Regex.Replace(options.Title.ToLower(), UiStrings.BrowserExcludeUrlPattern, UiStrings.BrowserExcludeUrlReplacement).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserExcludeUrlFilter)).ToList();
-                if (list4.Any())
+                if (excludedUrls.Any())
                 {
-                    this.crawler.FilterURLList(list4);
+                    this.crawler.FilterURLList(excludedUrls);
                 }
             }
             state.Keywords = null;
             if (options.Path != null)
             {
-                string[] array = Regex.Replace(options.Path.ToLower(), UiStrings.BrowserKeywordPattern, UiStrings.BrowserKeywordReplacement).Split('\r');
-                state.Keywords = (from keyword in array
+                string[] keywordLines = Regex.Replace(options.Path.ToLower(), UiStrings.BrowserKeywordPattern, UiStrings.BrowserKeywordReplacement).Split('\r');
+                state.Keywords = (from keyword in keywordLines
                          select keyword.Trim()).Where(keyword => Regex.IsMatch(keyword, UiStrings.BrowserKeywordFilter)).ToList();
             }
-            if (searchTab == 0)
+            if (tabIndex == 0)
             {
                 this.Invoke(new MethodInvoker(state.ShowKeywords));
             }
@@ -544,26 +524,26 @@ public partial class CrawlerForm : Form
             }
             if (options.Target != null)
             {
-                List<string> list6 = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.BrowserInternalLinkPattern, UiStrings.BrowserInternalLinkReplacement).Split('\r')
+                List<string> links = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.BrowserInternalLinkPattern, UiStrings.BrowserInternalLinkReplacement).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserInternalLinkFilter)).ToList();
-                internalLinks = ((list6.Any<string>()) ? list6 : null);
+                internalLinks = ((links.Any<string>()) ? links : null);
             }
             if (options.Author != null)
             {
-                List<string> list7 = (from url in Regex.Replace(options.Author.ToLower(), UiStrings.BrowserMustHavePattern, UiStrings.BrowserMustHaveReplacement).Split('\r')
+                List<string> mustHaveUrls = (from url in Regex.Replace(options.Author.ToLower(), UiStrings.BrowserMustHavePattern, UiStrings.BrowserMustHaveReplacement).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserMustHaveFilter)).ToList();
-                if (list7.Any())
+                if (mustHaveUrls.Any())
                 {
-                    this.crawler.FilterPageURLMustHaveList(list7);
+                    this.crawler.FilterPageURLMustHaveList(mustHaveUrls);
                 }
             }
             if (options.Label != null)
             {
-                List<string> list8 = (from url in Regex.Replace(options.Label.ToLower(), UiStrings.BrowserMustNotHavePattern, UiStrings.BrowserMustNotHaveReplacement).Split('\r')
+                List<string> mustNotHaveUrls = (from url in Regex.Replace(options.Label.ToLower(), UiStrings.BrowserMustNotHavePattern, UiStrings.BrowserMustNotHaveReplacement).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserMustNotHaveFilter)).ToList();
-                if (list8.Any())
+                if (mustNotHaveUrls.Any())
                 {
-                    this.crawler.FilterPageURLMustNotHaveList(list8);
+                    this.crawler.FilterPageURLMustNotHaveList(mustNotHaveUrls);
                 }
             }
             if (!string.IsNullOrEmpty(options.Mode))
@@ -572,7 +552,7 @@ public partial class CrawlerForm : Form
             }
             this.crawler.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
             // The browser job is activated before the handlers are attached and the crawl starts.
-            CrawlJobs[lActiveBrowserID].Activate();
+            CrawlJobs[jobIndex].Activate();
             this.crawler.PageCrawlStartingAsync += OnPageCrawlStarting;
             this.crawler.PageCrawlCompletedAsync += OnPageCrawlCompleted;
             this.crawler.PageCrawlDisallowedAsync += OnPageCrawlDisallowed;
@@ -617,8 +597,7 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            string text = new Uri(url).Host.ToLower();
-            crawler.AddParentDomain(text);
+            crawler.AddParentDomain(new Uri(url).Host.ToLower());
         }
         catch
         {
