@@ -69,7 +69,7 @@ public class SelectionForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.AppEventError, ex.Message);
+            MessageBox.Show(UiStrings.SetupError, ex.Message);
         }
 
     }
@@ -139,7 +139,7 @@ public class SelectionForm : Form
         }
         catch (Exception ex)
         {
-            System.Windows.Forms.MessageBox.Show(UiStrings.AppLayoutError, ex.Message);
+            System.Windows.Forms.MessageBox.Show(UiStrings.LayoutError, ex.Message);
         }
     }
 
@@ -157,9 +157,9 @@ public class SelectionForm : Form
             // The order matters: the file is created first, the tables and indexes next, and the
             // script inserts last, because each step needs the one before it. Any exception in
             // this handler is swallowed without a message.
-            if (!File.Exists(CrawlerForm.GetSharedPath(UiStrings.EasyDbCheckPath)))
+            if (!File.Exists(CrawlerForm.GetSharedPath(UiStrings.SelectionDbFile)))
             {
-                SQLiteConnection.CreateFile(CrawlerForm.GetSharedPath(UiStrings.EasyDbCreatePath));
+                SQLiteConnection.CreateFile(CrawlerForm.GetSharedPath(UiStrings.SelectionDbFile));
                 // CREATE THE TABLES
                 InitializeFilterDB();
                 // FILL THE TABLES FROM THE SCRIPT FILES
@@ -211,7 +211,7 @@ public class SelectionForm : Form
             }
             // The connection string is the prefix, the shared database path and the options joined
             // together; the new connection replaces whatever cn held.
-            conString = UiStrings.ConnectionStringPrefix + CrawlerForm.GetSharedPath(UiStrings.EasyDbPath) + UiStrings.ConnectionStringOptions;
+            conString = UiStrings.ConnectionStringPrefix + CrawlerForm.GetSharedPath(UiStrings.SelectionDbFile) + UiStrings.ConnectionStringOptions;
 
             cn = new SQLiteConnection(conString);
             cn.Open();
@@ -226,7 +226,7 @@ public class SelectionForm : Form
             // On failure the stack trace and an error text are shown in two boxes, and false is
             // returned.
             System.Windows.Forms.MessageBox.Show(ex.StackTrace);
-            System.Windows.Forms.MessageBox.Show(CrawlerForm.GetSharedPath(UiStrings.EasyDbConnectionError));
+            System.Windows.Forms.MessageBox.Show(CrawlerForm.GetSharedPath(UiStrings.DbOpenError));
             return false;
         }
     }
@@ -245,37 +245,37 @@ public class SelectionForm : Form
             if (cn == null || !cn.State.HasFlag(System.Data.ConnectionState.Open))
             {
                 Interlocked.Exchange(ref m_Working, 2);
-                MessageBox.Show(UiStrings.InitializeConnectionError);
+                MessageBox.Show(UiStrings.TablesNotCreatedError);
                 return false;
             }
 
             // Each table statement runs before its index statement, since an index needs its
             // table. The index statement runs only when the table statement returns a count above
             // -1.
-            SQLiteCommand cm = new SQLiteCommand(UiStrings.EasyDbMenuTable, cn);
+            SQLiteCommand cm = new SQLiteCommand(UiStrings.CreateMenusTableSql, cn);
 
             if (cm.ExecuteNonQuery() > -1)
             {
-                cm = new SQLiteCommand(UiStrings.EasyDbMenuIndex, cn);
+                cm = new SQLiteCommand(UiStrings.CreateMenusIndexSql, cn);
                 cm.ExecuteNonQuery();
             }
             cm?.Dispose();
 
-            cm = new SQLiteCommand(UiStrings.EasyDbCategoryTable, cn);
+            cm = new SQLiteCommand(UiStrings.CreateCategoriesTableSql, cn);
 
             if (cm.ExecuteNonQuery() > -1)
             {
-                cm = new SQLiteCommand(UiStrings.EasyDbCategoryIndex, cn);
+                cm = new SQLiteCommand(UiStrings.CreateCategoriesIndexSql, cn);
                 cm.ExecuteNonQuery();
             }
             cm?.Dispose();
 
 
-            cm = new SQLiteCommand(UiStrings.EasyDbDomainTable, cn);
+            cm = new SQLiteCommand(UiStrings.CreateDomainsTableSql, cn);
 
             if (cm.ExecuteNonQuery() > -1)
             {
-                cm = new SQLiteCommand(UiStrings.EasyDbDomainIndex, cn);
+                cm = new SQLiteCommand(UiStrings.CreateDomainsIndexSql, cn);
                 cm.ExecuteNonQuery();
             }
             cm?.Dispose();
@@ -285,7 +285,7 @@ public class SelectionForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.AppInitializeError, ex.Message);
+            MessageBox.Show(UiStrings.CreateTablesError, ex.Message);
             return false;
         }
 
@@ -332,12 +332,12 @@ public class SelectionForm : Form
             // replace its old contents.
             StreamWriter writer = new StreamWriter(File.Open(CrawlerForm.GetSharedPath(fPath), FileMode.Create));
             writer.Write(strBuilder);
-            writer.Write(UiStrings.ResultSaved);
+            writer.Write(UiStrings.EndOfListText);
             writer.Dispose();
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.EventFilterDataSaving, ex.Message);
+            MessageBox.Show(UiStrings.SaveListError, ex.Message);
         }
     }
 
@@ -356,7 +356,7 @@ public class SelectionForm : Form
                 if (BindFilterConnection() == false)
                 {
                     Interlocked.Exchange(ref m_Working, 2);
-                    MessageBox.Show(UiStrings.InsertConnectionError);
+                    MessageBox.Show(UiStrings.DbNotFilledError);
                     return false;
                 }
             }
@@ -370,63 +370,63 @@ public class SelectionForm : Form
             {
                 // INSERT MENU
 
-                if (File.Exists(CrawlerForm.GetSharedPath(UiStrings.InsertMenuPath)) == false)
+                if (File.Exists(CrawlerForm.GetSharedPath(UiStrings.MenusScriptFile)) == false)
                 {
                     // A missing script only shows an error and that table stays empty; the rest
                     // continue.
-                    MessageBox.Show(UiStrings.MenuScriptFilePathInterrupted, UiStrings.MenuScriptHeader, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(UiStrings.MenusScriptMissing, UiStrings.MissingFileCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 else
                 {
                     try
                     {
-                        command.CommandText = File.ReadAllText(CrawlerForm.GetSharedPath(UiStrings.InsertMenuScriptPath));
+                        command.CommandText = File.ReadAllText(CrawlerForm.GetSharedPath(UiStrings.MenusScriptFile));
                         command.ExecuteNonQuery();
                         // The script file is deleted only after its script executed without
                         // throwing.
-                        File.Delete(CrawlerForm.GetSharedPath(UiStrings.InsertMenuDeletePath));
+                        File.Delete(CrawlerForm.GetSharedPath(UiStrings.MenusScriptFile));
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(UiStrings.ExecutingInsertMenuScript + ex.Message);
+                        MessageBox.Show(UiStrings.MenusScriptError + ex.Message);
                     }
                 }
 
                 // INSERT CATEGORY
-                if (File.Exists(CrawlerForm.GetSharedPath(UiStrings.InsertCategoryPath)) == false)
+                if (File.Exists(CrawlerForm.GetSharedPath(UiStrings.CategoriesScriptFile)) == false)
                 {
-                    MessageBox.Show(UiStrings.CategoryScriptFilePathInterrupted, UiStrings.CategoryScriptHeader, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(UiStrings.CategoriesScriptMissing, UiStrings.MissingFileCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 else
                 {
                     try
                     {
-                        command.CommandText = File.ReadAllText(CrawlerForm.GetSharedPath(UiStrings.InsertCategoryScriptPath));
+                        command.CommandText = File.ReadAllText(CrawlerForm.GetSharedPath(UiStrings.CategoriesScriptFile));
                         command.ExecuteNonQuery();
-                        File.Delete(CrawlerForm.GetSharedPath(UiStrings.InsertCategoryDeletePath));
+                        File.Delete(CrawlerForm.GetSharedPath(UiStrings.CategoriesScriptFile));
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(UiStrings.ExecutingInsertCategoryScript + ex.Message);
+                        MessageBox.Show(UiStrings.CategoriesScriptError + ex.Message);
                     }
                 }
 
                 // INSERT DOMAIN
-                if (File.Exists(CrawlerForm.GetSharedPath(UiStrings.InsertDomainPath)) == false)
+                if (File.Exists(CrawlerForm.GetSharedPath(UiStrings.DomainsScriptFile)) == false)
                 {
-                    MessageBox.Show(UiStrings.DomainScriptFilePathInterrupted, UiStrings.DomainScriptHeader, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(UiStrings.DomainsScriptMissing, UiStrings.MissingFileCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 else
                 {
                     try
                     {
-                        command.CommandText = File.ReadAllText(CrawlerForm.GetSharedPath(UiStrings.InsertDomainScriptPath));
+                        command.CommandText = File.ReadAllText(CrawlerForm.GetSharedPath(UiStrings.DomainsScriptFile));
                         command.ExecuteNonQuery();
-                        File.Delete(CrawlerForm.GetSharedPath(UiStrings.InsertDomainDeletePath));
+                        File.Delete(CrawlerForm.GetSharedPath(UiStrings.DomainsScriptFile));
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(UiStrings.ExecutingInsertDomainScript + ex.Message);
+                        MessageBox.Show(UiStrings.DomainsScriptError + ex.Message);
                     }
                 }
 
@@ -442,7 +442,7 @@ public class SelectionForm : Form
         catch (Exception ex)
         {
 
-            MessageBox.Show(UiStrings.AppTransactionError, ex.Message);
+            MessageBox.Show(UiStrings.FillDbError, ex.Message);
         }
         return true;
     }
@@ -468,7 +468,7 @@ public class SelectionForm : Form
         }
         catch (Exception ex)
         {
-            System.Windows.Forms.MessageBox.Show(UiStrings.AppDBConnectionClosing, ex.Message);
+            System.Windows.Forms.MessageBox.Show(UiStrings.CloseDbError, ex.Message);
         }
         return true;
     }
@@ -484,7 +484,7 @@ public class SelectionForm : Form
             Close();
         }
         catch (Exception ex)
-        { MessageBox.Show(UiStrings.EasyConfigurationOk, ex.Message); }
+        { MessageBox.Show(UiStrings.ApplyChoiceError, ex.Message); }
     }
 
     private void SelectionForm_FormClosed(object sender, EventArgs e)
@@ -499,7 +499,7 @@ public class SelectionForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.AppHideError, ex.Message);
+            MessageBox.Show(UiStrings.CloseWindowError, ex.Message);
         }
     }
 
@@ -515,12 +515,12 @@ public class SelectionForm : Form
     // LOAD THE DOMAINS
     private void LoadDomains()
     {
-        string EasyCategoryLoad = UiStrings.EasyCategoryLoadScript;
+        string EasyCategoryLoad = UiStrings.SelectDomainsSql;
         try
         {
             // The placeholder pair with value 0 is added before the connection check, so index 0
             // always means "no domain", even when loading fails.
-            cbDomain.Items.Add(new KeyValuePair<string, int>(UiStrings.DomainsText, 0));
+            cbDomain.Items.Add(new KeyValuePair<string, int>(UiStrings.DomainPlaceholderText, 0));
 
             // CHECK CONNECTION WITH DB
             if (cn == null || cn.State != System.Data.ConnectionState.Open)
@@ -546,11 +546,11 @@ public class SelectionForm : Form
                             // The id is converted through its string form. A row that fails to
                             // convert shows a message and is skipped, and reading continues with
                             // the next row.
-                            cbDomain.Items.Add(new KeyValuePair<string, int>(reader[UiStrings.DomainNameColumn].ToString(), Convert.ToInt32(reader[UiStrings.DomainIdColumn].ToString())));
+                            cbDomain.Items.Add(new KeyValuePair<string, int>(reader[UiStrings.NameColumn].ToString(), Convert.ToInt32(reader[UiStrings.IdColumn].ToString())));
                         }
                         catch (Exception ex)
                         {
-                            MessageBox.Show(UiStrings.EasyConfigurationInsertDomainList, ex.Message);
+                            MessageBox.Show(UiStrings.AddDomainError, ex.Message);
                         }
                     }
 
@@ -561,15 +561,15 @@ public class SelectionForm : Form
                 command?.Dispose();
             }
 
-            cbDomain.DisplayMember = UiStrings.DomainDisplayMember;
-            cbDomain.ValueMember = UiStrings.DomainValueMember;
+            cbDomain.DisplayMember = UiStrings.PairKeyMember;
+            cbDomain.ValueMember = UiStrings.PairValueMember;
             // Selecting index 0 raises SelectedIndexChanged with the placeholder, which clears the
             // menu combo box.
             cbDomain.SelectedIndex = 0;
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.AppObtainDomainList, ex.Message);
+            MessageBox.Show(UiStrings.LoadDomainsError, ex.Message);
         }
     }
 
@@ -577,7 +577,7 @@ public class SelectionForm : Form
     {
         // The query is the script text with the domain id appended; ix is an int, so only digits
         // and a sign can be added.
-        string cmd = UiStrings.EasyLoadCategoryScript + ix.ToString();
+        string cmd = UiStrings.SelectCategoriesOfDomainSql + ix.ToString();
         try
         {
 
@@ -597,7 +597,7 @@ public class SelectionForm : Form
                 if (BindFilterConnection() == false)
                 {
                     Interlocked.Exchange(ref m_Working, 2);
-                    MessageBox.Show(UiStrings.CategoryConnectionError);
+                    MessageBox.Show(UiStrings.MenuConnectionError);
                     return;
                 }
             }
@@ -613,11 +613,11 @@ public class SelectionForm : Form
                         try
                         {
 
-                            list.Add(reader[UiStrings.CategoryNameColumn].ToString(), Convert.ToInt32(reader[UiStrings.CategorySortOrderColumn].ToString()));
+                            list.Add(reader[UiStrings.NameColumn].ToString(), Convert.ToInt32(reader[UiStrings.SortOrderColumn].ToString()));
                         }
                         catch (Exception ex)
                         {
-                            MessageBox.Show(UiStrings.CategoryInsertError, ex.Message);
+                            MessageBox.Show(UiStrings.AddMenuError, ex.Message);
                         }
                     }
 
@@ -631,19 +631,19 @@ public class SelectionForm : Form
             // item, which the getters and handlers unbox. Selecting index 0 lands on the
             // placeholder, which clears the sub-menu list.
             cbMenu.DataSource = new BindingSource(list, null);
-            cbMenu.DisplayMember = UiStrings.CategoryDisplayMember;
-            cbMenu.ValueMember = UiStrings.CategoryValueMember;
+            cbMenu.DisplayMember = UiStrings.PairKeyMember;
+            cbMenu.ValueMember = UiStrings.PairValueMember;
             cbMenu.SelectedIndex = 0;
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.EasyObtainCategoryList, ex.Message);
+            MessageBox.Show(UiStrings.LoadMenusError, ex.Message);
         }
     }
 
     private void LoadMenuEasy(int ix)
     {
-        string cmd = UiStrings.EasyLoadSubMenuScript + ix.ToString();
+        string cmd = UiStrings.SelectMenusOfCategorySql + ix.ToString();
         try
         {
             // Clearing first drops the old sub-menus together with their check marks, so checks
@@ -673,11 +673,11 @@ public class SelectionForm : Form
                         try
                         {
                             // Names are inserted in reader order at increasing positions.
-                            lbxCheck.Items.Insert(i++, reader[UiStrings.MenuNameColumn].ToString());
+                            lbxCheck.Items.Insert(i++, reader[UiStrings.NameColumn].ToString());
                         }
                         catch (Exception ex)
                         {
-                            MessageBox.Show(UiStrings.EventErrorDisplayMenu, ex.Message);
+                            MessageBox.Show(UiStrings.AddSubMenuError, ex.Message);
                         }
                     }
                     reader?.Close();
@@ -688,7 +688,7 @@ public class SelectionForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.EventErrDisplayingMenu, ex.Message);
+            MessageBox.Show(UiStrings.LoadSubMenusError, ex.Message);
         }
     }
 
@@ -709,12 +709,12 @@ public class SelectionForm : Form
                 // The placeholder (value 0) yields "". Otherwise the name is trimmed and wrapped
                 // in the domain prefix and suffix only when the prefix box is checked. Example: "
                 // Foo " becomes "Foo", or prefix + "Foo" + suffix.
-                return ((pair.Value == 0) ? "" : ((chbCategoryRegex.Checked) ? UiStrings.DomainPrefix + pair.Key.Trim() + UiStrings.DomainSuffix : pair.Key.Trim()));
+                return ((pair.Value == 0) ? "" : ((chbCategoryRegex.Checked) ? UiStrings.Quote + pair.Key.Trim() + UiStrings.Quote : pair.Key.Trim()));
             }
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.AppObtainDomainName, ex.Message);
+            MessageBox.Show(UiStrings.ReadDomainError, ex.Message);
         }
         return "";
     }
@@ -734,12 +734,12 @@ public class SelectionForm : Form
                 pair = (KeyValuePair<string, int>)cbMenu.SelectedItem;
                 // Same rule as the domain getter, but with the menu prefix and suffix and the
                 // menu's stored value.
-                return ((pair.Value == 0) ? "" : ((chbCategoryRegex.Checked) ? UiStrings.MenuPrefix + pair.Key.Trim() + UiStrings.MenuSuffix : pair.Key.Trim()));
+                return ((pair.Value == 0) ? "" : ((chbCategoryRegex.Checked) ? UiStrings.Quote + pair.Key.Trim() + UiStrings.Quote : pair.Key.Trim()));
             }
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.EasyBuildMenuList, ex.Message);
+            MessageBox.Show(UiStrings.ReadMenuError, ex.Message);
         }
         return "";
     }
@@ -764,7 +764,7 @@ public class SelectionForm : Form
                     // Empty entries are skipped; the others are trimmed and wrapped in the
                     // sub-menu prefix and suffix when the prefix box is checked.
                     if (string.IsNullOrEmpty(item.ToString()) == false)
-                        menus.Add((chbCategoryRegex.Checked) ? UiStrings.SubMenuPrefix + item.ToString().Trim() + UiStrings.SubMenuSuffix : item.ToString().Trim());
+                        menus.Add((chbCategoryRegex.Checked) ? UiStrings.Quote + item.ToString().Trim() + UiStrings.Quote : item.ToString().Trim());
                 }
 
                 return menus;
@@ -772,7 +772,7 @@ public class SelectionForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.DataListRetrieved, ex.Message);
+            MessageBox.Show(UiStrings.ReadSubMenusError, ex.Message);
         }
         return null;
     }
@@ -788,11 +788,11 @@ public class SelectionForm : Form
         {
             // Blank or whitespace-only input gives ""; otherwise the trimmed text is returned,
             // wrapped in the category prefix and suffix when the prefix box is checked.
-            return ((tbCategory.Text.Trim() != "") ? ((chbCategoryRegex.Checked) ? UiStrings.CategoryPrefix + tbCategory.Text.Trim() + UiStrings.CategorySuffix : tbCategory.Text.Trim()) : "");
+            return ((tbCategory.Text.Trim() != "") ? ((chbCategoryRegex.Checked) ? UiStrings.Quote + tbCategory.Text.Trim() + UiStrings.Quote : tbCategory.Text.Trim()) : "");
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.EasyObtainCategoryName, ex.Message);
+            MessageBox.Show(UiStrings.ReadCategoryError, ex.Message);
             return "";
         }
     }
@@ -844,13 +844,13 @@ public class SelectionForm : Form
             if ((e.NewValue == CheckState.Checked) && (checkedItem >= 3))
             {
 
-                MessageBox.Show(this, UiStrings.AppMaximumCategory + Environment.NewLine + Environment.NewLine + UiStrings.AppSettingCategory, UiStrings.MaxCategoryHeader, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(this, UiStrings.SubMenuLimitMessage + Environment.NewLine + Environment.NewLine + UiStrings.UntickFirstMessage, UiStrings.LimitReachedCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 e.NewValue = CheckState.Unchecked;
             }
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.AppExceedCheckItem, ex.Message);
+            MessageBox.Show(UiStrings.CheckLimitError, ex.Message);
         }
     }
 
@@ -880,7 +880,7 @@ public class SelectionForm : Form
         }
         catch (Exception ex)
         {
-            System.Windows.Forms.MessageBox.Show(UiStrings.EasyMenu, ex.Message);
+            System.Windows.Forms.MessageBox.Show(UiStrings.ShowSubMenusError, ex.Message);
         }
     }
 
@@ -909,7 +909,7 @@ public class SelectionForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.EasyDomain, ex.Message);
+            MessageBox.Show(UiStrings.ShowMenusError, ex.Message);
         }
     }
 
@@ -964,44 +964,44 @@ public class SelectionForm : Form
         this.gCheck.Controls.Add(this.chbCategoryRegex);
         this.gCheck.Controls.Add(this.cbMenu);
         this.gCheck.Controls.Add(this.cbDomain);
-        this.gCheck.Font = new Font(UiStrings.GroupFontName, 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+        this.gCheck.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
         this.gCheck.ForeColor = Color.Green;
         this.gCheck.Location = new Point(2, 2);
-        this.gCheck.Name = UiStrings.GroupCheckName;
+        this.gCheck.Name = UiStrings.SelectionGroupName;
         this.gCheck.Size = new Size(657, 393);
         this.gCheck.TabIndex = 4;
         this.gCheck.TabStop = false;
-        this.gCheck.Text = UiStrings.GroupCheckText;
+        this.gCheck.Text = UiStrings.SelectionGroupText;
         // 
         // chbRecursive
         // 
         this.chbRecursive.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left));
         this.chbRecursive.AutoSize = true;
-        this.chbRecursive.Font = new Font(UiStrings.RecursiveFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.chbRecursive.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         this.chbRecursive.ForeColor = Color.Gray;
         this.chbRecursive.Location = new Point(12, 140);
-        this.chbRecursive.Name = UiStrings.RecursiveName;
+        this.chbRecursive.Name = UiStrings.SubLevelsCheckName;
         this.chbRecursive.Size = new Size(191, 17);
         this.chbRecursive.TabIndex = 28;
-        this.chbRecursive.Text = UiStrings.RecursiveText;
+        this.chbRecursive.Text = UiStrings.SubLevelsCheckText;
         this.chbRecursive.UseVisualStyleBackColor = true;
         this.chbRecursive.Visible = false;
         // 
         // lMenuLavel
         // 
-        this.lMenuLavel.Font = new Font(UiStrings.MenuLevelFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.lMenuLavel.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         this.lMenuLavel.ForeColor = Color.Red;
         this.lMenuLavel.Location = new Point(9, 119);
-        this.lMenuLavel.Name = UiStrings.MenuLevelName;
+        this.lMenuLavel.Name = UiStrings.MenuHelpLabelName;
         this.lMenuLavel.Size = new Size(638, 38);
         this.lMenuLavel.TabIndex = 27;
-        this.lMenuLavel.Text = resources.GetString(UiStrings.MenuLevelTextKey);
+        this.lMenuLavel.Text = resources.GetString(UiStrings.MenuHelpTextKey);
         this.lMenuLavel.TextAlign = ContentAlignment.MiddleLeft;
         // 
         // lSubMenu
         // 
         this.lSubMenu.AutoSize = true;
-        this.lSubMenu.Font = new Font(UiStrings.SubMenuLabelFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.lSubMenu.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         this.lSubMenu.ForeColor = Color.Blue;
         this.lSubMenu.Location = new Point(12, 164);
         this.lSubMenu.Name = UiStrings.SubMenuLabelName;
@@ -1013,13 +1013,13 @@ public class SelectionForm : Form
         // 
         this.chbAutoClick.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left));
         this.chbAutoClick.AutoSize = true;
-        this.chbAutoClick.Font = new Font(UiStrings.AutoClickFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.chbAutoClick.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         this.chbAutoClick.ForeColor = Color.Blue;
         this.chbAutoClick.Location = new Point(11, 364);
-        this.chbAutoClick.Name = UiStrings.AutoClickName;
+        this.chbAutoClick.Name = UiStrings.AddDomainCheckName;
         this.chbAutoClick.Size = new Size(392, 17);
         this.chbAutoClick.TabIndex = 25;
-        this.chbAutoClick.Text = UiStrings.AutoClickText;
+        this.chbAutoClick.Text = UiStrings.AddDomainCheckText;
         this.chbAutoClick.UseVisualStyleBackColor = true;
         // 
         // lbxCheck
@@ -1027,10 +1027,10 @@ public class SelectionForm : Form
         this.lbxCheck.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right));
         this.lbxCheck.BorderStyle = BorderStyle.FixedSingle;
         this.lbxCheck.CheckOnClick = true;
-        this.lbxCheck.Font = new Font(UiStrings.CheckListFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.lbxCheck.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         this.lbxCheck.FormattingEnabled = true;
         this.lbxCheck.Location = new Point(11, 184);
-        this.lbxCheck.Name = UiStrings.CheckListName;
+        this.lbxCheck.Name = UiStrings.SubMenuListName;
         this.lbxCheck.Size = new Size(636, 92);
         this.lbxCheck.TabIndex = 23;
         this.lbxCheck.ItemCheck += new ItemCheckEventHandler(this.lbxCheck_ItemCheck);
@@ -1038,7 +1038,7 @@ public class SelectionForm : Form
         // lCategory
         // 
         this.lCategory.AutoSize = true;
-        this.lCategory.Font = new Font(UiStrings.CategoryLabelFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.lCategory.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         this.lCategory.ForeColor = Color.Blue;
         this.lCategory.Location = new Point(9, 284);
         this.lCategory.Name = UiStrings.CategoryLabelName;
@@ -1050,16 +1050,16 @@ public class SelectionForm : Form
         // 
         this.tbCategory.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right));
         this.tbCategory.BorderStyle = BorderStyle.FixedSingle;
-        this.tbCategory.Font = new Font(UiStrings.CategoryTextFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.tbCategory.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         this.tbCategory.Location = new Point(11, 304);
-        this.tbCategory.Name = UiStrings.CategoryTextName;
+        this.tbCategory.Name = UiStrings.CategoryBoxName;
         this.tbCategory.Size = new Size(636, 20);
         this.tbCategory.TabIndex = 21;
         // 
         // lMenu
         // 
         this.lMenu.AutoSize = true;
-        this.lMenu.Font = new Font(UiStrings.MenuLabelFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.lMenu.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         this.lMenu.ForeColor = Color.Blue;
         this.lMenu.Location = new Point(13, 74);
         this.lMenu.Name = UiStrings.MenuLabelName;
@@ -1070,7 +1070,7 @@ public class SelectionForm : Form
         // lDomains
         // 
         this.lDomains.AutoSize = true;
-        this.lDomains.Font = new Font(UiStrings.DomainLabelFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.lDomains.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         this.lDomains.ForeColor = Color.Blue;
         this.lDomains.Location = new Point(13, 27);
         this.lDomains.Name = UiStrings.DomainLabelName;
@@ -1082,19 +1082,19 @@ public class SelectionForm : Form
         // 
         this.chbCategoryRegex.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left));
         this.chbCategoryRegex.AutoSize = true;
-        this.chbCategoryRegex.Font = new Font(UiStrings.RegexFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.chbCategoryRegex.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         this.chbCategoryRegex.ForeColor = Color.Blue;
         this.chbCategoryRegex.Location = new Point(11, 337);
-        this.chbCategoryRegex.Name = UiStrings.RegexName;
+        this.chbCategoryRegex.Name = UiStrings.QuoteCheckName;
         this.chbCategoryRegex.Size = new Size(404, 17);
         this.chbCategoryRegex.TabIndex = 18;
-        this.chbCategoryRegex.Text = UiStrings.RegexText;
+        this.chbCategoryRegex.Text = UiStrings.QuoteCheckText;
         this.chbCategoryRegex.UseVisualStyleBackColor = true;
         // 
         // cbMenu
         // 
         this.cbMenu.DropDownStyle = ComboBoxStyle.DropDownList;
-        this.cbMenu.Font = new Font(UiStrings.MenuComboFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.cbMenu.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         this.cbMenu.FormattingEnabled = true;
         this.cbMenu.Location = new Point(11, 94);
         this.cbMenu.Name = UiStrings.MenuComboName;
@@ -1105,7 +1105,7 @@ public class SelectionForm : Form
         // cbDomain
         // 
         this.cbDomain.DropDownStyle = ComboBoxStyle.DropDownList;
-        this.cbDomain.Font = new Font(UiStrings.DomainComboFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.cbDomain.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
         this.cbDomain.FormattingEnabled = true;
         this.cbDomain.Location = new Point(11, 46);
         this.cbDomain.Name = UiStrings.DomainComboName;
@@ -1118,7 +1118,7 @@ public class SelectionForm : Form
         this.btCancel.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Right));
         this.btCancel.BackgroundImage = ((Image)(resources.GetObject(UiStrings.CancelImageKey)));
         this.btCancel.FlatStyle = FlatStyle.Popup;
-        this.btCancel.Font = new Font(UiStrings.CancelFontName, 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+        this.btCancel.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
         this.btCancel.ForeColor = Color.Black;
         this.btCancel.Location = new Point(507, 408);
         this.btCancel.Name = UiStrings.CancelName;
@@ -1133,7 +1133,7 @@ public class SelectionForm : Form
         this.btOk.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left));
         this.btOk.BackgroundImage = ((Image)(resources.GetObject(UiStrings.OkImageKey)));
         this.btOk.FlatStyle = FlatStyle.Popup;
-        this.btOk.Font = new Font(UiStrings.OkFontName, 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+        this.btOk.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
         this.btOk.ForeColor = Color.Black;
         this.btOk.Location = new Point(9, 408);
         this.btOk.Name = UiStrings.OkName;
@@ -1154,11 +1154,11 @@ public class SelectionForm : Form
         this.Controls.Add(this.btOk);
         this.MaximizeBox = false;
         this.MinimizeBox = false;
-        this.Name = UiStrings.FormName;
+        this.Name = UiStrings.SelectionFormName;
         this.ShowIcon = false;
         this.ShowInTaskbar = false;
         this.StartPosition = FormStartPosition.CenterParent;
-        this.Text = UiStrings.FormText;
+        this.Text = UiStrings.SelectionFormTitle;
         this.Load += new EventHandler(this.SelectionForm_Load);
         this.FormClosed += new FormClosedEventHandler(this.SelectionForm_FormClosed);
         this.SizeChanged += new EventHandler(this.SelectionForm_SizeChanged);

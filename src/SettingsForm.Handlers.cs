@@ -17,10 +17,10 @@ public partial class SettingsForm : Form
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(textSettingSixteen.Text.Trim());
             request.AllowAutoRedirect = true;
             request.UserAgent = UiStrings.ProxyTestUserAgent;
-            WebProxy proxy = new WebProxy(((proxyType.Contains(UiStrings.ProxyTypeFirst)) ? UiStrings.ProxySchemeFirst :
-                                     (proxyType.Contains(UiStrings.ProxyTypeSecond)) ? UiStrings.ProxySchemeSecond :
-                                     (proxyType.Contains(UiStrings.ProxyTypeThird)) ? UiStrings.ProxySchemeThird :
-                                     UiStrings.ProxySchemeDefault) + host + ":" + port.ToString());
+            WebProxy proxy = new WebProxy(((proxyType.Contains(UiStrings.Socks4Type)) ? UiStrings.Socks4Scheme :
+                                     (proxyType.Contains(UiStrings.Socks5Type)) ? UiStrings.Socks5Scheme :
+                                     (proxyType.Contains(UiStrings.HttpsType)) ? UiStrings.HttpsScheme :
+                                     UiStrings.HttpScheme) + host + ":" + port.ToString());
             if (userName.Length > 0)
             {
                 proxy.Credentials = new NetworkCredential(userName, password);
@@ -39,12 +39,12 @@ public partial class SettingsForm : Form
         }
         catch (WebException Index)
         {
-            labelSettingTwentySix.Text = UiStrings.ProxyWebErrorText + host + ":" + port.ToString() + UiStrings.ProxyWebErrorDetail + Index.Message;
+            labelSettingTwentySix.Text = UiStrings.ProxyErrorPrefix + host + ":" + port.ToString() + UiStrings.ProxyFailedText + Index.Message;
             return false;
         }
         catch (Exception ex)
         {
-            labelSettingTwentySix.Text = UiStrings.ProxyErrorText + host + ":" + port.ToString() + UiStrings.ProxyErrorDetail + ex.Message;
+            labelSettingTwentySix.Text = UiStrings.ProxyErrorPrefix + host + ":" + port.ToString() + UiStrings.ProxyUntestedText + ex.Message;
             return false;
         }
         return true;
@@ -112,7 +112,7 @@ public partial class SettingsForm : Form
         }
         catch (Exception Index)
         {
-            MessageBox.Show(UiStrings.PrimaryCheckError + Index.StackTrace + UiStrings.PrimaryCheckErrorSource + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
         }
     }
 
@@ -124,7 +124,7 @@ public partial class SettingsForm : Form
         }
         catch (Exception Index)
         {
-            MessageBox.Show(UiStrings.SecondaryCheckError + Index.StackTrace + UiStrings.SecondaryCheckErrorSource + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
         }
     }
 
@@ -141,7 +141,7 @@ public partial class SettingsForm : Form
         }
         catch (Exception Index)
         {
-            MessageBox.Show(UiStrings.StartCheckError + Index.StackTrace + UiStrings.StartCheckErrorSource + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
         }
     }
 
@@ -184,7 +184,7 @@ public partial class SettingsForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.AddEntriesError + ex.StackTrace + UiStrings.AddEntriesErrorSource + ex.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -201,14 +201,14 @@ public partial class SettingsForm : Form
                 }
                 else
                 {
-                    textExtrasTwo.Text += UiStrings.LineSeparator + item.SubItems[0].Text;
+                    textExtrasTwo.Text += UiStrings.NewLine + item.SubItems[0].Text;
                 }
                 lineChoices.Add(item.Index);
             }
         }
         catch (Exception Index)
         {
-            MessageBox.Show(UiStrings.CopyCheckedError + Index.StackTrace + UiStrings.CopyCheckedErrorSource + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
         }
     }
 
@@ -232,7 +232,7 @@ public partial class SettingsForm : Form
         }
         catch (Exception)
         {
-            return UiStrings.CheckedListFallback;
+            return UiStrings.Empty;
         }
     }
 
@@ -242,12 +242,12 @@ public partial class SettingsForm : Form
         {
             if (MarginBottomBox.Text != "" && Convert.ToInt32(MarginBottomBox.Text) > 300)
             {
-                MarginBottomBox.Text = UiStrings.MaxMarginValue;
+                MarginBottomBox.Text = UiStrings.MaxRequestTimeoutText;
             }
         }
         catch (Exception Index)
         {
-            MessageBox.Show(UiStrings.ClampMarginError + Index.StackTrace + UiStrings.ClampMarginErrorSource + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
         }
     }
 
@@ -255,16 +255,16 @@ public partial class SettingsForm : Form
     {
         try
         {
-            DialogResult answer = MessageBox.Show(this, UiStrings.CopyFilesPrompt, UiStrings.CopyFilesCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+            DialogResult answer = MessageBox.Show(this, UiStrings.RestoreDefaultsPrompt, UiStrings.RestoreDefaultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
             if (answer == DialogResult.No)
             {
                 return;
             }
             string basePath = CrawlerForm.GetSharedPath("");
-            if (Directory.Exists(basePath) && Directory.Exists(basePath + UiStrings.CopySourceFolder))
+            if (Directory.Exists(basePath) && Directory.Exists(basePath + UiStrings.DefaultsFolder))
             {
-                DirectoryInfo sourceDir = new DirectoryInfo(basePath + (basePath.EndsWith("/") ? "" : "/") + UiStrings.CopySourceSubfolder);
-                foreach (var file in sourceDir.GetFiles(UiStrings.CopyFilePattern))
+                DirectoryInfo sourceDir = new DirectoryInfo(basePath + (basePath.EndsWith("/") ? "" : "/") + UiStrings.DefaultsFolder);
+                foreach (var file in sourceDir.GetFiles(UiStrings.IniFilePattern))
                 {
                     file.CopyTo(basePath + (basePath.EndsWith("/") ? "" : "/") + file.Name, true);
                 }
@@ -273,7 +273,7 @@ public partial class SettingsForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.CopyFilesError + ex.StackTrace + UiStrings.CopyFilesErrorSource + ex.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -396,13 +396,13 @@ public partial class SettingsForm : Form
     {
         try
         {
-            string name = textLimitFour.Text.Trim().Replace(UiStrings.EntryNameRemoveFirst, "").Replace(UiStrings.EntryNameRemoveSecond, "").Replace(UiStrings.EntryNameRemoveThird, "");
+            string name = textLimitFour.Text.Trim().Replace(UiStrings.OpenBracket, "").Replace(UiStrings.CloseBracket, "").Replace(UiStrings.EqualsSign, "");
             if (name == "")
             {
                 MessageBox.Show(UiStrings.EntryNameEmptyMessage, UiStrings.EntryNameEmptyCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            string value = Regex.Replace(textExtras.Text, UiStrings.EntryValuePattern, UiStrings.EntryValueReplacement);
+            string value = Regex.Replace(textExtras.Text, UiStrings.LineBreakPattern, UiStrings.CarriageReturn);
             if (value == "")
             {
                 MessageBox.Show(UiStrings.EntryValueEmptyMessage, UiStrings.EntryValueEmptyCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -455,7 +455,7 @@ public partial class SettingsForm : Form
         }
         catch (Exception Index)
         {
-            MessageBox.Show(UiStrings.SaveEntryError + Index.StackTrace + UiStrings.SaveEntryErrorSource + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
         }
     }
 
@@ -479,7 +479,7 @@ public partial class SettingsForm : Form
         }
         catch (Exception Index)
         {
-            MessageBox.Show(UiStrings.LoadEntryError + Index.StackTrace + UiStrings.LoadEntryErrorSource + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
         }
     }
 
@@ -487,7 +487,7 @@ public partial class SettingsForm : Form
     {
         try
         {
-            if (MessageBox.Show(UiStrings.DeleteEntriesPrompt, UiStrings.DeleteEntriesCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+            if (MessageBox.Show(UiStrings.DeleteEntriesPrompt, UiStrings.DeleteCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
             {
                 return;
             }
@@ -503,7 +503,7 @@ public partial class SettingsForm : Form
         }
         catch (Exception Index)
         {
-            MessageBox.Show(UiStrings.DeleteEntriesError + Index.StackTrace + UiStrings.DeleteEntriesErrorSource + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
         }
     }
 
@@ -511,8 +511,8 @@ public partial class SettingsForm : Form
     {
         try
         {
-            string[] separators = { UiStrings.EntryValueSeparator };
-            string path = CrawlerForm.GetSharedPath(UiStrings.EntriesFileName);
+            string[] separators = { UiStrings.Pipe };
+            string path = CrawlerForm.GetSharedPath(UiStrings.EntriesFile);
             if (File.Exists(path))
             {
                 string[] sections =
@@ -522,7 +522,7 @@ public partial class SettingsForm : Form
                 {
                     string section = line.Replace("[", "").Replace("]", "");
                     string[] values =
-                        CrawlerForm.ReadIniValue(section, UiStrings.EntriesValueKey, "", 10000, CrawlerForm.GetSharedPath(UiStrings.EntriesValuesFileName)).Split(separators, StringSplitOptions.None);
+                        CrawlerForm.ReadIniValue(section, UiStrings.EntriesValuesKey, "", 10000, CrawlerForm.GetSharedPath(UiStrings.EntriesFile)).Split(separators, StringSplitOptions.None);
                     foreach (var value in values)
                     {
                         ConfigList.Items.Add(new ListViewItem(section)).SubItems.Add(value);
@@ -532,7 +532,7 @@ public partial class SettingsForm : Form
         }
         catch (Exception Index)
         {
-            MessageBox.Show(UiStrings.LoadEntriesError + Index.StackTrace + UiStrings.LoadEntriesErrorSource + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
         }
     }
 
@@ -540,27 +540,27 @@ public partial class SettingsForm : Form
     {
         try
         {
-            File.Delete(CrawlerForm.GetSharedPath(UiStrings.EntriesDeleteFileName));
-            string iniPath = CrawlerForm.GetSharedPath(UiStrings.EntriesSaveFileName);
-            string separator = UiStrings.EntryJoinSeparator;
+            File.Delete(CrawlerForm.GetSharedPath(UiStrings.EntriesFile));
+            string iniPath = CrawlerForm.GetSharedPath(UiStrings.EntriesFile);
+            string separator = UiStrings.Pipe;
             for (int i = 0; i < ConfigList.Items.Count; i++)
             {
                 ListViewItem item = ConfigList.Items[i];
-                string value = CrawlerForm.ReadIniValue(item.SubItems[0].Text, UiStrings.EntriesExistingKey, "", 10000, CrawlerForm.GetSharedPath(UiStrings.EntriesExistingFileName));
+                string value = CrawlerForm.ReadIniValue(item.SubItems[0].Text, UiStrings.EntriesValuesKey, "", 10000, CrawlerForm.GetSharedPath(UiStrings.EntriesFile));
                 if (!string.IsNullOrEmpty(value))
                 {
-                    value = value + separator + item.SubItems[1].Text.Trim().Replace(UiStrings.EntryLineBreak, separator);
+                    value = value + separator + item.SubItems[1].Text.Trim().Replace(UiStrings.CarriageReturn, separator);
                 }
                 else
                 {
-                    value = item.SubItems[1].Text.Trim().Replace(UiStrings.EntryLineBreakAlt, separator);
+                    value = item.SubItems[1].Text.Trim().Replace(UiStrings.CarriageReturn, separator);
                 }
-                CrawlerForm.WriteIniValue(item.SubItems[0].Text.Trim(), UiStrings.EntriesSaveKey, value, iniPath);
+                CrawlerForm.WriteIniValue(item.SubItems[0].Text.Trim(), UiStrings.EntriesValuesKey, value, iniPath);
             }
         }
         catch (Exception Index)
         {
-            MessageBox.Show(UiStrings.SaveEntriesError + Index.StackTrace + UiStrings.SaveEntriesErrorSource + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
         }
     }
 
@@ -634,7 +634,7 @@ public partial class SettingsForm : Form
         }
         catch (Exception Index)
         {
-            MessageBox.Show(UiStrings.ClearInputsError + Index.StackTrace + UiStrings.ClearInputsErrorSource + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
         }
     }
 
@@ -651,7 +651,7 @@ public partial class SettingsForm : Form
         }
         catch (Exception Index)
         {
-            MessageBox.Show(UiStrings.ResizeColumnsError + Index.StackTrace + UiStrings.ResizeColumnsErrorSource + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
         }
     }
 
@@ -678,7 +678,7 @@ public partial class SettingsForm : Form
         }
         catch (Exception Index)
         {
-            MessageBox.Show(UiStrings.ApplyFontError + Index.StackTrace + UiStrings.ApplyFontErrorSource + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
         }
     }
 
@@ -687,29 +687,29 @@ public partial class SettingsForm : Form
         try
         {
             FontDialog fontDialog = new FontDialog();
-            string fontName = CrawlerForm.ReadIniValue(UiStrings.FontNameSection, UiStrings.FontNameKey, "", 200, CrawlerForm.GetSharedPath(UiStrings.FontNameFile));
+            string fontName = CrawlerForm.ReadIniValue(UiStrings.FontNameSection, UiStrings.FontNameKey, "", 200, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
             if (fontName != "")
             {
-                var fontSize = CrawlerForm.ReadIniValue(UiStrings.FontSizeSection, UiStrings.FontSizeKey, "8", 100, CrawlerForm.GetSharedPath(UiStrings.FontSizeFile));
-                var styleText = CrawlerForm.ReadIniValue(UiStrings.FontStyleSection, UiStrings.FontStyleKey, UiStrings.FontStyleDefault, 100, CrawlerForm.GetSharedPath(UiStrings.FontStyleFile));
+                var fontSize = CrawlerForm.ReadIniValue(UiStrings.FontSizeSection, UiStrings.FontSizeKey, "8", 100, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
+                var styleText = CrawlerForm.ReadIniValue(UiStrings.FontStyleSection, UiStrings.FontStyleKey, UiStrings.FontStyleDefault, 100, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
                 FontStyle style = (styleText.Contains(UiStrings.FontStyleRegularName)) ? FontStyle.Regular :
                     (styleText.Contains(UiStrings.FontStyleItalicName)) ? FontStyle.Italic : (styleText.Contains(UiStrings.FontStyleBoldName)) ? FontStyle.Bold :
-                    (styleText.Contains(UiStrings.FontStyleCombinedFirst) && styleText.Contains(UiStrings.FontStyleCombinedSecond)) ? FontStyle.Bold | FontStyle.Italic : FontStyle.Regular;
+                    (styleText.Contains(UiStrings.FontStyleBoldName) && styleText.Contains(UiStrings.FontStyleItalicName)) ? FontStyle.Bold | FontStyle.Italic : FontStyle.Regular;
                 fontDialog.Font = new Font(fontName, float.Parse(fontSize, System.Globalization.CultureInfo.InvariantCulture.NumberFormat), style);
             }
 
             if (fontDialog.ShowDialog() == DialogResult.OK)
             {
                 ApplyFontRecursive(this.Controls, fontDialog.Font.Name, fontDialog.Font.Size);
-                CrawlerForm.WriteIniValue(UiStrings.FontNameSaveSection, UiStrings.FontNameSaveKey, fontDialog.Font.Name, CrawlerForm.GetSharedPath(UiStrings.FontNameSaveFile));
-                CrawlerForm.WriteIniValue(UiStrings.FontSizeSaveSection, UiStrings.FontSizeSaveKey, fontDialog.Font.Size.ToString(), CrawlerForm.GetSharedPath(UiStrings.FontSizeSaveFile));
-                CrawlerForm.WriteIniValue(UiStrings.FontStyleSaveSection, UiStrings.FontStyleSaveKey, fontDialog.Font.Style.ToString(), CrawlerForm.GetSharedPath(UiStrings.FontStyleSaveFile));
+                CrawlerForm.WriteIniValue(UiStrings.FontIniSection, UiStrings.FontNameIniKey, fontDialog.Font.Name, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
+                CrawlerForm.WriteIniValue(UiStrings.FontIniSection, UiStrings.FontSizeIniKey, fontDialog.Font.Size.ToString(), CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
+                CrawlerForm.WriteIniValue(UiStrings.FontIniSection, UiStrings.FontStyleIniKey, fontDialog.Font.Style.ToString(), CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
                 ResizeColumnsSafely();
             }
         }
         catch (Exception Index)
         {
-            MessageBox.Show(UiStrings.ChooseFontError + Index.StackTrace + UiStrings.ChooseFontErrorSource + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
         }
     }
 
@@ -734,7 +734,7 @@ public partial class SettingsForm : Form
         }
         catch (Exception Index)
         {
-            MessageBox.Show(UiStrings.BringToFrontError + Index.StackTrace + UiStrings.BringToFrontErrorSource + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
         }
     }
 
@@ -742,10 +742,10 @@ public partial class SettingsForm : Form
     {
         try
         {
-            string fontName = CrawlerForm.ReadIniValue(UiStrings.SavedFontNameSection, UiStrings.SavedFontNameKey, "", 200, CrawlerForm.GetSharedPath(UiStrings.SavedFontNameFile));
+            string fontName = CrawlerForm.ReadIniValue(UiStrings.FontIniSection, UiStrings.FontNameIniKey, "", 200, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
             if (fontName != "")
             {
-                var fontSize = CrawlerForm.ReadIniValue(UiStrings.SavedFontSizeSection, UiStrings.SavedFontSizeKey, "8", 100, CrawlerForm.GetSharedPath(UiStrings.SavedFontSizeFile));
+                var fontSize = CrawlerForm.ReadIniValue(UiStrings.FontIniSection, UiStrings.FontSizeIniKey, "8", 100, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
                 ApplyFontRecursive(this.Controls, fontName, float.Parse(fontSize, System.Globalization.CultureInfo.InvariantCulture.NumberFormat));
             }
             BringInputsToFront(this.Controls);
@@ -753,7 +753,7 @@ public partial class SettingsForm : Form
         }
         catch (Exception Index)
         {
-            MessageBox.Show(UiStrings.LoadFontError + Index.StackTrace + UiStrings.LoadFontErrorSource + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
         }
     }
 
@@ -761,7 +761,7 @@ public partial class SettingsForm : Form
     {
         try
         {
-            if (MessageBox.Show(UiStrings.DeleteProxiesPrompt, UiStrings.DeleteProxiesCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+            if (MessageBox.Show(UiStrings.DeleteProxiesPrompt, UiStrings.DeleteCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
             {
                 return;
             }
@@ -778,7 +778,7 @@ public partial class SettingsForm : Form
         }
         catch (Exception Index)
         {
-            MessageBox.Show(UiStrings.DeleteProxiesError + Index.StackTrace + UiStrings.DeleteProxiesErrorSource + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
         }
     }
 
@@ -786,17 +786,17 @@ public partial class SettingsForm : Form
     {
         try
         {
-            File.Delete(CrawlerForm.GetSharedPath(UiStrings.ExtrasDeleteFileName));
-            string iniPath = CrawlerForm.GetSharedPath(UiStrings.ExtrasSaveFileName);
+            File.Delete(CrawlerForm.GetSharedPath(UiStrings.DatePatternsFile));
+            string iniPath = CrawlerForm.GetSharedPath(UiStrings.DatePatternsFile);
             for (int i = 0; i < listExtras.Items.Count; i++)
             {
                 ListViewItem item = listExtras.Items[i];
-                CrawlerForm.WriteIniValue(item.SubItems[0].Text.Trim(), UiStrings.ExtrasStateKey, (item.Checked) ? UiStrings.ExtrasCheckedValue : UiStrings.ExtrasUncheckedValue, iniPath);
+                CrawlerForm.WriteIniValue(item.SubItems[0].Text.Trim(), UiStrings.EnableKey, (item.Checked) ? UiStrings.TrueText : UiStrings.FalseText, iniPath);
             }
         }
         catch (Exception Index)
         {
-            MessageBox.Show(UiStrings.SaveProxiesError + Index.StackTrace + UiStrings.SaveProxiesErrorSource + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
         }
     }
 
@@ -804,7 +804,7 @@ public partial class SettingsForm : Form
     {
         try
         {
-            string path = CrawlerForm.GetSharedPath(UiStrings.ExtrasLoadFileName);
+            string path = CrawlerForm.GetSharedPath(UiStrings.DatePatternsFile);
             if (File.Exists(path))
             {
                 string[] sections =
@@ -814,8 +814,8 @@ public partial class SettingsForm : Form
                 {
                     string name = line.Replace(']', ' ').Replace('[', ' ').Trim();
                     ListViewItem listItem = listExtras.Items.Add(name);
-                    string state = CrawlerForm.ReadIniValue(name, UiStrings.ExtrasLoadKey, UiStrings.ExtrasLoadDefault, 10000, path);
-                    if (state.Length > 0 && state.Contains(UiStrings.ExtrasLoadCheckedMarker))
+                    string state = CrawlerForm.ReadIniValue(name, UiStrings.EnableKey, UiStrings.FalseText, 10000, path);
+                    if (state.Length > 0 && state.Contains(UiStrings.TrueText))
                     {
                         listItem.Checked = true;
                     }
@@ -825,7 +825,7 @@ public partial class SettingsForm : Form
         }
         catch (Exception Index)
         {
-            MessageBox.Show(UiStrings.LoadProxiesError + Index.StackTrace + UiStrings.LoadProxiesErrorSource + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
         }
     }
 }

@@ -105,7 +105,7 @@ public partial class SettingsForm : Form
         /// </summary>
         internal bool ExcludesMarkers(string s)
         {
-            return !s.Contains(UiStrings.SkipMarker1) && !s.Contains(UiStrings.SkipMarker2) && !s.Contains(UiStrings.SkipMarker3);
+            return !s.Contains(UiStrings.DollarSkipMarker) && !s.Contains(UiStrings.UserAgentSkipMarker) && !s.Contains(UiStrings.CommentSkipMarker);
         }
 
         internal bool IsNotEmptyText(string s)

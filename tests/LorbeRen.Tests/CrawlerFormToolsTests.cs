@@ -167,8 +167,8 @@ namespace LorbeRen.Tests
 		{
 			using (TestSite site = new TestSite(new Dictionary<string, string> { ["a"] = "<html>ok</html>" }))
 			{
-				File.Delete(CrawlerForm.GetSharedPath(UiStrings.EntriesSaveFileName));
-				File.Delete(CrawlerForm.GetSharedPath(UiStrings.ExtrasSaveFileName));
+				File.Delete(CrawlerForm.GetSharedPath(UiStrings.EntriesFile));
+				File.Delete(CrawlerForm.GetSharedPath(UiStrings.DatePatternsFile));
 				FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 				{
 					ListView proxies = null;
@@ -218,7 +218,7 @@ namespace LorbeRen.Tests
 						Assert.Equal(font, Reach.Get<ListView>(again, "ConfigList").Font.Name);
 					}
 				});
-				File.Delete(CrawlerForm.GetSharedPath(UiStrings.FontNameSaveFile));
+				File.Delete(CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
 			}
 		}
 
