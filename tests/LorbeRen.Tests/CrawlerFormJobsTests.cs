@@ -304,7 +304,7 @@ namespace LorbeRen.Tests
 					new Thread(() => Reach.Call(form, "LoadResults")).Start();
 					Reach.Call(form, "LoadTargetList");
 					// LoadCounters sets the count after the status label is hidden.
-					Assert.True(ui.WaitUntil(() => Rows(form).Count == 2 && !Reach.Get<Label>(form, "statusLabel").Visible && Reach.Get<Label>(form, "countLabel").Text == "2", 10));
+					Assert.True(ui.WaitUntil(() => Rows(form).Count == 2 && !Reach.Get<Label>(form, "statusLabel").Visible && Reach.Get<Label>(form, "linksCountLabel").Text == "2", 10));
 					Assert.Equal(new[] { "+1 555 010 0199|Shop|http://127.0.0.1/a|1", "info@shop.test|Shop|http://127.0.0.1/a|0" }, Rows(form).Select(r => string.Join("|", r.Skip(1))).OrderBy(r => r));
 					Assert.Equal("12", Reach.Get<Label>(form, "crawledCountLabel").Text);
 					Assert.Equal("2", Reach.Get<Label>(form, "linksCountLabel").Text);
