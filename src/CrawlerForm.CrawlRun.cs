@@ -233,7 +233,7 @@ public partial class CrawlerForm : Form
                         }
                         // Updates the status and pumps messages so the form stays responsive while
                         // a long proxy list loads.
-                        AppendLog(UiStrings.LoadingProxiesStatus);
+                        ShowStatus(UiStrings.LoadingProxiesStatus);
                         Thread.Sleep(1);
                         Application.DoEvents();
                         crawlConfiguration.ProxyServer.Add(webProxy);
@@ -329,7 +329,7 @@ public partial class CrawlerForm : Form
             // About 100 sleeps of at least 1 ms each, pumping messages, so the starting status can
             // paint before the filters are parsed.
             int pumps = 0;
-            AppendLog(UiStrings.StartingStatus);
+            ShowStatus(UiStrings.StartingStatus);
             while (pumps < 100)
             {
                 Thread.Sleep(1);
@@ -491,7 +491,7 @@ public partial class CrawlerForm : Form
                 this.crawler.AddLinksToCrawl(seeds);
             }
             int pumps = 0;
-            AppendLog(UiStrings.BrowserStartingStatus);
+            ShowStatus(UiStrings.BrowserStartingStatus);
             while (pumps < 100)
             {
                 Thread.Sleep(1);

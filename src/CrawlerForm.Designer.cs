@@ -453,7 +453,7 @@ public partial class CrawlerForm : Form
                 location.Y = (this.statusBarPanel.Height - this.elapsedTimeLabel.Height) / 2;
                 location.X = this.statusBarPanel.Width - this.elapsedTimeLabel.Width;
                 this.elapsedTimeLabel.Location = location;
-                this.ResizeResultColumns();
+                this.ResizeLogColumns();
             }
         }
         catch (Exception)
@@ -520,7 +520,7 @@ public partial class CrawlerForm : Form
         }
     }
 
-    private void SetupResultList()
+    private void SetupLogList()
     {
         try
         {
@@ -543,14 +543,14 @@ public partial class CrawlerForm : Form
             this.logList.View = View.Details;
             this.logList.GridLines = true;
             this.logList.FullRowSelect = true;
-            this.ResizeResultColumns();
+            this.ResizeLogColumns();
         }
         catch
         {
         }
     }
 
-    private void ResizeResultColumns()
+    private void ResizeLogColumns()
     {
         try
         {
@@ -566,7 +566,7 @@ public partial class CrawlerForm : Form
         }
     }
 
-    private void ToggleResultList(int mode = 0)
+    private void ToggleLogList(int mode = 0)
     {
         try
         {

@@ -234,7 +234,7 @@ public partial class CrawlerForm : Form
 	/// Survivors are added with type 0, or queued for later when Minimized is set. isDirect is only
 	/// forwarded to AddResult.
 	/// </summary>
-	private void ExtractLinks(string content, string source, string pageUrl, bool isDirect = false)
+	private void ExtractMailAddresses(string content, string source, string pageUrl, bool isDirect = false)
 	{
 		try
 		{

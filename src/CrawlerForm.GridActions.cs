@@ -475,7 +475,7 @@ public partial class CrawlerForm : Form
     {
         ControlStateUpdater clsEx = new ControlStateUpdater();
         clsEx.Owner = this;
-        clsEx.IsRunning = bShow;
+        clsEx.IsIdle = bShow;
         try
         {
             Invoke(new MethodInvoker(clsEx.UpdateSearchButton));

@@ -54,7 +54,7 @@ public partial class CrawlerForm : Form
 			resultGrid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Page" });
 			resultGrid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Type", Visible = false });
 			resultGrid.RowHeadersWidth = 60;
-			SetupResultList();
+			SetupLogList();
 			LoadProfiles();
 			LoadStopWords();
 			PrepareJobs();
@@ -258,7 +258,7 @@ public partial class CrawlerForm : Form
 	/// is known to resolve, or resolves now, becomes a result (kind 0); a domain that failed before
 	/// is not looked up again. The network is asked again on every hundredth lookup.
 	/// </summary>
-	private void MonitorSession()
+	private void ResolvePendingMailLinks()
 	{
 		try
 		{
@@ -304,7 +304,7 @@ public partial class CrawlerForm : Form
 	/// looked up once more; then the rows whose domain still failed are removed. Setting
 	/// isStopping ends the check early, without the summary.
 	/// </summary>
-	private void CrawlMain()
+	private void CheckMailDomains()
 	{
 		int pending = 0;
 		int checkedCount = 0;

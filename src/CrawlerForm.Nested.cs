@@ -133,53 +133,53 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// Builds the start addresses of one checked source (Row, a line of the source list) from the
+	/// Builds the start addresses of one checked source (Source, a line of the source list) from the
 	/// keyword rows: the source's address followed by the row's readable text, escaped.
 	/// </summary>
-	private sealed class ItemFilter
+	private sealed class SourceUrlBuilder
 	{
 		public SearchJob Request;
 
-		public ListViewItem Row;
+		public ListViewItem Source;
 
 		internal string BuildQueryUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildPagedUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildRegionUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildLocalUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildDetailUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildListUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildSortedUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildFilteredUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 	}
 
@@ -299,21 +299,21 @@ public partial class CrawlerForm : Form
 	/// <summary>
 	/// A saved result row read back: kind, value, second cell and page.
 	/// </summary>
-	private sealed class CrawlRequest
+	private sealed class SavedRow
 	{
 		public CrawlerForm Owner;
 
-		public int ImageIndex;
+		public int Kind;
 
-		public string Name;
+		public string Value;
 
-		public string Email;
+		public string Source;
 
-		public string Website;
+		public string PageUrl;
 
 		internal void AddRowToGrid()
 		{
-			Owner.resultGrid.Rows.Add(RowImage, Name, Email, Website, ImageIndex);
+			Owner.resultGrid.Rows.Add(RowImage, Value, Source, PageUrl, Kind);
 		}
 	}
 
@@ -395,25 +395,25 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// The busy flag for the start button and the toolbar: IsRunning true means idle (Start shown,
-	/// toolbar usable), false means a run is on (Stop shown, toolbar locked).
+	/// The busy flag for the start button and the toolbar: IsIdle true means no run is on (Start
+	/// shown, toolbar usable), false means a run is on (Stop shown, toolbar locked).
 	/// </summary>
 	private sealed class ControlStateUpdater
 	{
 		public CrawlerForm Owner;
 
-		public bool IsRunning;
+		public bool IsIdle;
 
 		internal void UpdateSearchButton()
 		{
-			Owner.startToolButton.Text = IsRunning ? "Start" : UiStrings.StopButtonText;
-			Owner.startToolButton.Image = IsRunning ? LorbeRen.Properties.Resources.search : LorbeRen.Properties.Resources.stop;
+			Owner.startToolButton.Text = IsIdle ? "Start" : UiStrings.StopButtonText;
+			Owner.startToolButton.Image = IsIdle ? LorbeRen.Properties.Resources.search : LorbeRen.Properties.Resources.stop;
 		}
 
 		internal void SetControlsEnabled()
 		{
-			Owner.SetToolbarEnabled(IsRunning);
-			Owner.checkDomainsToolButton.Enabled = IsRunning;
+			Owner.SetToolbarEnabled(IsIdle);
+			Owner.checkDomainsToolButton.Enabled = IsIdle;
 		}
 	}
 

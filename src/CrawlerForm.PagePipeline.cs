@@ -449,7 +449,7 @@ public partial class CrawlerForm : Form
 			}
 			if (!IsSimpleMode && options.ShowTitle)
 			{
-				ExtractLinks(content, title, text, false);
+				ExtractMailAddresses(content, title, text, false);
 			}
 			// The counters are changed inside Invoke so each increment and label write happens on
 			// the UI thread. IncrementPageCount at the start of this method also raises

@@ -299,73 +299,73 @@ catch (Exception ex)
 	{
 		// The request object carries one row's values; AddRowToGrid on it adds the row once the
 		// key check passes.
-		CrawlerForm.CrawlRequest request = new CrawlerForm.CrawlRequest();
+		CrawlerForm.SavedRow request = new CrawlerForm.SavedRow();
 		request.Owner = this;
-		request.ImageIndex = type;
-		request.Name = str;
-		request.Email = EmailEncode;
-		request.Website = ExtractedFromURL;
+		request.Kind = type;
+		request.Value = str;
+		request.Source = EmailEncode;
+		request.PageUrl = ExtractedFromURL;
 
 		try
 		{
-			switch (request.ImageIndex)
+			switch (request.Kind)
 			{
 				case 0:
-					if (!foundValues.TryAdd(request.Name.ToLower(), null))
+					if (!foundValues.TryAdd(request.Value.ToLower(), null))
 					{
 						return;
 					}
                     break;
 				case 1:
-					if (!foundValues.TryAdd(Regex.Replace(request.Name, UiStrings.CleanPatternType1, ""), null))
+					if (!foundValues.TryAdd(Regex.Replace(request.Value, UiStrings.CleanPatternType1, ""), null))
 					{
 						return;
 					}
 					break;
 				case 2:
-					if (!foundValues.TryAdd(request.Name.ToLower(), null))
+					if (!foundValues.TryAdd(request.Value.ToLower(), null))
 					{
 						return;
 					}
                     break;
                 case 3:
-					if (!foundValues.TryAdd(Regex.Replace(request.Name, UiStrings.CleanPatternType3, ""), null))
+					if (!foundValues.TryAdd(Regex.Replace(request.Value, UiStrings.CleanPatternType3, ""), null))
 					{
 						return;
 					}
 					break;
 				case 4:
-					if (!foundValues.TryAdd(request.Name.ToLower(), null))
+					if (!foundValues.TryAdd(request.Value.ToLower(), null))
 					{
 						return;
 					}
 					break;
 				case 5:
-					if (!foundValues.TryAdd(request.Name.ToLower(), null))
+					if (!foundValues.TryAdd(request.Value.ToLower(), null))
 					{
 						return;
 					}
 					break;
 				case 6:
-					if (!foundValues.TryAdd(request.Name.ToLower(), null))
+					if (!foundValues.TryAdd(request.Value.ToLower(), null))
 					{
 						return;
 					}
                     break;
                 case 7:
-					if (!foundValues.TryAdd(request.Name.ToLower(), null))
+					if (!foundValues.TryAdd(request.Value.ToLower(), null))
 					{
 						return;
 					}
 					break;
 				case 8:
-					if (!foundValues.TryAdd(request.Name.ToLower(), null))
+					if (!foundValues.TryAdd(request.Value.ToLower(), null))
 					{
 						return;
 					}
 					break;
 				case 9:
-					if (!foundValues.TryAdd(request.Name.ToLower(), null))
+					if (!foundValues.TryAdd(request.Value.ToLower(), null))
 					{
 						return;
 					}
@@ -933,9 +933,9 @@ catch (Exception ex)
 			// IsRunning is set before either thread starts, so both threads see the running state
 			// from their first step.
 			IsRunning = true;
-			// CrawlMain and RunCrawlLoop run on separate background threads and end when the
+			// CheckMailDomains and RunCrawlLoop run on separate background threads and end when the
 			// form's process exits.
-			crawlThread = new Thread(CrawlMain);
+			crawlThread = new Thread(CheckMailDomains);
 			crawlThread.IsBackground = true;
 			crawlThread.Start();
 			monitorThread = new Thread(RunCrawlLoop);

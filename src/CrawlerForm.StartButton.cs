@@ -130,45 +130,45 @@ public partial class CrawlerForm : Form {
                     // end up in one Keywords list.
                     foreach (var checkedItem in sourceList.CheckedItems)
                     {
-                        ItemFilter filter=new ItemFilter();
+                        SourceUrlBuilder filter=new SourceUrlBuilder();
                         filter.Request=job;
-                        filter.Row=(ListViewItem)checkedItem;
-                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.QuerySourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        filter.Source=(ListViewItem)checkedItem;
+                        if (filter.Source.SubItems[0].Text.IndexOf(UiStrings.QuerySourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
                             filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsQueryRow).Select(filter.BuildQueryUrl));
                             continue;
                         }
-                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.PagedSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        if (filter.Source.SubItems[0].Text.IndexOf(UiStrings.PagedSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
                             filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsPagedRow).Select(filter.BuildPagedUrl));
                             continue;
                         }
-                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.RegionSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        if (filter.Source.SubItems[0].Text.IndexOf(UiStrings.RegionSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
                             filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsRegionRow).Select(filter.BuildRegionUrl));
                             continue;
                         }
-                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.LocalSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        if (filter.Source.SubItems[0].Text.IndexOf(UiStrings.LocalSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
                             filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsLocalRow).Select(filter.BuildLocalUrl));
                             continue;
                         }
-                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.DetailSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        if (filter.Source.SubItems[0].Text.IndexOf(UiStrings.DetailSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
                             filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsDetailRow).Select(filter.BuildDetailUrl));
                             continue;
                         }
-                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.ListSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        if (filter.Source.SubItems[0].Text.IndexOf(UiStrings.ListSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
                             filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsListRow).Select(filter.BuildListUrl));
                             continue;
                         }
-                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.SortedSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        if (filter.Source.SubItems[0].Text.IndexOf(UiStrings.SortedSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
                             filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsSortedRow).Select(filter.BuildSortedUrl));
                             continue;
                         }
-                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.FilteredSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        if (filter.Source.SubItems[0].Text.IndexOf(UiStrings.FilteredSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
                             filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsFilteredRow).Select(filter.BuildFilteredUrl));
                             continue;
@@ -501,7 +501,7 @@ public partial class CrawlerForm : Form {
             // The status is set on the UI thread through the log box's Invoke.
             LogTextBox.Invoke(new MethodInvoker(() =>
             {
-                AppendLog(UiStrings.StartingStatus);
+                ShowStatus(UiStrings.StartingStatus);
             }));
             LoadCounters();
             IsRunning=true;
@@ -692,7 +692,7 @@ public partial class CrawlerForm : Form {
                 LastTabIndex=mainTabs.SelectedIndex;
                 if (options.MonitorEnabled)
                 {
-                    new Thread(MonitorSession){IsBackground=true}.Start();
+                    new Thread(ResolvePendingMailLinks){IsBackground=true}.Start();
                 }
                 if (IsNumber(crawlThreadsBox.SelectedItem.ToString()))
                 {
@@ -725,7 +725,7 @@ public partial class CrawlerForm : Form {
             }
             // Both run paths end here: the state is updated, then the monitor loop and the
             // autosave loop start as background threads.
-            ToggleResultList(3);
+            ToggleLogList(3);
             monitorThread = new Thread(RunCrawlLoop);
             monitorThread.IsBackground = true;
             monitorThread.Start();

@@ -375,8 +375,8 @@ public partial class CrawlerForm : Form
                 }
             }
 
-            // AppendLog goes through Invoke so it runs on the thread that owns LogTextBox.
-            LogTextBox.Invoke(new MethodInvoker(() => AppendLog(UiStrings.StartingCrawlText)));
+            // ShowStatus goes through Invoke so it runs on the thread that owns LogTextBox.
+            LogTextBox.Invoke(new MethodInvoker(() => ShowStatus(UiStrings.StartingCrawlText)));
             LoadCounters();
             IsRunning = true;
 
@@ -549,7 +549,7 @@ public partial class CrawlerForm : Form
                 LastTabIndex = mainTabs.SelectedIndex;
                 if (options.Minimized)
                 {
-                    new Thread(new ThreadStart(MonitorSession)) { IsBackground = true }.Start();
+                    new Thread(new ThreadStart(ResolvePendingMailLinks)) { IsBackground = true }.Start();
                 }
 
                 // The worker count is raised to at least a fifth of the page limit, using integer
@@ -575,7 +575,7 @@ public partial class CrawlerForm : Form
 
             // Both paths meet here: stage 3 is set, the monitor and autosave threads start, and
             // every control on the tabs is disabled.
-            ToggleResultList(3);
+            ToggleLogList(3);
             monitorThread = new Thread(new ThreadStart(RunCrawlLoop));
             monitorThread.IsBackground = true;
             monitorThread.Start();

@@ -604,7 +604,7 @@ public partial class CrawlerForm : Form
     /// The message travels on a StatusUpdater whose ShowMessage runs through LogTextBox.Invoke, so
     /// this can be called from crawler threads.
     /// </summary>
-    private void AppendLog(string message)
+    private void ShowStatus(string message)
     {
         StatusUpdater updater = new StatusUpdater();
         updater.Owner = this;
@@ -632,7 +632,7 @@ public partial class CrawlerForm : Form
             {
                 return;
             }
-            AppendLog(url);
+            ShowStatus(url);
             linksCountLabel.Invoke(new MethodInvoker(() =>
             {
                 queuedUrlCount = crawler.UrlInQueque(false);

@@ -597,7 +597,7 @@ public partial class CrawlerForm : Form
         }
     }
 
-    private bool TestConnection(IWebProxy myProxy)
+    private bool TestProxy(IWebProxy myProxy)
     {
         try
         {

@@ -153,7 +153,7 @@ namespace LorbeRen.Tests
 				string content = (string)args[2], url = (string)args[3];
 				string title = Regex.Match(content, UiStrings.TitlePattern, RegexOptions.IgnoreCase).Groups[UiStrings.TitleGroup].Value;
 				Reach.Call(form, "ExtractPhoneNumbers", content, title, url, false);
-				Reach.Call(form, "ExtractLinks", content, title, url, false);
+				Reach.Call(form, "ExtractMailAddresses", content, title, url, false);
 			}
 			return Rows(form).Count;
 		}
