@@ -44,11 +44,11 @@ public partial class CrawlerForm : Form
             this.mainLayout.Location = location;
             if (!this.isInitialized)
             {
-                int num = 12;
+                int charWidth = 12;
                 using (Graphics graphics = this.CreateGraphics())
                 {
                     SizeF sizeF = graphics.MeasureString("S", this.mainTabs.Font);
-                    num = (int)sizeF.Width;
+                    charWidth = (int)sizeF.Width;
                 }
                 this.searchTabLayout.Height = this.searchTabPage.Height;
                 this.urlListLayout.Width = this.urlListTabPage.Width;
@@ -76,45 +76,45 @@ public partial class CrawlerForm : Form
                 location3 = this.searchInBrowserCheck.Location;
                 location3.X = x + this.depthBox.Width + 8;
                 this.wholeSiteCheck.Location = location3;
-                int num3 = (int)Math.Round((double)(this.crawlSettingsPanel.Height / 2), MidpointRounding.AwayFromZero);
+                int rowMiddle = (int)Math.Round((double)(this.crawlSettingsPanel.Height / 2), MidpointRounding.AwayFromZero);
                 location3 = this.depthCaption.Location;
                 location3.X = 2;
-                location3.Y = num3 - this.depthCaption.Height / 2;
+                location3.Y = rowMiddle - this.depthCaption.Height / 2;
                 this.depthCaption.Location = location3;
                 location3 = this.depthBox.Location;
                 location2 = this.depthCaption.Location;
                 location3.X = location2.X + this.depthCaption.Width;
-                location3.Y = num3 - this.depthBox.Height / 2;
+                location3.Y = rowMiddle - this.depthBox.Height / 2;
                 this.depthBox.Location = location3;
                 location3 = this.externalDepthCaption.Location;
                 location2 = this.depthBox.Location;
                 location3.X = location2.X + this.depthBox.Width + 2;
-                location3.Y = num3 - this.externalDepthCaption.Height / 2;
+                location3.Y = rowMiddle - this.externalDepthCaption.Height / 2;
                 this.externalDepthCaption.Location = location3;
                 location3 = this.externalDepthBox.Location;
                 location2 = this.externalDepthCaption.Location;
                 location3.X = location2.X + this.externalDepthCaption.Width;
-                location3.Y = num3 - this.externalDepthBox.Height / 2;
+                location3.Y = rowMiddle - this.externalDepthBox.Height / 2;
                 this.externalDepthBox.Location = location3;
                 location3 = this.crawlThreadsCaption.Location;
                 location2 = this.externalDepthBox.Location;
                 location3.X = location2.X + this.externalDepthBox.Width + 2;
-                location3.Y = num3 - this.crawlThreadsCaption.Height / 2;
+                location3.Y = rowMiddle - this.crawlThreadsCaption.Height / 2;
                 this.crawlThreadsCaption.Location = location3;
                 location3 = this.crawlThreadsBox.Location;
                 location2 = this.crawlThreadsCaption.Location;
                 location3.X = location2.X + this.crawlThreadsCaption.Width;
-                location3.Y = num3 - this.crawlThreadsBox.Height / 2;
+                location3.Y = rowMiddle - this.crawlThreadsBox.Height / 2;
                 this.crawlThreadsBox.Location = location3;
                 location3 = this.workerCountCaption.Location;
                 location2 = this.crawlThreadsBox.Location;
                 location3.X = location2.X + this.crawlThreadsBox.Width + 2;
-                location3.Y = num3 - this.workerCountCaption.Height / 2;
+                location3.Y = rowMiddle - this.workerCountCaption.Height / 2;
                 this.workerCountCaption.Location = location3;
                 location3 = this.workerCountBox.Location;
                 location2 = this.workerCountCaption.Location;
                 location3.X = location2.X + this.workerCountCaption.Width;
-                location3.Y = num3 - this.workerCountBox.Height / 2;
+                location3.Y = rowMiddle - this.workerCountBox.Height / 2;
                 this.workerCountBox.Location = location3;
                 this.crawlSettingsPanel.Visible = true;
                 this.tabsPanel.BorderStyle = BorderStyle.FixedSingle;
@@ -125,34 +125,34 @@ public partial class CrawlerForm : Form
                         location3 = this.searchEnginesCheck.Location;
                         location2 = this.workerCountBox.Location;
                         location3.X = location2.X + this.workerCountBox.Width + 10;
-                        location3.Y = num3 - this.searchEnginesCheck.Height / 2;
+                        location3.Y = rowMiddle - this.searchEnginesCheck.Height / 2;
                         this.searchEnginesCheck.Location = location3;
                         location3 = this.patternFilterCheck.Location;
                         location2 = this.searchEnginesCheck.Location;
                         location3.X = location2.X + this.searchEnginesCheck.Width + 2;
-                        location3.Y = num3 - this.patternFilterCheck.Height / 2;
+                        location3.Y = rowMiddle - this.patternFilterCheck.Height / 2;
                         this.patternFilterCheck.Location = location3;
                         location3 = this.browserCheck.Location;
                         location2 = this.patternFilterCheck.Location;
                         location3.X = location2.X + this.patternFilterCheck.Width + 2;
-                        location3.Y = num3 - this.browserCheck.Height / 2;
+                        location3.Y = rowMiddle - this.browserCheck.Height / 2;
                         this.browserCheck.Location = location3;
                         this.countryPanel.Height = this.countryComboBox.Height + 8;
                         this.crawlSettingsPanel.Height = this.depthBox.Height + 10;
-                        num3 = (int)Math.Round((double)(this.countryPanel.Height / 2), MidpointRounding.AwayFromZero);
+                        rowMiddle = (int)Math.Round((double)(this.countryPanel.Height / 2), MidpointRounding.AwayFromZero);
                         location3 = this.countryLabel.Location;
                         location3.X = 0;
-                        location3.Y = num3 - this.countryLabel.Height / 2 + 1;
+                        location3.Y = rowMiddle - this.countryLabel.Height / 2 + 1;
                         this.countryLabel.Location = location3;
                         location3 = this.countryComboBox.Location;
                         location2 = this.countryLabel.Location;
                         location3.X = location2.X + this.countryLabel.Width;
-                        location3.Y = num3 - this.countryComboBox.Height / 2 + 1;
+                        location3.Y = rowMiddle - this.countryComboBox.Height / 2 + 1;
                         this.countryComboBox.Location = location3;
                         location3 = this.searchInBrowserCheck.Location;
                         location2 = this.countryComboBox.Location;
                         location3.X = location2.X + this.countryComboBox.Width + 18;
-                        location3.Y = num3 - this.searchInBrowserCheck.Height / 2 + 1;
+                        location3.Y = rowMiddle - this.searchInBrowserCheck.Height / 2 + 1;
                         this.searchInBrowserCheck.Location = location3;
                         this.searchEnginesCheck.Visible = true;
                         this.wholeSiteCheck.Visible = false;
@@ -167,21 +167,21 @@ public partial class CrawlerForm : Form
                         location3 = this.currentSiteRadio.Location;
                         location2 = this.workerCountBox.Location;
                         location3.X = location2.X + this.workerCountBox.Width + 10;
-                        location3.Y = num3 - this.currentSiteRadio.Height / 2;
+                        location3.Y = rowMiddle - this.currentSiteRadio.Height / 2;
                         this.currentSiteRadio.Location = location3;
                         location3 = this.externalSitesRadio.Location;
                         location2 = this.currentSiteRadio.Location;
                         location3.X = location2.X + this.currentSiteRadio.Width + 2;
-                        location3.Y = num3 - this.externalSitesRadio.Height / 2;
+                        location3.Y = rowMiddle - this.externalSitesRadio.Height / 2;
                         this.externalSitesRadio.Location = location3;
                         location3 = this.givenUrlOnlyRadio.Location;
                         location2 = this.externalSitesRadio.Location;
                         location3.X = location2.X + this.externalSitesRadio.Width + 2;
-                        location3.Y = num3 - this.givenUrlOnlyRadio.Height / 2;
+                        location3.Y = rowMiddle - this.givenUrlOnlyRadio.Height / 2;
                         this.givenUrlOnlyRadio.Location = location3;
                         location3 = this.wholeSiteCheck.Location;
                         location3.X = 0;
-                        location3.Y = num3 - this.wholeSiteCheck.Height / 2 + 1;
+                        location3.Y = rowMiddle - this.wholeSiteCheck.Height / 2 + 1;
                         this.wholeSiteCheck.Location = location3;
                         this.wholeSiteCheck.Visible = true;
                         this.externalDepthBox.Enabled = this.externalSitesRadio.Checked;
@@ -224,7 +224,7 @@ public partial class CrawlerForm : Form
                 {
                     height = this.stopButton.Height;
                 }
-                this.pauseResumeButton.Width = (this.stopButton.Width = num * 8);
+                this.pauseResumeButton.Width = (this.stopButton.Width = charWidth * 8);
                 this.ProgressPanel.Width = this.logoBox.Width + this.titleLabel.Width + this.stopButton.Width + this.pauseResumeButton.Width;
                 this.ProgressPanel.Height = height;
                 location = this.logoBox.Location;
@@ -246,16 +246,16 @@ public partial class CrawlerForm : Form
                 location2 = this.stopButton.Location;
                 location.X = location2.X + this.stopButton.Width;
                 this.pauseResumeButton.Location = location;
-                int num4 = 12;
-                int num5 = 12;
+                int statusCharWidth = 12;
+                int statusCharHeight = 12;
                 using (Graphics graphics2 = this.CreateGraphics())
                 {
                     SizeF sizeF2 = graphics2.MeasureString("S", this.statusLabel.Font);
-                    num4 = (int)sizeF2.Width;
-                    num5 = (int)sizeF2.Height;
+                    statusCharWidth = (int)sizeF2.Width;
+                    statusCharHeight = (int)sizeF2.Height;
                 }
-                this.statusLabel.Width = num4 * this.statusLabel.Text.Length / 2;
-                this.statusLabel.Height = num5 * 2 + 4;
+                this.statusLabel.Width = statusCharWidth * this.statusLabel.Text.Length / 2;
+                this.statusLabel.Height = statusCharHeight * 2 + 4;
                 this.statisticsPanel.Height = (this.gridPanel.Height = this.gridPanel.Parent.Height);
                 this.gridPanel.Parent.Width = this.ClientRectangle.Width;
                 this.statisticsPanel.Width = threadCharWidth * 25;
@@ -467,7 +467,7 @@ public partial class CrawlerForm : Form
         {
             e.DrawBackground();
             Color color = Color.FromArgb(221, 84, 81);
-            Color.FromArgb((int)color.R, (int)color.G, (int)color.B);
+            Color.FromArgb(color.R, color.G, color.B);
             if (e.Index == this.mainTabs.SelectedIndex)
             {
                 TextRenderer.DrawText(e.Graphics, this.mainTabs.TabPages[e.Index].Text, e.Font, e.Bounds, Color.FromArgb(byte.MaxValue, byte.MaxValue, byte.MaxValue));
@@ -556,9 +556,9 @@ public partial class CrawlerForm : Form
         {
             if (this.logList.Columns.Count > 1)
             {
-                int num = 100;
-                this.logList.Columns[0].Width = num;
-                this.logList.Columns[1].Width = this.logList.Width - 24 - num;
+                int firstColumnWidth = 100;
+                this.logList.Columns[0].Width = firstColumnWidth;
+                this.logList.Columns[1].Width = this.logList.Width - 24 - firstColumnWidth;
             }
         }
         catch

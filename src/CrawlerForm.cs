@@ -217,7 +217,7 @@ public partial class CrawlerForm : Form
             // All runs of whitespace become one space before the split, so several addresses can
             // be pasted on one line or on many lines.
             string[] urlParts = Regex.Replace(url, @"\s+", " ").Split(' ');
-            bool urlErr = false;
+            bool hasBadUrl = false;
 
             foreach (string item in urlParts.Where(item => item.Trim().Length > 0))
             {
@@ -225,7 +225,7 @@ public partial class CrawlerForm : Form
 
                 if (!Regex.Match(urlString.Trim(), @"^http(s)?://[\w+&@#/%?=~_|!:,.;-]*[\w+@#/%=~_|-]$").Success)
                 {
-                    urlErr = true;
+                    hasBadUrl = true;
                     continue;
                 }
 
@@ -233,11 +233,11 @@ public partial class CrawlerForm : Form
                 if (exists == null || !urlListView.Items.Contains(exists))
                     urlListView.Items.Add(new ListViewItem(urlString.Trim()));
                 else
-                    urlErr = true;
+                    hasBadUrl = true;
             }
             // One combined message covers both invalid and duplicate entries. Valid entries have
             // already been added by this point.
-            if (urlErr)
+            if (hasBadUrl)
                 MessageBox.Show("Duplicate or invalid URLs found.\r\nURL will be ignored.");
 
             // The input box is cleared even when some entries were rejected.
@@ -263,7 +263,7 @@ public partial class CrawlerForm : Form
         if (importFile.ShowDialog() != DialogResult.OK)
             return;
 
-        int cnt = 0;
+        int addedCount = 0;
         // Each line may hold several addresses separated by whitespace. They are checked with the
         // same scheme rule and pattern as typed input.
         foreach (string item in File.ReadAllLines(importFile.FileName))
@@ -316,13 +316,13 @@ public partial class CrawlerForm : Form
 
                         }
                         urlListView.Items.Add(new ListViewItem(urlString.Trim()));
-                        cnt++;
+                        addedCount++;
                         // Every 100th address added, the label text is updated and pending UI
                         // messages are processed. After 200 addresses it reads "200 Urls Loaded
                         // From File. Please wait".
-                        if (cnt % 100 == 0)
+                        if (addedCount % 100 == 0)
                         {
-                            statusLabel.Text = cnt + " Urls Loaded From File. Please wait";
+                            statusLabel.Text = addedCount + " Urls Loaded From File. Please wait";
                             Application.DoEvents();
                             statusLabel.Visible = true;
                         }
@@ -383,8 +383,8 @@ public partial class CrawlerForm : Form
             // stays valid.
             for (int i = urlListView.SelectedItems.Count - 1; i >= 0; i--)
             {
-                ListViewItem itm = urlListView.SelectedItems[i];
-                urlListView.Items.Remove(itm);
+                ListViewItem item = urlListView.SelectedItems[i];
+                urlListView.Items.Remove(item);
             }
         }
         catch (Exception Ex)
@@ -403,8 +403,8 @@ public partial class CrawlerForm : Form
 
             for (int i = urlListView.Items.Count - 1; i >= 0; i--)
             {
-                var itm = urlListView.Items[i];
-                urlListView.Items.Remove(itm);
+                var item = urlListView.Items[i];
+                urlListView.Items.Remove(item);
             }
         }
         catch (Exception Ex)
@@ -417,14 +417,14 @@ public partial class CrawlerForm : Form
     /// Rows count as equal when keyword, category, city and postcode match. State and source are
     /// not compared, so rows differing only in those are not added twice.
     /// </summary>
-    private bool IsDuplicateRow(ListViewItem myItem)
+    private bool IsDuplicateRow(ListViewItem row)
     {
         for (int i = 0; i < keywordRowsList.Items.Count; i++)
         {
-            if (keywordRowsList.Items[i].SubItems[0].Text == myItem.SubItems[0].Text &&
-                    keywordRowsList.Items[i].SubItems[1].Text == myItem.SubItems[1].Text &&
-                    keywordRowsList.Items[i].SubItems[2].Text == myItem.SubItems[2].Text &&
-                    keywordRowsList.Items[i].SubItems[3].Text == myItem.SubItems[3].Text
+            if (keywordRowsList.Items[i].SubItems[0].Text == row.SubItems[0].Text &&
+                    keywordRowsList.Items[i].SubItems[1].Text == row.SubItems[1].Text &&
+                    keywordRowsList.Items[i].SubItems[2].Text == row.SubItems[2].Text &&
+                    keywordRowsList.Items[i].SubItems[3].Text == row.SubItems[3].Text
                 )
                 return true;
         }
@@ -447,7 +447,7 @@ public partial class CrawlerForm : Form
             string[] keywordStrings = keyword.Replace("\r", "").Split('\n');
             string city = String.Empty;
             string state = String.Empty;
-            List<string> zipcode = null;
+            List<string> postcodes = null;
 
             string category = String.Empty;
 
@@ -459,7 +459,7 @@ public partial class CrawlerForm : Form
                 state = selectionDialog.GetItemValue();
                 if (state != String.Empty)
                 {
-                    zipcode = selectionDialog.GetCheckedItems();
+                    postcodes = selectionDialog.GetCheckedItems();
                 }
             }
 
@@ -498,22 +498,22 @@ public partial class CrawlerForm : Form
                 {
                     foreach (var categoryString in options.Mode.Trim().Split('!'))
                     {
-                        if (zipcode != null)
+                        if (postcodes != null)
                         {
-                            foreach (var zcode in zipcode)
+                            foreach (var postcode in postcodes)
                             {
                                 // When the prefix option is on and the keyword has no leading or
                                 // trailing '*', "plumber" becomes "+plumber " with a trailing
                                 // space. Starred keywords are kept as typed.
-                                ListViewItem lvItem = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
-                                lvItem.SubItems.Add(categoryString.Trim());
-                                lvItem.SubItems.Add(city);
-                                lvItem.SubItems.Add(zcode.Trim());
-                                lvItem.SubItems.Add(state);
-                                lvItem.SubItems.Add(currentSource);
+                                ListViewItem row = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                                row.SubItems.Add(categoryString.Trim());
+                                row.SubItems.Add(city);
+                                row.SubItems.Add(postcode.Trim());
+                                row.SubItems.Add(state);
+                                row.SubItems.Add(currentSource);
 
-                                if (lvItem != null && !IsDuplicateRow(lvItem))
-                                    keywordRowsList.Items.Add(lvItem);
+                                if (row != null && !IsDuplicateRow(row))
+                                    keywordRowsList.Items.Add(row);
                             }
 
                             // With postcodes present only the per-postcode rows are added. The row
@@ -522,48 +522,48 @@ public partial class CrawlerForm : Form
                             continue;
                         }
 
-                        ListViewItem lvItem2 = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
-                        lvItem2.SubItems.Add(categoryString.Trim());
-                        lvItem2.SubItems.Add(city);
-                        lvItem2.SubItems.Add("");
-                        lvItem2.SubItems.Add(state);
-                        lvItem2.SubItems.Add(currentSource);
+                        ListViewItem rowWithoutPostcode = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                        rowWithoutPostcode.SubItems.Add(categoryString.Trim());
+                        rowWithoutPostcode.SubItems.Add(city);
+                        rowWithoutPostcode.SubItems.Add("");
+                        rowWithoutPostcode.SubItems.Add(state);
+                        rowWithoutPostcode.SubItems.Add(currentSource);
 
-                        if (lvItem2 != null && !IsDuplicateRow(lvItem2))
-                            keywordRowsList.Items.Add(lvItem2);
+                        if (rowWithoutPostcode != null && !IsDuplicateRow(rowWithoutPostcode))
+                            keywordRowsList.Items.Add(rowWithoutPostcode);
                     }
                 }
                 else
                 {
                     // When Mode is empty, every row uses the single category looked up above, or
                     // an empty category, in the category column.
-                    if (zipcode != null)
+                    if (postcodes != null)
                     {
-                        foreach (var zcode in zipcode)
+                        foreach (var postcode in postcodes)
                         {
-                            ListViewItem lvItem = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
-                            lvItem.SubItems.Add(category);
-                            lvItem.SubItems.Add(city);
-                            lvItem.SubItems.Add(zcode.Trim());
-                            lvItem.SubItems.Add(state);
-                            lvItem.SubItems.Add(currentSource);
+                            ListViewItem row = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                            row.SubItems.Add(category);
+                            row.SubItems.Add(city);
+                            row.SubItems.Add(postcode.Trim());
+                            row.SubItems.Add(state);
+                            row.SubItems.Add(currentSource);
 
-                            if (lvItem != null && !IsDuplicateRow(lvItem))
-                                keywordRowsList.Items.Add(lvItem);
+                            if (row != null && !IsDuplicateRow(row))
+                                keywordRowsList.Items.Add(row);
                         }
 
                         continue;
                     }
 
-                    ListViewItem lvItem2 = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
-                    lvItem2.SubItems.Add(category);
-                    lvItem2.SubItems.Add(city);
-                    lvItem2.SubItems.Add("");
-                    lvItem2.SubItems.Add(state);
-                    lvItem2.SubItems.Add(currentSource);
+                    ListViewItem rowWithoutPostcode = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                    rowWithoutPostcode.SubItems.Add(category);
+                    rowWithoutPostcode.SubItems.Add(city);
+                    rowWithoutPostcode.SubItems.Add("");
+                    rowWithoutPostcode.SubItems.Add(state);
+                    rowWithoutPostcode.SubItems.Add(currentSource);
 
-                    if (lvItem2 != null && !IsDuplicateRow(lvItem2))
-                        keywordRowsList.Items.Add(lvItem2);
+                    if (rowWithoutPostcode != null && !IsDuplicateRow(rowWithoutPostcode))
+                        keywordRowsList.Items.Add(rowWithoutPostcode);
                 }
             }
             keywordInputBox.Text = "";
@@ -597,14 +597,14 @@ public partial class CrawlerForm : Form
         }
     }
 
-    private bool TestProxy(IWebProxy myProxy)
+    private bool TestProxy(IWebProxy proxy)
     {
         try
         {
             // A page request to options.Subtitle goes through the proxy under test. A proxy passes
             // only if some response arrives within the 2 second timeout.
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(options.Subtitle);
-            request.Proxy = myProxy;
+            request.Proxy = proxy;
             request.UserAgent = "Mozilla/5.0 (Windows NT 6.1; WOW64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/35.0.1916.114 Safari/537.36";
             request.Accept = "text/html, application/xhtml+xml, */*";
             request.Timeout = 2000; //Wait only 2 seconds for proxy
@@ -660,12 +660,12 @@ public partial class CrawlerForm : Form
                         if (resultGrid.Rows[i].Cells[3].Value == null || resultGrid.Rows[i].Cells[3].Value.Equals(""))
                             continue;
 
-                        string uRlDesc = resultGrid.Rows[i].Cells[3].Value.ToString();
+                        string pageUrl = resultGrid.Rows[i].Cells[3].Value.ToString();
                         // Each row's column 3 page gets a domainStats entry keyed by the GetHost
                         // result, starting at (0, 0). TryAdd keeps the first entry for a host that
                         // appears on several rows.
-                        string hostStringHashCode = GetHost(uRlDesc);
-                        domainStats.TryAdd(hostStringHashCode, Tuple.Create(0, 0));
+                        string host = GetHost(pageUrl);
+                        domainStats.TryAdd(host, Tuple.Create(0, 0));
                     }
                     catch
                     {
