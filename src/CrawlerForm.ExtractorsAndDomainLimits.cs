@@ -34,9 +34,9 @@ public partial class CrawlerForm : Form
 			{
 				return;
 			}
-			string text = StripSecondPattern(content);
-			Match[] array;
-			bool flag;
+			string cleanedText = StripSecondPattern(content);
+			Match[] matches;
+			bool matched;
 			if (replacePatterns.Count > 0)
 			{
 				// Each pattern is paired by index with ParameterValues and applied in order, so
@@ -45,72 +45,72 @@ public partial class CrawlerForm : Form
 				{
 					string pattern = replacePatterns[i];
 					string replacement = ParameterValues[i];
-					text = Regex.Replace(text, pattern, replacement);
+					cleanedText = Regex.Replace(cleanedText, pattern, replacement);
 				}
 			}
 			if (HeaderLines.Count > 0)
 			{
-				text = HeaderLines.Aggregate(text, DelegateCache.FilterPredicates.ApplyLine);
+				cleanedText = HeaderLines.Aggregate(cleanedText, DelegateCache.FilterPredicates.ApplyLine);
 			}
-			content = HttpUtility.HtmlDecode(text).Replace(UiStrings.DecodedTextNoise, "");
+			content = HttpUtility.HtmlDecode(cleanedText).Replace(UiStrings.DecodedTextNoise, "");
 			// FilterSections runs only when AutoStart or Verbose is set, and both flags are passed
 			// so it can decide which sections to keep.
 			string input = (!options.AutoStart && !options.Verbose) ? content : RemoveStylesAndScripts(content, options.AutoStart, options.Verbose);
 			input = (options.IsEnabled ? StripSecondPattern(input) : StripFirstPattern(input));
 			// The matches are copied into an array so LINQ can filter them; the regex runs twice
 			// here.
-			array = new Match[NumberRegex.Matches(input).Count];
-			NumberRegex.Matches(input).CopyTo(array, 0);
+			matches = new Match[NumberRegex.Matches(input).Count];
+			NumberRegex.Matches(input).CopyTo(matches, 0);
 			// For example, with minDigitCount 7, a match holding only five digits never reaches
 			// the loop.
-			scan.Matches = (from o in array
+			scan.Matches = (from o in matches
 			where o.ToString().Trim().Count(char.IsDigit) >= minDigitCount
 			select o).ToList();
 			scan.Index = 0;
 			while (scan.Index < scan.Matches.Count)
 			{
 				ScanCandidate candidate = new ScanCandidate();
-				flag = false;
+				matched = false;
 				if (IsPhoneNumber(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim()))
 				{
 					candidate.Text = Regex.Replace(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim(), UiStrings.NumberCleanupPattern, "");
 					// Digits are recounted after the cleanup pattern, since the cleanup may remove
 					// characters.
-					int num2 = (from o in new string(candidate.Text.ToCharArray())
+					int digitCount = (from o in new string(candidate.Text.ToCharArray())
 					where char.IsDigit(o)
 					select o).Count();
-					if (num2 >= minDigitCount)
+					if (digitCount >= minDigitCount)
 					{
 						// More than 15 digits is handled by splitting the match with
 						// LongNumberPattern and checking each piece on its own.
-						if (num2 > 15)
+						if (digitCount > 15)
 						{
-							MatchCollection matchCollection = Regex.Matches(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim(), UiStrings.LongNumberPattern);
-							for (int j = 0; j < matchCollection.Count; j++)
+							MatchCollection pieces = Regex.Matches(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim(), UiStrings.LongNumberPattern);
+							for (int j = 0; j < pieces.Count; j++)
 							{
-								flag = false;
-								candidate.Text = Regex.Replace(matchCollection[j].Groups[0].Value.ToLower().Trim(), UiStrings.PartCleanupPattern, "");
-								num2 = (from o in new string(candidate.Text.ToCharArray())
+								matched = false;
+								candidate.Text = Regex.Replace(pieces[j].Groups[0].Value.ToLower().Trim(), UiStrings.PartCleanupPattern, "");
+								digitCount = (from o in new string(candidate.Text.ToCharArray())
 								where char.IsDigit(o)
 								select o).Count();
 								// A piece outside minDigitCount to maxDigitCount is split on the
 								// first separator that occurs exactly once, trying '-', ',', '.'
 								// and then the space pattern. If none occurs exactly once, the
 								// piece is skipped, so a piece with two hyphens is never split.
-								if (num2 < minDigitCount || num2 > maxDigitCount)
+								if (digitCount < minDigitCount || digitCount > maxDigitCount)
 								{
-									char c;
+									char separator;
 									if (Regex.Matches(candidate.Text, "-").Count == 1)
 									{
-										c = '-';
+										separator = '-';
 									}
 									else if (Regex.Matches(candidate.Text, ",").Count == 1)
 									{
-										c = ',';
+										separator = ',';
 									}
 									else if (Regex.Matches(candidate.Text, "\\.").Count == 1)
 									{
-										c = '.';
+										separator = '.';
 									}
 									else
 									{
@@ -118,11 +118,11 @@ public partial class CrawlerForm : Form
 										{
 											continue;
 										}
-										c = ' ';
+										separator = ' ';
 									}
 									// Halves are kept only if they contain no ExcludedWords entry
 									// and match DatePattern.
-									using (IEnumerator<string> enumerator = (from splitPhone in (from splitPhone in candidate.Text.Split(c)
+									using (IEnumerator<string> enumerator = (from splitPhone in (from splitPhone in candidate.Text.Split(separator)
 									where ExcludedWords == null || !ExcludedWords.Any(new WordMatcher
 									{
 										Text = splitPhone
@@ -138,10 +138,10 @@ public partial class CrawlerForm : Form
 											// IsDateLike accepts are dropped.
 											if (!options.PendingLines.Any() || !IsDateLike(part.Text))
 											{
-												// With BlockedUrls set, a half must match
+												// With RequiredNumberTerms set, a half must match
 												// PartAllowPattern or satisfy IsUrlMatch against
 												// some entry.
-												if (BlockedUrls.Count > 0 && !Regex.Match(part.Text, UiStrings.PartAllowPattern).Success && !BlockedUrls.Any(part.IsUrlMatch))
+												if (RequiredNumberTerms.Count > 0 && !Regex.Match(part.Text, UiStrings.PartAllowPattern).Success && !RequiredNumberTerms.Any(part.IsUrlMatch))
 												{
 													continue;
 												}
@@ -149,39 +149,39 @@ public partial class CrawlerForm : Form
 												// maxDigitCount.
 												if (new string(part.Text.ToCharArray()).Count((char ch) => char.IsDigit(ch)) <= maxDigitCount)
 												{
-													string id = Regex.Replace(part.Text.Trim(), UiStrings.PartIdPattern, "");
+													string strippedValue = Regex.Replace(part.Text.Trim(), UiStrings.PartIdPattern, "");
 													// IsValidCandidate runs only when at least one of
 													// the three word lists is non-empty. It can rewrite
-													// the id and set flag through its ref parameters.
-													if (!(BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0) && !IsValidCandidate(candidate.Text, ref id, ref flag))
+													// the strippedValue and set matched through its ref parameters.
+													if (!(SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) && !IsValidCandidate(candidate.Text, ref strippedValue, ref matched))
 													{
 														continue;
 													}
 													// Flag starts false and only IsValidCandidate sets
 													// it. With EnableShadow on and all word lists empty,
 													// nothing is added.
-													if (!options.EnableShadow || (options.EnableShadow && flag))
+													if (!options.EnableShadow || (options.EnableShadow && matched))
 													{
-														AddResult(9, Regex.Replace(part.Text.Trim(), UiStrings.PartValuePattern, ""), id, source, pageUrl, false);
+														AddResult(9, Regex.Replace(part.Text.Trim(), UiStrings.PartValuePattern, ""), strippedValue, source, pageUrl, false);
 													}
 												}
 											}
 										}
 								}
-								else if (Regex.Match(matchCollection[j].Groups[0].Value, DatePattern).Success && (!options.PendingLines.Any() || !IsDateLike(matchCollection[j].Groups[0].Value)))
+								else if (Regex.Match(pieces[j].Groups[0].Value, DatePattern).Success && (!options.PendingLines.Any() || !IsDateLike(pieces[j].Groups[0].Value)))
 								{
 									// In-range pieces pass the same URL, word-list and shadow
 									// checks, then are added whole.
-									if (BlockedUrls.Count > 0 && !Regex.Match(candidate.Text, UiStrings.SplitAllowPattern).Success && !BlockedUrls.Any(candidate.IsSplitUrlMatch))
+									if (RequiredNumberTerms.Count > 0 && !Regex.Match(candidate.Text, UiStrings.SplitAllowPattern).Success && !RequiredNumberTerms.Any(candidate.IsSplitUrlMatch))
 									{
 										continue;
 									}
-									string by = Regex.Replace(candidate.Text.Trim(), UiStrings.SplitIdPattern, "");
-									if ((!(BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0) && !IsValidCandidate(candidate.Text, ref by, ref flag)) || (options.EnableShadow && !flag))
+									string strippedValue = Regex.Replace(candidate.Text.Trim(), UiStrings.SplitIdPattern, "");
+									if ((!(SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) && !IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) || (options.EnableShadow && !matched))
 									{
 										continue;
 									}
-									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.SplitValuePattern, ""), by, source, pageUrl, false);
+									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.SplitValuePattern, ""), strippedValue, source, pageUrl, false);
 								}
 							}
 						}
@@ -189,15 +189,15 @@ public partial class CrawlerForm : Form
 						{
 							// Numbers of up to 15 digits need no ExcludedWords hit, a DatePattern
 							// match, no IsDateLike veto while PendingLines is non-empty, and a URL
-							// check when BlockedUrls is set.
+							// check when RequiredNumberTerms is set.
 							if (Regex.Match(scan.Matches[scan.Index].Groups[0].Value, DatePattern).Success
 								&& (!options.PendingLines.Any() || !IsDateLike(scan.Matches[scan.Index].Groups[0].Value))
-								&& (BlockedUrls.Count <= 0 || Regex.Match(candidate.Text, UiStrings.NumberAllowPattern).Success || BlockedUrls.Any(candidate.IsUrlMatch)))
+								&& (RequiredNumberTerms.Count <= 0 || Regex.Match(candidate.Text, UiStrings.NumberAllowPattern).Success || RequiredNumberTerms.Any(candidate.IsUrlMatch)))
 							{
-								string c2 = Regex.Replace(candidate.Text.Trim(), UiStrings.NumberIdPattern, "");
-								if ((BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0 || IsValidCandidate(candidate.Text, ref c2, ref flag)) && (!options.EnableShadow || flag))
+								string strippedValue = Regex.Replace(candidate.Text.Trim(), UiStrings.NumberIdPattern, "");
+								if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0 || IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) && (!options.EnableShadow || matched))
 								{
-									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.NumberValuePattern, ""), c2, source, pageUrl, false);
+									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.NumberValuePattern, ""), strippedValue, source, pageUrl, false);
 								}
 							}
 						}
@@ -220,8 +220,8 @@ public partial class CrawlerForm : Form
 	{
 		try
 		{
-			string text = url.ToLower();
-			return new Uri((text.Contains(UiStrings.UrlSchemeMarker) || text.Contains(UiStrings.UrlSchemeMarker2)) ? text : (UiStrings.DefaultUrlScheme + text)).Host;
+			string lowerUrl = url.ToLower();
+			return new Uri((lowerUrl.Contains(UiStrings.UrlSchemeMarker) || lowerUrl.Contains(UiStrings.UrlSchemeMarker2)) ? lowerUrl : (UiStrings.DefaultUrlScheme + lowerUrl)).Host;
 		}
 		catch (Exception)
 		{
@@ -305,21 +305,21 @@ public partial class CrawlerForm : Form
 						continue;
 					}
 				}
-				if (AllowedDomains != null && AllowedDomains.Count > 0)
+				if (ExcludedMailTerms != null && ExcludedMailTerms.Count > 0)
 				{
-					// A hit in AllowedDomains drops the address. ModeIndex selects prefix, suffix
+					// A hit in ExcludedMailTerms drops the address. ModeIndex selects prefix, suffix
 					// or substring matching, and other values drop nothing.
 					bool excluded;
 					switch (options.ModeIndex)
 					{
 					case 0:
-						excluded = AllowedDomains.Any(scan.MatchStartsWith);
+						excluded = ExcludedMailTerms.Any(scan.MatchStartsWith);
 						break;
 					case 1:
-						excluded = AllowedDomains.Any(scan.MatchSuffix);
+						excluded = ExcludedMailTerms.Any(scan.MatchSuffix);
 						break;
 					case 2:
-						excluded = AllowedDomains.Any(address.Contains);
+						excluded = ExcludedMailTerms.Any(address.Contains);
 						break;
 					default:
 						excluded = false;
@@ -330,22 +330,21 @@ public partial class CrawlerForm : Form
 						continue;
 					}
 				}
-				// A non-empty BlockedWords2 acts as a required list: the address must contain at
+				// A non-empty RequiredMailTerms acts as a required list: the address must contain at
 				// least one entry.
-				if (BlockedWords2 != null && BlockedWords2.Count > 0 && !BlockedWords2.Any(address.Contains))
+				if (RequiredMailTerms != null && RequiredMailTerms.Count > 0 && !RequiredMailTerms.Any(address.Contains))
 				{
 					continue;
 				}
-				int num = 0;
 				if (options.AllowMultiple)
 				{
-					string[] array = address.Split('@');
-					if (array.Length > 1)
+					string[] addressParts = address.Split('@');
+					if (addressParts.Length > 1)
 					{
 						try
 						{
 							if (!string.IsNullOrEmpty(pageUrl) && !new Uri(pageUrl).Host.ToLower().Trim()
-								.Contains(array[1].ToLower().Trim()))
+								.Contains(addressParts[1].ToLower().Trim()))
 							{
 								continue;
 							}
@@ -368,22 +367,21 @@ public partial class CrawlerForm : Form
 				{
 					try
 					{
-						string[] array2 = scan.Matches[scan.Index].Groups[0].Value.ToLower()
+						string[] addressParts = scan.Matches[scan.Index].Groups[0].Value.ToLower()
 							.Trim()
 							.Split('@');
-						if (mailDomainsFound.ContainsKey(array2[1]))
+						if (mailDomainsFound.ContainsKey(addressParts[1]))
 						{
-							AddResult(num, address, "", source, pageUrl, isDirect);
+							AddResult(0, address, "", source, pageUrl, isDirect);
 						}
-						else if (!failedMailDomains.ContainsKey(array2[1]))
+						else if (!failedMailDomains.ContainsKey(addressParts[1]))
 						{
-							PendingLink item = new PendingLink
+							pendingMailLinks.Enqueue(new PendingLink
 							{
 								Address = address,
 								Source = source,
 								PageUrl = pageUrl
-							};
-							pendingMailLinks.Enqueue(item);
+							});
 						}
 					}
 					catch (Exception)
@@ -391,7 +389,7 @@ public partial class CrawlerForm : Form
 					}
 					continue;
 				}
-				AddResult(num, address, "", source, pageUrl, isDirect);
+				AddResult(0, address, "", source, pageUrl, isDirect);
 			}
 		}
 		catch (Exception)
@@ -408,18 +406,18 @@ public partial class CrawlerForm : Form
 	{
 		try
 		{
-			string[] array = address.Split('@');
-			if (array.Length > 1)
+			string[] parts = address.Split('@');
+			if (parts.Length > 1)
 			{
-				if (options.Columns > 0 && array[0].Length > options.Columns)
+				if (options.Columns > 0 && parts[0].Length > options.Columns)
 				{
 					return false;
 				}
-				if (options.MarginBottom > 0 && array[1].Length > options.MarginBottom)
+				if (options.MarginBottom > 0 && parts[1].Length > options.MarginBottom)
 				{
 					return false;
 				}
-				if (!IsValidUrl(array[1]))
+				if (!IsValidUrl(parts[1]))
 				{
 					return false;
 				}
@@ -447,34 +445,34 @@ public partial class CrawlerForm : Form
 			{
 				return true;
 			}
-			string text = GetHost(url);
-			if (text != null && !(text == ""))
+			string host = GetHost(url);
+			if (host != null && !(host == ""))
 			{
-				if (domainStats.TryAdd(text, new Tuple<int, int>(count, 0)))
+				if (domainStats.TryAdd(host, new Tuple<int, int>(count, 0)))
 				{
 					if (checkLimit && (options.IncludeSubfolders && options.UseBuffer) && count >= options.BufferSize2)
 					{
-						if (!externalSitesRadio.Checked && crawler != null && crawler.DonotCrawlDomain(text))
+						if (!externalSitesRadio.Checked && crawler != null && crawler.DonotCrawlDomain(host))
 						{
-							ShowLogMessage(UiStrings.DomainLimitStart + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd, text, MessageKind.HAPPYMESSAGE);
+							ShowLogMessage(UiStrings.DomainLimitStart + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd, host, MessageKind.HAPPYMESSAGE);
 						}
 						return true;
 					}
 				}
 				else
 				{
-					domainStats.TryGetValue(text, out var value);
+					domainStats.TryGetValue(host, out var stats);
 					if (count > 0)
 					{
 						// Inside this branch count is positive, so a successful batch always
 						// resets the failure count to zero.
-						domainStats[text] = new Tuple<int, int>(value.Item1 + count, (count > 0) ? 0 : value.Item2);
+						domainStats[host] = new Tuple<int, int>(stats.Item1 + count, (count > 0) ? 0 : stats.Item2);
 					}
-					if (crawler != null && checkLimit && options.UseBuffer && value.Item1 + count >= options.BufferSize2)
+					if (crawler != null && checkLimit && options.UseBuffer && stats.Item1 + count >= options.BufferSize2)
 					{
-						if (!externalSitesRadio.Checked && crawler.DonotCrawlDomain(text))
+						if (!externalSitesRadio.Checked && crawler.DonotCrawlDomain(host))
 						{
-							ShowLogMessage(UiStrings.DomainLimitStart2 + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd2, text, MessageKind.HAPPYMESSAGE);
+							ShowLogMessage(UiStrings.DomainLimitStart2 + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd2, host, MessageKind.HAPPYMESSAGE);
 						}
 						return true;
 					}
@@ -497,31 +495,31 @@ public partial class CrawlerForm : Form
 	{
 		try
 		{
-			string text = GetHost(url);
-			if (text != null && !(text == ""))
+			string host = GetHost(url);
+			if (host != null && !(host == ""))
 			{
-				if (domainStats.TryAdd(text, new Tuple<int, int>(0, 1)))
+				if (domainStats.TryAdd(host, new Tuple<int, int>(0, 1)))
 				{
 					if (options.IncludeSubfolders && 1 >= options.BufferSize)
 					{
-						if (crawler.DonotCrawlDomain(text))
+						if (crawler.DonotCrawlDomain(host))
 						{
-							ShowLogMessage(UiStrings.ErrorLimitStart + options.BufferSize.ToString() + UiStrings.ErrorLimitEnd, text, MessageKind.WARNING);
+							ShowLogMessage(UiStrings.ErrorLimitStart + options.BufferSize.ToString() + UiStrings.ErrorLimitEnd, host, MessageKind.WARNING);
 						}
 						return false;
 					}
 				}
 				else
 				{
-					domainStats.TryGetValue(text, out var value);
-					if (value != null)
+					domainStats.TryGetValue(host, out var stats);
+					if (stats != null)
 					{
-						domainStats[text] = new Tuple<int, int>(value.Item1, value.Item2 + 1);
-						if (options.IncludeSubfolders && value.Item2 + 1 >= options.BufferSize)
+						domainStats[host] = new Tuple<int, int>(stats.Item1, stats.Item2 + 1);
+						if (options.IncludeSubfolders && stats.Item2 + 1 >= options.BufferSize)
 						{
-							if (crawler.DonotCrawlDomain(text))
+							if (crawler.DonotCrawlDomain(host))
 							{
-								ShowLogMessage(UiStrings.ErrorLimitStart2 + options.BufferSize.ToString() + UiStrings.ErrorLimitEnd2, text, MessageKind.WARNING);
+								ShowLogMessage(UiStrings.ErrorLimitStart2 + options.BufferSize.ToString() + UiStrings.ErrorLimitEnd2, host, MessageKind.WARNING);
 							}
 							return false;
 						}

@@ -188,7 +188,7 @@ public partial class CrawlerForm : Form
 	/// </summary>
 	private bool HasPrefix(string value)
 	{
-		return BlockedWords.Any(value.StartsWith);
+		return SecondKindPrefixes.Any(value.StartsWith);
 	}
 
 	// A keyword row suits a source when the column that source's search needs is filled: the

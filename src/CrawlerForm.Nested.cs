@@ -596,25 +596,25 @@ public partial class CrawlerForm : Form
 
 			internal static readonly Func<string, bool> KeepExcludedWord = word => word.Length > 1;
 
-			internal static readonly Func<string, bool> KeepBlockedUrl = line => line.Length > 0;
+			internal static readonly Func<string, bool> KeepRequiredNumberTerm = line => line.Length > 0;
 
-			internal static readonly Func<string, bool> KeepFilterWord = line => line.Trim().Length > 1;
+			internal static readonly Func<string, bool> KeepNumberPrefix = line => line.Trim().Length > 1;
 
-			internal static readonly Func<string, bool> KeepExcludedTerm = line => line.Trim().Length > 1;
+			internal static readonly Func<string, bool> KeepFirstKindPrefix = line => line.Trim().Length > 1;
 
-			internal static readonly Func<string, bool> KeepBlockedWord = line => line.Trim().Length > 1;
+			internal static readonly Func<string, bool> KeepSecondKindPrefix = line => line.Trim().Length > 1;
 
-			internal static readonly Func<string, string> NormalizeAllowedDomain = line => line.Trim();
+			internal static readonly Func<string, string> NormalizeExcludedMailTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepAllowedDomain = line => line.Length > 1;
+			internal static readonly Func<string, bool> KeepExcludedMailTerm = line => line.Length > 1;
 
 			internal static readonly Func<string, string> NormalizeKeywordFilter = line => line.Trim();
 
 			internal static readonly Func<string, bool> KeepKeywordFilter = line => line.Length > 0;
 
-			internal static readonly Func<string, string> NormalizeBlockedWord2 = line => line.Trim();
+			internal static readonly Func<string, string> NormalizeRequiredMailTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepBlockedWord2 = line => line.Length > 0;
+			internal static readonly Func<string, bool> KeepRequiredMailTerm = line => line.Length > 0;
 
 			internal static readonly Func<string, string> NormalizeSkipPattern = line => line.Trim();
 

@@ -139,10 +139,10 @@ public partial class CrawlerForm : Form
 													// IsDateLike accepts are dropped.
 													if (!options.PendingLines.Any() || !IsDateLike(candidate))
 													{
-														// With BlockedUrls set, a piece survives only if it
+														// With RequiredNumberTerms set, a piece survives only if it
 														// matches the prefix pattern or contains one of the
-														// BlockedUrls entries.
-														if (BlockedUrls.Count > 0 && !Regex.Match(candidate, UiStrings.PrefixPattern).Success && !BlockedUrls.Any((string blocked) => candidate.Contains(blocked)))
+														// RequiredNumberTerms entries.
+														if (RequiredNumberTerms.Count > 0 && !Regex.Match(candidate, UiStrings.PrefixPattern).Success && !RequiredNumberTerms.Any((string blocked) => candidate.Contains(blocked)))
 														{
 															continue;
 														}
@@ -155,7 +155,7 @@ public partial class CrawlerForm : Form
 															// the three word lists has entries. It receives the
 															// cleaned text and flag by reference and may change
 															// both.
-															if ((BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0) || IsValidCandidate(candidate, ref text, ref flag))
+															if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) || IsValidCandidate(candidate, ref text, ref flag))
 															{
 																// With EnableShadow on, only candidates whose flag
 																// IsValidCandidate set are added; with it off, every
@@ -184,14 +184,14 @@ public partial class CrawlerForm : Form
 											{
 												if (!options.PendingLines.Any() || !IsDateLike(subMatches[subIndex].Groups[0].Value))
 												{
-													if (BlockedUrls.Count > 0 && !Regex.Match(numberText, UiStrings.PrefixPattern2).Success && !BlockedUrls.Any((string blocked) => numberText.Contains(blocked)))
+													if (RequiredNumberTerms.Count > 0 && !Regex.Match(numberText, UiStrings.PrefixPattern2).Success && !RequiredNumberTerms.Any((string blocked) => numberText.Contains(blocked)))
 													{
 														continue;
 													}
 													if (numberText.Count(char.IsDigit) <= maxDigitCount)
 													{
 														string text = Regex.Replace(numberText.Trim(), UiStrings.DigitsOnlyPattern2, "");
-														if ((BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0) || IsValidCandidate(numberText, ref text, ref flag))
+														if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) || IsValidCandidate(numberText, ref text, ref flag))
 														{
 															if (!options.EnableShadow || (options.EnableShadow & flag))
 															{
@@ -212,10 +212,10 @@ public partial class CrawlerForm : Form
 									{
 										continue;
 									}
-									if (Regex.Match(matches[index].Groups[0].Value, DatePattern).Success && (!options.PendingLines.Any() || !IsDateLike(matches[index].Groups[0].Value)) && (BlockedUrls.Count <= 0 || Regex.Match(numberText, UiStrings.PrefixPattern3).Success || BlockedUrls.Any((string blocked) => numberText.Contains(blocked))) && numberText.Count(char.IsDigit) <= maxDigitCount)
+									if (Regex.Match(matches[index].Groups[0].Value, DatePattern).Success && (!options.PendingLines.Any() || !IsDateLike(matches[index].Groups[0].Value)) && (RequiredNumberTerms.Count <= 0 || Regex.Match(numberText, UiStrings.PrefixPattern3).Success || RequiredNumberTerms.Any((string blocked) => numberText.Contains(blocked))) && numberText.Count(char.IsDigit) <= maxDigitCount)
 									{
 										string text = Regex.Replace(numberText.Trim(), UiStrings.DigitsOnlyPattern3, "");
-										if ((BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0) || IsValidCandidate(numberText, ref text, ref flag))
+										if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) || IsValidCandidate(numberText, ref text, ref flag))
 										{
 											if (!options.EnableShadow || (options.EnableShadow & flag))
 											{

@@ -19,7 +19,7 @@ public partial class CrawlerForm : Form
 	/// <summary>
 	/// Returns whether a candidate passes the word rules. The ref value receives the text left
 	/// after the first matching filter word is removed. The ref matched is set only when
-	/// FilterWords is non-empty, to whether any filter word matched. Any exception yields false.
+	/// NumberPrefixes is non-empty, to whether any filter word matched. Any exception yields false.
 	/// </summary>
 	private bool IsValidCandidate(string candidate, ref string value, ref bool matched)
 	{
@@ -42,17 +42,17 @@ public partial class CrawlerForm : Form
 			int num = candidate.Count(new Func<char, bool>(char.IsDigit));
 			// With EnableShadow on, the digit count must reach the shortest filter word's length
 			// plus minDigitCount. With a shortest word of 2 and minDigitCount 7, a candidate needs
-			// 9 digits. Min throws on an empty FilterWords, and the outer catch turns that into
+			// 9 digits. Min throws on an empty NumberPrefixes, and the outer catch turns that into
 			// false.
-			if (this.options.EnableShadow && this.FilterWords.Min((string item) => item.Length) + this.minDigitCount > num)
+			if (this.options.EnableShadow && this.NumberPrefixes.Min((string item) => item.Length) + this.minDigitCount > num)
 			{
 				return false;
 			}
-			if (this.FilterWords.Count > 0)
+			if (this.NumberPrefixes.Count > 0)
 			{
 				// A leading plus survives only if the raw candidate starts with some filter word
 				// and holds exactly one plus.
-				if (candidate.StartsWith("+") && (!this.FilterWords.Any((string item) => candidate.StartsWith(item)) || candidate.Count((char ch) => ch == '+') > 1))
+				if (candidate.StartsWith("+") && (!this.NumberPrefixes.Any((string item) => candidate.StartsWith(item)) || candidate.Count((char ch) => ch == '+') > 1))
 				{
 					return false;
 				}
@@ -61,19 +61,19 @@ public partial class CrawlerForm : Form
 				switch (this.MatchMode)
 				{
 				case 0:
-					if (!this.FilterWords.Any((string item) => text.StartsWith(item)))
+					if (!this.NumberPrefixes.Any((string item) => text.StartsWith(item)))
 					{
 						flag = false;
 					}
 					break;
 				case 1:
-					if (!this.FilterWords.Any((string item) => text.EndsWith(item)))
+					if (!this.NumberPrefixes.Any((string item) => text.EndsWith(item)))
 					{
 						flag = false;
 					}
 					break;
 				case 2:
-					if (!this.FilterWords.Any((string item) => text.Contains(item)))
+					if (!this.NumberPrefixes.Any((string item) => text.Contains(item)))
 					{
 						flag = false;
 					}
@@ -90,7 +90,7 @@ public partial class CrawlerForm : Form
 					{
 						try
 						{
-							foreach (string text2 in this.FilterWords)
+							foreach (string text2 in this.NumberPrefixes)
 							{
 								switch (this.MatchMode)
 								{
@@ -134,13 +134,13 @@ public partial class CrawlerForm : Form
 				}
 			}
 			// Otherwise the same strip is applied and control falls through to the excluded and
-			// blocked checks. With FilterWords empty, flag stays true but nothing is removed.
+			// blocked checks. With NumberPrefixes empty, flag stays true but nothing is removed.
 			if (flag)
 			{
 				try
 				{
 					bool flag3 = false;
-					foreach (string text3 in this.FilterWords)
+					foreach (string text3 in this.NumberPrefixes)
 					{
 						switch (this.MatchMode)
 						{
@@ -177,31 +177,31 @@ public partial class CrawlerForm : Form
 					return false;
 				}
 			}
-			// With both flags set, text matching an ExcludedTerms entry goes to
-			// CheckCandidate(false, false), else text matching BlockedWords goes to
+			// With both flags set, text matching a FirstKindPrefixes entry goes to
+			// CheckCandidate(false, false), else text matching SecondKindPrefixes goes to
 			// CheckCandidate(true, false). If neither matches, the next two branches fail their
 			// flag tests and the method ends at false.
-			if ((this.BlockedWords.Count > 0 || this.ExcludedTerms.Count > 0) && this.options.IsCancelled && this.options.CaseSensitive2)
+			if ((this.SecondKindPrefixes.Count > 0 || this.FirstKindPrefixes.Count > 0) && this.options.IsCancelled && this.options.CaseSensitive2)
 			{
 				flag = true;
-				if (this.ExcludedTerms.Count > 0)
+				if (this.FirstKindPrefixes.Count > 0)
 				{
 					switch (this.MatchMode)
 					{
 					case 0:
-						if (!this.ExcludedTerms.Any((string item) => text.StartsWith(item)))
+						if (!this.FirstKindPrefixes.Any((string item) => text.StartsWith(item)))
 						{
 							flag = false;
 						}
 						break;
 					case 1:
-						if (!this.ExcludedTerms.Any((string item) => text.EndsWith(item)))
+						if (!this.FirstKindPrefixes.Any((string item) => text.EndsWith(item)))
 						{
 							flag = false;
 						}
 						break;
 					case 2:
-						if (!this.ExcludedTerms.Any((string item) => text.Contains(item)))
+						if (!this.FirstKindPrefixes.Any((string item) => text.Contains(item)))
 						{
 							flag = false;
 						}
@@ -213,24 +213,24 @@ public partial class CrawlerForm : Form
 					}
 				}
 				flag = true;
-				if (this.BlockedWords.Count > 0)
+				if (this.SecondKindPrefixes.Count > 0)
 				{
 					switch (this.MatchMode)
 					{
 					case 0:
-						if (!this.BlockedWords.Any((string item) => text.StartsWith(item)))
+						if (!this.SecondKindPrefixes.Any((string item) => text.StartsWith(item)))
 						{
 							flag = false;
 						}
 						break;
 					case 1:
-						if (!this.BlockedWords.Any((string item) => text.EndsWith(item)))
+						if (!this.SecondKindPrefixes.Any((string item) => text.EndsWith(item)))
 						{
 							flag = false;
 						}
 						break;
 					case 2:
-						if (!this.BlockedWords.Any((string item) => text.Contains(item)))
+						if (!this.SecondKindPrefixes.Any((string item) => text.Contains(item)))
 						{
 							flag = false;
 						}
@@ -242,26 +242,26 @@ public partial class CrawlerForm : Form
 					}
 				}
 			}
-			// With CaseSensitive2 alone, text must match an ExcludedTerms entry to reach
+			// With CaseSensitive2 alone, text must match a FirstKindPrefixes entry to reach
 			// CheckCandidate.
-			if (!this.options.IsCancelled && this.options.CaseSensitive2 && this.ExcludedTerms.Count > 0)
+			if (!this.options.IsCancelled && this.options.CaseSensitive2 && this.FirstKindPrefixes.Count > 0)
 			{
 				switch (this.MatchMode)
 				{
 				case 0:
-					if (!this.ExcludedTerms.Any((string item) => text.StartsWith(item)))
+					if (!this.FirstKindPrefixes.Any((string item) => text.StartsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 1:
-					if (!this.ExcludedTerms.Any((string item) => text.EndsWith(item)))
+					if (!this.FirstKindPrefixes.Any((string item) => text.EndsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 2:
-					if (!this.ExcludedTerms.Any((string item) => text.Contains(item)))
+					if (!this.FirstKindPrefixes.Any((string item) => text.Contains(item)))
 					{
 						return false;
 					}
@@ -269,26 +269,26 @@ public partial class CrawlerForm : Form
 				}
 				return this.IsValidPhoneLength(text, false, false);
 			}
-			// With IsCancelled alone, text must match a BlockedWords entry; the second argument
+			// With IsCancelled alone, text must match a SecondKindPrefixes entry; the second argument
 			// true marks that route.
-			if (this.options.IsCancelled && !this.options.CaseSensitive2 && this.BlockedWords.Count > 0)
+			if (this.options.IsCancelled && !this.options.CaseSensitive2 && this.SecondKindPrefixes.Count > 0)
 			{
 				switch (this.MatchMode)
 				{
 				case 0:
-					if (!this.BlockedWords.Any((string item) => text.StartsWith(item)))
+					if (!this.SecondKindPrefixes.Any((string item) => text.StartsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 1:
-					if (!this.BlockedWords.Any((string item) => text.EndsWith(item)))
+					if (!this.SecondKindPrefixes.Any((string item) => text.EndsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 2:
-					if (!this.BlockedWords.Any((string item) => text.Contains(item)))
+					if (!this.SecondKindPrefixes.Any((string item) => text.Contains(item)))
 					{
 						return false;
 					}
@@ -582,9 +582,9 @@ public partial class CrawlerForm : Form
 						{
 							continue;
 						}
-						// When BlockedUrls is non-empty, a piece is kept only if it matches
-						// BlockedCheckPattern or contains a BlockedUrls entry.
-						if (this.BlockedUrls.Count > 0 && !Regex.Match(number, UiStrings.BlockedCheckPattern).Success && !this.BlockedUrls.Any((string item) => number.Contains(item)))
+						// When RequiredNumberTerms is non-empty, a piece is kept only if it matches
+						// BlockedCheckPattern or contains a RequiredNumberTerms entry.
+						if (this.RequiredNumberTerms.Count > 0 && !Regex.Match(number, UiStrings.BlockedCheckPattern).Success && !this.RequiredNumberTerms.Any((string item) => number.Contains(item)))
 						{
 							continue;
 						}
@@ -592,7 +592,7 @@ public partial class CrawlerForm : Form
 						// IsValidCandidate is consulted only when some word list is non-empty.
 						// With EnableShadow on, a filter word must also have matched. value is
 						// what IsValidCandidate left after stripping.
-						if ((this.BlockedWords.Count <= 0 && this.ExcludedTerms.Count <= 0 && this.FilterWords.Count <= 0) || this.IsValidCandidate(number, ref value, ref flag))
+						if ((this.SecondKindPrefixes.Count <= 0 && this.FirstKindPrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref value, ref flag))
 						{
 							if (!this.options.EnableShadow || (this.options.EnableShadow && flag))
 							{
@@ -613,10 +613,10 @@ public partial class CrawlerForm : Form
 					{
 						if (!this.options.PendingLines.Any<string>() || !this.IsDateLike(matches[index].Groups[0].Value))
 						{
-							if (this.BlockedUrls.Count <= 0 || Regex.Match(number, UiStrings.BlockedCheckPattern2).Success || this.BlockedUrls.Any((string item) => number.Contains(item)))
+							if (this.RequiredNumberTerms.Count <= 0 || Regex.Match(number, UiStrings.BlockedCheckPattern2).Success || this.RequiredNumberTerms.Any((string item) => number.Contains(item)))
 							{
 								string value2 = Regex.Replace(number.Trim(), UiStrings.ValuePattern, "");
-								if ((this.BlockedWords.Count <= 0 && this.ExcludedTerms.Count <= 0 && this.FilterWords.Count <= 0) || this.IsValidCandidate(number, ref value2, ref flag))
+								if ((this.SecondKindPrefixes.Count <= 0 && this.FirstKindPrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref value2, ref flag))
 								{
 									if (!this.options.EnableShadow || (this.options.EnableShadow && flag))
 									{

@@ -308,57 +308,57 @@ public partial class CrawlerForm : Form {
             // Only zero-length lines are dropped, and lines are not trimmed, so surrounding spaces
             // stay part of each entry.
             var urlLines=Regex.Replace(options.BlockedUrlsText, UiStrings.BlockedUrlsLinePattern, UiStrings.BlockedUrlsLineReplacement).Split('\r');
-            if (BlockedUrls!=null && BlockedUrls.Any())
+            if (RequiredNumberTerms!=null && RequiredNumberTerms.Any())
             {
-                BlockedUrls.Clear();
+                RequiredNumberTerms.Clear();
             }
             foreach (var url in urlLines.Where(line => line.Length>0))
             {
-                BlockedUrls.Add(url);
+                RequiredNumberTerms.Add(url);
             }
             // Filter words, excluded terms and blocked words follow the same rule: a line is kept,
             // trimmed and with its case unchanged, only if its trimmed length is at least 2. For
             // example, "a" is dropped and " ab " is stored as "ab".
-            if (FilterWords!=null && FilterWords.Any())
+            if (NumberPrefixes!=null && NumberPrefixes.Any())
             {
-                FilterWords.Clear();
+                NumberPrefixes.Clear();
             }
             foreach (var filterWord in Regex.Replace(options.FilterWordsText, UiStrings.FilterWordsLinePattern, UiStrings.FilterWordsLineReplacement).Split('\r').Where(line => line.Trim().Length>1))
             {
-                FilterWords.Add(filterWord.Trim());
+                NumberPrefixes.Add(filterWord.Trim());
             }
-            if (ExcludedTerms!=null && ExcludedTerms.Any())
+            if (FirstKindPrefixes!=null && FirstKindPrefixes.Any())
             {
-                ExcludedTerms.Clear();
+                FirstKindPrefixes.Clear();
             }
             foreach (var excludedTerm in Regex.Replace(options.ExcludedTermsText, UiStrings.ExcludedTermsLinePattern, UiStrings.ExcludedTermsLineReplacement).Split('\r').Where(line => line.Trim().Length>1))
             {
-                ExcludedTerms.Add(excludedTerm.Trim());
+                FirstKindPrefixes.Add(excludedTerm.Trim());
             }
-            if (BlockedWords!=null && BlockedWords.Any())
+            if (SecondKindPrefixes!=null && SecondKindPrefixes.Any())
             {
-                BlockedWords.Clear();
+                SecondKindPrefixes.Clear();
             }
             foreach (var blockedWord in Regex.Replace(options.BlockedWordsText, UiStrings.BlockedWordsLinePattern, UiStrings.BlockedWordsLineReplacement).Split('\r').Where(line => line.Trim().Length>1))
             {
-                BlockedWords.Add(blockedWord.Trim());
+                SecondKindPrefixes.Add(blockedWord.Trim());
             }
             // The flag is set as soon as any blocked word starts with "0", and the scan stops at
             // the first such word.
-            foreach (string blockedWord in BlockedWords)
+            foreach (string blockedWord in SecondKindPrefixes)
             {
                 if (blockedWord.StartsWith("0"))
                 {
-                    HasZeroUrlTerm=true;
+                    HasZeroSecondKindPrefix=true;
                     break;
                 }
             }
             // Excluded terms are scanned the same way for a leading "0".
-            foreach (var excludedTerm in ExcludedTerms)
+            foreach (var excludedTerm in FirstKindPrefixes)
             {
                 if (excludedTerm.StartsWith("0"))
                 {
-                    HasZeroExcludeTerm=true;
+                    HasZeroFirstKindPrefix=true;
                     break;
                 }
             }
@@ -367,10 +367,10 @@ public partial class CrawlerForm : Form {
             if (!IsSimpleMode && options.AllowedDomainsText!=null)
             {
                 var domainLines=Regex.Replace(options.AllowedDomainsText, UiStrings.AllowedDomainsLinePattern, UiStrings.AllowedDomainsLineReplacement).Split('\r');
-                AllowedDomains= new List<string>();
+                ExcludedMailTerms= new List<string>();
                 foreach (string domain in domainLines.Select(line => line.Trim()).Where(line => line.Length>1))
                 {
-                    AllowedDomains.Add(domain.ToLower());
+                    ExcludedMailTerms.Add(domain.ToLower());
                 }
             }
             if (KeywordFilters!=null && KeywordFilters.Any())
@@ -388,14 +388,14 @@ public partial class CrawlerForm : Form {
             // it unchanged.
             if (!IsSimpleMode)
             {
-                if (BlockedWords2!=null && BlockedWords2.Any())
+                if (RequiredMailTerms!=null && RequiredMailTerms.Any())
                 {
-                    BlockedWords2.Clear();
+                    RequiredMailTerms.Clear();
                 }
                 if (options.BlockedWords2Text!=null)
                 {
                     var blockedLines=Regex.Replace(options.BlockedWords2Text.ToLower(), UiStrings.BlockedWords2LinePattern, UiStrings.BlockedWords2LineReplacement).Split('\r');
-                    BlockedWords2=blockedLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
+                    RequiredMailTerms=blockedLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
                 }
             }
             // Extra keywords are separated by '!'. Each one is trimmed and lowercased, and added

@@ -165,60 +165,60 @@ public partial class CrawlerForm : Form
             // Blocked URL lines are added as they come, untrimmed, unlike the word lists built
             // below.
             string[] blockedLines = Regex.Replace(options.Comment, UiStrings.BlockedUrlLinePattern, UiStrings.BlockedUrlLineReplacement).Split('\r');
-            if (BlockedUrls != null && BlockedUrls.Any())
+            if (RequiredNumberTerms != null && RequiredNumberTerms.Any())
             {
-                BlockedUrls.Clear();
+                RequiredNumberTerms.Clear();
             }
-            foreach (string line in blockedLines.Where(DelegateCache.FilterPredicates.KeepBlockedUrl))
+            foreach (string line in blockedLines.Where(DelegateCache.FilterPredicates.KeepRequiredNumberTerm))
             {
-                BlockedUrls.Add(line);
+                RequiredNumberTerms.Add(line);
             }
 
-            if (FilterWords != null && FilterWords.Any())
+            if (NumberPrefixes != null && NumberPrefixes.Any())
             {
-                FilterWords.Clear();
+                NumberPrefixes.Clear();
             }
-            // Category, Keywords and Notes fill FilterWords, ExcludedTerms and BlockedWords in the
+            // Category, Keywords and Notes fill NumberPrefixes, FirstKindPrefixes and SecondKindPrefixes in the
             // same way: normalize the line breaks, split on '\r', filter, then trim each kept
             // line.
-            foreach (string line in Regex.Replace(options.Category, UiStrings.FilterWordLinePattern, UiStrings.FilterWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepFilterWord))
+            foreach (string line in Regex.Replace(options.Category, UiStrings.FilterWordLinePattern, UiStrings.FilterWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepNumberPrefix))
             {
-                FilterWords.Add(line.Trim());
+                NumberPrefixes.Add(line.Trim());
             }
 
-            if (ExcludedTerms != null && ExcludedTerms.Any())
+            if (FirstKindPrefixes != null && FirstKindPrefixes.Any())
             {
-                ExcludedTerms.Clear();
+                FirstKindPrefixes.Clear();
             }
-            foreach (string line in Regex.Replace(options.Keywords, UiStrings.ExcludedTermLinePattern, UiStrings.ExcludedTermLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepExcludedTerm))
+            foreach (string line in Regex.Replace(options.Keywords, UiStrings.ExcludedTermLinePattern, UiStrings.ExcludedTermLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepFirstKindPrefix))
             {
-                ExcludedTerms.Add(line.Trim());
+                FirstKindPrefixes.Add(line.Trim());
             }
 
-            if (BlockedWords != null && BlockedWords.Any())
+            if (SecondKindPrefixes != null && SecondKindPrefixes.Any())
             {
-                BlockedWords.Clear();
+                SecondKindPrefixes.Clear();
             }
-            foreach (string line in Regex.Replace(options.Notes, UiStrings.BlockedWordLinePattern, UiStrings.BlockedWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepBlockedWord))
+            foreach (string line in Regex.Replace(options.Notes, UiStrings.BlockedWordLinePattern, UiStrings.BlockedWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepSecondKindPrefix))
             {
-                BlockedWords.Add(line.Trim());
+                SecondKindPrefixes.Add(line.Trim());
             }
 
             // A single blocked word or excluded term starting with "0" is enough to set the
             // matching flag, so each loop stops at its first hit.
-            foreach (string word in BlockedWords)
+            foreach (string word in SecondKindPrefixes)
             {
                 if (word.StartsWith("0"))
                 {
-                    HasZeroUrlTerm = true;
+                    HasZeroSecondKindPrefix = true;
                     break;
                 }
             }
-            foreach (string term in ExcludedTerms)
+            foreach (string term in FirstKindPrefixes)
             {
                 if (term.StartsWith("0"))
                 {
-                    HasZeroExcludeTerm = true;
+                    HasZeroFirstKindPrefix = true;
                     break;
                 }
             }
@@ -228,10 +228,10 @@ public partial class CrawlerForm : Form
             if (!IsSimpleMode && options.Owner != null)
             {
                 string[] domainLines = Regex.Replace(options.Owner, UiStrings.AllowedDomainLinePattern, UiStrings.AllowedDomainLineReplacement).Split('\r');
-                AllowedDomains = new List<string>();
-                foreach (string domain in domainLines.Select(DelegateCache.FilterPredicates.NormalizeAllowedDomain).Where(DelegateCache.FilterPredicates.KeepAllowedDomain))
+                ExcludedMailTerms = new List<string>();
+                foreach (string domain in domainLines.Select(DelegateCache.FilterPredicates.NormalizeExcludedMailTerm).Where(DelegateCache.FilterPredicates.KeepExcludedMailTerm))
                 {
-                    AllowedDomains.Add(domain.ToLower());
+                    ExcludedMailTerms.Add(domain.ToLower());
                 }
             }
 
@@ -249,14 +249,14 @@ public partial class CrawlerForm : Form
 
             if (!IsSimpleMode)
             {
-                if (BlockedWords2 != null && BlockedWords2.Any())
+                if (RequiredMailTerms != null && RequiredMailTerms.Any())
                 {
-                    BlockedWords2.Clear();
+                    RequiredMailTerms.Clear();
                 }
                 if (options.Reference != null)
                 {
                     string[] referenceLines = Regex.Replace(options.Reference.ToLower(), UiStrings.BlockedWord2LinePattern, UiStrings.BlockedWord2LineReplacement).Split('\r');
-                    BlockedWords2 = referenceLines.Select(DelegateCache.FilterPredicates.NormalizeBlockedWord2).Where(DelegateCache.FilterPredicates.KeepBlockedWord2).ToList();
+                    RequiredMailTerms = referenceLines.Select(DelegateCache.FilterPredicates.NormalizeRequiredMailTerm).Where(DelegateCache.FilterPredicates.KeepRequiredMailTerm).ToList();
                 }
             }
 

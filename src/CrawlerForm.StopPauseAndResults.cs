@@ -584,12 +584,11 @@ public partial class CrawlerForm : Form
         {
             if (address.Length >= 1)
             {
-                string value = address;
                 if (string.IsNullOrWhiteSpace(address))
                 {
                     throw new ApplicationException(UiStrings.ᢈᙏ);
                 }
-                return new Uri(value);
+                return new Uri(address);
             }
             MessageBox.Show(UiStrings.ᢊᙏ, UiStrings.ᢘᙏ);
         }
@@ -845,11 +844,10 @@ public partial class CrawlerForm : Form
             {
                 return 1;
             }
-            int entryKind = entry.Kind;
             // Kinds 1 and 3 are stored with UiStrings.ᢲᙏ matches removed. Other kinds are
             // lowercased, so values differing only in case count as one. TryAdd fails for a key
             // already present, so the first occurrence wins.
-            if (entryKind == 1 || entryKind == 3)
+            if (entry.Kind == 1 || entry.Kind == 3)
             {
                 if (!foundValues.TryAdd(Regex.Replace(entry.Value, UiStrings.ᢲᙏ, ""), null))
                 {
@@ -974,11 +972,11 @@ public partial class CrawlerForm : Form
             }
             else
             {
-                if (!HasZeroExcludeTerm && options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight)
+                if (!HasZeroFirstKindPrefix && options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight)
                 {
                     return true;
                 }
-                if ((!HasZeroUrlTerm && options.IsCancelled) & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount)
+                if ((!HasZeroSecondKindPrefix && options.IsCancelled) & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount)
                 {
                     return true;
                 }
@@ -1003,48 +1001,48 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            if (ExcludedTerms.Count > 0)
+            if (FirstKindPrefixes.Count > 0)
             {
                 switch (MatchMode)
                 {
                     case 0:
-                        if (ExcludedTerms.Any(url.StartsWith))
+                        if (FirstKindPrefixes.Any(url.StartsWith))
                         {
                             return false;
                         }
                         break;
                     case 1:
-                        if (ExcludedTerms.Any(url.EndsWith))
+                        if (FirstKindPrefixes.Any(url.EndsWith))
                         {
                             return false;
                         }
                         break;
                     case 2:
-                        if (ExcludedTerms.Any(url.Contains))
+                        if (FirstKindPrefixes.Any(url.Contains))
                         {
                             return false;
                         }
                         break;
                 }
             }
-            if (BlockedWords.Count > 0)
+            if (SecondKindPrefixes.Count > 0)
             {
                 switch (MatchMode)
                 {
                     case 0:
-                        if (BlockedWords.Any(url.StartsWith))
+                        if (SecondKindPrefixes.Any(url.StartsWith))
                         {
                             return true;
                         }
                         break;
                     case 1:
-                        if (BlockedWords.Any(url.EndsWith))
+                        if (SecondKindPrefixes.Any(url.EndsWith))
                         {
                             return true;
                         }
                         break;
                     case 2:
-                        if (BlockedWords.Any(url.Contains))
+                        if (SecondKindPrefixes.Any(url.Contains))
                         {
                             return true;
                         }

@@ -259,7 +259,7 @@ namespace LorbeRen.Tests
 					Reach.Call(options, "AcceptOptions", null, EventArgs.Empty);
 					// The lists the start fills from these options, and at least 12 digits per phone.
 					Reach.Set(form, "KeywordFilters", new List<string> { "info", "spam", "boss", "desk" });
-					Reach.Set(form, "AllowedDomains", new List<string> { "junk.test" });
+					Reach.Set(form, "ExcludedMailTerms", new List<string> { "junk.test" });
 					Reach.Set(form, "minDigitCount", 12);
 					Thread worker = CrawlBehindTheGate(form, ui, site.Url("a"));
 					Assert.True(ui.WaitUntil(() => !worker.IsAlive, 20));
