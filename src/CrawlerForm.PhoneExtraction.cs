@@ -27,24 +27,24 @@ public partial class CrawlerForm : Form
 		{
 			// All word tests below run on this cleaned text, while the digit-count and plus-sign
 			// tests read the raw candidate.
-			string text = Regex.Replace(candidate.Trim(), UiStrings.CandidateCleanPattern, "");
+			string cleaned = Regex.Replace(candidate.Trim(), UiStrings.CandidateCleanPattern, "");
 			// Text with fewer than three distinct characters, such as "1111111", is rejected.
-			if (text.Distinct<char>().Count<char>() < 3)
+			if (cleaned.Distinct<char>().Count<char>() < 3)
 			{
 				return false;
 			}
 			// A plus sign is allowed only as the first character, so "12+34" fails.
-			if (text.Contains('+') && !text.StartsWith("+"))
+			if (cleaned.Contains('+') && !cleaned.StartsWith("+"))
 			{
 				return false;
 			}
-			bool flag = true;
-			int num = candidate.Count(new Func<char, bool>(char.IsDigit));
+			bool prefixMatched = true;
+			int digitCount = candidate.Count(new Func<char, bool>(char.IsDigit));
 			// With EnableShadow on, the digit count must reach the shortest filter word's length
 			// plus minDigitCount. With a shortest word of 2 and minDigitCount 7, a candidate needs
 			// 9 digits. Min throws on an empty NumberPrefixes, and the outer catch turns that into
 			// false.
-			if (this.options.EnableShadow && this.NumberPrefixes.Min((string item) => item.Length) + this.minDigitCount > num)
+			if (this.options.EnableShadow && this.NumberPrefixes.Min((string item) => item.Length) + this.minDigitCount > digitCount)
 			{
 				return false;
 			}
@@ -57,69 +57,69 @@ public partial class CrawlerForm : Form
 					return false;
 				}
 				// MatchMode 0 tests prefixes, 1 suffixes and 2 containment. Any other value leaves
-				// flag true.
+				// prefixMatched true.
 				switch (this.MatchMode)
 				{
 				case 0:
-					if (!this.NumberPrefixes.Any((string item) => text.StartsWith(item)))
+					if (!this.NumberPrefixes.Any((string item) => cleaned.StartsWith(item)))
 					{
-						flag = false;
+						prefixMatched = false;
 					}
 					break;
 				case 1:
-					if (!this.NumberPrefixes.Any((string item) => text.EndsWith(item)))
+					if (!this.NumberPrefixes.Any((string item) => cleaned.EndsWith(item)))
 					{
-						flag = false;
+						prefixMatched = false;
 					}
 					break;
 				case 2:
-					if (!this.NumberPrefixes.Any((string item) => text.Contains(item)))
+					if (!this.NumberPrefixes.Any((string item) => cleaned.Contains(item)))
 					{
-						flag = false;
+						prefixMatched = false;
 					}
 					break;
 				}
-				matched = flag;
+				matched = prefixMatched;
 				// When IsCancelled and CaseSensitive2 are both set, the first matching filter word
 				// is stripped and the result goes straight to CheckCandidate, bypassing the
 				// excluded and blocked checks below.
-				if (flag && this.options.IsCancelled && this.options.CaseSensitive2)
+				if (prefixMatched && this.options.IsCancelled && this.options.CaseSensitive2)
 				{
-					bool flag2 = false;
-					if (flag)
+					bool prefixStripped = false;
+					if (prefixMatched)
 					{
 						try
 						{
-							foreach (string text2 in this.NumberPrefixes)
+							foreach (string prefix in this.NumberPrefixes)
 							{
 								switch (this.MatchMode)
 								{
 								case 0:
-									if (text.StartsWith(text2))
+									if (cleaned.StartsWith(prefix))
 									{
 										// In mode 0, filter word "00" and text "0012345" leave
 										// "12345" in both text and value.
-										value = (text = text.Remove(0, text2.Length).Trim());
-										flag2 = true;
+										value = (cleaned = cleaned.Remove(0, prefix.Length).Trim());
+										prefixStripped = true;
 									}
 									break;
 								case 1:
-									if (text.EndsWith(text2))
+									if (cleaned.EndsWith(prefix))
 									{
-										value = (text = text.Remove(text.Length - text2.Length, text2.Length).Trim());
-										flag2 = true;
+										value = (cleaned = cleaned.Remove(cleaned.Length - prefix.Length, prefix.Length).Trim());
+										prefixStripped = true;
 									}
 									break;
 								case 2:
-									if (text.Contains(text2))
+									if (cleaned.Contains(prefix))
 									{
-										value = (text = text.Replace(text2, "").Trim());
-										flag2 = true;
+										value = (cleaned = cleaned.Replace(prefix, "").Trim());
+										prefixStripped = true;
 									}
 									break;
 								}
 								// Only the first matching filter word is removed.
-								if (flag2)
+								if (prefixStripped)
 								{
 									break;
 								}
@@ -130,43 +130,44 @@ public partial class CrawlerForm : Form
 							return false;
 						}
 					}
-					return this.IsValidPhoneLength(text, this.HasPrefix(value), flag2);
+					return this.IsValidPhoneLength(cleaned, this.HasPrefix(value), prefixStripped);
 				}
 			}
 			// Otherwise the same strip is applied and control falls through to the excluded and
-			// blocked checks. With NumberPrefixes empty, flag stays true but nothing is removed.
-			if (flag)
+			// blocked checks. With NumberPrefixes empty, prefixMatched stays true but nothing is
+			// removed.
+			if (prefixMatched)
 			{
 				try
 				{
-					bool flag3 = false;
-					foreach (string text3 in this.NumberPrefixes)
+					bool prefixStripped = false;
+					foreach (string prefix in this.NumberPrefixes)
 					{
 						switch (this.MatchMode)
 						{
 						case 0:
-							if (text.StartsWith(text3))
+							if (cleaned.StartsWith(prefix))
 							{
-								value = (text = text.Remove(0, text3.Length).Trim());
-								flag3 = true;
+								value = (cleaned = cleaned.Remove(0, prefix.Length).Trim());
+								prefixStripped = true;
 							}
 							break;
 						case 1:
-							if (text.EndsWith(text3))
+							if (cleaned.EndsWith(prefix))
 							{
-								value = (text = text.Remove(text.Length - text3.Length, text3.Length).Trim());
-								flag3 = true;
+								value = (cleaned = cleaned.Remove(cleaned.Length - prefix.Length, prefix.Length).Trim());
+								prefixStripped = true;
 							}
 							break;
 						case 2:
-							if (text.Contains(text3))
+							if (cleaned.Contains(prefix))
 							{
-								value = (text = text.Replace(text3, "").Trim());
-								flag3 = true;
+								value = (cleaned = cleaned.Replace(prefix, "").Trim());
+								prefixStripped = true;
 							}
 							break;
 						}
-						if (flag3)
+						if (prefixStripped)
 						{
 							break;
 						}
@@ -183,62 +184,62 @@ public partial class CrawlerForm : Form
 			// flag tests and the method ends at false.
 			if ((this.SecondKindPrefixes.Count > 0 || this.FirstKindPrefixes.Count > 0) && this.options.IsCancelled && this.options.CaseSensitive2)
 			{
-				flag = true;
+				prefixMatched = true;
 				if (this.FirstKindPrefixes.Count > 0)
 				{
 					switch (this.MatchMode)
 					{
 					case 0:
-						if (!this.FirstKindPrefixes.Any((string item) => text.StartsWith(item)))
+						if (!this.FirstKindPrefixes.Any((string item) => cleaned.StartsWith(item)))
 						{
-							flag = false;
+							prefixMatched = false;
 						}
 						break;
 					case 1:
-						if (!this.FirstKindPrefixes.Any((string item) => text.EndsWith(item)))
+						if (!this.FirstKindPrefixes.Any((string item) => cleaned.EndsWith(item)))
 						{
-							flag = false;
+							prefixMatched = false;
 						}
 						break;
 					case 2:
-						if (!this.FirstKindPrefixes.Any((string item) => text.Contains(item)))
+						if (!this.FirstKindPrefixes.Any((string item) => cleaned.Contains(item)))
 						{
-							flag = false;
+							prefixMatched = false;
 						}
 						break;
 					}
-					if (flag)
+					if (prefixMatched)
 					{
-						return this.IsValidPhoneLength(text, false, false);
+						return this.IsValidPhoneLength(cleaned, false, false);
 					}
 				}
-				flag = true;
+				prefixMatched = true;
 				if (this.SecondKindPrefixes.Count > 0)
 				{
 					switch (this.MatchMode)
 					{
 					case 0:
-						if (!this.SecondKindPrefixes.Any((string item) => text.StartsWith(item)))
+						if (!this.SecondKindPrefixes.Any((string item) => cleaned.StartsWith(item)))
 						{
-							flag = false;
+							prefixMatched = false;
 						}
 						break;
 					case 1:
-						if (!this.SecondKindPrefixes.Any((string item) => text.EndsWith(item)))
+						if (!this.SecondKindPrefixes.Any((string item) => cleaned.EndsWith(item)))
 						{
-							flag = false;
+							prefixMatched = false;
 						}
 						break;
 					case 2:
-						if (!this.SecondKindPrefixes.Any((string item) => text.Contains(item)))
+						if (!this.SecondKindPrefixes.Any((string item) => cleaned.Contains(item)))
 						{
-							flag = false;
+							prefixMatched = false;
 						}
 						break;
 					}
-					if (flag)
+					if (prefixMatched)
 					{
-						return this.IsValidPhoneLength(text, true, false);
+						return this.IsValidPhoneLength(cleaned, true, false);
 					}
 				}
 			}
@@ -249,25 +250,25 @@ public partial class CrawlerForm : Form
 				switch (this.MatchMode)
 				{
 				case 0:
-					if (!this.FirstKindPrefixes.Any((string item) => text.StartsWith(item)))
+					if (!this.FirstKindPrefixes.Any((string item) => cleaned.StartsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 1:
-					if (!this.FirstKindPrefixes.Any((string item) => text.EndsWith(item)))
+					if (!this.FirstKindPrefixes.Any((string item) => cleaned.EndsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 2:
-					if (!this.FirstKindPrefixes.Any((string item) => text.Contains(item)))
+					if (!this.FirstKindPrefixes.Any((string item) => cleaned.Contains(item)))
 					{
 						return false;
 					}
 					break;
 				}
-				return this.IsValidPhoneLength(text, false, false);
+				return this.IsValidPhoneLength(cleaned, false, false);
 			}
 			// With IsCancelled alone, text must match a SecondKindPrefixes entry; the second argument
 			// true marks that route.
@@ -276,25 +277,25 @@ public partial class CrawlerForm : Form
 				switch (this.MatchMode)
 				{
 				case 0:
-					if (!this.SecondKindPrefixes.Any((string item) => text.StartsWith(item)))
+					if (!this.SecondKindPrefixes.Any((string item) => cleaned.StartsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 1:
-					if (!this.SecondKindPrefixes.Any((string item) => text.EndsWith(item)))
+					if (!this.SecondKindPrefixes.Any((string item) => cleaned.EndsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 2:
-					if (!this.SecondKindPrefixes.Any((string item) => text.Contains(item)))
+					if (!this.SecondKindPrefixes.Any((string item) => cleaned.Contains(item)))
 					{
 						return false;
 					}
 					break;
 				}
-				return this.IsValidPhoneLength(text, true, false);
+				return this.IsValidPhoneLength(cleaned, true, false);
 			}
 		}
 		catch (Exception)
@@ -314,7 +315,7 @@ public partial class CrawlerForm : Form
 		try
 		{
 			value = value.Trim();
-			int num = 0;
+			int digitCount = 0;
 			for (int i = 0; i < value.Length; i++)
 			{
 				if (value[i] == ' ')
@@ -329,9 +330,9 @@ public partial class CrawlerForm : Form
 					// The character after '/' is '0', so this counts ASCII digits.
 					if (value[i] > '/' && value[i] <= '9')
 					{
-						num++;
+						digitCount++;
 					}
-					if (num >= 8)
+					if (digitCount >= 8)
 					{
 						break;
 					}
@@ -354,82 +355,82 @@ public partial class CrawlerForm : Form
 			if (value.Contains("-") || value.Contains("."))
 			{
 				value = this.TruncateAfterEightDigits(value);
-				if (this.options.PendingLines.Any((string disNames) => Regex.IsMatch(value, disNames)))
+				if (this.options.PendingLines.Any((string linePattern) => Regex.IsMatch(value, linePattern)))
 				{
 					foreach (string pattern in this.options.PendingLines)
 					{
-						MatchCollection matchCollection = Regex.Matches(value, pattern);
-						if (matchCollection.Count > 0)
+						MatchCollection matches = Regex.Matches(value, pattern);
+						if (matches.Count > 0)
 						{
-							string[] array = matchCollection[0].Groups[0].Value.ToLower().Trim().Split(new char[]
+							string[] parts = matches[0].Groups[0].Value.ToLower().Trim().Split(new char[]
 							{
 								'-'
 							});
-							bool flag = false;
-							int num = 0;
-							if (array.Length == 3)
+							bool hasYear = false;
+							int dayScore = 0;
+							if (parts.Length == 3)
 							{
-								array[0] = Regex.Replace(array[0], UiStrings.DatePartPattern1, "");
-								array[1] = Regex.Replace(array[1], UiStrings.DatePartPattern2, "");
-								array[2] = Regex.Replace(array[2], UiStrings.DatePartPattern3, "");
+								parts[0] = Regex.Replace(parts[0], UiStrings.DatePartPattern1, "");
+								parts[1] = Regex.Replace(parts[1], UiStrings.DatePartPattern2, "");
+								parts[2] = Regex.Replace(parts[2], UiStrings.DatePartPattern3, "");
 								// A two-character middle part must be a number from 1 to 31, or
 								// the value is judged not a date.
-								if (array[1].Length == 2)
+								if (parts[1].Length == 2)
 								{
-									if (this.IsNumber(array[1]) && Convert.ToInt32(array[1]) > 0 && Convert.ToInt32(array[1]) < 32)
+									if (this.IsNumber(parts[1]) && Convert.ToInt32(parts[1]) > 0 && Convert.ToInt32(parts[1]) < 32)
 									{
-										num = 1;
+										dayScore = 1;
 									}
 									else
 									{
 										return false;
 									}
 								}
-								// num becomes 2 when an outer two-character part lies in 1..31,
-								// and flag is set when an outer four-character part lies strictly
-								// between 1970 and 2028. Cleaned parts "2020", "05", "15" give
-								// flag from "2020" and num 2 from "15", so the value counts as a
-								// date.
-								switch (array[0].Length)
+								// dayScore becomes 2 when an outer two-character part lies in
+								// 1..31, and hasYear is set when an outer four-character part lies
+								// strictly between 1970 and 2028. Cleaned parts "2020", "05", "15"
+								// give hasYear from "2020" and dayScore 2 from "15", so the value
+								// counts as a date.
+								switch (parts[0].Length)
 								{
 								case 2:
-									if (this.IsNumber(array[0]) && Convert.ToInt32(array[0]) > 0 && Convert.ToInt32(array[0]) < 32)
+									if (this.IsNumber(parts[0]) && Convert.ToInt32(parts[0]) > 0 && Convert.ToInt32(parts[0]) < 32)
 									{
-										num = 2;
+										dayScore = 2;
 									}
 									break;
 								case 4:
-									if (this.IsNumber(array[0]) && Convert.ToInt32(array[0]) > 1970 && Convert.ToInt32(array[0]) < 2028)
+									if (this.IsNumber(parts[0]) && Convert.ToInt32(parts[0]) > 1970 && Convert.ToInt32(parts[0]) < 2028)
 									{
-										flag = true;
+										hasYear = true;
 									}
 									break;
 								}
-								switch (array[2].Length)
+								switch (parts[2].Length)
 								{
 								case 2:
-									if (this.IsNumber(array[2]) && Convert.ToInt32(array[2]) > 0 && Convert.ToInt32(array[2]) < 32)
+									if (this.IsNumber(parts[2]) && Convert.ToInt32(parts[2]) > 0 && Convert.ToInt32(parts[2]) < 32)
 									{
-										num = 2;
+										dayScore = 2;
 									}
 									break;
 								case 4:
-									if (this.IsNumber(array[2]) && Convert.ToInt32(array[2]) > 1970 && Convert.ToInt32(array[2]) < 2028)
+									if (this.IsNumber(parts[2]) && Convert.ToInt32(parts[2]) > 1970 && Convert.ToInt32(parts[2]) < 2028)
 									{
-										flag = true;
+										hasYear = true;
 									}
 									break;
 								}
-								return num == 2 && flag;
+								return dayScore == 2 && hasYear;
 							}
 							// Two parts count only when both are integers strictly between 1870
 							// and 2060, as in "1990-2005". Otherwise the loop stops and false is
 							// returned, and a non-numeric part throws, which also gives false.
-							if (array.Length == 2)
+							if (parts.Length == 2)
 							{
-								int num2 = Convert.ToInt32(array[0]);
-								int num3 = Convert.ToInt32(array[1]);
-								if (num2 <= 1870 || num2 >= 2060 || num3 <= 1870 || num3 >= 2060)
+								int firstYear = Convert.ToInt32(parts[0]);
+								int secondYear = Convert.ToInt32(parts[1]);
+								if (firstYear <= 1870 || firstYear >= 2060 || secondYear <= 1870 || secondYear >= 2060)
 								{
 									break;
 								}
@@ -452,10 +453,9 @@ public partial class CrawlerForm : Form
 	{
 		try
 		{
-			string text = value;
-			for (int i = 0; i < text.Length; i++)
+			for (int i = 0; i < value.Length; i++)
 			{
-				char c = text[i];
+				char c = value[i];
 				// Accepts only digits, space, plus, minus, dot, comma and parentheses, so an empty
 				// string returns true.
 				if ((c < '0' || c > '9') && c != ' ' && c != '+' && c != '-' && c != '.' && c != ',' && c != ')' && c != '(')
@@ -547,38 +547,38 @@ public partial class CrawlerForm : Form
 			// Matches under minDigitCount are dropped here and rechecked after MatchCleanPattern
 			// cleaning, which can lower the count.
 			List<Match> matches = this.NumberRegex.Matches(input).Cast<Match>().Where((Match match) => match.ToString().Trim().Count(new Func<char, bool>(char.IsDigit)) >= this.minDigitCount).ToList<Match>();
-			bool flag = false;
+			bool prefixMatched = false;
 			for (int index = 0; index < matches.Count; index++)
 			{
-				// flag is reset for every candidate so an earlier filter-word match cannot satisfy
-				// the EnableShadow test.
-				flag = false;
+				// prefixMatched is reset for every candidate so an earlier filter-word match cannot
+				// satisfy the EnableShadow test.
+				prefixMatched = false;
 				string number = Regex.Replace(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.MatchCleanPattern, "");
-				int num = number.Count(new Func<char, bool>(char.IsDigit));
-				if (num < this.minDigitCount)
+				int digitCount = number.Count(new Func<char, bool>(char.IsDigit));
+				if (digitCount < this.minDigitCount)
 				{
 					continue;
 				}
 				// Runs longer than fifteen digits are split by NumberSplitPattern, and each piece
 				// is tested alone.
-				if (num > 15)
+				if (digitCount > 15)
 				{
-					MatchCollection matchCollection = Regex.Matches(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.NumberSplitPattern);
-					for (int i = 0; i < matchCollection.Count; i++)
+					MatchCollection pieces = Regex.Matches(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.NumberSplitPattern);
+					for (int i = 0; i < pieces.Count; i++)
 					{
-						flag = false;
-						number = Regex.Replace(matchCollection[i].Groups[0].Value.ToLower().Trim(), UiStrings.SplitCleanPattern, "");
+						prefixMatched = false;
+						number = Regex.Replace(pieces[i].Groups[0].Value.ToLower().Trim(), UiStrings.SplitCleanPattern, "");
 						if (this.ExcludedWords != null && this.ExcludedWords.Any((string word) => number.Contains(word)))
 						{
 							continue;
 						}
 						// A piece must match DatePattern to go on, yet one that IsDateLike
 						// recognises through PendingLines is dropped.
-						if (!Regex.Match(matchCollection[i].Groups[0].Value, this.DatePattern).Success)
+						if (!Regex.Match(pieces[i].Groups[0].Value, this.DatePattern).Success)
 						{
 							continue;
 						}
-						if (this.options.PendingLines.Any<string>() && this.IsDateLike(matchCollection[i].Groups[0].Value))
+						if (this.options.PendingLines.Any<string>() && this.IsDateLike(pieces[i].Groups[0].Value))
 						{
 							continue;
 						}
@@ -588,15 +588,15 @@ public partial class CrawlerForm : Form
 						{
 							continue;
 						}
-						string value = Regex.Replace(number.Trim(), UiStrings.SplitValuePattern, "");
+						string strippedValue = Regex.Replace(number.Trim(), UiStrings.SplitValuePattern, "");
 						// IsValidCandidate is consulted only when some word list is non-empty.
-						// With EnableShadow on, a filter word must also have matched. value is
-						// what IsValidCandidate left after stripping.
-						if ((this.SecondKindPrefixes.Count <= 0 && this.FirstKindPrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref value, ref flag))
+						// With EnableShadow on, a filter word must also have matched. strippedValue
+						// is what IsValidCandidate left after stripping.
+						if ((this.SecondKindPrefixes.Count <= 0 && this.FirstKindPrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref strippedValue, ref prefixMatched))
 						{
-							if (!this.options.EnableShadow || (this.options.EnableShadow && flag))
+							if (!this.options.EnableShadow || (this.options.EnableShadow && prefixMatched))
 							{
-								this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.SplitResultPattern, ""), value, source, url, false);
+								this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.SplitResultPattern, ""), strippedValue, source, url, false);
 							}
 						}
 					}
@@ -615,12 +615,12 @@ public partial class CrawlerForm : Form
 						{
 							if (this.RequiredNumberTerms.Count <= 0 || Regex.Match(number, UiStrings.BlockedCheckPattern2).Success || this.RequiredNumberTerms.Any((string item) => number.Contains(item)))
 							{
-								string value2 = Regex.Replace(number.Trim(), UiStrings.ValuePattern, "");
-								if ((this.SecondKindPrefixes.Count <= 0 && this.FirstKindPrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref value2, ref flag))
+								string strippedValue = Regex.Replace(number.Trim(), UiStrings.ValuePattern, "");
+								if ((this.SecondKindPrefixes.Count <= 0 && this.FirstKindPrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref strippedValue, ref prefixMatched))
 								{
-									if (!this.options.EnableShadow || (this.options.EnableShadow && flag))
+									if (!this.options.EnableShadow || (this.options.EnableShadow && prefixMatched))
 									{
-										this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.ResultPattern, ""), value2, source, url, false);
+										this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.ResultPattern, ""), strippedValue, source, url, false);
 									}
 								}
 							}
