@@ -372,9 +372,9 @@ public partial class CrawlerForm : Form
             {
                 List<string> links = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.InternalLinkPattern, UiStrings.InternalLinkReplacement).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.InternalLinkFilter)).ToList();
-                // Stored in the form's internalLinks field, with null meaning none. If Target
+                // Stored in the form's excludedPageTerms field, with null meaning none. If Target
                 // itself is null, the field keeps its value from the previous run.
-                internalLinks = (links.Any() ? links : null);
+                excludedPageTerms = (links.Any() ? links : null);
             }
             if (options.Author != null)
             {
@@ -526,7 +526,7 @@ public partial class CrawlerForm : Form
             {
                 List<string> links = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.BrowserInternalLinkPattern, UiStrings.BrowserInternalLinkReplacement).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserInternalLinkFilter)).ToList();
-                internalLinks = ((links.Any<string>()) ? links : null);
+                excludedPageTerms = ((links.Any<string>()) ? links : null);
             }
             if (options.Author != null)
             {

@@ -37,20 +37,20 @@ public partial class CrawlerForm : Form
 			string cleanedText = StripSecondPattern(content);
 			Match[] matches;
 			bool matched;
-			if (replacePatterns.Count > 0)
+			if (replacementKeys.Count > 0)
 			{
-				// Each pattern is paired by index with ParameterValues and applied in order, so
+				// Each pattern is paired by index with ReplacementValues and applied in order, so
 				// later patterns see earlier replacements.
-				for (int i = 0; i < replacePatterns.Count; i++)
+				for (int i = 0; i < replacementKeys.Count; i++)
 				{
-					string pattern = replacePatterns[i];
-					string replacement = ParameterValues[i];
+					string pattern = replacementKeys[i];
+					string replacement = ReplacementValues[i];
 					cleanedText = Regex.Replace(cleanedText, pattern, replacement);
 				}
 			}
-			if (HeaderLines.Count > 0)
+			if (RemovedTerms.Count > 0)
 			{
-				cleanedText = HeaderLines.Aggregate(cleanedText, DelegateCache.FilterPredicates.ApplyLine);
+				cleanedText = RemovedTerms.Aggregate(cleanedText, DelegateCache.FilterPredicates.ApplyLine);
 			}
 			content = HttpUtility.HtmlDecode(cleanedText).Replace(UiStrings.DecodedTextNoise, "");
 			// FilterSections runs only when AutoStart or Verbose is set, and both flags are passed

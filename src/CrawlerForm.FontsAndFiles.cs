@@ -380,29 +380,29 @@ public partial class CrawlerForm : Form
         {
             if (state.Source != null)
             {
-                if (RequiredTerms != null && RequiredTerms.Any())
+                if (DotTerms != null && DotTerms.Any())
                 {
                     // Each required term that passes MatchesFirstSymbol is replaced everywhere by
                     // ".". String.Replace is ordinal and case-sensitive.
-                    foreach (string term in RequiredTerms.Where(state.MatchesFirstSymbol)) { state.Source = state.Source.Replace(term, "."); }
+                    foreach (string term in DotTerms.Where(state.MatchesFirstSymbol)) { state.Source = state.Source.Replace(term, "."); }
                 }
-                if (OptionalTerms != null && OptionalTerms.Any())
+                if (AtTerms != null && AtTerms.Any())
                 {
                     // Each optional term that passes MatchesSecondSymbol is replaced everywhere by
                     // "@".
-                    foreach (string term in OptionalTerms.Where(state.MatchesSecondSymbol)) { state.Source = state.Source.Replace(term, "@"); }
+                    foreach (string term in AtTerms.Where(state.MatchesSecondSymbol)) { state.Source = state.Source.Replace(term, "@"); }
                 }
-                if (replacePatterns.Count > 0)
+                if (replacementKeys.Count > 0)
                 {
-                    // Pattern i is paired with ParameterValues[i]. If there are fewer values than
+                    // Pattern i is paired with ReplacementValues[i]. If there are fewer values than
                     // patterns, the index throws, and the outer catch skips this text entirely.
-                    for (int i = 0; i < replacePatterns.Count; i++) { state.Source = Regex.Replace(state.Source, replacePatterns[i], ParameterValues[i]); }
+                    for (int i = 0; i < replacementKeys.Count; i++) { state.Source = Regex.Replace(state.Source, replacementKeys[i], ReplacementValues[i]); }
                 }
-                if (HeaderLines.Count > 0)
+                if (RemovedTerms.Count > 0)
                 {
                     // Each header line is folded over the text in list order through
-                    // ApplyHeaderLine.
-                    state.Source = HeaderLines.Aggregate(state.Source, DelegateCache.FilterPredicates.ApplyHeaderLine);
+                    // RemoveTerm.
+                    state.Source = RemovedTerms.Aggregate(state.Source, DelegateCache.FilterPredicates.RemoveTerm);
                 }
             }
             // Phone numbers are extracted in simple mode or when EtaChecked is set. Links are

@@ -616,23 +616,23 @@ public partial class CrawlerForm : Form
 
 			internal static readonly Func<string, bool> KeepRequiredMailTerm = line => line.Length > 0;
 
-			internal static readonly Func<string, string> NormalizeSkipPattern = line => line.Trim();
+			internal static readonly Func<string, string> NormalizeRequiredPageTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepSkipPattern = line => line.Length > 0;
+			internal static readonly Func<string, bool> KeepRequiredPageTerm = line => line.Length > 0;
 
-			internal static readonly Func<string, bool> KeepReplaceLine = line => line.Trim().Length > 0;
+			internal static readonly Func<string, bool> KeepReplacementLine = line => line.Trim().Length > 0;
 
-			internal static readonly Func<string, string> NormalizeHeaderLine = line => line.Trim();
+			internal static readonly Func<string, string> NormalizeRemovedTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepHeaderLine = line => line.Length > 0;
+			internal static readonly Func<string, bool> KeepRemovedTerm = line => line.Length > 0;
 
-			internal static readonly Func<string, string> NormalizeRequiredTerm = line => line.Trim();
+			internal static readonly Func<string, string> NormalizeDotTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepRequiredTerm = line => line.Length > 0;
+			internal static readonly Func<string, bool> KeepDotTerm = line => line.Length > 0;
 
-			internal static readonly Func<string, string> NormalizeOptionalTerm = line => line.Trim();
+			internal static readonly Func<string, string> NormalizeAtTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepOptionalTerm = line => line.Length > 0;
+			internal static readonly Func<string, bool> KeepAtTerm = line => line.Length > 0;
 
 			internal static readonly Func<string, string> NormalizeTermLine = line => line.Trim();
 
@@ -644,7 +644,7 @@ public partial class CrawlerForm : Form
 
 			internal static readonly Func<string, string, string> ApplyLine = (current, header) => current.Replace(header, "");
 
-			internal static readonly Func<string, string, string> ApplyHeaderLine = (current, header) => current.Replace(header, "");
+			internal static readonly Func<string, string, string> RemoveTerm = (current, header) => current.Replace(header, "");
 
 			/// <summary>
 			/// Hidden inputs that carry a value.

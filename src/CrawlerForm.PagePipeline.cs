@@ -25,7 +25,7 @@ using System.Windows.Forms;
 public partial class CrawlerForm : Form
 {
 	/// <summary>
-	/// Scans the content with each pattern in LogEntries, cleans and filters each phone-like match,
+	/// Scans the content with each pattern in PhonePatterns, cleans and filters each phone-like match,
 	/// and records the ones that survive with AddResult kind 3. A match with more digits than
 	/// maxDigitCount is split into sub-groups by NumberGroupPattern. A sub-group still out of range
 	/// is split once more on a single separator.
@@ -42,26 +42,26 @@ public partial class CrawlerForm : Form
 			}
 			
 			string cleanedContent = CleanHtml(rawContent);
-			bool flag;
-			if (replacePatterns.Count > 0)
+			bool prefixMatched;
+			if (replacementKeys.Count > 0)
 			{
-				for (int i = 0; i < replacePatterns.Count; i++)
+				for (int i = 0; i < replacementKeys.Count; i++)
 				{
-					// replacePatterns and ParameterValues are parallel lists, so entry i of one
+					// replacementKeys and ReplacementValues are parallel lists, so entry i of one
 					// pairs with entry i of the other. Here the patterns are regexes;
 					// HandleDocument applies the same pairs as literal strings.
-					cleanedContent = Regex.Replace(cleanedContent, replacePatterns[i], ParameterValues[i]);
+					cleanedContent = Regex.Replace(cleanedContent, replacementKeys[i], ReplacementValues[i]);
 				}
 			}
-			if (HeaderLines.Count > 0)
+			if (RemovedTerms.Count > 0)
 			{
 				// Each header line is removed from the result of the previous removal.
-				cleanedContent = HeaderLines.Aggregate(cleanedContent, (string current, string header) => current.Replace(header, ""));
+				cleanedContent = RemovedTerms.Aggregate(cleanedContent, (string current, string header) => current.Replace(header, ""));
 			}
-			flag = false;
+			prefixMatched = false;
 			// The Select is lazy, so each pattern's Matches runs only when the loop reaches it,
 			// against the fully cleaned text the lambda captures.
-			IEnumerator<MatchCollection> enumerator = LogEntries.Select((string pattern) => Regex.Matches(cleanedContent, pattern)).GetEnumerator();
+			IEnumerator<MatchCollection> enumerator = PhonePatterns.Select((string pattern) => Regex.Matches(cleanedContent, pattern)).GetEnumerator();
 			try
 			{
 				
@@ -69,12 +69,12 @@ public partial class CrawlerForm : Form
 				{
 					
 					MatchCollection matches = enumerator.Current;
-					// flag is reset for every match, so a validation result from IsValidCandidate
-					// never carries over to the next candidate.
-					flag = false;
+					// prefixMatched is reset for every match, so a validation result from
+					// IsValidCandidate never carries over to the next candidate.
+					prefixMatched = false;
 					for (int index = 0; index < matches.Count; index++)
 					{
-						flag = false;
+						prefixMatched = false;
 						string numberText = Regex.Replace(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.PhoneCleanPattern, "");
 						// A candidate passes only when the counts of the three configured patterns
 						// and of commas stay within their option limits. For example, with
@@ -84,38 +84,38 @@ public partial class CrawlerForm : Form
 							// Digits are counted on the cleaned text. Below minDigitCount the
 							// match is dropped; above maxDigitCount it is treated as several
 							// numbers run together.
-							var num = numberText.Count(char.IsDigit);
-							if (num >= minDigitCount)
+							var digitCount = numberText.Count(char.IsDigit);
+							if (digitCount >= minDigitCount)
 							{
-								if (num > maxDigitCount)
+								if (digitCount > maxDigitCount)
 								{
 									// Sub-groups are taken from the original match text, not from
 									// the cleaned numberText.
 									MatchCollection subMatches = Regex.Matches(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.NumberGroupPattern);
 									for (int subIndex = 0; subIndex < subMatches.Count; subIndex++)
 									{
-										flag = false;
+										prefixMatched = false;
 										numberText = Regex.Replace(subMatches[subIndex].Groups[0].Value.ToLower().Trim(), UiStrings.NumberCleanPattern, "");
-										num = numberText.Count(char.IsDigit);
+										digitCount = numberText.Count(char.IsDigit);
 										// An out-of-range sub-group is split on a separator that
 										// occurs exactly once, giving two pieces. For example,
 										// "0123-456789" becomes "0123" and "456789". Text with no
 										// such separator and not exactly one whitespace match is
 										// skipped.
-										if (num < minDigitCount || num > maxDigitCount)
+										if (digitCount < minDigitCount || digitCount > maxDigitCount)
 										{
-											char seperator;
+											char separator;
 											if (Regex.Matches(numberText, "-").Count == 1)
 											{
-												seperator = '-';
+												separator = '-';
 											}
 											else if (Regex.Matches(numberText, ",").Count == 1)
 											{
-												seperator = ',';
+												separator = ',';
 											}
 											else if (Regex.Matches(numberText, "\\.").Count == 1)
 											{
-												seperator = '.';
+												separator = '.';
 											}
 											else
 											{
@@ -123,11 +123,11 @@ public partial class CrawlerForm : Form
 												{
 													continue;
 												}
-												seperator = ' ';
+												separator = ' ';
 											}
 											// Each piece must contain no excluded word and must
 											// match DatePattern before the further checks.
-											using (IEnumerator<string> enumerator2 = (from splitPhone in numberText.Split(seperator)
+											using (IEnumerator<string> enumerator2 = (from splitPhone in numberText.Split(separator)
 																					 where ExcludedWords == null || !ExcludedWords.Any((string word) => splitPhone.Contains(word))
 																					 where Regex.Match(splitPhone, DatePattern).Success
 																					 select splitPhone).GetEnumerator())
@@ -150,19 +150,19 @@ public partial class CrawlerForm : Form
 														// maxDigitCount digits.
 														if (candidate.Count(char.IsDigit) <= maxDigitCount)
 														{
-															string text = Regex.Replace(candidate.Trim(), UiStrings.DigitsOnlyPattern, "");
+															string strippedValue = Regex.Replace(candidate.Trim(), UiStrings.DigitsOnlyPattern, "");
 															// IsValidCandidate runs only when at least one of
 															// the three word lists has entries. It receives the
-															// cleaned text and flag by reference and may change
-															// both.
-															if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) || IsValidCandidate(candidate, ref text, ref flag))
+															// cleaned text and prefixMatched by reference and may
+															// change both.
+															if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) || IsValidCandidate(candidate, ref strippedValue, ref prefixMatched))
 															{
-																// With EnableShadow on, only candidates whose flag
-																// IsValidCandidate set are added; with it off, every
-																// surviving candidate is added.
-																if (!options.EnableShadow || (options.EnableShadow & flag))
+																// With EnableShadow on, only candidates whose
+																// prefixMatched IsValidCandidate set are added; with
+																// it off, every surviving candidate is added.
+																if (!options.EnableShadow || (options.EnableShadow & prefixMatched))
 																{
-																	AddResult(3, Regex.Replace(candidate.Trim(), UiStrings.DisplayCleanPattern, ""), text, crawlerUrl, productUrl, false);
+																	AddResult(3, Regex.Replace(candidate.Trim(), UiStrings.DisplayCleanPattern, ""), strippedValue, crawlerUrl, productUrl, false);
 																}
 															}
 														}
@@ -190,12 +190,12 @@ public partial class CrawlerForm : Form
 													}
 													if (numberText.Count(char.IsDigit) <= maxDigitCount)
 													{
-														string text = Regex.Replace(numberText.Trim(), UiStrings.DigitsOnlyPattern2, "");
-														if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) || IsValidCandidate(numberText, ref text, ref flag))
+														string strippedValue = Regex.Replace(numberText.Trim(), UiStrings.DigitsOnlyPattern2, "");
+														if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) || IsValidCandidate(numberText, ref strippedValue, ref prefixMatched))
 														{
-															if (!options.EnableShadow || (options.EnableShadow & flag))
+															if (!options.EnableShadow || (options.EnableShadow & prefixMatched))
 															{
-																AddResult(3, Regex.Replace(numberText.Trim(), UiStrings.DisplayCleanPattern2, ""), text, crawlerUrl, productUrl, false);
+																AddResult(3, Regex.Replace(numberText.Trim(), UiStrings.DisplayCleanPattern2, ""), strippedValue, crawlerUrl, productUrl, false);
 															}
 														}
 													}
@@ -214,12 +214,12 @@ public partial class CrawlerForm : Form
 									}
 									if (Regex.Match(matches[index].Groups[0].Value, DatePattern).Success && (!options.PendingLines.Any() || !IsDateLike(matches[index].Groups[0].Value)) && (RequiredNumberTerms.Count <= 0 || Regex.Match(numberText, UiStrings.PrefixPattern3).Success || RequiredNumberTerms.Any((string blocked) => numberText.Contains(blocked))) && numberText.Count(char.IsDigit) <= maxDigitCount)
 									{
-										string text = Regex.Replace(numberText.Trim(), UiStrings.DigitsOnlyPattern3, "");
-										if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) || IsValidCandidate(numberText, ref text, ref flag))
+										string strippedValue = Regex.Replace(numberText.Trim(), UiStrings.DigitsOnlyPattern3, "");
+										if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) || IsValidCandidate(numberText, ref strippedValue, ref prefixMatched))
 										{
-											if (!options.EnableShadow || (options.EnableShadow & flag))
+											if (!options.EnableShadow || (options.EnableShadow & prefixMatched))
 											{
-												AddResult(3, Regex.Replace(numberText.Trim(), UiStrings.DisplayCleanPattern3, ""), text, crawlerUrl, productUrl, false);
+												AddResult(3, Regex.Replace(numberText.Trim(), UiStrings.DisplayCleanPattern3, ""), strippedValue, crawlerUrl, productUrl, false);
 											}
 										}
 									}
@@ -263,33 +263,33 @@ public partial class CrawlerForm : Form
 			}
 			// The title is read before any replacement, so the keyword gates see it unchanged.
 			string title = Regex.Match(content, UiStrings.TitlePattern, RegexOptions.IgnoreCase).Groups[UiStrings.TitleGroup].Value;
-			// internalLinks is an exclusion list. IsExpanded chooses title or body, and IsSelected
+			// excludedPageTerms is an exclusion list. IsExpanded chooses title or body, and IsSelected
 			// chooses whether all terms or any one term must appear for the page to be rejected.
 			// Terms are lowercased but the page text is not.
-			if (internalLinks != null && internalLinks.Count > 0)
+			if (excludedPageTerms != null && excludedPageTerms.Count > 0)
 			{
 				if (options.IsExpanded)
 				{
 					if (options.IsSelected)
 					{
-						if (internalLinks.All((string term) => title.Contains(term.ToLower())))
+						if (excludedPageTerms.All((string term) => title.Contains(term.ToLower())))
 						{
 							return;
 						}
 					}
-					else if (internalLinks.Any((string term) => title.Contains(term.ToLower())))
+					else if (excludedPageTerms.Any((string term) => title.Contains(term.ToLower())))
 					{
 						return;
 					}
 				}
 				else if (options.IsSelected)
 				{
-					if (internalLinks.All((string term) => content.Contains(term.ToLower())))
+					if (excludedPageTerms.All((string term) => content.Contains(term.ToLower())))
 					{
 						return;
 					}
 				}
-				else if (internalLinks.Any((string term) => content.Contains(term.ToLower())))
+				else if (excludedPageTerms.Any((string term) => content.Contains(term.ToLower())))
 				{
 					return;
 				}
@@ -308,56 +308,56 @@ public partial class CrawlerForm : Form
 			{
 				return;
 			}
-			// SkipPatterns is an inclusion list that mirrors the exclusion block:
+			// RequiredPageTerms is an inclusion list that mirrors the exclusion block:
 			// OverwriteExisting picks title or body, and ShowPreview picks all terms or any term.
-			if (SkipPatterns != null && SkipPatterns.Count > 0)
+			if (RequiredPageTerms != null && RequiredPageTerms.Count > 0)
 			{
 				if (options.OverwriteExisting)
 				{
 					if (options.ShowPreview)
 					{
-						if (!SkipPatterns.All((string term) => title.Contains(term.ToLower())))
+						if (!RequiredPageTerms.All((string term) => title.Contains(term.ToLower())))
 						{
 							return;
 						}
 					}
-					else if (!SkipPatterns.Any((string term) => title.Contains(term.ToLower())))
+					else if (!RequiredPageTerms.Any((string term) => title.Contains(term.ToLower())))
 					{
 						return;
 					}
 				}
 				else if (options.ShowPreview)
 				{
-					if (!SkipPatterns.All((string term) => content.Contains(term.ToLower())))
+					if (!RequiredPageTerms.All((string term) => content.Contains(term.ToLower())))
 					{
 						return;
 					}
 				}
-				else if (!SkipPatterns.Any((string term) => content.Contains(term.ToLower())))
+				else if (!RequiredPageTerms.Any((string term) => content.Contains(term.ToLower())))
 				{
 					return;
 				}
 			}
-			string text = crawlerUrl;
+			string pageUrl = crawlerUrl;
 			// For redirect URLs, the first embedded absolute URL becomes the recorded source.
 			// Candidates with neither the HTTP prefix nor a dot are skipped, and ones Uri cannot
 			// parse are ignored by the catch.
 			if (crawlerUrl.Contains(UiStrings.RedirectMarker))
 			{
 				Regex regex = new Regex(UiStrings.EmbeddedUrlPattern, RegexOptions.IgnoreCase);
-				MatchCollection matchCollection = regex.Matches(crawlerUrl);
-				for (int i = 0; i < matchCollection.Count; i++)
+				MatchCollection embeddedUrls = regex.Matches(crawlerUrl);
+				for (int i = 0; i < embeddedUrls.Count; i++)
 				{
 					try
 					{
-						if (matchCollection[i].Groups[0].Value == string.Empty || (!matchCollection[i].Groups[0].Value.Contains(UiStrings.HttpPrefix) && !matchCollection[i].Groups[0].Value.Contains(".")))
+						if (embeddedUrls[i].Groups[0].Value == string.Empty || (!embeddedUrls[i].Groups[0].Value.Contains(UiStrings.HttpPrefix) && !embeddedUrls[i].Groups[0].Value.Contains(".")))
 						{
 							continue;
 						}
-						Uri uri = new Uri(matchCollection[i].Groups[0].Value);
+						Uri uri = new Uri(embeddedUrls[i].Groups[0].Value);
 						if (uri.IsAbsoluteUri)
 						{
-							text = matchCollection[i].Groups[0].Value.ToLower();
+							pageUrl = embeddedUrls[i].Groups[0].Value.ToLower();
 							break;
 						}
 					}
@@ -368,20 +368,20 @@ public partial class CrawlerForm : Form
 			}
 			if (content != null)
 			{
-				if (RequiredTerms != null && RequiredTerms.Any())
+				if (DotTerms != null && DotTerms.Any())
 				{
 					try
 					{
-						IEnumerator<string> enumerator = RequiredTerms.Where((string term) => content.Contains(term)).GetEnumerator();
+						IEnumerator<string> enumerator = DotTerms.Where((string term) => content.Contains(term)).GetEnumerator();
 						try
 						{
 							while (enumerator.MoveNext())
 							{
-								string current = enumerator.Current;
-								// Every RequiredTerms entry found becomes ".", and every
-								// OptionalTerms entry below becomes "@", so the extractors see
+								string term = enumerator.Current;
+								// Every DotTerms entry found becomes ".", and every
+								// AtTerms entry below becomes "@", so the extractors see
 								// those characters in their place.
-								content = content.Replace(current, ".");
+								content = content.Replace(term, ".");
 							}
 						}
 						finally
@@ -393,17 +393,17 @@ public partial class CrawlerForm : Form
 					{
 					}
 				}
-				if (OptionalTerms != null && OptionalTerms.Any())
+				if (AtTerms != null && AtTerms.Any())
 				{
 					try
 					{
-						IEnumerator<string> enumerator = OptionalTerms.Where((string term) => content.Contains(term)).GetEnumerator();
+						IEnumerator<string> enumerator = AtTerms.Where((string term) => content.Contains(term)).GetEnumerator();
 						try
 						{
 							while (enumerator.MoveNext())
 							{
-								string current2 = enumerator.Current;
-								content = content.Replace(current2, "@");
+								string term = enumerator.Current;
+								content = content.Replace(term, "@");
 							}
 						}
 						finally
@@ -415,26 +415,26 @@ public partial class CrawlerForm : Form
 					{
 					}
 				}
-				if (replacePatterns.Count > 0)
+				if (replacementKeys.Count > 0)
 				{
 					try
 					{
-						for (int j = 0; j < replacePatterns.Count; j++)
+						for (int j = 0; j < replacementKeys.Count; j++)
 						{
 							// Here the pairs are literal replacements, unlike the regex
 							// replacements in ExtractContacts.
-							content = content.Replace(replacePatterns[j], ParameterValues[j]);
+							content = content.Replace(replacementKeys[j], ReplacementValues[j]);
 						}
 					}
 					catch (Exception ex)
 					{
 					}
 				}
-				if (HeaderLines.Count > 0)
+				if (RemovedTerms.Count > 0)
 				{
 					try
 					{
-						content = HeaderLines.Aggregate(content, (string current, string header) => current.Replace(header, ""));
+						content = RemovedTerms.Aggregate(content, (string term, string header) => term.Replace(header, ""));
 					}
 					catch (Exception ex)
 					{
@@ -445,11 +445,11 @@ public partial class CrawlerForm : Form
 			// runs only outside simple mode and with ShowTitle set.
 			if (options.ShowSubtitle || IsSimpleMode)
 			{
-				ExtractPhoneNumbers(content, title, text, false);
+				ExtractPhoneNumbers(content, title, pageUrl, false);
 			}
 			if (!IsSimpleMode && options.ShowTitle)
 			{
-				ExtractMailAddresses(content, title, text, false);
+				ExtractMailAddresses(content, title, pageUrl, false);
 			}
 			// The counters are changed inside Invoke so each increment and label write happens on
 			// the UI thread. IncrementPageCount at the start of this method also raises
@@ -477,16 +477,16 @@ public partial class CrawlerForm : Form
 	/// </summary>
 	private void RunProcessingLoop()
 	{
-		bool flag = true;
+		bool fetched = true;
 		try
 		{
-			while (CheckRunning(false) || flag)
+			while (CheckRunning(false) || fetched)
 			{
 				string rawContent = "";
 				string url = "";
 				// In fetch mode, TransferItem pops the oldest item into rawContent and url.
-				flag = TransferItem("", "", ref rawContent, ref url, false);
-				if (flag && !string.IsNullOrEmpty(rawContent))
+				fetched = TransferItem("", "", ref rawContent, ref url, false);
+				if (fetched && !string.IsNullOrEmpty(rawContent))
 				{
 					try
 					{
@@ -510,7 +510,7 @@ public partial class CrawlerForm : Form
 	/// Adds a document and its URL to the queue through TransferItem in insert mode, where the
 	/// fetch parameters are not filled.
 	/// </summary>
-	public void EnqueueContent(string rawContent, string url, ref string rawContentFetch, ref string urlFetch, bool inserPage = true)
+	public void EnqueueContent(string rawContent, string url, ref string rawContentFetch, ref string urlFetch, bool insertPage = true)
 	{
 		try
 		{
@@ -623,7 +623,7 @@ public partial class CrawlerForm : Form
 				}
 				if (e.CrawledPage != null && e.CrawledPage.HttpWebResponse != null && e.CrawledPage.HttpWebResponse.StatusCode == HttpStatusCode.OK)
 				{
-					string text = "";
+					string unusedFetch = "";
 					// With AllowUpload on, parsed links containing either marker are joined with
 					// spaces and passed to ExtractNumbers with the page title. This runs apart
 					// from the content handling below.
@@ -631,24 +631,24 @@ public partial class CrawlerForm : Form
 					{
 						try
 						{
-							string text2 = "";
+							string markedLinks = "";
 							foreach (Uri parsedLink in e.CrawledPage.ParsedLinks)
 							{
 								try
 								{
 									if (parsedLink.AbsoluteUri.Contains(UiStrings.LinkMarker) || parsedLink.AbsoluteUri.Contains(UiStrings.LinkMarker2))
 									{
-										text2 = text2 + parsedLink.AbsoluteUri + " ";
+										markedLinks = markedLinks + parsedLink.AbsoluteUri + " ";
 									}
 								}
 								catch
 								{
 								}
 							}
-							if (!string.IsNullOrEmpty(text2))
+							if (!string.IsNullOrEmpty(markedLinks))
 							{
-								string text3 = Regex.Match(e.CrawledPage.Content.Text, UiStrings.PageTitlePattern, RegexOptions.IgnoreCase).Groups[UiStrings.PageTitleGroup].Value;
-								instance.ExtractNumbers(text2, text3, e.CrawledPage.Uri.ToString());
+								string title = Regex.Match(e.CrawledPage.Content.Text, UiStrings.PageTitlePattern, RegexOptions.IgnoreCase).Groups[UiStrings.PageTitleGroup].Value;
+								instance.ExtractNumbers(markedLinks, title, e.CrawledPage.Uri.ToString());
 							}
 						}
 						catch
@@ -658,32 +658,32 @@ public partial class CrawlerForm : Form
 					instance.ShowLogMessage(e.CrawledPage.HttpWebResponse.StatusCode.ToString(), e.CrawledPage.Uri.ToString(), MessageKind.NORMALMESSAGE);
 					if (e.CrawledPage.HttpWebResponse.ContentType == UiStrings.PdfContentType)
 					{
-						List<Uri> list = new List<Uri>();
+						List<Uri> pdfLinks = new List<Uri>();
 						// ReadPDF also collects URIs found in the PDF into list, and those are
 						// handed back to the crawler to visit.
-						string rawContent = UtilFunctions.ReadPDF(e.CrawledPage.Content.Bytes, ref list);
+						string rawContent = UtilFunctions.ReadPDF(e.CrawledPage.Content.Bytes, ref pdfLinks);
 
 						if (string.IsNullOrEmpty(rawContent))
 						{
 							instance.IncrementPageCount();
 							return;
 						}
-						if (list.Count > 0)
+						if (pdfLinks.Count > 0)
 						{
-							instance.crawler.AddWebsitesList(list, e.CrawledPage);
+							instance.crawler.AddWebsitesList(pdfLinks, e.CrawledPage);
 						}
-						instance.TransferItem(rawContent, e.CrawledPage.Uri.ToString(), ref text, ref text);
+						instance.TransferItem(rawContent, e.CrawledPage.Uri.ToString(), ref unusedFetch, ref unusedFetch);
 					}
 					else if (instance.options.EnableOutline && e.CrawledPage.HttpWebResponse.ContentType == UiStrings.WordContentType)
 					{
-						string rawContent2 = UtilFunctions.ReadWordProcessing(e.CrawledPage.Content.Bytes);
+						string rawContent = UtilFunctions.ReadWordProcessing(e.CrawledPage.Content.Bytes);
 
-						if (string.IsNullOrEmpty(rawContent2))
+						if (string.IsNullOrEmpty(rawContent))
 						{
 							instance.IncrementPageCount();
 							return;
 						}
-						instance.TransferItem(rawContent2, e.CrawledPage.Uri.ToString(), ref text, ref text);
+						instance.TransferItem(rawContent, e.CrawledPage.Uri.ToString(), ref unusedFetch, ref unusedFetch);
 					}
 					else if (instance.options.EnableOutline && e.CrawledPage.HttpWebResponse.ContentType == UiStrings.ExcelContentType)
 					{
@@ -693,14 +693,14 @@ public partial class CrawlerForm : Form
 						{
 							lock (instance.excelLock)
 							{
-								string rawContent3 = UtilFunctions.ReadExcelFileSAX(e.CrawledPage.Content.Bytes, e.CrawledPage.Uri.ToString(), instance);
+								string rawContent = UtilFunctions.ReadExcelFileSAX(e.CrawledPage.Content.Bytes, e.CrawledPage.Uri.ToString(), instance);
 
-								if (string.IsNullOrEmpty(rawContent3))
+								if (string.IsNullOrEmpty(rawContent))
 								{
 									instance.IncrementPageCount();
 									return;
 								}
-								instance.TransferItem(rawContent3, e.CrawledPage.Uri.ToString(), ref text, ref text);
+								instance.TransferItem(rawContent, e.CrawledPage.Uri.ToString(), ref unusedFetch, ref unusedFetch);
 							}
 						}
 					}
@@ -712,7 +712,7 @@ public partial class CrawlerForm : Form
 							instance.IncrementPageCount();
 							return;
 						}
-						instance.TransferItem(e.CrawledPage.Content.Text, e.CrawledPage.Uri.ToString(), ref text, ref text);
+						instance.TransferItem(e.CrawledPage.Content.Text, e.CrawledPage.Uri.ToString(), ref unusedFetch, ref unusedFetch);
 					}
 				}
 				else if (e.CrawledPage == null)
@@ -772,7 +772,7 @@ public partial class CrawlerForm : Form
 	/// </summary>
 	private void LoadPageInBrowser(string url, CrawledPage crawledPage, int dbRowId)
 	{
-		bool flag = false;
+		bool pageStarted = false;
 		if (StopRequested || stopStarted)
 		{
 			// When a stop is requested or has started, the page is marked loaded without opening a browser.
@@ -781,7 +781,7 @@ public partial class CrawlerForm : Form
 		}
 		lock (instance.browserLock)
 		{
-			while (!flag)
+			while (!pageStarted)
 			{
 				for (int i = 0; i < options.Limit; i++)
 				{
@@ -789,7 +789,7 @@ public partial class CrawlerForm : Form
 					if (IsActivated())
 					{
 						crawledPage.pageLoadCompleted = true;
-						flag = true;
+						pageStarted = true;
 						break;
 					}
 					if (CrawlJobs[i].CheckUsable(false, false))
@@ -810,7 +810,7 @@ public partial class CrawlerForm : Form
 						// the same job.
 						CrawlJobs[i].CheckUsable(true, false);
 						CrawlJobs[i].LoadUrl(url, crawledPage);
-						flag = true;
+						pageStarted = true;
 						break;
 					}
 				}
@@ -932,10 +932,10 @@ public partial class CrawlerForm : Form
 	{
 		try
 		{
-			string firstEmailsFilteredDomain = GetSharedPath(UiStrings.StopWordsFile);
-			if (File.Exists(firstEmailsFilteredDomain))
+			string stopWordsPath = GetSharedPath(UiStrings.StopWordsFile);
+			if (File.Exists(stopWordsPath))
 			{
-				IEnumerator<string> enumerator = File.ReadAllLines(firstEmailsFilteredDomain).Where(delegate (string line)
+				IEnumerator<string> enumerator = File.ReadAllLines(stopWordsPath).Where(delegate (string line)
 				{
 					// The trimmed copy only decides whether the line is kept; the loop splits the
 					// untouched line.
@@ -947,13 +947,11 @@ public partial class CrawlerForm : Form
 				{
 					while (enumerator.MoveNext())
 					{
-						string[] array = Regex.Replace(enumerator.Current, UiStrings.WordSeparatorPattern, " ").Split(' ');
-						string[] array2 = array;
-						foreach (string text in array2)
+						foreach (string word in Regex.Replace(enumerator.Current, UiStrings.WordSeparatorPattern, " ").Split(' '))
 						{
-							if (text.Trim().Length > 0)
+							if (word.Trim().Length > 0)
 							{
-								mailDomainsFound.TryAdd(text.Trim().ToLower(), value: true);
+								mailDomainsFound.TryAdd(word.Trim().ToLower(), value: true);
 							}
 						}
 					}

@@ -100,9 +100,9 @@ public partial class CrawlerForm : Form {
             // it is compared with LastPrompt to choose the resume message, so adding, removing or
             // reordering keyword rows changes it.
             var signature="";
-            if (SkipPatterns!=null && SkipPatterns.Any())
+            if (RequiredPageTerms!=null && RequiredPageTerms.Any())
             {
-                SkipPatterns.Clear();
+                RequiredPageTerms.Clear();
             }
             // The per-run state is cleared here so that filters left over from the previous run
             // cannot leak into this one.
@@ -411,8 +411,8 @@ public partial class CrawlerForm : Form {
             }
             // The log restarts with a header that contains the project name, and the page counter
             // returns to zero.
-            LogEntries.Clear();
-            LogEntries.Add(UiStrings.LogHeaderPrefix+options.ProjectName+UiStrings.LogHeaderSuffix);PageCounter=0;
+            PhonePatterns.Clear();
+            PhonePatterns.Add(UiStrings.LogHeaderPrefix+options.ProjectName+UiStrings.LogHeaderSuffix);PageCounter=0;
             // A failure to empty the shared file is ignored, so it cannot block the start.
             if (options.ClearSharedFile)
             {
@@ -424,28 +424,28 @@ public partial class CrawlerForm : Form {
                 {
                 }
             }
-            // SkipPatterns was cleared earlier, so this appends to an empty list. If no non-empty
+            // RequiredPageTerms was cleared earlier, so this appends to an empty list. If no non-empty
             // line remains, it is set to null instead.
             if (options.SkipPatternsText!=null)
             {
-                if (SkipPatterns==null)
-                {SkipPatterns=new List<string>();}
+                if (RequiredPageTerms==null)
+                {RequiredPageTerms=new List<string>();}
                 var skipLines=Regex.Replace(options.SkipPatternsText.ToLower(), UiStrings.SkipPatternsLinePattern, UiStrings.SkipPatternsLineReplacement).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
                 if (skipLines.Any())
                 {
-                    SkipPatterns.AddRange(skipLines);
+                    RequiredPageTerms.AddRange(skipLines);
                 }
                 else
                 {
-                    SkipPatterns=null;
+                    RequiredPageTerms=null;
                 }
             }
             // Each non-blank line is split at its first '=' that is not preceded by a backslash.
             // For example, "x=y=z" gives pattern "x" and value "y=z", and a line with no such '='
-            // gives an empty value. Pattern and value are added together, so replacePatterns and
-            // ParameterValues stay aligned by index.
+            // gives an empty value. Pattern and value are added together, so replacementKeys and
+            // ReplacementValues stay aligned by index.
             var replaceLines=Regex.Replace(options.ReplacePatternsText, UiStrings.ReplacePatternsLinePattern, UiStrings.ReplacePatternsLineReplacement).Split('\r');
-            replacePatterns.Clear();ParameterValues.Clear();
+            replacementKeys.Clear();ReplacementValues.Clear();
             foreach (var replaceLine in replaceLines.Where(line => line.Trim().Length>0))
             {
                 string pattern="";string value="";
@@ -466,36 +466,36 @@ public partial class CrawlerForm : Form {
 
                     value+=replaceLine[pos];continue;
                 }
-                replacePatterns.Add(pattern.Replace(UiStrings.EscapedEquals,"="));ParameterValues.Add(value.Replace(UiStrings.EscapedEquals2,"="));
+                replacementKeys.Add(pattern.Replace(UiStrings.EscapedEquals,"="));ReplacementValues.Add(value.Replace(UiStrings.EscapedEquals2,"="));
             }
             // Header lines are lowercased and every non-empty trimmed line is kept.
             if (options.HeaderLinesText!=null)
             {
-                HeaderLines.Clear();
+                RemovedTerms.Clear();
                 var headerLines=Regex.Replace(options.HeaderLinesText.ToLower(), UiStrings.HeaderLinesLinePattern, UiStrings.HeaderLinesLineReplacement).Split('\r');
-                HeaderLines=headerLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
+                RemovedTerms=headerLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
             }
             // Required and optional terms are read only outside simple mode. Each ends as null
             // when no non-empty line remains.
             if (!IsSimpleMode)
             {
-                if (RequiredTerms!=null && RequiredTerms.Any())
+                if (DotTerms!=null && DotTerms.Any())
                 {
-                    RequiredTerms.Clear();
+                    DotTerms.Clear();
                 }
-                if (OptionalTerms!=null && OptionalTerms.Any())
+                if (AtTerms!=null && AtTerms.Any())
                 {
-                    OptionalTerms.Clear();
+                    AtTerms.Clear();
                 }
                 if (options.RequiredTermsText!=null)
                 {
                     var requiredLines=Regex.Replace(options.RequiredTermsText.ToLower(), UiStrings.RequiredTermsLinePattern, UiStrings.RequiredTermsLineReplacement).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
-                    RequiredTerms=requiredLines.Any()?requiredLines:null;
+                    DotTerms=requiredLines.Any()?requiredLines:null;
                 }
                 if (options.OptionalTermsText!=null)
                 {
                     var optionalLines=Regex.Replace(options.OptionalTermsText.ToLower(), UiStrings.OptionalTermsLinePattern, UiStrings.OptionalTermsLineReplacement).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
-                    OptionalTerms=optionalLines.Any()?optionalLines:null;
+                    AtTerms=optionalLines.Any()?optionalLines:null;
                 }
             }
             // The status is set on the UI thread through the log box's Invoke.

@@ -63,9 +63,9 @@ public partial class CrawlerForm : Form
             work.Keywords = new List<string> { keyword };
             work.IsSearch = false;
             string prompt = "";
-            if (SkipPatterns != null && SkipPatterns.Any())
+            if (RequiredPageTerms != null && RequiredPageTerms.Any())
             {
-                SkipPatterns.Clear();
+                RequiredPageTerms.Clear();
             }
             // Clearing the flags and dropping the previous regex filters and pattern list keeps an
             // earlier run's filters from carrying over when the checkbox is now off.
@@ -276,8 +276,8 @@ public partial class CrawlerForm : Form
 
             // The log restarts with a header built around ExcludePattern, and the page counter
             // starts again from zero.
-            LogEntries.Clear();
-            LogEntries.Add(UiStrings.LogHeaderPrefix + options.ExcludePattern + UiStrings.LogHeaderSuffix);
+            PhonePatterns.Clear();
+            PhonePatterns.Add(UiStrings.LogHeaderPrefix + options.ExcludePattern + UiStrings.LogHeaderSuffix);
             PageCounter = 0;
             // The preview file is truncated to empty, and a failed write is ignored so the start
             // goes on.
@@ -296,30 +296,30 @@ public partial class CrawlerForm : Form
             // list becomes null. With Prefix null, the list stays as it was after that clear.
             if (options.Prefix != null)
             {
-                if (SkipPatterns == null)
+                if (RequiredPageTerms == null)
                 {
-                    SkipPatterns = new List<string>();
+                    RequiredPageTerms = new List<string>();
                 }
-                List<string> skipLines = Regex.Replace(options.Prefix.ToLower(), UiStrings.SkipPatternLinePattern, UiStrings.SkipPatternLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeSkipPattern).Where(DelegateCache.FilterPredicates.KeepSkipPattern).ToList();
+                List<string> skipLines = Regex.Replace(options.Prefix.ToLower(), UiStrings.SkipPatternLinePattern, UiStrings.SkipPatternLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeRequiredPageTerm).Where(DelegateCache.FilterPredicates.KeepRequiredPageTerm).ToList();
                 if (skipLines.Any())
                 {
-                    SkipPatterns.AddRange(skipLines);
+                    RequiredPageTerms.AddRange(skipLines);
                 }
                 else
                 {
-                    SkipPatterns = null;
+                    RequiredPageTerms = null;
                 }
             }
 
             // Each kept line splits at the first '=' that is not at position 0 and is not preceded
-            // by a backslash. The text before it goes to replacePatterns and the rest to
-            // ParameterValues, so the two lists stay index-aligned. Example: for "a\=b=c=d", the
+            // by a backslash. The text before it goes to replacementKeys and the rest to
+            // ReplacementValues, so the two lists stay index-aligned. Example: for "a\=b=c=d", the
             // escaped '=' stays in the name "a\=b" (before the escape replacement), and the value
             // is "c=d". A line with no such '=' gets an empty value.
             string[] replaceLines = Regex.Replace(options.Source, UiStrings.ReplaceLinePattern, UiStrings.ReplaceLineReplacement).Split('\r');
-            replacePatterns.Clear();
-            ParameterValues.Clear();
-            foreach (string line in replaceLines.Where(DelegateCache.FilterPredicates.KeepReplaceLine))
+            replacementKeys.Clear();
+            ReplacementValues.Clear();
+            foreach (string line in replaceLines.Where(DelegateCache.FilterPredicates.KeepReplacementLine))
             {
                 string name = "";
                 string value = "";
@@ -339,39 +339,39 @@ public partial class CrawlerForm : Form
                         value += line[i].ToString();
                     }
                 }
-                replacePatterns.Add(name.Replace(UiStrings.EscapedEqualsKey, "="));
-                ParameterValues.Add(value.Replace(UiStrings.EscapedEqualsValue, "="));
+                replacementKeys.Add(name.Replace(UiStrings.EscapedEqualsKey, "="));
+                ReplacementValues.Add(value.Replace(UiStrings.EscapedEqualsValue, "="));
             }
 
-            // HeaderLines is emptied and then replaced by the lowercased, filtered Tag lines.
+            // RemovedTerms is emptied and then replaced by the lowercased, filtered Tag lines.
             if (options.Tag != null)
             {
-                HeaderLines.Clear();
+                RemovedTerms.Clear();
                 string[] headerLines = Regex.Replace(options.Tag.ToLower(), UiStrings.HeaderLinePattern, UiStrings.HeaderLineReplacement).Split('\r');
-                HeaderLines = headerLines.Select(DelegateCache.FilterPredicates.NormalizeHeaderLine).Where(DelegateCache.FilterPredicates.KeepHeaderLine).ToList();
+                RemovedTerms = headerLines.Select(DelegateCache.FilterPredicates.NormalizeRemovedTerm).Where(DelegateCache.FilterPredicates.KeepRemovedTerm).ToList();
             }
 
             // Required and optional terms are built only in full mode, and each becomes null when
             // no line survives the predicates.
             if (!IsSimpleMode)
             {
-                if (RequiredTerms != null && RequiredTerms.Any())
+                if (DotTerms != null && DotTerms.Any())
                 {
-                    RequiredTerms.Clear();
+                    DotTerms.Clear();
                 }
-                if (OptionalTerms != null && OptionalTerms.Any())
+                if (AtTerms != null && AtTerms.Any())
                 {
-                    OptionalTerms.Clear();
+                    AtTerms.Clear();
                 }
                 if (options.Format != null)
                 {
-                    List<string> required = Regex.Replace(options.Format.ToLower(), UiStrings.RequiredTermLinePattern, UiStrings.RequiredTermLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeRequiredTerm).Where(DelegateCache.FilterPredicates.KeepRequiredTerm).ToList();
-                    RequiredTerms = required.Any() ? required : null;
+                    List<string> required = Regex.Replace(options.Format.ToLower(), UiStrings.RequiredTermLinePattern, UiStrings.RequiredTermLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeDotTerm).Where(DelegateCache.FilterPredicates.KeepDotTerm).ToList();
+                    DotTerms = required.Any() ? required : null;
                 }
                 if (options.FooterText != null)
                 {
-                    List<string> optional = Regex.Replace(options.FooterText.ToLower(), UiStrings.OptionalTermLinePattern, UiStrings.OptionalTermLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeOptionalTerm).Where(DelegateCache.FilterPredicates.KeepOptionalTerm).ToList();
-                    OptionalTerms = optional.Any() ? optional : null;
+                    List<string> optional = Regex.Replace(options.FooterText.ToLower(), UiStrings.OptionalTermLinePattern, UiStrings.OptionalTermLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeAtTerm).Where(DelegateCache.FilterPredicates.KeepAtTerm).ToList();
+                    AtTerms = optional.Any() ? optional : null;
                 }
             }
 

@@ -191,7 +191,7 @@ namespace LorbeRen.Tests
 			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 			{
 				// The start's header lines from the options: a fax number to leave out.
-				Reach.Set(form, "HeaderLines", new List<string> { "tel:+15550100100" });
+				Reach.Set(form, "RemovedTerms", new List<string> { "tel:+15550100100" });
 				// What a crawled page's handler passes on with the tel: links option: its tel: links.
 				Reach.Call(form, "ExtractNumbers", "tel:+15550100199 tel:+15550100100 ", "Shop", "http://127.0.0.1/a");
 				ui.Pump(300);
