@@ -328,7 +328,7 @@ public partial class BrowserForm : Form, IRequestHandler
             #region keyword
             // The default search text embeds the digit slack chosen above, so it has to be built
             // after that value is final.
-            defaultSearch = $"{UiText.DefaultSearchPrefix}{minDigits.ToString()}{UiText.DefaultSearchSuffix}";
+            defaultSearch = $"{UiText.MinDigitsPatternPrefix}{minDigits.ToString()}{UiText.MinDigitsPatternSuffix}";
             #endregion
 
 
@@ -360,7 +360,7 @@ public partial class BrowserForm : Form, IRequestHandler
             #region listas de filtros negativos
             // Filter texts are normalised by a replacement and then split on carriage returns, so
             // each non-blank line becomes one entry.
-            string[] queuedParts = Regex.Replace(options.NegativeFilterText, UiText.QueuedUrlsPattern, UiText.QueuedUrlsReplacement).Split('\r');
+            string[] queuedParts = Regex.Replace(options.NegativeFilterText, UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r');
             if (phoneMustContain != null && phoneMustContain.Any()) { phoneMustContain.Clear(); }
             foreach (string line in queuedParts.Where(s => !String.IsNullOrWhiteSpace(s)))
             {
@@ -370,7 +370,7 @@ public partial class BrowserForm : Form, IRequestHandler
             #region state
             if (nameTokens != null && nameTokens.Any()) { nameTokens.Clear(); }
             //----------------
-            foreach (string line in Regex.Replace(options.StateFilter, UiText.NameTokensPattern, UiText.NameTokensReplacement).Split('\r').Where(s => !String.IsNullOrWhiteSpace(s)))
+            foreach (string line in Regex.Replace(options.StateFilter, UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r').Where(s => !String.IsNullOrWhiteSpace(s)))
             {
                 nameTokens.Add(line.Trim());
             }
@@ -379,7 +379,7 @@ public partial class BrowserForm : Form, IRequestHandler
             #region localidades, cities
             if (excludeTerms != null && excludeTerms.Any()) { excludeTerms.Clear(); }
             //------------------
-            foreach (string line in Regex.Replace(options.CityFilter, UiText.ExcludeTermsPattern, UiText.ExcludeTermsReplacement).Split('\r').Where(s => !String.IsNullOrWhiteSpace(s)))
+            foreach (string line in Regex.Replace(options.CityFilter, UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r').Where(s => !String.IsNullOrWhiteSpace(s)))
             {
                 excludeTerms.Add(line.Trim());
             }
@@ -388,7 +388,7 @@ public partial class BrowserForm : Form, IRequestHandler
             #region zip code, zips
             if (contextKeywords != null && contextKeywords.Any()) { contextKeywords.Clear(); }
             //------------------
-            foreach (string line in Regex.Replace(options.ZipFilter, UiText.ContextKeywordsPattern, UiText.ContextKeywordsReplacement).Split('\r').Where(s => !String.IsNullOrWhiteSpace(s)))
+            foreach (string line in Regex.Replace(options.ZipFilter, UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r').Where(s => !String.IsNullOrWhiteSpace(s)))
             {
                 contextKeywords.Add(line.Trim());
             }
@@ -418,7 +418,7 @@ public partial class BrowserForm : Form, IRequestHandler
             // environmentChecked is false; otherwise lists from the previous run stay in force.
             if (!environmentChecked && options.BlockedWordsText != null)
             {
-                string[] blockedParts = Regex.Replace(options.BlockedWordsText, UiText.BlockedWordsPattern, UiText.BlockedWordsReplacement).Split('\r');
+                string[] blockedParts = Regex.Replace(options.BlockedWordsText, UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r');
                 blockedWords = new List<string>();
                 foreach (string word in blockedParts.Select(s
                     => s.Trim()).Where(s
@@ -438,7 +438,7 @@ public partial class BrowserForm : Form, IRequestHandler
             }
             if (options.ForbiddenNewsText != null)
             {
-                List<string> newsParts = Regex.Replace(options.ForbiddenNewsText.ToLower(), UiText.ForbiddenNewsPattern, UiText.ForbiddenNewsReplacement).Split('\r').Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
+                List<string> newsParts = Regex.Replace(options.ForbiddenNewsText.ToLower(), UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r').Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
                 // An empty forbidden-news list is stored as null, not as an empty list, so readers
                 // must handle null.
                 forbiddenNews = newsParts.Any() ? newsParts : null;
@@ -450,7 +450,7 @@ public partial class BrowserForm : Form, IRequestHandler
             if (allowedWords != null && allowedWords.Any()) { allowedWords.Clear(); }
             if (options.ForbiddenDomainsText != null)
             {
-                string[] domainParts = Regex.Replace(options.ForbiddenDomainsText.ToLower(), UiText.DomainFilterPattern, UiText.DomainFilterReplacement).Split('\r');
+                string[] domainParts = Regex.Replace(options.ForbiddenDomainsText.ToLower(), UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r');
                 //--------------------
                 allowedWords = domainParts.Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
             }
@@ -494,7 +494,7 @@ public partial class BrowserForm : Form, IRequestHandler
             #region Iniciar búsqueda
             phonePatterns.Clear();
             // The phone patterns are reset to a single entry built from the current search term.
-            phonePatterns.Add(UiText.QueuedEmailPrefix + options.SearchTerm + UiText.QueuedEmailSuffix);
+            phonePatterns.Add(UiText.PhonePatternPrefix + options.SearchTerm + UiText.PhonePatternSuffix);
             crawledPages = 0;
             //------------------
             if (options.ClearSharedFile)
@@ -511,7 +511,7 @@ public partial class BrowserForm : Form, IRequestHandler
             {
                 if (requiredTerms == null) { requiredTerms = new List<string>(); }
                 //------------
-                List<string> extraKeywords = Regex.Replace(options.ExtraKeywordsText.ToLower(), UiText.ExtraKeywordsPattern, UiText.ExtraKeywordsReplacement).Split('\r').Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
+                List<string> extraKeywords = Regex.Replace(options.ExtraKeywordsText.ToLower(), UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r').Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
                 //-------------
                 if (extraKeywords.Any())
                 {
@@ -525,7 +525,7 @@ public partial class BrowserForm : Form, IRequestHandler
                 }
             }
 
-            string[] rules = Regex.Replace(options.ReplacementRulesText, UiText.RulesPattern, UiText.RulesReplacement).Split('\r');
+            string[] rules = Regex.Replace(options.ReplacementRulesText, UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r');
             replacementKeys.Clear();
             replacementValues.Clear();
             foreach (string rule in rules.Where(s => !String.IsNullOrWhiteSpace(s)))
@@ -553,14 +553,14 @@ public partial class BrowserForm : Form, IRequestHandler
                 }
                 // Keys and values go into two parallel lists, so index i of one always pairs with
                 // index i of the other.
-                replacementKeys.Add(key.Replace(UiText.EscapedEqualsKey, "="));
-                replacementValues.Add(value.Replace(UiText.EscapedEqualsValue, "="));
+                replacementKeys.Add(key.Replace(UiText.EscapedEquals, "="));
+                replacementValues.Add(value.Replace(UiText.EscapedEquals, "="));
             }
 
             if (options.ErrorPatternsText != null)
             {
                 removedTerms.Clear();
-                string[] errorParts = Regex.Replace(options.ErrorPatternsText.ToLower(), UiText.ErrorPatternsPattern, UiText.ErrorPatternsReplacement).Split('\r');
+                string[] errorParts = Regex.Replace(options.ErrorPatternsText.ToLower(), UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r');
                 removedTerms = errorParts.Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
             }
 
@@ -572,14 +572,14 @@ public partial class BrowserForm : Form, IRequestHandler
 
                 if (options.DotTermsText != null)
                 {
-                    List<string> dotParts = Regex.Replace(options.DotTermsText.ToLower(), UiText.DotTermsPattern, UiText.DotTermsReplacement).Split('\r').Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
+                    List<string> dotParts = Regex.Replace(options.DotTermsText.ToLower(), UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r').Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
                     //----
                     dotTerms = dotParts.Any() ? dotParts : null;
                 }
 
                 if (options.AtTermsText != null)
                 {
-                    List<string> atParts = Regex.Replace(options.AtTermsText.ToLower(), UiText.AtTermsPattern, UiText.AtTermsReplacement).Split('\r').Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
+                    List<string> atParts = Regex.Replace(options.AtTermsText.ToLower(), UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r').Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
                     //----
                     atTerms = atParts.Any() ? atParts : null;
                 }
@@ -657,7 +657,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                 {
                                     if (lastQueuedLinks > 0)
                                     {
-                                        if (MessageBox.Show(UiText.KeywordsChangedText + lastQueuedLinks.ToString() + UiText.KeywordsChangedSuffix, UiText.KeywordsChangedCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                        if (MessageBox.Show(UiText.KeywordsChangedText + lastQueuedLinks.ToString() + UiText.KeepResultsSuffix, UiText.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
                                             keepResults = true;
                                         }
@@ -673,7 +673,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                 }
                                 else
                                 {
-                                    if (lastQueuedLinks > 0 && MessageBox.Show(UiText.SameKeywordsText + lastQueuedLinks.ToString() + UiText.SameKeywordsSuffix, UiText.SameKeywordsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                    if (lastQueuedLinks > 0 && MessageBox.Show(UiText.SameKeywordsText + lastQueuedLinks.ToString() + UiText.KeepResultsSuffix, UiText.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                     {
                                         keepResults = true;
                                     }
@@ -688,13 +688,13 @@ public partial class BrowserForm : Form, IRequestHandler
                                     case 3:
                                         break;
                                     case 1:
-                                        if (lastQueuedLinks > 0 && MessageBox.Show(UiText.DorkResumeText + lastQueuedLinks.ToString() + UiText.DorkResumeSuffix, UiText.DorkResumeCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                        if (lastQueuedLinks > 0 && MessageBox.Show(UiText.KeepResultsText + lastQueuedLinks.ToString() + UiText.KeepResultsSuffix, UiText.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
                                             keepResults = true;
                                         }
                                         break;
                                     case 2:
-                                        if (lastQueuedLinks > 0 && MessageBox.Show(UiText.XPathResumeText + lastQueuedLinks.ToString() + UiText.XPathResumeSuffix, UiText.XPathResumeCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                        if (lastQueuedLinks > 0 && MessageBox.Show(UiText.KeepResultsText + lastQueuedLinks.ToString() + UiText.KeepResultsSuffix, UiText.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
                                             keepResults = true;
                                         }
@@ -706,7 +706,7 @@ public partial class BrowserForm : Form, IRequestHandler
                     }
                     else
                     {
-                        if (lastQueuedLinks > 0 && MessageBox.Show(UiText.TabChangedText + lastQueuedLinks.ToString() + UiText.TabChangedSuffix, UiText.TabChangedCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                        if (lastQueuedLinks > 0 && MessageBox.Show(UiText.TabChangedText + lastQueuedLinks.ToString() + UiText.KeepResultsSuffix, UiText.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                         {
                             keepResults = true;
                         }
@@ -714,7 +714,7 @@ public partial class BrowserForm : Form, IRequestHandler
                 }
                 else
                 {
-                    if (lastQueuedLinks > 0 && MessageBox.Show(UiText.PreviousResultsText + lastQueuedLinks.ToString() + UiText.PreviousResultsSuffix, UiText.PreviousResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    if (lastQueuedLinks > 0 && MessageBox.Show(UiText.KeepResultsText + lastQueuedLinks.ToString() + UiText.KeepResultsSuffix, UiText.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         keepResults = true;
                     }
