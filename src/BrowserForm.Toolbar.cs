@@ -41,15 +41,15 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
     {
         try
         {
-            string path = GetDataFilePath(UiText.cDATA).Replace(UiText.cSHARED, "");
-            if (File.Exists(path + UiText.cUSER))
+            string path = GetDataFilePath(UiText.ResultLogFileName).Replace(UiText.ResultLogFileName, "");
+            if (File.Exists(path + UiText.ResultLogFileName))
             {
-                DateTime lastWrite = File.GetLastWriteTime(path + UiText.cTmpUSER);
-                if (!Directory.Exists(path + UiText.CBACK))
+                DateTime lastWrite = File.GetLastWriteTime(path + UiText.ResultLogFileName);
+                if (!Directory.Exists(path + UiText.BackupFolderName))
                 {
-                    Directory.CreateDirectory(path + UiText.cBACKDIR);
+                    Directory.CreateDirectory(path + UiText.BackupFolderName);
                 }
-                File.Move(path + UiText.CUSER, path + UiText.cBACK + lastWrite.Year.ToString().PadLeft(4, '0') + lastWrite.Month.ToString().PadLeft(2, '0') + lastWrite.Day.ToString().PadLeft(2, '0') + lastWrite.Hour.ToString().PadLeft(2, '0') + lastWrite.Minute.ToString().PadLeft(2, '0') + lastWrite.Second.ToString().PadLeft(2, '0') + UiText.cTXT);
+                File.Move(path + UiText.ResultLogFileName, path + UiText.BackupFilePrefix + lastWrite.Year.ToString().PadLeft(4, '0') + lastWrite.Month.ToString().PadLeft(2, '0') + lastWrite.Day.ToString().PadLeft(2, '0') + lastWrite.Hour.ToString().PadLeft(2, '0') + lastWrite.Minute.ToString().PadLeft(2, '0') + lastWrite.Second.ToString().PadLeft(2, '0') + UiText.TxtExtension);
                 DeleteOldBackups();
             }
             return true;
@@ -68,20 +68,20 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
     {
         try
         {
-            string path = GetDataFilePath(UiText.cUTIL).Replace(UiText.cMYUTIL, "");
-            if (!Directory.Exists(path + UiText.cTmpMYERR))
+            string path = GetDataFilePath(UiText.ResultLogFileName).Replace(UiText.ResultLogFileName, "");
+            if (!Directory.Exists(path + UiText.BackupFolderName))
             {
                 return;
             }
-            DirectoryInfo myDir = new DirectoryInfo(path + UiText.CMYERR);
-            foreach (FileInfo f in myDir.GetFiles(UiText.cLOG).Where(f => (DateTime.Now - f.LastWriteTime).TotalDays > 30))
+            DirectoryInfo myDir = new DirectoryInfo(path + UiText.BackupFolderName);
+            foreach (FileInfo f in myDir.GetFiles(UiText.TxtFilePattern).Where(f => (DateTime.Now - f.LastWriteTime).TotalDays > 30))
             {
                 f.Delete();
             }
         }
         catch (Exception ex)
         {
-            Console.WriteLine(UiText.crDeleteLog, ex.ToString());
+            Console.WriteLine(UiText.DeleteBackupsErrorFormat, ex.ToString());
         }
     }
 
@@ -134,7 +134,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
         }
         catch (Exception x)
         {
-            MessageBox.Show(UiText.crError + x.StackTrace + UiText.crInnerException + x.Source);
+            MessageBox.Show(UiText.ErrorCode1047 + x.StackTrace + UiText.InnerError + x.Source);
         }
         return true;
     }
@@ -161,20 +161,20 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
         }
         if (exportDialog.bChkWebSite)
         {
-            lsXLRowToInsert.Add(Regex.Replace(resultGrid.Rows[CurrentRowId].Cells[1].Value != null ? resultGrid.Rows[CurrentRowId].Cells[1].Value.ToString() : "", UiText.cRegexWebsite, string.Empty));
+            lsXLRowToInsert.Add(Regex.Replace(resultGrid.Rows[CurrentRowId].Cells[1].Value != null ? resultGrid.Rows[CurrentRowId].Cells[1].Value.ToString() : "", UiText.ControlCharsPattern, string.Empty));
         }
         if (exportDialog.bChkEmail)
         {
-            lsXLRowToInsert.Add(Regex.Replace(resultGrid.Rows[CurrentRowId].Cells[2].Value != null ? resultGrid.Rows[CurrentRowId].Cells[2].Value.ToString() : "", UiText.cRegexEmail, string.Empty));
+            lsXLRowToInsert.Add(Regex.Replace(resultGrid.Rows[CurrentRowId].Cells[2].Value != null ? resultGrid.Rows[CurrentRowId].Cells[2].Value.ToString() : "", UiText.ControlCharsPattern, string.Empty));
         }
         if (exportDialog.bChkPhNo)
         {
-            lsXLRowToInsert.Add(Regex.Replace(resultGrid.Rows[CurrentRowId].Cells[3].Value != null ? resultGrid.Rows[CurrentRowId].Cells[3].Value.ToString() : "", UiText.cRegexPhone, string.Empty));
+            lsXLRowToInsert.Add(Regex.Replace(resultGrid.Rows[CurrentRowId].Cells[3].Value != null ? resultGrid.Rows[CurrentRowId].Cells[3].Value.ToString() : "", UiText.ControlCharsPattern, string.Empty));
         }
         // The progress label is refreshed only on every tenth row index, to limit UI redraws.
         if (CurrentRowId % 10 == 0)
         {
-            busyLabel.Text = UiText.cWriting + Environment.NewLine + UiText.cLine + CurrentRowId.ToString();
+            busyLabel.Text = UiText.WritingFileStatus + Environment.NewLine + UiText.RowLabel + CurrentRowId.ToString();
         }
         return lsXLRowToInsert;
     }
@@ -200,12 +200,12 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
             // A grid with fewer than two rows is treated as having nothing to export.
             if (resultGrid.RowCount < 2)
             {
-                MessageBox.Show(UiText.cNoRows);
+                MessageBox.Show(UiText.NoResultsToExportText);
                 return;
             }
             if (exportRunning)
             {
-                MessageBox.Show(this.Parent, UiText.cExportRunning, UiText.cExportRunningCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(this.Parent, UiText.ExportRunningText, UiText.ExportRunningCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
             if (!exportRunning && crawler2.CheckGridVals() != activeSessionId)
@@ -237,7 +237,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
             }
             SaveFileDialog sf = new SaveFileDialog
             {
-                Filter = UiText.cFILTER,
+                Filter = UiText.ExportFormatsFilter,
                 FilterIndex = exportFilterIndex,
                 RestoreDirectory = true
             };
@@ -250,12 +250,12 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
             if (sf.FilterIndex != exportFilterIndex)
             {
                 exportFilterIndex = sf.FilterIndex;
-                crawler2.WriteConfig(UiText.cSECTION, UiText.cREMEXTENSION, exportFilterIndex.ToString(), GetSharedFilePath(UiText.cCONFIGFILE));
+                crawler2.WriteConfig(UiText.ExportSection, UiText.ExportFilterIndexKey, exportFilterIndex.ToString(), GetSharedFilePath(UiText.SettingsIniPath));
             }
             int jIncr = 0;
             // The xlsx branch is chosen by file extension and returns without reaching the CSV/TXT
             // writer below.
-            if (sf.FileName.ToLower().Trim().EndsWith(UiText.cXLSX))
+            if (sf.FileName.ToLower().Trim().EndsWith(UiText.XlsxExtension))
             {
                 try
                 {
@@ -264,7 +264,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
                         // Running on the UI thread
                         busyLabel.Left = (busyLabel.Parent.Width - busyLabel.Width) / 2;
                         busyLabel.Top = (busyLabel.Parent.Height - busyLabel.Height) / 2;
-                        busyLabel.Text = UiText.cMsgOfXLSXSave;
+                        busyLabel.Text = UiText.SavingExcelStatus;
                         busyLabel.Visible = true;
                         busyLabel.BringToFront();
                     });
@@ -274,7 +274,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
                     List<string> headers = new List<string>();
                     if (exportDialog.bChkSerial)
                     {
-                        headers.Add(UiText.cTblIdx);
+                        headers.Add(UiText.RowNumberHeader);
                     }
                     if (exportDialog.bChkWebSite)
                     {
@@ -295,7 +295,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
                     {
                         // Running on the UI thread
                         busyLabel.Visible = false;
-                        busyLabel.Text = UiText.cWaiting;
+                        busyLabel.Text = UiText.PleaseWait;
                     });
                     if (checkVal != "")
                     {
@@ -309,7 +309,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
                     {
                         // Running on the UI thread
                         busyLabel.Visible = false;
-                        busyLabel.Text = UiText.cError;
+                        busyLabel.Text = UiText.ErrorStatus;
                     });
                     MessageBox.Show(ex.Message);
                     return;
@@ -325,7 +325,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
                 int iCountTmp = 0;
                 // A .txt target gets fixed-width text: the website is padded to 50 characters and
                 // the e-mail to 100. Any other extension is written as comma-separated values.
-                if (sf.FileName.ToLower().EndsWith(UiText.cDotTxt))
+                if (sf.FileName.ToLower().EndsWith(UiText.TxtExtension))
                 {
                     theString.Clear();
                     for (int i = 0; i < count; i++)
@@ -347,17 +347,17 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
                                 // TXT and CSV serials start at 0 from jIncr, unlike the xlsx path,
                                 // which starts at 1.
                                 theString.Append(jIncr++.ToString());
-                                theString.Append(exportDialog.bChkWebSite ? UiText.tSerialWebsite : exportDialog.bChkEmail ? UiText.tSerialEmail : exportDialog.bChkPhNo ? UiText.tSerialPhone : "");
+                                theString.Append(exportDialog.bChkWebSite ? UiText.Space : exportDialog.bChkEmail ? UiText.Space : exportDialog.bChkPhNo ? UiText.Space : "");
                             }
                             if (exportDialog.bChkWebSite)
                             {
                                 theString.Append(resultGrid.Rows[i].Cells[1].Value.ToString().PadRight(50, ' '));
-                                theString.Append(exportDialog.bChkEmail ? UiText.tWebsiteEmail : exportDialog.bChkPhNo ? UiText.tWebsitePhone : "");
+                                theString.Append(exportDialog.bChkEmail ? UiText.Space : exportDialog.bChkPhNo ? UiText.Space : "");
                             }
                             if (exportDialog.bChkEmail)
                             {
                                 theString.Append(Convert.ToString(resultGrid.Rows[i].Cells[2].Value).PadRight(100, ' '));
-                                theString.Append(exportDialog.bChkPhNo ? UiText.tEmailPhone : "");
+                                theString.Append(exportDialog.bChkPhNo ? UiText.Space : "");
                             }
                             if (exportDialog.bChkPhNo)
                             {
@@ -378,29 +378,29 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
                     outputFile.Write(theString);
                     theString.Clear();
                     outputFile.Close();
-                    MessageBox.Show(UiText.crTxtSave);
+                    MessageBox.Show(UiText.TextFileSavedText);
                     return;
                 }
                 // A comma follows each header field only when a later field is also selected, so
                 // the line never ends in a separator.
                 if (exportDialog.bChkSerial)
                 {
-                    theString.Append(UiText.cCsvIdx);
+                    theString.Append(UiText.RowNumberHeader);
                     theString.Append(exportDialog.bChkWebSite ? "," : exportDialog.bChkEmail ? "," : exportDialog.bChkPhNo ? "," : "");
                 }
                 if (exportDialog.bChkWebSite)
                 {
-                    theString.Append(UiText.cWebsite);
+                    theString.Append(UiText.ContactColumnHeader);
                     theString.Append(exportDialog.bChkEmail ? "," : exportDialog.bChkPhNo ? "," : "");
                 }
                 if (exportDialog.bChkEmail)
                 {
-                    theString.Append(UiText.CEmail);
+                    theString.Append(UiText.KindColumnHeader);
                     theString.Append(exportDialog.bChkPhNo ? "," : "");
                 }
                 if (exportDialog.bChkPhNo)
                 {
-                    theString.Append(UiText.cPhone);
+                    theString.Append(UiText.PageTitleColumnHeader);
                 }
                 theString.AppendLine("");
                 for (int i = 0; i < count; i++)
@@ -449,12 +449,12 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
                 outputFile.Write(theString);
                 theString.Clear();
                 outputFile.Close();
-                MessageBox.Show(UiText.cSaveTxt);
+                MessageBox.Show(UiText.FileSavedText);
             }
         }
         catch (Exception ex)
         {
-            MessageBox.Show(ex.ToString(), UiText.cExportError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(ex.ToString(), UiText.ExportErrorCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
     }
 
@@ -478,7 +478,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiText.crToggleUI + ex.StackTrace + UiText.crToggleInner + ex.Source);
+            MessageBox.Show(UiText.ErrorCode1048 + ex.StackTrace + UiText.InnerError + ex.Source);
         }
     }
 
@@ -492,7 +492,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
     /// </summary>
     void ClearResults(object sender, EventArgs e)
     {
-        if (MessageBox.Show(UiText.cDelMsg, (!environmentChecked) ? UiText.fCaption : UiText.cDelete, MessageBoxButtons.YesNo) == DialogResult.Yes)
+        if (MessageBox.Show(UiText.ClearResultsQuestion, UiText.ClearResultsCaption, MessageBoxButtons.YesNo) == DialogResult.Yes)
         {
             resultGrid.Rows.Clear();
             cache = new ConcurrentDictionary<string, object>();
@@ -510,11 +510,11 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
     {
         try
         {
-            Help.ShowHelp(this, UiText.cHELPFILE);
+            Help.ShowHelp(this, UiText.HelpPageUrl);
         }
         catch (Exception)
         {
-            MessageBox.Show(UiText.cNoFilesFound, UiText.cCAUTION, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(UiText.HelpNotOpenedText, UiText.CautionCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
     }
 
@@ -844,26 +844,26 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 
     void ShowAboutBox(object sender, EventArgs e)
     {
-        AboutForm f = new AboutForm(environmentChecked, UiText.CCOLORS);
+        AboutForm f = new AboutForm(environmentChecked, UiText.ProgramVersion);
         f.ShowDialog();
     }
 
     private void UninstallProduct(object sender, EventArgs e)
     {
-        if (MessageBox.Show(UiText.cDel + Environment.NewLine + Environment.NewLine + UiText.cQDel, (!environmentChecked) ? UiText.cDataFiles : UiText.cDELETED, MessageBoxButtons.YesNo) == DialogResult.Yes)
+        if (MessageBox.Show(UiText.DeleteSettingsText + Environment.NewLine + Environment.NewLine + UiText.ContinueQuestion, UiText.DeleteSettingsCaption, MessageBoxButtons.YesNo) == DialogResult.Yes)
         {
             try
             {
                 // Only the settings file is deleted, and only when the data file exists.
-                if (File.Exists(GetDataFilePath(UiText.cDATAFILE)))
+                if (File.Exists(GetDataFilePath(UiText.SettingsIniPath)))
                 {
-                    File.Delete(GetDataFilePath(UiText.cISet));
+                    File.Delete(GetDataFilePath(UiText.SettingsIniPath));
                 }
                 // The UTF-8 flag in the config is reset to zero before offering to quit.
                 if (options.bIsWriteUTF8)
                 {
-                    WriteSetting(UiText.cUTF8SECTION, UiText.cBCHKUTF8, UiText.cZERO, GetSharedFilePath(UiText.cUTF8CONFIGFILE));
-                    if (MessageBox.Show(UiText.cExit + Environment.NewLine + Environment.NewLine + UiText.cExitQuestion, (!environmentChecked) ? UiText.cHopping : UiText.cQUIT, MessageBoxButtons.YesNo) == DialogResult.Yes)
+                    WriteSetting(UiText.ExportSection, UiText.WriteUtf8Key, UiText.Zero, GetSharedFilePath(UiText.SettingsIniPath));
+                    if (MessageBox.Show(UiText.SettingsResetText + Environment.NewLine + Environment.NewLine + UiText.CloseProgramQuestion, (!environmentChecked) ? UiText.CloseProgramCaption : UiText.QuitCaption, MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         this.Close();
                         return;
@@ -888,11 +888,11 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
         try
         {
             e.Item.BackColor = e.Item.Checked ? Color.PowderBlue : Color.Azure;
-            crawler2.WriteConfig(e.Item.SubItems[0].Text, UiText.cVisible, e.Item.Checked ? UiText.cTrue : UiText.cFalse, GetSharedFilePath(UiText.cOPTIONSFILE));
+            crawler2.WriteConfig(e.Item.SubItems[0].Text, UiText.VisibleKey, e.Item.Checked ? UiText.TrueText : UiText.FalseText, GetSharedFilePath(UiText.SettingsIniPath));
         }
         catch (Exception x)
         {
-            MessageBox.Show(UiText.cECommStr + x.StackTrace + UiText.cECommEnd + x.Source);
+            MessageBox.Show(UiText.ErrorCode1050 + x.StackTrace + UiText.InnerError + x.Source);
         }
     }
 
@@ -911,7 +911,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
         }
         catch (Exception x)
         {
-            MessageBox.Show(UiText.cEitemStr + x.StackTrace + UiText.cEitemEnd + x.Source);
+            MessageBox.Show(UiText.ErrorCode1051 + x.StackTrace + UiText.InnerError + x.Source);
         }
     }
 

@@ -740,7 +740,7 @@ public partial class MainForm : Form
         try
         {
             LoadOptions(tabControl.Controls);
-            utf8Check.Checked = BrowserForm.ReadSetting(UiText.cUTF8SECTION, UiText.cBCHKUTF8, UiText.cZERO, 10, BrowserForm.GetSharedFilePath(UiText.cUTF8CONFIGFILE)) != UiText.cZERO;
+            utf8Check.Checked = BrowserForm.ReadSetting(UiText.ExportSection, UiText.WriteUtf8Key, UiText.Zero, 10, BrowserForm.GetSharedFilePath(UiText.SettingsIniPath)) != UiText.Zero;
         }
         catch (Exception ex)
         {
@@ -800,7 +800,7 @@ public partial class MainForm : Form
         try
         {
             SaveOptions(tabControl.Controls);
-            BrowserForm.WriteSetting(UiText.cUTF8SECTION, UiText.cBCHKUTF8, utf8Check.Checked ? "1" : UiText.cZERO, BrowserForm.GetSharedFilePath(UiText.cUTF8CONFIGFILE));
+            BrowserForm.WriteSetting(UiText.ExportSection, UiText.WriteUtf8Key, utf8Check.Checked ? "1" : UiText.Zero, BrowserForm.GetSharedFilePath(UiText.SettingsIniPath));
             SaveProxies();
         }
         catch (Exception ex)
