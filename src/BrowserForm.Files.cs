@@ -26,19 +26,19 @@ public partial class BrowserForm : Form, IRequestHandler
 				MessageBox.Show(UiText.chv, UiText.ᢈᙏ, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return;
 			}
-			if (!File.Exists(GetDataFilePath(UiText.ᢊᙏ)))
+			if (!File.Exists(GetDataFilePath(UiText.LinkDatabaseFileName)))
 			{
 				return;
 			}
-			using (SQLiteConnection connection = new SQLiteConnection(UiText.ᢘᙏ + GetDataFilePath(UiText.ᢎᙏ) + UiText.ᢾᙏ))
+			using (SQLiteConnection connection = new SQLiteConnection(UiText.SqliteDataSourcePrefix + GetDataFilePath(UiText.LinkDatabaseFileName) + UiText.SqliteVersionSuffix))
 			{
 				connection.Open();
 				if (connection.State != ConnectionState.Open)
 				{
 					return;
 				}
-				string commandText = UiText.ᢒᙏ;
-				using (SQLiteCommand command = new SQLiteCommand(UiText.ᢔᙏ + commandText, connection))
+				string commandText = UiText.LinksTableName;
+				using (SQLiteCommand command = new SQLiteCommand(UiText.SelectUrlFromSql + commandText, connection))
 				{
 					// The export runs only if no export is already running or the IsTrialExpired(0) check
 					// passes. Otherwise an error is shown, preferring the stored error message.
@@ -55,12 +55,12 @@ public partial class BrowserForm : Form, IRequestHandler
 					}
 					else
 					{
-						using StreamWriter writer = new StreamWriter(File.Open(GetDataFilePath(UiText.ᢞᙏ), FileMode.Create), Encoding.UTF8);
+						using StreamWriter writer = new StreamWriter(File.Open(GetDataFilePath(UiText.LinksExportFileName), FileMode.Create), Encoding.UTF8);
 						busyLabel.Invoke((MethodInvoker)delegate
 						{
 							busyLabel.Left = (busyLabel.Parent.Width - busyLabel.Width) / 2;
 							busyLabel.Top = (busyLabel.Parent.Height - busyLabel.Height) / 2;
-							busyLabel.Text = UiText.cyt;
+							busyLabel.Text = UiText.ExportingLinksStatus;
 							busyLabel.Visible = true;
 							busyLabel.BringToFront();
 						});
@@ -70,8 +70,8 @@ public partial class BrowserForm : Form, IRequestHandler
 						SQLiteDataReader reader = command.ExecuteReader();
 						while (reader.Read())
 						{
-							writer.Write(reader[UiText.ᢠᙏ].ToString());
-							writer.Write(UiText.ᢢᙏ);
+							writer.Write(reader[UiText.UrlColumnName].ToString());
+							writer.Write(UiText.NewLine);
 						}
 						reader.Close();
 						reader.Dispose();
@@ -79,16 +79,16 @@ public partial class BrowserForm : Form, IRequestHandler
 						busyLabel.Invoke((MethodInvoker)delegate
 						{
 							busyLabel.Visible = false;
-							busyLabel.Text = UiText.cyv;
+							busyLabel.Text = UiText.ExportFinishedStatus;
 						});
 						command.Dispose();
-						if (File.Exists(GetDataFilePath(UiText.ᢤᙏ)))
+						if (File.Exists(GetDataFilePath(UiText.LinksExportFileName)))
 						{
-							Process.Start(UiText.ᢦᙏ, GetDataFilePath(UiText.ᢨᙏ));
+							Process.Start(UiText.NotepadExe, GetDataFilePath(UiText.LinksExportFileName));
 						}
 						else
 						{
-							MessageBox.Show(UiText.ᢪᙏ + GetDataFilePath(UiText.chz));
+							MessageBox.Show(UiText.FileNotFoundText + GetDataFilePath(UiText.LinksExportFileName));
 						}
 					}
 				}
@@ -142,7 +142,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.cib + ex.StackTrace + UiText.ᢰᙏ + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1052 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -167,7 +167,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			flushing = true;
 			if (appendWriter == null)
 			{
-				appendWriter = new StreamWriter(File.Open(GetDataFilePath(UiText.ᢲᙏ), FileMode.Append), Encoding.UTF8);
+				appendWriter = new StreamWriter(File.Open(GetDataFilePath(UiText.ResultLogFileName), FileMode.Append), Encoding.UTF8);
 			}
 			if (appendWriter == null)
 			{
@@ -216,7 +216,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			// then are left for the next flush, and a grid that shrank sets the count back.
 			// MonitorCrawl compares against this value to decide when the next flush is due.
 			flushedRowCount = Math.Min(rowIndex, resultGrid.Rows.Count - 1);
-			using (StreamWriter countsWriter = new StreamWriter(File.Open(GetDataFilePath(UiText.ᣂᙏ), FileMode.Create), Encoding.UTF8))
+			using (StreamWriter countsWriter = new StreamWriter(File.Open(GetDataFilePath(UiText.StatsFileName), FileMode.Create), Encoding.UTF8))
 			{
 				stringBuilder = new StringBuilder();
 				stringBuilder.Append(queueCountLabel.Text + ";" + waitingCountLabel.Text + ";" + crawledCountLabel.Text + ";" + resultCountLabel.Text + ";" + domainCountLabel.Text);
@@ -258,7 +258,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			}
 			case 1:
 			{
-				if (!cache.TryAdd(Regex.Replace(context.LinkValue, UiText.ᣄᙏ, ""), null))
+				if (!cache.TryAdd(Regex.Replace(context.LinkValue, UiText.NonDigitOrPlusPattern, ""), null))
 				{
 					return;
 				}
@@ -274,7 +274,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			}
 			case 3:
 			{
-				if (!cache.TryAdd(Regex.Replace(context.LinkValue, UiText.ᣆᙏ, ""), null))
+				if (!cache.TryAdd(Regex.Replace(context.LinkValue, UiText.NonDigitOrPlusPattern, ""), null))
 				{
 					return;
 				}
@@ -345,11 +345,11 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				busyLabel.Left = (busyLabel.Parent.Width - busyLabel.Width) / 2;
 				busyLabel.Top = (busyLabel.Parent.Height - busyLabel.Height) / 2;
-				busyLabel.Text = UiText.cyx;
+				busyLabel.Text = UiText.LoadingResultsStatus;
 				busyLabel.Visible = true;
 				busyLabel.BringToFront();
 			});
-			string path = GetDataFilePath(UiText.ᣈᙏ);
+			string path = GetDataFilePath(UiText.ResultLogFileName);
 			if (File.Exists(path))
 			{
 				// Stored rows are split on the comma FlushResultsToLog writes. Field 1 is the image
@@ -369,7 +369,7 @@ public partial class BrowserForm : Form, IRequestHandler
 					{
 						QueueCandidate(Convert.ToInt32(row[1]), row[0], row[2], row[3]);
 					}
-					path = GetDataFilePath(UiText.ᣊᙏ);
+					path = GetDataFilePath(UiText.StatsFileName);
 					if (File.Exists(path))
 					{
 						foreach (string line in from item in File.ReadLines(path)
@@ -409,7 +409,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			busyLabel.Invoke((MethodInvoker)delegate
 			{
 				busyLabel.Visible = false;
-				busyLabel.Text = UiText.cyy;
+				busyLabel.Text = UiText.ResultsLoadedStatus;
 			});
 			LoadSavedCounts();
 		}
@@ -418,7 +418,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			busyLabel.Invoke((MethodInvoker)delegate
 			{
 				busyLabel.Visible = false;
-				busyLabel.Text = UiText.cza;
+				busyLabel.Text = UiText.ResultsLoadFailedStatus;
 			});
 		}
 	}
@@ -427,18 +427,18 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			if (!File.Exists(GetDataFilePath(UiText.ᣘᙏ)))
+			if (!File.Exists(GetDataFilePath(UiText.LinkDatabaseFileName)))
 			{
 				return;
 			}
-			using (SQLiteConnection connection = new SQLiteConnection(UiText.ᣎᙏ + GetDataFilePath(UiText.cic) + UiText.ᣒᙏ))
+			using (SQLiteConnection connection = new SQLiteConnection(UiText.SqliteDataSourcePrefix + GetDataFilePath(UiText.LinkDatabaseFileName) + UiText.SqliteVersionSuffix))
 			{
 				connection.Open();
 				if (connection.State != ConnectionState.Open)
 				{
 					return;
 				}
-				using (SQLiteCommand countCommand = new SQLiteCommand(UiText.ᣔᙏ, connection))
+				using (SQLiteCommand countCommand = new SQLiteCommand(UiText.CountLinksSql, connection))
 				{
 					SQLiteDataReader countReader = countCommand.ExecuteReader();
 					while (countReader.Read())
@@ -454,7 +454,7 @@ public partial class BrowserForm : Form, IRequestHandler
 					}
 					countReader.Close();
 				}
-				using (SQLiteCommand crawledCommand = new SQLiteCommand(UiText.ᣖᙏ, connection))
+				using (SQLiteCommand crawledCommand = new SQLiteCommand(UiText.CountCrawledLinksSql, connection))
 				{
 					using (SQLiteDataReader crawledReader = crawledCommand.ExecuteReader())
 					{
@@ -493,14 +493,14 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			string folderName = (environmentChecked ? UiText.ᣀᙏ : AppDomain.CurrentDomain.FriendlyName);
+			string folderName = (environmentChecked ? UiText.PhoneEditionFolderName : AppDomain.CurrentDomain.FriendlyName);
 			// The folder name is the executable's friendly name up to its first dot. A name
 			// without a dot makes IndexOf return -1, Substring throws, and the method returns an
 			// empty path.
-			folderName = UiText.ᣚᙏ + (environmentChecked ? folderName : folderName.Substring(0, folderName.IndexOf('.')));
+			folderName = UiText.PathSeparator + (environmentChecked ? folderName : folderName.Substring(0, folderName.IndexOf('.')));
 			string sharedFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + folderName);
 			Directory.CreateDirectory(sharedFolder);
-			return sharedFolder + UiText.ᣙᙏ + filename;
+			return sharedFolder + UiText.PathSeparator + filename;
 		}
 		catch (Exception)
 		{
@@ -583,16 +583,16 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			string folderName = (environmentChecked ? UiText.ᣞᙏ : AppDomain.CurrentDomain.FriendlyName);
-			folderName = UiText.ᣠᙏ + (environmentChecked ? folderName : folderName.Substring(0, folderName.IndexOf('.')));
+			string folderName = (environmentChecked ? UiText.PhoneEditionFolderName : AppDomain.CurrentDomain.FriendlyName);
+			folderName = UiText.PathSeparator + (environmentChecked ? folderName : folderName.Substring(0, folderName.IndexOf('.')));
 			// Per-user data lives under a subfolder named by AppInfo.ᙤ below the shared folder. An
 			// empty value puts it directly in the shared folder.
-			string dataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + folderName + UiText.ᣢᙏ + AppInfo.ᙤ);
+			string dataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + folderName + UiText.PathSeparator + AppInfo.ᙤ);
 			if (!Directory.Exists(dataFolder))
 			{
 				Directory.CreateDirectory(dataFolder);
 			}
-			return dataFolder + UiText.ᣤᙏ + fileName;
+			return dataFolder + UiText.PathSeparator + fileName;
 		}
 		catch (Exception)
 		{
@@ -614,7 +614,7 @@ public partial class BrowserForm : Form, IRequestHandler
 				// Truncates the log and resets the flush mark together so the next flush rewrites
 				// every grid row from the start. The open append writer is closed first so the
 				// file can be recreated.
-				new StreamWriter(File.Open(GetDataFilePath(UiText.ᣦᙏ), FileMode.Create), Encoding.UTF8).Close();
+				new StreamWriter(File.Open(GetDataFilePath(UiText.ResultLogFileName), FileMode.Create), Encoding.UTF8).Close();
 				flushedRowCount = 0;
 			}
 		}
@@ -631,9 +631,9 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				return;
 			}
-			StreamWriter writer = new StreamWriter(File.Open(GetDataFilePath(UiText.ᣨᙏ), FileMode.Create), Encoding.UTF8);
+			StreamWriter writer = new StreamWriter(File.Open(GetDataFilePath(UiText.ListsFileName), FileMode.Create), Encoding.UTF8);
 			StringBuilder builder = new StringBuilder();
-			builder.Append(UiText.ᣪᙏ);
+			builder.Append(UiText.SearchListHeader);
 			builder.AppendLine("");
 			Cursor.Current = Cursors.WaitCursor;
 			checked
@@ -641,20 +641,20 @@ public partial class BrowserForm : Form, IRequestHandler
 				foreach (ListViewItem item in outputListView.Items)
 				{
 					builder.Append(item.SubItems[0].Text);
-					builder.Append(UiText.ᣬᙏ + item.SubItems[1].Text);
-					builder.Append(UiText.ᣮᙏ + item.SubItems[2].Text);
-					builder.Append(UiText.ᣰᙏ + item.SubItems[3].Text);
-					builder.Append(UiText.ᣲᙏ);
+					builder.Append(UiText.ListFieldSeparator + item.SubItems[1].Text);
+					builder.Append(UiText.ListFieldSeparator + item.SubItems[2].Text);
+					builder.Append(UiText.ListFieldSeparator + item.SubItems[3].Text);
+					builder.Append(UiText.ListRecordSeparator);
 				}
 				builder.AppendLine("");
 				writer.Write(builder);
 				builder.Clear();
-				builder.Append(UiText.ᤂᙏ);
+				builder.Append(UiText.ExcludedUrlsHeader);
 				builder.AppendLine("");
 				foreach (ListViewItem item2 in excludedListView.Items)
 				{
 					builder.Append(item2.SubItems[0].Text);
-					builder.Append(UiText.ᤄᙏ);
+					builder.Append(UiText.ListRecordSeparator);
 				}
 				builder.AppendLine("");
 				writer.Write(builder);
@@ -677,7 +677,7 @@ public partial class BrowserForm : Form, IRequestHandler
 				return;
 			}
 			global::System.Windows.Forms.Application.UseWaitCursor = false;
-			string path = GetDataFilePath(UiText.ᤆᙏ);
+			string path = GetDataFilePath(UiText.ListsFileName);
 			if (!File.Exists(path))
 			{
 				return;
@@ -688,16 +688,16 @@ public partial class BrowserForm : Form, IRequestHandler
 			int section = -1;
 			checked
 			{
-				string[] stringSeparators = new string[1] { UiText.ᤈᙏ };
+				string[] stringSeparators = new string[1] { UiText.ListRecordSeparator };
 				foreach (string line in lines)
 				{
 					bool isEntryLine = true;
-					if (line.Contains(UiText.ᤊᙏ))
+					if (line.Contains(UiText.SearchListHeader))
 					{
 						isEntryLine = false;
 						section = 0;
 					}
-					else if (line.Contains(UiText.ᤘᙏ))
+					else if (line.Contains(UiText.ExcludedUrlsHeader))
 					{
 						isEntryLine = false;
 						section = 1;
@@ -773,11 +773,11 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			Process.Start(UiText.ᤎᙏ);
+			Process.Start(UiText.HelpPageUrl);
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.cie + ex.Message);
+			MessageBox.Show(UiText.HelpPageErrorText + ex.Message);
 		}
 	}
 
@@ -818,9 +818,9 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			string folderName = (environmentChecked ? UiText.ᤖᙏ : AppDomain.CurrentDomain.FriendlyName);
-			folderName = UiText.ᤀᙏ + (environmentChecked ? folderName : folderName.Substring(0, folderName.IndexOf('.')));
-			string dataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + folderName + UiText.ᤚᙏ + AppInfo.ᙤ);
+			string folderName = (environmentChecked ? UiText.PhoneEditionFolderName : AppDomain.CurrentDomain.FriendlyName);
+			folderName = UiText.PathSeparator + (environmentChecked ? folderName : folderName.Substring(0, folderName.IndexOf('.')));
+			string dataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + folderName + UiText.PathSeparator + AppInfo.ᙤ);
 			Directory.CreateDirectory(dataFolder);
 			Process.Start(dataFolder);
 		}
@@ -841,7 +841,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.ᤙᙏ + ex.StackTrace + UiText.ᤞᙏ + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1053 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -849,7 +849,7 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			Dns.GetHostEntry(UiText.cii);
+			Dns.GetHostEntry(UiText.NetworkCheckHost);
 			return true;
 		}
 		catch
@@ -862,22 +862,22 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			if (verifyDomainsButton.Text == UiText.cik)
+			if (verifyDomainsButton.Text == UiText.StopSearchText)
 			{
 				stopVerifying = true;
 			}
 			else if (crawler2.IsInternetAvailable() == 0 || !HasNetworkAccess())
 			{
-				MessageBox.Show(UiText.cim, UiText.cio, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(UiText.NoInternetText, UiText.NoInternetCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			else
 			{
-				if (MessageBox.Show(UiText.ciq + Environment.NewLine + Environment.NewLine + UiText.cis, UiText.ciu, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+				if (MessageBox.Show(UiText.VerifyDomainsText + Environment.NewLine + Environment.NewLine + UiText.ContinueQuestion, UiText.VerifyDomainsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
 				{
 					return;
 				}
 				stopVerifying = false;
-				verifyDomainsButton.Text = UiText.ciw;
+				verifyDomainsButton.Text = UiText.StopSearchText;
 				// All tabs are disabled while crawling. Only the hide button is re-enabled so the
 				// run can be controlled.
 				foreach (object control in mainTabs.Controls)
@@ -889,7 +889,7 @@ public partial class BrowserForm : Form, IRequestHandler
 				{
 					busyLabel.Left = (busyLabel.Parent.Width - busyLabel.Width) / 2;
 					busyLabel.Top = (busyLabel.Parent.Height - busyLabel.Height) / 2;
-					busyLabel.Text = UiText.czc;
+					busyLabel.Text = UiText.VerifyingDomainsStatus;
 					busyLabel.Visible = true;
 					busyLabel.BringToFront();
 				});
@@ -1012,7 +1012,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		{
 			// The URL is rejected only when the pattern fails to match. If the regex itself
 			// throws, the URL is treated as valid.
-			if (!Regex.IsMatch(url, UiText.ciy, RegexOptions.IgnoreCase))
+			if (!Regex.IsMatch(url, UiText.HostNamePattern, RegexOptions.IgnoreCase))
 			{
 				return false;
 			}
@@ -1134,7 +1134,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			// The label's font and the domain check job are invoked onto the UI thread, so they run there
 			// even though this method starts on its own thread. Its end ends the run, so the clock
 			// stops.
-			Invoke(new MethodInvoker(delegate { busyLabel.Font = new Font(UiText.cja, 8f, FontStyle.Bold); }));
+			Invoke(new MethodInvoker(delegate { busyLabel.Font = new Font(UiText.SansSerifFontName, 8f, FontStyle.Bold); }));
 			Invoke(new MethodInvoker(job.CheckDomains));
 			IsCrawling(true);
 		}
