@@ -257,7 +257,7 @@ public partial class BrowserForm
 		this.clearResultsButton.Click += new EventHandler(this.ClearResults);
 		this.removeRowsButton.Text = "Remove Rows";
 		this.removeRowsButton.Click += new EventHandler(this.RemoveFilteredRows);
-		this.verifyDomainsButton.Text = UiText.HideButtonText;
+		this.verifyDomainsButton.Text = UiText.VerifyDomainsButtonText;
 		this.verifyDomainsButton.Click += new EventHandler(this.VerifyDomainsButton_Click);
 		this.importButton.Text = "Import";
 		this.importButton.Click += new EventHandler(this.OnImportClicked);

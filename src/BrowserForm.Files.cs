@@ -862,7 +862,7 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			if (verifyDomainsButton.Text == UiText.StopSearchText)
+			if (verifyDomainsButton.Text == UiText.StopButtonText)
 			{
 				stopVerifying = true;
 			}
@@ -877,7 +877,7 @@ public partial class BrowserForm : Form, IRequestHandler
 					return;
 				}
 				stopVerifying = false;
-				verifyDomainsButton.Text = UiText.StopSearchText;
+				verifyDomainsButton.Text = UiText.StopButtonText;
 				// All tabs are disabled while crawling. Only the hide button is re-enabled so the
 				// run can be controlled.
 				foreach (object control in mainTabs.Controls)

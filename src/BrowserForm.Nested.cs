@@ -114,32 +114,32 @@ public partial class BrowserForm : Form, IRequestHandler
         /// </summary>
         internal string BuildBasicUrl(ListViewItem item)
         {
-            return Row.SubItems[2].Text.Replace(UiText.BasicQueryToken, HttpUtility.UrlEncode(Context.Owner.BuildSearchQuery(item, false))).Replace(UiText.BasicPageToken, "1").Replace(UiText.BasicExtraToken, string.Empty);
+            return Row.SubItems[2].Text.Replace(UiText.QueryToken, HttpUtility.UrlEncode(Context.Owner.BuildSearchQuery(item, false))).Replace(UiText.PageToken, "1").Replace(UiText.ExtraToken, string.Empty);
         }
 
         internal string BuildDetailedUrl(ListViewItem item)
         {
-            return Row.SubItems[2].Text.Replace(UiText.DetailedQueryToken, HttpUtility.UrlEncode(Context.Owner.BuildSearchQuery(item, true))).Replace(UiText.DetailedPageToken, "0").Replace(UiText.DetailedOptionToken, UiText.DetailedOptionValue).Replace(UiText.DetailedExtraToken, string.Empty);
+            return Row.SubItems[2].Text.Replace(UiText.QueryToken, HttpUtility.UrlEncode(Context.Owner.BuildSearchQuery(item, true))).Replace(UiText.PageToken, "0").Replace(UiText.OptionToken, UiText.OptionAllValue).Replace(UiText.ExtraToken, string.Empty);
         }
 
         internal string BuildAltDetailedUrl(ListViewItem item)
         {
-            return Row.SubItems[2].Text.Replace(UiText.AltQueryToken, HttpUtility.UrlEncode(Context.Owner.BuildSearchQuery(item, true))).Replace(UiText.AltPageToken, "0").Replace(UiText.AltOptionToken, UiText.AltOptionValue).Replace(UiText.AltExtraToken, string.Empty);
+            return Row.SubItems[2].Text.Replace(UiText.QueryToken, HttpUtility.UrlEncode(Context.Owner.BuildSearchQuery(item, true))).Replace(UiText.PageToken, "0").Replace(UiText.OptionToken, UiText.OptionAllValue).Replace(UiText.ExtraToken, string.Empty);
         }
 
         internal string BuildShortUrl(ListViewItem item)
         {
-            return Row.SubItems[2].Text.Replace(UiText.ShortQueryToken, HttpUtility.UrlEncode(Context.Owner.BuildSearchQuery(item, true))).Replace(UiText.ShortPageToken, "0").Replace(UiText.ShortExtraToken, string.Empty);
+            return Row.SubItems[2].Text.Replace(UiText.QueryToken, HttpUtility.UrlEncode(Context.Owner.BuildSearchQuery(item, true))).Replace(UiText.PageToken, "0").Replace(UiText.ExtraToken, string.Empty);
         }
 
         internal string BuildRegionUrl(ListViewItem item)
         {
-            return Row.SubItems[2].Text.Replace(UiText.RegionQueryToken, HttpUtility.UrlEncode(Context.Owner.BuildSearchQuery(item, true))).Replace(UiText.RegionPageToken, "0").Replace(UiText.RegionExtraToken, string.Empty);
+            return Row.SubItems[2].Text.Replace(UiText.QueryToken, HttpUtility.UrlEncode(Context.Owner.BuildSearchQuery(item, true))).Replace(UiText.PageToken, "0").Replace(UiText.ExtraToken, string.Empty);
         }
 
         internal string BuildLocaleUrl(ListViewItem item)
         {
-            return Row.SubItems[2].Text.Replace(UiText.LocaleQueryToken, HttpUtility.UrlEncode(Context.Owner.BuildSearchQuery(item, true))).Replace(UiText.LocalePageToken, "0").Replace(UiText.LocaleExtraToken, string.Empty);
+            return Row.SubItems[2].Text.Replace(UiText.QueryToken, HttpUtility.UrlEncode(Context.Owner.BuildSearchQuery(item, true))).Replace(UiText.PageToken, "0").Replace(UiText.ExtraToken, string.Empty);
         }
 
         /// <summary>
@@ -148,12 +148,12 @@ public partial class BrowserForm : Form, IRequestHandler
         /// </summary>
         internal string BuildSpacedUrl(ListViewItem item)
         {
-            return Row.SubItems[2].Text.Replace(UiText.SpacedQueryToken, HttpUtility.UrlEncode(Context.Owner.BuildSearchQuery(item, true))).Replace(" ", UiText.SpaceReplacement).Replace(UiText.SpacedPageToken, "0").Replace(UiText.SpacedExtraToken, string.Empty);
+            return Row.SubItems[2].Text.Replace(UiText.QueryToken, HttpUtility.UrlEncode(Context.Owner.BuildSearchQuery(item, true))).Replace(" ", UiText.SpaceReplacement).Replace(UiText.PageToken, "0").Replace(UiText.ExtraToken, string.Empty);
         }
 
         internal string BuildPagedUrl(ListViewItem item)
         {
-            return Row.SubItems[2].Text.Replace(UiText.PagedQueryToken, HttpUtility.UrlEncode(Context.Owner.BuildSearchQuery(item, true))).Replace(UiText.PagedPageToken, "0").Replace(UiText.PagedExtraToken, string.Empty);
+            return Row.SubItems[2].Text.Replace(UiText.QueryToken, HttpUtility.UrlEncode(Context.Owner.BuildSearchQuery(item, true))).Replace(UiText.PageToken, "0").Replace(UiText.ExtraToken, string.Empty);
         }
     }
 
@@ -447,7 +447,7 @@ public partial class BrowserForm : Form, IRequestHandler
                     // summary is not shown.
                     if (Owner.crawler2.IsInternetAvailable() == 0 || !online)
                     {
-                        MessageBox.Show(Owner.Parent, UiText.NoInternetMessage, UiText.NoInternetCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(Owner.Parent, UiText.NoInternetText, UiText.NoInternetCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         Owner.stopVerifying = true;
                         return;
                     }
@@ -463,9 +463,9 @@ public partial class BrowserForm : Form, IRequestHandler
                                 DomainWorker worker = new DomainWorker();
                                 worker.Counter = counter;
                                 Owner.busyLabel.Text = UiText.VerifyingEmailLabel + email + Environment.NewLine
-                                    + UiText.VerifiedCountLabel + ProcessedCount.ToString() + Environment.NewLine
+                                    + UiText.CheckedCountLabel + ProcessedCount.ToString() + Environment.NewLine
                                     + UiText.InvalidDomainsLabel + Owner.blockedDomains.Count.ToString() + Environment.NewLine
-                                    + UiText.PleaseWaitLabel;
+                                    + UiText.PleaseWait;
                                 // Trim and lower-case are applied before splitting. An address
                                 // with no '@' after trimming is skipped, and a domain that fails
                                 // IsValidUrl is blocked at once without a network check.
@@ -496,8 +496,8 @@ public partial class BrowserForm : Form, IRequestHandler
                             {
                                 Owner.busyLabel.Text = UiText.RecheckingEmailLabel + email + Environment.NewLine
                                     + UiText.RecheckedCountLabel + ProcessedCount.ToString() + Environment.NewLine
-                                    + UiText.RecheckInvalidLabel + Owner.blockedDomains.Count.ToString() + Environment.NewLine
-                                    + UiText.RecheckWaitLabel;
+                                    + UiText.InvalidDomainsLabel + Owner.blockedDomains.Count.ToString() + Environment.NewLine
+                                    + UiText.PleaseWait;
                                 string[] parts = email.ToLower().Trim().Split('@');
                                 if (parts.Length < 2)
                                 {
@@ -577,9 +577,9 @@ public partial class BrowserForm : Form, IRequestHandler
                             {
                                 MatchedCount++;
                                 Owner.busyLabel.Text = UiText.RemovingEmailLabel + Owner.resultGrid.Rows[j].Cells[1].Value?.ToString() + Environment.NewLine
-                                    + UiText.RemovingCheckedLabel + (ProcessedCount + 1).ToString() + Environment.NewLine
+                                    + UiText.CheckedCountLabel + (ProcessedCount + 1).ToString() + Environment.NewLine
                                     + UiText.RemovedCountLabel + MatchedCount.ToString() + Environment.NewLine
-                                    + UiText.RemovingWaitLabel;
+                                    + UiText.PleaseWait;
                                 // resultCountLabel is set before RemoveAt, so during removal it shows the
                                 // count including the row being removed.
                                 Owner.resultCountLabel.Text = Owner.resultGrid.Rows.Count.ToString();
@@ -591,12 +591,12 @@ public partial class BrowserForm : Form, IRequestHandler
                     }
                 }
             }
-            Owner.verifyDomainsButton.Text = UiText.HideButtonText;
+            Owner.verifyDomainsButton.Text = UiText.VerifyDomainsButtonText;
             // The final row count excludes the grid's last row, matching rowCount above.
             Owner.resultCountLabel.Text = (Owner.resultGrid.Rows.Count - 1).ToString();
             Owner.busyLabel.Visible = false;
-            Owner.busyLabel.Font = new Font(UiText.BusyFontName, 12f, FontStyle.Bold);
-            Owner.busyLabel.Text = UiText.BusyLabelText;
+            Owner.busyLabel.Font = new Font(UiText.SansSerifFontName, 12f, FontStyle.Bold);
+            Owner.busyLabel.Text = UiText.PleaseWait;
             foreach (Control control in Owner.mainTabs.Controls)
             {
                 control.Enabled = true;
@@ -668,7 +668,7 @@ public partial class BrowserForm : Form, IRequestHandler
         internal void Apply()
         {
             string prompt = UiText.UpdatePromptPrefix
-                + (BrowserForm.environmentChecked ? UiText.RegisteredEdition : UiText.TrialEdition)
+                + (BrowserForm.environmentChecked ? UiText.EditionNoun : UiText.ProgramNoun)
                 + UiText.UpdateVersionPrefix + About.Values[0] + UiText.UpdateVersionSuffix
                 + Environment.NewLine + Environment.NewLine
                 + string.Format(Template, Environment.NewLine);
@@ -678,16 +678,16 @@ public partial class BrowserForm : Form, IRequestHandler
             }
             if (!string.IsNullOrEmpty(About.Values[1]))
             {
-                About.Owner.crawler2.WriteConfig(UiText.SettingsSection, UiText.SettingsKey, About.Values[1], AppDomain.CurrentDomain.BaseDirectory + UiText.SettingsFile);
+                About.Owner.crawler2.WriteConfig(UiText.UpdateSection, UiText.UpdateUrlKey, About.Values[1], AppDomain.CurrentDomain.BaseDirectory + UiText.UpdaterIniFile);
             }
-            About.Owner.crawler2.WriteConfig(UiText.UpdateSection, UiText.UpdateKey, UiText.UpdateValue, AppDomain.CurrentDomain.BaseDirectory + UiText.UpdateSettingsFile);
-            if (File.Exists(UiText.UpdaterSourceFile))
+            About.Owner.crawler2.WriteConfig(UiText.UpdateSection, UiText.UpdatePendingKey, UiText.One, AppDomain.CurrentDomain.BaseDirectory + UiText.UpdaterIniFile);
+            if (File.Exists(UiText.UpdaterExeSource))
             {
                 try
                 {
                     // The old updater folder is deleted recursively, with a short pause before it
                     // is recreated.
-                    if (Directory.Exists(UiText.UpdaterFolder))
+                    if (Directory.Exists(UiText.UpdaterFolderName))
                     {
                         Directory.Delete(Application.StartupPath + UiText.UpdaterFolderPath, true);
                         Thread.Sleep(200);
@@ -819,7 +819,7 @@ public partial class BrowserForm : Form, IRequestHandler
 
         internal void ClearAddress()
         {
-            Owner.addressBox.Text = UiText.EmptyAddress;
+            Owner.addressBox.Text = UiText.Empty;
         }
 
         internal void SetAddress()

@@ -34,7 +34,7 @@ public partial class BrowserForm : Form, IRequestHandler
             #region detener busqueda Si la busqueda esta chequeada
             // The button caption is the only run-state flag checked here: while it reads the stop
             // text, a click stops the current run and nothing below executes.
-            if (saveToolButton.Text == UiText.StopSearchText)
+            if (saveToolButton.Text == UiText.StopButtonText)
             {
                 // Detener la busqueda
                 StopButton_Click(sender, e);

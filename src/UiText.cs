@@ -415,7 +415,7 @@ public static class UiText
 	public const string WmiErrorValue = "Unknown";
 
 	// BrowserForm.StartSearch.cs: start of a search: gates, sources, filter lists, keep-results prompts
-	public const string StopSearchText = "Stop";
+	public const string StopButtonText = "Stop";
 	public const string LicenseErrorCaption = "Licence";
 	public const string TrialExpiredCaption = "Trial expired";
 	public const string TrialExpiredHint = "Please register to continue searching.";
@@ -587,83 +587,47 @@ public static class UiText
 	public const string HostNamePattern = @"^[a-z0-9_-]+(\.[a-z0-9_-]+)*$";
 	public const string SansSerifFontName = "Microsoft Sans Serif";
 
-	// BrowserForm.11.cs: names handed to the licence object
+	// BrowserForm.RequestHandler.cs: names handed to the licence object
 	public const string DefaultName = "EmailSearch";
 	public const string AlternateName = "PhoneSearch";
 
-	// BrowserForm.12.cs: search URL templates, busy state, domain verification, update notice
+	// BrowserForm.Nested.cs: search URL templates, busy state, domain verification, update notice
 	public const string RetryErrorMessage = "The search source refused the connection several times. Please try again later.";
 	public const string ConnectionErrorMessage = "Could not connect to the search source. Please try again later.";
-	public const string BasicExtraToken = "{extra}";
-	public const string BasicPageToken = "{page}";
-	public const string BasicQueryToken = "{query}";
-	public const string DetailedExtraToken = "{extra}";
-	public const string DetailedOptionToken = "{option}";
-	public const string DetailedOptionValue = "all";
-	public const string DetailedPageToken = "{page}";
-	public const string DetailedQueryToken = "{query}";
-	public const string AltExtraToken = "{extra}";
-	public const string AltOptionToken = "{option}";
-	public const string AltOptionValue = "all";
-	public const string AltPageToken = "{page}";
-	public const string AltQueryToken = "{query}";
-	public const string ShortExtraToken = "{extra}";
-	public const string ShortPageToken = "{page}";
-	public const string ShortQueryToken = "{query}";
-	public const string RegionExtraToken = "{extra}";
-	public const string RegionPageToken = "{page}";
-	public const string RegionQueryToken = "{query}";
-	public const string LocaleExtraToken = "{extra}";
-	public const string LocalePageToken = "{page}";
-	public const string LocaleQueryToken = "{query}";
+	public const string ExtraToken = "{extra}";
+	public const string PageToken = "{page}";
+	public const string QueryToken = "{query}";
+	public const string OptionToken = "{option}";
+	public const string OptionAllValue = "all";
 	public const string SpaceReplacement = "%20";
-	public const string SpacedExtraToken = "{extra}";
-	public const string SpacedPageToken = "{page}";
-	public const string SpacedQueryToken = "{query}";
-	public const string PagedExtraToken = "{extra}";
-	public const string PagedPageToken = "{page}";
-	public const string PagedQueryToken = "{query}";
 	public const string SearchButtonText = "Search";
-	public const string StopButtonText = "Stop";
-	public const string NoInternetMessage = "No internet connection was found. Please check your connection and try again.";
 	public const string VerifyingEmailLabel = "Checking e-mail: ";
-	public const string VerifiedCountLabel = "Checked: ";
+	public const string CheckedCountLabel = "Checked: ";
 	public const string InvalidDomainsLabel = "Invalid domains: ";
-	public const string PleaseWaitLabel = "Please wait...";
 	public const string RecheckingEmailLabel = "Rechecking e-mail: ";
 	public const string RecheckedCountLabel = "Rechecked: ";
-	public const string RecheckInvalidLabel = "Invalid domains: ";
-	public const string RecheckWaitLabel = "Please wait...";
 	public const string RemovingEmailLabel = "Removing e-mail: ";
-	public const string RemovingCheckedLabel = "Checked: ";
 	public const string RemovedCountLabel = "Removed: ";
-	public const string RemovingWaitLabel = "Please wait...";
-	public const string HideButtonText = "Verify Domains";
-	public const string BusyFontName = "Microsoft Sans Serif";
-	public const string BusyLabelText = "Please wait...";
+	public const string VerifyDomainsButtonText = "Verify Domains";
 	public const string RemovedOfText = " rows removed of ";
 	public const string VerificationDoneCaption = "Verification finished";
 	public const string NewLineFormat = "{0}";
 	public const string NewLineToken = @"\n";
 	public const string AboutCaption = "About";
 	public const string UpdatePromptPrefix = "A new version of this ";
-	public const string RegisteredEdition = "edition";
-	public const string TrialEdition = "program";
+	public const string EditionNoun = "edition";
+	public const string ProgramNoun = "program";
 	public const string UpdateVersionPrefix = " is available (version ";
 	public const string UpdateVersionSuffix = "). Do you want to install it now?";
 	public const string UpdateCaption = "Update";
-	public const string SettingsFile = "Updater.ini";
-	public const string SettingsKey = "Url";
-	public const string SettingsSection = "Update";
-	public const string UpdateKey = "Pending";
+	public const string UpdaterIniFile = "Updater.ini";
+	public const string UpdateUrlKey = "Url";
 	public const string UpdateSection = "Update";
-	public const string UpdateSettingsFile = "Updater.ini";
-	public const string UpdateValue = "1";
-	public const string UpdaterSourceFile = "Updater/Updater.exe";
-	public const string UpdaterFolder = "UpdaterTemp";
+	public const string UpdatePendingKey = "Pending";
+	public const string One = "1";
+	public const string UpdaterExeSource = "Updater/Updater.exe";
 	public const string UpdaterFolderPath = "/UpdaterTemp";
 	public const string UpdaterFolderName = "UpdaterTemp";
-	public const string UpdaterExeSource = "Updater/Updater.exe";
 	public const string UpdaterExeTarget = "UpdaterTemp/Updater.exe";
 	public const string UpdaterLibrarySource = "Updater/Updater.dll";
 	public const string UpdaterLibraryTarget = "UpdaterTemp/Updater.dll";
@@ -671,7 +635,7 @@ public static class UiText
 	public const string UpdaterConfigTarget = "UpdaterTemp/Updater.exe.config";
 	public const string UpdaterExePath = "/UpdaterTemp/Updater.exe";
 	public const string UpdateErrorCaption = "Update error";
-	public const string EmptyAddress = "";
+	public const string Empty = "";
 
 	// AboutForm.cs: about box: font settings (same INI as MainForm), captions, control names
 	public const string FontNameKey = "FontName";
