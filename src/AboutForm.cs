@@ -14,11 +14,11 @@ public class AboutForm : Form
 		// opens with whatever was applied before it; a size that is no number leaves the font as is.
 		try
 		{
-			string fontName = BrowserForm.ReadSetting(UiText.FontSettingsSection, UiText.FontNameKey, "", 200, BrowserForm.GetSharedFilePath(UiText.FontSettingsFile));
+			string fontName = BrowserForm.ReadSetting(UiText.FontSettingsSection, UiText.FontNameKey, "", 200, BrowserForm.GetSharedFilePath(UiText.SettingsIniPath));
 			// With no saved font name, the size file is never read.
 			if (fontName != "")
 			{
-				string sizeText = BrowserForm.ReadSetting(UiText.FontSizeSection, UiText.FontSizeKey, "8", 100, BrowserForm.GetSharedFilePath(UiText.FontSizeFile));
+				string sizeText = BrowserForm.ReadSetting(UiText.FontSettingsSection, UiText.FontSizeKey, "8", 100, BrowserForm.GetSharedFilePath(UiText.SettingsIniPath));
 
 				// Invariant culture makes a stored "8.5" parse the same under every locale.
 				if (float.TryParse(sizeText, NumberStyles.Float, CultureInfo.InvariantCulture.NumberFormat, out float size))
@@ -95,7 +95,7 @@ public class AboutForm : Form
 		aboutPanel.Controls.Add(productNameLabel);
 		aboutPanel.Controls.Add(copyrightLabel);
 		aboutPanel.Controls.Add(versionLabel);
-		aboutPanel.Font = new Font(UiText.AboutPanelFontName, 9f);
+		aboutPanel.Font = new Font(UiText.SansSerifFontName, 9f);
 		aboutPanel.Location = new Point(0, 0);
 		aboutPanel.Name = UiText.AboutPanelName;
 		aboutPanel.Size = new Size(505, 210);
@@ -134,7 +134,7 @@ public class AboutForm : Form
 		websiteLabel.Name = UiText.WebsiteLabelName;
 		websiteLabel.Size = new Size(153, 17);
 		websiteLabel.TabIndex = 7;
-		websiteLabel.Text = UiText.WebsiteText;
+		websiteLabel.Text = UiText.WebsiteUrl;
 		websiteLabel.Click += WebsiteLabel_Click;
 		emailLabel.AutoSize = true;
 		emailLabel.ForeColor = Color.Blue;
@@ -143,14 +143,14 @@ public class AboutForm : Form
 		emailLabel.Size = new Size(174, 17);
 		emailLabel.TabIndex = 6;
 		emailLabel.Text = UiText.EmailText;
-		noteLabel.Font = new Font(UiText.NoteFontName, 9f, FontStyle.Italic);
+		noteLabel.Font = new Font(UiText.SansSerifFontName, 9f, FontStyle.Italic);
 		noteLabel.Location = new Point(59, 149);
 		noteLabel.Name = UiText.NoteLabelName;
 		noteLabel.Size = new Size(419, 55);
 		noteLabel.TabIndex = 5;
 		noteLabel.Text = resources.GetString(UiText.NoteTextResourceKey);
 		noteTitleLabel.AutoSize = true;
-		noteTitleLabel.Font = new Font(UiText.NoteTitleFontName, 8.25f, FontStyle.Bold);
+		noteTitleLabel.Font = new Font(UiText.SansSerifFontName, 8.25f, FontStyle.Bold);
 		noteTitleLabel.ForeColor = Color.Blue;
 		noteTitleLabel.Location = new Point(7, 151);
 		noteTitleLabel.Name = UiText.NoteTitleLabelName;
@@ -158,7 +158,7 @@ public class AboutForm : Form
 		noteTitleLabel.TabIndex = 4;
 		noteTitleLabel.Text = UiText.NoteTitleText;
 		productNameLabel.AutoSize = true;
-		productNameLabel.Font = new Font(UiText.ProductNameFontName, 8.25f, FontStyle.Bold);
+		productNameLabel.Font = new Font(UiText.SansSerifFontName, 8.25f, FontStyle.Bold);
 		productNameLabel.Location = new Point(139, 11);
 		productNameLabel.Name = UiText.ProductNameLabelName;
 		productNameLabel.Size = new Size(103, 16);
@@ -171,13 +171,13 @@ public class AboutForm : Form
 		copyrightLabel.TabIndex = 3;
 		copyrightLabel.Text = UiText.CopyrightText;
 		versionLabel.AutoSize = true;
-		versionLabel.Font = new Font(UiText.VersionFontName, 9f);
+		versionLabel.Font = new Font(UiText.SansSerifFontName, 9f);
 		versionLabel.ForeColor = Color.Red;
 		versionLabel.Location = new Point(139, 41);
 		versionLabel.Name = UiText.VersionLabelName;
 		versionLabel.Size = new Size(38, 17);
 		versionLabel.TabIndex = 2;
-		versionLabel.Text = UiText.VersionText;
+		versionLabel.Text = UiText.ProgramVersion;
 		AutoScaleDimensions = new SizeF(96f, 96f);
 		AutoScaleMode = AutoScaleMode.Dpi;
 		ClientSize = new Size(505, 259);
@@ -189,7 +189,7 @@ public class AboutForm : Form
 		ShowIcon = false;
 		ShowInTaskbar = false;
 		StartPosition = FormStartPosition.CenterParent;
-		Text = UiText.AboutTitle;
+		Text = UiText.AboutCaption;
 		aboutPanel.ResumeLayout(false);
 		aboutPanel.PerformLayout();
 		ResumeLayout(false);

@@ -1,6 +1,6 @@
-// String table of the BrowserForm program (BrowserForm*.cs, AboutForm.cs, FrameExtensions.cs).
-// Each value is worked out from the code that uses it. Paths use "/" as separator; addresses the
-// program calls point at 127.0.0.1; the link database is stubs/Abot's links.db (table links).
+// String table of the BrowserForm program (BrowserForm*.cs, AboutForm.cs, FrameExtensions.cs, MainForm.cs).
+// Paths use "/" as separator; addresses the program calls point at 127.0.0.1; the link database is
+// stubs/Abot's links.db (table links).
 public static class UiText
 {
 	// BrowserForm.cs: constructor: placeholder, edition captions, firewall INI flag, column headers
@@ -639,17 +639,13 @@ public static class UiText
 
 	// AboutForm.cs: about box: font settings (same INI as MainForm), captions, control names
 	public const string FontNameKey = "FontName";
-	public const string FontSettingsFile = "Data/Settings.ini";
 	public const string FontSettingsSection = "Advanced";
-	public const string FontSizeFile = "Data/Settings.ini";
 	public const string FontSizeKey = "FontSize";
-	public const string FontSizeSection = "Advanced";
 	public const string PhoneExtractorAboutTitle = "About Phone Number Search";
 	public const string PhoneExtractorProductName = "Phone Number Search";
 	public const string WebsiteUrl = "http://127.0.0.1:8080/";
 	public const string CloseButtonName = "closeButton";
 	public const string CloseButtonText = "Close";
-	public const string AboutPanelFontName = "Microsoft Sans Serif";
 	public const string AboutPanelName = "aboutPanel";
 	public const string VersionCaptionLabelName = "versionCaptionLabel";
 	public const string VersionCaptionText = "Version:";
@@ -660,25 +656,18 @@ public static class UiText
 	public const string EmailCaptionLabelName = "emailCaptionLabel";
 	public const string EmailCaptionText = "E-mail:";
 	public const string WebsiteLabelName = "websiteLabel";
-	public const string WebsiteText = "http://127.0.0.1:8080/";
 	public const string EmailLabelName = "emailLabel";
 	public const string EmailText = "support@localhost";
-	public const string NoteFontName = "Microsoft Sans Serif";
 	public const string NoteLabelName = "noteLabel";
 	public const string NoteTextResourceKey = "noteLabel.Text";
-	public const string NoteTitleFontName = "Microsoft Sans Serif";
 	public const string NoteTitleLabelName = "noteTitleLabel";
 	public const string NoteTitleText = "Note";
-	public const string ProductNameFontName = "Microsoft Sans Serif";
 	public const string ProductNameLabelName = "productNameLabel";
 	public const string ProductNameText = "E-mail and Phone Search";
 	public const string CopyrightLabelName = "copyrightLabel";
 	public const string CopyrightText = "All rights reserved.";
-	public const string VersionFontName = "Microsoft Sans Serif";
 	public const string VersionLabelName = "versionLabel";
-	public const string VersionText = "1.0";
 	public const string AboutFormName = "AboutForm";
-	public const string AboutTitle = "About";
 
 	// FrameExtensions.cs: script templates run in the browser frame: every method shares the null-frame message, the
 	// parameter name, the script URL and the placeholders below, and gets its script (placeholders filled by Regex.Replace)
