@@ -13,12 +13,12 @@ namespace LorbeRen
         {
             try
             {
-                gl.Invoke((MethodInvoker)(() =>
+                lblGoWorking.Invoke((MethodInvoker)(() =>
                 {
-                    gl.Left = (gl.Parent.Width - gl.Width) / 2;
-                    gl.Top = (gl.Parent.Height - gl.Height) / 2;
-                    gl.Text = "Loading auto save data. Please Wait...";
-                    gl.Visible = true;
+                    lblGoWorking.Left = (lblGoWorking.Parent.Width - lblGoWorking.Width) / 2;
+                    lblGoWorking.Top = (lblGoWorking.Parent.Height - lblGoWorking.Height) / 2;
+                    lblGoWorking.Text = "Loading auto save data. Please Wait...";
+                    lblGoWorking.Visible = true;
                 }));
 
 
@@ -40,7 +40,7 @@ namespace LorbeRen
                     if (System.IO.File.Exists(atmpFilePath))
                     {
                         // Only the first non-blank line that parses is used; the break below stops
-                        // the loop after it. lm writes cx;dv;cy;cz;de. A line with fewer than five
+                        // the loop after it. lm writes cx;dv;lblPagesCrawledValue;cz;lblUrlsFoundValue. A line with fewer than five
                         // ';' fields throws on param[4], lands in the empty catch, and the next
                         // line is tried.
                         foreach (var line in System.IO.File.ReadLines(atmpFilePath).Where(x => !string.IsNullOrWhiteSpace(x)))
@@ -53,17 +53,17 @@ namespace LorbeRen
                                 {
                                     cx.Text = param[0];
                                 }));
-                                cy.Invoke((MethodInvoker)(() =>
+                                lblPagesCrawledValue.Invoke((MethodInvoker)(() =>
                                 {
-                                    cy.Text = param[2];
+                                    lblPagesCrawledValue.Text = param[2];
                                 }));
                                 cz.Invoke((MethodInvoker)(() =>
                                 {
                                     cz.Text = param[3];
                                 }));
-                                de.Invoke((MethodInvoker)(() =>
+                                lblUrlsFoundValue.Invoke((MethodInvoker)(() =>
                                 {
-                                    de.Text = param[4];
+                                    lblUrlsFoundValue.Text = param[4];
                                 }));
                                 break;
                             }
@@ -78,15 +78,15 @@ namespace LorbeRen
                     // new-row placeholder.
                     cz.Invoke((MethodInvoker)(() =>
                     {
-                        cz.Text = (cq.Rows.Count - 1).ToString();
+                        cz.Text = (dataGridView.Rows.Count - 1).ToString();
                     }));
                 }
 
                 // This runs whether or not any file was found, so it also replaces the stats.dat
                 // value written into this label.
-                de.Invoke((MethodInvoker)(() =>
+                lblUrlsFoundValue.Invoke((MethodInvoker)(() =>
                 {
-                    de.Text = ay.Count.ToString();
+                    lblUrlsFoundValue.Text = ay.Count.ToString();
                 }));
 
                 atmpFilePath = GetTempFilePath("LinksProcessed.dat");
@@ -99,9 +99,9 @@ namespace LorbeRen
                         CGAA1.TryAdd(item.Trim(), null);
                     }
 
-                    cy.Invoke((MethodInvoker)(() =>
+                    lblPagesCrawledValue.Invoke((MethodInvoker)(() =>
                     {
-                        cy.Text = CGAA1.Count.ToString();
+                        lblPagesCrawledValue.Text = CGAA1.Count.ToString();
                     }));
 
                 }
@@ -158,18 +158,18 @@ namespace LorbeRen
                 // The overlay text is reset to the stop-crawl message so the label can be reused
                 // later. The catch below does the same, so a failed load never leaves the overlay
                 // showing.
-                gl.Invoke((MethodInvoker)(() =>
+                lblGoWorking.Invoke((MethodInvoker)(() =>
                 {
-                    gl.Visible = false;
-                    gl.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
+                    lblGoWorking.Visible = false;
+                    lblGoWorking.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
                 }));
             }
             catch (Exception ex)
             {
-                gl.Invoke((MethodInvoker)(() =>
+                lblGoWorking.Invoke((MethodInvoker)(() =>
                 {
-                    gl.Visible = false;
-                    gl.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
+                    lblGoWorking.Visible = false;
+                    lblGoWorking.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
                 }));
             }
         }
@@ -262,7 +262,7 @@ namespace LorbeRen
                 // The cursor is reset only on success; if an exception occurs, the wait cursor
                 // remains.
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
-                foreach (ListViewItem lItem in ey.Items)
+                foreach (ListViewItem lItem in lvKeywords.Items)
                 {
                     sb.Append(lItem.SubItems[0].Text);
                     sb.Append("^!~");
@@ -275,7 +275,7 @@ namespace LorbeRen
 
                 sb.Append("***#####([WebSitesList]***#####)");
                 sb.AppendLine("");
-                foreach (ListViewItem lItem in B30AA.Items)
+                foreach (ListViewItem lItem in lvWebSites.Items)
                 {
                     sb.Append(lItem.SubItems[0].Text);
                     sb.Append("^!~");
@@ -350,11 +350,11 @@ namespace LorbeRen
                                                     select new
                                                     {
                                                         Keyword = lkeyword,
-                                                        item = ey.FindItemWithText(lkeyword)
+                                                        item = lvKeywords.FindItemWithText(lkeyword)
                                                     }
                                                     into c
                                                     where
-                                                      c.item == null || !ey.Items.Contains(c.item)
+                                                      c.item == null || !lvKeywords.Items.Contains(c.item)
                                                     select
                                                       c.Keyword
                                                     into k
@@ -364,7 +364,7 @@ namespace LorbeRen
 
                                     foreach (var wkeyword in keywordes)
                                     {
-                                        ey.Items.Add(new ListViewItem(wkeyword));
+                                        lvKeywords.Items.Add(new ListViewItem(wkeyword));
                                     }
                                     break;
                                 case 1:
@@ -376,16 +376,16 @@ namespace LorbeRen
                                                            select new
                                                            {
                                                                Website = completeUrl,
-                                                               item = B30AA.FindItemWithText(completeUrl.Trim())
+                                                               item = lvWebSites.FindItemWithText(completeUrl.Trim())
                                                            }
                                                                into c
                                                                where
-                                                                 c.item == null || !B30AA.Items.Contains(c.item)
+                                                                 c.item == null || !lvWebSites.Items.Contains(c.item)
                                                                select
                                                                  c.Website;
                                     foreach (var website in completewebsites)
                                     {
-                                        B30AA.Items.Add(new ListViewItem(website.Trim()));
+                                        lvWebSites.Items.Add(new ListViewItem(website.Trim()));
                                     }
                                     break;
                             }

@@ -24,7 +24,7 @@ namespace LorbeRen
                 {
                     MessageBox.Show(Parent, "Your registration has been canceled due to refunding amount or any reason. Your software copy will not work properly." + Environment.NewLine + "Please contact support@vendor.example with your purchase information.", "Registeraton Cancelled");
                 }
-                else if (cq.RowCount < 2)
+                else if (dataGridView.RowCount < 2)
                 {
                     MessageBox.Show("contact list is empty.");
                 }
@@ -42,7 +42,7 @@ namespace LorbeRen
                         // state C9AA1 sets.
                         fs.Visible = false;
                         fv.Visible = false;
-                        cq.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                        dataGridView.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
                     }
                     if (bp.ShowDialog() != DialogResult.OK)
                     {
@@ -77,7 +77,7 @@ namespace LorbeRen
                         StreamWriter streamWriter = bp.IsUnicode ? new StreamWriter(File.Open(saveFileDialog.FileName.Trim(), FileMode.Create), Encoding.UTF8) : new StreamWriter(File.Open(saveFileDialog.FileName.Trim(), FileMode.Create));
                         try
                         {
-                            var rowCount = cq.Rows.Count;
+                            var rowCount = dataGridView.Rows.Count;
                             var stringBuilder = new StringBuilder();
                             var pending = 0;
                             if (saveFileDialog.FileName.ToLower().EndsWith(".txt"))
@@ -91,7 +91,7 @@ namespace LorbeRen
                                     // Only cell 3 is tested against the empty string when cell 1
                                     // is empty. The title cell is read later with ToString and
                                     // must be non-null when Title is chosen.
-                                    if (cq.Rows[row].Cells[1].Value != null && (!(cq.Rows[row].Cells[1].Value.Equals("")) || !(cq.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(cq.Rows[row].Cells[4].Value)))
+                                    if (dataGridView.Rows[row].Cells[1].Value != null && (!(dataGridView.Rows[row].Cells[1].Value.Equals("")) || !(dataGridView.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(dataGridView.Rows[row].Cells[4].Value)))
                                     {
                                         if (bp.Serial)
                                         {
@@ -105,17 +105,17 @@ namespace LorbeRen
                                             // Contacts are padded to 50 characters and titles to
                                             // 100, so the columns line up in a plain text viewer.
                                             // Longer values push the next column out.
-                                            stringBuilder.Append(cq.Rows[row].Cells[1].Value.ToString().PadRight(50, ' '));
+                                            stringBuilder.Append(dataGridView.Rows[row].Cells[1].Value.ToString().PadRight(50, ' '));
                                             stringBuilder.Append(bp.Title ? "\t\t" : bp.Website ? "\t\t" : "");
                                         }
                                         if (bp.Title)
                                         {
-                                            stringBuilder.Append(cq.Rows[row].Cells[2].Value.ToString().PadRight(100, ' '));
+                                            stringBuilder.Append(dataGridView.Rows[row].Cells[2].Value.ToString().PadRight(100, ' '));
                                             stringBuilder.Append(bp.Website ? "\t\t" : "");
                                         }
                                         if (bp.Website)
                                         {
-                                            stringBuilder.Append(cq.Rows[row].Cells[3].Value);
+                                            stringBuilder.Append(dataGridView.Rows[row].Cells[3].Value);
                                         }
                                         stringBuilder.AppendLine("");
                                         // Output is written every 101 lines, to keep the buffer
@@ -162,7 +162,7 @@ namespace LorbeRen
                                 stringBuilder.AppendLine("");
                                 for (var row = 0; row < rowCount; row++)
                                 {
-                                    if (cq.Rows[row].Cells[1].Value != null && (!(cq.Rows[row].Cells[1].Value.Equals("")) || !(cq.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(cq.Rows[row].Cells[4].Value)))
+                                    if (dataGridView.Rows[row].Cells[1].Value != null && (!(dataGridView.Rows[row].Cells[1].Value.Equals("")) || !(dataGridView.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(dataGridView.Rows[row].Cells[4].Value)))
                                     {
                                         if (bp.Serial)
                                         {
@@ -171,17 +171,17 @@ namespace LorbeRen
                                         }
                                         if (bp.Contact)
                                         {
-                                            stringBuilder.Append(cq.Rows[row].Cells[1].Value);
+                                            stringBuilder.Append(dataGridView.Rows[row].Cells[1].Value);
                                             stringBuilder.Append(bp.Title ? "," : bp.Website ? "," : "");
                                         }
                                         if (bp.Title)
                                         {
-                                            stringBuilder.Append(cq.Rows[row].Cells[2].Value);
+                                            stringBuilder.Append(dataGridView.Rows[row].Cells[2].Value);
                                             stringBuilder.Append(bp.Website ? "," : "");
                                         }
                                         if (bp.Website)
                                         {
-                                            stringBuilder.Append(cq.Rows[row].Cells[3].Value);
+                                            stringBuilder.Append(dataGridView.Rows[row].Cells[3].Value);
                                         }
                                         stringBuilder.AppendLine("");
                                         if (++pending > 100)
@@ -250,27 +250,27 @@ namespace LorbeRen
                 if (bp.Contact)
                 {
                     widths[column - 1] = 35;
-                    sheet.Cells[1, column++] = cq.Columns[1].HeaderText;
+                    sheet.Cells[1, column++] = dataGridView.Columns[1].HeaderText;
                 }
                 if (bp.Title)
                 {
                     widths[column - 1] = 35;
-                    sheet.Cells[1, column++] = cq.Columns[2].HeaderText;
+                    sheet.Cells[1, column++] = dataGridView.Columns[2].HeaderText;
                 }
                 if (bp.Website)
                 {
                     widths[column - 1] = 50;
                     // The last optional column does not advance column, because
                     // nothing follows it.
-                    sheet.Cells[1, column] = cq.Columns[3].HeaderText;
+                    sheet.Cells[1, column] = dataGridView.Columns[3].HeaderText;
                 }
                 // The last grid row is the empty new-entry row, so it is skipped.
-                for (var row = 0; row < cq.Rows.Count - 1; row++)
+                for (var row = 0; row < dataGridView.Rows.Count - 1; row++)
                 {
                     // Cells 2 and 3 are compared with Equals without a null check. A
                     // row with a null title or URL throws here and ends the whole
                     // export in the catch below.
-                    if (cq.Rows[row].Cells[1].Value != null && (!(cq.Rows[row].Cells[2].Value.Equals("")) || !(cq.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(cq.Rows[row].Cells[4].Value)))
+                    if (dataGridView.Rows[row].Cells[1].Value != null && (!(dataGridView.Rows[row].Cells[2].Value.Equals("")) || !(dataGridView.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(dataGridView.Rows[row].Cells[4].Value)))
                     {
                         column = 1;
                         // Kept rows go one under another, as in the text export; the serial
@@ -282,15 +282,15 @@ namespace LorbeRen
                         }
                         if (bp.Contact)
                         {
-                            sheet.Cells[sheetRow, column++] = cq.Rows[row].Cells[1].Value?.ToString() ?? "";
+                            sheet.Cells[sheetRow, column++] = dataGridView.Rows[row].Cells[1].Value?.ToString() ?? "";
                         }
                         if (bp.Title)
                         {
-                            sheet.Cells[sheetRow, column++] = cq.Rows[row].Cells[2].Value?.ToString() ?? "";
+                            sheet.Cells[sheetRow, column++] = dataGridView.Rows[row].Cells[2].Value?.ToString() ?? "";
                         }
                         if (bp.Website)
                         {
-                            sheet.Cells[sheetRow, column] = cq.Rows[row].Cells[3].Value?.ToString() ?? "";
+                            sheet.Cells[sheetRow, column] = dataGridView.Rows[row].Cells[3].Value?.ToString() ?? "";
                         }
                     }
                 }
@@ -329,23 +329,23 @@ namespace LorbeRen
             bool bEnable = enable;
             try
             {
-                // Runs on fh's UI thread, so this can be called from worker threads. Errors, for
+                // Runs on mainToolStrip's UI thread, so this can be called from worker threads. Errors, for
                 // example when the form is already disposed, are ignored.
-                fh.Invoke(new MethodInvoker(delegate
+                mainToolStrip.Invoke(new MethodInvoker(delegate
                 {
-                    fk.Enabled = bEnable;
-                    fi.Enabled = bEnable;
-                    ft.Enabled = bEnable;
-                    fm.Enabled = bEnable;
+                    startSearch.Enabled = bEnable;
+                    saveResults.Enabled = bEnable;
+                    clearResults.Enabled = bEnable;
+                    filterResults.Enabled = bEnable;
                     fs.Enabled = bEnable;
                     fp.Enabled = bEnable;
                     fn.Enabled = bEnable;
-                    fq.Enabled = bEnable;
-                    C60A1.Enabled = bEnable;
-                    dj.Enabled = bEnable;
-                    dk.Enabled = bEnable;
+                    optionsButton.Enabled = bEnable;
+                    exportMenuItem.Enabled = bEnable;
+                    optionsMenuItem.Enabled = bEnable;
+                    filtersMenuItem.Enabled = bEnable;
                     dm.Enabled = bEnable;
-                    C70A1.Enabled = bEnable;
+                    registerMenuItem.Enabled = bEnable;
                 }));
             }
             catch (Exception)
@@ -357,7 +357,7 @@ namespace LorbeRen
         {
             if (MessageBox.Show("Are you sure to clear the Contacts list?", "Top Lead Extractor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                cq.Rows.Clear();
+                dataGridView.Rows.Clear();
                 // The dedupe sets are replaced along with the grid rows. Otherwise, contacts that
                 // were cleared could never be added again.
                 ax = new ConcurrentDictionary<string, object>();
@@ -397,12 +397,12 @@ namespace LorbeRen
             var charFilters = an.RunTimeCharFilters();
             if (filters != null)
             {
-                var rowCount = cq.Rows.Count;
+                var rowCount = dataGridView.Rows.Count;
                 // After RemoveAt, both i and rowCount are stepped back, so the row that moves into
                 // slot i is checked next and the loop does not go past the end.
                 for (var i = 0; i < rowCount; i++)
                 {
-                    if (cq.Rows[i].Cells[1].Value != null)
+                    if (dataGridView.Rows[i].Cells[1].Value != null)
                     {
                         // 0 removes rows whose contact contains a filter, 1 removes exact matches
                         // and 2 removes rows that start with a filter. All compare
@@ -412,7 +412,7 @@ namespace LorbeRen
                         {
                             case 0:
                                 {
-                                    var any = filters.Any(item => cq.Rows[i].Cells[1].Value.ToString().ToLower().Contains(item.ToLower()));
+                                    var any = filters.Any(item => dataGridView.Rows[i].Cells[1].Value.ToString().ToLower().Contains(item.ToLower()));
                                     if (!any)
                                     {
                                         continue;
@@ -421,7 +421,7 @@ namespace LorbeRen
                                 }
                             case 1:
                                 {
-                                    var any = filters.Any(item => item.ToLower().Equals(cq.Rows[i].Cells[1].Value.ToString().ToLower()));
+                                    var any = filters.Any(item => item.ToLower().Equals(dataGridView.Rows[i].Cells[1].Value.ToString().ToLower()));
                                     if (!any)
                                     {
                                         continue;
@@ -430,7 +430,7 @@ namespace LorbeRen
                                 }
                             case 2:
                                 {
-                                    var any = filters.Any(item => cq.Rows[i].Cells[1].Value.ToString().ToLower().StartsWith(item.ToLower()));
+                                    var any = filters.Any(item => dataGridView.Rows[i].Cells[1].Value.ToString().ToLower().StartsWith(item.ToLower()));
                                     if (!any)
                                     {
                                         continue;
@@ -438,7 +438,7 @@ namespace LorbeRen
                                     break;
                                 }
                         }
-                        cq.Rows.RemoveAt(i);
+                        dataGridView.Rows.RemoveAt(i);
                         rowCount--;
                         i--;
                     }
@@ -448,12 +448,12 @@ namespace LorbeRen
             {
                 return;
             }
-            var rowCount2 = cq.Rows.Count;
+            var rowCount2 = dataGridView.Rows.Count;
             for (var j = 0; j < rowCount2; j++)
             {
-                if (cq.Rows[j].Cells[1].Value != null)
+                if (dataGridView.Rows[j].Cells[1].Value != null)
                 {
-                    var text = cq.Rows[j].Cells[1].Value.ToString();
+                    var text = dataGridView.Rows[j].Cells[1].Value.ToString();
                     var removeCharMatch = an.RemoveCharMatch;
                     switch (removeCharMatch)
                     {
@@ -482,7 +482,7 @@ namespace LorbeRen
                     // Filters are removed in list order, so removing one can join text that a
                     // later filter then matches.
                     text = charFilters.Aggregate(text, (current, item) => current.Replace(item, ""));
-                    cq[1, j].Value = text;
+                    dataGridView[1, j].Value = text;
                 }
             }
         }
@@ -498,7 +498,7 @@ namespace LorbeRen
             fs.Visible = false;
             fv.Visible = false;
             cr = dc;
-            cq.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+            dataGridView.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             if (!dt.IsBusy)
             {
                 dt.RunWorkerAsync();
@@ -528,9 +528,9 @@ namespace LorbeRen
 
         private void lh(object sender, MouseEventArgs e)
         {
-            if (C40A1.SelectedItems.Count > 0)
+            if (listView1.SelectedItems.Count > 0)
             {
-                C40A1.SelectedItems[0].Checked = !C40A1.SelectedItems[0].Checked;
+                listView1.SelectedItems[0].Checked = !listView1.SelectedItems[0].Checked;
             }
         }
 
@@ -644,19 +644,19 @@ namespace LorbeRen
                 // ci marks the first grid row not yet written, so each autosave appends only new
                 // rows to GridData.csv. Line 582 moves it forward to the current end, not counting
                 // the new-entry row.
-                for (var i = ci; i < cq.Rows.Count - 1; i++)
+                for (var i = ci; i < dataGridView.Rows.Count - 1; i++)
                 {
-                    if (cq.Rows[i].Cells[0].Value != null)
+                    if (dataGridView.Rows[i].Cells[0].Value != null)
                     {
                         // Commas become ';' and line breaks are removed, so each record stays one
                         // comma-separated line of four fields.
-                        stringBuilder.Append(cq.Rows[i].Cells[1].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+                        stringBuilder.Append(dataGridView.Rows[i].Cells[1].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
                         stringBuilder.Append(",");
-                        stringBuilder.Append(cq.Rows[i].Cells[2].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+                        stringBuilder.Append(dataGridView.Rows[i].Cells[2].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
                         stringBuilder.Append(",");
-                        stringBuilder.Append(cq.Rows[i].Cells[3].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+                        stringBuilder.Append(dataGridView.Rows[i].Cells[3].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
                         stringBuilder.Append(",");
-                        stringBuilder.Append(cq.Rows[i].Cells[4].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+                        stringBuilder.Append(dataGridView.Rows[i].Cells[4].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
                         stringBuilder.AppendLine("");
                         num++;
                         // Rows are flushed every iAutoSaveNumRecords + 1 rows. For example, a
@@ -674,7 +674,7 @@ namespace LorbeRen
                 cg.Close();
                 cg = null;
                 stringBuilder.Clear();
-                ci = cq.Rows.Count - 1;
+                ci = dataGridView.Rows.Count - 1;
                 // stats.dat is overwritten each time, not appended, and holds only the latest
                 // counter texts joined by ';'.
                 using (var streamWriter = new StreamWriter(File.Open(CBAA1("stats.dat"), FileMode.Create), Encoding.UTF8))
@@ -686,11 +686,11 @@ namespace LorbeRen
                         ";",
                         dv.Text,
                         ";",
-                        cy.Text,
+                        lblPagesCrawledValue.Text,
                         ";",
                         cz.Text,
                         ";",
-                        de.Text
+                        lblUrlsFoundValue.Text
                     };
                     stringBuilder.Append(string.Concat(value));
                     streamWriter.Write(stringBuilder);
@@ -776,20 +776,20 @@ namespace LorbeRen
                     }
                     // Grid changes must run on the UI thread, so the insert is marshalled with
                     // Invoke. The caller blocks until the row exists.
-                    cq.Invoke(new MethodInvoker(delegate
+                    dataGridView.Invoke(new MethodInvoker(delegate
                     {
                         // The new row goes just above the last row, so the grid's trailing
                         // new-entry row stays at the bottom. Every loop that walks the grid to
                         // Rows.Count - 1 relies on this.
-                        at = cq.RowCount - 1;
-                        cq.Rows.Insert(at);
-                        cq[0, at].Value = du.Images[image];
-                        cq[1, at].Value = contact;
-                        cq[2, at].Value = pageTitle;
-                        cq[3, at].Value = pageUrl;
+                        at = dataGridView.RowCount - 1;
+                        dataGridView.Rows.Insert(at);
+                        dataGridView[0, at].Value = ilContacts.Images[image];
+                        dataGridView[1, at].Value = contact;
+                        dataGridView[2, at].Value = pageTitle;
+                        dataGridView[3, at].Value = pageUrl;
                         // The image index is also stored as a value in column 4. The export
                         // filters read it back through ky(Convert.ToInt32(...)).
-                        cq[4, at].Value = image;
+                        dataGridView[4, at].Value = image;
                         if (pageUrl != "")
                         {
                             // Only the host is stored, for example "example.com" from

@@ -117,56 +117,11 @@ namespace LorbeRen
         private static ConcurrentQueue<PageToCrawl> BGAAA { get => cqJustToLogOccassionalCrawleState; set => cqJustToLogOccassionalCrawleState = value; }
         private static ConcurrentDictionary<string, object> CGAA1 { get => visitedUrls; set => visitedUrls = value; }
 
-        private DataGridView cq => dataGridView;
-        private DataGridView dataGridView_Mails => dataGridView;
-        private ListView ey => lvKeywords;
-        private ListView keyWordsListView => lvKeywords;
-        private ListView B30AA => lvWebSites;
-        private ListView searchResultListView => lvWebSites;
-        private ListView C40A1 => listView1;
-        private ListView searchEngineListView => listView1;
-        private RichTextBox keyRichText => rtbKeywords;
-        private CheckBox selectallcheck => chkSelectAllEngines;
-        private CheckBox fy => downHighlighter;
         private BackgroundWorker dt => bgwDirector;
-        private ImageList du => ilContacts;
-        private ImageList uriImageCollection => ilContacts;
-        private TabControl eq => tabSources;
-        private TabControl seacrhConfigsSplitPanel => tabSources;
-        private Panel bootomPanel => eh;
-        private ComboBox ev => cb_TaskThreads;
-        private ComboBox threadCombo => cb_gThreads;
-        private RadioButton cbtn_internal => ei;
-        private RadioButton cbtn_external => ek;
-        private PictureBox cs => pbBusy;
-        private PictureBox gifpictureBox => pbBusy;
-        private Label gl => lblGoWorking;
-        private Label crawlerRunningGIF => lblGoWorking;
-        private Label cw => lblElapsedValue;
-        private Label cy => lblPagesCrawledValue;
-        private Label de => lblUrlsFoundValue;
-        private Label countLbl => cx;
-        private Label currentUrl => lblStatusLeft;
-        private Panel CA0A1 => pnlFooter;
-        private Panel statusStrip => pnlFooter;
-        private Panel guage_panel => pnlResults;
-        private Panel searchResult_panel => pnlGrid;
-        private Panel stopresusme_Panel => pnlProgress;
-        private ToolStrip fh => mainToolStrip;
-        private ToolStripButton fk => startSearch;
-        private ToolStripButton fi => saveResults;
-        private ToolStripButton ft => clearResults;
-        private ToolStripButton fm => filterResults;
         private ToolStripButton fs => stopSearch;
         private ToolStripButton toolStrip => stopSearch;
         private ToolStripSeparator fv => searchSettings;
         private ToolStripSeparator toolStripGridSeparator => searchSettings;
-        private ToolStripButton fq => optionsButton;
-        private ToolStripButton PauseAndResumeBtn => pauseSearch;
-        private ToolStripMenuItem C60A1 => exportMenuItem;
-        private ToolStripMenuItem C70A1 => registerMenuItem;
-        private ToolStripMenuItem dj => optionsMenuItem;
-        private ToolStripMenuItem dk => filtersMenuItem;
 
         #endregion
 

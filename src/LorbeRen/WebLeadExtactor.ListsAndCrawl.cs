@@ -26,7 +26,7 @@ namespace LorbeRen
             {
                 this.toolStrip.Visible = false;
                 this.toolStripGridSeparator.Visible = false;
-                this.dataGridView_Mails.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                this.dataGridView.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             }
 
             OpenFileDialog openFileDialog = new OpenFileDialog
@@ -47,18 +47,18 @@ namespace LorbeRen
                 .Select(line => Regex.Split(line, "(?=https?://)"))
                 .SelectMany(arr => arr.Skip(1), (arr, completeUrl) => completeUrl)
                 .Where(completeUrl => completeUrl.Contains("://"))
-                .Select(completeUrl1 => new { completeUrl = completeUrl1, item = searchResultListView.FindItemWithText(completeUrl1.Trim()) })
-                .Where(@t => @t.item == null || !searchResultListView.Items.Contains(@t.item))
+                .Select(completeUrl1 => new { completeUrl = completeUrl1, item = lvWebSites.FindItemWithText(completeUrl1.Trim()) })
+                .Where(@t => @t.item == null || !lvWebSites.Items.Contains(@t.item))
                 .Select(@t => @t.completeUrl);
 
             foreach (var item in fileListForMouseWheel)
-                searchResultListView.Items.Add(new ListViewItem(item.Trim()));
+                lvWebSites.Items.Add(new ListViewItem(item.Trim()));
         }
 
         //SAVE THE WEBSITES TO A TEXT FILE
         private void saveWebsitesBtn_Click(object sender, EventArgs e)
         {
-            if (searchResultListView.Items.Count <= 0)
+            if (lvWebSites.Items.Count <= 0)
             {
                 MessageBox.Show("Empty List can not be saved.");
                 return;
@@ -71,7 +71,7 @@ namespace LorbeRen
             {
                 this.toolStrip.Visible = false;
                 this.toolStripGridSeparator.Visible = false;
-                this.dataGridView_Mails.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                this.dataGridView.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             }
 
             SaveFileDialog saveFileDialog = new SaveFileDialog
@@ -84,7 +84,7 @@ namespace LorbeRen
             if (saveFileDialog.ShowDialog() != DialogResult.OK)
                 return;
 
-            var searchUrlList = searchResultListView.Items.Cast<ListViewItem>().Select(item => item.Text).ToList();
+            var searchUrlList = lvWebSites.Items.Cast<ListViewItem>().Select(item => item.Text).ToList();
             System.IO.File.WriteAllLines(saveFileDialog.FileName, searchUrlList);
         }
 
@@ -92,10 +92,10 @@ namespace LorbeRen
         private void removeWebsiteBtn_Click(object sender, EventArgs e)
         {
             // This iterates backwards because each removal shrinks SelectedItems.
-            for (int i = searchResultListView.SelectedItems.Count - 1; i >= 0; i--)
+            for (int i = lvWebSites.SelectedItems.Count - 1; i >= 0; i--)
             {
-                ListViewItem lvi = searchResultListView.SelectedItems[i];
-                searchResultListView.Items.Remove(lvi);
+                ListViewItem lvi = lvWebSites.SelectedItems[i];
+                lvWebSites.Items.Remove(lvi);
             }
         }
 
@@ -105,17 +105,17 @@ namespace LorbeRen
             if (MessageBox.Show("Are you sure to clear the websites/pages list?", "Top Lead Extractor ", MessageBoxButtons.YesNo) != DialogResult.Yes)
                 return;
 
-            for (int i = searchResultListView.Items.Count - 1; i >= 0; i--)
+            for (int i = lvWebSites.Items.Count - 1; i >= 0; i--)
             {
-                ListViewItem lvi = searchResultListView.Items[i];
-                searchResultListView.Items.Remove(lvi);
+                ListViewItem lvi = lvWebSites.Items[i];
+                lvWebSites.Items.Remove(lvi);
             }
         }
 
         //ADD ENGINE KEYWORDS
         private void AddkeyBtn_Click(object sender, EventArgs e)
         {
-            string myKeyLst = keyRichText.Text.Trim();
+            string myKeyLst = rtbKeywords.Text.Trim();
 
             if (myKeyLst.Length <= 0)
                 return;
@@ -124,26 +124,26 @@ namespace LorbeRen
             foreach (string term in lines)
             {
                 // Each line is added only if no existing item already has that text.
-                ListViewItem newItem = keyWordsListView.FindItemWithText(term);
-                if (newItem == null || !keyWordsListView.Items.Contains(newItem))
-                    keyWordsListView.Items.Add(new ListViewItem(term));
+                ListViewItem newItem = lvKeywords.FindItemWithText(term);
+                if (newItem == null || !lvKeywords.Items.Contains(newItem))
+                    lvKeywords.Items.Add(new ListViewItem(term));
                 else
                     MessageBox.Show("Item already exists in keywords list.");
             }
-            keyRichText.Text = "";
+            rtbKeywords.Text = "";
         }
 
         //CHECK / UNCHECK ALL ENGINE
         private void selectallcheck_CheckedChanged(object sender, EventArgs e)
         {
-            if (selectallcheck.Checked)
+            if (chkSelectAllEngines.Checked)
             {
-                foreach (ListViewItem item in searchEngineListView.Items)
+                foreach (ListViewItem item in listView1.Items)
                     item.Checked = true;
             }
             else
             {
-                foreach (ListViewItem item in searchEngineListView.Items)
+                foreach (ListViewItem item in listView1.Items)
                     item.Checked = false;
             }
         }
@@ -172,9 +172,9 @@ namespace LorbeRen
         {
             // Mode 2 is the default when neither the internal nor the external option is checked.
             int crawlMode = 2;
-            if (this.cbtn_internal.Checked)
+            if (this.ei.Checked)
                 crawlMode = 1;
-            else if (this.cbtn_external.Checked)
+            else if (this.ek.Checked)
                 crawlMode = 3;
 
             var config = new Abot.Poco.CrawlConfiguration
@@ -184,14 +184,14 @@ namespace LorbeRen
                 IsExternalPageCrawlingEnabled = true,
                 IsExternalPageLinksCrawlingEnabled = true,
                 MaxCrawlDepth = Convert.ToInt32(depthCombo.SelectedItem),
-                MaxConcurrentThreads = Convert.ToInt32(threadCombo.SelectedItem)
+                MaxConcurrentThreads = Convert.ToInt32(cb_gThreads.SelectedItem)
             };
 
             // When skipCrawling is true, the initializer values stay as they are and crId is left
             // unchanged.
             if (skipCrawling == false)
             {
-                config.MaxConcurrentThreads = Convert.ToInt32(threadCombo.SelectedItem);
+                config.MaxConcurrentThreads = Convert.ToInt32(cb_gThreads.SelectedItem);
                 config.MaxCrawlDepth = Convert.ToInt32(depthCombo.SelectedItem);
                 crId = crawlMode;
 
@@ -379,21 +379,21 @@ namespace LorbeRen
 
        
 
-                gifpictureBox.Invoke(mi = () =>
+                pbBusy.Invoke(mi = () =>
                {
-                   countLbl.Invoke(new MethodInvoker(() =>
+                   cx.Invoke(new MethodInvoker(() =>
                    {
                        // The remaining queue count is shown only if a crawler exists.
-                       if (crawler != null) countLbl.Text = "" + crawler.UrlInQueque();
+                       if (crawler != null) cx.Text = "" + crawler.UrlInQueque();
                    }));
 
 
                    processlabel(false);
 
                    // Enable controls
-                   foreach (Control ctl in seacrhConfigsSplitPanel.Controls)
+                   foreach (Control ctl in tabSources.Controls)
                        ctl.Enabled = true;
-                   foreach (Control ctl in bootomPanel.Controls)
+                   foreach (Control ctl in eh.Controls)
                        ctl.Enabled = true;
                    ToggleBackgroundForStatus(true);
 
@@ -447,25 +447,25 @@ namespace LorbeRen
             MethodInvoker mi = null;
             // This is the space left over once the other panels are taken out, plus a 7 px
             // allowance. While the progress GIF is visible, 45 px more is kept back for it.
-            int height = (ClientSize.Height + 7) - mainMenu.Height - seacrhConfigsSplitPanel.Height - bootomPanel.Height - statusStrip.Height - stopresusme_Panel.Height;
+            int height = (ClientSize.Height + 7) - mainMenu.Height - tabSources.Height - eh.Height - pnlFooter.Height - pnlProgress.Height;
 
             if (status == false)
             {
-                if (gifpictureBox.Visible == true)
+                if (pbBusy.Visible == true)
                 {
-                    gifpictureBox.Invoke(new MethodInvoker(() => { gifpictureBox.Visible = false; }));
-                    guage_panel.Invoke(mi =  () => { guage_panel.Height = height; });
-                    searchResult_panel.Invoke(mi =  () => { searchResult_panel.Height = height; });
+                    pbBusy.Invoke(new MethodInvoker(() => { pbBusy.Visible = false; }));
+                    pnlResults.Invoke(mi =  () => { pnlResults.Height = height; });
+                    pnlGrid.Invoke(mi =  () => { pnlGrid.Height = height; });
                 }
 
             }
             else
             {
-                if (gifpictureBox.Visible == false)
+                if (pbBusy.Visible == false)
                 {
-                    gifpictureBox.Invoke(mi = () => { gifpictureBox.Visible = true; });
-                    guage_panel.Invoke (mi = () =>  { guage_panel.Height = height - 45; });
-                    searchResult_panel.Invoke(mi = () =>  { searchResult_panel.Height = height - 45; });
+                    pbBusy.Invoke(mi = () => { pbBusy.Visible = true; });
+                    pnlResults.Invoke (mi = () =>  { pnlResults.Height = height - 45; });
+                    pnlGrid.Invoke(mi = () =>  { pnlGrid.Height = height - 45; });
                 }
             }
         }
@@ -484,13 +484,13 @@ namespace LorbeRen
                 sleepTime = sleepTime + 100;
                 if (sleepTime > 90000)
                 {
-                    crawlerRunningGIF.Invoke(mi =  () => { crawlerRunningGIF.Visible = false; });
+                    lblGoWorking.Invoke(mi =  () => { lblGoWorking.Visible = false; });
                     break;
                 }
 
             }
 
-            crawlerRunningGIF.Invoke((MethodInvoker)delegate { crawlerRunningGIF.Visible = false; });
+            lblGoWorking.Invoke((MethodInvoker)delegate { lblGoWorking.Visible = false; });
             // With the signal, the crawl thread ends the run first (CompleteMethod saves it whole);
             // without it, StopMethod aborts the run. CompleteMethod then leaves the window idle.
             if (searchCompleted) addFilesThread.Join();
@@ -512,10 +512,10 @@ namespace LorbeRen
             // A paused crawl thread is resumed first, as the Stop button does: a suspended thread
             // cannot be aborted.
             if (thaw)
-                gifpictureBox.Invoke(new MethodInvoker(() => PauseAndResumeBtn_Click(null, EventArgs.Empty)));
+                pbBusy.Invoke(new MethodInvoker(() => PauseAndResumeBtn_Click(null, EventArgs.Empty)));
             addFilesThread.Abort();
 
-            gifpictureBox.Invoke(new MethodInvoker(() => { gifpictureBox.Hide(); }));
+            pbBusy.Invoke(new MethodInvoker(() => { pbBusy.Hide(); }));
 
             //ALL RESETS
             ThreadCount = 0;
@@ -523,11 +523,11 @@ namespace LorbeRen
             isStarted = false;
 
             // Disable controls
-            foreach (Control ctl in seacrhConfigsSplitPanel.Controls)
+            foreach (Control ctl in tabSources.Controls)
             {
                 ctl.Invoke(new MethodInvoker(() => { ctl.Enabled = false; }));
             }
-            foreach (Control ctl in bootomPanel.Controls)
+            foreach (Control ctl in eh.Controls)
             {
                 ctl.Invoke(new MethodInvoker(() => { ctl.Enabled = false; }));
             }
@@ -554,17 +554,17 @@ namespace LorbeRen
         //SEND CLICK EVENT TO STOP BUTTON
         private void sendClickToAppliStopBtn(object sender, EventArgs e)
         {
-            if (!gifpictureBox.Visible)
+            if (!pbBusy.Visible)
                 return;
 
             if (MessageBox.Show("Are you sure to stop the Lead Extractor?", "Top Lead Extractor", MessageBoxButtons.YesNo) != DialogResult.Yes)
                 return;
 
-            crawlerRunningGIF.Invoke(new MethodInvoker(() => {
-                crawlerRunningGIF.Left = (crawlerRunningGIF.Parent.Width - crawlerRunningGIF.Width) / 2;
-                crawlerRunningGIF.Top = (crawlerRunningGIF.Parent.Height - crawlerRunningGIF.Height) / 2;
-                crawlerRunningGIF.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
-                crawlerRunningGIF.Visible = true;
+            lblGoWorking.Invoke(new MethodInvoker(() => {
+                lblGoWorking.Left = (lblGoWorking.Parent.Width - lblGoWorking.Width) / 2;
+                lblGoWorking.Top = (lblGoWorking.Parent.Height - lblGoWorking.Height) / 2;
+                lblGoWorking.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
+                lblGoWorking.Visible = true;
             }));
 
             //Stop the crawling 
@@ -586,20 +586,20 @@ namespace LorbeRen
         {
             // The switch compares the exact button text, leading spaces included, so it must match
             // the strings set in both branches.
-            switch (PauseAndResumeBtn.Text)
+            switch (pauseSearch.Text)
             {
                 case "      Resume":
                     addFilesThread.Resume();
-                    PauseAndResumeBtn.Text = "    Pause";
+                    pauseSearch.Text = "    Pause";
                     thaw = false;
                     //Reset to blue pause button
-                    PauseAndResumeBtn.Image = global::LorbeRen.Properties.Resources.pause;
+                    pauseSearch.Image = global::LorbeRen.Properties.Resources.pause;
                     break;
                 case "    Pause":
                     addFilesThread.Suspend();
-                    PauseAndResumeBtn.Text = "      Resume";
+                    pauseSearch.Text = "      Resume";
                     thaw = true;
-                    PauseAndResumeBtn.Image = global::LorbeRen.Properties.Resources.resume;
+                    pauseSearch.Image = global::LorbeRen.Properties.Resources.resume;
 
                     break;
             }
@@ -636,11 +636,11 @@ namespace LorbeRen
             if (!UpdateG(false))
                 return;
 
-            if (currentUrl.InvokeRequired)
-                currentUrl.Invoke((mi =  () => { currentUrl.Text = link; }));
+            if (lblStatusLeft.InvokeRequired)
+                lblStatusLeft.Invoke((mi =  () => { lblStatusLeft.Text = link; }));
 
-            if (countLbl.InvokeRequired)
-                countLbl.Invoke((mi =  () => { countLbl.Text = "" + crawler.UrlInQueque(); }));
+            if (cx.InvokeRequired)
+                cx.Invoke((mi =  () => { cx.Text = "" + crawler.UrlInQueque(); }));
         }
 
         private static void crawler_PageCrawlStarting(object sender, Abot.Crawler.PageCrawlStartingArgs e)
@@ -742,26 +742,26 @@ namespace LorbeRen
                             break;
                     }
 
-                    dataGridView_Mails.Invoke(new MethodInvoker(() =>
+                    dataGridView.Invoke(new MethodInvoker(() =>
                     {
                         // New rows go just above the grid's last row.
-                        nRows = dataGridView_Mails.RowCount - 1;
-                        dataGridView_Mails.Rows.Insert(nRows, new object[] { });
-                        dataGridView_Mails[0, nRows].Value = uriImageCollection.Images[image];
-                        dataGridView_Mails[1, nRows].Value = contact;
-                        dataGridView_Mails[2, nRows].Value = pageTitle;
-                        dataGridView_Mails[3, nRows].Value = pageUrl;
-                        dataGridView_Mails[4, nRows].Value = image;
+                        nRows = dataGridView.RowCount - 1;
+                        dataGridView.Rows.Insert(nRows, new object[] { });
+                        dataGridView[0, nRows].Value = ilContacts.Images[image];
+                        dataGridView[1, nRows].Value = contact;
+                        dataGridView[2, nRows].Value = pageTitle;
+                        dataGridView[3, nRows].Value = pageUrl;
+                        dataGridView[4, nRows].Value = image;
 
                         // The grid follows new rows until it has 1000 rows. At exactly 1000 it
                         // jumps back to the top, and after that it no longer scrolls.
-                        if (dataGridView_Mails.RowCount < 1000)
-                            dataGridView_Mails.FirstDisplayedScrollingRowIndex = dataGridView_Mails.RowCount- 1;
-                        else if (dataGridView_Mails.RowCount == 1000)
-                            dataGridView_Mails.FirstDisplayedScrollingRowIndex = 0;    
+                        if (dataGridView.RowCount < 1000)
+                            dataGridView.FirstDisplayedScrollingRowIndex = dataGridView.RowCount- 1;
+                        else if (dataGridView.RowCount == 1000)
+                            dataGridView.FirstDisplayedScrollingRowIndex = 0;    
 
                         // Save data after every configured number of records
-                        if (dataGridView_Mails.RowCount >= autoSaveNumRecords + oAutoSettingsForm.iAutoSaveNumRecords)
+                        if (dataGridView.RowCount >= autoSaveNumRecords + oAutoSettingsForm.iAutoSaveNumRecords)
                             SaveData();
 
                         if (pageUrl != "" )

@@ -177,18 +177,18 @@ namespace LorbeRen
             // Counts every page that passes the filters, whether or not it yielded contacts.
             ap++;
             
-            if (cy.InvokeRequired)
+            if (lblPagesCrawledValue.InvokeRequired)
             {
-                cq.Invoke(new MethodInvoker(() => cy.Text = ap + ""));
+                dataGridView.Invoke(new MethodInvoker(() => lblPagesCrawledValue.Text = ap + ""));
             }
-            if (cy.InvokeRequired)
+            if (lblPagesCrawledValue.InvokeRequired)
             {
                 // RowCount - 1 because the grid keeps a trailing new-row placeholder.
-                cq.Invoke(new MethodInvoker(() => cz.Text = cq.RowCount - 1 + ""));
+                dataGridView.Invoke(new MethodInvoker(() => cz.Text = dataGridView.RowCount - 1 + ""));
             }
-            if (cy.InvokeRequired)
+            if (lblPagesCrawledValue.InvokeRequired)
             {
-                cq.Invoke(new MethodInvoker(() => de.Text = ay.Count + ""));
+                dataGridView.Invoke(new MethodInvoker(() => lblUrlsFoundValue.Text = ay.Count + ""));
             }
             if (ba)
             {
@@ -200,7 +200,7 @@ namespace LorbeRen
             {
                 return;
             }
-            if (cq.RowCount <= dg)
+            if (dataGridView.RowCount <= dg)
             {
                 return;
             }
@@ -237,9 +237,9 @@ namespace LorbeRen
                 {
                     dt.RunWorkerAsync();
                 }
-                cq.Invoke(new MethodInvoker(() =>
+                dataGridView.Invoke(new MethodInvoker(() =>
                 {
-                    cq.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                    dataGridView.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
                 }));
                 return;
             }
@@ -433,36 +433,36 @@ namespace LorbeRen
         {
             if (MessageBox.Show("Are you sure to clear the keywords list?", "Top Lead Extractor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                for (int i = ey.Items.Count - 1; i >= 0; i--)
+                for (int i = lvKeywords.Items.Count - 1; i >= 0; i--)
                 {
-                    ListViewItem itm = ey.Items[i];
-                    ey.Items.Remove(itm);
+                    ListViewItem itm = lvKeywords.Items[i];
+                    lvKeywords.Items.Remove(itm);
                 }
             }
         }
         /// <summary>
         /// Splits the results grid into thirds of its width with fixed offsets. It also hides dd
-        /// when CA0A1 is narrower than 850 pixels.
+        /// when pnlFooter is narrower than 850 pixels.
         /// </summary>
         void jy()
         {
-            cq.Columns[0].Width = 20;
-            cq.Columns[1].Width = cq.Width / 3 - 90;
-            cq.Columns[2].Width = cq.Width / 3 - 20;
-            cq.Columns[3].Width = cq.Width / 3 + 3;
+            dataGridView.Columns[0].Width = 20;
+            dataGridView.Columns[1].Width = dataGridView.Width / 3 - 90;
+            dataGridView.Columns[2].Width = dataGridView.Width / 3 - 20;
+            dataGridView.Columns[3].Width = dataGridView.Width / 3 + 3;
 
-            C40A1.Columns[0].Width = (int)(C40A1.Width / 2.0) - 8;
-            C40A1.Columns[1].Width = (int)(C40A1.Width / 2.0) - 15;
+            listView1.Columns[0].Width = (int)(listView1.Width / 2.0) - 8;
+            listView1.Columns[1].Width = (int)(listView1.Width / 2.0) - 15;
 
-            ey.Columns[0].Width = ey.Width - 20;
-            B30AA.Columns[0].Width = B30AA.Width - 20;
+            lvKeywords.Columns[0].Width = lvKeywords.Width - 20;
+            lvWebSites.Columns[0].Width = lvWebSites.Width - 20;
 
-            dd.Visible = CA0A1.Width >= 850;
+            dd.Visible = pnlFooter.Width >= 850;
         }
         void jz(object sender, EventArgs e)
         {
             jy();
-            if (eq.SelectedIndex == 1)
+            if (tabSources.SelectedIndex == 1)
             {
                 ka(true);
             }
@@ -472,8 +472,8 @@ namespace LorbeRen
             }
         }
         /// <summary>
-        /// Moves fy down 10 pixels when the extra fields are shown and back up when they are
-        /// hidden. Calls must alternate, or fy drifts.
+        /// Moves downHighlighter down 10 pixels when the extra fields are shown and back up when they are
+        /// hidden. Calls must alternate, or downHighlighter drifts.
         /// </summary>
         void ka(bool visible = true)
         {
@@ -482,15 +482,15 @@ namespace LorbeRen
             ek.Visible = visible;
             if (visible)
             {
-                var l1 = fy.Location;
+                var l1 = downHighlighter.Location;
                 l1.Y = l1.Y + 10;
-                fy.Location = l1;
+                downHighlighter.Location = l1;
             }
             else
             {
-                var l1 = fy.Location;
+                var l1 = downHighlighter.Location;
                 l1.Y = l1.Y - 10;
-                fy.Location = l1;
+                downHighlighter.Location = l1;
             }
         }
         /// <summary>
@@ -508,9 +508,9 @@ namespace LorbeRen
 
             string elapsedTime = String.Format("Time Elapse: {0:00}:{1:00}:{2:00}",
                 t.Hours, t.Minutes, t.Seconds);
-            if (cw.InvokeRequired)
+            if (lblElapsedValue.InvokeRequired)
             {
-                cw.Invoke(new MethodInvoker(() => cw.Text = elapsedTime));
+                lblElapsedValue.Invoke(new MethodInvoker(() => lblElapsedValue.Text = elapsedTime));
             }
             if (ba)
             {
@@ -625,21 +625,21 @@ namespace LorbeRen
         {
             if (bo.CheckGridVals() != dc)
                 return;
-            if (cq.RowCount < 2)
+            if (dataGridView.RowCount < 2)
             {
                 return;
             }
-            if (cq.CurrentRow == null || cq.CurrentRow.Cells[3] == null || cq.CurrentRow.Cells[3].Value == null || cq.CurrentRow.Cells[3].Value.Equals(""))
+            if (dataGridView.CurrentRow == null || dataGridView.CurrentRow.Cells[3] == null || dataGridView.CurrentRow.Cells[3].Value == null || dataGridView.CurrentRow.Cells[3].Value.Equals(""))
             {
                 return;
             }
-            if (!cq.CurrentRow.Cells[3].Value.ToString().Contains("http://") && !cq.CurrentRow.Cells[3].Value.ToString().Contains("https://"))
+            if (!dataGridView.CurrentRow.Cells[3].Value.ToString().Contains("http://") && !dataGridView.CurrentRow.Cells[3].Value.ToString().Contains("https://"))
             {
-                Process.Start("http://" + cq.CurrentRow.Cells[3].Value);
+                Process.Start("http://" + dataGridView.CurrentRow.Cells[3].Value);
             }
             else
             {
-                Process.Start(cq.CurrentRow.Cells[3].Value.ToString());
+                Process.Start(dataGridView.CurrentRow.Cells[3].Value.ToString());
             }
         }
         void kf(object sender, EventArgs e)
@@ -649,29 +649,29 @@ namespace LorbeRen
         void kg(object sender, EventArgs e)
         {
 
-            for (int i = ey.SelectedItems.Count - 1; i >= 0; i--)
+            for (int i = lvKeywords.SelectedItems.Count - 1; i >= 0; i--)
             {
-                ListViewItem itm = ey.SelectedItems[i];
-                ey.Items.Remove(itm);
+                ListViewItem itm = lvKeywords.SelectedItems[i];
+                lvKeywords.Items.Remove(itm);
             }
         }
         /// <summary>
-        /// Does nothing unless cs is visible. Otherwise it centres and shows the gl overlay, stops
+        /// Does nothing unless pbBusy is visible. Otherwise it centres and shows the lblGoWorking overlay, stops
         /// the crawler, and finishes the shutdown on a separate thread so the caller is not
         /// blocked.
         /// </summary>
         void kh()
         {
 
-            if (!cs.Visible)
+            if (!pbBusy.Visible)
             {
                 return;
             }
-            gl.Invoke(new MethodInvoker(() =>
+            lblGoWorking.Invoke(new MethodInvoker(() =>
            {
-               gl.Left = (gl.Parent.Width - gl.Width) / 2;
-               gl.Top = (gl.Parent.Height - gl.Height) / 2;
-               gl.Visible = true;
+               lblGoWorking.Left = (lblGoWorking.Parent.Width - lblGoWorking.Width) / 2;
+               lblGoWorking.Top = (lblGoWorking.Parent.Height - lblGoWorking.Height) / 2;
+               lblGoWorking.Visible = true;
            }));
             ao.StopCrawler();
             new Thread(ix).Start();

@@ -35,7 +35,7 @@ namespace LorbeRen
 			this.ca = true;
 			this.bb = false;
 			// Tab 2 is allowed to start without an internet connection.
-			if (bo.IsInternetAvailable() == 0 && eq.SelectedIndex != 2)
+			if (bo.IsInternetAvailable() == 0 && tabSources.SelectedIndex != 2)
 			{
 				MessageBox.Show("Internet connection is not available. Please check your internet connection.", "Internet Failure", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
@@ -46,24 +46,24 @@ namespace LorbeRen
 			string text = "";
 			WebLeadExtactor.ck = false;
 			this.cm = false;
-			int selectedIndex = eq.SelectedIndex;
+			int selectedIndex = tabSources.SelectedIndex;
 			int num = selectedIndex;
 			if (num != 0)
 			{
 				if (num == 1)
 				{
 					Func<ListViewItem, string> selector = nr;
-					uriList.AddRange(Enumerable.Select(Enumerable.Cast<ListViewItem>(B30AA.Items), selector));
+					uriList.AddRange(Enumerable.Select(Enumerable.Cast<ListViewItem>(lvWebSites.Items), selector));
 				}
 			}
 			else
 			{
-				if (ey.Items.Count < 1)
+				if (lvKeywords.Items.Count < 1)
 				{
 					MessageBox.Show("Please add Keywords to search Contacts.");
 					return;
 				}
-				if (C40A1.CheckedItems.Count == 0)
+				if (listView1.CheckedItems.Count == 0)
 				{
 					MessageBox.Show("Please select one or more search engines from search engine list.");
 					return;
@@ -71,12 +71,12 @@ namespace LorbeRen
 				// Engines are matched by a substring of their name, case-insensitively, and the
 				// first branch that fits wins. A name containing both "Yahoo" and "Mail" goes to
 				// the Yahoo branch.
-				foreach (ListViewItem listViewItem in C40A1.CheckedItems)
+				foreach (ListViewItem listViewItem in listView1.CheckedItems)
 				{
 					if (listViewItem.SubItems[0].Text.IndexOf("Bing", StringComparison.OrdinalIgnoreCase) >= 0)
 					{
 						List<string> list = uriList;
-						IEnumerable<ListViewItem> source = Enumerable.Cast<ListViewItem>(ey.Items);
+						IEnumerable<ListViewItem> source = Enumerable.Cast<ListViewItem>(lvKeywords.Items);
 						Func<ListViewItem, string> selector2 = delegate (ListViewItem item)
 						{
 							// AddRange enumerates the query at once, so the template is read while
@@ -92,7 +92,7 @@ namespace LorbeRen
 					else if (listViewItem.SubItems[0].Text.IndexOf("Google", StringComparison.OrdinalIgnoreCase) >= 0)
 					{
 						List<string> list2 = uriList;
-						IEnumerable<ListViewItem> source2 = Enumerable.Cast<ListViewItem>(ey.Items);
+						IEnumerable<ListViewItem> source2 = Enumerable.Cast<ListViewItem>(lvKeywords.Items);
 						Func<ListViewItem, string> selector3 = delegate (ListViewItem item)
 						{
 							var listItem = listViewItem;
@@ -106,7 +106,7 @@ namespace LorbeRen
 					else if (listViewItem.SubItems[0].Text.IndexOf("Yahoo", StringComparison.OrdinalIgnoreCase) >= 0)
 					{
 						List<string> list3 = uriList;
-						IEnumerable<ListViewItem> source3 = Enumerable.Cast<ListViewItem>(ey.Items);
+						IEnumerable<ListViewItem> source3 = Enumerable.Cast<ListViewItem>(lvKeywords.Items);
 						Func<ListViewItem, string> selector4 = delegate (ListViewItem item)
 						{
 							var listItem = listViewItem;
@@ -118,7 +118,7 @@ namespace LorbeRen
 					else if (listViewItem.SubItems[0].Text.IndexOf("ASk", StringComparison.OrdinalIgnoreCase) >= 0)
 					{
 						List<string> list4 = uriList;
-						IEnumerable<ListViewItem> source4 = Enumerable.Cast<ListViewItem>(ey.Items);
+						IEnumerable<ListViewItem> source4 = Enumerable.Cast<ListViewItem>(lvKeywords.Items);
 						Func<ListViewItem, string> selector5 = delegate (ListViewItem item)
 						{
 							var listItem = listViewItem;
@@ -129,7 +129,7 @@ namespace LorbeRen
 					else if (listViewItem.SubItems[0].Text.IndexOf("Baidu", StringComparison.OrdinalIgnoreCase) >= 0)
 					{
 						List<string> list5 = uriList;
-						IEnumerable<ListViewItem> source5 = Enumerable.Cast<ListViewItem>(ey.Items);
+						IEnumerable<ListViewItem> source5 = Enumerable.Cast<ListViewItem>(lvKeywords.Items);
 						Func<ListViewItem, string> selector6 = delegate (ListViewItem item)
 						{
 							var listItem = listViewItem;
@@ -141,7 +141,7 @@ namespace LorbeRen
 					else if (listViewItem.SubItems[0].Text.IndexOf("Mail", StringComparison.OrdinalIgnoreCase) >= 0)
 					{
 						List<string> list6 = uriList;
-						IEnumerable<ListViewItem> source6 = Enumerable.Cast<ListViewItem>(ey.Items);
+						IEnumerable<ListViewItem> source6 = Enumerable.Cast<ListViewItem>(lvKeywords.Items);
 						Func<ListViewItem, string> selector7 = delegate (ListViewItem item)
 						{
 							var listItem = listViewItem;
@@ -152,7 +152,7 @@ namespace LorbeRen
 					else if (listViewItem.SubItems[0].Text.IndexOf("Yandex", StringComparison.OrdinalIgnoreCase) >= 0)
 					{
 						List<string> list7 = uriList;
-						IEnumerable<ListViewItem> source7 = Enumerable.Cast<ListViewItem>(ey.Items);
+						IEnumerable<ListViewItem> source7 = Enumerable.Cast<ListViewItem>(lvKeywords.Items);
 						Func<ListViewItem, string> selector8 = delegate (ListViewItem item)
 						{
 							var listItem = listViewItem;
@@ -164,7 +164,7 @@ namespace LorbeRen
 					else if (listViewItem.SubItems[0].Text.IndexOf("Rambler", StringComparison.OrdinalIgnoreCase) >= 0)
 					{
 						List<string> list8 = uriList;
-						IEnumerable<ListViewItem> source8 = Enumerable.Cast<ListViewItem>(ey.Items);
+						IEnumerable<ListViewItem> source8 = Enumerable.Cast<ListViewItem>(lvKeywords.Items);
 						Func<ListViewItem, string> selector9 = delegate (ListViewItem item)
 						{
 							var listItem = listViewItem;
@@ -173,12 +173,12 @@ namespace LorbeRen
 						list8.AddRange(Enumerable.Select(source8, selector9));
 					}
 				}
-				for (int i = 0; i < ey.Items.Count; i++)
+				for (int i = 0; i < lvKeywords.Items.Count; i++)
 				{
 					// The keywords are joined, each ended by a line break, into a key that is
 					// compared with cc. For example, "a" and "b" give "a\nb\n", unlike the single
 					// keyword "ab".
-					text += ey.Items[i].SubItems[0].Text + "\n";
+					text += lvKeywords.Items[i].SubItems[0].Text + "\n";
 				}
 				isSearchEngineEmailCrawling = true;
 			}
@@ -196,7 +196,7 @@ namespace LorbeRen
 			this.bd = this.am.PhoneMinLen;
 			this.be = this.am.PhoneMaxLen;
 			this.bs = this.am.PhoneFilterMatchSide;
-			if (eq.SelectedIndex != 2 && uriList.Count == 0)
+			if (tabSources.SelectedIndex != 2 && uriList.Count == 0)
 			{
 				MessageBox.Show("URL List is empty.");
 				return;
@@ -204,7 +204,7 @@ namespace LorbeRen
 			// This pattern accepts text with at least bd digits and any non-digits between them.
 			// With bd = 7, "(555) 123-4567" matches and "12-34" does not.
 			this.co = "^\\D*(?:\\d\\D*){" + this.bd + ",}$";
-			if (!cs.Visible)
+			if (!pbBusy.Visible)
 			{
 				C3AA1(visibleAnyHowness: true);
 			}
@@ -404,7 +404,7 @@ namespace LorbeRen
 			CDAA1 = true;
 			// Tab 2 runs C6AA1 on its own thread, with no URL list, no iq crawler and no jo
 			// workers. It is also the only tab exempt from the internet and empty-list checks.
-			if (eq.SelectedIndex == 2)
+			if (tabSources.SelectedIndex == 2)
 			{
 				ba = true;
 				aq = new Thread(C6AA1);
@@ -417,8 +417,8 @@ namespace LorbeRen
 				lm();
 				ao = iq(isSearchEngineEmailCrawling);
 				ba = false;
-				int tabIndex = eq.SelectedIndex;
-				if (fy.Checked)
+				int tabIndex = tabSources.SelectedIndex;
+				if (downHighlighter.Checked)
 				{
 					IEnumerable<string> targetUris = Enumerable.Where(uriList, (string item) => item.Trim().Length > 0);
 					foreach (string uri in targetUris)
@@ -433,7 +433,7 @@ namespace LorbeRen
 					// the last run. For bc value 3 the queue is always dropped.
 					if (cd == tabIndex)
 					{
-						switch (eq.SelectedIndex)
+						switch (tabSources.SelectedIndex)
 						{
 						case 0:
 							if (!(cc == text) && BGAAA != null && BGAAA.Count > 0)
@@ -504,11 +504,11 @@ namespace LorbeRen
 				// it was at start even if the user switches tabs later.
 				aq = new Thread(() => { DoWork(uriList, isSearchEngineEmailCrawling, ao, tabIndex); });
 				aq.Start();
-				cd = eq.SelectedIndex;
-				int num2 = Convert.ToInt32(ev.SelectedItem);
+				cd = tabSources.SelectedIndex;
+				int num2 = Convert.ToInt32(cb_TaskThreads.SelectedItem);
 				if (!isSearchEngineEmailCrawling)
 				{
-					num2 = Convert.ToInt32(ev.SelectedItem);
+					num2 = Convert.ToInt32(cb_TaskThreads.SelectedItem);
 				}
 				// jo workers are started as half the selected count, rounded down, with at least
 				// one. For example, 5 starts 2 threads and 1 starts 1. ThreadCount counts them
@@ -530,7 +530,7 @@ namespace LorbeRen
 			ar = new Thread(ip);
 			ar.Start();
 			// The input controls stay disabled while a run is active.
-			foreach (Control control in eq.Controls)
+			foreach (Control control in tabSources.Controls)
 			{
 				control.Enabled = false;
 			}

@@ -424,7 +424,7 @@ namespace LorbeRen.Tests
 			FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
 			{
 				Func<string, string> file = name => (string)Call(w, "GetTempFilePath", name);
-				// As lm and ll write them: contact,title,url,kind; cx;dv;cy;cz;de; one link a line.
+				// As lm and ll write them: contact,title,url,kind; cx;dv;lblPagesCrawledValue;cz;lblUrlsFoundValue; one link a line.
 				File.WriteAllText(file("GridData.csv"), "a@example.test,,http://a.example.test/,0" + Environment.NewLine);
 				File.WriteAllText(file("stats.dat"), "5;9;7;1;1");
 				File.WriteAllText(file("LinksProcessed.dat"), "http://a.example.test/\nhttp://b.example.test/\n");
@@ -432,7 +432,7 @@ namespace LorbeRen.Tests
 				Call(w, "lk", null, EventArgs.Empty);
 				// The processed links join the window's history of crawled pages (shared by windows).
 				ConcurrentDictionary<string, object> crawled = Get<ConcurrentDictionary<string, object>>(w, "CGAA1");
-				Assert.True(ui.WaitUntil(() => crawled.ContainsKey("http://b.example.test/") && Get<Label>(w, "cy").Text == crawled.Count.ToString(), 10));
+				Assert.True(ui.WaitUntil(() => crawled.ContainsKey("http://b.example.test/") && Get<Label>(w, "lblPagesCrawledValue").Text == crawled.Count.ToString(), 10));
 				Assert.Equal(new[] { "0 a@example.test" }, Rows(w));
 				Assert.Equal("5", Get<Label>(w, "cx").Text);
 				foreach (string name in new[] { "GridData.csv", "stats.dat", "LinksProcessed.dat" })
