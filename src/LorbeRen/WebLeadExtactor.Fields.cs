@@ -15,9 +15,10 @@ using LeadProcessorLib;
 namespace LorbeRen
 {
     /// <summary>
-    /// The fields the three naming schemes use and nothing declares, and the names under which the
-    /// obfuscated part (.4-.6) and the older part (.2) reach the fields, controls and methods that
-    /// the readable part declares: one object or body under each set of names.
+    /// The fields the other files use and nothing else declares, and the names under which the
+    /// page pipeline, start and export files (PagePipeline, Start, ExportAndResults) and the list
+    /// and crawl file (ListsAndCrawl) reach the fields, controls and methods that the other files
+    /// declare: one object or body under each set of names.
     /// </summary>
     public partial class WebLeadExtactor
     {
