@@ -13,12 +13,12 @@ namespace LorbeRen
         {
             try
             {
-                lblGoWorking.Invoke((MethodInvoker)(() =>
+                lblStoppingNotice.Invoke((MethodInvoker)(() =>
                 {
-                    lblGoWorking.Left = (lblGoWorking.Parent.Width - lblGoWorking.Width) / 2;
-                    lblGoWorking.Top = (lblGoWorking.Parent.Height - lblGoWorking.Height) / 2;
-                    lblGoWorking.Text = "Loading auto save data. Please Wait...";
-                    lblGoWorking.Visible = true;
+                    lblStoppingNotice.Left = (lblStoppingNotice.Parent.Width - lblStoppingNotice.Width) / 2;
+                    lblStoppingNotice.Top = (lblStoppingNotice.Parent.Height - lblStoppingNotice.Height) / 2;
+                    lblStoppingNotice.Text = "Loading auto save data. Please Wait...";
+                    lblStoppingNotice.Visible = true;
                 }));
 
 
@@ -40,7 +40,7 @@ namespace LorbeRen
                     if (System.IO.File.Exists(atmpFilePath))
                     {
                         // Only the first non-blank line that parses is used; the break below stops
-                        // the loop after it. lm writes cx;dv;lblPagesCrawledValue;cz;lblUrlsFoundValue. A line with fewer than five
+                        // the loop after it. lm writes lblQueueValue;lblWaitingValue;lblPagesCrawledValue;lblContactsValue;lblUrlsFoundValue. A line with fewer than five
                         // ';' fields throws on param[4], lands in the empty catch, and the next
                         // line is tried.
                         foreach (var line in System.IO.File.ReadLines(atmpFilePath).Where(x => !string.IsNullOrWhiteSpace(x)))
@@ -49,17 +49,17 @@ namespace LorbeRen
                             {
                                 var param = line.Split(';');
 
-                                cx.Invoke((MethodInvoker)(() =>
+                                lblQueueValue.Invoke((MethodInvoker)(() =>
                                 {
-                                    cx.Text = param[0];
+                                    lblQueueValue.Text = param[0];
                                 }));
                                 lblPagesCrawledValue.Invoke((MethodInvoker)(() =>
                                 {
                                     lblPagesCrawledValue.Text = param[2];
                                 }));
-                                cz.Invoke((MethodInvoker)(() =>
+                                lblContactsValue.Invoke((MethodInvoker)(() =>
                                 {
-                                    cz.Text = param[3];
+                                    lblContactsValue.Text = param[3];
                                 }));
                                 lblUrlsFoundValue.Invoke((MethodInvoker)(() =>
                                 {
@@ -76,9 +76,9 @@ namespace LorbeRen
                     // This overwrites the count just read from stats.dat with the grid's row
                     // count. The minus one assumes the grid keeps one extra row, such as the
                     // new-row placeholder.
-                    cz.Invoke((MethodInvoker)(() =>
+                    lblContactsValue.Invoke((MethodInvoker)(() =>
                     {
-                        cz.Text = (dataGridView.Rows.Count - 1).ToString();
+                        lblContactsValue.Text = (dataGridView.Rows.Count - 1).ToString();
                     }));
                 }
 
@@ -86,7 +86,7 @@ namespace LorbeRen
                 // value written into this label.
                 lblUrlsFoundValue.Invoke((MethodInvoker)(() =>
                 {
-                    lblUrlsFoundValue.Text = ay.Count.ToString();
+                    lblUrlsFoundValue.Text = cdExtractedPages.Count.ToString();
                 }));
 
                 atmpFilePath = GetTempFilePath("LinksProcessed.dat");
@@ -96,42 +96,42 @@ namespace LorbeRen
                     {
                         // TryAdd ignores duplicates, so a URL repeated in the file is counted once
                         // in the label below.
-                        CGAA1.TryAdd(item.Trim(), null);
+                        visitedUrls.TryAdd(item.Trim(), null);
                     }
 
                     lblPagesCrawledValue.Invoke((MethodInvoker)(() =>
                     {
-                        lblPagesCrawledValue.Text = CGAA1.Count.ToString();
+                        lblPagesCrawledValue.Text = visitedUrls.Count.ToString();
                     }));
 
                 }
 
                 // This file must be read after LinksProcessed.dat, because links already present
-                // in CGAA1 are skipped here rather than queued again.
+                // in visitedUrls are skipped here rather than queued again.
                 atmpFilePath = GetTempFilePath("UnprocesssedLinks.dat");
                 if (System.IO.File.Exists(atmpFilePath))
                 {
-                    if (BGAAA == null)
+                    if (pendingPages == null)
                     {
-                        BGAAA = new System.Collections.Concurrent.ConcurrentQueue<Abot.Poco.PageToCrawl>();
+                        pendingPages = new System.Collections.Concurrent.ConcurrentQueue<Abot.Poco.PageToCrawl>();
                     }
 
                     // The set is seeded with the URLs already in the queue, so a second load, or
                     // links queued before the load, do not produce duplicate entries.
                     var uniqueLinks = new System.Collections.Concurrent.ConcurrentDictionary<string, object>();
-                    foreach (var old in BGAAA)
+                    foreach (var old in pendingPages)
                     {
                         uniqueLinks.TryAdd(old.Uri.AbsoluteUri, null);
                     }
 
                     // Lines are not trimmed, unlike the processed list, so a trailing space makes
-                    // a link miss the CGAA1 match. A blank or relative line makes the Uri
+                    // a link miss the visitedUrls match. A blank or relative line makes the Uri
                     // constructor throw, and that one line is skipped by the empty catch.
                     foreach (var link in System.IO.File.ReadLines(atmpFilePath))
                     {
                         try
                         {
-                            if (CGAA1.ContainsKey(link))
+                            if (visitedUrls.ContainsKey(link))
                             {
                                 continue;
                             }
@@ -140,36 +140,36 @@ namespace LorbeRen
                                 continue;
                             }
 
-                            // A CrawledPage is queued as the PageToCrawl that BGAAA holds.
+                            // A CrawledPage is queued as the PageToCrawl that pendingPages holds.
                             var crawledPage = new Abot.Poco.CrawledPage(new System.Uri(link));
-                            BGAAA.Enqueue(crawledPage);
+                            pendingPages.Enqueue(crawledPage);
                         }
                         catch (Exception ex)
                         {
                         }
                     }
 
-                    cx.Invoke((MethodInvoker)(() =>
+                    lblQueueValue.Invoke((MethodInvoker)(() =>
                     {
-                        cx.Text = BGAAA.Count.ToString();
+                        lblQueueValue.Text = pendingPages.Count.ToString();
                     }));
                 }
 
                 // The overlay text is reset to the stop-crawl message so the label can be reused
                 // later. The catch below does the same, so a failed load never leaves the overlay
                 // showing.
-                lblGoWorking.Invoke((MethodInvoker)(() =>
+                lblStoppingNotice.Invoke((MethodInvoker)(() =>
                 {
-                    lblGoWorking.Visible = false;
-                    lblGoWorking.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
+                    lblStoppingNotice.Visible = false;
+                    lblStoppingNotice.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
                 }));
             }
             catch (Exception ex)
             {
-                lblGoWorking.Invoke((MethodInvoker)(() =>
+                lblStoppingNotice.Invoke((MethodInvoker)(() =>
                 {
-                    lblGoWorking.Visible = false;
-                    lblGoWorking.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
+                    lblStoppingNotice.Visible = false;
+                    lblStoppingNotice.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
                 }));
             }
         }
@@ -201,22 +201,22 @@ namespace LorbeRen
         {
             try
             {
-                if (!am.AutoSave)
+                if (!autoSettings.AutoSave)
                 {
                     return;
                 }
 
-                // cg and cf are closed and cleared before the files are truncated, because
+                // gridWriter and linksWriter are closed and cleared before the files are truncated, because
                 // FileMode.Create on a file another stream still holds open would fail.
-                if (cg != null)
+                if (gridWriter != null)
                 {
-                    cg.Close();
-                    cg = null;
+                    gridWriter.Close();
+                    gridWriter = null;
                 }
-                if (cf != null)
+                if (linksWriter != null)
                 {
-                    cf.Close();
-                    cf = null;
+                    linksWriter.Close();
+                    linksWriter = null;
                 }
 
                 // FileMode.Create truncates each file to zero length, so the saved data is emptied
@@ -231,8 +231,8 @@ namespace LorbeRen
                 file = new System.IO.StreamWriter(System.IO.File.Open(GetTempFilePath("UnprocesssedLinks.dat"), System.IO.FileMode.Create), System.Text.Encoding.UTF8);
                 file.Close();
 
-                // ci is reset to zero together with the truncated files.
-                ci = 0;
+                // autoSavedRowCount is reset to zero together with the truncated files.
+                autoSavedRowCount = 0;
             }
             catch (Exception ex)
             {
@@ -244,7 +244,7 @@ namespace LorbeRen
         {
             try
             {
-                if (!am.AutoSave)
+                if (!autoSettings.AutoSave)
                 {
                     return;
                 }
@@ -300,7 +300,7 @@ namespace LorbeRen
         {
             try
             {
-                if (!am.AutoSave)
+                if (!autoSettings.AutoSave)
                 {
                     return;
                 }
@@ -413,7 +413,7 @@ namespace LorbeRen
 
                 // Both AutoSave and the matching save option must be on, since otherwise the file
                 // is not kept up to date.
-                if (!am.AutoSave || !am.bSaveFetchedLinks)
+                if (!autoSettings.AutoSave || !autoSettings.bSaveFetchedLinks)
                 {
                     System.Windows.Forms.MessageBox.Show("You have not enabled this feature. Please go to advance settings and enable this fearture.", "Alert Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                     return;
@@ -444,7 +444,7 @@ namespace LorbeRen
                     return;
                 }
 
-                if (!am.AutoSave || !am.bSaveUnprocesssedLinks)
+                if (!autoSettings.AutoSave || !autoSettings.bSaveUnprocesssedLinks)
                 {
                     System.Windows.Forms.MessageBox.Show("You have not enabled this feature. Please go to advance settings and enable this fearture.", "Alert Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                     return;
@@ -489,10 +489,10 @@ namespace LorbeRen
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            // cp is disposed here along with the form's own resources.
-            if (disposing && (cp != null))
+            // components is disposed here along with the form's own resources.
+            if (disposing && (components != null))
             {
-                cp.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

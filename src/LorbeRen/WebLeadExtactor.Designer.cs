@@ -11,35 +11,35 @@ namespace LorbeRen
     /// </summary>
     public partial class WebLeadExtactor
     {
-        private Panel eh;
-        private RadioButton ei;
-        private RadioButton ej;
-        private RadioButton ek;
+        private Panel pnlSearchOptions;
+        private RadioButton rbInternalLinksOnly;
+        private RadioButton rbAllLinks;
+        private RadioButton rbGivenPagesOnly;
         private Label lblDepth;
         private ComboBox depthCombo;
         private Label lblContacts;
-        private Label cz;
+        private Label lblContactsValue;
         private Label lblQueue;
-        private Label cx;
+        private Label lblQueueValue;
         private Label lblWaiting;
-        private Label dv;
-        private Label da;
-        private Label db;
-        private Panel dd;
-        private Label di;
-        private Label dl;
-        private Label dn;
+        private Label lblWaitingValue;
+        private Label lblOnline;
+        private Label lblOffline;
+        private Panel pnlLinks;
+        private Label lblSearchHelpLink;
+        private Label lblContactLink;
+        private Label lblWebsiteLink;
         private TabPage tpLocalFiles;
         private ListView lvLocalFiles;
         private Button btnAddFiles;
-        private ToolStripButton fp;
-        private ToolStripButton fn;
-        private ToolStripMenuItem dm;
+        private ToolStripButton loadSavedButton;
+        private ToolStripButton logButton;
+        private ToolStripMenuItem loadAutoSavedMenuItem;
         private ToolStripMenuItem processedLinksMenuItem;
         private ToolStripMenuItem unprocessedLinksMenuItem;
         private ToolStripMenuItem clearHistoryMenuItem;
         private ToolStripMenuItem logMenuItem;
-        private ToolStripMenuItem B10AA;
+        private ToolStripMenuItem unsafeHeaderParsingMenuItem;
         private ToolStripMenuItem searchHelpMenuItem;
         private ToolStripMenuItem contactMenuItem;
         private ToolStripMenuItem websiteMenuItem;
@@ -54,7 +54,7 @@ namespace LorbeRen
             this.exportExcelMenuItem = new ToolStripMenuItem();
             this.exportTextMenuItem = new ToolStripMenuItem();
             this.fileMenuSeparator1 = new ToolStripSeparator();
-            this.dm = new ToolStripMenuItem();
+            this.loadAutoSavedMenuItem = new ToolStripMenuItem();
             this.processedLinksMenuItem = new ToolStripMenuItem();
             this.unprocessedLinksMenuItem = new ToolStripMenuItem();
             this.clearHistoryMenuItem = new ToolStripMenuItem();
@@ -66,7 +66,7 @@ namespace LorbeRen
             this.settingsMenuSeparator1 = new ToolStripSeparator();
             this.filtersMenuItem = new ToolStripMenuItem();
             this.settingsMenuSeparator2 = new ToolStripSeparator();
-            this.B10AA = new ToolStripMenuItem();
+            this.unsafeHeaderParsingMenuItem = new ToolStripMenuItem();
             this.helpMenuItem = new ToolStripMenuItem();
             this.helpTopicsMenuItem = new ToolStripMenuItem();
             this.searchHelpMenuItem = new ToolStripMenuItem();
@@ -86,8 +86,8 @@ namespace LorbeRen
             this.toolSeparator3 = new ToolStripSeparator();
             this.filterResults = new ToolStripButton();
             this.toolSeparator4 = new ToolStripSeparator();
-            this.fp = new ToolStripButton();
-            this.fn = new ToolStripButton();
+            this.loadSavedButton = new ToolStripButton();
+            this.logButton = new ToolStripButton();
             this.toolSeparator5 = new ToolStripSeparator();
             this.optionsButton = new ToolStripButton();
             this.helpButton = new ToolStripButton();
@@ -105,7 +105,7 @@ namespace LorbeRen
             this.lvKeywords = new ListView();
             this.lblSearchEngines = new Label();
             this.chkSelectAllEngines = new CheckBox();
-            this.listView1 = new ListView();
+            this.lvSearchEngines = new ListView();
             this.tpWebsites = new TabPage();
             this.lblWebsites = new Label();
             this.txtWebsites = new TextBox();
@@ -118,17 +118,17 @@ namespace LorbeRen
             this.tpLocalFiles = new TabPage();
             this.btnAddFiles = new Button();
             this.lvLocalFiles = new ListView();
-            this.eh = new Panel();
+            this.pnlSearchOptions = new Panel();
             this.lblThreads = new Label();
             this.cb_gThreads = new ComboBox();
             this.lblTaskThreads = new Label();
             this.cb_TaskThreads = new ComboBox();
             this.lblDepth = new Label();
             this.depthCombo = new ComboBox();
-            this.ei = new RadioButton();
-            this.ej = new RadioButton();
-            this.ek = new RadioButton();
-            this.downHighlighter = new CheckBox();
+            this.rbInternalLinksOnly = new RadioButton();
+            this.rbAllLinks = new RadioButton();
+            this.rbGivenPagesOnly = new RadioButton();
+            this.chkKeepLastQueue = new CheckBox();
             this.btnStart = new Button();
             this.pnlResults = new Panel();
             this.pnlCounters = new Panel();
@@ -136,28 +136,28 @@ namespace LorbeRen
             this.lblPagesCrawled = new Label();
             this.lblPagesCrawledValue = new Label();
             this.lblContacts = new Label();
-            this.cz = new Label();
+            this.lblContactsValue = new Label();
             this.lblUrlsFound = new Label();
             this.lblUrlsFoundValue = new Label();
             this.lblQueue = new Label();
-            this.cx = new Label();
+            this.lblQueueValue = new Label();
             this.lblWaiting = new Label();
-            this.dv = new Label();
+            this.lblWaitingValue = new Label();
             this.pnlProgress = new Panel();
             this.pbBusy = new PictureBox();
             this.btnStop = new Button();
             this.pnlGrid = new Panel();
             this.dataGridView = new DataGridView();
-            this.lblGoWorking = new Label();
+            this.lblStoppingNotice = new Label();
             this.fullDataController = new Label();
             this.pnlFooter = new Panel();
             this.lblStatusLeft = new Label();
-            this.da = new Label();
-            this.db = new Label();
-            this.dd = new Panel();
-            this.di = new Label();
-            this.dl = new Label();
-            this.dn = new Label();
+            this.lblOnline = new Label();
+            this.lblOffline = new Label();
+            this.pnlLinks = new Panel();
+            this.lblSearchHelpLink = new Label();
+            this.lblContactLink = new Label();
+            this.lblWebsiteLink = new Label();
             this.bgwDirector = new BackgroundWorker();
             this.ilContacts = new ImageList(this.components);
             this.ilSe = new ImageList(this.components);
@@ -167,15 +167,15 @@ namespace LorbeRen
             //
             this.mainMenu.Items.AddRange(new ToolStripItem[] { this.fileMenuItem, this.settingsMenuItem, this.helpMenuItem });
             this.fileMenuItem.Text = "&File";
-            this.fileMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.exportMenuItem, this.fileMenuSeparator1, this.dm, this.processedLinksMenuItem, this.unprocessedLinksMenuItem, this.clearHistoryMenuItem, this.logMenuItem, this.fileMenuSeparator2, this.exitMenuItem });
+            this.fileMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.exportMenuItem, this.fileMenuSeparator1, this.loadAutoSavedMenuItem, this.processedLinksMenuItem, this.unprocessedLinksMenuItem, this.clearHistoryMenuItem, this.logMenuItem, this.fileMenuSeparator2, this.exitMenuItem });
             this.exportMenuItem.Text = "Export contacts";
             this.exportMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.exportExcelMenuItem, this.exportTextMenuItem });
             this.exportExcelMenuItem.Text = "Excel file...";
             this.exportExcelMenuItem.Click += new EventHandler(this.kz);
             this.exportTextMenuItem.Text = "Text or CSV file...";
             this.exportTextMenuItem.Click += new EventHandler(this.kz);
-            this.dm.Text = "Load auto-saved data";
-            this.dm.Click += new EventHandler(this.lk);
+            this.loadAutoSavedMenuItem.Text = "Load auto-saved data";
+            this.loadAutoSavedMenuItem.Click += new EventHandler(this.lk);
             this.processedLinksMenuItem.Text = "Show processed links";
             this.processedLinksMenuItem.Click += new EventHandler(this.ShowProcessedLinks);
             this.unprocessedLinksMenuItem.Text = "Show unprocessed links";
@@ -187,14 +187,14 @@ namespace LorbeRen
             this.exitMenuItem.Text = "E&xit";
             this.exitMenuItem.Click += new EventHandler(this.lc);
             this.settingsMenuItem.Text = "&Settings";
-            this.settingsMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.optionsMenuItem, this.settingsMenuSeparator1, this.filtersMenuItem, this.settingsMenuSeparator2, this.B10AA });
+            this.settingsMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.optionsMenuItem, this.settingsMenuSeparator1, this.filtersMenuItem, this.settingsMenuSeparator2, this.unsafeHeaderParsingMenuItem });
             this.optionsMenuItem.Text = "Options...";
             this.optionsMenuItem.Click += new EventHandler(this.kw);
             this.filtersMenuItem.Text = "Filter contacts...";
             this.filtersMenuItem.Click += new EventHandler(this.B9AAA);
-            this.B10AA.Text = "Allow unsafe header parsing";
-            this.B10AA.Checked = true;
-            this.B10AA.Click += new EventHandler(this.ki);
+            this.unsafeHeaderParsingMenuItem.Text = "Allow unsafe header parsing";
+            this.unsafeHeaderParsingMenuItem.Checked = true;
+            this.unsafeHeaderParsingMenuItem.Click += new EventHandler(this.ki);
             this.helpMenuItem.Text = "&Help";
             this.helpMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.helpTopicsMenuItem, this.searchHelpMenuItem, this.helpMenuSeparator1, this.registerMenuItem, this.contactMenuItem, this.websiteMenuItem, this.productsMenuItem, this.aboutMenuItem });
             this.helpTopicsMenuItem.Text = "Help topics";
@@ -220,7 +220,7 @@ namespace LorbeRen
             //
             // mainToolStrip
             //
-            this.mainToolStrip.Items.AddRange(new ToolStripItem[] { this.startSearch, this.toolSeparator1, this.pauseSearch, this.toolSeparator2, this.saveResults, this.clearResults, this.toolSeparator3, this.filterResults, this.toolSeparator4, this.fp, this.fn, this.toolSeparator5, this.optionsButton, this.helpButton, this.toolSeparator6, this.stopSearch, this.searchSettings });
+            this.mainToolStrip.Items.AddRange(new ToolStripItem[] { this.startSearch, this.toolSeparator1, this.pauseSearch, this.toolSeparator2, this.saveResults, this.clearResults, this.toolSeparator3, this.filterResults, this.toolSeparator4, this.loadSavedButton, this.logButton, this.toolSeparator5, this.optionsButton, this.helpButton, this.toolSeparator6, this.stopSearch, this.searchSettings });
             this.startSearch.Text = "Start";
             this.startSearch.Click += new EventHandler(this.kx);
             this.pauseSearch.Text = "    Pause";
@@ -231,10 +231,10 @@ namespace LorbeRen
             this.clearResults.Click += new EventHandler(this.lb);
             this.filterResults.Text = "Filter";
             this.filterResults.Click += new EventHandler(this.B9AAA);
-            this.fp.Text = "Load saved";
-            this.fp.Click += new EventHandler(this.lk);
-            this.fn.Text = "Log";
-            this.fn.Click += new EventHandler(this.lj);
+            this.loadSavedButton.Text = "Load saved";
+            this.loadSavedButton.Click += new EventHandler(this.lk);
+            this.logButton.Text = "Log";
+            this.logButton.Click += new EventHandler(this.lj);
             this.optionsButton.Text = "Settings";
             this.optionsButton.Click += new EventHandler(this.settings_Click);
             this.helpButton.Text = "Help";
@@ -245,7 +245,7 @@ namespace LorbeRen
             // tpKeywords
             //
             this.tpKeywords.Text = "Search engines";
-            this.tpKeywords.Controls.AddRange(new Control[] { this.lblKeywords, this.rtbKeywords, this.btnAddKeyword, this.btnRemoveKeyword, this.btnClearKeywords, this.lvKeywords, this.lblSearchEngines, this.chkSelectAllEngines, this.listView1 });
+            this.tpKeywords.Controls.AddRange(new Control[] { this.lblKeywords, this.rtbKeywords, this.btnAddKeyword, this.btnRemoveKeyword, this.btnClearKeywords, this.lvKeywords, this.lblSearchEngines, this.chkSelectAllEngines, this.lvSearchEngines });
             this.lblKeywords.Text = "Keywords (one per line):";
             this.lblKeywords.Location = new Point(6, 6);
             this.lblKeywords.AutoSize = true;
@@ -274,11 +274,11 @@ namespace LorbeRen
             this.chkSelectAllEngines.Location = new Point(720, 2);
             this.chkSelectAllEngines.AutoSize = true;
             this.chkSelectAllEngines.CheckedChanged += new EventHandler(this.selectallcheck_CheckedChanged);
-            this.listView1.Location = new Point(590, 24);
-            this.listView1.Size = new Size(300, 150);
-            this.listView1.HideSelection = false;
-            this.listView1.ItemChecked += new ItemCheckedEventHandler(this.lg);
-            this.listView1.MouseClick += new MouseEventHandler(this.lh);
+            this.lvSearchEngines.Location = new Point(590, 24);
+            this.lvSearchEngines.Size = new Size(300, 150);
+            this.lvSearchEngines.HideSelection = false;
+            this.lvSearchEngines.ItemChecked += new ItemCheckedEventHandler(this.lg);
+            this.lvSearchEngines.MouseClick += new MouseEventHandler(this.lh);
             //
             // tpWebsites
             //
@@ -335,11 +335,11 @@ namespace LorbeRen
             this.tabSources.Dock = DockStyle.Fill;
             this.tabSources.SelectedIndexChanged += new EventHandler(this.jz);
             //
-            // eh
+            // pnlSearchOptions
             //
-            this.eh.Dock = DockStyle.Right;
-            this.eh.Width = 300;
-            this.eh.Controls.AddRange(new Control[] { this.lblThreads, this.cb_gThreads, this.lblTaskThreads, this.cb_TaskThreads, this.lblDepth, this.depthCombo, this.ei, this.ej, this.ek, this.downHighlighter, this.btnStart });
+            this.pnlSearchOptions.Dock = DockStyle.Right;
+            this.pnlSearchOptions.Width = 300;
+            this.pnlSearchOptions.Controls.AddRange(new Control[] { this.lblThreads, this.cb_gThreads, this.lblTaskThreads, this.cb_TaskThreads, this.lblDepth, this.depthCombo, this.rbInternalLinksOnly, this.rbAllLinks, this.rbGivenPagesOnly, this.chkKeepLastQueue, this.btnStart });
             this.lblThreads.Text = "Crawler threads:";
             this.lblThreads.Location = new Point(8, 28);
             this.lblThreads.AutoSize = true;
@@ -360,19 +360,19 @@ namespace LorbeRen
             this.depthCombo.SelectedIndex = 2;
             this.depthCombo.Location = new Point(130, 84);
             this.depthCombo.Size = new Size(70, 24);
-            this.ei.Text = "Internal links only";
-            this.ei.Location = new Point(8, 114);
-            this.ei.AutoSize = true;
-            this.ej.Text = "Internal and external links";
-            this.ej.Location = new Point(8, 134);
-            this.ej.AutoSize = true;
-            this.ej.Checked = true;
-            this.ek.Text = "Given pages only";
-            this.ek.Location = new Point(8, 154);
-            this.ek.AutoSize = true;
-            this.downHighlighter.Text = "Offer to keep the last queue";
-            this.downHighlighter.Location = new Point(8, 176);
-            this.downHighlighter.AutoSize = true;
+            this.rbInternalLinksOnly.Text = "Internal links only";
+            this.rbInternalLinksOnly.Location = new Point(8, 114);
+            this.rbInternalLinksOnly.AutoSize = true;
+            this.rbAllLinks.Text = "Internal and external links";
+            this.rbAllLinks.Location = new Point(8, 134);
+            this.rbAllLinks.AutoSize = true;
+            this.rbAllLinks.Checked = true;
+            this.rbGivenPagesOnly.Text = "Given pages only";
+            this.rbGivenPagesOnly.Location = new Point(8, 154);
+            this.rbGivenPagesOnly.AutoSize = true;
+            this.chkKeepLastQueue.Text = "Offer to keep the last queue";
+            this.chkKeepLastQueue.Location = new Point(8, 176);
+            this.chkKeepLastQueue.AutoSize = true;
             this.btnStart.Text = "Start";
             this.btnStart.Location = new Point(210, 24);
             this.btnStart.Size = new Size(80, 54);
@@ -383,13 +383,13 @@ namespace LorbeRen
             this.searchControls.Dock = DockStyle.Top;
             this.searchControls.Height = 230;
             this.searchControls.Controls.Add(this.tabSources);
-            this.searchControls.Controls.Add(this.eh);
+            this.searchControls.Controls.Add(this.pnlSearchOptions);
             //
             // pnlCounters
             //
             this.pnlCounters.Dock = DockStyle.Top;
             this.pnlCounters.Height = 26;
-            this.pnlCounters.Controls.AddRange(new Control[] { this.lblElapsedValue, this.lblPagesCrawled, this.lblPagesCrawledValue, this.lblContacts, this.cz, this.lblUrlsFound, this.lblUrlsFoundValue, this.lblQueue, this.cx, this.lblWaiting, this.dv });
+            this.pnlCounters.Controls.AddRange(new Control[] { this.lblElapsedValue, this.lblPagesCrawled, this.lblPagesCrawledValue, this.lblContacts, this.lblContactsValue, this.lblUrlsFound, this.lblUrlsFoundValue, this.lblQueue, this.lblQueueValue, this.lblWaiting, this.lblWaitingValue });
             this.lblElapsedValue.Text = "Time Elapse: 00:00:00";
             this.lblElapsedValue.Location = new Point(6, 5);
             this.lblElapsedValue.Size = new Size(150, 18);
@@ -402,9 +402,9 @@ namespace LorbeRen
             this.lblContacts.Text = "Contacts:";
             this.lblContacts.Location = new Point(325, 5);
             this.lblContacts.AutoSize = true;
-            this.cz.Text = "0";
-            this.cz.Location = new Point(395, 5);
-            this.cz.Size = new Size(60, 18);
+            this.lblContactsValue.Text = "0";
+            this.lblContactsValue.Location = new Point(395, 5);
+            this.lblContactsValue.Size = new Size(60, 18);
             this.lblUrlsFound.Text = "Websites:";
             this.lblUrlsFound.Location = new Point(460, 5);
             this.lblUrlsFound.AutoSize = true;
@@ -414,15 +414,15 @@ namespace LorbeRen
             this.lblQueue.Text = "Links in queue:";
             this.lblQueue.Location = new Point(595, 5);
             this.lblQueue.AutoSize = true;
-            this.cx.Text = "0";
-            this.cx.Location = new Point(700, 5);
-            this.cx.Size = new Size(60, 18);
+            this.lblQueueValue.Text = "0";
+            this.lblQueueValue.Location = new Point(700, 5);
+            this.lblQueueValue.Size = new Size(60, 18);
             this.lblWaiting.Text = "Pages waiting:";
             this.lblWaiting.Location = new Point(765, 5);
             this.lblWaiting.AutoSize = true;
-            this.dv.Text = "0";
-            this.dv.Location = new Point(870, 5);
-            this.dv.Size = new Size(60, 18);
+            this.lblWaitingValue.Text = "0";
+            this.lblWaitingValue.Location = new Point(870, 5);
+            this.lblWaitingValue.Size = new Size(60, 18);
             //
             // pnlProgress
             //
@@ -441,7 +441,7 @@ namespace LorbeRen
             // pnlGrid
             //
             this.pnlGrid.Dock = DockStyle.Fill;
-            this.pnlGrid.Controls.Add(this.lblGoWorking);
+            this.pnlGrid.Controls.Add(this.lblStoppingNotice);
             this.pnlGrid.Controls.Add(this.fullDataController);
             this.pnlGrid.Controls.Add(this.dataGridView);
             this.dataGridView.Dock = DockStyle.Fill;
@@ -449,12 +449,12 @@ namespace LorbeRen
             this.dataGridView.CellContentClick += new DataGridViewCellEventHandler(this.kd);
             this.dataGridView.CellDoubleClick += new DataGridViewCellEventHandler(this.ke);
             this.dataGridView.RowPostPaint += new DataGridViewRowPostPaintEventHandler(this.li);
-            this.lblGoWorking.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
-            this.lblGoWorking.TextAlign = ContentAlignment.MiddleCenter;
-            this.lblGoWorking.BackColor = Color.LightYellow;
-            this.lblGoWorking.BorderStyle = BorderStyle.FixedSingle;
-            this.lblGoWorking.Size = new Size(520, 60);
-            this.lblGoWorking.Visible = false;
+            this.lblStoppingNotice.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
+            this.lblStoppingNotice.TextAlign = ContentAlignment.MiddleCenter;
+            this.lblStoppingNotice.BackColor = Color.LightYellow;
+            this.lblStoppingNotice.BorderStyle = BorderStyle.FixedSingle;
+            this.lblStoppingNotice.Size = new Size(520, 60);
+            this.lblStoppingNotice.Visible = false;
             this.fullDataController.Visible = false;
             //
             // pnlResults
@@ -469,47 +469,47 @@ namespace LorbeRen
             this.pnlFooter.Dock = DockStyle.Bottom;
             this.pnlFooter.Height = 24;
             this.pnlFooter.Controls.Add(this.lblStatusLeft);
-            this.pnlFooter.Controls.Add(this.da);
-            this.pnlFooter.Controls.Add(this.db);
-            this.pnlFooter.Controls.Add(this.dd);
+            this.pnlFooter.Controls.Add(this.lblOnline);
+            this.pnlFooter.Controls.Add(this.lblOffline);
+            this.pnlFooter.Controls.Add(this.pnlLinks);
             this.lblStatusLeft.Dock = DockStyle.Fill;
             this.lblStatusLeft.TextAlign = ContentAlignment.MiddleLeft;
-            this.da.Text = "Online";
-            this.da.Dock = DockStyle.Right;
-            this.da.Width = 60;
-            this.da.ForeColor = Color.DarkGreen;
-            this.da.TextAlign = ContentAlignment.MiddleCenter;
-            this.db.Text = "Offline";
-            this.db.Dock = DockStyle.Right;
-            this.db.Width = 60;
-            this.db.ForeColor = Color.DarkRed;
-            this.db.TextAlign = ContentAlignment.MiddleCenter;
-            this.db.Visible = false;
-            this.dd.Dock = DockStyle.Right;
-            this.dd.Width = 280;
-            this.dd.BackColor = Color.SteelBlue;
-            this.dd.Controls.AddRange(new Control[] { this.di, this.dl, this.dn });
-            this.di.Text = "How to search";
-            this.di.Location = new Point(6, 4);
-            this.di.AutoSize = true;
-            this.di.Cursor = Cursors.Hand;
-            this.di.Click += new EventHandler(this.ShowSearchHelp);
-            this.di.MouseEnter += new EventHandler(this.kl);
-            this.di.MouseLeave += new EventHandler(this.km);
-            this.dl.Text = "Contact";
-            this.dl.Location = new Point(120, 4);
-            this.dl.AutoSize = true;
-            this.dl.Cursor = Cursors.Hand;
-            this.dl.Click += new EventHandler(this.OpenContactPage);
-            this.dl.MouseEnter += new EventHandler(this.kn);
-            this.dl.MouseLeave += new EventHandler(this.ko);
-            this.dn.Text = "Website";
-            this.dn.Location = new Point(200, 4);
-            this.dn.AutoSize = true;
-            this.dn.Cursor = Cursors.Hand;
-            this.dn.Click += new EventHandler(this.kf);
-            this.dn.MouseEnter += new EventHandler(this.kp);
-            this.dn.MouseLeave += new EventHandler(this.kq);
+            this.lblOnline.Text = "Online";
+            this.lblOnline.Dock = DockStyle.Right;
+            this.lblOnline.Width = 60;
+            this.lblOnline.ForeColor = Color.DarkGreen;
+            this.lblOnline.TextAlign = ContentAlignment.MiddleCenter;
+            this.lblOffline.Text = "Offline";
+            this.lblOffline.Dock = DockStyle.Right;
+            this.lblOffline.Width = 60;
+            this.lblOffline.ForeColor = Color.DarkRed;
+            this.lblOffline.TextAlign = ContentAlignment.MiddleCenter;
+            this.lblOffline.Visible = false;
+            this.pnlLinks.Dock = DockStyle.Right;
+            this.pnlLinks.Width = 280;
+            this.pnlLinks.BackColor = Color.SteelBlue;
+            this.pnlLinks.Controls.AddRange(new Control[] { this.lblSearchHelpLink, this.lblContactLink, this.lblWebsiteLink });
+            this.lblSearchHelpLink.Text = "How to search";
+            this.lblSearchHelpLink.Location = new Point(6, 4);
+            this.lblSearchHelpLink.AutoSize = true;
+            this.lblSearchHelpLink.Cursor = Cursors.Hand;
+            this.lblSearchHelpLink.Click += new EventHandler(this.ShowSearchHelp);
+            this.lblSearchHelpLink.MouseEnter += new EventHandler(this.kl);
+            this.lblSearchHelpLink.MouseLeave += new EventHandler(this.km);
+            this.lblContactLink.Text = "Contact";
+            this.lblContactLink.Location = new Point(120, 4);
+            this.lblContactLink.AutoSize = true;
+            this.lblContactLink.Cursor = Cursors.Hand;
+            this.lblContactLink.Click += new EventHandler(this.OpenContactPage);
+            this.lblContactLink.MouseEnter += new EventHandler(this.kn);
+            this.lblContactLink.MouseLeave += new EventHandler(this.ko);
+            this.lblWebsiteLink.Text = "Website";
+            this.lblWebsiteLink.Location = new Point(200, 4);
+            this.lblWebsiteLink.AutoSize = true;
+            this.lblWebsiteLink.Cursor = Cursors.Hand;
+            this.lblWebsiteLink.Click += new EventHandler(this.kf);
+            this.lblWebsiteLink.MouseEnter += new EventHandler(this.kp);
+            this.lblWebsiteLink.MouseLeave += new EventHandler(this.kq);
             //
             // bgwDirector
             //

@@ -44,13 +44,13 @@ namespace LorbeRen
                         fv.Visible = false;
                         dataGridView.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
                     }
-                    if (bp.ShowDialog() != DialogResult.OK)
+                    if (options.ShowDialog() != DialogResult.OK)
                     {
                         return;
                     }
                     // Export needs at least one of Contact, Website or Serial. Title alone is not
                     // enough.
-                    if (!bp.Contact && !bp.Website && !bp.Serial)
+                    if (!options.Contact && !options.Website && !options.Serial)
                     {
                         return;
                     }
@@ -74,7 +74,7 @@ namespace LorbeRen
                     {
                         // Without IsUnicode, StreamWriter uses its default encoding. With
                         // IsUnicode, it writes UTF-8 with a byte order mark.
-                        StreamWriter streamWriter = bp.IsUnicode ? new StreamWriter(File.Open(saveFileDialog.FileName.Trim(), FileMode.Create), Encoding.UTF8) : new StreamWriter(File.Open(saveFileDialog.FileName.Trim(), FileMode.Create));
+                        StreamWriter streamWriter = options.IsUnicode ? new StreamWriter(File.Open(saveFileDialog.FileName.Trim(), FileMode.Create), Encoding.UTF8) : new StreamWriter(File.Open(saveFileDialog.FileName.Trim(), FileMode.Create));
                         try
                         {
                             var rowCount = dataGridView.Rows.Count;
@@ -93,27 +93,27 @@ namespace LorbeRen
                                     // must be non-null when Title is chosen.
                                     if (dataGridView.Rows[row].Cells[1].Value != null && (!(dataGridView.Rows[row].Cells[1].Value.Equals("")) || !(dataGridView.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(dataGridView.Rows[row].Cells[4].Value)))
                                     {
-                                        if (bp.Serial)
+                                        if (options.Serial)
                                         {
                                             stringBuilder.Append(serial++.ToString());
                                             // The separator goes out only if a later column will
                                             // follow, so no line ends with trailing tabs.
-                                            stringBuilder.Append(bp.Contact ? "\t\t" : bp.Title ? "\t\t" : bp.Website ? "\t\t" : "");
+                                            stringBuilder.Append(options.Contact ? "\t\t" : options.Title ? "\t\t" : options.Website ? "\t\t" : "");
                                         }
-                                        if (bp.Contact)
+                                        if (options.Contact)
                                         {
                                             // Contacts are padded to 50 characters and titles to
                                             // 100, so the columns line up in a plain text viewer.
                                             // Longer values push the next column out.
                                             stringBuilder.Append(dataGridView.Rows[row].Cells[1].Value.ToString().PadRight(50, ' '));
-                                            stringBuilder.Append(bp.Title ? "\t\t" : bp.Website ? "\t\t" : "");
+                                            stringBuilder.Append(options.Title ? "\t\t" : options.Website ? "\t\t" : "");
                                         }
-                                        if (bp.Title)
+                                        if (options.Title)
                                         {
                                             stringBuilder.Append(dataGridView.Rows[row].Cells[2].Value.ToString().PadRight(100, ' '));
-                                            stringBuilder.Append(bp.Website ? "\t\t" : "");
+                                            stringBuilder.Append(options.Website ? "\t\t" : "");
                                         }
-                                        if (bp.Website)
+                                        if (options.Website)
                                         {
                                             stringBuilder.Append(dataGridView.Rows[row].Cells[3].Value);
                                         }
@@ -137,25 +137,25 @@ namespace LorbeRen
                             }
                             else
                             {
-                                if (bp.Serial)
+                                if (options.Serial)
                                 {
                                     // The CSV headers are fixed text here, unlike the xlsx path,
                                     // which copies the grid header texts. Field values are written
                                     // without quoting, so a comma inside a value splits the field.
                                     stringBuilder.Append("Sr#");
-                                    stringBuilder.Append(bp.Contact ? "," : bp.Title ? "," : bp.Website ? "," : "");
+                                    stringBuilder.Append(options.Contact ? "," : options.Title ? "," : options.Website ? "," : "");
                                 }
-                                if (bp.Contact)
+                                if (options.Contact)
                                 {
                                     stringBuilder.Append("Contacts");
-                                    stringBuilder.Append(bp.Title ? "," : bp.Website ? "," : "");
+                                    stringBuilder.Append(options.Title ? "," : options.Website ? "," : "");
                                 }
-                                if (bp.Title)
+                                if (options.Title)
                                 {
                                     stringBuilder.Append("Page Title");
-                                    stringBuilder.Append(bp.Website ? "," : "");
+                                    stringBuilder.Append(options.Website ? "," : "");
                                 }
-                                if (bp.Website)
+                                if (options.Website)
                                 {
                                     stringBuilder.Append("Websites");
                                 }
@@ -164,22 +164,22 @@ namespace LorbeRen
                                 {
                                     if (dataGridView.Rows[row].Cells[1].Value != null && (!(dataGridView.Rows[row].Cells[1].Value.Equals("")) || !(dataGridView.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(dataGridView.Rows[row].Cells[4].Value)))
                                     {
-                                        if (bp.Serial)
+                                        if (options.Serial)
                                         {
                                             stringBuilder.Append(serial++.ToString());
-                                            stringBuilder.Append(bp.Contact ? "," : bp.Title ? "," : bp.Website ? "," : "");
+                                            stringBuilder.Append(options.Contact ? "," : options.Title ? "," : options.Website ? "," : "");
                                         }
-                                        if (bp.Contact)
+                                        if (options.Contact)
                                         {
                                             stringBuilder.Append(dataGridView.Rows[row].Cells[1].Value);
-                                            stringBuilder.Append(bp.Title ? "," : bp.Website ? "," : "");
+                                            stringBuilder.Append(options.Title ? "," : options.Website ? "," : "");
                                         }
-                                        if (bp.Title)
+                                        if (options.Title)
                                         {
                                             stringBuilder.Append(dataGridView.Rows[row].Cells[2].Value);
-                                            stringBuilder.Append(bp.Website ? "," : "");
+                                            stringBuilder.Append(options.Website ? "," : "");
                                         }
-                                        if (bp.Website)
+                                        if (options.Website)
                                         {
                                             stringBuilder.Append(dataGridView.Rows[row].Cells[3].Value);
                                         }
@@ -242,22 +242,22 @@ namespace LorbeRen
                     0,
                     0
                 };
-                if (bp.Serial)
+                if (options.Serial)
                 {
                     widths[column - 1] = 10;
                     sheet.Cells[1, column++] = "Sr#";
                 }
-                if (bp.Contact)
+                if (options.Contact)
                 {
                     widths[column - 1] = 35;
                     sheet.Cells[1, column++] = dataGridView.Columns[1].HeaderText;
                 }
-                if (bp.Title)
+                if (options.Title)
                 {
                     widths[column - 1] = 35;
                     sheet.Cells[1, column++] = dataGridView.Columns[2].HeaderText;
                 }
-                if (bp.Website)
+                if (options.Website)
                 {
                     widths[column - 1] = 50;
                     // The last optional column does not advance column, because
@@ -276,19 +276,19 @@ namespace LorbeRen
                         // Kept rows go one under another, as in the text export; the serial
                         // number starts at 0.
                         sheetRow++;
-                        if (bp.Serial)
+                        if (options.Serial)
                         {
                             sheet.Cells[sheetRow, column++] = serial++.ToString();
                         }
-                        if (bp.Contact)
+                        if (options.Contact)
                         {
                             sheet.Cells[sheetRow, column++] = dataGridView.Rows[row].Cells[1].Value?.ToString() ?? "";
                         }
-                        if (bp.Title)
+                        if (options.Title)
                         {
                             sheet.Cells[sheetRow, column++] = dataGridView.Rows[row].Cells[2].Value?.ToString() ?? "";
                         }
-                        if (bp.Website)
+                        if (options.Website)
                         {
                             sheet.Cells[sheetRow, column] = dataGridView.Rows[row].Cells[3].Value?.ToString() ?? "";
                         }
@@ -338,13 +338,13 @@ namespace LorbeRen
                     clearResults.Enabled = bEnable;
                     filterResults.Enabled = bEnable;
                     fs.Enabled = bEnable;
-                    fp.Enabled = bEnable;
-                    fn.Enabled = bEnable;
+                    loadSavedButton.Enabled = bEnable;
+                    logButton.Enabled = bEnable;
                     optionsButton.Enabled = bEnable;
                     exportMenuItem.Enabled = bEnable;
                     optionsMenuItem.Enabled = bEnable;
                     filtersMenuItem.Enabled = bEnable;
-                    dm.Enabled = bEnable;
+                    loadAutoSavedMenuItem.Enabled = bEnable;
                     registerMenuItem.Enabled = bEnable;
                 }));
             }
@@ -360,11 +360,11 @@ namespace LorbeRen
                 dataGridView.Rows.Clear();
                 // The dedupe sets are replaced along with the grid rows. Otherwise, contacts that
                 // were cleared could never be added again.
-                ax = new ConcurrentDictionary<string, object>();
-                ay = new ConcurrentDictionary<string, object>();
-                at = 0;
+                cdExtractedResult = new ConcurrentDictionary<string, object>();
+                cdExtractedPages = new ConcurrentDictionary<string, object>();
+                newRowIndex = 0;
                 // The grid autosave starts again from the first row.
-                ci = 0;
+                autoSavedRowCount = 0;
             }
             // The crawl history prompt runs whether or not the list was cleared.
             lf(null, null);
@@ -389,12 +389,12 @@ namespace LorbeRen
 
         private void B9AAA(object sender, EventArgs e)
         {
-            if (an.ShowDialog() != DialogResult.OK)
+            if (filterForm.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
-            var filters = an.RunTimeFilters();
-            var charFilters = an.RunTimeCharFilters();
+            var filters = filterForm.RunTimeFilters();
+            var charFilters = filterForm.RunTimeCharFilters();
             if (filters != null)
             {
                 var rowCount = dataGridView.Rows.Count;
@@ -407,7 +407,7 @@ namespace LorbeRen
                         // 0 removes rows whose contact contains a filter, 1 removes exact matches
                         // and 2 removes rows that start with a filter. All compare
                         // case-insensitively. Any other value removes every non-empty row.
-                        var removeMatch = an.DontShowMatch;
+                        var removeMatch = filterForm.DontShowMatch;
                         switch (removeMatch)
                         {
                             case 0:
@@ -454,7 +454,7 @@ namespace LorbeRen
                 if (dataGridView.Rows[j].Cells[1].Value != null)
                 {
                     var text = dataGridView.Rows[j].Cells[1].Value.ToString();
-                    var removeCharMatch = an.RemoveCharMatch;
+                    var removeCharMatch = filterForm.RemoveCharMatch;
                     switch (removeCharMatch)
                     {
                         case 0:
@@ -514,10 +514,10 @@ namespace LorbeRen
         {
             if (MessageBox.Show("Would you like to clear the history of crawled pages?" + Environment.NewLine + Environment.NewLine + "Note:- If you clear crawled pages history then already crawled pages will again be crawled on your new search.", "Top Lead Extractor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                // Dropping CGAA1 and BGAAA makes pages that were already visited eligible to be
+                // Dropping visitedUrls and pendingPages makes pages that were already visited eligible to be
                 // crawled again.
-                CGAA1 = new ConcurrentDictionary<string, object>();
-                BGAAA = null;
+                visitedUrls = new ConcurrentDictionary<string, object>();
+                pendingPages = null;
             }
         }
 
@@ -528,9 +528,9 @@ namespace LorbeRen
 
         private void lh(object sender, MouseEventArgs e)
         {
-            if (listView1.SelectedItems.Count > 0)
+            if (lvSearchEngines.SelectedItems.Count > 0)
             {
-                listView1.SelectedItems[0].Checked = !listView1.SelectedItems[0].Checked;
+                lvSearchEngines.SelectedItems[0].Checked = !lvSearchEngines.SelectedItems[0].Checked;
             }
         }
 
@@ -540,7 +540,7 @@ namespace LorbeRen
             {
                 // Draws the 1-based row number in each row's header area. Paint errors are
                 // ignored, so a failed draw does not break grid painting.
-                e.Graphics.DrawString((e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font, ce, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
+                e.Graphics.DrawString((e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font, rowNumberBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
             }
             catch (Exception)
             {
@@ -578,32 +578,32 @@ namespace LorbeRen
                 {
                     return;
                 }
-                if (!am.AutoSave || !am.bSaveFetchedLinks)
+                if (!autoSettings.AutoSave || !autoSettings.bSaveFetchedLinks)
                 {
                     return;
                 }
-                if (cf == null)
+                if (linksWriter == null)
                 {
-                    cf = new StreamWriter(File.Open(CBAA1("LinksProcessed.dat"), FileMode.Append), Encoding.UTF8);
+                    linksWriter = new StreamWriter(File.Open(CBAA1("LinksProcessed.dat"), FileMode.Append), Encoding.UTF8);
                 }
-                if (cf == null)
+                if (linksWriter == null)
                 {
                     return;
                 }
                 var stringBuilder = new StringBuilder();
                 stringBuilder.Append(link);
                 stringBuilder.AppendLine("");
-                cf.Write(stringBuilder);
-                cf.Flush();
+                linksWriter.Write(stringBuilder);
+                linksWriter.Flush();
                 stringBuilder.Clear();
                 // The link file is closed and reopened about every 22 writes, so the handle is not
                 // held open through a whole crawl. Each line is flushed at once, so a crash loses
                 // at most the current line.
-                if (cj++ > 20)
+                if (linkWriteCount++ > 20)
                 {
-                    cf.Close();
-                    cf = null;
-                    cj = 0;
+                    linksWriter.Close();
+                    linksWriter = null;
+                    linkWriteCount = 0;
                 }
             }
             catch (Exception)
@@ -619,32 +619,32 @@ namespace LorbeRen
                 {
                     return;
                 }
-                if (!am.AutoSave || !am.bAutoSaveGrid)
+                if (!autoSettings.AutoSave || !autoSettings.bAutoSaveGrid)
                 {
                     return;
                 }
-                // ch guards against overlapping runs. It must be reset on every exit path, which
+                // gridSaveRunning guards against overlapping runs. It must be reset on every exit path, which
                 // is why the catch clears it too.
-                if (ch)
+                if (gridSaveRunning)
                 {
                     return;
                 }
-                ch = true;
-                if (cg == null)
+                gridSaveRunning = true;
+                if (gridWriter == null)
                 {
-                    cg = new StreamWriter(File.Open(CBAA1("GridData.csv"), FileMode.Append), Encoding.UTF8);
+                    gridWriter = new StreamWriter(File.Open(CBAA1("GridData.csv"), FileMode.Append), Encoding.UTF8);
                 }
-                // If File.Open fails it throws, so this null branch returns with ch still set.
-                if (cg == null)
+                // If File.Open fails it throws, so this null branch returns with gridSaveRunning still set.
+                if (gridWriter == null)
                 {
                     return;
                 }
                 var stringBuilder = new StringBuilder();
                 var num = 0;
-                // ci marks the first grid row not yet written, so each autosave appends only new
+                // autoSavedRowCount marks the first grid row not yet written, so each autosave appends only new
                 // rows to GridData.csv. Line 582 moves it forward to the current end, not counting
                 // the new-entry row.
-                for (var i = ci; i < dataGridView.Rows.Count - 1; i++)
+                for (var i = autoSavedRowCount; i < dataGridView.Rows.Count - 1; i++)
                 {
                     if (dataGridView.Rows[i].Cells[0].Value != null)
                     {
@@ -662,19 +662,19 @@ namespace LorbeRen
                         // Rows are flushed every iAutoSaveNumRecords + 1 rows. For example, a
                         // setting of 100 writes after 101 rows. The rest are written after the
                         // loop.
-                        if (num > am.iAutoSaveNumRecords)
+                        if (num > autoSettings.iAutoSaveNumRecords)
                         {
-                            cg.Write(stringBuilder);
+                            gridWriter.Write(stringBuilder);
                             stringBuilder.Clear();
                             num = 0;
                         }
                     }
                 }
-                cg.Write(stringBuilder);
-                cg.Close();
-                cg = null;
+                gridWriter.Write(stringBuilder);
+                gridWriter.Close();
+                gridWriter = null;
                 stringBuilder.Clear();
-                ci = dataGridView.Rows.Count - 1;
+                autoSavedRowCount = dataGridView.Rows.Count - 1;
                 // stats.dat is overwritten each time, not appended, and holds only the latest
                 // counter texts joined by ';'.
                 using (var streamWriter = new StreamWriter(File.Open(CBAA1("stats.dat"), FileMode.Create), Encoding.UTF8))
@@ -682,13 +682,13 @@ namespace LorbeRen
                     stringBuilder = new StringBuilder();
                     string[] value = new[]
                     {
-                        cx.Text,
+                        lblQueueValue.Text,
                         ";",
-                        dv.Text,
+                        lblWaitingValue.Text,
                         ";",
                         lblPagesCrawledValue.Text,
                         ";",
-                        cz.Text,
+                        lblContactsValue.Text,
                         ";",
                         lblUrlsFoundValue.Text
                     };
@@ -697,11 +697,11 @@ namespace LorbeRen
                     stringBuilder.Clear();
                     streamWriter.Close();
                 }
-                ch = false;
+                gridSaveRunning = false;
             }
             catch (Exception ex1)
             {
-                ch = false;
+                gridSaveRunning = false;
                 MessageBox.Show(ex1.Message);
             }
         }
@@ -710,15 +710,15 @@ namespace LorbeRen
         {
             try
             {
-                // The lock on bn makes the duplicate check and the row insert one step for
+                // The lock on resultLock makes the duplicate check and the row insert one step for
                 // concurrent callers. Without it, two threads could both pass TryAdd and insert in
                 // an interleaved order.
-                lock (bn)
+                lock (resultLock)
                 {
                     switch (image)
                     {
                         case 0:
-                            if (!ax.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                             {
                                 return;
                             }
@@ -726,49 +726,49 @@ namespace LorbeRen
                         case 1:
                             // Phone-type contacts are keyed by their digits only, so "(555) 123"
                             // and "555-123" give the same key "555123" and only the first is kept.
-                            if (!ax.TryAdd(Regex.Replace(contact, "[^0-9]", ""), null))
+                            if (!cdExtractedResult.TryAdd(Regex.Replace(contact, "[^0-9]", ""), null))
                             {
                                 return;
                             }
                             break;
                         case 2:
-                            if (!ax.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                             {
                                 return;
                             }
                             break;
                         case 3:
-                            if (!ax.TryAdd(Regex.Replace(contact, "[^0-9]", ""), null))
+                            if (!cdExtractedResult.TryAdd(Regex.Replace(contact, "[^0-9]", ""), null))
                             {
                                 return;
                             }
                             break;
                         case 4:
-                            if (!ax.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                             {
                                 return;
                             }
                             break;
                         case 5:
-                            if (!ax.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                             {
                                 return;
                             }
                             break;
                         case 6:
-                            if (!ax.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                             {
                                 return;
                             }
                             break;
                         case 7:
-                            if (!ax.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                             {
                                 return;
                             }
                             break;
                         case 8:
-                            if (!ax.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                             {
                                 return;
                             }
@@ -781,22 +781,22 @@ namespace LorbeRen
                         // The new row goes just above the last row, so the grid's trailing
                         // new-entry row stays at the bottom. Every loop that walks the grid to
                         // Rows.Count - 1 relies on this.
-                        at = dataGridView.RowCount - 1;
-                        dataGridView.Rows.Insert(at);
-                        dataGridView[0, at].Value = ilContacts.Images[image];
-                        dataGridView[1, at].Value = contact;
-                        dataGridView[2, at].Value = pageTitle;
-                        dataGridView[3, at].Value = pageUrl;
+                        newRowIndex = dataGridView.RowCount - 1;
+                        dataGridView.Rows.Insert(newRowIndex);
+                        dataGridView[0, newRowIndex].Value = ilContacts.Images[image];
+                        dataGridView[1, newRowIndex].Value = contact;
+                        dataGridView[2, newRowIndex].Value = pageTitle;
+                        dataGridView[3, newRowIndex].Value = pageUrl;
                         // The image index is also stored as a value in column 4. The export
                         // filters read it back through ky(Convert.ToInt32(...)).
-                        dataGridView[4, at].Value = image;
+                        dataGridView[4, newRowIndex].Value = image;
                         if (pageUrl != "")
                         {
                             // Only the host is stored, for example "example.com" from
                             // "example.com/page". A scheme is added first because Uri rejects a
                             // bare host. An unparsable URL throws, and the outer catch drops it
                             // silently after the contact row is already in the grid.
-                            ay.TryAdd(new Uri(pageUrl.Contains("://") ? pageUrl : "http://" + pageUrl).Host, null);
+                            cdExtractedPages.TryAdd(new Uri(pageUrl.Contains("://") ? pageUrl : "http://" + pageUrl).Host, null);
                         }
                     }));
                 }

@@ -13,8 +13,8 @@ namespace LorbeRen
 	public partial class WebLeadExtactor : Form
 	{
 		/// <summary>
-		/// Decides whether a phone passes the prefix lists. bs picks the match mode (0 start, 1
-		/// end, 2 anywhere). BFAAA is checked first, then CFAA1 (mobile) and br (landline). Any
+		/// Decides whether a phone passes the prefix lists. phoneFilterMatchSide picks the match mode (0 start, 1
+		/// end, 2 anywhere). countryCodes is checked first, then mobileCodes (mobile) and landlineCodes (landline). Any
 		/// exception rejects the number.
 		/// </summary>
 		private bool IsAllowedByPrefixes(string phone)
@@ -23,38 +23,38 @@ namespace LorbeRen
 			{
 				string c = phone;
 				bool f = true;
-				// An empty BFAAA skips this stage and leaves f true.
-				if (BFAAA.Count > 0)
+				// An empty countryCodes skips this stage and leaves f true.
+				if (countryCodes.Count > 0)
 				{
-					switch (bs)
+					switch (phoneFilterMatchSide)
 					{
 					case 0:
-						if (!BFAAA.Any(new Func<string, bool>(c.StartsWith)))
+						if (!countryCodes.Any(new Func<string, bool>(c.StartsWith)))
 						{
 							f = false;
 						}
 						break;
 					case 1:
-						if (!BFAAA.Any(new Func<string, bool>(c.EndsWith)))
+						if (!countryCodes.Any(new Func<string, bool>(c.EndsWith)))
 						{
 							f = false;
 						}
 						break;
 					case 2:
-						if (!BFAAA.Any(new Func<string, bool>(c.Contains)))
+						if (!countryCodes.Any(new Func<string, bool>(c.Contains)))
 						{
 							f = false;
 						}
 						break;
 					}
-					// A number that matches no BFAAA entry is rejected.
+					// A number that matches no countryCodes entry is rejected.
 					if (!f)
 					{
 						return false;
 					}
-					// With both landline and mobile wanted, a BFAAA match is enough to accept, and
+					// With both landline and mobile wanted, a countryCodes match is enough to accept, and
 					// the mobile and landline lists are never consulted.
-					if (f && am.bFetchLandline && am.bFetchMobile)
+					if (f && autoSettings.bFetchLandline && autoSettings.bFetchMobile)
 					{
 						return true;
 					}
@@ -62,13 +62,13 @@ namespace LorbeRen
 					{
 						try
 						{
-							// Only the first matching BFAAA entry is removed, so the later checks
-							// see the rest of the number. For example, with BFAAA ["+44"] in mode
+							// Only the first matching countryCodes entry is removed, so the later checks
+							// see the rest of the number. For example, with countryCodes ["+44"] in mode
 							// 0, "+447700" is tested as "7700".
 							bool i = false;
-							foreach (string j in BFAAA)
+							foreach (string j in countryCodes)
 							{
-								switch (bs)
+								switch (phoneFilterMatchSide)
 								{
 								case 0:
 									if (c.StartsWith(j))
@@ -107,31 +107,31 @@ namespace LorbeRen
 						}
 					}
 				}
-				if (br.Count > 0 || CFAA1.Count > 0)
+				if (landlineCodes.Count > 0 || mobileCodes.Count > 0)
 				{
-					// With both kinds wanted, a CFAA1 match accepts at once. Otherwise br alone
+					// With both kinds wanted, a mobileCodes match accepts at once. Otherwise landlineCodes alone
 					// decides, when it has entries.
-					if (am.bFetchLandline && am.bFetchMobile)
+					if (autoSettings.bFetchLandline && autoSettings.bFetchMobile)
 					{
 						f = true;
-						if (CFAA1.Count > 0)
+						if (mobileCodes.Count > 0)
 						{
-							switch (bs)
+							switch (phoneFilterMatchSide)
 							{
 							case 0:
-								if (!CFAA1.Any(new Func<string, bool>(c.StartsWith)))
+								if (!mobileCodes.Any(new Func<string, bool>(c.StartsWith)))
 								{
 									f = false;
 								}
 								break;
 							case 1:
-								if (!CFAA1.Any(new Func<string, bool>(c.EndsWith)))
+								if (!mobileCodes.Any(new Func<string, bool>(c.EndsWith)))
 								{
 									f = false;
 								}
 								break;
 							case 2:
-								if (!CFAA1.Any(new Func<string, bool>(c.Contains)))
+								if (!mobileCodes.Any(new Func<string, bool>(c.Contains)))
 								{
 									f = false;
 								}
@@ -143,24 +143,24 @@ namespace LorbeRen
 							}
 						}
 						f = true;
-						if (br.Count > 0)
+						if (landlineCodes.Count > 0)
 						{
-							switch (bs)
+							switch (phoneFilterMatchSide)
 							{
 							case 0:
-								if (!br.Any(new Func<string, bool>(c.StartsWith)))
+								if (!landlineCodes.Any(new Func<string, bool>(c.StartsWith)))
 								{
 									f = false;
 								}
 								break;
 							case 1:
-								if (!br.Any(new Func<string, bool>(c.EndsWith)))
+								if (!landlineCodes.Any(new Func<string, bool>(c.EndsWith)))
 								{
 									f = false;
 								}
 								break;
 							case 2:
-								if (!br.Any(new Func<string, bool>(c.Contains)))
+								if (!landlineCodes.Any(new Func<string, bool>(c.Contains)))
 								{
 									f = false;
 								}
@@ -170,25 +170,25 @@ namespace LorbeRen
 						}
 					}
 				}
-				// Mobile only: a non-empty CFAA1 must match. br is ignored.
-				if (!am.bFetchLandline && am.bFetchMobile && CFAA1.Count > 0)
+				// Mobile only: a non-empty mobileCodes must match. landlineCodes is ignored.
+				if (!autoSettings.bFetchLandline && autoSettings.bFetchMobile && mobileCodes.Count > 0)
 				{
-					switch (bs)
+					switch (phoneFilterMatchSide)
 					{
 					case 0:
-						if (!CFAA1.Any(new Func<string, bool>(c.StartsWith)))
+						if (!mobileCodes.Any(new Func<string, bool>(c.StartsWith)))
 						{
 							return false;
 						}
 						break;
 					case 1:
-						if (!CFAA1.Any(new Func<string, bool>(c.EndsWith)))
+						if (!mobileCodes.Any(new Func<string, bool>(c.EndsWith)))
 						{
 							return false;
 						}
 						break;
 					case 2:
-						if (!CFAA1.Any(new Func<string, bool>(c.Contains)))
+						if (!mobileCodes.Any(new Func<string, bool>(c.Contains)))
 						{
 							return false;
 						}
@@ -196,25 +196,25 @@ namespace LorbeRen
 					}
 					return true;
 				}
-				// Landline only: a non-empty br must match. CFAA1 is ignored.
-				if (am.bFetchLandline && !am.bFetchMobile && br.Count > 0)
+				// Landline only: a non-empty landlineCodes must match. mobileCodes is ignored.
+				if (autoSettings.bFetchLandline && !autoSettings.bFetchMobile && landlineCodes.Count > 0)
 				{
-					switch (bs)
+					switch (phoneFilterMatchSide)
 					{
 					case 0:
-						if (!br.Any(new Func<string, bool>(c.StartsWith)))
+						if (!landlineCodes.Any(new Func<string, bool>(c.StartsWith)))
 						{
 							return false;
 						}
 						break;
 					case 1:
-						if (!br.Any(new Func<string, bool>(c.EndsWith)))
+						if (!landlineCodes.Any(new Func<string, bool>(c.EndsWith)))
 						{
 							return false;
 						}
 						break;
 					case 2:
-						if (!br.Any(new Func<string, bool>(c.Contains)))
+						if (!landlineCodes.Any(new Func<string, bool>(c.Contains)))
 						{
 							return false;
 						}
@@ -242,9 +242,9 @@ namespace LorbeRen
 			string numDate = value;
 			try
 			{
-				if (am._dateRegEx.Any(dateRegx => Regex.Match(numDate, dateRegx).Success))
+				if (autoSettings._dateRegEx.Any(dateRegx => Regex.Match(numDate, dateRegx).Success))
 				{
-					foreach (string dateRegx in am._dateRegEx)
+					foreach (string dateRegx in autoSettings._dateRegEx)
 					{
 						MatchCollection matchCollection = Regex.Matches(numDate, dateRegx);
 						if (matchCollection.Count > 0)
@@ -323,15 +323,15 @@ namespace LorbeRen
 		}
 
 		/// <summary>
-		/// Finds phone numbers in the page text with the df pattern and emits them as kind 1. The
-		/// ExtractCustomPhones method repeats this flow with the bj patterns and kind 3.
+		/// Finds phone numbers in the page text with the defaultRegexPhone pattern and emits them as kind 1. The
+		/// ExtractCustomPhones method repeats this flow with the faxPatterns patterns and kind 3.
 		/// </summary>
 		private void ExtractPhones(string html, string url, string source)
 		{
 			try
 			{
 				string text = StripHTML(html);
-				MatchCollection matchCollection = Regex.Matches(text, df);
+				MatchCollection matchCollection = Regex.Matches(text, defaultRegexPhone);
 				for (int i = 0; i < matchCollection.Count; i++)
 				{
 					// Keeps digits, '+', '.', space, ',' and '-' so that the separator limits
@@ -339,15 +339,15 @@ namespace LorbeRen
 					string phone = Regex.Replace(matchCollection[i].Groups[0].Value.ToLower().Trim(), "[^0-9+. ,-]", "");
 					// Each separator kind has its own upper limit. A number over any limit is
 					// dropped entirely.
-					if (Regex.Matches(phone, "[-]").Count <= am.Dashes && Regex.Matches(phone, "[.]").Count <= am.Dots && Regex.Matches(phone, "[ ]").Count <= am.Spaces && Regex.Matches(phone, ",").Count <= am.Commas)
+					if (Regex.Matches(phone, "[-]").Count <= autoSettings.Dashes && Regex.Matches(phone, "[.]").Count <= autoSettings.Dots && Regex.Matches(phone, "[ ]").Count <= autoSettings.Spaces && Regex.Matches(phone, ",").Count <= autoSettings.Commas)
 					{
 						int num = phone.Count(new Func<char, bool>(char.IsDigit));
-						// bd is the minimum and be the maximum digit count.
-						if (num >= bd)
+						// minDigits is the minimum and maxDigits the maximum digit count.
+						if (num >= minDigits)
 						{
 							// Too many digits may mean several numbers were run together. The raw
 							// match is rescanned for shorter digit groups.
-							if (num > be)
+							if (num > maxDigits)
 							{
 								MatchCollection more = Regex.Matches(matchCollection[i].Groups[0].Value.ToLower().Trim(), "([+(]?\\d+[)]?)([-/.\\s]?\\d+)+");
 								for (int j = 0; j < more.Count; j++)
@@ -359,7 +359,7 @@ namespace LorbeRen
 									// halves. The priority is dash, comma, dot, then space. A
 									// group with no single separator is skipped. For example,
 									// "0201234567-0207654321" splits on its one dash.
-									if (num < bd || num > be)
+									if (num < minDigits || num > maxDigits)
 									{
 										char c2;
 										if (Regex.Matches(phone, "-").Count == 1)
@@ -386,26 +386,26 @@ namespace LorbeRen
 										{
 											c2
 										});
-										// Exclusion words in aw are compared in lower case, and
+										// Exclusion words in omitEmailWords are compared in lower case, and
 										// each half is filtered on its own.
 										IEnumerable<string> collection = from part in array
-										where aw == null || !aw.Any(w => part.ToLower().Contains(w.ToLower()))
+										where omitEmailWords == null || !omitEmailWords.Any(w => part.ToLower().Contains(w.ToLower()))
 										select part;
 										foreach (string splitPhone in from part in collection
-										where Regex.Match(part, co).Success
+										where Regex.Match(part, REGEX_PHONE).Success
 										select part)
 										{
 											// Date filtering only runs when date patterns are
 											// configured.
-											if (!am._dateRegEx.Any<string>() || !IsDate(splitPhone))
+											if (!autoSettings._dateRegEx.Any<string>() || !IsDate(splitPhone))
 											{
-												if (bf.Count > 0 && !bf.Any(new Func<string, bool>(splitPhone.StartsWith)))
+												if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(new Func<string, bool>(splitPhone.StartsWith)))
 												{
 													continue;
 												}
 												// The prefix check is skipped when all three prefix
 												// lists are empty.
-												if (splitPhone.Count(new Func<char, bool>(char.IsDigit)) <= be && ((br.Count <= 0 && CFAA1.Count <= 0 && BFAAA.Count <= 0) || IsAllowedByPrefixes(splitPhone)))
+												if (splitPhone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(splitPhone)))
 												{
 													// The stored value keeps only digits, '+' and '-',
 													// so spaces, dots and commas are dropped after the
@@ -417,19 +417,19 @@ namespace LorbeRen
 									}
 									else
 									{
-										if (aw != null && aw.Any(w => more[j].Groups[0].Value.ToLower().Contains(w.ToLower())))
+										if (omitEmailWords != null && omitEmailWords.Any(w => more[j].Groups[0].Value.ToLower().Contains(w.ToLower())))
 										{
 											continue;
 										}
-										if (Regex.Match(more[j].Groups[0].Value, co).Success)
+										if (Regex.Match(more[j].Groups[0].Value, REGEX_PHONE).Success)
 										{
-											if (!am._dateRegEx.Any<string>() || !IsDate(more[j].Groups[0].Value))
+											if (!autoSettings._dateRegEx.Any<string>() || !IsDate(more[j].Groups[0].Value))
 											{
-												if (bf.Count > 0 && !bf.Any(new Func<string, bool>(phone.StartsWith)))
+												if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(new Func<string, bool>(phone.StartsWith)))
 												{
 													continue;
 												}
-												if (phone.Count(new Func<char, bool>(char.IsDigit)) <= be && ((br.Count <= 0 && CFAA1.Count <= 0 && BFAAA.Count <= 0) || IsAllowedByPrefixes(phone)))
+												if (phone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
 												{
 													jf(1, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
 												}
@@ -440,19 +440,19 @@ namespace LorbeRen
 							}
 							else
 							{
-								if (aw != null && aw.Any(w => matchCollection[i].Groups[0].Value.ToLower().Contains(w.ToLower())))
+								if (omitEmailWords != null && omitEmailWords.Any(w => matchCollection[i].Groups[0].Value.ToLower().Contains(w.ToLower())))
 								{
 									continue;
 								}
-								if (Regex.Match(matchCollection[i].Groups[0].Value, co).Success)
+								if (Regex.Match(matchCollection[i].Groups[0].Value, REGEX_PHONE).Success)
 								{
-									if (!am._dateRegEx.Any<string>() || !IsDate(matchCollection[i].Groups[0].Value))
+									if (!autoSettings._dateRegEx.Any<string>() || !IsDate(matchCollection[i].Groups[0].Value))
 									{
-										if (bf.Count > 0 && !bf.Any(new Func<string, bool>(phone.StartsWith)))
+										if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(new Func<string, bool>(phone.StartsWith)))
 										{
 											continue;
 										}
-										if (phone.Count(new Func<char, bool>(char.IsDigit)) <= be && ((br.Count <= 0 && CFAA1.Count <= 0 && BFAAA.Count <= 0) || IsAllowedByPrefixes(phone)))
+										if (phone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
 										{
 											jf(1, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
 										}
@@ -476,18 +476,18 @@ namespace LorbeRen
 		{
 			try
 			{
-				MatchCollection mc = Regex.Matches(html, B00AA);
+				MatchCollection mc = Regex.Matches(html, defaultRegexEmails);
 				for (int i = 0; i < mc.Count; i++)
 				{
-					if (bz.IsValidEmail(mc[i].Groups[0].Value))
+					if (regexUtilities.IsValidEmail(mc[i].Groups[0].Value))
 					{
-						// When bx has entries, an address must end with one of them.
-						if (bx != null && bx.Count > 0 && !bx.Any(new Func<string, bool>(mc[i].Groups[0].Value.EndsWith)))
+						// When requiredEmailEndings has entries, an address must end with one of them.
+						if (requiredEmailEndings != null && requiredEmailEndings.Count > 0 && !requiredEmailEndings.Any(new Func<string, bool>(mc[i].Groups[0].Value.EndsWith)))
 						{
 							continue;
 						}
 						// Unlike the phone checks, this exclusion test is case-sensitive.
-						if (aw != null && aw.Count > 0 && aw.Any(new Func<string, bool>(mc[i].Groups[0].Value.Contains)))
+						if (omitEmailWords != null && omitEmailWords.Count > 0 && omitEmailWords.Any(new Func<string, bool>(mc[i].Groups[0].Value.Contains)))
 						{
 							continue;
 						}
@@ -495,15 +495,15 @@ namespace LorbeRen
 						// on. The first hit wins in the order MSN, Yahoo, Google, so an address
 						// containing both "msn." and "gmail." becomes 4.
 						int num = 0;
-						if (am.bMSN && (mc[i].Groups[0].Value.Contains("hotmail.") || mc[i].Groups[0].Value.Contains("msn.")))
+						if (autoSettings.bMSN && (mc[i].Groups[0].Value.Contains("hotmail.") || mc[i].Groups[0].Value.Contains("msn.")))
 						{
 							num = 4;
 						}
-						else if (am.bYahoo && mc[i].Groups[0].Value.Contains("yahoo."))
+						else if (autoSettings.bYahoo && mc[i].Groups[0].Value.Contains("yahoo."))
 						{
 							num = 7;
 						}
-						else if (am.bGoogle && mc[i].Groups[0].Value.Contains("gmail."))
+						else if (autoSettings.bGoogle && mc[i].Groups[0].Value.Contains("gmail."))
 						{
 							num = 8;
 						}
@@ -519,14 +519,14 @@ namespace LorbeRen
 		}
 
 		/// <summary>
-		/// Each CEAA1 pattern is run over the stripped text. Hits are emitted as kind 2.
+		/// Each skypePatterns pattern is run over the stripped text. Hits are emitted as kind 2.
 		/// </summary>
 		private void ExtractIds(string html, string url, string source)
 		{
 			try
 			{
 				string param = StripHTML(html);
-				foreach (MatchCollection matchCollection in from reg in CEAA1
+				foreach (MatchCollection matchCollection in from reg in skypePatterns
 				select Regex.Matches(param, reg))
 				{
 					for (int i = 0; i < matchCollection.Count; i++)
@@ -555,18 +555,18 @@ namespace LorbeRen
 			try
 			{
 				string text = StripHTML(html);
-				foreach (MatchCollection mc in from reg in bj
+				foreach (MatchCollection mc in from reg in faxPatterns
 				select Regex.Matches(text, reg))
 				{
 					for (int i = 0; i < mc.Count; i++)
 					{
 						string phone = Regex.Replace(mc[i].Groups[0].Value.ToLower().Trim(), "[^0-9+. ,-]", "");
-						if (Regex.Matches(phone, "[-]").Count <= am.Dashes && Regex.Matches(phone, "[.]").Count <= am.Dots && Regex.Matches(phone, "[ ]").Count <= am.Spaces && Regex.Matches(phone, ",").Count <= am.Commas)
+						if (Regex.Matches(phone, "[-]").Count <= autoSettings.Dashes && Regex.Matches(phone, "[.]").Count <= autoSettings.Dots && Regex.Matches(phone, "[ ]").Count <= autoSettings.Spaces && Regex.Matches(phone, ",").Count <= autoSettings.Commas)
 						{
 							int num = phone.Count(new Func<char, bool>(char.IsDigit));
-							if (num >= bd)
+							if (num >= minDigits)
 							{
-								if (num > be)
+								if (num > maxDigits)
 								{
 									// This rescan allows at most two digits before the first
 									// separator, which is stricter than the one in ExtractPhones.
@@ -575,7 +575,7 @@ namespace LorbeRen
 									{
 										phone = Regex.Replace(more[j].Groups[0].Value.ToLower().Trim(), "[^0-9., +-]", "");
 										num = phone.Count(new Func<char, bool>(char.IsDigit));
-										if (num < bd || num > be)
+										if (num < minDigits || num > maxDigits)
 										{
 											char c2;
 											if (Regex.Matches(phone, "-").Count == 1)
@@ -603,20 +603,20 @@ namespace LorbeRen
 												c2
 											});
 											IEnumerable<string> collection = from part in array
-											where aw == null || !aw.Any(w => part.ToLower().Contains(w.ToLower()))
+											where omitEmailWords == null || !omitEmailWords.Any(w => part.ToLower().Contains(w.ToLower()))
 											select part;
 											foreach (string splitPhone in from part in collection
-											where Regex.Match(part, co).Success
+											where Regex.Match(part, REGEX_PHONE).Success
 											select part)
 											{
-												if (!am._dateRegEx.Any<string>() || !IsDate(splitPhone))
+												if (!autoSettings._dateRegEx.Any<string>() || !IsDate(splitPhone))
 												{
-													if (bf.Count > 0 && !bf.Any(new Func<string, bool>(splitPhone.StartsWith)))
+													if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(new Func<string, bool>(splitPhone.StartsWith)))
 													{
 														continue;
 													}
 													// The prefix check here uses the split half itself.
-													if (splitPhone.Count(new Func<char, bool>(char.IsDigit)) <= be && ((br.Count <= 0 && CFAA1.Count <= 0 && BFAAA.Count <= 0) || IsAllowedByPrefixes(splitPhone)))
+													if (splitPhone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(splitPhone)))
 													{
 														jf(3, Regex.Replace(splitPhone.Trim(), "[^0-9+-]", ""), url, source);
 													}
@@ -625,19 +625,19 @@ namespace LorbeRen
 										}
 										else
 										{
-											if (aw != null && aw.Any(w => more[j].Groups[0].Value.ToLower().Contains(w.ToLower())))
+											if (omitEmailWords != null && omitEmailWords.Any(w => more[j].Groups[0].Value.ToLower().Contains(w.ToLower())))
 											{
 												continue;
 											}
-											if (Regex.Match(more[j].Groups[0].Value, co).Success)
+											if (Regex.Match(more[j].Groups[0].Value, REGEX_PHONE).Success)
 											{
-												if (!am._dateRegEx.Any<string>() || !IsDate(more[j].Groups[0].Value))
+												if (!autoSettings._dateRegEx.Any<string>() || !IsDate(more[j].Groups[0].Value))
 												{
-													if (bf.Count > 0 && !bf.Any(new Func<string, bool>(phone.StartsWith)))
+													if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(new Func<string, bool>(phone.StartsWith)))
 													{
 														continue;
 													}
-													if (phone.Count(new Func<char, bool>(char.IsDigit)) <= be && ((br.Count <= 0 && CFAA1.Count <= 0 && BFAAA.Count <= 0) || IsAllowedByPrefixes(phone)))
+													if (phone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
 													{
 														jf(3, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
 													}
@@ -648,19 +648,19 @@ namespace LorbeRen
 								}
 								else
 								{
-									if (aw != null && aw.Any(w => mc[i].Groups[0].Value.ToLower().Contains(w.ToLower())))
+									if (omitEmailWords != null && omitEmailWords.Any(w => mc[i].Groups[0].Value.ToLower().Contains(w.ToLower())))
 									{
 										continue;
 									}
-									if (Regex.Match(mc[i].Groups[0].Value, co).Success)
+									if (Regex.Match(mc[i].Groups[0].Value, REGEX_PHONE).Success)
 									{
-										if (!am._dateRegEx.Any<string>() || !IsDate(mc[i].Groups[0].Value))
+										if (!autoSettings._dateRegEx.Any<string>() || !IsDate(mc[i].Groups[0].Value))
 										{
-											if (bf.Count > 0 && !bf.Any(new Func<string, bool>(phone.StartsWith)))
+											if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(new Func<string, bool>(phone.StartsWith)))
 											{
 												continue;
 											}
-											if (phone.Count(new Func<char, bool>(char.IsDigit)) <= be && ((br.Count <= 0 && CFAA1.Count <= 0 && BFAAA.Count <= 0) || IsAllowedByPrefixes(phone)))
+											if (phone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
 											{
 												jf(3, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
 											}

@@ -24,99 +24,64 @@ namespace LorbeRen
     {
         #region Fields
 
-        private AutoSettingsForm am = new AutoSettingsForm(GetTempFilePath("AutoSettings.dat"));
-        private FilterForm an = new FilterForm();
-        private Thread aq;
-        private Thread ar;
-        private static int ap;
-        private List<string> av = new List<string>();
-        private List<string> aw = new List<string>();
-        private bool ba;
+        private AutoSettingsForm autoSettings = new AutoSettingsForm(GetTempFilePath("AutoSettings.dat"));
+        private FilterForm filterForm = new FilterForm();
+        private Thread crawlThread;
+        private Thread statusThread;
+        private static int pagesProcessed;
+        private List<string> omitPhoneWords = new List<string>();
+        private List<string> omitEmailWords = new List<string>();
+        private bool localFilesMode;
         private bool bb;
         private bool bt;
         private bool ca;
-        private bool cl = true;
-        private bool cm;
-        private bool ch;
-        private bool CDAA1;
-        private static bool ck;
-        private int bs;
-        private int bc;
-        private int cd;
-        private int ci;
-        private int cj;
+        private bool crawlerUnpaused = true;
+        private bool dataSaved;
+        private bool gridSaveRunning;
+        private bool crawlRunning;
+        private static bool searchCompleted;
+        private int phoneFilterMatchSide;
+        private int crawlScope;
+        private int lastTabIndex;
+        private int autoSavedRowCount;
+        private int linkWriteCount;
         private int ThreadCount;
-        private string cc = "";
-        private List<string> bf = new List<string>();
-        private List<string> BFAAA = new List<string>();
-        private List<string> CFAA1 = new List<string>();
-        private List<string> br = new List<string>();
-        private List<string> bx = new List<string>();
-        private List<string> bw;
-        private List<string> BHAAA;
-        private List<string> CHAA1;
-        private List<string> CEAA1 = new List<string>();
-        private List<string> bj = new List<string>();
-        private List<string> bh = new List<string>();
-        private List<string> BEAAA = new List<string>();
+        private string lastKeywords = "";
+        private List<string> requiredPhoneStarts = new List<string>();
+        private List<string> countryCodes = new List<string>();
+        private List<string> mobileCodes = new List<string>();
+        private List<string> landlineCodes = new List<string>();
+        private List<string> requiredEmailEndings = new List<string>();
+        private List<string> pageMustContain;
+        private List<string> dotWords;
+        private List<string> atWords;
+        private List<string> skypePatterns = new List<string>();
+        private List<string> faxPatterns = new List<string>();
+        private List<string> aimPatterns = new List<string>();
+        private List<string> icqPatterns = new List<string>();
         private List<string> skipUrlList = new List<string>();
-        private List<string> bk = new List<string>();
-        private List<string> bl = new List<string>();
-        private readonly object bm = new object();
+        private List<string> queuedContents = new List<string>();
+        private List<string> queuedAddresses = new List<string>();
+        private readonly object queueLock = new object();
         private readonly object cb = new object();
-        private readonly object cn = new object();
+        private readonly object runningLock = new object();
         private readonly object bv = new object();
-        private StreamWriter cf;
-        private StreamWriter cg;
+        private StreamWriter linksWriter;
+        private StreamWriter gridWriter;
 
         #endregion
 
         #region One object under several names
 
-        private AutoSettingsForm oAutoSettingsForm => am;
-        private SaveOptions bp => options;
         private Crawler bo => objLeadProcessor;
         private Crawler oCrawler => objLeadProcessor;
-        private IWebCrawler ao { get => objCrawler; set => objCrawler = value; }
-        private IWebCrawler crawler => objCrawler;
-        private RegexUtilities bz => regexUtilities;
-        private static WebLeadExtactor CCAA1 => s_app;
-        private static WebLeadExtactor oWebExtactor => s_app;
-        private string B00AA => defaultRegexEmails;
-        private string df => defaultRegexPhone;
-        private string co { get => REGEX_PHONE; set => REGEX_PHONE = value; }
         private string C00A1 => urlLimitExceeded;
         private string bu => strProc;
         private int dg => max_urls_allow;
-        private int bd { get => minDigits; set => minDigits = value; }
-        private int be { get => maxDigits; set => maxDigits = value; }
         private int cr { get => workerMode; set => workerMode = value; }
         private int dc => pm;
         private int gridValsId => pm;
-        private int crId { get => bc; set => bc = value; }
-        private int at { get => nRows; set => nRows = value; }
-        private int nRows;
-        private int autoSaveNumRecords => ci;
-        private bool az => pause;
-        private bool thaw { get => pause; set => pause = value; }
-        private bool isStarted { get => started; set => started = value; }
-        private bool enabled { get => cm; set => cm = value; }
-        private static bool searchCompleted { get => ck; set => ck = value; }
-        private Thread addFilesThread => aq;
-        private List<string> bq => skipUrlList;
-        private object bn => resultLock;
-        private object lockObj => resultLock;
-        private SolidBrush ce => sb;
-        private Stopwatch BDAAA => counter;
-        private Stopwatch stopwatch { get => counter; set => counter = value; }
-        private StreamWriter swtlog { get => swNetwork; set => swNetwork = value; }
-        private IContainer cp => components;
-        private ConcurrentDictionary<string, object> ax { get => cdExtractedResult; set => cdExtractedResult = value; }
-        private ConcurrentDictionary<string, object> whitelistedContacts => cdExtractedResult;
-        private ConcurrentDictionary<string, object> ay { get => cdExtractedPages; set => cdExtractedPages = value; }
-        private ConcurrentDictionary<string, object> domainList => cdExtractedPages;
-        private static ConcurrentQueue<PageToCrawl> BGAAA { get => cqJustToLogOccassionalCrawleState; set => cqJustToLogOccassionalCrawleState = value; }
-        private static ConcurrentDictionary<string, object> CGAA1 { get => visitedUrls; set => visitedUrls = value; }
+        private int newRowIndex;
 
         private BackgroundWorker dt => bgwDirector;
         private ToolStripButton fs => stopSearch;

@@ -138,12 +138,12 @@ namespace LorbeRen
         {
             if (chkSelectAllEngines.Checked)
             {
-                foreach (ListViewItem item in listView1.Items)
+                foreach (ListViewItem item in lvSearchEngines.Items)
                     item.Checked = true;
             }
             else
             {
-                foreach (ListViewItem item in listView1.Items)
+                foreach (ListViewItem item in lvSearchEngines.Items)
                     item.Checked = false;
             }
         }
@@ -172,9 +172,9 @@ namespace LorbeRen
         {
             // Mode 2 is the default when neither the internal nor the external option is checked.
             int crawlMode = 2;
-            if (this.ei.Checked)
+            if (this.rbInternalLinksOnly.Checked)
                 crawlMode = 1;
-            else if (this.ek.Checked)
+            else if (this.rbGivenPagesOnly.Checked)
                 crawlMode = 3;
 
             var config = new Abot.Poco.CrawlConfiguration
@@ -187,13 +187,13 @@ namespace LorbeRen
                 MaxConcurrentThreads = Convert.ToInt32(cb_gThreads.SelectedItem)
             };
 
-            // When skipCrawling is true, the initializer values stay as they are and crId is left
+            // When skipCrawling is true, the initializer values stay as they are and crawlScope is left
             // unchanged.
             if (skipCrawling == false)
             {
                 config.MaxConcurrentThreads = Convert.ToInt32(cb_gThreads.SelectedItem);
                 config.MaxCrawlDepth = Convert.ToInt32(depthCombo.SelectedItem);
-                crId = crawlMode;
+                crawlScope = crawlMode;
 
                 switch (crawlMode)
                 {
@@ -218,19 +218,19 @@ namespace LorbeRen
 
             config.IsRespectRobotsDotTextEnabled = false;
             config.IsUriRecrawlingEnabled = false;
-            config.MaxPagesToCrawl = oAutoSettingsForm.MaxPagesPerSearch;
-            config.MaxPagesToCrawlPerSearchEngine = oAutoSettingsForm.MaxPagesPerSearchEngine;
-            config.MaxPagesToCrawlPerDomain = oAutoSettingsForm.MaxPerDomain;
-            config.MinCrawlDelayPerDomainMilliSeconds = oAutoSettingsForm.Delay;
-            config.UserAgentString = oAutoSettingsForm.UserAgent;
+            config.MaxPagesToCrawl = autoSettings.MaxPagesPerSearch;
+            config.MaxPagesToCrawlPerSearchEngine = autoSettings.MaxPagesPerSearchEngine;
+            config.MaxPagesToCrawlPerDomain = autoSettings.MaxPerDomain;
+            config.MinCrawlDelayPerDomainMilliSeconds = autoSettings.Delay;
+            config.UserAgentString = autoSettings.UserAgent;
             // Unprocessed links are saved only when auto-save and link saving are both on.
-            config.IsSaveLinksEnabled = oAutoSettingsForm.AutoSave && oAutoSettingsForm.bSaveUnprocesssedLinks;
+            config.IsSaveLinksEnabled = autoSettings.AutoSave && autoSettings.bSaveUnprocesssedLinks;
 
             // A proxy is used only when ProxyServer equals 1. Any other value clears it.
-            if (oAutoSettingsForm.ProxyServer == 1)
+            if (autoSettings.ProxyServer == 1)
             {
-                IWebProxy proxyObject = new WebProxy(oAutoSettingsForm.ProxyAddress, oAutoSettingsForm.ProxyPortNumber);
-                proxyObject.Credentials = new NetworkCredential(oAutoSettingsForm.ProxyUsername, oAutoSettingsForm.ProxyPassword);
+                IWebProxy proxyObject = new WebProxy(autoSettings.ProxyAddress, autoSettings.ProxyPortNumber);
+                proxyObject.Credentials = new NetworkCredential(autoSettings.ProxyUsername, autoSettings.ProxyPassword);
                 config.ProxyServer = proxyObject;
             }
             else
@@ -251,9 +251,9 @@ namespace LorbeRen
 
             // In internal-links-only mode, the lower-cased host of each start URL is handed to the
             // crawler as the allowed domain list.
-            if (searchTab == 1 && crId == 1) // if search only websites is enabled and Internal Links Only
+            if (searchTab == 1 && crawlScope == 1) // if search only websites is dataSaved and Internal Links Only
             {
-                this.crawler.IsSameDomain(crId);
+                this.objCrawler.IsSameDomain(crawlScope);
 
                 List<string> fileListForMouseWheel = new List<string>();
                 List<string> detectInvalidURLList = new List<string>();
@@ -273,7 +273,7 @@ namespace LorbeRen
 
                 }
                 if (fileListForMouseWheel.Count > 0)
-                    this.crawler.SameSiteDomainList(fileListForMouseWheel);
+                    this.objCrawler.SameSiteDomainList(fileListForMouseWheel);
 
                 // Invalid URLs are collected during the loop and removed afterwards, because a
                 // list cannot be changed while foreach is walking it.
@@ -288,62 +288,62 @@ namespace LorbeRen
                 if (urlList.Count == 0)
                 {
                     UpdateG(true);
-                    oWebExtactor.CompleteMethod();
+                    s_app.CompleteMethod();
                     return;
                 }
                 
 
             }
             else
-                this.crawler.IsSameDomain(0);
+                this.objCrawler.IsSameDomain(0);
 
             // The last URL in the list becomes the seed passed to Crawl, and the rest are queued
             // as extra links. The list must hold at least one entry, or the index of -1 throws.
             Uri uriToCrawl = GetSiteToCrawl(urlList[urlList.Count - 1]);
             urlList.RemoveAt(urlList.Count - 1);
-            this.crawler.AddLinksToCrawl(urlList);
+            this.objCrawler.AddLinksToCrawl(urlList);
 
              //adding other options filter
-            if (oAutoSettingsForm.SkipUrlParsing != null)
+            if (autoSettings.SkipUrlParsing != null)
             {
                 // Tabs, line feeds and carriage returns all become '\r' so one split handles any
                 // line ending. Entries are then trimmed and empty ones dropped. For example,
                 // "A\r\nb" gives "a", "", "b", which becomes ["a","b"].
-                var pattern = Regex.Replace(oAutoSettingsForm.SkipUrlParsing.ToLower(), @"\t|\n|\r", "\r");
+                var pattern = Regex.Replace(autoSettings.SkipUrlParsing.ToLower(), @"\t|\n|\r", "\r");
                 string[] sppatt=pattern.Split('\r');
                 // The cleaned list is also kept in skipUrlList as well as being passed to the
                 // crawler.
                 var myskipList = skipUrlList = sppatt.Select(t => t.Trim()).Where(t => t != "").ToList();
                 if (myskipList.Any())
-                    this.crawler.FilterURLList(myskipList);
+                    this.objCrawler.FilterURLList(myskipList);
             }
-            if (oAutoSettingsForm.OnlyParseUrlHaving != null)
+            if (autoSettings.OnlyParseUrlHaving != null)
             {
-                var pattern = Regex.Replace(oAutoSettingsForm.OnlyParseUrlHaving.ToLower(), @"\t|\n|\r", "\r");
+                var pattern = Regex.Replace(autoSettings.OnlyParseUrlHaving.ToLower(), @"\t|\n|\r", "\r");
                 string[] sppatt = pattern.Split('\r');
 
                 var myskipList = sppatt.Select(t => t.Trim()).Where(t => t != "").ToList();
                 if (myskipList.Any())
-                    this.crawler.FilterPageURLMustHaveList(myskipList);
+                    this.objCrawler.FilterPageURLMustHaveList(myskipList);
             }
             
-            this.crawler.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
+            this.objCrawler.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
 
             // The handlers must be attached before Crawl, since Crawl runs the whole crawl on this
             // thread and returns only when it ends.
-            this.crawler.PageCrawlStartingAsync += crawler_PageCrawlStarting;
-            this.crawler.PageCrawlCompletedAsync += crawler_ProcessPageCrawlCompleted;
-            this.crawler.PageCrawlDisallowedAsync += crawler_PageCrawlDisallowed;
-            this.crawler.PageLinksCrawlDisallowedAsync += crawler_PageLinksCrawlDisallowed;
-            this.crawler.ELinksHisotry += crawler_linkshisotry;
-            this.crawler.MyBackupLinksOnStop += crawler_BackupLinksOnStop;
-            this.crawler.ESearchComplete += Crawler_SearchComplete;
-            this.crawler.Crawl(uriToCrawl);
+            this.objCrawler.PageCrawlStartingAsync += crawler_PageCrawlStarting;
+            this.objCrawler.PageCrawlCompletedAsync += crawler_ProcessPageCrawlCompleted;
+            this.objCrawler.PageCrawlDisallowedAsync += crawler_PageCrawlDisallowed;
+            this.objCrawler.PageLinksCrawlDisallowedAsync += crawler_PageLinksCrawlDisallowed;
+            this.objCrawler.ELinksHisotry += crawler_linkshisotry;
+            this.objCrawler.MyBackupLinksOnStop += crawler_BackupLinksOnStop;
+            this.objCrawler.ESearchComplete += Crawler_SearchComplete;
+            this.objCrawler.Crawl(uriToCrawl);
             // Crawl has returned, so the final grid update and completion UI run after all pages
             // are processed.
-            this.crawler.StopCrawler();
+            this.objCrawler.StopCrawler();
             UpdateG(true);
-            oWebExtactor.CompleteMethod();
+            s_app.CompleteMethod();
         }
 
 
@@ -365,14 +365,14 @@ namespace LorbeRen
                     Thread.Sleep(100);
 
                 // Load  all the collected Email to settings and save to main
-                if (!enabled)
+                if (!dataSaved)
                 {
                     SaveData();
                 }
 
-                // SaveData runs only while enabled is false, as the start sets it. Setting it true
+                // SaveData runs only while dataSaved is false, as the start sets it. Setting it true
                 // here stops StopMethod or a later call from saving the same data a second time.
-                enabled = true;
+                dataSaved = true;
 
                 UpdateG(true);
                 ThreadCount = 0;
@@ -381,10 +381,10 @@ namespace LorbeRen
 
                 pbBusy.Invoke(mi = () =>
                {
-                   cx.Invoke(new MethodInvoker(() =>
+                   lblQueueValue.Invoke(new MethodInvoker(() =>
                    {
                        // The remaining queue count is shown only if a crawler exists.
-                       if (crawler != null) cx.Text = "" + crawler.UrlInQueque();
+                       if (objCrawler != null) lblQueueValue.Text = "" + objCrawler.UrlInQueque();
                    }));
 
 
@@ -393,7 +393,7 @@ namespace LorbeRen
                    // Enable controls
                    foreach (Control ctl in tabSources.Controls)
                        ctl.Enabled = true;
-                   foreach (Control ctl in eh.Controls)
+                   foreach (Control ctl in pnlSearchOptions.Controls)
                        ctl.Enabled = true;
                    ToggleBackgroundForStatus(true);
 
@@ -405,10 +405,10 @@ namespace LorbeRen
                     sw.Close();
                     sw = null;
                 }
-                if (swtlog == null)
+                if (swNetwork == null)
                     return;
-                swtlog.Close();
-                swtlog = null;
+                swNetwork.Close();
+                swNetwork = null;
             }
             catch (Exception ex)
             {
@@ -438,7 +438,7 @@ namespace LorbeRen
         //SHOW AUTO SETTINGS FORM
         private void settings_Click(object sender, EventArgs e)
         {
-            oAutoSettingsForm.ShowDialog();
+            autoSettings.ShowDialog();
         }
 
         private void processlabel(bool status)
@@ -447,7 +447,7 @@ namespace LorbeRen
             MethodInvoker mi = null;
             // This is the space left over once the other panels are taken out, plus a 7 px
             // allowance. While the progress GIF is visible, 45 px more is kept back for it.
-            int height = (ClientSize.Height + 7) - mainMenu.Height - tabSources.Height - eh.Height - pnlFooter.Height - pnlProgress.Height;
+            int height = (ClientSize.Height + 7) - mainMenu.Height - tabSources.Height - pnlSearchOptions.Height - pnlFooter.Height - pnlProgress.Height;
 
             if (status == false)
             {
@@ -484,50 +484,50 @@ namespace LorbeRen
                 sleepTime = sleepTime + 100;
                 if (sleepTime > 90000)
                 {
-                    lblGoWorking.Invoke(mi =  () => { lblGoWorking.Visible = false; });
+                    lblStoppingNotice.Invoke(mi =  () => { lblStoppingNotice.Visible = false; });
                     break;
                 }
 
             }
 
-            lblGoWorking.Invoke((MethodInvoker)delegate { lblGoWorking.Visible = false; });
+            lblStoppingNotice.Invoke((MethodInvoker)delegate { lblStoppingNotice.Visible = false; });
             // With the signal, the crawl thread ends the run first (CompleteMethod saves it whole);
             // without it, StopMethod aborts the run. CompleteMethod then leaves the window idle.
-            if (searchCompleted) addFilesThread.Join();
-            oWebExtactor.StopMethod();
-            oWebExtactor.CompleteMethod();
+            if (searchCompleted) crawlThread.Join();
+            s_app.StopMethod();
+            s_app.CompleteMethod();
         
         }
 
         //STOP PROCESSING AND UPDATE STATS
         private void StopMethod()
         {
-            if (!enabled)
+            if (!dataSaved)
             {
                 SaveData();
             }
 
-            enabled = true;
+            dataSaved = true;
 
             // A paused crawl thread is resumed first, as the Stop button does: a suspended thread
             // cannot be aborted.
-            if (thaw)
+            if (pause)
                 pbBusy.Invoke(new MethodInvoker(() => PauseAndResumeBtn_Click(null, EventArgs.Empty)));
-            addFilesThread.Abort();
+            crawlThread.Abort();
 
             pbBusy.Invoke(new MethodInvoker(() => { pbBusy.Hide(); }));
 
             //ALL RESETS
             ThreadCount = 0;
             stopwatch.Stop();
-            isStarted = false;
+            started = false;
 
             // Disable controls
             foreach (Control ctl in tabSources.Controls)
             {
                 ctl.Invoke(new MethodInvoker(() => { ctl.Enabled = false; }));
             }
-            foreach (Control ctl in eh.Controls)
+            foreach (Control ctl in pnlSearchOptions.Controls)
             {
                 ctl.Invoke(new MethodInvoker(() => { ctl.Enabled = false; }));
             }
@@ -540,10 +540,10 @@ namespace LorbeRen
                 sw.Close();
                 sw = null;
 
-                if (swtlog == null)
+                if (swNetwork == null)
                     return;
-                swtlog.Close();
-                swtlog = null;
+                swNetwork.Close();
+                swNetwork = null;
                 
             }
             catch (Exception)
@@ -560,18 +560,18 @@ namespace LorbeRen
             if (MessageBox.Show("Are you sure to stop the Lead Extractor?", "Top Lead Extractor", MessageBoxButtons.YesNo) != DialogResult.Yes)
                 return;
 
-            lblGoWorking.Invoke(new MethodInvoker(() => {
-                lblGoWorking.Left = (lblGoWorking.Parent.Width - lblGoWorking.Width) / 2;
-                lblGoWorking.Top = (lblGoWorking.Parent.Height - lblGoWorking.Height) / 2;
-                lblGoWorking.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
-                lblGoWorking.Visible = true;
+            lblStoppingNotice.Invoke(new MethodInvoker(() => {
+                lblStoppingNotice.Left = (lblStoppingNotice.Parent.Width - lblStoppingNotice.Width) / 2;
+                lblStoppingNotice.Top = (lblStoppingNotice.Parent.Height - lblStoppingNotice.Height) / 2;
+                lblStoppingNotice.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
+                lblStoppingNotice.Visible = true;
             }));
 
             //Stop the crawling 
             // A paused crawl thread is resumed first, so that the crawl can end.
-            if (thaw)
+            if (pause)
                 PauseAndResumeBtn_Click(sender, e);
-            crawler.StopCrawler();
+            objCrawler.StopCrawler();
 
 
             // The wait for completion runs on its own thread so the UI thread stays responsive
@@ -589,16 +589,16 @@ namespace LorbeRen
             switch (pauseSearch.Text)
             {
                 case "      Resume":
-                    addFilesThread.Resume();
+                    crawlThread.Resume();
                     pauseSearch.Text = "    Pause";
-                    thaw = false;
+                    pause = false;
                     //Reset to blue pause button
                     pauseSearch.Image = global::LorbeRen.Properties.Resources.pause;
                     break;
                 case "    Pause":
-                    addFilesThread.Suspend();
+                    crawlThread.Suspend();
                     pauseSearch.Text = "      Resume";
-                    thaw = true;
+                    pause = true;
                     pauseSearch.Image = global::LorbeRen.Properties.Resources.resume;
 
                     break;
@@ -639,13 +639,13 @@ namespace LorbeRen
             if (lblStatusLeft.InvokeRequired)
                 lblStatusLeft.Invoke((mi =  () => { lblStatusLeft.Text = link; }));
 
-            if (cx.InvokeRequired)
-                cx.Invoke((mi =  () => { cx.Text = "" + crawler.UrlInQueque(); }));
+            if (lblQueueValue.InvokeRequired)
+                lblQueueValue.Invoke((mi =  () => { lblQueueValue.Text = "" + objCrawler.UrlInQueque(); }));
         }
 
         private static void crawler_PageCrawlStarting(object sender, Abot.Crawler.PageCrawlStartingArgs e)
         {
-            oWebExtactor.UpdateUrlLabel(e.PageToCrawl.Uri.AbsoluteUri);
+            s_app.UpdateUrlLabel(e.PageToCrawl.Uri.AbsoluteUri);
         }
 
         /// <summary>
@@ -687,7 +687,7 @@ namespace LorbeRen
             {
                 // The lock makes the duplicate check and the row insert one step, so two crawler
                 // threads cannot add the same contact.
-                lock (lockObj)
+                lock (resultLock)
                 {
                     //do the common thing -- if unique add
                     switch (image)
@@ -697,47 +697,47 @@ namespace LorbeRen
                             // Emails and text contacts are keyed in lower case, and phones by
                             // digits only. For example, "+1 (234) 567-8900" is keyed as
                             // "12345678900". All types share one key set.
-                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
                             //Phone
                         case 1:
-                            if (!whitelistedContacts.TryAdd(Regex.Replace(contact, @"[^0-9]", ""), null))
+                            if (!cdExtractedResult.TryAdd(Regex.Replace(contact, @"[^0-9]", ""), null))
                                 return;
                             break;
                             //Deep links
                         case 2:
-                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
                             //Honey pot
                         case 3:
-                            if (!whitelistedContacts.TryAdd(Regex.Replace(contact, @"[^0-9]", ""), null))
+                            if (!cdExtractedResult.TryAdd(Regex.Replace(contact, @"[^0-9]", ""), null))
                                 return;
                             break;
                             //facebook 
                         case 4:
-                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
                             //twitter
                         case 5:
-                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
                             //linkedin
                         case 6:
-                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
                             //skype
                         case 7:
-                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
                             //others
                         case 8:
-                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
                     }
@@ -745,13 +745,13 @@ namespace LorbeRen
                     dataGridView.Invoke(new MethodInvoker(() =>
                     {
                         // New rows go just above the grid's last row.
-                        nRows = dataGridView.RowCount - 1;
-                        dataGridView.Rows.Insert(nRows, new object[] { });
-                        dataGridView[0, nRows].Value = ilContacts.Images[image];
-                        dataGridView[1, nRows].Value = contact;
-                        dataGridView[2, nRows].Value = pageTitle;
-                        dataGridView[3, nRows].Value = pageUrl;
-                        dataGridView[4, nRows].Value = image;
+                        newRowIndex = dataGridView.RowCount - 1;
+                        dataGridView.Rows.Insert(newRowIndex, new object[] { });
+                        dataGridView[0, newRowIndex].Value = ilContacts.Images[image];
+                        dataGridView[1, newRowIndex].Value = contact;
+                        dataGridView[2, newRowIndex].Value = pageTitle;
+                        dataGridView[3, newRowIndex].Value = pageUrl;
+                        dataGridView[4, newRowIndex].Value = image;
 
                         // The grid follows new rows until it has 1000 rows. At exactly 1000 it
                         // jumps back to the top, and after that it no longer scrolls.
@@ -761,7 +761,7 @@ namespace LorbeRen
                             dataGridView.FirstDisplayedScrollingRowIndex = 0;    
 
                         // Save data after every configured number of records
-                        if (dataGridView.RowCount >= autoSaveNumRecords + oAutoSettingsForm.iAutoSaveNumRecords)
+                        if (dataGridView.RowCount >= autoSavedRowCount + autoSettings.iAutoSaveNumRecords)
                             SaveData();
 
                         if (pageUrl != "" )
@@ -769,12 +769,12 @@ namespace LorbeRen
                             if (pageUrl.Contains("http://") || pageUrl.Contains("https://"))
                             {
                                 var uri = new Uri(pageUrl);
-                                domainList.TryAdd(uri.Host, null);
+                                cdExtractedPages.TryAdd(uri.Host, null);
                             }
                             else
                             {
                                 var uri = new Uri("http://" + pageUrl);
-                                domainList.TryAdd(uri.Host, null);
+                                cdExtractedPages.TryAdd(uri.Host, null);
                             }
                            
                         }

@@ -28,10 +28,10 @@ namespace LorbeRen
             {
                 var content1 = StripHTML(content);
 
-                // Builds one pattern per prefix in bh, followed by a run of Utils.validchars, and
+                // Builds one pattern per prefix in aimPatterns, followed by a run of Utils.validchars, and
                 // tries each pattern against the tag-stripped text. Matches shorter than 5
                 // characters, before or after lw, are dropped.
-                foreach (var m2 in bh.Select(w => Regex.Matches(content1, @w + @"[" + Utils.validchars + "]+", RegexOptions.IgnoreCase)))
+                foreach (var m2 in aimPatterns.Select(w => Regex.Matches(content1, @w + @"[" + Utils.validchars + "]+", RegexOptions.IgnoreCase)))
                 {
                     for (int i = 0; i < m2.Count; i++)
                     {
@@ -55,9 +55,9 @@ namespace LorbeRen
             try
             {
                 var content1 = StripHTML(content);
-                // Same as jl but uses the BEAAA entries as complete patterns and stores results
+                // Same as jl but uses the icqPatterns entries as complete patterns and stores results
                 // under kind 6.
-                foreach (var m3 in BEAAA.Select(w => Regex.Matches(content1, w, RegexOptions.IgnoreCase)))
+                foreach (var m3 in icqPatterns.Select(w => Regex.Matches(content1, w, RegexOptions.IgnoreCase)))
                 {
                     for (int i = 0; i < m3.Count; i++)
                     {
@@ -78,8 +78,8 @@ namespace LorbeRen
         }
         /// <summary>
         /// Extracts contacts from one crawled page and updates the counters. Returns early when
-        /// kj() is set, when bb is set, when the address contains any entry of bq, or when keyword
-        /// filter bw is non-empty and the page contains none of its words (case-insensitive).
+        /// kj() is set, when bb is set, when the address contains any entry of skipUrlList, or when keyword
+        /// filter pageMustContain is non-empty and the page contains none of its words (case-insensitive).
         /// </summary>
         void jn(string content, string address)
         {
@@ -94,14 +94,14 @@ namespace LorbeRen
                 {
                     return;
                 }
-                if (address!="" && bq.Any(address.Contains))
+                if (address!="" && skipUrlList.Any(address.Contains))
                 {
                     return;
                 }
 
-                if (bw != null && bw.Count > 0)
+                if (pageMustContain != null && pageMustContain.Count > 0)
                 {
-                    if (!bw.Any((w) => rawContent.ToLower().Contains(w.ToLower())))
+                    if (!pageMustContain.Any((w) => rawContent.ToLower().Contains(w.ToLower())))
                     {
                         return;
                     }
@@ -148,49 +148,49 @@ namespace LorbeRen
                 // Title is taken from the raw HTML before any stripping; with no <title> element
                 // the group is empty and the title is "".
                 var title = Regex.Match(rawContent, @"\<title\b[^>]*\>\s*(?<Title>[\s\S]*?)\</title\>", RegexOptions.IgnoreCase).Groups["Title"].Value;
-                if (am.bFax)
+                if (autoSettings.bFax)
                 {
                     jk(rawContent, title, cloudeDress);
                 }
-                if (am.bPhone)
+                if (autoSettings.bPhone)
                 {
                     jh(rawContent, title, cloudeDress);
                 }
-                if (am.bEmail)
+                if (autoSettings.bEmail)
                 {
                     ji(rawContent, title, cloudeDress);
                 }
-                if (am.bSkype)
+                if (autoSettings.bSkype)
                 {
                     jj(rawContent, title, cloudeDress);
                 }
-                if (am.bAIM)
+                if (autoSettings.bAIM)
                 {
                     jl(rawContent, title, cloudeDress);
                 }
-                if (am.bICQ)
+                if (autoSettings.bICQ)
                 {
                     jm(rawContent, title, cloudeDress);
                 }
             }
             
             // Counts every page that passes the filters, whether or not it yielded contacts.
-            ap++;
+            pagesProcessed++;
             
             if (lblPagesCrawledValue.InvokeRequired)
             {
-                dataGridView.Invoke(new MethodInvoker(() => lblPagesCrawledValue.Text = ap + ""));
+                dataGridView.Invoke(new MethodInvoker(() => lblPagesCrawledValue.Text = pagesProcessed + ""));
             }
             if (lblPagesCrawledValue.InvokeRequired)
             {
                 // RowCount - 1 because the grid keeps a trailing new-row placeholder.
-                dataGridView.Invoke(new MethodInvoker(() => cz.Text = dataGridView.RowCount - 1 + ""));
+                dataGridView.Invoke(new MethodInvoker(() => lblContactsValue.Text = dataGridView.RowCount - 1 + ""));
             }
             if (lblPagesCrawledValue.InvokeRequired)
             {
-                dataGridView.Invoke(new MethodInvoker(() => lblUrlsFoundValue.Text = ay.Count + ""));
+                dataGridView.Invoke(new MethodInvoker(() => lblUrlsFoundValue.Text = cdExtractedPages.Count + ""));
             }
-            if (ba)
+            if (localFilesMode)
             {
                 return;
             }
@@ -263,7 +263,7 @@ namespace LorbeRen
                 // Keeps draining while kb() reports running, and after a stop keeps going until
                 // the queue is empty, so pages already queued (also during the last sleep) are
                 // still processed.
-                while (kb() || found || bk.Count > 0)
+                while (kb() || found || queuedContents.Count > 0)
                 {
                     // jp stores the page body in url and the page address in source, so jn gets
                     // (content, address) in the right order despite the variable names.
@@ -295,27 +295,27 @@ namespace LorbeRen
         /// <summary>
         /// Shared queue between the crawler callback and the worker loop. With getAdd true it
         /// appends a page; with getAdd false it dequeues the oldest one into url and source and
-        /// returns true, or sets both to null and returns false when empty. bk and bl are parallel
-        /// lists, so every add and remove touches both at the same index under the bm lock.
+        /// returns true, or sets both to null and returns false when empty. queuedContents and queuedAddresses are parallel
+        /// lists, so every add and remove touches both at the same index under the queueLock lock.
         /// </summary>
         bool jp(string content, string address, ref string url, ref string source, bool getAdd = true)
         {
             var res = false;
             try
             {
-                lock (bm)
+                lock (queueLock)
                 {
                     if (getAdd)
                     {
-                        bk.Add(content);
-                        bl.Add(address);
+                        queuedContents.Add(content);
+                        queuedAddresses.Add(address);
                     }
-                    else if (bk.Any())
+                    else if (queuedContents.Any())
                     {
-                        url = bk[0];
-                        bk.RemoveAt(0);
-                        source = bl[0];
-                        bl.RemoveAt(0);
+                        url = queuedContents[0];
+                        queuedContents.RemoveAt(0);
+                        source = queuedAddresses[0];
+                        queuedAddresses.RemoveAt(0);
 
                         res = true;
                     }
@@ -324,19 +324,19 @@ namespace LorbeRen
                         url = null;
                         source = null;
                     }
-                    dv.Invoke(new MethodInvoker(() => dv.Text = bk.Count + ""));
-                    // Backpressure on the crawler with hysteresis flag cl. More than 20 queued
+                    lblWaitingValue.Invoke(new MethodInvoker(() => lblWaitingValue.Text = queuedContents.Count + ""));
+                    // Backpressure on the crawler with hysteresis flag crawlerUnpaused. More than 20 queued
                     // pages pauses the crawler once, and fewer than 20 resumes it once. At exactly
                     // 20 neither branch runs, so the previous state is kept.
-                    if(bk.Count > 20 && cl)
+                    if(queuedContents.Count > 20 && crawlerUnpaused)
                     {
-                        cl = false;
-                        ao.PauseCrawler(true);
+                        crawlerUnpaused = false;
+                        objCrawler.PauseCrawler(true);
                     }
-                    else if (bk.Count < 20 && !cl)
+                    else if (queuedContents.Count < 20 && !crawlerUnpaused)
                     {
-                        cl = true;
-                        ao.PauseCrawler(false);
+                        crawlerUnpaused = true;
+                        objCrawler.PauseCrawler(false);
                     }
                 }
             }
@@ -350,10 +350,10 @@ namespace LorbeRen
             var url = "";
             // The same local is passed for both ref outputs; with getAdd left true jp only
             // enqueues and never writes them.
-            CCAA1.jp(e.CrawledPage.RawContent, e.CrawledPage.Uri.ToString(), ref url, ref url);
+            s_app.jp(e.CrawledPage.RawContent, e.CrawledPage.Uri.ToString(), ref url, ref url);
             // Records the page as crawled so jr does not put it back into the pending queue when
             // the crawl stops.
-            CGAA1.TryAdd(e.CrawledPage.Uri.AbsoluteUri, null);
+            visitedUrls.TryAdd(e.CrawledPage.Uri.AbsoluteUri, null);
         }
         private static void B5AAA(object sender, PageLinksCrawlDisallowedArgs e)
         {
@@ -361,19 +361,19 @@ namespace LorbeRen
         }
         private static void C5AA1(object sender, PagesCrawlHistoryArgs e)
         {
-            BGAAA = e._pagesToCrawl;
+            pendingPages = e._pagesToCrawl;
         }
         /// <summary>
-        /// When the crawl stops, each backed-up link that never completed is put back on BGAAA;
-        /// pages already in CGAA1 are skipped to avoid re-crawling them.
+        /// When the crawl stops, each backed-up link that never completed is put back on pendingPages;
+        /// pages already in visitedUrls are skipped to avoid re-crawling them.
         /// </summary>
         private static void jr(object sender, Abot.Crawler.MyBackupLinksOnStopArg e)
         {
             try
             {
-                if(!CGAA1.ContainsKey(e.page.Uri.AbsoluteUri))
+                if(!visitedUrls.ContainsKey(e.page.Uri.AbsoluteUri))
                 {
-                    BGAAA.Enqueue(e.page);
+                    pendingPages.Enqueue(e.page);
                 }
             }
             catch(Exception)
@@ -398,7 +398,7 @@ namespace LorbeRen
             C3AA1(false);
             if (cr != dc)
                 return;
-            if (am.AutoSave && am.bLoadLastSearchAndData)
+            if (autoSettings.AutoSave && autoSettings.bLoadLastSearchAndData)
             {
                 var rr1 = new Thread(BBAAA);
                 rr1.Start();
@@ -441,7 +441,7 @@ namespace LorbeRen
             }
         }
         /// <summary>
-        /// Splits the results grid into thirds of its width with fixed offsets. It also hides dd
+        /// Splits the results grid into thirds of its width with fixed offsets. It also hides pnlLinks
         /// when pnlFooter is narrower than 850 pixels.
         /// </summary>
         void jy()
@@ -451,13 +451,13 @@ namespace LorbeRen
             dataGridView.Columns[2].Width = dataGridView.Width / 3 - 20;
             dataGridView.Columns[3].Width = dataGridView.Width / 3 + 3;
 
-            listView1.Columns[0].Width = (int)(listView1.Width / 2.0) - 8;
-            listView1.Columns[1].Width = (int)(listView1.Width / 2.0) - 15;
+            lvSearchEngines.Columns[0].Width = (int)(lvSearchEngines.Width / 2.0) - 8;
+            lvSearchEngines.Columns[1].Width = (int)(lvSearchEngines.Width / 2.0) - 15;
 
             lvKeywords.Columns[0].Width = lvKeywords.Width - 20;
             lvWebSites.Columns[0].Width = lvWebSites.Width - 20;
 
-            dd.Visible = pnlFooter.Width >= 850;
+            pnlLinks.Visible = pnlFooter.Width >= 850;
         }
         void jz(object sender, EventArgs e)
         {
@@ -472,31 +472,31 @@ namespace LorbeRen
             }
         }
         /// <summary>
-        /// Moves downHighlighter down 10 pixels when the extra fields are shown and back up when they are
-        /// hidden. Calls must alternate, or downHighlighter drifts.
+        /// Moves chkKeepLastQueue down 10 pixels when the extra fields are shown and back up when they are
+        /// hidden. Calls must alternate, or chkKeepLastQueue drifts.
         /// </summary>
         void ka(bool visible = true)
         {
-            ei.Visible = visible;
-            ej.Visible = visible;
-            ek.Visible = visible;
+            rbInternalLinksOnly.Visible = visible;
+            rbAllLinks.Visible = visible;
+            rbGivenPagesOnly.Visible = visible;
             if (visible)
             {
-                var l1 = downHighlighter.Location;
+                var l1 = chkKeepLastQueue.Location;
                 l1.Y = l1.Y + 10;
-                downHighlighter.Location = l1;
+                chkKeepLastQueue.Location = l1;
             }
             else
             {
-                var l1 = downHighlighter.Location;
+                var l1 = chkKeepLastQueue.Location;
                 l1.Y = l1.Y - 10;
-                downHighlighter.Location = l1;
+                chkKeepLastQueue.Location = l1;
             }
         }
         /// <summary>
         /// Runs only while the crawl is active. It updates the elapsed time label, then suspends
-        /// worker aq when IsInternetAvailable returns 0. It resumes aq only if it is suspended and
-        /// az is not set, so a deliberate pause is not undone.
+        /// worker crawlThread when IsInternetAvailable returns 0. It resumes crawlThread only if it is suspended and
+        /// pause is not set, so a deliberate pause is not undone.
         /// </summary>
         void B6AAA()
         {
@@ -504,7 +504,7 @@ namespace LorbeRen
             {
                 return;
             }
-            var t = BDAAA.Elapsed;
+            var t = stopwatch.Elapsed;
 
             string elapsedTime = String.Format("Time Elapse: {0:00}:{1:00}:{2:00}",
                 t.Hours, t.Minutes, t.Seconds);
@@ -512,37 +512,37 @@ namespace LorbeRen
             {
                 lblElapsedValue.Invoke(new MethodInvoker(() => lblElapsedValue.Text = elapsedTime));
             }
-            if (ba)
+            if (localFilesMode)
             {
                 return;
             }
             if (bo.IsInternetAvailable() == 0)
             {
                 // Thread.Suspend throws if the thread is not running, so callers must only reach
-                // this while aq is alive.
-                aq.Suspend();
-                db.Invoke(new MethodInvoker(() => db.Visible = true));
-                da.Invoke(new MethodInvoker(() => da.Visible = false));
+                // this while crawlThread is alive.
+                crawlThread.Suspend();
+                lblOffline.Invoke(new MethodInvoker(() => lblOffline.Visible = true));
+                lblOnline.Invoke(new MethodInvoker(() => lblOnline.Visible = false));
             }
             else
             {
-                if (!az && aq.ThreadState == System.Threading.ThreadState.Suspended)
+                if (!pause && crawlThread.ThreadState == System.Threading.ThreadState.Suspended)
                 {
-                    aq.Resume();
-                    db.Invoke(new MethodInvoker(() => db.Visible = false));
-                    da.Invoke(new MethodInvoker(() => da.Visible = true));
+                    crawlThread.Resume();
+                    lblOffline.Invoke(new MethodInvoker(() => lblOffline.Visible = false));
+                    lblOnline.Invoke(new MethodInvoker(() => lblOnline.Visible = true));
                 }
             }
 
         }
         void C6AA1()
         {
-            CCAA1.it();
+            s_app.it();
         }
         #endregion
         #region utils
         /// <summary>
-        /// Thread-safe read of the running flag CDAA1 under lock cn. Passing true clears it first,
+        /// Thread-safe read of the running flag crawlRunning under lock runningLock. Passing true clears it first,
         /// which makes every loop that polls kb() wind down.
         /// </summary>
         private bool kb(bool stop = false)
@@ -550,18 +550,18 @@ namespace LorbeRen
             var lockThis = false;
             try
             {
-                Monitor.Enter(cn, ref lockThis);
+                Monitor.Enter(runningLock, ref lockThis);
                 if (stop)
                 {
-                    CDAA1 = false;
+                    crawlRunning = false;
                 }
-                return CDAA1;
+                return crawlRunning;
             }
             finally
             {
                 if (lockThis)
                 {
-                    Monitor.Exit(cn);
+                    Monitor.Exit(runningLock);
                 }
             }
         }
@@ -656,7 +656,7 @@ namespace LorbeRen
             }
         }
         /// <summary>
-        /// Does nothing unless pbBusy is visible. Otherwise it centres and shows the lblGoWorking overlay, stops
+        /// Does nothing unless pbBusy is visible. Otherwise it centres and shows the lblStoppingNotice overlay, stops
         /// the crawler, and finishes the shutdown on a separate thread so the caller is not
         /// blocked.
         /// </summary>
@@ -667,13 +667,13 @@ namespace LorbeRen
             {
                 return;
             }
-            lblGoWorking.Invoke(new MethodInvoker(() =>
+            lblStoppingNotice.Invoke(new MethodInvoker(() =>
            {
-               lblGoWorking.Left = (lblGoWorking.Parent.Width - lblGoWorking.Width) / 2;
-               lblGoWorking.Top = (lblGoWorking.Parent.Height - lblGoWorking.Height) / 2;
-               lblGoWorking.Visible = true;
+               lblStoppingNotice.Left = (lblStoppingNotice.Parent.Width - lblStoppingNotice.Width) / 2;
+               lblStoppingNotice.Top = (lblStoppingNotice.Parent.Height - lblStoppingNotice.Height) / 2;
+               lblStoppingNotice.Visible = true;
            }));
-            ao.StopCrawler();
+            objCrawler.StopCrawler();
             new Thread(ix).Start();
         }
         /// <summary>
@@ -706,14 +706,14 @@ namespace LorbeRen
         }
         void ki(object sender, EventArgs e)
         {
-            if (B10AA.CheckState == CheckState.Checked)
+            if (unsafeHeaderParsingMenuItem.CheckState == CheckState.Checked)
             {
-                B10AA.Checked = false;
+                unsafeHeaderParsingMenuItem.Checked = false;
                 ToggleAllowUnsafeHeaderParsing(false);
             }
             else
             {
-                B10AA.Checked = true;
+                unsafeHeaderParsingMenuItem.Checked = true;
                 ToggleAllowUnsafeHeaderParsing(true);
             }
         }
@@ -829,27 +829,27 @@ namespace LorbeRen
         }
         void kl(object sender, EventArgs e)
         {
-            di.ForeColor = Color.White;
+            lblSearchHelpLink.ForeColor = Color.White;
         }
         void km(object sender, EventArgs e)
         {
-            di.ForeColor = Color.Black;
+            lblSearchHelpLink.ForeColor = Color.Black;
         }
         void kn(object sender, EventArgs e)
         {
-            dl.ForeColor = Color.White;
+            lblContactLink.ForeColor = Color.White;
         }
         void ko(object sender, EventArgs e)
         {
-            dl.ForeColor = Color.Black;
+            lblContactLink.ForeColor = Color.Black;
         }
         void kp(object sender, EventArgs e)
         {
-            dn.ForeColor = Color.White;
+            lblWebsiteLink.ForeColor = Color.White;
         }
         void kq(object sender, EventArgs e)
         {
-            dn.ForeColor = Color.Black;
+            lblWebsiteLink.ForeColor = Color.Black;
         }
         void kr(object sender, EventArgs e)
         {
@@ -881,7 +881,7 @@ namespace LorbeRen
         }
         void kw(object sender, EventArgs e)
         {
-            am.ShowDialog();
+            autoSettings.ShowDialog();
         }
         #endregion
 

@@ -20,7 +20,7 @@ namespace LorbeRen
 	{
 		/// <summary>
 		/// Start handler. It checks the input for the selected tab, rebuilds every filter list from
-		/// the settings in am, then starts the crawl, worker and ip threads. Each early return
+		/// the settings in autoSettings, then starts the crawl, worker and ip threads. Each early return
 		/// happens before any thread starts, so a rejected start leaves no work running.
 		/// </summary>
 		private void kx(object sender, EventArgs e)
@@ -40,12 +40,12 @@ namespace LorbeRen
 				MessageBox.Show("Internet connection is not available. Please check your internet connection.", "Internet Failure", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
 			}
-			this.am.LoadSettings();
-			this.bd = this.am.PhoneMinLen;
-			this.be = this.am.PhoneMaxLen;
+			this.autoSettings.LoadSettings();
+			this.minDigits = this.autoSettings.PhoneMinLen;
+			this.maxDigits = this.autoSettings.PhoneMaxLen;
 			string text = "";
-			WebLeadExtactor.ck = false;
-			this.cm = false;
+			WebLeadExtactor.searchCompleted = false;
+			this.dataSaved = false;
 			int selectedIndex = tabSources.SelectedIndex;
 			int num = selectedIndex;
 			if (num != 0)
@@ -63,7 +63,7 @@ namespace LorbeRen
 					MessageBox.Show("Please add Keywords to search Contacts.");
 					return;
 				}
-				if (listView1.CheckedItems.Count == 0)
+				if (lvSearchEngines.CheckedItems.Count == 0)
 				{
 					MessageBox.Show("Please select one or more search engines from search engine list.");
 					return;
@@ -71,7 +71,7 @@ namespace LorbeRen
 				// Engines are matched by a substring of their name, case-insensitively, and the
 				// first branch that fits wins. A name containing both "Yahoo" and "Mail" goes to
 				// the Yahoo branch.
-				foreach (ListViewItem listViewItem in listView1.CheckedItems)
+				foreach (ListViewItem listViewItem in lvSearchEngines.CheckedItems)
 				{
 					if (listViewItem.SubItems[0].Text.IndexOf("Bing", StringComparison.OrdinalIgnoreCase) >= 0)
 					{
@@ -176,140 +176,140 @@ namespace LorbeRen
 				for (int i = 0; i < lvKeywords.Items.Count; i++)
 				{
 					// The keywords are joined, each ended by a line break, into a key that is
-					// compared with cc. For example, "a" and "b" give "a\nb\n", unlike the single
+					// compared with lastKeywords. For example, "a" and "b" give "a\nb\n", unlike the single
 					// keyword "ab".
 					text += lvKeywords.Items[i].SubItems[0].Text + "\n";
 				}
 				isSearchEngineEmailCrawling = true;
 			}
-			this.bk.Clear();
-			this.bl.Clear();
-			if (this.am.bFax || this.am.bPhone)
+			this.queuedContents.Clear();
+			this.queuedAddresses.Clear();
+			if (this.autoSettings.bFax || this.autoSettings.bPhone)
 			{
-				if (this.am.CountryCodes.Trim().Length == 0 && this.am.MobileCodes.Trim().Length == 0 && this.am.LandlineCodes.Trim().Length == 0 && MessageBox.Show("You have not added(selected) phone filters like country code or area code to optimize your search results. To get best results please add country code and area codes" + Environment.NewLine + "Would you like to add these filters?", "Configurations", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
+				if (this.autoSettings.CountryCodes.Trim().Length == 0 && this.autoSettings.MobileCodes.Trim().Length == 0 && this.autoSettings.LandlineCodes.Trim().Length == 0 && MessageBox.Show("You have not added(selected) phone filters like country code or area code to optimize your search results. To get best results please add country code and area codes" + Environment.NewLine + "Would you like to add these filters?", "Configurations", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
 				{
-					this.am.SelectTab(1);
-					this.am.ShowDialog();
+					this.autoSettings.SelectTab(1);
+					this.autoSettings.ShowDialog();
 				}
 			}
 			// The limits are read again because the filter dialog above may have changed them.
-			this.bd = this.am.PhoneMinLen;
-			this.be = this.am.PhoneMaxLen;
-			this.bs = this.am.PhoneFilterMatchSide;
+			this.minDigits = this.autoSettings.PhoneMinLen;
+			this.maxDigits = this.autoSettings.PhoneMaxLen;
+			this.phoneFilterMatchSide = this.autoSettings.PhoneFilterMatchSide;
 			if (tabSources.SelectedIndex != 2 && uriList.Count == 0)
 			{
 				MessageBox.Show("URL List is empty.");
 				return;
 			}
-			// This pattern accepts text with at least bd digits and any non-digits between them.
-			// With bd = 7, "(555) 123-4567" matches and "12-34" does not.
-			this.co = "^\\D*(?:\\d\\D*){" + this.bd + ",}$";
+			// This pattern accepts text with at least minDigits digits and any non-digits between them.
+			// With minDigits = 7, "(555) 123-4567" matches and "12-34" does not.
+			this.REGEX_PHONE = "^\\D*(?:\\d\\D*){" + this.minDigits + ",}$";
 			if (!pbBusy.Visible)
 			{
 				C3AA1(visibleAnyHowness: true);
 			}
 			char[] separator;
-			if (this.am.OmitPhoneContainging != null)
+			if (this.autoSettings.OmitPhoneContainging != null)
 			{
 				// Phone exclusions are split on any whitespace, and the entries are lowercased so
 				// they can be compared without regard to case. Empty pieces are dropped.
-				string input = Regex.Replace(this.am.OmitPhoneContainging, "\\t|\\n|\\r", " ");
+				string input = Regex.Replace(this.autoSettings.OmitPhoneContainging, "\\t|\\n|\\r", " ");
 				char[] separator2 = new char[1]
 				{
 					' '
 				};
 				string[] array = input.Split(separator2);
-				this.av = new List<string>();
+				this.omitPhoneWords = new List<string>();
 				string[] array2 = array;
 				Func<string, string> selector10 = (string item) => item.Trim();
 				foreach (string s in Enumerable.Where(Enumerable.Select(array2, selector10), (string item) => item.Length > 0))
 				{
-					av.Add(s.ToLower());
+					omitPhoneWords.Add(s.ToLower());
 				}
 			}
-			string[] array3 = Regex.Replace(this.am.RegExTxt, "\\t|\\n|\\r", "\r").Split('\r');
-			if (this.bf != null && this.bf.Any())
+			string[] array3 = Regex.Replace(this.autoSettings.RegExTxt, "\\t|\\n|\\r", "\r").Split('\r');
+			if (this.requiredPhoneStarts != null && this.requiredPhoneStarts.Any())
 			{
-				this.bf.Clear();
+				this.requiredPhoneStarts.Clear();
 			}
 			string[] array4 = array3;
 			Func<string, bool> predicate = (string item) => item.Trim().Length > 0;
 			foreach (string item2 in Enumerable.Where(array4, predicate))
 			{
-				this.bf.Add(item2);
+				this.requiredPhoneStarts.Add(item2);
 			}
-			if (this.BFAAA != null && this.BFAAA.Any())
+			if (this.countryCodes != null && this.countryCodes.Any())
 			{
-				this.BFAAA.Clear();
+				this.countryCodes.Clear();
 			}
 			separator = new char[1]
 			{
 				'\r'
 			};
 			// Code lists also treat spaces as separators, so a single code cannot contain a space.
-			string[] array5 = Regex.Replace(this.am.CountryCodes, "\\t| |\\n|\\r", "\r").Split(separator);
+			string[] array5 = Regex.Replace(this.autoSettings.CountryCodes, "\\t| |\\n|\\r", "\r").Split(separator);
 			string[] array6 = array5;
 			Func<string, bool> predicate2 = (string item) => item.Trim().Length > 0;
 			foreach (string item3 in Enumerable.Where(array6, predicate2))
 			{
-				this.BFAAA.Add(item3.Trim());
+				this.countryCodes.Add(item3.Trim());
 			}
-			if (this.CFAA1 != null && this.CFAA1.Any())
+			if (this.mobileCodes != null && this.mobileCodes.Any())
 			{
-				this.CFAA1.Clear();
+				this.mobileCodes.Clear();
 			}
 			separator = new char[1]
 			{
 				'\r'
 			};
-			string[] array7 = Regex.Replace(this.am.MobileCodes, "\\t| |\\n|\\r", "\r").Split(separator);
+			string[] array7 = Regex.Replace(this.autoSettings.MobileCodes, "\\t| |\\n|\\r", "\r").Split(separator);
 			string[] array8 = array7;
 			Func<string, bool> predicate3 = (string item) => item.Trim().Length > 0;
 			foreach (string item4 in Enumerable.Where(array8, predicate3))
 			{
-				this.CFAA1.Add(item4.Trim());
+				this.mobileCodes.Add(item4.Trim());
 			}
-			if (this.br != null && this.br.Any())
+			if (this.landlineCodes != null && this.landlineCodes.Any())
 			{
-				this.br.Clear();
+				this.landlineCodes.Clear();
 			}
 			separator = new char[1]
 			{
 				'\r'
 			};
-			string[] array9 = Regex.Replace(this.am.LandlineCodes, "\\t| |\\n|\\r", "\r").Split(separator);
+			string[] array9 = Regex.Replace(this.autoSettings.LandlineCodes, "\\t| |\\n|\\r", "\r").Split(separator);
 			string[] array10 = array9;
 			Func<string, bool> predicate4 = (string item) => item.Trim().Length > 0;
 			foreach (string item5 in Enumerable.Where(array10, predicate4))
 			{
-				this.br.Add(item5.Trim());
+				this.landlineCodes.Add(item5.Trim());
 			}
-			if (this.am.OmitEamilsContainging != null)
+			if (this.autoSettings.OmitEamilsContainging != null)
 			{
 				// Email exclusions are split on spaces as well as line breaks.
-				string input2 = Regex.Replace(this.am.OmitEamilsContainging, "\\t|\\n|\\r| ", "\r");
+				string input2 = Regex.Replace(this.autoSettings.OmitEamilsContainging, "\\t|\\n|\\r| ", "\r");
 				char[] separator3 = new char[1]
 				{
 					'\r'
 				};
 				string[] array11 = input2.Split(separator3);
-				this.aw = new List<string>();
+				this.omitEmailWords = new List<string>();
 				string[] array12 = array11;
 				Func<string, string> selector11 = (string item) => item.Trim();
 				foreach (string s2 in Enumerable.Where(Enumerable.Select(array12, selector11), (string item) => item.Length > 0))
 				{
-					aw.Add(s2.ToLower());
+					omitEmailWords.Add(s2.ToLower());
 				}
 			}
-			if (this.bx != null && this.bx.Any())
+			if (this.requiredEmailEndings != null && this.requiredEmailEndings.Any())
 			{
-				this.bx.Clear();
+				this.requiredEmailEndings.Clear();
 			}
-			if (this.am.EmailMustHave != null)
+			if (this.autoSettings.EmailMustHave != null)
 			{
 				// Required email parts are split only on tabs and line breaks, so an entry may
 				// contain spaces.
-				string input3 = Regex.Replace(this.am.EmailMustHave.ToLower(), "\\t|\\n|\\r", "\r");
+				string input3 = Regex.Replace(this.autoSettings.EmailMustHave.ToLower(), "\\t|\\n|\\r", "\r");
 				char[] separator4 = new char[1]
 				{
 					'\r'
@@ -317,27 +317,27 @@ namespace LorbeRen
 				string[] array13 = input3.Split(separator4);
 				string[] array14 = array13;
 				Func<string, string> selector12 = (string item) => item.Trim();
-				this.bx = Enumerable.Where(Enumerable.Select(array14, selector12), (string item) => item.Length > 0).ToList();
+				this.requiredEmailEndings = Enumerable.Where(Enumerable.Select(array14, selector12), (string item) => item.Length > 0).ToList();
 			}
-			this.CEAA1.Clear();
+			this.skypePatterns.Clear();
 			// The separator characters from the settings are placed inside a character class. Each
 			// character is a single alternative, and characters such as ']' or '^' change the
 			// meaning of the class.
-			this.CEAA1.Add("((?<=(?i)Skype\\s*[" + this.am.strSepSkype + "]+[-]?\\s*)|(?<=(?i)Skype id\\s*[" + this.am.strSepSkype + "]+[-]?\\s*)|(?<=(?i)Skype name\\s*[" + this.am.strSepSkype + "]+[-*]?\\s*))([_,-.:]?\\w*)+");
-			this.bj.Clear();
+			this.skypePatterns.Add("((?<=(?i)Skype\\s*[" + this.autoSettings.strSepSkype + "]+[-]?\\s*)|(?<=(?i)Skype id\\s*[" + this.autoSettings.strSepSkype + "]+[-]?\\s*)|(?<=(?i)Skype name\\s*[" + this.autoSettings.strSepSkype + "]+[-*]?\\s*))([_,-.:]?\\w*)+");
+			this.faxPatterns.Clear();
 			// Fax digits start with a digit or '+' and may continue with digits, parentheses,
 			// spaces, '.' and '-'.
-			this.bj.Add("((?<=(?i)Fax No[" + this.am.strSepFax + "]+\\s*)|(?<=(?i)Fax Number[" + this.am.strSepFax + "]+\\s*)|(?<=(?i)fax[" + this.am.strSepFax + "]+\\s*))([0-9+][0-9() .-]*)");
-			this.bh.Clear();
+			this.faxPatterns.Add("((?<=(?i)Fax No[" + this.autoSettings.strSepFax + "]+\\s*)|(?<=(?i)Fax Number[" + this.autoSettings.strSepFax + "]+\\s*)|(?<=(?i)fax[" + this.autoSettings.strSepFax + "]+\\s*))([0-9+][0-9() .-]*)");
+			this.aimPatterns.Clear();
 			// AIM names are taken from a "screenname=" query parameter.
-			this.bh.Add("(?<=(?i)[?]+screenname=)(\\w*)+");
-			this.BEAAA.Clear();
+			this.aimPatterns.Add("(?<=(?i)[?]+screenname=)(\\w*)+");
+			this.icqPatterns.Clear();
 			// ICQ numbers come either from a "uin=" query parameter or from text after "QQ" or
 			// "ICQ" and a separator.
-			this.BEAAA.Add("(?<=(?i)[?]+uin=)(\\d*)+");
-			this.BEAAA.Add("((?<=(?i)QQ\\s*[" + this.am.strSepICQ + "]+\\s*)|(?<=(?i)ICQ\\s*[" + this.am.strSepICQ + "]+\\s*))(\\d*)+");
-			WebLeadExtactor.ap = 0;
-			if (this.am.ChkClearLogs)
+			this.icqPatterns.Add("(?<=(?i)[?]+uin=)(\\d*)+");
+			this.icqPatterns.Add("((?<=(?i)QQ\\s*[" + this.autoSettings.strSepICQ + "]+\\s*)|(?<=(?i)ICQ\\s*[" + this.autoSettings.strSepICQ + "]+\\s*))(\\d*)+");
+			WebLeadExtactor.pagesProcessed = 0;
+			if (this.autoSettings.ChkClearLogs)
 			{
 				try
 				{
@@ -348,13 +348,13 @@ namespace LorbeRen
 				{
 				}
 			}
-			if (this.bw != null && this.bw.Any())
+			if (this.pageMustContain != null && this.pageMustContain.Any())
 			{
-				this.bw.Clear();
+				this.pageMustContain.Clear();
 			}
-			if (this.am.TextBoxParsePageonlyHaving != null)
+			if (this.autoSettings.TextBoxParsePageonlyHaving != null)
 			{
-				string text2 = Regex.Replace(this.am.TextBoxParsePageonlyHaving.ToLower(), "\\t|\\n|\\r", "\r");
+				string text2 = Regex.Replace(this.autoSettings.TextBoxParsePageonlyHaving.ToLower(), "\\t|\\n|\\r", "\r");
 				char[] separator5 = new char[1]
 				{
 					'\r'
@@ -364,19 +364,19 @@ namespace LorbeRen
 				Func<string, string> selector13 = (string item) => item.Trim();
 				List<string> list9 = Enumerable.Where(Enumerable.Select(array16, selector13), (string item) => item.Length > 0).ToList();
 				// An empty list is stored as null, which leaves no page-content filter set.
-				this.bw = (list9.Any() ? list9 : null);
+				this.pageMustContain = (list9.Any() ? list9 : null);
 			}
-			if (this.BHAAA != null && this.BHAAA.Any())
+			if (this.dotWords != null && this.dotWords.Any())
 			{
-				this.BHAAA.Clear();
+				this.dotWords.Clear();
 			}
-			if (this.CHAA1 != null && this.CHAA1.Any())
+			if (this.atWords != null && this.atWords.Any())
 			{
-				this.CHAA1.Clear();
+				this.atWords.Clear();
 			}
-			if (this.am.TextDotSymbol != null)
+			if (this.autoSettings.TextDotSymbol != null)
 			{
-				string text3 = Regex.Replace(this.am.TextDotSymbol.ToLower(), "\\t|\\n|\\r", "\r");
+				string text3 = Regex.Replace(this.autoSettings.TextDotSymbol.ToLower(), "\\t|\\n|\\r", "\r");
 				char[] separator6 = new char[1]
 				{
 					'\r'
@@ -385,12 +385,12 @@ namespace LorbeRen
 				string[] array18 = array17;
 				Func<string, string> selector14 = (string item) => item.Trim();
 				List<string> list10 = Enumerable.Where(Enumerable.Select(array18, selector14), (string item) => item.Length > 0).ToList();
-				// An empty list is stored as null, as with bw.
-				this.BHAAA = (list10.Any() ? list10 : null);
+				// An empty list is stored as null, as with pageMustContain.
+				this.dotWords = (list10.Any() ? list10 : null);
 			}
-			if (this.am.TextAtRateOfSymbol != null)
+			if (this.autoSettings.TextAtRateOfSymbol != null)
 			{
-				string text4 = Regex.Replace(this.am.TextAtRateOfSymbol.ToLower(), "\\t|\\n|\\r", "\r");
+				string text4 = Regex.Replace(this.autoSettings.TextAtRateOfSymbol.ToLower(), "\\t|\\n|\\r", "\r");
 				char[] separator7 = new char[1]
 				{
 					'\r'
@@ -399,112 +399,112 @@ namespace LorbeRen
 				string[] array20 = array19;
 				Func<string, string> selector15 = (string item) => item.Trim();
 				List<string> list11 = Enumerable.Where(Enumerable.Select(array20, selector15), (string item) => item.Length > 0).ToList();
-				this.CHAA1 = (list11.Any() ? list11 : null);
+				this.atWords = (list11.Any() ? list11 : null);
 			}
-			CDAA1 = true;
+			crawlRunning = true;
 			// Tab 2 runs C6AA1 on its own thread, with no URL list, no iq crawler and no jo
 			// workers. It is also the only tab exempt from the internet and empty-list checks.
 			if (tabSources.SelectedIndex == 2)
 			{
-				ba = true;
-				aq = new Thread(C6AA1);
-				aq.Start();
+				localFilesMode = true;
+				crawlThread = new Thread(C6AA1);
+				crawlThread.Start();
 			}
 			else
 			{
 				lp();
 				lo();
 				lm();
-				ao = iq(isSearchEngineEmailCrawling);
-				ba = false;
+				objCrawler = iq(isSearchEngineEmailCrawling);
+				localFilesMode = false;
 				int tabIndex = tabSources.SelectedIndex;
-				if (downHighlighter.Checked)
+				if (chkKeepLastQueue.Checked)
 				{
 					IEnumerable<string> targetUris = Enumerable.Where(uriList, (string item) => item.Trim().Length > 0);
 					foreach (string uri in targetUris)
 					{
 						object removed;
-						// The start URLs are taken out of CGAA1 so that a resumed history does not
+						// The start URLs are taken out of visitedUrls so that a resumed history does not
 						// skip the pages the user asked for.
-						CGAA1.TryRemove(uri, out removed);
+						visitedUrls.TryRemove(uri, out removed);
 					}
-					// The previous queue BGAAA is offered for reuse only when the same tab runs
+					// The previous queue pendingPages is offered for reuse only when the same tab runs
 					// again. On tab 0 the user is asked only when the keyword string differs from
-					// the last run. For bc value 3 the queue is always dropped.
-					if (cd == tabIndex)
+					// the last run. For crawlScope value 3 the queue is always dropped.
+					if (lastTabIndex == tabIndex)
 					{
 						switch (tabSources.SelectedIndex)
 						{
 						case 0:
-							if (!(cc == text) && BGAAA != null && BGAAA.Count > 0)
+							if (!(lastKeywords == text) && pendingPages != null && pendingPages.Count > 0)
 							{
-								if (MessageBox.Show("In the last search there were " + BGAAA.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+								if (MessageBox.Show("In the last search there were " + pendingPages.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 								{
-									BGAAA = null;
+									pendingPages = null;
 								}
-								cc = text;
+								lastKeywords = text;
 							}
 							break;
 						case 1:
-							switch (bc)
+							switch (crawlScope)
 							{
 							case 1:
-								if (BGAAA != null && BGAAA.Count > 0 && MessageBox.Show("In the last search there were " + BGAAA.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+								if (pendingPages != null && pendingPages.Count > 0 && MessageBox.Show("In the last search there were " + pendingPages.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 								{
-									BGAAA = null;
+									pendingPages = null;
 								}
 								break;
 							case 2:
-								if (BGAAA != null && BGAAA.Count > 0 && MessageBox.Show("In the last search there were " + BGAAA.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+								if (pendingPages != null && pendingPages.Count > 0 && MessageBox.Show("In the last search there were " + pendingPages.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 								{
-									BGAAA = null;
+									pendingPages = null;
 								}
 								break;
 							case 3:
-								BGAAA = null;
+								pendingPages = null;
 								break;
 							}
 							break;
 						case 2:
 							break;
 						case 3:
-							switch (bc)
+							switch (crawlScope)
 							{
 							case 1:
-								if (BGAAA != null && BGAAA.Count > 0 && MessageBox.Show("In the last search there were " + BGAAA.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+								if (pendingPages != null && pendingPages.Count > 0 && MessageBox.Show("In the last search there were " + pendingPages.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 								{
-									BGAAA = null;
+									pendingPages = null;
 								}
 								break;
 							case 2:
-								if (BGAAA != null && BGAAA.Count > 0 && MessageBox.Show("In the last search there were " + BGAAA.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+								if (pendingPages != null && pendingPages.Count > 0 && MessageBox.Show("In the last search there were " + pendingPages.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 								{
-									BGAAA = null;
+									pendingPages = null;
 								}
 								break;
 							case 3:
-								BGAAA = null;
+								pendingPages = null;
 								break;
 							}
 							break;
 						}
 					}
-					else if (BGAAA != null && BGAAA.Count > 0 && MessageBox.Show("In the last search there were " + BGAAA.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+					else if (pendingPages != null && pendingPages.Count > 0 && MessageBox.Show("In the last search there were " + pendingPages.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 					{
-						BGAAA = null;
+						pendingPages = null;
 					}
 					// History is passed to the crawler only when the kept queue or the page set
 					// still holds entries.
-					if ((BGAAA != null && BGAAA.Count > 0) || (CGAA1 != null && CGAA1.Count > 0))
+					if ((pendingPages != null && pendingPages.Count > 0) || (visitedUrls != null && visitedUrls.Count > 0))
 					{
-						ao.PreviousCrawledPagesHistory(BGAAA, CGAA1);
+						objCrawler.PreviousCrawledPagesHistory(pendingPages, visitedUrls);
 					}
 				}
 				// tabIndex is a local copied before the thread starts, so DoWork gets the tab as
 				// it was at start even if the user switches tabs later.
-				aq = new Thread(() => { DoWork(uriList, isSearchEngineEmailCrawling, ao, tabIndex); });
-				aq.Start();
-				cd = tabSources.SelectedIndex;
+				crawlThread = new Thread(() => { DoWork(uriList, isSearchEngineEmailCrawling, objCrawler, tabIndex); });
+				crawlThread.Start();
+				lastTabIndex = tabSources.SelectedIndex;
 				int num2 = Convert.ToInt32(cb_TaskThreads.SelectedItem);
 				if (!isSearchEngineEmailCrawling)
 				{
@@ -527,14 +527,14 @@ namespace LorbeRen
 					new Thread(jo).Start();
 				}
 			}
-			ar = new Thread(ip);
-			ar.Start();
+			statusThread = new Thread(ip);
+			statusThread.Start();
 			// The input controls stay disabled while a run is active.
 			foreach (Control control in tabSources.Controls)
 			{
 				control.Enabled = false;
 			}
-			foreach (Control control2 in eh.Controls)
+			foreach (Control control2 in pnlSearchOptions.Controls)
 			{
 				control2.Enabled = false;
 			}
@@ -542,48 +542,48 @@ namespace LorbeRen
 		}
 
 		/// <summary>
-		/// Maps a contact type index to its flag in bp. bAll enables every index. Any index above 8
+		/// Maps a contact type index to its flag in options. bAll enables every index. Any index above 8
 		/// has no flag, so it is true only through bAll.
 		/// </summary>
 		private bool ky(int index)
 		{
-			if (this.bp.bAll)
+			if (this.options.bAll)
 			{
 				return true;
 			}
-			if (index == 0 && this.bp.bEmail)
+			if (index == 0 && this.options.bEmail)
 			{
 				return true;
 			}
-			if (index == 1 && this.bp.bPhone)
+			if (index == 1 && this.options.bPhone)
 			{
 				return true;
 			}
-			if (index == 2 && this.bp.bSkype)
+			if (index == 2 && this.options.bSkype)
 			{
 				return true;
 			}
-			if (index == 3 && this.bp.bFax)
+			if (index == 3 && this.options.bFax)
 			{
 				return true;
 			}
-			if (index == 4 && this.bp.bMSN)
+			if (index == 4 && this.options.bMSN)
 			{
 				return true;
 			}
-			if (index == 5 && this.bp.bAIM)
+			if (index == 5 && this.options.bAIM)
 			{
 				return true;
 			}
-			if (index == 6 && this.bp.bICQ)
+			if (index == 6 && this.options.bICQ)
 			{
 				return true;
 			}
-			if (index == 7 && this.bp.bYahoo)
+			if (index == 7 && this.options.bYahoo)
 			{
 				return true;
 			}
-			if (index == 8 && this.bp.bGoogle)
+			if (index == 8 && this.options.bGoogle)
 			{
 				return true;
 			}

@@ -46,7 +46,7 @@ namespace LorbeRen
         List<string> ProcessPages;
         List<string> ignoredPages;
 
-        private Stopwatch counter; // for the timer
+        private Stopwatch stopwatch; // for the timer
         bool SaveResultAsExcelOrText = false;
 
         bool pause = false;
@@ -70,7 +70,7 @@ namespace LorbeRen
 
         int last_log = 0;
         int logbacktoWebCrawlerCounter = 0;
-        private static ConcurrentQueue<PageToCrawl> cqJustToLogOccassionalCrawleState;
+        private static ConcurrentQueue<PageToCrawl> pendingPages;
 
         private int intTotalResults = -1;
 
@@ -86,7 +86,7 @@ namespace LorbeRen
 
         static bool force_close = false;
 
-        readonly SolidBrush sb;
+        readonly SolidBrush rowNumberBrush;
 
         private List<string> network_log = new List<string>();
         private List<string> lookingOnSkype = new List<string>();
@@ -178,7 +178,7 @@ namespace LorbeRen
         private Panel pnlProgress;
         private Label lblProgress;
         private Panel pnlWorking;
-        private Label lblGoWorking;
+        private Label lblStoppingNotice;
         private TabPage tpWebsites;
         private TextBox txtWebsites;
         private Label lblWebsites;
@@ -199,7 +199,7 @@ namespace LorbeRen
         private Label lblThreads;
         private ComboBox cb_gThreads;
         private Button btnRemoveKeyword;
-        private ListView listView1;
+        private ListView lvSearchEngines;
         private CheckBox chkSelectAllEngines;
         private Panel pnlKeywords;
         private ListView lvKeywords;
@@ -232,7 +232,7 @@ namespace LorbeRen
         private ToolStripSeparator searchSettings;
         private Panel pnlResults;
         private ToolStripSeparator toolSeparator7;
-        private CheckBox downHighlighter;
+        private CheckBox chkKeepLastQueue;
         private Panel pnlGrid;
         private Panel pnlFooter;
         private ToolStripButton optionsButton;
@@ -289,7 +289,7 @@ namespace LorbeRen
 
             InitializeComponent();
             
-            downHighlighter.Checked = true;
+            chkKeepLastQueue.Checked = true;
             ResizeRedraw = true;
             s_app = this;
             // Reading Handle forces the window handle to be created now. Its numeric value is what
@@ -323,25 +323,25 @@ namespace LorbeRen
             ch = new ColumnHeader();
             ch.Text = "Search Engine";
             ch.Width = 50;
-            listView1.Columns.AddRange(new ColumnHeader[] { ch });
+            lvSearchEngines.Columns.AddRange(new ColumnHeader[] { ch });
 
             ch = new ColumnHeader();
             ch.Text = "Country";
             // Items in this list get the engine title as their main text, then Country and URL as
             // subitems. The "Site" column is width 0, so the URL is kept without being shown.
-            ch.Width = listView1.Width - 20;
-            listView1.Columns.AddRange(new ColumnHeader[] { ch });
+            ch.Width = lvSearchEngines.Width - 20;
+            lvSearchEngines.Columns.AddRange(new ColumnHeader[] { ch });
 
             ch = new ColumnHeader();
             ch.Text = "Site";
             ch.Width = 0;
-            listView1.Columns.AddRange(new ColumnHeader[] { ch });
+            lvSearchEngines.Columns.AddRange(new ColumnHeader[] { ch });
 
-            listView1.View = View.Details;
-            listView1.CheckBoxes = true;
-            listView1.FullRowSelect = true;
-            listView1.GridLines = true;
-            listView1.SmallImageList = ilSe;
+            lvSearchEngines.View = View.Details;
+            lvSearchEngines.CheckBoxes = true;
+            lvSearchEngines.FullRowSelect = true;
+            lvSearchEngines.GridLines = true;
+            lvSearchEngines.SmallImageList = ilSe;
             
             // Must run after the three columns above are added, because each loaded item fills
             // subitems for Country and Site.
@@ -426,8 +426,8 @@ namespace LorbeRen
 
             // The brush starts from the row-header fore color, then its color is replaced with
             // SteelBlue. The field is readonly, so only the constructor can assign it.
-            sb = new SolidBrush(dataGridView.RowHeadersDefaultCellStyle.ForeColor);
-            sb.Color = System.Drawing.Color.SteelBlue;
+            rowNumberBrush = new SolidBrush(dataGridView.RowHeadersDefaultCellStyle.ForeColor);
+            rowNumberBrush.Color = System.Drawing.Color.SteelBlue;
 
             fullDataController.Visible = false;
 
@@ -496,7 +496,7 @@ namespace LorbeRen
                         img_index = 7;
 
 
-                    ListViewItem li = listView1.Items.Add(title, img_index);
+                    ListViewItem li = lvSearchEngines.Items.Add(title, img_index);
 
                     // The lead processor reads the INI keys as GetPrivateProfileString does
                     // (kernel32 is not there to call on every system).

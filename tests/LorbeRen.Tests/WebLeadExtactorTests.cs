@@ -42,7 +42,7 @@ namespace LorbeRen.Tests
 			ready.WaitOne(30000);
 			// Phone filters set, so Start does not ask for them; the last queue is not offered again.
 			File.WriteAllText((string)Call(form, "GetTempFilePath", "AutoSettings.dat"), "CountryCodes=+1");
-			Ui(form, () => Get<CheckBox>(form, "downHighlighter").Checked = false);
+			Ui(form, () => Get<CheckBox>(form, "chkKeepLastQueue").Checked = false);
 			return form;
 		}
 
@@ -139,7 +139,7 @@ namespace LorbeRen.Tests
 				Open();
 				Ui(form, () =>
 				{
-					ListViewItem engine = Get<ListView>(form, "listView1").Items.Add("Google Local");
+					ListViewItem engine = Get<ListView>(form, "lvSearchEngines").Items.Add("Google Local");
 					engine.SubItems.Add("International");
 					engine.SubItems.Add(site.Url("search") + "?q=%search%&start=%page%");
 					engine.Checked = true;
@@ -169,7 +169,7 @@ namespace LorbeRen.Tests
 		private static void Prepare(WebLeadExtactor w, string settings, params string[] sites)
 		{
 			File.WriteAllText((string)Call(w, "GetTempFilePath", "AutoSettings.dat"), "CountryCodes=+1" + Environment.NewLine + settings);
-			Get<CheckBox>(w, "downHighlighter").Checked = false;
+			Get<CheckBox>(w, "chkKeepLastQueue").Checked = false;
 			ComboBox threads = Get<ComboBox>(w, "cb_gThreads");
 			threads.SelectedIndex = threads.Items.IndexOf("1");
 			Get<TabControl>(w, "tabSources").SelectedIndex = 1;
@@ -177,7 +177,7 @@ namespace LorbeRen.Tests
 			Array.ForEach(sites, site => Get<ListView>(w, "lvWebSites").Items.Add(site));
 		}
 
-		// The run has ended and the window is idle: Start and the tabs are enabled again.
+		// The run has ended and the window is idle: Start and the tabs are dataSaved again.
 		private static bool Idle(WebLeadExtactor w) => !(bool)Call(w, "kb", false) && Get<Button>(w, "btnStart").Enabled && Get<TabControl>(w, "tabSources").Controls.Cast<Control>().All(c => c.Enabled);
 
 		[Fact]
@@ -228,10 +228,10 @@ namespace LorbeRen.Tests
 						Get<Button>(w, "btnStart").PerformClick();
 						// The end-of-run save is armed, and when the window is idle (after the save)
 						// every row of the run is in the grid.
-						Assert.False(Get<bool>(w, "enabled"));
+						Assert.False(Get<bool>(w, "dataSaved"));
 						Assert.True(ui.WaitUntil(() => Idle(w), 20));
 						Assert.Equal(start == next.Url("b") ? 8 : 6, Rows(w).Count);
-						Assert.True(Get<bool>(w, "enabled"));
+						Assert.True(Get<bool>(w, "dataSaved"));
 					}
 				});
 			}
@@ -263,7 +263,7 @@ namespace LorbeRen.Tests
 			FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
 			{
 				Prepare(w, "", "http://127.0.0.1:99999/");
-				Get<RadioButton>(w, "ei").Checked = true;
+				Get<RadioButton>(w, "rbInternalLinksOnly").Checked = true;
 				Get<Button>(w, "btnStart").PerformClick();
 				Assert.True(ui.WaitUntil(() => Idle(w), 20));
 				Assert.Contains(ui.Messages, m => m.Contains("Invalid URL:http://127.0.0.1:99999/"));
@@ -283,7 +283,7 @@ namespace LorbeRen.Tests
 			{
 				FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
 				{
-					ListViewItem engine = Assert.Single(Get<ListView>(w, "listView1").Items.Cast<ListViewItem>());
+					ListViewItem engine = Assert.Single(Get<ListView>(w, "lvSearchEngines").Items.Cast<ListViewItem>());
 					Assert.Equal(new[] { "Test Engine", "Here", "http://127.0.0.1:8080/search?q=%search%" }, engine.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text));
 				});
 			}
@@ -298,7 +298,7 @@ namespace LorbeRen.Tests
 		public void FilterRemovesMatchingContacts()
 		{
 			Open();
-			FilterForm filter = Get<FilterForm>(form, "an");
+			FilterForm filter = Get<FilterForm>(form, "filterForm");
 			filter.Shown += (s, e) =>
 			{
 				Get<TextBox>(filter, "filtersBox").Text = "spam";
@@ -399,7 +399,7 @@ namespace LorbeRen.Tests
 				Call(w, "kz", null, EventArgs.Empty);
 				Call(w, "ke", null, new DataGridViewCellEventArgs(3, 0));
 				Assert.Empty(dialogs);
-				SaveOptions options = Get<SaveOptions>(w, "bp");
+				SaveOptions options = Get<SaveOptions>(w, "options");
 				Get<CheckBox>(options, "allCheck").Checked = false;
 				Get<CheckBox[]>(options, "kindChecks")[0].Checked = true;
 				Get<CheckBox[]>(options, "kindChecks")[8].Checked = true;
@@ -424,17 +424,17 @@ namespace LorbeRen.Tests
 			FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
 			{
 				Func<string, string> file = name => (string)Call(w, "GetTempFilePath", name);
-				// As lm and ll write them: contact,title,url,kind; cx;dv;lblPagesCrawledValue;cz;lblUrlsFoundValue; one link a line.
+				// As lm and ll write them: contact,title,url,kind; lblQueueValue;lblWaitingValue;lblPagesCrawledValue;lblContactsValue;lblUrlsFoundValue; one link a line.
 				File.WriteAllText(file("GridData.csv"), "a@example.test,,http://a.example.test/,0" + Environment.NewLine);
 				File.WriteAllText(file("stats.dat"), "5;9;7;1;1");
 				File.WriteAllText(file("LinksProcessed.dat"), "http://a.example.test/\nhttp://b.example.test/\n");
 				File.Delete(file("UnprocesssedLinks.dat"));
 				Call(w, "lk", null, EventArgs.Empty);
 				// The processed links join the window's history of crawled pages (shared by windows).
-				ConcurrentDictionary<string, object> crawled = Get<ConcurrentDictionary<string, object>>(w, "CGAA1");
+				ConcurrentDictionary<string, object> crawled = Get<ConcurrentDictionary<string, object>>(w, "visitedUrls");
 				Assert.True(ui.WaitUntil(() => crawled.ContainsKey("http://b.example.test/") && Get<Label>(w, "lblPagesCrawledValue").Text == crawled.Count.ToString(), 10));
 				Assert.Equal(new[] { "0 a@example.test" }, Rows(w));
-				Assert.Equal("5", Get<Label>(w, "cx").Text);
+				Assert.Equal("5", Get<Label>(w, "lblQueueValue").Text);
 				foreach (string name in new[] { "GridData.csv", "stats.dat", "LinksProcessed.dat" })
 					File.Delete(file(name));
 			});
