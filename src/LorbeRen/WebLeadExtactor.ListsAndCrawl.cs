@@ -26,7 +26,7 @@ namespace LorbeRen
             {
                 this.toolStrip.Visible = false;
                 this.toolStripGridSeparator.Visible = false;
-                this.dataGridView_Mails.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                this.dataGridView.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             }
 
             OpenFileDialog openFileDialog = new OpenFileDialog
@@ -47,18 +47,18 @@ namespace LorbeRen
                 .Select(line => Regex.Split(line, "(?=https?://)"))
                 .SelectMany(arr => arr.Skip(1), (arr, completeUrl) => completeUrl)
                 .Where(completeUrl => completeUrl.Contains("://"))
-                .Select(completeUrl1 => new { completeUrl = completeUrl1, item = searchResultListView.FindItemWithText(completeUrl1.Trim()) })
-                .Where(@t => @t.item == null || !searchResultListView.Items.Contains(@t.item))
+                .Select(completeUrl1 => new { completeUrl = completeUrl1, item = lvWebSites.FindItemWithText(completeUrl1.Trim()) })
+                .Where(@t => @t.item == null || !lvWebSites.Items.Contains(@t.item))
                 .Select(@t => @t.completeUrl);
 
             foreach (var item in fileListForMouseWheel)
-                searchResultListView.Items.Add(new ListViewItem(item.Trim()));
+                lvWebSites.Items.Add(new ListViewItem(item.Trim()));
         }
 
         //SAVE THE WEBSITES TO A TEXT FILE
         private void saveWebsitesBtn_Click(object sender, EventArgs e)
         {
-            if (searchResultListView.Items.Count <= 0)
+            if (lvWebSites.Items.Count <= 0)
             {
                 MessageBox.Show("Empty List can not be saved.");
                 return;
@@ -71,7 +71,7 @@ namespace LorbeRen
             {
                 this.toolStrip.Visible = false;
                 this.toolStripGridSeparator.Visible = false;
-                this.dataGridView_Mails.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                this.dataGridView.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             }
 
             SaveFileDialog saveFileDialog = new SaveFileDialog
@@ -84,7 +84,7 @@ namespace LorbeRen
             if (saveFileDialog.ShowDialog() != DialogResult.OK)
                 return;
 
-            var searchUrlList = searchResultListView.Items.Cast<ListViewItem>().Select(item => item.Text).ToList();
+            var searchUrlList = lvWebSites.Items.Cast<ListViewItem>().Select(item => item.Text).ToList();
             System.IO.File.WriteAllLines(saveFileDialog.FileName, searchUrlList);
         }
 
@@ -92,10 +92,10 @@ namespace LorbeRen
         private void removeWebsiteBtn_Click(object sender, EventArgs e)
         {
             // This iterates backwards because each removal shrinks SelectedItems.
-            for (int i = searchResultListView.SelectedItems.Count - 1; i >= 0; i--)
+            for (int i = lvWebSites.SelectedItems.Count - 1; i >= 0; i--)
             {
-                ListViewItem lvi = searchResultListView.SelectedItems[i];
-                searchResultListView.Items.Remove(lvi);
+                ListViewItem lvi = lvWebSites.SelectedItems[i];
+                lvWebSites.Items.Remove(lvi);
             }
         }
 
@@ -105,17 +105,17 @@ namespace LorbeRen
             if (MessageBox.Show("Are you sure to clear the websites/pages list?", "Top Lead Extractor ", MessageBoxButtons.YesNo) != DialogResult.Yes)
                 return;
 
-            for (int i = searchResultListView.Items.Count - 1; i >= 0; i--)
+            for (int i = lvWebSites.Items.Count - 1; i >= 0; i--)
             {
-                ListViewItem lvi = searchResultListView.Items[i];
-                searchResultListView.Items.Remove(lvi);
+                ListViewItem lvi = lvWebSites.Items[i];
+                lvWebSites.Items.Remove(lvi);
             }
         }
 
         //ADD ENGINE KEYWORDS
         private void AddkeyBtn_Click(object sender, EventArgs e)
         {
-            string myKeyLst = keyRichText.Text.Trim();
+            string myKeyLst = rtbKeywords.Text.Trim();
 
             if (myKeyLst.Length <= 0)
                 return;
@@ -124,26 +124,26 @@ namespace LorbeRen
             foreach (string term in lines)
             {
                 // Each line is added only if no existing item already has that text.
-                ListViewItem newItem = keyWordsListView.FindItemWithText(term);
-                if (newItem == null || !keyWordsListView.Items.Contains(newItem))
-                    keyWordsListView.Items.Add(new ListViewItem(term));
+                ListViewItem newItem = lvKeywords.FindItemWithText(term);
+                if (newItem == null || !lvKeywords.Items.Contains(newItem))
+                    lvKeywords.Items.Add(new ListViewItem(term));
                 else
                     MessageBox.Show("Item already exists in keywords list.");
             }
-            keyRichText.Text = "";
+            rtbKeywords.Text = "";
         }
 
         //CHECK / UNCHECK ALL ENGINE
         private void selectallcheck_CheckedChanged(object sender, EventArgs e)
         {
-            if (selectallcheck.Checked)
+            if (chkSelectAllEngines.Checked)
             {
-                foreach (ListViewItem item in searchEngineListView.Items)
+                foreach (ListViewItem item in lvSearchEngines.Items)
                     item.Checked = true;
             }
             else
             {
-                foreach (ListViewItem item in searchEngineListView.Items)
+                foreach (ListViewItem item in lvSearchEngines.Items)
                     item.Checked = false;
             }
         }
@@ -172,9 +172,9 @@ namespace LorbeRen
         {
             // Mode 2 is the default when neither the internal nor the external option is checked.
             int crawlMode = 2;
-            if (this.cbtn_internal.Checked)
+            if (this.rbInternalLinksOnly.Checked)
                 crawlMode = 1;
-            else if (this.cbtn_external.Checked)
+            else if (this.rbGivenPagesOnly.Checked)
                 crawlMode = 3;
 
             var config = new Abot.Poco.CrawlConfiguration
@@ -184,16 +184,16 @@ namespace LorbeRen
                 IsExternalPageCrawlingEnabled = true,
                 IsExternalPageLinksCrawlingEnabled = true,
                 MaxCrawlDepth = Convert.ToInt32(depthCombo.SelectedItem),
-                MaxConcurrentThreads = Convert.ToInt32(threadCombo.SelectedItem)
+                MaxConcurrentThreads = Convert.ToInt32(cb_gThreads.SelectedItem)
             };
 
-            // When skipCrawling is true, the initializer values stay as they are and crId is left
+            // When skipCrawling is true, the initializer values stay as they are and crawlScope is left
             // unchanged.
             if (skipCrawling == false)
             {
-                config.MaxConcurrentThreads = Convert.ToInt32(threadCombo.SelectedItem);
+                config.MaxConcurrentThreads = Convert.ToInt32(cb_gThreads.SelectedItem);
                 config.MaxCrawlDepth = Convert.ToInt32(depthCombo.SelectedItem);
-                crId = crawlMode;
+                crawlScope = crawlMode;
 
                 switch (crawlMode)
                 {
@@ -218,19 +218,19 @@ namespace LorbeRen
 
             config.IsRespectRobotsDotTextEnabled = false;
             config.IsUriRecrawlingEnabled = false;
-            config.MaxPagesToCrawl = oAutoSettingsForm.MaxPagesPerSearch;
-            config.MaxPagesToCrawlPerSearchEngine = oAutoSettingsForm.MaxPagesPerSearchEngine;
-            config.MaxPagesToCrawlPerDomain = oAutoSettingsForm.MaxPerDomain;
-            config.MinCrawlDelayPerDomainMilliSeconds = oAutoSettingsForm.Delay;
-            config.UserAgentString = oAutoSettingsForm.UserAgent;
+            config.MaxPagesToCrawl = autoSettings.MaxPagesPerSearch;
+            config.MaxPagesToCrawlPerSearchEngine = autoSettings.MaxPagesPerSearchEngine;
+            config.MaxPagesToCrawlPerDomain = autoSettings.MaxPerDomain;
+            config.MinCrawlDelayPerDomainMilliSeconds = autoSettings.Delay;
+            config.UserAgentString = autoSettings.UserAgent;
             // Unprocessed links are saved only when auto-save and link saving are both on.
-            config.IsSaveLinksEnabled = oAutoSettingsForm.AutoSave && oAutoSettingsForm.bSaveUnprocesssedLinks;
+            config.IsSaveLinksEnabled = autoSettings.AutoSave && autoSettings.bSaveUnprocesssedLinks;
 
             // A proxy is used only when ProxyServer equals 1. Any other value clears it.
-            if (oAutoSettingsForm.ProxyServer == 1)
+            if (autoSettings.ProxyServer == 1)
             {
-                IWebProxy proxyObject = new WebProxy(oAutoSettingsForm.ProxyAddress, oAutoSettingsForm.ProxyPortNumber);
-                proxyObject.Credentials = new NetworkCredential(oAutoSettingsForm.ProxyUsername, oAutoSettingsForm.ProxyPassword);
+                IWebProxy proxyObject = new WebProxy(autoSettings.ProxyAddress, autoSettings.ProxyPortNumber);
+                proxyObject.Credentials = new NetworkCredential(autoSettings.ProxyUsername, autoSettings.ProxyPassword);
                 config.ProxyServer = proxyObject;
             }
             else
@@ -251,9 +251,9 @@ namespace LorbeRen
 
             // In internal-links-only mode, the lower-cased host of each start URL is handed to the
             // crawler as the allowed domain list.
-            if (searchTab == 1 && crId == 1) // if search only websites is enabled and Internal Links Only
+            if (searchTab == 1 && crawlScope == 1) // if search only websites is dataSaved and Internal Links Only
             {
-                this.crawler.IsSameDomain(crId);
+                this.objCrawler.IsSameDomain(crawlScope);
 
                 List<string> fileListForMouseWheel = new List<string>();
                 List<string> detectInvalidURLList = new List<string>();
@@ -273,7 +273,7 @@ namespace LorbeRen
 
                 }
                 if (fileListForMouseWheel.Count > 0)
-                    this.crawler.SameSiteDomainList(fileListForMouseWheel);
+                    this.objCrawler.SameSiteDomainList(fileListForMouseWheel);
 
                 // Invalid URLs are collected during the loop and removed afterwards, because a
                 // list cannot be changed while foreach is walking it.
@@ -288,62 +288,62 @@ namespace LorbeRen
                 if (urlList.Count == 0)
                 {
                     UpdateG(true);
-                    oWebExtactor.CompleteMethod();
+                    s_app.CompleteMethod();
                     return;
                 }
                 
 
             }
             else
-                this.crawler.IsSameDomain(0);
+                this.objCrawler.IsSameDomain(0);
 
             // The last URL in the list becomes the seed passed to Crawl, and the rest are queued
             // as extra links. The list must hold at least one entry, or the index of -1 throws.
             Uri uriToCrawl = GetSiteToCrawl(urlList[urlList.Count - 1]);
             urlList.RemoveAt(urlList.Count - 1);
-            this.crawler.AddLinksToCrawl(urlList);
+            this.objCrawler.AddLinksToCrawl(urlList);
 
              //adding other options filter
-            if (oAutoSettingsForm.SkipUrlParsing != null)
+            if (autoSettings.SkipUrlParsing != null)
             {
                 // Tabs, line feeds and carriage returns all become '\r' so one split handles any
                 // line ending. Entries are then trimmed and empty ones dropped. For example,
                 // "A\r\nb" gives "a", "", "b", which becomes ["a","b"].
-                var pattern = Regex.Replace(oAutoSettingsForm.SkipUrlParsing.ToLower(), @"\t|\n|\r", "\r");
+                var pattern = Regex.Replace(autoSettings.SkipUrlParsing.ToLower(), @"\t|\n|\r", "\r");
                 string[] sppatt=pattern.Split('\r');
                 // The cleaned list is also kept in skipUrlList as well as being passed to the
                 // crawler.
                 var myskipList = skipUrlList = sppatt.Select(t => t.Trim()).Where(t => t != "").ToList();
                 if (myskipList.Any())
-                    this.crawler.FilterURLList(myskipList);
+                    this.objCrawler.FilterURLList(myskipList);
             }
-            if (oAutoSettingsForm.OnlyParseUrlHaving != null)
+            if (autoSettings.OnlyParseUrlHaving != null)
             {
-                var pattern = Regex.Replace(oAutoSettingsForm.OnlyParseUrlHaving.ToLower(), @"\t|\n|\r", "\r");
+                var pattern = Regex.Replace(autoSettings.OnlyParseUrlHaving.ToLower(), @"\t|\n|\r", "\r");
                 string[] sppatt = pattern.Split('\r');
 
                 var myskipList = sppatt.Select(t => t.Trim()).Where(t => t != "").ToList();
                 if (myskipList.Any())
-                    this.crawler.FilterPageURLMustHaveList(myskipList);
+                    this.objCrawler.FilterPageURLMustHaveList(myskipList);
             }
             
-            this.crawler.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
+            this.objCrawler.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
 
             // The handlers must be attached before Crawl, since Crawl runs the whole crawl on this
             // thread and returns only when it ends.
-            this.crawler.PageCrawlStartingAsync += crawler_PageCrawlStarting;
-            this.crawler.PageCrawlCompletedAsync += crawler_ProcessPageCrawlCompleted;
-            this.crawler.PageCrawlDisallowedAsync += crawler_PageCrawlDisallowed;
-            this.crawler.PageLinksCrawlDisallowedAsync += crawler_PageLinksCrawlDisallowed;
-            this.crawler.ELinksHisotry += crawler_linkshisotry;
-            this.crawler.MyBackupLinksOnStop += crawler_BackupLinksOnStop;
-            this.crawler.ESearchComplete += Crawler_SearchComplete;
-            this.crawler.Crawl(uriToCrawl);
+            this.objCrawler.PageCrawlStartingAsync += crawler_PageCrawlStarting;
+            this.objCrawler.PageCrawlCompletedAsync += crawler_ProcessPageCrawlCompleted;
+            this.objCrawler.PageCrawlDisallowedAsync += crawler_PageCrawlDisallowed;
+            this.objCrawler.PageLinksCrawlDisallowedAsync += crawler_PageLinksCrawlDisallowed;
+            this.objCrawler.ELinksHisotry += crawler_linkshisotry;
+            this.objCrawler.MyBackupLinksOnStop += crawler_BackupLinksOnStop;
+            this.objCrawler.ESearchComplete += Crawler_SearchComplete;
+            this.objCrawler.Crawl(uriToCrawl);
             // Crawl has returned, so the final grid update and completion UI run after all pages
             // are processed.
-            this.crawler.StopCrawler();
+            this.objCrawler.StopCrawler();
             UpdateG(true);
-            oWebExtactor.CompleteMethod();
+            s_app.CompleteMethod();
         }
 
 
@@ -365,35 +365,35 @@ namespace LorbeRen
                     Thread.Sleep(100);
 
                 // Load  all the collected Email to settings and save to main
-                if (!enabled)
+                if (!dataSaved)
                 {
                     SaveData();
                 }
 
-                // SaveData runs only while enabled is false, as the start sets it. Setting it true
+                // SaveData runs only while dataSaved is false, as the start sets it. Setting it true
                 // here stops StopMethod or a later call from saving the same data a second time.
-                enabled = true;
+                dataSaved = true;
 
                 UpdateG(true);
                 ThreadCount = 0;
 
        
 
-                gifpictureBox.Invoke(mi = () =>
+                pbBusy.Invoke(mi = () =>
                {
-                   countLbl.Invoke(new MethodInvoker(() =>
+                   lblQueueValue.Invoke(new MethodInvoker(() =>
                    {
                        // The remaining queue count is shown only if a crawler exists.
-                       if (crawler != null) countLbl.Text = "" + crawler.UrlInQueque();
+                       if (objCrawler != null) lblQueueValue.Text = "" + objCrawler.UrlInQueque();
                    }));
 
 
                    processlabel(false);
 
                    // Enable controls
-                   foreach (Control ctl in seacrhConfigsSplitPanel.Controls)
+                   foreach (Control ctl in tabSources.Controls)
                        ctl.Enabled = true;
-                   foreach (Control ctl in bootomPanel.Controls)
+                   foreach (Control ctl in pnlSearchOptions.Controls)
                        ctl.Enabled = true;
                    ToggleBackgroundForStatus(true);
 
@@ -405,10 +405,10 @@ namespace LorbeRen
                     sw.Close();
                     sw = null;
                 }
-                if (swtlog == null)
+                if (swNetwork == null)
                     return;
-                swtlog.Close();
-                swtlog = null;
+                swNetwork.Close();
+                swNetwork = null;
             }
             catch (Exception ex)
             {
@@ -438,7 +438,7 @@ namespace LorbeRen
         //SHOW AUTO SETTINGS FORM
         private void settings_Click(object sender, EventArgs e)
         {
-            oAutoSettingsForm.ShowDialog();
+            autoSettings.ShowDialog();
         }
 
         private void processlabel(bool status)
@@ -447,25 +447,25 @@ namespace LorbeRen
             MethodInvoker mi = null;
             // This is the space left over once the other panels are taken out, plus a 7 px
             // allowance. While the progress GIF is visible, 45 px more is kept back for it.
-            int height = (ClientSize.Height + 7) - mainMenu.Height - seacrhConfigsSplitPanel.Height - bootomPanel.Height - statusStrip.Height - stopresusme_Panel.Height;
+            int height = (ClientSize.Height + 7) - mainMenu.Height - tabSources.Height - pnlSearchOptions.Height - pnlFooter.Height - pnlProgress.Height;
 
             if (status == false)
             {
-                if (gifpictureBox.Visible == true)
+                if (pbBusy.Visible == true)
                 {
-                    gifpictureBox.Invoke(new MethodInvoker(() => { gifpictureBox.Visible = false; }));
-                    guage_panel.Invoke(mi =  () => { guage_panel.Height = height; });
-                    searchResult_panel.Invoke(mi =  () => { searchResult_panel.Height = height; });
+                    pbBusy.Invoke(new MethodInvoker(() => { pbBusy.Visible = false; }));
+                    pnlResults.Invoke(mi =  () => { pnlResults.Height = height; });
+                    pnlGrid.Invoke(mi =  () => { pnlGrid.Height = height; });
                 }
 
             }
             else
             {
-                if (gifpictureBox.Visible == false)
+                if (pbBusy.Visible == false)
                 {
-                    gifpictureBox.Invoke(mi = () => { gifpictureBox.Visible = true; });
-                    guage_panel.Invoke (mi = () =>  { guage_panel.Height = height - 45; });
-                    searchResult_panel.Invoke(mi = () =>  { searchResult_panel.Height = height - 45; });
+                    pbBusy.Invoke(mi = () => { pbBusy.Visible = true; });
+                    pnlResults.Invoke (mi = () =>  { pnlResults.Height = height - 45; });
+                    pnlGrid.Invoke(mi = () =>  { pnlGrid.Height = height - 45; });
                 }
             }
         }
@@ -484,50 +484,50 @@ namespace LorbeRen
                 sleepTime = sleepTime + 100;
                 if (sleepTime > 90000)
                 {
-                    crawlerRunningGIF.Invoke(mi =  () => { crawlerRunningGIF.Visible = false; });
+                    lblStoppingNotice.Invoke(mi =  () => { lblStoppingNotice.Visible = false; });
                     break;
                 }
 
             }
 
-            crawlerRunningGIF.Invoke((MethodInvoker)delegate { crawlerRunningGIF.Visible = false; });
+            lblStoppingNotice.Invoke((MethodInvoker)delegate { lblStoppingNotice.Visible = false; });
             // With the signal, the crawl thread ends the run first (CompleteMethod saves it whole);
             // without it, StopMethod aborts the run. CompleteMethod then leaves the window idle.
-            if (searchCompleted) addFilesThread.Join();
-            oWebExtactor.StopMethod();
-            oWebExtactor.CompleteMethod();
+            if (searchCompleted) crawlThread.Join();
+            s_app.StopMethod();
+            s_app.CompleteMethod();
         
         }
 
         //STOP PROCESSING AND UPDATE STATS
         private void StopMethod()
         {
-            if (!enabled)
+            if (!dataSaved)
             {
                 SaveData();
             }
 
-            enabled = true;
+            dataSaved = true;
 
             // A paused crawl thread is resumed first, as the Stop button does: a suspended thread
             // cannot be aborted.
-            if (thaw)
-                gifpictureBox.Invoke(new MethodInvoker(() => PauseAndResumeBtn_Click(null, EventArgs.Empty)));
-            addFilesThread.Abort();
+            if (pause)
+                pbBusy.Invoke(new MethodInvoker(() => PauseAndResumeBtn_Click(null, EventArgs.Empty)));
+            crawlThread.Abort();
 
-            gifpictureBox.Invoke(new MethodInvoker(() => { gifpictureBox.Hide(); }));
+            pbBusy.Invoke(new MethodInvoker(() => { pbBusy.Hide(); }));
 
             //ALL RESETS
             ThreadCount = 0;
             stopwatch.Stop();
-            isStarted = false;
+            started = false;
 
             // Disable controls
-            foreach (Control ctl in seacrhConfigsSplitPanel.Controls)
+            foreach (Control ctl in tabSources.Controls)
             {
                 ctl.Invoke(new MethodInvoker(() => { ctl.Enabled = false; }));
             }
-            foreach (Control ctl in bootomPanel.Controls)
+            foreach (Control ctl in pnlSearchOptions.Controls)
             {
                 ctl.Invoke(new MethodInvoker(() => { ctl.Enabled = false; }));
             }
@@ -540,10 +540,10 @@ namespace LorbeRen
                 sw.Close();
                 sw = null;
 
-                if (swtlog == null)
+                if (swNetwork == null)
                     return;
-                swtlog.Close();
-                swtlog = null;
+                swNetwork.Close();
+                swNetwork = null;
                 
             }
             catch (Exception)
@@ -554,24 +554,24 @@ namespace LorbeRen
         //SEND CLICK EVENT TO STOP BUTTON
         private void sendClickToAppliStopBtn(object sender, EventArgs e)
         {
-            if (!gifpictureBox.Visible)
+            if (!pbBusy.Visible)
                 return;
 
             if (MessageBox.Show("Are you sure to stop the Lead Extractor?", "Top Lead Extractor", MessageBoxButtons.YesNo) != DialogResult.Yes)
                 return;
 
-            crawlerRunningGIF.Invoke(new MethodInvoker(() => {
-                crawlerRunningGIF.Left = (crawlerRunningGIF.Parent.Width - crawlerRunningGIF.Width) / 2;
-                crawlerRunningGIF.Top = (crawlerRunningGIF.Parent.Height - crawlerRunningGIF.Height) / 2;
-                crawlerRunningGIF.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
-                crawlerRunningGIF.Visible = true;
+            lblStoppingNotice.Invoke(new MethodInvoker(() => {
+                lblStoppingNotice.Left = (lblStoppingNotice.Parent.Width - lblStoppingNotice.Width) / 2;
+                lblStoppingNotice.Top = (lblStoppingNotice.Parent.Height - lblStoppingNotice.Height) / 2;
+                lblStoppingNotice.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
+                lblStoppingNotice.Visible = true;
             }));
 
             //Stop the crawling 
             // A paused crawl thread is resumed first, so that the crawl can end.
-            if (thaw)
+            if (pause)
                 PauseAndResumeBtn_Click(sender, e);
-            crawler.StopCrawler();
+            objCrawler.StopCrawler();
 
 
             // The wait for completion runs on its own thread so the UI thread stays responsive
@@ -586,20 +586,20 @@ namespace LorbeRen
         {
             // The switch compares the exact button text, leading spaces included, so it must match
             // the strings set in both branches.
-            switch (PauseAndResumeBtn.Text)
+            switch (pauseSearch.Text)
             {
                 case "      Resume":
-                    addFilesThread.Resume();
-                    PauseAndResumeBtn.Text = "    Pause";
-                    thaw = false;
+                    crawlThread.Resume();
+                    pauseSearch.Text = "    Pause";
+                    pause = false;
                     //Reset to blue pause button
-                    PauseAndResumeBtn.Image = global::LorbeRen.Properties.Resources.pause;
+                    pauseSearch.Image = global::LorbeRen.Properties.Resources.pause;
                     break;
                 case "    Pause":
-                    addFilesThread.Suspend();
-                    PauseAndResumeBtn.Text = "      Resume";
-                    thaw = true;
-                    PauseAndResumeBtn.Image = global::LorbeRen.Properties.Resources.resume;
+                    crawlThread.Suspend();
+                    pauseSearch.Text = "      Resume";
+                    pause = true;
+                    pauseSearch.Image = global::LorbeRen.Properties.Resources.resume;
 
                     break;
             }
@@ -636,16 +636,16 @@ namespace LorbeRen
             if (!UpdateG(false))
                 return;
 
-            if (currentUrl.InvokeRequired)
-                currentUrl.Invoke((mi =  () => { currentUrl.Text = link; }));
+            if (lblStatusLeft.InvokeRequired)
+                lblStatusLeft.Invoke((mi =  () => { lblStatusLeft.Text = link; }));
 
-            if (countLbl.InvokeRequired)
-                countLbl.Invoke((mi =  () => { countLbl.Text = "" + crawler.UrlInQueque(); }));
+            if (lblQueueValue.InvokeRequired)
+                lblQueueValue.Invoke((mi =  () => { lblQueueValue.Text = "" + objCrawler.UrlInQueque(); }));
         }
 
         private static void crawler_PageCrawlStarting(object sender, Abot.Crawler.PageCrawlStartingArgs e)
         {
-            oWebExtactor.UpdateUrlLabel(e.PageToCrawl.Uri.AbsoluteUri);
+            s_app.UpdateUrlLabel(e.PageToCrawl.Uri.AbsoluteUri);
         }
 
         /// <summary>
@@ -687,7 +687,7 @@ namespace LorbeRen
             {
                 // The lock makes the duplicate check and the row insert one step, so two crawler
                 // threads cannot add the same contact.
-                lock (lockObj)
+                lock (resultLock)
                 {
                     //do the common thing -- if unique add
                     switch (image)
@@ -697,71 +697,71 @@ namespace LorbeRen
                             // Emails and text contacts are keyed in lower case, and phones by
                             // digits only. For example, "+1 (234) 567-8900" is keyed as
                             // "12345678900". All types share one key set.
-                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
                             //Phone
                         case 1:
-                            if (!whitelistedContacts.TryAdd(Regex.Replace(contact, @"[^0-9]", ""), null))
+                            if (!cdExtractedResult.TryAdd(Regex.Replace(contact, @"[^0-9]", ""), null))
                                 return;
                             break;
                             //Deep links
                         case 2:
-                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
                             //Honey pot
                         case 3:
-                            if (!whitelistedContacts.TryAdd(Regex.Replace(contact, @"[^0-9]", ""), null))
+                            if (!cdExtractedResult.TryAdd(Regex.Replace(contact, @"[^0-9]", ""), null))
                                 return;
                             break;
                             //facebook 
                         case 4:
-                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
                             //twitter
                         case 5:
-                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
                             //linkedin
                         case 6:
-                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
                             //skype
                         case 7:
-                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
                             //others
                         case 8:
-                            if (!whitelistedContacts.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
                     }
 
-                    dataGridView_Mails.Invoke(new MethodInvoker(() =>
+                    dataGridView.Invoke(new MethodInvoker(() =>
                     {
                         // New rows go just above the grid's last row.
-                        nRows = dataGridView_Mails.RowCount - 1;
-                        dataGridView_Mails.Rows.Insert(nRows, new object[] { });
-                        dataGridView_Mails[0, nRows].Value = uriImageCollection.Images[image];
-                        dataGridView_Mails[1, nRows].Value = contact;
-                        dataGridView_Mails[2, nRows].Value = pageTitle;
-                        dataGridView_Mails[3, nRows].Value = pageUrl;
-                        dataGridView_Mails[4, nRows].Value = image;
+                        newRowIndex = dataGridView.RowCount - 1;
+                        dataGridView.Rows.Insert(newRowIndex, new object[] { });
+                        dataGridView[0, newRowIndex].Value = ilContacts.Images[image];
+                        dataGridView[1, newRowIndex].Value = contact;
+                        dataGridView[2, newRowIndex].Value = pageTitle;
+                        dataGridView[3, newRowIndex].Value = pageUrl;
+                        dataGridView[4, newRowIndex].Value = image;
 
                         // The grid follows new rows until it has 1000 rows. At exactly 1000 it
                         // jumps back to the top, and after that it no longer scrolls.
-                        if (dataGridView_Mails.RowCount < 1000)
-                            dataGridView_Mails.FirstDisplayedScrollingRowIndex = dataGridView_Mails.RowCount- 1;
-                        else if (dataGridView_Mails.RowCount == 1000)
-                            dataGridView_Mails.FirstDisplayedScrollingRowIndex = 0;    
+                        if (dataGridView.RowCount < 1000)
+                            dataGridView.FirstDisplayedScrollingRowIndex = dataGridView.RowCount- 1;
+                        else if (dataGridView.RowCount == 1000)
+                            dataGridView.FirstDisplayedScrollingRowIndex = 0;    
 
                         // Save data after every configured number of records
-                        if (dataGridView_Mails.RowCount >= autoSaveNumRecords + oAutoSettingsForm.iAutoSaveNumRecords)
+                        if (dataGridView.RowCount >= autoSavedRowCount + autoSettings.iAutoSaveNumRecords)
                             SaveData();
 
                         if (pageUrl != "" )
@@ -769,12 +769,12 @@ namespace LorbeRen
                             if (pageUrl.Contains("http://") || pageUrl.Contains("https://"))
                             {
                                 var uri = new Uri(pageUrl);
-                                domainList.TryAdd(uri.Host, null);
+                                cdExtractedPages.TryAdd(uri.Host, null);
                             }
                             else
                             {
                                 var uri = new Uri("http://" + pageUrl);
-                                domainList.TryAdd(uri.Host, null);
+                                cdExtractedPages.TryAdd(uri.Host, null);
                             }
                            
                         }
