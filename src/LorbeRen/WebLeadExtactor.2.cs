@@ -358,7 +358,7 @@ namespace LorbeRen
             MethodInvoker mi = null;
             try
             {
-                // The run's rows are all in the grid once its jo workers have drained the page
+                // The run's rows are all in the grid once its ProcessQueuedPages workers have drained the page
                 // queue: every caller has already cleared the running flag (kb(true)), so they
                 // end once the queue is empty.
                 while (ThreadCount > 0)

@@ -22,7 +22,7 @@ namespace LorbeRen
     public partial class WebLeadExtactor : Form
     {
         #region new methods
-        void jl(string content, string title, string address)
+        void ExtractAimNames(string content, string title, string address)
         {
             try
             {
@@ -50,12 +50,12 @@ namespace LorbeRen
             {
             }
         }
-        void jm(string content, string title, string address)
+        void ExtractIcqNumbers(string content, string title, string address)
         {
             try
             {
                 var content1 = StripHTML(content);
-                // Same as jl but uses the BEAAA entries as complete patterns and stores results
+                // Same as ExtractAimNames but uses the BEAAA entries as complete patterns and stores results
                 // under kind 6.
                 foreach (var m3 in BEAAA.Select(w => Regex.Matches(content1, w, RegexOptions.IgnoreCase)))
                 {
@@ -81,7 +81,7 @@ namespace LorbeRen
         /// kj() is set, when bb is set, when the address contains any entry of bq, or when keyword
         /// filter bw is non-empty and the page contains none of its words (case-insensitive).
         /// </summary>
-        void jn(string content, string address)
+        void ProcessPage(string content, string address)
         {
             {
                 var rawContent = content;
@@ -166,11 +166,11 @@ namespace LorbeRen
                 }
                 if (am.bAIM)
                 {
-                    jl(rawContent, title, cloudeDress);
+                    ExtractAimNames(rawContent, title, cloudeDress);
                 }
                 if (am.bICQ)
                 {
-                    jm(rawContent, title, cloudeDress);
+                    ExtractIcqNumbers(rawContent, title, cloudeDress);
                 }
             }
             
@@ -215,10 +215,10 @@ namespace LorbeRen
                 {
                     return;
                 }
-                // Sets bb first so later pages return at the top of jn while the crawl is being
+                // Sets bb first so later pages return at the top of ProcessPage while the crawl is being
                 // stopped and the dialog is shown.
                 bb = true;
-                kh();
+                StopCrawl();
                 ca = false;
                 MessageBox.Show(C00A1);
 
@@ -252,7 +252,7 @@ namespace LorbeRen
             }
 
         }
-        void jo()
+        void ProcessQueuedPages()
         {
             string url = "";
             string source = "";
@@ -265,14 +265,14 @@ namespace LorbeRen
                 // still processed.
                 while (kb() || found || bk.Count > 0)
                 {
-                    // jp stores the page body in url and the page address in source, so jn gets
+                    // QueueOrTakePage stores the page body in url and the page address in source, so ProcessPage gets
                     // (content, address) in the right order despite the variable names.
-                    found = jp("", "", ref url, ref source, false);
+                    found = QueueOrTakePage("", "", ref url, ref source, false);
                     if (found)
                     {
 
-                        jn(url, source);
-                        ll(source);
+                        ProcessPage(url, source);
+                        SaveProcessedLink(source);
                         Thread.Sleep(10);
                     }
                     else
@@ -298,7 +298,7 @@ namespace LorbeRen
         /// returns true, or sets both to null and returns false when empty. bk and bl are parallel
         /// lists, so every add and remove touches both at the same index under the bm lock.
         /// </summary>
-        bool jp(string content, string address, ref string url, ref string source, bool getAdd = true)
+        bool QueueOrTakePage(string content, string address, ref string url, ref string source, bool getAdd = true)
         {
             var res = false;
             try
@@ -348,9 +348,9 @@ namespace LorbeRen
         private static void jq(object sender, PageCrawlCompletedArgs e)
         {
             var url = "";
-            // The same local is passed for both ref outputs; with getAdd left true jp only
+            // The same local is passed for both ref outputs; with getAdd left true QueueOrTakePage only
             // enqueues and never writes them.
-            CCAA1.jp(e.CrawledPage.RawContent, e.CrawledPage.Uri.ToString(), ref url, ref url);
+            CCAA1.QueueOrTakePage(e.CrawledPage.RawContent, e.CrawledPage.Uri.ToString(), ref url, ref url);
             // Records the page as crawled so jr does not put it back into the pending queue when
             // the crawl stops.
             CGAA1.TryAdd(e.CrawledPage.Uri.AbsoluteUri, null);
@@ -391,7 +391,7 @@ namespace LorbeRen
         /// Starts maximised. A previous session is reloaded in the background only when the limit
         /// is lifted (cr == dc) and both auto-save options are on.
         /// </summary>
-        void jt(object sender, EventArgs e)
+        void WindowLoaded(object sender, EventArgs e)
         {
             WindowState = FormWindowState.Maximized;
 
@@ -406,11 +406,11 @@ namespace LorbeRen
             }
 
         }
-        void ju(object sender, EventArgs e)
+        void WindowResized(object sender, EventArgs e)
         {
-            jy();
+            FitColumns();
         }
-        void jv(object sender, PaintEventArgs e)
+        void PaintWindowBackground(object sender, PaintEventArgs e)
         {
             OnPaintBackground(e);
         }
@@ -418,7 +418,7 @@ namespace LorbeRen
         /// Removes the selected items from the last index down so that the remaining indexes stay
         /// valid while deleting.
         /// </summary>
-        void jw(object sender, KeyEventArgs e)
+        void RemoveSelectedItemsOnDelete(object sender, KeyEventArgs e)
         {
             if (e.KeyData == Keys.Delete)
             {
@@ -429,7 +429,7 @@ namespace LorbeRen
                 }
             }
         }
-        void jx(object sender, EventArgs e)
+        void ClearKeywords(object sender, EventArgs e)
         {
             if (MessageBox.Show("Are you sure to clear the keywords list?", "Top Lead Extractor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
@@ -444,7 +444,7 @@ namespace LorbeRen
         /// Splits the results grid into thirds of its width with fixed offsets. It also hides dd
         /// when CA0A1 is narrower than 850 pixels.
         /// </summary>
-        void jy()
+        void FitColumns()
         {
             cq.Columns[0].Width = 20;
             cq.Columns[1].Width = cq.Width / 3 - 90;
@@ -459,9 +459,9 @@ namespace LorbeRen
 
             dd.Visible = CA0A1.Width >= 850;
         }
-        void jz(object sender, EventArgs e)
+        void SourceTabChanged(object sender, EventArgs e)
         {
-            jy();
+            FitColumns();
             if (eq.SelectedIndex == 1)
             {
                 ka(true);
@@ -535,7 +535,7 @@ namespace LorbeRen
             }
 
         }
-        void C6AA1()
+        void RunLocalFiles()
         {
             CCAA1.it();
         }
@@ -602,7 +602,7 @@ namespace LorbeRen
         /// Closing is refused while a crawl runs and needs a Yes confirmation. After that kb(true)
         /// clears the running flag so background loops exit.
         /// </summary>
-        private void iw(object sender, FormClosingEventArgs e)
+        private void ConfirmClose(object sender, FormClosingEventArgs e)
         {
             if (kb())
             {
@@ -617,11 +617,11 @@ namespace LorbeRen
             }
             kb(true);
         }
-        void kd(object sender, DataGridViewCellEventArgs e)
+        void dataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
 
         }
-        void ke(object sender, DataGridViewCellEventArgs e)
+        void OpenRowUrl(object sender, DataGridViewCellEventArgs e)
         {
             if (bo.CheckGridVals() != dc)
                 return;
@@ -642,11 +642,11 @@ namespace LorbeRen
                 Process.Start(cq.CurrentRow.Cells[3].Value.ToString());
             }
         }
-        void kf(object sender, EventArgs e)
+        void OpenWebsite(object sender, EventArgs e)
         {
             Process.Start("http://www.vendor.example");
         }
-        void kg(object sender, EventArgs e)
+        void RemoveSelectedKeywords(object sender, EventArgs e)
         {
 
             for (int i = ey.SelectedItems.Count - 1; i >= 0; i--)
@@ -660,7 +660,7 @@ namespace LorbeRen
         /// the crawler, and finishes the shutdown on a separate thread so the caller is not
         /// blocked.
         /// </summary>
-        void kh()
+        void StopCrawl()
         {
 
             if (!cs.Visible)
@@ -704,7 +704,7 @@ namespace LorbeRen
             }
             return false;
         }
-        void ki(object sender, EventArgs e)
+        void SwitchUnsafeHeaderParsing(object sender, EventArgs e)
         {
             if (B10AA.CheckState == CheckState.Checked)
             {
@@ -827,59 +827,59 @@ namespace LorbeRen
                     + "Please contact support@vendor.example with your purchase information.", "Registeraton Cancelled");
             }
         }
-        void kl(object sender, EventArgs e)
+        void HighlightSearchHelpLink(object sender, EventArgs e)
         {
             di.ForeColor = Color.White;
         }
-        void km(object sender, EventArgs e)
+        void UnhighlightSearchHelpLink(object sender, EventArgs e)
         {
             di.ForeColor = Color.Black;
         }
-        void kn(object sender, EventArgs e)
+        void HighlightContactLink(object sender, EventArgs e)
         {
             dl.ForeColor = Color.White;
         }
-        void ko(object sender, EventArgs e)
+        void UnhighlightContactLink(object sender, EventArgs e)
         {
             dl.ForeColor = Color.Black;
         }
-        void kp(object sender, EventArgs e)
+        void HighlightWebsiteLink(object sender, EventArgs e)
         {
             dn.ForeColor = Color.White;
         }
-        void kq(object sender, EventArgs e)
+        void UnhighlightWebsiteLink(object sender, EventArgs e)
         {
             dn.ForeColor = Color.Black;
         }
-        void kr(object sender, EventArgs e)
+        void OpenCallRecordingPage(object sender, EventArgs e)
         {
             Process.Start("http://www.vendor.example/10/call-recording-software-aslogger.html");
         }
-        void ks(object sender, EventArgs e)
+        void OpenBulkSmsPage(object sender, EventArgs e)
         {
             Process.Start("http://www.vendor.example/87/bulk-sms-sender-smsgadget.html");
         }
-        void kt(object sender, EventArgs e)
+        void OpenPhoneExtractorPage(object sender, EventArgs e)
         {
             Process.Start("http://www.vendor.example/72/cute-web-phone-number-extractor.html");
         }
-        void B8AAA(object sender, EventArgs e)
+        void OpenEmailExtractorPage(object sender, EventArgs e)
         {
             Process.Start("http://www.vendor.example/69/cute-web-email-address-extractor.html");
         }
-        void C8AA1(object sender, EventArgs e)
+        void OpenDatabaseBackupPage(object sender, EventArgs e)
         {
             Process.Start("http://www.vendor.example/56/backup-manager-fastsqlbackup.html");
         }
-        void ku(object sender, EventArgs e)
+        void OpenFileBackupPage(object sender, EventArgs e)
         {
             Process.Start("http://www.vendor.example/80/fastbackup-backup-software.html");
         }
-        void kv(object sender, EventArgs e)
+        void OpenScreenRecorderPage(object sender, EventArgs e)
         {
             Process.Start("http://www.vendor.example/55/free-screen-recorder-software-intellirec.html");
         }
-        void kw(object sender, EventArgs e)
+        void ShowSettings(object sender, EventArgs e)
         {
             am.ShowDialog();
         }

@@ -23,7 +23,7 @@ namespace LorbeRen
 		/// the settings in am, then starts the crawl, worker and ip threads. Each early return
 		/// happens before any thread starts, so a rejected start leaves no work running.
 		/// </summary>
-		private void kx(object sender, EventArgs e)
+		private void StartSearch(object sender, EventArgs e)
 		{
 			List<string> uriList = new List<string>();
 			bool isSearchEngineEmailCrawling = false;
@@ -402,12 +402,12 @@ namespace LorbeRen
 				this.CHAA1 = (list11.Any() ? list11 : null);
 			}
 			CDAA1 = true;
-			// Tab 2 runs C6AA1 on its own thread, with no URL list, no iq crawler and no jo
+			// Tab 2 runs RunLocalFiles on its own thread, with no URL list, no iq crawler and no ProcessQueuedPages
 			// workers. It is also the only tab exempt from the internet and empty-list checks.
 			if (eq.SelectedIndex == 2)
 			{
 				ba = true;
-				aq = new Thread(C6AA1);
+				aq = new Thread(RunLocalFiles);
 				aq.Start();
 			}
 			else
@@ -510,7 +510,7 @@ namespace LorbeRen
 				{
 					num2 = Convert.ToInt32(ev.SelectedItem);
 				}
-				// jo workers are started as half the selected count, rounded down, with at least
+				// ProcessQueuedPages workers are started as half the selected count, rounded down, with at least
 				// one. For example, 5 starts 2 threads and 1 starts 1. ThreadCount counts them
 				// until they end.
 				if (num2 >= 2)
@@ -518,13 +518,13 @@ namespace LorbeRen
 					for (int j = 0; j < num2 / 2; j++)
 					{
 						Interlocked.Increment(ref ThreadCount);
-						new Thread(jo).Start();
+						new Thread(ProcessQueuedPages).Start();
 					}
 				}
 				else
 				{
 					Interlocked.Increment(ref ThreadCount);
-					new Thread(jo).Start();
+					new Thread(ProcessQueuedPages).Start();
 				}
 			}
 			ar = new Thread(ip);
@@ -545,7 +545,7 @@ namespace LorbeRen
 		/// Maps a contact type index to its flag in bp. bAll enables every index. Any index above 8
 		/// has no flag, so it is true only through bAll.
 		/// </summary>
-		private bool ky(int index)
+		private bool IsKindExported(int index)
 		{
 			if (this.bp.bAll)
 			{

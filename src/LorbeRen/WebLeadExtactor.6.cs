@@ -16,7 +16,7 @@ namespace LorbeRen
 {
     public partial class WebLeadExtactor : Form
     {
-        private void kz(object sender, EventArgs e)
+        private void ExportContacts(object sender, EventArgs e)
         {
             try
             {
@@ -91,7 +91,7 @@ namespace LorbeRen
                                     // Only cell 3 is tested against the empty string when cell 1
                                     // is empty. The title cell is read later with ToString and
                                     // must be non-null when Title is chosen.
-                                    if (cq.Rows[row].Cells[1].Value != null && (!(cq.Rows[row].Cells[1].Value.Equals("")) || !(cq.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(cq.Rows[row].Cells[4].Value)))
+                                    if (cq.Rows[row].Cells[1].Value != null && (!(cq.Rows[row].Cells[1].Value.Equals("")) || !(cq.Rows[row].Cells[3].Value.Equals(""))) && IsKindExported(Convert.ToInt32(cq.Rows[row].Cells[4].Value)))
                                     {
                                         if (bp.Serial)
                                         {
@@ -162,7 +162,7 @@ namespace LorbeRen
                                 stringBuilder.AppendLine("");
                                 for (var row = 0; row < rowCount; row++)
                                 {
-                                    if (cq.Rows[row].Cells[1].Value != null && (!(cq.Rows[row].Cells[1].Value.Equals("")) || !(cq.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(cq.Rows[row].Cells[4].Value)))
+                                    if (cq.Rows[row].Cells[1].Value != null && (!(cq.Rows[row].Cells[1].Value.Equals("")) || !(cq.Rows[row].Cells[3].Value.Equals(""))) && IsKindExported(Convert.ToInt32(cq.Rows[row].Cells[4].Value)))
                                     {
                                         if (bp.Serial)
                                         {
@@ -211,7 +211,7 @@ namespace LorbeRen
         }
 
         /// <summary>
-        /// The workbook export kz runs for an .xlsx name: the chosen columns, a header row, then the
+        /// The workbook export ExportContacts runs for an .xlsx name: the chosen columns, a header row, then the
         /// kept rows one under another.
         /// </summary>
         private void WriteWorkbook(SaveFileDialog saveFileDialog)
@@ -270,7 +270,7 @@ namespace LorbeRen
                     // Cells 2 and 3 are compared with Equals without a null check. A
                     // row with a null title or URL throws here and ends the whole
                     // export in the catch below.
-                    if (cq.Rows[row].Cells[1].Value != null && (!(cq.Rows[row].Cells[2].Value.Equals("")) || !(cq.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(cq.Rows[row].Cells[4].Value)))
+                    if (cq.Rows[row].Cells[1].Value != null && (!(cq.Rows[row].Cells[2].Value.Equals("")) || !(cq.Rows[row].Cells[3].Value.Equals(""))) && IsKindExported(Convert.ToInt32(cq.Rows[row].Cells[4].Value)))
                     {
                         column = 1;
                         // Kept rows go one under another, as in the text export; the serial
@@ -353,7 +353,7 @@ namespace LorbeRen
             }
         }
 
-        private void lb(object sender, EventArgs e)
+        private void ClearContacts(object sender, EventArgs e)
         {
             if (MessageBox.Show("Are you sure to clear the Contacts list?", "Top Lead Extractor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
@@ -367,15 +367,15 @@ namespace LorbeRen
                 ci = 0;
             }
             // The crawl history prompt runs whether or not the list was cleared.
-            lf(null, null);
+            ClearCrawlHistory(null, null);
         }
 
-        private void lc(object sender, EventArgs e)
+        private void CloseWindow(object sender, EventArgs e)
         {
             Close();
         }
 
-        private void ld(object sender, EventArgs e)
+        private void ShowHelpFile(object sender, EventArgs e)
         {
             try
             {
@@ -387,7 +387,7 @@ namespace LorbeRen
             }
         }
 
-        private void B9AAA(object sender, EventArgs e)
+        private void FilterContacts(object sender, EventArgs e)
         {
             if (an.ShowDialog() != DialogResult.OK)
             {
@@ -505,12 +505,12 @@ namespace LorbeRen
             }
         }
 
-        private void le(object sender, EventArgs e)
+        private void ShowAbout(object sender, EventArgs e)
         {
             new AboutForm(false, ProductVersion).ShowDialog();
         }
 
-        private void lf(object sender, EventArgs e)
+        private void ClearCrawlHistory(object sender, EventArgs e)
         {
             if (MessageBox.Show("Would you like to clear the history of crawled pages?" + Environment.NewLine + Environment.NewLine + "Note:- If you clear crawled pages history then already crawled pages will again be crawled on your new search.", "Top Lead Extractor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
@@ -521,12 +521,12 @@ namespace LorbeRen
             }
         }
 
-        private void lg(object sender, ItemCheckedEventArgs e)
+        private void ShadeCheckedEngine(object sender, ItemCheckedEventArgs e)
         {
             e.Item.BackColor = (e.Item.Checked ? Color.PowderBlue : Color.Azure);
         }
 
-        private void lh(object sender, MouseEventArgs e)
+        private void ToggleSelectedEngine(object sender, MouseEventArgs e)
         {
             if (C40A1.SelectedItems.Count > 0)
             {
@@ -534,7 +534,7 @@ namespace LorbeRen
             }
         }
 
-        private void li(object sender, DataGridViewRowPostPaintEventArgs e)
+        private void DrawRowNumber(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             try
             {
@@ -547,7 +547,7 @@ namespace LorbeRen
             }
         }
 
-        private void lj(object sender, EventArgs e)
+        private void OpenLog(object sender, EventArgs e)
         {
             if (File.Exists("log.txt"))
             {
@@ -561,14 +561,14 @@ namespace LorbeRen
             }
         }
 
-        private void lk(object sender, EventArgs e)
+        private void LoadLastSession(object sender, EventArgs e)
         {
             // BBAAA runs on its own thread while lq continues on the calling thread.
             new Thread(BBAAA).Start();
             lq();
         }
 
-        private void ll(string link)
+        private void SaveProcessedLink(string link)
         {
             try
             {
@@ -706,7 +706,7 @@ namespace LorbeRen
             }
         }
 
-        private void ln(int image, string contact, string pageTitle, string pageUrl)
+        private void AddContactRow(int image, string contact, string pageTitle, string pageUrl)
         {
             try
             {
@@ -788,7 +788,7 @@ namespace LorbeRen
                         cq[2, at].Value = pageTitle;
                         cq[3, at].Value = pageUrl;
                         // The image index is also stored as a value in column 4. The export
-                        // filters read it back through ky(Convert.ToInt32(...)).
+                        // filters read it back through IsKindExported(Convert.ToInt32(...)).
                         cq[4, at].Value = image;
                         if (pageUrl != "")
                         {

@@ -33,7 +33,7 @@ namespace LorbeRen
                     // an integer, or Convert.ToInt32 throws and the outer catch ends the whole load.
                     foreach (var p in System.IO.File.ReadLines(atmpFilePath).Select(x => x.Split(new string[] { "," }, StringSplitOptions.None)).Where(y => y.Length == 4))
                     {
-                        ln(Convert.ToInt32(p[3]), p[0], p[1], p[2]);
+                        AddContactRow(Convert.ToInt32(p[3]), p[0], p[1], p[2]);
                     }
 
                     atmpFilePath = GetTempFilePath("stats.dat");

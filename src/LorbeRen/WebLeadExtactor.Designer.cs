@@ -171,30 +171,30 @@ namespace LorbeRen
             this.exportMenuItem.Text = "Export contacts";
             this.exportMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.exportExcelMenuItem, this.exportTextMenuItem });
             this.exportExcelMenuItem.Text = "Excel file...";
-            this.exportExcelMenuItem.Click += new EventHandler(this.kz);
+            this.exportExcelMenuItem.Click += new EventHandler(this.ExportContacts);
             this.exportTextMenuItem.Text = "Text or CSV file...";
-            this.exportTextMenuItem.Click += new EventHandler(this.kz);
+            this.exportTextMenuItem.Click += new EventHandler(this.ExportContacts);
             this.dm.Text = "Load auto-saved data";
-            this.dm.Click += new EventHandler(this.lk);
+            this.dm.Click += new EventHandler(this.LoadLastSession);
             this.processedLinksMenuItem.Text = "Show processed links";
             this.processedLinksMenuItem.Click += new EventHandler(this.ShowProcessedLinks);
             this.unprocessedLinksMenuItem.Text = "Show unprocessed links";
             this.unprocessedLinksMenuItem.Click += new EventHandler(this.ShowUnprocessedLinks);
             this.clearHistoryMenuItem.Text = "Clear crawled pages history";
-            this.clearHistoryMenuItem.Click += new EventHandler(this.lf);
+            this.clearHistoryMenuItem.Click += new EventHandler(this.ClearCrawlHistory);
             this.logMenuItem.Text = "Open log file";
-            this.logMenuItem.Click += new EventHandler(this.lj);
+            this.logMenuItem.Click += new EventHandler(this.OpenLog);
             this.exitMenuItem.Text = "E&xit";
-            this.exitMenuItem.Click += new EventHandler(this.lc);
+            this.exitMenuItem.Click += new EventHandler(this.CloseWindow);
             this.settingsMenuItem.Text = "&Settings";
             this.settingsMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.optionsMenuItem, this.settingsMenuSeparator1, this.filtersMenuItem, this.settingsMenuSeparator2, this.B10AA });
             this.optionsMenuItem.Text = "Options...";
-            this.optionsMenuItem.Click += new EventHandler(this.kw);
+            this.optionsMenuItem.Click += new EventHandler(this.ShowSettings);
             this.filtersMenuItem.Text = "Filter contacts...";
-            this.filtersMenuItem.Click += new EventHandler(this.B9AAA);
+            this.filtersMenuItem.Click += new EventHandler(this.FilterContacts);
             this.B10AA.Text = "Allow unsafe header parsing";
             this.B10AA.Checked = true;
-            this.B10AA.Click += new EventHandler(this.ki);
+            this.B10AA.Click += new EventHandler(this.SwitchUnsafeHeaderParsing);
             this.helpMenuItem.Text = "&Help";
             this.helpMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.helpTopicsMenuItem, this.searchHelpMenuItem, this.helpMenuSeparator1, this.registerMenuItem, this.contactMenuItem, this.websiteMenuItem, this.productsMenuItem, this.aboutMenuItem });
             this.helpTopicsMenuItem.Text = "Help topics";
@@ -206,39 +206,39 @@ namespace LorbeRen
             this.contactMenuItem.Text = "Contact";
             this.contactMenuItem.Click += new EventHandler(this.OpenContactPage);
             this.websiteMenuItem.Text = "Website";
-            this.websiteMenuItem.Click += new EventHandler(this.kf);
+            this.websiteMenuItem.Click += new EventHandler(this.OpenWebsite);
             this.productsMenuItem.Text = "More tools";
-            this.productsMenuItem.DropDownItems.Add("Call recording", null, new EventHandler(this.kr));
-            this.productsMenuItem.DropDownItems.Add("Bulk SMS", null, new EventHandler(this.ks));
-            this.productsMenuItem.DropDownItems.Add("Phone number extractor", null, new EventHandler(this.kt));
-            this.productsMenuItem.DropDownItems.Add("E-mail address extractor", null, new EventHandler(this.B8AAA));
-            this.productsMenuItem.DropDownItems.Add("Database backup", null, new EventHandler(this.C8AA1));
-            this.productsMenuItem.DropDownItems.Add("File backup", null, new EventHandler(this.ku));
-            this.productsMenuItem.DropDownItems.Add("Screen recorder", null, new EventHandler(this.kv));
+            this.productsMenuItem.DropDownItems.Add("Call recording", null, new EventHandler(this.OpenCallRecordingPage));
+            this.productsMenuItem.DropDownItems.Add("Bulk SMS", null, new EventHandler(this.OpenBulkSmsPage));
+            this.productsMenuItem.DropDownItems.Add("Phone number extractor", null, new EventHandler(this.OpenPhoneExtractorPage));
+            this.productsMenuItem.DropDownItems.Add("E-mail address extractor", null, new EventHandler(this.OpenEmailExtractorPage));
+            this.productsMenuItem.DropDownItems.Add("Database backup", null, new EventHandler(this.OpenDatabaseBackupPage));
+            this.productsMenuItem.DropDownItems.Add("File backup", null, new EventHandler(this.OpenFileBackupPage));
+            this.productsMenuItem.DropDownItems.Add("Screen recorder", null, new EventHandler(this.OpenScreenRecorderPage));
             this.aboutMenuItem.Text = "About";
-            this.aboutMenuItem.Click += new EventHandler(this.le);
+            this.aboutMenuItem.Click += new EventHandler(this.ShowAbout);
             //
             // mainToolStrip
             //
             this.mainToolStrip.Items.AddRange(new ToolStripItem[] { this.startSearch, this.toolSeparator1, this.pauseSearch, this.toolSeparator2, this.saveResults, this.clearResults, this.toolSeparator3, this.filterResults, this.toolSeparator4, this.fp, this.fn, this.toolSeparator5, this.optionsButton, this.helpButton, this.toolSeparator6, this.stopSearch, this.searchSettings });
             this.startSearch.Text = "Start";
-            this.startSearch.Click += new EventHandler(this.kx);
+            this.startSearch.Click += new EventHandler(this.StartSearch);
             this.pauseSearch.Text = "    Pause";
             this.pauseSearch.Click += new EventHandler(this.PauseAndResumeBtn_Click);
             this.saveResults.Text = "Export";
-            this.saveResults.Click += new EventHandler(this.kz);
+            this.saveResults.Click += new EventHandler(this.ExportContacts);
             this.clearResults.Text = "Clear";
-            this.clearResults.Click += new EventHandler(this.lb);
+            this.clearResults.Click += new EventHandler(this.ClearContacts);
             this.filterResults.Text = "Filter";
-            this.filterResults.Click += new EventHandler(this.B9AAA);
+            this.filterResults.Click += new EventHandler(this.FilterContacts);
             this.fp.Text = "Load saved";
-            this.fp.Click += new EventHandler(this.lk);
+            this.fp.Click += new EventHandler(this.LoadLastSession);
             this.fn.Text = "Log";
-            this.fn.Click += new EventHandler(this.lj);
+            this.fn.Click += new EventHandler(this.OpenLog);
             this.optionsButton.Text = "Settings";
             this.optionsButton.Click += new EventHandler(this.settings_Click);
             this.helpButton.Text = "Help";
-            this.helpButton.Click += new EventHandler(this.ld);
+            this.helpButton.Click += new EventHandler(this.ShowHelpFile);
             this.stopSearch.Text = "Register";
             this.stopSearch.Click += new EventHandler(this.C9AA1);
             //
@@ -258,15 +258,15 @@ namespace LorbeRen
             this.btnRemoveKeyword.Text = "Remove";
             this.btnRemoveKeyword.Location = new Point(232, 56);
             this.btnRemoveKeyword.Size = new Size(80, 26);
-            this.btnRemoveKeyword.Click += new EventHandler(this.kg);
+            this.btnRemoveKeyword.Click += new EventHandler(this.RemoveSelectedKeywords);
             this.btnClearKeywords.Text = "Clear";
             this.btnClearKeywords.Location = new Point(232, 88);
             this.btnClearKeywords.Size = new Size(80, 26);
-            this.btnClearKeywords.Click += new EventHandler(this.jx);
+            this.btnClearKeywords.Click += new EventHandler(this.ClearKeywords);
             this.lvKeywords.Location = new Point(318, 6);
             this.lvKeywords.Size = new Size(260, 168);
             this.lvKeywords.HideSelection = false;
-            this.lvKeywords.KeyDown += new KeyEventHandler(this.jw);
+            this.lvKeywords.KeyDown += new KeyEventHandler(this.RemoveSelectedItemsOnDelete);
             this.lblSearchEngines.Text = "Search engines:";
             this.lblSearchEngines.Location = new Point(590, 6);
             this.lblSearchEngines.AutoSize = true;
@@ -277,8 +277,8 @@ namespace LorbeRen
             this.listView1.Location = new Point(590, 24);
             this.listView1.Size = new Size(300, 150);
             this.listView1.HideSelection = false;
-            this.listView1.ItemChecked += new ItemCheckedEventHandler(this.lg);
-            this.listView1.MouseClick += new MouseEventHandler(this.lh);
+            this.listView1.ItemChecked += new ItemCheckedEventHandler(this.ShadeCheckedEngine);
+            this.listView1.MouseClick += new MouseEventHandler(this.ToggleSelectedEngine);
             //
             // tpWebsites
             //
@@ -314,7 +314,7 @@ namespace LorbeRen
             this.lvWebSites.Location = new Point(398, 6);
             this.lvWebSites.Size = new Size(400, 168);
             this.lvWebSites.HideSelection = false;
-            this.lvWebSites.KeyDown += new KeyEventHandler(this.jw);
+            this.lvWebSites.KeyDown += new KeyEventHandler(this.RemoveSelectedItemsOnDelete);
             //
             // tpLocalFiles
             //
@@ -327,13 +327,13 @@ namespace LorbeRen
             this.lvLocalFiles.View = View.List;
             this.lvLocalFiles.Location = new Point(6, 38);
             this.lvLocalFiles.Size = new Size(600, 136);
-            this.lvLocalFiles.KeyDown += new KeyEventHandler(this.jw);
+            this.lvLocalFiles.KeyDown += new KeyEventHandler(this.RemoveSelectedItemsOnDelete);
             //
             // tabSources
             //
             this.tabSources.Controls.AddRange(new Control[] { this.tpKeywords, this.tpWebsites, this.tpLocalFiles });
             this.tabSources.Dock = DockStyle.Fill;
-            this.tabSources.SelectedIndexChanged += new EventHandler(this.jz);
+            this.tabSources.SelectedIndexChanged += new EventHandler(this.SourceTabChanged);
             //
             // eh
             //
@@ -376,7 +376,7 @@ namespace LorbeRen
             this.btnStart.Text = "Start";
             this.btnStart.Location = new Point(210, 24);
             this.btnStart.Size = new Size(80, 54);
-            this.btnStart.Click += new EventHandler(this.kx);
+            this.btnStart.Click += new EventHandler(this.StartSearch);
             //
             // searchControls
             //
@@ -446,9 +446,9 @@ namespace LorbeRen
             this.pnlGrid.Controls.Add(this.dataGridView);
             this.dataGridView.Dock = DockStyle.Fill;
             this.dataGridView.AllowUserToAddRows = true;
-            this.dataGridView.CellContentClick += new DataGridViewCellEventHandler(this.kd);
-            this.dataGridView.CellDoubleClick += new DataGridViewCellEventHandler(this.ke);
-            this.dataGridView.RowPostPaint += new DataGridViewRowPostPaintEventHandler(this.li);
+            this.dataGridView.CellContentClick += new DataGridViewCellEventHandler(this.dataGridView_CellContentClick);
+            this.dataGridView.CellDoubleClick += new DataGridViewCellEventHandler(this.OpenRowUrl);
+            this.dataGridView.RowPostPaint += new DataGridViewRowPostPaintEventHandler(this.DrawRowNumber);
             this.lblGoWorking.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
             this.lblGoWorking.TextAlign = ContentAlignment.MiddleCenter;
             this.lblGoWorking.BackColor = Color.LightYellow;
@@ -494,22 +494,22 @@ namespace LorbeRen
             this.di.AutoSize = true;
             this.di.Cursor = Cursors.Hand;
             this.di.Click += new EventHandler(this.ShowSearchHelp);
-            this.di.MouseEnter += new EventHandler(this.kl);
-            this.di.MouseLeave += new EventHandler(this.km);
+            this.di.MouseEnter += new EventHandler(this.HighlightSearchHelpLink);
+            this.di.MouseLeave += new EventHandler(this.UnhighlightSearchHelpLink);
             this.dl.Text = "Contact";
             this.dl.Location = new Point(120, 4);
             this.dl.AutoSize = true;
             this.dl.Cursor = Cursors.Hand;
             this.dl.Click += new EventHandler(this.OpenContactPage);
-            this.dl.MouseEnter += new EventHandler(this.kn);
-            this.dl.MouseLeave += new EventHandler(this.ko);
+            this.dl.MouseEnter += new EventHandler(this.HighlightContactLink);
+            this.dl.MouseLeave += new EventHandler(this.UnhighlightContactLink);
             this.dn.Text = "Website";
             this.dn.Location = new Point(200, 4);
             this.dn.AutoSize = true;
             this.dn.Cursor = Cursors.Hand;
-            this.dn.Click += new EventHandler(this.kf);
-            this.dn.MouseEnter += new EventHandler(this.kp);
-            this.dn.MouseLeave += new EventHandler(this.kq);
+            this.dn.Click += new EventHandler(this.OpenWebsite);
+            this.dn.MouseEnter += new EventHandler(this.HighlightWebsiteLink);
+            this.dn.MouseLeave += new EventHandler(this.UnhighlightWebsiteLink);
             //
             // bgwDirector
             //
@@ -534,10 +534,10 @@ namespace LorbeRen
             this.Controls.Add(this.mainMenu);
             this.MainMenuStrip = this.mainMenu;
             this.Text = "Lead Extractor";
-            this.FormClosing += new FormClosingEventHandler(this.iw);
-            this.Load += new EventHandler(this.jt);
-            this.Resize += new EventHandler(this.ju);
-            this.Paint += new PaintEventHandler(this.jv);
+            this.FormClosing += new FormClosingEventHandler(this.ConfirmClose);
+            this.Load += new EventHandler(this.WindowLoaded);
+            this.Resize += new EventHandler(this.WindowResized);
+            this.Paint += new PaintEventHandler(this.PaintWindowBackground);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

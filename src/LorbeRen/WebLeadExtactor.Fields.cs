@@ -228,7 +228,7 @@ namespace LorbeRen
                 {
                     string extension = Path.GetExtension(file).ToLower();
                     string content = extension == ".pdf" ? UtilFunctions.ReadPDF(file) : extension == ".docx" ? UtilFunctions.ReadWordProcessing(file) : extension == ".xlsx" ? UtilFunctions.ReadExcelFileSAX(file) : File.ReadAllText(file);
-                    jn(content, file);
+                    ProcessPage(content, file);
                 }
                 catch (Exception)
                 {

@@ -81,7 +81,7 @@ namespace LorbeRen.Tests
 			Ui(form, () =>
 			{
 				Get<TabControl>(form, "tabSources").SelectedIndex = tab;
-				Call(form, "kx", null, EventArgs.Empty);
+				Call(form, "StartSearch", null, EventArgs.Empty);
 			});
 		}
 
@@ -102,7 +102,7 @@ namespace LorbeRen.Tests
 				Get<RichTextBox>(form, "rtbKeywords").Text = "red shoes\nblue hats";
 				Call(form, "AddkeyBtn_Click", null, EventArgs.Empty);
 				Get<ListView>(form, "lvKeywords").Items[0].Selected = true;
-				Call(form, "kg", null, EventArgs.Empty);
+				Call(form, "RemoveSelectedKeywords", null, EventArgs.Empty);
 				Get<TabControl>(form, "tabSources").SelectedIndex = 1;
 				Get<TextBox>(form, "txtWebsites").Text = "a.example.test\nhttp://b.example.test";
 				Call(form, "btnAddWebsite_Click", null, EventArgs.Empty);
@@ -306,7 +306,7 @@ namespace LorbeRen.Tests
 			};
 			Call(form, "AddEmailAddress", 0, "spam@example.test", "", "http://a.example.test/");
 			Call(form, "AddEmailAddress", 0, "good@example.test", "", "http://a.example.test/");
-			Ui(form, () => Call(form, "B9AAA", null, EventArgs.Empty));
+			Ui(form, () => Call(form, "FilterContacts", null, EventArgs.Empty));
 			Assert.Equal(new[] { "0 good@example.test" }, Rows(form));
 		}
 
@@ -357,7 +357,7 @@ namespace LorbeRen.Tests
 				Call(form, "SaveSearchSettings");
 				Get<ListView>(form, "lvKeywords").Items.Clear();
 				Get<ListView>(form, "lvWebSites").Items.Clear();
-				Call(form, "lk", null, EventArgs.Empty);
+				Call(form, "LoadLastSession", null, EventArgs.Empty);
 			});
 			Assert.Equal("saved keyword", Get<ListView>(form, "lvKeywords").Items[0].Text);
 			Assert.Equal("http://saved.example.test", Get<ListView>(form, "lvWebSites").Items[0].Text);
@@ -371,9 +371,9 @@ namespace LorbeRen.Tests
 				Get<ListView>(w, "lvKeywords").Items.Add("red shoes");
 				Get<ListView>(w, "lvWebSites").Items.Add("http://a.example.test");
 				Call(w, "AddEmailAddress", 0, "a@example.test", "", "http://a.example.test/");
-				Call(w, "jx", null, EventArgs.Empty);
+				Call(w, "ClearKeywords", null, EventArgs.Empty);
 				Call(w, "deleteWebbtn_Click", null, EventArgs.Empty);
-				Call(w, "lb", null, EventArgs.Empty);
+				Call(w, "ClearContacts", null, EventArgs.Empty);
 				Assert.Empty(Get<ListView>(w, "lvKeywords").Items);
 				Assert.Empty(Get<ListView>(w, "lvWebSites").Items);
 				Assert.Empty(Rows(w));
@@ -383,7 +383,7 @@ namespace LorbeRen.Tests
 		}
 
 		// The licence check refuses export and opening a result's URL; past it, the workbook writer
-		// (WriteWorkbook) writes the kinds the export options pick (ky) one under another, and the
+		// (WriteWorkbook) writes the kinds the export options pick (IsKindExported) one under another, and the
 		// Excel objects are released (lx) without a message.
 		[Fact]
 		public void ExportAndOpeningAUrlAreRefusedAndTheWorkbookHoldsThePickedKindsWithoutGaps()
@@ -396,14 +396,14 @@ namespace LorbeRen.Tests
 				Call(w, "AddEmailAddress", 8, "lead@gmail.test", "Home", "http://a.example.test/");
 				Call(w, "AddEmailAddress", 1, "+15551234567", "Home", "http://a.example.test/");
 				Call(w, "AddEmailAddress", 0, "desk@example.test", "Shop", "http://b.example.test/");
-				Call(w, "kz", null, EventArgs.Empty);
-				Call(w, "ke", null, new DataGridViewCellEventArgs(3, 0));
+				Call(w, "ExportContacts", null, EventArgs.Empty);
+				Call(w, "OpenRowUrl", null, new DataGridViewCellEventArgs(3, 0));
 				Assert.Empty(dialogs);
 				SaveOptions options = Get<SaveOptions>(w, "bp");
 				Get<CheckBox>(options, "allCheck").Checked = false;
 				Get<CheckBox[]>(options, "kindChecks")[0].Checked = true;
 				Get<CheckBox[]>(options, "kindChecks")[8].Checked = true;
-				Assert.False((bool)Call(w, "ky", 1));
+				Assert.False((bool)Call(w, "IsKindExported", 1));
 				Call(w, "WriteWorkbook", new SaveFileDialog { FileName = path });
 				Microsoft.Office.Interop.Excel.Application excel = new Microsoft.Office.Interop.Excel.Application();
 				Call(w, "lx", excel.Workbooks.Add(null));
@@ -424,12 +424,12 @@ namespace LorbeRen.Tests
 			FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
 			{
 				Func<string, string> file = name => (string)Call(w, "GetTempFilePath", name);
-				// As lm and ll write them: contact,title,url,kind; cx;dv;cy;cz;de; one link a line.
+				// As lm and SaveProcessedLink write them: contact,title,url,kind; cx;dv;cy;cz;de; one link a line.
 				File.WriteAllText(file("GridData.csv"), "a@example.test,,http://a.example.test/,0" + Environment.NewLine);
 				File.WriteAllText(file("stats.dat"), "5;9;7;1;1");
 				File.WriteAllText(file("LinksProcessed.dat"), "http://a.example.test/\nhttp://b.example.test/\n");
 				File.Delete(file("UnprocesssedLinks.dat"));
-				Call(w, "lk", null, EventArgs.Empty);
+				Call(w, "LoadLastSession", null, EventArgs.Empty);
 				// The processed links join the window's history of crawled pages (shared by windows).
 				ConcurrentDictionary<string, object> crawled = Get<ConcurrentDictionary<string, object>>(w, "CGAA1");
 				Assert.True(ui.WaitUntil(() => crawled.ContainsKey("http://b.example.test/") && Get<Label>(w, "cy").Text == crawled.Count.ToString(), 10));
@@ -451,8 +451,8 @@ namespace LorbeRen.Tests
 					dialogs.Add(d);
 					d.DialogResult = DialogResult.Cancel;
 				};
-				Call(w, "le", null, EventArgs.Empty);
-				Call(w, "ld", null, EventArgs.Empty);
+				Call(w, "ShowAbout", null, EventArgs.Empty);
+				Call(w, "ShowHelpFile", null, EventArgs.Empty);
 				Assert.IsType<AboutForm>(Assert.Single(dialogs));
 				Assert.Contains("Help.chm", Assert.Single(ui.Messages));
 			});
