@@ -158,9 +158,9 @@ namespace LorbeRen
         {
             stopwatch = new System.Diagnostics.Stopwatch();
             stopwatch.Start();
-            // This loop refreshes the elapsed time once a second for as long as UpdateG(false)
+            // This loop refreshes the elapsed time once a second for as long as IsRunning(false)
             // returns true.
-            while (UpdateG(false))
+            while (IsRunning(false))
             {
                 UpdateElapsedTime();
                 Thread.Sleep(1000);
@@ -287,7 +287,7 @@ namespace LorbeRen
                 // With no valid start URL left there is nothing to crawl: the run ends here.
                 if (urlList.Count == 0)
                 {
-                    UpdateG(true);
+                    IsRunning(true);
                     oWebExtactor.CompleteMethod();
                     return;
                 }
@@ -342,7 +342,7 @@ namespace LorbeRen
             // Crawl has returned, so the final grid update and completion UI run after all pages
             // are processed.
             this.crawler.StopCrawler();
-            UpdateG(true);
+            IsRunning(true);
             oWebExtactor.CompleteMethod();
         }
 
@@ -359,7 +359,7 @@ namespace LorbeRen
             try
             {
                 // The run's rows are all in the grid once its ProcessQueuedPages workers have drained the page
-                // queue: every caller has already cleared the running flag (kb(true)), so they
+                // queue: every caller has already cleared the running flag (IsRunning(true)), so they
                 // end once the queue is empty.
                 while (ThreadCount > 0)
                     Thread.Sleep(100);
@@ -374,7 +374,7 @@ namespace LorbeRen
                 // here stops StopMethod or a later call from saving the same data a second time.
                 enabled = true;
 
-                UpdateG(true);
+                IsRunning(true);
                 ThreadCount = 0;
 
        
@@ -395,7 +395,7 @@ namespace LorbeRen
                        ctl.Enabled = true;
                    foreach (Control ctl in bootomPanel.Controls)
                        ctl.Enabled = true;
-                   ToggleBackgroundForStatus(true);
+                   EnableCommands(true);
 
                });
 
@@ -532,7 +532,7 @@ namespace LorbeRen
                 ctl.Invoke(new MethodInvoker(() => { ctl.Enabled = false; }));
             }
 
-            ToggleBackgroundForStatus(true);
+            EnableCommands(true);
             try
             {
                 if (sw == null)
@@ -633,7 +633,7 @@ namespace LorbeRen
         {
             MethodInvoker mi = null;
 
-            if (!UpdateG(false))
+            if (!IsRunning(false))
                 return;
 
             if (currentUrl.InvokeRequired)

@@ -260,10 +260,10 @@ namespace LorbeRen
 
             try
             {
-                // Keeps draining while kb() reports running, and after a stop keeps going until
+                // Keeps draining while IsRunning() reports running, and after a stop keeps going until
                 // the queue is empty, so pages already queued (also during the last sleep) are
                 // still processed.
-                while (kb() || found || bk.Count > 0)
+                while (IsRunning() || found || bk.Count > 0)
                 {
                     // QueueOrTakePage stores the page body in url and the page address in source, so ProcessPage gets
                     // (content, address) in the right order despite the variable names.
@@ -345,21 +345,21 @@ namespace LorbeRen
             }
             return res;
         }
-        private static void jq(object sender, PageCrawlCompletedArgs e)
+        private static void crawler_ProcessPageCrawlCompleted(object sender, PageCrawlCompletedArgs e)
         {
             var url = "";
             // The same local is passed for both ref outputs; with getAdd left true QueueOrTakePage only
             // enqueues and never writes them.
             CCAA1.QueueOrTakePage(e.CrawledPage.RawContent, e.CrawledPage.Uri.ToString(), ref url, ref url);
-            // Records the page as crawled so jr does not put it back into the pending queue when
+            // Records the page as crawled so crawler_BackupLinksOnStop does not put it back into the pending queue when
             // the crawl stops.
             CGAA1.TryAdd(e.CrawledPage.Uri.AbsoluteUri, null);
         }
-        private static void B5AAA(object sender, PageLinksCrawlDisallowedArgs e)
+        private static void crawler_PageLinksCrawlDisallowed(object sender, PageLinksCrawlDisallowedArgs e)
         {
 
         }
-        private static void C5AA1(object sender, PagesCrawlHistoryArgs e)
+        private static void crawler_linkshisotry(object sender, PagesCrawlHistoryArgs e)
         {
             BGAAA = e._pagesToCrawl;
         }
@@ -367,7 +367,7 @@ namespace LorbeRen
         /// When the crawl stops, each backed-up link that never completed is put back on BGAAA;
         /// pages already in CGAA1 are skipped to avoid re-crawling them.
         /// </summary>
-        private static void jr(object sender, Abot.Crawler.MyBackupLinksOnStopArg e)
+        private static void crawler_BackupLinksOnStop(object sender, Abot.Crawler.MyBackupLinksOnStopArg e)
         {
             try
             {
@@ -381,7 +381,7 @@ namespace LorbeRen
 
             }
         }
-        private static void js(object sender, Abot.Crawler.PageCrawlDisallowedArgs e)
+        private static void crawler_PageCrawlDisallowed(object sender, Abot.Crawler.PageCrawlDisallowedArgs e)
         {
 
         }
@@ -464,18 +464,18 @@ namespace LorbeRen
             FitColumns();
             if (eq.SelectedIndex == 1)
             {
-                ka(true);
+                ShowLinkOptions(true);
             }
             else
             {
-                ka(false);
+                ShowLinkOptions(false);
             }
         }
         /// <summary>
         /// Moves fy down 10 pixels when the extra fields are shown and back up when they are
         /// hidden. Calls must alternate, or fy drifts.
         /// </summary>
-        void ka(bool visible = true)
+        void ShowLinkOptions(bool visible = true)
         {
             ei.Visible = visible;
             ej.Visible = visible;
@@ -498,9 +498,9 @@ namespace LorbeRen
         /// worker aq when IsInternetAvailable returns 0. It resumes aq only if it is suspended and
         /// az is not set, so a deliberate pause is not undone.
         /// </summary>
-        void B6AAA()
+        void UpdateElapsedTime()
         {
-            if (!kb())
+            if (!IsRunning())
             {
                 return;
             }
@@ -543,9 +543,9 @@ namespace LorbeRen
         #region utils
         /// <summary>
         /// Thread-safe read of the running flag CDAA1 under lock cn. Passing true clears it first,
-        /// which makes every loop that polls kb() wind down.
+        /// which makes every loop that polls IsRunning() wind down.
         /// </summary>
-        private bool kb(bool stop = false)
+        private bool IsRunning(bool stop = false)
         {
             var lockThis = false;
             try
@@ -599,12 +599,12 @@ namespace LorbeRen
             }
         }
         /// <summary>
-        /// Closing is refused while a crawl runs and needs a Yes confirmation. After that kb(true)
+        /// Closing is refused while a crawl runs and needs a Yes confirmation. After that IsRunning(true)
         /// clears the running flag so background loops exit.
         /// </summary>
         private void ConfirmClose(object sender, FormClosingEventArgs e)
         {
-            if (kb())
+            if (IsRunning())
             {
                 MessageBox.Show("Top Lead Extractor is fetching contacts. Please first stop it and try again to close the application.", "Top Lead Extractor ");
                 e.Cancel = true;
@@ -615,7 +615,7 @@ namespace LorbeRen
                 e.Cancel = true;
                 return;
             }
-            kb(true);
+            IsRunning(true);
         }
         void dataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {

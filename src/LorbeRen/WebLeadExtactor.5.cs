@@ -414,7 +414,7 @@ namespace LorbeRen
 			{
 				lp();
 				lo();
-				lm();
+				SaveData();
 				ao = iq(isSearchEngineEmailCrawling);
 				ba = false;
 				int tabIndex = eq.SelectedIndex;
@@ -538,7 +538,7 @@ namespace LorbeRen
 			{
 				control2.Enabled = false;
 			}
-			la(false);
+			EnableCommands(false);
 		}
 
 		/// <summary>

@@ -324,7 +324,7 @@ namespace LorbeRen
             }
         }
 
-        private void la(bool enable = true)
+        private void EnableCommands(bool enable = true)
         {
             bool bEnable = enable;
             try
@@ -611,7 +611,7 @@ namespace LorbeRen
             }
         }
 
-        private void lm()
+        private void SaveData()
         {
             try
             {

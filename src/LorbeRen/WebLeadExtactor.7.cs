@@ -28,7 +28,7 @@ namespace LorbeRen
                 string atmpFilePath = GetTempFilePath("GridData.csv");
                 if (System.IO.File.Exists(atmpFilePath))
                 {
-                    // Each row is split on ',' as lm writes it (commas in values became ';'), and
+                    // Each row is split on ',' as SaveData writes it (commas in values became ';'), and
                     // only rows with exactly four fields are kept. The fourth field must parse as
                     // an integer, or Convert.ToInt32 throws and the outer catch ends the whole load.
                     foreach (var p in System.IO.File.ReadLines(atmpFilePath).Select(x => x.Split(new string[] { "," }, StringSplitOptions.None)).Where(y => y.Length == 4))
@@ -40,7 +40,7 @@ namespace LorbeRen
                     if (System.IO.File.Exists(atmpFilePath))
                     {
                         // Only the first non-blank line that parses is used; the break below stops
-                        // the loop after it. lm writes cx;dv;cy;cz;de. A line with fewer than five
+                        // the loop after it. SaveData writes cx;dv;cy;cz;de. A line with fewer than five
                         // ';' fields throws on param[4], lands in the empty catch, and the next
                         // line is tried.
                         foreach (var line in System.IO.File.ReadLines(atmpFilePath).Where(x => !string.IsNullOrWhiteSpace(x)))

@@ -189,16 +189,6 @@ namespace LorbeRen
         private IWebCrawler iq(bool skipCrawling) => StartMethod(skipCrawling);
         private void ip() => stopwatchAndGridUpdaterWorker();
         private void ix() => stopNowBtn_Click();
-        private bool UpdateG(bool stop) => kb(stop);
-        private void UpdateElapsedTime() => B6AAA();
-        private void SaveData() => lm();
-        private void ToggleBackgroundForStatus(bool enable) => la(enable);
-        private void InitializeModes(bool visible) => ka(visible);
-        private static void crawler_ProcessPageCrawlCompleted(object sender, PageCrawlCompletedArgs e) => jq(sender, e);
-        private static void crawler_PageCrawlDisallowed(object sender, PageCrawlDisallowedArgs e) => js(sender, e);
-        private static void crawler_PageLinksCrawlDisallowed(object sender, PageLinksCrawlDisallowedArgs e) => B5AAA(sender, e);
-        private static void crawler_linkshisotry(object sender, PagesCrawlHistoryArgs e) => C5AA1(sender, e);
-        private static void crawler_BackupLinksOnStop(object sender, MyBackupLinksOnStopArg e) => jr(sender, e);
 
         #endregion
 
@@ -220,7 +210,7 @@ namespace LorbeRen
             lvLocalFiles.Invoke(new MethodInvoker(() => files.AddRange(lvLocalFiles.Items.Cast<ListViewItem>().Select(item => item.Text))));
             foreach (string file in files)
             {
-                if (!kb())
+                if (!IsRunning())
                 {
                     break;
                 }
@@ -234,7 +224,7 @@ namespace LorbeRen
                 {
                 }
             }
-            kb(true);
+            IsRunning(true);
             CompleteMethod();
         }
 

@@ -307,7 +307,7 @@ namespace LorbeRen
             // Lookbehind pattern: for "skype: john.doe" the group "account" captures "john.doe",
             // which is everything up to the next whitespace.
             lookingOnSkype.Add(@"(?<=skype:\s*)(?<account>[^\s]+)");
-            InitializeModes(false);
+            ShowLinkOptions(false);
 
             cb_gThreads.SelectedIndex = cb_gThreads.Items.IndexOf("10");
             cb_TaskThreads.SelectedIndex = cb_TaskThreads.Items.IndexOf("3");

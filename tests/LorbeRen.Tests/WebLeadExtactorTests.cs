@@ -178,7 +178,7 @@ namespace LorbeRen.Tests
 		}
 
 		// The run has ended and the window is idle: Start and the tabs are enabled again.
-		private static bool Idle(WebLeadExtactor w) => !(bool)Call(w, "kb", false) && Get<Button>(w, "btnStart").Enabled && Get<TabControl>(w, "tabSources").Controls.Cast<Control>().All(c => c.Enabled);
+		private static bool Idle(WebLeadExtactor w) => !(bool)Call(w, "IsRunning", false) && Get<Button>(w, "btnStart").Enabled && Get<TabControl>(w, "tabSources").Controls.Cast<Control>().All(c => c.Enabled);
 
 		[Fact]
 		public void PauseHoldsTheCrawlAndAfterStopTheWindowIsIdleForTheNextCrawl()
@@ -424,7 +424,7 @@ namespace LorbeRen.Tests
 			FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
 			{
 				Func<string, string> file = name => (string)Call(w, "GetTempFilePath", name);
-				// As lm and SaveProcessedLink write them: contact,title,url,kind; cx;dv;cy;cz;de; one link a line.
+				// As SaveData and SaveProcessedLink write them: contact,title,url,kind; cx;dv;cy;cz;de; one link a line.
 				File.WriteAllText(file("GridData.csv"), "a@example.test,,http://a.example.test/,0" + Environment.NewLine);
 				File.WriteAllText(file("stats.dat"), "5;9;7;1;1");
 				File.WriteAllText(file("LinksProcessed.dat"), "http://a.example.test/\nhttp://b.example.test/\n");
