@@ -26,21 +26,21 @@ namespace LorbeRen
         {
             try
             {
-                var content1 = StripHTML(content);
+                var text = StripHTML(content);
 
                 // Builds one pattern per prefix in bh, followed by a run of Utils.validchars, and
                 // tries each pattern against the tag-stripped text. Matches shorter than 5
                 // characters, before or after lw, are dropped.
-                foreach (var m2 in bh.Select(w => Regex.Matches(content1, @w + @"[" + Utils.validchars + "]+", RegexOptions.IgnoreCase)))
+                foreach (var matches in bh.Select(w => Regex.Matches(text, @w + @"[" + Utils.validchars + "]+", RegexOptions.IgnoreCase)))
                 {
-                    for (int i = 0; i < m2.Count; i++)
+                    for (int i = 0; i < matches.Count; i++)
                     {
-                        if (m2[i].Groups[0].Value.ToLower().Trim().Length >= 5)
+                        if (matches[i].Groups[0].Value.ToLower().Trim().Length >= 5)
                         {
-                            string email = lw(m2[i].Groups[0].Value);
-                            if (email.Length >= 5)
+                            string name = lw(matches[i].Groups[0].Value);
+                            if (name.Length >= 5)
                             {
-                                jf(5, email, title, address);
+                                jf(5, name, title, address);
                             }
                         }
                     }
@@ -54,19 +54,19 @@ namespace LorbeRen
         {
             try
             {
-                var content1 = StripHTML(content);
-                // Same as ExtractAimNames but uses the BEAAA entries as complete patterns and stores results
-                // under kind 6.
-                foreach (var m3 in BEAAA.Select(w => Regex.Matches(content1, w, RegexOptions.IgnoreCase)))
+                var text = StripHTML(content);
+                // Same as ExtractAimNames but uses the BEAAA entries as complete patterns and
+                // stores results under kind 6.
+                foreach (var matches in BEAAA.Select(w => Regex.Matches(text, w, RegexOptions.IgnoreCase)))
                 {
-                    for (int i = 0; i < m3.Count; i++)
+                    for (int i = 0; i < matches.Count; i++)
                     {
-                        if (m3[i].Groups[0].Value.ToLower().Trim().Length >= 5)
+                        if (matches[i].Groups[0].Value.ToLower().Trim().Length >= 5)
                         {
-                            string email = lw(m3[i].Groups[0].Value);
-                            if (email.Length >= 5)
+                            string number = lw(matches[i].Groups[0].Value);
+                            if (number.Length >= 5)
                             {
-                                jf(6, email, title, address);
+                                jf(6, number, title, address);
                             }
                         }
                     }
@@ -84,7 +84,6 @@ namespace LorbeRen
         void ProcessPage(string content, string address)
         {
             {
-                var rawContent = content;
                 if (kj())
                 {
                     return;
@@ -101,7 +100,7 @@ namespace LorbeRen
 
                 if (bw != null && bw.Count > 0)
                 {
-                    if (!bw.Any((w) => rawContent.ToLower().Contains(w.ToLower())))
+                    if (!bw.Any((w) => content.ToLower().Contains(w.ToLower())))
                     {
                         return;
                     }
@@ -111,31 +110,30 @@ namespace LorbeRen
                 // takes each value between '=' and the next '&', and the first one that looks like
                 // a URL and parses as absolute becomes the recorded address. Otherwise the
                 // original address is kept.
-                var cloudeDress = address;
+                var pageAddress = address;
                 if(address.Contains("google.com"))
                 {
-                    var m1 = new Regex("(?<==).*?(?=&)", RegexOptions.IgnoreCase);
-                    var res1 = m1.Matches(address);
-                    for (int i = 0; i < res1.Count; i++)
+                    var values = new Regex("(?<==).*?(?=&)", RegexOptions.IgnoreCase).Matches(address);
+                    for (int i = 0; i < values.Count; i++)
                     {
                         try
                         {
-                            if (res1[i].Groups[0].Value == string.Empty)
+                            if (values[i].Groups[0].Value == string.Empty)
                             {
                                 continue;
                             }
-                            if (!res1[i].Groups[0].Value.Contains("http") && !res1[i].Groups[0].Value.Contains("."))
+                            if (!values[i].Groups[0].Value.Contains("http") && !values[i].Groups[0].Value.Contains("."))
                             {
                                 continue;
                             }
                             // Uri throws on relative or malformed values; the catch treats that as
                             // "not this parameter" and moves to the next one.
-                            var url = new Uri(res1[i].Groups[0].Value);
+                            var url = new Uri(values[i].Groups[0].Value);
                             if (!url.IsAbsoluteUri)
                             {
                                 continue;
                             }
-                            cloudeDress = res1[i].Groups[0].Value.ToLower();
+                            pageAddress = values[i].Groups[0].Value.ToLower();
                             break;
                         }
                         catch (Exception)
@@ -147,30 +145,30 @@ namespace LorbeRen
                 }
                 // Title is taken from the raw HTML before any stripping; with no <title> element
                 // the group is empty and the title is "".
-                var title = Regex.Match(rawContent, @"\<title\b[^>]*\>\s*(?<Title>[\s\S]*?)\</title\>", RegexOptions.IgnoreCase).Groups["Title"].Value;
+                var title = Regex.Match(content, @"\<title\b[^>]*\>\s*(?<Title>[\s\S]*?)\</title\>", RegexOptions.IgnoreCase).Groups["Title"].Value;
                 if (am.bFax)
                 {
-                    jk(rawContent, title, cloudeDress);
+                    jk(content, title, pageAddress);
                 }
                 if (am.bPhone)
                 {
-                    jh(rawContent, title, cloudeDress);
+                    jh(content, title, pageAddress);
                 }
                 if (am.bEmail)
                 {
-                    ji(rawContent, title, cloudeDress);
+                    ji(content, title, pageAddress);
                 }
                 if (am.bSkype)
                 {
-                    jj(rawContent, title, cloudeDress);
+                    jj(content, title, pageAddress);
                 }
                 if (am.bAIM)
                 {
-                    ExtractAimNames(rawContent, title, cloudeDress);
+                    ExtractAimNames(content, title, pageAddress);
                 }
                 if (am.bICQ)
                 {
-                    ExtractIcqNumbers(rawContent, title, cloudeDress);
+                    ExtractIcqNumbers(content, title, pageAddress);
                 }
             }
             
@@ -215,8 +213,8 @@ namespace LorbeRen
                 {
                     return;
                 }
-                // Sets bb first so later pages return at the top of ProcessPage while the crawl is being
-                // stopped and the dialog is shown.
+                // Sets bb first so later pages return at the top of ProcessPage while the crawl is
+                // being stopped and the dialog is shown.
                 bb = true;
                 StopCrawl();
                 ca = false;
@@ -254,25 +252,25 @@ namespace LorbeRen
         }
         void ProcessQueuedPages()
         {
-            string url = "";
-            string source = "";
+            string content = "";
+            string address = "";
             var found = true;
 
             try
             {
-                // Keeps draining while IsRunning() reports running, and after a stop keeps going until
-                // the queue is empty, so pages already queued (also during the last sleep) are
-                // still processed.
+                // Keeps draining while IsRunning() reports running, and after a stop keeps going
+                // until the queue is empty, so pages already queued (also during the last sleep)
+                // are still processed.
                 while (IsRunning() || found || bk.Count > 0)
                 {
-                    // QueueOrTakePage stores the page body in url and the page address in source, so ProcessPage gets
-                    // (content, address) in the right order despite the variable names.
-                    found = QueueOrTakePage("", "", ref url, ref source, false);
+                    // QueueOrTakePage takes the oldest queued page's body and address, which
+                    // ProcessPage gets as (content, address).
+                    found = QueueOrTakePage("", "", ref content, ref address, false);
                     if (found)
                     {
 
-                        ProcessPage(url, source);
-                        SaveProcessedLink(source);
+                        ProcessPage(content, address);
+                        SaveProcessedLink(address);
                         Thread.Sleep(10);
                     }
                     else
@@ -293,36 +291,37 @@ namespace LorbeRen
 
         }
         /// <summary>
-        /// Shared queue between the crawler callback and the worker loop. With getAdd true it
-        /// appends a page; with getAdd false it dequeues the oldest one into url and source and
-        /// returns true, or sets both to null and returns false when empty. bk and bl are parallel
-        /// lists, so every add and remove touches both at the same index under the bm lock.
+        /// Shared queue between the crawler callback and the worker loop. With add true it
+        /// appends a page; with add false it dequeues the oldest one into takenContent and
+        /// takenAddress and returns true, or sets both to null and returns false when empty. bk and
+        /// bl are parallel lists, so every add and remove touches both at the same index under the
+        /// bm lock.
         /// </summary>
-        bool QueueOrTakePage(string content, string address, ref string url, ref string source, bool getAdd = true)
+        bool QueueOrTakePage(string content, string address, ref string takenContent, ref string takenAddress, bool add = true)
         {
-            var res = false;
+            var taken = false;
             try
             {
                 lock (bm)
                 {
-                    if (getAdd)
+                    if (add)
                     {
                         bk.Add(content);
                         bl.Add(address);
                     }
                     else if (bk.Any())
                     {
-                        url = bk[0];
+                        takenContent = bk[0];
                         bk.RemoveAt(0);
-                        source = bl[0];
+                        takenAddress = bl[0];
                         bl.RemoveAt(0);
 
-                        res = true;
+                        taken = true;
                     }
                     else
                     {
-                        url = null;
-                        source = null;
+                        takenContent = null;
+                        takenAddress = null;
                     }
                     dv.Invoke(new MethodInvoker(() => dv.Text = bk.Count + ""));
                     // Backpressure on the crawler with hysteresis flag cl. More than 20 queued
@@ -343,16 +342,16 @@ namespace LorbeRen
             catch (Exception)
             {
             }
-            return res;
+            return taken;
         }
         private static void crawler_ProcessPageCrawlCompleted(object sender, PageCrawlCompletedArgs e)
         {
-            var url = "";
-            // The same local is passed for both ref outputs; with getAdd left true QueueOrTakePage only
-            // enqueues and never writes them.
-            CCAA1.QueueOrTakePage(e.CrawledPage.RawContent, e.CrawledPage.Uri.ToString(), ref url, ref url);
-            // Records the page as crawled so crawler_BackupLinksOnStop does not put it back into the pending queue when
-            // the crawl stops.
+            var unused = "";
+            // The same local is passed for both ref outputs; with add left true QueueOrTakePage
+            // only enqueues and never writes them.
+            CCAA1.QueueOrTakePage(e.CrawledPage.RawContent, e.CrawledPage.Uri.ToString(), ref unused, ref unused);
+            // Records the page as crawled so crawler_BackupLinksOnStop does not put it back into
+            // the pending queue when the crawl stops.
             CGAA1.TryAdd(e.CrawledPage.Uri.AbsoluteUri, null);
         }
         private static void crawler_PageLinksCrawlDisallowed(object sender, PageLinksCrawlDisallowedArgs e)
@@ -400,8 +399,7 @@ namespace LorbeRen
                 return;
             if (am.AutoSave && am.bLoadLastSearchAndData)
             {
-                var rr1 = new Thread(BBAAA);
-                rr1.Start();
+                new Thread(BBAAA).Start();
                 lq();
             }
 
@@ -424,8 +422,8 @@ namespace LorbeRen
             {
                 for (int i = ((ListView)sender).SelectedItems.Count - 1; i >= 0; i--)
                 {
-                    ListViewItem itm = ((ListView)sender).SelectedItems[i];
-                    ((ListView)sender).Items.Remove(itm);
+                    ListViewItem item = ((ListView)sender).SelectedItems[i];
+                    ((ListView)sender).Items.Remove(item);
                 }
             }
         }
@@ -435,8 +433,8 @@ namespace LorbeRen
             {
                 for (int i = ey.Items.Count - 1; i >= 0; i--)
                 {
-                    ListViewItem itm = ey.Items[i];
-                    ey.Items.Remove(itm);
+                    ListViewItem item = ey.Items[i];
+                    ey.Items.Remove(item);
                 }
             }
         }
@@ -482,15 +480,15 @@ namespace LorbeRen
             ek.Visible = visible;
             if (visible)
             {
-                var l1 = fy.Location;
-                l1.Y = l1.Y + 10;
-                fy.Location = l1;
+                var location = fy.Location;
+                location.Y = location.Y + 10;
+                fy.Location = location;
             }
             else
             {
-                var l1 = fy.Location;
-                l1.Y = l1.Y - 10;
-                fy.Location = l1;
+                var location = fy.Location;
+                location.Y = location.Y - 10;
+                fy.Location = location;
             }
         }
         /// <summary>
@@ -504,10 +502,10 @@ namespace LorbeRen
             {
                 return;
             }
-            var t = BDAAA.Elapsed;
+            var elapsed = BDAAA.Elapsed;
 
             string elapsedTime = String.Format("Time Elapse: {0:00}:{1:00}:{2:00}",
-                t.Hours, t.Minutes, t.Seconds);
+                elapsed.Hours, elapsed.Minutes, elapsed.Seconds);
             if (cw.InvokeRequired)
             {
                 cw.Invoke(new MethodInvoker(() => cw.Text = elapsedTime));
@@ -547,10 +545,10 @@ namespace LorbeRen
         /// </summary>
         private bool IsRunning(bool stop = false)
         {
-            var lockThis = false;
+            var lockTaken = false;
             try
             {
-                Monitor.Enter(cn, ref lockThis);
+                Monitor.Enter(cn, ref lockTaken);
                 if (stop)
                 {
                     CDAA1 = false;
@@ -559,7 +557,7 @@ namespace LorbeRen
             }
             finally
             {
-                if (lockThis)
+                if (lockTaken)
                 {
                     Monitor.Exit(cn);
                 }
@@ -599,8 +597,8 @@ namespace LorbeRen
             }
         }
         /// <summary>
-        /// Closing is refused while a crawl runs and needs a Yes confirmation. After that IsRunning(true)
-        /// clears the running flag so background loops exit.
+        /// Closing is refused while a crawl runs and needs a Yes confirmation. After that
+        /// IsRunning(true) clears the running flag so background loops exit.
         /// </summary>
         private void ConfirmClose(object sender, FormClosingEventArgs e)
         {
@@ -651,8 +649,8 @@ namespace LorbeRen
 
             for (int i = ey.SelectedItems.Count - 1; i >= 0; i--)
             {
-                ListViewItem itm = ey.SelectedItems[i];
-                ey.Items.Remove(itm);
+                ListViewItem item = ey.SelectedItems[i];
+                ey.Items.Remove(item);
             }
         }
         /// <summary>
