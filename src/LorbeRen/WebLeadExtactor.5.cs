@@ -43,17 +43,15 @@ namespace LorbeRen
 			this.am.LoadSettings();
 			this.bd = this.am.PhoneMinLen;
 			this.be = this.am.PhoneMaxLen;
-			string text = "";
+			string keywords = "";
 			WebLeadExtactor.ck = false;
 			this.cm = false;
 			int selectedIndex = eq.SelectedIndex;
-			int num = selectedIndex;
-			if (num != 0)
+			if (selectedIndex != 0)
 			{
-				if (num == 1)
+				if (selectedIndex == 1)
 				{
-					Func<ListViewItem, string> selector = nr;
-					uriList.AddRange(Enumerable.Select(Enumerable.Cast<ListViewItem>(B30AA.Items), selector));
+					uriList.AddRange(B30AA.Items.Cast<ListViewItem>().Select(nr));
 				}
 			}
 			else
@@ -75,102 +73,70 @@ namespace LorbeRen
 				{
 					if (listViewItem.SubItems[0].Text.IndexOf("Bing", StringComparison.OrdinalIgnoreCase) >= 0)
 					{
-						List<string> list = uriList;
-						IEnumerable<ListViewItem> source = Enumerable.Cast<ListViewItem>(ey.Items);
-						Func<ListViewItem, string> selector2 = delegate (ListViewItem item)
+						uriList.AddRange(ey.Items.Cast<ListViewItem>().Select(delegate (ListViewItem item)
 						{
 							// AddRange enumerates the query at once, so the template is read while
 							// listViewItem still refers to this engine.
-							var listItem = listViewItem;
 							// The template gets the keyword with spaces turned into '+' and page
 							// 0. For example, "red shoes" becomes "red+shoes". Null characters are
 							// stripped from the result.
-							return listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", "0").Replace("\0", string.Empty);
-						};
-						list.AddRange(Enumerable.Select(source, selector2));
+							return listViewItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", "0").Replace("\0", string.Empty);
+						}));
 					}
 					else if (listViewItem.SubItems[0].Text.IndexOf("Google", StringComparison.OrdinalIgnoreCase) >= 0)
 					{
-						List<string> list2 = uriList;
-						IEnumerable<ListViewItem> source2 = Enumerable.Cast<ListViewItem>(ey.Items);
-						Func<ListViewItem, string> selector3 = delegate (ListViewItem item)
+						uriList.AddRange(ey.Items.Cast<ListViewItem>().Select(delegate (ListViewItem item)
 						{
-							var listItem = listViewItem;
 							// Google and Yahoo templates also take %linksnum%, fixed at 10
 							// results.
-							return listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", "0").Replace("%linksnum%", "10")
+							return listViewItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", "0").Replace("%linksnum%", "10")
 								.Replace("\0", string.Empty);
-						};
-						list2.AddRange(Enumerable.Select(source2, selector3));
+						}));
 					}
 					else if (listViewItem.SubItems[0].Text.IndexOf("Yahoo", StringComparison.OrdinalIgnoreCase) >= 0)
 					{
-						List<string> list3 = uriList;
-						IEnumerable<ListViewItem> source3 = Enumerable.Cast<ListViewItem>(ey.Items);
-						Func<ListViewItem, string> selector4 = delegate (ListViewItem item)
+						uriList.AddRange(ey.Items.Cast<ListViewItem>().Select(delegate (ListViewItem item)
 						{
-							var listItem = listViewItem;
-							return listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", "0").Replace("%linksnum%", "10")
+							return listViewItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", "0").Replace("%linksnum%", "10")
 								.Replace("\0", string.Empty);
-						};
-						list3.AddRange(Enumerable.Select(source3, selector4));
+						}));
 					}
 					else if (listViewItem.SubItems[0].Text.IndexOf("ASk", StringComparison.OrdinalIgnoreCase) >= 0)
 					{
-						List<string> list4 = uriList;
-						IEnumerable<ListViewItem> source4 = Enumerable.Cast<ListViewItem>(ey.Items);
-						Func<ListViewItem, string> selector5 = delegate (ListViewItem item)
+						uriList.AddRange(ey.Items.Cast<ListViewItem>().Select(delegate (ListViewItem item)
 						{
-							var listItem = listViewItem;
-							return listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", "0").Replace("\0", string.Empty);
-						};
-						list4.AddRange(Enumerable.Select(source4, selector5));
+							return listViewItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", "0").Replace("\0", string.Empty);
+						}));
 					}
 					else if (listViewItem.SubItems[0].Text.IndexOf("Baidu", StringComparison.OrdinalIgnoreCase) >= 0)
 					{
-						List<string> list5 = uriList;
-						IEnumerable<ListViewItem> source5 = Enumerable.Cast<ListViewItem>(ey.Items);
-						Func<ListViewItem, string> selector6 = delegate (ListViewItem item)
+						uriList.AddRange(ey.Items.Cast<ListViewItem>().Select(delegate (ListViewItem item)
 						{
-							var listItem = listViewItem;
 							// Baidu gets the trimmed keyword with spaces left as they are.
-							return listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Trim()).Replace("%page%", "0").Replace("\0", string.Empty);
-						};
-						list5.AddRange(Enumerable.Select(source5, selector6));
+							return listViewItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Trim()).Replace("%page%", "0").Replace("\0", string.Empty);
+						}));
 					}
 					else if (listViewItem.SubItems[0].Text.IndexOf("Mail", StringComparison.OrdinalIgnoreCase) >= 0)
 					{
-						List<string> list6 = uriList;
-						IEnumerable<ListViewItem> source6 = Enumerable.Cast<ListViewItem>(ey.Items);
-						Func<ListViewItem, string> selector7 = delegate (ListViewItem item)
+						uriList.AddRange(ey.Items.Cast<ListViewItem>().Select(delegate (ListViewItem item)
 						{
-							var listItem = listViewItem;
-							return listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", "0").Replace("\0", string.Empty);
-						};
-						list6.AddRange(Enumerable.Select(source6, selector7));
+							return listViewItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", "0").Replace("\0", string.Empty);
+						}));
 					}
 					else if (listViewItem.SubItems[0].Text.IndexOf("Yandex", StringComparison.OrdinalIgnoreCase) >= 0)
 					{
-						List<string> list7 = uriList;
-						IEnumerable<ListViewItem> source7 = Enumerable.Cast<ListViewItem>(ey.Items);
-						Func<ListViewItem, string> selector8 = delegate (ListViewItem item)
+						uriList.AddRange(ey.Items.Cast<ListViewItem>().Select(delegate (ListViewItem item)
 						{
-							var listItem = listViewItem;
 							// Yandex encodes spaces as %20 instead of '+'.
-							return listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(" ", "%20")).Replace("%page%", "0").Replace("\0", string.Empty);
-						};
-						list7.AddRange(Enumerable.Select(source7, selector8));
+							return listViewItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(" ", "%20")).Replace("%page%", "0").Replace("\0", string.Empty);
+						}));
 					}
 					else if (listViewItem.SubItems[0].Text.IndexOf("Rambler", StringComparison.OrdinalIgnoreCase) >= 0)
 					{
-						List<string> list8 = uriList;
-						IEnumerable<ListViewItem> source8 = Enumerable.Cast<ListViewItem>(ey.Items);
-						Func<ListViewItem, string> selector9 = delegate (ListViewItem item)
+						uriList.AddRange(ey.Items.Cast<ListViewItem>().Select(delegate (ListViewItem item)
 						{
-							var listItem = listViewItem;
-							return listItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", "0").Replace("\0", string.Empty);
-						};
-						list8.AddRange(Enumerable.Select(source8, selector9));
+							return listViewItem.SubItems[2].Text.Replace("%search%", item.SubItems[0].Text.Replace(' ', '+')).Replace("%page%", "0").Replace("\0", string.Empty);
+						}));
 					}
 				}
 				for (int i = 0; i < ey.Items.Count; i++)
@@ -178,7 +144,7 @@ namespace LorbeRen
 					// The keywords are joined, each ended by a line break, into a key that is
 					// compared with cc. For example, "a" and "b" give "a\nb\n", unlike the single
 					// keyword "ab".
-					text += ey.Items[i].SubItems[0].Text + "\n";
+					keywords += ey.Items[i].SubItems[0].Text + "\n";
 				}
 				isSearchEngineEmailCrawling = true;
 			}
@@ -208,97 +174,62 @@ namespace LorbeRen
 			{
 				C3AA1(visibleAnyHowness: true);
 			}
-			char[] separator;
 			if (this.am.OmitPhoneContainging != null)
 			{
 				// Phone exclusions are split on any whitespace, and the entries are lowercased so
 				// they can be compared without regard to case. Empty pieces are dropped.
-				string input = Regex.Replace(this.am.OmitPhoneContainging, "\\t|\\n|\\r", " ");
-				char[] separator2 = new char[1]
-				{
-					' '
-				};
-				string[] array = input.Split(separator2);
+				string[] omittedPhones = Regex.Replace(this.am.OmitPhoneContainging, "\\t|\\n|\\r", " ").Split(' ');
 				this.av = new List<string>();
-				string[] array2 = array;
-				Func<string, string> selector10 = (string item) => item.Trim();
-				foreach (string s in Enumerable.Where(Enumerable.Select(array2, selector10), (string item) => item.Length > 0))
+				foreach (string entry in omittedPhones.Select(item => item.Trim()).Where(item => item.Length > 0))
 				{
-					av.Add(s.ToLower());
+					av.Add(entry.ToLower());
 				}
 			}
-			string[] array3 = Regex.Replace(this.am.RegExTxt, "\\t|\\n|\\r", "\r").Split('\r');
+			string[] prefixes = Regex.Replace(this.am.RegExTxt, "\\t|\\n|\\r", "\r").Split('\r');
 			if (this.bf != null && this.bf.Any())
 			{
 				this.bf.Clear();
 			}
-			string[] array4 = array3;
-			Func<string, bool> predicate = (string item) => item.Trim().Length > 0;
-			foreach (string item2 in Enumerable.Where(array4, predicate))
+			foreach (string prefix in prefixes.Where(item => item.Trim().Length > 0))
 			{
-				this.bf.Add(item2);
+				this.bf.Add(prefix);
 			}
 			if (this.BFAAA != null && this.BFAAA.Any())
 			{
 				this.BFAAA.Clear();
 			}
-			separator = new char[1]
-			{
-				'\r'
-			};
 			// Code lists also treat spaces as separators, so a single code cannot contain a space.
-			string[] array5 = Regex.Replace(this.am.CountryCodes, "\\t| |\\n|\\r", "\r").Split(separator);
-			string[] array6 = array5;
-			Func<string, bool> predicate2 = (string item) => item.Trim().Length > 0;
-			foreach (string item3 in Enumerable.Where(array6, predicate2))
+			string[] countryCodes = Regex.Replace(this.am.CountryCodes, "\\t| |\\n|\\r", "\r").Split('\r');
+			foreach (string code in countryCodes.Where(item => item.Trim().Length > 0))
 			{
-				this.BFAAA.Add(item3.Trim());
+				this.BFAAA.Add(code.Trim());
 			}
 			if (this.CFAA1 != null && this.CFAA1.Any())
 			{
 				this.CFAA1.Clear();
 			}
-			separator = new char[1]
+			string[] mobileCodes = Regex.Replace(this.am.MobileCodes, "\\t| |\\n|\\r", "\r").Split('\r');
+			foreach (string code in mobileCodes.Where(item => item.Trim().Length > 0))
 			{
-				'\r'
-			};
-			string[] array7 = Regex.Replace(this.am.MobileCodes, "\\t| |\\n|\\r", "\r").Split(separator);
-			string[] array8 = array7;
-			Func<string, bool> predicate3 = (string item) => item.Trim().Length > 0;
-			foreach (string item4 in Enumerable.Where(array8, predicate3))
-			{
-				this.CFAA1.Add(item4.Trim());
+				this.CFAA1.Add(code.Trim());
 			}
 			if (this.br != null && this.br.Any())
 			{
 				this.br.Clear();
 			}
-			separator = new char[1]
+			string[] landlineCodes = Regex.Replace(this.am.LandlineCodes, "\\t| |\\n|\\r", "\r").Split('\r');
+			foreach (string code in landlineCodes.Where(item => item.Trim().Length > 0))
 			{
-				'\r'
-			};
-			string[] array9 = Regex.Replace(this.am.LandlineCodes, "\\t| |\\n|\\r", "\r").Split(separator);
-			string[] array10 = array9;
-			Func<string, bool> predicate4 = (string item) => item.Trim().Length > 0;
-			foreach (string item5 in Enumerable.Where(array10, predicate4))
-			{
-				this.br.Add(item5.Trim());
+				this.br.Add(code.Trim());
 			}
 			if (this.am.OmitEamilsContainging != null)
 			{
 				// Email exclusions are split on spaces as well as line breaks.
-				string input2 = Regex.Replace(this.am.OmitEamilsContainging, "\\t|\\n|\\r| ", "\r");
-				char[] separator3 = new char[1]
-				{
-					'\r'
-				};
-				string[] array11 = input2.Split(separator3);
+				string[] omittedEmails = Regex.Replace(this.am.OmitEamilsContainging, "\\t|\\n|\\r| ", "\r").Split('\r');
 				this.aw = new List<string>();
-				string[] array12 = array11;
-				Func<string, string> selector11 = (string item) => item.Trim();
-				foreach (string s2 in Enumerable.Where(Enumerable.Select(array12, selector11), (string item) => item.Length > 0))
+				foreach (string entry in omittedEmails.Select(item => item.Trim()).Where(item => item.Length > 0))
 				{
-					aw.Add(s2.ToLower());
+					aw.Add(entry.ToLower());
 				}
 			}
 			if (this.bx != null && this.bx.Any())
@@ -309,15 +240,8 @@ namespace LorbeRen
 			{
 				// Required email parts are split only on tabs and line breaks, so an entry may
 				// contain spaces.
-				string input3 = Regex.Replace(this.am.EmailMustHave.ToLower(), "\\t|\\n|\\r", "\r");
-				char[] separator4 = new char[1]
-				{
-					'\r'
-				};
-				string[] array13 = input3.Split(separator4);
-				string[] array14 = array13;
-				Func<string, string> selector12 = (string item) => item.Trim();
-				this.bx = Enumerable.Where(Enumerable.Select(array14, selector12), (string item) => item.Length > 0).ToList();
+				string[] requiredParts = Regex.Replace(this.am.EmailMustHave.ToLower(), "\\t|\\n|\\r", "\r").Split('\r');
+				this.bx = requiredParts.Select(item => item.Trim()).Where(item => item.Length > 0).ToList();
 			}
 			this.CEAA1.Clear();
 			// The separator characters from the settings are placed inside a character class. Each
@@ -354,17 +278,10 @@ namespace LorbeRen
 			}
 			if (this.am.TextBoxParsePageonlyHaving != null)
 			{
-				string text2 = Regex.Replace(this.am.TextBoxParsePageonlyHaving.ToLower(), "\\t|\\n|\\r", "\r");
-				char[] separator5 = new char[1]
-				{
-					'\r'
-				};
-				string[] array15 = text2.Split(separator5);
-				string[] array16 = array15;
-				Func<string, string> selector13 = (string item) => item.Trim();
-				List<string> list9 = Enumerable.Where(Enumerable.Select(array16, selector13), (string item) => item.Length > 0).ToList();
+				string[] words = Regex.Replace(this.am.TextBoxParsePageonlyHaving.ToLower(), "\\t|\\n|\\r", "\r").Split('\r');
+				List<string> requiredWords = words.Select(item => item.Trim()).Where(item => item.Length > 0).ToList();
 				// An empty list is stored as null, which leaves no page-content filter set.
-				this.bw = (list9.Any() ? list9 : null);
+				this.bw = (requiredWords.Any() ? requiredWords : null);
 			}
 			if (this.BHAAA != null && this.BHAAA.Any())
 			{
@@ -376,30 +293,16 @@ namespace LorbeRen
 			}
 			if (this.am.TextDotSymbol != null)
 			{
-				string text3 = Regex.Replace(this.am.TextDotSymbol.ToLower(), "\\t|\\n|\\r", "\r");
-				char[] separator6 = new char[1]
-				{
-					'\r'
-				};
-				string[] array17 = text3.Split(separator6);
-				string[] array18 = array17;
-				Func<string, string> selector14 = (string item) => item.Trim();
-				List<string> list10 = Enumerable.Where(Enumerable.Select(array18, selector14), (string item) => item.Length > 0).ToList();
+				string[] words = Regex.Replace(this.am.TextDotSymbol.ToLower(), "\\t|\\n|\\r", "\r").Split('\r');
+				List<string> dotWords = words.Select(item => item.Trim()).Where(item => item.Length > 0).ToList();
 				// An empty list is stored as null, as with bw.
-				this.BHAAA = (list10.Any() ? list10 : null);
+				this.BHAAA = (dotWords.Any() ? dotWords : null);
 			}
 			if (this.am.TextAtRateOfSymbol != null)
 			{
-				string text4 = Regex.Replace(this.am.TextAtRateOfSymbol.ToLower(), "\\t|\\n|\\r", "\r");
-				char[] separator7 = new char[1]
-				{
-					'\r'
-				};
-				string[] array19 = text4.Split(separator7);
-				string[] array20 = array19;
-				Func<string, string> selector15 = (string item) => item.Trim();
-				List<string> list11 = Enumerable.Where(Enumerable.Select(array20, selector15), (string item) => item.Length > 0).ToList();
-				this.CHAA1 = (list11.Any() ? list11 : null);
+				string[] words = Regex.Replace(this.am.TextAtRateOfSymbol.ToLower(), "\\t|\\n|\\r", "\r").Split('\r');
+				List<string> atWords = words.Select(item => item.Trim()).Where(item => item.Length > 0).ToList();
+				this.CHAA1 = (atWords.Any() ? atWords : null);
 			}
 			CDAA1 = true;
 			// Tab 2 runs RunLocalFiles on its own thread, with no URL list, no iq crawler and no ProcessQueuedPages
@@ -420,8 +323,7 @@ namespace LorbeRen
 				int tabIndex = eq.SelectedIndex;
 				if (fy.Checked)
 				{
-					IEnumerable<string> targetUris = Enumerable.Where(uriList, (string item) => item.Trim().Length > 0);
-					foreach (string uri in targetUris)
+					foreach (string uri in uriList.Where(item => item.Trim().Length > 0))
 					{
 						object removed;
 						// The start URLs are taken out of CGAA1 so that a resumed history does not
@@ -436,13 +338,13 @@ namespace LorbeRen
 						switch (eq.SelectedIndex)
 						{
 						case 0:
-							if (!(cc == text) && BGAAA != null && BGAAA.Count > 0)
+							if (!(cc == keywords) && BGAAA != null && BGAAA.Count > 0)
 							{
 								if (MessageBox.Show("In the last search there were " + BGAAA.Count + " pages in the queque to crawl. Would you like to keep this list of pages instead of recrawling links again?", "Extractor", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 								{
 									BGAAA = null;
 								}
-								cc = text;
+								cc = keywords;
 							}
 							break;
 						case 1:
@@ -505,17 +407,17 @@ namespace LorbeRen
 				aq = new Thread(() => { DoWork(uriList, isSearchEngineEmailCrawling, ao, tabIndex); });
 				aq.Start();
 				cd = eq.SelectedIndex;
-				int num2 = Convert.ToInt32(ev.SelectedItem);
+				int threads = Convert.ToInt32(ev.SelectedItem);
 				if (!isSearchEngineEmailCrawling)
 				{
-					num2 = Convert.ToInt32(ev.SelectedItem);
+					threads = Convert.ToInt32(ev.SelectedItem);
 				}
 				// ProcessQueuedPages workers are started as half the selected count, rounded down, with at least
 				// one. For example, 5 starts 2 threads and 1 starts 1. ThreadCount counts them
 				// until they end.
-				if (num2 >= 2)
+				if (threads >= 2)
 				{
-					for (int j = 0; j < num2 / 2; j++)
+					for (int j = 0; j < threads / 2; j++)
 					{
 						Interlocked.Increment(ref ThreadCount);
 						new Thread(ProcessQueuedPages).Start();
@@ -534,56 +436,56 @@ namespace LorbeRen
 			{
 				control.Enabled = false;
 			}
-			foreach (Control control2 in eh.Controls)
+			foreach (Control control in eh.Controls)
 			{
-				control2.Enabled = false;
+				control.Enabled = false;
 			}
 			EnableCommands(false);
 		}
 
 		/// <summary>
-		/// Maps a contact type index to its flag in bp. bAll enables every index. Any index above 8
-		/// has no flag, so it is true only through bAll.
+		/// Maps a contact kind to its flag in bp. bAll enables every kind. Any kind above 8 has no
+		/// flag, so it is true only through bAll.
 		/// </summary>
-		private bool IsKindExported(int index)
+		private bool IsKindExported(int kind)
 		{
 			if (this.bp.bAll)
 			{
 				return true;
 			}
-			if (index == 0 && this.bp.bEmail)
+			if (kind == 0 && this.bp.bEmail)
 			{
 				return true;
 			}
-			if (index == 1 && this.bp.bPhone)
+			if (kind == 1 && this.bp.bPhone)
 			{
 				return true;
 			}
-			if (index == 2 && this.bp.bSkype)
+			if (kind == 2 && this.bp.bSkype)
 			{
 				return true;
 			}
-			if (index == 3 && this.bp.bFax)
+			if (kind == 3 && this.bp.bFax)
 			{
 				return true;
 			}
-			if (index == 4 && this.bp.bMSN)
+			if (kind == 4 && this.bp.bMSN)
 			{
 				return true;
 			}
-			if (index == 5 && this.bp.bAIM)
+			if (kind == 5 && this.bp.bAIM)
 			{
 				return true;
 			}
-			if (index == 6 && this.bp.bICQ)
+			if (kind == 6 && this.bp.bICQ)
 			{
 				return true;
 			}
-			if (index == 7 && this.bp.bYahoo)
+			if (kind == 7 && this.bp.bYahoo)
 			{
 				return true;
 			}
-			if (index == 8 && this.bp.bGoogle)
+			if (kind == 8 && this.bp.bGoogle)
 			{
 				return true;
 			}
