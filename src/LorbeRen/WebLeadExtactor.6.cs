@@ -204,15 +204,15 @@ namespace LorbeRen
                     }
                 }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                MessageBox.Show(ex1.ToString(), "Save Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ex.ToString(), "Save Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
         /// <summary>
-        /// The workbook export ExportContacts runs for an .xlsx name: the chosen columns, a header row, then the
-        /// kept rows one under another.
+        /// The workbook export ExportContacts runs for an .xlsx name: the chosen columns, a header
+        /// row, then the kept rows one under another.
         /// </summary>
         private void WriteWorkbook(SaveFileDialog saveFileDialog)
         {
@@ -326,26 +326,25 @@ namespace LorbeRen
 
         private void EnableCommands(bool enable = true)
         {
-            bool bEnable = enable;
             try
             {
                 // Runs on fh's UI thread, so this can be called from worker threads. Errors, for
                 // example when the form is already disposed, are ignored.
                 fh.Invoke(new MethodInvoker(delegate
                 {
-                    fk.Enabled = bEnable;
-                    fi.Enabled = bEnable;
-                    ft.Enabled = bEnable;
-                    fm.Enabled = bEnable;
-                    fs.Enabled = bEnable;
-                    fp.Enabled = bEnable;
-                    fn.Enabled = bEnable;
-                    fq.Enabled = bEnable;
-                    C60A1.Enabled = bEnable;
-                    dj.Enabled = bEnable;
-                    dk.Enabled = bEnable;
-                    dm.Enabled = bEnable;
-                    C70A1.Enabled = bEnable;
+                    fk.Enabled = enable;
+                    fi.Enabled = enable;
+                    ft.Enabled = enable;
+                    fm.Enabled = enable;
+                    fs.Enabled = enable;
+                    fp.Enabled = enable;
+                    fn.Enabled = enable;
+                    fq.Enabled = enable;
+                    C60A1.Enabled = enable;
+                    dj.Enabled = enable;
+                    dk.Enabled = enable;
+                    dm.Enabled = enable;
+                    C70A1.Enabled = enable;
                 }));
             }
             catch (Exception)
@@ -407,13 +406,11 @@ namespace LorbeRen
                         // 0 removes rows whose contact contains a filter, 1 removes exact matches
                         // and 2 removes rows that start with a filter. All compare
                         // case-insensitively. Any other value removes every non-empty row.
-                        var removeMatch = an.DontShowMatch;
-                        switch (removeMatch)
+                        switch (an.DontShowMatch)
                         {
                             case 0:
                                 {
-                                    var any = filters.Any(item => cq.Rows[i].Cells[1].Value.ToString().ToLower().Contains(item.ToLower()));
-                                    if (!any)
+                                    if (!filters.Any(item => cq.Rows[i].Cells[1].Value.ToString().ToLower().Contains(item.ToLower())))
                                     {
                                         continue;
                                     }
@@ -421,8 +418,7 @@ namespace LorbeRen
                                 }
                             case 1:
                                 {
-                                    var any = filters.Any(item => item.ToLower().Equals(cq.Rows[i].Cells[1].Value.ToString().ToLower()));
-                                    if (!any)
+                                    if (!filters.Any(item => item.ToLower().Equals(cq.Rows[i].Cells[1].Value.ToString().ToLower())))
                                     {
                                         continue;
                                     }
@@ -430,8 +426,7 @@ namespace LorbeRen
                                 }
                             case 2:
                                 {
-                                    var any = filters.Any(item => cq.Rows[i].Cells[1].Value.ToString().ToLower().StartsWith(item.ToLower()));
-                                    if (!any)
+                                    if (!filters.Any(item => cq.Rows[i].Cells[1].Value.ToString().ToLower().StartsWith(item.ToLower())))
                                     {
                                         continue;
                                     }
@@ -454,8 +449,7 @@ namespace LorbeRen
                 if (cq.Rows[j].Cells[1].Value != null)
                 {
                     var text = cq.Rows[j].Cells[1].Value.ToString();
-                    var removeCharMatch = an.RemoveCharMatch;
-                    switch (removeCharMatch)
+                    switch (an.RemoveCharMatch)
                     {
                         case 0:
                             // Character filters are case-sensitive, unlike the row filters. The
@@ -640,10 +634,10 @@ namespace LorbeRen
                     return;
                 }
                 var stringBuilder = new StringBuilder();
-                var num = 0;
+                var pending = 0;
                 // ci marks the first grid row not yet written, so each autosave appends only new
-                // rows to GridData.csv. Line 582 moves it forward to the current end, not counting
-                // the new-entry row.
+                // rows to GridData.csv. After the loop it moves forward to the current end, not
+                // counting the new-entry row.
                 for (var i = ci; i < cq.Rows.Count - 1; i++)
                 {
                     if (cq.Rows[i].Cells[0].Value != null)
@@ -658,15 +652,15 @@ namespace LorbeRen
                         stringBuilder.Append(",");
                         stringBuilder.Append(cq.Rows[i].Cells[4].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
                         stringBuilder.AppendLine("");
-                        num++;
+                        pending++;
                         // Rows are flushed every iAutoSaveNumRecords + 1 rows. For example, a
                         // setting of 100 writes after 101 rows. The rest are written after the
                         // loop.
-                        if (num > am.iAutoSaveNumRecords)
+                        if (pending > am.iAutoSaveNumRecords)
                         {
                             cg.Write(stringBuilder);
                             stringBuilder.Clear();
-                            num = 0;
+                            pending = 0;
                         }
                     }
                 }
@@ -680,7 +674,7 @@ namespace LorbeRen
                 using (var streamWriter = new StreamWriter(File.Open(CBAA1("stats.dat"), FileMode.Create), Encoding.UTF8))
                 {
                     stringBuilder = new StringBuilder();
-                    string[] value = new[]
+                    string[] stats = new[]
                     {
                         cx.Text,
                         ";",
@@ -692,17 +686,17 @@ namespace LorbeRen
                         ";",
                         de.Text
                     };
-                    stringBuilder.Append(string.Concat(value));
+                    stringBuilder.Append(string.Concat(stats));
                     streamWriter.Write(stringBuilder);
                     stringBuilder.Clear();
                     streamWriter.Close();
                 }
                 ch = false;
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
                 ch = false;
-                MessageBox.Show(ex1.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
