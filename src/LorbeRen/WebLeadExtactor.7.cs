@@ -25,45 +25,46 @@ namespace LorbeRen
 
                 // GridData.csv gates the whole grid and stats restore: if it is missing, stats.dat
                 // is never read, but the pending and processed link lists below are still loaded.
-                string atmpFilePath = GetTempFilePath("GridData.csv");
-                if (System.IO.File.Exists(atmpFilePath))
+                string path = GetTempFilePath("GridData.csv");
+                if (System.IO.File.Exists(path))
                 {
-                    // Each row is split on ',' as SaveData writes it (commas in values became ';'), and
-                    // only rows with exactly four fields are kept. The fourth field must parse as
-                    // an integer, or Convert.ToInt32 throws and the outer catch ends the whole load.
-                    foreach (var p in System.IO.File.ReadLines(atmpFilePath).Select(x => x.Split(new string[] { "," }, StringSplitOptions.None)).Where(y => y.Length == 4))
+                    // Each row is split on ',' as SaveData writes it (commas in values became ';'),
+                    // and only rows with exactly four fields are kept. The fourth field must parse
+                    // as an integer, or Convert.ToInt32 throws and the outer catch ends the whole
+                    // load.
+                    foreach (var fields in System.IO.File.ReadLines(path).Select(x => x.Split(new string[] { "," }, StringSplitOptions.None)).Where(y => y.Length == 4))
                     {
-                        AddContactRow(Convert.ToInt32(p[3]), p[0], p[1], p[2]);
+                        AddContactRow(Convert.ToInt32(fields[3]), fields[0], fields[1], fields[2]);
                     }
 
-                    atmpFilePath = GetTempFilePath("stats.dat");
-                    if (System.IO.File.Exists(atmpFilePath))
+                    path = GetTempFilePath("stats.dat");
+                    if (System.IO.File.Exists(path))
                     {
                         // Only the first non-blank line that parses is used; the break below stops
-                        // the loop after it. SaveData writes cx;dv;cy;cz;de. A line with fewer than five
-                        // ';' fields throws on param[4], lands in the empty catch, and the next
+                        // the loop after it. SaveData writes cx;dv;cy;cz;de. A line with fewer than
+                        // five ';' fields throws on stats[4], lands in the empty catch, and the next
                         // line is tried.
-                        foreach (var line in System.IO.File.ReadLines(atmpFilePath).Where(x => !string.IsNullOrWhiteSpace(x)))
+                        foreach (var line in System.IO.File.ReadLines(path).Where(x => !string.IsNullOrWhiteSpace(x)))
                         {
                             try
                             {
-                                var param = line.Split(';');
+                                var stats = line.Split(';');
 
                                 cx.Invoke((MethodInvoker)(() =>
                                 {
-                                    cx.Text = param[0];
+                                    cx.Text = stats[0];
                                 }));
                                 cy.Invoke((MethodInvoker)(() =>
                                 {
-                                    cy.Text = param[2];
+                                    cy.Text = stats[2];
                                 }));
                                 cz.Invoke((MethodInvoker)(() =>
                                 {
-                                    cz.Text = param[3];
+                                    cz.Text = stats[3];
                                 }));
                                 de.Invoke((MethodInvoker)(() =>
                                 {
-                                    de.Text = param[4];
+                                    de.Text = stats[4];
                                 }));
                                 break;
                             }
@@ -89,10 +90,10 @@ namespace LorbeRen
                     de.Text = ay.Count.ToString();
                 }));
 
-                atmpFilePath = GetTempFilePath("LinksProcessed.dat");
-                if (System.IO.File.Exists(atmpFilePath))
+                path = GetTempFilePath("LinksProcessed.dat");
+                if (System.IO.File.Exists(path))
                 {
-                    foreach (var item in System.IO.File.ReadLines(atmpFilePath).Where(x => !string.IsNullOrWhiteSpace(x)))
+                    foreach (var item in System.IO.File.ReadLines(path).Where(x => !string.IsNullOrWhiteSpace(x)))
                     {
                         // TryAdd ignores duplicates, so a URL repeated in the file is counted once
                         // in the label below.
@@ -108,8 +109,8 @@ namespace LorbeRen
 
                 // This file must be read after LinksProcessed.dat, because links already present
                 // in CGAA1 are skipped here rather than queued again.
-                atmpFilePath = GetTempFilePath("UnprocesssedLinks.dat");
-                if (System.IO.File.Exists(atmpFilePath))
+                path = GetTempFilePath("UnprocesssedLinks.dat");
+                if (System.IO.File.Exists(path))
                 {
                     if (BGAAA == null)
                     {
@@ -119,15 +120,15 @@ namespace LorbeRen
                     // The set is seeded with the URLs already in the queue, so a second load, or
                     // links queued before the load, do not produce duplicate entries.
                     var uniqueLinks = new System.Collections.Concurrent.ConcurrentDictionary<string, object>();
-                    foreach (var old in BGAAA)
+                    foreach (var queued in BGAAA)
                     {
-                        uniqueLinks.TryAdd(old.Uri.AbsoluteUri, null);
+                        uniqueLinks.TryAdd(queued.Uri.AbsoluteUri, null);
                     }
 
                     // Lines are not trimmed, unlike the processed list, so a trailing space makes
                     // a link miss the CGAA1 match. A blank or relative line makes the Uri
                     // constructor throw, and that one line is skipped by the empty catch.
-                    foreach (var link in System.IO.File.ReadLines(atmpFilePath))
+                    foreach (var link in System.IO.File.ReadLines(path))
                     {
                         try
                         {
@@ -182,13 +183,13 @@ namespace LorbeRen
         {
             try
             {
-                string aTempFolderName = System.AppDomain.CurrentDomain.FriendlyName;
-                aTempFolderName = aTempFolderName.Substring(0, aTempFolderName.IndexOf('.'));
-                string atmpFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), aTempFolderName);
-                System.IO.Directory.CreateDirectory(atmpFolder);
+                string folderName = System.AppDomain.CurrentDomain.FriendlyName;
+                folderName = folderName.Substring(0, folderName.IndexOf('.'));
+                string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), folderName);
+                System.IO.Directory.CreateDirectory(folder);
                 // The separator is hard-coded as '\\' instead of using Path.Combine, so the path
                 // is Windows-only.
-                return atmpFolder + "\\" + filename;
+                return folder + "\\" + filename;
             }
             catch (Exception ex)
             {
@@ -262,9 +263,9 @@ namespace LorbeRen
                 // The cursor is reset only on success; if an exception occurs, the wait cursor
                 // remains.
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
-                foreach (ListViewItem lItem in ey.Items)
+                foreach (ListViewItem item in ey.Items)
                 {
-                    sb.Append(lItem.SubItems[0].Text);
+                    sb.Append(item.SubItems[0].Text);
                     sb.Append("^!~");
                 }
                 sb.AppendLine("");
@@ -275,9 +276,9 @@ namespace LorbeRen
 
                 sb.Append("***#####([WebSitesList]***#####)");
                 sb.AppendLine("");
-                foreach (ListViewItem lItem in B30AA.Items)
+                foreach (ListViewItem item in B30AA.Items)
                 {
-                    sb.Append(lItem.SubItems[0].Text);
+                    sb.Append(item.SubItems[0].Text);
                     sb.Append("^!~");
                 }
                 sb.AppendLine("");
@@ -306,51 +307,51 @@ namespace LorbeRen
                 }
 
                 System.Windows.Forms.Application.UseWaitCursor = false;
-                string atmpFilePath = GetTempFilePath("SearchSettings.dat");
-                if (!System.IO.File.Exists(atmpFilePath))
+                string path = GetTempFilePath("SearchSettings.dat");
+                if (!System.IO.File.Exists(path))
                 {
                     return;
                 }
 
-                var lines = System.IO.File.ReadLines(atmpFilePath);
+                var lines = System.IO.File.ReadLines(path);
 
-                // The code variable stays -1 until a header is seen, so any data line before the
-                // first header matches no case and is ignored.
-                int code = -1;
-                string[] seprator = { "^!~" };
+                // The section variable stays -1 until a header is seen, so any data line before
+                // the first header matches no case and is ignored.
+                int section = -1;
+                string[] separator = { "^!~" };
                 foreach (var line in lines)
                 {
-                    bool aNotread = true;
+                    bool isItemLine = true;
 
                     if (line.Contains("***#####([Keyword]***#####)"))
                     {
-                        aNotread = false;
-                        code = 0;
+                        isItemLine = false;
+                        section = 0;
                     }
                     else if (line.Contains("***#####([WebSitesList]***#####)"))
                     {
-                        aNotread = false;
-                        code = 1;
+                        isItemLine = false;
+                        section = 1;
                     }
 
-                    if (aNotread)
+                    if (isItemLine)
                     {
                         // StringSplitOptions.None keeps the empty entry after the trailing "^!~".
                         // The empty-value filters below discard it.
-                        string[] values = line.Split(seprator, StringSplitOptions.None);
+                        string[] values = line.Split(separator, StringSplitOptions.None);
                         if (values.Any())
                         {
-                            switch (code)
+                            switch (section)
                             {
                                 case 0:
                                     // Keywords whose text is already found in the list are
                                     // skipped. FindItemWithText matches by prefix, so a keyword
                                     // that starts an existing item's text is also skipped.
-                                    var keywordes = from lkeyword in values
+                                    var keywords = from keyword in values
                                                     select new
                                                     {
-                                                        Keyword = lkeyword,
-                                                        item = ey.FindItemWithText(lkeyword)
+                                                        Keyword = keyword,
+                                                        item = ey.FindItemWithText(keyword)
                                                     }
                                                     into c
                                                     where
@@ -362,9 +363,9 @@ namespace LorbeRen
                                                     select
                                                       k;
 
-                                    foreach (var wkeyword in keywordes)
+                                    foreach (var keyword in keywords)
                                     {
-                                        ey.Items.Add(new ListViewItem(wkeyword));
+                                        ey.Items.Add(new ListViewItem(keyword));
                                     }
                                     break;
                                 case 1:
@@ -372,7 +373,7 @@ namespace LorbeRen
                                     // saved with.
                                     var websites = from website in values where !string.IsNullOrWhiteSpace(website) select website into completeUrl select completeUrl;
 
-                                    var completewebsites = from completeUrl in websites
+                                    var newWebsites = from completeUrl in websites
                                                            select new
                                                            {
                                                                Website = completeUrl,
@@ -383,7 +384,7 @@ namespace LorbeRen
                                                                  c.item == null || !B30AA.Items.Contains(c.item)
                                                                select
                                                                  c.Website;
-                                    foreach (var website in completewebsites)
+                                    foreach (var website in newWebsites)
                                     {
                                         B30AA.Items.Add(new ListViewItem(website.Trim()));
                                     }
@@ -467,8 +468,7 @@ namespace LorbeRen
 
         private void ShowSearchHelp(object sender, EventArgs e)
         {
-            SearchHelp asearchHelp = new SearchHelp();
-            asearchHelp.ShowDialog();
+            new SearchHelp().ShowDialog();
         }
 
         private void OpenContactPage(object sender, EventArgs e)
