@@ -108,14 +108,13 @@ namespace LorbeRen
         }
         private static IEnumerable<string> FilterLongUris(string[] uriList)
         {
-            string[] array = uriList;
             // The delegate is created on first use and cached in the static field. The returned
             // sequence is lazy and is only evaluated when enumerated.
             if (longUriFilter == null)
             {
                 longUriFilter = new Func<string, bool>(WebLeadExtactor.IsLongWebUri);
             }
-            return Enumerable.Where<string>(array, longUriFilter);
+            return Enumerable.Where<string>(uriList, longUriFilter);
         }
         private static string EnsureScheme(string[] uriList, string webUri)
         {
@@ -167,9 +166,9 @@ namespace LorbeRen
         {
             return item.SubItems[0].Text;
         }
-        private static string TrimEmail(string em)
+        private static string TrimEmail(string email)
         {
-            return em.Trim();
+            return email.Trim();
         }
         private static bool HasEmailLength(string str)
         {
@@ -193,9 +192,9 @@ namespace LorbeRen
         {
             return cond != "";
         }
-        private static string TrimEmailAddress(string em)
+        private static string TrimEmailAddress(string email)
         {
-            return em.Trim();
+            return email.Trim();
         }
         private static bool HasEmailAddressLength(string str)
         {
@@ -237,9 +236,9 @@ namespace LorbeRen
         {
             return WebLeadExtactor.visitedUrls.ContainsKey(url);
         }
-        private static string RemoveText(string current, string c)
+        private static string RemoveText(string current, string part)
         {
-            return current.Replace(c, string.Empty);
+            return current.Replace(part, string.Empty);
         }
         private static string[] SplitCsvLine(string line)
         {
@@ -248,10 +247,10 @@ namespace LorbeRen
                 ','
             });
         }
-        private static bool HasEnoughFields(string[] rec)
+        private static bool HasEnoughFields(string[] fields)
         {
             // Requires at least four comma-separated fields. "a,b,c,d" passes; "a,b,c" fails.
-            return rec.Length > 3;
+            return fields.Length > 3;
         }
         private static bool IsNonEmptyLink(string link)
         {
