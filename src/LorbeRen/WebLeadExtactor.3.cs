@@ -534,8 +534,8 @@ namespace LorbeRen
 						// Raw hits must be 5 to 32 characters after trimming.
 						if (matchCollection[i].Groups[0].Value.ToLower().Trim().Length >= 5 && matchCollection[i].Groups[0].Value.ToLower().Trim().Length <= 32)
 						{
-							string text = lw(matchCollection[i].Groups[0].Value);
-							// The length is checked again after the lw transform, which may
+							string text = TrimNonAlphanumeric(matchCollection[i].Groups[0].Value);
+							// The length is checked again after the TrimNonAlphanumeric transform, which may
 							// shorten the value.
 							if (text.Length >= 5)
 							{

@@ -30,14 +30,14 @@ namespace LorbeRen
 
                 // Builds one pattern per prefix in bh, followed by a run of Utils.validchars, and
                 // tries each pattern against the tag-stripped text. Matches shorter than 5
-                // characters, before or after lw, are dropped.
+                // characters, before or after TrimNonAlphanumeric, are dropped.
                 foreach (var matches in bh.Select(w => Regex.Matches(text, @w + @"[" + Utils.validchars + "]+", RegexOptions.IgnoreCase)))
                 {
                     for (int i = 0; i < matches.Count; i++)
                     {
                         if (matches[i].Groups[0].Value.ToLower().Trim().Length >= 5)
                         {
-                            string name = lw(matches[i].Groups[0].Value);
+                            string name = TrimNonAlphanumeric(matches[i].Groups[0].Value);
                             if (name.Length >= 5)
                             {
                                 jf(5, name, title, address);
@@ -63,7 +63,7 @@ namespace LorbeRen
                     {
                         if (matches[i].Groups[0].Value.ToLower().Trim().Length >= 5)
                         {
-                            string number = lw(matches[i].Groups[0].Value);
+                            string number = TrimNonAlphanumeric(matches[i].Groups[0].Value);
                             if (number.Length >= 5)
                             {
                                 jf(6, number, title, address);
@@ -399,8 +399,8 @@ namespace LorbeRen
                 return;
             if (am.AutoSave && am.bLoadLastSearchAndData)
             {
-                new Thread(BBAAA).Start();
-                lq();
+                new Thread(LoadAutoSaveData).Start();
+                LoadSearchSettings();
             }
 
         }

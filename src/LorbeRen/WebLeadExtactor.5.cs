@@ -51,7 +51,7 @@ namespace LorbeRen
 			{
 				if (selectedIndex == 1)
 				{
-					uriList.AddRange(B30AA.Items.Cast<ListViewItem>().Select(nr));
+					uriList.AddRange(B30AA.Items.Cast<ListViewItem>().Select(GetListItemText));
 				}
 			}
 			else
@@ -305,8 +305,9 @@ namespace LorbeRen
 				this.CHAA1 = (atWords.Any() ? atWords : null);
 			}
 			CDAA1 = true;
-			// Tab 2 runs RunLocalFiles on its own thread, with no URL list, no iq crawler and no ProcessQueuedPages
-			// workers. It is also the only tab exempt from the internet and empty-list checks.
+			// Tab 2 runs RunLocalFiles on its own thread, with no URL list, no iq crawler and no
+			// ProcessQueuedPages workers. It is also the only tab exempt from the internet and
+			// empty-list checks.
 			if (eq.SelectedIndex == 2)
 			{
 				ba = true;
@@ -315,8 +316,8 @@ namespace LorbeRen
 			}
 			else
 			{
-				lp();
-				lo();
+				SaveSearchSettings();
+				ClearAutoSaveFiles();
 				SaveData();
 				ao = iq(isSearchEngineEmailCrawling);
 				ba = false;

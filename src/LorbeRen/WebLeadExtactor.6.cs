@@ -311,12 +311,12 @@ namespace LorbeRen
                 workbook.Saved = true;
                 workbook.Close(0, Missing.Value, Missing.Value);
                 excel.Quit();
-                // lx is given each COM object after Quit. Release here lets the Excel
+                // ReleaseObject is given each COM object after Quit. Release here lets the Excel
                 // process exit.
-                lx(excel);
-                lx(workbook);
-                lx(sheet);
-                lx(range);
+                ReleaseObject(excel);
+                ReleaseObject(workbook);
+                ReleaseObject(sheet);
+                ReleaseObject(range);
             }
             catch (Exception ex)
             {
@@ -557,9 +557,10 @@ namespace LorbeRen
 
         private void LoadLastSession(object sender, EventArgs e)
         {
-            // BBAAA runs on its own thread while lq continues on the calling thread.
-            new Thread(BBAAA).Start();
-            lq();
+            // LoadAutoSaveData runs on its own thread while LoadSearchSettings continues on the
+            // calling thread.
+            new Thread(LoadAutoSaveData).Start();
+            LoadSearchSettings();
         }
 
         private void SaveProcessedLink(string link)
@@ -578,7 +579,7 @@ namespace LorbeRen
                 }
                 if (cf == null)
                 {
-                    cf = new StreamWriter(File.Open(CBAA1("LinksProcessed.dat"), FileMode.Append), Encoding.UTF8);
+                    cf = new StreamWriter(File.Open(GetTempFilePath("LinksProcessed.dat"), FileMode.Append), Encoding.UTF8);
                 }
                 if (cf == null)
                 {
@@ -626,7 +627,7 @@ namespace LorbeRen
                 ch = true;
                 if (cg == null)
                 {
-                    cg = new StreamWriter(File.Open(CBAA1("GridData.csv"), FileMode.Append), Encoding.UTF8);
+                    cg = new StreamWriter(File.Open(GetTempFilePath("GridData.csv"), FileMode.Append), Encoding.UTF8);
                 }
                 // If File.Open fails it throws, so this null branch returns with ch still set.
                 if (cg == null)
@@ -671,7 +672,7 @@ namespace LorbeRen
                 ci = cq.Rows.Count - 1;
                 // stats.dat is overwritten each time, not appended, and holds only the latest
                 // counter texts joined by ';'.
-                using (var streamWriter = new StreamWriter(File.Open(CBAA1("stats.dat"), FileMode.Create), Encoding.UTF8))
+                using (var streamWriter = new StreamWriter(File.Open(GetTempFilePath("stats.dat"), FileMode.Create), Encoding.UTF8))
                 {
                     stringBuilder = new StringBuilder();
                     string[] stats = new[]

@@ -177,14 +177,6 @@ namespace LorbeRen
         private void jj(string html, string url, string source) => ExtractIds(html, url, source);
         private void jk(string html, string url, string source) => ExtractCustomPhones(html, url, source);
         private void jf(int image, string contact, string pageTitle, string pageUrl) => AddEmailAddress(image, contact, pageTitle, pageUrl);
-        private string lw(string text) => TrimNonAlphanumeric(text);
-        private static string nr(ListViewItem listItem) => GetListItemText(listItem);
-        private void lx(object obj) => ReleaseObject(obj);
-        private static string CBAA1(string filename) => GetTempFilePath(filename);
-        private void BBAAA() => LoadAutoSaveData();
-        private void lq() => LoadSearchSettings();
-        private void lp() => SaveSearchSettings();
-        private void lo() => ClearAutoSaveFiles();
         private void C3AA1(bool visibleAnyHowness) => processlabel(visibleAnyHowness);
         private IWebCrawler iq(bool skipCrawling) => StartMethod(skipCrawling);
         private void ip() => stopwatchAndGridUpdaterWorker();

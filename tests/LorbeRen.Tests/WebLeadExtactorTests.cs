@@ -383,8 +383,8 @@ namespace LorbeRen.Tests
 		}
 
 		// The licence check refuses export and opening a result's URL; past it, the workbook writer
-		// (WriteWorkbook) writes the kinds the export options pick (IsKindExported) one under another, and the
-		// Excel objects are released (lx) without a message.
+		// (WriteWorkbook) writes the kinds the export options pick (IsKindExported) one under another,
+		// and the Excel objects are released (ReleaseObject) without a message.
 		[Fact]
 		public void ExportAndOpeningAUrlAreRefusedAndTheWorkbookHoldsThePickedKindsWithoutGaps()
 		{
@@ -406,8 +406,8 @@ namespace LorbeRen.Tests
 				Assert.False((bool)Call(w, "IsKindExported", 1));
 				Call(w, "WriteWorkbook", new SaveFileDialog { FileName = path });
 				Microsoft.Office.Interop.Excel.Application excel = new Microsoft.Office.Interop.Excel.Application();
-				Call(w, "lx", excel.Workbooks.Add(null));
-				Call(w, "lx", excel);
+				Call(w, "ReleaseObject", excel.Workbooks.Add(null));
+				Call(w, "ReleaseObject", excel);
 				Assert.Empty(ui.Messages);
 			});
 			using (DocumentFormat.OpenXml.Packaging.SpreadsheetDocument book = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(path, false))
@@ -424,7 +424,8 @@ namespace LorbeRen.Tests
 			FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
 			{
 				Func<string, string> file = name => (string)Call(w, "GetTempFilePath", name);
-				// As SaveData and SaveProcessedLink write them: contact,title,url,kind; cx;dv;cy;cz;de; one link a line.
+				// As SaveData and SaveProcessedLink write them: contact,title,url,kind; cx;dv;cy;cz;de;
+				// one link a line.
 				File.WriteAllText(file("GridData.csv"), "a@example.test,,http://a.example.test/,0" + Environment.NewLine);
 				File.WriteAllText(file("stats.dat"), "5;9;7;1;1");
 				File.WriteAllText(file("LinksProcessed.dat"), "http://a.example.test/\nhttp://b.example.test/\n");
