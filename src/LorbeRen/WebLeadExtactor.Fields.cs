@@ -98,28 +98,10 @@ namespace LorbeRen
         private void jj(string html, string url, string source) => ExtractIds(html, url, source);
         private void jk(string html, string url, string source) => ExtractCustomPhones(html, url, source);
         private void jf(int image, string contact, string pageTitle, string pageUrl) => AddEmailAddress(image, contact, pageTitle, pageUrl);
-        private string lw(string text) => TrimNonAlphanumeric(text);
-        private static string nr(ListViewItem listItem) => GetListItemText(listItem);
-        private void lx(object obj) => ReleaseObject(obj);
-        private static string CBAA1(string filename) => GetTempFilePath(filename);
-        private void BBAAA() => LoadAutoSaveData();
-        private void lq() => LoadSearchSettings();
-        private void lp() => SaveSearchSettings();
-        private void lo() => ClearAutoSaveFiles();
         private void C3AA1(bool visibleAnyHowness) => processlabel(visibleAnyHowness);
         private IWebCrawler iq(bool skipCrawling) => StartMethod(skipCrawling);
         private void ip() => stopwatchAndGridUpdaterWorker();
         private void ix() => stopNowBtn_Click();
-        private bool UpdateG(bool stop) => kb(stop);
-        private void UpdateElapsedTime() => B6AAA();
-        private void SaveData() => lm();
-        private void ToggleBackgroundForStatus(bool enable) => la(enable);
-        private void InitializeModes(bool visible) => ka(visible);
-        private static void crawler_ProcessPageCrawlCompleted(object sender, PageCrawlCompletedArgs e) => jq(sender, e);
-        private static void crawler_PageCrawlDisallowed(object sender, PageCrawlDisallowedArgs e) => js(sender, e);
-        private static void crawler_PageLinksCrawlDisallowed(object sender, PageLinksCrawlDisallowedArgs e) => B5AAA(sender, e);
-        private static void crawler_linkshisotry(object sender, PagesCrawlHistoryArgs e) => C5AA1(sender, e);
-        private static void crawler_BackupLinksOnStop(object sender, MyBackupLinksOnStopArg e) => jr(sender, e);
 
         #endregion
 
@@ -141,7 +123,7 @@ namespace LorbeRen
             lvLocalFiles.Invoke(new MethodInvoker(() => files.AddRange(lvLocalFiles.Items.Cast<ListViewItem>().Select(item => item.Text))));
             foreach (string file in files)
             {
-                if (!kb())
+                if (!IsRunning())
                 {
                     break;
                 }
@@ -149,13 +131,13 @@ namespace LorbeRen
                 {
                     string extension = Path.GetExtension(file).ToLower();
                     string content = extension == ".pdf" ? UtilFunctions.ReadPDF(file) : extension == ".docx" ? UtilFunctions.ReadWordProcessing(file) : extension == ".xlsx" ? UtilFunctions.ReadExcelFileSAX(file) : File.ReadAllText(file);
-                    jn(content, file);
+                    ProcessPage(content, file);
                 }
                 catch (Exception)
                 {
                 }
             }
-            kb(true);
+            IsRunning(true);
             CompleteMethod();
         }
 
