@@ -475,7 +475,7 @@ public partial class CrawlerForm : Form
     {
         ControlStateUpdater clsEx = new ControlStateUpdater();
         clsEx.Owner = this;
-        clsEx.IsRunning = bShow;
+        clsEx.IsIdle = bShow;
         try
         {
             Invoke(new MethodInvoker(clsEx.UpdateSearchButton));
@@ -496,7 +496,7 @@ public partial class CrawlerForm : Form
         if ((MessageBox.Show("Clear Current List?", IsSimpleMode ? "~~~DBG~~~" : "000000", MessageBoxButtons.YesNo) == DialogResult.Yes))
         {
             resultGrid.Rows.Clear();
-            visitedUrls = new ConcurrentDictionary<string, object>();
+            foundValues = new ConcurrentDictionary<string, object>();
             domainStats = new ConcurrentDictionary<string, Tuple<int, int>>();
             nextIndex = 0;
         }
