@@ -25,7 +25,7 @@ public partial class CrawlerForm : Form
             SaveProgress();
             // dst goes up by one on each call here, and once it is above one the extra reset steps
             // below run before the prompt.
-            dst = (short)(dst + 1);
+            dst++;
             if (dst > 1)
             {
                 CheckRunning(true);
@@ -46,7 +46,7 @@ public partial class CrawlerForm : Form
             }
             // A thread suspended while the connection was down is resumed before the modal prompt,
             // so the crawl keeps working while the question is open; a paused one stays paused.
-            if (!isPaused && (crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == ThreadState.Suspended)
+            if (!isPaused && (crawlThread.ThreadState & ~ThreadState.Background) == ThreadState.Suspended)
             {
                 crawlThread.Resume();
             }
@@ -60,7 +60,7 @@ public partial class CrawlerForm : Form
             // follows before stopping.
             if (actionButton.Text.Contains(UiStrings.ctc))
             {
-                if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == ThreadState.Suspended)
+                if ((crawlThread.ThreadState & ~ThreadState.Background) == ThreadState.Suspended)
                 {
                     crawlThread.Resume();
                 }
@@ -91,8 +91,8 @@ public partial class CrawlerForm : Form
             }
             activated = true;
             crawler.StopCrawler();
-            // A background thread will not keep the process alive if the form closes before ᣎᙕ
-            // finishes.
+            // A background thread will not keep the process alive if the form closes before
+            // WaitForCrawlerStop finishes.
             new Thread(WaitForCrawlerStop)
             {
                 IsBackground = true
@@ -183,12 +183,10 @@ public partial class CrawlerForm : Form
         {
             // Group 1 of each match is a parameter name and group 2 is its value.
             string url = CrawlJobs[index].GetCurrentAddress();
-            string pattern = UiStrings.ᠬᙑ;
-            MatchCollection matches = Regex.Matches(url, pattern);
-            foreach (Match item in matches)
+            foreach (Match match in Regex.Matches(url, UiStrings.ᠬᙑ))
             {
-                string key = item.Groups[1].Value;
-                string text = item.Groups[2].Value;
+                string key = match.Groups[1].Value;
+                string value = match.Groups[2].Value;
                 bool hostMatches;
                 // A name counts only when the address also contains the host text paired with it;
                 // "q" accepts any of three.
@@ -221,8 +219,7 @@ public partial class CrawlerForm : Form
                 {
                     continue;
                 }
-                text = item.Groups[2].Value;
-                if (string.IsNullOrEmpty(text))
+                if (string.IsNullOrEmpty(value))
                 {
                     // The first accepted match decides the result, so an empty value returns here
                     // without trying later matches.
@@ -230,8 +227,7 @@ public partial class CrawlerForm : Form
                 }
                 // UrlDecode turns plus signs into spaces and %xx escapes into characters, so
                 // "web+design" becomes "web design".
-                text = HttpUtility.UrlDecode(text);
-                return text;
+                return HttpUtility.UrlDecode(value);
             }
         }
         catch
