@@ -26,12 +26,11 @@ public partial class CrawlerForm : Form
 	/// culture. For example "42" gives true, while "4.2", "" and null give false; TryParse reports
 	/// failure through its return value rather than by throwing.
 	/// </summary>
-	private bool IsNumber(string val)
+	private bool IsNumber(string text)
 	{
 		try
 		{
-			long parsed = 0;
-			return long.TryParse(val, out parsed);
+			return long.TryParse(text, out _);
 		}
 		catch
 		{
@@ -49,16 +48,16 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            string ConfigPath = GetDataPath(UiStrings.ArchiveRoot).Replace("\\App", "");
-            if (System.IO.File.Exists(ConfigPath + "\\config.xml"))
+            string configFolder = GetDataPath(UiStrings.ArchiveRoot).Replace("\\App", "");
+            if (System.IO.File.Exists(configFolder + "\\config.xml"))
             {
-                DateTime fileDate = System.IO.File.GetLastWriteTime(ConfigPath + "\\config.xml");
-                if (!System.IO.Directory.Exists(ConfigPath + "\\ConfigBak"))
-                    System.IO.Directory.CreateDirectory(ConfigPath + "\\ConfigBak");
+                DateTime fileDate = System.IO.File.GetLastWriteTime(configFolder + "\\config.xml");
+                if (!System.IO.Directory.Exists(configFolder + "\\ConfigBak"))
+                    System.IO.Directory.CreateDirectory(configFolder + "\\ConfigBak");
                 // Each part is zero-padded so the name reads yyyyMMddHHmmss and backups sort by
                 // time. File.Move throws if a backup with the same second-resolution name already
                 // exists; that lands in the catch and returns false.
-                System.IO.File.Move(ConfigPath + "\\config.xml", ConfigPath + "\\ConfigBak\\config" + fileDate.Year.ToString().PadLeft(4, '0') + 
+                System.IO.File.Move(configFolder + "\\config.xml", configFolder + "\\ConfigBak\\config" + fileDate.Year.ToString().PadLeft(4, '0') + 
                                                                                                         fileDate.Month.ToString().PadLeft(2, '0') + 
                                                                                                         fileDate.Day.ToString().PadLeft(2, '0') + 
                                                                                                         fileDate.Hour.ToString().PadLeft(2, '0') + 
@@ -85,12 +84,12 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            string ConfigPath = GetDataPath(UiStrings.CleanupRoot).Replace("\\App", "");
-            if (!System.IO.Directory.Exists(ConfigPath + "\\ConfigBak"))
+            string configFolder = GetDataPath(UiStrings.CleanupRoot).Replace("\\App", "");
+            if (!System.IO.Directory.Exists(configFolder + "\\ConfigBak"))
                     return;
             // AddMonths(-1) is calendar-based, so the cut-off follows the month's length rather
             // than a fixed number of days.
-            foreach (var file in new DirectoryInfo(ConfigPath + "\\ConfigBak").GetFiles("*.xml").Where(x=>x.LastWriteTime < DateTime.Now.AddMonths(-1)))
+            foreach (var file in new DirectoryInfo(configFolder + "\\ConfigBak").GetFiles("*.xml").Where(x=>x.LastWriteTime < DateTime.Now.AddMonths(-1)))
                 {
                     File.Delete(file.FullName);
                 }
@@ -106,21 +105,21 @@ public partial class CrawlerForm : Form
     /// DoEveryKind accepts every code. Codes outside 0 to 9 are rejected. If reading the
     /// options throws, the error is shown and the row is accepted by the final return.
     /// </summary>
-    private bool IsStatusAccepted(int filtertype)
+    private bool IsStatusAccepted(int kind)
     {
         try
         {
             if (exportOptions.DoEveryKind) return true;
-            if (filtertype == 0 && exportOptions.DoKind0) return true;
-            if (filtertype == 1 && exportOptions.DoKind1) return true;
-            if (filtertype == 2 && exportOptions.DoKind2) return true;
-            if (filtertype == 3 && exportOptions.DoKind3) return true;
-            if (filtertype == 4 && exportOptions.DoKind4) return true;
-            if (filtertype == 5 && exportOptions.DoKind5) return true;
-            if (filtertype == 6 && exportOptions.DoKind6) return true;
-            if (filtertype == 7 && exportOptions.DoKind7) return true;
-            if (filtertype == 8 && exportOptions.DoKind8) return true;
-            if (filtertype == 9) return exportOptions.DoKind9;
+            if (kind == 0 && exportOptions.DoKind0) return true;
+            if (kind == 1 && exportOptions.DoKind1) return true;
+            if (kind == 2 && exportOptions.DoKind2) return true;
+            if (kind == 3 && exportOptions.DoKind3) return true;
+            if (kind == 4 && exportOptions.DoKind4) return true;
+            if (kind == 5 && exportOptions.DoKind5) return true;
+            if (kind == 6 && exportOptions.DoKind6) return true;
+            if (kind == 7 && exportOptions.DoKind7) return true;
+            if (kind == 8 && exportOptions.DoKind8) return true;
+            if (kind == 9) return exportOptions.DoKind9;
             return false;
         }
         catch (Exception e)
@@ -135,44 +134,44 @@ public partial class CrawlerForm : Form
     /// to the Excel writer: sequence, column 1, column 2, column 3. An empty list means the row is
     /// skipped, either because column 1 is null or because its status is rejected.
     /// </summary>
-    public List<string> GetExportRow(int CurrentRowId)
+    public List<string> GetExportRow(int rowIndex)
     {
-        List<string> lstRow = new List<string>();
+        List<string> cells = new List<string>();
 
-        if (resultGrid.Rows[CurrentRowId].Cells[1].Value == null)
-            return lstRow;
+        if (resultGrid.Rows[rowIndex].Cells[1].Value == null)
+            return cells;
         // Convert.ToInt32 turns a null status cell into 0 and throws on text that isn't numeric.
-        if (!IsStatusAccepted(Convert.ToInt32(resultGrid.Rows[CurrentRowId].Cells[4].Value)))
-            return lstRow;
+        if (!IsStatusAccepted(Convert.ToInt32(resultGrid.Rows[rowIndex].Cells[4].Value)))
+            return cells;
 
         if (exportOptions.bChkSerial)
         {
             // Only rows that pass both checks are numbered, so the sequence stays contiguous.
-            lstRow.Add(rowCounter.ToString());
+            cells.Add(rowCounter.ToString());
             rowCounter += 1;
         }
         if (exportOptions.bChkWebSite)
         {
             // Tabs and line breaks are removed so a multi-line cell stays on one row. For example
             // "Acme\r\nLtd" becomes "AcmeLtd".
-            lstRow.Add(Regex.Replace(resultGrid.Rows[CurrentRowId].Cells[1].Value != null ? resultGrid.Rows[CurrentRowId].Cells[1].Value.ToString() : "", "[\\t\\n\\r]+", string.Empty));
+            cells.Add(Regex.Replace(resultGrid.Rows[rowIndex].Cells[1].Value != null ? resultGrid.Rows[rowIndex].Cells[1].Value.ToString() : "", "[\\t\\n\\r]+", string.Empty));
         }
         if (exportOptions.bChkEmail)
         {
-            lstRow.Add(Regex.Replace(resultGrid.Rows[CurrentRowId].Cells[2].Value != null ? resultGrid.Rows[CurrentRowId].Cells[2].Value.ToString() : "", "[\\t\\n\\r]+", string.Empty));
+            cells.Add(Regex.Replace(resultGrid.Rows[rowIndex].Cells[2].Value != null ? resultGrid.Rows[rowIndex].Cells[2].Value.ToString() : "", "[\\t\\n\\r]+", string.Empty));
         }
         if (exportOptions.bChkPhNo)
         {
-            lstRow.Add(Regex.Replace(resultGrid.Rows[CurrentRowId].Cells[3].Value != null ? resultGrid.Rows[CurrentRowId].Cells[3].Value.ToString() : "", "[\\t\\n\\r]+", string.Empty));
+            cells.Add(Regex.Replace(resultGrid.Rows[rowIndex].Cells[3].Value != null ? resultGrid.Rows[rowIndex].Cells[3].Value.ToString() : "", "[\\t\\n\\r]+", string.Empty));
         }
 
         // Status text is refreshed only on row indexes 0, 10, 20 and so on, which limits
         // repainting during long exports.
-        if (CurrentRowId % 10 == 0)
+        if (rowIndex % 10 == 0)
 
-            statusLabel.Text = "Extracting..." + Environment.NewLine + "Traverse " + CurrentRowId.ToString();
+            statusLabel.Text = "Extracting..." + Environment.NewLine + "Traverse " + rowIndex.ToString();
 
-        return lstRow;
+        return cells;
     }
 
     /// <summary>
@@ -242,23 +241,23 @@ public partial class CrawlerForm : Form
             }
             // SaveFileDialog.FilterIndex is 1-based, so exportFormat 3 preselects the UTF-8 CSV
             // entry. RestoreDirectory puts the working directory back after the dialog closes.
-            SaveFileDialog dlg = new SaveFileDialog() { Filter = "Excel 97-2003 Workbook(*.xls)|*.xls|Excel 2007 Workbook(*.xlsx)|*.xlsx|CSV File - UTF8(Unicode)(*.CSV)|*.csv|CSV File - ANSI(US-ASCII)(*.CSV)|*.csv|Text File(*.TXT)|*.txt|HTML File(*.HTML)|*.html", FilterIndex = exportFormat, RestoreDirectory = true };
-            if ((dlg.ShowDialog() != DialogResult.OK))
+            SaveFileDialog saveDialog = new SaveFileDialog() { Filter = "Excel 97-2003 Workbook(*.xls)|*.xls|Excel 2007 Workbook(*.xlsx)|*.xlsx|CSV File - UTF8(Unicode)(*.CSV)|*.csv|CSV File - ANSI(US-ASCII)(*.CSV)|*.csv|Text File(*.TXT)|*.txt|HTML File(*.HTML)|*.html", FilterIndex = exportFormat, RestoreDirectory = true };
+            if ((saveDialog.ShowDialog() != DialogResult.OK))
             {
                 return;
             }
             // A changed format is written to config under "savetype", so the next export
             // preselects it.
-            if ((dlg.FilterIndex != exportFormat))
+            if ((saveDialog.FilterIndex != exportFormat))
             {
-                exportFormat = dlg.FilterIndex;
+                exportFormat = saveDialog.FilterIndex;
                 crawler2.WriteConfig("savetype", "value", exportFormat.ToString(), GetSharedPath("s"));
             }
-            int Counter = 0;
+            int rowNumber = 0;
             // .xls and .xlsx go to the Excel writer. The .csv, .txt and .html names all fall
             // through to the stream below, where .txt gets tab-separated output and every other
             // extension gets comma-separated output.
-            if ((dlg.FileName.ToLower().Trim().EndsWith(".xls") || dlg.FileName.ToLower().Trim().EndsWith(".xlsx")))
+            if ((saveDialog.FileName.ToLower().Trim().EndsWith(".xls") || saveDialog.FileName.ToLower().Trim().EndsWith(".xlsx")))
             {
                 try
                 {
@@ -274,36 +273,36 @@ public partial class CrawlerForm : Form
                     rowCounter = 1;
                     // Header names are collected in the same order that GetExportRow emits cells,
                     // so the headers line up with the data.
-                    List<string> xrows = new List<string>();
+                    List<string> headers = new List<string>();
                     if (exportOptions.bChkSerial)
-                        xrows.Add("Seq");
+                        headers.Add("Seq");
 					
                     if (exportOptions.bChkWebSite)
-                            xrows.Add(resultGrid.Columns[1].HeaderText);
+                            headers.Add(resultGrid.Columns[1].HeaderText);
                     if (exportOptions.bChkEmail)
-                            xrows.Add(resultGrid.Columns[2].HeaderText);
+                            headers.Add(resultGrid.Columns[2].HeaderText);
                     if (exportOptions.bChkPhNo)
-                            xrows.Add(resultGrid.Columns[3].HeaderText);
+                            headers.Add(resultGrid.Columns[3].HeaderText);
 					
-                    LorbeRen.ExcelExport exi = new LorbeRen.ExcelExport();
+                    LorbeRen.ExcelExport excelExport = new LorbeRen.ExcelExport();
 
                     // The writer returns an error text, and an empty string means success. The row
                     // count and this form are passed so it can request each row.
-                    string strErr = exi.CreateExcelDoc(dlg.FileName, xrows, resultGrid.Rows.Count, this);
+                    string error = excelExport.CreateExcelDoc(saveDialog.FileName, headers, resultGrid.Rows.Count, this);
                     
                     statusLabel.Invoke(new MethodInvoker(()=> {statusLabel.Visible = false;
                     statusLabel.Text = "Please wait..."; }));
-                    if (strErr != "")
+                    if (error != "")
                     {
-                        MessageBox.Show(strErr);
+                        MessageBox.Show(error);
                     }
                     return;
                 }
-                catch (Exception est)
+                catch (Exception ex)
                 {
                     statusLabel.Invoke(new MethodInvoker(()=> {statusLabel.Visible = false;
                     statusLabel.Text = "Please wait..."; }));
-                    MessageBox.Show(est.Message);
+                    MessageBox.Show(ex.Message);
                     return;
                 }
             }
@@ -311,15 +310,15 @@ public partial class CrawlerForm : Form
             // When bIsWriteUTF8 is set, the file is written as UTF-8 with a byte order mark,
             // since Encoding.UTF8 emits one. Otherwise StreamWriter's default UTF-8 without a mark
             // is used. FileMode.Create truncates an existing file.
-            using (var strm = exportOptions.bIsWriteUTF8 ? new System.IO.StreamWriter(System.IO.File.Open(dlg.FileName.Trim(), System.IO.FileMode.Create), Encoding.UTF8) : new System.IO.StreamWriter(System.IO.File.Open(dlg.FileName.Trim(), System.IO.FileMode.Create)))
+            using (var writer = exportOptions.bIsWriteUTF8 ? new System.IO.StreamWriter(System.IO.File.Open(saveDialog.FileName.Trim(), System.IO.FileMode.Create), Encoding.UTF8) : new System.IO.StreamWriter(System.IO.File.Open(saveDialog.FileName.Trim(), System.IO.FileMode.Create)))
             {
-                int RowCount = resultGrid.Rows.Count;
-                var strRow = new StringBuilder();
-                int RowsBatched = 0;
-                if ((dlg.FileName.ToLower().EndsWith(".txt")))
+                int rowCount = resultGrid.Rows.Count;
+                var lines = new StringBuilder();
+                int batchedRows = 0;
+                if ((saveDialog.FileName.ToLower().EndsWith(".txt")))
                 {
-                    strRow.Clear();
-                    for (int i = 0; i < RowCount; i++)
+                    lines.Clear();
+                    for (int i = 0; i < rowCount; i++)
                     {
                         if (resultGrid.Rows[i].Cells[1].Value != null)
                         {
@@ -332,49 +331,49 @@ public partial class CrawlerForm : Form
                                 {
                                     if (exportOptions.bChkSerial)
                                     {
-                                        // Counter starts at 0 in the text paths, while the Excel
+                                        // rowNumber starts at 0 in the text paths, while the Excel
                                         // path numbers from 1.
-                                        strRow.Append((Counter++).ToString());
+                                        lines.Append((rowNumber++).ToString());
                                         // A separator is added only when a later column follows,
                                         // so no line ends with a trailing tab.
-                                        strRow.Append(((exportOptions.bChkWebSite) | (exportOptions.bChkEmail) | (exportOptions.bChkPhNo) ? "\t" : ""));
+                                        lines.Append(((exportOptions.bChkWebSite) | (exportOptions.bChkEmail) | (exportOptions.bChkPhNo) ? "\t" : ""));
                                     }
                                     if ((exportOptions.bChkWebSite))
                                     {
                                         // Values are padded to 50 and 100 characters so the
                                         // columns line up in a plain text viewer; longer values
                                         // are kept whole.
-                                        strRow.Append((resultGrid.Rows[i].Cells[1].Value.ToString()).PadRight(50, ' '));
-                                        strRow.Append((exportOptions.bChkEmail) | (exportOptions.bChkPhNo) ? "\t" : "");
+                                        lines.Append((resultGrid.Rows[i].Cells[1].Value.ToString()).PadRight(50, ' '));
+                                        lines.Append((exportOptions.bChkEmail) | (exportOptions.bChkPhNo) ? "\t" : "");
                                     }
                                     if ((exportOptions.bChkEmail))
                                     {
-                                        strRow.Append(Convert.ToString(resultGrid.Rows[i].Cells[2].Value).PadRight(100, ' '));
-                                        strRow.Append((exportOptions.bChkPhNo) ? "\t" : "");
+                                        lines.Append(Convert.ToString(resultGrid.Rows[i].Cells[2].Value).PadRight(100, ' '));
+                                        lines.Append((exportOptions.bChkPhNo) ? "\t" : "");
                                     }
                                     if ((exportOptions.bChkPhNo))
                                     {
-                                        strRow.Append(resultGrid.Rows[i].Cells[3].Value);
+                                        lines.Append(resultGrid.Rows[i].Cells[3].Value);
                                     }
 
-                                    strRow.AppendLine("");
-                                    RowsBatched += 1;
+                                    lines.AppendLine("");
+                                    batchedRows += 1;
                                     // The buffer is flushed to the stream once more than 100 rows
                                     // are batched, which bounds memory use. Whatever remains is
                                     // written after the loop.
-                                    if (RowsBatched > 100)
+                                    if (batchedRows > 100)
                                     {
-                                        strm.Write(strRow);
-                                        strRow.Clear();
-                                        RowsBatched = 0;
+                                        writer.Write(lines);
+                                        lines.Clear();
+                                        batchedRows = 0;
                                     }
                                 }
                             }
                         }
                     }
-                    strm.Write(strRow);
-                    strRow.Clear();
-                    strm.Close();
+                    writer.Write(lines);
+                    lines.Clear();
+                    writer.Close();
                     MessageBox.Show("TXT file saved successfully!");
                 }
                 else
@@ -384,25 +383,25 @@ public partial class CrawlerForm : Form
                     // trailing comma. Each grid value is written as a quoted CsvField.
                     if ((exportOptions.bChkSerial))
                     {
-                        strRow.Append("Seq");
-                        strRow.Append((exportOptions.bChkWebSite) | (exportOptions.bChkEmail) | (exportOptions.bChkPhNo) ? "," : "");
+                        lines.Append("Seq");
+                        lines.Append((exportOptions.bChkWebSite) | (exportOptions.bChkEmail) | (exportOptions.bChkPhNo) ? "," : "");
                     }
                     if ((exportOptions.bChkWebSite))
                     {
-                        strRow.Append("Merge All Before After");
-                        strRow.Append((exportOptions.bChkEmail) | (exportOptions.bChkPhNo) ? "," : "");
+                        lines.Append("Merge All Before After");
+                        lines.Append((exportOptions.bChkEmail) | (exportOptions.bChkPhNo) ? "," : "");
                     }
                     if ((exportOptions.bChkEmail))
                     {
-                        strRow.Append("Before");
-                        strRow.Append((exportOptions.bChkPhNo) ? "," : "");
+                        lines.Append("Before");
+                        lines.Append((exportOptions.bChkPhNo) ? "," : "");
                     }
                     if ((exportOptions.bChkPhNo))
                     {
-                        strRow.Append("URL");
+                        lines.Append("URL");
                     }
-                    strRow.AppendLine("");
-                    for (int i = 0; i < RowCount; i++)
+                    lines.AppendLine("");
+                    for (int i = 0; i < rowCount; i++)
                     {
                         if (resultGrid.Rows[i].Cells[1].Value != null)
                         {
@@ -412,48 +411,48 @@ public partial class CrawlerForm : Form
                                 {
                                     if (exportOptions.bChkSerial == true)
                                     {
-                                        strRow.Append((Counter++).ToString());
-                                        strRow.Append((exportOptions.bChkWebSite) | (exportOptions.bChkEmail) | (exportOptions.bChkPhNo) ? "," : "");
+                                        lines.Append((rowNumber++).ToString());
+                                        lines.Append((exportOptions.bChkWebSite) | (exportOptions.bChkEmail) | (exportOptions.bChkPhNo) ? "," : "");
                                     }
                                     if ((exportOptions.bChkWebSite))
                                     {
-                                        strRow.Append(CsvField(resultGrid.Rows[i].Cells[1].Value));
-                                        strRow.Append((exportOptions.bChkEmail) | (exportOptions.bChkPhNo) ? "," : "");
+                                        lines.Append(CsvField(resultGrid.Rows[i].Cells[1].Value));
+                                        lines.Append((exportOptions.bChkEmail) | (exportOptions.bChkPhNo) ? "," : "");
                                     }
                                     if ((exportOptions.bChkEmail))
                                     {
-                                        strRow.Append(CsvField(resultGrid.Rows[i].Cells[2].Value));
-                                        strRow.Append((exportOptions.bChkPhNo) ? "," : "");
+                                        lines.Append(CsvField(resultGrid.Rows[i].Cells[2].Value));
+                                        lines.Append((exportOptions.bChkPhNo) ? "," : "");
                                     }
                                     if ((exportOptions.bChkPhNo))
                                     {
-                                        strRow.Append(CsvField(resultGrid.Rows[i].Cells[3].Value));
+                                        lines.Append(CsvField(resultGrid.Rows[i].Cells[3].Value));
                                     }
-                                    strRow.AppendLine("");
-                                    RowsBatched += 1;
+                                    lines.AppendLine("");
+                                    batchedRows += 1;
                                     // Uses the same 100-row batching as the tab path, and the
                                     // remainder is flushed after the loop.
-                                    if (RowsBatched > 100)
+                                    if (batchedRows > 100)
                                     {
-                                        strm.Write(strRow);
-                                        strRow.Clear();
-                                        RowsBatched = 0;
+                                        writer.Write(lines);
+                                        lines.Clear();
+                                        batchedRows = 0;
                                     }
                                 }
                             }
                         }
                     }
-                    strm.Write(strRow);
-                    strRow.Clear();
-                    strm.Close();
+                    writer.Write(lines);
+                    lines.Clear();
+                    writer.Close();
                     MessageBox.Show("CSV file saved successfully!");
                 }
             }
         }
-        catch (Exception exh)
+        catch (Exception ex)
         {
             // Any failure, including a file that cannot be opened, shows the full exception text.
-            MessageBox.Show(exh.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            MessageBox.Show(ex.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
     }
 
@@ -471,15 +470,15 @@ public partial class CrawlerForm : Form
     /// Both calls are marshalled with Invoke, so this can run from a worker thread; Invoke waits
     /// until the UI thread has run them.
     /// </summary>
-    private void SetBusyState(bool bShow = true)
+    private void SetBusyState(bool busy = true)
     {
-        ControlStateUpdater clsEx = new ControlStateUpdater();
-        clsEx.Owner = this;
-        clsEx.IsRunning = bShow;
+        ControlStateUpdater updater = new ControlStateUpdater();
+        updater.Owner = this;
+        updater.IsRunning = busy;
         try
         {
-            Invoke(new MethodInvoker(clsEx.UpdateSearchButton));
-            toolBar.Invoke(new MethodInvoker(clsEx.SetControlsEnabled));
+            Invoke(new MethodInvoker(updater.UpdateSearchButton));
+            toolBar.Invoke(new MethodInvoker(updater.SetControlsEnabled));
         }
         catch (Exception ex)
         {
@@ -529,130 +528,130 @@ public partial class CrawlerForm : Form
     /// </summary>
     private void OnFilterClick(object sender, EventArgs e)
     {
-        // RowIndex on clsEx is kept in step with the loop, and its Column methods serve as
-        // predicates over slist, so the index must point at the row under test.
-        RowCellFilter clsEx = new RowCellFilter();
-        clsEx.Owner = this;
-        RemoveRowsDialog obj = new RemoveRowsDialog();
-        if ((obj.ShowDialog() != DialogResult.OK))
+        // The filter's RowIndex is kept in step with the loop, and its Column methods serve as
+        // predicates over removeLines, so the index must point at the row under test.
+        RowCellFilter filter = new RowCellFilter();
+        filter.Owner = this;
+        RemoveRowsDialog dialog = new RemoveRowsDialog();
+        if ((dialog.ShowDialog() != DialogResult.OK))
         {
             return;
         }
-        List<string> slist = obj.SearchStr();
-        List<string> xlist = obj.ReplaceStr();
-        int RowCount;
-        bool Delme = false;
-        if ((slist != null))
+        List<string> removeLines = dialog.SearchStr();
+        List<string> stripLines = dialog.ReplaceStr();
+        int rowCount;
+        bool remove = false;
+        if ((removeLines != null))
         {
-            RowCount = resultGrid.Rows.Count;
-            clsEx.RowIndex = 0;
-            while ((clsEx.RowIndex < RowCount))
+            rowCount = resultGrid.Rows.Count;
+            filter.RowIndex = 0;
+            while ((filter.RowIndex < rowCount))
             {
-                Delme = false;
-                // Once a column matches, Delme skips the checks on the later columns.
-                if (((obj.isSearchWebsite) && (!(resultGrid.Rows[clsEx.RowIndex].Cells[1].Value == null))))
+                remove = false;
+                // Once a column matches, remove skips the checks on the later columns.
+                if (((dialog.isSearchWebsite) && (!(resultGrid.Rows[filter.RowIndex].Cells[1].Value == null))))
                 {
-                    switch ((obj.replaceOption))
+                    switch ((dialog.replaceOption))
                     {
                         case 0:
-                            if ((slist.Any(clsEx.Column1StartsWith)))
+                            if ((removeLines.Any(filter.Column1StartsWith)))
                             {
-                                Delme = true;
+                                remove = true;
                             }
                             break;
                         case 1:
-                            if ((slist.Any(clsEx.Column1EndsWith)))
+                            if ((removeLines.Any(filter.Column1EndsWith)))
                             {
-                                Delme = true;
+                                remove = true;
                             }
                             break;
                         case 2:
-                            if ((slist.Any(clsEx.Column1Contains)))
+                            if ((removeLines.Any(filter.Column1Contains)))
                             {
-                                Delme = true;
+                                remove = true;
                             }
                             break;
                     }
                 }
-                if ((((Delme == false) && (obj.isSearchEmail)) && (!(resultGrid.Rows[clsEx.RowIndex].Cells[2].Value == null))))
+                if ((((remove == false) && (dialog.isSearchEmail)) && (!(resultGrid.Rows[filter.RowIndex].Cells[2].Value == null))))
                 {
                     // All three columns use replaceOption as the match mode: 0 is starts-with,
                     // 1 is ends-with and 2 is contains.
-                    switch ((obj.replaceOption))
+                    switch ((dialog.replaceOption))
                     {
                         case 0:
-                            if ((slist.Any(clsEx.Column2StartsWith)))
+                            if ((removeLines.Any(filter.Column2StartsWith)))
                             {
-                                Delme = true;
+                                remove = true;
                             }
                             break;
                         case 1:
-                            if ((slist.Any(clsEx.Column2EndsWith)))
+                            if ((removeLines.Any(filter.Column2EndsWith)))
                             {
-                                Delme = true;
+                                remove = true;
                             }
                             break;
                         case 2:
-                            if ((slist.Any(clsEx.Column2Contains)))
+                            if ((removeLines.Any(filter.Column2Contains)))
                             {
-                                Delme = true;
+                                remove = true;
                             }
                             break;
                     }
                 }
-                if ((((Delme == false) && (obj.isSearchPhone)) && (!(resultGrid.Rows[clsEx.RowIndex].Cells[3].Value == null))))
+                if ((((remove == false) && (dialog.isSearchPhone)) && (!(resultGrid.Rows[filter.RowIndex].Cells[3].Value == null))))
                 {
-                    switch ((obj.replaceOption))
+                    switch ((dialog.replaceOption))
                     {
                         case 0:
-                            if ((slist.Any(clsEx.Column3StartsWith)))
+                            if ((removeLines.Any(filter.Column3StartsWith)))
                             {
-                                Delme = true;
+                                remove = true;
                             }
                             break;
                         case 1:
-                            if ((slist.Any(clsEx.Column3EndsWith)))
+                            if ((removeLines.Any(filter.Column3EndsWith)))
                             {
-                                Delme = true;
+                                remove = true;
                             }
                             break;
                         case 2:
-                            if ((slist.Any(clsEx.Column3Contains)))
+                            if ((removeLines.Any(filter.Column3Contains)))
                             {
-                                Delme = true;
+                                remove = true;
                             }
                             break;
                     }
                 }
-                if ((Delme))
+                if ((remove))
                 {
                     // After a removal both the count and the index drop by one, so the row that
                     // moved into this slot is tested next. For example, removing row 3 of 10
                     // leaves 9 rows, and the new row 3 is checked.
-                    resultGrid.Rows.RemoveAt(clsEx.RowIndex);
-                    RowCount -= 1;
-                    clsEx.RowIndex -= 1;
+                    resultGrid.Rows.RemoveAt(filter.RowIndex);
+                    rowCount -= 1;
+                    filter.RowIndex -= 1;
                 }
-                clsEx.RowIndex += 1;
+                filter.RowIndex += 1;
             }
         }
 
-        if (((xlist != null) && (xlist.Count > 0)))
+        if (((stripLines != null) && (stripLines.Count > 0)))
         {
-            RowCount = resultGrid.Rows.Count;
+            rowCount = resultGrid.Rows.Count;
             // If replacementColumn is outside 0 to 2, no match test runs and every non-null row is
             // stripped.
-            for (int i = 0, loopTo = RowCount; i < loopTo; i++)
+            for (int i = 0; i < rowCount; i++)
             {
-                CellValueContext s = new CellValueContext();
+                CellValueContext cell = new CellValueContext();
                 if (((resultGrid.Rows[i].Cells[1].Value != null)))
                 {
-                    s.Value = (resultGrid.Rows[i].Cells[1].Value.ToString());
-                    switch ((obj.replacementColumn))
+                    cell.Value = (resultGrid.Rows[i].Cells[1].Value.ToString());
+                    switch ((dialog.replacementColumn))
                     {
                         case 0:
                             {
-                                if (!xlist.Any(s.TextStartsWith))
+                                if (!stripLines.Any(cell.TextStartsWith))
                                 {
                                     continue;
                                 }
@@ -661,7 +660,7 @@ public partial class CrawlerForm : Form
                             }
                         case 1:
                             {
-                                if (!xlist.Any(s.TextEndsWith))
+                                if (!stripLines.Any(cell.TextEndsWith))
                                 {
                                     continue;
                                 }
@@ -670,7 +669,7 @@ public partial class CrawlerForm : Form
                             }
                         case 2:
                             {
-                                if (!xlist.Any(s.TextContains))
+                                if (!stripLines.Any(cell.TextContains))
                                 {
                                     continue;
                                 }
@@ -681,8 +680,8 @@ public partial class CrawlerForm : Form
 
                     // Output strings are removed in list order. For example "abc-xyz" with the
                     // list ["-", "xyz"] becomes "abc".
-                    s.Value = xlist.Aggregate(s.Value, new Func<string, string, string>((a, b) => a.Replace(b, "")));
-                    resultGrid[1, i].Value = s.Value;
+                    cell.Value = stripLines.Aggregate(cell.Value, (text, strip) => text.Replace(strip, ""));
+                    resultGrid[1, i].Value = cell.Value;
                 }
             }
         }
@@ -762,8 +761,7 @@ public partial class CrawlerForm : Form
     /// </summary>
     private void ShowAboutBox(object sender, EventArgs e)
     {
-        AboutForm _About = new AboutForm(IsSimpleMode, UiStrings.AboutInfo);
-        _About.ShowDialog();
+        new AboutForm(IsSimpleMode, UiStrings.AboutInfo).ShowDialog();
     }
 
     /// <summary>
