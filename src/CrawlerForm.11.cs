@@ -48,24 +48,23 @@ public partial class CrawlerForm : Form
 			{
 				return;
 			}
-			using (SQLiteConnection sQLiteConnection = new SQLiteConnection(UiStrings.ExportConnectionPrefix + GetDataPath(UiStrings.ExportDatabaseName) + UiStrings.ExportConnectionSuffix))
+			using (SQLiteConnection connection = new SQLiteConnection(UiStrings.ExportConnectionPrefix + GetDataPath(UiStrings.ExportDatabaseName) + UiStrings.ExportConnectionSuffix))
 			{
-				sQLiteConnection.Open();
+				connection.Open();
 				// If Open returns without reaching the Open state, the connection is closed and
 				// released and the method returns without writing anything.
-				if (sQLiteConnection.State != ConnectionState.Open)
+				if (connection.State != ConnectionState.Open)
 				{
-					if (sQLiteConnection.State != ConnectionState.Closed)
+					if (connection.State != ConnectionState.Closed)
 					{
-						sQLiteConnection?.Close();
+						connection?.Close();
 					}
-					sQLiteConnection?.Dispose();
+					connection?.Dispose();
 					GC.Collect();
 					GC.WaitForPendingFinalizers();
 					return;
 				}
-				string arg = UiStrings.ExportTableName;
-				using (SQLiteCommand sQLiteCommand = new SQLiteCommand(UiStrings.ExportSelectQuery + arg, sQLiteConnection))
+				using (SQLiteCommand command = new SQLiteCommand(UiStrings.ExportSelectQuery + UiStrings.ExportTableName, connection))
 				{
 					// This check runs before the output file is created, so a refused export
 					// leaves any earlier output file untouched.
@@ -79,8 +78,7 @@ public partial class CrawlerForm : Form
 						MessageBox.Show(base.Parent, UiStrings.ExportNotAllowedLine1 + Environment.NewLine + UiStrings.ExportNotAllowedLine2, UiStrings.ExportNotAllowedCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						return;
 					}
-					new StringBuilder();
-					using StreamWriter streamWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.ExportOutputFile), FileMode.Create), Encoding.UTF8);
+					using StreamWriter writer = new StreamWriter(File.Open(GetDataPath(UiStrings.ExportOutputFile), FileMode.Create), Encoding.UTF8);
 					statusLabel.Invoke((MethodInvoker)delegate
 					{
 						statusLabel.Left = (statusLabel.Parent.Width - statusLabel.Width) / 2;
@@ -89,24 +87,24 @@ public partial class CrawlerForm : Form
 						statusLabel.Visible = true;
 						statusLabel.BringToFront();
 					});
-					using SQLiteDataReader sQLiteDataReader = sQLiteCommand.ExecuteReader();
-					while (sQLiteDataReader.Read())
+					using SQLiteDataReader reader = command.ExecuteReader();
+					while (reader.Read())
 					{
 						// Each row contributes only the value of one named column, followed by the
 						// separator, so a reader with zero rows produces an empty file.
-						streamWriter.Write(sQLiteDataReader[UiStrings.ExportColumnName].ToString());
-                        streamWriter.Write(UiStrings.ExportLineSeparator);
+						writer.Write(reader[UiStrings.ExportColumnName].ToString());
+                        writer.Write(UiStrings.ExportLineSeparator);
 					}
-					sQLiteDataReader.Close();
-					sQLiteDataReader.Dispose();
-					streamWriter.Close();
+					reader.Close();
+					reader.Dispose();
+					writer.Close();
 					statusLabel.Invoke((MethodInvoker)delegate
 					{
 						statusLabel.Visible = false;
 						statusLabel.Text = UiStrings.ExportDoneStatus;
 					});
-					sQLiteCommand.Dispose();
-					sQLiteConnection.Dispose();
+					command.Dispose();
+					connection.Dispose();
 					GC.Collect();
 					GC.WaitForPendingFinalizers();
 				}
@@ -160,7 +158,7 @@ public partial class CrawlerForm : Form
 			{
 				return;
 			}
-			int num = 0;
+			int sinceAgentChange = 0;
 			// The rotation setting is read once, so changing it during a crawl takes effect only
 			// on the next call.
 			bool rotate = options.IsRotationEnabled();
@@ -175,12 +173,12 @@ public partial class CrawlerForm : Form
 				}
                 if (rotate)
 				{
-					// num grows by 1000 on each pass of about one second, so num passes 30000 on
-					// the 31st pass and a new user agent is picked roughly every 31 seconds.
-					num += 1000;
-					if (rotate && num > 30000)
+					// sinceAgentChange grows by 1000 on each pass of about one second, so it passes
+					// 30000 on the 31st pass and a new user agent is picked roughly every 31 seconds.
+					sinceAgentChange += 1000;
+					if (rotate && sinceAgentChange > 30000)
 					{
-						num = 0;
+						sinceAgentChange = 0;
 						options.PickRandomAgent();
 						if (!string.IsNullOrEmpty(options.Encoding))
 						{
@@ -235,8 +233,8 @@ public partial class CrawlerForm : Form
 			{
 				return;
 			}
-			StringBuilder stringBuilder = new StringBuilder();
-			int num = 0;
+			StringBuilder buffer = new StringBuilder();
+			int batchedRows = 0;
 			// Rows run from StartMode up to the row before the last, which skips the grid's empty
 			// new-row placeholder; a row with a null first cell is skipped but still counted past.
 			// The end is taken once, so rows added during the save wait for the next one.
@@ -248,42 +246,43 @@ public partial class CrawlerForm : Form
 					// Commas inside a value become semicolons and line breaks are removed, so
 					// every row stays one comma-separated line of four fields; a null cell value
 					// throws and is handled by the catch.
-					stringBuilder.Append(resultGrid.Rows[i].Cells[1].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
-					stringBuilder.Append(",");
-					stringBuilder.Append(resultGrid.Rows[i].Cells[2].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
-					stringBuilder.Append(",");
-					stringBuilder.Append(resultGrid.Rows[i].Cells[3].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
-					stringBuilder.Append(",");
-					stringBuilder.Append(resultGrid.Rows[i].Cells[4].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
-					stringBuilder.AppendLine("");
-					num++;
-					// The buffer is flushed once num exceeds RetryTimeout, so with RetryTimeout 50
-					// rows are written in batches of 51 and the rest goes out after the loop.
-					if (num > options.RetryTimeout)
+					buffer.Append(resultGrid.Rows[i].Cells[1].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+					buffer.Append(",");
+					buffer.Append(resultGrid.Rows[i].Cells[2].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+					buffer.Append(",");
+					buffer.Append(resultGrid.Rows[i].Cells[3].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+					buffer.Append(",");
+					buffer.Append(resultGrid.Rows[i].Cells[4].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+					buffer.AppendLine("");
+					batchedRows++;
+					// The buffer is flushed once batchedRows exceeds RetryTimeout, so with
+					// RetryTimeout 50 rows are written in batches of 51 and the rest goes out after
+					// the loop.
+					if (batchedRows > options.RetryTimeout)
 					{
-						errorWriter.Write(stringBuilder);
-						stringBuilder.Clear();
-						num = 0;
+						errorWriter.Write(buffer);
+						buffer.Clear();
+						batchedRows = 0;
 					}
 				}
 			}
-			errorWriter.Write(stringBuilder);
+			errorWriter.Write(buffer);
 			errorWriter.Close();
 			// The writer is closed and nulled after each save, so the next save opens the file
 			// again and nothing stays locked between saves.
 			errorWriter = null;
-			stringBuilder.Clear();
+			buffer.Clear();
 			// Moving StartMode to the end this save reached means the next save writes only rows
 			// added after that end.
 			StartMode = end;
-			using StreamWriter streamWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.StatsFile), FileMode.Create), Encoding.UTF8);
-			stringBuilder = new StringBuilder();
+			using StreamWriter statsWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.StatsFile), FileMode.Create), Encoding.UTF8);
+			buffer = new StringBuilder();
 			// The stats file is overwritten with five label texts joined by ';'; LoadResults reads
 			// these back by position.
-			stringBuilder.Append(countLabel.Text + ";" + headerLabel.Text + ";" + urlLabel.Text + ";" + depthLabel.Text + ";" + countLabel2.Text);
-			streamWriter.Write(stringBuilder);
-			stringBuilder.Clear();
-			streamWriter.Close();
+			buffer.Append(countLabel.Text + ";" + headerLabel.Text + ";" + urlLabel.Text + ";" + depthLabel.Text + ";" + countLabel2.Text);
+			statsWriter.Write(buffer);
+			buffer.Clear();
+			statsWriter.Close();
 			isExporting = false;
 		}
 #pragma warning disable RCS1163 // Unused parameter.
@@ -295,16 +294,16 @@ catch (Exception ex)
 		}
 	}
 
-	private void EnqueueUrl(int type, string str, string EmailEncode, string ExtractedFromURL)
+	private void AddSavedResult(int kind, string value, string email, string website)
 	{
 		// The request object carries one row's values; AddRowToGrid on it adds the row once the
 		// key check passes.
 		CrawlerForm.CrawlRequest request = new CrawlerForm.CrawlRequest();
 		request.Owner = this;
-		request.ImageIndex = type;
-		request.Name = str;
-		request.Email = EmailEncode;
-		request.Website = ExtractedFromURL;
+		request.ImageIndex = kind;
+		request.Name = value;
+		request.Email = email;
+		request.Website = website;
 
 		try
 		{
@@ -371,9 +370,9 @@ catch (Exception ex)
 					}
                     break;
             }
-            // The grid is changed through Invoke because EnqueueUrl is called from the background
-            // LoadResults thread; any exception, including a failed Invoke, drops the row
-            // silently.
+            // The grid is changed through Invoke because AddSavedResult is called from the
+            // background LoadResults thread; any exception, including a failed Invoke, drops the
+            // row silently.
             resultGrid.Invoke(new MethodInvoker(request.AddRowToGrid));
 
 		}
@@ -396,31 +395,31 @@ catch (Exception ex)
 				statusLabel.Visible = true;
 				statusLabel.BringToFront();
 			});
-			string text = GetDataPath(UiStrings.ResultsFileToLoad);
-			if (File.Exists(text))
+			string path = GetDataPath(UiStrings.ResultsFileToLoad);
+			if (File.Exists(path))
 			{
 				// Only lines that split into exactly four fields are used; other lines are skipped
 				// without a message.
-				foreach (string[] item in from
-					line in File.ReadLines(text)
-					select line.Split(new string[1] { UiStrings.RecordSeparator }, StringSplitOptions.None) into rec
-					where rec.Length == 4
-					select rec)
+				foreach (string[] fields in from
+					line in File.ReadLines(path)
+					select line.Split(new string[1] { UiStrings.RecordSeparator }, StringSplitOptions.None) into parts
+					where parts.Length == 4
+					select parts)
 				{
 					// The fourth field must parse as an int, or the outer catch ends the whole
 					// load and shows the failed status, leaving later lines unread.
-					EnqueueUrl(Convert.ToInt32(item[3]), item[0], item[1], item[2]);
+					AddSavedResult(Convert.ToInt32(fields[3]), fields[0], fields[1], fields[2]);
 				}
-				text = GetDataPath(UiStrings.StatsFileToLoad);
-				if (File.Exists(text))
+				path = GetDataPath(UiStrings.StatsFileToLoad);
+				if (File.Exists(path))
 				{
 					{
 						// Only the first non-blank stats line that yields all fields is applied;
 						// the loop breaks after it.
-						foreach (string item2 in from
-							str_1 in File.ReadLines(text)
-							where str_1.Trim().Length > 0
-							select str_1)
+						foreach (string statsLine in from
+							line in File.ReadLines(path)
+							where line.Trim().Length > 0
+							select line)
 						{
 							try
 							{
@@ -428,22 +427,22 @@ catch (Exception ex)
 								// than five fields throws inside one of the Invoke calls, after
 								// earlier labels may already be set, and the empty catch then
 								// moves on to the next line.
-								string[] array = item2.Split(new char[1] { ';' });
+								string[] stats = statsLine.Split(new char[1] { ';' });
 								countLabel.Invoke((MethodInvoker)delegate
 								{
-                                    countLabel.Text = array[0];
+                                    countLabel.Text = stats[0];
 								});
 								urlLabel.Invoke((MethodInvoker)delegate
 								{
-									urlLabel.Text = array[2];
+									urlLabel.Text = stats[2];
 								});
 								depthLabel.Invoke((MethodInvoker)delegate
 								{
-                                    depthLabel.Text = array[3];
+                                    depthLabel.Text = stats[3];
 								});
 								countLabel2.Invoke((MethodInvoker)delegate
 								{
-									countLabel2.Text = array[4];
+									countLabel2.Text = stats[4];
 								});
 								break;
 							}
@@ -496,49 +495,49 @@ catch (Exception ex)
 			{
 				return;
 			}
-			using (SQLiteConnection sQLiteConnection = new SQLiteConnection(UiStrings.CounterConnectionPrefix + GetDataPath(UiStrings.CounterDatabaseName) + UiStrings.CounterConnectionSuffix))
+			using (SQLiteConnection connection = new SQLiteConnection(UiStrings.CounterConnectionPrefix + GetDataPath(UiStrings.CounterDatabaseName) + UiStrings.CounterConnectionSuffix))
 			{
-				sQLiteConnection.Open();
-				if (sQLiteConnection.State != ConnectionState.Open)
+				connection.Open();
+				if (connection.State != ConnectionState.Open)
 				{
-					if (sQLiteConnection.State != ConnectionState.Closed)
+					if (connection.State != ConnectionState.Closed)
 					{
-						sQLiteConnection.Close();
+						connection.Close();
 					}
-					sQLiteConnection?.Dispose();
+					connection?.Dispose();
 					GC.Collect();
 					GC.WaitForPendingFinalizers();
 					return;
 				}
-				using SQLiteCommand sQLiteCommand = new SQLiteCommand(UiStrings.CounterQuery, sQLiteConnection);
+				using SQLiteCommand command = new SQLiteCommand(UiStrings.CounterQuery, connection);
 				// Only the first row is read; a non-numeric value leaves downloadedBytes
 				// unchanged.
-				SQLiteDataReader sQLiteDataReader = sQLiteCommand.ExecuteReader();
-                while (sQLiteDataReader.Read())
+				SQLiteDataReader reader = command.ExecuteReader();
+                while (reader.Read())
 				{
-					if (!IsNumber(sQLiteDataReader[0].ToString()))
+					if (!IsNumber(reader[0].ToString()))
 					{
 						break;
 					}
-					downloadedBytes = Convert.ToInt32(sQLiteDataReader[0].ToString());
+					downloadedBytes = Convert.ToInt32(reader[0].ToString());
 					break;
 				}
-				sQLiteDataReader?.Close();
-				sQLiteDataReader?.Dispose();
-                sQLiteCommand?.Dispose();
-                using (SQLiteCommand sQLiteCommand2 = new SQLiteCommand(UiStrings.CaptureCountQuery, sQLiteConnection))
+				reader?.Close();
+				reader?.Dispose();
+                command?.Dispose();
+                using (SQLiteCommand captureCommand = new SQLiteCommand(UiStrings.CaptureCountQuery, connection))
 				{
-					using SQLiteDataReader sQLiteDataReader2 = sQLiteCommand2.ExecuteReader();
+					using SQLiteDataReader captureReader = captureCommand.ExecuteReader();
 					// From the second query's first row, a numeric value sets both downloadedBytes
 					// and CaptureCount. countLabel is updated either way, so a non-numeric value
 					// still shows the current CaptureCount. A value too large for Int32 throws and
 					// is swallowed by the outer catch.
-					while (sQLiteDataReader2.Read())
+					while (captureReader.Read())
 					{
-						if (IsNumber(sQLiteDataReader2[0].ToString()))
+						if (IsNumber(captureReader[0].ToString()))
 						{
-							downloadedBytes = Convert.ToInt32(sQLiteDataReader2[0].ToString());
-							CaptureCount = Convert.ToInt32(sQLiteDataReader2[0].ToString());
+							downloadedBytes = Convert.ToInt32(captureReader[0].ToString());
+							CaptureCount = Convert.ToInt32(captureReader[0].ToString());
 						}
 						countLabel.Invoke((MethodInvoker)delegate
 						{
@@ -546,12 +545,12 @@ catch (Exception ex)
 						});
 						break;
 					}
-					sQLiteDataReader2?.Close();
-					sQLiteDataReader2?.Dispose();
-					sQLiteCommand2?.Dispose();
+					captureReader?.Close();
+					captureReader?.Dispose();
+					captureCommand?.Dispose();
 				}
-				sQLiteConnection.Close();
-				sQLiteConnection.Dispose();
+				connection.Close();
+				connection.Dispose();
 			}
 		}
 #pragma warning disable RCS1163 // Unused parameter.
@@ -568,12 +567,12 @@ catch (Exception ex)
 			// Outside simple mode the folder name is the app domain's friendly name up to its
 			// first '.', so "Tool.exe" gives "Tool". A name with no '.' makes Substring throw, and
 			// the method then returns "".
-			string text = (IsSimpleMode ? UiStrings.SharedSimpleFolder : AppDomain.CurrentDomain.FriendlyName);
-			text = UiStrings.SharedFolderPrefix + (IsSimpleMode ? text : text.Substring(0, text.IndexOf('.')));
+			string folder = (IsSimpleMode ? UiStrings.SharedSimpleFolder : AppDomain.CurrentDomain.FriendlyName);
+			folder = UiStrings.SharedFolderPrefix + (IsSimpleMode ? folder : folder.Substring(0, folder.IndexOf('.')));
 			// With a single argument Path.Combine returns the string unchanged, so the separator
 			// between the common application data folder and the rest must come from the prefix
 			// string.
-			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + text);
+			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + folder);
 			Directory.CreateDirectory(path);
 			return path + UiStrings.SharedPathSeparator + filename;
 		}
@@ -587,11 +586,11 @@ catch (Exception ex)
 	{
 		try
 		{
-			string text = (IsSimpleMode ? UiStrings.DataSimpleFolder : AppDomain.CurrentDomain.FriendlyName);
-			text = UiStrings.DataFolderPrefix + (IsSimpleMode ? text : text.Substring(0, text.IndexOf('.')));
+			string folder = (IsSimpleMode ? UiStrings.DataSimpleFolder : AppDomain.CurrentDomain.FriendlyName);
+			folder = UiStrings.DataFolderPrefix + (IsSimpleMode ? folder : folder.Substring(0, folder.IndexOf('.')));
 			// The activation id is added to the folder path, so each activation id gets its own
 			// data folder; with an empty id the path ends at the separator string.
-			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + text + UiStrings.DataFolderSeparator + AppInfo.ActivationId);
+			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + folder + UiStrings.DataFolderSeparator + AppInfo.ActivationId);
 			if (!Directory.Exists(path))
 			{
 				Directory.CreateDirectory(path);
@@ -621,8 +620,8 @@ catch (Exception ex)
 				errorWriter.Close();
 				errorWriter = null;
 			}
-			using StreamWriter streamWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.ResultsFileToClear), FileMode.Create), Encoding.UTF8);
-			streamWriter.Close();
+			using StreamWriter writer = new StreamWriter(File.Open(GetDataPath(UiStrings.ResultsFileToClear), FileMode.Create), Encoding.UTF8);
+			writer.Close();
 			// StartMode goes back to 0 so the next SaveProgress writes every grid row from the top
 			// again.
 			StartMode = 0;
@@ -636,46 +635,46 @@ catch (Exception ex)
 
 	private void ExportListViews()
 	{
-		StreamWriter streamWriter = null;
+		StreamWriter writer = null;
 		try
 		{
 			if (!options.IsDirty)
 			{
 				return;
 			}
-			streamWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.TargetListFile), FileMode.Create), Encoding.UTF8);
-			StringBuilder value = new StringBuilder();
+			writer = new StreamWriter(File.Open(GetDataPath(UiStrings.TargetListFile), FileMode.Create), Encoding.UTF8);
+			StringBuilder buffer = new StringBuilder();
 			// The file holds two sections, each a header line followed by all its items on one
 			// line with a separator after each; LoadTargetList reads the same layout back.
-			value.Append(UiStrings.ColumnSectionHeader);
-			value.AppendLine("");
+			buffer.Append(UiStrings.ColumnSectionHeader);
+			buffer.AppendLine("");
 			Cursor.Current = Cursors.WaitCursor;
 			// Each column item has six subitems (imported ones too); an item with fewer throws on
 			// SubItems and the catch ends the export.
 			foreach (ListViewItem item in columnList.Items)
 			{
-				value.Append(item.SubItems[0].Text);
-				value.Append(UiStrings.ColumnSeparator1 + item.SubItems[1].Text);
-				value.Append(UiStrings.ColumnSeparator2 + item.SubItems[2].Text);
-                value.Append(UiStrings.ColumnSeparator3 + item.SubItems[3].Text);
-                value.Append(UiStrings.ColumnSeparator4 + item.SubItems[4].Text);
-                value.Append(UiStrings.ColumnSeparator5 + item.SubItems[5].Text);
-                value.Append(UiStrings.ColumnItemEnd);
+				buffer.Append(item.SubItems[0].Text);
+				buffer.Append(UiStrings.ColumnSeparator1 + item.SubItems[1].Text);
+				buffer.Append(UiStrings.ColumnSeparator2 + item.SubItems[2].Text);
+                buffer.Append(UiStrings.ColumnSeparator3 + item.SubItems[3].Text);
+                buffer.Append(UiStrings.ColumnSeparator4 + item.SubItems[4].Text);
+                buffer.Append(UiStrings.ColumnSeparator5 + item.SubItems[5].Text);
+                buffer.Append(UiStrings.ColumnItemEnd);
 			}
-			value.AppendLine("");
-			streamWriter.Write(value);
-			value.Clear();
-			value.Append(UiStrings.BlockedSectionHeader);
-			value.AppendLine("");
-			foreach (ListViewItem item2 in blockedList.Items)
+			buffer.AppendLine("");
+			writer.Write(buffer);
+			buffer.Clear();
+			buffer.Append(UiStrings.BlockedSectionHeader);
+			buffer.AppendLine("");
+			foreach (ListViewItem item in blockedList.Items)
 			{
-				value.Append(item2.SubItems[0].Text);
-				value.Append(UiStrings.BlockedItemEnd);
+				buffer.Append(item.SubItems[0].Text);
+				buffer.Append(UiStrings.BlockedItemEnd);
 			}
-			value.AppendLine("");
-			streamWriter.Write(value);
-			value.Clear();
-			streamWriter.Close();
+			buffer.AppendLine("");
+			writer.Write(buffer);
+			buffer.Clear();
+			writer.Close();
 			Cursor.Current = Cursors.Default;
 		}
 #pragma warning disable RCS1163 // Unused parameter.
@@ -683,7 +682,7 @@ catch (Exception ex)
 #pragma warning restore RCS1163 // Unused parameter.
 		{
 			// A failed export still releases the file and the wait cursor.
-			streamWriter?.Close();
+			writer?.Close();
 			Cursor.Current = Cursors.Default;
 		}
 	}
@@ -697,66 +696,65 @@ catch (Exception ex)
 				return;
 			}
 			Application.UseWaitCursor = false;
-			string text = GetDataPath(UiStrings.TargetListFileToLoad);
-			if (!File.Exists(text))
+			string path = GetDataPath(UiStrings.TargetListFileToLoad);
+			if (!File.Exists(path))
 			{
 				return;
 			}
-			IEnumerable<string> enumerable = File.ReadLines(text);
-			// num tracks the current section: -1 before any header, 0 for the column section, 1
-			// for the blocked section. Lines before the first header are ignored.
-			int num = -1;
+			// section is -1 before any header, 0 in the column section and 1 in the blocked
+			// section. Lines before the first header are ignored.
+			int section = -1;
 			string[] separator = new string[1] { UiStrings.ItemSeparator };
-			foreach (string item in enumerable)
+			foreach (string line in File.ReadLines(path))
 			{
-				bool flag = true;
+				bool isItemLine = true;
 				// Headers are found with Contains, and a header line is skipped completely, so
 				// items are read only from the lines after it.
-				if (item.Contains(UiStrings.ColumnSectionMarker))
+				if (line.Contains(UiStrings.ColumnSectionMarker))
 				{
-					flag = false;
-					num = 0;
+					isItemLine = false;
+					section = 0;
 				}
-				else if (item.Contains(UiStrings.BlockedSectionMarker))
+				else if (line.Contains(UiStrings.BlockedSectionMarker))
 				{
-					flag = false;
-					num = 1;
+					isItemLine = false;
+					section = 1;
 				}
-				if (!flag)
-				{
-					continue;
-				}
-				string[] array = item.Split(separator, StringSplitOptions.None);
-				if (!array.Any())
+				if (!isItemLine)
 				{
 					continue;
 				}
-				switch (num)
+				string[] entries = line.Split(separator, StringSplitOptions.None);
+				if (!entries.Any())
+				{
+					continue;
+				}
+				switch (section)
 				{
 					case 0:
 						{
-							foreach (string items in array)
+							foreach (string entry in entries)
 							{
 								// Each column entry is split on 'ᙵ' into up to six fields; missing
 								// fields become empty strings, and extra fields are dropped.
-								string[] array2 = items.Split('ᙵ');
+								string[] fields = entry.Split('ᙵ');
 								// An entry whose first field is blank is skipped, which covers the
 								// empty piece after the last separator.
-								if (array2.Length < 1 || array2[0].Trim().Length == 0)
+								if (fields.Length < 1 || fields[0].Trim().Length == 0)
 								{
 									continue;
 								}
-								ListViewItem value = new ListViewItem(array2.Length >= 1 ? array2[0] : "");
-								value.SubItems.Add(array2.Length >= 2 ? array2[1] : "");
-								value.SubItems.Add(array2.Length >= 3 ? array2[2] : "");
-								value.SubItems.Add(array2.Length >= 4 ? array2[3] : "");
-								value.SubItems.Add(array2.Length >= 5 ? array2[4] : "");
-								value.SubItems.Add(array2.Length >= 6 ? array2[5] : "");
+								ListViewItem row = new ListViewItem(fields.Length >= 1 ? fields[0] : "");
+								row.SubItems.Add(fields.Length >= 2 ? fields[1] : "");
+								row.SubItems.Add(fields.Length >= 3 ? fields[2] : "");
+								row.SubItems.Add(fields.Length >= 4 ? fields[3] : "");
+								row.SubItems.Add(fields.Length >= 5 ? fields[4] : "");
+								row.SubItems.Add(fields.Length >= 6 ? fields[5] : "");
 								// IsDuplicateRow decides whether the row already exists; the null
-								// test never matters because value was just created.
-								if (value == null || !IsDuplicateRow(value))
+								// test never matters because row was just created.
+								if (row == null || !IsDuplicateRow(row))
 								{
-									columnList.Items.Add(value);
+									columnList.Items.Add(row);
 								}
 							}
 							break;
@@ -766,17 +764,17 @@ catch (Exception ex)
 							// Blocked entries that are blank or start with the ignore prefix,
 							// compared case-insensitively, are skipped, and so are entries already
 							// in the list.
-							foreach (string item2 in
+							foreach (string url in
                                 from completeUrl in 
-                                (from strUrls in array
-						     where !strUrls.StartsWith(UiStrings.IgnorePrefix, StringComparison.OrdinalIgnoreCase) && strUrls.Trim().Length > 0 
-                             select strUrls)
+                                (from entry in entries
+						     where !entry.StartsWith(UiStrings.IgnorePrefix, StringComparison.OrdinalIgnoreCase) && entry.Trim().Length > 0 
+                             select entry)
 						    select new { completeUrl, item = blockedList.Items.Count == 0 ? null : blockedList.FindItemWithText(completeUrl.Trim(), false, 0, false) }
-                                into b
-                                where b.item == null || !blockedList.Items.Contains(b.item)
-                                select b.completeUrl)
+                                into candidate
+                                where candidate.item == null || !blockedList.Items.Contains(candidate.item)
+                                select candidate.completeUrl)
 							{
-								blockedList.Items.Add(new ListViewItem(item2.Trim()));
+								blockedList.Items.Add(new ListViewItem(url.Trim()));
 							}
 							break;
 						}
@@ -815,14 +813,13 @@ catch (Exception ex)
 		{
 			return;
 		}
-		string text = importDialog.GetText();
-		if (text.Length <= 0)
+		string pasted = importDialog.GetText();
+		if (pasted.Length <= 0)
 		{
 			return;
 		}
 		// Line ends may be CRLF or LF: the '\r' is dropped before splitting on '\n'.
-		string[] array = text.Replace("\r", "").Split(new char[1] { '\n' });
-		foreach (string text2 in array)
+		foreach (string line in pasted.Replace("\r", "").Split(new char[1] { '\n' }))
 		{
 			// In the gated mode the prompt shows only while the list holds exactly 50 items.
 			// Answering Yes lets the import go on, and the prompt shows again only if the count is
@@ -834,10 +831,10 @@ catch (Exception ex)
 			// The duplicate test uses FindItemWithText's leading-text match, so a line that begins
 			// an existing item's text is not added. Imported items get the text and five empty
 			// subitems, as every keyword row has six columns.
-			ListViewItem listViewItem = columnList.FindItemWithText(text2);
-			if (listViewItem == null || !columnList.Items.Contains(listViewItem))
+			ListViewItem existing = columnList.FindItemWithText(line);
+			if (existing == null || !columnList.Items.Contains(existing))
 			{
-				columnList.Items.Add(new ListViewItem(new string[] { text2, "", "", "", "", "" }));
+				columnList.Items.Add(new ListViewItem(new string[] { line, "", "", "", "", "" }));
 			}
 		}
 	}
@@ -846,11 +843,11 @@ catch (Exception ex)
 	{
 		try
 		{
-			string text = (IsSimpleMode ? UiStrings.FolderSimpleName : AppDomain.CurrentDomain.FriendlyName);
-			text = UiStrings.FolderPrefix + (IsSimpleMode ? text : text.Substring(0, text.IndexOf('.')));
+			string folder = (IsSimpleMode ? UiStrings.FolderSimpleName : AppDomain.CurrentDomain.FriendlyName);
+			folder = UiStrings.FolderPrefix + (IsSimpleMode ? folder : folder.Substring(0, folder.IndexOf('.')));
 			// The folder is created before Process.Start so the shell opens an existing folder
 			// even before any data has been written.
-			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + text + UiStrings.FolderSeparator + AppInfo.ActivationId);
+			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + folder + UiStrings.FolderSeparator + AppInfo.ActivationId);
 			Directory.CreateDirectory(path);
 			Process.Start(path);
 		}
@@ -916,9 +913,9 @@ catch (Exception ex)
 			}
 			isStopping = false;
 			stopToolButton.Text = UiStrings.RunningButtonText;
-			foreach (object control in mainTabs.Controls)
+			foreach (Control control in mainTabs.Controls)
 			{
-				((Control)control).Enabled = false;
+				control.Enabled = false;
 			}
 			SetBusyState(false);
 			statusLabel.Invoke((MethodInvoker)delegate
@@ -947,17 +944,14 @@ catch (Exception ex)
 		}
 	}
 
-	private int ResolveAddressCount(string str)
+	private int ResolveAddressCount(string host)
 	{
 		try
 		{
-			IPAddress[] addressList = Dns.GetHostEntry(str).AddressList;
-			int num = 0;
-			// The loop returns on its first pass, so the result is 1 when the lookup yields at
-			// least one address and 0 when it yields none or throws.
-			while (num < addressList.Length)
+			// The result is 1 when the lookup yields at least one address and 0 when it yields
+			// none or throws.
+			if (Dns.GetHostEntry(host).AddressList.Length > 0)
 			{
-				_ = addressList[num];
 				return 1;
 			}
 		}
@@ -1058,13 +1052,13 @@ catch (Exception ex)
 		}
 	}
 
-	private bool IsValidUrl(string str_1)
+	private bool IsValidUrl(string url)
 	{
 		try
 		{
 			// Only a completed match failure returns false; if the pattern throws, the empty catch
 			// lets the method return true.
-			if (!Regex.IsMatch(str_1, UiStrings.UrlPattern, RegexOptions.IgnoreCase))
+			if (!Regex.IsMatch(url, UiStrings.UrlPattern, RegexOptions.IgnoreCase))
 			{
 				return false;
 			}
