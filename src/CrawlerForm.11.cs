@@ -1,8 +1,8 @@
 /*
  * Crawler form logic that loads, saves and exports collected contact rows and their counters,
  * manages the target and blocked lists, starts and stops the crawl, and checks mail domains over
- * DNS. StartCrawl loads saved results on a background thread while the target list loads on the UI
- * thread. Background threads reach controls only through Invoke. During a crawl AutoSaveLoop
+ * DNS. LoadSavedState loads saved results on a background thread while the target list loads on the
+ * UI thread. Background threads reach controls only through Invoke. During a crawl AutoSaveLoop
  * repeatedly calls SaveProgress, which appends only the grid rows after StartMode to the results
  * file and then advances StartMode. All data files live in a per-activation folder built by
  * GetDataPath. ProcessDomain keeps a cache of resolved and failed domains shared by the worker
@@ -126,7 +126,7 @@ public partial class CrawlerForm : Form
 		}
 	}
 
-    private void StartCrawl(object sender, EventArgs e)
+    private void LoadSavedState(object sender, EventArgs e)
 	{
         // An empty activation id is checked only through ValidateActivation; a failed check stops
         // both loads.

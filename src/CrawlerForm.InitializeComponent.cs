@@ -379,7 +379,7 @@ public partial class CrawlerForm : Form
 		this.refreshButton2.Click += new EventHandler(this.OnRegisterClick);
 		this.startButton.Click += new EventHandler(this.OnStopClick);
 		this.actionButton.Click += new EventHandler(this.OnPauseResumeClick);
-		this.openMenuItem.Click += new EventHandler(this.StartCrawl);
+		this.openMenuItem.Click += new EventHandler(this.LoadSavedState);
 		this.saveMenuItem.Click += new EventHandler(this.ExportResults);
 		this.exportMenuItem.Click += new EventHandler(this.OnExportClick);
 		this.clearMenuItem.Click += new EventHandler(this.OnClearClick);
