@@ -4,7 +4,7 @@
  * written through crawler2's ReadConfig and WriteConfig, then pushed onto every nested control and
  * onto each menu entry. ProcessAllFiles walks the file list from the last row up, expands folders
  * recursively and passes each file to ProcessFile. ProcessFile picks a reader by extension and
- * sends the text to ProcessText or ProcessTextMatches. Control access from the work loop is
+ * sends the text to ProcessText or ExtractAnchorLinks. Control access from the work loop is
  * marshalled with Invoke through small state objects, and CheckRunning must pass before a
  * run starts.
  */
@@ -26,17 +26,17 @@ public partial class CrawlerForm : Form
     /// Walks the control tree depth first, so a button inside a panel gets the new font before the
     /// panel does. Only the family and size change; each control keeps its own FontStyle.
     /// </summary>
-    public static void ApplyFontToControls(Control.ControlCollection ctrls, string fontName, float fontSize)
+    public static void ApplyFontToControls(Control.ControlCollection controls, string fontName, float fontSize)
     {
         // The try wraps the whole loop, so one failing control stops the walk and leaves later
         // controls on the old font.
         try
         {
-            foreach (Control ctrl in ctrls)
+            foreach (Control control in controls)
             {
-                if (ctrl.Controls != null) { ApplyFontToControls(ctrl.Controls, fontName, fontSize); }
+                if (control.Controls != null) { ApplyFontToControls(control.Controls, fontName, fontSize); }
 
-                if (ctrl != null) { ctrl.Font = new Font(fontName, fontSize, ctrl.Font.Style); }
+                if (control != null) { control.Font = new Font(fontName, fontSize, control.Font.Style); }
             }
 
         }
@@ -87,34 +87,34 @@ public partial class CrawlerForm : Form
         {
             // If no font name was saved, the dialog opens with its default font; otherwise it is
             // pre-filled with the saved name, size and style.
-            FontDialog f = new FontDialog();
+            FontDialog dialog = new FontDialog();
             string fontName = crawler2.ReadConfig(UiStrings.FontNameSection, UiStrings.FontNameKey, "", 200, GetSharedPath(UiStrings.FontNameIniFile));
             if (fontName != "")
             {
                 // The size falls back to "8" when nothing is stored.
-                string fontSize = crawler2.ReadConfig(UiStrings.FontSizeSection, UiStrings.FontSizeKey, "8", 100, GetSharedPath(UiStrings.FontSizeIniFile));
-                string fontStyle = crawler2.ReadConfig(UiStrings.FontStyleSection, UiStrings.FontStyleKey, UiStrings.FontStyleDefault, 100, GetSharedPath(UiStrings.FontStyleIniFile));
+                string sizeText = crawler2.ReadConfig(UiStrings.FontSizeSection, UiStrings.FontSizeKey, "8", 100, GetSharedPath(UiStrings.FontSizeIniFile));
+                string styleText = crawler2.ReadConfig(UiStrings.FontStyleSection, UiStrings.FontStyleKey, UiStrings.FontStyleDefault, 100, GetSharedPath(UiStrings.FontStyleIniFile));
                 // The checks run in a fixed order: regular text wins first, then bold and italic
                 // together, then italic alone, then bold alone, and anything else gives Regular.
-                FontStyle fontStyle2 = fontStyle.Contains(UiStrings.RegularStyleText) ? FontStyle.Regular : (fontStyle.Contains(UiStrings.BoldStyleText2) && fontStyle.Contains(UiStrings.ItalicStyleText2)) ? (FontStyle.Bold | FontStyle.Italic) : fontStyle.Contains(UiStrings.ItalicStyleText)
-                    ? FontStyle.Italic : fontStyle.Contains(UiStrings.BoldStyleText) ? FontStyle.Bold : FontStyle.Regular;
+                FontStyle style = styleText.Contains(UiStrings.RegularStyleText) ? FontStyle.Regular : (styleText.Contains(UiStrings.BoldStyleText2) && styleText.Contains(UiStrings.ItalicStyleText2)) ? (FontStyle.Bold | FontStyle.Italic) : styleText.Contains(UiStrings.ItalicStyleText)
+                    ? FontStyle.Italic : styleText.Contains(UiStrings.BoldStyleText) ? FontStyle.Bold : FontStyle.Regular;
 #pragma warning disable CA1305 // Specify IFormatProvider
                 // The size is saved with InvariantCulture, so it is parsed the same way. For
                 // example, "8.25" reads as 8.25 even on a comma-decimal system. A value that is
                 // not a number throws, and the outer catch shows the message without opening the
                 // dialog.
-                f.Font = new Font(fontName, float.Parse(fontSize, NumberFormatInfo.InvariantInfo), fontStyle2);
+                dialog.Font = new Font(fontName, float.Parse(sizeText, NumberFormatInfo.InvariantInfo), style);
 #pragma warning restore CA1305 // Specify IFormatProvider
             }
             // Cancel leaves the controls and saved settings as they were. OK applies the font to
             // controls and menus, saves name, size and style, and then re-runs the layout.
-            if (f.ShowDialog() == DialogResult.OK)
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
-                ApplyFontToControls(Controls, f.Font.Name, f.Font.Size);
-                ApplyFontToMenus(f.Font.Name, f.Font.Size);
-                crawler2.WriteConfig(UiStrings.FontNameSection2, UiStrings.FontNameKey2, f.Font.Name, GetSharedPath(UiStrings.FontNameIniFile2));
-                crawler2.WriteConfig(UiStrings.FontSizeSection2, UiStrings.FontSizeKey2, f.Font.Size.ToString(CultureInfo.InvariantCulture), GetSharedPath(UiStrings.FontSizeIniFile2));
-                crawler2.WriteConfig(UiStrings.FontStyleSection2, UiStrings.FontStyleKey2, f.Font.Style.ToString(), GetSharedPath(UiStrings.FontStyleIniFile2));
+                ApplyFontToControls(Controls, dialog.Font.Name, dialog.Font.Size);
+                ApplyFontToMenus(dialog.Font.Name, dialog.Font.Size);
+                crawler2.WriteConfig(UiStrings.FontNameSection2, UiStrings.FontNameKey2, dialog.Font.Name, GetSharedPath(UiStrings.FontNameIniFile2));
+                crawler2.WriteConfig(UiStrings.FontSizeSection2, UiStrings.FontSizeKey2, dialog.Font.Size.ToString(CultureInfo.InvariantCulture), GetSharedPath(UiStrings.FontSizeIniFile2));
+                crawler2.WriteConfig(UiStrings.FontStyleSection2, UiStrings.FontStyleKey2, dialog.Font.Style.ToString(), GetSharedPath(UiStrings.FontStyleIniFile2));
                 CrawlerForm_Resize(null, null);
             }
         }
@@ -142,15 +142,15 @@ public partial class CrawlerForm : Form
         try
         {
             // ShowNewFolderButton lets the user create a folder from inside the dialog.
-            FolderBrowserDialog dlg = new FolderBrowserDialog {ShowNewFolderButton = true};
+            FolderBrowserDialog dialog = new FolderBrowserDialog {ShowNewFolderButton = true};
 
-            if (dlg.ShowDialog() == DialogResult.OK)
+            if (dialog.ShowDialog() == DialogResult.OK)
             {
                 try
                 {
                     // A path already found in the list is not added a second time.
-                    ListViewItem itemFound = detailList.FindItemWithText(dlg.SelectedPath);
-                    if (itemFound == null || !detailList.Items.Contains(itemFound)) { detailList.Items.Add(new ListViewItem(dlg.SelectedPath)); }
+                    ListViewItem existing = detailList.FindItemWithText(dialog.SelectedPath);
+                    if (existing == null || !detailList.Items.Contains(existing)) { detailList.Items.Add(new ListViewItem(dialog.SelectedPath)); }
                 }
                 catch (System.Security.SecurityException ex)
                 {
@@ -160,7 +160,7 @@ public partial class CrawlerForm : Form
                 {
                     // The Substring keeps the last backslash and what follows it, so
                     // "C:\Data\Leads" is shown as "\Leads".
-                    MessageBox.Show("Cannot display the directory you selected. You may not have permission to read the directory called " + dlg.SelectedPath.Substring(dlg.SelectedPath.LastIndexOf('\\')) + "\nError message: " + ex.Message);
+                    MessageBox.Show("Cannot display the directory you selected. You may not have permission to read the directory called " + dialog.SelectedPath.Substring(dialog.SelectedPath.LastIndexOf('\\')) + "\nError message: " + ex.Message);
                 }
             }
         }
@@ -173,7 +173,7 @@ public partial class CrawlerForm : Form
     /// </summary>
     private void OnAddFilesClick(object sender, EventArgs e)
     {
-        OpenFileDialog dlg = new OpenFileDialog
+        OpenFileDialog dialog = new OpenFileDialog
         {
             Filter = "All files (*.*)|*.*|" + "Txt (*.txt)|*.txt|" + "PDF (*.pdf)|*.pdf|" + "Doc (*.doc)|*.doc|" + "Xls (*.xls)|*.xls|" + "Vcf (*.vcf)|*.vcf|" +
      "Html (*.html, *.htm, *.cfm, *.php, *.jsp, *.asp, *.aspx,*.shtml)|*.html;*.htm;*.cfm;*.php;*.jsp;*.asp;*.aspx;*.shtml;",
@@ -184,13 +184,13 @@ public partial class CrawlerForm : Form
         };
 
         // Cancel adds nothing.
-        if (dlg.ShowDialog() != DialogResult.OK) return;
-        foreach (var filename in dlg.FileNames)
+        if (dialog.ShowDialog() != DialogResult.OK) return;
+        foreach (var filename in dialog.FileNames)
         {
             try
             {
-                ListViewItem itemFound = detailList.FindItemWithText(filename);
-                if (itemFound == null || !detailList.Items.Contains(itemFound)) { detailList.Items.Add(new ListViewItem(filename)); }
+                ListViewItem existing = detailList.FindItemWithText(filename);
+                if (existing == null || !detailList.Items.Contains(existing)) { detailList.Items.Add(new ListViewItem(filename)); }
             }
             catch (System.Security.SecurityException ex)
             {
@@ -203,12 +203,12 @@ public partial class CrawlerForm : Form
         }
     }
 
-    private void OnRemoveSelectedClick2(object sender, EventArgs e)
+    private void OnRemoveFilesClick(object sender, EventArgs e)
     {
         if (MessageBox.Show(UiStrings.RemoveSelectedPrompt, !IsSimpleMode ? UiStrings.RemoveSelectedTitle : UiStrings.RemoveSelectedTitleSimple, MessageBoxButtons.YesNo) != DialogResult.Yes) { return; }
         // Runs from the last selected item down, because every removal shrinks SelectedItems and
         // would shift the indices still to be visited.
-        try { for (int ib = detailList.SelectedItems.Count - 1; ib >= 0; ib--) { var item = detailList.SelectedItems[ib]; detailList.Items.Remove(item); } }
+        try { for (int i = detailList.SelectedItems.Count - 1; i >= 0; i--) { detailList.Items.Remove(detailList.SelectedItems[i]); } }
         catch (Exception ex) { MessageBox.Show(UiStrings.RemoveSelectedError + ex.StackTrace + UiStrings.RemoveSelectedErrorSeparator + ex.Source); }
     }
 
@@ -219,33 +219,32 @@ public partial class CrawlerForm : Form
     /// </summary>
     private void ProcessAllFiles()
     {
-        FileLoopState g = new FileLoopState();
-        g.Owner = this;
+        FileLoopState row = new FileLoopState();
+        row.Owner = this;
         if (!CheckRunning(false)) { return; }
-        g.ItemText = "";
-        g.RowIndex = detailList.Items.Count - 1;
-        while (g.RowIndex >= 0)
+        row.ItemText = "";
+        row.RowIndex = detailList.Items.Count - 1;
+        while (row.RowIndex >= 0)
         {
             // IsSingleRun is checked before each row and before each file in a folder, so setting
             // it stops the run after the current file.
             if (IsSingleRun) break;
             // The row text is read through Invoke on the list's thread and then taken from
-            // g.ItemText.
-            detailList.Invoke(new MethodInvoker(g.ReadItemText));
+            // row.ItemText.
+            detailList.Invoke(new MethodInvoker(row.ReadItemText));
             // A path deleted or renamed since it was listed is not a folder; ProcessFile skips it.
-            if (System.IO.Directory.Exists(g.ItemText))
+            if (System.IO.Directory.Exists(row.ItemText))
             {
                 try
                 {
                     // Folders are searched with AllDirectories. A failure in one folder shows its
                     // message, and the loop moves on to the next row.
-                    string[] fileArray = Directory.GetFiles(g.ItemText, UiStrings.FileSearchPattern, SearchOption.AllDirectories);
-                    foreach (string files in fileArray) { if (IsSingleRun) break; ProcessFile(files); }
+                    foreach (string file in Directory.GetFiles(row.ItemText, UiStrings.FileSearchPattern, SearchOption.AllDirectories)) { if (IsSingleRun) break; ProcessFile(file); }
                 }
                 catch (Exception ex) { MessageBox.Show(ex.Message); }
             }
-            else ProcessFile(g.ItemText);
-            g.RowIndex = g.RowIndex - 1;
+            else ProcessFile(row.ItemText);
+            row.RowIndex--;
         }
         instance.FinishStop();
         IsSingleRun = false;
@@ -257,32 +256,32 @@ public partial class CrawlerForm : Form
     /// chooses a reader by the lower-cased extension. Every exception is swallowed, so an
     /// unreadable file is skipped without a message.
     /// </summary>
-    private void ProcessFile(string filepath)
+    private void ProcessFile(string path)
     {
-        FileProcessState g = new FileProcessState();
-        g.Owner = this;
-        g.Value = filepath;
+        FileProcessState file = new FileProcessState();
+        file.Owner = this;
+        file.Value = path;
         try
         {
-            LogTextBox.Invoke(new MethodInvoker(g.ApplyText));
-            if (!System.IO.File.Exists(g.Value)) return;
-            string ext = Path.GetExtension(g.Value).ToLower();
+            LogTextBox.Invoke(new MethodInvoker(file.ApplyText));
+            if (!System.IO.File.Exists(file.Value)) return;
+            string ext = Path.GetExtension(file.Value).ToLower();
             if (ext == UiStrings.PdfExtension)
             {
                 // PDF text always goes through ProcessText, whatever radio button is chosen.
-                ProcessText(UtilFunctions.ReadPDF(g.Value), g.Value, true);
+                ProcessText(UtilFunctions.ReadPDF(file.Value), file.Value, true);
             }
             else if (ext == UiStrings.SpreadsheetExtension || ext == UiStrings.SpreadsheetExtension2 || ext == UiStrings.SpreadsheetExtension3
                 || ext == UiStrings.SpreadsheetExtension4 || ext == UiStrings.SpreadsheetExtension5)
             {
                 // With extractPerFileRadio checked, spreadsheet text goes through the filtered
                 // phone and link extraction. Otherwise it goes only to the anchor-tag matcher.
-                if (extractPerFileRadio.Checked) { ProcessText(UtilFunctions.ReadExcelFileSAX(g.Value), g.Value, true); } else { ProcessTextMatches(UtilFunctions.ReadExcelFileSAX(g.Value), ""); }
+                if (extractPerFileRadio.Checked) { ProcessText(UtilFunctions.ReadExcelFileSAX(file.Value), file.Value, true); } else { ExtractAnchorLinks(UtilFunctions.ReadExcelFileSAX(file.Value), ""); }
             }
             else if (ext == UiStrings.DocumentExtension || ext == UiStrings.DocumentExtension2 || ext == UiStrings.DocumentExtension3 || ext == UiStrings.DocumentExtension4
                 || ext == UiStrings.DocumentExtension5 || ext == UiStrings.DocumentExtension6 || ext == UiStrings.DocumentExtension7)
             {
-                if (extractPerFileRadio.Checked) { ProcessText(UtilFunctions.ReadWordProcessing(g.Value), g.Value, true); } else { ProcessTextMatches(UtilFunctions.ReadWordProcessing(g.Value), ""); }
+                if (extractPerFileRadio.Checked) { ProcessText(UtilFunctions.ReadWordProcessing(file.Value), file.Value, true); } else { ExtractAnchorLinks(UtilFunctions.ReadWordProcessing(file.Value), ""); }
             }
             else if (ext == "" || ext == UiStrings.TextExtension || ext == UiStrings.TextExtension2 || ext == UiStrings.TextExtension3 || ext == UiStrings.TextExtension4
                 || ext == UiStrings.TextExtension5 || ext == UiStrings.TextExtension6 || ext == UiStrings.TextExtension7 || ext == UiStrings.TextExtension8
@@ -292,34 +291,34 @@ public partial class CrawlerForm : Form
             {
                 if (extractPerFileRadio.Checked)
                 {
-                    FileInfo f = new FileInfo(g.Value);
+                    FileInfo info = new FileInfo(file.Value);
                     // An empty file produces nothing.
-                    if (f.Length <= 0) { return; }
+                    if (info.Length <= 0) { return; }
                     // Integer division in megabytes: 5,242,879 bytes gives 4 and is read whole,
                     // while 5,242,880 bytes gives 5 and is processed in chunks.
-                    if (f.Length / 1048576 < 5) { ProcessText(System.IO.File.ReadAllText(g.Value), g.Value, true); }
+                    if (info.Length / 1048576 < 5) { ProcessText(System.IO.File.ReadAllText(file.Value), file.Value, true); }
                     else
                     {
-                        string fulltxt = "";
-                        int i = 0;
-                        foreach (var line in System.IO.File.ReadAllLines(g.Value))
+                        string chunk = "";
+                        int chunkLines = 0;
+                        foreach (var line in System.IO.File.ReadAllLines(file.Value))
                         {
                             // The post-increment compares the old count, so the first 1001 lines
                             // only build up text. The 1002nd line is appended, and then the chunk
                             // is processed and the counter reset. Every chunk is therefore 1002
                             // lines.
-                            if (i++ > 1000) {
-                                fulltxt = fulltxt + line + Environment.NewLine;
-                                ProcessText(fulltxt, g.Value, true);
-                                fulltxt = "";
-                                i = 0;
-                            }else fulltxt = fulltxt + line + Environment.NewLine;
+                            if (chunkLines++ > 1000) {
+                                chunk = chunk + line + Environment.NewLine;
+                                ProcessText(chunk, file.Value, true);
+                                chunk = "";
+                                chunkLines = 0;
+                            }else chunk = chunk + line + Environment.NewLine;
                         }
                         // The last partial chunk is flushed after the loop.
-                        if (fulltxt.Length > 0) ProcessText(fulltxt, g.Value, true);
+                        if (chunk.Length > 0) ProcessText(chunk, file.Value, true);
                     }
                 }
-                else ProcessTextMatches(System.IO.File.ReadAllText(g.Value), "");
+                else ExtractAnchorLinks(System.IO.File.ReadAllText(file.Value), "");
             }
         }
         catch { }
@@ -333,18 +332,18 @@ public partial class CrawlerForm : Form
     /// ignored. CheckRunning(false) is checked before the loop and after every row, and a
     /// false result stops the insertion early.
     /// </summary>
-    private void ProcessTextMatches(string s2, string unused)
+    private void ExtractAnchorLinks(string text, string unused)
     {
-        CountUpdater g = new CountUpdater();
-        g.Owner = this;
+        CountUpdater counts = new CountUpdater();
+        counts.Owner = this;
         if (!CheckRunning(false)) return;
         // The url group appears in three alternatives: double-quoted, single-quoted or unquoted.
         // .NET keeps whichever one matched, so <a class="x" href='/c'>Call</a> gives url "/c" and
         // text "Call". The lazy text part, which may span lines, stops at the first closing </a>.
         string regex = @"(?si)(?:<a[^>]*)(href\s*=\s*(?:(?:""(?<url>[^""]*)"")|(?:'(?<url>[^']*)')|(?<url>[^>\s]+))[^>]*)>(?<text>.*?)</a>";
-        g.Matches = new Regex(regex, RegexOptions.IgnoreCase).Matches(s2);
+        counts.Matches = new Regex(regex, RegexOptions.IgnoreCase).Matches(text);
         MatchLoopState loop = new MatchLoopState();
-        loop.State = g;
+        loop.State = counts;
         loop.Index = 0;
         while (loop.Index < loop.State.Matches.Count)
         {
@@ -352,18 +351,18 @@ public partial class CrawlerForm : Form
             // until Invoke returns.
             resultGrid.Invoke(new MethodInvoker(loop.InsertRow));
             if (!CheckRunning(false)) break;
-            loop.Index = loop.Index + 1;
+            loop.Index++;
         }
         // Both counters are refreshed once after the loop, not for every row.
-        depthLabel.Invoke(new MethodInvoker(g.ShowRowCount));
-        countLabel2.Invoke(new MethodInvoker(g.ShowItemCount));
+        depthLabel.Invoke(new MethodInvoker(counts.ShowRowCount));
+        countLabel2.Invoke(new MethodInvoker(counts.ShowItemCount));
     }
 
     private void OnClearListClick(object sender, EventArgs e)
     {
         if (MessageBox.Show(UiStrings.ClearListPrompt, !IsSimpleMode ? UiStrings.ClearListTitle : UiStrings.ClearListTitleSimple, MessageBoxButtons.YesNo) != DialogResult.Yes) { return; }
         // Removes from the end so that earlier indices stay valid.
-        for (int jj = detailList.Items.Count - 1; jj >= 0; jj--) { var item = detailList.Items[jj]; detailList.Items.Remove(item); }
+        for (int i = detailList.Items.Count - 1; i >= 0; i--) { detailList.Items.Remove(detailList.Items[i]); }
     }
 
     /// <summary>
@@ -509,12 +508,12 @@ public partial class CrawlerForm : Form
         crawler2.WriteConfig(UiStrings.ExcludeSection, UiStrings.ExcludeKey, words, GetSharedPath(UiStrings.ExcludeIniFile));
     }
 
-    public void ClearAutoSaveCheckBox()
+    public void ClearRegexCheckBox()
     {
         RegexCheckBox.Checked = false;
     }
 
-    public void ClearOptionCheckBox()
+    public void ClearBrowserCheckBox()
     {
         checkThree.Checked = false;
     }
@@ -544,7 +543,7 @@ public partial class CrawlerForm : Form
         return loginMode = Process.GetProcessesByName(_I).Length;
     }
 
-    public bool IsActivated()
+    public bool IsStopped()
     {
         return activated;
     }

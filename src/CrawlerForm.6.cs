@@ -786,7 +786,7 @@ public partial class CrawlerForm : Form
 				for (int i = 0; i < options.Limit; i++)
 				{
 					// A stop while waiting marks the page loaded, as a stop before the wait does.
-					if (IsActivated())
+					if (IsStopped())
 					{
 						crawledPage.pageLoadCompleted = true;
 						flag = true;

@@ -406,7 +406,7 @@ public partial class CrawlerForm : Form
 		this.clearUrlButton.Click += new EventHandler(this.ClearLinks);
 		this.addFolderButton.Click += new EventHandler(this.OnAddFolderClick);
 		this.downloadButton.Click += new EventHandler(this.OnAddFilesClick);
-		this.removeFileButton.Click += new EventHandler(this.OnRemoveSelectedClick2);
+		this.removeFileButton.Click += new EventHandler(this.OnRemoveFilesClick);
 		this.clearFilesButton.Click += new EventHandler(this.OnClearListClick);
 		this.inputTextBox.GotFocus += new EventHandler(this.OnInputGotFocus);
 		this.inputTextBox.LostFocus += new EventHandler(this.OnInputLostFocus);
