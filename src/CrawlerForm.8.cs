@@ -398,7 +398,7 @@ public partial class CrawlerForm : Form
                 }
                 IsBatchMode = true;
                 IsSingleRun = false;
-                crawlThread = new Thread(new ThreadStart(ProcessAllFiles));
+                crawlThread = new Thread(ProcessAllFiles);
                 crawlThread.IsBackground = true;
                 crawlThread.Start();
             }
@@ -532,13 +532,13 @@ public partial class CrawlerForm : Form
                 // crawlThread is created here but started only after SkipExhaustedDomains and the
                 // optional search-engine thread, so both are in place before RunBrowserWork
                 // begins.
-                crawlThread = new Thread(new ThreadStart(work.RunBrowserWork));
+                crawlThread = new Thread(work.RunBrowserWork);
                 crawlThread.IsBackground = true;
                 SkipExhaustedDomains();
                 if (work.Retry && options.EnableLogging)
                 {
                     crawler.IsSearchEngineURLQEmpty(true, true);
-                    new Thread(new ThreadStart(() => crawler.SearchEngineURLThread())) { IsBackground = true }.Start();
+                    new Thread(() => crawler.SearchEngineURLThread()) { IsBackground = true }.Start();
                 }
                 crawlThread.Start();
                 // Captcha state is reset in both the form and the crawler, and the current tab is
@@ -549,7 +549,7 @@ public partial class CrawlerForm : Form
                 LastTabIndex = mainTabs.SelectedIndex;
                 if (options.Minimized)
                 {
-                    new Thread(new ThreadStart(MonitorSession)) { IsBackground = true }.Start();
+                    new Thread(MonitorSession) { IsBackground = true }.Start();
                 }
 
                 // The worker count is raised to at least a fifth of the page limit, using integer
@@ -563,7 +563,7 @@ public partial class CrawlerForm : Form
                 }
                 for (int i = 0; i < threadCount; i++)
                 {
-                    new Thread(new ThreadStart(RunProcessingLoop)) { IsBackground = true }.Start();
+                    new Thread(RunProcessingLoop) { IsBackground = true }.Start();
                 }
                 // Non-search runs make the crawler's search-engine URL call here, after the
                 // processing threads are running.
@@ -576,10 +576,10 @@ public partial class CrawlerForm : Form
             // Both paths meet here: stage 3 is set, the monitor and autosave threads start, and
             // every control on the tabs is disabled.
             ToggleResultList(3);
-            monitorThread = new Thread(new ThreadStart(RunCrawlLoop));
+            monitorThread = new Thread(RunCrawlLoop);
             monitorThread.IsBackground = true;
             monitorThread.Start();
-            new Thread(new ThreadStart(AutoSaveLoop)) { IsBackground = true }.Start();
+            new Thread(AutoSaveLoop) { IsBackground = true }.Start();
             foreach (Control control in mainTabs.Controls)
             {
                 control.Enabled = false;

@@ -714,7 +714,7 @@ public partial class CrawlerForm : Form {
                 // Each worker runs RunProcessingLoop on its own background thread.
                 for (var threadIndex=0; threadIndex<threadCount; threadIndex++)
                 {
-                    new Thread(new ThreadStart(RunProcessingLoop)){IsBackground=true}.Start();
+                    new Thread(RunProcessingLoop){IsBackground=true}.Start();
                 }
                 // For tab 1 runs, this crawler call happens after the workers start; for tab 0
                 // runs with search engines, it happens before the search-engine thread.
