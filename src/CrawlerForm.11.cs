@@ -541,7 +541,7 @@ catch (Exception ex)
 						}
 						countLabel.Invoke((MethodInvoker)delegate
 						{
-							countLabel.Text = CaptureCount.ToString() ?? "";
+							countLabel.Text = CaptureCount.ToString();
 						});
 						break;
 					}
@@ -605,7 +605,7 @@ catch (Exception ex)
 		return "";
 	}
 
-    private void ClearResults()
+    private void ClearResultsFile()
 	{
 		try
 		{

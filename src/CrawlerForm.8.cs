@@ -388,12 +388,12 @@ public partial class CrawlerForm : Form
                 if (StartMode == 0)
                 {
                     TryArchiveFile();
-                    ClearResults();
+                    ClearResultsFile();
                     SaveProgress();
                 }
                 else
                 {
-                    ClearResults();
+                    ClearResultsFile();
                     SaveProgress();
                 }
                 IsBatchMode = true;
@@ -412,15 +412,15 @@ public partial class CrawlerForm : Form
                 if (StartMode == 0)
                 {
                     TryArchiveFile();
-                    ClearResults();
+                    ClearResultsFile();
                     SaveProgress();
                 }
                 else
                 {
-                    ClearResults();
+                    ClearResultsFile();
                     SaveProgress();
                 }
-                ClearResults();
+                ClearResultsFile();
                 SaveProgress();
 
                 // keepResults decides whether the results file is truncated and is passed to

@@ -512,11 +512,11 @@ public partial class CrawlerForm : Form {
             {
                 if (StartMode==0)
                 {
-                    TryArchiveFile();ClearResults();SaveProgress();
+                    TryArchiveFile();ClearResultsFile();SaveProgress();
                 }
                 else
                 {
-                    ClearResults();SaveProgress();
+                    ClearResultsFile();SaveProgress();
                 }
                 IsBatchMode=true;IsSingleRun=false;
                 crawlThread = new Thread(ProcessAllFiles);
@@ -533,14 +533,14 @@ public partial class CrawlerForm : Form {
                 ExportListViews();
                 if (StartMode==0)
                 {
-                    TryArchiveFile();ClearResults();SaveProgress();
+                    TryArchiveFile();ClearResultsFile();SaveProgress();
                 }
                 else
                 {
-                    ClearResults();SaveProgress();
+                    ClearResultsFile();SaveProgress();
                 }
                 
-                ClearResults();SaveProgress();
+                ClearResultsFile();SaveProgress();
                 // Depth holds the tab index. It is compared with LastTabIndex to tell whether this
                 // run uses the same tab as the previous one.
                 runner.Depth=mainTabs.SelectedIndex;
