@@ -128,11 +128,11 @@ public partial class CrawlerForm : Form {
                     // builder creates the addresses, and the continue stops one source from
                     // matching twice. Every filter shares the same job, so all generated addresses
                     // end up in one Keywords list.
-                    foreach (var checkedItem in configList.CheckedItems)
+                    foreach (ListViewItem checkedItem in configList.CheckedItems)
                     {
                         ItemFilter filter=new ItemFilter();
                         filter.Request=job;
-                        filter.Row=(ListViewItem)checkedItem;
+                        filter.Row=checkedItem;
                         if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.QuerySourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
                             filter.Request.Keywords.AddRange(columnList.Items.Cast<ListViewItem>().Where(this.IsQueryRow).Select(filter.BuildQueryUrl));
