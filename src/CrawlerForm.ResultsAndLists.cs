@@ -279,7 +279,7 @@ public partial class CrawlerForm : Form
 			buffer = new StringBuilder();
 			// The stats file is overwritten with five label texts joined by ';'; LoadResults reads
 			// these back by position.
-			buffer.Append(countLabel.Text + ";" + headerLabel.Text + ";" + urlLabel.Text + ";" + depthLabel.Text + ";" + countLabel2.Text);
+			buffer.Append(linksCountLabel.Text + ";" + queuedCountLabel.Text + ";" + crawledCountLabel.Text + ";" + pagesCountLabel.Text + ";" + domainsCountLabel.Text);
 			statsWriter.Write(buffer);
 			buffer.Clear();
 			statsWriter.Close();
@@ -428,21 +428,21 @@ catch (Exception ex)
 								// earlier labels may already be set, and the empty catch then
 								// moves on to the next line.
 								string[] stats = statsLine.Split(new char[1] { ';' });
-								countLabel.Invoke((MethodInvoker)delegate
+								linksCountLabel.Invoke((MethodInvoker)delegate
 								{
-                                    countLabel.Text = stats[0];
+                                    linksCountLabel.Text = stats[0];
 								});
-								urlLabel.Invoke((MethodInvoker)delegate
+								crawledCountLabel.Invoke((MethodInvoker)delegate
 								{
-									urlLabel.Text = stats[2];
+									crawledCountLabel.Text = stats[2];
 								});
-								depthLabel.Invoke((MethodInvoker)delegate
+								pagesCountLabel.Invoke((MethodInvoker)delegate
 								{
-                                    depthLabel.Text = stats[3];
+                                    pagesCountLabel.Text = stats[3];
 								});
-								countLabel2.Invoke((MethodInvoker)delegate
+								domainsCountLabel.Invoke((MethodInvoker)delegate
 								{
-									countLabel2.Text = stats[4];
+									domainsCountLabel.Text = stats[4];
 								});
 								break;
 							}
@@ -455,25 +455,25 @@ catch (Exception ex)
 						}
 					}
 				}
-				// After loading, depthLabel is reset to the grid's row count without the
+				// After loading, pagesCountLabel is reset to the grid's row count without the
 				// placeholder, which replaces the value read from the stats file.
-				depthLabel.Invoke((MethodInvoker)delegate
+				pagesCountLabel.Invoke((MethodInvoker)delegate
 				{
-					depthLabel.Text = (resultGrid.Rows.Count - 1).ToString();
+					pagesCountLabel.Text = (resultGrid.Rows.Count - 1).ToString();
 				});
 			}
-			countLabel2.Invoke((MethodInvoker)delegate
+			domainsCountLabel.Invoke((MethodInvoker)delegate
 			{
-				// countLabel2 always ends up with domainStats.Count, which replaces the stats
+				// domainsCountLabel always ends up with domainStats.Count, which replaces the stats
 				// value even when no results file exists.
-				countLabel2.Text = domainStats.Count.ToString();
+				domainsCountLabel.Text = domainStats.Count.ToString();
 			});
 			statusLabel.Invoke((MethodInvoker)delegate
 			{
 				statusLabel.Visible = false;
 				statusLabel.Text = UiStrings.LoadedStatus;
 			});
-			// LoadCounters runs last, so its countLabel value replaces the one restored from the
+			// LoadCounters runs last, so its linksCountLabel value replaces the one restored from the
 			// stats file.
 			LoadCounters();
 		}
@@ -529,7 +529,7 @@ catch (Exception ex)
 				{
 					using SQLiteDataReader captureReader = captureCommand.ExecuteReader();
 					// From the second query's first row, a numeric value sets both downloadedBytes
-					// and CaptureCount. countLabel is updated either way, so a non-numeric value
+					// and CaptureCount. linksCountLabel is updated either way, so a non-numeric value
 					// still shows the current CaptureCount. A value too large for Int32 throws and
 					// is swallowed by the outer catch.
 					while (captureReader.Read())
@@ -539,9 +539,9 @@ catch (Exception ex)
 							downloadedBytes = Convert.ToInt32(captureReader[0].ToString());
 							CaptureCount = Convert.ToInt32(captureReader[0].ToString());
 						}
-						countLabel.Invoke((MethodInvoker)delegate
+						linksCountLabel.Invoke((MethodInvoker)delegate
 						{
-							countLabel.Text = CaptureCount.ToString();
+							linksCountLabel.Text = CaptureCount.ToString();
 						});
 						break;
 					}
@@ -651,7 +651,7 @@ catch (Exception ex)
 			Cursor.Current = Cursors.WaitCursor;
 			// Each column item has six subitems (imported ones too); an item with fewer throws on
 			// SubItems and the catch ends the export.
-			foreach (ListViewItem item in columnList.Items)
+			foreach (ListViewItem item in keywordRowsList.Items)
 			{
 				buffer.Append(item.SubItems[0].Text);
 				buffer.Append(UiStrings.ColumnSeparator1 + item.SubItems[1].Text);
@@ -666,7 +666,7 @@ catch (Exception ex)
 			buffer.Clear();
 			buffer.Append(UiStrings.BlockedSectionHeader);
 			buffer.AppendLine("");
-			foreach (ListViewItem item in blockedList.Items)
+			foreach (ListViewItem item in urlListView.Items)
 			{
 				buffer.Append(item.SubItems[0].Text);
 				buffer.Append(UiStrings.BlockedItemEnd);
@@ -754,7 +754,7 @@ catch (Exception ex)
 								// test never matters because row was just created.
 								if (row == null || !IsDuplicateRow(row))
 								{
-									columnList.Items.Add(row);
+									keywordRowsList.Items.Add(row);
 								}
 							}
 							break;
@@ -769,12 +769,12 @@ catch (Exception ex)
                                 (from entry in entries
 						     where !entry.StartsWith(UiStrings.IgnorePrefix, StringComparison.OrdinalIgnoreCase) && entry.Trim().Length > 0 
                              select entry)
-						    select new { completeUrl, item = blockedList.Items.Count == 0 ? null : blockedList.FindItemWithText(completeUrl.Trim(), false, 0, false) }
+						    select new { completeUrl, item = urlListView.Items.Count == 0 ? null : urlListView.FindItemWithText(completeUrl.Trim(), false, 0, false) }
                                 into candidate
-                                where candidate.item == null || !blockedList.Items.Contains(candidate.item)
+                                where candidate.item == null || !urlListView.Items.Contains(candidate.item)
                                 select candidate.completeUrl)
 							{
-								blockedList.Items.Add(new ListViewItem(url.Trim()));
+								urlListView.Items.Add(new ListViewItem(url.Trim()));
 							}
 							break;
 						}
@@ -824,17 +824,17 @@ catch (Exception ex)
 			// In the gated mode the prompt shows only while the list holds exactly 50 items.
 			// Answering Yes lets the import go on, and the prompt shows again only if the count is
 			// still 50 on the next line.
-			if (gridRowIndex == currentDepth && columnList.Items.Count == 50 && MessageBox.Show(UiStrings.ImportLimitMessage, UiStrings.ImportLimitCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+			if (gridRowIndex == currentDepth && keywordRowsList.Items.Count == 50 && MessageBox.Show(UiStrings.ImportLimitMessage, UiStrings.ImportLimitCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
 			{
 				break;
 			}
 			// The duplicate test uses FindItemWithText's leading-text match, so a line that begins
 			// an existing item's text is not added. Imported items get the text and five empty
 			// subitems, as every keyword row has six columns.
-			ListViewItem existing = columnList.FindItemWithText(line);
-			if (existing == null || !columnList.Items.Contains(existing))
+			ListViewItem existing = keywordRowsList.FindItemWithText(line);
+			if (existing == null || !keywordRowsList.Items.Contains(existing))
 			{
-				columnList.Items.Add(new ListViewItem(new string[] { line, "", "", "", "", "" }));
+				keywordRowsList.Items.Add(new ListViewItem(new string[] { line, "", "", "", "", "" }));
 			}
 		}
 	}
@@ -893,7 +893,7 @@ catch (Exception ex)
 		{
 			// While the button shows the stop text, a click only sets isStopping and returns; the
 			// running loops must see that flag to end.
-			if (stopToolButton.Text == UiStrings.StopButtonText)
+			if (checkDomainsToolButton.Text == UiStrings.StopButtonText)
 			{
 				isStopping = true;
 				return;
@@ -912,7 +912,7 @@ catch (Exception ex)
 				return;
 			}
 			isStopping = false;
-			stopToolButton.Text = UiStrings.RunningButtonText;
+			checkDomainsToolButton.Text = UiStrings.RunningButtonText;
 			foreach (Control control in mainTabs.Controls)
 			{
 				control.Enabled = false;
@@ -926,7 +926,7 @@ catch (Exception ex)
 				statusLabel.Visible = true;
 				statusLabel.BringToFront();
 			});
-			stopToolButton.Enabled = true;
+			checkDomainsToolButton.Enabled = true;
 			// IsRunning is set before either thread starts, so both threads see the running state
 			// from their first step.
 			IsRunning = true;
