@@ -508,12 +508,12 @@ public partial class CrawlerForm : Form
         crawler2.WriteConfig(UiStrings.ExcludeSection, UiStrings.ExcludeKey, words, GetSharedPath(UiStrings.ExcludeIniFile));
     }
 
-    public void ClearRegexCheckBox()
+    public void ClearPatternFilterCheck()
     {
         patternFilterCheck.Checked = false;
     }
 
-    public void ClearBrowserCheckBox()
+    public void ClearBrowserCheck()
     {
         browserCheck.Checked = false;
     }
