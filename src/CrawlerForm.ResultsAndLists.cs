@@ -294,16 +294,16 @@ catch (Exception ex)
 		}
 	}
 
-	private void AddSavedResult(int kind, string value, string email, string website)
+	private void AddSavedResult(int kind, string value, string source, string pageUrl)
 	{
 		// The request object carries one row's values; AddRowToGrid on it adds the row once the
 		// key check passes.
-		CrawlerForm.CrawlRequest request = new CrawlerForm.CrawlRequest();
+		CrawlRequest request = new CrawlRequest();
 		request.Owner = this;
 		request.ImageIndex = kind;
 		request.Name = value;
-		request.Email = email;
-		request.Website = website;
+		request.Email = source;
+		request.Website = pageUrl;
 
 		try
 		{
