@@ -468,7 +468,7 @@ public partial class CrawlerForm : Form
     /// Saves the word list and four option flags. Blank input writes an empty value, which clears
     /// the saved list.
     /// </summary>
-    public void SaveFirstWordList()
+    public void SavePatternFilterWords()
     {
         string words = TextInput.GetInputText().Trim();
         if (words != "")
@@ -491,7 +491,7 @@ public partial class CrawlerForm : Form
         crawler2.WriteConfig(UiStrings.CssOptionSection, UiStrings.CssOptionKey, TextInput.GetCssOption() ? "1" : "0", GetSharedPath(UiStrings.CssOptionIniFile));
     }
 
-    public void SaveSecondWordList()
+    public void SaveExcludeWords()
     {
         string words = excludeFilter.GetInputText().Trim();
         if (words != "")

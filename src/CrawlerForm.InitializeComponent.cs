@@ -371,7 +371,7 @@ public partial class CrawlerForm : Form
 		this.elapsedTick.Interval = 1000;
 		// Handlers.
 		this.startToolButton.Click += new EventHandler(this.StartButtonClick);
-		this.checkDomainsToolButton.Click += new EventHandler(this.ToggleCrawl);
+		this.checkDomainsToolButton.Click += new EventHandler(this.ToggleDomainCheck);
 		this.optionsToolButton.Click += new EventHandler(this.OnOptionsClick);
 		this.exportToolButton.Click += new EventHandler(this.OnExportClick);
 		this.clearToolButton.Click += new EventHandler(this.OnClearClick);

@@ -299,9 +299,9 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// The mail-domain check that ToggleCrawl runs on its own thread. The domain of every address
-	/// row is looked up, at most workerCountBox lookups at a time; the domains that failed are
-	/// looked up once more; then the rows whose domain still failed are removed. Setting
+	/// The mail-domain check that ToggleDomainCheck runs on its own thread. The domain of every
+	/// address row is looked up, at most workerCountBox lookups at a time; the domains that failed
+	/// are looked up once more; then the rows whose domain still failed are removed. Setting
 	/// isStopping ends the check early, without the summary.
 	/// </summary>
 	private void CrawlMain()

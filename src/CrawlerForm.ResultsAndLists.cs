@@ -887,7 +887,7 @@ catch (Exception ex)
 		}
 	}
 
-	private void ToggleCrawl(object sender, EventArgs e)
+	private void ToggleDomainCheck(object sender, EventArgs e)
 	{
 		try
 		{
