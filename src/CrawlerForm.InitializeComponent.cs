@@ -371,7 +371,7 @@ public partial class CrawlerForm : Form
 		this.elapsedTick.Interval = 1000;
 		// Handlers.
 		this.startToolButton.Click += new EventHandler(this.StartButtonClick);
-		this.checkDomainsToolButton.Click += new EventHandler(this.ToggleCrawl);
+		this.checkDomainsToolButton.Click += new EventHandler(this.ToggleDomainCheck);
 		this.optionsToolButton.Click += new EventHandler(this.OnOptionsClick);
 		this.exportToolButton.Click += new EventHandler(this.OnExportClick);
 		this.clearToolButton.Click += new EventHandler(this.OnClearClick);
@@ -379,7 +379,7 @@ public partial class CrawlerForm : Form
 		this.refreshButton2.Click += new EventHandler(this.OnRegisterClick);
 		this.stopButton.Click += new EventHandler(this.OnStopClick);
 		this.pauseResumeButton.Click += new EventHandler(this.OnPauseResumeClick);
-		this.loadResultsMenuItem.Click += new EventHandler(this.StartCrawl);
+		this.loadResultsMenuItem.Click += new EventHandler(this.LoadSavedState);
 		this.exportDatabaseMenuItem.Click += new EventHandler(this.ExportResults);
 		this.exportMenuItem.Click += new EventHandler(this.OnExportClick);
 		this.clearMenuItem.Click += new EventHandler(this.OnClearClick);
@@ -406,7 +406,7 @@ public partial class CrawlerForm : Form
 		this.clearUrlButton.Click += new EventHandler(this.ClearLinks);
 		this.addFolderButton.Click += new EventHandler(this.OnAddFolderClick);
 		this.downloadButton.Click += new EventHandler(this.OnAddFilesClick);
-		this.removeFileButton.Click += new EventHandler(this.OnRemoveSelectedClick2);
+		this.removeFileButton.Click += new EventHandler(this.OnRemoveFilesClick);
 		this.clearFilesButton.Click += new EventHandler(this.OnClearListClick);
 		this.keywordInputBox.GotFocus += new EventHandler(this.OnInputGotFocus);
 		this.keywordInputBox.LostFocus += new EventHandler(this.OnInputLostFocus);

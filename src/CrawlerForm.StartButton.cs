@@ -128,11 +128,11 @@ public partial class CrawlerForm : Form {
                     // builder creates the addresses, and the continue stops one source from
                     // matching twice. Every filter shares the same job, so all generated addresses
                     // end up in one Keywords list.
-                    foreach (var checkedItem in sourceList.CheckedItems)
+                    foreach (ListViewItem checkedItem in sourceList.CheckedItems)
                     {
                         SourceUrlBuilder filter=new SourceUrlBuilder();
                         filter.Request=job;
-                        filter.Source=(ListViewItem)checkedItem;
+                        filter.Source=checkedItem;
                         if (filter.Source.SubItems[0].Text.IndexOf(UiStrings.QuerySourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
                             filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsQueryRow).Select(filter.BuildQueryUrl));
@@ -512,11 +512,11 @@ public partial class CrawlerForm : Form {
             {
                 if (savedRowCount==0)
                 {
-                    TryArchiveFile();ClearResults();SaveProgress();
+                    TryArchiveFile();ClearResultsFile();SaveProgress();
                 }
                 else
                 {
-                    ClearResults();SaveProgress();
+                    ClearResultsFile();SaveProgress();
                 }
                 IsBatchMode=true;batchStopRequested=false;
                 crawlThread = new Thread(ProcessAllFiles);
@@ -533,14 +533,14 @@ public partial class CrawlerForm : Form {
                 ExportListViews();
                 if (savedRowCount==0)
                 {
-                    TryArchiveFile();ClearResults();SaveProgress();
+                    TryArchiveFile();ClearResultsFile();SaveProgress();
                 }
                 else
                 {
-                    ClearResults();SaveProgress();
+                    ClearResultsFile();SaveProgress();
                 }
                 
-                ClearResults();SaveProgress();
+                ClearResultsFile();SaveProgress();
                 // TabIndex holds the tab index. It is compared with LastTabIndex to tell whether this
                 // run uses the same tab as the previous one.
                 runner.TabIndex=mainTabs.SelectedIndex;
@@ -714,7 +714,7 @@ public partial class CrawlerForm : Form {
                 // Each worker runs RunProcessingLoop on its own background thread.
                 for (var threadIndex=0; threadIndex<threadCount; threadIndex++)
                 {
-                    new Thread(new ThreadStart(RunProcessingLoop)){IsBackground=true}.Start();
+                    new Thread(RunProcessingLoop){IsBackground=true}.Start();
                 }
                 // For tab 1 runs, this crawler call happens after the workers start; for tab 0
                 // runs with search engines, it happens before the search-engine thread.
