@@ -1,6 +1,6 @@
 /*
  * Builds and runs crawls for this form. CreateCrawler turns the form controls and the options
- * object into a CrawlConfiguration, picks a crawl type of 1, 2 or 3, records it in ActionState for
+ * object into a CrawlConfiguration, picks a crawl type of 1, 2 or 3, records it in PlainCrawlType for
  * plain crawls, and returns a PoliteWebCrawler, or null after an error. DoWork and DoWorkOnBrowser
  * then work through the crawler field rather than their crawler parameter. They register parent
  * domains, extra seed links, URL and keyword filters and event handlers, run Crawl to the end, and
@@ -111,10 +111,10 @@ public partial class CrawlerForm : Form
             {
                 // Falls back to 10 threads when IsNumber rejects the selected text.
                 crawlConfiguration.MaxConcurrentThreads = (IsNumber(crawlThreadsBox.SelectedItem.ToString()) ? Convert.ToInt32(crawlThreadsBox.SelectedItem) : 10);
-                // ActionState is written only for plain crawls; in browser mode it keeps its
+                // PlainCrawlType is written only for plain crawls; in browser mode it keeps its
                 // previous value. DoWork later checks for 1 or 2 to decide whether seed hosts
                 // become parent search domains.
-                ActionState = crawlerType;
+                PlainCrawlType = crawlerType;
                 switch (crawlerType)
                 {
                     // Type 1 fetches external pages but does not follow their links, so external
@@ -282,7 +282,7 @@ public partial class CrawlerForm : Form
             }));
             // Loads the log4net configuration from the application config file on every run.
             XmlConfigurator.Configure();
-            if (tabIndex == 1 && (ActionState == 1 || ActionState == 2))
+            if (tabIndex == 1 && (PlainCrawlType == 1 || PlainCrawlType == 2))
             {
                 List<string> parentDomains = new List<string>();
                 List<string> badUrls = new List<string>();
@@ -446,7 +446,7 @@ public partial class CrawlerForm : Form
                 this.crawler.ScanOnlySearchEngine(mainTabs.SelectedIndex == 0 && searchInBrowserCheck.Checked);
             }));
             XmlConfigurator.Configure();
-            if (tabIndex == 1 && (ActionState == 1 || ActionState == 2))
+            if (tabIndex == 1 && (PlainCrawlType == 1 || PlainCrawlType == 2))
             {
                 List<string> parentDomains = new List<string>();
                 List<string> badUrls = new List<string>();

@@ -32,8 +32,8 @@ public partial class CrawlerForm : Form
 	private SettingsForm options;
 	private ExportDialog exportOptions;
 	private SelectionForm selectionDialog;
-	private TextInput TextInput = new TextInput();
-	private TextInput excludeFilter = new TextInput();
+	private TextInput patternFilterInput = new TextInput();
+	private TextInput excludeWordsInput = new TextInput();
 	private List<CrawlJob> CrawlJobs = new List<CrawlJob>();
 	private List<string> ExcludedMailTerms;
 	private List<string> RequiredNumberTerms = new List<string>();
@@ -67,7 +67,7 @@ public partial class CrawlerForm : Form
 	private int minDigitCount;
 	private int maxDigitCount;
 	private int MatchMode;
-	private int ActionState;
+	private int PlainCrawlType;
 	private int currentDepth;
 	private int gridRowIndex;
 	private int enhanceLevel;
@@ -117,7 +117,7 @@ public partial class CrawlerForm : Form
 	private object pageQueueLock = new object();
 	private object browserLock = new object();
 	private object excelLock = new object();
-	private SolidBrush highlightBrush;
+	private SolidBrush rowNumberBrush;
 	private IContainer components;
 	private Panel mainLayout;
 	private Panel searchTabLayout;

@@ -470,7 +470,7 @@ public partial class CrawlerForm : Form
     /// </summary>
     public void SavePatternFilterWords()
     {
-        string words = TextInput.GetInputText().Trim();
+        string words = patternFilterInput.GetInputText().Trim();
         if (words != "")
         {
             // Line breaks are rewritten by the pattern and the text is split on '\r'. Each line is
@@ -485,15 +485,15 @@ public partial class CrawlerForm : Form
         }
         crawler2.WriteConfig(UiStrings.TermSection, UiStrings.TermKey, words, GetSharedPath(UiStrings.TermIniFile));
         // Each option is stored as "1" or "0".
-        crawler2.WriteConfig(UiStrings.ScriptOptionSection, UiStrings.ScriptOptionKey, TextInput.GetScriptOption() ? "1" : "0", GetSharedPath(UiStrings.ScriptOptionIniFile));
-        crawler2.WriteConfig(UiStrings.ImageOptionSection, UiStrings.ImageOptionKey, TextInput.GetImageOption() ? "1" : "0", GetSharedPath(UiStrings.ImageOptionIniFile));
-        crawler2.WriteConfig(UiStrings.FontOptionSection, UiStrings.FontOptionKey, TextInput.GetFontOption() ? "1" : "0", GetSharedPath(UiStrings.FontOptionIniFile));
-        crawler2.WriteConfig(UiStrings.CssOptionSection, UiStrings.CssOptionKey, TextInput.GetCssOption() ? "1" : "0", GetSharedPath(UiStrings.CssOptionIniFile));
+        crawler2.WriteConfig(UiStrings.ScriptOptionSection, UiStrings.ScriptOptionKey, patternFilterInput.GetScriptOption() ? "1" : "0", GetSharedPath(UiStrings.ScriptOptionIniFile));
+        crawler2.WriteConfig(UiStrings.ImageOptionSection, UiStrings.ImageOptionKey, patternFilterInput.GetImageOption() ? "1" : "0", GetSharedPath(UiStrings.ImageOptionIniFile));
+        crawler2.WriteConfig(UiStrings.FontOptionSection, UiStrings.FontOptionKey, patternFilterInput.GetFontOption() ? "1" : "0", GetSharedPath(UiStrings.FontOptionIniFile));
+        crawler2.WriteConfig(UiStrings.CssOptionSection, UiStrings.CssOptionKey, patternFilterInput.GetCssOption() ? "1" : "0", GetSharedPath(UiStrings.CssOptionIniFile));
     }
 
     public void SaveExcludeWords()
     {
-        string words = excludeFilter.GetInputText().Trim();
+        string words = excludeWordsInput.GetInputText().Trim();
         if (words != "")
         {
             // Same steps as the first list but with the exclude pattern, filters and separator; no

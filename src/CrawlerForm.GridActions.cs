@@ -835,7 +835,7 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.InvariantCulture), e.InheritedRowStyle.Font, highlightBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
+            e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.InvariantCulture), e.InheritedRowStyle.Font, rowNumberBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
         }
         catch (Exception)
         {

@@ -31,7 +31,7 @@ public partial class CrawlerForm : Form
 			options = new SettingsForm(this);
 			selectionDialog = new SelectionForm(this);
 			exportOptions = new ExportDialog();
-			highlightBrush = new SolidBrush(Color.SteelBlue);
+			rowNumberBrush = new SolidBrush(Color.SteelBlue);
 			for (int i = 0; i <= 50; i++)
 			{
 				if (i > 0)
@@ -247,7 +247,7 @@ public partial class CrawlerForm : Form
 			bool hasSource = i < sourceList.Items.Count;
 			string address = hasSource && sourceList.Items[i].SubItems.Count > 1 ? sourceList.Items[i].SubItems[1].Text : "";
 			bool search = hasSource && sourceList.Items[i].Text.IndexOf(UiStrings.ProfileTypeMarker1, StringComparison.OrdinalIgnoreCase) >= 0;
-			CrawlJob job = new CrawlJob(address, search ? 1 : 0, TextInput.GetImageOption());
+			CrawlJob job = new CrawlJob(address, search ? 1 : 0, patternFilterInput.GetImageOption());
 			browserPanel.Controls.Add(job.Browser);
 			CrawlJobs.Add(job);
 		}

@@ -186,19 +186,19 @@ public partial class CrawlerForm : Form {
                             // Columns 2 to 5 each add their cleaned, trimmed text at most once
                             // across all rows, and only when that column is in use. Null or
                             // whitespace-only cells are skipped.
-                            if (TextInput.UsesSecondColumn() && keywordRowsList.Items[i].SubItems[2].Text!=null && keywordRowsList.Items[i].SubItems[2].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker,""),"").Trim()))
+                            if (patternFilterInput.UsesSecondColumn() && keywordRowsList.Items[i].SubItems[2].Text!=null && keywordRowsList.Items[i].SubItems[2].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker,""),"").Trim()))
                             {
                                 PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker2,""),"").Trim());
                             }
-                            if (TextInput.UsesThirdColumn() && keywordRowsList.Items[i].SubItems[3].Text!=null && keywordRowsList.Items[i].SubItems[3].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker,""),"").Trim()))
+                            if (patternFilterInput.UsesThirdColumn() && keywordRowsList.Items[i].SubItems[3].Text!=null && keywordRowsList.Items[i].SubItems[3].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker,""),"").Trim()))
                             {
                                 PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker2,""),"").Trim());
                             }
-                            if (TextInput.UsesFourthColumn() && keywordRowsList.Items[i].SubItems[4].Text!=null && keywordRowsList.Items[i].SubItems[4].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker,""),"").Trim()))
+                            if (patternFilterInput.UsesFourthColumn() && keywordRowsList.Items[i].SubItems[4].Text!=null && keywordRowsList.Items[i].SubItems[4].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker,""),"").Trim()))
                             {
                                 PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker2,""),"").Trim());
                             }
-                            if (TextInput.UsesFifthColumn() && keywordRowsList.Items[i].SubItems[5].Text!=null && keywordRowsList.Items[i].SubItems[5].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker,""),"").Trim()))
+                            if (patternFilterInput.UsesFifthColumn() && keywordRowsList.Items[i].SubItems[5].Text!=null && keywordRowsList.Items[i].SubItems[5].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker,""),"").Trim()))
                             {
                                 PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker2,""),"").Trim());
                             }
@@ -223,7 +223,7 @@ public partial class CrawlerForm : Form {
                         // split on carriage returns. A line is kept only if it contains the
                         // separator after its first character, so a line that starts with the
                         // separator or lacks one is dropped.
-                        string patternText=TextInput.GetPatternText().Trim();if (patternText!="")
+                        string patternText=patternFilterInput.GetPatternText().Trim();if (patternText!="")
                         {
                             string[] patternLines=Regex.Replace(patternText.ToLower(), UiStrings.RegexLinePattern, UiStrings.RegexLineReplacement).Split('\r');
                             RegexFilters=patternLines.Select(line => line.Trim()).Where(line => line.Length>0 && line.IndexOf(UiStrings.RegexSeparator)>0).ToList();
@@ -546,7 +546,7 @@ public partial class CrawlerForm : Form {
                 runner.TabIndex=mainTabs.SelectedIndex;
                 // A resume prompt appears only when earlier captures exist (CaptureCount > 0). For
                 // the same tab 0 run, the message depends on whether the keyword signature
-                // changed; for tabs 1 and 3 it depends on ActionState; a different tab gets its
+                // changed; for tabs 1 and 3 it depends on PlainCrawlType; a different tab gets its
                 // own message. Any Yes answer sets resume.
                 if (options.AskToResume)
                 {
@@ -598,9 +598,9 @@ public partial class CrawlerForm : Form {
                             }
                             case 1:
                             case 3:
-                                // ActionState 1 and 2 choose the list or file message. State 3 and
+                                // PlainCrawlType 1 and 2 choose the list or file message. State 3 and
                                 // any other value start without asking.
-                                switch (ActionState)
+                                switch (PlainCrawlType)
                                 {
                                     case 3:
                                         break;

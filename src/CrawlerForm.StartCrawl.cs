@@ -81,7 +81,7 @@ public partial class CrawlerForm : Form
                 }
                 if (patternFilterCheck.Checked)
                 {
-                    string input = TextInput.GetInputText().Trim();
+                    string input = patternFilterInput.GetInputText().Trim();
                     if (input != "")
                     {
                         // The regex filter text is lowercased and its line breaks are normalized
@@ -426,7 +426,7 @@ public partial class CrawlerForm : Form
                 // keepResults decides whether the results file is truncated and is passed to
                 // CreateCrawler. With ShowStatistics on and the same tab as last time, the
                 // question depends on the tab: tab 0 compares prompt with LastPrompt, and tabs 1
-                // and 3 pick the message by ActionState 1 or 2. Any other ActionState or tab asks
+                // and 3 pick the message by PlainCrawlType 1 or 2. Any other PlainCrawlType or tab asks
                 // nothing and clears. Every question is asked only when CaptureCount is above
                 // zero.
                 bool keepResults = false;
@@ -458,7 +458,7 @@ public partial class CrawlerForm : Form
                                 break;
                             case 1:
                             case 3:
-                                switch (ActionState)
+                                switch (PlainCrawlType)
                                 {
                                     case 1:
                                         if (CaptureCount > 0L && MessageBox.Show(UiStrings.KeepResultsFirstActionPrefix + CaptureCount.ToString() + UiStrings.KeepResultsFirstActionSuffix, UiStrings.KeepResultsFirstActionCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)

@@ -225,7 +225,7 @@ namespace LorbeRen.Tests
 				FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 				{
 					// Images off in the words dialog; the browser jobs made after it block image addresses.
-					Reach.Get<CheckBox>(Reach.Get<TextInput>(form, "TextInput"), "imageCheck").Checked = true;
+					Reach.Get<CheckBox>(Reach.Get<TextInput>(form, "patternFilterInput"), "imageCheck").Checked = true;
 					List<CrawlJob> jobs = Reach.Get<List<CrawlJob>>(form, "CrawlJobs");
 					jobs.Clear();
 					Reach.Call(form, "PrepareJobs");
