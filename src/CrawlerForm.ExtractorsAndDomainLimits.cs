@@ -132,16 +132,16 @@ public partial class CrawlerForm : Form
 									select splitPhone).GetEnumerator())
 										while (enumerator.MoveNext())
 										{
-											SplitPart2 part = new SplitPart2();
+											SplitPart part = new SplitPart();
 											part.Text = enumerator.Current;
 											// When PendingLines has entries, halves that
 											// IsDateLike accepts are dropped.
 											if (!options.PendingLines.Any() || !IsDateLike(part.Text))
 											{
 												// With RequiredNumberTerms set, a half must match
-												// PartAllowPattern or satisfy IsUrlMatch against
+												// PartAllowPattern or satisfy ContainsRequiredTerm against
 												// some entry.
-												if (RequiredNumberTerms.Count > 0 && !Regex.Match(part.Text, UiStrings.PartAllowPattern).Success && !RequiredNumberTerms.Any(part.IsUrlMatch))
+												if (RequiredNumberTerms.Count > 0 && !Regex.Match(part.Text, UiStrings.PartAllowPattern).Success && !RequiredNumberTerms.Any(part.ContainsRequiredTerm))
 												{
 													continue;
 												}
@@ -172,7 +172,7 @@ public partial class CrawlerForm : Form
 								{
 									// In-range pieces pass the same URL, word-list and shadow
 									// checks, then are added whole.
-									if (RequiredNumberTerms.Count > 0 && !Regex.Match(candidate.Text, UiStrings.SplitAllowPattern).Success && !RequiredNumberTerms.Any(candidate.IsSplitUrlMatch))
+									if (RequiredNumberTerms.Count > 0 && !Regex.Match(candidate.Text, UiStrings.SplitAllowPattern).Success && !RequiredNumberTerms.Any(candidate.ContainsRequiredTermWhole))
 									{
 										continue;
 									}
@@ -192,7 +192,7 @@ public partial class CrawlerForm : Form
 							// check when RequiredNumberTerms is set.
 							if (Regex.Match(scan.Matches[scan.Index].Groups[0].Value, DatePattern).Success
 								&& (!options.PendingLines.Any() || !IsDateLike(scan.Matches[scan.Index].Groups[0].Value))
-								&& (RequiredNumberTerms.Count <= 0 || Regex.Match(candidate.Text, UiStrings.NumberAllowPattern).Success || RequiredNumberTerms.Any(candidate.IsUrlMatch)))
+								&& (RequiredNumberTerms.Count <= 0 || Regex.Match(candidate.Text, UiStrings.NumberAllowPattern).Success || RequiredNumberTerms.Any(candidate.ContainsRequiredTerm)))
 							{
 								string strippedValue = Regex.Replace(candidate.Text.Trim(), UiStrings.NumberIdPattern, "");
 								if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0 || IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) && (!options.EnableShadow || matched))

@@ -355,7 +355,7 @@ public partial class CrawlerForm : Form
         }
         // Both counters are refreshed once after the loop, not for every row.
         pagesCountLabel.Invoke(new MethodInvoker(counts.ShowRowCount));
-        domainsCountLabel.Invoke(new MethodInvoker(counts.ShowItemCount));
+        domainsCountLabel.Invoke(new MethodInvoker(counts.ShowDomainCount));
     }
 
     private void OnClearListClick(object sender, EventArgs e)
@@ -381,15 +381,15 @@ public partial class CrawlerForm : Form
             {
                 if (DotTerms != null && DotTerms.Any())
                 {
-                    // Each required term that passes MatchesFirstSymbol is replaced everywhere by
+                    // Each required term that passes ContainsDotTerm is replaced everywhere by
                     // ".". String.Replace is ordinal and case-sensitive.
-                    foreach (string term in DotTerms.Where(state.MatchesFirstSymbol)) { state.Source = state.Source.Replace(term, "."); }
+                    foreach (string term in DotTerms.Where(state.ContainsDotTerm)) { state.Source = state.Source.Replace(term, "."); }
                 }
                 if (AtTerms != null && AtTerms.Any())
                 {
-                    // Each optional term that passes MatchesSecondSymbol is replaced everywhere by
+                    // Each optional term that passes ContainsAtTerm is replaced everywhere by
                     // "@".
-                    foreach (string term in AtTerms.Where(state.MatchesSecondSymbol)) { state.Source = state.Source.Replace(term, "@"); }
+                    foreach (string term in AtTerms.Where(state.ContainsAtTerm)) { state.Source = state.Source.Replace(term, "@"); }
                 }
                 if (replacementKeys.Count > 0)
                 {
@@ -411,7 +411,7 @@ public partial class CrawlerForm : Form
             // The labels are refreshed only when called off the UI thread. A call made on the UI
             // thread leaves them unchanged here.
             if (pagesCountLabel.InvokeRequired) { pagesCountLabel.Invoke(new MethodInvoker(state.UpdateRowCount)); }
-            if (domainsCountLabel.InvokeRequired) { domainsCountLabel.Invoke(new MethodInvoker(state.UpdateItemCount)); }
+            if (domainsCountLabel.InvokeRequired) { domainsCountLabel.Invoke(new MethodInvoker(state.UpdateDomainCount)); }
         }
         catch (Exception) { }
     }

@@ -363,22 +363,22 @@ public partial class CrawlerForm : Form
 	{
 		public string Text;
 
-		internal bool IsUrlMatch(string item)
+		internal bool ContainsRequiredTerm(string item)
 		{
 			return Text.Contains(item);
 		}
 
-		internal bool IsSplitUrlMatch(string item)
+		internal bool ContainsRequiredTermWhole(string item)
 		{
 			return Text.Contains(item);
 		}
 	}
 
-	private sealed class SplitPart2
+	private sealed class SplitPart
 	{
 		public string Text;
 
-		internal bool IsUrlMatch(string item)
+		internal bool ContainsRequiredTerm(string item)
 		{
 			return Text.Contains(item);
 		}
@@ -530,7 +530,7 @@ public partial class CrawlerForm : Form
 			Owner.pagesCountLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
 		}
 
-		internal void ShowItemCount()
+		internal void ShowDomainCount()
 		{
 			Owner.domainsCountLabel.Text = Owner.domainStats.Count.ToString();
 		}
@@ -559,14 +559,14 @@ public partial class CrawlerForm : Form
 
 		public CrawlerForm Owner;
 
-		internal bool MatchesFirstSymbol(string symb)
+		internal bool ContainsDotTerm(string term)
 		{
-			return Source.Contains(symb);
+			return Source.Contains(term);
 		}
 
-		internal bool MatchesSecondSymbol(string symb)
+		internal bool ContainsAtTerm(string term)
 		{
-			return Source.Contains(symb);
+			return Source.Contains(term);
 		}
 
 		internal void UpdateRowCount()
@@ -574,7 +574,7 @@ public partial class CrawlerForm : Form
 			Owner.pagesCountLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
 		}
 
-		internal void UpdateItemCount()
+		internal void UpdateDomainCount()
 		{
 			Owner.domainsCountLabel.Text = Owner.domainStats.Count.ToString();
 		}

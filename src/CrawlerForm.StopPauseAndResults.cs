@@ -713,31 +713,31 @@ public partial class CrawlerForm : Form
 
     /// <summary>
     /// Picks one of three patterns from the two flags and removes every match, ignoring case and
-    /// letting '.' match newlines. A regex failure returns the HTML unchanged.
+    /// letting '.' match newlines. A regex failure returns the html unchanged.
     /// </summary>
-    public string RemoveStylesAndScripts(string HTML, bool bRemoveCSS, bool bRemoveJS)
+    public string RemoveStylesAndScripts(string html, bool removeCss, bool removeScripts)
     {
         try
         {
             string pattern = "";
-            if (bRemoveCSS & bRemoveJS)
+            if (removeCss & removeScripts)
             {
                 pattern = UiStrings.ᢚᙏ;
             }
-            else if (bRemoveJS)
+            else if (removeScripts)
             {
                 pattern = UiStrings.ᢙᙏ;
             }
-            else if (bRemoveCSS)
+            else if (removeCss)
             {
                 pattern = UiStrings.ᢞᙏ;
             }
-            return Regex.Replace(HTML, pattern, "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            return Regex.Replace(html, pattern, "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         }
         catch (Exception)
         {
         }
-        return HTML;
+        return html;
     }
 
     /// <summary>
