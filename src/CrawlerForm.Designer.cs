@@ -434,14 +434,8 @@ public partial class CrawlerForm : Form
                 {
                     this.LogTextBox.Height = this.statusBarPanel.Height;
                     location = this.LogTextBox.Location;
-                    TextBox textBox = this.LogTextBox;
-                    int width = this.statusBarPanel.Width;
-                    location2 = this.filterButtons[this.filterButtons.Count - 1].Location;
-                    int x2 = location2.X;
-                    textBox.Width = width - (x2 + this.filterButtons[this.filterButtons.Count - 1].Width + this.elapsedTimeLabel.Width + this.filterButtons.Count);
-                    location2 = this.filterButtons[this.filterButtons.Count - 1].Location;
-                    int x3 = location2.X;
-                    location.X = x3 + this.filterButtons[this.filterButtons.Count - 1].Width + 2;
+                    this.LogTextBox.Width = this.statusBarPanel.Width - (this.filterButtons[this.filterButtons.Count - 1].Location.X + this.filterButtons[this.filterButtons.Count - 1].Width + this.elapsedTimeLabel.Width + this.filterButtons.Count);
+                    location.X = this.filterButtons[this.filterButtons.Count - 1].Location.X + this.filterButtons[this.filterButtons.Count - 1].Width + 2;
                     location.Y = -1;
                     this.LogTextBox.Location = location;
                 }
