@@ -457,12 +457,12 @@ public partial class CrawlerForm : Form
 			pagesCountLabel.Invoke(new MethodInvoker(delegate
 			{
 				PageCounter++;
-				pagesCountLabel.Text = PageCounter.ToString() + "";
+				pagesCountLabel.Text = PageCounter.ToString();
 			}));
 			domainsCountLabel.Invoke(new MethodInvoker(delegate
 			{
 				processedCount++;
-				domainsCountLabel.Text = processedCount.ToString() + "";
+				domainsCountLabel.Text = processedCount.ToString();
 			}));
 		}
 		catch (Exception ex)
@@ -570,7 +570,7 @@ public partial class CrawlerForm : Form
 			// threads. The count is read outside the lock.
 			Invoke(new MethodInvoker(delegate
 			{
-				queuedCountLabel.Text = pendingPageTexts.Count.ToString() + "";
+				queuedCountLabel.Text = pendingPageTexts.Count.ToString();
 			}));
 		}
 		catch (Exception ex)
@@ -589,7 +589,7 @@ public partial class CrawlerForm : Form
 			Invoke(new MethodInvoker(delegate
 			{
 				PageCounter++;
-				crawledCountLabel.Text = PageCounter.ToString() + "";
+				crawledCountLabel.Text = PageCounter.ToString();
 			}));
 		}
 		catch
