@@ -608,11 +608,11 @@ public partial class CrawlerForm : Form
     /// Forwards a search-engine page only while a crawler exists and rowNumber is zero or more; -1
     /// is treated as no row.
     /// </summary>
-    public void ForwardSearchEnginePage(string source, string strURL, long rowNumber)
+    public void ForwardSearchEnginePage(string source, string url, long rowNumber)
     {
         if (crawler != null && rowNumber > -1L)
         {
-            crawler.PassSearchEnginePage(source, strURL, rowNumber);
+            crawler.PassSearchEnginePage(source, url, rowNumber);
         }
     }
 

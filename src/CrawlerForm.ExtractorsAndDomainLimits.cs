@@ -276,7 +276,7 @@ public partial class CrawlerForm : Form
 			for (scan.Index = 0; scan.Index < scan.Matches.Count; scan.Index++)
 			{
 				string address = scan.Matches[scan.Index].Groups[0].Value.ToLower();
-				if (!IsValidMailLink(address))
+				if (!IsValidMailAddress(address))
 				{
 					continue;
 				}
@@ -402,7 +402,7 @@ public partial class CrawlerForm : Form
 	/// caps the length after it. The domain must also pass IsValidUrl. An address without '@', or
 	/// one that throws, is accepted.
 	/// </summary>
-	private bool IsValidMailLink(string address)
+	private bool IsValidMailAddress(string address)
 	{
 		try
 		{

@@ -401,21 +401,21 @@ public partial class CrawlerForm : Form
     /// <summary>
     /// Sets stoppedFromBrowser first, so FinishStop skips its first SaveProgress call. It then runs
     /// stopper.ShowStoppingStatus on the UI thread, hard-stops the crawler and runs FinishStop.
-    /// stopper.FreeBrowserJob runs only when bbrowserStop is true. The form and browserID are stored on the BrowserStopper before its delegates run,
-    /// and all exceptions are swallowed.
+    /// stopper.FreeBrowserJob runs only when freeBrowserJob is true. The form and jobIndex are
+    /// stored on the BrowserStopper before its delegates run, and all exceptions are swallowed.
     /// </summary>
-    public void StopCrawlFromBrowser(int browserID, bool bbrowserStop)
+    public void StopCrawlFromBrowser(int jobIndex, bool freeBrowserJob)
     {
         BrowserStopper stopper = new BrowserStopper();
         stopper.Owner = this;
-        stopper.BrowserIndex = browserID;
+        stopper.BrowserIndex = jobIndex;
         try
         {
             stoppedFromBrowser = true;
             this.Invoke(new MethodInvoker(stopper.ShowStoppingStatus));
             crawler.HardStop();
             FinishStop();
-            if (bbrowserStop)
+            if (freeBrowserJob)
             {
                 this.Invoke(new MethodInvoker(stopper.FreeBrowserJob));
             }
@@ -429,11 +429,11 @@ public partial class CrawlerForm : Form
     /// Puts the browser id, the flag (false by default) and the form on a CaptchaNotifier, then
     /// runs its RecordCaptcha on the UI thread. Failures are ignored.
     /// </summary>
-    public void NotifyCaptcha(int browserID, bool bCaptchaAppearedNow = false)
+    public void NotifyCaptcha(int jobIndex, bool captchaAppeared = false)
     {
         CaptchaNotifier notifier = new CaptchaNotifier();
-        notifier.Appeared = bCaptchaAppearedNow;
-        notifier.BrowserIndex = browserID;
+        notifier.Appeared = captchaAppeared;
+        notifier.BrowserIndex = jobIndex;
         notifier.Owner = this;
         try
         {
@@ -533,15 +533,15 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            string text = pauseResumeButton.Text;
-            if (text == UiStrings.ᡮᙏ)
+            string buttonText = pauseResumeButton.Text;
+            if (buttonText == UiStrings.ᡮᙏ)
             {
                 if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Suspended)
                 {
                     ResumeCrawl();
                 }
             }
-            else if (text == UiStrings.ᡰᙏ)
+            else if (buttonText == UiStrings.ᡰᙏ)
             {
                 if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Running || (crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.WaitSleepJoin)
                 {
