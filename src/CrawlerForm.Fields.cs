@@ -47,7 +47,7 @@ public partial class CrawlerForm : Form
 	private List<string> PhonePatterns = new List<string>();
 	private List<string> AtTerms;
 	private List<string> DotTerms;
-	private List<string> PatternList;
+	private List<string> KeywordColumnTerms;
 	private List<string> RegexFilters;
 	private List<string> RequiredPageTerms;
 	private List<string> replacementKeys = new List<string>();

@@ -297,14 +297,14 @@ public partial class CrawlerForm : Form
 			if (RegexFilters != null && RegexFilters.Count > 0)
 			{
 				// With RegexFilters set, a page needs at least one of its terms and, when
-				// PatternList is also set, at least one PatternList term. Failing either check
+				// KeywordColumnTerms is also set, at least one KeywordColumnTerms term. Failing either check
 				// drops the page.
-				if (!RegexFilters.Any((string term) => content.Contains(term.ToLower())) || (PatternList != null && PatternList.Count > 0 && !PatternList.Any((string term) => content.Contains(term.ToLower()))))
+				if (!RegexFilters.Any((string term) => content.Contains(term.ToLower())) || (KeywordColumnTerms != null && KeywordColumnTerms.Count > 0 && !KeywordColumnTerms.Any((string term) => content.Contains(term.ToLower()))))
 				{
 					return;
 				}
 			}
-			else if (PatternList != null && PatternList.Count > 0 && !PatternList.Any((string term) => content.Contains(term.ToLower())))
+			else if (KeywordColumnTerms != null && KeywordColumnTerms.Count > 0 && !KeywordColumnTerms.Any((string term) => content.Contains(term.ToLower())))
 			{
 				return;
 			}

@@ -106,7 +106,7 @@ public partial class CrawlerForm : Form {
             }
             // The per-run state is cleared here so that filters left over from the previous run
             // cannot leak into this one.
-            StopRequested=false;IsFinished=false;RegexFilters=null;PatternList=null;
+            StopRequested=false;IsFinished=false;RegexFilters=null;KeywordColumnTerms=null;
             int tabIndex=mainTabs.SelectedIndex;
             switch (tabIndex)
             {
@@ -175,32 +175,32 @@ public partial class CrawlerForm : Form {
                         }
                     }
                     // The cleaner pattern strips text from each column value before it is compared
-                    // and stored in PatternList.
+                    // and stored in KeywordColumnTerms.
                     Regex cleaner=new Regex(UiStrings.CleanupPattern);
                     for (int i=0; i<keywordRowsList.Items.Count; i++)
                     {
-                        if (PatternList==null)
-                            PatternList=new List<string>();
+                        if (KeywordColumnTerms==null)
+                            KeywordColumnTerms=new List<string>();
                         if (patternFilterCheck.Checked)
                         {
                             // Columns 2 to 5 each add their cleaned, trimmed text at most once
                             // across all rows, and only when that column is in use. Null or
                             // whitespace-only cells are skipped.
-                            if (patternFilterInput.UsesSecondColumn() && keywordRowsList.Items[i].SubItems[2].Text!=null && keywordRowsList.Items[i].SubItems[2].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker,""),"").Trim()))
+                            if (patternFilterInput.UsesSecondColumn() && keywordRowsList.Items[i].SubItems[2].Text!=null && keywordRowsList.Items[i].SubItems[2].Text.Trim().Length>0 && !KeywordColumnTerms.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker,""),"").Trim()))
                             {
-                                PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker2,""),"").Trim());
+                                KeywordColumnTerms.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker2,""),"").Trim());
                             }
-                            if (patternFilterInput.UsesThirdColumn() && keywordRowsList.Items[i].SubItems[3].Text!=null && keywordRowsList.Items[i].SubItems[3].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker,""),"").Trim()))
+                            if (patternFilterInput.UsesThirdColumn() && keywordRowsList.Items[i].SubItems[3].Text!=null && keywordRowsList.Items[i].SubItems[3].Text.Trim().Length>0 && !KeywordColumnTerms.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker,""),"").Trim()))
                             {
-                                PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker2,""),"").Trim());
+                                KeywordColumnTerms.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker2,""),"").Trim());
                             }
-                            if (patternFilterInput.UsesFourthColumn() && keywordRowsList.Items[i].SubItems[4].Text!=null && keywordRowsList.Items[i].SubItems[4].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker,""),"").Trim()))
+                            if (patternFilterInput.UsesFourthColumn() && keywordRowsList.Items[i].SubItems[4].Text!=null && keywordRowsList.Items[i].SubItems[4].Text.Trim().Length>0 && !KeywordColumnTerms.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker,""),"").Trim()))
                             {
-                                PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker2,""),"").Trim());
+                                KeywordColumnTerms.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker2,""),"").Trim());
                             }
-                            if (patternFilterInput.UsesFifthColumn() && keywordRowsList.Items[i].SubItems[5].Text!=null && keywordRowsList.Items[i].SubItems[5].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker,""),"").Trim()))
+                            if (patternFilterInput.UsesFifthColumn() && keywordRowsList.Items[i].SubItems[5].Text!=null && keywordRowsList.Items[i].SubItems[5].Text.Trim().Length>0 && !KeywordColumnTerms.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker,""),"").Trim()))
                             {
-                                PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker2,""),"").Trim());
+                                KeywordColumnTerms.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker2,""),"").Trim());
                             }
                         }
                         // Rows with an empty first column add nothing to the keyword list or the
@@ -231,9 +231,9 @@ public partial class CrawlerForm : Form {
                     }
                     // Empty pattern and filter lists are reset to null, so an empty list and an
                     // absent list end in the same state.
-                    if (PatternList!=null && PatternList.Count<=0)
+                    if (KeywordColumnTerms!=null && KeywordColumnTerms.Count<=0)
                     {
-                        PatternList=null;
+                        KeywordColumnTerms=null;
                     }
                     if (RegexFilters!=null && RegexFilters.Count<=0)
                     {

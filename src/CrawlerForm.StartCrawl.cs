@@ -72,12 +72,12 @@ public partial class CrawlerForm : Form
             StopRequested = false;
             IsFinished = false;
             RegexFilters = null;
-            PatternList = null;
+            KeywordColumnTerms = null;
             if (isSearch)
             {
-                if (PatternList == null)
+                if (KeywordColumnTerms == null)
                 {
-                    PatternList = new List<string>();
+                    KeywordColumnTerms = new List<string>();
                 }
                 if (patternFilterCheck.Checked)
                 {
@@ -93,9 +93,9 @@ public partial class CrawlerForm : Form
                 }
                 // An empty list is stored as null, so after this step each of these lists is
                 // either null or non-empty.
-                if (PatternList != null && PatternList.Count <= 0)
+                if (KeywordColumnTerms != null && KeywordColumnTerms.Count <= 0)
                 {
-                    PatternList = null;
+                    KeywordColumnTerms = null;
                 }
                 if (RegexFilters != null && RegexFilters.Count <= 0)
                 {
