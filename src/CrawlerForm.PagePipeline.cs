@@ -297,8 +297,8 @@ public partial class CrawlerForm : Form
 			if (RegexFilters != null && RegexFilters.Count > 0)
 			{
 				// With RegexFilters set, a page needs at least one of its terms and, when
-				// KeywordColumnTerms is also set, at least one KeywordColumnTerms term. Failing either check
-				// drops the page.
+				// KeywordColumnTerms is also set, at least one KeywordColumnTerms term. Failing
+				// either check drops the page.
 				if (!RegexFilters.Any((string term) => content.Contains(term.ToLower())) || (KeywordColumnTerms != null && KeywordColumnTerms.Count > 0 && !KeywordColumnTerms.Any((string term) => content.Contains(term.ToLower()))))
 				{
 					return;
