@@ -2,8 +2,8 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// A word list with its options. CrawlerForm keeps two: TextInput (words, patterns, the columns
-/// whose values join the patterns and four options) and excludeFilter (words only).
+/// A word list with its options. CrawlerForm keeps two: patternFilterInput (words, patterns, the
+/// columns whose values join the patterns and four options) and excludeWordsInput (words only).
 /// </summary>
 public class TextInput : Form
 {
