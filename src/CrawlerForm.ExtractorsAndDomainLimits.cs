@@ -53,8 +53,8 @@ public partial class CrawlerForm : Form
 				cleanedText = RemovedTerms.Aggregate(cleanedText, DelegateCache.FilterPredicates.ApplyLine);
 			}
 			content = HttpUtility.HtmlDecode(cleanedText).Replace(UiStrings.DecodedTextNoise, "");
-			// FilterSections runs only when AutoStart or Verbose is set, and both flags are passed
-			// so it can decide which sections to keep.
+			// RemoveStylesAndScripts runs only when AutoStart or Verbose is set, and both flags are
+			// passed so it can decide which sections to keep.
 			string input = (!options.AutoStart && !options.Verbose) ? content : RemoveStylesAndScripts(content, options.AutoStart, options.Verbose);
 			input = (options.IsEnabled ? StripSecondPattern(input) : StripFirstPattern(input));
 			// The matches are copied into an array so LINQ can filter them; the regex runs twice

@@ -4,7 +4,8 @@
  * digits through exclusion, date, blocked-URL and candidate checks before AddResult records it.
  * Matches with more than fifteen digits are split and each piece is checked on its own. IsDateLike
  * relies on TruncateAfterEightDigits and the PendingLines patterns, and IsValidCandidate applies
- * the word lists by MatchMode and two option flags before handing stripped text to CheckCandidate.
+ * the word lists by MatchMode and two option flags before handing stripped text to
+ * IsValidPhoneLength.
  * IsPhoneNumber and IsNumericLike are separate shape tests.
  */
 using System;
@@ -81,7 +82,7 @@ public partial class CrawlerForm : Form
 				}
 				matched = prefixMatched;
 				// When IsCancelled and CaseSensitive2 are both set, the first matching filter word
-				// is stripped and the result goes straight to CheckCandidate, bypassing the
+				// is stripped and the result goes straight to IsValidPhoneLength, bypassing the
 				// excluded and blocked checks below.
 				if (prefixMatched && this.options.IsCancelled && this.options.CaseSensitive2)
 				{
@@ -179,9 +180,9 @@ public partial class CrawlerForm : Form
 				}
 			}
 			// With both flags set, text matching a FirstKindPrefixes entry goes to
-			// CheckCandidate(false, false), else text matching SecondKindPrefixes goes to
-			// CheckCandidate(true, false). If neither matches, the next two branches fail their
-			// flag tests and the method ends at false.
+			// IsValidPhoneLength(false, false), else text matching SecondKindPrefixes goes to
+			// IsValidPhoneLength(true, false). If neither matches, the next two branches fail
+			// their flag tests and the method ends at false.
 			if ((this.SecondKindPrefixes.Count > 0 || this.FirstKindPrefixes.Count > 0) && this.options.IsCancelled && this.options.CaseSensitive2)
 			{
 				prefixMatched = true;
@@ -244,7 +245,7 @@ public partial class CrawlerForm : Form
 				}
 			}
 			// With CaseSensitive2 alone, text must match a FirstKindPrefixes entry to reach
-			// CheckCandidate.
+			// IsValidPhoneLength.
 			if (!this.options.IsCancelled && this.options.CaseSensitive2 && this.FirstKindPrefixes.Count > 0)
 			{
 				switch (this.MatchMode)
@@ -532,8 +533,9 @@ public partial class CrawlerForm : Form
 			string input = "";
 			try
 			{
-				// ExtractText runs only when AutoStart or Verbose is set, and IsEnabled also
-				// triggers RemoveTags. A failure leaves input empty or partly processed.
+				// RemoveStylesAndScripts runs only when AutoStart or Verbose is set, and IsEnabled
+				// also triggers StripSecondPattern. A failure leaves input empty or partly
+				// processed.
 				input = ((this.options.AutoStart || this.options.Verbose) ? this.RemoveStylesAndScripts(content, this.options.IsEnabled, this.options.Compact) : content);
 				input = this.StripFirstPattern(input);
 				if (this.options.IsEnabled)
