@@ -606,9 +606,9 @@ public partial class CrawlerForm : Form
         }
     }
 
-    private void ShowLogMessage(string title, string message, CrawlerForm.MessageKind kind = CrawlerForm.MessageKind.NORMALMESSAGE)
+    private void ShowLogMessage(string title, string message, MessageKind kind = MessageKind.NORMALMESSAGE)
     {
-        CrawlerForm.LogEntryWriter entry = new CrawlerForm.LogEntryWriter();
+        LogEntryWriter entry = new LogEntryWriter();
         entry.Owner = this;
         entry.Level = kind;
         entry.Title = title;
@@ -638,7 +638,7 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            CrawlerForm.ElapsedUpdater updater = new CrawlerForm.ElapsedUpdater();
+            ElapsedUpdater updater = new ElapsedUpdater();
             updater.Owner = this;
             if (this.CheckRunning(false))
             {
