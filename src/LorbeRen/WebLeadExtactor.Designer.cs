@@ -198,7 +198,7 @@ namespace LorbeRen
             this.helpMenuItem.Text = "&Help";
             this.helpMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.helpTopicsMenuItem, this.searchHelpMenuItem, this.helpMenuSeparator1, this.registerMenuItem, this.contactMenuItem, this.websiteMenuItem, this.productsMenuItem, this.aboutMenuItem });
             this.helpTopicsMenuItem.Text = "Help topics";
-            this.helpTopicsMenuItem.Click += new EventHandler(this.helpHowToUseToolStripMenuItem_Click);
+            this.helpTopicsMenuItem.Click += new EventHandler(this.helpTopicsMenuItem_Click);
             this.searchHelpMenuItem.Text = "How to search";
             this.searchHelpMenuItem.Click += new EventHandler(this.ShowSearchHelp);
             this.registerMenuItem.Text = "Register...";
@@ -224,7 +224,7 @@ namespace LorbeRen
             this.startSearch.Text = "Start";
             this.startSearch.Click += new EventHandler(this.kx);
             this.pauseSearch.Text = "    Pause";
-            this.pauseSearch.Click += new EventHandler(this.PauseAndResumeBtn_Click);
+            this.pauseSearch.Click += new EventHandler(this.pauseSearch_Click);
             this.saveResults.Text = "Export";
             this.saveResults.Click += new EventHandler(this.kz);
             this.clearResults.Text = "Clear";
@@ -236,7 +236,7 @@ namespace LorbeRen
             this.logButton.Text = "Log";
             this.logButton.Click += new EventHandler(this.lj);
             this.optionsButton.Text = "Settings";
-            this.optionsButton.Click += new EventHandler(this.settings_Click);
+            this.optionsButton.Click += new EventHandler(this.optionsButton_Click);
             this.helpButton.Text = "Help";
             this.helpButton.Click += new EventHandler(this.ld);
             this.stopSearch.Text = "Register";
@@ -254,7 +254,7 @@ namespace LorbeRen
             this.btnAddKeyword.Text = "Add >";
             this.btnAddKeyword.Location = new Point(232, 24);
             this.btnAddKeyword.Size = new Size(80, 26);
-            this.btnAddKeyword.Click += new EventHandler(this.AddkeyBtn_Click);
+            this.btnAddKeyword.Click += new EventHandler(this.btnAddKeyword_Click);
             this.btnRemoveKeyword.Text = "Remove";
             this.btnRemoveKeyword.Location = new Point(232, 56);
             this.btnRemoveKeyword.Size = new Size(80, 26);
@@ -273,7 +273,7 @@ namespace LorbeRen
             this.chkSelectAllEngines.Text = "Select all";
             this.chkSelectAllEngines.Location = new Point(720, 2);
             this.chkSelectAllEngines.AutoSize = true;
-            this.chkSelectAllEngines.CheckedChanged += new EventHandler(this.selectallcheck_CheckedChanged);
+            this.chkSelectAllEngines.CheckedChanged += new EventHandler(this.chkSelectAllEngines_CheckedChanged);
             this.lvSearchEngines.Location = new Point(590, 24);
             this.lvSearchEngines.Size = new Size(300, 150);
             this.lvSearchEngines.HideSelection = false;
@@ -298,11 +298,11 @@ namespace LorbeRen
             this.btnRemoveWebsite.Text = "Remove";
             this.btnRemoveWebsite.Location = new Point(312, 54);
             this.btnRemoveWebsite.Size = new Size(80, 26);
-            this.btnRemoveWebsite.Click += new EventHandler(this.removeWebsiteBtn_Click);
+            this.btnRemoveWebsite.Click += new EventHandler(this.btnRemoveWebsite_Click);
             this.btnClearWebsites.Text = "Clear";
             this.btnClearWebsites.Location = new Point(312, 84);
             this.btnClearWebsites.Size = new Size(80, 26);
-            this.btnClearWebsites.Click += new EventHandler(this.deleteWebbtn_Click);
+            this.btnClearWebsites.Click += new EventHandler(this.btnClearWebsites_Click);
             this.btnImportWebsites.Text = "Import...";
             this.btnImportWebsites.Location = new Point(312, 114);
             this.btnImportWebsites.Size = new Size(80, 26);
@@ -436,7 +436,7 @@ namespace LorbeRen
             this.btnStop.Text = "Stop";
             this.btnStop.Location = new Point(46, 6);
             this.btnStop.Size = new Size(80, 28);
-            this.btnStop.Click += new EventHandler(this.sendClickToAppliStopBtn);
+            this.btnStop.Click += new EventHandler(this.btnStop_Click);
             //
             // pnlGrid
             //

@@ -324,7 +324,7 @@ namespace LorbeRen
 
 		/// <summary>
 		/// Finds phone numbers in the page text with the defaultRegexPhone pattern and emits them as kind 1. The
-		/// ExtractCustomPhones method repeats this flow with the faxPatterns patterns and kind 3.
+		/// ExtractFaxNumbers method repeats this flow with the faxPatterns patterns and kind 3.
 		/// </summary>
 		private void ExtractPhones(string html, string url, string source)
 		{
@@ -410,7 +410,7 @@ namespace LorbeRen
 													// The stored value keeps only digits, '+' and '-',
 													// so spaces, dots and commas are dropped after the
 													// separator limits were applied.
-													jf(1, Regex.Replace(splitPhone.Trim(), "[^0-9+-]", ""), url, source);
+													AddContact(1, Regex.Replace(splitPhone.Trim(), "[^0-9+-]", ""), url, source);
 												}
 											}
 										}
@@ -431,7 +431,7 @@ namespace LorbeRen
 												}
 												if (phone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
 												{
-													jf(1, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
+													AddContact(1, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
 												}
 											}
 										}
@@ -454,7 +454,7 @@ namespace LorbeRen
 										}
 										if (phone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
 										{
-											jf(1, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
+											AddContact(1, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
 										}
 									}
 								}
@@ -509,7 +509,7 @@ namespace LorbeRen
 						}
 						// Addresses are stored in lower case, so case variants collapse to one
 						// value.
-						jf(num, mc[i].Groups[0].Value.ToLower(), url, source);
+						AddContact(num, mc[i].Groups[0].Value.ToLower(), url, source);
 					}
 				}
 			}
@@ -521,7 +521,7 @@ namespace LorbeRen
 		/// <summary>
 		/// Each skypePatterns pattern is run over the stripped text. Hits are emitted as kind 2.
 		/// </summary>
-		private void ExtractIds(string html, string url, string source)
+		private void ExtractSkypeIds(string html, string url, string source)
 		{
 			try
 			{
@@ -539,7 +539,7 @@ namespace LorbeRen
 							// shorten the value.
 							if (text.Length >= 5)
 							{
-								jf(2, text, url, source);
+								AddContact(2, text, url, source);
 							}
 						}
 					}
@@ -550,7 +550,7 @@ namespace LorbeRen
 			}
 		}
 
-		private void ExtractCustomPhones(string html, string url, string source)
+		private void ExtractFaxNumbers(string html, string url, string source)
 		{
 			try
 			{
@@ -618,7 +618,7 @@ namespace LorbeRen
 													// The prefix check here uses the split half itself.
 													if (splitPhone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(splitPhone)))
 													{
-														jf(3, Regex.Replace(splitPhone.Trim(), "[^0-9+-]", ""), url, source);
+														AddContact(3, Regex.Replace(splitPhone.Trim(), "[^0-9+-]", ""), url, source);
 													}
 												}
 											}
@@ -639,7 +639,7 @@ namespace LorbeRen
 													}
 													if (phone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
 													{
-														jf(3, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
+														AddContact(3, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
 													}
 												}
 											}
@@ -662,7 +662,7 @@ namespace LorbeRen
 											}
 											if (phone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
 											{
-												jf(3, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
+												AddContact(3, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
 											}
 										}
 									}

@@ -93,11 +93,6 @@ namespace LorbeRen
 
         #region One body under several names
 
-        private void jh(string html, string url, string source) => ExtractPhones(html, url, source);
-        private void ji(string html, string url, string source) => ExtractEmails(html, url, source);
-        private void jj(string html, string url, string source) => ExtractIds(html, url, source);
-        private void jk(string html, string url, string source) => ExtractCustomPhones(html, url, source);
-        private void jf(int image, string contact, string pageTitle, string pageUrl) => AddEmailAddress(image, contact, pageTitle, pageUrl);
         private string lw(string text) => TrimNonAlphanumeric(text);
         private static string nr(ListViewItem listItem) => GetListItemText(listItem);
         private void lx(object obj) => ReleaseObject(obj);
@@ -106,10 +101,6 @@ namespace LorbeRen
         private void lq() => LoadSearchSettings();
         private void lp() => SaveSearchSettings();
         private void lo() => ClearAutoSaveFiles();
-        private void C3AA1(bool visibleAnyHowness) => processlabel(visibleAnyHowness);
-        private IWebCrawler iq(bool skipCrawling) => StartMethod(skipCrawling);
-        private void ip() => stopwatchAndGridUpdaterWorker();
-        private void ix() => stopNowBtn_Click();
         private bool UpdateG(bool stop) => kb(stop);
         private void UpdateElapsedTime() => B6AAA();
         private void SaveData() => lm();
@@ -156,7 +147,7 @@ namespace LorbeRen
                 }
             }
             kb(true);
-            CompleteMethod();
+            CompleteCrawl();
         }
 
         private void btnAddFiles_Click(object sender, EventArgs e)

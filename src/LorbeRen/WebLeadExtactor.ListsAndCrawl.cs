@@ -89,7 +89,7 @@ namespace LorbeRen
         }
 
         //REMOVE SELECTED WEBSITES
-        private void removeWebsiteBtn_Click(object sender, EventArgs e)
+        private void btnRemoveWebsite_Click(object sender, EventArgs e)
         {
             // This iterates backwards because each removal shrinks SelectedItems.
             for (int i = lvWebSites.SelectedItems.Count - 1; i >= 0; i--)
@@ -100,7 +100,7 @@ namespace LorbeRen
         }
 
         //DELETE ALL WEBSITES
-        private void deleteWebbtn_Click(object sender, EventArgs e)
+        private void btnClearWebsites_Click(object sender, EventArgs e)
         {
             if (MessageBox.Show("Are you sure to clear the websites/pages list?", "Top Lead Extractor ", MessageBoxButtons.YesNo) != DialogResult.Yes)
                 return;
@@ -113,7 +113,7 @@ namespace LorbeRen
         }
 
         //ADD ENGINE KEYWORDS
-        private void AddkeyBtn_Click(object sender, EventArgs e)
+        private void btnAddKeyword_Click(object sender, EventArgs e)
         {
             string myKeyLst = rtbKeywords.Text.Trim();
 
@@ -134,7 +134,7 @@ namespace LorbeRen
         }
 
         //CHECK / UNCHECK ALL ENGINE
-        private void selectallcheck_CheckedChanged(object sender, EventArgs e)
+        private void chkSelectAllEngines_CheckedChanged(object sender, EventArgs e)
         {
             if (chkSelectAllEngines.Checked)
             {
@@ -154,7 +154,7 @@ namespace LorbeRen
         }
 
         //KEEP THE STATUS UPDATED WHILE CRAWLING
-        private void stopwatchAndGridUpdaterWorker()
+        private void TrackElapsedTime()
         {
             stopwatch = new System.Diagnostics.Stopwatch();
             stopwatch.Start();
@@ -168,7 +168,7 @@ namespace LorbeRen
             stopwatch.Stop();
         }
 
-        private Abot.Crawler.IWebCrawler StartMethod(bool skipCrawling)
+        private Abot.Crawler.IWebCrawler CreateCrawler(bool skipCrawling)
         {
             // Mode 2 is the default when neither the internal nor the external option is checked.
             int crawlMode = 2;
@@ -288,7 +288,7 @@ namespace LorbeRen
                 if (urlList.Count == 0)
                 {
                     UpdateG(true);
-                    s_app.CompleteMethod();
+                    s_app.CompleteCrawl();
                     return;
                 }
                 
@@ -343,7 +343,7 @@ namespace LorbeRen
             // are processed.
             this.objCrawler.StopCrawler();
             UpdateG(true);
-            s_app.CompleteMethod();
+            s_app.CompleteCrawl();
         }
 
 
@@ -353,7 +353,7 @@ namespace LorbeRen
         }
 
         //COMMON UI FOR LEAD CRAWLING STATUS
-        private void CompleteMethod()
+        private void CompleteCrawl()
         {
             MethodInvoker mi = null;
             try
@@ -371,7 +371,7 @@ namespace LorbeRen
                 }
 
                 // SaveData runs only while dataSaved is false, as the start sets it. Setting it true
-                // here stops StopMethod or a later call from saving the same data a second time.
+                // here stops StopCrawl or a later call from saving the same data a second time.
                 dataSaved = true;
 
                 UpdateG(true);
@@ -388,7 +388,7 @@ namespace LorbeRen
                    }));
 
 
-                   processlabel(false);
+                   ShowBusy(false);
 
                    // Enable controls
                    foreach (Control ctl in tabSources.Controls)
@@ -423,7 +423,7 @@ namespace LorbeRen
         }
 
         //SHOW HELP FILE
-        private void helpHowToUseToolStripMenuItem_Click(object sender, EventArgs e)
+        private void helpTopicsMenuItem_Click(object sender, EventArgs e)
         {
             System.Diagnostics.Process.Start("Help.chm");
         }
@@ -436,12 +436,12 @@ namespace LorbeRen
         }
 
         //SHOW AUTO SETTINGS FORM
-        private void settings_Click(object sender, EventArgs e)
+        private void optionsButton_Click(object sender, EventArgs e)
         {
             autoSettings.ShowDialog();
         }
 
-        private void processlabel(bool status)
+        private void ShowBusy(bool visible)
         {
 
             MethodInvoker mi = null;
@@ -449,7 +449,7 @@ namespace LorbeRen
             // allowance. While the progress GIF is visible, 45 px more is kept back for it.
             int height = (ClientSize.Height + 7) - mainMenu.Height - tabSources.Height - pnlSearchOptions.Height - pnlFooter.Height - pnlProgress.Height;
 
-            if (status == false)
+            if (visible == false)
             {
                 if (pbBusy.Visible == true)
                 {
@@ -470,12 +470,12 @@ namespace LorbeRen
             }
         }
 
-        private void stopNowBtn_Click()
+        private void FinishStop()
         {
             int sleepTime;
             MethodInvoker mi = null;
             sleepTime = 0;
-            processlabel(false);
+            ShowBusy(false);
 
             //waiting for a searchCompleted signal 
             while (searchCompleted==false)
@@ -491,16 +491,16 @@ namespace LorbeRen
             }
 
             lblStoppingNotice.Invoke((MethodInvoker)delegate { lblStoppingNotice.Visible = false; });
-            // With the signal, the crawl thread ends the run first (CompleteMethod saves it whole);
-            // without it, StopMethod aborts the run. CompleteMethod then leaves the window idle.
+            // With the signal, the crawl thread ends the run first (CompleteCrawl saves it whole);
+            // without it, StopCrawl aborts the run. CompleteCrawl then leaves the window idle.
             if (searchCompleted) crawlThread.Join();
-            s_app.StopMethod();
-            s_app.CompleteMethod();
+            s_app.StopCrawl();
+            s_app.CompleteCrawl();
         
         }
 
         //STOP PROCESSING AND UPDATE STATS
-        private void StopMethod()
+        private void StopCrawl()
         {
             if (!dataSaved)
             {
@@ -512,7 +512,7 @@ namespace LorbeRen
             // A paused crawl thread is resumed first, as the Stop button does: a suspended thread
             // cannot be aborted.
             if (pause)
-                pbBusy.Invoke(new MethodInvoker(() => PauseAndResumeBtn_Click(null, EventArgs.Empty)));
+                pbBusy.Invoke(new MethodInvoker(() => pauseSearch_Click(null, EventArgs.Empty)));
             crawlThread.Abort();
 
             pbBusy.Invoke(new MethodInvoker(() => { pbBusy.Hide(); }));
@@ -552,7 +552,7 @@ namespace LorbeRen
         }
 
         //SEND CLICK EVENT TO STOP BUTTON
-        private void sendClickToAppliStopBtn(object sender, EventArgs e)
+        private void btnStop_Click(object sender, EventArgs e)
         {
             if (!pbBusy.Visible)
                 return;
@@ -570,19 +570,19 @@ namespace LorbeRen
             //Stop the crawling 
             // A paused crawl thread is resumed first, so that the crawl can end.
             if (pause)
-                PauseAndResumeBtn_Click(sender, e);
+                pauseSearch_Click(sender, e);
             objCrawler.StopCrawler();
 
 
             // The wait for completion runs on its own thread so the UI thread stays responsive
             // while connections close.
-            new Thread(stopNowBtn_Click).Start();
+            new Thread(FinishStop).Start();
 
         }
 
 
         //ACTION CALLED ON THE TO PAUSE AND RESUME THREAD BUTTON CLICK
-        private void PauseAndResumeBtn_Click(object sender, EventArgs e)
+        private void pauseSearch_Click(object sender, EventArgs e)
         {
             // The switch compares the exact button text, leading spaces included, so it must match
             // the strings set in both branches.
@@ -681,7 +681,7 @@ namespace LorbeRen
             return Regex.Replace(RemoveScriptAndStyle(htmlString), pattern, "\n");
         }
 
-        private void AddEmailAddress(int image, string contact, string pageTitle, string pageUrl)
+        private void AddContact(int image, string contact, string pageTitle, string pageUrl)
         {
             try
             {

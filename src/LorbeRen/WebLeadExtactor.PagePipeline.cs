@@ -40,7 +40,7 @@ namespace LorbeRen
                             string email = lw(m2[i].Groups[0].Value);
                             if (email.Length >= 5)
                             {
-                                jf(5, email, title, address);
+                                AddContact(5, email, title, address);
                             }
                         }
                     }
@@ -66,7 +66,7 @@ namespace LorbeRen
                             string email = lw(m3[i].Groups[0].Value);
                             if (email.Length >= 5)
                             {
-                                jf(6, email, title, address);
+                                AddContact(6, email, title, address);
                             }
                         }
                     }
@@ -150,19 +150,19 @@ namespace LorbeRen
                 var title = Regex.Match(rawContent, @"\<title\b[^>]*\>\s*(?<Title>[\s\S]*?)\</title\>", RegexOptions.IgnoreCase).Groups["Title"].Value;
                 if (autoSettings.bFax)
                 {
-                    jk(rawContent, title, cloudeDress);
+                    ExtractFaxNumbers(rawContent, title, cloudeDress);
                 }
                 if (autoSettings.bPhone)
                 {
-                    jh(rawContent, title, cloudeDress);
+                    ExtractPhones(rawContent, title, cloudeDress);
                 }
                 if (autoSettings.bEmail)
                 {
-                    ji(rawContent, title, cloudeDress);
+                    ExtractEmails(rawContent, title, cloudeDress);
                 }
                 if (autoSettings.bSkype)
                 {
-                    jj(rawContent, title, cloudeDress);
+                    ExtractSkypeIds(rawContent, title, cloudeDress);
                 }
                 if (autoSettings.bAIM)
                 {
@@ -395,7 +395,7 @@ namespace LorbeRen
         {
             WindowState = FormWindowState.Maximized;
 
-            C3AA1(false);
+            ShowBusy(false);
             if (cr != dc)
                 return;
             if (autoSettings.AutoSave && autoSettings.bLoadLastSearchAndData)
@@ -674,7 +674,7 @@ namespace LorbeRen
                lblStoppingNotice.Visible = true;
            }));
             objCrawler.StopCrawler();
-            new Thread(ix).Start();
+            new Thread(FinishStop).Start();
         }
         /// <summary>
         /// Uses reflection on a non-public type in System.Net to change the process-wide header

@@ -20,7 +20,7 @@ namespace LorbeRen
 	{
 		/// <summary>
 		/// Start handler. It checks the input for the selected tab, rebuilds every filter list from
-		/// the settings in autoSettings, then starts the crawl, worker and ip threads. Each early return
+		/// the settings in autoSettings, then starts the crawl, worker and TrackElapsedTime threads. Each early return
 		/// happens before any thread starts, so a rejected start leaves no work running.
 		/// </summary>
 		private void kx(object sender, EventArgs e)
@@ -206,7 +206,7 @@ namespace LorbeRen
 			this.REGEX_PHONE = "^\\D*(?:\\d\\D*){" + this.minDigits + ",}$";
 			if (!pbBusy.Visible)
 			{
-				C3AA1(visibleAnyHowness: true);
+				ShowBusy(visible: true);
 			}
 			char[] separator;
 			if (this.autoSettings.OmitPhoneContainging != null)
@@ -402,7 +402,7 @@ namespace LorbeRen
 				this.atWords = (list11.Any() ? list11 : null);
 			}
 			crawlRunning = true;
-			// Tab 2 runs C6AA1 on its own thread, with no URL list, no iq crawler and no jo
+			// Tab 2 runs C6AA1 on its own thread, with no URL list, no CreateCrawler crawler and no jo
 			// workers. It is also the only tab exempt from the internet and empty-list checks.
 			if (tabSources.SelectedIndex == 2)
 			{
@@ -415,7 +415,7 @@ namespace LorbeRen
 				lp();
 				lo();
 				lm();
-				objCrawler = iq(isSearchEngineEmailCrawling);
+				objCrawler = CreateCrawler(isSearchEngineEmailCrawling);
 				localFilesMode = false;
 				int tabIndex = tabSources.SelectedIndex;
 				if (chkKeepLastQueue.Checked)
@@ -527,7 +527,7 @@ namespace LorbeRen
 					new Thread(jo).Start();
 				}
 			}
-			statusThread = new Thread(ip);
+			statusThread = new Thread(TrackElapsedTime);
 			statusThread.Start();
 			// The input controls stay disabled while a run is active.
 			foreach (Control control in tabSources.Controls)

@@ -345,7 +345,7 @@ namespace LorbeRen
             
             // Must run after the three columns above are added, because each loaded item fills
             // subitems for Country and Site.
-            LoadSeFromFile();
+            LoadSearchEngines();
 
             pm = 4;
 
@@ -447,7 +447,7 @@ namespace LorbeRen
         /// Reads the section headers and their values from se.ini in the application base
         /// directory, whatever the current directory is.
         /// </summary>
-        private void LoadSeFromFile()
+        private void LoadSearchEngines()
         {
             if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "se.ini"))
             {

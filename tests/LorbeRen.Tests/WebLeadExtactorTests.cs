@@ -100,14 +100,14 @@ namespace LorbeRen.Tests
 			Ui(form, () =>
 			{
 				Get<RichTextBox>(form, "rtbKeywords").Text = "red shoes\nblue hats";
-				Call(form, "AddkeyBtn_Click", null, EventArgs.Empty);
+				Call(form, "btnAddKeyword_Click", null, EventArgs.Empty);
 				Get<ListView>(form, "lvKeywords").Items[0].Selected = true;
 				Call(form, "kg", null, EventArgs.Empty);
 				Get<TabControl>(form, "tabSources").SelectedIndex = 1;
 				Get<TextBox>(form, "txtWebsites").Text = "a.example.test\nhttp://b.example.test";
 				Call(form, "btnAddWebsite_Click", null, EventArgs.Empty);
 				Get<ListView>(form, "lvWebSites").Items[1].Selected = true;
-				Call(form, "removeWebsiteBtn_Click", null, EventArgs.Empty);
+				Call(form, "btnRemoveWebsite_Click", null, EventArgs.Empty);
 			});
 			Assert.Equal(new[] { "blue hats" }, Get<ListView>(form, "lvKeywords").Items.Cast<ListViewItem>().Select(i => i.Text));
 			Assert.Equal(new[] { "http://a.example.test" }, Get<ListView>(form, "lvWebSites").Items.Cast<ListViewItem>().Select(i => i.Text));
@@ -304,8 +304,8 @@ namespace LorbeRen.Tests
 				Get<TextBox>(filter, "filtersBox").Text = "spam";
 				filter.DialogResult = DialogResult.OK;
 			};
-			Call(form, "AddEmailAddress", 0, "spam@example.test", "", "http://a.example.test/");
-			Call(form, "AddEmailAddress", 0, "good@example.test", "", "http://a.example.test/");
+			Call(form, "AddContact", 0, "spam@example.test", "", "http://a.example.test/");
+			Call(form, "AddContact", 0, "good@example.test", "", "http://a.example.test/");
 			Ui(form, () => Call(form, "B9AAA", null, EventArgs.Empty));
 			Assert.Equal(new[] { "0 good@example.test" }, Rows(form));
 		}
@@ -370,9 +370,9 @@ namespace LorbeRen.Tests
 			{
 				Get<ListView>(w, "lvKeywords").Items.Add("red shoes");
 				Get<ListView>(w, "lvWebSites").Items.Add("http://a.example.test");
-				Call(w, "AddEmailAddress", 0, "a@example.test", "", "http://a.example.test/");
+				Call(w, "AddContact", 0, "a@example.test", "", "http://a.example.test/");
 				Call(w, "jx", null, EventArgs.Empty);
-				Call(w, "deleteWebbtn_Click", null, EventArgs.Empty);
+				Call(w, "btnClearWebsites_Click", null, EventArgs.Empty);
 				Call(w, "lb", null, EventArgs.Empty);
 				Assert.Empty(Get<ListView>(w, "lvKeywords").Items);
 				Assert.Empty(Get<ListView>(w, "lvWebSites").Items);
@@ -393,9 +393,9 @@ namespace LorbeRen.Tests
 			{
 				List<Form> dialogs = new List<Form>();
 				ui.OnDialog = d => dialogs.Add(d);
-				Call(w, "AddEmailAddress", 8, "lead@gmail.test", "Home", "http://a.example.test/");
-				Call(w, "AddEmailAddress", 1, "+15551234567", "Home", "http://a.example.test/");
-				Call(w, "AddEmailAddress", 0, "desk@example.test", "Shop", "http://b.example.test/");
+				Call(w, "AddContact", 8, "lead@gmail.test", "Home", "http://a.example.test/");
+				Call(w, "AddContact", 1, "+15551234567", "Home", "http://a.example.test/");
+				Call(w, "AddContact", 0, "desk@example.test", "Shop", "http://b.example.test/");
 				Call(w, "kz", null, EventArgs.Empty);
 				Call(w, "ke", null, new DataGridViewCellEventArgs(3, 0));
 				Assert.Empty(dialogs);
