@@ -87,29 +87,29 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// A browser run: the job index (Limit), the search entries, whether it is a search (Retry) and
-	/// the tab it was started from (Depth).
+	/// A browser run: the job index, the search entries, whether it is a search and the tab
+	/// it was started from.
 	/// </summary>
 	private sealed class BrowserWorkItem
 	{
 		public CrawlerForm Owner;
 
-		public int Limit;
+		public int JobIndex;
 
 		public List<string> Keywords;
 
-		public bool Retry;
+		public bool IsSearch;
 
-		public int Depth;
+		public int TabIndex;
 
 		internal void RunBrowserWork()
 		{
-			Owner.DoWorkOnBrowser(Keywords, Retry, Owner.crawler, Depth, Limit);
+			Owner.DoWorkOnBrowser(Keywords, IsSearch, Owner.crawler, TabIndex, JobIndex);
 		}
 	}
 
 	/// <summary>
-	/// A plain run: its start entries and whether it is a tab 0 search (Retry).
+	/// A plain run: its start entries and whether it is a tab 0 search.
 	/// </summary>
 	private sealed class SearchJob
 	{
@@ -117,69 +117,69 @@ public partial class CrawlerForm : Form
 
 		public List<string> Keywords;
 
-		public bool Retry;
+		public bool IsSearch;
 	}
 
 	private sealed class RequestRunner
 	{
 		public SearchJob Request;
 
-		public int Depth;
+		public int TabIndex;
 
 		internal void RunRequest()
 		{
-			Request.Owner.DoWork(Request.Keywords, Request.Retry, Request.Owner.crawler, Depth);
+			Request.Owner.DoWork(Request.Keywords, Request.IsSearch, Request.Owner.crawler, TabIndex);
 		}
 	}
 
 	/// <summary>
-	/// Builds the start addresses of one checked source (Row, a line of the source list) from the
+	/// Builds the start addresses of one checked source (Source, a line of the source list) from the
 	/// keyword rows: the source's address followed by the row's readable text, escaped.
 	/// </summary>
-	private sealed class ItemFilter
+	private sealed class SourceUrlBuilder
 	{
 		public SearchJob Request;
 
-		public ListViewItem Row;
+		public ListViewItem Source;
 
 		internal string BuildQueryUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildPagedUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildRegionUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildLocalUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildDetailUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildListUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildSortedUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildFilteredUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 	}
 
@@ -299,21 +299,21 @@ public partial class CrawlerForm : Form
 	/// <summary>
 	/// A saved result row read back: kind, value, second cell and page.
 	/// </summary>
-	private sealed class CrawlRequest
+	private sealed class SavedRow
 	{
 		public CrawlerForm Owner;
 
-		public int ImageIndex;
+		public int Kind;
 
-		public string Name;
+		public string Value;
 
-		public string Email;
+		public string Source;
 
-		public string Website;
+		public string PageUrl;
 
 		internal void AddRowToGrid()
 		{
-			Owner.resultGrid.Rows.Add(RowImage, Name, Email, Website, ImageIndex);
+			Owner.resultGrid.Rows.Add(RowImage, Value, Source, PageUrl, Kind);
 		}
 	}
 
@@ -395,25 +395,25 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// The busy flag for the start button and the toolbar: IsRunning true means idle (Start shown,
-	/// toolbar usable), false means a run is on (Stop shown, toolbar locked).
+	/// The busy flag for the start button and the toolbar: IsIdle true means no run is on (Start
+	/// shown, toolbar usable), false means a run is on (Stop shown, toolbar locked).
 	/// </summary>
 	private sealed class ControlStateUpdater
 	{
 		public CrawlerForm Owner;
 
-		public bool IsRunning;
+		public bool IsIdle;
 
 		internal void UpdateSearchButton()
 		{
-			Owner.startToolButton.Text = IsRunning ? "Start" : UiStrings.StopButtonText;
-			Owner.startToolButton.Image = IsRunning ? LorbeRen.Properties.Resources.search : LorbeRen.Properties.Resources.stop;
+			Owner.startToolButton.Text = IsIdle ? "Start" : UiStrings.StopButtonText;
+			Owner.startToolButton.Image = IsIdle ? LorbeRen.Properties.Resources.search : LorbeRen.Properties.Resources.stop;
 		}
 
 		internal void SetControlsEnabled()
 		{
-			Owner.SetToolbarEnabled(IsRunning);
-			Owner.checkDomainsToolButton.Enabled = IsRunning;
+			Owner.SetToolbarEnabled(IsIdle);
+			Owner.checkDomainsToolButton.Enabled = IsIdle;
 		}
 	}
 

@@ -32,7 +32,7 @@ public partial class CrawlerForm : Form {
             job.Owner=this;
             // These flags are reset on every click, including a click that only stops the current
             // run.
-            activated=false;hasErrors=false;
+            stopStarted=false;stoppedFromBrowser=false;
             // The same button both starts and stops a run: when its caption equals the stop text,
             // a run is active, so the click stops it and nothing else happens.
             if (startToolButton.Text==UiStrings.StopButtonText)
@@ -93,7 +93,7 @@ public partial class CrawlerForm : Form {
             }
             job.Keywords=new List<string>();
             List<string> keywordList=new List<string>();
-            job.Retry=false;
+            job.IsSearch=false;
             minDigitCount=options.MinMobileDigits>options.MinPhoneDigits?options.MinPhoneDigits:options.MinMobileDigits;
             maxDigitCount=options.MaxMobileDigits>options.MaxPhoneDigits?options.MaxMobileDigits:options.MaxPhoneDigits;
             // The signature is built by concatenating each distinct row key in list order. Later
@@ -128,47 +128,47 @@ public partial class CrawlerForm : Form {
                     // builder creates the addresses, and the continue stops one source from
                     // matching twice. Every filter shares the same job, so all generated addresses
                     // end up in one Keywords list.
-                    foreach (var checkedItem in sourceList.CheckedItems)
+                    foreach (ListViewItem checkedItem in sourceList.CheckedItems)
                     {
-                        ItemFilter filter=new ItemFilter();
+                        SourceUrlBuilder filter=new SourceUrlBuilder();
                         filter.Request=job;
-                        filter.Row=(ListViewItem)checkedItem;
-                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.QuerySourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        filter.Source=checkedItem;
+                        if (filter.Source.SubItems[0].Text.IndexOf(UiStrings.QuerySourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
                             filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsQueryRow).Select(filter.BuildQueryUrl));
                             continue;
                         }
-                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.PagedSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        if (filter.Source.SubItems[0].Text.IndexOf(UiStrings.PagedSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
                             filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsPagedRow).Select(filter.BuildPagedUrl));
                             continue;
                         }
-                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.RegionSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        if (filter.Source.SubItems[0].Text.IndexOf(UiStrings.RegionSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
                             filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsRegionRow).Select(filter.BuildRegionUrl));
                             continue;
                         }
-                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.LocalSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        if (filter.Source.SubItems[0].Text.IndexOf(UiStrings.LocalSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
                             filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsLocalRow).Select(filter.BuildLocalUrl));
                             continue;
                         }
-                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.DetailSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        if (filter.Source.SubItems[0].Text.IndexOf(UiStrings.DetailSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
                             filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsDetailRow).Select(filter.BuildDetailUrl));
                             continue;
                         }
-                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.ListSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        if (filter.Source.SubItems[0].Text.IndexOf(UiStrings.ListSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
                             filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsListRow).Select(filter.BuildListUrl));
                             continue;
                         }
-                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.SortedSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        if (filter.Source.SubItems[0].Text.IndexOf(UiStrings.SortedSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
                             filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsSortedRow).Select(filter.BuildSortedUrl));
                             continue;
                         }
-                        if (filter.Row.SubItems[0].Text.IndexOf(UiStrings.FilteredSourceName,StringComparison.OrdinalIgnoreCase)>=0)
+                        if (filter.Source.SubItems[0].Text.IndexOf(UiStrings.FilteredSourceName,StringComparison.OrdinalIgnoreCase)>=0)
                         {
                             filter.Request.Keywords.AddRange(keywordRowsList.Items.Cast<ListViewItem>().Where(this.IsFilteredRow).Select(filter.BuildFilteredUrl));
                             continue;
@@ -239,9 +239,9 @@ public partial class CrawlerForm : Form {
                     {
                         RegexFilters=null;
                     }
-                    // Retry marks a tab 0 run. Later it decides whether the crawler gets the
+                    // IsSearch marks a tab 0 run. Later it decides whether the crawler gets the
                     // keyword list and whether the search-engine thread starts.
-                    job.Retry=true;
+                    job.IsSearch=true;
                     break;
                 }
                 case 1:
@@ -255,7 +255,7 @@ public partial class CrawlerForm : Form {
             }
             // The visited and queued address sets are cleared before the filter check, so they are
             // empty even if that check aborts the start.
-            VisitedUrls.Clear();QueuedUrls.Clear();
+            pendingPageTexts.Clear();pendingPageUrls.Clear();
             // In simple mode, or when the options require it, at least one of filter words,
             // excluded terms or blocked words must be non-blank. The user gets one chance to fill
             // them in through the options dialog on tab 1, and the start is refused if they are
@@ -501,24 +501,24 @@ public partial class CrawlerForm : Form {
             // The status is set on the UI thread through the log box's Invoke.
             LogTextBox.Invoke(new MethodInvoker(() =>
             {
-                AppendLog(UiStrings.StartingStatus);
+                ShowStatus(UiStrings.StartingStatus);
             }));
             LoadCounters();
             IsRunning=true;
             // Tab 2 runs in batch mode on a single background thread that processes the files.
-            // StartMode 0 first tries to archive the current file, and in both modes the results
+            // savedRowCount 0 first tries to archive the current file, and in both modes the results
             // are then cleared and progress saved.
             if (mainTabs.SelectedIndex==2)
             {
-                if (StartMode==0)
+                if (savedRowCount==0)
                 {
-                    TryArchiveFile();ClearResults();SaveProgress();
+                    TryArchiveFile();ClearResultsFile();SaveProgress();
                 }
                 else
                 {
-                    ClearResults();SaveProgress();
+                    ClearResultsFile();SaveProgress();
                 }
-                IsBatchMode=true;IsSingleRun=false;
+                IsBatchMode=true;batchStopRequested=false;
                 crawlThread = new Thread(ProcessAllFiles);
                 crawlThread.IsBackground = true;
                 crawlThread.Start();
@@ -528,29 +528,29 @@ public partial class CrawlerForm : Form {
                 // The runner wraps the job, and its RunRequest method becomes the body of the
                 // request thread.
                 RequestRunner runner=new RequestRunner();runner.Request=job;
-                IsBatchMode=false;IsSingleRun=true;
+                IsBatchMode=false;batchStopRequested=true;
                 // The list views are exported before the results are cleared below.
                 ExportListViews();
-                if (StartMode==0)
+                if (savedRowCount==0)
                 {
-                    TryArchiveFile();ClearResults();SaveProgress();
+                    TryArchiveFile();ClearResultsFile();SaveProgress();
                 }
                 else
                 {
-                    ClearResults();SaveProgress();
+                    ClearResultsFile();SaveProgress();
                 }
                 
-                ClearResults();SaveProgress();
-                // Depth holds the tab index. It is compared with LastTabIndex to tell whether this
+                ClearResultsFile();SaveProgress();
+                // TabIndex holds the tab index. It is compared with LastTabIndex to tell whether this
                 // run uses the same tab as the previous one.
-                runner.Depth=mainTabs.SelectedIndex;
+                runner.TabIndex=mainTabs.SelectedIndex;
                 // A resume prompt appears only when earlier captures exist (CaptureCount > 0). For
                 // the same tab 0 run, the message depends on whether the keyword signature
                 // changed; for tabs 1 and 3 it depends on ActionState; a different tab gets its
                 // own message. Any Yes answer sets resume.
                 if (options.AskToResume)
                 {
-                    if (LastTabIndex==runner.Depth)
+                    if (LastTabIndex==runner.TabIndex)
                     {
                         switch (mainTabs.SelectedIndex)
                         {
@@ -666,8 +666,8 @@ public partial class CrawlerForm : Form {
                 }
                 // The crawler is created after the results file is handled, and it is told whether
                 // this is a tab 0 run and whether to resume.
-                crawler=CreateCrawler(runner.Request.Retry,resume);
-                if (runner.Request.Retry)
+                crawler=CreateCrawler(runner.Request.IsSearch,resume);
+                if (runner.Request.IsSearch)
                 {
                     // Only tab 0 runs pass the distinct row keys to the crawler.
                     crawler.SetKeywordsList(keywordList);
@@ -678,7 +678,7 @@ public partial class CrawlerForm : Form {
                 SkipExhaustedDomains();
                 // The search-engine address thread runs only for tab 0 runs when search engines
                 // are enabled.
-                if (runner.Request.Retry && options.UseSearchEngines)
+                if (runner.Request.IsSearch && options.UseSearchEngines)
                 {
                     crawler.IsSearchEngineURLQEmpty(true, true);
                     new Thread(()=>{crawler.SearchEngineURLThread();}){IsBackground=true}.Start();
@@ -692,13 +692,13 @@ public partial class CrawlerForm : Form {
                 LastTabIndex=mainTabs.SelectedIndex;
                 if (options.MonitorEnabled)
                 {
-                    new Thread(MonitorSession){IsBackground=true}.Start();
+                    new Thread(ResolvePendingMailLinks){IsBackground=true}.Start();
                 }
                 if (IsNumber(crawlThreadsBox.SelectedItem.ToString()))
                 {
                     Convert.ToInt32(crawlThreadsBox.SelectedItem);
                 }
-                if (!runner.Request.Retry && IsNumber(crawlThreadsBox.SelectedItem.ToString()))
+                if (!runner.Request.IsSearch && IsNumber(crawlThreadsBox.SelectedItem.ToString()))
                 {
                     Convert.ToInt32(crawlThreadsBox.SelectedItem);
                 }
@@ -714,18 +714,18 @@ public partial class CrawlerForm : Form {
                 // Each worker runs RunProcessingLoop on its own background thread.
                 for (var threadIndex=0; threadIndex<threadCount; threadIndex++)
                 {
-                    new Thread(new ThreadStart(RunProcessingLoop)){IsBackground=true}.Start();
+                    new Thread(RunProcessingLoop){IsBackground=true}.Start();
                 }
                 // For tab 1 runs, this crawler call happens after the workers start; for tab 0
                 // runs with search engines, it happens before the search-engine thread.
-                if (!runner.Request.Retry)
+                if (!runner.Request.IsSearch)
                 {
                     crawler.IsSearchEngineURLQEmpty(true, true);
                 }
             }
             // Both run paths end here: the state is updated, then the monitor loop and the
             // autosave loop start as background threads.
-            ToggleResultList(3);
+            ToggleLogList(3);
             monitorThread = new Thread(RunCrawlLoop);
             monitorThread.IsBackground = true;
             monitorThread.Start();

@@ -16,7 +16,7 @@ namespace LorbeRen
 {
     public partial class WebLeadExtactor : Form
     {
-        private void kz(object sender, EventArgs e)
+        private void ExportContacts(object sender, EventArgs e)
         {
             try
             {
@@ -91,7 +91,7 @@ namespace LorbeRen
                                     // Only cell 3 is tested against the empty string when cell 1
                                     // is empty. The title cell is read later with ToString and
                                     // must be non-null when Title is chosen.
-                                    if (dataGridView.Rows[row].Cells[1].Value != null && (!(dataGridView.Rows[row].Cells[1].Value.Equals("")) || !(dataGridView.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(dataGridView.Rows[row].Cells[4].Value)))
+                                    if (dataGridView.Rows[row].Cells[1].Value != null && (!(dataGridView.Rows[row].Cells[1].Value.Equals("")) || !(dataGridView.Rows[row].Cells[3].Value.Equals(""))) && IsKindExported(Convert.ToInt32(dataGridView.Rows[row].Cells[4].Value)))
                                     {
                                         if (options.Serial)
                                         {
@@ -162,7 +162,7 @@ namespace LorbeRen
                                 stringBuilder.AppendLine("");
                                 for (var row = 0; row < rowCount; row++)
                                 {
-                                    if (dataGridView.Rows[row].Cells[1].Value != null && (!(dataGridView.Rows[row].Cells[1].Value.Equals("")) || !(dataGridView.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(dataGridView.Rows[row].Cells[4].Value)))
+                                    if (dataGridView.Rows[row].Cells[1].Value != null && (!(dataGridView.Rows[row].Cells[1].Value.Equals("")) || !(dataGridView.Rows[row].Cells[3].Value.Equals(""))) && IsKindExported(Convert.ToInt32(dataGridView.Rows[row].Cells[4].Value)))
                                     {
                                         if (options.Serial)
                                         {
@@ -204,15 +204,15 @@ namespace LorbeRen
                     }
                 }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                MessageBox.Show(ex1.ToString(), "Save Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ex.ToString(), "Save Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
         /// <summary>
-        /// The workbook export kz runs for an .xlsx name: the chosen columns, a header row, then the
-        /// kept rows one under another.
+        /// The workbook export ExportContacts runs for an .xlsx name: the chosen columns, a header
+        /// row, then the kept rows one under another.
         /// </summary>
         private void WriteWorkbook(SaveFileDialog saveFileDialog)
         {
@@ -270,7 +270,7 @@ namespace LorbeRen
                     // Cells 2 and 3 are compared with Equals without a null check. A
                     // row with a null title or URL throws here and ends the whole
                     // export in the catch below.
-                    if (dataGridView.Rows[row].Cells[1].Value != null && (!(dataGridView.Rows[row].Cells[2].Value.Equals("")) || !(dataGridView.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(dataGridView.Rows[row].Cells[4].Value)))
+                    if (dataGridView.Rows[row].Cells[1].Value != null && (!(dataGridView.Rows[row].Cells[2].Value.Equals("")) || !(dataGridView.Rows[row].Cells[3].Value.Equals(""))) && IsKindExported(Convert.ToInt32(dataGridView.Rows[row].Cells[4].Value)))
                     {
                         column = 1;
                         // Kept rows go one under another, as in the text export; the serial
@@ -311,12 +311,12 @@ namespace LorbeRen
                 workbook.Saved = true;
                 workbook.Close(0, Missing.Value, Missing.Value);
                 excel.Quit();
-                // lx is given each COM object after Quit. Release here lets the Excel
+                // ReleaseObject is given each COM object after Quit. Release here lets the Excel
                 // process exit.
-                lx(excel);
-                lx(workbook);
-                lx(sheet);
-                lx(range);
+                ReleaseObject(excel);
+                ReleaseObject(workbook);
+                ReleaseObject(sheet);
+                ReleaseObject(range);
             }
             catch (Exception ex)
             {
@@ -324,28 +324,27 @@ namespace LorbeRen
             }
         }
 
-        private void la(bool enable = true)
+        private void EnableCommands(bool enable = true)
         {
-            bool bEnable = enable;
             try
             {
                 // Runs on mainToolStrip's UI thread, so this can be called from worker threads. Errors, for
                 // example when the form is already disposed, are ignored.
                 mainToolStrip.Invoke(new MethodInvoker(delegate
                 {
-                    startSearch.Enabled = bEnable;
-                    saveResults.Enabled = bEnable;
-                    clearResults.Enabled = bEnable;
-                    filterResults.Enabled = bEnable;
-                    fs.Enabled = bEnable;
-                    loadSavedButton.Enabled = bEnable;
-                    logButton.Enabled = bEnable;
-                    optionsButton.Enabled = bEnable;
-                    exportMenuItem.Enabled = bEnable;
-                    optionsMenuItem.Enabled = bEnable;
-                    filtersMenuItem.Enabled = bEnable;
-                    loadAutoSavedMenuItem.Enabled = bEnable;
-                    registerMenuItem.Enabled = bEnable;
+                    startSearch.Enabled = enable;
+                    saveResults.Enabled = enable;
+                    clearResults.Enabled = enable;
+                    filterResults.Enabled = enable;
+                    fs.Enabled = enable;
+                    loadSavedButton.Enabled = enable;
+                    logButton.Enabled = enable;
+                    optionsButton.Enabled = enable;
+                    exportMenuItem.Enabled = enable;
+                    optionsMenuItem.Enabled = enable;
+                    filtersMenuItem.Enabled = enable;
+                    loadAutoSavedMenuItem.Enabled = enable;
+                    registerMenuItem.Enabled = enable;
                 }));
             }
             catch (Exception)
@@ -353,7 +352,7 @@ namespace LorbeRen
             }
         }
 
-        private void lb(object sender, EventArgs e)
+        private void ClearContacts(object sender, EventArgs e)
         {
             if (MessageBox.Show("Are you sure to clear the Contacts list?", "Top Lead Extractor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
@@ -367,15 +366,15 @@ namespace LorbeRen
                 autoSavedRowCount = 0;
             }
             // The crawl history prompt runs whether or not the list was cleared.
-            lf(null, null);
+            ClearCrawlHistory(null, null);
         }
 
-        private void lc(object sender, EventArgs e)
+        private void CloseWindow(object sender, EventArgs e)
         {
             Close();
         }
 
-        private void ld(object sender, EventArgs e)
+        private void ShowHelpFile(object sender, EventArgs e)
         {
             try
             {
@@ -387,7 +386,7 @@ namespace LorbeRen
             }
         }
 
-        private void B9AAA(object sender, EventArgs e)
+        private void FilterContacts(object sender, EventArgs e)
         {
             if (filterForm.ShowDialog() != DialogResult.OK)
             {
@@ -407,13 +406,11 @@ namespace LorbeRen
                         // 0 removes rows whose contact contains a filter, 1 removes exact matches
                         // and 2 removes rows that start with a filter. All compare
                         // case-insensitively. Any other value removes every non-empty row.
-                        var removeMatch = filterForm.DontShowMatch;
-                        switch (removeMatch)
+                        switch (filterForm.DontShowMatch)
                         {
                             case 0:
                                 {
-                                    var any = filters.Any(item => dataGridView.Rows[i].Cells[1].Value.ToString().ToLower().Contains(item.ToLower()));
-                                    if (!any)
+                                    if (!filters.Any(item => dataGridView.Rows[i].Cells[1].Value.ToString().ToLower().Contains(item.ToLower())))
                                     {
                                         continue;
                                     }
@@ -421,8 +418,7 @@ namespace LorbeRen
                                 }
                             case 1:
                                 {
-                                    var any = filters.Any(item => item.ToLower().Equals(dataGridView.Rows[i].Cells[1].Value.ToString().ToLower()));
-                                    if (!any)
+                                    if (!filters.Any(item => item.ToLower().Equals(dataGridView.Rows[i].Cells[1].Value.ToString().ToLower())))
                                     {
                                         continue;
                                     }
@@ -430,8 +426,7 @@ namespace LorbeRen
                                 }
                             case 2:
                                 {
-                                    var any = filters.Any(item => dataGridView.Rows[i].Cells[1].Value.ToString().ToLower().StartsWith(item.ToLower()));
-                                    if (!any)
+                                    if (!filters.Any(item => dataGridView.Rows[i].Cells[1].Value.ToString().ToLower().StartsWith(item.ToLower())))
                                     {
                                         continue;
                                     }
@@ -454,8 +449,7 @@ namespace LorbeRen
                 if (dataGridView.Rows[j].Cells[1].Value != null)
                 {
                     var text = dataGridView.Rows[j].Cells[1].Value.ToString();
-                    var removeCharMatch = filterForm.RemoveCharMatch;
-                    switch (removeCharMatch)
+                    switch (filterForm.RemoveCharMatch)
                     {
                         case 0:
                             // Character filters are case-sensitive, unlike the row filters. The
@@ -505,12 +499,12 @@ namespace LorbeRen
             }
         }
 
-        private void le(object sender, EventArgs e)
+        private void ShowAbout(object sender, EventArgs e)
         {
             new AboutForm(false, ProductVersion).ShowDialog();
         }
 
-        private void lf(object sender, EventArgs e)
+        private void ClearCrawlHistory(object sender, EventArgs e)
         {
             if (MessageBox.Show("Would you like to clear the history of crawled pages?" + Environment.NewLine + Environment.NewLine + "Note:- If you clear crawled pages history then already crawled pages will again be crawled on your new search.", "Top Lead Extractor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
@@ -521,12 +515,12 @@ namespace LorbeRen
             }
         }
 
-        private void lg(object sender, ItemCheckedEventArgs e)
+        private void ShadeCheckedEngine(object sender, ItemCheckedEventArgs e)
         {
             e.Item.BackColor = (e.Item.Checked ? Color.PowderBlue : Color.Azure);
         }
 
-        private void lh(object sender, MouseEventArgs e)
+        private void ToggleSelectedEngine(object sender, MouseEventArgs e)
         {
             if (lvSearchEngines.SelectedItems.Count > 0)
             {
@@ -534,7 +528,7 @@ namespace LorbeRen
             }
         }
 
-        private void li(object sender, DataGridViewRowPostPaintEventArgs e)
+        private void DrawRowNumber(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             try
             {
@@ -547,7 +541,7 @@ namespace LorbeRen
             }
         }
 
-        private void lj(object sender, EventArgs e)
+        private void OpenLog(object sender, EventArgs e)
         {
             if (File.Exists("log.txt"))
             {
@@ -561,14 +555,15 @@ namespace LorbeRen
             }
         }
 
-        private void lk(object sender, EventArgs e)
+        private void LoadLastSession(object sender, EventArgs e)
         {
-            // BBAAA runs on its own thread while lq continues on the calling thread.
-            new Thread(BBAAA).Start();
-            lq();
+            // LoadAutoSaveData runs on its own thread while LoadSearchSettings continues on the
+            // calling thread.
+            new Thread(LoadAutoSaveData).Start();
+            LoadSearchSettings();
         }
 
-        private void ll(string link)
+        private void SaveProcessedLink(string link)
         {
             try
             {
@@ -584,7 +579,7 @@ namespace LorbeRen
                 }
                 if (linksWriter == null)
                 {
-                    linksWriter = new StreamWriter(File.Open(CBAA1("LinksProcessed.dat"), FileMode.Append), Encoding.UTF8);
+                    linksWriter = new StreamWriter(File.Open(GetTempFilePath("LinksProcessed.dat"), FileMode.Append), Encoding.UTF8);
                 }
                 if (linksWriter == null)
                 {
@@ -611,7 +606,7 @@ namespace LorbeRen
             }
         }
 
-        private void lm()
+        private void SaveData()
         {
             try
             {
@@ -632,7 +627,7 @@ namespace LorbeRen
                 gridSaveRunning = true;
                 if (gridWriter == null)
                 {
-                    gridWriter = new StreamWriter(File.Open(CBAA1("GridData.csv"), FileMode.Append), Encoding.UTF8);
+                    gridWriter = new StreamWriter(File.Open(GetTempFilePath("GridData.csv"), FileMode.Append), Encoding.UTF8);
                 }
                 // If File.Open fails it throws, so this null branch returns with gridSaveRunning still set.
                 if (gridWriter == null)
@@ -640,10 +635,10 @@ namespace LorbeRen
                     return;
                 }
                 var stringBuilder = new StringBuilder();
-                var num = 0;
+                var pending = 0;
                 // autoSavedRowCount marks the first grid row not yet written, so each autosave appends only new
-                // rows to GridData.csv. Line 582 moves it forward to the current end, not counting
-                // the new-entry row.
+                // rows to GridData.csv. After the loop it moves forward to the current end, not
+                // counting the new-entry row.
                 for (var i = autoSavedRowCount; i < dataGridView.Rows.Count - 1; i++)
                 {
                     if (dataGridView.Rows[i].Cells[0].Value != null)
@@ -658,15 +653,15 @@ namespace LorbeRen
                         stringBuilder.Append(",");
                         stringBuilder.Append(dataGridView.Rows[i].Cells[4].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
                         stringBuilder.AppendLine("");
-                        num++;
+                        pending++;
                         // Rows are flushed every iAutoSaveNumRecords + 1 rows. For example, a
                         // setting of 100 writes after 101 rows. The rest are written after the
                         // loop.
-                        if (num > autoSettings.iAutoSaveNumRecords)
+                        if (pending > autoSettings.iAutoSaveNumRecords)
                         {
                             gridWriter.Write(stringBuilder);
                             stringBuilder.Clear();
-                            num = 0;
+                            pending = 0;
                         }
                     }
                 }
@@ -677,10 +672,10 @@ namespace LorbeRen
                 autoSavedRowCount = dataGridView.Rows.Count - 1;
                 // stats.dat is overwritten each time, not appended, and holds only the latest
                 // counter texts joined by ';'.
-                using (var streamWriter = new StreamWriter(File.Open(CBAA1("stats.dat"), FileMode.Create), Encoding.UTF8))
+                using (var streamWriter = new StreamWriter(File.Open(GetTempFilePath("stats.dat"), FileMode.Create), Encoding.UTF8))
                 {
                     stringBuilder = new StringBuilder();
-                    string[] value = new[]
+                    string[] stats = new[]
                     {
                         lblQueueValue.Text,
                         ";",
@@ -692,21 +687,21 @@ namespace LorbeRen
                         ";",
                         lblUrlsFoundValue.Text
                     };
-                    stringBuilder.Append(string.Concat(value));
+                    stringBuilder.Append(string.Concat(stats));
                     streamWriter.Write(stringBuilder);
                     stringBuilder.Clear();
                     streamWriter.Close();
                 }
                 gridSaveRunning = false;
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
                 gridSaveRunning = false;
-                MessageBox.Show(ex1.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
-        private void ln(int image, string contact, string pageTitle, string pageUrl)
+        private void AddContactRow(int image, string contact, string pageTitle, string pageUrl)
         {
             try
             {
@@ -788,7 +783,7 @@ namespace LorbeRen
                         dataGridView[2, newRowIndex].Value = pageTitle;
                         dataGridView[3, newRowIndex].Value = pageUrl;
                         // The image index is also stored as a value in column 4. The export
-                        // filters read it back through ky(Convert.ToInt32(...)).
+                        // filters read it back through IsKindExported(Convert.ToInt32(...)).
                         dataGridView[4, newRowIndex].Value = image;
                         if (pageUrl != "")
                         {

@@ -158,9 +158,9 @@ namespace LorbeRen
         {
             stopwatch = new System.Diagnostics.Stopwatch();
             stopwatch.Start();
-            // This loop refreshes the elapsed time once a second for as long as UpdateG(false)
+            // This loop refreshes the elapsed time once a second for as long as IsRunning(false)
             // returns true.
-            while (UpdateG(false))
+            while (IsRunning(false))
             {
                 UpdateElapsedTime();
                 Thread.Sleep(1000);
@@ -287,7 +287,7 @@ namespace LorbeRen
                 // With no valid start URL left there is nothing to crawl: the run ends here.
                 if (urlList.Count == 0)
                 {
-                    UpdateG(true);
+                    IsRunning(true);
                     s_app.CompleteCrawl();
                     return;
                 }
@@ -342,7 +342,7 @@ namespace LorbeRen
             // Crawl has returned, so the final grid update and completion UI run after all pages
             // are processed.
             this.objCrawler.StopCrawler();
-            UpdateG(true);
+            IsRunning(true);
             s_app.CompleteCrawl();
         }
 
@@ -358,8 +358,8 @@ namespace LorbeRen
             MethodInvoker mi = null;
             try
             {
-                // The run's rows are all in the grid once its jo workers have drained the page
-                // queue: every caller has already cleared the running flag (kb(true)), so they
+                // The run's rows are all in the grid once its ProcessQueuedPages workers have drained the page
+                // queue: every caller has already cleared the running flag (IsRunning(true)), so they
                 // end once the queue is empty.
                 while (ThreadCount > 0)
                     Thread.Sleep(100);
@@ -371,10 +371,10 @@ namespace LorbeRen
                 }
 
                 // SaveData runs only while dataSaved is false, as the start sets it. Setting it true
-                // here stops StopCrawl or a later call from saving the same data a second time.
+                // here stops AbortCrawl or a later call from saving the same data a second time.
                 dataSaved = true;
 
-                UpdateG(true);
+                IsRunning(true);
                 ThreadCount = 0;
 
        
@@ -395,7 +395,7 @@ namespace LorbeRen
                        ctl.Enabled = true;
                    foreach (Control ctl in pnlSearchOptions.Controls)
                        ctl.Enabled = true;
-                   ToggleBackgroundForStatus(true);
+                   EnableCommands(true);
 
                });
 
@@ -492,15 +492,15 @@ namespace LorbeRen
 
             lblStoppingNotice.Invoke((MethodInvoker)delegate { lblStoppingNotice.Visible = false; });
             // With the signal, the crawl thread ends the run first (CompleteCrawl saves it whole);
-            // without it, StopCrawl aborts the run. CompleteCrawl then leaves the window idle.
+            // without it, AbortCrawl aborts the run. CompleteCrawl then leaves the window idle.
             if (searchCompleted) crawlThread.Join();
-            s_app.StopCrawl();
+            s_app.AbortCrawl();
             s_app.CompleteCrawl();
         
         }
 
         //STOP PROCESSING AND UPDATE STATS
-        private void StopCrawl()
+        private void AbortCrawl()
         {
             if (!dataSaved)
             {
@@ -532,7 +532,7 @@ namespace LorbeRen
                 ctl.Invoke(new MethodInvoker(() => { ctl.Enabled = false; }));
             }
 
-            ToggleBackgroundForStatus(true);
+            EnableCommands(true);
             try
             {
                 if (sw == null)
@@ -633,7 +633,7 @@ namespace LorbeRen
         {
             MethodInvoker mi = null;
 
-            if (!UpdateG(false))
+            if (!IsRunning(false))
                 return;
 
             if (lblStatusLeft.InvokeRequired)
