@@ -596,43 +596,43 @@ public partial class CrawlerForm : Form
 
 			internal static readonly Func<string, bool> KeepExcludedWord = word => word.Length > 1;
 
-			internal static readonly Func<string, bool> KeepBlockedUrl = line => line.Length > 0;
+			internal static readonly Func<string, bool> KeepRequiredNumberTerm = line => line.Length > 0;
 
-			internal static readonly Func<string, bool> KeepFilterWord = line => line.Trim().Length > 1;
+			internal static readonly Func<string, bool> KeepNumberPrefix = line => line.Trim().Length > 1;
 
-			internal static readonly Func<string, bool> KeepExcludedTerm = line => line.Trim().Length > 1;
+			internal static readonly Func<string, bool> KeepFirstKindPrefix = line => line.Trim().Length > 1;
 
-			internal static readonly Func<string, bool> KeepBlockedWord = line => line.Trim().Length > 1;
+			internal static readonly Func<string, bool> KeepSecondKindPrefix = line => line.Trim().Length > 1;
 
-			internal static readonly Func<string, string> NormalizeAllowedDomain = line => line.Trim();
+			internal static readonly Func<string, string> NormalizeExcludedMailTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepAllowedDomain = line => line.Length > 1;
+			internal static readonly Func<string, bool> KeepExcludedMailTerm = line => line.Length > 1;
 
 			internal static readonly Func<string, string> NormalizeKeywordFilter = line => line.Trim();
 
 			internal static readonly Func<string, bool> KeepKeywordFilter = line => line.Length > 0;
 
-			internal static readonly Func<string, string> NormalizeBlockedWord2 = line => line.Trim();
+			internal static readonly Func<string, string> NormalizeRequiredMailTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepBlockedWord2 = line => line.Length > 0;
+			internal static readonly Func<string, bool> KeepRequiredMailTerm = line => line.Length > 0;
 
-			internal static readonly Func<string, string> NormalizeSkipPattern = line => line.Trim();
+			internal static readonly Func<string, string> NormalizeRequiredPageTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepSkipPattern = line => line.Length > 0;
+			internal static readonly Func<string, bool> KeepRequiredPageTerm = line => line.Length > 0;
 
-			internal static readonly Func<string, bool> KeepReplaceLine = line => line.Trim().Length > 0;
+			internal static readonly Func<string, bool> KeepReplacementLine = line => line.Trim().Length > 0;
 
-			internal static readonly Func<string, string> NormalizeHeaderLine = line => line.Trim();
+			internal static readonly Func<string, string> NormalizeRemovedTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepHeaderLine = line => line.Length > 0;
+			internal static readonly Func<string, bool> KeepRemovedTerm = line => line.Length > 0;
 
-			internal static readonly Func<string, string> NormalizeRequiredTerm = line => line.Trim();
+			internal static readonly Func<string, string> NormalizeDotTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepRequiredTerm = line => line.Length > 0;
+			internal static readonly Func<string, bool> KeepDotTerm = line => line.Length > 0;
 
-			internal static readonly Func<string, string> NormalizeOptionalTerm = line => line.Trim();
+			internal static readonly Func<string, string> NormalizeAtTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepOptionalTerm = line => line.Length > 0;
+			internal static readonly Func<string, bool> KeepAtTerm = line => line.Length > 0;
 
 			internal static readonly Func<string, string> NormalizeTermLine = line => line.Trim();
 
@@ -644,7 +644,7 @@ public partial class CrawlerForm : Form
 
 			internal static readonly Func<string, string, string> ApplyLine = (current, header) => current.Replace(header, "");
 
-			internal static readonly Func<string, string, string> ApplyHeaderLine = (current, header) => current.Replace(header, "");
+			internal static readonly Func<string, string, string> RemoveTerm = (current, header) => current.Replace(header, "");
 
 			/// <summary>
 			/// Hidden inputs that carry a value.

@@ -100,9 +100,9 @@ public partial class CrawlerForm : Form {
             // it is compared with LastPrompt to choose the resume message, so adding, removing or
             // reordering keyword rows changes it.
             var signature="";
-            if (SkipPatterns!=null && SkipPatterns.Any())
+            if (RequiredPageTerms!=null && RequiredPageTerms.Any())
             {
-                SkipPatterns.Clear();
+                RequiredPageTerms.Clear();
             }
             // The per-run state is cleared here so that filters left over from the previous run
             // cannot leak into this one.
@@ -186,19 +186,19 @@ public partial class CrawlerForm : Form {
                             // Columns 2 to 5 each add their cleaned, trimmed text at most once
                             // across all rows, and only when that column is in use. Null or
                             // whitespace-only cells are skipped.
-                            if (TextInput.UsesSecondColumn() && keywordRowsList.Items[i].SubItems[2].Text!=null && keywordRowsList.Items[i].SubItems[2].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker,""),"").Trim()))
+                            if (patternFilterInput.UsesSecondColumn() && keywordRowsList.Items[i].SubItems[2].Text!=null && keywordRowsList.Items[i].SubItems[2].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker,""),"").Trim()))
                             {
                                 PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker2,""),"").Trim());
                             }
-                            if (TextInput.UsesThirdColumn() && keywordRowsList.Items[i].SubItems[3].Text!=null && keywordRowsList.Items[i].SubItems[3].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker,""),"").Trim()))
+                            if (patternFilterInput.UsesThirdColumn() && keywordRowsList.Items[i].SubItems[3].Text!=null && keywordRowsList.Items[i].SubItems[3].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker,""),"").Trim()))
                             {
                                 PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker2,""),"").Trim());
                             }
-                            if (TextInput.UsesFourthColumn() && keywordRowsList.Items[i].SubItems[4].Text!=null && keywordRowsList.Items[i].SubItems[4].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker,""),"").Trim()))
+                            if (patternFilterInput.UsesFourthColumn() && keywordRowsList.Items[i].SubItems[4].Text!=null && keywordRowsList.Items[i].SubItems[4].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker,""),"").Trim()))
                             {
                                 PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker2,""),"").Trim());
                             }
-                            if (TextInput.UsesFifthColumn() && keywordRowsList.Items[i].SubItems[5].Text!=null && keywordRowsList.Items[i].SubItems[5].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker,""),"").Trim()))
+                            if (patternFilterInput.UsesFifthColumn() && keywordRowsList.Items[i].SubItems[5].Text!=null && keywordRowsList.Items[i].SubItems[5].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker,""),"").Trim()))
                             {
                                 PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker2,""),"").Trim());
                             }
@@ -223,7 +223,7 @@ public partial class CrawlerForm : Form {
                         // split on carriage returns. A line is kept only if it contains the
                         // separator after its first character, so a line that starts with the
                         // separator or lacks one is dropped.
-                        string patternText=TextInput.GetPatternText().Trim();if (patternText!="")
+                        string patternText=patternFilterInput.GetPatternText().Trim();if (patternText!="")
                         {
                             string[] patternLines=Regex.Replace(patternText.ToLower(), UiStrings.RegexLinePattern, UiStrings.RegexLineReplacement).Split('\r');
                             RegexFilters=patternLines.Select(line => line.Trim()).Where(line => line.Length>0 && line.IndexOf(UiStrings.RegexSeparator)>0).ToList();
@@ -308,57 +308,57 @@ public partial class CrawlerForm : Form {
             // Only zero-length lines are dropped, and lines are not trimmed, so surrounding spaces
             // stay part of each entry.
             var urlLines=Regex.Replace(options.BlockedUrlsText, UiStrings.BlockedUrlsLinePattern, UiStrings.BlockedUrlsLineReplacement).Split('\r');
-            if (BlockedUrls!=null && BlockedUrls.Any())
+            if (RequiredNumberTerms!=null && RequiredNumberTerms.Any())
             {
-                BlockedUrls.Clear();
+                RequiredNumberTerms.Clear();
             }
             foreach (var url in urlLines.Where(line => line.Length>0))
             {
-                BlockedUrls.Add(url);
+                RequiredNumberTerms.Add(url);
             }
             // Filter words, excluded terms and blocked words follow the same rule: a line is kept,
             // trimmed and with its case unchanged, only if its trimmed length is at least 2. For
             // example, "a" is dropped and " ab " is stored as "ab".
-            if (FilterWords!=null && FilterWords.Any())
+            if (NumberPrefixes!=null && NumberPrefixes.Any())
             {
-                FilterWords.Clear();
+                NumberPrefixes.Clear();
             }
             foreach (var filterWord in Regex.Replace(options.FilterWordsText, UiStrings.FilterWordsLinePattern, UiStrings.FilterWordsLineReplacement).Split('\r').Where(line => line.Trim().Length>1))
             {
-                FilterWords.Add(filterWord.Trim());
+                NumberPrefixes.Add(filterWord.Trim());
             }
-            if (ExcludedTerms!=null && ExcludedTerms.Any())
+            if (FirstKindPrefixes!=null && FirstKindPrefixes.Any())
             {
-                ExcludedTerms.Clear();
+                FirstKindPrefixes.Clear();
             }
             foreach (var excludedTerm in Regex.Replace(options.ExcludedTermsText, UiStrings.ExcludedTermsLinePattern, UiStrings.ExcludedTermsLineReplacement).Split('\r').Where(line => line.Trim().Length>1))
             {
-                ExcludedTerms.Add(excludedTerm.Trim());
+                FirstKindPrefixes.Add(excludedTerm.Trim());
             }
-            if (BlockedWords!=null && BlockedWords.Any())
+            if (SecondKindPrefixes!=null && SecondKindPrefixes.Any())
             {
-                BlockedWords.Clear();
+                SecondKindPrefixes.Clear();
             }
             foreach (var blockedWord in Regex.Replace(options.BlockedWordsText, UiStrings.BlockedWordsLinePattern, UiStrings.BlockedWordsLineReplacement).Split('\r').Where(line => line.Trim().Length>1))
             {
-                BlockedWords.Add(blockedWord.Trim());
+                SecondKindPrefixes.Add(blockedWord.Trim());
             }
             // The flag is set as soon as any blocked word starts with "0", and the scan stops at
             // the first such word.
-            foreach (string blockedWord in BlockedWords)
+            foreach (string blockedWord in SecondKindPrefixes)
             {
                 if (blockedWord.StartsWith("0"))
                 {
-                    HasZeroUrlTerm=true;
+                    HasZeroSecondKindPrefix=true;
                     break;
                 }
             }
             // Excluded terms are scanned the same way for a leading "0".
-            foreach (var excludedTerm in ExcludedTerms)
+            foreach (var excludedTerm in FirstKindPrefixes)
             {
                 if (excludedTerm.StartsWith("0"))
                 {
-                    HasZeroExcludeTerm=true;
+                    HasZeroFirstKindPrefix=true;
                     break;
                 }
             }
@@ -367,10 +367,10 @@ public partial class CrawlerForm : Form {
             if (!IsSimpleMode && options.AllowedDomainsText!=null)
             {
                 var domainLines=Regex.Replace(options.AllowedDomainsText, UiStrings.AllowedDomainsLinePattern, UiStrings.AllowedDomainsLineReplacement).Split('\r');
-                AllowedDomains= new List<string>();
+                ExcludedMailTerms= new List<string>();
                 foreach (string domain in domainLines.Select(line => line.Trim()).Where(line => line.Length>1))
                 {
-                    AllowedDomains.Add(domain.ToLower());
+                    ExcludedMailTerms.Add(domain.ToLower());
                 }
             }
             if (KeywordFilters!=null && KeywordFilters.Any())
@@ -388,14 +388,14 @@ public partial class CrawlerForm : Form {
             // it unchanged.
             if (!IsSimpleMode)
             {
-                if (BlockedWords2!=null && BlockedWords2.Any())
+                if (RequiredMailTerms!=null && RequiredMailTerms.Any())
                 {
-                    BlockedWords2.Clear();
+                    RequiredMailTerms.Clear();
                 }
                 if (options.BlockedWords2Text!=null)
                 {
                     var blockedLines=Regex.Replace(options.BlockedWords2Text.ToLower(), UiStrings.BlockedWords2LinePattern, UiStrings.BlockedWords2LineReplacement).Split('\r');
-                    BlockedWords2=blockedLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
+                    RequiredMailTerms=blockedLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
                 }
             }
             // Extra keywords are separated by '!'. Each one is trimmed and lowercased, and added
@@ -411,8 +411,8 @@ public partial class CrawlerForm : Form {
             }
             // The log restarts with a header that contains the project name, and the page counter
             // returns to zero.
-            LogEntries.Clear();
-            LogEntries.Add(UiStrings.LogHeaderPrefix+options.ProjectName+UiStrings.LogHeaderSuffix);PageCounter=0;
+            PhonePatterns.Clear();
+            PhonePatterns.Add(UiStrings.LogHeaderPrefix+options.ProjectName+UiStrings.LogHeaderSuffix);PageCounter=0;
             // A failure to empty the shared file is ignored, so it cannot block the start.
             if (options.ClearSharedFile)
             {
@@ -424,28 +424,28 @@ public partial class CrawlerForm : Form {
                 {
                 }
             }
-            // SkipPatterns was cleared earlier, so this appends to an empty list. If no non-empty
+            // RequiredPageTerms was cleared earlier, so this appends to an empty list. If no non-empty
             // line remains, it is set to null instead.
             if (options.SkipPatternsText!=null)
             {
-                if (SkipPatterns==null)
-                {SkipPatterns=new List<string>();}
+                if (RequiredPageTerms==null)
+                {RequiredPageTerms=new List<string>();}
                 var skipLines=Regex.Replace(options.SkipPatternsText.ToLower(), UiStrings.SkipPatternsLinePattern, UiStrings.SkipPatternsLineReplacement).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
                 if (skipLines.Any())
                 {
-                    SkipPatterns.AddRange(skipLines);
+                    RequiredPageTerms.AddRange(skipLines);
                 }
                 else
                 {
-                    SkipPatterns=null;
+                    RequiredPageTerms=null;
                 }
             }
             // Each non-blank line is split at its first '=' that is not preceded by a backslash.
             // For example, "x=y=z" gives pattern "x" and value "y=z", and a line with no such '='
-            // gives an empty value. Pattern and value are added together, so replacePatterns and
-            // ParameterValues stay aligned by index.
+            // gives an empty value. Pattern and value are added together, so replacementKeys and
+            // ReplacementValues stay aligned by index.
             var replaceLines=Regex.Replace(options.ReplacePatternsText, UiStrings.ReplacePatternsLinePattern, UiStrings.ReplacePatternsLineReplacement).Split('\r');
-            replacePatterns.Clear();ParameterValues.Clear();
+            replacementKeys.Clear();ReplacementValues.Clear();
             foreach (var replaceLine in replaceLines.Where(line => line.Trim().Length>0))
             {
                 string pattern="";string value="";
@@ -466,36 +466,36 @@ public partial class CrawlerForm : Form {
 
                     value+=replaceLine[pos];continue;
                 }
-                replacePatterns.Add(pattern.Replace(UiStrings.EscapedEquals,"="));ParameterValues.Add(value.Replace(UiStrings.EscapedEquals2,"="));
+                replacementKeys.Add(pattern.Replace(UiStrings.EscapedEquals,"="));ReplacementValues.Add(value.Replace(UiStrings.EscapedEquals2,"="));
             }
             // Header lines are lowercased and every non-empty trimmed line is kept.
             if (options.HeaderLinesText!=null)
             {
-                HeaderLines.Clear();
+                RemovedTerms.Clear();
                 var headerLines=Regex.Replace(options.HeaderLinesText.ToLower(), UiStrings.HeaderLinesLinePattern, UiStrings.HeaderLinesLineReplacement).Split('\r');
-                HeaderLines=headerLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
+                RemovedTerms=headerLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
             }
             // Required and optional terms are read only outside simple mode. Each ends as null
             // when no non-empty line remains.
             if (!IsSimpleMode)
             {
-                if (RequiredTerms!=null && RequiredTerms.Any())
+                if (DotTerms!=null && DotTerms.Any())
                 {
-                    RequiredTerms.Clear();
+                    DotTerms.Clear();
                 }
-                if (OptionalTerms!=null && OptionalTerms.Any())
+                if (AtTerms!=null && AtTerms.Any())
                 {
-                    OptionalTerms.Clear();
+                    AtTerms.Clear();
                 }
                 if (options.RequiredTermsText!=null)
                 {
                     var requiredLines=Regex.Replace(options.RequiredTermsText.ToLower(), UiStrings.RequiredTermsLinePattern, UiStrings.RequiredTermsLineReplacement).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
-                    RequiredTerms=requiredLines.Any()?requiredLines:null;
+                    DotTerms=requiredLines.Any()?requiredLines:null;
                 }
                 if (options.OptionalTermsText!=null)
                 {
                     var optionalLines=Regex.Replace(options.OptionalTermsText.ToLower(), UiStrings.OptionalTermsLinePattern, UiStrings.OptionalTermsLineReplacement).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
-                    OptionalTerms=optionalLines.Any()?optionalLines:null;
+                    AtTerms=optionalLines.Any()?optionalLines:null;
                 }
             }
             // The status is set on the UI thread through the log box's Invoke.
@@ -546,7 +546,7 @@ public partial class CrawlerForm : Form {
                 runner.TabIndex=mainTabs.SelectedIndex;
                 // A resume prompt appears only when earlier captures exist (CaptureCount > 0). For
                 // the same tab 0 run, the message depends on whether the keyword signature
-                // changed; for tabs 1 and 3 it depends on ActionState; a different tab gets its
+                // changed; for tabs 1 and 3 it depends on PlainCrawlType; a different tab gets its
                 // own message. Any Yes answer sets resume.
                 if (options.AskToResume)
                 {
@@ -598,9 +598,9 @@ public partial class CrawlerForm : Form {
                             }
                             case 1:
                             case 3:
-                                // ActionState 1 and 2 choose the list or file message. State 3 and
+                                // PlainCrawlType 1 and 2 choose the list or file message. State 3 and
                                 // any other value start without asking.
-                                switch (ActionState)
+                                switch (PlainCrawlType)
                                 {
                                     case 3:
                                         break;
