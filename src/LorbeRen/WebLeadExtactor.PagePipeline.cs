@@ -40,7 +40,7 @@ namespace LorbeRen
                             string name = TrimNonAlphanumeric(matches[i].Groups[0].Value);
                             if (name.Length >= 5)
                             {
-                                jf(5, name, title, address);
+                                AddContact(5, name, title, address);
                             }
                         }
                     }
@@ -66,7 +66,7 @@ namespace LorbeRen
                             string number = TrimNonAlphanumeric(matches[i].Groups[0].Value);
                             if (number.Length >= 5)
                             {
-                                jf(6, number, title, address);
+                                AddContact(6, number, title, address);
                             }
                         }
                     }
@@ -148,19 +148,19 @@ namespace LorbeRen
                 var title = Regex.Match(content, @"\<title\b[^>]*\>\s*(?<Title>[\s\S]*?)\</title\>", RegexOptions.IgnoreCase).Groups["Title"].Value;
                 if (autoSettings.bFax)
                 {
-                    jk(content, title, pageAddress);
+                    ExtractFaxNumbers(content, title, pageAddress);
                 }
                 if (autoSettings.bPhone)
                 {
-                    jh(content, title, pageAddress);
+                    ExtractPhones(content, title, pageAddress);
                 }
                 if (autoSettings.bEmail)
                 {
-                    ji(content, title, pageAddress);
+                    ExtractEmails(content, title, pageAddress);
                 }
                 if (autoSettings.bSkype)
                 {
-                    jj(content, title, pageAddress);
+                    ExtractSkypeIds(content, title, pageAddress);
                 }
                 if (autoSettings.bAIM)
                 {
@@ -394,7 +394,7 @@ namespace LorbeRen
         {
             WindowState = FormWindowState.Maximized;
 
-            C3AA1(false);
+            ShowBusy(false);
             if (cr != dc)
                 return;
             if (autoSettings.AutoSave && autoSettings.bLoadLastSearchAndData)
@@ -672,7 +672,7 @@ namespace LorbeRen
                lblStoppingNotice.Visible = true;
            }));
             objCrawler.StopCrawler();
-            new Thread(ix).Start();
+            new Thread(FinishStop).Start();
         }
         /// <summary>
         /// Uses reflection on a non-public type in System.Net to change the process-wide header
