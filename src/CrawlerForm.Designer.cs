@@ -207,7 +207,7 @@ public partial class CrawlerForm : Form
                 int threadCharWidth = 12;
                 using (Graphics graphics3 = this.CreateGraphics())
                 {
-                    threadCharWidth = (int)graphics3.MeasureString("S", this.threadLabel.Font).Width;
+                    threadCharWidth = (int)graphics3.MeasureString("S", this.elapsedCaption.Font).Width;
                 }
                 int height = this.logoBox.Height;
                 if (Resources.DXR.Height > height)
@@ -216,30 +216,30 @@ public partial class CrawlerForm : Form
                     this.logoBox.Height = height;
                     this.logoBox.Width = Resources.DXR.Width;
                 }
-                if (height < this.titleLabel.Height)
+                if (height < this.progressLabel.Height)
                 {
-                    height = this.titleLabel.Height;
+                    height = this.progressLabel.Height;
                 }
                 if (height < this.stopButton.Height)
                 {
                     height = this.stopButton.Height;
                 }
                 this.pauseResumeButton.Width = (this.stopButton.Width = charWidth * 8);
-                this.ProgressPanel.Width = this.logoBox.Width + this.titleLabel.Width + this.stopButton.Width + this.pauseResumeButton.Width;
+                this.ProgressPanel.Width = this.logoBox.Width + this.progressLabel.Width + this.stopButton.Width + this.pauseResumeButton.Width;
                 this.ProgressPanel.Height = height;
                 location = this.logoBox.Location;
                 location.Y = this.ProgressPanel.Height / 2 - this.logoBox.Height / 2;
                 location.X = 0;
                 this.logoBox.Location = location;
-                location = this.titleLabel.Location;
-                location.Y = (this.ProgressPanel.Height - this.titleLabel.Height) / 2;
+                location = this.progressLabel.Location;
+                location.Y = (this.ProgressPanel.Height - this.progressLabel.Height) / 2;
                 location.X = this.logoBox.Width;
-                this.titleLabel.Location = location;
+                this.progressLabel.Location = location;
                 this.pauseResumeButton.Height = (this.stopButton.Height = this.ProgressPanel.Height);
                 location = this.stopButton.Location;
                 location.Y = -1;
-                location2 = this.titleLabel.Location;
-                location.X = location2.X + this.titleLabel.Width;
+                location2 = this.progressLabel.Location;
+                location.X = location2.X + this.progressLabel.Width;
                 this.stopButton.Location = location;
                 location = this.pauseResumeButton.Location;
                 location.Y = -1;
@@ -371,14 +371,14 @@ public partial class CrawlerForm : Form
                 location2 = this.logHeaderPanel.Location;
                 location.X = location2.X + this.logHeaderPanel.Width - this.openLogButton.Width;
                 this.openLogButton.Location = location;
-                location = this.threadLabel.Location;
+                location = this.elapsedCaption.Location;
                 location2 = this.logHeaderPanel.Location;
                 location.Y = location2.Y + this.logHeaderPanel.Height + 8;
                 location.X = 10;
-                this.threadLabel.Location = location;
+                this.elapsedCaption.Location = location;
                 location = this.memoryLabel.Location;
-                location2 = this.threadLabel.Location;
-                location.Y = location2.Y + this.threadLabel.Height + 8;
+                location2 = this.elapsedCaption.Location;
+                location.Y = location2.Y + this.elapsedCaption.Height + 8;
                 location.X = 10;
                 this.memoryLabel.Location = location;
                 location = this.queueLabel.Location;
@@ -666,8 +666,8 @@ public partial class CrawlerForm : Form
                                 this.noInternetLabel.Visible = true;
                             }));
                             this.elapsedTimeLabel.Invoke(new MethodInvoker(() => {
-                                this.titleLabel.BringToFront();
-                                this.titleLabel.Text = UiStrings.NoInternetText;
+                                this.progressLabel.BringToFront();
+                                this.progressLabel.Text = UiStrings.NoInternetText;
                             }));
                         }
                     }
@@ -685,7 +685,7 @@ public partial class CrawlerForm : Form
                             this.noInternetLabel.Visible = false;
                         }));
                         this.elapsedTimeLabel.Invoke(new MethodInvoker(() => {
-                            this.titleLabel.Text = UiStrings.ConnectionRestoredText;
+                            this.progressLabel.Text = UiStrings.ConnectionRestoredText;
                         }));
                     }
                 }

@@ -140,7 +140,7 @@ public partial class CrawlerForm : Form
 	private TabPage urlListTabPage;
 	private TabPage filesTabPage;
 	private Label statusLabel;
-	private Label titleLabel;
+	private Label progressLabel;
 	private Label countryLabel;
 	private Label depthCaption;
 	private Label crawlThreadsCaption;
@@ -158,7 +158,7 @@ public partial class CrawlerForm : Form
 	private Label queuedCaption;
 	private Label linksCaption;
 	private Label logCaption;
-	private Label threadLabel;
+	private Label elapsedCaption;
 	private Label memoryLabel;
 	private Label queueLabel;
 	private Label versionCaption;

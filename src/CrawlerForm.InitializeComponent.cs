@@ -33,7 +33,7 @@ public partial class CrawlerForm : Form
 		this.urlListTabPage = new TabPage();
 		this.filesTabPage = new TabPage();
 		this.statusLabel = new Label();
-		this.titleLabel = new Label();
+		this.progressLabel = new Label();
 		this.countryLabel = new Label();
 		this.depthCaption = new Label();
 		this.crawlThreadsCaption = new Label();
@@ -51,7 +51,7 @@ public partial class CrawlerForm : Form
 		this.queuedCaption = new Label();
 		this.linksCaption = new Label();
 		this.logCaption = new Label();
-		this.threadLabel = new Label();
+		this.elapsedCaption = new Label();
 		this.memoryLabel = new Label();
 		this.queueLabel = new Label();
 		this.versionCaption = new Label();
@@ -286,13 +286,13 @@ public partial class CrawlerForm : Form
 		this.resultGrid.ReadOnly = true;
 		this.logoBox.Image = LorbeRen.Properties.Resources.DXR;
 		this.logoBox.SizeMode = PictureBoxSizeMode.AutoSize;
-		this.titleLabel.Text = "Crawling...";
-		this.titleLabel.AutoSize = true;
+		this.progressLabel.Text = "Crawling...";
+		this.progressLabel.AutoSize = true;
 		this.stopButton.Text = "Stop";
 		this.pauseResumeButton.Text = "Pause";
 		this.pauseResumeButton.Image = LorbeRen.Properties.Resources.pause;
 		this.pauseResumeButton.TextImageRelation = TextImageRelation.ImageBeforeText;
-		this.ProgressPanel.Controls.AddRange(new Control[] { this.logoBox, this.titleLabel, this.stopButton, this.pauseResumeButton });
+		this.ProgressPanel.Controls.AddRange(new Control[] { this.logoBox, this.progressLabel, this.stopButton, this.pauseResumeButton });
 		this.ProgressPanel.BorderStyle = BorderStyle.FixedSingle;
 		this.ProgressPanel.Visible = false;
 		this.statusLabel.Text = "Please wait...";
@@ -325,7 +325,7 @@ public partial class CrawlerForm : Form
 		this.logList.Visible = false;
 		this.invertButton.Text = ">";
 		this.invertButton.Width = 16;
-		this.threadLabel.Text = "Elapsed: 00:00:00";
+		this.elapsedCaption.Text = "Elapsed: 00:00:00";
 		this.memoryLabel.Text = "";
 		this.queueLabel.Text = "";
 		this.versionCaption.Text = "";
@@ -334,11 +334,11 @@ public partial class CrawlerForm : Form
 		this.lengthLabel.Text = "";
 		this.countSummaryLabel.Text = "";
 		this.selectionLabel.Text = "";
-		foreach (Label label in new Label[] { this.domainsCaption, this.domainsCountLabel, this.pagesCaption, this.pagesCountLabel, this.crawledCaption, this.crawledCountLabel, this.queuedCaption, this.queuedCountLabel, this.linksCaption, this.linksCountLabel, this.logCaption, this.threadLabel, this.memoryLabel, this.queueLabel, this.versionCaption, this.modeLabel, this.pathLabel, this.lengthLabel, this.countSummaryLabel, this.selectionLabel })
+		foreach (Label label in new Label[] { this.domainsCaption, this.domainsCountLabel, this.pagesCaption, this.pagesCountLabel, this.crawledCaption, this.crawledCountLabel, this.queuedCaption, this.queuedCountLabel, this.linksCaption, this.linksCountLabel, this.logCaption, this.elapsedCaption, this.memoryLabel, this.queueLabel, this.versionCaption, this.modeLabel, this.pathLabel, this.lengthLabel, this.countSummaryLabel, this.selectionLabel })
 		{
 			label.AutoSize = true;
 		}
-		this.statisticsPanel.Controls.AddRange(new Control[] { this.statisticsHeaderPanel, this.domainsCaption, this.domainsCountLabel, this.pagesCaption, this.pagesCountLabel, this.crawledCaption, this.crawledCountLabel, this.queuedCaption, this.queuedCountLabel, this.linksCaption, this.linksCountLabel, this.logHeaderPanel, this.logList, this.invertButton, this.threadLabel, this.memoryLabel, this.queueLabel, this.versionCaption, this.modeLabel, this.pathLabel, this.lengthLabel, this.countSummaryLabel, this.selectionLabel });
+		this.statisticsPanel.Controls.AddRange(new Control[] { this.statisticsHeaderPanel, this.domainsCaption, this.domainsCountLabel, this.pagesCaption, this.pagesCountLabel, this.crawledCaption, this.crawledCountLabel, this.queuedCaption, this.queuedCountLabel, this.linksCaption, this.linksCountLabel, this.logHeaderPanel, this.logList, this.invertButton, this.elapsedCaption, this.memoryLabel, this.queueLabel, this.versionCaption, this.modeLabel, this.pathLabel, this.lengthLabel, this.countSummaryLabel, this.selectionLabel });
 		this.statisticsPanel.BorderStyle = BorderStyle.FixedSingle;
 		this.contentPanel.Dock = DockStyle.Fill;
 		this.contentPanel.Controls.Add(this.gridPanel);
