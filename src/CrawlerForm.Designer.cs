@@ -204,10 +204,10 @@ public partial class CrawlerForm : Form
                         this.allContactsRadio.Location = location;
                         break;
                 }
-                int threadCharWidth = 12;
+                int statisticsCharWidth = 12;
                 using (Graphics graphics3 = this.CreateGraphics())
                 {
-                    threadCharWidth = (int)graphics3.MeasureString("S", this.elapsedCaption.Font).Width;
+                    statisticsCharWidth = (int)graphics3.MeasureString("S", this.elapsedCaption.Font).Width;
                 }
                 int height = this.logoBox.Height;
                 if (Resources.DXR.Height > height)
@@ -258,7 +258,7 @@ public partial class CrawlerForm : Form
                 this.statusLabel.Height = statusCharHeight * 2 + 4;
                 this.statisticsPanel.Height = (this.gridPanel.Height = this.gridPanel.Parent.Height);
                 this.gridPanel.Parent.Width = this.ClientRectangle.Width;
-                this.statisticsPanel.Width = threadCharWidth * 25;
+                this.statisticsPanel.Width = statisticsCharWidth * 25;
                 this.gridPanel.Width = this.gridPanel.Parent.Width - this.statisticsPanel.Width;
                 location = this.statisticsPanel.Location;
                 location2 = this.gridPanel.Location;
@@ -432,12 +432,12 @@ public partial class CrawlerForm : Form
                 this.axisLabel.Location = location;
                 if (this.filterButtons.Count > 0)
                 {
-                    this.LogTextBox.Height = this.statusBarPanel.Height;
-                    location = this.LogTextBox.Location;
-                    this.LogTextBox.Width = this.statusBarPanel.Width - (this.filterButtons[this.filterButtons.Count - 1].Location.X + this.filterButtons[this.filterButtons.Count - 1].Width + this.elapsedTimeLabel.Width + this.filterButtons.Count);
+                    this.statusTextBox.Height = this.statusBarPanel.Height;
+                    location = this.statusTextBox.Location;
+                    this.statusTextBox.Width = this.statusBarPanel.Width - (this.filterButtons[this.filterButtons.Count - 1].Location.X + this.filterButtons[this.filterButtons.Count - 1].Width + this.elapsedTimeLabel.Width + this.filterButtons.Count);
                     location.X = this.filterButtons[this.filterButtons.Count - 1].Location.X + this.filterButtons[this.filterButtons.Count - 1].Width + 2;
                     location.Y = -1;
-                    this.LogTextBox.Location = location;
+                    this.statusTextBox.Location = location;
                 }
                 location = this.noInternetLabel.Location;
                 location.Y = (this.statusBarPanel.Height - this.noInternetLabel.Height) / 2;

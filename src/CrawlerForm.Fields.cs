@@ -211,7 +211,7 @@ public partial class CrawlerForm : Form
 	private ListView fileList;
 	private DataGridView resultGrid;
 	private TextBox urlInputBox;
-	private TextBox LogTextBox;
+	private TextBox statusTextBox;
 	private RichTextBox keywordInputBox;
 	private PictureBox logoBox;
 	private MenuStrip mainMenu;

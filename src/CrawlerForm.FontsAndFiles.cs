@@ -263,7 +263,7 @@ public partial class CrawlerForm : Form
         file.Value = path;
         try
         {
-            LogTextBox.Invoke(new MethodInvoker(file.ApplyText));
+            statusTextBox.Invoke(new MethodInvoker(file.ApplyText));
             if (!System.IO.File.Exists(file.Value)) return;
             string ext = Path.GetExtension(file.Value).ToLower();
             if (ext == UiStrings.PdfExtension)

@@ -66,7 +66,7 @@ public partial class CrawlerForm : Form
 		{
 			if (Keywords != null)
 			{
-				Owner.LogTextBox.Text = string.Join(", ", Keywords);
+				Owner.statusTextBox.Text = string.Join(", ", Keywords);
 			}
 		}
 	}
@@ -81,7 +81,7 @@ public partial class CrawlerForm : Form
 		{
 			if (Keywords != null)
 			{
-				Owner.LogTextBox.Text = string.Join(", ", Keywords);
+				Owner.statusTextBox.Text = string.Join(", ", Keywords);
 			}
 		}
 	}
@@ -260,7 +260,7 @@ public partial class CrawlerForm : Form
 
 		internal void ShowMessage()
 		{
-			Owner.LogTextBox.Text = Message;
+			Owner.statusTextBox.Text = Message;
 		}
 	}
 
@@ -515,7 +515,7 @@ public partial class CrawlerForm : Form
 
 		internal void ApplyText()
 		{
-			Owner.LogTextBox.Text = Value;
+			Owner.statusTextBox.Text = Value;
 		}
 	}
 

@@ -800,9 +800,9 @@ public partial class CrawlerForm : Form
 							continue;
 						}
 						ReportCrawling(url);
-						LogTextBox.Invoke(new MethodInvoker(delegate
+						statusTextBox.Invoke(new MethodInvoker(delegate
 						{
-							LogTextBox.Text = url;
+							statusTextBox.Text = url;
 						}));
 						crawledPage.bBrowserPageLoadingStarted = true;
 						// Because browserLock is held, no other caller of this method can run

@@ -499,7 +499,7 @@ public partial class CrawlerForm : Form {
                 }
             }
             // The status is set on the UI thread through the log box's Invoke.
-            LogTextBox.Invoke(new MethodInvoker(() =>
+            statusTextBox.Invoke(new MethodInvoker(() =>
             {
                 ShowStatus(UiStrings.StartingStatus);
             }));

@@ -375,8 +375,8 @@ public partial class CrawlerForm : Form
                 }
             }
 
-            // ShowStatus goes through Invoke so it runs on the thread that owns LogTextBox.
-            LogTextBox.Invoke(new MethodInvoker(() => ShowStatus(UiStrings.StartingCrawlText)));
+            // ShowStatus goes through Invoke so it runs on the thread that owns statusTextBox.
+            statusTextBox.Invoke(new MethodInvoker(() => ShowStatus(UiStrings.StartingCrawlText)));
             LoadCounters();
             IsRunning = true;
 

@@ -69,7 +69,7 @@ public partial class CrawlerForm : Form
                 catch
                 {
                 }
-                LogTextBox.Invoke(new MethodInvoker(() => { LogTextBox.Visible = false; }));
+                statusTextBox.Invoke(new MethodInvoker(() => { statusTextBox.Visible = false; }));
                 PageCounter = 0;
                 // The writer is nulled after closing, so CompleteStop later sees null and does not
                 // close it a second time.
@@ -177,7 +177,7 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Shows or hides ProgressPanel and LogTextBox together, and acts only when the panel's
+    /// Shows or hides ProgressPanel and statusTextBox together, and acts only when the panel's
     /// visibility would actually change. Repeated calls therefore do nothing except the
     /// statusBarPanel refresh, which always runs.
     /// </summary>
@@ -190,7 +190,7 @@ public partial class CrawlerForm : Form
                 if (ProgressPanel.Visible)
                 {
                     ProgressPanel.Invoke(new MethodInvoker(() => { ProgressPanel.Visible = false; }));
-                    LogTextBox.Invoke(new MethodInvoker(() => { LogTextBox.Visible = false; }));
+                    statusTextBox.Invoke(new MethodInvoker(() => { statusTextBox.Visible = false; }));
                 }
             }
             else if (!ProgressPanel.Visible)
@@ -198,7 +198,7 @@ public partial class CrawlerForm : Form
                 ProgressPanel.Invoke(new MethodInvoker(() => { ProgressPanel.Visible = true; }));
                 // Bringing the panel to the front keeps it above the tab contents it overlays.
                 ProgressPanel.Invoke(new MethodInvoker(() => { ProgressPanel.BringToFront(); }));
-                LogTextBox.Invoke(new MethodInvoker(() => { LogTextBox.Visible = true; }));
+                statusTextBox.Invoke(new MethodInvoker(() => { statusTextBox.Visible = true; }));
                 this.Refresh();
             }
             statusBarPanel.Refresh();
@@ -600,8 +600,8 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// The message travels on a StatusUpdater whose ShowMessage runs through LogTextBox.Invoke, so
-    /// this can be called from crawler threads.
+    /// The message travels on a StatusUpdater whose ShowMessage runs through statusTextBox.Invoke,
+    /// so this can be called from crawler threads.
     /// </summary>
     private void ShowStatus(string message)
     {
@@ -610,7 +610,7 @@ public partial class CrawlerForm : Form
         updater.Message = message;
         try
         {
-            LogTextBox.Invoke(new MethodInvoker(updater.ShowMessage));
+            statusTextBox.Invoke(new MethodInvoker(updater.ShowMessage));
         }
         catch (Exception ex)
         {
