@@ -50,7 +50,7 @@ public partial class CrawlerForm : Form
 			}
 			if (RemovedTerms.Count > 0)
 			{
-				cleanedText = RemovedTerms.Aggregate(cleanedText, DelegateCache.FilterPredicates.ApplyLine);
+				cleanedText = RemovedTerms.Aggregate(cleanedText, DelegateCache.FilterPredicates.RemoveTerm);
 			}
 			content = HttpUtility.HtmlDecode(cleanedText).Replace(UiStrings.DecodedTextNoise, "");
 			// RemoveStylesAndScripts runs only when AutoStart or Verbose is set, and both flags are

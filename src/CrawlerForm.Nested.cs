@@ -183,7 +183,7 @@ public partial class CrawlerForm : Form
 		}
 	}
 
-	private sealed class ControlStopper
+	private sealed class ControlEnablerOnStop
 	{
 		public Control Target;
 
@@ -193,7 +193,7 @@ public partial class CrawlerForm : Form
 		}
 	}
 
-	private sealed class ControlSuspender
+	private sealed class ControlEnablerOnPause
 	{
 		public Control Target;
 
@@ -642,9 +642,7 @@ public partial class CrawlerForm : Form
 
 			internal static readonly Func<string, bool> KeepExcludeLine = line => line.Length > 0;
 
-			internal static readonly Func<string, string, string> ApplyLine = (current, header) => current.Replace(header, "");
-
-			internal static readonly Func<string, string, string> RemoveTerm = (current, header) => current.Replace(header, "");
+			internal static readonly Func<string, string, string> RemoveTerm = (current, term) => current.Replace(term, "");
 
 			/// <summary>
 			/// Hidden inputs that carry a value.

@@ -246,7 +246,7 @@ public partial class CrawlerForm : Form
     /// <summary>
     /// Final stage of a toolbar stop. Progress is saved once, guarded by IsFinished, before
     /// crawlThread is aborted. The panel is hidden, the counters and timer are reset, and each tab
-    /// control is handed to a ControlStopper whose EnableTarget runs on that control's thread.
+    /// control is handed to a ControlEnablerOnStop whose EnableTarget runs on that control's thread.
     /// </summary>
     private void CompleteStop()
     {
@@ -266,9 +266,9 @@ public partial class CrawlerForm : Form
             IsRunning = false;
             foreach (Control control in mainTabs.Controls)
             {
-                ControlStopper stopper = new ControlStopper();
-                stopper.Target = control;
-                stopper.Target.Invoke(new MethodInvoker(stopper.EnableTarget));
+                ControlEnablerOnStop enabler = new ControlEnablerOnStop();
+                enabler.Target = control;
+                enabler.Target.Invoke(new MethodInvoker(enabler.EnableTarget));
             }
         }
         catch
@@ -448,7 +448,7 @@ public partial class CrawlerForm : Form
     /// Thread.Suspend stops crawlThread wherever it is. The action button then gets the
     /// UiStrings.ᡞᙏ text and the resume image, and isPaused is set. OnPauseResumeClick picks its
     /// action by comparing the button text, so the text must stay in step with the thread state.
-    /// Start is disabled, each tab control goes through a ControlSuspender on its own thread, and
+    /// Start is disabled, each tab control goes through a ControlEnablerOnPause on its own thread, and
     /// the toolbar is enabled while paused.
     /// </summary>
     private void PauseCrawl()
@@ -462,9 +462,9 @@ public partial class CrawlerForm : Form
             pauseResumeButton.Image = Resources.resume;
             foreach (Control control in mainTabs.Controls)
             {
-                ControlSuspender suspender = new ControlSuspender();
-                suspender.Target = control;
-                suspender.Target.Invoke(new MethodInvoker(suspender.EnableTarget));
+                ControlEnablerOnPause enabler = new ControlEnablerOnPause();
+                enabler.Target = control;
+                enabler.Target.Invoke(new MethodInvoker(enabler.EnableTarget));
             }
             SetToolbarEnabled(true);
         }
