@@ -1,12 +1,13 @@
 /*
  * Builds and runs crawls for this form. CreateCrawler turns the form controls and the options
- * object into a CrawlConfiguration, picks a crawl type of 1, 2 or 3, records it in PlainCrawlType for
- * plain crawls, and returns a PoliteWebCrawler, or null after an error. DoWork and DoWorkOnBrowser
- * then work through the crawler field rather than their crawler parameter. They register parent
- * domains, extra seed links, URL and keyword filters and event handlers, run Crawl to the end, and
- * then tear down the crawler and reset the UI. So the result of CreateCrawler must be stored in
- * that field before either method runs. AddParentDomainFromUrl and ForwardSearchEnginePage feed
- * hosts and search-engine pages into that same field while a crawl runs.
+ * object into a CrawlConfiguration, picks a crawl type of 1, 2 or 3, records it in PlainCrawlType
+ * for plain crawls, and returns a PoliteWebCrawler, or null after an error. DoWork and
+ * DoWorkOnBrowser then work through the crawler field rather than their crawler parameter. They
+ * register parent domains, extra seed links, URL and keyword filters and event handlers, run Crawl
+ * to the end, and then tear down the crawler and reset the UI. So the result of CreateCrawler must
+ * be stored in that field before either method runs. AddParentDomainFromUrl and
+ * ForwardSearchEnginePage feed hosts and search-engine pages into that same field while a crawl
+ * runs.
  */
 using System;
 using System.Collections.Generic;
@@ -52,8 +53,9 @@ public partial class CrawlerForm : Form
             }
 
             // Type 2 stays in effect in plain mode when neither radio below is checked, and in
-            // browser mode when searchEnginesCheck is unchecked. For example, plain mode with givenUrlOnlyRadio
-            // checked gives 3, and browser mode with searchEnginesCheck checked gives 1.
+            // browser mode when searchEnginesCheck is unchecked. For example, plain mode with
+            // givenUrlOnlyRadio checked gives 3, and browser mode with searchEnginesCheck checked
+            // gives 1.
             int crawlerType = 2;
 
             if (bChromeBrowsers == false)
@@ -72,12 +74,12 @@ public partial class CrawlerForm : Form
                 crawlerType = 1;
             }
 
-            // Several of these values are overwritten below, so the final depths are decided in
-            // the branches that follow. MaxCrawlDepth becomes 5000 here only for a plain crawl
-            // with wholeSiteCheck checked, givenUrlOnlyRadio unchecked and tab 1 or 3 selected.
-            // ExternalWebsiteCrawlDepth is non-zero only in browser mode without searchEnginesCheck, or in
-            // plain mode with externalSitesRadio checked. An empty options.Message falls back to the
-            // default content types.
+            // Several of these values are overwritten below, so the final depths are decided in the
+            // branches that follow. MaxCrawlDepth becomes 5000 here only for a plain crawl with
+            // wholeSiteCheck checked, givenUrlOnlyRadio unchecked and tab 1 or 3 selected.
+            // ExternalWebsiteCrawlDepth is non-zero only in browser mode without
+            // searchEnginesCheck, or in plain mode with externalSitesRadio checked. An empty
+            // options.Message falls back to the default content types.
             CrawlConfiguration crawlConfiguration = new CrawlConfiguration
             {
                 CrawlTimeoutSeconds = 0,
@@ -151,8 +153,8 @@ public partial class CrawlerForm : Form
             }
             else
             {
-                // Browser mode with searchEnginesCheck checked mirrors plain type 1: external pages are
-                // fetched, but not their links.
+                // Browser mode with searchEnginesCheck checked mirrors plain type 1: external pages
+                // are fetched, but not their links.
                 crawlConfiguration.IsExternalPageCrawlingEnabled = true;
                 crawlConfiguration.IsExternalPageLinksCrawlingEnabled = false;
                 crawlConfiguration.MaxCrawlDepth = Convert.ToInt32(depthBox.SelectedItem);
@@ -196,8 +198,8 @@ public partial class CrawlerForm : Form
             crawlConfiguration.HttpRequestTimeoutInSeconds = ((options.MarginBottom2 > 0 && options.MarginBottom2 < 300) ? options.MarginBottom2 : 10);
             crawlConfiguration.LoginUser = options.Caption;
             crawlConfiguration.LoginPassword = options.Hint;
-            // Limiting the crawl to domains found on a search engine follows searchEnginesCheck, the same
-            // box that selects the search-engine crawl type above.
+            // Limiting the crawl to domains found on a search engine follows searchEnginesCheck,
+            // the same box that selects the search-engine crawl type above.
             crawlConfiguration.IsCrawlDomainFoundOnSearchEngineOnly = searchEnginesCheck.Checked;
             crawlConfiguration.autoSaveDirectory = AppInfo.AutoSaveDirectory;
             crawlConfiguration.bPhoneExtractorOnly = IsSimpleMode;
@@ -205,8 +207,8 @@ public partial class CrawlerForm : Form
             // Proxies are read from five parallel '\r'-separated lists: hosts, ports, user names,
             // passwords and markers. The index proxyIndex is shared across all of them and advances
             // with every host line, so a host whose port is not numeric is skipped and the lines
-            // after it keep their own port and login. A port, password or marker list shorter than the
-            // host list throws, and the outer catch turns that into a null crawler.
+            // after it keep their own port and login. A port, password or marker list shorter than
+            // the host list throws, and the outer catch turns that into a null crawler.
             if (options.IsReadOnly && options.NameList.Length > 0)
             {
                 string[] hosts = options.NameList.Split('\r');

@@ -254,9 +254,9 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// Drains pendingMailLinks while the crawl runs and until it is empty: an address whose mail domain
-	/// is known to resolve, or resolves now, becomes a result (kind 0); a domain that failed before
-	/// is not looked up again. The network is asked again on every hundredth lookup.
+	/// Drains pendingMailLinks while the crawl runs and until it is empty: an address whose mail
+	/// domain is known to resolve, or resolves now, becomes a result (kind 0); a domain that failed
+	/// before is not looked up again. The network is asked again on every hundredth lookup.
 	/// </summary>
 	private void ResolvePendingMailLinks()
 	{

@@ -522,9 +522,10 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// The one lock-guarded gate for the queue. Insert mode appends the content to pendingPageTexts and
-	/// its URL to pendingPageUrls; fetch mode removes index 0 from both. The lists are parallel and must
-	/// always change together under pageQueueLock. Returns true only when an item was fetched.
+	/// The one lock-guarded gate for the queue. Insert mode appends the content to pendingPageTexts
+	/// and its URL to pendingPageUrls; fetch mode removes index 0 from both. The lists are parallel
+	/// and must always change together under pageQueueLock. Returns true only when an item was
+	/// fetched.
 	/// </summary>
 	private bool TransferItem(string rawContent, string url, ref string rawContentFetch, ref string urlFetch, bool insertPage = true)
 	{

@@ -246,7 +246,8 @@ public partial class CrawlerForm : Form
     /// <summary>
     /// Final stage of a toolbar stop. Progress is saved once, guarded by IsFinished, before
     /// crawlThread is aborted. The panel is hidden, the counters and timer are reset, and each tab
-    /// control is handed to a ControlEnablerOnStop whose EnableTarget runs on that control's thread.
+    /// control is handed to a ControlEnablerOnStop whose EnableTarget runs on that control's
+    /// thread.
     /// </summary>
     private void CompleteStop()
     {
@@ -359,8 +360,8 @@ public partial class CrawlerForm : Form
             }
             try
             {
-                // With stopCrawlCalls at 0 the status label is centred in its parent. For example, a parent
-                // 800 wide and a label 200 wide gives Left = (800 − 200) / 2 = 300.
+                // With stopCrawlCalls at 0 the status label is centred in its parent. For example,
+                // a parent 800 wide and a label 200 wide gives Left = (800 − 200) / 2 = 300.
                 if (stopCrawlCalls == 0)
                 {
                     statusLabel.Invoke(new MethodInvoker(() =>
@@ -448,8 +449,8 @@ public partial class CrawlerForm : Form
     /// Thread.Suspend stops crawlThread wherever it is. The action button then gets the
     /// UiStrings.ᡞᙏ text and the resume image, and isPaused is set. OnPauseResumeClick picks its
     /// action by comparing the button text, so the text must stay in step with the thread state.
-    /// Start is disabled, each tab control goes through a ControlEnablerOnPause on its own thread, and
-    /// the toolbar is enabled while paused.
+    /// Start is disabled, each tab control goes through a ControlEnablerOnPause on its own thread,
+    /// and the toolbar is enabled while paused.
     /// </summary>
     private void PauseCrawl()
     {
