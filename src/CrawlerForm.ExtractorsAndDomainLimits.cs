@@ -121,14 +121,14 @@ public partial class CrawlerForm : Form
 										separator = ' ';
 									}
 									// Halves are kept only if they contain no ExcludedWords entry
-									// and match DatePattern.
+									// and match MinDigitsPattern.
 									using (IEnumerator<string> enumerator = (from splitPhone in (from splitPhone in candidate.Text.Split(separator)
 									where ExcludedWords == null || !ExcludedWords.Any(new WordMatcher
 									{
 										Text = splitPhone
 									}.ContainsWord)
 									select splitPhone)
-									where Regex.Match(splitPhone, DatePattern).Success
+									where Regex.Match(splitPhone, MinDigitsPattern).Success
 									select splitPhone).GetEnumerator())
 										while (enumerator.MoveNext())
 										{
@@ -168,7 +168,7 @@ public partial class CrawlerForm : Form
 											}
 										}
 								}
-								else if (Regex.Match(pieces[j].Groups[0].Value, DatePattern).Success && (!options.PendingLines.Any() || !IsDateLike(pieces[j].Groups[0].Value)))
+								else if (Regex.Match(pieces[j].Groups[0].Value, MinDigitsPattern).Success && (!options.PendingLines.Any() || !IsDateLike(pieces[j].Groups[0].Value)))
 								{
 									// In-range pieces pass the same URL, word-list and shadow
 									// checks, then are added whole.
@@ -187,10 +187,10 @@ public partial class CrawlerForm : Form
 						}
 						else if (ExcludedWords == null || !ExcludedWords.Any(scan.ContainsMatch))
 						{
-							// Numbers of up to 15 digits need no ExcludedWords hit, a DatePattern
-							// match, no IsDateLike veto while PendingLines is non-empty, and a URL
-							// check when RequiredNumberTerms is set.
-							if (Regex.Match(scan.Matches[scan.Index].Groups[0].Value, DatePattern).Success
+							// Numbers of up to 15 digits need no ExcludedWords hit, a
+							// MinDigitsPattern match, no IsDateLike veto while PendingLines is
+							// non-empty, and a URL check when RequiredNumberTerms is set.
+							if (Regex.Match(scan.Matches[scan.Index].Groups[0].Value, MinDigitsPattern).Success
 								&& (!options.PendingLines.Any() || !IsDateLike(scan.Matches[scan.Index].Groups[0].Value))
 								&& (RequiredNumberTerms.Count <= 0 || Regex.Match(candidate.Text, UiStrings.NumberAllowPattern).Success || RequiredNumberTerms.Any(candidate.ContainsRequiredTerm)))
 							{

@@ -48,7 +48,7 @@ public partial class CrawlerForm : Form
 	private List<string> AtTerms;
 	private List<string> DotTerms;
 	private List<string> KeywordColumnTerms;
-	private List<string> RegexFilters;
+	private List<string> PatternFilterTerms;
 	private List<string> RequiredPageTerms;
 	private List<string> replacementKeys = new List<string>();
 	private List<string> ReplacementValues = new List<string>();
@@ -63,7 +63,7 @@ public partial class CrawlerForm : Form
 	private ConcurrentQueue<PendingLink> pendingMailLinks = new ConcurrentQueue<PendingLink>();
 	private Regex NumberRegex = new Regex(@"\+?\(?\d[\d\s\-\.\(\)]{5,}\d");
 	private Regex mailAddressRegex = new Regex(@"([a-zA-Z0-9_\-\.]{1,50})@([a-zA-Z0-9_\-\.]{1,100})\.([a-zA-Z]{2,5})");
-	private string DatePattern = "";
+	private string MinDigitsPattern = "";
 	private int minDigitCount;
 	private int maxDigitCount;
 	private int MatchMode;

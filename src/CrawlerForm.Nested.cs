@@ -588,9 +588,9 @@ public partial class CrawlerForm : Form
 	{
 		internal static class FilterPredicates
 		{
-			internal static readonly Func<string, string> NormalizeRegexFilter = line => line.Trim();
+			internal static readonly Func<string, string> NormalizePatternFilterTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepRegexFilter = line => line.Length > 0 && line.IndexOf(UiStrings.RegexSeparator) > 0;
+			internal static readonly Func<string, bool> KeepPatternFilterTerm = line => line.Length > 0 && line.IndexOf(UiStrings.RegexSeparator) > 0;
 
 			internal static readonly Func<string, string> NormalizeExcludedWord = word => word.Trim();
 

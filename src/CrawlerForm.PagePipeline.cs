@@ -126,10 +126,10 @@ public partial class CrawlerForm : Form
 												separator = ' ';
 											}
 											// Each piece must contain no excluded word and must
-											// match DatePattern before the further checks.
+											// match MinDigitsPattern before the further checks.
 											using (IEnumerator<string> enumerator2 = (from splitPhone in numberText.Split(separator)
 																					 where ExcludedWords == null || !ExcludedWords.Any((string word) => splitPhone.Contains(word))
-																					 where Regex.Match(splitPhone, DatePattern).Success
+																					 where Regex.Match(splitPhone, MinDigitsPattern).Success
 																					 select splitPhone).GetEnumerator())
 											{
 												while (enumerator2.MoveNext())
@@ -180,7 +180,7 @@ public partial class CrawlerForm : Form
 											{
 												continue;
 											}
-											if (Regex.Match(subMatches[subIndex].Groups[0].Value, DatePattern).Success)
+											if (Regex.Match(subMatches[subIndex].Groups[0].Value, MinDigitsPattern).Success)
 											{
 												if (!options.PendingLines.Any() || !IsDateLike(subMatches[subIndex].Groups[0].Value))
 												{
@@ -212,7 +212,7 @@ public partial class CrawlerForm : Form
 									{
 										continue;
 									}
-									if (Regex.Match(matches[index].Groups[0].Value, DatePattern).Success && (!options.PendingLines.Any() || !IsDateLike(matches[index].Groups[0].Value)) && (RequiredNumberTerms.Count <= 0 || Regex.Match(numberText, UiStrings.PrefixPattern3).Success || RequiredNumberTerms.Any((string blocked) => numberText.Contains(blocked))) && numberText.Count(char.IsDigit) <= maxDigitCount)
+									if (Regex.Match(matches[index].Groups[0].Value, MinDigitsPattern).Success && (!options.PendingLines.Any() || !IsDateLike(matches[index].Groups[0].Value)) && (RequiredNumberTerms.Count <= 0 || Regex.Match(numberText, UiStrings.PrefixPattern3).Success || RequiredNumberTerms.Any((string blocked) => numberText.Contains(blocked))) && numberText.Count(char.IsDigit) <= maxDigitCount)
 									{
 										string strippedValue = Regex.Replace(numberText.Trim(), UiStrings.DigitsOnlyPattern3, "");
 										if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) || IsValidCandidate(numberText, ref strippedValue, ref prefixMatched))
@@ -294,12 +294,12 @@ public partial class CrawlerForm : Form
 					return;
 				}
 			}
-			if (RegexFilters != null && RegexFilters.Count > 0)
+			if (PatternFilterTerms != null && PatternFilterTerms.Count > 0)
 			{
-				// With RegexFilters set, a page needs at least one of its terms and, when
+				// With PatternFilterTerms set, a page needs at least one of its terms and, when
 				// KeywordColumnTerms is also set, at least one KeywordColumnTerms term. Failing
 				// either check drops the page.
-				if (!RegexFilters.Any((string term) => content.Contains(term.ToLower())) || (KeywordColumnTerms != null && KeywordColumnTerms.Count > 0 && !KeywordColumnTerms.Any((string term) => content.Contains(term.ToLower()))))
+				if (!PatternFilterTerms.Any((string term) => content.Contains(term.ToLower())) || (KeywordColumnTerms != null && KeywordColumnTerms.Count > 0 && !KeywordColumnTerms.Any((string term) => content.Contains(term.ToLower()))))
 				{
 					return;
 				}

@@ -574,9 +574,9 @@ public partial class CrawlerForm : Form
 						{
 							continue;
 						}
-						// A piece must match DatePattern to go on, yet one that IsDateLike
+						// A piece must match MinDigitsPattern to go on, yet one that IsDateLike
 						// recognises through PendingLines is dropped.
-						if (!Regex.Match(pieces[i].Groups[0].Value, this.DatePattern).Success)
+						if (!Regex.Match(pieces[i].Groups[0].Value, this.MinDigitsPattern).Success)
 						{
 							continue;
 						}
@@ -611,7 +611,7 @@ public partial class CrawlerForm : Form
 					{
 						continue;
 					}
-					if (Regex.Match(matches[index].Groups[0].Value, this.DatePattern).Success)
+					if (Regex.Match(matches[index].Groups[0].Value, this.MinDigitsPattern).Success)
 					{
 						if (!this.options.PendingLines.Any<string>() || !this.IsDateLike(matches[index].Groups[0].Value))
 						{

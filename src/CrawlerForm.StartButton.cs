@@ -106,7 +106,7 @@ public partial class CrawlerForm : Form {
             }
             // The per-run state is cleared here so that filters left over from the previous run
             // cannot leak into this one.
-            StopRequested=false;IsFinished=false;RegexFilters=null;KeywordColumnTerms=null;
+            StopRequested=false;IsFinished=false;PatternFilterTerms=null;KeywordColumnTerms=null;
             int tabIndex=mainTabs.SelectedIndex;
             switch (tabIndex)
             {
@@ -226,7 +226,7 @@ public partial class CrawlerForm : Form {
                         string patternText=patternFilterInput.GetPatternText().Trim();if (patternText!="")
                         {
                             string[] patternLines=Regex.Replace(patternText.ToLower(), UiStrings.RegexLinePattern, UiStrings.RegexLineReplacement).Split('\r');
-                            RegexFilters=patternLines.Select(line => line.Trim()).Where(line => line.Length>0 && line.IndexOf(UiStrings.RegexSeparator)>0).ToList();
+                            PatternFilterTerms=patternLines.Select(line => line.Trim()).Where(line => line.Length>0 && line.IndexOf(UiStrings.RegexSeparator)>0).ToList();
                         }
                     }
                     // Empty pattern and filter lists are reset to null, so an empty list and an
@@ -235,9 +235,9 @@ public partial class CrawlerForm : Form {
                     {
                         KeywordColumnTerms=null;
                     }
-                    if (RegexFilters!=null && RegexFilters.Count<=0)
+                    if (PatternFilterTerms!=null && PatternFilterTerms.Count<=0)
                     {
-                        RegexFilters=null;
+                        PatternFilterTerms=null;
                     }
                     // IsSearch marks a tab 0 run. Later it decides whether the crawler gets the
                     // keyword list and whether the search-engine thread starts.
@@ -285,9 +285,9 @@ public partial class CrawlerForm : Form {
                 MessageBox.Show(UiStrings.NothingToSearchText);
                 return;
             }
-            // The minimum digit count is placed between the prefix and suffix, so DatePattern
+            // The minimum digit count is placed between the prefix and suffix, so MinDigitsPattern
             // changes whenever that minimum changes.
-            DatePattern=UiStrings.DatePatternPrefix+minDigitCount+UiStrings.DatePatternSuffix;
+            MinDigitsPattern=UiStrings.DatePatternPrefix+minDigitCount+UiStrings.DatePatternSuffix;
             if (!ProgressPanel.Visible)
             {
                 ShowProgressPanel(true);

@@ -71,7 +71,7 @@ public partial class CrawlerForm : Form
             // earlier run's filters from carrying over when the checkbox is now off.
             StopRequested = false;
             IsFinished = false;
-            RegexFilters = null;
+            PatternFilterTerms = null;
             KeywordColumnTerms = null;
             if (isSearch)
             {
@@ -88,7 +88,7 @@ public partial class CrawlerForm : Form
                         // by the replace before splitting on '\r'. Each line is then normalized,
                         // and only lines the predicate accepts are kept.
                         string[] lines = Regex.Replace(input.ToLower(), UiStrings.RegexFilterLinePattern, UiStrings.RegexFilterLineReplacement).Split('\r');
-                        RegexFilters = lines.Select(DelegateCache.FilterPredicates.NormalizeRegexFilter).Where(DelegateCache.FilterPredicates.KeepRegexFilter).ToList();
+                        PatternFilterTerms = lines.Select(DelegateCache.FilterPredicates.NormalizePatternFilterTerm).Where(DelegateCache.FilterPredicates.KeepPatternFilterTerm).ToList();
                     }
                 }
                 // An empty list is stored as null, so after this step each of these lists is
@@ -97,9 +97,9 @@ public partial class CrawlerForm : Form
                 {
                     KeywordColumnTerms = null;
                 }
-                if (RegexFilters != null && RegexFilters.Count <= 0)
+                if (PatternFilterTerms != null && PatternFilterTerms.Count <= 0)
                 {
-                    RegexFilters = null;
+                    PatternFilterTerms = null;
                 }
                 // IsSearch marks a search run; later it decides whether the crawler gets the keyword
                 // list and when the search-engine URL call is made.
@@ -141,9 +141,9 @@ public partial class CrawlerForm : Form
                 return;
             }
 
-            // DatePattern embeds minDigitCount between a fixed prefix and suffix, so the pattern
+            // MinDigitsPattern embeds minDigitCount between a fixed prefix and suffix, so the pattern
             // follows that bound.
-            DatePattern = UiStrings.DatePatternPrefix + minDigitCount.ToString() + UiStrings.DatePatternSuffix;
+            MinDigitsPattern = UiStrings.DatePatternPrefix + minDigitCount.ToString() + UiStrings.DatePatternSuffix;
             if (!ProgressPanel.Visible)
             {
                 ShowProgressPanel(true);
