@@ -170,7 +170,7 @@ public partial class CrawlerForm : Form
 								}
 								else if (Regex.Match(pieces[j].Groups[0].Value, MinDigitsPattern).Success && (!options.PendingLines.Any() || !IsDateLike(pieces[j].Groups[0].Value)))
 								{
-									// In-range pieces pass the same URL, word-list and shadow
+									// In-range pieces pass the same term, word-list and shadow
 									// checks, then are added whole.
 									if (RequiredNumberTerms.Count > 0 && !Regex.Match(candidate.Text, UiStrings.SplitAllowPattern).Success && !RequiredNumberTerms.Any(candidate.ContainsRequiredTermWhole))
 									{
@@ -189,7 +189,7 @@ public partial class CrawlerForm : Form
 						{
 							// Numbers of up to 15 digits need no ExcludedWords hit, a
 							// MinDigitsPattern match, no IsDateLike veto while PendingLines is
-							// non-empty, and a URL check when RequiredNumberTerms is set.
+							// non-empty, and a term check when RequiredNumberTerms is set.
 							if (Regex.Match(scan.Matches[scan.Index].Groups[0].Value, MinDigitsPattern).Success
 								&& (!options.PendingLines.Any() || !IsDateLike(scan.Matches[scan.Index].Groups[0].Value))
 								&& (RequiredNumberTerms.Count <= 0 || Regex.Match(candidate.Text, UiStrings.NumberAllowPattern).Success || RequiredNumberTerms.Any(candidate.ContainsRequiredTerm)))
