@@ -183,8 +183,8 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// Whether the number, once a filter word is taken off, begins with one of the blocked words
-	/// (the second kind of number in IsValidPhoneLength).
+	/// Whether the number, once a number prefix is taken off, begins with one of the second-kind
+	/// prefixes (the second kind of number in IsValidPhoneLength).
 	/// </summary>
 	private bool HasPrefix(string value)
 	{

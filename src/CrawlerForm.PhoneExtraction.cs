@@ -19,8 +19,9 @@ public partial class CrawlerForm : Form
 {
 	/// <summary>
 	/// Returns whether a candidate passes the word rules. The ref value receives the text left
-	/// after the first matching filter word is removed. The ref matched is set only when
-	/// NumberPrefixes is non-empty, to whether any filter word matched. Any exception yields false.
+	/// after the first matching number prefix is removed. The ref matched is set only when
+	/// NumberPrefixes is non-empty, to whether any number prefix matched. Any exception yields
+	/// false.
 	/// </summary>
 	private bool IsValidCandidate(string candidate, ref string value, ref bool matched)
 	{
@@ -41,7 +42,7 @@ public partial class CrawlerForm : Form
 			}
 			bool prefixMatched = true;
 			int digitCount = candidate.Count(new Func<char, bool>(char.IsDigit));
-			// With EnableShadow on, the digit count must reach the shortest filter word's length
+			// With EnableShadow on, the digit count must reach the shortest number prefix's length
 			// plus minDigitCount. With a shortest word of 2 and minDigitCount 7, a candidate needs
 			// 9 digits. Min throws on an empty NumberPrefixes, and the outer catch turns that into
 			// false.
@@ -51,7 +52,7 @@ public partial class CrawlerForm : Form
 			}
 			if (this.NumberPrefixes.Count > 0)
 			{
-				// A leading plus survives only if the raw candidate starts with some filter word
+				// A leading plus survives only if the raw candidate starts with some number prefix
 				// and holds exactly one plus.
 				if (candidate.StartsWith("+") && (!this.NumberPrefixes.Any((string item) => candidate.StartsWith(item)) || candidate.Count((char ch) => ch == '+') > 1))
 				{
@@ -81,9 +82,9 @@ public partial class CrawlerForm : Form
 					break;
 				}
 				matched = prefixMatched;
-				// When IsCancelled and CaseSensitive2 are both set, the first matching filter word
-				// is stripped and the result goes straight to IsValidPhoneLength, bypassing the
-				// excluded and blocked checks below.
+				// When IsCancelled and CaseSensitive2 are both set, the first matching number
+				// prefix is stripped and the result goes straight to IsValidPhoneLength, bypassing
+				// the first- and second-kind prefix checks below.
 				if (prefixMatched && this.options.IsCancelled && this.options.CaseSensitive2)
 				{
 					bool prefixStripped = false;
@@ -98,7 +99,7 @@ public partial class CrawlerForm : Form
 								case 0:
 									if (cleaned.StartsWith(prefix))
 									{
-										// In mode 0, filter word "00" and text "0012345" leave
+										// In mode 0, number prefix "00" and text "0012345" leave
 										// "12345" in both text and value.
 										value = (cleaned = cleaned.Remove(0, prefix.Length).Trim());
 										prefixStripped = true;
@@ -119,7 +120,7 @@ public partial class CrawlerForm : Form
 									}
 									break;
 								}
-								// Only the first matching filter word is removed.
+								// Only the first matching number prefix is removed.
 								if (prefixStripped)
 								{
 									break;
@@ -134,9 +135,9 @@ public partial class CrawlerForm : Form
 					return this.IsValidPhoneLength(cleaned, this.HasPrefix(value), prefixStripped);
 				}
 			}
-			// Otherwise the same strip is applied and control falls through to the excluded and
-			// blocked checks. With NumberPrefixes empty, prefixMatched stays true but nothing is
-			// removed.
+			// Otherwise the same strip is applied and control falls through to the first- and
+			// second-kind prefix checks. With NumberPrefixes empty, prefixMatched stays true but
+			// nothing is removed.
 			if (prefixMatched)
 			{
 				try
@@ -552,8 +553,8 @@ public partial class CrawlerForm : Form
 			bool prefixMatched = false;
 			for (int index = 0; index < matches.Count; index++)
 			{
-				// prefixMatched is reset for every candidate so an earlier filter-word match cannot
-				// satisfy the EnableShadow test.
+				// prefixMatched is reset for every candidate so an earlier number-prefix match
+				// cannot satisfy the EnableShadow test.
 				prefixMatched = false;
 				string number = Regex.Replace(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.MatchCleanPattern, "");
 				int digitCount = number.Count(new Func<char, bool>(char.IsDigit));
@@ -591,9 +592,9 @@ public partial class CrawlerForm : Form
 							continue;
 						}
 						string strippedValue = Regex.Replace(number.Trim(), UiStrings.SplitValuePattern, "");
-						// IsValidCandidate is consulted only when some word list is non-empty.
-						// With EnableShadow on, a filter word must also have matched. strippedValue
-						// is what IsValidCandidate left after stripping.
+						// IsValidCandidate is consulted only when some word list is non-empty. With
+						// EnableShadow on, a number prefix must also have matched. strippedValue is
+						// what IsValidCandidate left after stripping.
 						if ((this.SecondKindPrefixes.Count <= 0 && this.FirstKindPrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref strippedValue, ref prefixMatched))
 						{
 							if (!this.options.EnableShadow || (this.options.EnableShadow && prefixMatched))
