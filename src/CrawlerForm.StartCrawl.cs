@@ -178,9 +178,9 @@ public partial class CrawlerForm : Form
             {
                 NumberPrefixes.Clear();
             }
-            // Category, Keywords and Notes fill NumberPrefixes, FirstKindPrefixes and SecondKindPrefixes in the
-            // same way: normalize the line breaks, split on '\r', filter, then trim each kept
-            // line.
+            // Category, Keywords and Notes fill NumberPrefixes, FirstKindPrefixes and
+            // SecondKindPrefixes in the same way: normalize the line breaks, split on '\r', filter,
+            // then trim each kept line.
             foreach (string line in Regex.Replace(options.Category, UiStrings.FilterWordLinePattern, UiStrings.FilterWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepNumberPrefix))
             {
                 NumberPrefixes.Add(line.Trim());
