@@ -110,7 +110,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 	private bool localMode;
 	private long queuedLinks;
 	private bool stopOnError = false;
-	private string lastPasteText = Environment.NewLine + Environment.NewLine + UiText.ᝨᙘ;
+	private string lastPasteText = Environment.NewLine + Environment.NewLine + UiText.SearchTermsPlaceholder;
 	private string selectedCategory = "";
 	private object statusLock = new object();
 	private string lastMessage = "";
@@ -134,9 +134,9 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 	private int defaultRow = -1;
 	private System.Collections.Concurrent.ConcurrentDictionary<string, bool> knownDomains = new System.Collections.Concurrent.ConcurrentDictionary<string, bool>();
 	private System.Collections.Concurrent.ConcurrentDictionary<string, bool> blockedDomains = new System.Collections.Concurrent.ConcurrentDictionary<string, bool>();
-	private string defaultSearch = UiText.ᝬᙘ;
-	private string defaultFilter = UiText.ᝮᙘ;
-	private string defaultOutput = UiText.ᝰᙘ;
+	private string defaultSearch = UiText.DefaultMinDigitsPattern;
+	private string defaultFilter = UiText.PhoneCandidatePattern;
+	private string defaultOutput = UiText.DefaultOutputName;
 	private int maxQueueLength = 500;
 	private bool stopVerifying;
 	private int registrationLevel;
@@ -332,7 +332,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.bnh + ex.StackTrace + UiText.គᙘ + ex.Source);
+				MessageBox.Show(UiText.ErrorCode1001 + ex.StackTrace + UiText.InnerError + ex.Source);
 			}
 
 			try
@@ -343,9 +343,9 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				// switched to an alternate look before the rest of the setup runs.
 				if (environmentChecked)
 				{
-					this.Text = UiText.ឆᙘ;
-					foundTipLabel.Text = UiText.ឈᙘ;
-					localEmailsRadio.Text = UiText.ដᙘ;
+					this.Text = UiText.PhoneEditionTitle;
+					foundTipLabel.Text = UiText.PhoneEditionFoundTip;
+					localEmailsRadio.Text = UiText.PhoneEditionLocalRadioText;
 					// gridPropertyIndex is taken from crawler2 here and handed back to
 					// crawler2.GridProptery further down. If this branch is skipped, it keeps its
 					// default of 0.
@@ -384,7 +384,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.ណᙘ + ex.StackTrace + UiText.bni + ex.Source);
+				MessageBox.Show(UiText.ErrorCode1002 + ex.StackTrace + UiText.InnerError + ex.Source);
 			}
 
 			try
@@ -396,7 +396,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.ធᙘ + ex.StackTrace + UiText.បᙘ + ex.Source);
+				MessageBox.Show(UiText.ErrorCode1003 + ex.StackTrace + UiText.InnerError + ex.Source);
 			}
 
 			try
@@ -404,9 +404,9 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				// The rule is written only while the stored value contains the marker. The WriteConfig call
 				// then overwrites that value, so the firewall setup normally runs once per config
 				// file rather than on every start.
-				string value = crawler2.ReadConfig(UiText.ពᙘ, UiText.កᙘ, UiText.រᙘ, 1000, GetSharedFilePath(UiText.យᙘ));
-				string rule = Process.GetCurrentProcess().ProcessName + UiText.ឞᙘ;
-				if (value.Contains(UiText.ហᙘ))
+				string value = crawler2.ReadConfig(UiText.FirewallIniSection, UiText.FirewallSetupRuleKey, UiText.One, 1000, GetSharedFilePath(UiText.SettingsIniPath));
+				string rule = Process.GetCurrentProcess().ProcessName + UiText.ExeExtension;
+				if (value.Contains(UiText.One))
 				{
 					// Removes the rule suffix from the executable path, and appname + rule appends it
 					// again. The rule name therefore always ends with that suffix, whether or not
@@ -419,12 +419,12 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 						this.ConfigureFirewallRule(appname + rule, NET_FW_RULE_DIRECTION_.NET_FW_RULE_DIR_OUT, NET_FW_ACTION_.NET_FW_ACTION_ALLOW, "1", false);
 					}
 
-					crawler2.WriteConfig(UiText.អᙘ, UiText.ឤᙘ, UiText.ឦᙘ, GetSharedFilePath(UiText.ឨᙘ));
+					crawler2.WriteConfig(UiText.FirewallIniSection, UiText.FirewallSetupRuleKey, UiText.Zero, GetSharedFilePath(UiText.SettingsIniPath));
 				}
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.ឪᙘ + ex.StackTrace + UiText.ឬᙘ + ex.Source);
+				MessageBox.Show(UiText.ErrorCode1004 + ex.StackTrace + UiText.InnerError + ex.Source);
 			}
 
 			try
@@ -435,26 +435,26 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.ឮᙘ + ex.StackTrace + UiText.ឰᙘ + ex.Source);
+				MessageBox.Show(UiText.ErrorCode1005 + ex.StackTrace + UiText.InnerError + ex.Source);
 			}
 
 			try
 			{
 				// Each label keeps the text set in the designer, with a prefix from UiText placed
 				// in front of it.
-				pasteTipLabel.Text = UiText.ឲᙘ + pasteTipLabel.Text;
-				optionsTipLabel.Text = UiText.bnl + optionsTipLabel.Text;
-				addTipLabel.Text = UiText.bnn + addTipLabel.Text;
-				foundTipLabel.Text = UiText.bnp + foundTipLabel.Text;
-				sourcesTipLabel.Text = UiText.bnr + sourcesTipLabel.Text;
-				depthTipLabel.Text = UiText.bnt + depthTipLabel.Text;
-				startTipLabel.Text = UiText.bnv + startTipLabel.Text;
-				resultsTipLabel.Text = UiText.bnx + resultsTipLabel.Text;
-				exportTipLabel.Text = UiText.bnz + exportTipLabel.Text;
+				pasteTipLabel.Text = UiText.Bullet + pasteTipLabel.Text;
+				optionsTipLabel.Text = UiText.Bullet + optionsTipLabel.Text;
+				addTipLabel.Text = UiText.Bullet + addTipLabel.Text;
+				foundTipLabel.Text = UiText.Bullet + foundTipLabel.Text;
+				sourcesTipLabel.Text = UiText.Bullet + sourcesTipLabel.Text;
+				depthTipLabel.Text = UiText.Bullet + depthTipLabel.Text;
+				startTipLabel.Text = UiText.Bullet + startTipLabel.Text;
+				resultsTipLabel.Text = UiText.Bullet + resultsTipLabel.Text;
+				exportTipLabel.Text = UiText.Bullet + exportTipLabel.Text;
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.bob + ex.StackTrace + UiText.bod + ex.Source);
+				MessageBox.Show(UiText.ErrorCode1006 + ex.StackTrace + UiText.InnerError + ex.Source);
 			}
 
 			try
@@ -463,7 +463,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.boe + ex.StackTrace + UiText.bog + ex.Source);
+				MessageBox.Show(UiText.ErrorCode1007 + ex.StackTrace + UiText.InnerError + ex.Source);
 			}
 
 			try
@@ -475,7 +475,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.boi + ex.StackTrace + UiText.bok + ex.Source);
+				MessageBox.Show(UiText.ErrorCode1008 + ex.StackTrace + UiText.InnerError + ex.Source);
 			}
 
 			try
@@ -486,7 +486,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.bom + ex.StackTrace + UiText.boo + ex.Source);
+				MessageBox.Show(UiText.ErrorCode1009 + ex.StackTrace + UiText.InnerError + ex.Source);
 			}
 
 			try
@@ -510,13 +510,13 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 
 				// If the text is not in the list, IndexOf returns -1. Setting SelectedIndex to -1
 				// leaves the combo with no selection rather than throwing.
-				threadsCombo.SelectedIndex = threadsCombo.Items.IndexOf(UiText.boq);
+				threadsCombo.SelectedIndex = threadsCombo.Items.IndexOf(UiText.DefaultThreadCount);
 				crawlDepthCombo.SelectedIndex = crawlDepthCombo.Items.IndexOf("3");
 				externalDepthCombo.SelectedIndex = externalDepthCombo.Items.IndexOf("2");
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.bos + ex.StackTrace + UiText.bou + ex.Source);
+				MessageBox.Show(UiText.ErrorCode1010 + ex.StackTrace + UiText.InnerError + ex.Source);
 			}
 
 			try
@@ -540,22 +540,22 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				// before it is added.
 				ColumnHeader columnHeader = new ColumnHeader
 				{
-					Text = UiText.bpa,
+					Text = UiText.KeywordColumnHeader,
 					Width = 50
 				};
 				ColumnHeader termHeader = new ColumnHeader
 				{
-					Text = UiText.bpc,
+					Text = UiText.SearchTermColumnHeader,
 					Width = 50
 				};
 				ColumnHeader categoryHeader = new ColumnHeader
 				{
-					Text = UiText.bpe,
+					Text = UiText.CategoryColumnHeader,
 					Width = 50
 				};
 				ColumnHeader locationHeader = new ColumnHeader
 				{
-					Text = UiText.bpf,
+					Text = UiText.LocationColumnHeader,
 					Width = 50
 				};
 				// The array order, not the creation order, sets the display order: the second
@@ -567,19 +567,19 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				stopSearchMenuItem.Enabled = false;
 				columnHeader = new ColumnHeader
 				{
-					Text = UiText.bph,
+					Text = UiText.SourceColumnHeader,
 					Width = configListView.Width / 2 - 20
 				};
 				configListView.Columns.AddRange(new ColumnHeader[1] { columnHeader });
 				columnHeader = new ColumnHeader
 				{
-					Text = UiText.bpj,
+					Text = UiText.DescriptionColumnHeader,
 					Width = configListView.Width / 2 - 10
 				};
 				configListView.Columns.AddRange(new ColumnHeader[1] { columnHeader });
 				columnHeader = new ColumnHeader
 				{
-					Text = UiText.bpl,
+					Text = UiText.UrlTemplateColumnHeader,
 					Width = 0
 				};
 				configListView.Columns.AddRange(new ColumnHeader[1] { columnHeader });
@@ -591,7 +591,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.bpn + ex.StackTrace + UiText.bpp + ex.Source);
+				MessageBox.Show(UiText.ErrorCode1011 + ex.StackTrace + UiText.InnerError + ex.Source);
 			}
 
 			try
@@ -599,13 +599,13 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				LoadConfigList();
 				// The stored export filter falls back to 1 when the value is missing or not
 				// numeric, matching the field's initial value.
-				string text = crawler2.ReadConfig(UiText.bpr, UiText.bpt, "1", 1000, GetSharedFilePath(UiText.ᠾᙘ));
+				string text = crawler2.ReadConfig(UiText.ExportIniSection, UiText.ExportFilterIndexKey, "1", 1000, GetSharedFilePath(UiText.SettingsIniPath));
 				exportFilterIndex = (IsNumeric(text) ? Convert.ToInt32(text) : 1);
 				excludedListView.Columns.AddRange(new ColumnHeader[1]
 				{
 					new ColumnHeader
 					{
-						Text = UiText.bpw,
+						Text = UiText.ExcludedUrlsColumnHeader,
 						Width = excludedListView.Width - 30
 					}
 				});
@@ -618,36 +618,36 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 				DataGridViewColumn rowNumberColumn = new DataGridViewTextBoxColumn();
 				resultGrid.Columns.Add(rowNumberColumn);
 				rowNumberColumn.HeaderText = "";
-				rowNumberColumn.Name = UiText.bpy;
+				rowNumberColumn.Name = UiText.RowNumberColumnName;
 				resultGrid.Columns[0].Width = 20;
 				DataGridViewTextBoxColumn contactColumn = new DataGridViewTextBoxColumn
 				{
-					HeaderText = UiText.bqa,
+					HeaderText = UiText.ContactColumnHeader,
 					Name = "Column2"
 				};
 				resultGrid.Columns.Add(contactColumn);
 				DataGridViewTextBoxColumn kindColumn = new DataGridViewTextBoxColumn
 				{
-					HeaderText = UiText.bqb,
+					HeaderText = UiText.KindColumnHeader,
 					Name = "Column3"
 				};
 				resultGrid.Columns.Add(kindColumn);
 				DataGridViewTextBoxColumn titleColumn = new DataGridViewTextBoxColumn
 				{
-					HeaderText = UiText.bqd,
+					HeaderText = UiText.PageTitleColumnHeader,
 					Name = "Column4"
 				};
 				resultGrid.Columns.Add(titleColumn);
 				resultGrid.Columns[0].Width = 100;
 				DataGridViewTextBoxColumn pageColumn = new DataGridViewTextBoxColumn
 				{
-					HeaderText = UiText.bqf,
+					HeaderText = UiText.PageColumnHeader,
 					Name = "Column5"
 				};
 				resultGrid.Columns.Add(pageColumn);
 				resultGrid.RowHeadersWidth = 70;
 				crawler2.SDYVer = GetDefaultName();
-				// Index 4 is the last text column added, the one captioned UiText.bqf. It is
+				// Index 4 is the last text column added, the one captioned UiText.PageColumnHeader. It is
 				// hidden from view but still holds its values.
 				resultGrid.Columns[4].Visible = false;
 				// The whole grid is read-only, so results can be selected and copied but not
@@ -656,7 +656,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.bqh + ex.StackTrace + UiText.ᠠᙘ + ex.Source);
+				MessageBox.Show(UiText.ErrorCode1012 + ex.StackTrace + UiText.InnerError + ex.Source);
 			}
 
 			try
@@ -681,7 +681,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.ᠢᙘ + ex.StackTrace + UiText.ᠤᙘ + ex.Source);
+				MessageBox.Show(UiText.ErrorCode1013 + ex.StackTrace + UiText.InnerError + ex.Source);
 			}
 
 			// Sizing this column 25 pixels narrower than the list leaves room for a vertical
@@ -690,7 +690,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 			{
 				ColumnHeader column = new ColumnHeader
 				{
-					Text = UiText.ᠦᙘ,
+					Text = UiText.LocalFilesColumnHeader,
 					Width = localFilesList.Width - 25
 				};
 				localFilesList.Columns.AddRange(new ColumnHeader[1] { column });
@@ -700,12 +700,12 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 			}
 			catch (Exception ex)
 			{
-				MessageBox.Show(UiText.ᠨᙘ + ex.StackTrace + UiText.ᠪᙘ + ex.Source);
+				MessageBox.Show(UiText.ErrorCode1014 + ex.StackTrace + UiText.InnerError + ex.Source);
 			}
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.ᠬᙘ + ex.StackTrace);
+			MessageBox.Show(UiText.ErrorCode1015 + ex.StackTrace);
 		}
 	}
 
@@ -713,7 +713,7 @@ public partial class BrowserForm : System.Windows.Forms.Form, CefSharp.IRequestH
 	{
 		// Clears the box only while it still holds the placeholder. Text the user typed is kept on
 		// focus. Font size 10 regular is the style used for real input.
-		if (sender.Equals(pasteBox) && pasteBox.Text.Contains(UiText.ᝦᙘ))
+		if (sender.Equals(pasteBox) && pasteBox.Text.Contains(UiText.SearchTermsPlaceholderMarker))
 		{
 			pasteBox.Text = "";
 			pasteBox.ForeColor = SystemColors.WindowText;
