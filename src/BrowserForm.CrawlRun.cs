@@ -470,7 +470,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.HelpError + ex.StackTrace + UiText.HelpErrorSource + ex.Source);
+			MessageBox.Show(UiText.HelpError + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 

@@ -22,8 +22,8 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			categoryComboBox.Items.Add(UiText.DefaultCategoryItem);
-			string path = GetSharedFilePath(UiText.CategoriesFileName);
+			categoryComboBox.Items.Add(UiText.NoCategoryItem);
+			string path = GetSharedFilePath(UiText.CategoriesIniPath);
 			if (!File.Exists(path))
 			{
 				return;
@@ -32,7 +32,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				// Lines holding either exclude marker are left out; brackets become spaces and are
 				// trimmed, so "[Shops]" becomes "Shops".
-				if (!line.Contains(UiText.CategoryExcludeMarkerFirst) && !line.Contains(UiText.CategoryExcludeMarkerSecond))
+				if (!line.Contains(UiText.HashSign) && !line.Contains(UiText.Semicolon))
 				{
 					categoryComboBox.Items.Add(line.Replace(']', ' ').Replace('[', ' ').Trim());
 				}
@@ -40,7 +40,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.LoadCategoriesErrorText + ex.StackTrace + UiText.LoadCategoriesErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1016 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -112,7 +112,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.ToolTipsErrorText + ex.StackTrace + UiText.ToolTipsErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1018 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -159,11 +159,11 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			Help.ShowHelp(this, UiText.HelpFileName);
+			Help.ShowHelp(this, UiText.HelpUrl);
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.HelpErrorText + ex.StackTrace + UiText.HelpErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1019 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -171,7 +171,7 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			string filePath = GetSharedFilePath(UiText.ConfigFileName);
+			string filePath = GetSharedFilePath(UiText.SourcesIniPath);
 			if (!File.Exists(filePath))
 			{
 				return;
@@ -182,47 +182,47 @@ public partial class BrowserForm : Form, IRequestHandler
 				// Names that match no keyword keep image 5; keywords are checked in this order and
 				// the first match wins.
 				int imageIndex = 5;
-				if (name.IndexOf(UiText.IconKeywordFive, StringComparison.OrdinalIgnoreCase) >= 0)
+				if (name.IndexOf(UiText.SearchSourceKeyword, StringComparison.OrdinalIgnoreCase) >= 0)
 				{
 					imageIndex = 5;
 				}
-				else if (name.IndexOf(UiText.IconKeywordNine, StringComparison.OrdinalIgnoreCase) >= 0)
+				else if (name.IndexOf(UiText.MapsSourceKeyword, StringComparison.OrdinalIgnoreCase) >= 0)
 				{
 					imageIndex = 9;
 				}
-				else if (name.IndexOf(UiText.IconKeywordThree, StringComparison.OrdinalIgnoreCase) >= 0)
+				else if (name.IndexOf(UiText.DirectorySourceKeyword, StringComparison.OrdinalIgnoreCase) >= 0)
 				{
 					imageIndex = 3;
 				}
-				else if (name.IndexOf(UiText.IconKeywordTen, StringComparison.OrdinalIgnoreCase) >= 0)
+				else if (name.IndexOf(UiText.SocialSourceKeyword, StringComparison.OrdinalIgnoreCase) >= 0)
 				{
 					imageIndex = 10;
 				}
-				else if (name.IndexOf(UiText.IconKeywordZero, StringComparison.OrdinalIgnoreCase) >= 0)
+				else if (name.IndexOf(UiText.NewsSourceKeyword, StringComparison.OrdinalIgnoreCase) >= 0)
 				{
 					imageIndex = 0;
 				}
-				else if (name.IndexOf(UiText.IconKeywordTwo, StringComparison.OrdinalIgnoreCase) >= 0)
+				else if (name.IndexOf(UiText.JobsSourceKeyword, StringComparison.OrdinalIgnoreCase) >= 0)
 				{
 					imageIndex = 2;
 				}
-				else if (name.IndexOf(UiText.IconKeywordSix, StringComparison.OrdinalIgnoreCase) >= 0)
+				else if (name.IndexOf(UiText.ForumSourceKeyword, StringComparison.OrdinalIgnoreCase) >= 0)
 				{
 					imageIndex = 6;
 				}
-				else if (name.IndexOf(UiText.IconKeywordSeven, StringComparison.OrdinalIgnoreCase) >= 0)
+				else if (name.IndexOf(UiText.ShopSourceKeyword, StringComparison.OrdinalIgnoreCase) >= 0)
 				{
 					imageIndex = 7;
 				}
 				ListViewItem listViewItem = configListView.Items.Add(name, imageIndex);
-				string data = crawler2.ReadConfig(name, UiText.ConfigKeyFirst, "", 1000, filePath);
+				string data = crawler2.ReadConfig(name, UiText.SourceDescriptionKey, "", 1000, filePath);
 				listViewItem.SubItems.Add(data);
-				data = crawler2.ReadConfig(name, UiText.ConfigKeySecond, "", 1000, filePath);
+				data = crawler2.ReadConfig(name, UiText.SourceUrlKey, "", 1000, filePath);
 				listViewItem.SubItems.Add(data);
 				// Only the enabled flag comes from the settings file, with a 100-character limit
 				// instead of 1000.
-				data = crawler2.ReadConfig(name, UiText.EnabledKey, UiText.EnabledDefault, 100, GetSharedFilePath(UiText.SettingsFileName));
-				if (data.Contains(UiText.EnabledValue))
+				data = crawler2.ReadConfig(name, UiText.SourceVisibleKey, UiText.TrueText, 100, GetSharedFilePath(UiText.SettingsIniPath));
+				if (data.Contains(UiText.TrueText))
 				{
 					listViewItem.Checked = true;
 				}
@@ -230,7 +230,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.ConfigListErrorText + ex.StackTrace + UiText.ConfigListErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1020 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -243,7 +243,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.AdminCheckErrorText + ex.StackTrace + UiText.AdminCheckErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1021 + ex.StackTrace + UiText.InnerError + ex.Source);
 			return false;
 		}
 	}
@@ -277,7 +277,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.ElevationErrorText + ex.StackTrace + UiText.ElevationErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1022 + ex.StackTrace + UiText.InnerError + ex.Source);
 			return true;
 		}
 	}
@@ -337,7 +337,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.NewLinksErrorText + ex.StackTrace + UiText.NewLinksErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1023 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 		return links;
 	}
@@ -351,7 +351,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				return;
 			}
-			string[] tokens = Regex.Replace(text, UiText.SeparatorPattern, " ").Split(new char[]
+			string[] tokens = Regex.Replace(text, UiText.WhitespacePattern, " ").Split(new char[]
 			{
 				' '
 			});
@@ -360,7 +360,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			{
 				// Tokens without an http or https prefix get the default scheme before the URL
 				// pattern check.
-				string url = !token.Contains(UiText.HttpPrefix) && !token.Contains(UiText.HttpsPrefix) ? UiText.DefaultScheme + token : token;
+				string url = !token.Contains(UiText.HttpPrefix) && !token.Contains(UiText.HttpsPrefix) ? UiText.HttpPrefix + token : token;
 				if (!Regex.Match(url.Trim(), UiText.UrlPattern).Success)
 				{
 					rejected = true;
@@ -387,7 +387,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.AddExcludedErrorText + ex.StackTrace + UiText.AddExcludedErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1024 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -415,7 +415,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			string trimmed = line.Trim();
 			if (trimmed.Length > 0)
 			{
-				string[] tokens = Regex.Replace(trimmed, UiText.ImportSeparatorPattern, " ").Split(new char[]
+				string[] tokens = Regex.Replace(trimmed, UiText.WhitespacePattern, " ").Split(new char[]
 				{
 					' '
 				});
@@ -431,7 +431,7 @@ public partial class BrowserForm : Form, IRequestHandler
 				}));
 				foreach (string token in Enumerable.Where<string>(tokens, ImportTokenHasText))
 				{
-					string url = !token.Contains(UiText.ImportHttpPrefix) && !token.Contains(UiText.ImportHttpsPrefix) ? UiText.ImportDefaultScheme + token : token;
+					string url = !token.Contains(UiText.HttpPrefix) && !token.Contains(UiText.HttpsPrefix) ? UiText.HttpPrefix + token : token;
 					if (Regex.Match(url.Trim(), UiText.ImportUrlPattern).Success)
 					{
 						ListViewItem existing = excludedListView.FindItemWithText(url.Trim());
@@ -525,7 +525,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.RemoveErrorText + ex.StackTrace + UiText.RemoveErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1026 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -533,7 +533,7 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			if (MessageBox.Show(UiText.ClearConfirmMessage, environmentChecked ? UiText.ClearCaptionChecked : UiText.ClearCaption, MessageBoxButtons.YesNo) != DialogResult.Yes)
+			if (MessageBox.Show(UiText.ClearConfirmMessage, environmentChecked ? UiText.PhoneEditionClearCaption : UiText.ClearCaption, MessageBoxButtons.YesNo) != DialogResult.Yes)
 			{
 				return;
 			}
@@ -545,7 +545,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.ClearErrorText + ex.StackTrace + UiText.ClearErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1027 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -570,7 +570,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			string text = pasteBox.Text.Trim();
 			// A paste identical to the previous one, or text still holding the placeholder marker,
 			// is treated as empty and adds nothing.
-			if (lastPasteText == pasteBox.Text.Trim() || pasteBox.Text.Contains(UiText.PastePlaceholderMarker))
+			if (lastPasteText == pasteBox.Text.Trim() || pasteBox.Text.Contains(UiText.SearchTermsPlaceholderMarker))
 			{
 				text = "";
 			}
@@ -631,7 +631,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.PasteErrorText + ex.StackTrace + UiText.PasteErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1028 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -651,7 +651,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.MonitorErrorText + ex.StackTrace + UiText.MonitorErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1029 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -676,7 +676,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.ProxyTestErrorText + ex.StackTrace + UiText.ProxyTestErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1030 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 		// True is also returned when building the request throws, after its message is shown; only
 		// a failed GetResponse gives false.
@@ -710,7 +710,7 @@ public partial class BrowserForm : Form, IRequestHandler
 						// is stored as is.
 						if (environmentChecked || (resultGrid.Rows[i].Cells[0].Value != null && !resultGrid.Rows[i].Cells[0].Value.Equals("") && Convert.ToInt32(resultGrid.Rows[i].Cells[0].Value.ToString()) != 1))
 						{
-							cache.TryAdd(Regex.Replace(resultGrid.Rows[i].Cells[1].Value.ToString(), UiText.KeyCleanupPattern, ""), null);
+							cache.TryAdd(Regex.Replace(resultGrid.Rows[i].Cells[1].Value.ToString(), UiText.EmailLocalPartPattern, ""), null);
 						}
 						else
 						{
@@ -727,7 +727,7 @@ public partial class BrowserForm : Form, IRequestHandler
 						// Addresses without a scheme get the default one so Uri can parse them; a
 						// value that still fails to parse ends the row through the swallowed
 						// exception.
-						string host = GetHostName(new Uri(address.Contains(UiText.GridHttpPrefix) || address.Contains(UiText.GridHttpsPrefix) ? address : (UiText.GridDefaultScheme + address)).Host);
+						string host = GetHostName(new Uri(address.Contains(UiText.HttpPrefix) || address.Contains(UiText.HttpsPrefix) ? address : (UiText.HttpPrefix + address)).Host);
 						domainHits.TryAdd(host, Tuple.Create<int, int>(0, 0));
 					}
 					catch
@@ -738,7 +738,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.InitCachesErrorText + ex.StackTrace + UiText.InitCachesErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1031 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 }
