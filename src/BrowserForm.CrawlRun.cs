@@ -58,7 +58,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			};
 			if (!this.options.IncludeDocuments)
 			{
-				crawlConfiguration.DownloadableContentTypes = crawlConfiguration.DownloadableContentTypes.Replace(UiText.ExtraContentTypeOne, "").Replace(UiText.ExtraContentTypeTwo, "");
+				crawlConfiguration.DownloadableContentTypes = crawlConfiguration.DownloadableContentTypes.Replace(UiText.PdfContentTypeEntry, "").Replace(UiText.OfficeContentTypeEntries, "");
 			}
 			// For a site crawl the switch below overrides the flags and depths set in the
 			// initializer, so the initializer values matter mainly for the search-engine branches.
@@ -194,8 +194,8 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			{
 				crawlConfiguration.ProxyServer = null;
 			}
-			crawlConfiguration.ConfigurationExtensions.Add(UiText.ConfigExtensionKeyOne, UiText.ConfigExtensionValueOne);
-			crawlConfiguration.ConfigurationExtensions.Add(UiText.ConfigExtensionKeyTwo, UiText.ConfigExtensionValueTwo);
+			crawlConfiguration.ConfigurationExtensions.Add(UiText.ClientExtensionKey, UiText.ClientExtensionValue);
+			crawlConfiguration.ConfigurationExtensions.Add(UiText.VersionExtensionKey, UiText.ProgramVersion);
 			// resume is passed through so the crawler can continue from saved state instead of
 			// starting fresh. ResetCrawlState is likewise skipped above when resuming.
 			return new PoliteWebCrawler(crawlConfiguration, null, null, null, null, null, null, null, null, resume);
@@ -204,7 +204,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		{
 			// Any configuration failure is shown and null is returned, so callers must handle a
 			// null crawler.
-			MessageBox.Show(UiText.CreateCrawlerError + ex.StackTrace + UiText.CreateCrawlerErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1032 + ex.StackTrace + UiText.InnerError + ex.Source);
 			return null;
 		}
 	}
@@ -277,7 +277,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				// The URL filter list is kept in warningList as well as passed to the crawler.
 				// Filters are lower-cased, rewritten by the pattern, split per line, trimmed, and
 				// blank lines dropped; the crawler is called only if at least one filter remains.
-				if ((urlFilters = this.warningList = (from line in Regex.Replace(this.options.UrlFilterList.ToLower(), UiText.UrlFilterPattern, UiText.UrlFilterReplacement)
+				if ((urlFilters = this.warningList = (from line in Regex.Replace(this.options.UrlFilterList.ToLower(), UiText.LineBreakPattern, UiText.CarriageReturn)
 				.Split(new char[]
 				{
 					'\r'
@@ -290,7 +290,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			if (this.options.Keywords != null)
 			{
 				List<string> keywords;
-				if ((keywords = (from line in Regex.Replace(this.options.Keywords.ToLower(), UiText.KeywordPattern, UiText.KeywordReplacement)
+				if ((keywords = (from line in Regex.Replace(this.options.Keywords.ToLower(), UiText.LineBreakPattern, UiText.CarriageReturn)
 				.Split(new char[]
 				{
 					'\r'
@@ -308,7 +308,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			}
 			if (this.options.ExcludedUrls != null)
 			{
-				List<string> excluded = (from line in Regex.Replace(this.options.ExcludedUrls.ToLower(), UiText.ExcludedPattern, UiText.ExcludedReplacement)
+				List<string> excluded = (from line in Regex.Replace(this.options.ExcludedUrls.ToLower(), UiText.LineBreakPattern, UiText.CarriageReturn)
 				.Split(new char[]
 				{
 					'\r'
@@ -319,7 +319,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			if (this.options.UrlMustHave != null)
 			{
 				List<string> mustHave;
-				if ((mustHave = (from line in Regex.Replace(this.options.UrlMustHave.ToLower(), UiText.MustHavePattern, UiText.MustHaveReplacement)
+				if ((mustHave = (from line in Regex.Replace(this.options.UrlMustHave.ToLower(), UiText.LineBreakPattern, UiText.CarriageReturn)
 				.Split(new char[]
 				{
 					'\r'
@@ -332,7 +332,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			if (this.options.UrlMustNotHave != null)
 			{
 				List<string> mustNotHave;
-				if ((mustNotHave = (from line in Regex.Replace(this.options.UrlMustNotHave.ToLower(), UiText.MustNotHavePattern, UiText.MustNotHaveReplacement)
+				if ((mustNotHave = (from line in Regex.Replace(this.options.UrlMustNotHave.ToLower(), UiText.LineBreakPattern, UiText.CarriageReturn)
 				.Split(new char[]
 				{
 					'\r'
@@ -458,7 +458,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.OptionsError + ex.StackTrace + UiText.OptionsErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1033 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -470,7 +470,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.HelpError + ex.StackTrace + UiText.InnerError + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1034 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -482,7 +482,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.ExitError + ex.StackTrace + UiText.ExitErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1035 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -490,11 +490,11 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 	{
 		try
 		{
-			new AboutForm(environmentChecked, UiText.AboutFormTitle).ShowDialog();
+			new AboutForm(environmentChecked, UiText.ProgramVersion).ShowDialog();
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.AboutError + ex.StackTrace + UiText.AboutErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1036 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -668,13 +668,13 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					{
 						// When the button shows the resume caption the crawl is paused; the UI is
 						// first put back into the running state before stopping.
-						if (this.pauseButton.Text.Contains(UiText.ResumeKeyword))
+						if (this.pauseButton.Text.Contains(UiText.ResumeCaption))
 						{
 							if (this.crawlThread.ThreadState == ThreadState.Suspended)
 							{
 								this.crawlThread.Resume();
 							}
-							this.pauseButton.Text = UiText.PauseCaptionText;
+							this.pauseButton.Text = UiText.PauseCaption;
 							this.isPaused = false;
 							this.pauseButton.Image = Resources.pause;
 							// Gives the resumed thread a moment to run before the stop request is
@@ -719,7 +719,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.StopError + ex.StackTrace + UiText.StopErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1037 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -730,7 +730,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			// Suspending freezes the crawl thread where it is. The tabs and menus are re-enabled
 			// so settings can be changed while paused.
 			this.crawlThread.Suspend();
-			this.pauseButton.Text = UiText.ResumeButtonText;
+			this.pauseButton.Text = UiText.ResumeCaption;
 			this.stopButton.Enabled = false;
 			this.isPaused = true;
 			this.pauseButton.Image = Resources.resume;
@@ -749,7 +749,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.PauseError + ex.StackTrace + UiText.PauseErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1038 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -758,7 +758,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		try
 		{
 			this.crawlThread.Resume();
-			this.pauseButton.Text = UiText.PauseButtonText;
+			this.pauseButton.Text = UiText.PauseCaption;
 			this.isPaused = false;
 			this.stopButton.Enabled = true;
 			this.pauseButton.Image = Resources.pause;
@@ -774,7 +774,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.ResumeError + ex.StackTrace + UiText.ResumeErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1039 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -795,7 +795,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.MenuStateError + ex.StackTrace + UiText.MenuStateErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1040 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -824,7 +824,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.PauseClickError + ex.StackTrace + UiText.PauseClickErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1041 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 
@@ -836,7 +836,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.DefaultCrawlerError + ex.StackTrace + UiText.DefaultCrawlerErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1042 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 		return null;
 	}
@@ -862,7 +862,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.UriError + ex.StackTrace + UiText.UriErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1043 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 		return null;
 	}
@@ -879,7 +879,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.StatusTextError + ex.StackTrace + UiText.StatusTextErrorSource + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1044 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 	}
 }

@@ -765,7 +765,7 @@ public partial class BrowserForm : Form, IRequestHandler
 
 	private void OnSettingsClicked(object sender, EventArgs e)
 	{
-		AboutForm aboutForm = new AboutForm(environmentChecked, UiText.AboutFormTitle);
+		AboutForm aboutForm = new AboutForm(environmentChecked, UiText.ProgramVersion);
 		aboutForm.ShowDialog();
 	}
 

@@ -463,7 +463,7 @@ public partial class BrowserForm : Form, IRequestHandler
                 if (keywordList != null && keywordList.Any()) { keywordList.Clear(); }
                 if (options.ForbiddenUrlsText != null)
                 {
-                    string[] urlParts = Regex.Replace(options.ForbiddenUrlsText.ToLower(), UiText.UrlFilterPattern, UiText.UrlFilterReplacement).Split('\r');
+                    string[] urlParts = Regex.Replace(options.ForbiddenUrlsText.ToLower(), UiText.LineBreakPattern, UiText.CarriageReturn).Split('\r');
                     //-------------------
                     keywordList = urlParts.Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
                 }
