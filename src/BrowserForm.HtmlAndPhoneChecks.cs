@@ -72,7 +72,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		}
 		catch (Exception exception)
 		{
-			MessageBox.Show(UiText.ᝢᙍ + exception.StackTrace + UiText.ᝤᙍ + exception.Source);
+			MessageBox.Show(UiText.ErrorCode1045 + exception.StackTrace + UiText.InnerError + exception.Source);
 		}
 	}
 
@@ -118,15 +118,15 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			// unchanged.
 			if (bRemoveCSS & bRemoveJS)
 			{
-				pattern = UiText.ᝦᙍ;
+				pattern = UiText.StyleAndScriptBlockPattern;
 			}
 			else if (bRemoveJS)
 			{
-				pattern = UiText.ᝨᙍ;
+				pattern = UiText.ScriptBlockPattern;
 			}
 			else if (bRemoveCSS)
 			{
-				pattern = UiText.ᝪᙍ;
+				pattern = UiText.StyleBlockPattern;
 			}
 			HTML = (Regex.Replace(HTML, pattern, "", RegexOptions.IgnoreCase | RegexOptions.Singleline));
 		}
@@ -145,7 +145,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			// unmodified text.
 			try
 			{
-				htmlString = (new Regex(UiText.ᝬᙍ, RegexOptions.Compiled | RegexOptions.Singleline)).Replace(htmlString, "");
+				htmlString = (new Regex(UiText.HtmlCommentPattern, RegexOptions.Compiled | RegexOptions.Singleline)).Replace(htmlString, "");
 			}
 			catch
 			{
@@ -160,12 +160,12 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 					// SelectNodes returns null when nothing matches; the Where call on null then
 					// throws and is caught here, so the null check below is never what stops the
 					// loop.
-					IEnumerable<HtmlNode> htmlNodes = htmlDocument.DocumentNode.SelectNodes(UiText.ᝮᙍ).Where<HtmlNode>((HtmlNode id) => id.Attributes[UiText.ᝰᙍ] != null);
+					IEnumerable<HtmlNode> htmlNodes = htmlDocument.DocumentNode.SelectNodes(UiText.AnchorXPath).Where<HtmlNode>((HtmlNode id) => id.Attributes[UiText.HrefAttribute] != null);
 					if (htmlNodes != null)
 					{
 						foreach (HtmlNode htmlNode in htmlNodes)
 						{
-							hiddenValues = string.Concat(hiddenValues, htmlNode.Attributes[UiText.ᝰᙍ].Value, UiText.btc);
+							hiddenValues = string.Concat(hiddenValues, htmlNode.Attributes[UiText.HrefAttribute].Value, UiText.Space);
 						}
 					}
 				}
@@ -177,7 +177,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			// collected attribute values are appended after the stripped body rather than replaced
 			// by it.
 			string stripped = RemoveCssAndJs(htmlString, options.RemoveCss, options.RemoveScripts);
-			cleaned = string.Concat(Regex.Replace(stripped, UiText.គᙍ, UiText.ងᙍ), UiText.ឆᙍ, hiddenValues);
+			cleaned = string.Concat(Regex.Replace(stripped, UiText.HtmlTagPattern, UiText.Space), UiText.Space, hiddenValues);
 		}
 		catch
 		{
@@ -192,7 +192,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		string stripped;
 		try
 		{
-			stripped = Regex.Replace(text, UiText.ឈᙍ, "");
+			stripped = Regex.Replace(text, UiText.HtmlTagPattern, "");
 		}
 		catch
 		{
@@ -206,7 +206,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 		string stripped;
 		try
 		{
-			stripped = Regex.Replace(text, UiText.ដᙍ, "");
+			stripped = Regex.Replace(text, UiText.HtmlCommentPatternSingleline, "");
 		}
 		catch
 		{
@@ -241,7 +241,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				// gate, so a value is shown at most once.
 				if (category == 1 || category == 3)
 				{
-					if (!cache.TryAdd(Regex.Replace(value, UiText.មᙍ, ""), null))
+					if (!cache.TryAdd(Regex.Replace(value, UiText.NonPhoneDigitPattern, ""), null))
 					{
 						result = 1;
 					}
@@ -576,7 +576,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 	{
 		try
 		{
-			string number = (Regex.Replace(input.Trim(), UiText.ណᙍ, ""));
+			string number = (Regex.Replace(input.Trim(), UiText.PhoneSeparatorCharsPattern, ""));
 			// Rejects strings with fewer than 3 distinct characters, such as "0000000" or "1-1-1".
 			if (number.Distinct<char>().Count<char>() < 3)
 			{
@@ -953,9 +953,9 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 						int dayPart = 0;
 						if (parts.Length == 3)
 						{
-							parts[0] = (Regex.Replace(parts[0], UiText.btd, ""));
-							parts[1] = (Regex.Replace(parts[1], UiText.ធᙍ, ""));
-							parts[2] = (Regex.Replace(parts[2], UiText.បᙍ, ""));
+							parts[0] = (Regex.Replace(parts[0], UiText.NonDigitPattern, ""));
+							parts[1] = (Regex.Replace(parts[1], UiText.NonDigitPattern, ""));
+							parts[2] = (Regex.Replace(parts[2], UiText.NonDigitPattern, ""));
 							// A two-character middle part must be a day from 1 to 31, otherwise
 							// the whole text is not a date.
 							if (parts[1].Length == 2)
@@ -1059,23 +1059,23 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 	{
 		try
 		{
-			if ((text.StartsWith("+") ? true : text.StartsWith(UiText.ពᙍ)))
+			if ((text.StartsWith("+") ? true : text.StartsWith(UiText.DoubleZeroPrefix)))
 			{
 				return true;
 			}
-			if ((text.StartsWith(UiText.កᙍ) ? true : text.StartsWith(UiText.រᙍ)))
+			if ((text.StartsWith(UiText.BracketedPlusPrefix) ? true : text.StartsWith(UiText.BracketedDoubleZeroPrefix)))
 			{
 				return true;
 			}
-			if ((text.StartsWith(UiText.យᙍ) ? true : text.StartsWith(UiText.ឞᙍ)))
+			if ((text.StartsWith(UiText.TelPrefix) ? true : text.StartsWith(UiText.TelDotPrefix)))
 			{
 				return true;
 			}
-			if ((text.StartsWith(UiText.ហᙍ) ? true : text.StartsWith(UiText.អᙍ)))
+			if ((text.StartsWith(UiText.PhoneLabelPrefix) ? true : text.StartsWith(UiText.PhLabelPrefix)))
 			{
 				return true;
 			}
-			if ((text.StartsWith(UiText.ឤᙍ) ? true : text.StartsWith(UiText.ឦᙍ)))
+			if ((text.StartsWith(UiText.FaxLabelPrefix) ? true : text.StartsWith(UiText.MobileLabelPrefix)))
 			{
 				return true;
 			}
@@ -1087,11 +1087,11 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 			}
 			// Each separator class has its own configured maximum count; exceeding any one rejects
 			// the text.
-			if ((Regex.Matches(text, UiText.ឨᙍ).Count > options.MaxPatternACount ? true : Regex.Matches(text, UiText.ឪᙍ).Count > options.MaxPatternBCount))
+			if ((Regex.Matches(text, UiText.HyphenSeparatorPattern).Count > options.MaxPatternACount ? true : Regex.Matches(text, UiText.DotSeparatorPattern).Count > options.MaxPatternBCount))
 			{
 				return false;
 			}
-			if ((Regex.Matches(text, UiText.ឬᙍ).Count > options.MaxPatternCCount ? true : Regex.Matches(text, ",").Count > options.MaxCommaCount))
+			if ((Regex.Matches(text, UiText.SpaceSeparatorPattern).Count > options.MaxPatternCCount ? true : Regex.Matches(text, ",").Count > options.MaxCommaCount))
 			{
 				return false;
 			}

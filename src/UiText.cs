@@ -180,38 +180,32 @@ public static class UiText
 	public const string ErrorCode1043 = "Error Code: 1043  ";
 	public const string ErrorCode1044 = "Error Code: 1044  ";
 
-	// BrowserForm.4.cs: HTML cleaning, duplicate keys, date and phone checks
-	public const string ᝢᙍ = "Error Code: 1045  ";
-	public const string ᝤᙍ = "  Inner Error: ";
-	public const string ᝦᙍ = "<style.*?</style>|<script.*?</script>";
-	public const string ᝨᙍ = "<script.*?</script>";
-	public const string ᝪᙍ = "<style.*?</style>";
-	public const string ᝬᙍ = "<!--.*?-->";
-	public const string ᝮᙍ = "//a";
-	public const string ᝰᙍ = "href";
-	public const string btc = " ";
-	public const string គᙍ = "<[^>]*>";
-	public const string ងᙍ = " ";
-	public const string ឆᙍ = " ";
-	public const string ឈᙍ = "<[^>]*>";
-	public const string ដᙍ = "(?s)<!--.*?-->";
-	public const string មᙍ = @"[^\d+]";
-	public const string ណᙍ = @"[\s\-\.\(\)/]";
-	public const string btd = @"\D";
-	public const string ធᙍ = @"\D";
-	public const string បᙍ = @"\D";
-	public const string ពᙍ = "00";
-	public const string កᙍ = "(+";
-	public const string រᙍ = "(00";
-	public const string យᙍ = "tel:";
-	public const string ឞᙍ = "tel.";
-	public const string ហᙍ = "phone:";
-	public const string អᙍ = "ph:";
-	public const string ឤᙍ = "fax:";
-	public const string ឦᙍ = "mobile:";
-	public const string ឨᙍ = "-";
-	public const string ឪᙍ = @"\.";
-	public const string ឬᙍ = " ";
+	// BrowserForm.HtmlAndPhoneChecks.cs: HTML cleaning, duplicate keys, date and phone checks
+	public const string ErrorCode1045 = "Error Code: 1045  ";
+	public const string StyleAndScriptBlockPattern = "<style.*?</style>|<script.*?</script>";
+	public const string ScriptBlockPattern = "<script.*?</script>";
+	public const string StyleBlockPattern = "<style.*?</style>";
+	public const string HtmlCommentPattern = "<!--.*?-->";
+	public const string AnchorXPath = "//a";
+	public const string HrefAttribute = "href";
+	public const string Space = " ";
+	public const string HtmlTagPattern = "<[^>]*>";
+	public const string HtmlCommentPatternSingleline = "(?s)<!--.*?-->";
+	public const string NonPhoneDigitPattern = @"[^\d+]";
+	public const string PhoneSeparatorCharsPattern = @"[\s\-\.\(\)/]";
+	public const string NonDigitPattern = @"\D";
+	public const string DoubleZeroPrefix = "00";
+	public const string BracketedPlusPrefix = "(+";
+	public const string BracketedDoubleZeroPrefix = "(00";
+	public const string TelPrefix = "tel:";
+	public const string TelDotPrefix = "tel.";
+	public const string PhoneLabelPrefix = "phone:";
+	public const string PhLabelPrefix = "ph:";
+	public const string FaxLabelPrefix = "fax:";
+	public const string MobileLabelPrefix = "mobile:";
+	public const string HyphenSeparatorPattern = "-";
+	public const string DotSeparatorPattern = @"\.";
+	public const string SpaceSeparatorPattern = " ";
 
 	// BrowserForm.5.cs: phone and e-mail extractors, per-domain limits
 	public const string PhoneAmpCode = "&#38;";
@@ -281,7 +275,6 @@ public static class UiText
 	public const string PhoneLimitPatternB = @"\.";
 	public const string PhoneLimitPatternC = " ";
 	public const string PhonePartNoisePattern = @"[^\d\+\-\.\(\) ]";
-	public const string SpaceSeparatorPattern = " ";
 	public const string KeywordBypassPatternA = @"^\+";
 	public const string PhoneDigitsPatternA = @"[^\d\+]";
 	public const string PhoneDisplayPatternA = @"[^\d\+\-\.\(\) ]";
