@@ -24,7 +24,7 @@ public partial class BrowserForm : Form, IRequestHandler
                 // The decoding is wrapped in its own try block, so a failure keeps the raw content
                 // and scanning still goes ahead.
                 content = WebUtility.HtmlDecode(content);
-                content = content.Replace(UiText.PhoneDecodeFind, UiText.PhoneDecodeReplace).Replace(UiText.PhoneAmpEntity, "&").Replace(UiText.PhoneLtEntity, "<").Replace(UiText.PhoneGtEntity, ">").Replace(UiText.PhoneSlashEntity, "/").Replace(UiText.PhoneQuoteEntity, UiText.PhoneQuoteText).Replace(UiText.PhoneAposEntity, "'").Replace(UiText.PhoneAmpCode, "&").Replace(UiText.PhoneLtCode, "<").Replace(UiText.PhoneGtCode, ">").Replace(UiText.PhoneSpaceEntity, " ");
+                content = content.Replace(UiText.EncodedSpace, UiText.Space).Replace(UiText.AmpEntity, "&").Replace(UiText.LtEntity, "<").Replace(UiText.GtEntity, ">").Replace(UiText.SlashCharRef, "/").Replace(UiText.QuoteEntity, UiText.DoubleQuote).Replace(UiText.AposCharRef, "'").Replace(UiText.AmpCharRef, "&").Replace(UiText.LtCharRef, "<").Replace(UiText.GtCharRef, ">").Replace(UiText.NbspEntity, " ");
             }
             catch
             {
@@ -59,7 +59,7 @@ public partial class BrowserForm : Form, IRequestHandler
                 string value = matches[index].Groups[0].Value;
                 if (this.IsPhoneNumber(value.ToLower().Trim()))
                 {
-                    string phone = Regex.Replace(value.ToLower().Trim(), UiText.PhoneCleanPattern, "");
+                    string phone = Regex.Replace(value.ToLower().Trim(), UiText.NonPhoneCharPattern, "");
                     int digitCount = phone.Count(char.IsDigit);
                     if (digitCount >= this.minDigits)
                     {
@@ -72,7 +72,7 @@ public partial class BrowserForm : Form, IRequestHandler
                             for (int i = 0; i < matchCollection.Count; i++)
                             {
                                 prefixMatched = false;
-                                phone = Regex.Replace(matchCollection[i].Groups[0].Value.ToLower().Trim(), UiText.PhonePartCleanPattern, "");
+                                phone = Regex.Replace(matchCollection[i].Groups[0].Value.ToLower().Trim(), UiText.NonPhoneCharPattern, "");
                                 digitCount = phone.Count(char.IsDigit);
                                 if (!(this.excludedTerms != null && this.excludedTerms.Any(phone.Contains)))
                                 {
@@ -83,9 +83,9 @@ public partial class BrowserForm : Form, IRequestHandler
                                             // When phoneMustContain is non-empty, a piece must either
                                             // match the prefix pattern or contain one of the
                                             // entries. Otherwise it is skipped.
-                                            if (!(this.phoneMustContain.Count > 0 && !Regex.Match(phone, UiText.PhonePrefixPattern).Success && !this.phoneMustContain.Any(phone.Contains)))
+                                            if (!(this.phoneMustContain.Count > 0 && !Regex.Match(phone, UiText.LeadingPlusPattern).Success && !this.phoneMustContain.Any(phone.Contains)))
                                             {
-                                                string stripped = Regex.Replace(phone.Trim(), UiText.PhoneDigitsPattern, "");
+                                                string stripped = Regex.Replace(phone.Trim(), UiText.NonDigitOrPlusPattern, "");
                                                 // TryParsePhone runs only when at least one keyword,
                                                 // exclusion or name list is non-empty. With all
                                                 // three empty, every candidate passes, and the prefixMatched
@@ -101,7 +101,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                                         // Kind 1 marks leads from this extractor.
                                                         // ExtractPhoneNumbersAlt records the same data under
                                                         // kind 9.
-                                                        this.AddPageIfNew(1, Regex.Replace(phone.Trim(), UiText.PhoneValuePattern, ""), stripped, title, url, false);
+                                                        this.AddPageIfNew(1, Regex.Replace(phone.Trim(), UiText.NonPhoneCharPattern, ""), stripped, title, url, false);
                                                     }
                                                 }
                                             }
@@ -118,14 +118,14 @@ public partial class BrowserForm : Form, IRequestHandler
                                 {
                                     if (!this.options.DateFormats.Any<string>() || !this.LooksLikeDate(value))
                                     {
-                                        if (this.phoneMustContain.Count <= 0 || Regex.Match(phone, UiText.PhoneSinglePrefixPattern).Success || this.phoneMustContain.Any(phone.Contains))
+                                        if (this.phoneMustContain.Count <= 0 || Regex.Match(phone, UiText.LeadingPlusPattern).Success || this.phoneMustContain.Any(phone.Contains))
                                         {
-                                            string stripped = Regex.Replace(phone.Trim(), UiText.PhoneSingleDigitsPattern, "");
+                                            string stripped = Regex.Replace(phone.Trim(), UiText.NonDigitOrPlusPattern, "");
                                             if ((this.contextKeywords.Count <= 0 && this.excludeTerms.Count <= 0 && this.nameTokens.Count <= 0) || this.TryParsePhone(phone, ref stripped, ref prefixMatched))
                                             {
                                                 if (!this.options.OnlyVerifiedPhones || (this.options.OnlyVerifiedPhones && prefixMatched))
                                                 {
-                                                    this.AddPageIfNew(1, Regex.Replace(phone.Trim(), UiText.PhoneSingleValuePattern, ""), stripped, title, url, false);
+                                                    this.AddPageIfNew(1, Regex.Replace(phone.Trim(), UiText.NonPhoneCharPattern, ""), stripped, title, url, false);
                                                 }
                                             }
                                         }
@@ -169,7 +169,7 @@ public partial class BrowserForm : Form, IRequestHandler
             }
             // Decoding happens after CleanHtml and the substitutions. The decoded copy is what the
             // regex scan sees.
-            content = HttpUtility.HtmlDecode(pageText).Replace(UiText.AltDecodeRemove, "");
+            content = HttpUtility.HtmlDecode(pageText).Replace(UiText.ZeroWidthSpace, "");
             string input = (this.options.RemoveCss || this.options.RemoveScripts) ? this.RemoveCssAndJs(content, this.options.RemoveCss, this.options.RemoveScripts) : content;
             // When tags are kept, StripComments is applied instead of CleanHtml. The two
             // branches never both run.
@@ -185,17 +185,17 @@ public partial class BrowserForm : Form, IRequestHandler
                 string value = matches[index].Groups[0].Value;
                 if (this.IsPhoneNumber(value.ToLower().Trim()))
                 {
-                    string phone = Regex.Replace(value.ToLower().Trim(), UiText.AltCleanPattern, "");
+                    string phone = Regex.Replace(value.ToLower().Trim(), UiText.NonPhoneCharPattern, "");
                     int digitCount = phone.Count(char.IsDigit);
                     if (digitCount >= this.minDigits)
                     {
                         if (digitCount > 15)
                         {
-                            MatchCollection matchCollection = Regex.Matches(value.ToLower().Trim(), UiText.AltSplitPattern);
+                            MatchCollection matchCollection = Regex.Matches(value.ToLower().Trim(), UiText.PhoneSplitPattern);
                             for (int j = 0; j < matchCollection.Count; j++)
                             {
                                 prefixMatched = false;
-                                phone = Regex.Replace(matchCollection[j].Groups[0].Value.ToLower().Trim(), UiText.AltPartCleanPattern, "");
+                                phone = Regex.Replace(matchCollection[j].Groups[0].Value.ToLower().Trim(), UiText.NonPhoneCharPattern, "");
                                 digitCount = phone.Count(char.IsDigit);
                                 // A piece whose digit count falls outside the range from
                                 // minDigits to maxDigits is split once more on a separator. The
@@ -224,7 +224,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                             }
                                             else
                                             {
-                                                if (Regex.Matches(phone, UiText.AltSpacePattern).Count != 1)
+                                                if (Regex.Matches(phone, UiText.SpaceSeparatorPattern).Count != 1)
                                                 {
                                                     continue;
                                                 }
@@ -244,13 +244,13 @@ public partial class BrowserForm : Form, IRequestHandler
                                     {
                                         if (!this.options.DateFormats.Any<string>() || !this.LooksLikeDate(part))
                                         {
-                                            if (this.phoneMustContain.Count <= 0 || Regex.Match(part, UiText.AltPartPrefixPattern).Success || this.phoneMustContain.Any(part.Contains))
+                                            if (this.phoneMustContain.Count <= 0 || Regex.Match(part, UiText.LeadingPlusPattern).Success || this.phoneMustContain.Any(part.Contains))
                                             {
                                                 // Each half must have no more than maxDigits digits.
                                                 // Halves that are still too long are discarded.
                                                 if (part.Count(char.IsDigit) <= this.maxDigits)
                                                 {
-                                                    string strippedPart = Regex.Replace(part.Trim(), UiText.AltPartDigitsPattern, "");
+                                                    string strippedPart = Regex.Replace(part.Trim(), UiText.NonDigitOrPlusPattern, "");
                                                     // The whole piece, not the half, is passed to
                                                     // TryParsePhone, while the half's digits arrive
                                                     // through ref.
@@ -258,7 +258,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                                     {
                                                         if (!this.options.OnlyVerifiedPhones || (this.options.OnlyVerifiedPhones && prefixMatched))
                                                         {
-                                                            this.AddPageIfNew(9, Regex.Replace(part.Trim(), UiText.AltPartValuePattern, ""), strippedPart, title, url, false);
+                                                            this.AddPageIfNew(9, Regex.Replace(part.Trim(), UiText.NonPhoneCharPattern, ""), strippedPart, title, url, false);
                                                         }
                                                     }
                                                 }
@@ -272,14 +272,14 @@ public partial class BrowserForm : Form, IRequestHandler
                                     {
                                         if (!this.options.DateFormats.Any<string>() || !this.LooksLikeDate(matchCollection[j].Groups[0].Value))
                                         {
-                                            if (!(this.phoneMustContain.Count > 0 && !Regex.Match(phone, UiText.AltPrefixPattern).Success && !this.phoneMustContain.Any(phone.Contains)))
+                                            if (!(this.phoneMustContain.Count > 0 && !Regex.Match(phone, UiText.LeadingPlusPattern).Success && !this.phoneMustContain.Any(phone.Contains)))
                                             {
-                                                stripped = Regex.Replace(phone.Trim(), UiText.AltDigitsPattern, "");
+                                                stripped = Regex.Replace(phone.Trim(), UiText.NonDigitOrPlusPattern, "");
                                                 if ((this.contextKeywords.Count <= 0 && this.excludeTerms.Count <= 0 && this.nameTokens.Count <= 0) || this.TryParsePhone(phone, ref stripped, ref prefixMatched))
                                                 {
                                                     if (!this.options.OnlyVerifiedPhones || (this.options.OnlyVerifiedPhones && prefixMatched))
                                                     {
-                                                        this.AddPageIfNew(9, Regex.Replace(phone.Trim(), UiText.AltValuePattern, ""), stripped, title, url, false);
+                                                        this.AddPageIfNew(9, Regex.Replace(phone.Trim(), UiText.NonPhoneCharPattern, ""), stripped, title, url, false);
                                                     }
                                                 }
                                             }
@@ -296,14 +296,14 @@ public partial class BrowserForm : Form, IRequestHandler
                                 {
                                     if (!this.options.DateFormats.Any<string>() || !this.LooksLikeDate(value))
                                     {
-                                        if (this.phoneMustContain.Count <= 0 || Regex.Match(phone, UiText.AltSinglePrefixPattern).Success || this.phoneMustContain.Any(phone.Contains))
+                                        if (this.phoneMustContain.Count <= 0 || Regex.Match(phone, UiText.LeadingPlusPattern).Success || this.phoneMustContain.Any(phone.Contains))
                                         {
-                                            string stripped = Regex.Replace(phone.Trim(), UiText.AltSingleDigitsPattern, "");
+                                            string stripped = Regex.Replace(phone.Trim(), UiText.NonDigitOrPlusPattern, "");
                                             if ((this.contextKeywords.Count <= 0 && this.excludeTerms.Count <= 0 && this.nameTokens.Count <= 0) || this.TryParsePhone(phone, ref stripped, ref prefixMatched))
                                             {
                                                 if (!this.options.OnlyVerifiedPhones || (this.options.OnlyVerifiedPhones && prefixMatched))
                                                 {
-                                                    this.AddPageIfNew(9, Regex.Replace(phone.Trim(), UiText.AltSingleValuePattern, ""), stripped, title, url, false);
+                                                    this.AddPageIfNew(9, Regex.Replace(phone.Trim(), UiText.NonPhoneCharPattern, ""), stripped, title, url, false);
                                                 }
                                             }
                                         }
@@ -327,7 +327,7 @@ public partial class BrowserForm : Form, IRequestHandler
             // Inputs without the scheme marker get the prefix, so a bare host such as a hostname
             // alone still parses as a URI. A URL that cannot be parsed yields an empty string,
             // which callers treat as "no host".
-            return new Uri((url.ToLower().Contains(UiText.UrlSchemeMarker) ? url.ToLower() : (UiText.UrlSchemePrefix + url.ToLower()))).Host.ToLower();
+            return new Uri((url.ToLower().Contains(UiText.UrlSchemeMarker) ? url.ToLower() : (UiText.HttpPrefix + url.ToLower()))).Host.ToLower();
         }
         catch
         {
@@ -346,7 +346,7 @@ public partial class BrowserForm : Form, IRequestHandler
             try
             {
                 content = WebUtility.HtmlDecode(content);
-                content = content.Replace(UiText.EmailDecodeFind, UiText.EmailDecodeReplace).Replace(UiText.EmailAmpEntity, "&").Replace(UiText.EmailLtEntity, "<").Replace(UiText.EmailGtEntity, ">").Replace(UiText.EmailSlashEntity, "/").Replace(UiText.EmailQuoteEntity, UiText.EmailQuoteText).Replace(UiText.EmailAposEntity, "'").Replace(UiText.EmailAmpCode, "&").Replace(UiText.EmailLtCode, "<").Replace(UiText.EmailGtCode, ">").Replace(UiText.EmailSpaceEntity, " ");
+                content = content.Replace(UiText.AtPlaceholder, UiText.AtSign).Replace(UiText.AmpEntity, "&").Replace(UiText.LtEntity, "<").Replace(UiText.GtEntity, ">").Replace(UiText.SlashCharRef, "/").Replace(UiText.QuoteEntity, UiText.DoubleQuote).Replace(UiText.AposCharRef, "'").Replace(UiText.AmpCharRef, "&").Replace(UiText.LtCharRef, "<").Replace(UiText.GtCharRef, ">").Replace(UiText.NbspEntity, " ");
             }
             catch
             {
@@ -562,7 +562,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                     {
                                     UiText.DomainResultLimitPrefix,
                                     this.options.MaxResultsPerDomain.ToString(),
-                                    UiText.DomainResultLimitSuffix
+                                    UiText.DomainLimitSuffix
                                     }), host, MessageKind.HAPPYMESSAGE);
                                 }
                                 result = true;
@@ -593,9 +593,9 @@ public partial class BrowserForm : Form, IRequestHandler
                                 {
                                     this.ReportMessage(string.Concat(new string[]
                                     {
-                                    UiText.DomainResultLimitPrefix2,
+                                    UiText.DomainResultLimitPrefix,
                                     this.options.MaxResultsPerDomain.ToString(),
-                                    UiText.DomainResultLimitSuffix2
+                                    UiText.DomainLimitSuffix
                                     }), host, MessageKind.HAPPYMESSAGE);
                                 }
                                 result = true;
@@ -635,7 +635,7 @@ public partial class BrowserForm : Form, IRequestHandler
                             {
                                 UiText.DomainPageLimitPrefix,
                                 this.options.MaxPagesPerDomain.ToString(),
-                                UiText.DomainPageLimitSuffix
+                                UiText.DomainLimitSuffix
                             }), host, MessageKind.WARNING);
                         }
                         return 1 <= this.options.MaxPagesPerDomain;
@@ -657,9 +657,9 @@ public partial class BrowserForm : Form, IRequestHandler
                             {
                                 this.ReportMessage(string.Concat(new string[]
                                 {
-                                    UiText.DomainPageLimitPrefix2,
+                                    UiText.DomainPageLimitPrefix,
                                     this.options.MaxPagesPerDomain.ToString(),
-                                    UiText.DomainPageLimitSuffix2
+                                    UiText.DomainLimitSuffix
                                 }), host, MessageKind.WARNING);
                             }
                             return hits.Item2 + 1 <= this.options.MaxPagesPerDomain;
