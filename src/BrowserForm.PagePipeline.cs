@@ -52,13 +52,13 @@ public partial class BrowserForm : Form, IRequestHandler
                 {
                     prefixMatched = false;
                     var match = matches[i].Groups[0].Value;
-                    var phone = Regex.Replace(match.ToLower().Trim(), UiText.PhoneNoisePattern, "");
+                    var phone = Regex.Replace(match.ToLower().Trim(), UiText.NonPhoneCharPattern, "");
                     // Candidates with too many occurrences of any limit pattern or too many commas
                     // are discarded before counting digits. These are usually lists or tables, not
                     // a single number.
-                    if (Regex.Matches(phone, UiText.PhoneLimitPatternA).Count > options.MaxPatternACount ||
-                        Regex.Matches(phone, UiText.PhoneLimitPatternB).Count > options.MaxPatternBCount ||
-                        Regex.Matches(phone, UiText.PhoneLimitPatternC).Count > options.MaxPatternCCount ||
+                    if (Regex.Matches(phone, UiText.HyphenSeparatorPattern).Count > options.MaxPatternACount ||
+                        Regex.Matches(phone, UiText.DotSeparatorPattern).Count > options.MaxPatternBCount ||
+                        Regex.Matches(phone, UiText.SpaceSeparatorPattern).Count > options.MaxPatternCCount ||
                         Regex.Matches(phone, ",").Count > options.MaxCommaCount)
                         continue;
 
@@ -77,7 +77,7 @@ public partial class BrowserForm : Form, IRequestHandler
                         {
                             prefixMatched = false;
                             var part = parts[j].Groups[0].Value;
-                            phone = Regex.Replace(part.ToLower().Trim(), UiText.PhonePartNoisePattern, "");
+                            phone = Regex.Replace(part.ToLower().Trim(), UiText.NonPhoneCharPattern, "");
                             digits = phone.Count(char.IsDigit);
                             // A part that is still outside the digit range is tried once more by
                             // splitting on a single separator. The separator is used only if it
@@ -105,13 +105,13 @@ public partial class BrowserForm : Form, IRequestHandler
                                     if (options.DateFormats.Any() && LooksLikeDate(splitPhone)) continue;
                                     // When keywords are set, a piece must contain one of them
                                     // unless it matches the bypass pattern.
-                                    if (phoneMustContain.Count > 0 && !Regex.Match(splitPhone, UiText.KeywordBypassPatternA).Success &&
+                                    if (phoneMustContain.Count > 0 && !Regex.Match(splitPhone, UiText.LeadingPlusPattern).Success &&
                                         !phoneMustContain.Any(keyword => splitPhone.Contains(keyword))) continue;
                                     // A piece still over the upper bound after this second split
                                     // is dropped and not split again.
                                     if (splitPhone.Count(char.IsDigit) > maxDigits) continue;
 
-                                    var normalized = Regex.Replace(splitPhone.Trim(), UiText.PhoneDigitsPatternA, "");
+                                    var normalized = Regex.Replace(splitPhone.Trim(), UiText.NonDigitOrPlusPattern, "");
                                     // When no context keywords, exclusions or name tokens are set,
                                     // TryParsePhone is skipped and flag stays false.
                                     if (contextKeywords.Count <= 0 && excludeTerms.Count <= 0 && nameTokens.Count <= 0 ||
@@ -121,7 +121,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                         // TryParsePhone set flag are kept. Because of this, that
                                         // option together with empty filter lists adds nothing.
                                         if (!options.OnlyVerifiedPhones || (options.OnlyVerifiedPhones & prefixMatched))
-                                            AddPageIfNew(3, Regex.Replace(splitPhone.Trim(), UiText.PhoneDisplayPatternA, ""),
+                                            AddPageIfNew(3, Regex.Replace(splitPhone.Trim(), UiText.NonPhoneCharPattern, ""),
                                                 normalized, url, domain, false);
                                     }
                                 }
@@ -131,15 +131,15 @@ public partial class BrowserForm : Form, IRequestHandler
                                 if (excludedTerms != null && excludedTerms.Any(term => part.Contains(term))) continue;
                                 if (!Regex.Match(part, defaultSearch).Success) continue;
                                 if (options.DateFormats.Any() && LooksLikeDate(part)) continue;
-                                if (phoneMustContain.Count > 0 && !Regex.Match(phone, UiText.KeywordBypassPatternB).Success &&
+                                if (phoneMustContain.Count > 0 && !Regex.Match(phone, UiText.LeadingPlusPattern).Success &&
                                     !phoneMustContain.Any(keyword => phone.Contains(keyword))) continue;
 
-                                var normalized = Regex.Replace(phone.Trim(), UiText.PhoneDigitsPatternB, "");
+                                var normalized = Regex.Replace(phone.Trim(), UiText.NonDigitOrPlusPattern, "");
                                 if (contextKeywords.Count <= 0 && excludeTerms.Count <= 0 && nameTokens.Count <= 0 ||
                                     TryParsePhone(phone, ref normalized, ref prefixMatched))
                                 {
                                     if (!options.OnlyVerifiedPhones || (options.OnlyVerifiedPhones & prefixMatched))
-                                        AddPageIfNew(3, Regex.Replace(phone.Trim(), UiText.PhoneDisplayPatternB, ""),
+                                        AddPageIfNew(3, Regex.Replace(phone.Trim(), UiText.NonPhoneCharPattern, ""),
                                             normalized, url, domain, false);
                                 }
                             }
@@ -150,15 +150,15 @@ public partial class BrowserForm : Form, IRequestHandler
                         if (excludedTerms != null && excludedTerms.Any(term => match.Contains(term))) continue;
                         if (!Regex.Match(match, defaultSearch).Success) continue;
                         if (options.DateFormats.Any() && LooksLikeDate(match)) continue;
-                        if (phoneMustContain.Count > 0 && !Regex.Match(phone, UiText.KeywordBypassPatternC).Success &&
+                        if (phoneMustContain.Count > 0 && !Regex.Match(phone, UiText.LeadingPlusPattern).Success &&
                             !phoneMustContain.Any(keyword => phone.Contains(keyword))) continue;
 
-                        var normalized = Regex.Replace(phone.Trim(), UiText.PhoneDigitsPatternC, "");
+                        var normalized = Regex.Replace(phone.Trim(), UiText.NonDigitOrPlusPattern, "");
                         if (contextKeywords.Count <= 0 && excludeTerms.Count <= 0 && nameTokens.Count <= 0 ||
                             TryParsePhone(phone, ref normalized, ref prefixMatched))
                         {
                             if (!options.OnlyVerifiedPhones || (options.OnlyVerifiedPhones & prefixMatched))
-                                AddPageIfNew(3, Regex.Replace(phone.Trim(), UiText.PhoneDisplayPatternC, ""),
+                                AddPageIfNew(3, Regex.Replace(phone.Trim(), UiText.NonPhoneCharPattern, ""),
                                     normalized, url, domain, false);
                         }
                     }
@@ -195,7 +195,7 @@ public partial class BrowserForm : Form, IRequestHandler
             // The domain is taken from the page content, not from the URL. If the pattern finds
             // nothing, it is an empty string, and Contains on an empty string is false for any
             // non-empty rule.
-            var emailDomain = Regex.Match(content, UiText.DomainPattern, RegexOptions.IgnoreCase)
+            var emailDomain = Regex.Match(content, UiText.EmailDomainPattern, RegexOptions.IgnoreCase)
                 .Groups[UiText.DomainGroup].Value;
 
             // Exclusion runs first. A page dropped here is never checked against the include
@@ -241,7 +241,7 @@ public partial class BrowserForm : Form, IRequestHandler
             var pageUrl = url;
             // Redirect-style URLs carry the real target inside them. The first absolute URI found
             // replaces the reported page address.
-            if (url.Contains(UiText.UrlMarker))
+            if (url.Contains(UiText.EmbeddedUrlMarker))
             {
                 var urlRegex = new Regex(UiText.UrlPattern, RegexOptions.IgnoreCase);
                 var urlMatches = urlRegex.Matches(url);
@@ -526,8 +526,8 @@ public partial class BrowserForm : Form, IRequestHandler
                             {
                                 try
                                 {
-                                    if (link.AbsoluteUri.Contains(UiText.HiddenLinkMarkerA) ||
-                                        link.AbsoluteUri.Contains(UiText.HiddenLinkMarkerB))
+                                    if (link.AbsoluteUri.Contains(UiText.TelPrefix) ||
+                                        link.AbsoluteUri.Contains(UiText.CalltoPrefix))
                                         productPagesUrls = productPagesUrls + link.AbsoluteUri + " ";
                                 }
                                 catch
@@ -539,8 +539,8 @@ public partial class BrowserForm : Form, IRequestHandler
                             // the alternate phone extractor.
                             if (!string.IsNullOrEmpty(productPagesUrls))
                             {
-                                var emailDomain = new Regex(UiText.ContentDomainPattern, RegexOptions.IgnoreCase)
-                                    .Match(e.CrawledPage.Content.Text).Groups[UiText.ContentDomainGroup].Value;
+                                var emailDomain = new Regex(UiText.EmailDomainPattern, RegexOptions.IgnoreCase)
+                                    .Match(e.CrawledPage.Content.Text).Groups[UiText.DomainGroup].Value;
                                 activeForm.ExtractPhoneNumbersAlt(productPagesUrls, emailDomain,
                                     e.CrawledPage.Uri.ToString());
                             }
@@ -812,13 +812,13 @@ public partial class BrowserForm : Form, IRequestHandler
             if (crawler != null && lastId > -1)
             {
                 var fetched = "";
-                var getCon = GetBrowserFrameSource(UiText.SearchResultsTag);
+                var getCon = GetBrowserFrameSource(UiText.BodyTagName);
                 // For these keywords the two result blocks are preferred. The tagged source, or
                 // the raw page, is used only if either block is empty.
                 if (keyword.StartsWith(UiText.SearchKeywordPrefix))
                 {
-                    string bh = GetBrowserFrameText(UiText.ResultBlockA);
-                    string bh2 = GetBrowserFrameText(UiText.ResultBlockB);
+                    string bh = GetBrowserFrameText(UiText.SearchBlockId);
+                    string bh2 = GetBrowserFrameText(UiText.ResultsBlockId);
                     if (bh != "" && bh2 != "")
                     {
                         crawler.PassSearchEnginePage(bh + bh2, keyword, lastId);

@@ -233,28 +233,11 @@ public static class UiText
 	public const string DomainLimitSuffix = " reached: this domain is no longer crawled";
 	public const string DomainPageLimitPrefix = "Page limit of ";
 
-	// BrowserForm.6.cs: page pipeline, document types, search-engine pages
-	public const string PhoneNoisePattern = @"[^\d\+\-\.\(\) ]";
-	public const string PhoneLimitPatternA = "-";
-	public const string PhoneLimitPatternB = @"\.";
-	public const string PhoneLimitPatternC = " ";
-	public const string PhonePartNoisePattern = @"[^\d\+\-\.\(\) ]";
-	public const string KeywordBypassPatternA = @"^\+";
-	public const string PhoneDigitsPatternA = @"[^\d\+]";
-	public const string PhoneDisplayPatternA = @"[^\d\+\-\.\(\) ]";
-	public const string KeywordBypassPatternB = @"^\+";
-	public const string PhoneDigitsPatternB = @"[^\d\+]";
-	public const string PhoneDisplayPatternB = @"[^\d\+\-\.\(\) ]";
-	public const string KeywordBypassPatternC = @"^\+";
-	public const string PhoneDigitsPatternC = @"[^\d\+]";
-	public const string PhoneDisplayPatternC = @"[^\d\+\-\.\(\) ]";
-	public const string DomainPattern = @"@(?<domain>[a-z0-9\-]+(\.[a-z0-9\-]+)*\.[a-z]{2,})";
+	// BrowserForm.PagePipeline.cs: page pipeline, document types, search-engine pages
+	public const string EmailDomainPattern = @"@(?<domain>[a-z0-9\-]+(\.[a-z0-9\-]+)*\.[a-z]{2,})";
 	public const string DomainGroup = "domain";
-	public const string UrlMarker = "=http";
-	public const string HiddenLinkMarkerA = "tel:";
-	public const string HiddenLinkMarkerB = "callto:";
-	public const string ContentDomainPattern = @"@(?<domain>[a-z0-9\-]+(\.[a-z0-9\-]+)*\.[a-z]{2,})";
-	public const string ContentDomainGroup = "domain";
+	public const string EmbeddedUrlMarker = "=http";
+	public const string CalltoPrefix = "callto:";
 	public const string PdfContentType = "application/pdf";
 	public const string PdfReadFailed = "Could not read text from the PDF file";
 	public const string WordContentType = "application/vnd.openxmlformats-officedocument.wordprocessingml.document";
@@ -267,10 +250,10 @@ public static class UiText
 	public const string PageProcessingFailed = "The page could not be processed";
 	public const string SearchEngineLinkQueued = "Search engine link queued";
 	public const string BlockedSearchPage = "The search engine blocked this request";
-	public const string SearchResultsTag = "body";
+	public const string BodyTagName = "body";
 	public const string SearchKeywordPrefix = "http://127.0.0.1";
-	public const string ResultBlockA = "search";
-	public const string ResultBlockB = "results";
+	public const string SearchBlockId = "search";
+	public const string ResultsBlockId = "results";
 	public const string SourceCaptured = "Search page source captured";
 	public const string SourceMissing = "Search page source not available, the raw page is used";
 
