@@ -569,7 +569,7 @@ public partial class BrowserForm {
                     Color.FromArgb(6, 44, 244));
         }
         catch (Exception ex) {
-            MessageBox.Show(UiText.TabDrawErrorPrefix + ex.StackTrace + UiText.TabDrawErrorSource + ex.Source);
+            MessageBox.Show(UiText.ErrorCode1046 + ex.StackTrace + UiText.InnerError + ex.Source);
         }
     }
 
@@ -602,7 +602,7 @@ public partial class BrowserForm {
             }
         }
         catch (Exception ex) {
-            MessageBox.Show(UiText.ResizeErrorPrefix + ex.Message);
+            MessageBox.Show(UiText.ErrorCode1701 + ex.Message);
         }
     }
 
@@ -716,7 +716,7 @@ public partial class BrowserForm {
             ResizeContent();
         }
         catch (Exception ex) {
-            MessageBox.Show(UiText.SizeChangedErrorPrefix + ex.StackTrace + UiText.SizeChangedErrorSource +
+            MessageBox.Show(UiText.ErrorCode1702 + ex.StackTrace + UiText.InnerError +
                             ex.Source);
         }
     }

@@ -257,15 +257,13 @@ public static class UiText
 	public const string SourceCaptured = "Search page source captured";
 	public const string SourceMissing = "Search page source not available, the raw page is used";
 
-	// BrowserForm.7.cs: layout, log list, elapsed time, connection state
-	public const string TabDrawErrorPrefix = "Error Code: 1046  ";
-	public const string TabDrawErrorSource = "  Inner Error: ";
-	public const string ResizeErrorPrefix = "Error Code: 1701  ";
+	// BrowserForm.Layout.cs: layout, log list, elapsed time, connection state
+	public const string ErrorCode1046 = "Error Code: 1046  ";
+	public const string ErrorCode1701 = "Error Code: 1701  ";
 	public const string LogTimeColumn = "Time";
 	public const string LogMessageColumn = "Message";
 	public const string LogFileName = "Log.txt";
-	public const string SizeChangedErrorPrefix = "Error Code: 1702  ";
-	public const string SizeChangedErrorSource = "  Inner Error: ";
+	public const string ErrorCode1702 = "Error Code: 1702  ";
 	public const string ElapsedTimeFormat = "{0:00}:{1:00}:{2:00}";
 	public const string ConnectionLostText = "Internet connection lost, the crawl is paused";
 	public const string ConnectedText = "Connected";
