@@ -29,23 +29,23 @@ public partial class CrawlerForm : Form
 			currentDepth = crawler2.GridPrinting;
 			CountRunningInstances();
 			options = new SettingsForm(this);
-			reportBuilder = new SelectionForm(this);
+			selectionDialog = new SelectionForm(this);
 			exportOptions = new ExportDialog();
 			highlightBrush = new SolidBrush(Color.SteelBlue);
 			for (int i = 0; i <= 50; i++)
 			{
 				if (i > 0)
 				{
-					depthCombo.Items.Add(i.ToString());
-					PageLimitBox.Items.Add(i.ToString());
-					ThreadCountBox.Items.Add(i.ToString());
+					depthBox.Items.Add(i.ToString());
+					crawlThreadsBox.Items.Add(i.ToString());
+					workerCountBox.Items.Add(i.ToString());
 				}
-				externalDepthCombo.Items.Add(i.ToString());
+				externalDepthBox.Items.Add(i.ToString());
 			}
-			depthCombo.SelectedIndex = depthCombo.Items.IndexOf("2");
-			externalDepthCombo.SelectedIndex = externalDepthCombo.Items.IndexOf("1");
-			PageLimitBox.SelectedIndex = PageLimitBox.Items.IndexOf("10");
-			ThreadCountBox.SelectedIndex = ThreadCountBox.Items.IndexOf("4");
+			depthBox.SelectedIndex = depthBox.Items.IndexOf("2");
+			externalDepthBox.SelectedIndex = externalDepthBox.Items.IndexOf("1");
+			crawlThreadsBox.SelectedIndex = crawlThreadsBox.Items.IndexOf("10");
+			workerCountBox.SelectedIndex = workerCountBox.Items.IndexOf("4");
 			// Column 0 holds the row image; cells 1 to 3 the contact, its source and its page;
 			// cell 4 the hidden type code that the export and the results file read.
 			resultGrid.Columns.Add(new DataGridViewImageColumn { HeaderText = "", Width = 20, DefaultCellStyle = { NullValue = null } });
@@ -54,7 +54,7 @@ public partial class CrawlerForm : Form
 			resultGrid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Page" });
 			resultGrid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Type", Visible = false });
 			resultGrid.RowHeadersWidth = 60;
-			SetupResultList();
+			SetupLogList();
 			LoadProfiles();
 			LoadStopWords();
 			PrepareJobs();
@@ -94,7 +94,7 @@ public partial class CrawlerForm : Form
 		try
 		{
 			refreshButton2.Text = crawler2.Activate() == currentDepth ? "Upgrade" : "Register";
-			openButton2.Enabled = enable;
+			startToolButton.Enabled = enable;
 			if (showMessage && message != "")
 			{
 				MessageBox.Show(this, message);
@@ -156,8 +156,8 @@ public partial class CrawlerForm : Form
 	/// </summary>
 	private void EnableInputs(bool enabled)
 	{
-		PageLimitBox.Enabled = enabled;
-		ThreadCountBox.Enabled = enabled;
+		crawlThreadsBox.Enabled = enabled;
+		workerCountBox.Enabled = enabled;
 	}
 
 	/// <summary>
@@ -166,13 +166,13 @@ public partial class CrawlerForm : Form
 	/// </summary>
 	private void ResizeColumns()
 	{
-		foreach (ListView list in new ListView[] { columnList, configList, blockedList })
+		foreach (ListView list in new ListView[] { keywordRowsList, sourceList, urlListView })
 		{
 			if (list.Columns.Count > 0)
 			{
 				int rest = list.Columns.Cast<ColumnHeader>().Take(list.Columns.Count - 1).Sum(column => column.Width);
-				ColumnHeader last = list == configList ? list.Columns[0] : list.Columns[list.Columns.Count - 1];
-				last.Width = Math.Max(last.Width, list.ClientSize.Width - (list == configList ? 0 : rest) - 4);
+				ColumnHeader last = list == sourceList ? list.Columns[0] : list.Columns[list.Columns.Count - 1];
+				last.Width = Math.Max(last.Width, list.ClientSize.Width - (list == sourceList ? 0 : rest) - 4);
 			}
 		}
 	}
@@ -244,29 +244,29 @@ public partial class CrawlerForm : Form
 	{
 		for (int i = CrawlJobs.Count; i < Math.Max(options.Limit, SelectedSiteIndex + 1); i++)
 		{
-			bool hasSource = i < configList.Items.Count;
-			string address = hasSource && configList.Items[i].SubItems.Count > 1 ? configList.Items[i].SubItems[1].Text : "";
-			bool search = hasSource && configList.Items[i].Text.IndexOf(UiStrings.ProfileTypeMarker1, StringComparison.OrdinalIgnoreCase) >= 0;
+			bool hasSource = i < sourceList.Items.Count;
+			string address = hasSource && sourceList.Items[i].SubItems.Count > 1 ? sourceList.Items[i].SubItems[1].Text : "";
+			bool search = hasSource && sourceList.Items[i].Text.IndexOf(UiStrings.ProfileTypeMarker1, StringComparison.OrdinalIgnoreCase) >= 0;
 			CrawlJob job = new CrawlJob(address, search ? 1 : 0, TextInput.GetImageOption());
-			bottomPanel.Controls.Add(job.Browser);
+			browserPanel.Controls.Add(job.Browser);
 			CrawlJobs.Add(job);
 		}
 	}
 
 	/// <summary>
-	/// Drains messageQueue while the crawl runs and until it is empty: an address whose mail domain
+	/// Drains pendingMailLinks while the crawl runs and until it is empty: an address whose mail domain
 	/// is known to resolve, or resolves now, becomes a result (kind 0); a domain that failed before
 	/// is not looked up again. The network is asked again on every hundredth lookup.
 	/// </summary>
-	private void MonitorSession()
+	private void ResolvePendingMailLinks()
 	{
 		try
 		{
 			ulong lookups = 0uL;
 			bool online = crawler2.IsInternetAvailable() != 0;
-			while (CheckRunning(false) || messageQueue.Count > 0)
+			while (CheckRunning(false) || pendingMailLinks.Count > 0)
 			{
-				if (!messageQueue.TryDequeue(out PendingLink link))
+				if (!pendingMailLinks.TryDequeue(out PendingLink link))
 				{
 					Thread.Sleep(1);
 					continue;
@@ -280,7 +280,7 @@ public partial class CrawlerForm : Form
 				{
 					AddResult(0, link.Address, "", link.Source, link.PageUrl);
 				}
-				else if (!failedUrls.ContainsKey(parts[1]))
+				else if (!failedMailDomains.ContainsKey(parts[1]))
 				{
 					if (lookups++ % 100uL == 0uL)
 					{
@@ -299,12 +299,12 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// The mail-domain check that ToggleCrawl runs on its own thread. The domain of every address
-	/// row is looked up, at most ThreadCountBox lookups at a time; the domains that failed are
-	/// looked up once more; then the rows whose domain still failed are removed. Setting
+	/// The mail-domain check that ToggleDomainCheck runs on its own thread. The domain of every
+	/// address row is looked up, at most workerCountBox lookups at a time; the domains that failed
+	/// are looked up once more; then the rows whose domain still failed are removed. Setting
 	/// isStopping ends the check early, without the summary.
 	/// </summary>
-	private void CrawlMain()
+	private void CheckMailDomains()
 	{
 		int pending = 0;
 		int checkedCount = 0;
@@ -315,7 +315,7 @@ public partial class CrawlerForm : Form
 			int maxThreads = 0;
 			Invoke(new MethodInvoker(() =>
 			{
-				maxThreads = Convert.ToInt32(ThreadCountBox.SelectedItem);
+				maxThreads = Convert.ToInt32(workerCountBox.SelectedItem);
 				total = resultGrid.Rows.Count - 1;
 			}));
 			if (maxThreads < 1)
@@ -333,10 +333,10 @@ public partial class CrawlerForm : Form
 				}
 				string domain = parts[1];
 				checkedCount++;
-				Invoke(new MethodInvoker(() => statusLabel.Text = "Checking " + email + Environment.NewLine + checkedCount.ToString() + " checked, " + failedUrls.Count.ToString() + " domains failed"));
+				Invoke(new MethodInvoker(() => statusLabel.Text = "Checking " + email + Environment.NewLine + checkedCount.ToString() + " checked, " + failedMailDomains.Count.ToString() + " domains failed"));
 				if (!IsValidUrl(domain))
 				{
-					failedUrls.TryAdd(domain, true);
+					failedMailDomains.TryAdd(domain, true);
 					continue;
 				}
 				// The count is raised before the thread starts, and ProcessDomain lowers it.
@@ -351,7 +351,7 @@ public partial class CrawlerForm : Form
 			{
 				Thread.Sleep(1);
 			}
-			foreach (string domain in failedUrls.Keys.ToList())
+			foreach (string domain in failedMailDomains.Keys.ToList())
 			{
 				if (isStopping)
 				{
@@ -364,13 +364,13 @@ public partial class CrawlerForm : Form
 				for (int j = resultGrid.Rows.Count - 2; j >= 0 && !isStopping; j--)
 				{
 					string[] parts = (resultGrid.Rows[j].Cells[1].Value?.ToString() ?? "").ToLower().Trim().Split('@');
-					if (parts.Length > 1 && failedUrls.ContainsKey(parts[1]) && !mailDomainsFound.ContainsKey(parts[1]))
+					if (parts.Length > 1 && failedMailDomains.ContainsKey(parts[1]) && !mailDomainsFound.ContainsKey(parts[1]))
 					{
 						resultGrid.Rows.RemoveAt(j);
 						removed++;
 					}
 				}
-				depthLabel.Text = (resultGrid.Rows.Count - 1).ToString();
+				pagesCountLabel.Text = (resultGrid.Rows.Count - 1).ToString();
 			}));
 		}
 		catch (Exception)
@@ -381,7 +381,7 @@ public partial class CrawlerForm : Form
 			CheckRunning(true);
 			Invoke(new MethodInvoker(() =>
 			{
-				stopToolButton.Text = "Start Check";
+				checkDomainsToolButton.Text = "Start Check";
 				foreach (Control control in mainTabs.Controls)
 				{
 					control.Enabled = true;

@@ -35,7 +35,7 @@ public partial class CrawlerForm : Form
 			ListViewItem item = new ListViewItem(Title);
 			item.SubItems.Add(Message);
 			item.ForeColor = Level == MessageKind.HAPPYMESSAGE ? Color.Green : Level == MessageKind.WARNING ? Color.DarkOrange : Level == MessageKind.ERRORMESSAGE ? Color.Red : SystemColors.WindowText;
-			Owner.resultList.Items.Add(item);
+			Owner.logList.Items.Add(item);
 			item.EnsureVisible();
 			Owner.WriteLogLine(Title, Message);
 		}
@@ -49,7 +49,7 @@ public partial class CrawlerForm : Form
 
 		internal void SetTitleText()
 		{
-			Owner.legendLabel.Text = Title;
+			Owner.elapsedTimeLabel.Text = Title;
 		}
 	}
 
@@ -87,29 +87,29 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// A browser run: the job index (Limit), the search entries, whether it is a search (Retry) and
-	/// the tab it was started from (Depth).
+	/// A browser run: the job index, the search entries, whether it is a search and the tab
+	/// it was started from.
 	/// </summary>
 	private sealed class BrowserWorkItem
 	{
 		public CrawlerForm Owner;
 
-		public int Limit;
+		public int JobIndex;
 
 		public List<string> Keywords;
 
-		public bool Retry;
+		public bool IsSearch;
 
-		public int Depth;
+		public int TabIndex;
 
 		internal void RunBrowserWork()
 		{
-			Owner.DoWorkOnBrowser(Keywords, Retry, Owner.crawler, Depth, Limit);
+			Owner.DoWorkOnBrowser(Keywords, IsSearch, Owner.crawler, TabIndex, JobIndex);
 		}
 	}
 
 	/// <summary>
-	/// A plain run: its start entries and whether it is a tab 0 search (Retry).
+	/// A plain run: its start entries and whether it is a tab 0 search.
 	/// </summary>
 	private sealed class SearchJob
 	{
@@ -117,118 +117,118 @@ public partial class CrawlerForm : Form
 
 		public List<string> Keywords;
 
-		public bool Retry;
+		public bool IsSearch;
 	}
 
 	private sealed class RequestRunner
 	{
 		public SearchJob Request;
 
-		public int Depth;
+		public int TabIndex;
 
 		internal void RunRequest()
 		{
-			Request.Owner.DoWork(Request.Keywords, Request.Retry, Request.Owner.crawler, Depth);
+			Request.Owner.DoWork(Request.Keywords, Request.IsSearch, Request.Owner.crawler, TabIndex);
 		}
 	}
 
 	/// <summary>
-	/// Builds the start addresses of one checked source (Row, a line of the source list) from the
+	/// Builds the start addresses of one checked source (Source, a line of the source list) from the
 	/// keyword rows: the source's address followed by the row's readable text, escaped.
 	/// </summary>
-	private sealed class ItemFilter
+	private sealed class SourceUrlBuilder
 	{
 		public SearchJob Request;
 
-		public ListViewItem Row;
+		public ListViewItem Source;
 
 		internal string BuildQueryUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildPagedUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildRegionUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildLocalUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildDetailUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildListUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildSortedUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 
 		internal string BuildFilteredUrl(ListViewItem item)
 		{
-			return Row.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
+			return Source.SubItems[1].Text + Uri.EscapeDataString(Request.Owner.FormatItemText(item));
 		}
 	}
 
 	private sealed class ControlStopper
 	{
-		public Control ᙂᙄ;
+		public Control Target;
 
-		internal void ᥲᙃ()
+		internal void EnableTarget()
 		{
-			ᙂᙄ.Enabled = true;
+			Target.Enabled = true;
 		}
 	}
 
 	private sealed class ControlSuspender
 	{
-		public Control ᙂᙄ;
+		public Control Target;
 
-		internal void ᙔᙄ()
+		internal void EnableTarget()
 		{
-			ᙂᙄ.Enabled = true;
+			Target.Enabled = true;
 		}
 	}
 
 	private sealed class BrowserStopper
 	{
-		public CrawlerForm ᝈ;
+		public CrawlerForm Owner;
 
-		public int ᙊᙄ;
+		public int BrowserIndex;
 
 		/// <summary>
 		/// Shows the stopping status in the middle of the results.
 		/// </summary>
-		internal void ᙆᙄ()
+		internal void ShowStoppingStatus()
 		{
-			ᝈ.statusLabel.Left = (ᝈ.statusLabel.Parent.Width - ᝈ.statusLabel.Width) / 2;
-			ᝈ.statusLabel.Top = (ᝈ.statusLabel.Parent.Height - ᝈ.statusLabel.Height) / 2;
-			ᝈ.statusLabel.Text = UiStrings.dqm;
-			ᝈ.statusLabel.Visible = true;
-			ᝈ.statusLabel.BringToFront();
+			Owner.statusLabel.Left = (Owner.statusLabel.Parent.Width - Owner.statusLabel.Width) / 2;
+			Owner.statusLabel.Top = (Owner.statusLabel.Parent.Height - Owner.statusLabel.Height) / 2;
+			Owner.statusLabel.Text = UiStrings.dqm;
+			Owner.statusLabel.Visible = true;
+			Owner.statusLabel.BringToFront();
 		}
 
 		/// <summary>
 		/// Frees the browser job that asked for the stop.
 		/// </summary>
-		internal void ᙈᙄ()
+		internal void FreeBrowserJob()
 		{
-			if (ᙊᙄ >= 0 && ᙊᙄ < ᝈ.CrawlJobs.Count)
+			if (BrowserIndex >= 0 && BrowserIndex < Owner.CrawlJobs.Count)
 			{
-				ᝈ.CrawlJobs[ᙊᙄ].CheckUsable(true, true);
+				Owner.CrawlJobs[BrowserIndex].CheckUsable(true, true);
 			}
 		}
 	}
@@ -238,60 +238,60 @@ public partial class CrawlerForm : Form
 	/// </summary>
 	private sealed class CaptchaNotifier
 	{
-		public bool ᙾᙄ;
+		public bool Appeared;
 
-		public int ᙊᙄ;
+		public int BrowserIndex;
 
-		public CrawlerForm ᝈ;
+		public CrawlerForm Owner;
 
-		internal void ᙎᙄ()
+		internal void RecordCaptcha()
 		{
-			ᝈ.CaptchaAppeared = ᙾᙄ;
-			ᝈ.CaptchaIndex = ᙾᙄ ? ᙊᙄ : -1;
-			ᝈ.crawler?.SetCaptchaAppreared(ᙾᙄ);
+			Owner.CaptchaAppeared = Appeared;
+			Owner.CaptchaIndex = Appeared ? BrowserIndex : -1;
+			Owner.crawler?.SetCaptchaAppreared(Appeared);
 		}
 	}
 
 	private sealed class StatusUpdater
 	{
-		public CrawlerForm ᝈ;
+		public CrawlerForm Owner;
 
-		public string ᙙᙄ;
+		public string Message;
 
-		internal void ᙚᙄ()
+		internal void ShowMessage()
 		{
-			ᝈ.LogTextBox.Text = ᙙᙄ;
+			Owner.LogTextBox.Text = Message;
 		}
 	}
 
 	/// <summary>
-	/// One result row: kind (ᙤᙄ), value (ᙢᙄ), second cell (ᙦᙄ), page (ᙨᙄ); ᙪᙄ becomes 0 once added.
+	/// One result row: its kind, value, second cell (Source) and page; Status becomes 0 once added.
 	/// </summary>
-	private sealed class UrlEnqueuer
+	private sealed class ResultRow
 	{
-		public CrawlerForm ᝈ;
+		public CrawlerForm Owner;
 
-		public int ᙤᙄ;
+		public int Kind;
 
-		public string ᙢᙄ;
+		public string Value;
 
-		public string ᙦᙄ;
+		public string Source;
 
-		public string ᙨᙄ;
+		public string PageUrl;
 
-		public short ᙪᙄ;
+		public short Status;
 
 		/// <summary>
 		/// Adds the row above the grid's new-row line and counts it for its page's domain.
 		/// </summary>
-		internal void ᙠᙄ()
+		internal void AddToGrid()
 		{
-			int row = ᝈ.resultGrid.Rows.Add(RowImage, ᙢᙄ, ᙦᙄ, ᙨᙄ, ᙤᙄ);
-			ᝈ.resultGrid.FirstDisplayedScrollingRowIndex = row;
-			ᙪᙄ = 0;
-			if (!string.IsNullOrEmpty(ᙨᙄ))
+			int row = Owner.resultGrid.Rows.Add(RowImage, Value, Source, PageUrl, Kind);
+			Owner.resultGrid.FirstDisplayedScrollingRowIndex = row;
+			Status = 0;
+			if (!string.IsNullOrEmpty(PageUrl))
 			{
-				ᝈ.IsDomainExhausted(ᙨᙄ, 1, false);
+				Owner.IsDomainExhausted(PageUrl, 1, false);
 			}
 		}
 	}
@@ -299,21 +299,21 @@ public partial class CrawlerForm : Form
 	/// <summary>
 	/// A saved result row read back: kind, value, second cell and page.
 	/// </summary>
-	private sealed class CrawlRequest
+	private sealed class SavedRow
 	{
 		public CrawlerForm Owner;
 
-		public int ImageIndex;
+		public int Kind;
 
-		public string Name;
+		public string Value;
 
-		public string Email;
+		public string Source;
 
-		public string Website;
+		public string PageUrl;
 
 		internal void AddRowToGrid()
 		{
-			Owner.resultGrid.Rows.Add(RowImage, Name, Email, Website, ImageIndex);
+			Owner.resultGrid.Rows.Add(RowImage, Value, Source, PageUrl, Kind);
 		}
 	}
 
@@ -395,25 +395,25 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// The busy flag for the start button and the toolbar: IsRunning true means idle (Start shown,
-	/// toolbar usable), false means a run is on (Stop shown, toolbar locked).
+	/// The busy flag for the start button and the toolbar: IsIdle true means no run is on (Start
+	/// shown, toolbar usable), false means a run is on (Stop shown, toolbar locked).
 	/// </summary>
 	private sealed class ControlStateUpdater
 	{
 		public CrawlerForm Owner;
 
-		public bool IsRunning;
+		public bool IsIdle;
 
 		internal void UpdateSearchButton()
 		{
-			Owner.openButton2.Text = IsRunning ? "Start" : UiStrings.StopButtonText;
-			Owner.openButton2.Image = IsRunning ? LorbeRen.Properties.Resources.search : LorbeRen.Properties.Resources.stop;
+			Owner.startToolButton.Text = IsIdle ? "Start" : UiStrings.StopButtonText;
+			Owner.startToolButton.Image = IsIdle ? LorbeRen.Properties.Resources.search : LorbeRen.Properties.Resources.stop;
 		}
 
 		internal void SetControlsEnabled()
 		{
-			Owner.SetToolbarEnabled(IsRunning);
-			Owner.stopToolButton.Enabled = IsRunning;
+			Owner.SetToolbarEnabled(IsIdle);
+			Owner.checkDomainsToolButton.Enabled = IsIdle;
 		}
 	}
 
@@ -503,7 +503,7 @@ public partial class CrawlerForm : Form
 
 		internal void ReadItemText()
 		{
-			ItemText = Owner.detailList.Items[RowIndex].Text;
+			ItemText = Owner.fileList.Items[RowIndex].Text;
 		}
 	}
 
@@ -527,12 +527,12 @@ public partial class CrawlerForm : Form
 
 		internal void ShowRowCount()
 		{
-			Owner.depthLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
+			Owner.pagesCountLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
 		}
 
 		internal void ShowItemCount()
 		{
-			Owner.countLabel2.Text = Owner.domainStats.Count.ToString();
+			Owner.domainsCountLabel.Text = Owner.domainStats.Count.ToString();
 		}
 	}
 
@@ -571,12 +571,12 @@ public partial class CrawlerForm : Form
 
 		internal void UpdateRowCount()
 		{
-			Owner.depthLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
+			Owner.pagesCountLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
 		}
 
 		internal void UpdateItemCount()
 		{
-			Owner.countLabel2.Text = Owner.domainStats.Count.ToString();
+			Owner.domainsCountLabel.Text = Owner.domainStats.Count.ToString();
 		}
 	}
 
@@ -649,7 +649,7 @@ public partial class CrawlerForm : Form
 			/// <summary>
 			/// Hidden inputs that carry a value.
 			/// </summary>
-			internal static readonly Func<HtmlNode, bool> ᥔᙃ = node => node.GetAttributeValue(UiStrings.ᢤᙏ, "").Length > 0;
+			internal static readonly Func<HtmlNode, bool> HasValueAttribute = node => node.GetAttributeValue(UiStrings.ᢤᙏ, "").Length > 0;
 		}
 	}
 }

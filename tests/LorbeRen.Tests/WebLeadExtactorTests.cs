@@ -42,7 +42,7 @@ namespace LorbeRen.Tests
 			ready.WaitOne(30000);
 			// Phone filters set, so Start does not ask for them; the last queue is not offered again.
 			File.WriteAllText((string)Call(form, "GetTempFilePath", "AutoSettings.dat"), "CountryCodes=+1");
-			Ui(form, () => Get<CheckBox>(form, "downHighlighter").Checked = false);
+			Ui(form, () => Get<CheckBox>(form, "chkKeepLastQueue").Checked = false);
 			return form;
 		}
 
@@ -81,7 +81,7 @@ namespace LorbeRen.Tests
 			Ui(form, () =>
 			{
 				Get<TabControl>(form, "tabSources").SelectedIndex = tab;
-				Call(form, "kx", null, EventArgs.Empty);
+				Call(form, "StartSearch", null, EventArgs.Empty);
 			});
 		}
 
@@ -102,7 +102,7 @@ namespace LorbeRen.Tests
 				Get<RichTextBox>(form, "rtbKeywords").Text = "red shoes\nblue hats";
 				Call(form, "AddkeyBtn_Click", null, EventArgs.Empty);
 				Get<ListView>(form, "lvKeywords").Items[0].Selected = true;
-				Call(form, "kg", null, EventArgs.Empty);
+				Call(form, "RemoveSelectedKeywords", null, EventArgs.Empty);
 				Get<TabControl>(form, "tabSources").SelectedIndex = 1;
 				Get<TextBox>(form, "txtWebsites").Text = "a.example.test\nhttp://b.example.test";
 				Call(form, "btnAddWebsite_Click", null, EventArgs.Empty);
@@ -139,7 +139,7 @@ namespace LorbeRen.Tests
 				Open();
 				Ui(form, () =>
 				{
-					ListViewItem engine = Get<ListView>(form, "listView1").Items.Add("Google Local");
+					ListViewItem engine = Get<ListView>(form, "lvSearchEngines").Items.Add("Google Local");
 					engine.SubItems.Add("International");
 					engine.SubItems.Add(site.Url("search") + "?q=%search%&start=%page%");
 					engine.Checked = true;
@@ -169,7 +169,7 @@ namespace LorbeRen.Tests
 		private static void Prepare(WebLeadExtactor w, string settings, params string[] sites)
 		{
 			File.WriteAllText((string)Call(w, "GetTempFilePath", "AutoSettings.dat"), "CountryCodes=+1" + Environment.NewLine + settings);
-			Get<CheckBox>(w, "downHighlighter").Checked = false;
+			Get<CheckBox>(w, "chkKeepLastQueue").Checked = false;
 			ComboBox threads = Get<ComboBox>(w, "cb_gThreads");
 			threads.SelectedIndex = threads.Items.IndexOf("1");
 			Get<TabControl>(w, "tabSources").SelectedIndex = 1;
@@ -177,8 +177,8 @@ namespace LorbeRen.Tests
 			Array.ForEach(sites, site => Get<ListView>(w, "lvWebSites").Items.Add(site));
 		}
 
-		// The run has ended and the window is idle: Start and the tabs are enabled again.
-		private static bool Idle(WebLeadExtactor w) => !(bool)Call(w, "kb", false) && Get<Button>(w, "btnStart").Enabled && Get<TabControl>(w, "tabSources").Controls.Cast<Control>().All(c => c.Enabled);
+		// The run has ended and the window is idle: Start and the tabs are dataSaved again.
+		private static bool Idle(WebLeadExtactor w) => !(bool)Call(w, "IsRunning", false) && Get<Button>(w, "btnStart").Enabled && Get<TabControl>(w, "tabSources").Controls.Cast<Control>().All(c => c.Enabled);
 
 		[Fact]
 		public void PauseHoldsTheCrawlAndAfterStopTheWindowIsIdleForTheNextCrawl()
@@ -228,10 +228,10 @@ namespace LorbeRen.Tests
 						Get<Button>(w, "btnStart").PerformClick();
 						// The end-of-run save is armed, and when the window is idle (after the save)
 						// every row of the run is in the grid.
-						Assert.False(Get<bool>(w, "enabled"));
+						Assert.False(Get<bool>(w, "dataSaved"));
 						Assert.True(ui.WaitUntil(() => Idle(w), 20));
 						Assert.Equal(start == next.Url("b") ? 8 : 6, Rows(w).Count);
-						Assert.True(Get<bool>(w, "enabled"));
+						Assert.True(Get<bool>(w, "dataSaved"));
 					}
 				});
 			}
@@ -263,7 +263,7 @@ namespace LorbeRen.Tests
 			FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
 			{
 				Prepare(w, "", "http://127.0.0.1:99999/");
-				Get<RadioButton>(w, "ei").Checked = true;
+				Get<RadioButton>(w, "rbInternalLinksOnly").Checked = true;
 				Get<Button>(w, "btnStart").PerformClick();
 				Assert.True(ui.WaitUntil(() => Idle(w), 20));
 				Assert.Contains(ui.Messages, m => m.Contains("Invalid URL:http://127.0.0.1:99999/"));
@@ -283,7 +283,7 @@ namespace LorbeRen.Tests
 			{
 				FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
 				{
-					ListViewItem engine = Assert.Single(Get<ListView>(w, "listView1").Items.Cast<ListViewItem>());
+					ListViewItem engine = Assert.Single(Get<ListView>(w, "lvSearchEngines").Items.Cast<ListViewItem>());
 					Assert.Equal(new[] { "Test Engine", "Here", "http://127.0.0.1:8080/search?q=%search%" }, engine.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text));
 				});
 			}
@@ -298,7 +298,7 @@ namespace LorbeRen.Tests
 		public void FilterRemovesMatchingContacts()
 		{
 			Open();
-			FilterForm filter = Get<FilterForm>(form, "an");
+			FilterForm filter = Get<FilterForm>(form, "filterForm");
 			filter.Shown += (s, e) =>
 			{
 				Get<TextBox>(filter, "filtersBox").Text = "spam";
@@ -306,7 +306,7 @@ namespace LorbeRen.Tests
 			};
 			Call(form, "AddEmailAddress", 0, "spam@example.test", "", "http://a.example.test/");
 			Call(form, "AddEmailAddress", 0, "good@example.test", "", "http://a.example.test/");
-			Ui(form, () => Call(form, "B9AAA", null, EventArgs.Empty));
+			Ui(form, () => Call(form, "FilterContacts", null, EventArgs.Empty));
 			Assert.Equal(new[] { "0 good@example.test" }, Rows(form));
 		}
 
@@ -357,7 +357,7 @@ namespace LorbeRen.Tests
 				Call(form, "SaveSearchSettings");
 				Get<ListView>(form, "lvKeywords").Items.Clear();
 				Get<ListView>(form, "lvWebSites").Items.Clear();
-				Call(form, "lk", null, EventArgs.Empty);
+				Call(form, "LoadLastSession", null, EventArgs.Empty);
 			});
 			Assert.Equal("saved keyword", Get<ListView>(form, "lvKeywords").Items[0].Text);
 			Assert.Equal("http://saved.example.test", Get<ListView>(form, "lvWebSites").Items[0].Text);
@@ -371,9 +371,9 @@ namespace LorbeRen.Tests
 				Get<ListView>(w, "lvKeywords").Items.Add("red shoes");
 				Get<ListView>(w, "lvWebSites").Items.Add("http://a.example.test");
 				Call(w, "AddEmailAddress", 0, "a@example.test", "", "http://a.example.test/");
-				Call(w, "jx", null, EventArgs.Empty);
+				Call(w, "ClearKeywords", null, EventArgs.Empty);
 				Call(w, "deleteWebbtn_Click", null, EventArgs.Empty);
-				Call(w, "lb", null, EventArgs.Empty);
+				Call(w, "ClearContacts", null, EventArgs.Empty);
 				Assert.Empty(Get<ListView>(w, "lvKeywords").Items);
 				Assert.Empty(Get<ListView>(w, "lvWebSites").Items);
 				Assert.Empty(Rows(w));
@@ -383,8 +383,8 @@ namespace LorbeRen.Tests
 		}
 
 		// The licence check refuses export and opening a result's URL; past it, the workbook writer
-		// (WriteWorkbook) writes the kinds the export options pick (ky) one under another, and the
-		// Excel objects are released (lx) without a message.
+		// (WriteWorkbook) writes the kinds the export options pick (IsKindExported) one under another,
+		// and the Excel objects are released (ReleaseObject) without a message.
 		[Fact]
 		public void ExportAndOpeningAUrlAreRefusedAndTheWorkbookHoldsThePickedKindsWithoutGaps()
 		{
@@ -396,18 +396,18 @@ namespace LorbeRen.Tests
 				Call(w, "AddEmailAddress", 8, "lead@gmail.test", "Home", "http://a.example.test/");
 				Call(w, "AddEmailAddress", 1, "+15551234567", "Home", "http://a.example.test/");
 				Call(w, "AddEmailAddress", 0, "desk@example.test", "Shop", "http://b.example.test/");
-				Call(w, "kz", null, EventArgs.Empty);
-				Call(w, "ke", null, new DataGridViewCellEventArgs(3, 0));
+				Call(w, "ExportContacts", null, EventArgs.Empty);
+				Call(w, "OpenRowUrl", null, new DataGridViewCellEventArgs(3, 0));
 				Assert.Empty(dialogs);
-				SaveOptions options = Get<SaveOptions>(w, "bp");
+				SaveOptions options = Get<SaveOptions>(w, "options");
 				Get<CheckBox>(options, "allCheck").Checked = false;
 				Get<CheckBox[]>(options, "kindChecks")[0].Checked = true;
 				Get<CheckBox[]>(options, "kindChecks")[8].Checked = true;
-				Assert.False((bool)Call(w, "ky", 1));
+				Assert.False((bool)Call(w, "IsKindExported", 1));
 				Call(w, "WriteWorkbook", new SaveFileDialog { FileName = path });
 				Microsoft.Office.Interop.Excel.Application excel = new Microsoft.Office.Interop.Excel.Application();
-				Call(w, "lx", excel.Workbooks.Add(null));
-				Call(w, "lx", excel);
+				Call(w, "ReleaseObject", excel.Workbooks.Add(null));
+				Call(w, "ReleaseObject", excel);
 				Assert.Empty(ui.Messages);
 			});
 			using (DocumentFormat.OpenXml.Packaging.SpreadsheetDocument book = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(path, false))
@@ -424,17 +424,18 @@ namespace LorbeRen.Tests
 			FormHarness.Run(() => new WebLeadExtactor(), (w, ui) =>
 			{
 				Func<string, string> file = name => (string)Call(w, "GetTempFilePath", name);
-				// As lm and ll write them: contact,title,url,kind; cx;dv;cy;cz;de; one link a line.
+				// As SaveData and SaveProcessedLink write them: contact,title,url,kind;
+				// lblQueueValue;lblWaitingValue;lblPagesCrawledValue;lblContactsValue;lblUrlsFoundValue; one link a line.
 				File.WriteAllText(file("GridData.csv"), "a@example.test,,http://a.example.test/,0" + Environment.NewLine);
 				File.WriteAllText(file("stats.dat"), "5;9;7;1;1");
 				File.WriteAllText(file("LinksProcessed.dat"), "http://a.example.test/\nhttp://b.example.test/\n");
 				File.Delete(file("UnprocesssedLinks.dat"));
-				Call(w, "lk", null, EventArgs.Empty);
+				Call(w, "LoadLastSession", null, EventArgs.Empty);
 				// The processed links join the window's history of crawled pages (shared by windows).
-				ConcurrentDictionary<string, object> crawled = Get<ConcurrentDictionary<string, object>>(w, "CGAA1");
-				Assert.True(ui.WaitUntil(() => crawled.ContainsKey("http://b.example.test/") && Get<Label>(w, "cy").Text == crawled.Count.ToString(), 10));
+				ConcurrentDictionary<string, object> crawled = Get<ConcurrentDictionary<string, object>>(w, "visitedUrls");
+				Assert.True(ui.WaitUntil(() => crawled.ContainsKey("http://b.example.test/") && Get<Label>(w, "lblPagesCrawledValue").Text == crawled.Count.ToString(), 10));
 				Assert.Equal(new[] { "0 a@example.test" }, Rows(w));
-				Assert.Equal("5", Get<Label>(w, "cx").Text);
+				Assert.Equal("5", Get<Label>(w, "lblQueueValue").Text);
 				foreach (string name in new[] { "GridData.csv", "stats.dat", "LinksProcessed.dat" })
 					File.Delete(file(name));
 			});
@@ -451,8 +452,8 @@ namespace LorbeRen.Tests
 					dialogs.Add(d);
 					d.DialogResult = DialogResult.Cancel;
 				};
-				Call(w, "le", null, EventArgs.Empty);
-				Call(w, "ld", null, EventArgs.Empty);
+				Call(w, "ShowAbout", null, EventArgs.Empty);
+				Call(w, "ShowHelpFile", null, EventArgs.Empty);
 				Assert.IsType<AboutForm>(Assert.Single(dialogs));
 				Assert.Contains("Help.chm", Assert.Single(ui.Messages));
 			});

@@ -13,57 +13,58 @@ namespace LorbeRen
         {
             try
             {
-                gl.Invoke((MethodInvoker)(() =>
+                lblStoppingNotice.Invoke((MethodInvoker)(() =>
                 {
-                    gl.Left = (gl.Parent.Width - gl.Width) / 2;
-                    gl.Top = (gl.Parent.Height - gl.Height) / 2;
-                    gl.Text = "Loading auto save data. Please Wait...";
-                    gl.Visible = true;
+                    lblStoppingNotice.Left = (lblStoppingNotice.Parent.Width - lblStoppingNotice.Width) / 2;
+                    lblStoppingNotice.Top = (lblStoppingNotice.Parent.Height - lblStoppingNotice.Height) / 2;
+                    lblStoppingNotice.Text = "Loading auto save data. Please Wait...";
+                    lblStoppingNotice.Visible = true;
                 }));
 
 
 
                 // GridData.csv gates the whole grid and stats restore: if it is missing, stats.dat
                 // is never read, but the pending and processed link lists below are still loaded.
-                string atmpFilePath = GetTempFilePath("GridData.csv");
-                if (System.IO.File.Exists(atmpFilePath))
+                string path = GetTempFilePath("GridData.csv");
+                if (System.IO.File.Exists(path))
                 {
-                    // Each row is split on ',' as lm writes it (commas in values became ';'), and
-                    // only rows with exactly four fields are kept. The fourth field must parse as
-                    // an integer, or Convert.ToInt32 throws and the outer catch ends the whole load.
-                    foreach (var p in System.IO.File.ReadLines(atmpFilePath).Select(x => x.Split(new string[] { "," }, StringSplitOptions.None)).Where(y => y.Length == 4))
+                    // Each row is split on ',' as SaveData writes it (commas in values became ';'),
+                    // and only rows with exactly four fields are kept. The fourth field must parse
+                    // as an integer, or Convert.ToInt32 throws and the outer catch ends the whole
+                    // load.
+                    foreach (var fields in System.IO.File.ReadLines(path).Select(x => x.Split(new string[] { "," }, StringSplitOptions.None)).Where(y => y.Length == 4))
                     {
-                        ln(Convert.ToInt32(p[3]), p[0], p[1], p[2]);
+                        AddContactRow(Convert.ToInt32(fields[3]), fields[0], fields[1], fields[2]);
                     }
 
-                    atmpFilePath = GetTempFilePath("stats.dat");
-                    if (System.IO.File.Exists(atmpFilePath))
+                    path = GetTempFilePath("stats.dat");
+                    if (System.IO.File.Exists(path))
                     {
                         // Only the first non-blank line that parses is used; the break below stops
-                        // the loop after it. lm writes cx;dv;cy;cz;de. A line with fewer than five
-                        // ';' fields throws on param[4], lands in the empty catch, and the next
+                        // the loop after it. SaveData writes lblQueueValue;lblWaitingValue;lblPagesCrawledValue;lblContactsValue;lblUrlsFoundValue. A line with fewer than
+                        // five ';' fields throws on stats[4], lands in the empty catch, and the next
                         // line is tried.
-                        foreach (var line in System.IO.File.ReadLines(atmpFilePath).Where(x => !string.IsNullOrWhiteSpace(x)))
+                        foreach (var line in System.IO.File.ReadLines(path).Where(x => !string.IsNullOrWhiteSpace(x)))
                         {
                             try
                             {
-                                var param = line.Split(';');
+                                var stats = line.Split(';');
 
-                                cx.Invoke((MethodInvoker)(() =>
+                                lblQueueValue.Invoke((MethodInvoker)(() =>
                                 {
-                                    cx.Text = param[0];
+                                    lblQueueValue.Text = stats[0];
                                 }));
-                                cy.Invoke((MethodInvoker)(() =>
+                                lblPagesCrawledValue.Invoke((MethodInvoker)(() =>
                                 {
-                                    cy.Text = param[2];
+                                    lblPagesCrawledValue.Text = stats[2];
                                 }));
-                                cz.Invoke((MethodInvoker)(() =>
+                                lblContactsValue.Invoke((MethodInvoker)(() =>
                                 {
-                                    cz.Text = param[3];
+                                    lblContactsValue.Text = stats[3];
                                 }));
-                                de.Invoke((MethodInvoker)(() =>
+                                lblUrlsFoundValue.Invoke((MethodInvoker)(() =>
                                 {
-                                    de.Text = param[4];
+                                    lblUrlsFoundValue.Text = stats[4];
                                 }));
                                 break;
                             }
@@ -76,62 +77,62 @@ namespace LorbeRen
                     // This overwrites the count just read from stats.dat with the grid's row
                     // count. The minus one assumes the grid keeps one extra row, such as the
                     // new-row placeholder.
-                    cz.Invoke((MethodInvoker)(() =>
+                    lblContactsValue.Invoke((MethodInvoker)(() =>
                     {
-                        cz.Text = (cq.Rows.Count - 1).ToString();
+                        lblContactsValue.Text = (dataGridView.Rows.Count - 1).ToString();
                     }));
                 }
 
                 // This runs whether or not any file was found, so it also replaces the stats.dat
                 // value written into this label.
-                de.Invoke((MethodInvoker)(() =>
+                lblUrlsFoundValue.Invoke((MethodInvoker)(() =>
                 {
-                    de.Text = ay.Count.ToString();
+                    lblUrlsFoundValue.Text = cdExtractedPages.Count.ToString();
                 }));
 
-                atmpFilePath = GetTempFilePath("LinksProcessed.dat");
-                if (System.IO.File.Exists(atmpFilePath))
+                path = GetTempFilePath("LinksProcessed.dat");
+                if (System.IO.File.Exists(path))
                 {
-                    foreach (var item in System.IO.File.ReadLines(atmpFilePath).Where(x => !string.IsNullOrWhiteSpace(x)))
+                    foreach (var item in System.IO.File.ReadLines(path).Where(x => !string.IsNullOrWhiteSpace(x)))
                     {
                         // TryAdd ignores duplicates, so a URL repeated in the file is counted once
                         // in the label below.
-                        CGAA1.TryAdd(item.Trim(), null);
+                        visitedUrls.TryAdd(item.Trim(), null);
                     }
 
-                    cy.Invoke((MethodInvoker)(() =>
+                    lblPagesCrawledValue.Invoke((MethodInvoker)(() =>
                     {
-                        cy.Text = CGAA1.Count.ToString();
+                        lblPagesCrawledValue.Text = visitedUrls.Count.ToString();
                     }));
 
                 }
 
                 // This file must be read after LinksProcessed.dat, because links already present
-                // in CGAA1 are skipped here rather than queued again.
-                atmpFilePath = GetTempFilePath("UnprocesssedLinks.dat");
-                if (System.IO.File.Exists(atmpFilePath))
+                // in visitedUrls are skipped here rather than queued again.
+                path = GetTempFilePath("UnprocesssedLinks.dat");
+                if (System.IO.File.Exists(path))
                 {
-                    if (BGAAA == null)
+                    if (pendingPages == null)
                     {
-                        BGAAA = new System.Collections.Concurrent.ConcurrentQueue<Abot.Poco.PageToCrawl>();
+                        pendingPages = new System.Collections.Concurrent.ConcurrentQueue<Abot.Poco.PageToCrawl>();
                     }
 
                     // The set is seeded with the URLs already in the queue, so a second load, or
                     // links queued before the load, do not produce duplicate entries.
                     var uniqueLinks = new System.Collections.Concurrent.ConcurrentDictionary<string, object>();
-                    foreach (var old in BGAAA)
+                    foreach (var queued in pendingPages)
                     {
-                        uniqueLinks.TryAdd(old.Uri.AbsoluteUri, null);
+                        uniqueLinks.TryAdd(queued.Uri.AbsoluteUri, null);
                     }
 
                     // Lines are not trimmed, unlike the processed list, so a trailing space makes
-                    // a link miss the CGAA1 match. A blank or relative line makes the Uri
+                    // a link miss the visitedUrls match. A blank or relative line makes the Uri
                     // constructor throw, and that one line is skipped by the empty catch.
-                    foreach (var link in System.IO.File.ReadLines(atmpFilePath))
+                    foreach (var link in System.IO.File.ReadLines(path))
                     {
                         try
                         {
-                            if (CGAA1.ContainsKey(link))
+                            if (visitedUrls.ContainsKey(link))
                             {
                                 continue;
                             }
@@ -140,36 +141,36 @@ namespace LorbeRen
                                 continue;
                             }
 
-                            // A CrawledPage is queued as the PageToCrawl that BGAAA holds.
+                            // A CrawledPage is queued as the PageToCrawl that pendingPages holds.
                             var crawledPage = new Abot.Poco.CrawledPage(new System.Uri(link));
-                            BGAAA.Enqueue(crawledPage);
+                            pendingPages.Enqueue(crawledPage);
                         }
                         catch (Exception ex)
                         {
                         }
                     }
 
-                    cx.Invoke((MethodInvoker)(() =>
+                    lblQueueValue.Invoke((MethodInvoker)(() =>
                     {
-                        cx.Text = BGAAA.Count.ToString();
+                        lblQueueValue.Text = pendingPages.Count.ToString();
                     }));
                 }
 
                 // The overlay text is reset to the stop-crawl message so the label can be reused
                 // later. The catch below does the same, so a failed load never leaves the overlay
                 // showing.
-                gl.Invoke((MethodInvoker)(() =>
+                lblStoppingNotice.Invoke((MethodInvoker)(() =>
                 {
-                    gl.Visible = false;
-                    gl.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
+                    lblStoppingNotice.Visible = false;
+                    lblStoppingNotice.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
                 }));
             }
             catch (Exception ex)
             {
-                gl.Invoke((MethodInvoker)(() =>
+                lblStoppingNotice.Invoke((MethodInvoker)(() =>
                 {
-                    gl.Visible = false;
-                    gl.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
+                    lblStoppingNotice.Visible = false;
+                    lblStoppingNotice.Text = "The crawler is stopping connections. This process will take some time to complete. Please Wait...";
                 }));
             }
         }
@@ -182,13 +183,13 @@ namespace LorbeRen
         {
             try
             {
-                string aTempFolderName = System.AppDomain.CurrentDomain.FriendlyName;
-                aTempFolderName = aTempFolderName.Substring(0, aTempFolderName.IndexOf('.'));
-                string atmpFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), aTempFolderName);
-                System.IO.Directory.CreateDirectory(atmpFolder);
+                string folderName = System.AppDomain.CurrentDomain.FriendlyName;
+                folderName = folderName.Substring(0, folderName.IndexOf('.'));
+                string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), folderName);
+                System.IO.Directory.CreateDirectory(folder);
                 // The separator is hard-coded as '\\' instead of using Path.Combine, so the path
                 // is Windows-only.
-                return atmpFolder + "\\" + filename;
+                return folder + "\\" + filename;
             }
             catch (Exception ex)
             {
@@ -201,22 +202,22 @@ namespace LorbeRen
         {
             try
             {
-                if (!am.AutoSave)
+                if (!autoSettings.AutoSave)
                 {
                     return;
                 }
 
-                // cg and cf are closed and cleared before the files are truncated, because
+                // gridWriter and linksWriter are closed and cleared before the files are truncated, because
                 // FileMode.Create on a file another stream still holds open would fail.
-                if (cg != null)
+                if (gridWriter != null)
                 {
-                    cg.Close();
-                    cg = null;
+                    gridWriter.Close();
+                    gridWriter = null;
                 }
-                if (cf != null)
+                if (linksWriter != null)
                 {
-                    cf.Close();
-                    cf = null;
+                    linksWriter.Close();
+                    linksWriter = null;
                 }
 
                 // FileMode.Create truncates each file to zero length, so the saved data is emptied
@@ -231,8 +232,8 @@ namespace LorbeRen
                 file = new System.IO.StreamWriter(System.IO.File.Open(GetTempFilePath("UnprocesssedLinks.dat"), System.IO.FileMode.Create), System.Text.Encoding.UTF8);
                 file.Close();
 
-                // ci is reset to zero together with the truncated files.
-                ci = 0;
+                // autoSavedRowCount is reset to zero together with the truncated files.
+                autoSavedRowCount = 0;
             }
             catch (Exception ex)
             {
@@ -244,7 +245,7 @@ namespace LorbeRen
         {
             try
             {
-                if (!am.AutoSave)
+                if (!autoSettings.AutoSave)
                 {
                     return;
                 }
@@ -262,9 +263,9 @@ namespace LorbeRen
                 // The cursor is reset only on success; if an exception occurs, the wait cursor
                 // remains.
                 System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
-                foreach (ListViewItem lItem in ey.Items)
+                foreach (ListViewItem item in lvKeywords.Items)
                 {
-                    sb.Append(lItem.SubItems[0].Text);
+                    sb.Append(item.SubItems[0].Text);
                     sb.Append("^!~");
                 }
                 sb.AppendLine("");
@@ -275,9 +276,9 @@ namespace LorbeRen
 
                 sb.Append("***#####([WebSitesList]***#####)");
                 sb.AppendLine("");
-                foreach (ListViewItem lItem in B30AA.Items)
+                foreach (ListViewItem item in lvWebSites.Items)
                 {
-                    sb.Append(lItem.SubItems[0].Text);
+                    sb.Append(item.SubItems[0].Text);
                     sb.Append("^!~");
                 }
                 sb.AppendLine("");
@@ -300,61 +301,61 @@ namespace LorbeRen
         {
             try
             {
-                if (!am.AutoSave)
+                if (!autoSettings.AutoSave)
                 {
                     return;
                 }
 
                 System.Windows.Forms.Application.UseWaitCursor = false;
-                string atmpFilePath = GetTempFilePath("SearchSettings.dat");
-                if (!System.IO.File.Exists(atmpFilePath))
+                string path = GetTempFilePath("SearchSettings.dat");
+                if (!System.IO.File.Exists(path))
                 {
                     return;
                 }
 
-                var lines = System.IO.File.ReadLines(atmpFilePath);
+                var lines = System.IO.File.ReadLines(path);
 
-                // The code variable stays -1 until a header is seen, so any data line before the
-                // first header matches no case and is ignored.
-                int code = -1;
-                string[] seprator = { "^!~" };
+                // The section variable stays -1 until a header is seen, so any data line before
+                // the first header matches no case and is ignored.
+                int section = -1;
+                string[] separator = { "^!~" };
                 foreach (var line in lines)
                 {
-                    bool aNotread = true;
+                    bool isItemLine = true;
 
                     if (line.Contains("***#####([Keyword]***#####)"))
                     {
-                        aNotread = false;
-                        code = 0;
+                        isItemLine = false;
+                        section = 0;
                     }
                     else if (line.Contains("***#####([WebSitesList]***#####)"))
                     {
-                        aNotread = false;
-                        code = 1;
+                        isItemLine = false;
+                        section = 1;
                     }
 
-                    if (aNotread)
+                    if (isItemLine)
                     {
                         // StringSplitOptions.None keeps the empty entry after the trailing "^!~".
                         // The empty-value filters below discard it.
-                        string[] values = line.Split(seprator, StringSplitOptions.None);
+                        string[] values = line.Split(separator, StringSplitOptions.None);
                         if (values.Any())
                         {
-                            switch (code)
+                            switch (section)
                             {
                                 case 0:
                                     // Keywords whose text is already found in the list are
                                     // skipped. FindItemWithText matches by prefix, so a keyword
                                     // that starts an existing item's text is also skipped.
-                                    var keywordes = from lkeyword in values
+                                    var keywords = from keyword in values
                                                     select new
                                                     {
-                                                        Keyword = lkeyword,
-                                                        item = ey.FindItemWithText(lkeyword)
+                                                        Keyword = keyword,
+                                                        item = lvKeywords.FindItemWithText(keyword)
                                                     }
                                                     into c
                                                     where
-                                                      c.item == null || !ey.Items.Contains(c.item)
+                                                      c.item == null || !lvKeywords.Items.Contains(c.item)
                                                     select
                                                       c.Keyword
                                                     into k
@@ -362,9 +363,9 @@ namespace LorbeRen
                                                     select
                                                       k;
 
-                                    foreach (var wkeyword in keywordes)
+                                    foreach (var keyword in keywords)
                                     {
-                                        ey.Items.Add(new ListViewItem(wkeyword));
+                                        lvKeywords.Items.Add(new ListViewItem(keyword));
                                     }
                                     break;
                                 case 1:
@@ -372,20 +373,20 @@ namespace LorbeRen
                                     // saved with.
                                     var websites = from website in values where !string.IsNullOrWhiteSpace(website) select website into completeUrl select completeUrl;
 
-                                    var completewebsites = from completeUrl in websites
+                                    var newWebsites = from completeUrl in websites
                                                            select new
                                                            {
                                                                Website = completeUrl,
-                                                               item = B30AA.FindItemWithText(completeUrl.Trim())
+                                                               item = lvWebSites.FindItemWithText(completeUrl.Trim())
                                                            }
                                                                into c
                                                                where
-                                                                 c.item == null || !B30AA.Items.Contains(c.item)
+                                                                 c.item == null || !lvWebSites.Items.Contains(c.item)
                                                                select
                                                                  c.Website;
-                                    foreach (var website in completewebsites)
+                                    foreach (var website in newWebsites)
                                     {
-                                        B30AA.Items.Add(new ListViewItem(website.Trim()));
+                                        lvWebSites.Items.Add(new ListViewItem(website.Trim()));
                                     }
                                     break;
                             }
@@ -413,7 +414,7 @@ namespace LorbeRen
 
                 // Both AutoSave and the matching save option must be on, since otherwise the file
                 // is not kept up to date.
-                if (!am.AutoSave || !am.bSaveFetchedLinks)
+                if (!autoSettings.AutoSave || !autoSettings.bSaveFetchedLinks)
                 {
                     System.Windows.Forms.MessageBox.Show("You have not enabled this feature. Please go to advance settings and enable this fearture.", "Alert Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                     return;
@@ -444,7 +445,7 @@ namespace LorbeRen
                     return;
                 }
 
-                if (!am.AutoSave || !am.bSaveUnprocesssedLinks)
+                if (!autoSettings.AutoSave || !autoSettings.bSaveUnprocesssedLinks)
                 {
                     System.Windows.Forms.MessageBox.Show("You have not enabled this feature. Please go to advance settings and enable this fearture.", "Alert Message", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                     return;
@@ -467,8 +468,7 @@ namespace LorbeRen
 
         private void ShowSearchHelp(object sender, EventArgs e)
         {
-            SearchHelp asearchHelp = new SearchHelp();
-            asearchHelp.ShowDialog();
+            new SearchHelp().ShowDialog();
         }
 
         private void OpenContactPage(object sender, EventArgs e)
@@ -489,10 +489,10 @@ namespace LorbeRen
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            // cp is disposed here along with the form's own resources.
-            if (disposing && (cp != null))
+            // components is disposed here along with the form's own resources.
+            if (disposing && (components != null))
             {
-                cp.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

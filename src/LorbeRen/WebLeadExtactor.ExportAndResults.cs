@@ -16,7 +16,7 @@ namespace LorbeRen
 {
     public partial class WebLeadExtactor : Form
     {
-        private void kz(object sender, EventArgs e)
+        private void ExportContacts(object sender, EventArgs e)
         {
             try
             {
@@ -24,7 +24,7 @@ namespace LorbeRen
                 {
                     MessageBox.Show(Parent, "Your registration has been canceled due to refunding amount or any reason. Your software copy will not work properly." + Environment.NewLine + "Please contact support@vendor.example with your purchase information.", "Registeraton Cancelled");
                 }
-                else if (cq.RowCount < 2)
+                else if (dataGridView.RowCount < 2)
                 {
                     MessageBox.Show("contact list is empty.");
                 }
@@ -42,15 +42,15 @@ namespace LorbeRen
                         // state C9AA1 sets.
                         fs.Visible = false;
                         fv.Visible = false;
-                        cq.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                        dataGridView.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
                     }
-                    if (bp.ShowDialog() != DialogResult.OK)
+                    if (options.ShowDialog() != DialogResult.OK)
                     {
                         return;
                     }
                     // Export needs at least one of Contact, Website or Serial. Title alone is not
                     // enough.
-                    if (!bp.Contact && !bp.Website && !bp.Serial)
+                    if (!options.Contact && !options.Website && !options.Serial)
                     {
                         return;
                     }
@@ -74,10 +74,10 @@ namespace LorbeRen
                     {
                         // Without IsUnicode, StreamWriter uses its default encoding. With
                         // IsUnicode, it writes UTF-8 with a byte order mark.
-                        StreamWriter streamWriter = bp.IsUnicode ? new StreamWriter(File.Open(saveFileDialog.FileName.Trim(), FileMode.Create), Encoding.UTF8) : new StreamWriter(File.Open(saveFileDialog.FileName.Trim(), FileMode.Create));
+                        StreamWriter streamWriter = options.IsUnicode ? new StreamWriter(File.Open(saveFileDialog.FileName.Trim(), FileMode.Create), Encoding.UTF8) : new StreamWriter(File.Open(saveFileDialog.FileName.Trim(), FileMode.Create));
                         try
                         {
-                            var rowCount = cq.Rows.Count;
+                            var rowCount = dataGridView.Rows.Count;
                             var stringBuilder = new StringBuilder();
                             var pending = 0;
                             if (saveFileDialog.FileName.ToLower().EndsWith(".txt"))
@@ -91,31 +91,31 @@ namespace LorbeRen
                                     // Only cell 3 is tested against the empty string when cell 1
                                     // is empty. The title cell is read later with ToString and
                                     // must be non-null when Title is chosen.
-                                    if (cq.Rows[row].Cells[1].Value != null && (!(cq.Rows[row].Cells[1].Value.Equals("")) || !(cq.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(cq.Rows[row].Cells[4].Value)))
+                                    if (dataGridView.Rows[row].Cells[1].Value != null && (!(dataGridView.Rows[row].Cells[1].Value.Equals("")) || !(dataGridView.Rows[row].Cells[3].Value.Equals(""))) && IsKindExported(Convert.ToInt32(dataGridView.Rows[row].Cells[4].Value)))
                                     {
-                                        if (bp.Serial)
+                                        if (options.Serial)
                                         {
                                             stringBuilder.Append(serial++.ToString());
                                             // The separator goes out only if a later column will
                                             // follow, so no line ends with trailing tabs.
-                                            stringBuilder.Append(bp.Contact ? "\t\t" : bp.Title ? "\t\t" : bp.Website ? "\t\t" : "");
+                                            stringBuilder.Append(options.Contact ? "\t\t" : options.Title ? "\t\t" : options.Website ? "\t\t" : "");
                                         }
-                                        if (bp.Contact)
+                                        if (options.Contact)
                                         {
                                             // Contacts are padded to 50 characters and titles to
                                             // 100, so the columns line up in a plain text viewer.
                                             // Longer values push the next column out.
-                                            stringBuilder.Append(cq.Rows[row].Cells[1].Value.ToString().PadRight(50, ' '));
-                                            stringBuilder.Append(bp.Title ? "\t\t" : bp.Website ? "\t\t" : "");
+                                            stringBuilder.Append(dataGridView.Rows[row].Cells[1].Value.ToString().PadRight(50, ' '));
+                                            stringBuilder.Append(options.Title ? "\t\t" : options.Website ? "\t\t" : "");
                                         }
-                                        if (bp.Title)
+                                        if (options.Title)
                                         {
-                                            stringBuilder.Append(cq.Rows[row].Cells[2].Value.ToString().PadRight(100, ' '));
-                                            stringBuilder.Append(bp.Website ? "\t\t" : "");
+                                            stringBuilder.Append(dataGridView.Rows[row].Cells[2].Value.ToString().PadRight(100, ' '));
+                                            stringBuilder.Append(options.Website ? "\t\t" : "");
                                         }
-                                        if (bp.Website)
+                                        if (options.Website)
                                         {
-                                            stringBuilder.Append(cq.Rows[row].Cells[3].Value);
+                                            stringBuilder.Append(dataGridView.Rows[row].Cells[3].Value);
                                         }
                                         stringBuilder.AppendLine("");
                                         // Output is written every 101 lines, to keep the buffer
@@ -137,51 +137,51 @@ namespace LorbeRen
                             }
                             else
                             {
-                                if (bp.Serial)
+                                if (options.Serial)
                                 {
                                     // The CSV headers are fixed text here, unlike the xlsx path,
                                     // which copies the grid header texts. Field values are written
                                     // without quoting, so a comma inside a value splits the field.
                                     stringBuilder.Append("Sr#");
-                                    stringBuilder.Append(bp.Contact ? "," : bp.Title ? "," : bp.Website ? "," : "");
+                                    stringBuilder.Append(options.Contact ? "," : options.Title ? "," : options.Website ? "," : "");
                                 }
-                                if (bp.Contact)
+                                if (options.Contact)
                                 {
                                     stringBuilder.Append("Contacts");
-                                    stringBuilder.Append(bp.Title ? "," : bp.Website ? "," : "");
+                                    stringBuilder.Append(options.Title ? "," : options.Website ? "," : "");
                                 }
-                                if (bp.Title)
+                                if (options.Title)
                                 {
                                     stringBuilder.Append("Page Title");
-                                    stringBuilder.Append(bp.Website ? "," : "");
+                                    stringBuilder.Append(options.Website ? "," : "");
                                 }
-                                if (bp.Website)
+                                if (options.Website)
                                 {
                                     stringBuilder.Append("Websites");
                                 }
                                 stringBuilder.AppendLine("");
                                 for (var row = 0; row < rowCount; row++)
                                 {
-                                    if (cq.Rows[row].Cells[1].Value != null && (!(cq.Rows[row].Cells[1].Value.Equals("")) || !(cq.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(cq.Rows[row].Cells[4].Value)))
+                                    if (dataGridView.Rows[row].Cells[1].Value != null && (!(dataGridView.Rows[row].Cells[1].Value.Equals("")) || !(dataGridView.Rows[row].Cells[3].Value.Equals(""))) && IsKindExported(Convert.ToInt32(dataGridView.Rows[row].Cells[4].Value)))
                                     {
-                                        if (bp.Serial)
+                                        if (options.Serial)
                                         {
                                             stringBuilder.Append(serial++.ToString());
-                                            stringBuilder.Append(bp.Contact ? "," : bp.Title ? "," : bp.Website ? "," : "");
+                                            stringBuilder.Append(options.Contact ? "," : options.Title ? "," : options.Website ? "," : "");
                                         }
-                                        if (bp.Contact)
+                                        if (options.Contact)
                                         {
-                                            stringBuilder.Append(cq.Rows[row].Cells[1].Value);
-                                            stringBuilder.Append(bp.Title ? "," : bp.Website ? "," : "");
+                                            stringBuilder.Append(dataGridView.Rows[row].Cells[1].Value);
+                                            stringBuilder.Append(options.Title ? "," : options.Website ? "," : "");
                                         }
-                                        if (bp.Title)
+                                        if (options.Title)
                                         {
-                                            stringBuilder.Append(cq.Rows[row].Cells[2].Value);
-                                            stringBuilder.Append(bp.Website ? "," : "");
+                                            stringBuilder.Append(dataGridView.Rows[row].Cells[2].Value);
+                                            stringBuilder.Append(options.Website ? "," : "");
                                         }
-                                        if (bp.Website)
+                                        if (options.Website)
                                         {
-                                            stringBuilder.Append(cq.Rows[row].Cells[3].Value);
+                                            stringBuilder.Append(dataGridView.Rows[row].Cells[3].Value);
                                         }
                                         stringBuilder.AppendLine("");
                                         if (++pending > 100)
@@ -204,15 +204,15 @@ namespace LorbeRen
                     }
                 }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                MessageBox.Show(ex1.ToString(), "Save Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ex.ToString(), "Save Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
         /// <summary>
-        /// The workbook export kz runs for an .xlsx name: the chosen columns, a header row, then the
-        /// kept rows one under another.
+        /// The workbook export ExportContacts runs for an .xlsx name: the chosen columns, a header
+        /// row, then the kept rows one under another.
         /// </summary>
         private void WriteWorkbook(SaveFileDialog saveFileDialog)
         {
@@ -242,55 +242,55 @@ namespace LorbeRen
                     0,
                     0
                 };
-                if (bp.Serial)
+                if (options.Serial)
                 {
                     widths[column - 1] = 10;
                     sheet.Cells[1, column++] = "Sr#";
                 }
-                if (bp.Contact)
+                if (options.Contact)
                 {
                     widths[column - 1] = 35;
-                    sheet.Cells[1, column++] = cq.Columns[1].HeaderText;
+                    sheet.Cells[1, column++] = dataGridView.Columns[1].HeaderText;
                 }
-                if (bp.Title)
+                if (options.Title)
                 {
                     widths[column - 1] = 35;
-                    sheet.Cells[1, column++] = cq.Columns[2].HeaderText;
+                    sheet.Cells[1, column++] = dataGridView.Columns[2].HeaderText;
                 }
-                if (bp.Website)
+                if (options.Website)
                 {
                     widths[column - 1] = 50;
                     // The last optional column does not advance column, because
                     // nothing follows it.
-                    sheet.Cells[1, column] = cq.Columns[3].HeaderText;
+                    sheet.Cells[1, column] = dataGridView.Columns[3].HeaderText;
                 }
                 // The last grid row is the empty new-entry row, so it is skipped.
-                for (var row = 0; row < cq.Rows.Count - 1; row++)
+                for (var row = 0; row < dataGridView.Rows.Count - 1; row++)
                 {
                     // Cells 2 and 3 are compared with Equals without a null check. A
                     // row with a null title or URL throws here and ends the whole
                     // export in the catch below.
-                    if (cq.Rows[row].Cells[1].Value != null && (!(cq.Rows[row].Cells[2].Value.Equals("")) || !(cq.Rows[row].Cells[3].Value.Equals(""))) && ky(Convert.ToInt32(cq.Rows[row].Cells[4].Value)))
+                    if (dataGridView.Rows[row].Cells[1].Value != null && (!(dataGridView.Rows[row].Cells[2].Value.Equals("")) || !(dataGridView.Rows[row].Cells[3].Value.Equals(""))) && IsKindExported(Convert.ToInt32(dataGridView.Rows[row].Cells[4].Value)))
                     {
                         column = 1;
                         // Kept rows go one under another, as in the text export; the serial
                         // number starts at 0.
                         sheetRow++;
-                        if (bp.Serial)
+                        if (options.Serial)
                         {
                             sheet.Cells[sheetRow, column++] = serial++.ToString();
                         }
-                        if (bp.Contact)
+                        if (options.Contact)
                         {
-                            sheet.Cells[sheetRow, column++] = cq.Rows[row].Cells[1].Value?.ToString() ?? "";
+                            sheet.Cells[sheetRow, column++] = dataGridView.Rows[row].Cells[1].Value?.ToString() ?? "";
                         }
-                        if (bp.Title)
+                        if (options.Title)
                         {
-                            sheet.Cells[sheetRow, column++] = cq.Rows[row].Cells[2].Value?.ToString() ?? "";
+                            sheet.Cells[sheetRow, column++] = dataGridView.Rows[row].Cells[2].Value?.ToString() ?? "";
                         }
-                        if (bp.Website)
+                        if (options.Website)
                         {
-                            sheet.Cells[sheetRow, column] = cq.Rows[row].Cells[3].Value?.ToString() ?? "";
+                            sheet.Cells[sheetRow, column] = dataGridView.Rows[row].Cells[3].Value?.ToString() ?? "";
                         }
                     }
                 }
@@ -311,12 +311,12 @@ namespace LorbeRen
                 workbook.Saved = true;
                 workbook.Close(0, Missing.Value, Missing.Value);
                 excel.Quit();
-                // lx is given each COM object after Quit. Release here lets the Excel
+                // ReleaseObject is given each COM object after Quit. Release here lets the Excel
                 // process exit.
-                lx(excel);
-                lx(workbook);
-                lx(sheet);
-                lx(range);
+                ReleaseObject(excel);
+                ReleaseObject(workbook);
+                ReleaseObject(sheet);
+                ReleaseObject(range);
             }
             catch (Exception ex)
             {
@@ -324,28 +324,27 @@ namespace LorbeRen
             }
         }
 
-        private void la(bool enable = true)
+        private void EnableCommands(bool enable = true)
         {
-            bool bEnable = enable;
             try
             {
-                // Runs on fh's UI thread, so this can be called from worker threads. Errors, for
+                // Runs on mainToolStrip's UI thread, so this can be called from worker threads. Errors, for
                 // example when the form is already disposed, are ignored.
-                fh.Invoke(new MethodInvoker(delegate
+                mainToolStrip.Invoke(new MethodInvoker(delegate
                 {
-                    fk.Enabled = bEnable;
-                    fi.Enabled = bEnable;
-                    ft.Enabled = bEnable;
-                    fm.Enabled = bEnable;
-                    fs.Enabled = bEnable;
-                    fp.Enabled = bEnable;
-                    fn.Enabled = bEnable;
-                    fq.Enabled = bEnable;
-                    C60A1.Enabled = bEnable;
-                    dj.Enabled = bEnable;
-                    dk.Enabled = bEnable;
-                    dm.Enabled = bEnable;
-                    C70A1.Enabled = bEnable;
+                    startSearch.Enabled = enable;
+                    saveResults.Enabled = enable;
+                    clearResults.Enabled = enable;
+                    filterResults.Enabled = enable;
+                    fs.Enabled = enable;
+                    loadSavedButton.Enabled = enable;
+                    logButton.Enabled = enable;
+                    optionsButton.Enabled = enable;
+                    exportMenuItem.Enabled = enable;
+                    optionsMenuItem.Enabled = enable;
+                    filtersMenuItem.Enabled = enable;
+                    loadAutoSavedMenuItem.Enabled = enable;
+                    registerMenuItem.Enabled = enable;
                 }));
             }
             catch (Exception)
@@ -353,29 +352,29 @@ namespace LorbeRen
             }
         }
 
-        private void lb(object sender, EventArgs e)
+        private void ClearContacts(object sender, EventArgs e)
         {
             if (MessageBox.Show("Are you sure to clear the Contacts list?", "Top Lead Extractor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                cq.Rows.Clear();
+                dataGridView.Rows.Clear();
                 // The dedupe sets are replaced along with the grid rows. Otherwise, contacts that
                 // were cleared could never be added again.
-                ax = new ConcurrentDictionary<string, object>();
-                ay = new ConcurrentDictionary<string, object>();
-                at = 0;
+                cdExtractedResult = new ConcurrentDictionary<string, object>();
+                cdExtractedPages = new ConcurrentDictionary<string, object>();
+                newRowIndex = 0;
                 // The grid autosave starts again from the first row.
-                ci = 0;
+                autoSavedRowCount = 0;
             }
             // The crawl history prompt runs whether or not the list was cleared.
-            lf(null, null);
+            ClearCrawlHistory(null, null);
         }
 
-        private void lc(object sender, EventArgs e)
+        private void CloseWindow(object sender, EventArgs e)
         {
             Close();
         }
 
-        private void ld(object sender, EventArgs e)
+        private void ShowHelpFile(object sender, EventArgs e)
         {
             try
             {
@@ -387,33 +386,31 @@ namespace LorbeRen
             }
         }
 
-        private void B9AAA(object sender, EventArgs e)
+        private void FilterContacts(object sender, EventArgs e)
         {
-            if (an.ShowDialog() != DialogResult.OK)
+            if (filterForm.ShowDialog() != DialogResult.OK)
             {
                 return;
             }
-            var filters = an.RunTimeFilters();
-            var charFilters = an.RunTimeCharFilters();
+            var filters = filterForm.RunTimeFilters();
+            var charFilters = filterForm.RunTimeCharFilters();
             if (filters != null)
             {
-                var rowCount = cq.Rows.Count;
+                var rowCount = dataGridView.Rows.Count;
                 // After RemoveAt, both i and rowCount are stepped back, so the row that moves into
                 // slot i is checked next and the loop does not go past the end.
                 for (var i = 0; i < rowCount; i++)
                 {
-                    if (cq.Rows[i].Cells[1].Value != null)
+                    if (dataGridView.Rows[i].Cells[1].Value != null)
                     {
                         // 0 removes rows whose contact contains a filter, 1 removes exact matches
                         // and 2 removes rows that start with a filter. All compare
                         // case-insensitively. Any other value removes every non-empty row.
-                        var removeMatch = an.DontShowMatch;
-                        switch (removeMatch)
+                        switch (filterForm.DontShowMatch)
                         {
                             case 0:
                                 {
-                                    var any = filters.Any(item => cq.Rows[i].Cells[1].Value.ToString().ToLower().Contains(item.ToLower()));
-                                    if (!any)
+                                    if (!filters.Any(item => dataGridView.Rows[i].Cells[1].Value.ToString().ToLower().Contains(item.ToLower())))
                                     {
                                         continue;
                                     }
@@ -421,8 +418,7 @@ namespace LorbeRen
                                 }
                             case 1:
                                 {
-                                    var any = filters.Any(item => item.ToLower().Equals(cq.Rows[i].Cells[1].Value.ToString().ToLower()));
-                                    if (!any)
+                                    if (!filters.Any(item => item.ToLower().Equals(dataGridView.Rows[i].Cells[1].Value.ToString().ToLower())))
                                     {
                                         continue;
                                     }
@@ -430,15 +426,14 @@ namespace LorbeRen
                                 }
                             case 2:
                                 {
-                                    var any = filters.Any(item => cq.Rows[i].Cells[1].Value.ToString().ToLower().StartsWith(item.ToLower()));
-                                    if (!any)
+                                    if (!filters.Any(item => dataGridView.Rows[i].Cells[1].Value.ToString().ToLower().StartsWith(item.ToLower())))
                                     {
                                         continue;
                                     }
                                     break;
                                 }
                         }
-                        cq.Rows.RemoveAt(i);
+                        dataGridView.Rows.RemoveAt(i);
                         rowCount--;
                         i--;
                     }
@@ -448,14 +443,13 @@ namespace LorbeRen
             {
                 return;
             }
-            var rowCount2 = cq.Rows.Count;
+            var rowCount2 = dataGridView.Rows.Count;
             for (var j = 0; j < rowCount2; j++)
             {
-                if (cq.Rows[j].Cells[1].Value != null)
+                if (dataGridView.Rows[j].Cells[1].Value != null)
                 {
-                    var text = cq.Rows[j].Cells[1].Value.ToString();
-                    var removeCharMatch = an.RemoveCharMatch;
-                    switch (removeCharMatch)
+                    var text = dataGridView.Rows[j].Cells[1].Value.ToString();
+                    switch (filterForm.RemoveCharMatch)
                     {
                         case 0:
                             // Character filters are case-sensitive, unlike the row filters. The
@@ -482,7 +476,7 @@ namespace LorbeRen
                     // Filters are removed in list order, so removing one can join text that a
                     // later filter then matches.
                     text = charFilters.Aggregate(text, (current, item) => current.Replace(item, ""));
-                    cq[1, j].Value = text;
+                    dataGridView[1, j].Value = text;
                 }
             }
         }
@@ -498,56 +492,56 @@ namespace LorbeRen
             fs.Visible = false;
             fv.Visible = false;
             cr = dc;
-            cq.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+            dataGridView.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
             if (!dt.IsBusy)
             {
                 dt.RunWorkerAsync();
             }
         }
 
-        private void le(object sender, EventArgs e)
+        private void ShowAbout(object sender, EventArgs e)
         {
             new AboutForm(false, ProductVersion).ShowDialog();
         }
 
-        private void lf(object sender, EventArgs e)
+        private void ClearCrawlHistory(object sender, EventArgs e)
         {
             if (MessageBox.Show("Would you like to clear the history of crawled pages?" + Environment.NewLine + Environment.NewLine + "Note:- If you clear crawled pages history then already crawled pages will again be crawled on your new search.", "Top Lead Extractor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                // Dropping CGAA1 and BGAAA makes pages that were already visited eligible to be
+                // Dropping visitedUrls and pendingPages makes pages that were already visited eligible to be
                 // crawled again.
-                CGAA1 = new ConcurrentDictionary<string, object>();
-                BGAAA = null;
+                visitedUrls = new ConcurrentDictionary<string, object>();
+                pendingPages = null;
             }
         }
 
-        private void lg(object sender, ItemCheckedEventArgs e)
+        private void ShadeCheckedEngine(object sender, ItemCheckedEventArgs e)
         {
             e.Item.BackColor = (e.Item.Checked ? Color.PowderBlue : Color.Azure);
         }
 
-        private void lh(object sender, MouseEventArgs e)
+        private void ToggleSelectedEngine(object sender, MouseEventArgs e)
         {
-            if (C40A1.SelectedItems.Count > 0)
+            if (lvSearchEngines.SelectedItems.Count > 0)
             {
-                C40A1.SelectedItems[0].Checked = !C40A1.SelectedItems[0].Checked;
+                lvSearchEngines.SelectedItems[0].Checked = !lvSearchEngines.SelectedItems[0].Checked;
             }
         }
 
-        private void li(object sender, DataGridViewRowPostPaintEventArgs e)
+        private void DrawRowNumber(object sender, DataGridViewRowPostPaintEventArgs e)
         {
             try
             {
                 // Draws the 1-based row number in each row's header area. Paint errors are
                 // ignored, so a failed draw does not break grid painting.
-                e.Graphics.DrawString((e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font, ce, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
+                e.Graphics.DrawString((e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font, rowNumberBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
             }
             catch (Exception)
             {
             }
         }
 
-        private void lj(object sender, EventArgs e)
+        private void OpenLog(object sender, EventArgs e)
         {
             if (File.Exists("log.txt"))
             {
@@ -561,14 +555,15 @@ namespace LorbeRen
             }
         }
 
-        private void lk(object sender, EventArgs e)
+        private void LoadLastSession(object sender, EventArgs e)
         {
-            // BBAAA runs on its own thread while lq continues on the calling thread.
-            new Thread(BBAAA).Start();
-            lq();
+            // LoadAutoSaveData runs on its own thread while LoadSearchSettings continues on the
+            // calling thread.
+            new Thread(LoadAutoSaveData).Start();
+            LoadSearchSettings();
         }
 
-        private void ll(string link)
+        private void SaveProcessedLink(string link)
         {
             try
             {
@@ -578,32 +573,32 @@ namespace LorbeRen
                 {
                     return;
                 }
-                if (!am.AutoSave || !am.bSaveFetchedLinks)
+                if (!autoSettings.AutoSave || !autoSettings.bSaveFetchedLinks)
                 {
                     return;
                 }
-                if (cf == null)
+                if (linksWriter == null)
                 {
-                    cf = new StreamWriter(File.Open(CBAA1("LinksProcessed.dat"), FileMode.Append), Encoding.UTF8);
+                    linksWriter = new StreamWriter(File.Open(GetTempFilePath("LinksProcessed.dat"), FileMode.Append), Encoding.UTF8);
                 }
-                if (cf == null)
+                if (linksWriter == null)
                 {
                     return;
                 }
                 var stringBuilder = new StringBuilder();
                 stringBuilder.Append(link);
                 stringBuilder.AppendLine("");
-                cf.Write(stringBuilder);
-                cf.Flush();
+                linksWriter.Write(stringBuilder);
+                linksWriter.Flush();
                 stringBuilder.Clear();
                 // The link file is closed and reopened about every 22 writes, so the handle is not
                 // held open through a whole crawl. Each line is flushed at once, so a crash loses
                 // at most the current line.
-                if (cj++ > 20)
+                if (linkWriteCount++ > 20)
                 {
-                    cf.Close();
-                    cf = null;
-                    cj = 0;
+                    linksWriter.Close();
+                    linksWriter = null;
+                    linkWriteCount = 0;
                 }
             }
             catch (Exception)
@@ -611,7 +606,7 @@ namespace LorbeRen
             }
         }
 
-        private void lm()
+        private void SaveData()
         {
             try
             {
@@ -619,106 +614,106 @@ namespace LorbeRen
                 {
                     return;
                 }
-                if (!am.AutoSave || !am.bAutoSaveGrid)
+                if (!autoSettings.AutoSave || !autoSettings.bAutoSaveGrid)
                 {
                     return;
                 }
-                // ch guards against overlapping runs. It must be reset on every exit path, which
+                // gridSaveRunning guards against overlapping runs. It must be reset on every exit path, which
                 // is why the catch clears it too.
-                if (ch)
+                if (gridSaveRunning)
                 {
                     return;
                 }
-                ch = true;
-                if (cg == null)
+                gridSaveRunning = true;
+                if (gridWriter == null)
                 {
-                    cg = new StreamWriter(File.Open(CBAA1("GridData.csv"), FileMode.Append), Encoding.UTF8);
+                    gridWriter = new StreamWriter(File.Open(GetTempFilePath("GridData.csv"), FileMode.Append), Encoding.UTF8);
                 }
-                // If File.Open fails it throws, so this null branch returns with ch still set.
-                if (cg == null)
+                // If File.Open fails it throws, so this null branch returns with gridSaveRunning still set.
+                if (gridWriter == null)
                 {
                     return;
                 }
                 var stringBuilder = new StringBuilder();
-                var num = 0;
-                // ci marks the first grid row not yet written, so each autosave appends only new
-                // rows to GridData.csv. Line 582 moves it forward to the current end, not counting
-                // the new-entry row.
-                for (var i = ci; i < cq.Rows.Count - 1; i++)
+                var pending = 0;
+                // autoSavedRowCount marks the first grid row not yet written, so each autosave appends only new
+                // rows to GridData.csv. After the loop it moves forward to the current end, not
+                // counting the new-entry row.
+                for (var i = autoSavedRowCount; i < dataGridView.Rows.Count - 1; i++)
                 {
-                    if (cq.Rows[i].Cells[0].Value != null)
+                    if (dataGridView.Rows[i].Cells[0].Value != null)
                     {
                         // Commas become ';' and line breaks are removed, so each record stays one
                         // comma-separated line of four fields.
-                        stringBuilder.Append(cq.Rows[i].Cells[1].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+                        stringBuilder.Append(dataGridView.Rows[i].Cells[1].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
                         stringBuilder.Append(",");
-                        stringBuilder.Append(cq.Rows[i].Cells[2].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+                        stringBuilder.Append(dataGridView.Rows[i].Cells[2].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
                         stringBuilder.Append(",");
-                        stringBuilder.Append(cq.Rows[i].Cells[3].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+                        stringBuilder.Append(dataGridView.Rows[i].Cells[3].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
                         stringBuilder.Append(",");
-                        stringBuilder.Append(cq.Rows[i].Cells[4].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
+                        stringBuilder.Append(dataGridView.Rows[i].Cells[4].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
                         stringBuilder.AppendLine("");
-                        num++;
+                        pending++;
                         // Rows are flushed every iAutoSaveNumRecords + 1 rows. For example, a
                         // setting of 100 writes after 101 rows. The rest are written after the
                         // loop.
-                        if (num > am.iAutoSaveNumRecords)
+                        if (pending > autoSettings.iAutoSaveNumRecords)
                         {
-                            cg.Write(stringBuilder);
+                            gridWriter.Write(stringBuilder);
                             stringBuilder.Clear();
-                            num = 0;
+                            pending = 0;
                         }
                     }
                 }
-                cg.Write(stringBuilder);
-                cg.Close();
-                cg = null;
+                gridWriter.Write(stringBuilder);
+                gridWriter.Close();
+                gridWriter = null;
                 stringBuilder.Clear();
-                ci = cq.Rows.Count - 1;
+                autoSavedRowCount = dataGridView.Rows.Count - 1;
                 // stats.dat is overwritten each time, not appended, and holds only the latest
                 // counter texts joined by ';'.
-                using (var streamWriter = new StreamWriter(File.Open(CBAA1("stats.dat"), FileMode.Create), Encoding.UTF8))
+                using (var streamWriter = new StreamWriter(File.Open(GetTempFilePath("stats.dat"), FileMode.Create), Encoding.UTF8))
                 {
                     stringBuilder = new StringBuilder();
-                    string[] value = new[]
+                    string[] stats = new[]
                     {
-                        cx.Text,
+                        lblQueueValue.Text,
                         ";",
-                        dv.Text,
+                        lblWaitingValue.Text,
                         ";",
-                        cy.Text,
+                        lblPagesCrawledValue.Text,
                         ";",
-                        cz.Text,
+                        lblContactsValue.Text,
                         ";",
-                        de.Text
+                        lblUrlsFoundValue.Text
                     };
-                    stringBuilder.Append(string.Concat(value));
+                    stringBuilder.Append(string.Concat(stats));
                     streamWriter.Write(stringBuilder);
                     stringBuilder.Clear();
                     streamWriter.Close();
                 }
-                ch = false;
+                gridSaveRunning = false;
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                ch = false;
-                MessageBox.Show(ex1.Message);
+                gridSaveRunning = false;
+                MessageBox.Show(ex.Message);
             }
         }
 
-        private void ln(int image, string contact, string pageTitle, string pageUrl)
+        private void AddContactRow(int image, string contact, string pageTitle, string pageUrl)
         {
             try
             {
-                // The lock on bn makes the duplicate check and the row insert one step for
+                // The lock on resultLock makes the duplicate check and the row insert one step for
                 // concurrent callers. Without it, two threads could both pass TryAdd and insert in
                 // an interleaved order.
-                lock (bn)
+                lock (resultLock)
                 {
                     switch (image)
                     {
                         case 0:
-                            if (!ax.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                             {
                                 return;
                             }
@@ -726,49 +721,49 @@ namespace LorbeRen
                         case 1:
                             // Phone-type contacts are keyed by their digits only, so "(555) 123"
                             // and "555-123" give the same key "555123" and only the first is kept.
-                            if (!ax.TryAdd(Regex.Replace(contact, "[^0-9]", ""), null))
+                            if (!cdExtractedResult.TryAdd(Regex.Replace(contact, "[^0-9]", ""), null))
                             {
                                 return;
                             }
                             break;
                         case 2:
-                            if (!ax.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                             {
                                 return;
                             }
                             break;
                         case 3:
-                            if (!ax.TryAdd(Regex.Replace(contact, "[^0-9]", ""), null))
+                            if (!cdExtractedResult.TryAdd(Regex.Replace(contact, "[^0-9]", ""), null))
                             {
                                 return;
                             }
                             break;
                         case 4:
-                            if (!ax.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                             {
                                 return;
                             }
                             break;
                         case 5:
-                            if (!ax.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                             {
                                 return;
                             }
                             break;
                         case 6:
-                            if (!ax.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                             {
                                 return;
                             }
                             break;
                         case 7:
-                            if (!ax.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                             {
                                 return;
                             }
                             break;
                         case 8:
-                            if (!ax.TryAdd(contact.ToLower(), null))
+                            if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                             {
                                 return;
                             }
@@ -776,27 +771,27 @@ namespace LorbeRen
                     }
                     // Grid changes must run on the UI thread, so the insert is marshalled with
                     // Invoke. The caller blocks until the row exists.
-                    cq.Invoke(new MethodInvoker(delegate
+                    dataGridView.Invoke(new MethodInvoker(delegate
                     {
                         // The new row goes just above the last row, so the grid's trailing
                         // new-entry row stays at the bottom. Every loop that walks the grid to
                         // Rows.Count - 1 relies on this.
-                        at = cq.RowCount - 1;
-                        cq.Rows.Insert(at);
-                        cq[0, at].Value = du.Images[image];
-                        cq[1, at].Value = contact;
-                        cq[2, at].Value = pageTitle;
-                        cq[3, at].Value = pageUrl;
+                        newRowIndex = dataGridView.RowCount - 1;
+                        dataGridView.Rows.Insert(newRowIndex);
+                        dataGridView[0, newRowIndex].Value = ilContacts.Images[image];
+                        dataGridView[1, newRowIndex].Value = contact;
+                        dataGridView[2, newRowIndex].Value = pageTitle;
+                        dataGridView[3, newRowIndex].Value = pageUrl;
                         // The image index is also stored as a value in column 4. The export
-                        // filters read it back through ky(Convert.ToInt32(...)).
-                        cq[4, at].Value = image;
+                        // filters read it back through IsKindExported(Convert.ToInt32(...)).
+                        dataGridView[4, newRowIndex].Value = image;
                         if (pageUrl != "")
                         {
                             // Only the host is stored, for example "example.com" from
                             // "example.com/page". A scheme is added first because Uri rejects a
                             // bare host. An unparsable URL throws, and the outer catch drops it
                             // silently after the contact row is already in the grid.
-                            ay.TryAdd(new Uri(pageUrl.Contains("://") ? pageUrl : "http://" + pageUrl).Host, null);
+                            cdExtractedPages.TryAdd(new Uri(pageUrl.Contains("://") ? pageUrl : "http://" + pageUrl).Host, null);
                         }
                     }));
                 }
