@@ -85,7 +85,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                             // entries. Otherwise it is skipped.
                                             if (!(this.phoneMustContain.Count > 0 && !Regex.Match(phone, UiText.LeadingPlusPattern).Success && !this.phoneMustContain.Any(phone.Contains)))
                                             {
-                                                string stripped = Regex.Replace(phone.Trim(), UiText.NonDigitOrPlusPattern, "");
+                                                string stripped = Regex.Replace(phone.Trim(), UiText.NonDigitOrPlusPatternEscaped, "");
                                                 // TryParsePhone runs only when at least one keyword,
                                                 // exclusion or name list is non-empty. With all
                                                 // three empty, every candidate passes, and the prefixMatched
@@ -120,7 +120,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                     {
                                         if (this.phoneMustContain.Count <= 0 || Regex.Match(phone, UiText.LeadingPlusPattern).Success || this.phoneMustContain.Any(phone.Contains))
                                         {
-                                            string stripped = Regex.Replace(phone.Trim(), UiText.NonDigitOrPlusPattern, "");
+                                            string stripped = Regex.Replace(phone.Trim(), UiText.NonDigitOrPlusPatternEscaped, "");
                                             if ((this.contextKeywords.Count <= 0 && this.excludeTerms.Count <= 0 && this.nameTokens.Count <= 0) || this.TryParsePhone(phone, ref stripped, ref prefixMatched))
                                             {
                                                 if (!this.options.OnlyVerifiedPhones || (this.options.OnlyVerifiedPhones && prefixMatched))
@@ -250,7 +250,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                                 // Halves that are still too long are discarded.
                                                 if (part.Count(char.IsDigit) <= this.maxDigits)
                                                 {
-                                                    string strippedPart = Regex.Replace(part.Trim(), UiText.NonDigitOrPlusPattern, "");
+                                                    string strippedPart = Regex.Replace(part.Trim(), UiText.NonDigitOrPlusPatternEscaped, "");
                                                     // The whole piece, not the half, is passed to
                                                     // TryParsePhone, while the half's digits arrive
                                                     // through ref.
@@ -274,7 +274,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                         {
                                             if (!(this.phoneMustContain.Count > 0 && !Regex.Match(phone, UiText.LeadingPlusPattern).Success && !this.phoneMustContain.Any(phone.Contains)))
                                             {
-                                                stripped = Regex.Replace(phone.Trim(), UiText.NonDigitOrPlusPattern, "");
+                                                stripped = Regex.Replace(phone.Trim(), UiText.NonDigitOrPlusPatternEscaped, "");
                                                 if ((this.contextKeywords.Count <= 0 && this.excludeTerms.Count <= 0 && this.nameTokens.Count <= 0) || this.TryParsePhone(phone, ref stripped, ref prefixMatched))
                                                 {
                                                     if (!this.options.OnlyVerifiedPhones || (this.options.OnlyVerifiedPhones && prefixMatched))
@@ -298,7 +298,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                     {
                                         if (this.phoneMustContain.Count <= 0 || Regex.Match(phone, UiText.LeadingPlusPattern).Success || this.phoneMustContain.Any(phone.Contains))
                                         {
-                                            string stripped = Regex.Replace(phone.Trim(), UiText.NonDigitOrPlusPattern, "");
+                                            string stripped = Regex.Replace(phone.Trim(), UiText.NonDigitOrPlusPatternEscaped, "");
                                             if ((this.contextKeywords.Count <= 0 && this.excludeTerms.Count <= 0 && this.nameTokens.Count <= 0) || this.TryParsePhone(phone, ref stripped, ref prefixMatched))
                                             {
                                                 if (!this.options.OnlyVerifiedPhones || (this.options.OnlyVerifiedPhones && prefixMatched))

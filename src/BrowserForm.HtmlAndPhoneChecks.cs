@@ -241,7 +241,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
 				// gate, so a value is shown at most once.
 				if (category == 1 || category == 3)
 				{
-					if (!cache.TryAdd(Regex.Replace(value, UiText.NonPhoneDigitPattern, ""), null))
+					if (!cache.TryAdd(Regex.Replace(value, UiText.NonDigitOrPlusPattern, ""), null))
 					{
 						result = 1;
 					}

@@ -111,7 +111,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                     // is dropped and not split again.
                                     if (splitPhone.Count(char.IsDigit) > maxDigits) continue;
 
-                                    var normalized = Regex.Replace(splitPhone.Trim(), UiText.NonDigitOrPlusPattern, "");
+                                    var normalized = Regex.Replace(splitPhone.Trim(), UiText.NonDigitOrPlusPatternEscaped, "");
                                     // When no context keywords, exclusions or name tokens are set,
                                     // TryParsePhone is skipped and flag stays false.
                                     if (contextKeywords.Count <= 0 && excludeTerms.Count <= 0 && nameTokens.Count <= 0 ||
@@ -134,7 +134,7 @@ public partial class BrowserForm : Form, IRequestHandler
                                 if (phoneMustContain.Count > 0 && !Regex.Match(phone, UiText.LeadingPlusPattern).Success &&
                                     !phoneMustContain.Any(keyword => phone.Contains(keyword))) continue;
 
-                                var normalized = Regex.Replace(phone.Trim(), UiText.NonDigitOrPlusPattern, "");
+                                var normalized = Regex.Replace(phone.Trim(), UiText.NonDigitOrPlusPatternEscaped, "");
                                 if (contextKeywords.Count <= 0 && excludeTerms.Count <= 0 && nameTokens.Count <= 0 ||
                                     TryParsePhone(phone, ref normalized, ref prefixMatched))
                                 {
@@ -153,7 +153,7 @@ public partial class BrowserForm : Form, IRequestHandler
                         if (phoneMustContain.Count > 0 && !Regex.Match(phone, UiText.LeadingPlusPattern).Success &&
                             !phoneMustContain.Any(keyword => phone.Contains(keyword))) continue;
 
-                        var normalized = Regex.Replace(phone.Trim(), UiText.NonDigitOrPlusPattern, "");
+                        var normalized = Regex.Replace(phone.Trim(), UiText.NonDigitOrPlusPatternEscaped, "");
                         if (contextKeywords.Count <= 0 && excludeTerms.Count <= 0 && nameTokens.Count <= 0 ||
                             TryParsePhone(phone, ref normalized, ref prefixMatched))
                         {
