@@ -104,11 +104,11 @@ public partial class BrowserForm : Form, IRequestHandler
 				InitialDelay = 1000,
 				ReshowDelay = 500
 			};
-			toolTip.SetToolTip(addTermsButton, UiText.AddButtonToolTip);
-			toolTip.SetToolTip(importTermsButton, UiText.BrowseButtonToolTip);
-			toolTip.SetToolTip(wholeWebsiteCheck, UiText.CheckBoxToolTip);
-			toolTip.SetToolTip(crawlDepthLabel, UiText.HintLabelToolTip);
-			toolTip.SetToolTip(crawlDepthCombo, UiText.SourceComboToolTip);
+			toolTip.SetToolTip(addTermsButton, UiText.AddTermsToolTip);
+			toolTip.SetToolTip(importTermsButton, UiText.ImportTermsToolTip);
+			toolTip.SetToolTip(wholeWebsiteCheck, UiText.WholeWebsiteToolTip);
+			toolTip.SetToolTip(crawlDepthLabel, UiText.CrawlDepthLabelToolTip);
+			toolTip.SetToolTip(crawlDepthCombo, UiText.CrawlDepthToolTip);
 		}
 		catch (Exception ex)
 		{

@@ -69,11 +69,11 @@ public static class UiText
 	public const string VersionCheckErrorSource = "  Inner Error: ";
 	public const string VersionCheckErrorText = "Error Code: 1017  ";
 	public const string ToolTipTitle = "Help";
-	public const string AddButtonToolTip = "Add the pasted lines to the search list";
-	public const string BrowseButtonToolTip = "Load lines from a text file";
-	public const string CheckBoxToolTip = "Tick to use this option";
-	public const string HintLabelToolTip = "One search term per line";
-	public const string SourceComboToolTip = "Number of pages to take from each source";
+	public const string AddTermsToolTip = "Add the pasted lines to the search list";
+	public const string ImportTermsToolTip = "Load lines from a text file";
+	public const string WholeWebsiteToolTip = "Tick to use this option";
+	public const string CrawlDepthLabelToolTip = "One search term per line";
+	public const string CrawlDepthToolTip = "Number of pages to take from each source";
 	public const string ErrorCode1018 = "Error Code: 1018  ";
 	public const string FirewallRuleProgId = "HNetCfg.FWRule";
 	public const string FirewallInterfaceTypes = "All";
