@@ -246,7 +246,7 @@ public partial class CrawlerForm : Form
 		{
 			bool hasSource = i < configList.Items.Count;
 			string address = hasSource && configList.Items[i].SubItems.Count > 1 ? configList.Items[i].SubItems[1].Text : "";
-			bool search = hasSource && configList.Items[i].Text.IndexOf(UiStrings.ProfileTypeMarker1, StringComparison.OrdinalIgnoreCase) >= 0;
+			bool search = hasSource && configList.Items[i].Text.IndexOf(UiStrings.SearchProfileMarker, StringComparison.OrdinalIgnoreCase) >= 0;
 			CrawlJob job = new CrawlJob(address, search ? 1 : 0, TextInput.GetImageOption());
 			bottomPanel.Controls.Add(job.Browser);
 			CrawlJobs.Add(job);

@@ -35,41 +35,41 @@ public partial class CrawlerForm : Form
                 // The markers are tested in order and the first one found in the name picks the
                 // icon. A name matching none keeps index 5, the same icon as the first marker.
                 int imageIndex = 5;
-                if (profileName.IndexOf(UiStrings.ProfileTypeMarker1, StringComparison.OrdinalIgnoreCase) >= 0)
+                if (profileName.IndexOf(UiStrings.SearchProfileMarker, StringComparison.OrdinalIgnoreCase) >= 0)
                     imageIndex = 5;
-                else if (profileName.IndexOf(UiStrings.ProfileTypeMarker2, StringComparison.OrdinalIgnoreCase) >= 0)
+                else if (profileName.IndexOf(UiStrings.MapProfileMarker, StringComparison.OrdinalIgnoreCase) >= 0)
                     imageIndex = 9;
-                else if (profileName.IndexOf(UiStrings.ProfileTypeMarker3, StringComparison.OrdinalIgnoreCase) >= 0)
+                else if (profileName.IndexOf(UiStrings.DirectoryProfileMarker, StringComparison.OrdinalIgnoreCase) >= 0)
                     imageIndex = 3;
-                else if (profileName.IndexOf(UiStrings.ProfileTypeMarker4, StringComparison.OrdinalIgnoreCase) >= 0)
+                else if (profileName.IndexOf(UiStrings.SocialProfileMarker, StringComparison.OrdinalIgnoreCase) >= 0)
                     imageIndex = 10;
-                else if (profileName.IndexOf(UiStrings.ProfileTypeMarker5, StringComparison.OrdinalIgnoreCase) >= 0)
+                else if (profileName.IndexOf(UiStrings.WebsiteProfileMarker, StringComparison.OrdinalIgnoreCase) >= 0)
                     imageIndex = 0;
-                else if (profileName.IndexOf(UiStrings.ProfileTypeMarker6, StringComparison.OrdinalIgnoreCase) >= 0)
+                else if (profileName.IndexOf(UiStrings.ListProfileMarker, StringComparison.OrdinalIgnoreCase) >= 0)
                     imageIndex = 2;
-                else if (profileName.IndexOf(UiStrings.ProfileTypeMarker7, StringComparison.OrdinalIgnoreCase) >= 0)
+                else if (profileName.IndexOf(UiStrings.FileProfileMarker, StringComparison.OrdinalIgnoreCase) >= 0)
                     imageIndex = 6;
-                else if (profileName.IndexOf(UiStrings.ProfileTypeMarker8, StringComparison.OrdinalIgnoreCase) >= 0)
+                else if (profileName.IndexOf(UiStrings.CustomProfileMarker, StringComparison.OrdinalIgnoreCase) >= 0)
                     imageIndex = 7;
 
                 ListViewItem profileItem = configList.Items.Add(profileName, imageIndex);
                 // Both values come from the profile's own section in the profiles file, each read
                 // with a limit of 1000. An absent key gives an empty subitem.
-                string value = crawler2.ReadConfig(profileName, UiStrings.ProfileKey1, "", 1000, profilesPath);
+                string value = crawler2.ReadConfig(profileName, UiStrings.ProfileUrlKey, "", 1000, profilesPath);
                 profileItem.SubItems.Add(value);
-                value = crawler2.ReadConfig(profileName, UiStrings.ProfileKey2, "", 1000, profilesPath);
+                value = crawler2.ReadConfig(profileName, UiStrings.ProfileDescriptionKey, "", 1000, profilesPath);
                 profileItem.SubItems.Add(value);
                 // The enabled flag is looked up under the same profile name but in the settings
                 // file, with a default. The item is ticked only when the value contains
-                // EnabledValue.
-                value = crawler2.ReadConfig(profileName, UiStrings.EnabledKey, UiStrings.EnabledDefault, 100, GetSharedPath(UiStrings.SettingsFile));
-                if (value.Contains(UiStrings.EnabledValue))
+                // ProfileEnabledValue.
+                value = crawler2.ReadConfig(profileName, UiStrings.ProfileEnabledKey, UiStrings.ProfileDisabledValue, 100, GetSharedPath(UiStrings.ProfileTicksFile));
+                if (value.Contains(UiStrings.ProfileEnabledValue))
                     profileItem.Checked = true;
             }
         }
         catch (Exception Ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedError + Ex.StackTrace + UiStrings.LineBreak + Ex.Source);
+            MessageBox.Show(UiStrings.UnexpectedError + Ex.StackTrace + UiStrings.NewLine + Ex.Source);
         }
     }
 
@@ -453,7 +453,7 @@ public partial class CrawlerForm : Form
 
             // State and postcodes are read only when a category is chosen, and postcodes only when
             // a state is set. Otherwise currentSource keeps whatever value it held before.
-            if (reportBuilder.GetCategoryValue() != UiStrings.NoCategory)
+            if (reportBuilder.GetCategoryValue() != UiStrings.Empty)
             {
                 currentSource = reportBuilder.GetCategoryValue();//get category text
                 state = reportBuilder.GetItemValue();
@@ -477,9 +477,9 @@ public partial class CrawlerForm : Form
                     try
                     {
                         // No lookup happens for an empty source or for the on-the-fly source.
-                        if (currentSource.Replace(UiStrings.DefaultSelect, "") != string.Empty && currentSource.Replace(UiStrings.DefaultSelect2, string.Empty) != UiStrings.OnFlyGenerated)
+                        if (currentSource.Replace(UiStrings.SourceMarker, "") != string.Empty && currentSource.Replace(UiStrings.SourceMarker, string.Empty) != UiStrings.OnTheFlySource)
                         {
-                            category = ReadIniValue(currentSource.Replace("* ", ""), UiStrings.CategoryKey, string.Empty, 100, GetSharedPath(UiStrings.CommonInfoDb)).Trim();
+                            category = ReadIniValue(currentSource.Replace("* ", ""), UiStrings.CategoryKey, string.Empty, 100, GetSharedPath(UiStrings.CommonInfoFile)).Trim();
                         }
                     }
                     catch

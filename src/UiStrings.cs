@@ -7,31 +7,30 @@ public static class UiStrings
 {
 	// CrawlerForm.cs
 	public const string ProfilesFile = "Profiles.ini";
-	public const string ProfileTypeMarker1 = "search";
-	public const string ProfileTypeMarker2 = "map";
-	public const string ProfileTypeMarker3 = "directory";
-	public const string ProfileTypeMarker4 = "social";
-	public const string ProfileTypeMarker5 = "website";
-	public const string ProfileTypeMarker6 = "list";
-	public const string ProfileTypeMarker7 = "file";
-	public const string ProfileTypeMarker8 = "custom";
-	public const string ProfileKey1 = "url";
-	public const string ProfileKey2 = "description";
-	public const string EnabledKey = "isenable";
-	public const string EnabledDefault = "No";
+	public const string SearchProfileMarker = "search";
+	public const string MapProfileMarker = "map";
+	public const string DirectoryProfileMarker = "directory";
+	public const string SocialProfileMarker = "social";
+	public const string WebsiteProfileMarker = "website";
+	public const string ListProfileMarker = "list";
+	public const string FileProfileMarker = "file";
+	public const string CustomProfileMarker = "custom";
+	public const string ProfileUrlKey = "url";
+	public const string ProfileDescriptionKey = "description";
+	public const string ProfileEnabledKey = "isenable";
+	public const string ProfileDisabledValue = "No";
 	// The file OnItemChecked writes the ticks to (GetSharedPath("s")).
-	public const string SettingsFile = "s";
-	public const string EnabledValue = "Yes";
+	public const string ProfileTicksFile = "s";
+	public const string ProfileEnabledValue = "Yes";
 	public const string UnexpectedError = "Sorry, an unexpected error occurred. Please contact support.\r\n";
-	public const string LineBreak = "\r\n";
+	public const string NewLine = "\r\n";
 	public const string RunAsAdminPrompt = "This program needs administrator rights for this task.";
 	public const string ClearListTitle = "Do you want to clear the list?";
-	public const string NoCategory = "";
-	public const string DefaultSelect = "* ";
-	public const string DefaultSelect2 = "* ";
-	public const string OnFlyGenerated = "Generated on the fly";
+	public const string Empty = "";
+	public const string SourceMarker = "* ";
+	public const string OnTheFlySource = "Generated on the fly";
 	public const string CategoryKey = "category";
-	public const string CommonInfoDb = "CommonInfo.ini";
+	public const string CommonInfoFile = "CommonInfo.ini";
 
 	// CrawlerForm.Designer.cs
 	public const string TabDrawErrorPrefix = "Sorry, the tabs could not be drawn.\r\n";

@@ -36,7 +36,7 @@ namespace LorbeRen.Tests
 		public void StartLoadsTheSourcesTheTicksOfTheLastWindowAndTheStopWords()
 		{
 			InstallSeed();
-			File.Delete(CrawlerForm.GetSharedPath(UiStrings.SettingsFile));
+			File.Delete(CrawlerForm.GetSharedPath(UiStrings.ProfileTicksFile));
 			File.WriteAllText(CrawlerForm.GetSharedPath("StopWords.txt"), "junk.test\r\n");
 			try
 			{
@@ -55,7 +55,7 @@ namespace LorbeRen.Tests
 			}
 			finally
 			{
-				File.Delete(CrawlerForm.GetSharedPath(UiStrings.SettingsFile));
+				File.Delete(CrawlerForm.GetSharedPath(UiStrings.ProfileTicksFile));
 				File.Delete(CrawlerForm.GetSharedPath("StopWords.txt"));
 			}
 		}
