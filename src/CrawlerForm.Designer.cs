@@ -487,7 +487,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.TabDrawErrorPrefix + ex.StackTrace + UiStrings.TabDrawErrorSource + ex.Source);
+            MessageBox.Show(UiStrings.TabDrawErrorPrefix + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -526,7 +526,7 @@ public partial class CrawlerForm : Form
         {
             ColumnHeader columnHeader = new ColumnHeader
             {
-                Text = UiStrings.ResultColumnFirst
+                Text = UiStrings.NameColumnHeader
             };
             this.resultList.Columns.AddRange(new ColumnHeader[]
             {
@@ -534,7 +534,7 @@ public partial class CrawlerForm : Form
             });
             columnHeader = new ColumnHeader
             {
-                Text = UiStrings.ResultColumnSecond
+                Text = UiStrings.ValueColumnHeader
             };
             this.resultList.Columns.AddRange(new ColumnHeader[]
             {
@@ -636,7 +636,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.FormResizeErrorPrefix + ex.StackTrace + UiStrings.FormResizeErrorSource + ex.Source);
+            MessageBox.Show(UiStrings.FormResizeErrorPrefix + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -741,7 +741,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.HashErrorPrefix + ex.StackTrace + UiStrings.HashErrorSource + ex.Source);
+            MessageBox.Show(UiStrings.HashErrorPrefix + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
         return text;
     }
@@ -777,7 +777,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.HexErrorPrefix + ex.StackTrace + UiStrings.HexErrorSource + ex.Source);
+            MessageBox.Show(UiStrings.HexErrorPrefix + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
         return "";
     }

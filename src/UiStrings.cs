@@ -34,21 +34,17 @@ public static class UiStrings
 
 	// CrawlerForm.Designer.cs
 	public const string TabDrawErrorPrefix = "Sorry, the tabs could not be drawn.\r\n";
-	public const string TabDrawErrorSource = "\r\n";
 	public const string ResizeErrorPrefix = "Sorry, the window could not be resized: ";
-	public const string ResultColumnFirst = "Name";
-	public const string ResultColumnSecond = "Value";
+	public const string NameColumnHeader = "Name";
+	public const string ValueColumnHeader = "Value";
 	public const string LogFileName = "Log.txt";
 	public const string FormResizeErrorPrefix = "Sorry, the window could not be resized.\r\n";
-	public const string FormResizeErrorSource = "\r\n";
 	public const string ElapsedTimeFormat = "Elapsed time: {0:00}:{1:00}:{2:00}";
 	public const string NoInternetText = "No internet connection. The crawl is paused until the connection returns.";
 	public const string ConnectionRestoredText = "Internet connection restored. The crawl goes on.";
 	public const string HashSkipMarker = "#nohash#";
 	public const string HashErrorPrefix = "Sorry, the text could not be hashed.\r\n";
-	public const string HashErrorSource = "\r\n";
 	public const string HexErrorPrefix = "Sorry, the hash could not be converted.\r\n";
-	public const string HexErrorSource = "\r\n";
 
 	// CrawlerForm.2.cs
 	public const string DefaultContentTypes = "text/html, text/plain, application/pdf, application/vnd.openxmlformats-officedocument.wordprocessingml.document, application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
