@@ -101,7 +101,7 @@ public partial class CrawlerForm : Form
             // types, so they are crawled only when EnableOutline is set.
             if (!options.EnableOutline)
             {
-                crawlConfiguration.DownloadableContentTypes = crawlConfiguration.DownloadableContentTypes.Replace(UiStrings.OptionalContentType1, "").Replace(UiStrings.OptionalContentType2, "");
+                crawlConfiguration.DownloadableContentTypes = crawlConfiguration.DownloadableContentTypes.Replace(UiStrings.PdfContentTypeItem, "").Replace(UiStrings.OfficeContentTypeItems, "");
             }
             crawlConfiguration.IsExtractLinksFromText = options.IsDryRunEnabled();
             // In plain mode the switch recomputes both depths without the tab-index test used in
@@ -221,8 +221,8 @@ public partial class CrawlerForm : Form
                     {
                         // A marker line containing one of the three markers selects a fixed proxy
                         // address. Otherwise the address is built from the scheme, host and port:
-                        // host h with port 8080 gives ProxyScheme + "h:8080".
-                        WebProxy webProxy = new WebProxy(array5[num].Contains(UiStrings.ProxyMarker1) ? UiStrings.ProxyAddress1 : (array5[num].Contains(UiStrings.ProxyMarker2) ? UiStrings.ProxyAddress2 : (array5[num].Contains(UiStrings.ProxyMarker3) ? UiStrings.ProxyAddress3 : (UiStrings.ProxyScheme + text + ":" + Convert.ToInt32(array2[num]).ToString()))));
+                        // host h with port 8080 gives HttpProxyScheme + "h:8080".
+                        WebProxy webProxy = new WebProxy(array5[num].Contains(UiStrings.Socks4ProxyMarker) ? UiStrings.Socks4ProxyAddress : (array5[num].Contains(UiStrings.Socks5ProxyMarker) ? UiStrings.Socks5ProxyAddress : (array5[num].Contains(UiStrings.HttpsProxyMarker) ? UiStrings.HttpsProxyAddress : (UiStrings.HttpProxyScheme + text + ":" + Convert.ToInt32(array2[num]).ToString()))));
                         // Credentials are attached only when a user name exists at this index; the
                         // password list is read at that same index.
                         if (array3.Length > num && array3[num].Length > 0)
@@ -247,8 +247,8 @@ public partial class CrawlerForm : Form
                 crawlConfiguration.ProxyServer = null;
             }
 
-            crawlConfiguration.ConfigurationExtensions.Add(UiStrings.ExtensionKey1, UiStrings.ExtensionValue1);
-            crawlConfiguration.ConfigurationExtensions.Add(UiStrings.ExtensionKey2, UiStrings.ExtensionValue2);
+            crawlConfiguration.ConfigurationExtensions.Add(UiStrings.ClientExtensionKey, UiStrings.ClientExtensionValue);
+            crawlConfiguration.ConfigurationExtensions.Add(UiStrings.VersionExtensionKey, UiStrings.VersionExtensionValue);
 
             // Passes null for every other constructor dependency, and passes bAutoProxy through.
             return new PoliteWebCrawler(crawlConfiguration, null, null, null, null, null, null, null, null, bAutoProxy);
@@ -256,7 +256,7 @@ public partial class CrawlerForm : Form
         catch (Exception ex)
         {
             // Shows the stack trace and source of the failure; callers receive null.
-            MessageBox.Show(UiStrings.CrawlerErrorPrefix + ex.StackTrace + UiStrings.CrawlerErrorSource + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1032 + ex.StackTrace + UiStrings.InnerError + ex.Source);
             return null;
         }
     }
@@ -351,8 +351,8 @@ public partial class CrawlerForm : Form
             // registered. The later option blocks follow the same scheme.
             if (options.Title != null)
             {
-                List<string> list3 = (from url in Regex.Replace(options.Title.ToLower(), UiStrings.ExcludeUrlPattern, UiStrings.ExcludeUrlReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.ExcludeUrlFilter)).ToList();
+                List<string> list3 = (from url in Regex.Replace(options.Title.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 if (list3.Any())
                 {
                     this.crawler.FilterURLList(list3);
@@ -363,9 +363,9 @@ public partial class CrawlerForm : Form
             state.Keywords = null;
             if (options.Path != null)
             {
-                string[] array = Regex.Replace(options.Path.ToLower(), UiStrings.KeywordPattern, UiStrings.KeywordReplacement).Split('\r');
+                string[] array = Regex.Replace(options.Path.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r');
                 state.Keywords = (from keyword in array
-                         select keyword.Trim()).Where(keyword => Regex.IsMatch(keyword, UiStrings.KeywordFilter)).ToList();
+                         select keyword.Trim()).Where(keyword => Regex.IsMatch(keyword, UiStrings.NonBlankPattern)).ToList();
             }
             // Keywords are shown on the UI thread, and only for tab 0.
             if (searchTab == 0)
@@ -380,16 +380,16 @@ public partial class CrawlerForm : Form
             }
             if (options.Target != null)
             {
-                List<string> list5 = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.InternalLinkPattern, UiStrings.InternalLinkReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.InternalLinkFilter)).ToList();
+                List<string> list5 = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 // Stored in the form's internalLinks field, with null meaning none. If Target
                 // itself is null, the field keeps its value from the previous run.
                 internalLinks = (list5.Any() ? list5 : null);
             }
             if (options.Author != null)
             {
-                List<string> list6 = (from url in Regex.Replace(options.Author.ToLower(), UiStrings.MustHavePattern, UiStrings.MustHaveReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.MustHaveFilter)).ToList();
+                List<string> list6 = (from url in Regex.Replace(options.Author.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 if (list6.Any())
                 {
                     this.crawler.FilterPageURLMustHaveList(list6);
@@ -397,8 +397,8 @@ public partial class CrawlerForm : Form
             }
             if (options.Label != null)
             {
-                List<string> list7 = (from url in Regex.Replace(options.Label.ToLower(), UiStrings.MustNotHavePattern, UiStrings.MustNotHaveReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.MustNotHaveFilter)).ToList();
+                List<string> list7 = (from url in Regex.Replace(options.Label.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 if (list7.Any())
                 {
                     this.crawler.FilterPageURLMustNotHaveList(list7);
@@ -479,7 +479,7 @@ public partial class CrawlerForm : Form
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(UiStrings.BrowserInvalidUrlPrefix + item + UiStrings.BrowserInvalidUrlSuffix + ex.Message);
+                        MessageBox.Show(UiStrings.InvalidUrlPrefix + item + UiStrings.InvalidUrlSuffix + ex.Message);
                         list3.Add(item);
                     }
                 }
@@ -520,8 +520,8 @@ public partial class CrawlerForm : Form
             }
             if (options.Title != null)
             {
-                List<string> list4 = (from url in Regex.Replace(options.Title.ToLower(), UiStrings.BrowserExcludeUrlPattern, UiStrings.BrowserExcludeUrlReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserExcludeUrlFilter)).ToList();
+                List<string> list4 = (from url in Regex.Replace(options.Title.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 if (list4.Any())
                 {
                     this.crawler.FilterURLList(list4);
@@ -530,9 +530,9 @@ public partial class CrawlerForm : Form
             state.Keywords = null;
             if (options.Path != null)
             {
-                string[] array = Regex.Replace(options.Path.ToLower(), UiStrings.BrowserKeywordPattern, UiStrings.BrowserKeywordReplacement).Split('\r');
+                string[] array = Regex.Replace(options.Path.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r');
                 state.Keywords = (from keyword in array
-                         select keyword.Trim()).Where(keyword => Regex.IsMatch(keyword, UiStrings.BrowserKeywordFilter)).ToList();
+                         select keyword.Trim()).Where(keyword => Regex.IsMatch(keyword, UiStrings.NonBlankPattern)).ToList();
             }
             if (searchTab == 0)
             {
@@ -544,14 +544,14 @@ public partial class CrawlerForm : Form
             }
             if (options.Target != null)
             {
-                List<string> list6 = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.BrowserInternalLinkPattern, UiStrings.BrowserInternalLinkReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserInternalLinkFilter)).ToList();
+                List<string> list6 = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 internalLinks = ((list6.Any<string>()) ? list6 : null);
             }
             if (options.Author != null)
             {
-                List<string> list7 = (from url in Regex.Replace(options.Author.ToLower(), UiStrings.BrowserMustHavePattern, UiStrings.BrowserMustHaveReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserMustHaveFilter)).ToList();
+                List<string> list7 = (from url in Regex.Replace(options.Author.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 if (list7.Any())
                 {
                     this.crawler.FilterPageURLMustHaveList(list7);
@@ -559,8 +559,8 @@ public partial class CrawlerForm : Form
             }
             if (options.Label != null)
             {
-                List<string> list8 = (from url in Regex.Replace(options.Label.ToLower(), UiStrings.BrowserMustNotHavePattern, UiStrings.BrowserMustNotHaveReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserMustNotHaveFilter)).ToList();
+                List<string> list8 = (from url in Regex.Replace(options.Label.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 if (list8.Any())
                 {
                     this.crawler.FilterPageURLMustNotHaveList(list8);
