@@ -133,7 +133,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᠨᙏ + ex.StackTrace + UiStrings.ᠪᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1033 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -141,12 +141,12 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            // Starts the target named by the UiStrings.ᠬᙏ value through the shell.
-            Process.Start(UiStrings.ᠬᙏ);
+            // Starts the target named by the UiStrings.HelpUrl value through the shell.
+            Process.Start(UiStrings.HelpUrl);
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᠮᙏ + ex.StackTrace + UiStrings.ᠰᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1034 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -158,7 +158,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᠲᙏ + ex.StackTrace + UiStrings.ᡂᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1035 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -167,12 +167,12 @@ public partial class CrawlerForm : Form
         try
         {
             // The dialog receives the simple-mode flag and a UiStrings value.
-            AboutForm dialog = new AboutForm(IsSimpleMode, UiStrings.ᡄᙏ);
+            AboutForm dialog = new AboutForm(IsSimpleMode, UiStrings.AboutVersion);
             dialog.ShowDialog();
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᡆᙏ + ex.StackTrace + UiStrings.ᡈᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1036 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -306,7 +306,7 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            if (MessageBox.Show(UiStrings.ᡊᙏ + (!IsSimpleMode ? UiStrings.ᡎᙏ : UiStrings.ᡘᙏ) + UiStrings.chx, !IsSimpleMode ? UiStrings.ᡔᙏ : UiStrings.ᡒᙏ, MessageBoxButtons.YesNo) != DialogResult.Yes)
+            if (MessageBox.Show(UiStrings.StopSearchPromptPrefix + (!IsSimpleMode ? UiStrings.EmailSearchName : UiStrings.PhoneSearchName) + UiStrings.QuestionMark, !IsSimpleMode ? UiStrings.StopEmailSearchTitle : UiStrings.StopPhoneSearchTitle, MessageBoxButtons.YesNo) != DialogResult.Yes)
             {
                 return;
             }
@@ -339,16 +339,16 @@ public partial class CrawlerForm : Form
             }
             try
             {
-                // If the button text contains UiStrings.ᡖᙏ, the paused look is undone first: pause
+                // If the button text contains UiStrings.ResumeButtonText, the paused look is undone first: pause
                 // caption and image, and isPaused cleared. The one-second sleep blocks the UI
                 // thread before the stop goes on.
-                if (actionButton.Text.Contains(UiStrings.ᡖᙏ))
+                if (actionButton.Text.Contains(UiStrings.ResumeButtonText))
                 {
                     if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Suspended)
                     {
                         crawlThread.Resume();
                     }
-                    actionButton.Text = UiStrings.ᡀᙏ;
+                    actionButton.Text = UiStrings.PauseButtonText;
                     isPaused = false;
                     actionButton.Image = Resources.pause;
                     Thread.Sleep(1000);
@@ -367,7 +367,7 @@ public partial class CrawlerForm : Form
                     {
                         statusLabel.Left = (statusLabel.Parent.Width - statusLabel.Width) / 2;
                         statusLabel.Top = (statusLabel.Parent.Height - statusLabel.Height) / 2;
-                        statusLabel.Text = UiStrings.dqm;
+                        statusLabel.Text = UiStrings.StoppingStatus;
                         statusLabel.Visible = true;
                         statusLabel.BringToFront();
                     }));
@@ -394,7 +394,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᡚᙏ + ex.StackTrace + UiStrings.ᡙᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1037 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -446,7 +446,7 @@ public partial class CrawlerForm : Form
 
     /// <summary>
     /// Thread.Suspend stops crawlThread wherever it is. The action button then gets the
-    /// UiStrings.ᡞᙏ text and the resume image, and isPaused is set. OnPauseResumeClick picks its
+    /// UiStrings.ResumeButtonText text and the resume image, and isPaused is set. OnPauseResumeClick picks its
     /// action by comparing the button text, so the text must stay in step with the thread state.
     /// Start is disabled, each tab control goes through a ControlSuspender on its own thread, and
     /// the toolbar is enabled while paused.
@@ -456,7 +456,7 @@ public partial class CrawlerForm : Form
         try
         {
             crawlThread.Suspend();
-            actionButton.Text = UiStrings.ᡞᙏ;
+            actionButton.Text = UiStrings.ResumeButtonText;
             startButton.Enabled = false;
             isPaused = true;
             actionButton.Image = Resources.resume;
@@ -470,7 +470,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᡠᙏ + ex.StackTrace + UiStrings.ᡢᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1038 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -484,7 +484,7 @@ public partial class CrawlerForm : Form
         try
         {
             crawlThread.Resume();
-            actionButton.Text = UiStrings.ᡤᙏ;
+            actionButton.Text = UiStrings.PauseButtonText;
             isPaused = false;
             startButton.Enabled = true;
             actionButton.Image = Resources.pause;
@@ -496,7 +496,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᡦᙏ + ex.StackTrace + UiStrings.ᡨᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1039 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -520,7 +520,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᡪᙏ + ex.StackTrace + UiStrings.ᡬᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1040 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -534,14 +534,14 @@ public partial class CrawlerForm : Form
         try
         {
             string text = actionButton.Text;
-            if (text == UiStrings.ᡮᙏ)
+            if (text == UiStrings.ResumeButtonText)
             {
                 if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Suspended)
                 {
                     ResumeCrawl();
                 }
             }
-            else if (text == UiStrings.ᡰᙏ)
+            else if (text == UiStrings.PauseButtonText)
             {
                 if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Running || (crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.WaitSleepJoin)
                 {
@@ -551,7 +551,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᡲᙏ + ex.StackTrace + UiStrings.ᢂᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1041 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -567,7 +567,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᢄᙏ + ex.StackTrace + UiStrings.chz + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1042 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
         return null;
     }
@@ -587,15 +587,15 @@ public partial class CrawlerForm : Form
                 string value = address;
                 if (string.IsNullOrWhiteSpace(address))
                 {
-                    throw new ApplicationException(UiStrings.ᢈᙏ);
+                    throw new ApplicationException(UiStrings.BlankSeedUrlError);
                 }
                 return new Uri(value);
             }
-            MessageBox.Show(UiStrings.ᢊᙏ, UiStrings.ᢘᙏ);
+            MessageBox.Show(UiStrings.EnterSeedUrlMessage, UiStrings.NoSeedUrlCaption);
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᢎᙏ + ex.StackTrace + UiStrings.ᢾᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1043 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
         return null;
     }
@@ -615,7 +615,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᢒᙏ + ex.StackTrace + UiStrings.ᢔᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1044 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -685,7 +685,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᢖᙏ + ex.StackTrace + UiStrings.ᢀᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1045 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -723,15 +723,15 @@ public partial class CrawlerForm : Form
             string pattern = "";
             if (bRemoveCSS & bRemoveJS)
             {
-                pattern = UiStrings.ᢚᙏ;
+                pattern = UiStrings.StyleAndScriptPattern;
             }
             else if (bRemoveJS)
             {
-                pattern = UiStrings.ᢙᙏ;
+                pattern = UiStrings.ScriptPattern;
             }
             else if (bRemoveCSS)
             {
-                pattern = UiStrings.ᢞᙏ;
+                pattern = UiStrings.StylePattern;
             }
             return Regex.Replace(HTML, pattern, "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         }
@@ -742,11 +742,11 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Removes matches of UiStrings.ᢠᙏ first, ignoring any failure, then parses the result with
+    /// Removes matches of UiStrings.HtmlCommentPattern first, ignoring any failure, then parses the result with
     /// HtmlAgilityPack. With ShowHidden set, the selected nodes that pass the cached predicate each
     /// add one attribute value and a separator to hiddenValues. Finally, styles and scripts are
     /// removed as options.AutoStart and options.Verbose direct, one more replacement runs, and the
-    /// gathered values are appended after UiStrings.cid. Any failure returns the text as it stood
+    /// gathered values are appended after UiStrings.Space. Any failure returns the text as it stood
     /// at that point.
     /// </summary>
     public string CleanHtml(string htmlString)
@@ -755,7 +755,7 @@ public partial class CrawlerForm : Form
         {
             try
             {
-                Regex regex = new Regex(UiStrings.ᢠᙏ, RegexOptions.Compiled | RegexOptions.Singleline);
+                Regex regex = new Regex(UiStrings.HtmlCommentPattern, RegexOptions.Compiled | RegexOptions.Singleline);
                 htmlString = regex.Replace(htmlString, "");
             }
             catch
@@ -770,14 +770,14 @@ public partial class CrawlerForm : Form
                 {
                     // SelectNodes returns null when nothing matches. Where then throws, and the
                     // inner catch leaves hiddenValues empty.
-                    IEnumerable<HtmlNode> nodes = document.DocumentNode.SelectNodes(UiStrings.ᢢᙏ).Where(DelegateCache.FilterPredicates.ᥔᙃ);
+                    IEnumerable<HtmlNode> nodes = document.DocumentNode.SelectNodes(UiStrings.AnchorXPath).Where(DelegateCache.FilterPredicates.ᥔᙃ);
                     if (nodes != null)
                     {
                         foreach (HtmlNode node in nodes)
                         {
                             // A node without this attribute makes Value throw, and the catch keeps
                             // the values gathered so far.
-                            hiddenValues = hiddenValues + node.Attributes[UiStrings.ᢤᙏ].Value + UiStrings.ᢦᙏ;
+                            hiddenValues = hiddenValues + node.Attributes[UiStrings.HrefAttribute].Value + UiStrings.Space;
                         }
                     }
                 }
@@ -785,7 +785,7 @@ public partial class CrawlerForm : Form
                 {
                 }
             }
-            return Regex.Replace(RemoveStylesAndScripts(htmlString, options.AutoStart, options.Verbose), UiStrings.ᢨᙏ, UiStrings.ᢪᙏ) + UiStrings.cid + hiddenValues;
+            return Regex.Replace(RemoveStylesAndScripts(htmlString, options.AutoStart, options.Verbose), UiStrings.MarkupTagPattern, UiStrings.Space) + UiStrings.Space + hiddenValues;
         }
         catch
         {
@@ -794,13 +794,13 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Removes every match of UiStrings.cif, or returns the text unchanged if the regex fails.
+    /// Removes every match of UiStrings.MarkupTagPattern, or returns the text unchanged if the regex fails.
     /// </summary>
     private string StripFirstPattern(string text)
     {
         try
         {
-            return Regex.Replace(text, UiStrings.cif, "");
+            return Regex.Replace(text, UiStrings.MarkupTagPattern, "");
         }
         catch
         {
@@ -809,13 +809,13 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Same as StripFirstPattern, but with the UiStrings.ᢰᙏ pattern.
+    /// Same as StripFirstPattern, but with the UiStrings.HtmlCommentDotAllPattern pattern.
     /// </summary>
     private string StripSecondPattern(string text)
     {
         try
         {
-            return Regex.Replace(text, UiStrings.ᢰᙏ, "");
+            return Regex.Replace(text, UiStrings.HtmlCommentDotAllPattern, "");
         }
         catch
         {
@@ -846,12 +846,12 @@ public partial class CrawlerForm : Form
                 return 1;
             }
             int entryKind = entry.ᙤᙄ;
-            // Kinds 1 and 3 are stored with UiStrings.ᢲᙏ matches removed. Other kinds are
+            // Kinds 1 and 3 are stored with UiStrings.NonDigitOrPlusPattern matches removed. Other kinds are
             // lowercased, so values differing only in case count as one. TryAdd fails for a key
             // already present, so the first occurrence wins.
             if (entryKind == 1 || entryKind == 3)
             {
-                if (!visitedUrls.TryAdd(Regex.Replace(entry.ᙢᙄ, UiStrings.ᢲᙏ, ""), null))
+                if (!visitedUrls.TryAdd(Regex.Replace(entry.ᙢᙄ, UiStrings.NonDigitOrPlusPattern, ""), null))
                 {
                     return 1;
                 }

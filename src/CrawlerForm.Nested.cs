@@ -216,7 +216,7 @@ public partial class CrawlerForm : Form
 		{
 			ᝈ.statusLabel.Left = (ᝈ.statusLabel.Parent.Width - ᝈ.statusLabel.Width) / 2;
 			ᝈ.statusLabel.Top = (ᝈ.statusLabel.Parent.Height - ᝈ.statusLabel.Height) / 2;
-			ᝈ.statusLabel.Text = UiStrings.dqm;
+			ᝈ.statusLabel.Text = UiStrings.StoppingStatus;
 			ᝈ.statusLabel.Visible = true;
 			ᝈ.statusLabel.BringToFront();
 		}
@@ -649,7 +649,7 @@ public partial class CrawlerForm : Form
 			/// <summary>
 			/// Hidden inputs that carry a value.
 			/// </summary>
-			internal static readonly Func<HtmlNode, bool> ᥔᙃ = node => node.GetAttributeValue(UiStrings.ᢤᙏ, "").Length > 0;
+			internal static readonly Func<HtmlNode, bool> ᥔᙃ = node => node.GetAttributeValue(UiStrings.HrefAttribute, "").Length > 0;
 		}
 	}
 }
