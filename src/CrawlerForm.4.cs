@@ -369,9 +369,9 @@ public partial class CrawlerForm : Form
 							int num = 0;
 							if (array.Length == 3)
 							{
-								array[0] = Regex.Replace(array[0], UiStrings.DatePartPattern1, "");
-								array[1] = Regex.Replace(array[1], UiStrings.DatePartPattern2, "");
-								array[2] = Regex.Replace(array[2], UiStrings.DatePartPattern3, "");
+								array[0] = Regex.Replace(array[0], UiStrings.NonDigitPattern, "");
+								array[1] = Regex.Replace(array[1], UiStrings.NonDigitPattern, "");
+								array[2] = Regex.Replace(array[2], UiStrings.NonDigitPattern, "");
 								// A two-character middle part must be a number from 1 to 31, or
 								// the value is judged not a date.
 								if (array[1].Length == 2)
@@ -476,7 +476,7 @@ public partial class CrawlerForm : Form
 		{
 			// A leading plus or any configured phone prefix accepts the value at once, before any
 			// character or separator test.
-			if (value.StartsWith("+") || value.StartsWith(UiStrings.PhonePrefix1) || value.StartsWith(UiStrings.PhonePrefix2) || value.StartsWith(UiStrings.PhonePrefix3) || value.StartsWith(UiStrings.PhonePrefix4) || value.StartsWith(UiStrings.PhonePrefix5) || value.StartsWith(UiStrings.PhonePrefix6) || value.StartsWith(UiStrings.PhonePrefix7) || value.StartsWith(UiStrings.PhonePrefix8) || value.StartsWith(UiStrings.PhonePrefix9))
+			if (value.StartsWith("+") || value.StartsWith(UiStrings.DoubleZeroPrefix) || value.StartsWith(UiStrings.BracketPlusPrefix) || value.StartsWith(UiStrings.BracketDoubleZeroPrefix) || value.StartsWith(UiStrings.TelLabelPrefix) || value.StartsWith(UiStrings.TelDotLabelPrefix) || value.StartsWith(UiStrings.PhoneLabelPrefix) || value.StartsWith(UiStrings.PhShortLabelPrefix) || value.StartsWith(UiStrings.FaxLabelPrefix) || value.StartsWith(UiStrings.MobileLabelPrefix))
 			{
 				return true;
 			}
@@ -486,7 +486,7 @@ public partial class CrawlerForm : Form
 			}
 			// Each separator pattern's count is compared with its own option limit, and commas
 			// with LevelFourIndex. Exceeding any one rejects the value.
-			if (Regex.Matches(value, UiStrings.SeparatorPattern1).Count > this.options.LevelOneIndex || Regex.Matches(value, UiStrings.SeparatorPattern2).Count > this.options.Level || Regex.Matches(value, UiStrings.SeparatorPattern3).Count > this.options.LevelTwoIndex || Regex.Matches(value, ",").Count > this.options.LevelFourIndex)
+			if (Regex.Matches(value, UiStrings.HyphenPattern).Count > this.options.LevelOneIndex || Regex.Matches(value, UiStrings.DotPattern).Count > this.options.Level || Regex.Matches(value, UiStrings.Space).Count > this.options.LevelTwoIndex || Regex.Matches(value, ",").Count > this.options.LevelFourIndex)
 			{
 				return false;
 			}
@@ -524,7 +524,7 @@ public partial class CrawlerForm : Form
 			try
 			{
 				content = WebUtility.HtmlDecode(content);
-				content = content.Replace(UiStrings.HtmlEntity1, UiStrings.HtmlEntity1Text).Replace(UiStrings.AmpEntity, "&").Replace(UiStrings.LtEntity, "<").Replace(UiStrings.GtEntity, ">").Replace(UiStrings.SlashEntity, "/").Replace(UiStrings.HtmlEntity2, UiStrings.HtmlEntity2Text).Replace(UiStrings.AposEntity, "'").Replace(UiStrings.AmpEntity2, "&").Replace(UiStrings.LtEntity2, "<").Replace(UiStrings.GtEntity2, ">").Replace(UiStrings.SpaceEntity, " ");
+				content = content.Replace(UiStrings.EncodedSpace, UiStrings.Space).Replace(UiStrings.AmpEntity, "&").Replace(UiStrings.LtEntity, "<").Replace(UiStrings.GtEntity, ">").Replace(UiStrings.SlashEntity, "/").Replace(UiStrings.QuotEntity, UiStrings.QuotationMark).Replace(UiStrings.AposEntity, "'").Replace(UiStrings.AmpCodeEntity, "&").Replace(UiStrings.LtCodeEntity, "<").Replace(UiStrings.GtCodeEntity, ">").Replace(UiStrings.NbspEntity, " ");
 			}
 			catch
 			{
@@ -544,7 +544,7 @@ public partial class CrawlerForm : Form
 			catch
 			{
 			}
-			// Matches under minDigitCount are dropped here and rechecked after MatchCleanPattern
+			// Matches under minDigitCount are dropped here and rechecked after NonPhoneCharPattern
 			// cleaning, which can lower the count.
 			List<Match> matches = this.NumberRegex.Matches(input).Cast<Match>().Where((Match match) => match.ToString().Trim().Count(new Func<char, bool>(char.IsDigit)) >= this.minDigitCount).ToList<Match>();
 			bool flag = false;
@@ -553,21 +553,21 @@ public partial class CrawlerForm : Form
 				// flag is reset for every candidate so an earlier filter-word match cannot satisfy
 				// the EnableShadow test.
 				flag = false;
-				string number = Regex.Replace(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.MatchCleanPattern, "");
+				string number = Regex.Replace(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.NonPhoneCharPattern, "");
 				int num = number.Count(new Func<char, bool>(char.IsDigit));
 				if (num < this.minDigitCount)
 				{
 					continue;
 				}
-				// Runs longer than fifteen digits are split by NumberSplitPattern, and each piece
+				// Runs longer than fifteen digits are split by PhoneNumberPattern, and each piece
 				// is tested alone.
 				if (num > 15)
 				{
-					MatchCollection matchCollection = Regex.Matches(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.NumberSplitPattern);
+					MatchCollection matchCollection = Regex.Matches(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.PhoneNumberPattern);
 					for (int i = 0; i < matchCollection.Count; i++)
 					{
 						flag = false;
-						number = Regex.Replace(matchCollection[i].Groups[0].Value.ToLower().Trim(), UiStrings.SplitCleanPattern, "");
+						number = Regex.Replace(matchCollection[i].Groups[0].Value.ToLower().Trim(), UiStrings.NonPhoneCharPattern, "");
 						if (this.ExcludedWords != null && this.ExcludedWords.Any((string word) => number.Contains(word)))
 						{
 							continue;
@@ -583,12 +583,12 @@ public partial class CrawlerForm : Form
 							continue;
 						}
 						// When BlockedUrls is non-empty, a piece is kept only if it matches
-						// BlockedCheckPattern or contains a BlockedUrls entry.
-						if (this.BlockedUrls.Count > 0 && !Regex.Match(number, UiStrings.BlockedCheckPattern).Success && !this.BlockedUrls.Any((string item) => number.Contains(item)))
+						// LeadingPlusPattern or contains a BlockedUrls entry.
+						if (this.BlockedUrls.Count > 0 && !Regex.Match(number, UiStrings.LeadingPlusPattern).Success && !this.BlockedUrls.Any((string item) => number.Contains(item)))
 						{
 							continue;
 						}
-						string value = Regex.Replace(number.Trim(), UiStrings.SplitValuePattern, "");
+						string value = Regex.Replace(number.Trim(), UiStrings.NonDialCharPattern, "");
 						// IsValidCandidate is consulted only when some word list is non-empty.
 						// With EnableShadow on, a filter word must also have matched. value is
 						// what IsValidCandidate left after stripping.
@@ -596,7 +596,7 @@ public partial class CrawlerForm : Form
 						{
 							if (!this.options.EnableShadow || (this.options.EnableShadow && flag))
 							{
-								this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.SplitResultPattern, ""), value, source, url, false);
+								this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.NonPhoneCharPattern, ""), value, source, url, false);
 							}
 						}
 					}
@@ -604,7 +604,7 @@ public partial class CrawlerForm : Form
 				else
 				{
 					// Shorter matches follow the same sequence, but the exclusion test reads the
-					// raw match text and the blocked test uses BlockedCheckPattern2.
+					// raw match text and the blocked test uses LeadingPlusPattern.
 					if (this.ExcludedWords != null && this.ExcludedWords.Any((string word) => matches[index].Groups[0].Value.Contains(word)))
 					{
 						continue;
@@ -613,14 +613,14 @@ public partial class CrawlerForm : Form
 					{
 						if (!this.options.PendingLines.Any<string>() || !this.IsDateLike(matches[index].Groups[0].Value))
 						{
-							if (this.BlockedUrls.Count <= 0 || Regex.Match(number, UiStrings.BlockedCheckPattern2).Success || this.BlockedUrls.Any((string item) => number.Contains(item)))
+							if (this.BlockedUrls.Count <= 0 || Regex.Match(number, UiStrings.LeadingPlusPattern).Success || this.BlockedUrls.Any((string item) => number.Contains(item)))
 							{
-								string value2 = Regex.Replace(number.Trim(), UiStrings.ValuePattern, "");
+								string value2 = Regex.Replace(number.Trim(), UiStrings.NonDialCharPattern, "");
 								if ((this.BlockedWords.Count <= 0 && this.ExcludedTerms.Count <= 0 && this.FilterWords.Count <= 0) || this.IsValidCandidate(number, ref value2, ref flag))
 								{
 									if (!this.options.EnableShadow || (this.options.EnableShadow && flag))
 									{
-										this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.ResultPattern, ""), value2, source, url, false);
+										this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.NonPhoneCharPattern, ""), value2, source, url, false);
 									}
 								}
 							}

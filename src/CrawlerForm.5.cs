@@ -181,7 +181,7 @@ public partial class CrawlerForm : Form
 									{
 										continue;
 									}
-									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.SplitValuePattern, ""), by, source, pageUrl, false);
+									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.NonDialCharPattern, ""), by, source, pageUrl, false);
 								}
 							}
 						}
