@@ -52,7 +52,7 @@ public partial class CrawlerForm : Form
 			{
 				text = HeaderLines.Aggregate(text, DelegateCache.FilterPredicates.ApplyLine);
 			}
-			content = HttpUtility.HtmlDecode(text).Replace(UiStrings.DecodedTextNoise, "");
+			content = HttpUtility.HtmlDecode(text).Replace(UiStrings.ZeroWidthSpace, "");
 			// FilterSections runs only when AutoStart or Verbose is set, and both flags are passed
 			// so it can decide which sections to keep.
 			string input = (!options.AutoStart && !options.Verbose) ? content : RemoveStylesAndScripts(content, options.AutoStart, options.Verbose);
@@ -73,7 +73,7 @@ public partial class CrawlerForm : Form
 				flag = false;
 				if (IsPhoneNumber(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim()))
 				{
-					candidate.Text = Regex.Replace(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim(), UiStrings.NumberCleanupPattern, "");
+					candidate.Text = Regex.Replace(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim(), UiStrings.NonPhoneCharPattern, "");
 					// Digits are recounted after the cleanup pattern, since the cleanup may remove
 					// characters.
 					int num2 = (from o in new string(candidate.Text.ToCharArray())
@@ -82,14 +82,14 @@ public partial class CrawlerForm : Form
 					if (num2 >= minDigitCount)
 					{
 						// More than 15 digits is handled by splitting the match with
-						// LongNumberPattern and checking each piece on its own.
+						// PhoneNumberPattern and checking each piece on its own.
 						if (num2 > 15)
 						{
-							MatchCollection matchCollection = Regex.Matches(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim(), UiStrings.LongNumberPattern);
+							MatchCollection matchCollection = Regex.Matches(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim(), UiStrings.PhoneNumberPattern);
 							for (int j = 0; j < matchCollection.Count; j++)
 							{
 								flag = false;
-								candidate.Text = Regex.Replace(matchCollection[j].Groups[0].Value.ToLower().Trim(), UiStrings.PartCleanupPattern, "");
+								candidate.Text = Regex.Replace(matchCollection[j].Groups[0].Value.ToLower().Trim(), UiStrings.NonPhoneCharPattern, "");
 								num2 = (from o in new string(candidate.Text.ToCharArray())
 								where char.IsDigit(o)
 								select o).Count();
@@ -114,7 +114,7 @@ public partial class CrawlerForm : Form
 									}
 									else
 									{
-										if (Regex.Matches(candidate.Text, UiStrings.SpacePattern).Count != 1)
+										if (Regex.Matches(candidate.Text, UiStrings.Space).Count != 1)
 										{
 											continue;
 										}
@@ -139,9 +139,9 @@ public partial class CrawlerForm : Form
 											if (!options.PendingLines.Any() || !IsDateLike(part.Text))
 											{
 												// With BlockedUrls set, a half must match
-												// PartAllowPattern or satisfy IsUrlMatch against
+												// LeadingPlusPattern or satisfy IsUrlMatch against
 												// some entry.
-												if (BlockedUrls.Count > 0 && !Regex.Match(part.Text, UiStrings.PartAllowPattern).Success && !BlockedUrls.Any(part.IsUrlMatch))
+												if (BlockedUrls.Count > 0 && !Regex.Match(part.Text, UiStrings.LeadingPlusPattern).Success && !BlockedUrls.Any(part.IsUrlMatch))
 												{
 													continue;
 												}
@@ -149,7 +149,7 @@ public partial class CrawlerForm : Form
 												// maxDigitCount.
 												if (new string(part.Text.ToCharArray()).Count((char ch) => char.IsDigit(ch)) <= maxDigitCount)
 												{
-													string id = Regex.Replace(part.Text.Trim(), UiStrings.PartIdPattern, "");
+													string id = Regex.Replace(part.Text.Trim(), UiStrings.NonDialCharPattern, "");
 													// IsValidCandidate runs only when at least one of
 													// the three word lists is non-empty. It can rewrite
 													// the id and set flag through its ref parameters.
@@ -162,7 +162,7 @@ public partial class CrawlerForm : Form
 													// nothing is added.
 													if (!options.EnableShadow || (options.EnableShadow && flag))
 													{
-														AddResult(9, Regex.Replace(part.Text.Trim(), UiStrings.PartValuePattern, ""), id, source, pageUrl, false);
+														AddResult(9, Regex.Replace(part.Text.Trim(), UiStrings.NonPhoneCharPattern, ""), id, source, pageUrl, false);
 													}
 												}
 											}
@@ -172,11 +172,11 @@ public partial class CrawlerForm : Form
 								{
 									// In-range pieces pass the same URL, word-list and shadow
 									// checks, then are added whole.
-									if (BlockedUrls.Count > 0 && !Regex.Match(candidate.Text, UiStrings.SplitAllowPattern).Success && !BlockedUrls.Any(candidate.IsSplitUrlMatch))
+									if (BlockedUrls.Count > 0 && !Regex.Match(candidate.Text, UiStrings.LeadingPlusPattern).Success && !BlockedUrls.Any(candidate.IsSplitUrlMatch))
 									{
 										continue;
 									}
-									string by = Regex.Replace(candidate.Text.Trim(), UiStrings.SplitIdPattern, "");
+									string by = Regex.Replace(candidate.Text.Trim(), UiStrings.NonDialCharPattern, "");
 									if ((!(BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0) && !IsValidCandidate(candidate.Text, ref by, ref flag)) || (options.EnableShadow && !flag))
 									{
 										continue;
@@ -192,12 +192,12 @@ public partial class CrawlerForm : Form
 							// check when BlockedUrls is set.
 							if (Regex.Match(scan.Matches[scan.Index].Groups[0].Value, DatePattern).Success
 								&& (!options.PendingLines.Any() || !IsDateLike(scan.Matches[scan.Index].Groups[0].Value))
-								&& (BlockedUrls.Count <= 0 || Regex.Match(candidate.Text, UiStrings.NumberAllowPattern).Success || BlockedUrls.Any(candidate.IsUrlMatch)))
+								&& (BlockedUrls.Count <= 0 || Regex.Match(candidate.Text, UiStrings.LeadingPlusPattern).Success || BlockedUrls.Any(candidate.IsUrlMatch)))
 							{
-								string c2 = Regex.Replace(candidate.Text.Trim(), UiStrings.NumberIdPattern, "");
+								string c2 = Regex.Replace(candidate.Text.Trim(), UiStrings.NonDialCharPattern, "");
 								if ((BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0 || IsValidCandidate(candidate.Text, ref c2, ref flag)) && (!options.EnableShadow || flag))
 								{
-									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.NumberValuePattern, ""), c2, source, pageUrl, false);
+									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.NonPhoneCharPattern, ""), c2, source, pageUrl, false);
 								}
 							}
 						}
@@ -212,7 +212,7 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// Lower-cases the URL and prepends DefaultUrlScheme when neither scheme marker appears, so a
+	/// Lower-cases the URL and prepends HttpScheme when neither scheme marker appears, so a
 	/// bare host still parses. It returns an empty string when parsing fails, and callers treat
 	/// that as "no host".
 	/// </summary>
@@ -221,7 +221,7 @@ public partial class CrawlerForm : Form
 		try
 		{
 			string text = url.ToLower();
-			return new Uri((text.Contains(UiStrings.UrlSchemeMarker) || text.Contains(UiStrings.UrlSchemeMarker2)) ? text : (UiStrings.DefaultUrlScheme + text)).Host;
+			return new Uri((text.Contains(UiStrings.SchemeSeparator) || text.Contains(UiStrings.HttpsScheme)) ? text : (UiStrings.HttpScheme + text)).Host;
 		}
 		catch (Exception)
 		{
@@ -248,15 +248,15 @@ public partial class CrawlerForm : Form
 				content = WebUtility.HtmlDecode(content);
 				// Explicit entity and escape replacements follow the general decode, so escaped
 				// forms it leaves in place still become plain characters.
-				content = content.Replace(UiStrings.AtEntity, UiStrings.AtSign).Replace(UiStrings.AmpEntity, "&").Replace(UiStrings.LtEntity, "<")
+				content = content.Replace(UiStrings.AtPlaceholder, UiStrings.AtSign).Replace(UiStrings.AmpEntity, "&").Replace(UiStrings.LtEntity, "<")
 					.Replace(UiStrings.GtEntity, ">")
 					.Replace(UiStrings.SlashEntity, "/")
-					.Replace(UiStrings.QuoteEntity, UiStrings.QuoteChar)
+					.Replace(UiStrings.QuotEntity, UiStrings.QuotationMark)
 					.Replace(UiStrings.AposEntity, "'")
-					.Replace(UiStrings.AmpEscape, "&")
-					.Replace(UiStrings.LtEscape, "<")
-					.Replace(UiStrings.GtEscape, ">")
-					.Replace(UiStrings.SpaceEscape, " ");
+					.Replace(UiStrings.AmpCodeEntity, "&")
+					.Replace(UiStrings.LtCodeEntity, "<")
+					.Replace(UiStrings.GtCodeEntity, ">")
+					.Replace(UiStrings.NbspEntity, " ");
 			}
 			catch (Exception)
 			{
@@ -456,7 +456,7 @@ public partial class CrawlerForm : Form
 					{
 						if (!domainStopRadio.Checked && crawler != null && crawler.DonotCrawlDomain(text))
 						{
-							ShowLogMessage(UiStrings.DomainLimitStart + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd, text, MessageKind.HAPPYMESSAGE);
+							ShowLogMessage(UiStrings.ResultLimitPrefix + options.BufferSize2.ToString() + UiStrings.DomainLimitSuffix, text, MessageKind.HAPPYMESSAGE);
 						}
 						return true;
 					}
@@ -474,7 +474,7 @@ public partial class CrawlerForm : Form
 					{
 						if (!domainStopRadio.Checked && crawler.DonotCrawlDomain(text))
 						{
-							ShowLogMessage(UiStrings.DomainLimitStart2 + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd2, text, MessageKind.HAPPYMESSAGE);
+							ShowLogMessage(UiStrings.ResultLimitPrefix + options.BufferSize2.ToString() + UiStrings.DomainLimitSuffix, text, MessageKind.HAPPYMESSAGE);
 						}
 						return true;
 					}
@@ -506,7 +506,7 @@ public partial class CrawlerForm : Form
 					{
 						if (crawler.DonotCrawlDomain(text))
 						{
-							ShowLogMessage(UiStrings.ErrorLimitStart + options.BufferSize.ToString() + UiStrings.ErrorLimitEnd, text, MessageKind.WARNING);
+							ShowLogMessage(UiStrings.PageLimitPrefix + options.BufferSize.ToString() + UiStrings.DomainLimitSuffix, text, MessageKind.WARNING);
 						}
 						return false;
 					}
@@ -521,7 +521,7 @@ public partial class CrawlerForm : Form
 						{
 							if (crawler.DonotCrawlDomain(text))
 							{
-								ShowLogMessage(UiStrings.ErrorLimitStart2 + options.BufferSize.ToString() + UiStrings.ErrorLimitEnd2, text, MessageKind.WARNING);
+								ShowLogMessage(UiStrings.PageLimitPrefix + options.BufferSize.ToString() + UiStrings.DomainLimitSuffix, text, MessageKind.WARNING);
 							}
 							return false;
 						}

@@ -145,38 +145,15 @@ public static class UiStrings
 	public const string NonDialCharPattern = @"[^\d\+]";
 
 	// CrawlerForm.5.cs
-	public const string DecodedTextNoise = "\u200b";
-	public const string NumberCleanupPattern = @"[^\d\+\-\.\(\) ]";
-	public const string LongNumberPattern = @"\+?\(?\d{1,4}\)?[\-\. ]?\d{2,4}[\-\. ]?\d{2,4}[\-\. ]?\d{0,4}";
-	public const string PartCleanupPattern = @"[^\d\+\-\.\(\) ]";
-	public const string SpacePattern = " ";
-	public const string PartAllowPattern = @"^\+";
-	public const string PartIdPattern = @"[^\d\+]";
-	public const string PartValuePattern = @"[^\d\+\-\.\(\) ]";
-	public const string SplitAllowPattern = @"^\+";
-	public const string SplitIdPattern = @"[^\d\+]";
-	public const string NumberAllowPattern = @"^\+";
-	public const string NumberIdPattern = @"[^\d\+]";
-	public const string NumberValuePattern = @"[^\d\+\-\.\(\) ]";
-	public const string UrlSchemeMarker = "://";
-	public const string UrlSchemeMarker2 = "https://";
-	public const string DefaultUrlScheme = "http://";
-	public const string AtEntity = "[at]";
+	public const string ZeroWidthSpace = "\u200b";
+	public const string SchemeSeparator = "://";
+	public const string HttpsScheme = "https://";
+	public const string HttpScheme = "http://";
+	public const string AtPlaceholder = "[at]";
 	public const string AtSign = "@";
-	public const string QuoteEntity = "&quot;";
-	public const string QuoteChar = "\"";
-	public const string AmpEscape = "&#38;";
-	public const string LtEscape = "&#60;";
-	public const string GtEscape = "&#62;";
-	public const string SpaceEscape = "&nbsp;";
-	public const string DomainLimitStart = "Result limit of ";
-	public const string DomainLimitEnd = " reached: this domain is no longer crawled";
-	public const string DomainLimitStart2 = "Result limit of ";
-	public const string DomainLimitEnd2 = " reached: this domain is no longer crawled";
-	public const string ErrorLimitStart = "Page limit of ";
-	public const string ErrorLimitEnd = " reached: this domain is no longer crawled";
-	public const string ErrorLimitStart2 = "Page limit of ";
-	public const string ErrorLimitEnd2 = " reached: this domain is no longer crawled";
+	public const string ResultLimitPrefix = "Result limit of ";
+	public const string DomainLimitSuffix = " reached: this domain is no longer crawled";
+	public const string PageLimitPrefix = "Page limit of ";
 
 	// CrawlerForm.6.cs
 	public const string PhoneCleanPattern = "[^0-9+()\\-. ]";
