@@ -75,11 +75,11 @@ public partial class CrawlerForm : Form
 					for (int index = 0; index < matches.Count; index++)
 					{
 						flag = false;
-						string numberText = Regex.Replace(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.PhoneCleanPattern, "");
+						string numberText = Regex.Replace(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.NonPhoneAsciiCharPattern, "");
 						// A candidate passes only when the counts of the three configured patterns
 						// and of commas stay within their option limits. For example, with
 						// LevelFourIndex 1, "555,123,4567" has two commas and is dropped.
-						if (Regex.Matches(numberText, UiStrings.CountPatternOne).Count <= options.LevelOneIndex && Regex.Matches(numberText, UiStrings.CountPatternTwo).Count <= options.Level && Regex.Matches(numberText, UiStrings.CountPatternThree).Count <= options.LevelTwoIndex && Regex.Matches(numberText, ",").Count <= options.LevelFourIndex)
+						if (Regex.Matches(numberText, UiStrings.HyphenPattern).Count <= options.LevelOneIndex && Regex.Matches(numberText, UiStrings.DotPattern).Count <= options.Level && Regex.Matches(numberText, UiStrings.Space).Count <= options.LevelTwoIndex && Regex.Matches(numberText, ",").Count <= options.LevelFourIndex)
 						{
 							// Digits are counted on the cleaned text. Below minDigitCount the
 							// match is dropped; above maxDigitCount it is treated as several
@@ -95,7 +95,7 @@ public partial class CrawlerForm : Form
 									for (int subIndex = 0; subIndex < subMatches.Count; subIndex++)
 									{
 										flag = false;
-										numberText = Regex.Replace(subMatches[subIndex].Groups[0].Value.ToLower().Trim(), UiStrings.NumberCleanPattern, "");
+										numberText = Regex.Replace(subMatches[subIndex].Groups[0].Value.ToLower().Trim(), UiStrings.NonPhoneAsciiCharPattern, "");
 										num = numberText.Count(char.IsDigit);
 										// An out-of-range sub-group is split on a separator that
 										// occurs exactly once, giving two pieces. For example,
@@ -119,7 +119,7 @@ public partial class CrawlerForm : Form
 											}
 											else
 											{
-												if (Regex.Matches(numberText, UiStrings.WhitespacePattern).Count != 1)
+												if (Regex.Matches(numberText, UiStrings.Space).Count != 1)
 												{
 													continue;
 												}
@@ -142,7 +142,7 @@ public partial class CrawlerForm : Form
 														// With BlockedUrls set, a piece survives only if it
 														// matches the prefix pattern or contains one of the
 														// BlockedUrls entries.
-														if (BlockedUrls.Count > 0 && !Regex.Match(candidate, UiStrings.PrefixPattern).Success && !BlockedUrls.Any((string blocked) => candidate.Contains(blocked)))
+														if (BlockedUrls.Count > 0 && !Regex.Match(candidate, UiStrings.LeadingPlusPattern).Success && !BlockedUrls.Any((string blocked) => candidate.Contains(blocked)))
 														{
 															continue;
 														}
@@ -150,7 +150,7 @@ public partial class CrawlerForm : Form
 														// maxDigitCount digits.
 														if (candidate.Count(char.IsDigit) <= maxDigitCount)
 														{
-															string text = Regex.Replace(candidate.Trim(), UiStrings.DigitsOnlyPattern, "");
+															string text = Regex.Replace(candidate.Trim(), UiStrings.NonAsciiDialCharPattern, "");
 															// IsValidCandidate runs only when at least one of
 															// the three word lists has entries. It receives the
 															// cleaned text and flag by reference and may change
@@ -162,7 +162,7 @@ public partial class CrawlerForm : Form
 																// surviving candidate is added.
 																if (!options.EnableShadow || (options.EnableShadow & flag))
 																{
-																	AddResult(3, Regex.Replace(candidate.Trim(), UiStrings.DisplayCleanPattern, ""), text, crawlerUrl, productUrl, false);
+																	AddResult(3, Regex.Replace(candidate.Trim(), UiStrings.EdgePunctuationPattern, ""), text, crawlerUrl, productUrl, false);
 																}
 															}
 														}
@@ -184,18 +184,18 @@ public partial class CrawlerForm : Form
 											{
 												if (!options.PendingLines.Any() || !IsDateLike(subMatches[subIndex].Groups[0].Value))
 												{
-													if (BlockedUrls.Count > 0 && !Regex.Match(numberText, UiStrings.PrefixPattern2).Success && !BlockedUrls.Any((string blocked) => numberText.Contains(blocked)))
+													if (BlockedUrls.Count > 0 && !Regex.Match(numberText, UiStrings.LeadingPlusPattern).Success && !BlockedUrls.Any((string blocked) => numberText.Contains(blocked)))
 													{
 														continue;
 													}
 													if (numberText.Count(char.IsDigit) <= maxDigitCount)
 													{
-														string text = Regex.Replace(numberText.Trim(), UiStrings.DigitsOnlyPattern2, "");
+														string text = Regex.Replace(numberText.Trim(), UiStrings.NonAsciiDialCharPattern, "");
 														if ((BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0) || IsValidCandidate(numberText, ref text, ref flag))
 														{
 															if (!options.EnableShadow || (options.EnableShadow & flag))
 															{
-																AddResult(3, Regex.Replace(numberText.Trim(), UiStrings.DisplayCleanPattern2, ""), text, crawlerUrl, productUrl, false);
+																AddResult(3, Regex.Replace(numberText.Trim(), UiStrings.EdgePunctuationPattern, ""), text, crawlerUrl, productUrl, false);
 															}
 														}
 													}
@@ -212,14 +212,14 @@ public partial class CrawlerForm : Form
 									{
 										continue;
 									}
-									if (Regex.Match(matches[index].Groups[0].Value, DatePattern).Success && (!options.PendingLines.Any() || !IsDateLike(matches[index].Groups[0].Value)) && (BlockedUrls.Count <= 0 || Regex.Match(numberText, UiStrings.PrefixPattern3).Success || BlockedUrls.Any((string blocked) => numberText.Contains(blocked))) && numberText.Count(char.IsDigit) <= maxDigitCount)
+									if (Regex.Match(matches[index].Groups[0].Value, DatePattern).Success && (!options.PendingLines.Any() || !IsDateLike(matches[index].Groups[0].Value)) && (BlockedUrls.Count <= 0 || Regex.Match(numberText, UiStrings.LeadingPlusPattern).Success || BlockedUrls.Any((string blocked) => numberText.Contains(blocked))) && numberText.Count(char.IsDigit) <= maxDigitCount)
 									{
-										string text = Regex.Replace(numberText.Trim(), UiStrings.DigitsOnlyPattern3, "");
+										string text = Regex.Replace(numberText.Trim(), UiStrings.NonAsciiDialCharPattern, "");
 										if ((BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0) || IsValidCandidate(numberText, ref text, ref flag))
 										{
 											if (!options.EnableShadow || (options.EnableShadow & flag))
 											{
-												AddResult(3, Regex.Replace(numberText.Trim(), UiStrings.DisplayCleanPattern3, ""), text, crawlerUrl, productUrl, false);
+												AddResult(3, Regex.Replace(numberText.Trim(), UiStrings.EdgePunctuationPattern, ""), text, crawlerUrl, productUrl, false);
 											}
 										}
 									}
@@ -636,7 +636,7 @@ public partial class CrawlerForm : Form
 							{
 								try
 								{
-									if (parsedLink.AbsoluteUri.Contains(UiStrings.LinkMarker) || parsedLink.AbsoluteUri.Contains(UiStrings.LinkMarker2))
+									if (parsedLink.AbsoluteUri.Contains(UiStrings.TelLinkScheme) || parsedLink.AbsoluteUri.Contains(UiStrings.CalltoLinkScheme))
 									{
 										text2 = text2 + parsedLink.AbsoluteUri + " ";
 									}
@@ -647,7 +647,7 @@ public partial class CrawlerForm : Form
 							}
 							if (!string.IsNullOrEmpty(text2))
 							{
-								string text3 = Regex.Match(e.CrawledPage.Content.Text, UiStrings.PageTitlePattern, RegexOptions.IgnoreCase).Groups[UiStrings.PageTitleGroup].Value;
+								string text3 = Regex.Match(e.CrawledPage.Content.Text, UiStrings.TitlePattern, RegexOptions.IgnoreCase).Groups[UiStrings.TitleGroup].Value;
 								instance.ExtractNumbers(text2, text3, e.CrawledPage.Uri.ToString());
 							}
 						}
@@ -722,10 +722,10 @@ public partial class CrawlerForm : Form
 				}
 				else
 				{
-					// Responses other than OK log their status code, or ResponseNull when no
+					// Responses other than OK log their status code, or NoResponseText when no
 					// response exists.
 					instance.IncrementPageCount();
-					instance.ShowLogMessage((e.CrawledPage.HttpWebResponse == null) ? UiStrings.ResponseNull : e.CrawledPage.HttpWebResponse.StatusCode.ToString(), e.CrawledPage.Uri.ToString(), MessageKind.ERRORMESSAGE);
+					instance.ShowLogMessage((e.CrawledPage.HttpWebResponse == null) ? UiStrings.NoResponseText : e.CrawledPage.HttpWebResponse.StatusCode.ToString(), e.CrawledPage.Uri.ToString(), MessageKind.ERRORMESSAGE);
 				}
 			}
 			catch
@@ -939,7 +939,7 @@ public partial class CrawlerForm : Form
 				{
 					// The trimmed copy only decides whether the line is kept; the loop splits the
 					// untouched line.
-					line = line.TrimStart().Replace(UiStrings.WordSeparatorPattern, " ")
+					line = line.TrimStart().Replace(UiStrings.Comma, " ")
 						.Trim();
 					return line.Length > 0;
 				}).GetEnumerator();
@@ -947,7 +947,7 @@ public partial class CrawlerForm : Form
 				{
 					while (enumerator.MoveNext())
 					{
-						string[] array = Regex.Replace(enumerator.Current, UiStrings.WordSeparatorPattern, " ").Split(' ');
+						string[] array = Regex.Replace(enumerator.Current, UiStrings.Comma, " ").Split(' ');
 						string[] array2 = array;
 						foreach (string text in array2)
 						{

@@ -297,7 +297,7 @@ public partial class CrawlerForm : Form {
             // kept.
             if (options.ExcludedWordsText!=null)
             {
-                var words=Regex.Replace(options.ExcludedWordsText, UiStrings.WordSeparatorPattern, " ").Split(' ');
+                var words=Regex.Replace(options.ExcludedWordsText, UiStrings.Comma, " ").Split(' ');
                 ExcludedWords= new List<string>();
                 foreach (var word in words.Select(item => item.Trim()).Where(item => item.Length>1))
                 {

@@ -156,36 +156,22 @@ public static class UiStrings
 	public const string PageLimitPrefix = "Page limit of ";
 
 	// CrawlerForm.6.cs
-	public const string PhoneCleanPattern = "[^0-9+()\\-. ]";
-	public const string CountPatternOne = "-";
-	public const string CountPatternTwo = "\\.";
-	public const string CountPatternThree = " ";
+	public const string NonPhoneAsciiCharPattern = "[^0-9+()\\-. ]";
 	public const string NumberGroupPattern = "\\+?[0-9][0-9\\-. ()]{5,14}[0-9]";
-	public const string NumberCleanPattern = "[^0-9+()\\-. ]";
-	public const string WhitespacePattern = " ";
-	public const string PrefixPattern = "^\\+";
-	public const string DigitsOnlyPattern = "[^0-9+]";
-	public const string DisplayCleanPattern = "^[\\-. ]+|[\\-. (]+$";
-	public const string PrefixPattern2 = "^\\+";
-	public const string DigitsOnlyPattern2 = "[^0-9+]";
-	public const string DisplayCleanPattern2 = "^[\\-. ]+|[\\-. (]+$";
-	public const string PrefixPattern3 = "^\\+";
-	public const string DigitsOnlyPattern3 = "[^0-9+]";
-	public const string DisplayCleanPattern3 = "^[\\-. ]+|[\\-. (]+$";
+	public const string NonAsciiDialCharPattern = "[^0-9+]";
+	public const string EdgePunctuationPattern = "^[\\-. ]+|[\\-. (]+$";
 	public const string TitlePattern = "<title[^>]*>(?<title>.*?)</title>";
 	public const string TitleGroup = "title";
 	public const string RedirectMarker = "url=";
 	public const string EmbeddedUrlPattern = "https?://[^&\"'\\s]+";
 	public const string HttpPrefix = "http";
-	public const string LinkMarker = "tel:";
-	public const string LinkMarker2 = "callto:";
-	public const string PageTitlePattern = "<title[^>]*>(?<title>.*?)</title>";
-	public const string PageTitleGroup = "title";
+	public const string TelLinkScheme = "tel:";
+	public const string CalltoLinkScheme = "callto:";
 	public const string PdfContentType = "application/pdf";
 	public const string WordContentType = "application/vnd.openxmlformats-officedocument.wordprocessingml.document";
 	public const string ExcelContentType = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
 	public const string CrawledPageNull = "The crawled page is empty.";
-	public const string ResponseNull = "No response";
+	public const string NoResponseText = "No response";
 	public const string ReadingError = "The page could not be read.";
 	public const string SearchLinkNull = "The search-engine link is empty.";
 	public const string RegistryPath64 = "SOFTWARE\\WOW6432Node\\LeadCrawler";
@@ -197,7 +183,7 @@ public static class UiStrings
 	public const string ActivationFailed = "The activation failed.";
 	public const string ActivationAborted = "The activation was stopped.";
 	public const string StopWordsFile = "StopWords.txt";
-	public const string WordSeparatorPattern = ",";
+	public const string Comma = ",";
 
 	// CrawlerForm.7.cs
 	public const string csx = "Sorry, an unexpected error occurred: ";
