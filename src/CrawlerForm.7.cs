@@ -42,7 +42,7 @@ public partial class CrawlerForm : Form
             }
             catch (Exception ex)
             {
-                MessageBox.Show(UiStrings.csx + ex.Message);
+                MessageBox.Show(UiStrings.UnexpectedErrorPrefix + ex.Message);
             }
             // A thread suspended while the connection was down is resumed before the modal prompt,
             // so the crawl keeps working while the question is open; a paused one stays paused.
@@ -51,20 +51,20 @@ public partial class CrawlerForm : Form
                 crawlThread.Resume();
             }
             // Any answer other than Yes returns here and leaves the crawl as it was.
-            if (MessageBox.Show(UiStrings.csz, UiStrings.ᠾᙑ, MessageBoxButtons.YesNo) != DialogResult.Yes)
+            if (MessageBox.Show(UiStrings.StopCrawlPrompt, UiStrings.StopPromptCaption, MessageBoxButtons.YesNo) != DialogResult.Yes)
             {
                 return;
             }
-            // When the button text holds UiStrings.ctc, the thread is resumed, the button is reset
-            // to UiStrings.cte with the pause image, isPaused is cleared, and a one-second sleep
+            // When the button text holds UiStrings.ResumeButtonText, the thread is resumed, the button is reset
+            // to UiStrings.PauseButtonText with the pause image, isPaused is cleared, and a one-second sleep
             // follows before stopping.
-            if (actionButton.Text.Contains(UiStrings.ctc))
+            if (actionButton.Text.Contains(UiStrings.ResumeButtonText))
             {
                 if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == ThreadState.Suspended)
                 {
                     crawlThread.Resume();
                 }
-                actionButton.Text = UiStrings.cte;
+                actionButton.Text = UiStrings.PauseButtonText;
                 isPaused = false;
                 actionButton.Image = Resources.pause;
                 Thread.Sleep(1000);
@@ -86,7 +86,7 @@ public partial class CrawlerForm : Form
                 {
                     statusLabel.Left = (statusLabel.Parent.Width - statusLabel.Width) / 2;
                     statusLabel.Top = (statusLabel.Parent.Height - statusLabel.Height) / 2;
-                    statusLabel.Text = UiStrings.dqr;
+                    statusLabel.Text = UiStrings.StoppingStatus;
                 }));
             }
             activated = true;
@@ -106,8 +106,8 @@ public partial class CrawlerForm : Form
 
     /// <summary>
     /// Appends each non-blank, trimmed sub-item in a fixed order. Column 1 comes first after the
-    /// ctg prefix, then column 0, separated by a space only if column 1 was non-blank; for example,
-    /// "Jane" and "Doe" give ctg + "Jane Doe". A row with fewer than six sub-items throws, and the
+    /// empty prefix, then column 0, separated by a space only if column 1 was non-blank; for example,
+    /// "Jane" and "Doe" give "Jane Doe". A row with fewer than six sub-items throws, and the
     /// catch turns that into an empty string.
     /// </summary>
     private string FormatItemText(ListViewItem item, bool appendDetails = true)
@@ -117,7 +117,7 @@ public partial class CrawlerForm : Form
             string text = "";
             if (item.SubItems[1].Text != null && item.SubItems[1].Text.Trim().Length > 0)
             {
-                text = UiStrings.ctg + item.SubItems[1].Text.Trim();
+                text = UiStrings.Empty + item.SubItems[1].Text.Trim();
             }
             if (item.SubItems[0].Text != null && item.SubItems[0].Text.Trim().Length > 0)
             {
@@ -132,41 +132,41 @@ public partial class CrawlerForm : Form
             }
             if (item.SubItems[2].Text != null && item.SubItems[2].Text.Trim().Length > 0)
             {
-                text = text + UiStrings.cth + item.SubItems[2].Text.Trim();
+                text = text + UiStrings.CommaSpace + item.SubItems[2].Text.Trim();
             }
             if (item.SubItems[3].Text != null && item.SubItems[3].Text.Trim().Length > 0)
             {
                 // For columns 3 to 5, the prefix depends on whether the text built so far already
                 // contains a given marker string.
-                if (item.SubItems[3].Text.Trim().Length > 0 && text.Contains(UiStrings.ctj))
+                if (item.SubItems[3].Text.Trim().Length > 0 && text.Contains(UiStrings.Comma))
                 {
-                    text = text + UiStrings.ctl + item.SubItems[3].Text.Trim();
+                    text = text + UiStrings.CommaSpace + item.SubItems[3].Text.Trim();
                 }
                 else
                 {
-                    text = text + UiStrings.ctn + item.SubItems[3].Text.Trim();
+                    text = text + UiStrings.CommaSpace + item.SubItems[3].Text.Trim();
                 }
             }
             if (item.SubItems[4].Text != null && item.SubItems[4].Text.Trim().Length > 0)
             {
-                if (item.SubItems[4].Text.Trim().Length > 0 && text.Contains(UiStrings.ᠠᙑ))
+                if (item.SubItems[4].Text.Trim().Length > 0 && text.Contains(UiStrings.Comma))
                 {
-                    text = text + UiStrings.ᠢᙑ + item.SubItems[4].Text.Trim();
+                    text = text + UiStrings.CommaSpace + item.SubItems[4].Text.Trim();
                 }
                 else
                 {
-                    text = text + UiStrings.ᠤᙑ + item.SubItems[4].Text.Trim();
+                    text = text + UiStrings.CommaSpace + item.SubItems[4].Text.Trim();
                 }
             }
             if (item.SubItems[0].Text != null && item.SubItems[5].Text.Trim().Length > 0)
             {
-                if (item.SubItems[5].Text.Trim().Length > 0 && text.Contains(UiStrings.ᠦᙑ))
+                if (item.SubItems[5].Text.Trim().Length > 0 && text.Contains(UiStrings.Comma))
                 {
-                    text = text + UiStrings.ᠨᙑ + item.SubItems[5].Text.Trim();
+                    text = text + UiStrings.CommaSpace + item.SubItems[5].Text.Trim();
                 }
                 else
                 {
-                    text = text + UiStrings.ᠪᙑ + item.SubItems[5].Text.Trim();
+                    text = text + UiStrings.CommaSpace + item.SubItems[5].Text.Trim();
                 }
             }
             return text;
@@ -183,7 +183,7 @@ public partial class CrawlerForm : Form
         {
             // Group 1 of each match is a parameter name and group 2 is its value.
             string url = CrawlJobs[index].GetCurrentAddress();
-            string pattern = UiStrings.ᠬᙑ;
+            string pattern = UiStrings.QueryParameterPattern;
             MatchCollection matches = Regex.Matches(url, pattern);
             foreach (Match item in matches)
             {
@@ -194,23 +194,23 @@ public partial class CrawlerForm : Form
                 // "q" accepts any of three.
                 if (key == "p")
                 {
-                    hostMatches = url.Contains(UiStrings.ᡂᙑ);
+                    hostMatches = url.Contains(UiStrings.YahooHost);
                 }
                 else if (key == "q")
                 {
-                    hostMatches = url.Contains(UiStrings.ᡄᙑ) || url.Contains(UiStrings.ᡆᙑ) || url.Contains(UiStrings.ᡈᙑ);
+                    hostMatches = url.Contains(UiStrings.GoogleHost) || url.Contains(UiStrings.BingHost) || url.Contains(UiStrings.DuckDuckGoHost);
                 }
-                else if (key == UiStrings.ᠮᙑ)
+                else if (key == UiStrings.YandexQueryKey)
                 {
-                    hostMatches = url.Contains(UiStrings.ᡊᙑ);
+                    hostMatches = url.Contains(UiStrings.YandexHost);
                 }
-                else if (key == UiStrings.ᠰᙑ)
+                else if (key == UiStrings.BaiduQueryKey)
                 {
-                    hostMatches = url.Contains(UiStrings.ᡘᙑ);
+                    hostMatches = url.Contains(UiStrings.BaiduHost);
                 }
-                else if (key == UiStrings.ᠲᙑ)
+                else if (key == UiStrings.AskQueryKey)
                 {
-                    hostMatches = url.Contains(UiStrings.ᡎᙑ);
+                    hostMatches = url.Contains(UiStrings.AskHost);
                 }
                 else
                 {

@@ -186,34 +186,21 @@ public static class UiStrings
 	public const string Comma = ",";
 
 	// CrawlerForm.7.cs
-	public const string csx = "Sorry, an unexpected error occurred: ";
-	public const string csz = "Do you want to stop the crawl?";
-	public const string ᠾᙑ = "Stop";
-	public const string ctc = "Resume";
-	public const string cte = "Pause";
-	public const string dqr = "Stopping, please wait...";
-	public const string ctg = "";
-	public const string cth = ", ";
-	public const string ctj = ",";
-	public const string ctl = ", ";
-	public const string ctn = ", ";
-	public const string ᠠᙑ = ",";
-	public const string ᠢᙑ = ", ";
-	public const string ᠤᙑ = ", ";
-	public const string ᠦᙑ = ",";
-	public const string ᠨᙑ = ", ";
-	public const string ᠪᙑ = ", ";
-	public const string ᠬᙑ = "[?&]([^=&#]+)=([^&#]*)";
-	public const string ᡂᙑ = "yahoo.";
-	public const string ᡄᙑ = "google.";
-	public const string ᡆᙑ = "bing.";
-	public const string ᡈᙑ = "duckduckgo.";
-	public const string ᠮᙑ = "text";
-	public const string ᡊᙑ = "yandex.";
-	public const string ᠰᙑ = "wd";
-	public const string ᡘᙑ = "baidu.";
-	public const string ᠲᙑ = "query";
-	public const string ᡎᙑ = "ask.";
+	public const string UnexpectedErrorPrefix = "Sorry, an unexpected error occurred: ";
+	public const string StopCrawlPrompt = "Do you want to stop the crawl?";
+	public const string StopPromptCaption = "Stop";
+	public const string CommaSpace = ", ";
+	public const string QueryParameterPattern = "[?&]([^=&#]+)=([^&#]*)";
+	public const string YahooHost = "yahoo.";
+	public const string GoogleHost = "google.";
+	public const string BingHost = "bing.";
+	public const string DuckDuckGoHost = "duckduckgo.";
+	public const string YandexQueryKey = "text";
+	public const string YandexHost = "yandex.";
+	public const string BaiduQueryKey = "wd";
+	public const string BaiduHost = "baidu.";
+	public const string AskQueryKey = "query";
+	public const string AskHost = "ask.";
 
 	// CrawlerForm.8.cs
 	public const string EmptyUrlMessage = "Please enter an address for this job.";
