@@ -54,7 +54,7 @@ public partial class CrawlerForm : Form
                     return;
                 }
             }
-            else if (CrawlJobs[work.Limit].GetUrl().Contains(UiStrings.SearchUrlToken) || CrawlJobs[work.Limit].GetUrl().Contains(UiStrings.SearchUrlToken2))
+            else if (CrawlJobs[work.Limit].GetUrl().Contains(UiStrings.SearchQueryFirstParam) || CrawlJobs[work.Limit].GetUrl().Contains(UiStrings.SearchQueryLaterParam))
             {
                 isSearch = true;
             }
@@ -87,7 +87,7 @@ public partial class CrawlerForm : Form
                         // The regex filter text is lowercased and its line breaks are normalized
                         // by the replace before splitting on '\r'. Each line is then normalized,
                         // and only lines the predicate accepts are kept.
-                        string[] lines = Regex.Replace(input.ToLower(), UiStrings.RegexFilterLinePattern, UiStrings.RegexFilterLineReplacement).Split('\r');
+                        string[] lines = Regex.Replace(input.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
                         RegexFilters = lines.Select(DelegateCache.FilterPredicates.NormalizeRegexFilter).Where(DelegateCache.FilterPredicates.KeepRegexFilter).ToList();
                     }
                 }
@@ -164,7 +164,7 @@ public partial class CrawlerForm : Form
 
             // Blocked URL lines are added as they come, untrimmed, unlike the word lists built
             // below.
-            string[] blockedLines = Regex.Replace(options.Comment, UiStrings.BlockedUrlLinePattern, UiStrings.BlockedUrlLineReplacement).Split('\r');
+            string[] blockedLines = Regex.Replace(options.Comment, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
             if (BlockedUrls != null && BlockedUrls.Any())
             {
                 BlockedUrls.Clear();
@@ -181,7 +181,7 @@ public partial class CrawlerForm : Form
             // Category, Keywords and Notes fill FilterWords, ExcludedTerms and BlockedWords in the
             // same way: normalize the line breaks, split on '\r', filter, then trim each kept
             // line.
-            foreach (string line in Regex.Replace(options.Category, UiStrings.FilterWordLinePattern, UiStrings.FilterWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepFilterWord))
+            foreach (string line in Regex.Replace(options.Category, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(DelegateCache.FilterPredicates.KeepFilterWord))
             {
                 FilterWords.Add(line.Trim());
             }
@@ -190,7 +190,7 @@ public partial class CrawlerForm : Form
             {
                 ExcludedTerms.Clear();
             }
-            foreach (string line in Regex.Replace(options.Keywords, UiStrings.ExcludedTermLinePattern, UiStrings.ExcludedTermLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepExcludedTerm))
+            foreach (string line in Regex.Replace(options.Keywords, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(DelegateCache.FilterPredicates.KeepExcludedTerm))
             {
                 ExcludedTerms.Add(line.Trim());
             }
@@ -199,7 +199,7 @@ public partial class CrawlerForm : Form
             {
                 BlockedWords.Clear();
             }
-            foreach (string line in Regex.Replace(options.Notes, UiStrings.BlockedWordLinePattern, UiStrings.BlockedWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepBlockedWord))
+            foreach (string line in Regex.Replace(options.Notes, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(DelegateCache.FilterPredicates.KeepBlockedWord))
             {
                 BlockedWords.Add(line.Trim());
             }
@@ -227,7 +227,7 @@ public partial class CrawlerForm : Form
             // domain is lowercased.
             if (!IsSimpleMode && options.Owner != null)
             {
-                string[] domainLines = Regex.Replace(options.Owner, UiStrings.AllowedDomainLinePattern, UiStrings.AllowedDomainLineReplacement).Split('\r');
+                string[] domainLines = Regex.Replace(options.Owner, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
                 AllowedDomains = new List<string>();
                 foreach (string domain in domainLines.Select(DelegateCache.FilterPredicates.NormalizeAllowedDomain).Where(DelegateCache.FilterPredicates.KeepAllowedDomain))
                 {
@@ -243,7 +243,7 @@ public partial class CrawlerForm : Form
             // are merged into it below.
             if (options.Location != null)
             {
-                string[] keywordLines = Regex.Replace(options.Location.ToLower(), UiStrings.KeywordFilterLinePattern, UiStrings.KeywordFilterLineReplacement).Split('\r');
+                string[] keywordLines = Regex.Replace(options.Location.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
                 KeywordFilters = keywordLines.Select(DelegateCache.FilterPredicates.NormalizeKeywordFilter).Where(DelegateCache.FilterPredicates.KeepKeywordFilter).ToList();
             }
 
@@ -255,7 +255,7 @@ public partial class CrawlerForm : Form
                 }
                 if (options.Reference != null)
                 {
-                    string[] referenceLines = Regex.Replace(options.Reference.ToLower(), UiStrings.BlockedWord2LinePattern, UiStrings.BlockedWord2LineReplacement).Split('\r');
+                    string[] referenceLines = Regex.Replace(options.Reference.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
                     BlockedWords2 = referenceLines.Select(DelegateCache.FilterPredicates.NormalizeBlockedWord2).Where(DelegateCache.FilterPredicates.KeepBlockedWord2).ToList();
                 }
             }
@@ -277,7 +277,7 @@ public partial class CrawlerForm : Form
             // The log restarts with a header built around ExcludePattern, and the page counter
             // starts again from zero.
             LogEntries.Clear();
-            LogEntries.Add(UiStrings.LogHeaderPrefix + options.ExcludePattern + UiStrings.LogHeaderSuffix);
+            LogEntries.Add(UiStrings.LogHeaderPrefix + options.ExcludePattern + UiStrings.Empty);
             PageCounter = 0;
             // The preview file is truncated to empty, and a failed write is ignored so the start
             // goes on.
@@ -300,7 +300,7 @@ public partial class CrawlerForm : Form
                 {
                     SkipPatterns = new List<string>();
                 }
-                List<string> skipLines = Regex.Replace(options.Prefix.ToLower(), UiStrings.SkipPatternLinePattern, UiStrings.SkipPatternLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeSkipPattern).Where(DelegateCache.FilterPredicates.KeepSkipPattern).ToList();
+                List<string> skipLines = Regex.Replace(options.Prefix.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeSkipPattern).Where(DelegateCache.FilterPredicates.KeepSkipPattern).ToList();
                 if (skipLines.Any())
                 {
                     SkipPatterns.AddRange(skipLines);
@@ -316,7 +316,7 @@ public partial class CrawlerForm : Form
             // ParameterValues, so the two lists stay index-aligned. Example: for "a\=b=c=d", the
             // escaped '=' stays in the name "a\=b" (before the escape replacement), and the value
             // is "c=d". A line with no such '=' gets an empty value.
-            string[] replaceLines = Regex.Replace(options.Source, UiStrings.ReplaceLinePattern, UiStrings.ReplaceLineReplacement).Split('\r');
+            string[] replaceLines = Regex.Replace(options.Source, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
             replacePatterns.Clear();
             ParameterValues.Clear();
             foreach (string line in replaceLines.Where(DelegateCache.FilterPredicates.KeepReplaceLine))
@@ -339,15 +339,15 @@ public partial class CrawlerForm : Form
                         value += line[i].ToString();
                     }
                 }
-                replacePatterns.Add(name.Replace(UiStrings.EscapedEqualsKey, "="));
-                ParameterValues.Add(value.Replace(UiStrings.EscapedEqualsValue, "="));
+                replacePatterns.Add(name.Replace(UiStrings.EscapedEqualsSign, "="));
+                ParameterValues.Add(value.Replace(UiStrings.EscapedEqualsSign, "="));
             }
 
             // HeaderLines is emptied and then replaced by the lowercased, filtered Tag lines.
             if (options.Tag != null)
             {
                 HeaderLines.Clear();
-                string[] headerLines = Regex.Replace(options.Tag.ToLower(), UiStrings.HeaderLinePattern, UiStrings.HeaderLineReplacement).Split('\r');
+                string[] headerLines = Regex.Replace(options.Tag.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
                 HeaderLines = headerLines.Select(DelegateCache.FilterPredicates.NormalizeHeaderLine).Where(DelegateCache.FilterPredicates.KeepHeaderLine).ToList();
             }
 
@@ -365,12 +365,12 @@ public partial class CrawlerForm : Form
                 }
                 if (options.Format != null)
                 {
-                    List<string> required = Regex.Replace(options.Format.ToLower(), UiStrings.RequiredTermLinePattern, UiStrings.RequiredTermLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeRequiredTerm).Where(DelegateCache.FilterPredicates.KeepRequiredTerm).ToList();
+                    List<string> required = Regex.Replace(options.Format.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeRequiredTerm).Where(DelegateCache.FilterPredicates.KeepRequiredTerm).ToList();
                     RequiredTerms = required.Any() ? required : null;
                 }
                 if (options.FooterText != null)
                 {
-                    List<string> optional = Regex.Replace(options.FooterText.ToLower(), UiStrings.OptionalTermLinePattern, UiStrings.OptionalTermLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeOptionalTerm).Where(DelegateCache.FilterPredicates.KeepOptionalTerm).ToList();
+                    List<string> optional = Regex.Replace(options.FooterText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeOptionalTerm).Where(DelegateCache.FilterPredicates.KeepOptionalTerm).ToList();
                     OptionalTerms = optional.Any() ? optional : null;
                 }
             }
@@ -442,7 +442,7 @@ public partial class CrawlerForm : Form
                                 {
                                     if (CaptureCount > 0L)
                                     {
-                                        if (MessageBox.Show(UiStrings.KeepResultsNewPromptPrefix + CaptureCount.ToString() + UiStrings.KeepResultsNewPromptSuffix, UiStrings.KeepResultsNewPromptCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                        if (MessageBox.Show(UiStrings.LastSearchFoundPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSuffix, UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
                                             keepResults = true;
                                         }
@@ -451,7 +451,7 @@ public partial class CrawlerForm : Form
                                         LastPrompt = prompt;
                                     }
                                 }
-                                else if (CaptureCount > 0L && MessageBox.Show(UiStrings.KeepResultsSamePromptPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSamePromptSuffix, UiStrings.KeepResultsSamePromptCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                else if (CaptureCount > 0L && MessageBox.Show(UiStrings.LastRunFoundPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSuffix, UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                 {
                                     keepResults = true;
                                 }
@@ -461,13 +461,13 @@ public partial class CrawlerForm : Form
                                 switch (ActionState)
                                 {
                                     case 1:
-                                        if (CaptureCount > 0L && MessageBox.Show(UiStrings.KeepResultsFirstActionPrefix + CaptureCount.ToString() + UiStrings.KeepResultsFirstActionSuffix, UiStrings.KeepResultsFirstActionCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                        if (CaptureCount > 0L && MessageBox.Show(UiStrings.LastSitesCrawlFoundPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSuffix, UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
                                             keepResults = true;
                                         }
                                         break;
                                     case 2:
-                                        if (CaptureCount > 0L && MessageBox.Show(UiStrings.KeepResultsSecondActionPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSecondActionSuffix, UiStrings.KeepResultsSecondActionCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                        if (CaptureCount > 0L && MessageBox.Show(UiStrings.LastSitesCrawlFoundPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSuffix, UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
                                             keepResults = true;
                                         }
@@ -476,12 +476,12 @@ public partial class CrawlerForm : Form
                                 break;
                         }
                     }
-                    else if (CaptureCount > 0L && MessageBox.Show(UiStrings.KeepResultsOtherTabPrefix + CaptureCount.ToString() + UiStrings.KeepResultsOtherTabSuffix, UiStrings.KeepResultsOtherTabCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    else if (CaptureCount > 0L && MessageBox.Show(UiStrings.LastCrawlFoundPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSuffix, UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         keepResults = true;
                     }
                 }
-                else if (CaptureCount > 0L && MessageBox.Show(UiStrings.KeepResultsPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSuffix, UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                else if (CaptureCount > 0L && MessageBox.Show(UiStrings.LastCrawlFoundPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSuffix, UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     keepResults = true;
                 }
