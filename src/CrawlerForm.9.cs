@@ -176,7 +176,7 @@ public partial class CrawlerForm : Form {
                     }
                     // The cleaner pattern strips text from each column value before it is compared
                     // and stored in PatternList.
-                    Regex cleaner=new Regex(UiStrings.CleanupPattern);
+                    Regex cleaner=new Regex(UiStrings.QuoteOrStarPattern);
                     for (int i=0; i<columnList.Items.Count; i++)
                     {
                         if (PatternList==null)
@@ -186,21 +186,21 @@ public partial class CrawlerForm : Form {
                             // Columns 2 to 5 each add their cleaned, trimmed text at most once
                             // across all rows, and only when that column is in use. Null or
                             // whitespace-only cells are skipped.
-                            if (TextInput.UsesSecondColumn() && columnList.Items[i].SubItems[2].Text!=null && columnList.Items[i].SubItems[2].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(columnList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker,""),"").Trim()))
+                            if (TextInput.UsesSecondColumn() && columnList.Items[i].SubItems[2].Text!=null && columnList.Items[i].SubItems[2].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(columnList.Items[i].SubItems[2].Text.Replace(UiStrings.PlusSign,""),"").Trim()))
                             {
-                                PatternList.Add(cleaner.Replace(columnList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker2,""),"").Trim());
+                                PatternList.Add(cleaner.Replace(columnList.Items[i].SubItems[2].Text.Replace(UiStrings.PlusSign,""),"").Trim());
                             }
-                            if (TextInput.UsesThirdColumn() && columnList.Items[i].SubItems[3].Text!=null && columnList.Items[i].SubItems[3].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(columnList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker,""),"").Trim()))
+                            if (TextInput.UsesThirdColumn() && columnList.Items[i].SubItems[3].Text!=null && columnList.Items[i].SubItems[3].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(columnList.Items[i].SubItems[3].Text.Replace(UiStrings.PlusSign,""),"").Trim()))
                             {
-                                PatternList.Add(cleaner.Replace(columnList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker2,""),"").Trim());
+                                PatternList.Add(cleaner.Replace(columnList.Items[i].SubItems[3].Text.Replace(UiStrings.PlusSign,""),"").Trim());
                             }
-                            if (TextInput.UsesFourthColumn() && columnList.Items[i].SubItems[4].Text!=null && columnList.Items[i].SubItems[4].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(columnList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker,""),"").Trim()))
+                            if (TextInput.UsesFourthColumn() && columnList.Items[i].SubItems[4].Text!=null && columnList.Items[i].SubItems[4].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(columnList.Items[i].SubItems[4].Text.Replace(UiStrings.PlusSign,""),"").Trim()))
                             {
-                                PatternList.Add(cleaner.Replace(columnList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker2,""),"").Trim());
+                                PatternList.Add(cleaner.Replace(columnList.Items[i].SubItems[4].Text.Replace(UiStrings.PlusSign,""),"").Trim());
                             }
-                            if (TextInput.UsesFifthColumn() && columnList.Items[i].SubItems[5].Text!=null && columnList.Items[i].SubItems[5].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(columnList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker,""),"").Trim()))
+                            if (TextInput.UsesFifthColumn() && columnList.Items[i].SubItems[5].Text!=null && columnList.Items[i].SubItems[5].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(columnList.Items[i].SubItems[5].Text.Replace(UiStrings.PlusSign,""),"").Trim()))
                             {
-                                PatternList.Add(cleaner.Replace(columnList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker2,""),"").Trim());
+                                PatternList.Add(cleaner.Replace(columnList.Items[i].SubItems[5].Text.Replace(UiStrings.PlusSign,""),"").Trim());
                             }
                         }
                         // Rows with an empty first column add nothing to the keyword list or the
@@ -225,7 +225,7 @@ public partial class CrawlerForm : Form {
                         // separator or lacks one is dropped.
                         string patternText=TextInput.GetPatternText().Trim();if (patternText!="")
                         {
-                            string[] patternLines=Regex.Replace(patternText.ToLower(), UiStrings.RegexLinePattern, UiStrings.RegexLineReplacement).Split('\r');
+                            string[] patternLines=Regex.Replace(patternText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
                             RegexFilters=patternLines.Select(line => line.Trim()).Where(line => line.Length>0 && line.IndexOf(UiStrings.RegexSeparator)>0).ToList();
                         }
                     }
@@ -264,11 +264,11 @@ public partial class CrawlerForm : Form {
             {
                 if (options.FilterWordsText.Trim().Length==0 && options.ExcludedTermsText.Trim().Length==0 && options.BlockedWordsText.Trim().Length==0)
                 {
-                    MessageBox.Show(UiStrings.NoFiltersText, UiStrings.NoFiltersTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(UiStrings.MissingFiltersMessage, UiStrings.MissingFiltersCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     options.SelectTab(1);options.ShowDialog();
                     if (options.FilterWordsText.Trim().Length==0 && options.ExcludedTermsText.Trim().Length==0 && options.BlockedWordsText.Trim().Length==0)
                     {
-                        MessageBox.Show(UiStrings.StillNoFiltersText, UiStrings.StillNoFiltersTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(UiStrings.FiltersRequiredMessage, UiStrings.FiltersRequiredCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return;
                     }
                 }
@@ -307,7 +307,7 @@ public partial class CrawlerForm : Form {
             // Blocked addresses are split on carriage returns after the line pattern is applied.
             // Only zero-length lines are dropped, and lines are not trimmed, so surrounding spaces
             // stay part of each entry.
-            var urlLines=Regex.Replace(options.BlockedUrlsText, UiStrings.BlockedUrlsLinePattern, UiStrings.BlockedUrlsLineReplacement).Split('\r');
+            var urlLines=Regex.Replace(options.BlockedUrlsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
             if (BlockedUrls!=null && BlockedUrls.Any())
             {
                 BlockedUrls.Clear();
@@ -323,7 +323,7 @@ public partial class CrawlerForm : Form {
             {
                 FilterWords.Clear();
             }
-            foreach (var filterWord in Regex.Replace(options.FilterWordsText, UiStrings.FilterWordsLinePattern, UiStrings.FilterWordsLineReplacement).Split('\r').Where(line => line.Trim().Length>1))
+            foreach (var filterWord in Regex.Replace(options.FilterWordsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(line => line.Trim().Length>1))
             {
                 FilterWords.Add(filterWord.Trim());
             }
@@ -331,7 +331,7 @@ public partial class CrawlerForm : Form {
             {
                 ExcludedTerms.Clear();
             }
-            foreach (var excludedTerm in Regex.Replace(options.ExcludedTermsText, UiStrings.ExcludedTermsLinePattern, UiStrings.ExcludedTermsLineReplacement).Split('\r').Where(line => line.Trim().Length>1))
+            foreach (var excludedTerm in Regex.Replace(options.ExcludedTermsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(line => line.Trim().Length>1))
             {
                 ExcludedTerms.Add(excludedTerm.Trim());
             }
@@ -339,7 +339,7 @@ public partial class CrawlerForm : Form {
             {
                 BlockedWords.Clear();
             }
-            foreach (var blockedWord in Regex.Replace(options.BlockedWordsText, UiStrings.BlockedWordsLinePattern, UiStrings.BlockedWordsLineReplacement).Split('\r').Where(line => line.Trim().Length>1))
+            foreach (var blockedWord in Regex.Replace(options.BlockedWordsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(line => line.Trim().Length>1))
             {
                 BlockedWords.Add(blockedWord.Trim());
             }
@@ -366,7 +366,7 @@ public partial class CrawlerForm : Form {
             // and those shorter than 2 characters are dropped.
             if (!IsSimpleMode && options.AllowedDomainsText!=null)
             {
-                var domainLines=Regex.Replace(options.AllowedDomainsText, UiStrings.AllowedDomainsLinePattern, UiStrings.AllowedDomainsLineReplacement).Split('\r');
+                var domainLines=Regex.Replace(options.AllowedDomainsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
                 AllowedDomains= new List<string>();
                 foreach (string domain in domainLines.Select(line => line.Trim()).Where(line => line.Length>1))
                 {
@@ -381,7 +381,7 @@ public partial class CrawlerForm : Form {
             // single characters.
             if (options.KeywordFiltersText!=null)
             {
-                var keywordLines=Regex.Replace(options.KeywordFiltersText.ToLower(), UiStrings.KeywordFiltersLinePattern, UiStrings.KeywordFiltersLineReplacement).Split('\r');
+                var keywordLines=Regex.Replace(options.KeywordFiltersText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
                 KeywordFilters=keywordLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
             }
             // The second blocked list is rebuilt only outside simple mode, so simple mode leaves
@@ -394,7 +394,7 @@ public partial class CrawlerForm : Form {
                 }
                 if (options.BlockedWords2Text!=null)
                 {
-                    var blockedLines=Regex.Replace(options.BlockedWords2Text.ToLower(), UiStrings.BlockedWords2LinePattern, UiStrings.BlockedWords2LineReplacement).Split('\r');
+                    var blockedLines=Regex.Replace(options.BlockedWords2Text.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
                     BlockedWords2=blockedLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
                 }
             }
@@ -418,7 +418,7 @@ public partial class CrawlerForm : Form {
             {
                 try
                 {
-                    File.WriteAllText(GetSharedPath(UiStrings.SharedFileName), string.Empty);
+                    File.WriteAllText(GetSharedPath(UiStrings.PreviewFileName), string.Empty);
                 }
                 catch (Exception)
                 {
@@ -430,7 +430,7 @@ public partial class CrawlerForm : Form {
             {
                 if (SkipPatterns==null)
                 {SkipPatterns=new List<string>();}
-                var skipLines=Regex.Replace(options.SkipPatternsText.ToLower(), UiStrings.SkipPatternsLinePattern, UiStrings.SkipPatternsLineReplacement).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
+                var skipLines=Regex.Replace(options.SkipPatternsText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
                 if (skipLines.Any())
                 {
                     SkipPatterns.AddRange(skipLines);
@@ -444,7 +444,7 @@ public partial class CrawlerForm : Form {
             // For example, "x=y=z" gives pattern "x" and value "y=z", and a line with no such '='
             // gives an empty value. Pattern and value are added together, so replacePatterns and
             // ParameterValues stay aligned by index.
-            var replaceLines=Regex.Replace(options.ReplacePatternsText, UiStrings.ReplacePatternsLinePattern, UiStrings.ReplacePatternsLineReplacement).Split('\r');
+            var replaceLines=Regex.Replace(options.ReplacePatternsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
             replacePatterns.Clear();ParameterValues.Clear();
             foreach (var replaceLine in replaceLines.Where(line => line.Trim().Length>0))
             {
@@ -466,13 +466,13 @@ public partial class CrawlerForm : Form {
 
                     value+=replaceLine[pos];continue;
                 }
-                replacePatterns.Add(pattern.Replace(UiStrings.EscapedEquals,"="));ParameterValues.Add(value.Replace(UiStrings.EscapedEquals2,"="));
+                replacePatterns.Add(pattern.Replace(UiStrings.EscapedEqualsSign,"="));ParameterValues.Add(value.Replace(UiStrings.EscapedEqualsSign,"="));
             }
             // Header lines are lowercased and every non-empty trimmed line is kept.
             if (options.HeaderLinesText!=null)
             {
                 HeaderLines.Clear();
-                var headerLines=Regex.Replace(options.HeaderLinesText.ToLower(), UiStrings.HeaderLinesLinePattern, UiStrings.HeaderLinesLineReplacement).Split('\r');
+                var headerLines=Regex.Replace(options.HeaderLinesText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
                 HeaderLines=headerLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
             }
             // Required and optional terms are read only outside simple mode. Each ends as null
@@ -489,12 +489,12 @@ public partial class CrawlerForm : Form {
                 }
                 if (options.RequiredTermsText!=null)
                 {
-                    var requiredLines=Regex.Replace(options.RequiredTermsText.ToLower(), UiStrings.RequiredTermsLinePattern, UiStrings.RequiredTermsLineReplacement).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
+                    var requiredLines=Regex.Replace(options.RequiredTermsText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
                     RequiredTerms=requiredLines.Any()?requiredLines:null;
                 }
                 if (options.OptionalTermsText!=null)
                 {
-                    var optionalLines=Regex.Replace(options.OptionalTermsText.ToLower(), UiStrings.OptionalTermsLinePattern, UiStrings.OptionalTermsLineReplacement).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
+                    var optionalLines=Regex.Replace(options.OptionalTermsText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
                     OptionalTerms=optionalLines.Any()?optionalLines:null;
                 }
             }
@@ -562,8 +562,8 @@ public partial class CrawlerForm : Form {
                                     {
                                         if (
                                             MessageBox.Show(
-                                                UiStrings.ResumeChangedPrefix + CaptureCount + UiStrings.ResumeChangedSuffix,
-                                                UiStrings.ResumeChangedTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question)==DialogResult.Yes)
+                                                UiStrings.LastSearchFoundPrefix + CaptureCount + UiStrings.KeepResultsSuffix,
+                                                UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question)==DialogResult.Yes)
                                         {
                                             resume=true;
                                         }
@@ -577,8 +577,8 @@ public partial class CrawlerForm : Form {
                                         if (CaptureCount>0)
                                             if (
                                                 MessageBox.Show(
-                                                    UiStrings.ResumeEmptyPrefix + CaptureCount + UiStrings.ResumeEmptySuffix,
-                                                    UiStrings.ResumeEmptyTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question)==
+                                                    UiStrings.LastSearchFoundPrefix + CaptureCount + UiStrings.KeepResultsSuffix,
+                                                    UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question)==
                                                 DialogResult.Yes)
                                             {
                                                 resume=true;
@@ -588,7 +588,7 @@ public partial class CrawlerForm : Form {
                                 else
                                 {
                                     if ((CaptureCount>0) && (MessageBox.Show(
-                                        UiStrings.ResumeSamePrefix + CaptureCount + UiStrings.ResumeSameSuffix, UiStrings.ResumeSameTitle,
+                                        UiStrings.LastRunFoundPrefix + CaptureCount + UiStrings.KeepResultsSuffix, UiStrings.KeepResultsCaption,
                                         MessageBoxButtons.YesNo, MessageBoxIcon.Question))==DialogResult.Yes)
                                     {
                                         resume=true;
@@ -605,13 +605,13 @@ public partial class CrawlerForm : Form {
                                     case 3:
                                         break;
                                     case 1:
-                                        if ((CaptureCount>0) && MessageBox.Show(UiStrings.ResumeListPrefix+CaptureCount+UiStrings.ResumeListSuffix,UiStrings.ResumeListTitle, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
+                                        if ((CaptureCount>0) && MessageBox.Show(UiStrings.LastSitesCrawlFoundPrefix+CaptureCount+UiStrings.KeepResultsSuffix,UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
                                         {
                                             resume=true;
                                         }
                                         break;
                                     case 2:
-                                        if ((CaptureCount>0) && MessageBox.Show(UiStrings.ResumeFilePrefix+CaptureCount+UiStrings.ResumeFileSuffix,UiStrings.ResumeFileTitle, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
+                                        if ((CaptureCount>0) && MessageBox.Show(UiStrings.LastFilesCrawlFoundPrefix+CaptureCount+UiStrings.KeepResultsSuffix,UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
                                         {
                                             resume=true;
                                         }
@@ -624,14 +624,14 @@ public partial class CrawlerForm : Form {
                                 break;
                         }
                     }
-                    else if ((CaptureCount>0) && MessageBox.Show(UiStrings.ResumeOtherTabPrefix+CaptureCount+UiStrings.ResumeOtherTabSuffix,UiStrings.ResumeOtherTabTitle, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
+                    else if ((CaptureCount>0) && MessageBox.Show(UiStrings.LastCrawlFoundPrefix+CaptureCount+UiStrings.KeepResultsSuffix,UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
                     {
                         resume=true;
                     }
                 }
                 else
                 {
-                    if ((CaptureCount>0) && MessageBox.Show(UiStrings.ResumePrefix+CaptureCount+UiStrings.ResumeSuffix,UiStrings.ResumeTitle, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
+                    if ((CaptureCount>0) && MessageBox.Show(UiStrings.LastCrawlFoundPrefix+CaptureCount+UiStrings.KeepResultsSuffix,UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
                     {
                         resume=true;
                     }
@@ -739,7 +739,7 @@ public partial class CrawlerForm : Form {
         {
             // Any exception during setup is shown with its message and stack trace rather than
             // leaving the click handler.
-            MessageBox.Show(UiStrings.StartErrorText + ex.Message + Environment.NewLine + ex.StackTrace);
+            MessageBox.Show(UiStrings.StartErrorPrefix + ex.Message + Environment.NewLine + ex.StackTrace);
         }
     }
 }
