@@ -49,7 +49,7 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            string ConfigPath = GetDataPath(UiStrings.ArchiveRoot).Replace("\\App", "");
+            string ConfigPath = GetDataPath(UiStrings.AppFolder).Replace("\\App", "");
             if (System.IO.File.Exists(ConfigPath + "\\config.xml"))
             {
                 DateTime fileDate = System.IO.File.GetLastWriteTime(ConfigPath + "\\config.xml");
@@ -79,13 +79,13 @@ public partial class CrawlerForm : Form
     /// <summary>
     /// Deletes .xml backups in ConfigBak whose last write time is more than one calendar month
     /// before now. A missing folder is a silent no-op, and errors are only written to the console.
-    /// The folder is resolved from UiStrings.CleanupRoot, separately from the archive step.
+    /// The folder is resolved from UiStrings.AppFolder, separately from the archive step.
     /// </summary>
     private void DeleteArchivedFiles()
     {
         try
         {
-            string ConfigPath = GetDataPath(UiStrings.CleanupRoot).Replace("\\App", "");
+            string ConfigPath = GetDataPath(UiStrings.AppFolder).Replace("\\App", "");
             if (!System.IO.Directory.Exists(ConfigPath + "\\ConfigBak"))
                     return;
             // AddMonths(-1) is calendar-based, so the cut-off follows the month's length rather
@@ -762,7 +762,7 @@ public partial class CrawlerForm : Form
     /// </summary>
     private void ShowAboutBox(object sender, EventArgs e)
     {
-        AboutForm _About = new AboutForm(IsSimpleMode, UiStrings.AboutInfo);
+        AboutForm _About = new AboutForm(IsSimpleMode, UiStrings.AboutVersion);
         _About.ShowDialog();
     }
 

@@ -792,7 +792,7 @@ catch (Exception ex)
 
 	private void ShowAbout(object sender, EventArgs e)
 	{
-        AboutForm aboutForm = new AboutForm(IsSimpleMode, UiStrings.AboutInfo);
+        AboutForm aboutForm = new AboutForm(IsSimpleMode, UiStrings.AboutVersion);
 		aboutForm.ShowDialog();
 	}
 

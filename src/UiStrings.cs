@@ -255,9 +255,7 @@ public static class UiStrings
 	public const string LastFilesCrawlFoundPrefix = "The last crawl of these files found ";
 
 	// CrawlerForm.10.cs
-	public const string ArchiveRoot = "App";
-	public const string CleanupRoot = "App";
-	public const string AboutInfo = "1.0";
+	public const string AppFolder = "App";
 	public const string ResetScope = "Registration.ini";
 
 	// CrawlerForm.11.cs
