@@ -44,11 +44,11 @@ public partial class CrawlerForm : Form
 				return;
 			}
 			// A missing database file ends the export silently, with no message and no viewer.
-			if (!File.Exists(GetDataPath(UiStrings.ExportDatabaseFile)))
+			if (!File.Exists(GetDataPath(UiStrings.LinksDatabaseFile)))
 			{
 				return;
 			}
-			using (SQLiteConnection sQLiteConnection = new SQLiteConnection(UiStrings.ExportConnectionPrefix + GetDataPath(UiStrings.ExportDatabaseName) + UiStrings.ExportConnectionSuffix))
+			using (SQLiteConnection sQLiteConnection = new SQLiteConnection(UiStrings.SqliteDataSourcePrefix + GetDataPath(UiStrings.LinksDatabaseFile) + UiStrings.SqliteVersionSuffix))
 			{
 				sQLiteConnection.Open();
 				// If Open returns without reaching the Open state, the connection is closed and
@@ -64,8 +64,8 @@ public partial class CrawlerForm : Form
 					GC.WaitForPendingFinalizers();
 					return;
 				}
-				string arg = UiStrings.ExportTableName;
-				using (SQLiteCommand sQLiteCommand = new SQLiteCommand(UiStrings.ExportSelectQuery + arg, sQLiteConnection))
+				string arg = UiStrings.LinksTable;
+				using (SQLiteCommand sQLiteCommand = new SQLiteCommand(UiStrings.SelectUrlFromQuery + arg, sQLiteConnection))
 				{
 					// This check runs before the output file is created, so a refused export
 					// leaves any earlier output file untouched.
@@ -80,7 +80,7 @@ public partial class CrawlerForm : Form
 						return;
 					}
 					new StringBuilder();
-					using StreamWriter streamWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.ExportOutputFile), FileMode.Create), Encoding.UTF8);
+					using StreamWriter streamWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.LinksExportFile), FileMode.Create), Encoding.UTF8);
 					statusLabel.Invoke((MethodInvoker)delegate
 					{
 						statusLabel.Left = (statusLabel.Parent.Width - statusLabel.Width) / 2;
@@ -94,8 +94,8 @@ public partial class CrawlerForm : Form
 					{
 						// Each row contributes only the value of one named column, followed by the
 						// separator, so a reader with zero rows produces an empty file.
-						streamWriter.Write(sQLiteDataReader[UiStrings.ExportColumnName].ToString());
-                        streamWriter.Write(UiStrings.ExportLineSeparator);
+						streamWriter.Write(sQLiteDataReader[UiStrings.UrlColumn].ToString());
+                        streamWriter.Write(UiStrings.NewLine);
 					}
 					sQLiteDataReader.Close();
 					sQLiteDataReader.Dispose();
@@ -113,13 +113,13 @@ public partial class CrawlerForm : Form
 			}
 			// The viewer opens only if the checked file exists afterwards; otherwise the expected
 			// path is shown in a message.
-			if (File.Exists(GetDataPath(UiStrings.ExportOutputFileCheck)))
+			if (File.Exists(GetDataPath(UiStrings.LinksExportFile)))
 			{
-				Process.Start(UiStrings.ExportViewerProgram, GetDataPath(UiStrings.ExportOutputFileOpen));
+				Process.Start(UiStrings.ExportViewerProgram, GetDataPath(UiStrings.LinksExportFile));
 			}
 			else
 			{
-                MessageBox.Show(UiStrings.FileNotFoundMessage + GetDataPath(UiStrings.ExportOutputFileMissing));
+                MessageBox.Show(UiStrings.FileNotFoundMessage + GetDataPath(UiStrings.LinksExportFile));
 			}
 		}
 		catch (Exception ex)
@@ -201,7 +201,7 @@ public partial class CrawlerForm : Form
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiStrings.AutoSaveErrorPrefix + ex.StackTrace + UiStrings.AutoSaveErrorSource + ex.Source);
+			MessageBox.Show(UiStrings.UnexpectedError + ex.StackTrace + UiStrings.NewLine + ex.Source);
 		}
 	}
 
@@ -229,7 +229,7 @@ public partial class CrawlerForm : Form
 			{
 				// The results file is opened in append mode, so each save adds only the new rows
 				// to what earlier saves wrote.
-				errorWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.ResultsFile), FileMode.Append), Encoding.UTF8);
+				errorWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.ResultsFileName), FileMode.Append), Encoding.UTF8);
 			}
 			if (errorWriter == null)
 			{
@@ -317,7 +317,7 @@ catch (Exception ex)
 					}
                     break;
 				case 1:
-					if (!visitedUrls.TryAdd(Regex.Replace(request.Name, UiStrings.CleanPatternType1, ""), null))
+					if (!visitedUrls.TryAdd(Regex.Replace(request.Name, UiStrings.NonAsciiDialCharPattern, ""), null))
 					{
 						return;
 					}
@@ -329,7 +329,7 @@ catch (Exception ex)
 					}
                     break;
                 case 3:
-					if (!visitedUrls.TryAdd(Regex.Replace(request.Name, UiStrings.CleanPatternType3, ""), null))
+					if (!visitedUrls.TryAdd(Regex.Replace(request.Name, UiStrings.NonAsciiDialCharPattern, ""), null))
 					{
 						return;
 					}
@@ -396,14 +396,14 @@ catch (Exception ex)
 				statusLabel.Visible = true;
 				statusLabel.BringToFront();
 			});
-			string text = GetDataPath(UiStrings.ResultsFileToLoad);
+			string text = GetDataPath(UiStrings.ResultsFileName);
 			if (File.Exists(text))
 			{
 				// Only lines that split into exactly four fields are used; other lines are skipped
 				// without a message.
 				foreach (string[] item in from
 					line in File.ReadLines(text)
-					select line.Split(new string[1] { UiStrings.RecordSeparator }, StringSplitOptions.None) into rec
+					select line.Split(new string[1] { UiStrings.Comma }, StringSplitOptions.None) into rec
 					where rec.Length == 4
 					select rec)
 				{
@@ -411,7 +411,7 @@ catch (Exception ex)
 					// load and shows the failed status, leaving later lines unread.
 					EnqueueUrl(Convert.ToInt32(item[3]), item[0], item[1], item[2]);
 				}
-				text = GetDataPath(UiStrings.StatsFileToLoad);
+				text = GetDataPath(UiStrings.StatsFile);
 				if (File.Exists(text))
 				{
 					{
@@ -492,11 +492,11 @@ catch (Exception ex)
 	{
 		try
 		{
-			if (!File.Exists(GetDataPath(UiStrings.CounterDatabaseFile)))
+			if (!File.Exists(GetDataPath(UiStrings.LinksDatabaseFile)))
 			{
 				return;
 			}
-			using (SQLiteConnection sQLiteConnection = new SQLiteConnection(UiStrings.CounterConnectionPrefix + GetDataPath(UiStrings.CounterDatabaseName) + UiStrings.CounterConnectionSuffix))
+			using (SQLiteConnection sQLiteConnection = new SQLiteConnection(UiStrings.SqliteDataSourcePrefix + GetDataPath(UiStrings.LinksDatabaseFile) + UiStrings.SqliteVersionSuffix))
 			{
 				sQLiteConnection.Open();
 				if (sQLiteConnection.State != ConnectionState.Open)
@@ -510,7 +510,7 @@ catch (Exception ex)
 					GC.WaitForPendingFinalizers();
 					return;
 				}
-				using SQLiteCommand sQLiteCommand = new SQLiteCommand(UiStrings.CounterQuery, sQLiteConnection);
+				using SQLiteCommand sQLiteCommand = new SQLiteCommand(UiStrings.CountLinksQuery, sQLiteConnection);
 				// Only the first row is read; a non-numeric value leaves downloadedBytes
 				// unchanged.
 				SQLiteDataReader sQLiteDataReader = sQLiteCommand.ExecuteReader();
@@ -526,7 +526,7 @@ catch (Exception ex)
 				sQLiteDataReader?.Close();
 				sQLiteDataReader?.Dispose();
                 sQLiteCommand?.Dispose();
-                using (SQLiteCommand sQLiteCommand2 = new SQLiteCommand(UiStrings.CaptureCountQuery, sQLiteConnection))
+                using (SQLiteCommand sQLiteCommand2 = new SQLiteCommand(UiStrings.CountCrawledLinksQuery, sQLiteConnection))
 				{
 					using SQLiteDataReader sQLiteDataReader2 = sQLiteCommand2.ExecuteReader();
 					// From the second query's first row, a numeric value sets both downloadedBytes
@@ -568,14 +568,14 @@ catch (Exception ex)
 			// Outside simple mode the folder name is the app domain's friendly name up to its
 			// first '.', so "Tool.exe" gives "Tool". A name with no '.' makes Substring throw, and
 			// the method then returns "".
-			string text = (IsSimpleMode ? UiStrings.SharedSimpleFolder : AppDomain.CurrentDomain.FriendlyName);
-			text = UiStrings.SharedFolderPrefix + (IsSimpleMode ? text : text.Substring(0, text.IndexOf('.')));
+			string text = (IsSimpleMode ? UiStrings.SimpleModeFolder : AppDomain.CurrentDomain.FriendlyName);
+			text = UiStrings.PathSeparator + (IsSimpleMode ? text : text.Substring(0, text.IndexOf('.')));
 			// With a single argument Path.Combine returns the string unchanged, so the separator
 			// between the common application data folder and the rest must come from the prefix
 			// string.
 			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + text);
 			Directory.CreateDirectory(path);
-			return path + UiStrings.SharedPathSeparator + filename;
+			return path + UiStrings.PathSeparator + filename;
 		}
 		catch (Exception)
 		{
@@ -587,16 +587,16 @@ catch (Exception ex)
 	{
 		try
 		{
-			string text = (IsSimpleMode ? UiStrings.DataSimpleFolder : AppDomain.CurrentDomain.FriendlyName);
-			text = UiStrings.DataFolderPrefix + (IsSimpleMode ? text : text.Substring(0, text.IndexOf('.')));
+			string text = (IsSimpleMode ? UiStrings.SimpleModeFolder : AppDomain.CurrentDomain.FriendlyName);
+			text = UiStrings.PathSeparator + (IsSimpleMode ? text : text.Substring(0, text.IndexOf('.')));
 			// The activation id is added to the folder path, so each activation id gets its own
 			// data folder; with an empty id the path ends at the separator string.
-			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + text + UiStrings.DataFolderSeparator + AppInfo.ActivationId);
+			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + text + UiStrings.PathSeparator + AppInfo.ActivationId);
 			if (!Directory.Exists(path))
 			{
 				Directory.CreateDirectory(path);
 			}
-			return path + UiStrings.DataPathSeparator + fileName;
+			return path + UiStrings.PathSeparator + fileName;
 		}
 		catch (Exception)
 		{
@@ -621,7 +621,7 @@ catch (Exception ex)
 				errorWriter.Close();
 				errorWriter = null;
 			}
-			using StreamWriter streamWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.ResultsFileToClear), FileMode.Create), Encoding.UTF8);
+			using StreamWriter streamWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.ResultsFileName), FileMode.Create), Encoding.UTF8);
 			streamWriter.Close();
 			// StartMode goes back to 0 so the next SaveProgress writes every grid row from the top
 			// again.
@@ -647,7 +647,7 @@ catch (Exception ex)
 			StringBuilder value = new StringBuilder();
 			// The file holds two sections, each a header line followed by all its items on one
 			// line with a separator after each; LoadTargetList reads the same layout back.
-			value.Append(UiStrings.ColumnSectionHeader);
+			value.Append(UiStrings.KeywordsSectionHeader);
 			value.AppendLine("");
 			Cursor.Current = Cursors.WaitCursor;
 			// Each column item has six subitems (imported ones too); an item with fewer throws on
@@ -655,22 +655,22 @@ catch (Exception ex)
 			foreach (ListViewItem item in columnList.Items)
 			{
 				value.Append(item.SubItems[0].Text);
-				value.Append(UiStrings.ColumnSeparator1 + item.SubItems[1].Text);
-				value.Append(UiStrings.ColumnSeparator2 + item.SubItems[2].Text);
-                value.Append(UiStrings.ColumnSeparator3 + item.SubItems[3].Text);
-                value.Append(UiStrings.ColumnSeparator4 + item.SubItems[4].Text);
-                value.Append(UiStrings.ColumnSeparator5 + item.SubItems[5].Text);
-                value.Append(UiStrings.ColumnItemEnd);
+				value.Append(UiStrings.ColumnSeparator + item.SubItems[1].Text);
+				value.Append(UiStrings.ColumnSeparator + item.SubItems[2].Text);
+                value.Append(UiStrings.ColumnSeparator + item.SubItems[3].Text);
+                value.Append(UiStrings.ColumnSeparator + item.SubItems[4].Text);
+                value.Append(UiStrings.ColumnSeparator + item.SubItems[5].Text);
+                value.Append(UiStrings.Tab);
 			}
 			value.AppendLine("");
 			streamWriter.Write(value);
 			value.Clear();
-			value.Append(UiStrings.BlockedSectionHeader);
+			value.Append(UiStrings.UrlsSectionHeader);
 			value.AppendLine("");
 			foreach (ListViewItem item2 in blockedList.Items)
 			{
 				value.Append(item2.SubItems[0].Text);
-				value.Append(UiStrings.BlockedItemEnd);
+				value.Append(UiStrings.Tab);
 			}
 			value.AppendLine("");
 			streamWriter.Write(value);
@@ -697,7 +697,7 @@ catch (Exception ex)
 				return;
 			}
 			Application.UseWaitCursor = false;
-			string text = GetDataPath(UiStrings.TargetListFileToLoad);
+			string text = GetDataPath(UiStrings.TargetListFile);
 			if (!File.Exists(text))
 			{
 				return;
@@ -706,18 +706,18 @@ catch (Exception ex)
 			// num tracks the current section: -1 before any header, 0 for the column section, 1
 			// for the blocked section. Lines before the first header are ignored.
 			int num = -1;
-			string[] separator = new string[1] { UiStrings.ItemSeparator };
+			string[] separator = new string[1] { UiStrings.Tab };
 			foreach (string item in enumerable)
 			{
 				bool flag = true;
 				// Headers are found with Contains, and a header line is skipped completely, so
 				// items are read only from the lines after it.
-				if (item.Contains(UiStrings.ColumnSectionMarker))
+				if (item.Contains(UiStrings.KeywordsSectionHeader))
 				{
 					flag = false;
 					num = 0;
 				}
-				else if (item.Contains(UiStrings.BlockedSectionMarker))
+				else if (item.Contains(UiStrings.UrlsSectionHeader))
 				{
 					flag = false;
 					num = 1;
@@ -769,7 +769,7 @@ catch (Exception ex)
 							foreach (string item2 in
                                 from completeUrl in 
                                 (from strUrls in array
-						     where !strUrls.StartsWith(UiStrings.IgnorePrefix, StringComparison.OrdinalIgnoreCase) && strUrls.Trim().Length > 0 
+						     where !strUrls.StartsWith(UiStrings.CommentLinePrefix, StringComparison.OrdinalIgnoreCase) && strUrls.Trim().Length > 0 
                              select strUrls)
 						    select new { completeUrl, item = blockedList.Items.Count == 0 ? null : blockedList.FindItemWithText(completeUrl.Trim(), false, 0, false) }
                                 into b
@@ -846,11 +846,11 @@ catch (Exception ex)
 	{
 		try
 		{
-			string text = (IsSimpleMode ? UiStrings.FolderSimpleName : AppDomain.CurrentDomain.FriendlyName);
-			text = UiStrings.FolderPrefix + (IsSimpleMode ? text : text.Substring(0, text.IndexOf('.')));
+			string text = (IsSimpleMode ? UiStrings.SimpleModeFolder : AppDomain.CurrentDomain.FriendlyName);
+			text = UiStrings.PathSeparator + (IsSimpleMode ? text : text.Substring(0, text.IndexOf('.')));
 			// The folder is created before Process.Start so the shell opens an existing folder
 			// even before any data has been written.
-			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + text + UiStrings.FolderSeparator + AppInfo.ActivationId);
+			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + text + UiStrings.PathSeparator + AppInfo.ActivationId);
 			Directory.CreateDirectory(path);
 			Process.Start(path);
 		}
@@ -871,7 +871,7 @@ catch (Exception ex)
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiStrings.EditErrorPrefix + ex.StackTrace + UiStrings.EditErrorSource + ex.Source);
+			MessageBox.Show(UiStrings.EditErrorPrefix + ex.StackTrace + UiStrings.NewLine + ex.Source);
 		}
 	}
 
@@ -905,7 +905,7 @@ catch (Exception ex)
 			// start before the confirmation prompt.
 			if (crawler2.IsInternetAvailable() == 0 || !HasDnsAccess())
 			{
-				MessageBox.Show(UiStrings.NoInternetMessage, UiStrings.NoInternetCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(UiStrings.NoInternetMessage, UiStrings.NoInternetTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				return;
 			}
@@ -915,7 +915,7 @@ catch (Exception ex)
 				return;
 			}
 			isStopping = false;
-			stopToolButton.Text = UiStrings.RunningButtonText;
+			stopToolButton.Text = UiStrings.StopButtonText;
 			foreach (object control in mainTabs.Controls)
 			{
 				((Control)control).Enabled = false;

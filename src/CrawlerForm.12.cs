@@ -561,7 +561,7 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            if (openButton2.Text != UiStrings.RunningButtonText) { return; }
+            if (openButton2.Text != UiStrings.StopButtonText) { return; }
             // A browser number outside CrawlJobs throws, and the empty catch ignores it.
             byte kind = CrawlJobs[browserNumber].GetResultKind();
             if (kind == 1) { mainTabs.SelectedIndex = 0; }
