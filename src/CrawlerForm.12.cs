@@ -88,15 +88,15 @@ public partial class CrawlerForm : Form
             // If no font name was saved, the dialog opens with its default font; otherwise it is
             // pre-filled with the saved name, size and style.
             FontDialog f = new FontDialog();
-            string fontName = crawler2.ReadConfig(UiStrings.FontNameSection, UiStrings.FontNameKey, "", 200, GetSharedPath(UiStrings.FontNameIniFile));
+            string fontName = crawler2.ReadConfig(UiStrings.FontSection, UiStrings.FontNameKey, "", 200, GetSharedPath(UiStrings.FontIniFile));
             if (fontName != "")
             {
                 // The size falls back to "8" when nothing is stored.
-                string fontSize = crawler2.ReadConfig(UiStrings.FontSizeSection, UiStrings.FontSizeKey, "8", 100, GetSharedPath(UiStrings.FontSizeIniFile));
-                string fontStyle = crawler2.ReadConfig(UiStrings.FontStyleSection, UiStrings.FontStyleKey, UiStrings.FontStyleDefault, 100, GetSharedPath(UiStrings.FontStyleIniFile));
+                string fontSize = crawler2.ReadConfig(UiStrings.FontSection, UiStrings.FontSizeKey, "8", 100, GetSharedPath(UiStrings.FontIniFile));
+                string fontStyle = crawler2.ReadConfig(UiStrings.FontSection, UiStrings.FontStyleKey, UiStrings.FontStyleDefault, 100, GetSharedPath(UiStrings.FontIniFile));
                 // The checks run in a fixed order: regular text wins first, then bold and italic
                 // together, then italic alone, then bold alone, and anything else gives Regular.
-                FontStyle fontStyle2 = fontStyle.Contains(UiStrings.RegularStyleText) ? FontStyle.Regular : (fontStyle.Contains(UiStrings.BoldStyleText2) && fontStyle.Contains(UiStrings.ItalicStyleText2)) ? (FontStyle.Bold | FontStyle.Italic) : fontStyle.Contains(UiStrings.ItalicStyleText)
+                FontStyle fontStyle2 = fontStyle.Contains(UiStrings.RegularStyleText) ? FontStyle.Regular : (fontStyle.Contains(UiStrings.BoldStyleText) && fontStyle.Contains(UiStrings.ItalicStyleText)) ? (FontStyle.Bold | FontStyle.Italic) : fontStyle.Contains(UiStrings.ItalicStyleText)
                     ? FontStyle.Italic : fontStyle.Contains(UiStrings.BoldStyleText) ? FontStyle.Bold : FontStyle.Regular;
 #pragma warning disable CA1305 // Specify IFormatProvider
                 // The size is saved with InvariantCulture, so it is parsed the same way. For
@@ -112,9 +112,9 @@ public partial class CrawlerForm : Form
             {
                 ApplyFontToControls(Controls, f.Font.Name, f.Font.Size);
                 ApplyFontToMenus(f.Font.Name, f.Font.Size);
-                crawler2.WriteConfig(UiStrings.FontNameSection2, UiStrings.FontNameKey2, f.Font.Name, GetSharedPath(UiStrings.FontNameIniFile2));
-                crawler2.WriteConfig(UiStrings.FontSizeSection2, UiStrings.FontSizeKey2, f.Font.Size.ToString(CultureInfo.InvariantCulture), GetSharedPath(UiStrings.FontSizeIniFile2));
-                crawler2.WriteConfig(UiStrings.FontStyleSection2, UiStrings.FontStyleKey2, f.Font.Style.ToString(), GetSharedPath(UiStrings.FontStyleIniFile2));
+                crawler2.WriteConfig(UiStrings.FontSection, UiStrings.FontNameKey, f.Font.Name, GetSharedPath(UiStrings.FontIniFile));
+                crawler2.WriteConfig(UiStrings.FontSection, UiStrings.FontSizeKey, f.Font.Size.ToString(CultureInfo.InvariantCulture), GetSharedPath(UiStrings.FontIniFile));
+                crawler2.WriteConfig(UiStrings.FontSection, UiStrings.FontStyleKey, f.Font.Style.ToString(), GetSharedPath(UiStrings.FontIniFile));
                 CrawlerForm_Resize(null, null);
             }
         }
@@ -209,7 +209,7 @@ public partial class CrawlerForm : Form
         // Runs from the last selected item down, because every removal shrinks SelectedItems and
         // would shift the indices still to be visited.
         try { for (int ib = detailList.SelectedItems.Count - 1; ib >= 0; ib--) { var item = detailList.SelectedItems[ib]; detailList.Items.Remove(item); } }
-        catch (Exception ex) { MessageBox.Show(UiStrings.RemoveSelectedError + ex.StackTrace + UiStrings.RemoveSelectedErrorSeparator + ex.Source); }
+        catch (Exception ex) { MessageBox.Show(UiStrings.RemoveSelectedError + ex.StackTrace + UiStrings.NewLine + ex.Source); }
     }
 
     /// <summary>
@@ -272,23 +272,23 @@ public partial class CrawlerForm : Form
                 // PDF text always goes through ProcessText, whatever radio button is chosen.
                 ProcessText(UtilFunctions.ReadPDF(g.Value), g.Value, true);
             }
-            else if (ext == UiStrings.SpreadsheetExtension || ext == UiStrings.SpreadsheetExtension2 || ext == UiStrings.SpreadsheetExtension3
-                || ext == UiStrings.SpreadsheetExtension4 || ext == UiStrings.SpreadsheetExtension5)
+            else if (ext == UiStrings.XlsxExtension || ext == UiStrings.XlsmExtension || ext == UiStrings.XltxExtension
+                || ext == UiStrings.XltmExtension || ext == UiStrings.XlsExtension)
             {
                 // With extractPerFileRadio checked, spreadsheet text goes through the filtered
                 // phone and link extraction. Otherwise it goes only to the anchor-tag matcher.
                 if (extractPerFileRadio.Checked) { ProcessText(UtilFunctions.ReadExcelFileSAX(g.Value), g.Value, true); } else { ProcessTextMatches(UtilFunctions.ReadExcelFileSAX(g.Value), ""); }
             }
-            else if (ext == UiStrings.DocumentExtension || ext == UiStrings.DocumentExtension2 || ext == UiStrings.DocumentExtension3 || ext == UiStrings.DocumentExtension4
-                || ext == UiStrings.DocumentExtension5 || ext == UiStrings.DocumentExtension6 || ext == UiStrings.DocumentExtension7)
+            else if (ext == UiStrings.DocxExtension || ext == UiStrings.DocmExtension || ext == UiStrings.DotxExtension || ext == UiStrings.DotmExtension
+                || ext == UiStrings.DocExtension || ext == UiStrings.DotExtension || ext == UiStrings.RtfExtension)
             {
                 if (extractPerFileRadio.Checked) { ProcessText(UtilFunctions.ReadWordProcessing(g.Value), g.Value, true); } else { ProcessTextMatches(UtilFunctions.ReadWordProcessing(g.Value), ""); }
             }
-            else if (ext == "" || ext == UiStrings.TextExtension || ext == UiStrings.TextExtension2 || ext == UiStrings.TextExtension3 || ext == UiStrings.TextExtension4
-                || ext == UiStrings.TextExtension5 || ext == UiStrings.TextExtension6 || ext == UiStrings.TextExtension7 || ext == UiStrings.TextExtension8
-                || ext == UiStrings.TextExtension9 || ext == UiStrings.TextExtension10 || ext == UiStrings.TextExtension11 || ext == UiStrings.TextExtension12
-                || ext == UiStrings.TextExtension13 || ext == UiStrings.TextExtension14 || ext == UiStrings.TextExtension15 || ext == UiStrings.TextExtension16
-                || ext == UiStrings.TextExtension17 || ext == UiStrings.TextExtension18 || ext == UiStrings.TextExtension19 || ext == UiStrings.TextExtension20)
+            else if (ext == "" || ext == UiStrings.TxtExtension || ext == UiStrings.CsvExtension || ext == UiStrings.TsvExtension || ext == UiStrings.HtmExtension
+                || ext == UiStrings.HtmlExtension || ext == UiStrings.XmlExtension || ext == UiStrings.JsonExtension || ext == UiStrings.LogExtension
+                || ext == UiStrings.IniExtension || ext == UiStrings.MdExtension || ext == UiStrings.VcfExtension || ext == UiStrings.EmlExtension
+                || ext == UiStrings.PhpExtension || ext == UiStrings.AspExtension || ext == UiStrings.AspxExtension || ext == UiStrings.JspExtension
+                || ext == UiStrings.JsExtension || ext == UiStrings.CssExtension || ext == UiStrings.SqlExtension || ext == UiStrings.DatExtension)
             {
                 if (extractPerFileRadio.Checked)
                 {
@@ -475,21 +475,21 @@ public partial class CrawlerForm : Form
         if (words != "")
         {
             // Line breaks are rewritten by the pattern and the text is split on '\r'. Each line is
-            // normalized, unwanted lines are dropped, and the rest are joined with TermSeparator
+            // normalized, unwanted lines are dropped, and the rest are joined with UiStrings.Pipe
             // and no leading separator.
-            List<string> lines = Regex.Replace(words.ToLower(), UiStrings.TermLineBreakPattern, UiStrings.TermLineBreakReplacement).Split(new char[] { '\r' })
+            List<string> lines = Regex.Replace(words.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split(new char[] { '\r' })
                 .Select(DelegateCache.FilterPredicates.NormalizeTermLine)
                 .Where(DelegateCache.FilterPredicates.KeepTermLine)
                 .ToList();
             words = "";
-            foreach (string line in lines) { words += words == "" ? line : UiStrings.TermSeparator + line; }
+            foreach (string line in lines) { words += words == "" ? line : UiStrings.Pipe + line; }
         }
-        crawler2.WriteConfig(UiStrings.TermSection, UiStrings.TermKey, words, GetSharedPath(UiStrings.TermIniFile));
+        crawler2.WriteConfig(UiStrings.TermsSection, UiStrings.WordsKey, words, GetSharedPath(UiStrings.TermsIniFile));
         // Each option is stored as "1" or "0".
-        crawler2.WriteConfig(UiStrings.ScriptOptionSection, UiStrings.ScriptOptionKey, TextInput.GetScriptOption() ? "1" : "0", GetSharedPath(UiStrings.ScriptOptionIniFile));
-        crawler2.WriteConfig(UiStrings.ImageOptionSection, UiStrings.ImageOptionKey, TextInput.GetImageOption() ? "1" : "0", GetSharedPath(UiStrings.ImageOptionIniFile));
-        crawler2.WriteConfig(UiStrings.FontOptionSection, UiStrings.FontOptionKey, TextInput.GetFontOption() ? "1" : "0", GetSharedPath(UiStrings.FontOptionIniFile));
-        crawler2.WriteConfig(UiStrings.CssOptionSection, UiStrings.CssOptionKey, TextInput.GetCssOption() ? "1" : "0", GetSharedPath(UiStrings.CssOptionIniFile));
+        crawler2.WriteConfig(UiStrings.TermsSection, UiStrings.ScriptOptionKey, TextInput.GetScriptOption() ? "1" : "0", GetSharedPath(UiStrings.TermsIniFile));
+        crawler2.WriteConfig(UiStrings.TermsSection, UiStrings.ImageOptionKey, TextInput.GetImageOption() ? "1" : "0", GetSharedPath(UiStrings.TermsIniFile));
+        crawler2.WriteConfig(UiStrings.TermsSection, UiStrings.FontOptionKey, TextInput.GetFontOption() ? "1" : "0", GetSharedPath(UiStrings.TermsIniFile));
+        crawler2.WriteConfig(UiStrings.TermsSection, UiStrings.CssOptionKey, TextInput.GetCssOption() ? "1" : "0", GetSharedPath(UiStrings.TermsIniFile));
     }
 
     public void SaveSecondWordList()
@@ -497,16 +497,16 @@ public partial class CrawlerForm : Form
         string words = excludeFilter.GetInputText().Trim();
         if (words != "")
         {
-            // Same steps as the first list but with the exclude pattern, filters and separator; no
+            // Same steps as the first list but with the exclude filters; no
             // option flags are stored.
-            List<string> lines = Regex.Replace(words.ToLower(), UiStrings.ExcludeLineBreakPattern, UiStrings.ExcludeLineBreakReplacement).Split(new char[] { '\r' })
+            List<string> lines = Regex.Replace(words.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split(new char[] { '\r' })
                 .Select(DelegateCache.FilterPredicates.NormalizeExcludeLine)
                 .Where(DelegateCache.FilterPredicates.KeepExcludeLine)
                 .ToList();
             words = "";
-            foreach (string line in lines) { words += words == "" ? line : UiStrings.ExcludeSeparator + line; }
+            foreach (string line in lines) { words += words == "" ? line : UiStrings.Pipe + line; }
         }
-        crawler2.WriteConfig(UiStrings.ExcludeSection, UiStrings.ExcludeKey, words, GetSharedPath(UiStrings.ExcludeIniFile));
+        crawler2.WriteConfig(UiStrings.ExcludeSection, UiStrings.WordsKey, words, GetSharedPath(UiStrings.ExcludeIniFile));
     }
 
     public void ClearAutoSaveCheckBox()

@@ -687,11 +687,11 @@ public partial class SettingsForm : Form
         try
         {
             FontDialog fontDialog = new FontDialog();
-            string fontName = CrawlerForm.ReadIniValue(UiStrings.FontNameSection, UiStrings.FontNameKey, "", 200, CrawlerForm.GetSharedPath(UiStrings.FontNameFile));
+            string fontName = CrawlerForm.ReadIniValue(UiStrings.FontSection, UiStrings.FontNameKey, "", 200, CrawlerForm.GetSharedPath(UiStrings.FontNameFile));
             if (fontName != "")
             {
-                var fontSize = CrawlerForm.ReadIniValue(UiStrings.FontSizeSection, UiStrings.FontSizeKey, "8", 100, CrawlerForm.GetSharedPath(UiStrings.FontSizeFile));
-                var styleText = CrawlerForm.ReadIniValue(UiStrings.FontStyleSection, UiStrings.FontStyleKey, UiStrings.FontStyleDefault, 100, CrawlerForm.GetSharedPath(UiStrings.FontStyleFile));
+                var fontSize = CrawlerForm.ReadIniValue(UiStrings.FontSection, UiStrings.FontSizeKey, "8", 100, CrawlerForm.GetSharedPath(UiStrings.FontSizeFile));
+                var styleText = CrawlerForm.ReadIniValue(UiStrings.FontSection, UiStrings.FontStyleKey, UiStrings.FontStyleDefault, 100, CrawlerForm.GetSharedPath(UiStrings.FontStyleFile));
                 FontStyle style = (styleText.Contains(UiStrings.FontStyleRegularName)) ? FontStyle.Regular :
                     (styleText.Contains(UiStrings.FontStyleItalicName)) ? FontStyle.Italic : (styleText.Contains(UiStrings.FontStyleBoldName)) ? FontStyle.Bold :
                     (styleText.Contains(UiStrings.FontStyleCombinedFirst) && styleText.Contains(UiStrings.FontStyleCombinedSecond)) ? FontStyle.Bold | FontStyle.Italic : FontStyle.Regular;

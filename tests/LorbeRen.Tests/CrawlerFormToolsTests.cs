@@ -323,7 +323,7 @@ namespace LorbeRen.Tests
 				Reach.Call(form, "OnExitClick", null, EventArgs.Empty);
 				Assert.True(form.IsDisposed);
 			});
-			File.Delete(CrawlerForm.GetSharedPath(UiStrings.FontNameIniFile2));
+			File.Delete(CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
 		}
 	}
 }
