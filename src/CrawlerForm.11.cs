@@ -910,7 +910,7 @@ catch (Exception ex)
 				return;
 			}
 
-			if (MessageBox.Show(UiStrings.StartConfirmLine1 + Environment.NewLine + Environment.NewLine + UiStrings.StartConfirmLine2, UiStrings.StartConfirmCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+			if (MessageBox.Show(UiStrings.StartConfirmText + Environment.NewLine + Environment.NewLine + UiStrings.GoOnQuestion, UiStrings.StartConfirmCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
 			{
 				return;
 			}

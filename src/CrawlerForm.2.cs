@@ -221,8 +221,8 @@ public partial class CrawlerForm : Form
                     {
                         // A marker line containing one of the three markers selects a fixed proxy
                         // address. Otherwise the address is built from the scheme, host and port:
-                        // host h with port 8080 gives HttpProxyScheme + "h:8080".
-                        WebProxy webProxy = new WebProxy(array5[num].Contains(UiStrings.Socks4ProxyMarker) ? UiStrings.Socks4ProxyAddress : (array5[num].Contains(UiStrings.Socks5ProxyMarker) ? UiStrings.Socks5ProxyAddress : (array5[num].Contains(UiStrings.HttpsProxyMarker) ? UiStrings.HttpsProxyAddress : (UiStrings.HttpProxyScheme + text + ":" + Convert.ToInt32(array2[num]).ToString()))));
+                        // host h with port 8080 gives HttpScheme + "h:8080".
+                        WebProxy webProxy = new WebProxy(array5[num].Contains(UiStrings.Socks4ProxyMarker) ? UiStrings.Socks4ProxyAddress : (array5[num].Contains(UiStrings.Socks5ProxyMarker) ? UiStrings.Socks5ProxyAddress : (array5[num].Contains(UiStrings.HttpsProxyMarker) ? UiStrings.HttpsProxyAddress : (UiStrings.HttpScheme + text + ":" + Convert.ToInt32(array2[num]).ToString()))));
                         // Credentials are attached only when a user name exists at this index; the
                         // password list is read at that same index.
                         if (array3.Length > num && array3[num].Length > 0)

@@ -57,7 +57,7 @@ public static class UiStrings
 	public const string Socks5ProxyAddress = "socks5://127.0.0.1:1080";
 	public const string HttpsProxyMarker = "https";
 	public const string HttpsProxyAddress = "https://127.0.0.1:8080";
-	public const string HttpProxyScheme = "http://";
+	public const string HttpScheme = "http://";
 	public const string LoadingProxiesStatus = "Adding proxy servers...";
 	public const string ClientExtensionKey = "Client";
 	public const string ClientExtensionValue = "BrowserForm";
@@ -148,7 +148,6 @@ public static class UiStrings
 	public const string ZeroWidthSpace = "\u200b";
 	public const string SchemeSeparator = "://";
 	public const string HttpsScheme = "https://";
-	public const string HttpScheme = "http://";
 	public const string AtPlaceholder = "[at]";
 	public const string AtSign = "@";
 	public const string ResultLimitPrefix = "Result limit of ";
@@ -297,8 +296,8 @@ public static class UiStrings
 	public const string EditErrorPrefix = "Sorry, the item could not be edited.\r\n";
 	public const string DnsTestHost = "localhost";
 	public const string NoInternetMessage = "No internet connection. Please check the connection and try again.";
-	public const string StartConfirmLine1 = "The crawl is about to start.";
-	public const string StartConfirmLine2 = "Do you want to go on?";
+	public const string StartConfirmText = "The crawl is about to start.";
+	public const string GoOnQuestion = "Do you want to go on?";
 	public const string StartConfirmCaption = "Start";
 	// IsValidUrl is handed the domain part of an e-mail address (CrawlerForm.5.cs, .Members.cs).
 	public const string UrlPattern = "^[\\w\\-]+(\\.[\\w\\-]+)+$";
