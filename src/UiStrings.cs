@@ -46,7 +46,7 @@ public static class UiStrings
 	public const string HashErrorPrefix = "Sorry, the text could not be hashed.\r\n";
 	public const string HexErrorPrefix = "Sorry, the hash could not be converted.\r\n";
 
-	// CrawlerForm.2.cs
+	// CrawlerForm.CrawlRun.cs
 	public const string DefaultContentTypes = "text/html, text/plain, application/pdf, application/vnd.openxmlformats-officedocument.wordprocessingml.document, application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
 	public const string PdfContentTypeItem = ", application/pdf";
 	public const string OfficeContentTypeItems = ", application/vnd.openxmlformats-officedocument.wordprocessingml.document, application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
@@ -74,7 +74,7 @@ public static class UiStrings
 	public const string BrowserStartingStatus = "Starting the browser, please wait...";
 	public const string SearchStartUrl = "http://127.0.0.1/";
 
-	// CrawlerForm.3.cs
+	// CrawlerForm.StopPauseAndResults.cs
 	public const string ErrorCode1033 = "Error Code: 1033  ";
 	public const string HelpUrl = "http://127.0.0.1:8080/help";
 	public const string ErrorCode1034 = "Error Code: 1034  ";
@@ -113,7 +113,7 @@ public static class UiStrings
 	public const string HtmlCommentDotAllPattern = "(?s)<!--.*?-->";
 	public const string NonDigitOrPlusPattern = @"[^\d+]";
 
-	// CrawlerForm.4.cs
+	// CrawlerForm.PhoneExtraction.cs
 	public const string CandidateCleanPattern = @"[\s\-\.\(\)/]";
 	public const string NonDigitPattern = @"\D";
 	public const string DoubleZeroPrefix = "00";
@@ -144,7 +144,7 @@ public static class UiStrings
 	public const string LeadingPlusPattern = @"^\+";
 	public const string NonDialCharPattern = @"[^\d\+]";
 
-	// CrawlerForm.5.cs
+	// CrawlerForm.ExtractorsAndDomainLimits.cs
 	public const string ZeroWidthSpace = "\u200b";
 	public const string SchemeSeparator = "://";
 	public const string HttpsScheme = "https://";
@@ -154,7 +154,7 @@ public static class UiStrings
 	public const string DomainLimitSuffix = " reached: this domain is no longer crawled";
 	public const string PageLimitPrefix = "Page limit of ";
 
-	// CrawlerForm.6.cs
+	// CrawlerForm.PagePipeline.cs
 	public const string NonPhoneAsciiCharPattern = "[^0-9+()\\-. ]";
 	public const string NumberGroupPattern = "\\+?[0-9][0-9\\-. ()]{5,14}[0-9]";
 	public const string NonAsciiDialCharPattern = "[^0-9+]";
@@ -184,7 +184,7 @@ public static class UiStrings
 	public const string StopWordsFile = "StopWords.txt";
 	public const string Comma = ",";
 
-	// CrawlerForm.7.cs
+	// CrawlerForm.StopAndFormat.cs
 	public const string UnexpectedErrorPrefix = "Sorry, an unexpected error occurred: ";
 	public const string StopCrawlPrompt = "Do you want to stop the crawl?";
 	public const string StopPromptCaption = "Stop";
@@ -201,7 +201,7 @@ public static class UiStrings
 	public const string AskQueryKey = "query";
 	public const string AskHost = "ask.";
 
-	// CrawlerForm.8.cs
+	// CrawlerForm.StartCrawl.cs
 	public const string EmptyUrlMessage = "Please enter an address for this job.";
 	public const string EmptyUrlCaption = "No address";
 	public const string EmptyKeywordMessage = "Please enter at least one keyword for this search.";
@@ -230,7 +230,7 @@ public static class UiStrings
 	public const string ResultsFileName = "Results.txt";
 	public const string StartErrorPrefix = "Sorry, the crawl could not start: ";
 
-	// CrawlerForm.9.cs
+	// CrawlerForm.StartButton.cs
 	public const string StopButtonText = "Stop";
 	public const string ErrorTitle = "Error";
 	public const string AlreadyRunningText = "A crawl is already running.";
@@ -253,11 +253,11 @@ public static class UiStrings
 	public const string NothingToSearchText = "There is nothing to search. Please add addresses or keywords first.";
 	public const string LastFilesCrawlFoundPrefix = "The last crawl of these files found ";
 
-	// CrawlerForm.10.cs
+	// CrawlerForm.GridActions.cs
 	public const string AppFolder = "App";
 	public const string ResetScope = "Registration.ini";
 
-	// CrawlerForm.11.cs
+	// CrawlerForm.ResultsAndLists.cs
 	public const string ExportUnavailableMessage = "There are no links to export yet.";
 	public const string ExportUnavailableCaption = "Export";
 	public const string LinksDatabaseFile = "links.db";
@@ -299,10 +299,10 @@ public static class UiStrings
 	public const string StartConfirmText = "The crawl is about to start.";
 	public const string GoOnQuestion = "Do you want to go on?";
 	public const string StartConfirmCaption = "Start";
-	// IsValidUrl is handed the domain part of an e-mail address (CrawlerForm.5.cs, .Members.cs).
+	// IsValidUrl is handed the domain part of an e-mail address (CrawlerForm.ExtractorsAndDomainLimits.cs, .Members.cs).
 	public const string UrlPattern = "^[\\w\\-]+(\\.[\\w\\-]+)+$";
 
-	// CrawlerForm.12.cs
+	// CrawlerForm.FontsAndFiles.cs
 	public const string FontSection = "Font";
 	public const string FontNameKey = "FontName";
 	public const string FontIniFile = "Font.ini";
