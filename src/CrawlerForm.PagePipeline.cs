@@ -718,7 +718,7 @@ public partial class CrawlerForm : Form
 				else if (e.CrawledPage == null)
 				{
 					instance.IncrementPageCount();
-					instance.ShowLogMessage(UiStrings.CrawledPageNull, "", MessageKind.WARNING);
+					instance.ShowLogMessage(UiStrings.EmptyCrawledPageMessage, "", MessageKind.WARNING);
 				}
 				else
 				{
@@ -757,7 +757,7 @@ public partial class CrawlerForm : Form
 			}
 			else
 			{
-				instance.ReportError(UiStrings.SearchLinkNull);
+				instance.ReportError(UiStrings.EmptySearchLinkMessage);
 			}
 		}
 		catch (Exception ex)

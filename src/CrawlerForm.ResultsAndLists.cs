@@ -1064,7 +1064,7 @@ catch (Exception ex)
 		{
 			// Only a completed match failure returns false; if the pattern throws, the empty catch
 			// lets the method return true.
-			if (!Regex.IsMatch(str_1, UiStrings.UrlPattern, RegexOptions.IgnoreCase))
+			if (!Regex.IsMatch(str_1, UiStrings.DomainNamePattern, RegexOptions.IgnoreCase))
 			{
 				return false;
 			}

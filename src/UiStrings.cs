@@ -169,10 +169,10 @@ public static class UiStrings
 	public const string PdfContentType = "application/pdf";
 	public const string WordContentType = "application/vnd.openxmlformats-officedocument.wordprocessingml.document";
 	public const string ExcelContentType = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
-	public const string CrawledPageNull = "The crawled page is empty.";
+	public const string EmptyCrawledPageMessage = "The crawled page is empty.";
 	public const string NoResponseText = "No response";
 	public const string ReadingError = "The page could not be read.";
-	public const string SearchLinkNull = "The search-engine link is empty.";
+	public const string EmptySearchLinkMessage = "The search-engine link is empty.";
 	public const string RegistryPath64 = "SOFTWARE\\WOW6432Node\\LeadCrawler";
 	public const string RegistryPath32 = "SOFTWARE\\LeadCrawler";
 	public const string RegistryValueName = "Activated";
@@ -300,7 +300,7 @@ public static class UiStrings
 	public const string GoOnQuestion = "Do you want to go on?";
 	public const string StartConfirmCaption = "Start";
 	// IsValidUrl is handed the domain part of an e-mail address (CrawlerForm.ExtractorsAndDomainLimits.cs, .Members.cs).
-	public const string UrlPattern = "^[\\w\\-]+(\\.[\\w\\-]+)+$";
+	public const string DomainNamePattern = "^[\\w\\-]+(\\.[\\w\\-]+)+$";
 
 	// CrawlerForm.FontsAndFiles.cs
 	public const string FontSection = "Font";
