@@ -27,14 +27,14 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            // The work item carries the job index (Limit), the keyword list, the Retry flag and
-            // Depth into RunBrowserWork, which runs later on crawlThread.
+            // The work item carries the job index, the keyword list, the IsSearch flag and
+            // TabIndex into RunBrowserWork, which runs later on crawlThread.
             BrowserWorkItem work = new BrowserWorkItem();
             work.Owner = this;
-            work.Limit = SelectedSiteIndex;
+            work.JobIndex = SelectedSiteIndex;
             // PrepareJobs runs before CrawlJobs is indexed with the selected site index.
             PrepareJobs();
-            if (CrawlJobs[work.Limit].GetUrl() == "")
+            if (CrawlJobs[work.JobIndex].GetUrl() == "")
             {
                 MessageBox.Show(this, UiStrings.EmptyUrlMessage, UiStrings.EmptyUrlCaption);
                 return;
@@ -44,24 +44,24 @@ public partial class CrawlerForm : Form
             // Search mode 1 requires a keyword, but a URL holding either search token also counts
             // as a search; that case has no keyword, so work.Keywords then holds a single empty
             // string.
-            bool isSearch = CrawlJobs[work.Limit].GetSearchMode() == 1;
+            bool isSearch = CrawlJobs[work.JobIndex].GetSearchMode() == 1;
             if (isSearch)
             {
-                keyword = GetSearchQuery(work.Limit);
+                keyword = GetSearchQuery(work.JobIndex);
                 if (keyword == "")
                 {
                     MessageBox.Show(this, UiStrings.EmptyKeywordMessage, UiStrings.EmptyKeywordCaption);
                     return;
                 }
             }
-            else if (CrawlJobs[work.Limit].GetUrl().Contains(UiStrings.SearchQueryFirstParam) || CrawlJobs[work.Limit].GetUrl().Contains(UiStrings.SearchQueryLaterParam))
+            else if (CrawlJobs[work.JobIndex].GetUrl().Contains(UiStrings.SearchQueryFirstParam) || CrawlJobs[work.JobIndex].GetUrl().Contains(UiStrings.SearchQueryLaterParam))
             {
                 isSearch = true;
             }
 
-            List<string> urls = new List<string> { CrawlJobs[work.Limit].GetUrl() };
+            List<string> urls = new List<string> { CrawlJobs[work.JobIndex].GetUrl() };
             work.Keywords = new List<string> { keyword };
-            work.Retry = false;
+            work.IsSearch = false;
             string prompt = "";
             if (SkipPatterns != null && SkipPatterns.Any())
             {
@@ -101,15 +101,15 @@ public partial class CrawlerForm : Form
                 {
                     RegexFilters = null;
                 }
-                // Retry marks a search run; later it decides whether the crawler gets the keyword
+                // IsSearch marks a search run; later it decides whether the crawler gets the keyword
                 // list and when the search-engine URL call is made.
-                work.Retry = true;
+                work.IsSearch = true;
             }
 
             // Visited and queued URLs are cleared so pages seen in the previous run are crawled
             // again.
-            VisitedUrls.Clear();
-            QueuedUrls.Clear();
+            pendingPageTexts.Clear();
+            pendingPageUrls.Clear();
             // In simple mode or with ShowSubtitle set, at least one of Category, Keywords and
             // Notes must be non-blank. The dialog opens once on tab 1 so they can be filled, and
             // the start is abandoned if all three are still blank afterwards.
@@ -375,52 +375,52 @@ public partial class CrawlerForm : Form
                 }
             }
 
-            // AppendLog goes through Invoke so it runs on the thread that owns LogTextBox.
-            LogTextBox.Invoke(new MethodInvoker(() => AppendLog(UiStrings.StartingCrawlText)));
+            // ShowStatus goes through Invoke so it runs on the thread that owns LogTextBox.
+            LogTextBox.Invoke(new MethodInvoker(() => ShowStatus(UiStrings.StartingCrawlText)));
             LoadCounters();
             IsRunning = true;
 
-            // Tab 2 is the batch path. StartMode 0 archives the existing file before clearing the
+            // Tab 2 is the batch path. savedRowCount 0 archives the existing file before clearing the
             // results; any other value clears without archiving. ProcessAllFiles then runs on a
             // single background thread.
             if (mainTabs.SelectedIndex == 2)
             {
-                if (StartMode == 0)
+                if (savedRowCount == 0)
                 {
                     TryArchiveFile();
-                    ClearResults();
+                    ClearResultsFile();
                     SaveProgress();
                 }
                 else
                 {
-                    ClearResults();
+                    ClearResultsFile();
                     SaveProgress();
                 }
                 IsBatchMode = true;
-                IsSingleRun = false;
-                crawlThread = new Thread(new ThreadStart(ProcessAllFiles));
+                batchStopRequested = false;
+                crawlThread = new Thread(ProcessAllFiles);
                 crawlThread.IsBackground = true;
                 crawlThread.Start();
             }
             else
             {
                 IsBatchMode = false;
-                IsSingleRun = true;
+                batchStopRequested = true;
                 // On the single-run path, the list views are exported before the results are
                 // cleared.
                 ExportListViews();
-                if (StartMode == 0)
+                if (savedRowCount == 0)
                 {
                     TryArchiveFile();
-                    ClearResults();
+                    ClearResultsFile();
                     SaveProgress();
                 }
                 else
                 {
-                    ClearResults();
+                    ClearResultsFile();
                     SaveProgress();
                 }
-                ClearResults();
+                ClearResultsFile();
                 SaveProgress();
 
                 // keepResults decides whether the results file is truncated and is passed to
@@ -430,10 +430,10 @@ public partial class CrawlerForm : Form
                 // nothing and clears. Every question is asked only when CaptureCount is above
                 // zero.
                 bool keepResults = false;
-                work.Depth = mainTabs.SelectedIndex;
+                work.TabIndex = mainTabs.SelectedIndex;
                 if (options.ShowStatistics)
                 {
-                    if (LastTabIndex == work.Depth)
+                    if (LastTabIndex == work.TabIndex)
                     {
                         switch (mainTabs.SelectedIndex)
                         {
@@ -524,21 +524,21 @@ public partial class CrawlerForm : Form
 
                 // The crawler is created before any thread starts, and search runs hand it the
                 // keyword list first.
-                crawler = CreateCrawler(work.Retry, keepResults);
-                if (work.Retry)
+                crawler = CreateCrawler(work.IsSearch, keepResults);
+                if (work.IsSearch)
                 {
                     crawler.SetKeywordsList(work.Keywords);
                 }
                 // crawlThread is created here but started only after SkipExhaustedDomains and the
                 // optional search-engine thread, so both are in place before RunBrowserWork
                 // begins.
-                crawlThread = new Thread(new ThreadStart(work.RunBrowserWork));
+                crawlThread = new Thread(work.RunBrowserWork);
                 crawlThread.IsBackground = true;
                 SkipExhaustedDomains();
-                if (work.Retry && options.EnableLogging)
+                if (work.IsSearch && options.EnableLogging)
                 {
                     crawler.IsSearchEngineURLQEmpty(true, true);
-                    new Thread(new ThreadStart(() => crawler.SearchEngineURLThread())) { IsBackground = true }.Start();
+                    new Thread(() => crawler.SearchEngineURLThread()) { IsBackground = true }.Start();
                 }
                 crawlThread.Start();
                 // Captcha state is reset in both the form and the crawler, and the current tab is
@@ -549,7 +549,7 @@ public partial class CrawlerForm : Form
                 LastTabIndex = mainTabs.SelectedIndex;
                 if (options.Minimized)
                 {
-                    new Thread(new ThreadStart(MonitorSession)) { IsBackground = true }.Start();
+                    new Thread(ResolvePendingMailLinks) { IsBackground = true }.Start();
                 }
 
                 // The worker count is raised to at least a fifth of the page limit, using integer
@@ -563,11 +563,11 @@ public partial class CrawlerForm : Form
                 }
                 for (int i = 0; i < threadCount; i++)
                 {
-                    new Thread(new ThreadStart(RunProcessingLoop)) { IsBackground = true }.Start();
+                    new Thread(RunProcessingLoop) { IsBackground = true }.Start();
                 }
                 // Non-search runs make the crawler's search-engine URL call here, after the
                 // processing threads are running.
-                if (!work.Retry)
+                if (!work.IsSearch)
                 {
                     crawler.IsSearchEngineURLQEmpty(true, true);
                 }
@@ -575,11 +575,11 @@ public partial class CrawlerForm : Form
 
             // Both paths meet here: stage 3 is set, the monitor and autosave threads start, and
             // every control on the tabs is disabled.
-            ToggleResultList(3);
-            monitorThread = new Thread(new ThreadStart(RunCrawlLoop));
+            ToggleLogList(3);
+            monitorThread = new Thread(RunCrawlLoop);
             monitorThread.IsBackground = true;
             monitorThread.Start();
-            new Thread(new ThreadStart(AutoSaveLoop)) { IsBackground = true }.Start();
+            new Thread(AutoSaveLoop) { IsBackground = true }.Start();
             foreach (Control control in mainTabs.Controls)
             {
                 control.Enabled = false;
