@@ -101,7 +101,7 @@ public partial class CrawlerForm : Form
             // types, so they are crawled only when EnableOutline is set.
             if (!options.EnableOutline)
             {
-                crawlConfiguration.DownloadableContentTypes = crawlConfiguration.DownloadableContentTypes.Replace(UiStrings.OptionalContentType1, "").Replace(UiStrings.OptionalContentType2, "");
+                crawlConfiguration.DownloadableContentTypes = crawlConfiguration.DownloadableContentTypes.Replace(UiStrings.PdfContentTypeItem, "").Replace(UiStrings.OfficeContentTypeItems, "");
             }
             crawlConfiguration.IsExtractLinksFromText = options.IsDryRunEnabled();
             // In plain mode the switch recomputes both depths without the tab-index test used in
@@ -221,8 +221,8 @@ public partial class CrawlerForm : Form
                     {
                         // A marker line containing one of the three markers selects a fixed proxy
                         // address. Otherwise the address is built from the scheme, host and port:
-                        // host h with port 8080 gives ProxyScheme + "h:8080".
-                        WebProxy webProxy = new WebProxy(markers[proxyIndex].Contains(UiStrings.ProxyMarker1) ? UiStrings.ProxyAddress1 : (markers[proxyIndex].Contains(UiStrings.ProxyMarker2) ? UiStrings.ProxyAddress2 : (markers[proxyIndex].Contains(UiStrings.ProxyMarker3) ? UiStrings.ProxyAddress3 : (UiStrings.ProxyScheme + host + ":" + Convert.ToInt32(ports[proxyIndex]).ToString()))));
+                        // host h with port 8080 gives HttpScheme + "h:8080".
+                        WebProxy webProxy = new WebProxy(markers[proxyIndex].Contains(UiStrings.Socks4ProxyMarker) ? UiStrings.Socks4ProxyAddress : (markers[proxyIndex].Contains(UiStrings.Socks5ProxyMarker) ? UiStrings.Socks5ProxyAddress : (markers[proxyIndex].Contains(UiStrings.HttpsProxyMarker) ? UiStrings.HttpsProxyAddress : (UiStrings.HttpScheme + host + ":" + Convert.ToInt32(ports[proxyIndex]).ToString()))));
                         // Credentials are attached only when a user name exists at this index; the
                         // password list is read at that same index.
                         if (userNames.Length > proxyIndex && userNames[proxyIndex].Length > 0)
@@ -247,8 +247,8 @@ public partial class CrawlerForm : Form
                 crawlConfiguration.ProxyServer = null;
             }
 
-            crawlConfiguration.ConfigurationExtensions.Add(UiStrings.ExtensionKey1, UiStrings.ExtensionValue1);
-            crawlConfiguration.ConfigurationExtensions.Add(UiStrings.ExtensionKey2, UiStrings.ExtensionValue2);
+            crawlConfiguration.ConfigurationExtensions.Add(UiStrings.ClientExtensionKey, UiStrings.ClientExtensionValue);
+            crawlConfiguration.ConfigurationExtensions.Add(UiStrings.VersionExtensionKey, UiStrings.VersionExtensionValue);
 
             // Passes null for every other constructor dependency, and passes bAutoProxy through.
             return new PoliteWebCrawler(crawlConfiguration, null, null, null, null, null, null, null, null, bAutoProxy);
@@ -256,7 +256,7 @@ public partial class CrawlerForm : Form
         catch (Exception ex)
         {
             // Shows the stack trace and source of the failure; callers receive null.
-            MessageBox.Show(UiStrings.CrawlerErrorPrefix + ex.StackTrace + UiStrings.CrawlerErrorSource + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1032 + ex.StackTrace + UiStrings.InnerError + ex.Source);
             return null;
         }
     }
@@ -341,8 +341,8 @@ public partial class CrawlerForm : Form
             // registered. The later option blocks follow the same scheme.
             if (options.Title != null)
             {
-                List<string> excludedUrls = (from url in Regex.Replace(options.Title.ToLower(), UiStrings.ExcludeUrlPattern, UiStrings.ExcludeUrlReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.ExcludeUrlFilter)).ToList();
+                List<string> excludedUrls = (from url in Regex.Replace(options.Title.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 if (excludedUrls.Any())
                 {
                     this.crawler.FilterURLList(excludedUrls);
@@ -353,9 +353,9 @@ public partial class CrawlerForm : Form
             state.Keywords = null;
             if (options.Path != null)
             {
-                string[] keywordLines = Regex.Replace(options.Path.ToLower(), UiStrings.KeywordPattern, UiStrings.KeywordReplacement).Split('\r');
+                string[] keywordLines = Regex.Replace(options.Path.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r');
                 state.Keywords = (from keyword in keywordLines
-                         select keyword.Trim()).Where(keyword => Regex.IsMatch(keyword, UiStrings.KeywordFilter)).ToList();
+                         select keyword.Trim()).Where(keyword => Regex.IsMatch(keyword, UiStrings.NonBlankPattern)).ToList();
             }
             // Keywords are shown on the UI thread, and only for tab 0.
             if (tabIndex == 0)
@@ -370,16 +370,16 @@ public partial class CrawlerForm : Form
             }
             if (options.Target != null)
             {
-                List<string> links = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.InternalLinkPattern, UiStrings.InternalLinkReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.InternalLinkFilter)).ToList();
+                List<string> links = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 // Stored in the form's excludedPageTerms field, with null meaning none. If Target
                 // itself is null, the field keeps its value from the previous run.
                 excludedPageTerms = (links.Any() ? links : null);
             }
             if (options.Author != null)
             {
-                List<string> mustHaveUrls = (from url in Regex.Replace(options.Author.ToLower(), UiStrings.MustHavePattern, UiStrings.MustHaveReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.MustHaveFilter)).ToList();
+                List<string> mustHaveUrls = (from url in Regex.Replace(options.Author.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 if (mustHaveUrls.Any())
                 {
                     this.crawler.FilterPageURLMustHaveList(mustHaveUrls);
@@ -387,8 +387,8 @@ public partial class CrawlerForm : Form
             }
             if (options.Label != null)
             {
-                List<string> mustNotHaveUrls = (from url in Regex.Replace(options.Label.ToLower(), UiStrings.MustNotHavePattern, UiStrings.MustNotHaveReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.MustNotHaveFilter)).ToList();
+                List<string> mustNotHaveUrls = (from url in Regex.Replace(options.Label.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 if (mustNotHaveUrls.Any())
                 {
                     this.crawler.FilterPageURLMustNotHaveList(mustNotHaveUrls);
@@ -459,7 +459,7 @@ public partial class CrawlerForm : Form
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(UiStrings.BrowserInvalidUrlPrefix + item + UiStrings.BrowserInvalidUrlSuffix + ex.Message);
+                        MessageBox.Show(UiStrings.InvalidUrlPrefix + item + UiStrings.InvalidUrlSuffix + ex.Message);
                         badUrls.Add(item);
                     }
                 }
@@ -500,8 +500,8 @@ public partial class CrawlerForm : Form
             }
             if (options.Title != null)
             {
-                List<string> excludedUrls = (from url in Regex.Replace(options.Title.ToLower(), UiStrings.BrowserExcludeUrlPattern, UiStrings.BrowserExcludeUrlReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserExcludeUrlFilter)).ToList();
+                List<string> excludedUrls = (from url in Regex.Replace(options.Title.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 if (excludedUrls.Any())
                 {
                     this.crawler.FilterURLList(excludedUrls);
@@ -510,9 +510,9 @@ public partial class CrawlerForm : Form
             state.Keywords = null;
             if (options.Path != null)
             {
-                string[] keywordLines = Regex.Replace(options.Path.ToLower(), UiStrings.BrowserKeywordPattern, UiStrings.BrowserKeywordReplacement).Split('\r');
+                string[] keywordLines = Regex.Replace(options.Path.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r');
                 state.Keywords = (from keyword in keywordLines
-                         select keyword.Trim()).Where(keyword => Regex.IsMatch(keyword, UiStrings.BrowserKeywordFilter)).ToList();
+                         select keyword.Trim()).Where(keyword => Regex.IsMatch(keyword, UiStrings.NonBlankPattern)).ToList();
             }
             if (tabIndex == 0)
             {
@@ -524,14 +524,14 @@ public partial class CrawlerForm : Form
             }
             if (options.Target != null)
             {
-                List<string> links = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.BrowserInternalLinkPattern, UiStrings.BrowserInternalLinkReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserInternalLinkFilter)).ToList();
+                List<string> links = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 excludedPageTerms = ((links.Any<string>()) ? links : null);
             }
             if (options.Author != null)
             {
-                List<string> mustHaveUrls = (from url in Regex.Replace(options.Author.ToLower(), UiStrings.BrowserMustHavePattern, UiStrings.BrowserMustHaveReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserMustHaveFilter)).ToList();
+                List<string> mustHaveUrls = (from url in Regex.Replace(options.Author.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 if (mustHaveUrls.Any())
                 {
                     this.crawler.FilterPageURLMustHaveList(mustHaveUrls);
@@ -539,8 +539,8 @@ public partial class CrawlerForm : Form
             }
             if (options.Label != null)
             {
-                List<string> mustNotHaveUrls = (from url in Regex.Replace(options.Label.ToLower(), UiStrings.BrowserMustNotHavePattern, UiStrings.BrowserMustNotHaveReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserMustNotHaveFilter)).ToList();
+                List<string> mustNotHaveUrls = (from url in Regex.Replace(options.Label.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 if (mustNotHaveUrls.Any())
                 {
                     this.crawler.FilterPageURLMustNotHaveList(mustNotHaveUrls);

@@ -52,7 +52,7 @@ public partial class CrawlerForm : Form
 			{
 				cleanedText = RemovedTerms.Aggregate(cleanedText, DelegateCache.FilterPredicates.ApplyLine);
 			}
-			content = HttpUtility.HtmlDecode(cleanedText).Replace(UiStrings.DecodedTextNoise, "");
+			content = HttpUtility.HtmlDecode(cleanedText).Replace(UiStrings.ZeroWidthSpace, "");
 			// FilterSections runs only when AutoStart or Verbose is set, and both flags are passed
 			// so it can decide which sections to keep.
 			string input = (!options.AutoStart && !options.Verbose) ? content : RemoveStylesAndScripts(content, options.AutoStart, options.Verbose);
@@ -73,7 +73,7 @@ public partial class CrawlerForm : Form
 				matched = false;
 				if (IsPhoneNumber(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim()))
 				{
-					candidate.Text = Regex.Replace(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim(), UiStrings.NumberCleanupPattern, "");
+					candidate.Text = Regex.Replace(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim(), UiStrings.NonPhoneCharPattern, "");
 					// Digits are recounted after the cleanup pattern, since the cleanup may remove
 					// characters.
 					int digitCount = (from o in new string(candidate.Text.ToCharArray())
@@ -82,14 +82,14 @@ public partial class CrawlerForm : Form
 					if (digitCount >= minDigitCount)
 					{
 						// More than 15 digits is handled by splitting the match with
-						// LongNumberPattern and checking each piece on its own.
+						// PhoneNumberPattern and checking each piece on its own.
 						if (digitCount > 15)
 						{
-							MatchCollection pieces = Regex.Matches(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim(), UiStrings.LongNumberPattern);
+							MatchCollection pieces = Regex.Matches(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim(), UiStrings.PhoneNumberPattern);
 							for (int j = 0; j < pieces.Count; j++)
 							{
 								matched = false;
-								candidate.Text = Regex.Replace(pieces[j].Groups[0].Value.ToLower().Trim(), UiStrings.PartCleanupPattern, "");
+								candidate.Text = Regex.Replace(pieces[j].Groups[0].Value.ToLower().Trim(), UiStrings.NonPhoneCharPattern, "");
 								digitCount = (from o in new string(candidate.Text.ToCharArray())
 								where char.IsDigit(o)
 								select o).Count();
@@ -114,7 +114,7 @@ public partial class CrawlerForm : Form
 									}
 									else
 									{
-										if (Regex.Matches(candidate.Text, UiStrings.SpacePattern).Count != 1)
+										if (Regex.Matches(candidate.Text, UiStrings.Space).Count != 1)
 										{
 											continue;
 										}
@@ -139,9 +139,9 @@ public partial class CrawlerForm : Form
 											if (!options.PendingLines.Any() || !IsDateLike(part.Text))
 											{
 												// With RequiredNumberTerms set, a half must match
-												// PartAllowPattern or satisfy IsUrlMatch against
+												// LeadingPlusPattern or satisfy IsUrlMatch against
 												// some entry.
-												if (RequiredNumberTerms.Count > 0 && !Regex.Match(part.Text, UiStrings.PartAllowPattern).Success && !RequiredNumberTerms.Any(part.IsUrlMatch))
+												if (RequiredNumberTerms.Count > 0 && !Regex.Match(part.Text, UiStrings.LeadingPlusPattern).Success && !RequiredNumberTerms.Any(part.IsUrlMatch))
 												{
 													continue;
 												}
@@ -149,7 +149,7 @@ public partial class CrawlerForm : Form
 												// maxDigitCount.
 												if (new string(part.Text.ToCharArray()).Count((char ch) => char.IsDigit(ch)) <= maxDigitCount)
 												{
-													string strippedValue = Regex.Replace(part.Text.Trim(), UiStrings.PartIdPattern, "");
+													string strippedValue = Regex.Replace(part.Text.Trim(), UiStrings.NonDialCharPattern, "");
 													// IsValidCandidate runs only when at least one of
 													// the three word lists is non-empty. It can rewrite
 													// the strippedValue and set matched through its ref parameters.
@@ -162,7 +162,7 @@ public partial class CrawlerForm : Form
 													// nothing is added.
 													if (!options.EnableShadow || (options.EnableShadow && matched))
 													{
-														AddResult(9, Regex.Replace(part.Text.Trim(), UiStrings.PartValuePattern, ""), strippedValue, source, pageUrl, false);
+														AddResult(9, Regex.Replace(part.Text.Trim(), UiStrings.NonPhoneCharPattern, ""), strippedValue, source, pageUrl, false);
 													}
 												}
 											}
@@ -172,16 +172,16 @@ public partial class CrawlerForm : Form
 								{
 									// In-range pieces pass the same URL, word-list and shadow
 									// checks, then are added whole.
-									if (RequiredNumberTerms.Count > 0 && !Regex.Match(candidate.Text, UiStrings.SplitAllowPattern).Success && !RequiredNumberTerms.Any(candidate.IsSplitUrlMatch))
+									if (RequiredNumberTerms.Count > 0 && !Regex.Match(candidate.Text, UiStrings.LeadingPlusPattern).Success && !RequiredNumberTerms.Any(candidate.IsSplitUrlMatch))
 									{
 										continue;
 									}
-									string strippedValue = Regex.Replace(candidate.Text.Trim(), UiStrings.SplitIdPattern, "");
+									string strippedValue = Regex.Replace(candidate.Text.Trim(), UiStrings.NonDialCharPattern, "");
 									if ((!(SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) && !IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) || (options.EnableShadow && !matched))
 									{
 										continue;
 									}
-									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.SplitValuePattern, ""), strippedValue, source, pageUrl, false);
+									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.NonDialCharPattern, ""), strippedValue, source, pageUrl, false);
 								}
 							}
 						}
@@ -192,12 +192,12 @@ public partial class CrawlerForm : Form
 							// check when RequiredNumberTerms is set.
 							if (Regex.Match(scan.Matches[scan.Index].Groups[0].Value, DatePattern).Success
 								&& (!options.PendingLines.Any() || !IsDateLike(scan.Matches[scan.Index].Groups[0].Value))
-								&& (RequiredNumberTerms.Count <= 0 || Regex.Match(candidate.Text, UiStrings.NumberAllowPattern).Success || RequiredNumberTerms.Any(candidate.IsUrlMatch)))
+								&& (RequiredNumberTerms.Count <= 0 || Regex.Match(candidate.Text, UiStrings.LeadingPlusPattern).Success || RequiredNumberTerms.Any(candidate.IsUrlMatch)))
 							{
-								string strippedValue = Regex.Replace(candidate.Text.Trim(), UiStrings.NumberIdPattern, "");
+								string strippedValue = Regex.Replace(candidate.Text.Trim(), UiStrings.NonDialCharPattern, "");
 								if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0 || IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) && (!options.EnableShadow || matched))
 								{
-									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.NumberValuePattern, ""), strippedValue, source, pageUrl, false);
+									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.NonPhoneCharPattern, ""), strippedValue, source, pageUrl, false);
 								}
 							}
 						}
@@ -212,7 +212,7 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// Lower-cases the URL and prepends DefaultUrlScheme when neither scheme marker appears, so a
+	/// Lower-cases the URL and prepends HttpScheme when neither scheme marker appears, so a
 	/// bare host still parses. It returns an empty string when parsing fails, and callers treat
 	/// that as "no host".
 	/// </summary>
@@ -221,7 +221,7 @@ public partial class CrawlerForm : Form
 		try
 		{
 			string lowerUrl = url.ToLower();
-			return new Uri((lowerUrl.Contains(UiStrings.UrlSchemeMarker) || lowerUrl.Contains(UiStrings.UrlSchemeMarker2)) ? lowerUrl : (UiStrings.DefaultUrlScheme + lowerUrl)).Host;
+			return new Uri((lowerUrl.Contains(UiStrings.SchemeSeparator) || lowerUrl.Contains(UiStrings.HttpsScheme)) ? lowerUrl : (UiStrings.HttpScheme + lowerUrl)).Host;
 		}
 		catch (Exception)
 		{
@@ -248,15 +248,15 @@ public partial class CrawlerForm : Form
 				content = WebUtility.HtmlDecode(content);
 				// Explicit entity and escape replacements follow the general decode, so escaped
 				// forms it leaves in place still become plain characters.
-				content = content.Replace(UiStrings.AtEntity, UiStrings.AtSign).Replace(UiStrings.AmpEntity, "&").Replace(UiStrings.LtEntity, "<")
+				content = content.Replace(UiStrings.AtPlaceholder, UiStrings.AtSign).Replace(UiStrings.AmpEntity, "&").Replace(UiStrings.LtEntity, "<")
 					.Replace(UiStrings.GtEntity, ">")
 					.Replace(UiStrings.SlashEntity, "/")
-					.Replace(UiStrings.QuoteEntity, UiStrings.QuoteChar)
+					.Replace(UiStrings.QuotEntity, UiStrings.QuotationMark)
 					.Replace(UiStrings.AposEntity, "'")
-					.Replace(UiStrings.AmpEscape, "&")
-					.Replace(UiStrings.LtEscape, "<")
-					.Replace(UiStrings.GtEscape, ">")
-					.Replace(UiStrings.SpaceEscape, " ");
+					.Replace(UiStrings.AmpCodeEntity, "&")
+					.Replace(UiStrings.LtCodeEntity, "<")
+					.Replace(UiStrings.GtCodeEntity, ">")
+					.Replace(UiStrings.NbspEntity, " ");
 			}
 			catch (Exception)
 			{
@@ -454,7 +454,7 @@ public partial class CrawlerForm : Form
 					{
 						if (!externalSitesRadio.Checked && crawler != null && crawler.DonotCrawlDomain(host))
 						{
-							ShowLogMessage(UiStrings.DomainLimitStart + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd, host, MessageKind.HAPPYMESSAGE);
+							ShowLogMessage(UiStrings.ResultLimitPrefix + options.BufferSize2.ToString() + UiStrings.DomainLimitSuffix, host, MessageKind.HAPPYMESSAGE);
 						}
 						return true;
 					}
@@ -472,7 +472,7 @@ public partial class CrawlerForm : Form
 					{
 						if (!externalSitesRadio.Checked && crawler.DonotCrawlDomain(host))
 						{
-							ShowLogMessage(UiStrings.DomainLimitStart2 + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd2, host, MessageKind.HAPPYMESSAGE);
+							ShowLogMessage(UiStrings.ResultLimitPrefix + options.BufferSize2.ToString() + UiStrings.DomainLimitSuffix, host, MessageKind.HAPPYMESSAGE);
 						}
 						return true;
 					}
@@ -504,7 +504,7 @@ public partial class CrawlerForm : Form
 					{
 						if (crawler.DonotCrawlDomain(host))
 						{
-							ShowLogMessage(UiStrings.ErrorLimitStart + options.BufferSize.ToString() + UiStrings.ErrorLimitEnd, host, MessageKind.WARNING);
+							ShowLogMessage(UiStrings.PageLimitPrefix + options.BufferSize.ToString() + UiStrings.DomainLimitSuffix, host, MessageKind.WARNING);
 						}
 						return false;
 					}
@@ -519,7 +519,7 @@ public partial class CrawlerForm : Form
 						{
 							if (crawler.DonotCrawlDomain(host))
 							{
-								ShowLogMessage(UiStrings.ErrorLimitStart2 + options.BufferSize.ToString() + UiStrings.ErrorLimitEnd2, host, MessageKind.WARNING);
+								ShowLogMessage(UiStrings.PageLimitPrefix + options.BufferSize.ToString() + UiStrings.DomainLimitSuffix, host, MessageKind.WARNING);
 							}
 							return false;
 						}

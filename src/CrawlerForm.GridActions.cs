@@ -48,7 +48,7 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            string configFolder = GetDataPath(UiStrings.ArchiveRoot).Replace("\\App", "");
+            string configFolder = GetDataPath(UiStrings.AppFolder).Replace("\\App", "");
             if (System.IO.File.Exists(configFolder + "\\config.xml"))
             {
                 DateTime fileDate = System.IO.File.GetLastWriteTime(configFolder + "\\config.xml");
@@ -78,13 +78,13 @@ public partial class CrawlerForm : Form
     /// <summary>
     /// Deletes .xml backups in ConfigBak whose last write time is more than one calendar month
     /// before now. A missing folder is a silent no-op, and errors are only written to the console.
-    /// The folder is resolved from UiStrings.CleanupRoot, separately from the archive step.
+    /// The folder is resolved from UiStrings.AppFolder, separately from the archive step.
     /// </summary>
     private void DeleteArchivedFiles()
     {
         try
         {
-            string configFolder = GetDataPath(UiStrings.CleanupRoot).Replace("\\App", "");
+            string configFolder = GetDataPath(UiStrings.AppFolder).Replace("\\App", "");
             if (!System.IO.Directory.Exists(configFolder + "\\ConfigBak"))
                     return;
             // AddMonths(-1) is calendar-based, so the cut-off follows the month's length rather
@@ -761,7 +761,7 @@ public partial class CrawlerForm : Form
     /// </summary>
     private void ShowAboutBox(object sender, EventArgs e)
     {
-        new AboutForm(IsSimpleMode, UiStrings.AboutInfo).ShowDialog();
+        new AboutForm(IsSimpleMode, UiStrings.AboutVersion).ShowDialog();
     }
 
     /// <summary>

@@ -246,7 +246,7 @@ public partial class CrawlerForm : Form
 		{
 			bool hasSource = i < sourceList.Items.Count;
 			string address = hasSource && sourceList.Items[i].SubItems.Count > 1 ? sourceList.Items[i].SubItems[1].Text : "";
-			bool search = hasSource && sourceList.Items[i].Text.IndexOf(UiStrings.ProfileTypeMarker1, StringComparison.OrdinalIgnoreCase) >= 0;
+			bool search = hasSource && sourceList.Items[i].Text.IndexOf(UiStrings.SearchProfileMarker, StringComparison.OrdinalIgnoreCase) >= 0;
 			CrawlJob job = new CrawlJob(address, search ? 1 : 0, patternFilterInput.GetImageOption());
 			browserPanel.Controls.Add(job.Browser);
 			CrawlJobs.Add(job);
