@@ -103,7 +103,7 @@ public partial class CrawlerForm : Form
             {
                 crawlConfiguration.DownloadableContentTypes = crawlConfiguration.DownloadableContentTypes.Replace(UiStrings.OptionalContentType1, "").Replace(UiStrings.OptionalContentType2, "");
             }
-            crawlConfiguration.IsExtractLinksFromText = options.IsDryRunEnabled();
+            crawlConfiguration.IsExtractLinksFromText = options.IsTextLinksEnabled();
             // In plain mode the switch recomputes both depths without the tab-index test used in
             // the initializer. That test therefore does not change the final depth of plain
             // crawls.

@@ -11,163 +11,163 @@ public partial class SettingsForm : Form
 	{
 		this.Components = new System.ComponentModel.Container();
 		this.MainTabs = new TabControl();
-		this.tabGeneral = new TabPage();
-		this.labelOutput = new System.Windows.Forms.Label();
-		this.MinSizeBox = new TextBox();
-		this.labelMode = new System.Windows.Forms.Label();
-		this.MinAgeBox = new TextBox();
-		this.labelPriority = new System.Windows.Forms.Label();
-		this.MaxSizeBox = new TextBox();
-		this.labelLevel = new System.Windows.Forms.Label();
-		this.MaxAgeBox = new TextBox();
-		this.labelTarget = new System.Windows.Forms.Label();
-		this.MarginLeftBox = new TextBox();
-		this.labelFilter = new System.Windows.Forms.Label();
-		this.MarginTopBox = new TextBox();
-		this.labelSort = new System.Windows.Forms.Label();
-		this.MarginRightBox = new TextBox();
-		this.labelFieldTwo = new System.Windows.Forms.Label();
-		this.MarginBottomBox = new TextBox();
-		this.labelFieldThree = new System.Windows.Forms.Label();
-		this.RetryTimeoutBox = new TextBox();
-		this.labelFieldFour = new System.Windows.Forms.Label();
-		this.textFieldThree = new TextBox();
-		this.labelFieldFive = new System.Windows.Forms.Label();
-		this.AgentCombo = new ComboBox();
-		this.RotateCheckBox = new CheckBox();
-		this.labelFieldSix = new System.Windows.Forms.Label();
-		this.textFieldOne = new TextBox();
-		this.labelFieldSeven = new System.Windows.Forms.Label();
-		this.textFieldTwo = new TextBox();
-		this.labelFieldEight = new System.Windows.Forms.Label();
-		this.textFieldFive = new TextBox();
-		this.labelFieldNine = new System.Windows.Forms.Label();
-		this.textFieldSix = new TextBox();
-		this.SyncCheck = new CheckBox();
-		this.checkExtrasSeven = new CheckBox();
-		this.KeepOnTopCheck = new CheckBox();
-		this.checkExtrasFive = new CheckBox();
-		this.tabFilters = new TabPage();
-		this.groupGeneral = new GroupBox();
-		this.ProfileBox = new RichTextBox();
-		this.groupNetwork = new GroupBox();
-		this.SuffixBox = new RichTextBox();
-		this.groupLogging = new GroupBox();
-		this.NotesBox = new RichTextBox();
-		this.groupSecurity = new GroupBox();
-		this.ExcerptBox = new RichTextBox();
-		this.groupOptions = new GroupBox();
-		this.SignatureBox = new RichTextBox();
-		this.groupFilter = new GroupBox();
-		this.OutputBox = new RichTextBox();
-		this.groupInclude = new GroupBox();
-		this.LogBox = new RichTextBox();
-		this.groupExclude = new GroupBox();
-		this.ReportBox = new RichTextBox();
-		this.labelDetailOne = new System.Windows.Forms.Label();
-		this.comboMode = new ComboBox();
-		this.labelDetailTwo = new System.Windows.Forms.Label();
-		this.SourceCombo = new ComboBox();
-		this.labelDetailThree = new System.Windows.Forms.Label();
-		this.ModeCombo = new ComboBox();
-		this.tabOptions = new TabPage();
-		this.checkOptionOne = new CheckBox();
-		this.ShowTitleCheck = new CheckBox();
-		this.checkOptionThree = new CheckBox();
-		this.labelDetailFour = new System.Windows.Forms.Label();
-		this.ImageWidthCombo = new ComboBox();
-		this.labelDetailFive = new System.Windows.Forms.Label();
-		this.ImageHeightCombo = new ComboBox();
-		this.checkOptionFour = new CheckBox();
-		this.labelList = new System.Windows.Forms.Label();
-		this.ThumbWidthCombo = new ComboBox();
-		this.labelListTwo = new System.Windows.Forms.Label();
-		this.ThumbHeightCombo = new ComboBox();
-		this.checkOptionFive = new CheckBox();
-		this.checkOptionSix = new CheckBox();
-		this.checkOptionSeven = new CheckBox();
-		this.labelListThree = new System.Windows.Forms.Label();
-		this.QualityCombo = new ComboBox();
-		this.labelListFour = new System.Windows.Forms.Label();
-		this.LevelCombo = new ComboBox();
-		this.labelListFive = new System.Windows.Forms.Label();
-		this.PriorityCombo = new ComboBox();
-		this.labelListSix = new System.Windows.Forms.Label();
-		this.comboSettingTwo = new ComboBox();
-		this.AllowMultipleCheck = new CheckBox();
-		this.MinimizedCheck = new CheckBox();
-		this.labelListSeven = new System.Windows.Forms.Label();
-		this.ColumnsBox = new TextBox();
-		this.labelListEight = new System.Windows.Forms.Label();
-		this.RowsBox = new TextBox();
-		this.DryRunCheck = new CheckBox();
-		this.LinkCheck = new CheckBox();
-		this.checkExtrasTwo = new CheckBox();
-		this.ShowHeaderCheck = new CheckBox();
-		this.ShowFooterCheck = new CheckBox();
-		this.VerboseCheck = new CheckBox();
-		this.TrimCheck = new CheckBox();
-		this.ShowDetailsCheck = new CheckBox();
-		this.checkSettingTwentyFour = new CheckBox();
-		this.tabDetails = new TabPage();
-		this.groupOptionsExtra = new GroupBox();
-		this.TitleBox = new RichTextBox();
-		this.groupMisc = new GroupBox();
-		this.MainTextBox = new RichTextBox();
-		this.groupDetails = new GroupBox();
-		this.TargetBox = new RichTextBox();
-		this.groupDetailsExtra = new GroupBox();
-		this.SubjectBox = new RichTextBox();
-		this.groupDetailsThree = new GroupBox();
-		this.DescriptionBox = new RichTextBox();
-		this.checkDetailThree = new CheckBox();
-		this.checkDetailFour = new CheckBox();
-		this.checkDetailFive = new CheckBox();
-		this.checkDetailSix = new CheckBox();
-		this.RecursiveCheck = new CheckBox();
-		this.tabOutput = new TabPage();
-		this.groupDetailsFour = new GroupBox();
-		this.PrefixBox = new RichTextBox();
-		this.groupDetailsFive = new GroupBox();
-		this.SourceBox = new RichTextBox();
-		this.groupDetailsSix = new GroupBox();
-		this.HeaderBox = new RichTextBox();
-		this.groupListActions = new GroupBox();
-		this.ExpressionBox = new RichTextBox();
-		this.groupListEdit = new GroupBox();
-		this.FooterBox = new RichTextBox();
-		this.OverwriteCheck = new CheckBox();
-		this.PreserveTimeCheck = new CheckBox();
-		this.tabAdvanced = new TabPage();
-		this.ShowErrorsCheck = new CheckBox();
-		this.NotifyCheck = new CheckBox();
-		this.CaseSensitiveCheck = new CheckBox();
-		this.EncryptCheck = new CheckBox();
-		this.checkExtrasOne = new CheckBox();
-		this.ConfirmDeleteCheck = new CheckBox();
-		this.CompressCheck = new CheckBox();
-		this.ValidateLinksCheck = new CheckBox();
-		this.ShowStatsCheck = new CheckBox();
-		this.checkSettingTwentyFive = new CheckBox();
-		this.UseBufferCheck = new CheckBox();
-		this.BufferSizeBox = new TextBox();
-		this.KeepBackupCheck = new CheckBox();
-		this.RetryBox = new TextBox();
-		this.LoggingCheck = new CheckBox();
-		this.labelSettingFive = new System.Windows.Forms.Label();
-		this.LowerLimitBox = new TextBox();
-		this.labelSettingSix = new System.Windows.Forms.Label();
-		this.UpperLimitBox = new TextBox();
-		this.labelSettingSeven = new System.Windows.Forms.Label();
-		this.tabExtras = new TabPage();
-		this.ShowProgressCheck = new CheckBox();
-		this.ReplaceCheck = new CheckBox();
-		this.UseHeaderCheck = new CheckBox();
-		this.AppendCheck = new CheckBox();
-		this.labelExtrasFifteen = new System.Windows.Forms.Label();
-		this.StartIndexCombo = new ComboBox();
-		this.AppendOutputCheck = new CheckBox();
-		this.SkipHeaderCheck = new CheckBox();
+		this.crawlTab = new TabPage();
+		this.maxPagesLabel = new System.Windows.Forms.Label();
+		this.maxPagesBox = new TextBox();
+		this.maxPagesPerDomainLabel = new System.Windows.Forms.Label();
+		this.maxPagesPerDomainBox = new TextBox();
+		this.searchEnginePagesLabel = new System.Windows.Forms.Label();
+		this.searchEnginePagesBox = new TextBox();
+		this.crawlDelayLabel = new System.Windows.Forms.Label();
+		this.crawlDelayBox = new TextBox();
+		this.maxLinksPerPageLabel = new System.Windows.Forms.Label();
+		this.maxLinksPerPageBox = new TextBox();
+		this.connectionsPerHostLabel = new System.Windows.Forms.Label();
+		this.connectionsPerHostBox = new TextBox();
+		this.maxMemoryLabel = new System.Windows.Forms.Label();
+		this.maxMemoryBox = new TextBox();
+		this.requestTimeoutLabel = new System.Windows.Forms.Label();
+		this.requestTimeoutBox = new TextBox();
+		this.autoSaveRowsLabel = new System.Windows.Forms.Label();
+		this.autoSaveRowsBox = new TextBox();
+		this.contentTypesLabel = new System.Windows.Forms.Label();
+		this.contentTypesBox = new TextBox();
+		this.userAgentLabel = new System.Windows.Forms.Label();
+		this.userAgentCombo = new ComboBox();
+		this.rotateUserAgentCheck = new CheckBox();
+		this.extraKeywordsLabel = new System.Windows.Forms.Label();
+		this.extraKeywordsBox = new TextBox();
+		this.projectNameLabel = new System.Windows.Forms.Label();
+		this.projectNameBox = new TextBox();
+		this.loginUserLabel = new System.Windows.Forms.Label();
+		this.loginUserBox = new TextBox();
+		this.loginPasswordLabel = new System.Windows.Forms.Label();
+		this.loginPasswordBox = new TextBox();
+		this.autoSaveCheck = new CheckBox();
+		this.keepResultsOnDiskCheck = new CheckBox();
+		this.saveLinksCheck = new CheckBox();
+		this.clearPreviewFileCheck = new CheckBox();
+		this.filtersTab = new TabPage();
+		this.filterWordsGroup = new GroupBox();
+		this.filterWordsBox = new RichTextBox();
+		this.excludedTermsGroup = new GroupBox();
+		this.excludedTermsBox = new RichTextBox();
+		this.blockedWordsGroup = new GroupBox();
+		this.blockedWordsBox = new RichTextBox();
+		this.excludedWordsGroup = new GroupBox();
+		this.excludedWordsBox = new RichTextBox();
+		this.blockedUrlsGroup = new GroupBox();
+		this.blockedUrlsBox = new RichTextBox();
+		this.excludedEmailDomainsGroup = new GroupBox();
+		this.excludedEmailDomainsBox = new RichTextBox();
+		this.emailKeywordsGroup = new GroupBox();
+		this.emailKeywordsBox = new RichTextBox();
+		this.requiredEmailWordsGroup = new GroupBox();
+		this.requiredEmailWordsBox = new RichTextBox();
+		this.filterWordsMatchLabel = new System.Windows.Forms.Label();
+		this.filterWordsMatchCombo = new ComboBox();
+		this.emailKeywordsMatchLabel = new System.Windows.Forms.Label();
+		this.emailKeywordsMatchCombo = new ComboBox();
+		this.excludedDomainsMatchLabel = new System.Windows.Forms.Label();
+		this.excludedDomainsMatchCombo = new ComboBox();
+		this.extractionTab = new TabPage();
+		this.extractPhonesCheck = new CheckBox();
+		this.extractEmailsCheck = new CheckBox();
+		this.landlineCheck = new CheckBox();
+		this.phoneDigitsFromLabel = new System.Windows.Forms.Label();
+		this.minPhoneDigitsCombo = new ComboBox();
+		this.phoneDigitsToLabel = new System.Windows.Forms.Label();
+		this.maxPhoneDigitsCombo = new ComboBox();
+		this.mobileCheck = new CheckBox();
+		this.mobileDigitsFromLabel = new System.Windows.Forms.Label();
+		this.minMobileDigitsCombo = new ComboBox();
+		this.mobileDigitsToLabel = new System.Windows.Forms.Label();
+		this.maxMobileDigitsCombo = new ComboBox();
+		this.allowExtraDigitCheck = new CheckBox();
+		this.leadingZeroCheck = new CheckBox();
+		this.requireFilterWordCheck = new CheckBox();
+		this.maxHyphensLabel = new System.Windows.Forms.Label();
+		this.maxHyphensCombo = new ComboBox();
+		this.maxDotsLabel = new System.Windows.Forms.Label();
+		this.maxDotsCombo = new ComboBox();
+		this.maxSpacesLabel = new System.Windows.Forms.Label();
+		this.maxSpacesCombo = new ComboBox();
+		this.maxCommasLabel = new System.Windows.Forms.Label();
+		this.maxCommasCombo = new ComboBox();
+		this.sameDomainEmailsCheck = new CheckBox();
+		this.verifyEmailDomainsCheck = new CheckBox();
+		this.maxEmailUserLengthLabel = new System.Windows.Forms.Label();
+		this.maxEmailUserLengthBox = new TextBox();
+		this.maxEmailDomainLengthLabel = new System.Windows.Forms.Label();
+		this.maxEmailDomainLengthBox = new TextBox();
+		this.textLinksCheck = new CheckBox();
+		this.numbersInLinksCheck = new CheckBox();
+		this.officeFilesCheck = new CheckBox();
+		this.hiddenValuesCheck = new CheckBox();
+		this.phoneRemoveCssCheck = new CheckBox();
+		this.phoneRemoveScriptsCheck = new CheckBox();
+		this.phoneRemoveEntitiesCheck = new CheckBox();
+		this.emailRemoveCssCheck = new CheckBox();
+		this.emailRemoveScriptsCheck = new CheckBox();
+		this.pagesTab = new TabPage();
+		this.skipUrlsGroup = new GroupBox();
+		this.skipUrlsBox = new RichTextBox();
+		this.pageKeywordsGroup = new GroupBox();
+		this.pageKeywordsBox = new RichTextBox();
+		this.rejectWordsGroup = new GroupBox();
+		this.rejectWordsBox = new RichTextBox();
+		this.urlMustHaveGroup = new GroupBox();
+		this.urlMustHaveBox = new RichTextBox();
+		this.urlMustNotHaveGroup = new GroupBox();
+		this.urlMustNotHaveBox = new RichTextBox();
+		this.pageKeywordsInTextCheck = new CheckBox();
+		this.pageKeywordsAllCheck = new CheckBox();
+		this.rejectWordsInTitleCheck = new CheckBox();
+		this.rejectWordsAllCheck = new CheckBox();
+		this.onlyUrlsWithWordCheck = new CheckBox();
+		this.textRulesTab = new TabPage();
+		this.pageMustContainGroup = new GroupBox();
+		this.pageMustContainBox = new RichTextBox();
+		this.replacementsGroup = new GroupBox();
+		this.replacementsBox = new RichTextBox();
+		this.headerLinesGroup = new GroupBox();
+		this.headerLinesBox = new RichTextBox();
+		this.requiredTermsGroup = new GroupBox();
+		this.requiredTermsBox = new RichTextBox();
+		this.optionalTermsGroup = new GroupBox();
+		this.optionalTermsBox = new RichTextBox();
+		this.mustContainInTitleCheck = new CheckBox();
+		this.mustContainAllCheck = new CheckBox();
+		this.requestsTab = new TabPage();
+		this.respectRobotsCheck = new CheckBox();
+		this.ignoreRobotsIfRootDisallowedCheck = new CheckBox();
+		this.metaNoFollowCheck = new CheckBox();
+		this.xRobotsNoFollowCheck = new CheckBox();
+		this.anchorNoFollowCheck = new CheckBox();
+		this.sendCookiesCheck = new CheckBox();
+		this.compressedResponsesCheck = new CheckBox();
+		this.checkSslCheck = new CheckBox();
+		this.retryFailedPagesCheck = new CheckBox();
+		this.alwaysLoginCheck = new CheckBox();
+		this.stopDomainCheck = new CheckBox();
+		this.stopDomainResultsBox = new TextBox();
+		this.skipDomainCheck = new CheckBox();
+		this.skipDomainFailuresBox = new TextBox();
+		this.adjustSearchDelayCheck = new CheckBox();
+		this.searchDelayFromLabel = new System.Windows.Forms.Label();
+		this.searchDelayFromBox = new TextBox();
+		this.searchDelayToLabel = new System.Windows.Forms.Label();
+		this.searchDelayToBox = new TextBox();
+		this.searchDelayNoteLabel = new System.Windows.Forms.Label();
+		this.browserTab = new TabPage();
+		this.browserForSearchEnginesCheck = new CheckBox();
+		this.browserScrollSearchPagesCheck = new CheckBox();
+		this.browserForEverySiteCheck = new CheckBox();
+		this.browserPageLimitCheck = new CheckBox();
+		this.browserPageLimitLabel = new System.Windows.Forms.Label();
+		this.browserPageLimitCombo = new ComboBox();
+		this.browserScrollPagesCheck = new CheckBox();
+		this.firstBrowserJobCheck = new CheckBox();
 		this.StripCommentsCheck = new CheckBox();
 		this.checkExtrasThree = new CheckBox();
 		this.checkExtrasFourteen = new CheckBox();
@@ -179,1520 +179,1520 @@ public partial class SettingsForm : Form
 		this.TimeoutBox = new TextBox();
 		this.labelLimitTwo = new System.Windows.Forms.Label();
 		this.ThreadsBox = new TextBox();
-		this.tabSettings = new TabPage();
-		this.checkSettingTwelve = new CheckBox();
-		this.FilterList = new ListView();
-		this.buttonSettingFour = new Button();
-		this.buttonSettingFive = new Button();
-		this.labelSettingTwentySix = new System.Windows.Forms.Label();
-		this.labelListNine = new System.Windows.Forms.Label();
-		this.textSettingSixteen = new TextBox();
-		this.labelListTen = new System.Windows.Forms.Label();
-		this.HostInput = new TextBox();
-		this.labelListEleven = new System.Windows.Forms.Label();
-		this.CountInput = new TextBox();
-		this.labelListTwelve = new System.Windows.Forms.Label();
-		this.PathInput = new TextBox();
-		this.labelSettingOne = new System.Windows.Forms.Label();
-		this.AgentInput = new TextBox();
-		this.buttonSettingThree = new Button();
-		this.tabList = new TabPage();
-		this.groupListNotes = new GroupBox();
-		this.listExtras = new ListView();
-		this.textExtrasTwo = new TextBox();
-		this.buttonExtrasOne = new Button();
-		this.buttonExtrasTwo = new Button();
-		this.buttonExtrasThree = new Button();
-		this.groupListOther = new GroupBox();
-		this.ConfigList = new ListView();
-		this.labelSettingTwo = new System.Windows.Forms.Label();
-		this.textLimitFour = new TextBox();
-		this.textExtras = new TextBox();
-		this.buttonLimitOne = new Button();
-		this.buttonLimitTwo = new Button();
-		this.buttonExtrasFour = new Button();
-		this.buttonExtrasFive = new Button();
-		this.buttonExtrasSix = new Button();
-		this.buttonApply = new Button();
-		this.buttonReset = new Button();
+		this.proxiesTab = new TabPage();
+		this.useProxiesCheck = new CheckBox();
+		this.proxyList = new ListView();
+		this.importProxiesButton = new Button();
+		this.testProxiesButton = new Button();
+		this.proxyTestStatusLabel = new System.Windows.Forms.Label();
+		this.proxyTestUrlLabel = new System.Windows.Forms.Label();
+		this.proxyTestUrlBox = new TextBox();
+		this.proxyHostLabel = new System.Windows.Forms.Label();
+		this.proxyHostBox = new TextBox();
+		this.proxyPortLabel = new System.Windows.Forms.Label();
+		this.proxyPortBox = new TextBox();
+		this.proxyUserLabel = new System.Windows.Forms.Label();
+		this.proxyUserBox = new TextBox();
+		this.proxyPasswordLabel = new System.Windows.Forms.Label();
+		this.proxyPasswordBox = new TextBox();
+		this.clearProxyInputsButton = new Button();
+		this.listsTab = new TabPage();
+		this.datePatternsGroup = new GroupBox();
+		this.datePatternList = new ListView();
+		this.datePatternBox = new TextBox();
+		this.addDatePatternsButton = new Button();
+		this.editDatePatternsButton = new Button();
+		this.deleteDatePatternsButton = new Button();
+		this.entriesGroup = new GroupBox();
+		this.entryList = new ListView();
+		this.entryNameLabel = new System.Windows.Forms.Label();
+		this.entryNameBox = new TextBox();
+		this.entryValuesBox = new TextBox();
+		this.saveEntryButton = new Button();
+		this.deleteEntriesButton = new Button();
+		this.restoreDefaultsButton = new Button();
+		this.saveListsButton = new Button();
+		this.fontButton = new Button();
+		this.okButton = new Button();
+		this.cancelButton = new Button();
 		this.MainTabs.SuspendLayout();
-		this.tabGeneral.SuspendLayout();
-		this.tabFilters.SuspendLayout();
-		this.groupGeneral.SuspendLayout();
-		this.groupNetwork.SuspendLayout();
-		this.groupLogging.SuspendLayout();
-		this.groupSecurity.SuspendLayout();
-		this.groupOptions.SuspendLayout();
-		this.groupFilter.SuspendLayout();
-		this.groupInclude.SuspendLayout();
-		this.groupExclude.SuspendLayout();
-		this.tabOptions.SuspendLayout();
-		this.tabDetails.SuspendLayout();
-		this.groupOptionsExtra.SuspendLayout();
-		this.groupMisc.SuspendLayout();
-		this.groupDetails.SuspendLayout();
-		this.groupDetailsExtra.SuspendLayout();
-		this.groupDetailsThree.SuspendLayout();
-		this.tabOutput.SuspendLayout();
-		this.groupDetailsFour.SuspendLayout();
-		this.groupDetailsFive.SuspendLayout();
-		this.groupDetailsSix.SuspendLayout();
-		this.groupListActions.SuspendLayout();
-		this.groupListEdit.SuspendLayout();
-		this.tabAdvanced.SuspendLayout();
-		this.tabExtras.SuspendLayout();
-		this.tabSettings.SuspendLayout();
-		this.tabList.SuspendLayout();
-		this.groupListNotes.SuspendLayout();
-		this.groupListOther.SuspendLayout();
+		this.crawlTab.SuspendLayout();
+		this.filtersTab.SuspendLayout();
+		this.filterWordsGroup.SuspendLayout();
+		this.excludedTermsGroup.SuspendLayout();
+		this.blockedWordsGroup.SuspendLayout();
+		this.excludedWordsGroup.SuspendLayout();
+		this.blockedUrlsGroup.SuspendLayout();
+		this.excludedEmailDomainsGroup.SuspendLayout();
+		this.emailKeywordsGroup.SuspendLayout();
+		this.requiredEmailWordsGroup.SuspendLayout();
+		this.extractionTab.SuspendLayout();
+		this.pagesTab.SuspendLayout();
+		this.skipUrlsGroup.SuspendLayout();
+		this.pageKeywordsGroup.SuspendLayout();
+		this.rejectWordsGroup.SuspendLayout();
+		this.urlMustHaveGroup.SuspendLayout();
+		this.urlMustNotHaveGroup.SuspendLayout();
+		this.textRulesTab.SuspendLayout();
+		this.pageMustContainGroup.SuspendLayout();
+		this.replacementsGroup.SuspendLayout();
+		this.headerLinesGroup.SuspendLayout();
+		this.requiredTermsGroup.SuspendLayout();
+		this.optionalTermsGroup.SuspendLayout();
+		this.requestsTab.SuspendLayout();
+		this.browserTab.SuspendLayout();
+		this.proxiesTab.SuspendLayout();
+		this.listsTab.SuspendLayout();
+		this.datePatternsGroup.SuspendLayout();
+		this.entriesGroup.SuspendLayout();
 		this.SuspendLayout();
 		// 
 		// MainTabs
 		// 
-		this.MainTabs.Controls.Add(this.tabGeneral);
-		this.MainTabs.Controls.Add(this.tabFilters);
-		this.MainTabs.Controls.Add(this.tabOptions);
-		this.MainTabs.Controls.Add(this.tabDetails);
-		this.MainTabs.Controls.Add(this.tabOutput);
-		this.MainTabs.Controls.Add(this.tabAdvanced);
-		this.MainTabs.Controls.Add(this.tabExtras);
-		this.MainTabs.Controls.Add(this.tabSettings);
-		this.MainTabs.Controls.Add(this.tabList);
+		this.MainTabs.Controls.Add(this.crawlTab);
+		this.MainTabs.Controls.Add(this.filtersTab);
+		this.MainTabs.Controls.Add(this.extractionTab);
+		this.MainTabs.Controls.Add(this.pagesTab);
+		this.MainTabs.Controls.Add(this.textRulesTab);
+		this.MainTabs.Controls.Add(this.requestsTab);
+		this.MainTabs.Controls.Add(this.browserTab);
+		this.MainTabs.Controls.Add(this.proxiesTab);
+		this.MainTabs.Controls.Add(this.listsTab);
 		this.MainTabs.Location = new Point(6, 6);
 		this.MainTabs.Size = new Size(768, 530);
 		this.MainTabs.Name = "MainTabs";
 		this.MainTabs.TabIndex = 0;
 		// 
-		// tabGeneral
-		// 
-		this.tabGeneral.Controls.Add(this.labelOutput);
-		this.tabGeneral.Controls.Add(this.MinSizeBox);
-		this.tabGeneral.Controls.Add(this.labelMode);
-		this.tabGeneral.Controls.Add(this.MinAgeBox);
-		this.tabGeneral.Controls.Add(this.labelPriority);
-		this.tabGeneral.Controls.Add(this.MaxSizeBox);
-		this.tabGeneral.Controls.Add(this.labelLevel);
-		this.tabGeneral.Controls.Add(this.MaxAgeBox);
-		this.tabGeneral.Controls.Add(this.labelTarget);
-		this.tabGeneral.Controls.Add(this.MarginLeftBox);
-		this.tabGeneral.Controls.Add(this.labelFilter);
-		this.tabGeneral.Controls.Add(this.MarginTopBox);
-		this.tabGeneral.Controls.Add(this.labelSort);
-		this.tabGeneral.Controls.Add(this.MarginRightBox);
-		this.tabGeneral.Controls.Add(this.labelFieldTwo);
-		this.tabGeneral.Controls.Add(this.MarginBottomBox);
-		this.tabGeneral.Controls.Add(this.labelFieldThree);
-		this.tabGeneral.Controls.Add(this.RetryTimeoutBox);
-		this.tabGeneral.Controls.Add(this.labelFieldFour);
-		this.tabGeneral.Controls.Add(this.textFieldThree);
-		this.tabGeneral.Controls.Add(this.labelFieldFive);
-		this.tabGeneral.Controls.Add(this.AgentCombo);
-		this.tabGeneral.Controls.Add(this.RotateCheckBox);
-		this.tabGeneral.Controls.Add(this.labelFieldSix);
-		this.tabGeneral.Controls.Add(this.textFieldOne);
-		this.tabGeneral.Controls.Add(this.labelFieldSeven);
-		this.tabGeneral.Controls.Add(this.textFieldTwo);
-		this.tabGeneral.Controls.Add(this.labelFieldEight);
-		this.tabGeneral.Controls.Add(this.textFieldFive);
-		this.tabGeneral.Controls.Add(this.labelFieldNine);
-		this.tabGeneral.Controls.Add(this.textFieldSix);
-		this.tabGeneral.Controls.Add(this.SyncCheck);
-		this.tabGeneral.Controls.Add(this.checkExtrasSeven);
-		this.tabGeneral.Controls.Add(this.KeepOnTopCheck);
-		this.tabGeneral.Controls.Add(this.checkExtrasFive);
-		this.tabGeneral.Name = "tabGeneral";
-		this.tabGeneral.TabIndex = 0;
-		this.tabGeneral.Text = "Crawl";
-		this.tabGeneral.UseVisualStyleBackColor = true;
-		// 
-		// labelOutput
-		// 
-		this.labelOutput.Location = new Point(10, 19);
-		this.labelOutput.Size = new Size(260, 17);
-		this.labelOutput.Name = "labelOutput";
-		this.labelOutput.TabIndex = 0;
-		this.labelOutput.Text = "Pages to crawl at most (0: no limit):";
-		// 
-		// MinSizeBox
-		// 
-		this.MinSizeBox.Location = new Point(275, 16);
-		this.MinSizeBox.Size = new Size(90, 20);
-		this.MinSizeBox.Name = "MinSizeBox";
-		this.MinSizeBox.TabIndex = 1;
-		this.MinSizeBox.Text = "1000";
-		// 
-		// labelMode
-		// 
-		this.labelMode.Location = new Point(10, 49);
-		this.labelMode.Size = new Size(260, 17);
-		this.labelMode.Name = "labelMode";
-		this.labelMode.TabIndex = 2;
-		this.labelMode.Text = "Pages per domain at most (0: no limit):";
-		// 
-		// MinAgeBox
-		// 
-		this.MinAgeBox.Location = new Point(275, 46);
-		this.MinAgeBox.Size = new Size(90, 20);
-		this.MinAgeBox.Name = "MinAgeBox";
-		this.MinAgeBox.TabIndex = 3;
-		this.MinAgeBox.Text = "0";
-		// 
-		// labelPriority
-		// 
-		this.labelPriority.Location = new Point(10, 79);
-		this.labelPriority.Size = new Size(260, 17);
-		this.labelPriority.Name = "labelPriority";
-		this.labelPriority.TabIndex = 4;
-		this.labelPriority.Text = "Result pages per search engine:";
-		// 
-		// MaxSizeBox
-		// 
-		this.MaxSizeBox.Location = new Point(275, 76);
-		this.MaxSizeBox.Size = new Size(90, 20);
-		this.MaxSizeBox.Name = "MaxSizeBox";
-		this.MaxSizeBox.TabIndex = 5;
-		this.MaxSizeBox.Text = "10";
-		// 
-		// labelLevel
-		// 
-		this.labelLevel.Location = new Point(10, 109);
-		this.labelLevel.Size = new Size(260, 17);
-		this.labelLevel.Name = "labelLevel";
-		this.labelLevel.TabIndex = 6;
-		this.labelLevel.Text = "Delay between requests to a domain (ms):";
-		// 
-		// MaxAgeBox
-		// 
-		this.MaxAgeBox.Location = new Point(275, 106);
-		this.MaxAgeBox.Size = new Size(90, 20);
-		this.MaxAgeBox.Name = "MaxAgeBox";
-		this.MaxAgeBox.TabIndex = 7;
-		this.MaxAgeBox.Text = "1000";
-		// 
-		// labelTarget
-		// 
-		this.labelTarget.Location = new Point(10, 139);
-		this.labelTarget.Size = new Size(260, 17);
-		this.labelTarget.Name = "labelTarget";
-		this.labelTarget.TabIndex = 8;
-		this.labelTarget.Text = "Links per page at most (0: no limit):";
-		// 
-		// MarginLeftBox
-		// 
-		this.MarginLeftBox.Location = new Point(275, 136);
-		this.MarginLeftBox.Size = new Size(90, 20);
-		this.MarginLeftBox.Name = "MarginLeftBox";
-		this.MarginLeftBox.TabIndex = 9;
-		this.MarginLeftBox.Text = "0";
-		// 
-		// labelFilter
-		// 
-		this.labelFilter.Location = new Point(10, 169);
-		this.labelFilter.Size = new Size(260, 17);
-		this.labelFilter.Name = "labelFilter";
-		this.labelFilter.TabIndex = 10;
-		this.labelFilter.Text = "Connections per host:";
-		// 
-		// MarginTopBox
-		// 
-		this.MarginTopBox.Location = new Point(275, 166);
-		this.MarginTopBox.Size = new Size(90, 20);
-		this.MarginTopBox.Name = "MarginTopBox";
-		this.MarginTopBox.TabIndex = 11;
-		this.MarginTopBox.Text = "2";
-		// 
-		// labelSort
-		// 
-		this.labelSort.Location = new Point(10, 199);
-		this.labelSort.Size = new Size(260, 17);
-		this.labelSort.Name = "labelSort";
-		this.labelSort.TabIndex = 12;
-		this.labelSort.Text = "Memory in MB at most (0: no limit):";
-		// 
-		// MarginRightBox
-		// 
-		this.MarginRightBox.Location = new Point(275, 196);
-		this.MarginRightBox.Size = new Size(90, 20);
-		this.MarginRightBox.Name = "MarginRightBox";
-		this.MarginRightBox.TabIndex = 13;
-		this.MarginRightBox.Text = "0";
-		// 
-		// labelFieldTwo
-		// 
-		this.labelFieldTwo.Location = new Point(10, 229);
-		this.labelFieldTwo.Size = new Size(260, 17);
-		this.labelFieldTwo.Name = "labelFieldTwo";
-		this.labelFieldTwo.TabIndex = 14;
-		this.labelFieldTwo.Text = "Request timeout (seconds, below 300):";
-		// 
-		// MarginBottomBox
-		// 
-		this.MarginBottomBox.Location = new Point(275, 226);
-		this.MarginBottomBox.Size = new Size(90, 20);
-		this.MarginBottomBox.Name = "MarginBottomBox";
-		this.MarginBottomBox.TabIndex = 15;
-		this.MarginBottomBox.Text = "30";
-		this.MarginBottomBox.TextChanged += this.ClampPortInput;
-		// 
-		// labelFieldThree
-		// 
-		this.labelFieldThree.Location = new Point(10, 259);
-		this.labelFieldThree.Size = new Size(260, 17);
-		this.labelFieldThree.Name = "labelFieldThree";
-		this.labelFieldThree.TabIndex = 16;
-		this.labelFieldThree.Text = "Save the results every (new rows):";
-		// 
-		// RetryTimeoutBox
-		// 
-		this.RetryTimeoutBox.Location = new Point(275, 256);
-		this.RetryTimeoutBox.Size = new Size(90, 20);
-		this.RetryTimeoutBox.Name = "RetryTimeoutBox";
-		this.RetryTimeoutBox.TabIndex = 17;
-		this.RetryTimeoutBox.Text = "50";
-		// 
-		// labelFieldFour
-		// 
-		this.labelFieldFour.Location = new Point(390, 16);
-		this.labelFieldFour.Size = new Size(360, 17);
-		this.labelFieldFour.Name = "labelFieldFour";
-		this.labelFieldFour.TabIndex = 18;
-		this.labelFieldFour.Text = "Content types to download (empty: the default list):";
-		// 
-		// textFieldThree
-		// 
-		this.textFieldThree.Location = new Point(390, 36);
-		this.textFieldThree.Size = new Size(360, 20);
-		this.textFieldThree.Name = "textFieldThree";
-		this.textFieldThree.TabIndex = 19;
-		this.textFieldThree.Text = "";
-		// 
-		// labelFieldFive
-		// 
-		this.labelFieldFive.Location = new Point(390, 66);
-		this.labelFieldFive.Size = new Size(360, 17);
-		this.labelFieldFive.Name = "labelFieldFive";
-		this.labelFieldFive.TabIndex = 20;
-		this.labelFieldFive.Text = "User agent:";
-		// 
-		// AgentCombo
-		// 
-		this.AgentCombo.Location = new Point(390, 86);
-		this.AgentCombo.Size = new Size(360, 21);
-		this.AgentCombo.Name = "AgentCombo";
-		this.AgentCombo.TabIndex = 21;
-		this.AgentCombo.Items.AddRange(new object[] { "Mozilla/5.0 (Windows NT 10.0; Win64; x64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Safari/537.36", "Mozilla/5.0 (Windows NT 10.0; Win64; x64; rv:121.0) Gecko/20100101 Firefox/121.0", "Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Safari/537.36" });
-		this.AgentCombo.SelectedIndex = 0;
-		// 
-		// RotateCheckBox
-		// 
-		this.RotateCheckBox.Location = new Point(390, 112);
-		this.RotateCheckBox.Size = new Size(360, 20);
-		this.RotateCheckBox.Name = "RotateCheckBox";
-		this.RotateCheckBox.TabIndex = 22;
-		this.RotateCheckBox.Text = "Change the user agent every 30 seconds";
-		// 
-		// labelFieldSix
-		// 
-		this.labelFieldSix.Location = new Point(390, 142);
-		this.labelFieldSix.Size = new Size(360, 17);
-		this.labelFieldSix.Name = "labelFieldSix";
-		this.labelFieldSix.TabIndex = 23;
-		this.labelFieldSix.Text = "Extra keywords or top-level domains (separated by !):";
-		// 
-		// textFieldOne
-		// 
-		this.textFieldOne.Location = new Point(390, 162);
-		this.textFieldOne.Size = new Size(360, 20);
-		this.textFieldOne.Name = "textFieldOne";
-		this.textFieldOne.TabIndex = 24;
-		this.textFieldOne.Text = "";
-		// 
-		// labelFieldSeven
-		// 
-		this.labelFieldSeven.Location = new Point(390, 192);
-		this.labelFieldSeven.Size = new Size(360, 17);
-		this.labelFieldSeven.Name = "labelFieldSeven";
-		this.labelFieldSeven.TabIndex = 25;
-		this.labelFieldSeven.Text = "Project name (written at the top of the log):";
-		// 
-		// textFieldTwo
-		// 
-		this.textFieldTwo.Location = new Point(390, 212);
-		this.textFieldTwo.Size = new Size(360, 20);
-		this.textFieldTwo.Name = "textFieldTwo";
-		this.textFieldTwo.TabIndex = 26;
-		this.textFieldTwo.Text = "";
-		// 
-		// labelFieldEight
-		// 
-		this.labelFieldEight.Location = new Point(390, 245);
-		this.labelFieldEight.Size = new Size(110, 17);
-		this.labelFieldEight.Name = "labelFieldEight";
-		this.labelFieldEight.TabIndex = 27;
-		this.labelFieldEight.Text = "Login user:";
-		// 
-		// textFieldFive
-		// 
-		this.textFieldFive.Location = new Point(505, 242);
-		this.textFieldFive.Size = new Size(245, 20);
-		this.textFieldFive.Name = "textFieldFive";
-		this.textFieldFive.TabIndex = 28;
-		this.textFieldFive.Text = "";
-		// 
-		// labelFieldNine
-		// 
-		this.labelFieldNine.Location = new Point(390, 273);
-		this.labelFieldNine.Size = new Size(110, 17);
-		this.labelFieldNine.Name = "labelFieldNine";
-		this.labelFieldNine.TabIndex = 29;
-		this.labelFieldNine.Text = "Login password:";
-		// 
-		// textFieldSix
-		// 
-		this.textFieldSix.Location = new Point(505, 270);
-		this.textFieldSix.Size = new Size(245, 20);
-		this.textFieldSix.Name = "textFieldSix";
-		this.textFieldSix.TabIndex = 30;
-		this.textFieldSix.Text = "";
-		this.textFieldSix.PasswordChar = '*';
-		// 
-		// SyncCheck
-		// 
-		this.SyncCheck.Location = new Point(390, 304);
-		this.SyncCheck.Size = new Size(360, 20);
-		this.SyncCheck.Name = "SyncCheck";
-		this.SyncCheck.TabIndex = 31;
-		this.SyncCheck.Text = "Save the results while crawling";
-		this.SyncCheck.Checked = true;
-		// 
-		// checkExtrasSeven
-		// 
-		this.checkExtrasSeven.Location = new Point(390, 328);
-		this.checkExtrasSeven.Size = new Size(360, 20);
-		this.checkExtrasSeven.Name = "checkExtrasSeven";
-		this.checkExtrasSeven.TabIndex = 32;
-		this.checkExtrasSeven.Text = "Keep the results on disk";
-		this.checkExtrasSeven.Checked = true;
-		// 
-		// KeepOnTopCheck
-		// 
-		this.KeepOnTopCheck.Location = new Point(390, 352);
-		this.KeepOnTopCheck.Size = new Size(360, 20);
-		this.KeepOnTopCheck.Name = "KeepOnTopCheck";
-		this.KeepOnTopCheck.TabIndex = 33;
-		this.KeepOnTopCheck.Text = "Save the links found";
-		// 
-		// checkExtrasFive
-		// 
-		this.checkExtrasFive.Location = new Point(390, 376);
-		this.checkExtrasFive.Size = new Size(360, 20);
-		this.checkExtrasFive.Name = "checkExtrasFive";
-		this.checkExtrasFive.TabIndex = 34;
-		this.checkExtrasFive.Text = "Empty the preview file at each start";
-		// 
-		// tabFilters
-		// 
-		this.tabFilters.Controls.Add(this.groupGeneral);
-		this.tabFilters.Controls.Add(this.groupNetwork);
-		this.tabFilters.Controls.Add(this.groupLogging);
-		this.tabFilters.Controls.Add(this.groupSecurity);
-		this.tabFilters.Controls.Add(this.groupOptions);
-		this.tabFilters.Controls.Add(this.groupFilter);
-		this.tabFilters.Controls.Add(this.groupInclude);
-		this.tabFilters.Controls.Add(this.groupExclude);
-		this.tabFilters.Controls.Add(this.labelDetailOne);
-		this.tabFilters.Controls.Add(this.comboMode);
-		this.tabFilters.Controls.Add(this.labelDetailTwo);
-		this.tabFilters.Controls.Add(this.SourceCombo);
-		this.tabFilters.Controls.Add(this.labelDetailThree);
-		this.tabFilters.Controls.Add(this.ModeCombo);
-		this.tabFilters.Name = "tabFilters";
-		this.tabFilters.TabIndex = 1;
-		this.tabFilters.Text = "Filters";
-		this.tabFilters.UseVisualStyleBackColor = true;
-		// 
-		// groupGeneral
-		// 
-		this.groupGeneral.Controls.Add(this.ProfileBox);
-		this.groupGeneral.Location = new Point(6, 6);
-		this.groupGeneral.Size = new Size(182, 192);
-		this.groupGeneral.Name = "groupGeneral";
-		this.groupGeneral.TabIndex = 0;
-		this.groupGeneral.Text = "Filter words";
-		// 
-		// ProfileBox
-		// 
-		this.ProfileBox.Name = "ProfileBox";
-		this.ProfileBox.TabIndex = 0;
-		this.ProfileBox.Dock = DockStyle.Fill;
-		// 
-		// groupNetwork
-		// 
-		this.groupNetwork.Controls.Add(this.SuffixBox);
-		this.groupNetwork.Location = new Point(194, 6);
-		this.groupNetwork.Size = new Size(182, 192);
-		this.groupNetwork.Name = "groupNetwork";
-		this.groupNetwork.TabIndex = 1;
-		this.groupNetwork.Text = "Excluded terms";
-		// 
-		// SuffixBox
-		// 
-		this.SuffixBox.Name = "SuffixBox";
-		this.SuffixBox.TabIndex = 0;
-		this.SuffixBox.Dock = DockStyle.Fill;
-		// 
-		// groupLogging
-		// 
-		this.groupLogging.Controls.Add(this.NotesBox);
-		this.groupLogging.Location = new Point(382, 6);
-		this.groupLogging.Size = new Size(182, 192);
-		this.groupLogging.Name = "groupLogging";
-		this.groupLogging.TabIndex = 2;
-		this.groupLogging.Text = "Blocked words";
-		// 
-		// NotesBox
-		// 
-		this.NotesBox.Name = "NotesBox";
-		this.NotesBox.TabIndex = 0;
-		this.NotesBox.Dock = DockStyle.Fill;
-		// 
-		// groupSecurity
-		// 
-		this.groupSecurity.Controls.Add(this.ExcerptBox);
-		this.groupSecurity.Location = new Point(570, 6);
-		this.groupSecurity.Size = new Size(182, 192);
-		this.groupSecurity.Name = "groupSecurity";
-		this.groupSecurity.TabIndex = 3;
-		this.groupSecurity.Text = "Excluded words";
-		// 
-		// ExcerptBox
-		// 
-		this.ExcerptBox.Name = "ExcerptBox";
-		this.ExcerptBox.TabIndex = 0;
-		this.ExcerptBox.Dock = DockStyle.Fill;
-		// 
-		// groupOptions
-		// 
-		this.groupOptions.Controls.Add(this.SignatureBox);
-		this.groupOptions.Location = new Point(6, 206);
-		this.groupOptions.Size = new Size(182, 192);
-		this.groupOptions.Name = "groupOptions";
-		this.groupOptions.TabIndex = 4;
-		this.groupOptions.Text = "Blocked URLs";
-		// 
-		// SignatureBox
-		// 
-		this.SignatureBox.Name = "SignatureBox";
-		this.SignatureBox.TabIndex = 0;
-		this.SignatureBox.Dock = DockStyle.Fill;
-		// 
-		// groupFilter
-		// 
-		this.groupFilter.Controls.Add(this.OutputBox);
-		this.groupFilter.Location = new Point(194, 206);
-		this.groupFilter.Size = new Size(182, 192);
-		this.groupFilter.Name = "groupFilter";
-		this.groupFilter.TabIndex = 5;
-		this.groupFilter.Text = "Excluded e-mail domains";
-		// 
-		// OutputBox
-		// 
-		this.OutputBox.Name = "OutputBox";
-		this.OutputBox.TabIndex = 0;
-		this.OutputBox.Dock = DockStyle.Fill;
-		// 
-		// groupInclude
-		// 
-		this.groupInclude.Controls.Add(this.LogBox);
-		this.groupInclude.Location = new Point(382, 206);
-		this.groupInclude.Size = new Size(182, 192);
-		this.groupInclude.Name = "groupInclude";
-		this.groupInclude.TabIndex = 6;
-		this.groupInclude.Text = "E-mail keywords";
-		// 
-		// LogBox
-		// 
-		this.LogBox.Name = "LogBox";
-		this.LogBox.TabIndex = 0;
-		this.LogBox.Dock = DockStyle.Fill;
-		// 
-		// groupExclude
-		// 
-		this.groupExclude.Controls.Add(this.ReportBox);
-		this.groupExclude.Location = new Point(570, 206);
-		this.groupExclude.Size = new Size(182, 192);
-		this.groupExclude.Name = "groupExclude";
-		this.groupExclude.TabIndex = 7;
-		this.groupExclude.Text = "Required e-mail words";
-		// 
-		// ReportBox
-		// 
-		this.ReportBox.Name = "ReportBox";
-		this.ReportBox.TabIndex = 0;
-		this.ReportBox.Dock = DockStyle.Fill;
-		// 
-		// labelDetailOne
-		// 
-		this.labelDetailOne.Location = new Point(10, 415);
-		this.labelDetailOne.Size = new Size(170, 17);
-		this.labelDetailOne.Name = "labelDetailOne";
-		this.labelDetailOne.TabIndex = 8;
-		this.labelDetailOne.Text = "Filter words match:";
-		// 
-		// comboMode
-		// 
-		this.comboMode.Location = new Point(185, 412);
-		this.comboMode.Size = new Size(120, 21);
-		this.comboMode.Name = "comboMode";
-		this.comboMode.TabIndex = 9;
-		this.comboMode.DropDownStyle = ComboBoxStyle.DropDownList;
-		this.comboMode.Items.AddRange(new object[] { "at the start", "at the end", "anywhere", "not at all" });
-		this.comboMode.SelectedIndex = 2;
-		// 
-		// labelDetailTwo
-		// 
-		this.labelDetailTwo.Location = new Point(320, 415);
-		this.labelDetailTwo.Size = new Size(170, 17);
-		this.labelDetailTwo.Name = "labelDetailTwo";
-		this.labelDetailTwo.TabIndex = 10;
-		this.labelDetailTwo.Text = "E-mail keywords match:";
-		// 
-		// SourceCombo
-		// 
-		this.SourceCombo.Location = new Point(495, 412);
-		this.SourceCombo.Size = new Size(120, 21);
-		this.SourceCombo.Name = "SourceCombo";
-		this.SourceCombo.TabIndex = 11;
-		this.SourceCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-		this.SourceCombo.Items.AddRange(new object[] { "at the start", "at the end", "anywhere", "not at all" });
-		this.SourceCombo.SelectedIndex = 2;
-		// 
-		// labelDetailThree
-		// 
-		this.labelDetailThree.Location = new Point(320, 445);
-		this.labelDetailThree.Size = new Size(170, 17);
-		this.labelDetailThree.Name = "labelDetailThree";
-		this.labelDetailThree.TabIndex = 12;
-		this.labelDetailThree.Text = "Excluded domains match:";
-		// 
-		// ModeCombo
-		// 
-		this.ModeCombo.Location = new Point(495, 442);
-		this.ModeCombo.Size = new Size(120, 21);
-		this.ModeCombo.Name = "ModeCombo";
-		this.ModeCombo.TabIndex = 13;
-		this.ModeCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-		this.ModeCombo.Items.AddRange(new object[] { "at the start", "at the end", "anywhere", "not at all" });
-		this.ModeCombo.SelectedIndex = 2;
-		// 
-		// tabOptions
-		// 
-		this.tabOptions.Controls.Add(this.checkOptionOne);
-		this.tabOptions.Controls.Add(this.ShowTitleCheck);
-		this.tabOptions.Controls.Add(this.checkOptionThree);
-		this.tabOptions.Controls.Add(this.labelDetailFour);
-		this.tabOptions.Controls.Add(this.ImageWidthCombo);
-		this.tabOptions.Controls.Add(this.labelDetailFive);
-		this.tabOptions.Controls.Add(this.ImageHeightCombo);
-		this.tabOptions.Controls.Add(this.checkOptionFour);
-		this.tabOptions.Controls.Add(this.labelList);
-		this.tabOptions.Controls.Add(this.ThumbWidthCombo);
-		this.tabOptions.Controls.Add(this.labelListTwo);
-		this.tabOptions.Controls.Add(this.ThumbHeightCombo);
-		this.tabOptions.Controls.Add(this.checkOptionFive);
-		this.tabOptions.Controls.Add(this.checkOptionSix);
-		this.tabOptions.Controls.Add(this.checkOptionSeven);
-		this.tabOptions.Controls.Add(this.labelListThree);
-		this.tabOptions.Controls.Add(this.QualityCombo);
-		this.tabOptions.Controls.Add(this.labelListFour);
-		this.tabOptions.Controls.Add(this.LevelCombo);
-		this.tabOptions.Controls.Add(this.labelListFive);
-		this.tabOptions.Controls.Add(this.PriorityCombo);
-		this.tabOptions.Controls.Add(this.labelListSix);
-		this.tabOptions.Controls.Add(this.comboSettingTwo);
-		this.tabOptions.Controls.Add(this.AllowMultipleCheck);
-		this.tabOptions.Controls.Add(this.MinimizedCheck);
-		this.tabOptions.Controls.Add(this.labelListSeven);
-		this.tabOptions.Controls.Add(this.ColumnsBox);
-		this.tabOptions.Controls.Add(this.labelListEight);
-		this.tabOptions.Controls.Add(this.RowsBox);
-		this.tabOptions.Controls.Add(this.DryRunCheck);
-		this.tabOptions.Controls.Add(this.LinkCheck);
-		this.tabOptions.Controls.Add(this.checkExtrasTwo);
-		this.tabOptions.Controls.Add(this.ShowHeaderCheck);
-		this.tabOptions.Controls.Add(this.ShowFooterCheck);
-		this.tabOptions.Controls.Add(this.VerboseCheck);
-		this.tabOptions.Controls.Add(this.TrimCheck);
-		this.tabOptions.Controls.Add(this.ShowDetailsCheck);
-		this.tabOptions.Controls.Add(this.checkSettingTwentyFour);
-		this.tabOptions.Name = "tabOptions";
-		this.tabOptions.TabIndex = 2;
-		this.tabOptions.Text = "Extraction";
-		this.tabOptions.UseVisualStyleBackColor = true;
-		// 
-		// checkOptionOne
-		// 
-		this.checkOptionOne.Location = new Point(10, 12);
-		this.checkOptionOne.Size = new Size(360, 20);
-		this.checkOptionOne.Name = "checkOptionOne";
-		this.checkOptionOne.TabIndex = 0;
-		this.checkOptionOne.Text = "Extract phone numbers";
-		this.checkOptionOne.Checked = true;
-		// 
-		// ShowTitleCheck
-		// 
-		this.ShowTitleCheck.Location = new Point(10, 36);
-		this.ShowTitleCheck.Size = new Size(360, 20);
-		this.ShowTitleCheck.Name = "ShowTitleCheck";
-		this.ShowTitleCheck.TabIndex = 1;
-		this.ShowTitleCheck.Text = "Extract e-mail addresses and links";
-		this.ShowTitleCheck.Checked = true;
-		// 
-		// checkOptionThree
-		// 
-		this.checkOptionThree.Location = new Point(10, 66);
-		this.checkOptionThree.Size = new Size(150, 20);
-		this.checkOptionThree.Name = "checkOptionThree";
-		this.checkOptionThree.TabIndex = 2;
-		this.checkOptionThree.Text = "Landline numbers";
-		this.checkOptionThree.Checked = true;
-		// 
-		// labelDetailFour
-		// 
-		this.labelDetailFour.Location = new Point(165, 69);
-		this.labelDetailFour.Size = new Size(80, 17);
-		this.labelDetailFour.Name = "labelDetailFour";
-		this.labelDetailFour.TabIndex = 3;
-		this.labelDetailFour.Text = "digits from";
-		// 
-		// ImageWidthCombo
-		// 
-		this.ImageWidthCombo.Location = new Point(250, 66);
-		this.ImageWidthCombo.Size = new Size(50, 21);
-		this.ImageWidthCombo.Name = "ImageWidthCombo";
-		this.ImageWidthCombo.TabIndex = 4;
-		this.ImageWidthCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-		this.ImageWidthCombo.Items.AddRange(new object[] { "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15", "16", "17", "18", "19", "20" });
-		this.ImageWidthCombo.SelectedIndex = 4;
-		// 
-		// labelDetailFive
-		// 
-		this.labelDetailFive.Location = new Point(305, 69);
-		this.labelDetailFive.Size = new Size(20, 17);
-		this.labelDetailFive.Name = "labelDetailFive";
-		this.labelDetailFive.TabIndex = 5;
-		this.labelDetailFive.Text = "to";
-		// 
-		// ImageHeightCombo
-		// 
-		this.ImageHeightCombo.Location = new Point(330, 66);
-		this.ImageHeightCombo.Size = new Size(50, 21);
-		this.ImageHeightCombo.Name = "ImageHeightCombo";
-		this.ImageHeightCombo.TabIndex = 6;
-		this.ImageHeightCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-		this.ImageHeightCombo.Items.AddRange(new object[] { "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15", "16", "17", "18", "19", "20" });
-		this.ImageHeightCombo.SelectedIndex = 9;
-		// 
-		// checkOptionFour
-		// 
-		this.checkOptionFour.Location = new Point(10, 94);
-		this.checkOptionFour.Size = new Size(150, 20);
-		this.checkOptionFour.Name = "checkOptionFour";
-		this.checkOptionFour.TabIndex = 7;
-		this.checkOptionFour.Text = "Mobile numbers";
-		this.checkOptionFour.Checked = true;
-		// 
-		// labelList
-		// 
-		this.labelList.Location = new Point(165, 97);
-		this.labelList.Size = new Size(80, 17);
-		this.labelList.Name = "labelList";
-		this.labelList.TabIndex = 8;
-		this.labelList.Text = "digits from";
-		// 
-		// ThumbWidthCombo
-		// 
-		this.ThumbWidthCombo.Location = new Point(250, 94);
-		this.ThumbWidthCombo.Size = new Size(50, 21);
-		this.ThumbWidthCombo.Name = "ThumbWidthCombo";
-		this.ThumbWidthCombo.TabIndex = 9;
-		this.ThumbWidthCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-		this.ThumbWidthCombo.Items.AddRange(new object[] { "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15", "16", "17", "18", "19", "20" });
-		this.ThumbWidthCombo.SelectedIndex = 4;
-		// 
-		// labelListTwo
-		// 
-		this.labelListTwo.Location = new Point(305, 97);
-		this.labelListTwo.Size = new Size(20, 17);
-		this.labelListTwo.Name = "labelListTwo";
-		this.labelListTwo.TabIndex = 10;
-		this.labelListTwo.Text = "to";
-		// 
-		// ThumbHeightCombo
-		// 
-		this.ThumbHeightCombo.Location = new Point(330, 94);
-		this.ThumbHeightCombo.Size = new Size(50, 21);
-		this.ThumbHeightCombo.Name = "ThumbHeightCombo";
-		this.ThumbHeightCombo.TabIndex = 11;
-		this.ThumbHeightCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-		this.ThumbHeightCombo.Items.AddRange(new object[] { "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15", "16", "17", "18", "19", "20" });
-		this.ThumbHeightCombo.SelectedIndex = 10;
-		// 
-		// checkOptionFive
-		// 
-		this.checkOptionFive.Location = new Point(10, 124);
-		this.checkOptionFive.Size = new Size(360, 20);
-		this.checkOptionFive.Name = "checkOptionFive";
-		this.checkOptionFive.TabIndex = 12;
-		this.checkOptionFive.Text = "Allow one more digit";
-		// 
-		// checkOptionSix
-		// 
-		this.checkOptionSix.Location = new Point(10, 148);
-		this.checkOptionSix.Size = new Size(360, 20);
-		this.checkOptionSix.Name = "checkOptionSix";
-		this.checkOptionSix.TabIndex = 13;
-		this.checkOptionSix.Text = "Only numbers that begin with 0";
-		// 
-		// checkOptionSeven
-		// 
-		this.checkOptionSeven.Location = new Point(10, 172);
-		this.checkOptionSeven.Size = new Size(360, 20);
-		this.checkOptionSeven.Name = "checkOptionSeven";
-		this.checkOptionSeven.TabIndex = 14;
-		this.checkOptionSeven.Text = "Keep only numbers next to a filter word";
-		// 
-		// labelListThree
-		// 
-		this.labelListThree.Location = new Point(10, 205);
-		this.labelListThree.Size = new Size(240, 17);
-		this.labelListThree.Name = "labelListThree";
-		this.labelListThree.TabIndex = 15;
-		this.labelListThree.Text = "Hyphens in a number at most:";
-		// 
-		// QualityCombo
-		// 
-		this.QualityCombo.Location = new Point(255, 202);
-		this.QualityCombo.Size = new Size(50, 21);
-		this.QualityCombo.Name = "QualityCombo";
-		this.QualityCombo.TabIndex = 16;
-		this.QualityCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-		this.QualityCombo.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9" });
-		this.QualityCombo.SelectedIndex = 3;
-		// 
-		// labelListFour
-		// 
-		this.labelListFour.Location = new Point(10, 233);
-		this.labelListFour.Size = new Size(240, 17);
-		this.labelListFour.Name = "labelListFour";
-		this.labelListFour.TabIndex = 17;
-		this.labelListFour.Text = "Dots in a number at most:";
-		// 
-		// LevelCombo
-		// 
-		this.LevelCombo.Location = new Point(255, 230);
-		this.LevelCombo.Size = new Size(50, 21);
-		this.LevelCombo.Name = "LevelCombo";
-		this.LevelCombo.TabIndex = 18;
-		this.LevelCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-		this.LevelCombo.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9" });
-		this.LevelCombo.SelectedIndex = 3;
-		// 
-		// labelListFive
-		// 
-		this.labelListFive.Location = new Point(10, 261);
-		this.labelListFive.Size = new Size(240, 17);
-		this.labelListFive.Name = "labelListFive";
-		this.labelListFive.TabIndex = 19;
-		this.labelListFive.Text = "Spaces in a number at most:";
-		// 
-		// PriorityCombo
-		// 
-		this.PriorityCombo.Location = new Point(255, 258);
-		this.PriorityCombo.Size = new Size(50, 21);
-		this.PriorityCombo.Name = "PriorityCombo";
-		this.PriorityCombo.TabIndex = 20;
-		this.PriorityCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-		this.PriorityCombo.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9" });
-		this.PriorityCombo.SelectedIndex = 4;
-		// 
-		// labelListSix
-		// 
-		this.labelListSix.Location = new Point(10, 289);
-		this.labelListSix.Size = new Size(240, 17);
-		this.labelListSix.Name = "labelListSix";
-		this.labelListSix.TabIndex = 21;
-		this.labelListSix.Text = "Commas in a number at most:";
-		// 
-		// comboSettingTwo
-		// 
-		this.comboSettingTwo.Location = new Point(255, 286);
-		this.comboSettingTwo.Size = new Size(50, 21);
-		this.comboSettingTwo.Name = "comboSettingTwo";
-		this.comboSettingTwo.TabIndex = 22;
-		this.comboSettingTwo.DropDownStyle = ComboBoxStyle.DropDownList;
-		this.comboSettingTwo.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9" });
-		this.comboSettingTwo.SelectedIndex = 0;
-		// 
-		// AllowMultipleCheck
-		// 
-		this.AllowMultipleCheck.Location = new Point(390, 12);
-		this.AllowMultipleCheck.Size = new Size(360, 20);
-		this.AllowMultipleCheck.Name = "AllowMultipleCheck";
-		this.AllowMultipleCheck.TabIndex = 23;
-		this.AllowMultipleCheck.Text = "E-mail domain must match the page's host";
-		// 
-		// MinimizedCheck
-		// 
-		this.MinimizedCheck.Location = new Point(390, 36);
-		this.MinimizedCheck.Size = new Size(360, 20);
-		this.MinimizedCheck.Name = "MinimizedCheck";
-		this.MinimizedCheck.TabIndex = 24;
-		this.MinimizedCheck.Text = "Check each e-mail domain before adding it";
-		// 
-		// labelListSeven
-		// 
-		this.labelListSeven.Location = new Point(390, 67);
-		this.labelListSeven.Size = new Size(280, 17);
-		this.labelListSeven.Name = "labelListSeven";
-		this.labelListSeven.TabIndex = 25;
-		this.labelListSeven.Text = "Characters before @ at most (0: no limit):";
-		// 
-		// ColumnsBox
-		// 
-		this.ColumnsBox.Location = new Point(675, 64);
-		this.ColumnsBox.Size = new Size(60, 20);
-		this.ColumnsBox.Name = "ColumnsBox";
-		this.ColumnsBox.TabIndex = 26;
-		this.ColumnsBox.Text = "0";
-		// 
-		// labelListEight
-		// 
-		this.labelListEight.Location = new Point(390, 95);
-		this.labelListEight.Size = new Size(280, 17);
-		this.labelListEight.Name = "labelListEight";
-		this.labelListEight.TabIndex = 27;
-		this.labelListEight.Text = "Characters after @ at most (0: no limit):";
-		// 
-		// RowsBox
-		// 
-		this.RowsBox.Location = new Point(675, 92);
-		this.RowsBox.Size = new Size(60, 20);
-		this.RowsBox.Name = "RowsBox";
-		this.RowsBox.TabIndex = 28;
-		this.RowsBox.Text = "0";
-		// 
-		// DryRunCheck
-		// 
-		this.DryRunCheck.Location = new Point(390, 124);
-		this.DryRunCheck.Size = new Size(360, 20);
-		this.DryRunCheck.Name = "DryRunCheck";
-		this.DryRunCheck.TabIndex = 29;
-		this.DryRunCheck.Text = "Find links written in the page text";
-		// 
-		// LinkCheck
-		// 
-		this.LinkCheck.Location = new Point(390, 148);
-		this.LinkCheck.Size = new Size(360, 20);
-		this.LinkCheck.Name = "LinkCheck";
-		this.LinkCheck.TabIndex = 30;
-		this.LinkCheck.Text = "Look for numbers in link addresses";
-		// 
-		// checkExtrasTwo
-		// 
-		this.checkExtrasTwo.Location = new Point(390, 172);
-		this.checkExtrasTwo.Size = new Size(360, 20);
-		this.checkExtrasTwo.Name = "checkExtrasTwo";
-		this.checkExtrasTwo.TabIndex = 31;
-		this.checkExtrasTwo.Text = "Download Word and Excel files";
-		// 
-		// ShowHeaderCheck
-		// 
-		this.ShowHeaderCheck.Location = new Point(390, 196);
-		this.ShowHeaderCheck.Size = new Size(360, 20);
-		this.ShowHeaderCheck.Name = "ShowHeaderCheck";
-		this.ShowHeaderCheck.TabIndex = 32;
-		this.ShowHeaderCheck.Text = "Read the values of hidden fields";
-		// 
-		// ShowFooterCheck
-		// 
-		this.ShowFooterCheck.Location = new Point(390, 226);
-		this.ShowFooterCheck.Size = new Size(360, 20);
-		this.ShowFooterCheck.Name = "ShowFooterCheck";
-		this.ShowFooterCheck.TabIndex = 33;
-		this.ShowFooterCheck.Text = "Phone search: remove styles";
-		this.ShowFooterCheck.Checked = true;
-		// 
-		// VerboseCheck
-		// 
-		this.VerboseCheck.Location = new Point(390, 250);
-		this.VerboseCheck.Size = new Size(360, 20);
-		this.VerboseCheck.Name = "VerboseCheck";
-		this.VerboseCheck.TabIndex = 34;
-		this.VerboseCheck.Text = "Phone search: remove scripts";
-		this.VerboseCheck.Checked = true;
-		// 
-		// TrimCheck
-		// 
-		this.TrimCheck.Location = new Point(390, 274);
-		this.TrimCheck.Size = new Size(360, 20);
-		this.TrimCheck.Name = "TrimCheck";
-		this.TrimCheck.TabIndex = 35;
-		this.TrimCheck.Text = "Phone search: remove HTML entities";
-		this.TrimCheck.Checked = true;
-		// 
-		// ShowDetailsCheck
-		// 
-		this.ShowDetailsCheck.Location = new Point(390, 298);
-		this.ShowDetailsCheck.Size = new Size(360, 20);
-		this.ShowDetailsCheck.Name = "ShowDetailsCheck";
-		this.ShowDetailsCheck.TabIndex = 36;
-		this.ShowDetailsCheck.Text = "E-mail search: remove styles";
-		// 
-		// checkSettingTwentyFour
-		// 
-		this.checkSettingTwentyFour.Location = new Point(390, 322);
-		this.checkSettingTwentyFour.Size = new Size(360, 20);
-		this.checkSettingTwentyFour.Name = "checkSettingTwentyFour";
-		this.checkSettingTwentyFour.TabIndex = 37;
-		this.checkSettingTwentyFour.Text = "E-mail search: remove scripts";
-		// 
-		// tabDetails
-		// 
-		this.tabDetails.Controls.Add(this.groupOptionsExtra);
-		this.tabDetails.Controls.Add(this.groupMisc);
-		this.tabDetails.Controls.Add(this.groupDetails);
-		this.tabDetails.Controls.Add(this.groupDetailsExtra);
-		this.tabDetails.Controls.Add(this.groupDetailsThree);
-		this.tabDetails.Controls.Add(this.checkDetailThree);
-		this.tabDetails.Controls.Add(this.checkDetailFour);
-		this.tabDetails.Controls.Add(this.checkDetailFive);
-		this.tabDetails.Controls.Add(this.checkDetailSix);
-		this.tabDetails.Controls.Add(this.RecursiveCheck);
-		this.tabDetails.Name = "tabDetails";
-		this.tabDetails.TabIndex = 3;
-		this.tabDetails.Text = "Pages";
-		this.tabDetails.UseVisualStyleBackColor = true;
-		// 
-		// groupOptionsExtra
-		// 
-		this.groupOptionsExtra.Controls.Add(this.TitleBox);
-		this.groupOptionsExtra.Location = new Point(6, 6);
-		this.groupOptionsExtra.Size = new Size(244, 192);
-		this.groupOptionsExtra.Name = "groupOptionsExtra";
-		this.groupOptionsExtra.TabIndex = 0;
-		this.groupOptionsExtra.Text = "URLs to skip (one a line)";
-		// 
-		// TitleBox
-		// 
-		this.TitleBox.Name = "TitleBox";
-		this.TitleBox.TabIndex = 0;
-		this.TitleBox.Dock = DockStyle.Fill;
-		// 
-		// groupMisc
-		// 
-		this.groupMisc.Controls.Add(this.MainTextBox);
-		this.groupMisc.Location = new Point(256, 6);
-		this.groupMisc.Size = new Size(244, 192);
-		this.groupMisc.Name = "groupMisc";
-		this.groupMisc.TabIndex = 1;
-		this.groupMisc.Text = "Page keywords (one a line)";
-		// 
-		// MainTextBox
-		// 
-		this.MainTextBox.Name = "MainTextBox";
-		this.MainTextBox.TabIndex = 0;
-		this.MainTextBox.Dock = DockStyle.Fill;
-		// 
-		// groupDetails
-		// 
-		this.groupDetails.Controls.Add(this.TargetBox);
-		this.groupDetails.Location = new Point(506, 6);
-		this.groupDetails.Size = new Size(244, 192);
-		this.groupDetails.Name = "groupDetails";
-		this.groupDetails.TabIndex = 2;
-		this.groupDetails.Text = "Words that reject a page (one a line)";
-		// 
-		// TargetBox
-		// 
-		this.TargetBox.Name = "TargetBox";
-		this.TargetBox.TabIndex = 0;
-		this.TargetBox.Dock = DockStyle.Fill;
-		// 
-		// groupDetailsExtra
-		// 
-		this.groupDetailsExtra.Controls.Add(this.SubjectBox);
-		this.groupDetailsExtra.Location = new Point(6, 206);
-		this.groupDetailsExtra.Size = new Size(244, 192);
-		this.groupDetailsExtra.Name = "groupDetailsExtra";
-		this.groupDetailsExtra.TabIndex = 3;
-		this.groupDetailsExtra.Text = "URL must contain one of (one a line)";
-		// 
-		// SubjectBox
-		// 
-		this.SubjectBox.Name = "SubjectBox";
-		this.SubjectBox.TabIndex = 0;
-		this.SubjectBox.Dock = DockStyle.Fill;
-		// 
-		// groupDetailsThree
-		// 
-		this.groupDetailsThree.Controls.Add(this.DescriptionBox);
-		this.groupDetailsThree.Location = new Point(256, 206);
-		this.groupDetailsThree.Size = new Size(244, 192);
-		this.groupDetailsThree.Name = "groupDetailsThree";
-		this.groupDetailsThree.TabIndex = 4;
-		this.groupDetailsThree.Text = "URL must not contain any of (one a line)";
-		// 
-		// DescriptionBox
-		// 
-		this.DescriptionBox.Name = "DescriptionBox";
-		this.DescriptionBox.TabIndex = 0;
-		this.DescriptionBox.Dock = DockStyle.Fill;
-		// 
-		// checkDetailThree
-		// 
-		this.checkDetailThree.Location = new Point(510, 206);
-		this.checkDetailThree.Size = new Size(245, 20);
-		this.checkDetailThree.Name = "checkDetailThree";
-		this.checkDetailThree.TabIndex = 5;
-		this.checkDetailThree.Text = "Page keywords: look in the text";
-		// 
-		// checkDetailFour
-		// 
-		this.checkDetailFour.Location = new Point(510, 230);
-		this.checkDetailFour.Size = new Size(245, 20);
-		this.checkDetailFour.Name = "checkDetailFour";
-		this.checkDetailFour.TabIndex = 6;
-		this.checkDetailFour.Text = "Page keywords: all must appear";
-		// 
-		// checkDetailFive
-		// 
-		this.checkDetailFive.Location = new Point(510, 254);
-		this.checkDetailFive.Size = new Size(245, 20);
-		this.checkDetailFive.Name = "checkDetailFive";
-		this.checkDetailFive.TabIndex = 7;
-		this.checkDetailFive.Text = "Reject words: look in the title";
-		// 
-		// checkDetailSix
-		// 
-		this.checkDetailSix.Location = new Point(510, 278);
-		this.checkDetailSix.Size = new Size(245, 20);
-		this.checkDetailSix.Name = "checkDetailSix";
-		this.checkDetailSix.TabIndex = 8;
-		this.checkDetailSix.Text = "Reject words: all must appear";
-		// 
-		// RecursiveCheck
-		// 
-		this.RecursiveCheck.Location = new Point(510, 302);
-		this.RecursiveCheck.Size = new Size(245, 20);
-		this.RecursiveCheck.Name = "RecursiveCheck";
-		this.RecursiveCheck.TabIndex = 9;
-		this.RecursiveCheck.Text = "Open only URLs with a word above";
-		this.RecursiveCheck.AutoSize = false;
-		// 
-		// tabOutput
-		// 
-		this.tabOutput.Controls.Add(this.groupDetailsFour);
-		this.tabOutput.Controls.Add(this.groupDetailsFive);
-		this.tabOutput.Controls.Add(this.groupDetailsSix);
-		this.tabOutput.Controls.Add(this.groupListActions);
-		this.tabOutput.Controls.Add(this.groupListEdit);
-		this.tabOutput.Controls.Add(this.OverwriteCheck);
-		this.tabOutput.Controls.Add(this.PreserveTimeCheck);
-		this.tabOutput.Name = "tabOutput";
-		this.tabOutput.TabIndex = 4;
-		this.tabOutput.Text = "Text rules";
-		this.tabOutput.UseVisualStyleBackColor = true;
-		// 
-		// groupDetailsFour
-		// 
-		this.groupDetailsFour.Controls.Add(this.PrefixBox);
-		this.groupDetailsFour.Location = new Point(6, 6);
-		this.groupDetailsFour.Size = new Size(244, 192);
-		this.groupDetailsFour.Name = "groupDetailsFour";
-		this.groupDetailsFour.TabIndex = 0;
-		this.groupDetailsFour.Text = "Page must contain (one a line)";
-		// 
-		// PrefixBox
-		// 
-		this.PrefixBox.Name = "PrefixBox";
-		this.PrefixBox.TabIndex = 0;
-		this.PrefixBox.Dock = DockStyle.Fill;
-		// 
-		// groupDetailsFive
-		// 
-		this.groupDetailsFive.Controls.Add(this.SourceBox);
-		this.groupDetailsFive.Location = new Point(256, 6);
-		this.groupDetailsFive.Size = new Size(244, 192);
-		this.groupDetailsFive.Name = "groupDetailsFive";
-		this.groupDetailsFive.TabIndex = 1;
-		this.groupDetailsFive.Text = "Replacements (one a line)";
-		// 
-		// SourceBox
-		// 
-		this.SourceBox.Name = "SourceBox";
-		this.SourceBox.TabIndex = 0;
-		this.SourceBox.Dock = DockStyle.Fill;
-		// 
-		// groupDetailsSix
-		// 
-		this.groupDetailsSix.Controls.Add(this.HeaderBox);
-		this.groupDetailsSix.Location = new Point(506, 6);
-		this.groupDetailsSix.Size = new Size(244, 192);
-		this.groupDetailsSix.Name = "groupDetailsSix";
-		this.groupDetailsSix.TabIndex = 2;
-		this.groupDetailsSix.Text = "Header lines (one a line)";
-		// 
-		// HeaderBox
-		// 
-		this.HeaderBox.Name = "HeaderBox";
-		this.HeaderBox.TabIndex = 0;
-		this.HeaderBox.Dock = DockStyle.Fill;
-		// 
-		// groupListActions
-		// 
-		this.groupListActions.Controls.Add(this.ExpressionBox);
-		this.groupListActions.Location = new Point(6, 206);
-		this.groupListActions.Size = new Size(244, 192);
-		this.groupListActions.Name = "groupListActions";
-		this.groupListActions.TabIndex = 3;
-		this.groupListActions.Text = "Required terms (one a line)";
-		// 
-		// ExpressionBox
-		// 
-		this.ExpressionBox.Name = "ExpressionBox";
-		this.ExpressionBox.TabIndex = 0;
-		this.ExpressionBox.Dock = DockStyle.Fill;
-		// 
-		// groupListEdit
-		// 
-		this.groupListEdit.Controls.Add(this.FooterBox);
-		this.groupListEdit.Location = new Point(256, 206);
-		this.groupListEdit.Size = new Size(244, 192);
-		this.groupListEdit.Name = "groupListEdit";
-		this.groupListEdit.TabIndex = 4;
-		this.groupListEdit.Text = "Optional terms (one a line)";
-		// 
-		// FooterBox
-		// 
-		this.FooterBox.Name = "FooterBox";
-		this.FooterBox.TabIndex = 0;
-		this.FooterBox.Dock = DockStyle.Fill;
-		// 
-		// OverwriteCheck
-		// 
-		this.OverwriteCheck.Location = new Point(510, 206);
-		this.OverwriteCheck.Size = new Size(245, 20);
-		this.OverwriteCheck.Name = "OverwriteCheck";
-		this.OverwriteCheck.TabIndex = 5;
-		this.OverwriteCheck.Text = "Must-contain: look in the title";
-		this.OverwriteCheck.CheckedChanged += this.SyncFieldEnabled;
-		// 
-		// PreserveTimeCheck
-		// 
-		this.PreserveTimeCheck.Location = new Point(510, 230);
-		this.PreserveTimeCheck.Size = new Size(245, 20);
-		this.PreserveTimeCheck.Name = "PreserveTimeCheck";
-		this.PreserveTimeCheck.TabIndex = 6;
-		this.PreserveTimeCheck.Text = "Must-contain: all must appear";
-		this.PreserveTimeCheck.Enabled = false;
-		// 
-		// tabAdvanced
-		// 
-		this.tabAdvanced.Controls.Add(this.ShowErrorsCheck);
-		this.tabAdvanced.Controls.Add(this.NotifyCheck);
-		this.tabAdvanced.Controls.Add(this.CaseSensitiveCheck);
-		this.tabAdvanced.Controls.Add(this.EncryptCheck);
-		this.tabAdvanced.Controls.Add(this.checkExtrasOne);
-		this.tabAdvanced.Controls.Add(this.ConfirmDeleteCheck);
-		this.tabAdvanced.Controls.Add(this.CompressCheck);
-		this.tabAdvanced.Controls.Add(this.ValidateLinksCheck);
-		this.tabAdvanced.Controls.Add(this.ShowStatsCheck);
-		this.tabAdvanced.Controls.Add(this.checkSettingTwentyFive);
-		this.tabAdvanced.Controls.Add(this.UseBufferCheck);
-		this.tabAdvanced.Controls.Add(this.BufferSizeBox);
-		this.tabAdvanced.Controls.Add(this.KeepBackupCheck);
-		this.tabAdvanced.Controls.Add(this.RetryBox);
-		this.tabAdvanced.Controls.Add(this.LoggingCheck);
-		this.tabAdvanced.Controls.Add(this.labelSettingFive);
-		this.tabAdvanced.Controls.Add(this.LowerLimitBox);
-		this.tabAdvanced.Controls.Add(this.labelSettingSix);
-		this.tabAdvanced.Controls.Add(this.UpperLimitBox);
-		this.tabAdvanced.Controls.Add(this.labelSettingSeven);
-		this.tabAdvanced.Name = "tabAdvanced";
-		this.tabAdvanced.TabIndex = 5;
-		this.tabAdvanced.Text = "Requests";
-		this.tabAdvanced.UseVisualStyleBackColor = true;
-		// 
-		// ShowErrorsCheck
-		// 
-		this.ShowErrorsCheck.Location = new Point(10, 12);
-		this.ShowErrorsCheck.Size = new Size(420, 20);
-		this.ShowErrorsCheck.Name = "ShowErrorsCheck";
-		this.ShowErrorsCheck.TabIndex = 0;
-		this.ShowErrorsCheck.Text = "Respect robots.txt";
-		this.ShowErrorsCheck.Checked = true;
-		// 
-		// NotifyCheck
-		// 
-		this.NotifyCheck.Location = new Point(10, 36);
-		this.NotifyCheck.Size = new Size(420, 20);
-		this.NotifyCheck.Name = "NotifyCheck";
-		this.NotifyCheck.TabIndex = 1;
-		this.NotifyCheck.Text = "Ignore robots.txt when it disallows the whole site";
-		// 
-		// CaseSensitiveCheck
-		// 
-		this.CaseSensitiveCheck.Location = new Point(10, 60);
-		this.CaseSensitiveCheck.Size = new Size(420, 20);
-		this.CaseSensitiveCheck.Name = "CaseSensitiveCheck";
-		this.CaseSensitiveCheck.TabIndex = 2;
-		this.CaseSensitiveCheck.Text = "Respect nofollow in meta robots tags";
-		// 
-		// EncryptCheck
-		// 
-		this.EncryptCheck.Location = new Point(10, 84);
-		this.EncryptCheck.Size = new Size(420, 20);
-		this.EncryptCheck.Name = "EncryptCheck";
-		this.EncryptCheck.TabIndex = 3;
-		this.EncryptCheck.Text = "Respect nofollow in X-Robots-Tag headers";
-		// 
-		// checkExtrasOne
-		// 
-		this.checkExtrasOne.Location = new Point(10, 108);
-		this.checkExtrasOne.Size = new Size(420, 20);
-		this.checkExtrasOne.Name = "checkExtrasOne";
-		this.checkExtrasOne.TabIndex = 4;
-		this.checkExtrasOne.Text = "Respect rel=nofollow on links";
-		// 
-		// ConfirmDeleteCheck
-		// 
-		this.ConfirmDeleteCheck.Location = new Point(10, 132);
-		this.ConfirmDeleteCheck.Size = new Size(420, 20);
-		this.ConfirmDeleteCheck.Name = "ConfirmDeleteCheck";
-		this.ConfirmDeleteCheck.TabIndex = 5;
-		this.ConfirmDeleteCheck.Text = "Send cookies";
-		this.ConfirmDeleteCheck.Checked = true;
-		// 
-		// CompressCheck
-		// 
-		this.CompressCheck.Location = new Point(10, 156);
-		this.CompressCheck.Size = new Size(420, 20);
-		this.CompressCheck.Name = "CompressCheck";
-		this.CompressCheck.TabIndex = 6;
-		this.CompressCheck.Text = "Accept compressed responses";
-		this.CompressCheck.Checked = true;
-		// 
-		// ValidateLinksCheck
-		// 
-		this.ValidateLinksCheck.Location = new Point(10, 180);
-		this.ValidateLinksCheck.Size = new Size(420, 20);
-		this.ValidateLinksCheck.Name = "ValidateLinksCheck";
-		this.ValidateLinksCheck.TabIndex = 7;
-		this.ValidateLinksCheck.Text = "Check SSL certificates";
-		// 
-		// ShowStatsCheck
-		// 
-		this.ShowStatsCheck.Location = new Point(10, 204);
-		this.ShowStatsCheck.Size = new Size(420, 20);
-		this.ShowStatsCheck.Name = "ShowStatsCheck";
-		this.ShowStatsCheck.TabIndex = 8;
-		this.ShowStatsCheck.Text = "Retry failed pages and ask to keep results";
-		this.ShowStatsCheck.Checked = true;
-		// 
-		// checkSettingTwentyFive
-		// 
-		this.checkSettingTwentyFive.Location = new Point(10, 228);
-		this.checkSettingTwentyFive.Size = new Size(420, 20);
-		this.checkSettingTwentyFive.Name = "checkSettingTwentyFive";
-		this.checkSettingTwentyFive.TabIndex = 9;
-		this.checkSettingTwentyFive.Text = "Log in on every request (phone search: remove scripts)";
-		// 
-		// UseBufferCheck
-		// 
-		this.UseBufferCheck.Location = new Point(440, 12);
-		this.UseBufferCheck.Size = new Size(240, 20);
-		this.UseBufferCheck.Name = "UseBufferCheck";
-		this.UseBufferCheck.TabIndex = 10;
-		this.UseBufferCheck.Text = "Stop a domain after this many results:";
-		this.UseBufferCheck.CheckedChanged += this.OnPrimaryCheckChanged;
-		// 
-		// BufferSizeBox
-		// 
-		this.BufferSizeBox.Location = new Point(685, 12);
-		this.BufferSizeBox.Size = new Size(60, 20);
-		this.BufferSizeBox.Name = "BufferSizeBox";
-		this.BufferSizeBox.TabIndex = 11;
-		this.BufferSizeBox.Text = "10";
-		this.BufferSizeBox.Enabled = false;
-		// 
-		// KeepBackupCheck
-		// 
-		this.KeepBackupCheck.Location = new Point(440, 40);
-		this.KeepBackupCheck.Size = new Size(240, 20);
-		this.KeepBackupCheck.Name = "KeepBackupCheck";
-		this.KeepBackupCheck.TabIndex = 12;
-		this.KeepBackupCheck.Text = "Skip a domain after this many failed pages:";
-		this.KeepBackupCheck.CheckedChanged += this.OnSecondaryCheckChanged;
-		// 
-		// RetryBox
-		// 
-		this.RetryBox.Location = new Point(685, 40);
-		this.RetryBox.Size = new Size(60, 20);
-		this.RetryBox.Name = "RetryBox";
-		this.RetryBox.TabIndex = 13;
-		this.RetryBox.Text = "5";
-		this.RetryBox.Enabled = false;
-		// 
-		// LoggingCheck
-		// 
-		this.LoggingCheck.Location = new Point(440, 76);
-		this.LoggingCheck.Size = new Size(310, 20);
-		this.LoggingCheck.Name = "LoggingCheck";
-		this.LoggingCheck.TabIndex = 14;
-		this.LoggingCheck.Text = "Search engines: adjust the delay";
-		this.LoggingCheck.CheckedChanged += this.UpdateEnabledStates;
-		// 
-		// labelSettingFive
-		// 
-		this.labelSettingFive.Location = new Point(440, 105);
-		this.labelSettingFive.Size = new Size(140, 17);
-		this.labelSettingFive.Name = "labelSettingFive";
-		this.labelSettingFive.TabIndex = 15;
-		this.labelSettingFive.Text = "Delay from (ms):";
-		this.labelSettingFive.Enabled = false;
-		// 
-		// LowerLimitBox
-		// 
-		this.LowerLimitBox.Location = new Point(585, 102);
-		this.LowerLimitBox.Size = new Size(70, 20);
-		this.LowerLimitBox.Name = "LowerLimitBox";
-		this.LowerLimitBox.TabIndex = 16;
-		this.LowerLimitBox.Text = "2000";
-		this.LowerLimitBox.Enabled = false;
-		// 
-		// labelSettingSix
-		// 
-		this.labelSettingSix.Location = new Point(440, 133);
-		this.labelSettingSix.Size = new Size(140, 17);
-		this.labelSettingSix.Name = "labelSettingSix";
-		this.labelSettingSix.TabIndex = 17;
-		this.labelSettingSix.Text = "Delay to (ms):";
-		this.labelSettingSix.Enabled = false;
-		// 
-		// UpperLimitBox
-		// 
-		this.UpperLimitBox.Location = new Point(585, 130);
-		this.UpperLimitBox.Size = new Size(70, 20);
-		this.UpperLimitBox.Name = "UpperLimitBox";
-		this.UpperLimitBox.TabIndex = 18;
-		this.UpperLimitBox.Text = "5000";
-		this.UpperLimitBox.Enabled = false;
-		// 
-		// labelSettingSeven
-		// 
-		this.labelSettingSeven.Location = new Point(440, 161);
-		this.labelSettingSeven.Size = new Size(310, 17);
-		this.labelSettingSeven.Name = "labelSettingSeven";
-		this.labelSettingSeven.TabIndex = 19;
-		this.labelSettingSeven.Text = "between two result pages";
-		this.labelSettingSeven.Enabled = false;
-		// 
-		// tabExtras
-		// 
-		this.tabExtras.Controls.Add(this.ShowProgressCheck);
-		this.tabExtras.Controls.Add(this.ReplaceCheck);
-		this.tabExtras.Controls.Add(this.UseHeaderCheck);
-		this.tabExtras.Controls.Add(this.AppendCheck);
-		this.tabExtras.Controls.Add(this.labelExtrasFifteen);
-		this.tabExtras.Controls.Add(this.StartIndexCombo);
-		this.tabExtras.Controls.Add(this.AppendOutputCheck);
-		this.tabExtras.Controls.Add(this.SkipHeaderCheck);
-		this.tabExtras.Controls.Add(this.StripCommentsCheck);
-		this.tabExtras.Controls.Add(this.checkExtrasThree);
-		this.tabExtras.Controls.Add(this.checkExtrasFourteen);
-		this.tabExtras.Controls.Add(this.labelLimitThree);
-		this.tabExtras.Controls.Add(this.DelayBox);
-		this.tabExtras.Controls.Add(this.labelLimitFour);
-		this.tabExtras.Controls.Add(this.SortCombo);
-		this.tabExtras.Controls.Add(this.labelLimitOne);
-		this.tabExtras.Controls.Add(this.TimeoutBox);
-		this.tabExtras.Controls.Add(this.labelLimitTwo);
-		this.tabExtras.Controls.Add(this.ThreadsBox);
-		this.tabExtras.Name = "tabExtras";
-		this.tabExtras.TabIndex = 6;
-		this.tabExtras.Text = "Browser";
-		this.tabExtras.UseVisualStyleBackColor = true;
-		// 
-		// ShowProgressCheck
-		// 
-		this.ShowProgressCheck.Location = new Point(10, 12);
-		this.ShowProgressCheck.Size = new Size(400, 20);
-		this.ShowProgressCheck.Name = "ShowProgressCheck";
-		this.ShowProgressCheck.TabIndex = 0;
-		this.ShowProgressCheck.Text = "Use the browser for search engines";
-		// 
-		// ReplaceCheck
-		// 
-		this.ReplaceCheck.Location = new Point(10, 36);
-		this.ReplaceCheck.Size = new Size(400, 20);
-		this.ReplaceCheck.Name = "ReplaceCheck";
-		this.ReplaceCheck.TabIndex = 1;
-		this.ReplaceCheck.Text = "Scroll search-engine pages in the browser";
-		// 
-		// UseHeaderCheck
-		// 
-		this.UseHeaderCheck.Location = new Point(10, 60);
-		this.UseHeaderCheck.Size = new Size(400, 20);
-		this.UseHeaderCheck.Name = "UseHeaderCheck";
-		this.UseHeaderCheck.TabIndex = 2;
-		this.UseHeaderCheck.Text = "Use the browser for every site";
-		// 
-		// AppendCheck
-		// 
-		this.AppendCheck.Location = new Point(10, 92);
-		this.AppendCheck.Size = new Size(240, 20);
-		this.AppendCheck.Name = "AppendCheck";
-		this.AppendCheck.TabIndex = 3;
-		this.AppendCheck.Text = "Set the page limit of browser runs";
-		this.AppendCheck.CheckedChanged += this.RefreshStates;
-		// 
-		// labelExtrasFifteen
-		// 
-		this.labelExtrasFifteen.Location = new Point(255, 95);
-		this.labelExtrasFifteen.Size = new Size(70, 17);
-		this.labelExtrasFifteen.Name = "labelExtrasFifteen";
-		this.labelExtrasFifteen.TabIndex = 4;
-		this.labelExtrasFifteen.Text = "Page limit:";
-		// 
-		// StartIndexCombo
-		// 
-		this.StartIndexCombo.Location = new Point(330, 92);
-		this.StartIndexCombo.Size = new Size(60, 21);
-		this.StartIndexCombo.Name = "StartIndexCombo";
-		this.StartIndexCombo.TabIndex = 5;
-		this.StartIndexCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-		this.StartIndexCombo.Items.AddRange(new object[] { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15", "16", "17", "18", "19", "20", "21", "22", "23", "24", "25", "26", "27", "28", "29", "30", "31", "32", "33", "34", "35", "36", "37", "38", "39", "40", "41", "42", "43", "44", "45", "46", "47", "48", "49", "50" });
-		this.StartIndexCombo.SelectedIndex = 9;
-		// 
-		// AppendOutputCheck
-		// 
-		this.AppendOutputCheck.Location = new Point(30, 118);
-		this.AppendOutputCheck.Size = new Size(380, 20);
-		this.AppendOutputCheck.Name = "AppendOutputCheck";
-		this.AppendOutputCheck.TabIndex = 6;
-		this.AppendOutputCheck.Text = "Scroll whole pages in the browser";
-		this.AppendOutputCheck.CheckedChanged += this.UpdateOptionStates;
-		// 
-		// SkipHeaderCheck
-		// 
-		this.SkipHeaderCheck.Location = new Point(10, 142);
-		this.SkipHeaderCheck.Size = new Size(400, 20);
-		this.SkipHeaderCheck.Name = "SkipHeaderCheck";
-		this.SkipHeaderCheck.TabIndex = 7;
-		this.SkipHeaderCheck.Text = "Start with the first browser job";
-		this.SkipHeaderCheck.Checked = true;
-		this.SkipHeaderCheck.CheckedChanged += this.SyncDependentCheckBoxes;
+		// crawlTab
+		// 
+		this.crawlTab.Controls.Add(this.maxPagesLabel);
+		this.crawlTab.Controls.Add(this.maxPagesBox);
+		this.crawlTab.Controls.Add(this.maxPagesPerDomainLabel);
+		this.crawlTab.Controls.Add(this.maxPagesPerDomainBox);
+		this.crawlTab.Controls.Add(this.searchEnginePagesLabel);
+		this.crawlTab.Controls.Add(this.searchEnginePagesBox);
+		this.crawlTab.Controls.Add(this.crawlDelayLabel);
+		this.crawlTab.Controls.Add(this.crawlDelayBox);
+		this.crawlTab.Controls.Add(this.maxLinksPerPageLabel);
+		this.crawlTab.Controls.Add(this.maxLinksPerPageBox);
+		this.crawlTab.Controls.Add(this.connectionsPerHostLabel);
+		this.crawlTab.Controls.Add(this.connectionsPerHostBox);
+		this.crawlTab.Controls.Add(this.maxMemoryLabel);
+		this.crawlTab.Controls.Add(this.maxMemoryBox);
+		this.crawlTab.Controls.Add(this.requestTimeoutLabel);
+		this.crawlTab.Controls.Add(this.requestTimeoutBox);
+		this.crawlTab.Controls.Add(this.autoSaveRowsLabel);
+		this.crawlTab.Controls.Add(this.autoSaveRowsBox);
+		this.crawlTab.Controls.Add(this.contentTypesLabel);
+		this.crawlTab.Controls.Add(this.contentTypesBox);
+		this.crawlTab.Controls.Add(this.userAgentLabel);
+		this.crawlTab.Controls.Add(this.userAgentCombo);
+		this.crawlTab.Controls.Add(this.rotateUserAgentCheck);
+		this.crawlTab.Controls.Add(this.extraKeywordsLabel);
+		this.crawlTab.Controls.Add(this.extraKeywordsBox);
+		this.crawlTab.Controls.Add(this.projectNameLabel);
+		this.crawlTab.Controls.Add(this.projectNameBox);
+		this.crawlTab.Controls.Add(this.loginUserLabel);
+		this.crawlTab.Controls.Add(this.loginUserBox);
+		this.crawlTab.Controls.Add(this.loginPasswordLabel);
+		this.crawlTab.Controls.Add(this.loginPasswordBox);
+		this.crawlTab.Controls.Add(this.autoSaveCheck);
+		this.crawlTab.Controls.Add(this.keepResultsOnDiskCheck);
+		this.crawlTab.Controls.Add(this.saveLinksCheck);
+		this.crawlTab.Controls.Add(this.clearPreviewFileCheck);
+		this.crawlTab.Name = "tabGeneral";
+		this.crawlTab.TabIndex = 0;
+		this.crawlTab.Text = "Crawl";
+		this.crawlTab.UseVisualStyleBackColor = true;
+		// 
+		// maxPagesLabel
+		// 
+		this.maxPagesLabel.Location = new Point(10, 19);
+		this.maxPagesLabel.Size = new Size(260, 17);
+		this.maxPagesLabel.Name = "labelOutput";
+		this.maxPagesLabel.TabIndex = 0;
+		this.maxPagesLabel.Text = "Pages to crawl at most (0: no limit):";
+		// 
+		// maxPagesBox
+		// 
+		this.maxPagesBox.Location = new Point(275, 16);
+		this.maxPagesBox.Size = new Size(90, 20);
+		this.maxPagesBox.Name = "MinSizeBox";
+		this.maxPagesBox.TabIndex = 1;
+		this.maxPagesBox.Text = "1000";
+		// 
+		// maxPagesPerDomainLabel
+		// 
+		this.maxPagesPerDomainLabel.Location = new Point(10, 49);
+		this.maxPagesPerDomainLabel.Size = new Size(260, 17);
+		this.maxPagesPerDomainLabel.Name = "labelMode";
+		this.maxPagesPerDomainLabel.TabIndex = 2;
+		this.maxPagesPerDomainLabel.Text = "Pages per domain at most (0: no limit):";
+		// 
+		// maxPagesPerDomainBox
+		// 
+		this.maxPagesPerDomainBox.Location = new Point(275, 46);
+		this.maxPagesPerDomainBox.Size = new Size(90, 20);
+		this.maxPagesPerDomainBox.Name = "MinAgeBox";
+		this.maxPagesPerDomainBox.TabIndex = 3;
+		this.maxPagesPerDomainBox.Text = "0";
+		// 
+		// searchEnginePagesLabel
+		// 
+		this.searchEnginePagesLabel.Location = new Point(10, 79);
+		this.searchEnginePagesLabel.Size = new Size(260, 17);
+		this.searchEnginePagesLabel.Name = "labelPriority";
+		this.searchEnginePagesLabel.TabIndex = 4;
+		this.searchEnginePagesLabel.Text = "Result pages per search engine:";
+		// 
+		// searchEnginePagesBox
+		// 
+		this.searchEnginePagesBox.Location = new Point(275, 76);
+		this.searchEnginePagesBox.Size = new Size(90, 20);
+		this.searchEnginePagesBox.Name = "MaxSizeBox";
+		this.searchEnginePagesBox.TabIndex = 5;
+		this.searchEnginePagesBox.Text = "10";
+		// 
+		// crawlDelayLabel
+		// 
+		this.crawlDelayLabel.Location = new Point(10, 109);
+		this.crawlDelayLabel.Size = new Size(260, 17);
+		this.crawlDelayLabel.Name = "labelLevel";
+		this.crawlDelayLabel.TabIndex = 6;
+		this.crawlDelayLabel.Text = "Delay between requests to a domain (ms):";
+		// 
+		// crawlDelayBox
+		// 
+		this.crawlDelayBox.Location = new Point(275, 106);
+		this.crawlDelayBox.Size = new Size(90, 20);
+		this.crawlDelayBox.Name = "MaxAgeBox";
+		this.crawlDelayBox.TabIndex = 7;
+		this.crawlDelayBox.Text = "1000";
+		// 
+		// maxLinksPerPageLabel
+		// 
+		this.maxLinksPerPageLabel.Location = new Point(10, 139);
+		this.maxLinksPerPageLabel.Size = new Size(260, 17);
+		this.maxLinksPerPageLabel.Name = "labelTarget";
+		this.maxLinksPerPageLabel.TabIndex = 8;
+		this.maxLinksPerPageLabel.Text = "Links per page at most (0: no limit):";
+		// 
+		// maxLinksPerPageBox
+		// 
+		this.maxLinksPerPageBox.Location = new Point(275, 136);
+		this.maxLinksPerPageBox.Size = new Size(90, 20);
+		this.maxLinksPerPageBox.Name = "MarginLeftBox";
+		this.maxLinksPerPageBox.TabIndex = 9;
+		this.maxLinksPerPageBox.Text = "0";
+		// 
+		// connectionsPerHostLabel
+		// 
+		this.connectionsPerHostLabel.Location = new Point(10, 169);
+		this.connectionsPerHostLabel.Size = new Size(260, 17);
+		this.connectionsPerHostLabel.Name = "labelFilter";
+		this.connectionsPerHostLabel.TabIndex = 10;
+		this.connectionsPerHostLabel.Text = "Connections per host:";
+		// 
+		// connectionsPerHostBox
+		// 
+		this.connectionsPerHostBox.Location = new Point(275, 166);
+		this.connectionsPerHostBox.Size = new Size(90, 20);
+		this.connectionsPerHostBox.Name = "MarginTopBox";
+		this.connectionsPerHostBox.TabIndex = 11;
+		this.connectionsPerHostBox.Text = "2";
+		// 
+		// maxMemoryLabel
+		// 
+		this.maxMemoryLabel.Location = new Point(10, 199);
+		this.maxMemoryLabel.Size = new Size(260, 17);
+		this.maxMemoryLabel.Name = "labelSort";
+		this.maxMemoryLabel.TabIndex = 12;
+		this.maxMemoryLabel.Text = "Memory in MB at most (0: no limit):";
+		// 
+		// maxMemoryBox
+		// 
+		this.maxMemoryBox.Location = new Point(275, 196);
+		this.maxMemoryBox.Size = new Size(90, 20);
+		this.maxMemoryBox.Name = "MarginRightBox";
+		this.maxMemoryBox.TabIndex = 13;
+		this.maxMemoryBox.Text = "0";
+		// 
+		// requestTimeoutLabel
+		// 
+		this.requestTimeoutLabel.Location = new Point(10, 229);
+		this.requestTimeoutLabel.Size = new Size(260, 17);
+		this.requestTimeoutLabel.Name = "labelFieldTwo";
+		this.requestTimeoutLabel.TabIndex = 14;
+		this.requestTimeoutLabel.Text = "Request timeout (seconds, below 300):";
+		// 
+		// requestTimeoutBox
+		// 
+		this.requestTimeoutBox.Location = new Point(275, 226);
+		this.requestTimeoutBox.Size = new Size(90, 20);
+		this.requestTimeoutBox.Name = "MarginBottomBox";
+		this.requestTimeoutBox.TabIndex = 15;
+		this.requestTimeoutBox.Text = "30";
+		this.requestTimeoutBox.TextChanged += this.ClampRequestTimeout;
+		// 
+		// autoSaveRowsLabel
+		// 
+		this.autoSaveRowsLabel.Location = new Point(10, 259);
+		this.autoSaveRowsLabel.Size = new Size(260, 17);
+		this.autoSaveRowsLabel.Name = "labelFieldThree";
+		this.autoSaveRowsLabel.TabIndex = 16;
+		this.autoSaveRowsLabel.Text = "Save the results every (new rows):";
+		// 
+		// autoSaveRowsBox
+		// 
+		this.autoSaveRowsBox.Location = new Point(275, 256);
+		this.autoSaveRowsBox.Size = new Size(90, 20);
+		this.autoSaveRowsBox.Name = "RetryTimeoutBox";
+		this.autoSaveRowsBox.TabIndex = 17;
+		this.autoSaveRowsBox.Text = "50";
+		// 
+		// contentTypesLabel
+		// 
+		this.contentTypesLabel.Location = new Point(390, 16);
+		this.contentTypesLabel.Size = new Size(360, 17);
+		this.contentTypesLabel.Name = "labelFieldFour";
+		this.contentTypesLabel.TabIndex = 18;
+		this.contentTypesLabel.Text = "Content types to download (empty: the default list):";
+		// 
+		// contentTypesBox
+		// 
+		this.contentTypesBox.Location = new Point(390, 36);
+		this.contentTypesBox.Size = new Size(360, 20);
+		this.contentTypesBox.Name = "textFieldThree";
+		this.contentTypesBox.TabIndex = 19;
+		this.contentTypesBox.Text = "";
+		// 
+		// userAgentLabel
+		// 
+		this.userAgentLabel.Location = new Point(390, 66);
+		this.userAgentLabel.Size = new Size(360, 17);
+		this.userAgentLabel.Name = "labelFieldFive";
+		this.userAgentLabel.TabIndex = 20;
+		this.userAgentLabel.Text = "User agent:";
+		// 
+		// userAgentCombo
+		// 
+		this.userAgentCombo.Location = new Point(390, 86);
+		this.userAgentCombo.Size = new Size(360, 21);
+		this.userAgentCombo.Name = "AgentCombo";
+		this.userAgentCombo.TabIndex = 21;
+		this.userAgentCombo.Items.AddRange(new object[] { "Mozilla/5.0 (Windows NT 10.0; Win64; x64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Safari/537.36", "Mozilla/5.0 (Windows NT 10.0; Win64; x64; rv:121.0) Gecko/20100101 Firefox/121.0", "Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Safari/537.36" });
+		this.userAgentCombo.SelectedIndex = 0;
+		// 
+		// rotateUserAgentCheck
+		// 
+		this.rotateUserAgentCheck.Location = new Point(390, 112);
+		this.rotateUserAgentCheck.Size = new Size(360, 20);
+		this.rotateUserAgentCheck.Name = "RotateCheckBox";
+		this.rotateUserAgentCheck.TabIndex = 22;
+		this.rotateUserAgentCheck.Text = "Change the user agent every 30 seconds";
+		// 
+		// extraKeywordsLabel
+		// 
+		this.extraKeywordsLabel.Location = new Point(390, 142);
+		this.extraKeywordsLabel.Size = new Size(360, 17);
+		this.extraKeywordsLabel.Name = "labelFieldSix";
+		this.extraKeywordsLabel.TabIndex = 23;
+		this.extraKeywordsLabel.Text = "Extra keywords or top-level domains (separated by !):";
+		// 
+		// extraKeywordsBox
+		// 
+		this.extraKeywordsBox.Location = new Point(390, 162);
+		this.extraKeywordsBox.Size = new Size(360, 20);
+		this.extraKeywordsBox.Name = "textFieldOne";
+		this.extraKeywordsBox.TabIndex = 24;
+		this.extraKeywordsBox.Text = "";
+		// 
+		// projectNameLabel
+		// 
+		this.projectNameLabel.Location = new Point(390, 192);
+		this.projectNameLabel.Size = new Size(360, 17);
+		this.projectNameLabel.Name = "labelFieldSeven";
+		this.projectNameLabel.TabIndex = 25;
+		this.projectNameLabel.Text = "Project name (written at the top of the log):";
+		// 
+		// projectNameBox
+		// 
+		this.projectNameBox.Location = new Point(390, 212);
+		this.projectNameBox.Size = new Size(360, 20);
+		this.projectNameBox.Name = "textFieldTwo";
+		this.projectNameBox.TabIndex = 26;
+		this.projectNameBox.Text = "";
+		// 
+		// loginUserLabel
+		// 
+		this.loginUserLabel.Location = new Point(390, 245);
+		this.loginUserLabel.Size = new Size(110, 17);
+		this.loginUserLabel.Name = "labelFieldEight";
+		this.loginUserLabel.TabIndex = 27;
+		this.loginUserLabel.Text = "Login user:";
+		// 
+		// loginUserBox
+		// 
+		this.loginUserBox.Location = new Point(505, 242);
+		this.loginUserBox.Size = new Size(245, 20);
+		this.loginUserBox.Name = "textFieldFive";
+		this.loginUserBox.TabIndex = 28;
+		this.loginUserBox.Text = "";
+		// 
+		// loginPasswordLabel
+		// 
+		this.loginPasswordLabel.Location = new Point(390, 273);
+		this.loginPasswordLabel.Size = new Size(110, 17);
+		this.loginPasswordLabel.Name = "labelFieldNine";
+		this.loginPasswordLabel.TabIndex = 29;
+		this.loginPasswordLabel.Text = "Login password:";
+		// 
+		// loginPasswordBox
+		// 
+		this.loginPasswordBox.Location = new Point(505, 270);
+		this.loginPasswordBox.Size = new Size(245, 20);
+		this.loginPasswordBox.Name = "textFieldSix";
+		this.loginPasswordBox.TabIndex = 30;
+		this.loginPasswordBox.Text = "";
+		this.loginPasswordBox.PasswordChar = '*';
+		// 
+		// autoSaveCheck
+		// 
+		this.autoSaveCheck.Location = new Point(390, 304);
+		this.autoSaveCheck.Size = new Size(360, 20);
+		this.autoSaveCheck.Name = "SyncCheck";
+		this.autoSaveCheck.TabIndex = 31;
+		this.autoSaveCheck.Text = "Save the results while crawling";
+		this.autoSaveCheck.Checked = true;
+		// 
+		// keepResultsOnDiskCheck
+		// 
+		this.keepResultsOnDiskCheck.Location = new Point(390, 328);
+		this.keepResultsOnDiskCheck.Size = new Size(360, 20);
+		this.keepResultsOnDiskCheck.Name = "checkExtrasSeven";
+		this.keepResultsOnDiskCheck.TabIndex = 32;
+		this.keepResultsOnDiskCheck.Text = "Keep the results on disk";
+		this.keepResultsOnDiskCheck.Checked = true;
+		// 
+		// saveLinksCheck
+		// 
+		this.saveLinksCheck.Location = new Point(390, 352);
+		this.saveLinksCheck.Size = new Size(360, 20);
+		this.saveLinksCheck.Name = "KeepOnTopCheck";
+		this.saveLinksCheck.TabIndex = 33;
+		this.saveLinksCheck.Text = "Save the links found";
+		// 
+		// clearPreviewFileCheck
+		// 
+		this.clearPreviewFileCheck.Location = new Point(390, 376);
+		this.clearPreviewFileCheck.Size = new Size(360, 20);
+		this.clearPreviewFileCheck.Name = "checkExtrasFive";
+		this.clearPreviewFileCheck.TabIndex = 34;
+		this.clearPreviewFileCheck.Text = "Empty the preview file at each start";
+		// 
+		// filtersTab
+		// 
+		this.filtersTab.Controls.Add(this.filterWordsGroup);
+		this.filtersTab.Controls.Add(this.excludedTermsGroup);
+		this.filtersTab.Controls.Add(this.blockedWordsGroup);
+		this.filtersTab.Controls.Add(this.excludedWordsGroup);
+		this.filtersTab.Controls.Add(this.blockedUrlsGroup);
+		this.filtersTab.Controls.Add(this.excludedEmailDomainsGroup);
+		this.filtersTab.Controls.Add(this.emailKeywordsGroup);
+		this.filtersTab.Controls.Add(this.requiredEmailWordsGroup);
+		this.filtersTab.Controls.Add(this.filterWordsMatchLabel);
+		this.filtersTab.Controls.Add(this.filterWordsMatchCombo);
+		this.filtersTab.Controls.Add(this.emailKeywordsMatchLabel);
+		this.filtersTab.Controls.Add(this.emailKeywordsMatchCombo);
+		this.filtersTab.Controls.Add(this.excludedDomainsMatchLabel);
+		this.filtersTab.Controls.Add(this.excludedDomainsMatchCombo);
+		this.filtersTab.Name = "tabFilters";
+		this.filtersTab.TabIndex = 1;
+		this.filtersTab.Text = "Filters";
+		this.filtersTab.UseVisualStyleBackColor = true;
+		// 
+		// filterWordsGroup
+		// 
+		this.filterWordsGroup.Controls.Add(this.filterWordsBox);
+		this.filterWordsGroup.Location = new Point(6, 6);
+		this.filterWordsGroup.Size = new Size(182, 192);
+		this.filterWordsGroup.Name = "groupGeneral";
+		this.filterWordsGroup.TabIndex = 0;
+		this.filterWordsGroup.Text = "Filter words";
+		// 
+		// filterWordsBox
+		// 
+		this.filterWordsBox.Name = "ProfileBox";
+		this.filterWordsBox.TabIndex = 0;
+		this.filterWordsBox.Dock = DockStyle.Fill;
+		// 
+		// excludedTermsGroup
+		// 
+		this.excludedTermsGroup.Controls.Add(this.excludedTermsBox);
+		this.excludedTermsGroup.Location = new Point(194, 6);
+		this.excludedTermsGroup.Size = new Size(182, 192);
+		this.excludedTermsGroup.Name = "groupNetwork";
+		this.excludedTermsGroup.TabIndex = 1;
+		this.excludedTermsGroup.Text = "Excluded terms";
+		// 
+		// excludedTermsBox
+		// 
+		this.excludedTermsBox.Name = "SuffixBox";
+		this.excludedTermsBox.TabIndex = 0;
+		this.excludedTermsBox.Dock = DockStyle.Fill;
+		// 
+		// blockedWordsGroup
+		// 
+		this.blockedWordsGroup.Controls.Add(this.blockedWordsBox);
+		this.blockedWordsGroup.Location = new Point(382, 6);
+		this.blockedWordsGroup.Size = new Size(182, 192);
+		this.blockedWordsGroup.Name = "groupLogging";
+		this.blockedWordsGroup.TabIndex = 2;
+		this.blockedWordsGroup.Text = "Blocked words";
+		// 
+		// blockedWordsBox
+		// 
+		this.blockedWordsBox.Name = "NotesBox";
+		this.blockedWordsBox.TabIndex = 0;
+		this.blockedWordsBox.Dock = DockStyle.Fill;
+		// 
+		// excludedWordsGroup
+		// 
+		this.excludedWordsGroup.Controls.Add(this.excludedWordsBox);
+		this.excludedWordsGroup.Location = new Point(570, 6);
+		this.excludedWordsGroup.Size = new Size(182, 192);
+		this.excludedWordsGroup.Name = "groupSecurity";
+		this.excludedWordsGroup.TabIndex = 3;
+		this.excludedWordsGroup.Text = "Excluded words";
+		// 
+		// excludedWordsBox
+		// 
+		this.excludedWordsBox.Name = "ExcerptBox";
+		this.excludedWordsBox.TabIndex = 0;
+		this.excludedWordsBox.Dock = DockStyle.Fill;
+		// 
+		// blockedUrlsGroup
+		// 
+		this.blockedUrlsGroup.Controls.Add(this.blockedUrlsBox);
+		this.blockedUrlsGroup.Location = new Point(6, 206);
+		this.blockedUrlsGroup.Size = new Size(182, 192);
+		this.blockedUrlsGroup.Name = "groupOptions";
+		this.blockedUrlsGroup.TabIndex = 4;
+		this.blockedUrlsGroup.Text = "Blocked URLs";
+		// 
+		// blockedUrlsBox
+		// 
+		this.blockedUrlsBox.Name = "SignatureBox";
+		this.blockedUrlsBox.TabIndex = 0;
+		this.blockedUrlsBox.Dock = DockStyle.Fill;
+		// 
+		// excludedEmailDomainsGroup
+		// 
+		this.excludedEmailDomainsGroup.Controls.Add(this.excludedEmailDomainsBox);
+		this.excludedEmailDomainsGroup.Location = new Point(194, 206);
+		this.excludedEmailDomainsGroup.Size = new Size(182, 192);
+		this.excludedEmailDomainsGroup.Name = "groupFilter";
+		this.excludedEmailDomainsGroup.TabIndex = 5;
+		this.excludedEmailDomainsGroup.Text = "Excluded e-mail domains";
+		// 
+		// excludedEmailDomainsBox
+		// 
+		this.excludedEmailDomainsBox.Name = "OutputBox";
+		this.excludedEmailDomainsBox.TabIndex = 0;
+		this.excludedEmailDomainsBox.Dock = DockStyle.Fill;
+		// 
+		// emailKeywordsGroup
+		// 
+		this.emailKeywordsGroup.Controls.Add(this.emailKeywordsBox);
+		this.emailKeywordsGroup.Location = new Point(382, 206);
+		this.emailKeywordsGroup.Size = new Size(182, 192);
+		this.emailKeywordsGroup.Name = "groupInclude";
+		this.emailKeywordsGroup.TabIndex = 6;
+		this.emailKeywordsGroup.Text = "E-mail keywords";
+		// 
+		// emailKeywordsBox
+		// 
+		this.emailKeywordsBox.Name = "LogBox";
+		this.emailKeywordsBox.TabIndex = 0;
+		this.emailKeywordsBox.Dock = DockStyle.Fill;
+		// 
+		// requiredEmailWordsGroup
+		// 
+		this.requiredEmailWordsGroup.Controls.Add(this.requiredEmailWordsBox);
+		this.requiredEmailWordsGroup.Location = new Point(570, 206);
+		this.requiredEmailWordsGroup.Size = new Size(182, 192);
+		this.requiredEmailWordsGroup.Name = "groupExclude";
+		this.requiredEmailWordsGroup.TabIndex = 7;
+		this.requiredEmailWordsGroup.Text = "Required e-mail words";
+		// 
+		// requiredEmailWordsBox
+		// 
+		this.requiredEmailWordsBox.Name = "ReportBox";
+		this.requiredEmailWordsBox.TabIndex = 0;
+		this.requiredEmailWordsBox.Dock = DockStyle.Fill;
+		// 
+		// filterWordsMatchLabel
+		// 
+		this.filterWordsMatchLabel.Location = new Point(10, 415);
+		this.filterWordsMatchLabel.Size = new Size(170, 17);
+		this.filterWordsMatchLabel.Name = "labelDetailOne";
+		this.filterWordsMatchLabel.TabIndex = 8;
+		this.filterWordsMatchLabel.Text = "Filter words match:";
+		// 
+		// filterWordsMatchCombo
+		// 
+		this.filterWordsMatchCombo.Location = new Point(185, 412);
+		this.filterWordsMatchCombo.Size = new Size(120, 21);
+		this.filterWordsMatchCombo.Name = "comboMode";
+		this.filterWordsMatchCombo.TabIndex = 9;
+		this.filterWordsMatchCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.filterWordsMatchCombo.Items.AddRange(new object[] { "at the start", "at the end", "anywhere", "not at all" });
+		this.filterWordsMatchCombo.SelectedIndex = 2;
+		// 
+		// emailKeywordsMatchLabel
+		// 
+		this.emailKeywordsMatchLabel.Location = new Point(320, 415);
+		this.emailKeywordsMatchLabel.Size = new Size(170, 17);
+		this.emailKeywordsMatchLabel.Name = "labelDetailTwo";
+		this.emailKeywordsMatchLabel.TabIndex = 10;
+		this.emailKeywordsMatchLabel.Text = "E-mail keywords match:";
+		// 
+		// emailKeywordsMatchCombo
+		// 
+		this.emailKeywordsMatchCombo.Location = new Point(495, 412);
+		this.emailKeywordsMatchCombo.Size = new Size(120, 21);
+		this.emailKeywordsMatchCombo.Name = "SourceCombo";
+		this.emailKeywordsMatchCombo.TabIndex = 11;
+		this.emailKeywordsMatchCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.emailKeywordsMatchCombo.Items.AddRange(new object[] { "at the start", "at the end", "anywhere", "not at all" });
+		this.emailKeywordsMatchCombo.SelectedIndex = 2;
+		// 
+		// excludedDomainsMatchLabel
+		// 
+		this.excludedDomainsMatchLabel.Location = new Point(320, 445);
+		this.excludedDomainsMatchLabel.Size = new Size(170, 17);
+		this.excludedDomainsMatchLabel.Name = "labelDetailThree";
+		this.excludedDomainsMatchLabel.TabIndex = 12;
+		this.excludedDomainsMatchLabel.Text = "Excluded domains match:";
+		// 
+		// excludedDomainsMatchCombo
+		// 
+		this.excludedDomainsMatchCombo.Location = new Point(495, 442);
+		this.excludedDomainsMatchCombo.Size = new Size(120, 21);
+		this.excludedDomainsMatchCombo.Name = "ModeCombo";
+		this.excludedDomainsMatchCombo.TabIndex = 13;
+		this.excludedDomainsMatchCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.excludedDomainsMatchCombo.Items.AddRange(new object[] { "at the start", "at the end", "anywhere", "not at all" });
+		this.excludedDomainsMatchCombo.SelectedIndex = 2;
+		// 
+		// extractionTab
+		// 
+		this.extractionTab.Controls.Add(this.extractPhonesCheck);
+		this.extractionTab.Controls.Add(this.extractEmailsCheck);
+		this.extractionTab.Controls.Add(this.landlineCheck);
+		this.extractionTab.Controls.Add(this.phoneDigitsFromLabel);
+		this.extractionTab.Controls.Add(this.minPhoneDigitsCombo);
+		this.extractionTab.Controls.Add(this.phoneDigitsToLabel);
+		this.extractionTab.Controls.Add(this.maxPhoneDigitsCombo);
+		this.extractionTab.Controls.Add(this.mobileCheck);
+		this.extractionTab.Controls.Add(this.mobileDigitsFromLabel);
+		this.extractionTab.Controls.Add(this.minMobileDigitsCombo);
+		this.extractionTab.Controls.Add(this.mobileDigitsToLabel);
+		this.extractionTab.Controls.Add(this.maxMobileDigitsCombo);
+		this.extractionTab.Controls.Add(this.allowExtraDigitCheck);
+		this.extractionTab.Controls.Add(this.leadingZeroCheck);
+		this.extractionTab.Controls.Add(this.requireFilterWordCheck);
+		this.extractionTab.Controls.Add(this.maxHyphensLabel);
+		this.extractionTab.Controls.Add(this.maxHyphensCombo);
+		this.extractionTab.Controls.Add(this.maxDotsLabel);
+		this.extractionTab.Controls.Add(this.maxDotsCombo);
+		this.extractionTab.Controls.Add(this.maxSpacesLabel);
+		this.extractionTab.Controls.Add(this.maxSpacesCombo);
+		this.extractionTab.Controls.Add(this.maxCommasLabel);
+		this.extractionTab.Controls.Add(this.maxCommasCombo);
+		this.extractionTab.Controls.Add(this.sameDomainEmailsCheck);
+		this.extractionTab.Controls.Add(this.verifyEmailDomainsCheck);
+		this.extractionTab.Controls.Add(this.maxEmailUserLengthLabel);
+		this.extractionTab.Controls.Add(this.maxEmailUserLengthBox);
+		this.extractionTab.Controls.Add(this.maxEmailDomainLengthLabel);
+		this.extractionTab.Controls.Add(this.maxEmailDomainLengthBox);
+		this.extractionTab.Controls.Add(this.textLinksCheck);
+		this.extractionTab.Controls.Add(this.numbersInLinksCheck);
+		this.extractionTab.Controls.Add(this.officeFilesCheck);
+		this.extractionTab.Controls.Add(this.hiddenValuesCheck);
+		this.extractionTab.Controls.Add(this.phoneRemoveCssCheck);
+		this.extractionTab.Controls.Add(this.phoneRemoveScriptsCheck);
+		this.extractionTab.Controls.Add(this.phoneRemoveEntitiesCheck);
+		this.extractionTab.Controls.Add(this.emailRemoveCssCheck);
+		this.extractionTab.Controls.Add(this.emailRemoveScriptsCheck);
+		this.extractionTab.Name = "tabOptions";
+		this.extractionTab.TabIndex = 2;
+		this.extractionTab.Text = "Extraction";
+		this.extractionTab.UseVisualStyleBackColor = true;
+		// 
+		// extractPhonesCheck
+		// 
+		this.extractPhonesCheck.Location = new Point(10, 12);
+		this.extractPhonesCheck.Size = new Size(360, 20);
+		this.extractPhonesCheck.Name = "checkOptionOne";
+		this.extractPhonesCheck.TabIndex = 0;
+		this.extractPhonesCheck.Text = "Extract phone numbers";
+		this.extractPhonesCheck.Checked = true;
+		// 
+		// extractEmailsCheck
+		// 
+		this.extractEmailsCheck.Location = new Point(10, 36);
+		this.extractEmailsCheck.Size = new Size(360, 20);
+		this.extractEmailsCheck.Name = "ShowTitleCheck";
+		this.extractEmailsCheck.TabIndex = 1;
+		this.extractEmailsCheck.Text = "Extract e-mail addresses and links";
+		this.extractEmailsCheck.Checked = true;
+		// 
+		// landlineCheck
+		// 
+		this.landlineCheck.Location = new Point(10, 66);
+		this.landlineCheck.Size = new Size(150, 20);
+		this.landlineCheck.Name = "checkOptionThree";
+		this.landlineCheck.TabIndex = 2;
+		this.landlineCheck.Text = "Landline numbers";
+		this.landlineCheck.Checked = true;
+		// 
+		// phoneDigitsFromLabel
+		// 
+		this.phoneDigitsFromLabel.Location = new Point(165, 69);
+		this.phoneDigitsFromLabel.Size = new Size(80, 17);
+		this.phoneDigitsFromLabel.Name = "labelDetailFour";
+		this.phoneDigitsFromLabel.TabIndex = 3;
+		this.phoneDigitsFromLabel.Text = "digits from";
+		// 
+		// minPhoneDigitsCombo
+		// 
+		this.minPhoneDigitsCombo.Location = new Point(250, 66);
+		this.minPhoneDigitsCombo.Size = new Size(50, 21);
+		this.minPhoneDigitsCombo.Name = "ImageWidthCombo";
+		this.minPhoneDigitsCombo.TabIndex = 4;
+		this.minPhoneDigitsCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.minPhoneDigitsCombo.Items.AddRange(new object[] { "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15", "16", "17", "18", "19", "20" });
+		this.minPhoneDigitsCombo.SelectedIndex = 4;
+		// 
+		// phoneDigitsToLabel
+		// 
+		this.phoneDigitsToLabel.Location = new Point(305, 69);
+		this.phoneDigitsToLabel.Size = new Size(20, 17);
+		this.phoneDigitsToLabel.Name = "labelDetailFive";
+		this.phoneDigitsToLabel.TabIndex = 5;
+		this.phoneDigitsToLabel.Text = "to";
+		// 
+		// maxPhoneDigitsCombo
+		// 
+		this.maxPhoneDigitsCombo.Location = new Point(330, 66);
+		this.maxPhoneDigitsCombo.Size = new Size(50, 21);
+		this.maxPhoneDigitsCombo.Name = "ImageHeightCombo";
+		this.maxPhoneDigitsCombo.TabIndex = 6;
+		this.maxPhoneDigitsCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.maxPhoneDigitsCombo.Items.AddRange(new object[] { "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15", "16", "17", "18", "19", "20" });
+		this.maxPhoneDigitsCombo.SelectedIndex = 9;
+		// 
+		// mobileCheck
+		// 
+		this.mobileCheck.Location = new Point(10, 94);
+		this.mobileCheck.Size = new Size(150, 20);
+		this.mobileCheck.Name = "checkOptionFour";
+		this.mobileCheck.TabIndex = 7;
+		this.mobileCheck.Text = "Mobile numbers";
+		this.mobileCheck.Checked = true;
+		// 
+		// mobileDigitsFromLabel
+		// 
+		this.mobileDigitsFromLabel.Location = new Point(165, 97);
+		this.mobileDigitsFromLabel.Size = new Size(80, 17);
+		this.mobileDigitsFromLabel.Name = "labelList";
+		this.mobileDigitsFromLabel.TabIndex = 8;
+		this.mobileDigitsFromLabel.Text = "digits from";
+		// 
+		// minMobileDigitsCombo
+		// 
+		this.minMobileDigitsCombo.Location = new Point(250, 94);
+		this.minMobileDigitsCombo.Size = new Size(50, 21);
+		this.minMobileDigitsCombo.Name = "ThumbWidthCombo";
+		this.minMobileDigitsCombo.TabIndex = 9;
+		this.minMobileDigitsCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.minMobileDigitsCombo.Items.AddRange(new object[] { "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15", "16", "17", "18", "19", "20" });
+		this.minMobileDigitsCombo.SelectedIndex = 4;
+		// 
+		// mobileDigitsToLabel
+		// 
+		this.mobileDigitsToLabel.Location = new Point(305, 97);
+		this.mobileDigitsToLabel.Size = new Size(20, 17);
+		this.mobileDigitsToLabel.Name = "labelListTwo";
+		this.mobileDigitsToLabel.TabIndex = 10;
+		this.mobileDigitsToLabel.Text = "to";
+		// 
+		// maxMobileDigitsCombo
+		// 
+		this.maxMobileDigitsCombo.Location = new Point(330, 94);
+		this.maxMobileDigitsCombo.Size = new Size(50, 21);
+		this.maxMobileDigitsCombo.Name = "ThumbHeightCombo";
+		this.maxMobileDigitsCombo.TabIndex = 11;
+		this.maxMobileDigitsCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.maxMobileDigitsCombo.Items.AddRange(new object[] { "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15", "16", "17", "18", "19", "20" });
+		this.maxMobileDigitsCombo.SelectedIndex = 10;
+		// 
+		// allowExtraDigitCheck
+		// 
+		this.allowExtraDigitCheck.Location = new Point(10, 124);
+		this.allowExtraDigitCheck.Size = new Size(360, 20);
+		this.allowExtraDigitCheck.Name = "checkOptionFive";
+		this.allowExtraDigitCheck.TabIndex = 12;
+		this.allowExtraDigitCheck.Text = "Allow one more digit";
+		// 
+		// leadingZeroCheck
+		// 
+		this.leadingZeroCheck.Location = new Point(10, 148);
+		this.leadingZeroCheck.Size = new Size(360, 20);
+		this.leadingZeroCheck.Name = "checkOptionSix";
+		this.leadingZeroCheck.TabIndex = 13;
+		this.leadingZeroCheck.Text = "Only numbers that begin with 0";
+		// 
+		// requireFilterWordCheck
+		// 
+		this.requireFilterWordCheck.Location = new Point(10, 172);
+		this.requireFilterWordCheck.Size = new Size(360, 20);
+		this.requireFilterWordCheck.Name = "checkOptionSeven";
+		this.requireFilterWordCheck.TabIndex = 14;
+		this.requireFilterWordCheck.Text = "Keep only numbers next to a filter word";
+		// 
+		// maxHyphensLabel
+		// 
+		this.maxHyphensLabel.Location = new Point(10, 205);
+		this.maxHyphensLabel.Size = new Size(240, 17);
+		this.maxHyphensLabel.Name = "labelListThree";
+		this.maxHyphensLabel.TabIndex = 15;
+		this.maxHyphensLabel.Text = "Hyphens in a number at most:";
+		// 
+		// maxHyphensCombo
+		// 
+		this.maxHyphensCombo.Location = new Point(255, 202);
+		this.maxHyphensCombo.Size = new Size(50, 21);
+		this.maxHyphensCombo.Name = "QualityCombo";
+		this.maxHyphensCombo.TabIndex = 16;
+		this.maxHyphensCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.maxHyphensCombo.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9" });
+		this.maxHyphensCombo.SelectedIndex = 3;
+		// 
+		// maxDotsLabel
+		// 
+		this.maxDotsLabel.Location = new Point(10, 233);
+		this.maxDotsLabel.Size = new Size(240, 17);
+		this.maxDotsLabel.Name = "labelListFour";
+		this.maxDotsLabel.TabIndex = 17;
+		this.maxDotsLabel.Text = "Dots in a number at most:";
+		// 
+		// maxDotsCombo
+		// 
+		this.maxDotsCombo.Location = new Point(255, 230);
+		this.maxDotsCombo.Size = new Size(50, 21);
+		this.maxDotsCombo.Name = "LevelCombo";
+		this.maxDotsCombo.TabIndex = 18;
+		this.maxDotsCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.maxDotsCombo.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9" });
+		this.maxDotsCombo.SelectedIndex = 3;
+		// 
+		// maxSpacesLabel
+		// 
+		this.maxSpacesLabel.Location = new Point(10, 261);
+		this.maxSpacesLabel.Size = new Size(240, 17);
+		this.maxSpacesLabel.Name = "labelListFive";
+		this.maxSpacesLabel.TabIndex = 19;
+		this.maxSpacesLabel.Text = "Spaces in a number at most:";
+		// 
+		// maxSpacesCombo
+		// 
+		this.maxSpacesCombo.Location = new Point(255, 258);
+		this.maxSpacesCombo.Size = new Size(50, 21);
+		this.maxSpacesCombo.Name = "PriorityCombo";
+		this.maxSpacesCombo.TabIndex = 20;
+		this.maxSpacesCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.maxSpacesCombo.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9" });
+		this.maxSpacesCombo.SelectedIndex = 4;
+		// 
+		// maxCommasLabel
+		// 
+		this.maxCommasLabel.Location = new Point(10, 289);
+		this.maxCommasLabel.Size = new Size(240, 17);
+		this.maxCommasLabel.Name = "labelListSix";
+		this.maxCommasLabel.TabIndex = 21;
+		this.maxCommasLabel.Text = "Commas in a number at most:";
+		// 
+		// maxCommasCombo
+		// 
+		this.maxCommasCombo.Location = new Point(255, 286);
+		this.maxCommasCombo.Size = new Size(50, 21);
+		this.maxCommasCombo.Name = "comboSettingTwo";
+		this.maxCommasCombo.TabIndex = 22;
+		this.maxCommasCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.maxCommasCombo.Items.AddRange(new object[] { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9" });
+		this.maxCommasCombo.SelectedIndex = 0;
+		// 
+		// sameDomainEmailsCheck
+		// 
+		this.sameDomainEmailsCheck.Location = new Point(390, 12);
+		this.sameDomainEmailsCheck.Size = new Size(360, 20);
+		this.sameDomainEmailsCheck.Name = "AllowMultipleCheck";
+		this.sameDomainEmailsCheck.TabIndex = 23;
+		this.sameDomainEmailsCheck.Text = "E-mail domain must match the page's host";
+		// 
+		// verifyEmailDomainsCheck
+		// 
+		this.verifyEmailDomainsCheck.Location = new Point(390, 36);
+		this.verifyEmailDomainsCheck.Size = new Size(360, 20);
+		this.verifyEmailDomainsCheck.Name = "MinimizedCheck";
+		this.verifyEmailDomainsCheck.TabIndex = 24;
+		this.verifyEmailDomainsCheck.Text = "Check each e-mail domain before adding it";
+		// 
+		// maxEmailUserLengthLabel
+		// 
+		this.maxEmailUserLengthLabel.Location = new Point(390, 67);
+		this.maxEmailUserLengthLabel.Size = new Size(280, 17);
+		this.maxEmailUserLengthLabel.Name = "labelListSeven";
+		this.maxEmailUserLengthLabel.TabIndex = 25;
+		this.maxEmailUserLengthLabel.Text = "Characters before @ at most (0: no limit):";
+		// 
+		// maxEmailUserLengthBox
+		// 
+		this.maxEmailUserLengthBox.Location = new Point(675, 64);
+		this.maxEmailUserLengthBox.Size = new Size(60, 20);
+		this.maxEmailUserLengthBox.Name = "ColumnsBox";
+		this.maxEmailUserLengthBox.TabIndex = 26;
+		this.maxEmailUserLengthBox.Text = "0";
+		// 
+		// maxEmailDomainLengthLabel
+		// 
+		this.maxEmailDomainLengthLabel.Location = new Point(390, 95);
+		this.maxEmailDomainLengthLabel.Size = new Size(280, 17);
+		this.maxEmailDomainLengthLabel.Name = "labelListEight";
+		this.maxEmailDomainLengthLabel.TabIndex = 27;
+		this.maxEmailDomainLengthLabel.Text = "Characters after @ at most (0: no limit):";
+		// 
+		// maxEmailDomainLengthBox
+		// 
+		this.maxEmailDomainLengthBox.Location = new Point(675, 92);
+		this.maxEmailDomainLengthBox.Size = new Size(60, 20);
+		this.maxEmailDomainLengthBox.Name = "RowsBox";
+		this.maxEmailDomainLengthBox.TabIndex = 28;
+		this.maxEmailDomainLengthBox.Text = "0";
+		// 
+		// textLinksCheck
+		// 
+		this.textLinksCheck.Location = new Point(390, 124);
+		this.textLinksCheck.Size = new Size(360, 20);
+		this.textLinksCheck.Name = "DryRunCheck";
+		this.textLinksCheck.TabIndex = 29;
+		this.textLinksCheck.Text = "Find links written in the page text";
+		// 
+		// numbersInLinksCheck
+		// 
+		this.numbersInLinksCheck.Location = new Point(390, 148);
+		this.numbersInLinksCheck.Size = new Size(360, 20);
+		this.numbersInLinksCheck.Name = "LinkCheck";
+		this.numbersInLinksCheck.TabIndex = 30;
+		this.numbersInLinksCheck.Text = "Look for numbers in link addresses";
+		// 
+		// officeFilesCheck
+		// 
+		this.officeFilesCheck.Location = new Point(390, 172);
+		this.officeFilesCheck.Size = new Size(360, 20);
+		this.officeFilesCheck.Name = "checkExtrasTwo";
+		this.officeFilesCheck.TabIndex = 31;
+		this.officeFilesCheck.Text = "Download Word and Excel files";
+		// 
+		// hiddenValuesCheck
+		// 
+		this.hiddenValuesCheck.Location = new Point(390, 196);
+		this.hiddenValuesCheck.Size = new Size(360, 20);
+		this.hiddenValuesCheck.Name = "ShowHeaderCheck";
+		this.hiddenValuesCheck.TabIndex = 32;
+		this.hiddenValuesCheck.Text = "Read the values of hidden fields";
+		// 
+		// phoneRemoveCssCheck
+		// 
+		this.phoneRemoveCssCheck.Location = new Point(390, 226);
+		this.phoneRemoveCssCheck.Size = new Size(360, 20);
+		this.phoneRemoveCssCheck.Name = "ShowFooterCheck";
+		this.phoneRemoveCssCheck.TabIndex = 33;
+		this.phoneRemoveCssCheck.Text = "Phone search: remove styles";
+		this.phoneRemoveCssCheck.Checked = true;
+		// 
+		// phoneRemoveScriptsCheck
+		// 
+		this.phoneRemoveScriptsCheck.Location = new Point(390, 250);
+		this.phoneRemoveScriptsCheck.Size = new Size(360, 20);
+		this.phoneRemoveScriptsCheck.Name = "VerboseCheck";
+		this.phoneRemoveScriptsCheck.TabIndex = 34;
+		this.phoneRemoveScriptsCheck.Text = "Phone search: remove scripts";
+		this.phoneRemoveScriptsCheck.Checked = true;
+		// 
+		// phoneRemoveEntitiesCheck
+		// 
+		this.phoneRemoveEntitiesCheck.Location = new Point(390, 274);
+		this.phoneRemoveEntitiesCheck.Size = new Size(360, 20);
+		this.phoneRemoveEntitiesCheck.Name = "TrimCheck";
+		this.phoneRemoveEntitiesCheck.TabIndex = 35;
+		this.phoneRemoveEntitiesCheck.Text = "Phone search: remove HTML entities";
+		this.phoneRemoveEntitiesCheck.Checked = true;
+		// 
+		// emailRemoveCssCheck
+		// 
+		this.emailRemoveCssCheck.Location = new Point(390, 298);
+		this.emailRemoveCssCheck.Size = new Size(360, 20);
+		this.emailRemoveCssCheck.Name = "ShowDetailsCheck";
+		this.emailRemoveCssCheck.TabIndex = 36;
+		this.emailRemoveCssCheck.Text = "E-mail search: remove styles";
+		// 
+		// emailRemoveScriptsCheck
+		// 
+		this.emailRemoveScriptsCheck.Location = new Point(390, 322);
+		this.emailRemoveScriptsCheck.Size = new Size(360, 20);
+		this.emailRemoveScriptsCheck.Name = "checkSettingTwentyFour";
+		this.emailRemoveScriptsCheck.TabIndex = 37;
+		this.emailRemoveScriptsCheck.Text = "E-mail search: remove scripts";
+		// 
+		// pagesTab
+		// 
+		this.pagesTab.Controls.Add(this.skipUrlsGroup);
+		this.pagesTab.Controls.Add(this.pageKeywordsGroup);
+		this.pagesTab.Controls.Add(this.rejectWordsGroup);
+		this.pagesTab.Controls.Add(this.urlMustHaveGroup);
+		this.pagesTab.Controls.Add(this.urlMustNotHaveGroup);
+		this.pagesTab.Controls.Add(this.pageKeywordsInTextCheck);
+		this.pagesTab.Controls.Add(this.pageKeywordsAllCheck);
+		this.pagesTab.Controls.Add(this.rejectWordsInTitleCheck);
+		this.pagesTab.Controls.Add(this.rejectWordsAllCheck);
+		this.pagesTab.Controls.Add(this.onlyUrlsWithWordCheck);
+		this.pagesTab.Name = "tabDetails";
+		this.pagesTab.TabIndex = 3;
+		this.pagesTab.Text = "Pages";
+		this.pagesTab.UseVisualStyleBackColor = true;
+		// 
+		// skipUrlsGroup
+		// 
+		this.skipUrlsGroup.Controls.Add(this.skipUrlsBox);
+		this.skipUrlsGroup.Location = new Point(6, 6);
+		this.skipUrlsGroup.Size = new Size(244, 192);
+		this.skipUrlsGroup.Name = "groupOptionsExtra";
+		this.skipUrlsGroup.TabIndex = 0;
+		this.skipUrlsGroup.Text = "URLs to skip (one a line)";
+		// 
+		// skipUrlsBox
+		// 
+		this.skipUrlsBox.Name = "TitleBox";
+		this.skipUrlsBox.TabIndex = 0;
+		this.skipUrlsBox.Dock = DockStyle.Fill;
+		// 
+		// pageKeywordsGroup
+		// 
+		this.pageKeywordsGroup.Controls.Add(this.pageKeywordsBox);
+		this.pageKeywordsGroup.Location = new Point(256, 6);
+		this.pageKeywordsGroup.Size = new Size(244, 192);
+		this.pageKeywordsGroup.Name = "groupMisc";
+		this.pageKeywordsGroup.TabIndex = 1;
+		this.pageKeywordsGroup.Text = "Page keywords (one a line)";
+		// 
+		// pageKeywordsBox
+		// 
+		this.pageKeywordsBox.Name = "MainTextBox";
+		this.pageKeywordsBox.TabIndex = 0;
+		this.pageKeywordsBox.Dock = DockStyle.Fill;
+		// 
+		// rejectWordsGroup
+		// 
+		this.rejectWordsGroup.Controls.Add(this.rejectWordsBox);
+		this.rejectWordsGroup.Location = new Point(506, 6);
+		this.rejectWordsGroup.Size = new Size(244, 192);
+		this.rejectWordsGroup.Name = "groupDetails";
+		this.rejectWordsGroup.TabIndex = 2;
+		this.rejectWordsGroup.Text = "Words that reject a page (one a line)";
+		// 
+		// rejectWordsBox
+		// 
+		this.rejectWordsBox.Name = "TargetBox";
+		this.rejectWordsBox.TabIndex = 0;
+		this.rejectWordsBox.Dock = DockStyle.Fill;
+		// 
+		// urlMustHaveGroup
+		// 
+		this.urlMustHaveGroup.Controls.Add(this.urlMustHaveBox);
+		this.urlMustHaveGroup.Location = new Point(6, 206);
+		this.urlMustHaveGroup.Size = new Size(244, 192);
+		this.urlMustHaveGroup.Name = "groupDetailsExtra";
+		this.urlMustHaveGroup.TabIndex = 3;
+		this.urlMustHaveGroup.Text = "URL must contain one of (one a line)";
+		// 
+		// urlMustHaveBox
+		// 
+		this.urlMustHaveBox.Name = "SubjectBox";
+		this.urlMustHaveBox.TabIndex = 0;
+		this.urlMustHaveBox.Dock = DockStyle.Fill;
+		// 
+		// urlMustNotHaveGroup
+		// 
+		this.urlMustNotHaveGroup.Controls.Add(this.urlMustNotHaveBox);
+		this.urlMustNotHaveGroup.Location = new Point(256, 206);
+		this.urlMustNotHaveGroup.Size = new Size(244, 192);
+		this.urlMustNotHaveGroup.Name = "groupDetailsThree";
+		this.urlMustNotHaveGroup.TabIndex = 4;
+		this.urlMustNotHaveGroup.Text = "URL must not contain any of (one a line)";
+		// 
+		// urlMustNotHaveBox
+		// 
+		this.urlMustNotHaveBox.Name = "DescriptionBox";
+		this.urlMustNotHaveBox.TabIndex = 0;
+		this.urlMustNotHaveBox.Dock = DockStyle.Fill;
+		// 
+		// pageKeywordsInTextCheck
+		// 
+		this.pageKeywordsInTextCheck.Location = new Point(510, 206);
+		this.pageKeywordsInTextCheck.Size = new Size(245, 20);
+		this.pageKeywordsInTextCheck.Name = "checkDetailThree";
+		this.pageKeywordsInTextCheck.TabIndex = 5;
+		this.pageKeywordsInTextCheck.Text = "Page keywords: look in the text";
+		// 
+		// pageKeywordsAllCheck
+		// 
+		this.pageKeywordsAllCheck.Location = new Point(510, 230);
+		this.pageKeywordsAllCheck.Size = new Size(245, 20);
+		this.pageKeywordsAllCheck.Name = "checkDetailFour";
+		this.pageKeywordsAllCheck.TabIndex = 6;
+		this.pageKeywordsAllCheck.Text = "Page keywords: all must appear";
+		// 
+		// rejectWordsInTitleCheck
+		// 
+		this.rejectWordsInTitleCheck.Location = new Point(510, 254);
+		this.rejectWordsInTitleCheck.Size = new Size(245, 20);
+		this.rejectWordsInTitleCheck.Name = "checkDetailFive";
+		this.rejectWordsInTitleCheck.TabIndex = 7;
+		this.rejectWordsInTitleCheck.Text = "Reject words: look in the title";
+		// 
+		// rejectWordsAllCheck
+		// 
+		this.rejectWordsAllCheck.Location = new Point(510, 278);
+		this.rejectWordsAllCheck.Size = new Size(245, 20);
+		this.rejectWordsAllCheck.Name = "checkDetailSix";
+		this.rejectWordsAllCheck.TabIndex = 8;
+		this.rejectWordsAllCheck.Text = "Reject words: all must appear";
+		// 
+		// onlyUrlsWithWordCheck
+		// 
+		this.onlyUrlsWithWordCheck.Location = new Point(510, 302);
+		this.onlyUrlsWithWordCheck.Size = new Size(245, 20);
+		this.onlyUrlsWithWordCheck.Name = "RecursiveCheck";
+		this.onlyUrlsWithWordCheck.TabIndex = 9;
+		this.onlyUrlsWithWordCheck.Text = "Open only URLs with a word above";
+		this.onlyUrlsWithWordCheck.AutoSize = false;
+		// 
+		// textRulesTab
+		// 
+		this.textRulesTab.Controls.Add(this.pageMustContainGroup);
+		this.textRulesTab.Controls.Add(this.replacementsGroup);
+		this.textRulesTab.Controls.Add(this.headerLinesGroup);
+		this.textRulesTab.Controls.Add(this.requiredTermsGroup);
+		this.textRulesTab.Controls.Add(this.optionalTermsGroup);
+		this.textRulesTab.Controls.Add(this.mustContainInTitleCheck);
+		this.textRulesTab.Controls.Add(this.mustContainAllCheck);
+		this.textRulesTab.Name = "tabOutput";
+		this.textRulesTab.TabIndex = 4;
+		this.textRulesTab.Text = "Text rules";
+		this.textRulesTab.UseVisualStyleBackColor = true;
+		// 
+		// pageMustContainGroup
+		// 
+		this.pageMustContainGroup.Controls.Add(this.pageMustContainBox);
+		this.pageMustContainGroup.Location = new Point(6, 6);
+		this.pageMustContainGroup.Size = new Size(244, 192);
+		this.pageMustContainGroup.Name = "groupDetailsFour";
+		this.pageMustContainGroup.TabIndex = 0;
+		this.pageMustContainGroup.Text = "Page must contain (one a line)";
+		// 
+		// pageMustContainBox
+		// 
+		this.pageMustContainBox.Name = "PrefixBox";
+		this.pageMustContainBox.TabIndex = 0;
+		this.pageMustContainBox.Dock = DockStyle.Fill;
+		// 
+		// replacementsGroup
+		// 
+		this.replacementsGroup.Controls.Add(this.replacementsBox);
+		this.replacementsGroup.Location = new Point(256, 6);
+		this.replacementsGroup.Size = new Size(244, 192);
+		this.replacementsGroup.Name = "groupDetailsFive";
+		this.replacementsGroup.TabIndex = 1;
+		this.replacementsGroup.Text = "Replacements (one a line)";
+		// 
+		// replacementsBox
+		// 
+		this.replacementsBox.Name = "SourceBox";
+		this.replacementsBox.TabIndex = 0;
+		this.replacementsBox.Dock = DockStyle.Fill;
+		// 
+		// headerLinesGroup
+		// 
+		this.headerLinesGroup.Controls.Add(this.headerLinesBox);
+		this.headerLinesGroup.Location = new Point(506, 6);
+		this.headerLinesGroup.Size = new Size(244, 192);
+		this.headerLinesGroup.Name = "groupDetailsSix";
+		this.headerLinesGroup.TabIndex = 2;
+		this.headerLinesGroup.Text = "Header lines (one a line)";
+		// 
+		// headerLinesBox
+		// 
+		this.headerLinesBox.Name = "HeaderBox";
+		this.headerLinesBox.TabIndex = 0;
+		this.headerLinesBox.Dock = DockStyle.Fill;
+		// 
+		// requiredTermsGroup
+		// 
+		this.requiredTermsGroup.Controls.Add(this.requiredTermsBox);
+		this.requiredTermsGroup.Location = new Point(6, 206);
+		this.requiredTermsGroup.Size = new Size(244, 192);
+		this.requiredTermsGroup.Name = "groupListActions";
+		this.requiredTermsGroup.TabIndex = 3;
+		this.requiredTermsGroup.Text = "Required terms (one a line)";
+		// 
+		// requiredTermsBox
+		// 
+		this.requiredTermsBox.Name = "ExpressionBox";
+		this.requiredTermsBox.TabIndex = 0;
+		this.requiredTermsBox.Dock = DockStyle.Fill;
+		// 
+		// optionalTermsGroup
+		// 
+		this.optionalTermsGroup.Controls.Add(this.optionalTermsBox);
+		this.optionalTermsGroup.Location = new Point(256, 206);
+		this.optionalTermsGroup.Size = new Size(244, 192);
+		this.optionalTermsGroup.Name = "groupListEdit";
+		this.optionalTermsGroup.TabIndex = 4;
+		this.optionalTermsGroup.Text = "Optional terms (one a line)";
+		// 
+		// optionalTermsBox
+		// 
+		this.optionalTermsBox.Name = "FooterBox";
+		this.optionalTermsBox.TabIndex = 0;
+		this.optionalTermsBox.Dock = DockStyle.Fill;
+		// 
+		// mustContainInTitleCheck
+		// 
+		this.mustContainInTitleCheck.Location = new Point(510, 206);
+		this.mustContainInTitleCheck.Size = new Size(245, 20);
+		this.mustContainInTitleCheck.Name = "OverwriteCheck";
+		this.mustContainInTitleCheck.TabIndex = 5;
+		this.mustContainInTitleCheck.Text = "Must-contain: look in the title";
+		this.mustContainInTitleCheck.CheckedChanged += this.OnMustContainInTitleChanged;
+		// 
+		// mustContainAllCheck
+		// 
+		this.mustContainAllCheck.Location = new Point(510, 230);
+		this.mustContainAllCheck.Size = new Size(245, 20);
+		this.mustContainAllCheck.Name = "PreserveTimeCheck";
+		this.mustContainAllCheck.TabIndex = 6;
+		this.mustContainAllCheck.Text = "Must-contain: all must appear";
+		this.mustContainAllCheck.Enabled = false;
+		// 
+		// requestsTab
+		// 
+		this.requestsTab.Controls.Add(this.respectRobotsCheck);
+		this.requestsTab.Controls.Add(this.ignoreRobotsIfRootDisallowedCheck);
+		this.requestsTab.Controls.Add(this.metaNoFollowCheck);
+		this.requestsTab.Controls.Add(this.xRobotsNoFollowCheck);
+		this.requestsTab.Controls.Add(this.anchorNoFollowCheck);
+		this.requestsTab.Controls.Add(this.sendCookiesCheck);
+		this.requestsTab.Controls.Add(this.compressedResponsesCheck);
+		this.requestsTab.Controls.Add(this.checkSslCheck);
+		this.requestsTab.Controls.Add(this.retryFailedPagesCheck);
+		this.requestsTab.Controls.Add(this.alwaysLoginCheck);
+		this.requestsTab.Controls.Add(this.stopDomainCheck);
+		this.requestsTab.Controls.Add(this.stopDomainResultsBox);
+		this.requestsTab.Controls.Add(this.skipDomainCheck);
+		this.requestsTab.Controls.Add(this.skipDomainFailuresBox);
+		this.requestsTab.Controls.Add(this.adjustSearchDelayCheck);
+		this.requestsTab.Controls.Add(this.searchDelayFromLabel);
+		this.requestsTab.Controls.Add(this.searchDelayFromBox);
+		this.requestsTab.Controls.Add(this.searchDelayToLabel);
+		this.requestsTab.Controls.Add(this.searchDelayToBox);
+		this.requestsTab.Controls.Add(this.searchDelayNoteLabel);
+		this.requestsTab.Name = "tabAdvanced";
+		this.requestsTab.TabIndex = 5;
+		this.requestsTab.Text = "Requests";
+		this.requestsTab.UseVisualStyleBackColor = true;
+		// 
+		// respectRobotsCheck
+		// 
+		this.respectRobotsCheck.Location = new Point(10, 12);
+		this.respectRobotsCheck.Size = new Size(420, 20);
+		this.respectRobotsCheck.Name = "ShowErrorsCheck";
+		this.respectRobotsCheck.TabIndex = 0;
+		this.respectRobotsCheck.Text = "Respect robots.txt";
+		this.respectRobotsCheck.Checked = true;
+		// 
+		// ignoreRobotsIfRootDisallowedCheck
+		// 
+		this.ignoreRobotsIfRootDisallowedCheck.Location = new Point(10, 36);
+		this.ignoreRobotsIfRootDisallowedCheck.Size = new Size(420, 20);
+		this.ignoreRobotsIfRootDisallowedCheck.Name = "NotifyCheck";
+		this.ignoreRobotsIfRootDisallowedCheck.TabIndex = 1;
+		this.ignoreRobotsIfRootDisallowedCheck.Text = "Ignore robots.txt when it disallows the whole site";
+		// 
+		// metaNoFollowCheck
+		// 
+		this.metaNoFollowCheck.Location = new Point(10, 60);
+		this.metaNoFollowCheck.Size = new Size(420, 20);
+		this.metaNoFollowCheck.Name = "CaseSensitiveCheck";
+		this.metaNoFollowCheck.TabIndex = 2;
+		this.metaNoFollowCheck.Text = "Respect nofollow in meta robots tags";
+		// 
+		// xRobotsNoFollowCheck
+		// 
+		this.xRobotsNoFollowCheck.Location = new Point(10, 84);
+		this.xRobotsNoFollowCheck.Size = new Size(420, 20);
+		this.xRobotsNoFollowCheck.Name = "EncryptCheck";
+		this.xRobotsNoFollowCheck.TabIndex = 3;
+		this.xRobotsNoFollowCheck.Text = "Respect nofollow in X-Robots-Tag headers";
+		// 
+		// anchorNoFollowCheck
+		// 
+		this.anchorNoFollowCheck.Location = new Point(10, 108);
+		this.anchorNoFollowCheck.Size = new Size(420, 20);
+		this.anchorNoFollowCheck.Name = "checkExtrasOne";
+		this.anchorNoFollowCheck.TabIndex = 4;
+		this.anchorNoFollowCheck.Text = "Respect rel=nofollow on links";
+		// 
+		// sendCookiesCheck
+		// 
+		this.sendCookiesCheck.Location = new Point(10, 132);
+		this.sendCookiesCheck.Size = new Size(420, 20);
+		this.sendCookiesCheck.Name = "ConfirmDeleteCheck";
+		this.sendCookiesCheck.TabIndex = 5;
+		this.sendCookiesCheck.Text = "Send cookies";
+		this.sendCookiesCheck.Checked = true;
+		// 
+		// compressedResponsesCheck
+		// 
+		this.compressedResponsesCheck.Location = new Point(10, 156);
+		this.compressedResponsesCheck.Size = new Size(420, 20);
+		this.compressedResponsesCheck.Name = "CompressCheck";
+		this.compressedResponsesCheck.TabIndex = 6;
+		this.compressedResponsesCheck.Text = "Accept compressed responses";
+		this.compressedResponsesCheck.Checked = true;
+		// 
+		// checkSslCheck
+		// 
+		this.checkSslCheck.Location = new Point(10, 180);
+		this.checkSslCheck.Size = new Size(420, 20);
+		this.checkSslCheck.Name = "ValidateLinksCheck";
+		this.checkSslCheck.TabIndex = 7;
+		this.checkSslCheck.Text = "Check SSL certificates";
+		// 
+		// retryFailedPagesCheck
+		// 
+		this.retryFailedPagesCheck.Location = new Point(10, 204);
+		this.retryFailedPagesCheck.Size = new Size(420, 20);
+		this.retryFailedPagesCheck.Name = "ShowStatsCheck";
+		this.retryFailedPagesCheck.TabIndex = 8;
+		this.retryFailedPagesCheck.Text = "Retry failed pages and ask to keep results";
+		this.retryFailedPagesCheck.Checked = true;
+		// 
+		// alwaysLoginCheck
+		// 
+		this.alwaysLoginCheck.Location = new Point(10, 228);
+		this.alwaysLoginCheck.Size = new Size(420, 20);
+		this.alwaysLoginCheck.Name = "checkSettingTwentyFive";
+		this.alwaysLoginCheck.TabIndex = 9;
+		this.alwaysLoginCheck.Text = "Log in on every request (phone search: remove scripts)";
+		// 
+		// stopDomainCheck
+		// 
+		this.stopDomainCheck.Location = new Point(440, 12);
+		this.stopDomainCheck.Size = new Size(240, 20);
+		this.stopDomainCheck.Name = "UseBufferCheck";
+		this.stopDomainCheck.TabIndex = 10;
+		this.stopDomainCheck.Text = "Stop a domain after this many results:";
+		this.stopDomainCheck.CheckedChanged += this.OnStopDomainChanged;
+		// 
+		// stopDomainResultsBox
+		// 
+		this.stopDomainResultsBox.Location = new Point(685, 12);
+		this.stopDomainResultsBox.Size = new Size(60, 20);
+		this.stopDomainResultsBox.Name = "BufferSizeBox";
+		this.stopDomainResultsBox.TabIndex = 11;
+		this.stopDomainResultsBox.Text = "10";
+		this.stopDomainResultsBox.Enabled = false;
+		// 
+		// skipDomainCheck
+		// 
+		this.skipDomainCheck.Location = new Point(440, 40);
+		this.skipDomainCheck.Size = new Size(240, 20);
+		this.skipDomainCheck.Name = "KeepBackupCheck";
+		this.skipDomainCheck.TabIndex = 12;
+		this.skipDomainCheck.Text = "Skip a domain after this many failed pages:";
+		this.skipDomainCheck.CheckedChanged += this.OnSkipDomainChanged;
+		// 
+		// skipDomainFailuresBox
+		// 
+		this.skipDomainFailuresBox.Location = new Point(685, 40);
+		this.skipDomainFailuresBox.Size = new Size(60, 20);
+		this.skipDomainFailuresBox.Name = "RetryBox";
+		this.skipDomainFailuresBox.TabIndex = 13;
+		this.skipDomainFailuresBox.Text = "5";
+		this.skipDomainFailuresBox.Enabled = false;
+		// 
+		// adjustSearchDelayCheck
+		// 
+		this.adjustSearchDelayCheck.Location = new Point(440, 76);
+		this.adjustSearchDelayCheck.Size = new Size(310, 20);
+		this.adjustSearchDelayCheck.Name = "LoggingCheck";
+		this.adjustSearchDelayCheck.TabIndex = 14;
+		this.adjustSearchDelayCheck.Text = "Search engines: adjust the delay";
+		this.adjustSearchDelayCheck.CheckedChanged += this.OnAdjustSearchDelayChanged;
+		// 
+		// searchDelayFromLabel
+		// 
+		this.searchDelayFromLabel.Location = new Point(440, 105);
+		this.searchDelayFromLabel.Size = new Size(140, 17);
+		this.searchDelayFromLabel.Name = "labelSettingFive";
+		this.searchDelayFromLabel.TabIndex = 15;
+		this.searchDelayFromLabel.Text = "Delay from (ms):";
+		this.searchDelayFromLabel.Enabled = false;
+		// 
+		// searchDelayFromBox
+		// 
+		this.searchDelayFromBox.Location = new Point(585, 102);
+		this.searchDelayFromBox.Size = new Size(70, 20);
+		this.searchDelayFromBox.Name = "LowerLimitBox";
+		this.searchDelayFromBox.TabIndex = 16;
+		this.searchDelayFromBox.Text = "2000";
+		this.searchDelayFromBox.Enabled = false;
+		// 
+		// searchDelayToLabel
+		// 
+		this.searchDelayToLabel.Location = new Point(440, 133);
+		this.searchDelayToLabel.Size = new Size(140, 17);
+		this.searchDelayToLabel.Name = "labelSettingSix";
+		this.searchDelayToLabel.TabIndex = 17;
+		this.searchDelayToLabel.Text = "Delay to (ms):";
+		this.searchDelayToLabel.Enabled = false;
+		// 
+		// searchDelayToBox
+		// 
+		this.searchDelayToBox.Location = new Point(585, 130);
+		this.searchDelayToBox.Size = new Size(70, 20);
+		this.searchDelayToBox.Name = "UpperLimitBox";
+		this.searchDelayToBox.TabIndex = 18;
+		this.searchDelayToBox.Text = "5000";
+		this.searchDelayToBox.Enabled = false;
+		// 
+		// searchDelayNoteLabel
+		// 
+		this.searchDelayNoteLabel.Location = new Point(440, 161);
+		this.searchDelayNoteLabel.Size = new Size(310, 17);
+		this.searchDelayNoteLabel.Name = "labelSettingSeven";
+		this.searchDelayNoteLabel.TabIndex = 19;
+		this.searchDelayNoteLabel.Text = "between two result pages";
+		this.searchDelayNoteLabel.Enabled = false;
+		// 
+		// browserTab
+		// 
+		this.browserTab.Controls.Add(this.browserForSearchEnginesCheck);
+		this.browserTab.Controls.Add(this.browserScrollSearchPagesCheck);
+		this.browserTab.Controls.Add(this.browserForEverySiteCheck);
+		this.browserTab.Controls.Add(this.browserPageLimitCheck);
+		this.browserTab.Controls.Add(this.browserPageLimitLabel);
+		this.browserTab.Controls.Add(this.browserPageLimitCombo);
+		this.browserTab.Controls.Add(this.browserScrollPagesCheck);
+		this.browserTab.Controls.Add(this.firstBrowserJobCheck);
+		this.browserTab.Controls.Add(this.StripCommentsCheck);
+		this.browserTab.Controls.Add(this.checkExtrasThree);
+		this.browserTab.Controls.Add(this.checkExtrasFourteen);
+		this.browserTab.Controls.Add(this.labelLimitThree);
+		this.browserTab.Controls.Add(this.DelayBox);
+		this.browserTab.Controls.Add(this.labelLimitFour);
+		this.browserTab.Controls.Add(this.SortCombo);
+		this.browserTab.Controls.Add(this.labelLimitOne);
+		this.browserTab.Controls.Add(this.TimeoutBox);
+		this.browserTab.Controls.Add(this.labelLimitTwo);
+		this.browserTab.Controls.Add(this.ThreadsBox);
+		this.browserTab.Name = "tabExtras";
+		this.browserTab.TabIndex = 6;
+		this.browserTab.Text = "Browser";
+		this.browserTab.UseVisualStyleBackColor = true;
+		// 
+		// browserForSearchEnginesCheck
+		// 
+		this.browserForSearchEnginesCheck.Location = new Point(10, 12);
+		this.browserForSearchEnginesCheck.Size = new Size(400, 20);
+		this.browserForSearchEnginesCheck.Name = "ShowProgressCheck";
+		this.browserForSearchEnginesCheck.TabIndex = 0;
+		this.browserForSearchEnginesCheck.Text = "Use the browser for search engines";
+		// 
+		// browserScrollSearchPagesCheck
+		// 
+		this.browserScrollSearchPagesCheck.Location = new Point(10, 36);
+		this.browserScrollSearchPagesCheck.Size = new Size(400, 20);
+		this.browserScrollSearchPagesCheck.Name = "ReplaceCheck";
+		this.browserScrollSearchPagesCheck.TabIndex = 1;
+		this.browserScrollSearchPagesCheck.Text = "Scroll search-engine pages in the browser";
+		// 
+		// browserForEverySiteCheck
+		// 
+		this.browserForEverySiteCheck.Location = new Point(10, 60);
+		this.browserForEverySiteCheck.Size = new Size(400, 20);
+		this.browserForEverySiteCheck.Name = "UseHeaderCheck";
+		this.browserForEverySiteCheck.TabIndex = 2;
+		this.browserForEverySiteCheck.Text = "Use the browser for every site";
+		// 
+		// browserPageLimitCheck
+		// 
+		this.browserPageLimitCheck.Location = new Point(10, 92);
+		this.browserPageLimitCheck.Size = new Size(240, 20);
+		this.browserPageLimitCheck.Name = "AppendCheck";
+		this.browserPageLimitCheck.TabIndex = 3;
+		this.browserPageLimitCheck.Text = "Set the page limit of browser runs";
+		this.browserPageLimitCheck.CheckedChanged += this.OnBrowserPageLimitChanged;
+		// 
+		// browserPageLimitLabel
+		// 
+		this.browserPageLimitLabel.Location = new Point(255, 95);
+		this.browserPageLimitLabel.Size = new Size(70, 17);
+		this.browserPageLimitLabel.Name = "labelExtrasFifteen";
+		this.browserPageLimitLabel.TabIndex = 4;
+		this.browserPageLimitLabel.Text = "Page limit:";
+		// 
+		// browserPageLimitCombo
+		// 
+		this.browserPageLimitCombo.Location = new Point(330, 92);
+		this.browserPageLimitCombo.Size = new Size(60, 21);
+		this.browserPageLimitCombo.Name = "StartIndexCombo";
+		this.browserPageLimitCombo.TabIndex = 5;
+		this.browserPageLimitCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.browserPageLimitCombo.Items.AddRange(new object[] { "1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15", "16", "17", "18", "19", "20", "21", "22", "23", "24", "25", "26", "27", "28", "29", "30", "31", "32", "33", "34", "35", "36", "37", "38", "39", "40", "41", "42", "43", "44", "45", "46", "47", "48", "49", "50" });
+		this.browserPageLimitCombo.SelectedIndex = 9;
+		// 
+		// browserScrollPagesCheck
+		// 
+		this.browserScrollPagesCheck.Location = new Point(30, 118);
+		this.browserScrollPagesCheck.Size = new Size(380, 20);
+		this.browserScrollPagesCheck.Name = "AppendOutputCheck";
+		this.browserScrollPagesCheck.TabIndex = 6;
+		this.browserScrollPagesCheck.Text = "Scroll whole pages in the browser";
+		this.browserScrollPagesCheck.CheckedChanged += this.OnBrowserScrollPagesChanged;
+		// 
+		// firstBrowserJobCheck
+		// 
+		this.firstBrowserJobCheck.Location = new Point(10, 142);
+		this.firstBrowserJobCheck.Size = new Size(400, 20);
+		this.firstBrowserJobCheck.Name = "SkipHeaderCheck";
+		this.firstBrowserJobCheck.TabIndex = 7;
+		this.firstBrowserJobCheck.Text = "Start with the first browser job";
+		this.firstBrowserJobCheck.Checked = true;
+		this.firstBrowserJobCheck.CheckedChanged += this.OnFirstBrowserJobChanged;
 		// 
 		// StripCommentsCheck
 		// 
@@ -1795,374 +1795,374 @@ public partial class SettingsForm : Form
 		this.ThreadsBox.Text = "";
 		this.ThreadsBox.Visible = false;
 		// 
-		// tabSettings
-		// 
-		this.tabSettings.Controls.Add(this.checkSettingTwelve);
-		this.tabSettings.Controls.Add(this.FilterList);
-		this.tabSettings.Controls.Add(this.buttonSettingFour);
-		this.tabSettings.Controls.Add(this.buttonSettingFive);
-		this.tabSettings.Controls.Add(this.labelSettingTwentySix);
-		this.tabSettings.Controls.Add(this.labelListNine);
-		this.tabSettings.Controls.Add(this.textSettingSixteen);
-		this.tabSettings.Controls.Add(this.labelListTen);
-		this.tabSettings.Controls.Add(this.HostInput);
-		this.tabSettings.Controls.Add(this.labelListEleven);
-		this.tabSettings.Controls.Add(this.CountInput);
-		this.tabSettings.Controls.Add(this.labelListTwelve);
-		this.tabSettings.Controls.Add(this.PathInput);
-		this.tabSettings.Controls.Add(this.labelSettingOne);
-		this.tabSettings.Controls.Add(this.AgentInput);
-		this.tabSettings.Controls.Add(this.buttonSettingThree);
-		this.tabSettings.Name = "tabSettings";
-		this.tabSettings.TabIndex = 7;
-		this.tabSettings.Text = "Proxies";
-		this.tabSettings.UseVisualStyleBackColor = true;
-		// 
-		// checkSettingTwelve
-		// 
-		this.checkSettingTwelve.Location = new Point(10, 8);
-		this.checkSettingTwelve.Size = new Size(300, 20);
-		this.checkSettingTwelve.Name = "checkSettingTwelve";
-		this.checkSettingTwelve.TabIndex = 0;
-		this.checkSettingTwelve.Text = "Use the ticked proxies";
-		// 
-		// FilterList
-		// 
-		this.FilterList.Location = new Point(10, 34);
-		this.FilterList.Size = new Size(740, 300);
-		this.FilterList.Name = "FilterList";
-		this.FilterList.TabIndex = 1;
-		this.FilterList.CheckBoxes = true;
-		this.FilterList.FullRowSelect = true;
-		this.FilterList.OwnerDraw = true;
-		this.FilterList.View = View.Details;
-		this.FilterList.Columns.Add("", 24);
-		this.FilterList.Columns.Add("Host", 200);
-		this.FilterList.Columns.Add("Type", 80);
-		this.FilterList.Columns.Add("Port", 70);
-		this.FilterList.Columns.Add("User", 150);
-		this.FilterList.Columns.Add("Password", 150);
-		this.FilterList.DrawColumnHeader += this.DrawHeaderCheckBox;
-		this.FilterList.DrawItem += this.DrawItemDefault;
-		this.FilterList.DrawSubItem += this.DrawSubItemDefault;
-		this.FilterList.ColumnClick += this.ToggleColumnCheck;
-		this.FilterList.ItemChecked += this.RefreshList;
-		// 
-		// buttonSettingFour
-		// 
-		this.buttonSettingFour.Location = new Point(10, 342);
-		this.buttonSettingFour.Size = new Size(150, 26);
-		this.buttonSettingFour.Name = "buttonSettingFour";
-		this.buttonSettingFour.TabIndex = 2;
-		this.buttonSettingFour.Text = "Import (type:host:port)";
-		this.buttonSettingFour.Click += this.ImportEntriesFromFile;
-		// 
-		// buttonSettingFive
-		// 
-		this.buttonSettingFive.Location = new Point(170, 342);
-		this.buttonSettingFive.Size = new Size(120, 26);
-		this.buttonSettingFive.Name = "buttonSettingFive";
-		this.buttonSettingFive.TabIndex = 3;
-		this.buttonSettingFive.Text = "Test the ticked";
-		this.buttonSettingFive.Click += this.StartCheckThread;
-		// 
-		// labelSettingTwentySix
-		// 
-		this.labelSettingTwentySix.Location = new Point(300, 347);
-		this.labelSettingTwentySix.Size = new Size(450, 17);
-		this.labelSettingTwentySix.Name = "labelSettingTwentySix";
-		this.labelSettingTwentySix.TabIndex = 4;
-		this.labelSettingTwentySix.Text = "";
-		this.labelSettingTwentySix.Visible = false;
-		// 
-		// labelListNine
-		// 
-		this.labelListNine.Location = new Point(10, 381);
-		this.labelListNine.Size = new Size(100, 17);
-		this.labelListNine.Name = "labelListNine";
-		this.labelListNine.TabIndex = 5;
-		this.labelListNine.Text = "Test address:";
-		// 
-		// textSettingSixteen
-		// 
-		this.textSettingSixteen.Location = new Point(115, 378);
-		this.textSettingSixteen.Size = new Size(300, 20);
-		this.textSettingSixteen.Name = "textSettingSixteen";
-		this.textSettingSixteen.TabIndex = 6;
-		this.textSettingSixteen.Text = "http://example.com/";
-		// 
-		// labelListTen
-		// 
-		this.labelListTen.Location = new Point(10, 415);
-		this.labelListTen.Size = new Size(65, 17);
-		this.labelListTen.Name = "labelListTen";
-		this.labelListTen.TabIndex = 7;
-		this.labelListTen.Text = "Host:";
-		// 
-		// HostInput
-		// 
-		this.HostInput.Location = new Point(75, 412);
-		this.HostInput.Size = new Size(120, 20);
-		this.HostInput.Name = "HostInput";
-		this.HostInput.TabIndex = 8;
-		this.HostInput.Text = "";
-		// 
-		// labelListEleven
-		// 
-		this.labelListEleven.Location = new Point(205, 415);
-		this.labelListEleven.Size = new Size(65, 17);
-		this.labelListEleven.Name = "labelListEleven";
-		this.labelListEleven.TabIndex = 9;
-		this.labelListEleven.Text = "Port:";
-		// 
-		// CountInput
-		// 
-		this.CountInput.Location = new Point(270, 412);
-		this.CountInput.Size = new Size(60, 20);
-		this.CountInput.Name = "CountInput";
-		this.CountInput.TabIndex = 10;
-		this.CountInput.Text = "";
-		// 
-		// labelListTwelve
-		// 
-		this.labelListTwelve.Location = new Point(340, 415);
-		this.labelListTwelve.Size = new Size(65, 17);
-		this.labelListTwelve.Name = "labelListTwelve";
-		this.labelListTwelve.TabIndex = 11;
-		this.labelListTwelve.Text = "User:";
-		// 
-		// PathInput
-		// 
-		this.PathInput.Location = new Point(405, 412);
-		this.PathInput.Size = new Size(90, 20);
-		this.PathInput.Name = "PathInput";
-		this.PathInput.TabIndex = 12;
-		this.PathInput.Text = "";
-		// 
-		// labelSettingOne
-		// 
-		this.labelSettingOne.Location = new Point(505, 415);
-		this.labelSettingOne.Size = new Size(65, 17);
-		this.labelSettingOne.Name = "labelSettingOne";
-		this.labelSettingOne.TabIndex = 13;
-		this.labelSettingOne.Text = "Password:";
-		// 
-		// AgentInput
-		// 
-		this.AgentInput.Location = new Point(570, 412);
-		this.AgentInput.Size = new Size(90, 20);
-		this.AgentInput.Name = "AgentInput";
-		this.AgentInput.TabIndex = 14;
-		this.AgentInput.Text = "";
-		// 
-		// buttonSettingThree
-		// 
-		this.buttonSettingThree.Location = new Point(670, 409);
-		this.buttonSettingThree.Size = new Size(70, 26);
-		this.buttonSettingThree.Name = "buttonSettingThree";
-		this.buttonSettingThree.TabIndex = 15;
-		this.buttonSettingThree.Text = "Clear";
-		this.buttonSettingThree.Click += this.ClearInputs;
-		// 
-		// tabList
-		// 
-		this.tabList.Controls.Add(this.groupListNotes);
-		this.tabList.Controls.Add(this.groupListOther);
-		this.tabList.Controls.Add(this.buttonExtrasFour);
-		this.tabList.Controls.Add(this.buttonExtrasFive);
-		this.tabList.Controls.Add(this.buttonExtrasSix);
-		this.tabList.Name = "tabList";
-		this.tabList.TabIndex = 8;
-		this.tabList.Text = "Lists";
-		this.tabList.UseVisualStyleBackColor = true;
-		// 
-		// groupListNotes
-		// 
-		this.groupListNotes.Controls.Add(this.listExtras);
-		this.groupListNotes.Controls.Add(this.textExtrasTwo);
-		this.groupListNotes.Controls.Add(this.buttonExtrasOne);
-		this.groupListNotes.Controls.Add(this.buttonExtrasTwo);
-		this.groupListNotes.Controls.Add(this.buttonExtrasThree);
-		this.groupListNotes.Location = new Point(6, 6);
-		this.groupListNotes.Size = new Size(372, 420);
-		this.groupListNotes.Name = "groupListNotes";
-		this.groupListNotes.TabIndex = 0;
-		this.groupListNotes.Text = "Date patterns (ticked ones are not taken for numbers)";
-		// 
-		// listExtras
-		// 
-		this.listExtras.Location = new Point(8, 20);
-		this.listExtras.Size = new Size(356, 220);
-		this.listExtras.Name = "listExtras";
-		this.listExtras.TabIndex = 0;
-		this.listExtras.CheckBoxes = true;
-		this.listExtras.FullRowSelect = true;
-		this.listExtras.View = View.Details;
-		this.listExtras.HeaderStyle = ColumnHeaderStyle.None;
-		this.listExtras.Columns.Add("", 330);
-		// 
-		// textExtrasTwo
-		// 
-		this.textExtrasTwo.Location = new Point(8, 248);
-		this.textExtrasTwo.Size = new Size(356, 120);
-		this.textExtrasTwo.Name = "textExtrasTwo";
-		this.textExtrasTwo.TabIndex = 1;
-		this.textExtrasTwo.Text = "";
-		this.textExtrasTwo.Multiline = true;
-		this.textExtrasTwo.ScrollBars = ScrollBars.Vertical;
-		// 
-		// buttonExtrasOne
-		// 
-		this.buttonExtrasOne.Location = new Point(8, 376);
-		this.buttonExtrasOne.Size = new Size(110, 26);
-		this.buttonExtrasOne.Name = "buttonExtrasOne";
-		this.buttonExtrasOne.TabIndex = 2;
-		this.buttonExtrasOne.Text = "Add / change";
-		this.buttonExtrasOne.Click += this.AddProxyEntries;
-		// 
-		// buttonExtrasTwo
-		// 
-		this.buttonExtrasTwo.Location = new Point(126, 376);
-		this.buttonExtrasTwo.Size = new Size(110, 26);
-		this.buttonExtrasTwo.Name = "buttonExtrasTwo";
-		this.buttonExtrasTwo.TabIndex = 3;
-		this.buttonExtrasTwo.Text = "Edit the ticked";
-		this.buttonExtrasTwo.Click += this.CopyCheckedToInput;
-		// 
-		// buttonExtrasThree
-		// 
-		this.buttonExtrasThree.Location = new Point(244, 376);
-		this.buttonExtrasThree.Size = new Size(120, 26);
-		this.buttonExtrasThree.Name = "buttonExtrasThree";
-		this.buttonExtrasThree.TabIndex = 4;
-		this.buttonExtrasThree.Text = "Delete selected";
-		this.buttonExtrasThree.Click += this.DeleteCheckedProxies;
-		// 
-		// groupListOther
-		// 
-		this.groupListOther.Controls.Add(this.ConfigList);
-		this.groupListOther.Controls.Add(this.labelSettingTwo);
-		this.groupListOther.Controls.Add(this.textLimitFour);
-		this.groupListOther.Controls.Add(this.textExtras);
-		this.groupListOther.Controls.Add(this.buttonLimitOne);
-		this.groupListOther.Controls.Add(this.buttonLimitTwo);
-		this.groupListOther.Location = new Point(384, 6);
-		this.groupListOther.Size = new Size(370, 420);
-		this.groupListOther.Name = "groupListOther";
-		this.groupListOther.TabIndex = 1;
-		this.groupListOther.Text = "Named entries";
-		// 
-		// ConfigList
-		// 
-		this.ConfigList.Location = new Point(8, 20);
-		this.ConfigList.Size = new Size(354, 220);
-		this.ConfigList.Name = "ConfigList";
-		this.ConfigList.TabIndex = 0;
-		this.ConfigList.FullRowSelect = true;
-		this.ConfigList.View = View.Details;
-		this.ConfigList.Columns.Add("Name", 120);
-		this.ConfigList.Columns.Add("Value", 214);
-		this.ConfigList.SelectedIndexChanged += this.LoadSelectedEntry;
-		this.ConfigList.SizeChanged += this.ResizeColumns;
-		// 
-		// labelSettingTwo
-		// 
-		this.labelSettingTwo.Location = new Point(8, 251);
-		this.labelSettingTwo.Size = new Size(50, 17);
-		this.labelSettingTwo.Name = "labelSettingTwo";
-		this.labelSettingTwo.TabIndex = 1;
-		this.labelSettingTwo.Text = "Name:";
-		// 
-		// textLimitFour
-		// 
-		this.textLimitFour.Location = new Point(60, 248);
-		this.textLimitFour.Size = new Size(302, 20);
-		this.textLimitFour.Name = "textLimitFour";
-		this.textLimitFour.TabIndex = 2;
-		this.textLimitFour.Text = "";
-		// 
-		// textExtras
-		// 
-		this.textExtras.Location = new Point(8, 274);
-		this.textExtras.Size = new Size(354, 94);
-		this.textExtras.Name = "textExtras";
-		this.textExtras.TabIndex = 3;
-		this.textExtras.Text = "";
-		this.textExtras.Multiline = true;
-		this.textExtras.ScrollBars = ScrollBars.Vertical;
-		// 
-		// buttonLimitOne
-		// 
-		this.buttonLimitOne.Location = new Point(8, 376);
-		this.buttonLimitOne.Size = new Size(110, 26);
-		this.buttonLimitOne.Name = "buttonLimitOne";
-		this.buttonLimitOne.TabIndex = 4;
-		this.buttonLimitOne.Text = "Save entry";
-		this.buttonLimitOne.Click += this.SaveEntry;
-		// 
-		// buttonLimitTwo
-		// 
-		this.buttonLimitTwo.Location = new Point(126, 376);
-		this.buttonLimitTwo.Size = new Size(120, 26);
-		this.buttonLimitTwo.Name = "buttonLimitTwo";
-		this.buttonLimitTwo.TabIndex = 5;
-		this.buttonLimitTwo.Text = "Delete selected";
-		this.buttonLimitTwo.Click += this.DeleteSelectedEntries;
-		// 
-		// buttonExtrasFour
-		// 
-		this.buttonExtrasFour.Location = new Point(6, 434);
-		this.buttonExtrasFour.Size = new Size(150, 26);
-		this.buttonExtrasFour.Name = "buttonExtrasFour";
-		this.buttonExtrasFour.TabIndex = 2;
-		this.buttonExtrasFour.Text = "Restore default lists";
-		this.buttonExtrasFour.Click += this.CopyFilesToDirectory;
-		// 
-		// buttonExtrasFive
-		// 
-		this.buttonExtrasFive.Location = new Point(164, 434);
-		this.buttonExtrasFive.Size = new Size(110, 26);
-		this.buttonExtrasFive.Name = "buttonExtrasFive";
-		this.buttonExtrasFive.TabIndex = 3;
-		this.buttonExtrasFive.Text = "Save lists";
-		this.buttonExtrasFive.Click += this.ShowAbout;
-		// 
-		// buttonExtrasSix
-		// 
-		this.buttonExtrasSix.Location = new Point(282, 434);
-		this.buttonExtrasSix.Size = new Size(90, 26);
-		this.buttonExtrasSix.Name = "buttonExtrasSix";
-		this.buttonExtrasSix.TabIndex = 4;
-		this.buttonExtrasSix.Text = "Font...";
-		this.buttonExtrasSix.Click += this.OnChooseFontClick;
-		// 
-		// buttonApply
-		// 
-		this.buttonApply.Location = new Point(588, 544);
-		this.buttonApply.Size = new Size(90, 26);
-		this.buttonApply.Name = "buttonApply";
-		this.buttonApply.TabIndex = 1;
-		this.buttonApply.Text = "OK";
-		this.buttonApply.Click += this.AcceptOptions;
-		// 
-		// buttonReset
-		// 
-		this.buttonReset.Location = new Point(684, 544);
-		this.buttonReset.Size = new Size(90, 26);
-		this.buttonReset.Name = "buttonReset";
-		this.buttonReset.TabIndex = 2;
-		this.buttonReset.Text = "Cancel";
-		this.buttonReset.DialogResult = DialogResult.Cancel;
+		// proxiesTab
+		// 
+		this.proxiesTab.Controls.Add(this.useProxiesCheck);
+		this.proxiesTab.Controls.Add(this.proxyList);
+		this.proxiesTab.Controls.Add(this.importProxiesButton);
+		this.proxiesTab.Controls.Add(this.testProxiesButton);
+		this.proxiesTab.Controls.Add(this.proxyTestStatusLabel);
+		this.proxiesTab.Controls.Add(this.proxyTestUrlLabel);
+		this.proxiesTab.Controls.Add(this.proxyTestUrlBox);
+		this.proxiesTab.Controls.Add(this.proxyHostLabel);
+		this.proxiesTab.Controls.Add(this.proxyHostBox);
+		this.proxiesTab.Controls.Add(this.proxyPortLabel);
+		this.proxiesTab.Controls.Add(this.proxyPortBox);
+		this.proxiesTab.Controls.Add(this.proxyUserLabel);
+		this.proxiesTab.Controls.Add(this.proxyUserBox);
+		this.proxiesTab.Controls.Add(this.proxyPasswordLabel);
+		this.proxiesTab.Controls.Add(this.proxyPasswordBox);
+		this.proxiesTab.Controls.Add(this.clearProxyInputsButton);
+		this.proxiesTab.Name = "tabSettings";
+		this.proxiesTab.TabIndex = 7;
+		this.proxiesTab.Text = "Proxies";
+		this.proxiesTab.UseVisualStyleBackColor = true;
+		// 
+		// useProxiesCheck
+		// 
+		this.useProxiesCheck.Location = new Point(10, 8);
+		this.useProxiesCheck.Size = new Size(300, 20);
+		this.useProxiesCheck.Name = "checkSettingTwelve";
+		this.useProxiesCheck.TabIndex = 0;
+		this.useProxiesCheck.Text = "Use the ticked proxies";
+		// 
+		// proxyList
+		// 
+		this.proxyList.Location = new Point(10, 34);
+		this.proxyList.Size = new Size(740, 300);
+		this.proxyList.Name = "FilterList";
+		this.proxyList.TabIndex = 1;
+		this.proxyList.CheckBoxes = true;
+		this.proxyList.FullRowSelect = true;
+		this.proxyList.OwnerDraw = true;
+		this.proxyList.View = View.Details;
+		this.proxyList.Columns.Add("", 24);
+		this.proxyList.Columns.Add("Host", 200);
+		this.proxyList.Columns.Add("Type", 80);
+		this.proxyList.Columns.Add("Port", 70);
+		this.proxyList.Columns.Add("User", 150);
+		this.proxyList.Columns.Add("Password", 150);
+		this.proxyList.DrawColumnHeader += this.DrawHeaderCheckBox;
+		this.proxyList.DrawItem += this.DrawItemDefault;
+		this.proxyList.DrawSubItem += this.DrawSubItemDefault;
+		this.proxyList.ColumnClick += this.ToggleColumnCheck;
+		this.proxyList.ItemChecked += this.RefreshProxyList;
+		// 
+		// importProxiesButton
+		// 
+		this.importProxiesButton.Location = new Point(10, 342);
+		this.importProxiesButton.Size = new Size(150, 26);
+		this.importProxiesButton.Name = "buttonSettingFour";
+		this.importProxiesButton.TabIndex = 2;
+		this.importProxiesButton.Text = "Import (type:host:port)";
+		this.importProxiesButton.Click += this.ImportProxies;
+		// 
+		// testProxiesButton
+		// 
+		this.testProxiesButton.Location = new Point(170, 342);
+		this.testProxiesButton.Size = new Size(120, 26);
+		this.testProxiesButton.Name = "buttonSettingFive";
+		this.testProxiesButton.TabIndex = 3;
+		this.testProxiesButton.Text = "Test the ticked";
+		this.testProxiesButton.Click += this.StartProxyTest;
+		// 
+		// proxyTestStatusLabel
+		// 
+		this.proxyTestStatusLabel.Location = new Point(300, 347);
+		this.proxyTestStatusLabel.Size = new Size(450, 17);
+		this.proxyTestStatusLabel.Name = "labelSettingTwentySix";
+		this.proxyTestStatusLabel.TabIndex = 4;
+		this.proxyTestStatusLabel.Text = "";
+		this.proxyTestStatusLabel.Visible = false;
+		// 
+		// proxyTestUrlLabel
+		// 
+		this.proxyTestUrlLabel.Location = new Point(10, 381);
+		this.proxyTestUrlLabel.Size = new Size(100, 17);
+		this.proxyTestUrlLabel.Name = "labelListNine";
+		this.proxyTestUrlLabel.TabIndex = 5;
+		this.proxyTestUrlLabel.Text = "Test address:";
+		// 
+		// proxyTestUrlBox
+		// 
+		this.proxyTestUrlBox.Location = new Point(115, 378);
+		this.proxyTestUrlBox.Size = new Size(300, 20);
+		this.proxyTestUrlBox.Name = "textSettingSixteen";
+		this.proxyTestUrlBox.TabIndex = 6;
+		this.proxyTestUrlBox.Text = "http://example.com/";
+		// 
+		// proxyHostLabel
+		// 
+		this.proxyHostLabel.Location = new Point(10, 415);
+		this.proxyHostLabel.Size = new Size(65, 17);
+		this.proxyHostLabel.Name = "labelListTen";
+		this.proxyHostLabel.TabIndex = 7;
+		this.proxyHostLabel.Text = "Host:";
+		// 
+		// proxyHostBox
+		// 
+		this.proxyHostBox.Location = new Point(75, 412);
+		this.proxyHostBox.Size = new Size(120, 20);
+		this.proxyHostBox.Name = "HostInput";
+		this.proxyHostBox.TabIndex = 8;
+		this.proxyHostBox.Text = "";
+		// 
+		// proxyPortLabel
+		// 
+		this.proxyPortLabel.Location = new Point(205, 415);
+		this.proxyPortLabel.Size = new Size(65, 17);
+		this.proxyPortLabel.Name = "labelListEleven";
+		this.proxyPortLabel.TabIndex = 9;
+		this.proxyPortLabel.Text = "Port:";
+		// 
+		// proxyPortBox
+		// 
+		this.proxyPortBox.Location = new Point(270, 412);
+		this.proxyPortBox.Size = new Size(60, 20);
+		this.proxyPortBox.Name = "CountInput";
+		this.proxyPortBox.TabIndex = 10;
+		this.proxyPortBox.Text = "";
+		// 
+		// proxyUserLabel
+		// 
+		this.proxyUserLabel.Location = new Point(340, 415);
+		this.proxyUserLabel.Size = new Size(65, 17);
+		this.proxyUserLabel.Name = "labelListTwelve";
+		this.proxyUserLabel.TabIndex = 11;
+		this.proxyUserLabel.Text = "User:";
+		// 
+		// proxyUserBox
+		// 
+		this.proxyUserBox.Location = new Point(405, 412);
+		this.proxyUserBox.Size = new Size(90, 20);
+		this.proxyUserBox.Name = "PathInput";
+		this.proxyUserBox.TabIndex = 12;
+		this.proxyUserBox.Text = "";
+		// 
+		// proxyPasswordLabel
+		// 
+		this.proxyPasswordLabel.Location = new Point(505, 415);
+		this.proxyPasswordLabel.Size = new Size(65, 17);
+		this.proxyPasswordLabel.Name = "labelSettingOne";
+		this.proxyPasswordLabel.TabIndex = 13;
+		this.proxyPasswordLabel.Text = "Password:";
+		// 
+		// proxyPasswordBox
+		// 
+		this.proxyPasswordBox.Location = new Point(570, 412);
+		this.proxyPasswordBox.Size = new Size(90, 20);
+		this.proxyPasswordBox.Name = "AgentInput";
+		this.proxyPasswordBox.TabIndex = 14;
+		this.proxyPasswordBox.Text = "";
+		// 
+		// clearProxyInputsButton
+		// 
+		this.clearProxyInputsButton.Location = new Point(670, 409);
+		this.clearProxyInputsButton.Size = new Size(70, 26);
+		this.clearProxyInputsButton.Name = "buttonSettingThree";
+		this.clearProxyInputsButton.TabIndex = 15;
+		this.clearProxyInputsButton.Text = "Clear";
+		this.clearProxyInputsButton.Click += this.ClearProxyInputs;
+		// 
+		// listsTab
+		// 
+		this.listsTab.Controls.Add(this.datePatternsGroup);
+		this.listsTab.Controls.Add(this.entriesGroup);
+		this.listsTab.Controls.Add(this.restoreDefaultsButton);
+		this.listsTab.Controls.Add(this.saveListsButton);
+		this.listsTab.Controls.Add(this.fontButton);
+		this.listsTab.Name = "tabList";
+		this.listsTab.TabIndex = 8;
+		this.listsTab.Text = "Lists";
+		this.listsTab.UseVisualStyleBackColor = true;
+		// 
+		// datePatternsGroup
+		// 
+		this.datePatternsGroup.Controls.Add(this.datePatternList);
+		this.datePatternsGroup.Controls.Add(this.datePatternBox);
+		this.datePatternsGroup.Controls.Add(this.addDatePatternsButton);
+		this.datePatternsGroup.Controls.Add(this.editDatePatternsButton);
+		this.datePatternsGroup.Controls.Add(this.deleteDatePatternsButton);
+		this.datePatternsGroup.Location = new Point(6, 6);
+		this.datePatternsGroup.Size = new Size(372, 420);
+		this.datePatternsGroup.Name = "groupListNotes";
+		this.datePatternsGroup.TabIndex = 0;
+		this.datePatternsGroup.Text = "Date patterns (ticked ones are not taken for numbers)";
+		// 
+		// datePatternList
+		// 
+		this.datePatternList.Location = new Point(8, 20);
+		this.datePatternList.Size = new Size(356, 220);
+		this.datePatternList.Name = "listExtras";
+		this.datePatternList.TabIndex = 0;
+		this.datePatternList.CheckBoxes = true;
+		this.datePatternList.FullRowSelect = true;
+		this.datePatternList.View = View.Details;
+		this.datePatternList.HeaderStyle = ColumnHeaderStyle.None;
+		this.datePatternList.Columns.Add("", 330);
+		// 
+		// datePatternBox
+		// 
+		this.datePatternBox.Location = new Point(8, 248);
+		this.datePatternBox.Size = new Size(356, 120);
+		this.datePatternBox.Name = "textExtrasTwo";
+		this.datePatternBox.TabIndex = 1;
+		this.datePatternBox.Text = "";
+		this.datePatternBox.Multiline = true;
+		this.datePatternBox.ScrollBars = ScrollBars.Vertical;
+		// 
+		// addDatePatternsButton
+		// 
+		this.addDatePatternsButton.Location = new Point(8, 376);
+		this.addDatePatternsButton.Size = new Size(110, 26);
+		this.addDatePatternsButton.Name = "buttonExtrasOne";
+		this.addDatePatternsButton.TabIndex = 2;
+		this.addDatePatternsButton.Text = "Add / change";
+		this.addDatePatternsButton.Click += this.AddDatePatterns;
+		// 
+		// editDatePatternsButton
+		// 
+		this.editDatePatternsButton.Location = new Point(126, 376);
+		this.editDatePatternsButton.Size = new Size(110, 26);
+		this.editDatePatternsButton.Name = "buttonExtrasTwo";
+		this.editDatePatternsButton.TabIndex = 3;
+		this.editDatePatternsButton.Text = "Edit the ticked";
+		this.editDatePatternsButton.Click += this.EditCheckedDatePatterns;
+		// 
+		// deleteDatePatternsButton
+		// 
+		this.deleteDatePatternsButton.Location = new Point(244, 376);
+		this.deleteDatePatternsButton.Size = new Size(120, 26);
+		this.deleteDatePatternsButton.Name = "buttonExtrasThree";
+		this.deleteDatePatternsButton.TabIndex = 4;
+		this.deleteDatePatternsButton.Text = "Delete selected";
+		this.deleteDatePatternsButton.Click += this.DeleteSelectedDatePatterns;
+		// 
+		// entriesGroup
+		// 
+		this.entriesGroup.Controls.Add(this.entryList);
+		this.entriesGroup.Controls.Add(this.entryNameLabel);
+		this.entriesGroup.Controls.Add(this.entryNameBox);
+		this.entriesGroup.Controls.Add(this.entryValuesBox);
+		this.entriesGroup.Controls.Add(this.saveEntryButton);
+		this.entriesGroup.Controls.Add(this.deleteEntriesButton);
+		this.entriesGroup.Location = new Point(384, 6);
+		this.entriesGroup.Size = new Size(370, 420);
+		this.entriesGroup.Name = "groupListOther";
+		this.entriesGroup.TabIndex = 1;
+		this.entriesGroup.Text = "Named entries";
+		// 
+		// entryList
+		// 
+		this.entryList.Location = new Point(8, 20);
+		this.entryList.Size = new Size(354, 220);
+		this.entryList.Name = "ConfigList";
+		this.entryList.TabIndex = 0;
+		this.entryList.FullRowSelect = true;
+		this.entryList.View = View.Details;
+		this.entryList.Columns.Add("Name", 120);
+		this.entryList.Columns.Add("Value", 214);
+		this.entryList.SelectedIndexChanged += this.LoadSelectedEntry;
+		this.entryList.SizeChanged += this.ResizeColumns;
+		// 
+		// entryNameLabel
+		// 
+		this.entryNameLabel.Location = new Point(8, 251);
+		this.entryNameLabel.Size = new Size(50, 17);
+		this.entryNameLabel.Name = "labelSettingTwo";
+		this.entryNameLabel.TabIndex = 1;
+		this.entryNameLabel.Text = "Name:";
+		// 
+		// entryNameBox
+		// 
+		this.entryNameBox.Location = new Point(60, 248);
+		this.entryNameBox.Size = new Size(302, 20);
+		this.entryNameBox.Name = "textLimitFour";
+		this.entryNameBox.TabIndex = 2;
+		this.entryNameBox.Text = "";
+		// 
+		// entryValuesBox
+		// 
+		this.entryValuesBox.Location = new Point(8, 274);
+		this.entryValuesBox.Size = new Size(354, 94);
+		this.entryValuesBox.Name = "textExtras";
+		this.entryValuesBox.TabIndex = 3;
+		this.entryValuesBox.Text = "";
+		this.entryValuesBox.Multiline = true;
+		this.entryValuesBox.ScrollBars = ScrollBars.Vertical;
+		// 
+		// saveEntryButton
+		// 
+		this.saveEntryButton.Location = new Point(8, 376);
+		this.saveEntryButton.Size = new Size(110, 26);
+		this.saveEntryButton.Name = "buttonLimitOne";
+		this.saveEntryButton.TabIndex = 4;
+		this.saveEntryButton.Text = "Save entry";
+		this.saveEntryButton.Click += this.SaveEntry;
+		// 
+		// deleteEntriesButton
+		// 
+		this.deleteEntriesButton.Location = new Point(126, 376);
+		this.deleteEntriesButton.Size = new Size(120, 26);
+		this.deleteEntriesButton.Name = "buttonLimitTwo";
+		this.deleteEntriesButton.TabIndex = 5;
+		this.deleteEntriesButton.Text = "Delete selected";
+		this.deleteEntriesButton.Click += this.DeleteSelectedEntries;
+		// 
+		// restoreDefaultsButton
+		// 
+		this.restoreDefaultsButton.Location = new Point(6, 434);
+		this.restoreDefaultsButton.Size = new Size(150, 26);
+		this.restoreDefaultsButton.Name = "buttonExtrasFour";
+		this.restoreDefaultsButton.TabIndex = 2;
+		this.restoreDefaultsButton.Text = "Restore default lists";
+		this.restoreDefaultsButton.Click += this.RestoreDefaultLists;
+		// 
+		// saveListsButton
+		// 
+		this.saveListsButton.Location = new Point(164, 434);
+		this.saveListsButton.Size = new Size(110, 26);
+		this.saveListsButton.Name = "buttonExtrasFive";
+		this.saveListsButton.TabIndex = 3;
+		this.saveListsButton.Text = "Save lists";
+		this.saveListsButton.Click += this.OnSaveListsClick;
+		// 
+		// fontButton
+		// 
+		this.fontButton.Location = new Point(282, 434);
+		this.fontButton.Size = new Size(90, 26);
+		this.fontButton.Name = "buttonExtrasSix";
+		this.fontButton.TabIndex = 4;
+		this.fontButton.Text = "Font...";
+		this.fontButton.Click += this.OnChooseFontClick;
+		// 
+		// okButton
+		// 
+		this.okButton.Location = new Point(588, 544);
+		this.okButton.Size = new Size(90, 26);
+		this.okButton.Name = "buttonApply";
+		this.okButton.TabIndex = 1;
+		this.okButton.Text = "OK";
+		this.okButton.Click += this.AcceptOptions;
+		// 
+		// cancelButton
+		// 
+		this.cancelButton.Location = new Point(684, 544);
+		this.cancelButton.Size = new Size(90, 26);
+		this.cancelButton.Name = "buttonReset";
+		this.cancelButton.TabIndex = 2;
+		this.cancelButton.Text = "Cancel";
+		this.cancelButton.DialogResult = DialogResult.Cancel;
 		// 
 		// SettingsForm
 		// 
 		this.AutoScaleDimensions = new SizeF(6F, 13F);
 		this.AutoScaleMode = AutoScaleMode.Font;
-		this.CancelButton = this.buttonReset;
+		this.CancelButton = this.cancelButton;
 		this.ClientSize = new Size(780, 580);
 		this.Controls.Add(this.MainTabs);
-		this.Controls.Add(this.buttonApply);
-		this.Controls.Add(this.buttonReset);
+		this.Controls.Add(this.okButton);
+		this.Controls.Add(this.cancelButton);
 		this.FormBorderStyle = FormBorderStyle.FixedDialog;
 		this.MaximizeBox = false;
 		this.MinimizeBox = false;
@@ -2172,64 +2172,64 @@ public partial class SettingsForm : Form
 		this.Text = "Options";
 		this.Load += this.LoadSavedFont;
 		this.VisibleChanged += this.LoadOptions;
-		this.groupListOther.ResumeLayout(false);
-		this.groupListOther.PerformLayout();
-		this.groupListNotes.ResumeLayout(false);
-		this.groupListNotes.PerformLayout();
-		this.tabList.ResumeLayout(false);
-		this.tabList.PerformLayout();
-		this.tabSettings.ResumeLayout(false);
-		this.tabSettings.PerformLayout();
-		this.tabExtras.ResumeLayout(false);
-		this.tabExtras.PerformLayout();
-		this.tabAdvanced.ResumeLayout(false);
-		this.tabAdvanced.PerformLayout();
-		this.groupListEdit.ResumeLayout(false);
-		this.groupListEdit.PerformLayout();
-		this.groupListActions.ResumeLayout(false);
-		this.groupListActions.PerformLayout();
-		this.groupDetailsSix.ResumeLayout(false);
-		this.groupDetailsSix.PerformLayout();
-		this.groupDetailsFive.ResumeLayout(false);
-		this.groupDetailsFive.PerformLayout();
-		this.groupDetailsFour.ResumeLayout(false);
-		this.groupDetailsFour.PerformLayout();
-		this.tabOutput.ResumeLayout(false);
-		this.tabOutput.PerformLayout();
-		this.groupDetailsThree.ResumeLayout(false);
-		this.groupDetailsThree.PerformLayout();
-		this.groupDetailsExtra.ResumeLayout(false);
-		this.groupDetailsExtra.PerformLayout();
-		this.groupDetails.ResumeLayout(false);
-		this.groupDetails.PerformLayout();
-		this.groupMisc.ResumeLayout(false);
-		this.groupMisc.PerformLayout();
-		this.groupOptionsExtra.ResumeLayout(false);
-		this.groupOptionsExtra.PerformLayout();
-		this.tabDetails.ResumeLayout(false);
-		this.tabDetails.PerformLayout();
-		this.tabOptions.ResumeLayout(false);
-		this.tabOptions.PerformLayout();
-		this.groupExclude.ResumeLayout(false);
-		this.groupExclude.PerformLayout();
-		this.groupInclude.ResumeLayout(false);
-		this.groupInclude.PerformLayout();
-		this.groupFilter.ResumeLayout(false);
-		this.groupFilter.PerformLayout();
-		this.groupOptions.ResumeLayout(false);
-		this.groupOptions.PerformLayout();
-		this.groupSecurity.ResumeLayout(false);
-		this.groupSecurity.PerformLayout();
-		this.groupLogging.ResumeLayout(false);
-		this.groupLogging.PerformLayout();
-		this.groupNetwork.ResumeLayout(false);
-		this.groupNetwork.PerformLayout();
-		this.groupGeneral.ResumeLayout(false);
-		this.groupGeneral.PerformLayout();
-		this.tabFilters.ResumeLayout(false);
-		this.tabFilters.PerformLayout();
-		this.tabGeneral.ResumeLayout(false);
-		this.tabGeneral.PerformLayout();
+		this.entriesGroup.ResumeLayout(false);
+		this.entriesGroup.PerformLayout();
+		this.datePatternsGroup.ResumeLayout(false);
+		this.datePatternsGroup.PerformLayout();
+		this.listsTab.ResumeLayout(false);
+		this.listsTab.PerformLayout();
+		this.proxiesTab.ResumeLayout(false);
+		this.proxiesTab.PerformLayout();
+		this.browserTab.ResumeLayout(false);
+		this.browserTab.PerformLayout();
+		this.requestsTab.ResumeLayout(false);
+		this.requestsTab.PerformLayout();
+		this.optionalTermsGroup.ResumeLayout(false);
+		this.optionalTermsGroup.PerformLayout();
+		this.requiredTermsGroup.ResumeLayout(false);
+		this.requiredTermsGroup.PerformLayout();
+		this.headerLinesGroup.ResumeLayout(false);
+		this.headerLinesGroup.PerformLayout();
+		this.replacementsGroup.ResumeLayout(false);
+		this.replacementsGroup.PerformLayout();
+		this.pageMustContainGroup.ResumeLayout(false);
+		this.pageMustContainGroup.PerformLayout();
+		this.textRulesTab.ResumeLayout(false);
+		this.textRulesTab.PerformLayout();
+		this.urlMustNotHaveGroup.ResumeLayout(false);
+		this.urlMustNotHaveGroup.PerformLayout();
+		this.urlMustHaveGroup.ResumeLayout(false);
+		this.urlMustHaveGroup.PerformLayout();
+		this.rejectWordsGroup.ResumeLayout(false);
+		this.rejectWordsGroup.PerformLayout();
+		this.pageKeywordsGroup.ResumeLayout(false);
+		this.pageKeywordsGroup.PerformLayout();
+		this.skipUrlsGroup.ResumeLayout(false);
+		this.skipUrlsGroup.PerformLayout();
+		this.pagesTab.ResumeLayout(false);
+		this.pagesTab.PerformLayout();
+		this.extractionTab.ResumeLayout(false);
+		this.extractionTab.PerformLayout();
+		this.requiredEmailWordsGroup.ResumeLayout(false);
+		this.requiredEmailWordsGroup.PerformLayout();
+		this.emailKeywordsGroup.ResumeLayout(false);
+		this.emailKeywordsGroup.PerformLayout();
+		this.excludedEmailDomainsGroup.ResumeLayout(false);
+		this.excludedEmailDomainsGroup.PerformLayout();
+		this.blockedUrlsGroup.ResumeLayout(false);
+		this.blockedUrlsGroup.PerformLayout();
+		this.excludedWordsGroup.ResumeLayout(false);
+		this.excludedWordsGroup.PerformLayout();
+		this.blockedWordsGroup.ResumeLayout(false);
+		this.blockedWordsGroup.PerformLayout();
+		this.excludedTermsGroup.ResumeLayout(false);
+		this.excludedTermsGroup.PerformLayout();
+		this.filterWordsGroup.ResumeLayout(false);
+		this.filterWordsGroup.PerformLayout();
+		this.filtersTab.ResumeLayout(false);
+		this.filtersTab.PerformLayout();
+		this.crawlTab.ResumeLayout(false);
+		this.crawlTab.PerformLayout();
 		this.MainTabs.ResumeLayout(false);
 		this.ResumeLayout(false);
 	}

@@ -14,7 +14,7 @@ public partial class SettingsForm : Form
     {
         try
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(textSettingSixteen.Text.Trim());
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(proxyTestUrlBox.Text.Trim());
             request.AllowAutoRedirect = true;
             request.UserAgent = UiStrings.ProxyTestUserAgent;
             WebProxy proxy = new WebProxy(((proxyType.Contains(UiStrings.Socks4Type)) ? UiStrings.Socks4Scheme :
@@ -39,34 +39,34 @@ public partial class SettingsForm : Form
         }
         catch (WebException Index)
         {
-            labelSettingTwentySix.Text = UiStrings.ProxyErrorPrefix + host + ":" + port.ToString() + UiStrings.ProxyFailedText + Index.Message;
+            proxyTestStatusLabel.Text = UiStrings.ProxyErrorPrefix + host + ":" + port.ToString() + UiStrings.ProxyFailedText + Index.Message;
             return false;
         }
         catch (Exception ex)
         {
-            labelSettingTwentySix.Text = UiStrings.ProxyErrorPrefix + host + ":" + port.ToString() + UiStrings.ProxyUntestedText + ex.Message;
+            proxyTestStatusLabel.Text = UiStrings.ProxyErrorPrefix + host + ":" + port.ToString() + UiStrings.ProxyUntestedText + ex.Message;
             return false;
         }
         return true;
     }
 
-    private void CheckSelectedProxies()
+    private void TestCheckedProxies()
     {
         try
         {
             // Shown from the list's thread, so the label's handle is made there and the
             // label's Invoke inside the list's Invoke below runs at once.
-            FilterList.Invoke(new MethodInvoker(delegate ()
+            proxyList.Invoke(new MethodInvoker(delegate ()
             {
-                labelSettingTwentySix.Visible = true;
+                proxyTestStatusLabel.Visible = true;
             }));
-            FilterList.Invoke((MethodInvoker)delegate ()
+            proxyList.Invoke((MethodInvoker)delegate ()
             {
-                foreach (ListViewItem item in FilterList.CheckedItems)
+                foreach (ListViewItem item in proxyList.CheckedItems)
                 {
-                    labelSettingTwentySix.Invoke(new MethodInvoker(delegate ()
+                    proxyTestStatusLabel.Invoke(new MethodInvoker(delegate ()
                     {
-                        labelSettingTwentySix.Text = UiStrings.CheckingProxyText + item.SubItems[1].Text;
+                        proxyTestStatusLabel.Text = UiStrings.CheckingProxyText + item.SubItems[1].Text;
                     }));
                     Thread.Sleep(1);
                     Application.DoEvents();
@@ -74,41 +74,41 @@ public partial class SettingsForm : Form
                             TestProxy(item.SubItems[2].Text.Trim(), item.SubItems[1].Text.Trim(), Convert.ToInt32(item.SubItems[3].Text.Trim()),
                             item.SubItems[4].Text.Trim(), item.SubItems[5].Text.Trim()) ?
                             Color.Green : Color.Red;
-                    FilterList.Refresh();
+                    proxyList.Refresh();
                 }
             });
-            labelSettingTwentySix.Invoke(new MethodInvoker(delegate ()
+            proxyTestStatusLabel.Invoke(new MethodInvoker(delegate ()
             {
-                labelSettingTwentySix.Visible = false;
+                proxyTestStatusLabel.Visible = false;
             }));
         }
         catch
         {
-            labelSettingTwentySix.Invoke(new MethodInvoker(delegate ()
+            proxyTestStatusLabel.Invoke(new MethodInvoker(delegate ()
             {
-                labelSettingTwentySix.Visible = false;
+                proxyTestStatusLabel.Visible = false;
             }));
-            buttonSettingFive.Invoke(new MethodInvoker(delegate ()
+            testProxiesButton.Invoke(new MethodInvoker(delegate ()
             {
-                buttonSettingFive.Enabled = true;
+                testProxiesButton.Enabled = true;
             }));
             return;
         }
-        labelSettingTwentySix.Invoke(new MethodInvoker(delegate ()
+        proxyTestStatusLabel.Invoke(new MethodInvoker(delegate ()
         {
-            labelSettingTwentySix.Visible = false;
+            proxyTestStatusLabel.Visible = false;
         }));
-        buttonSettingFive.Invoke(new MethodInvoker(delegate ()
+        testProxiesButton.Invoke(new MethodInvoker(delegate ()
         {
-            buttonSettingFive.Enabled = true;
+            testProxiesButton.Enabled = true;
         }));
     }
 
-    private void OnPrimaryCheckChanged(object sender, EventArgs e)
+    private void OnStopDomainChanged(object sender, EventArgs e)
     {
         try
         {
-            BufferSizeBox.Enabled = UseBufferCheck.Checked;
+            stopDomainResultsBox.Enabled = stopDomainCheck.Checked;
         }
         catch (Exception Index)
         {
@@ -116,11 +116,11 @@ public partial class SettingsForm : Form
         }
     }
 
-    private void OnSecondaryCheckChanged(object sender, EventArgs e)
+    private void OnSkipDomainChanged(object sender, EventArgs e)
     {
         try
         {
-            RetryBox.Enabled = KeepBackupCheck.Checked;
+            skipDomainFailuresBox.Enabled = skipDomainCheck.Checked;
         }
         catch (Exception Index)
         {
@@ -128,12 +128,12 @@ public partial class SettingsForm : Form
         }
     }
 
-    private void StartCheckThread(object sender, EventArgs e)
+    private void StartProxyTest(object sender, EventArgs e)
     {
         try
         {
-            buttonSettingFive.Enabled = false;
-            Thread checkThread = new Thread(CheckSelectedProxies)
+            testProxiesButton.Enabled = false;
+            Thread checkThread = new Thread(TestCheckedProxies)
             {
                 IsBackground = true
             };
@@ -145,42 +145,42 @@ public partial class SettingsForm : Form
         }
     }
 
-    private void AddProxyEntries(object sender, EventArgs e)
+    private void AddDatePatterns(object sender, EventArgs e)
     {
         try
         {
-            if (textExtrasTwo.Text.Trim().Length <= 0)
+            if (datePatternBox.Text.Trim().Length <= 0)
             {
                 MessageBox.Show(UiStrings.EntriesEmptyMessage, UiStrings.EntriesEmptyCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            string[] lines = textExtrasTwo.Text.Trim().Split('\n');
-            if (fontSizeChoices.Count == 0)
+            string[] lines = datePatternBox.Text.Trim().Split('\n');
+            if (changeModeIndexes.Count == 0)
             {
                 for (int i = 0; i < lines.Length; i++)
                 {
-                    ListViewItem existing = listExtras.FindItemWithText(lines[i].Trim());
-                    if (existing == null || !listExtras.Items.Contains(existing))
+                    ListViewItem existing = datePatternList.FindItemWithText(lines[i].Trim());
+                    if (existing == null || !datePatternList.Items.Contains(existing))
                     {
-                        listExtras.Items.Add(new ListViewItem(lines[i] + "")).Checked = true;
+                        datePatternList.Items.Add(new ListViewItem(lines[i] + "")).Checked = true;
                     }
                 }
             }
             else
             {
-                if (lines.Length != lineChoices.Count())
+                if (lines.Length != editedDatePatternIndexes.Count())
                 {
                     MessageBox.Show(UiStrings.LineCountMismatchMessage, UiStrings.LineCountMismatchCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
-                for (int i = 0; i < lineChoices.Count; i++)
+                for (int i = 0; i < editedDatePatternIndexes.Count; i++)
                 {
-                    listExtras.Items[lineChoices[i]].SubItems[0].Text = lines[i].Trim();
+                    datePatternList.Items[editedDatePatternIndexes[i]].SubItems[0].Text = lines[i].Trim();
                 }
             }
-            SaveProxyList();
-            textExtrasTwo.Text = "";
-            lineChoices.Clear();
+            SaveDatePatterns();
+            datePatternBox.Text = "";
+            editedDatePatternIndexes.Clear();
         }
         catch (Exception ex)
         {
@@ -188,22 +188,22 @@ public partial class SettingsForm : Form
         }
     }
 
-    private void CopyCheckedToInput(object sender, EventArgs e)
+    private void EditCheckedDatePatterns(object sender, EventArgs e)
     {
         try
         {
-            textExtrasTwo.Text = "";
-            foreach (ListViewItem item in listExtras.CheckedItems)
+            datePatternBox.Text = "";
+            foreach (ListViewItem item in datePatternList.CheckedItems)
             {
-                if (textExtrasTwo.Text == "")
+                if (datePatternBox.Text == "")
                 {
-                    textExtrasTwo.Text = item.SubItems[0].Text;
+                    datePatternBox.Text = item.SubItems[0].Text;
                 }
                 else
                 {
-                    textExtrasTwo.Text += UiStrings.NewLine + item.SubItems[0].Text;
+                    datePatternBox.Text += UiStrings.NewLine + item.SubItems[0].Text;
                 }
-                lineChoices.Add(item.Index);
+                editedDatePatternIndexes.Add(item.Index);
             }
         }
         catch (Exception Index)
@@ -212,12 +212,12 @@ public partial class SettingsForm : Form
         }
     }
 
-    private string BuildCheckedList()
+    private string BuildCheckedDatePatterns()
     {
         try
         {
             string result = "";
-            foreach (ListViewItem item in listExtras.CheckedItems)
+            foreach (ListViewItem item in datePatternList.CheckedItems)
             {
                 if (result == "")
                 {
@@ -236,13 +236,13 @@ public partial class SettingsForm : Form
         }
     }
 
-    private void ClampPortInput(object sender, EventArgs e)
+    private void ClampRequestTimeout(object sender, EventArgs e)
     {
         try
         {
-            if (MarginBottomBox.Text != "" && Convert.ToInt32(MarginBottomBox.Text) > 300)
+            if (requestTimeoutBox.Text != "" && Convert.ToInt32(requestTimeoutBox.Text) > 300)
             {
-                MarginBottomBox.Text = UiStrings.MaxRequestTimeoutText;
+                requestTimeoutBox.Text = UiStrings.MaxRequestTimeoutText;
             }
         }
         catch (Exception Index)
@@ -251,7 +251,7 @@ public partial class SettingsForm : Form
         }
     }
 
-    private void CopyFilesToDirectory(object sender, EventArgs e)
+    private void RestoreDefaultLists(object sender, EventArgs e)
     {
         try
         {
@@ -268,7 +268,7 @@ public partial class SettingsForm : Form
                 {
                     file.CopyTo(basePath + (basePath.EndsWith("/") ? "" : "/") + file.Name, true);
                 }
-                LoadConfiguration();
+                LoadLists();
             }
         }
         catch (Exception ex)
@@ -277,16 +277,16 @@ public partial class SettingsForm : Form
         }
     }
 
-    private void SyncDependentCheckBoxes(object sender, EventArgs e)
+    private void OnFirstBrowserJobChanged(object sender, EventArgs e)
     {
-        StripCommentsCheck.Enabled = SkipHeaderCheck.Checked;
-        if (AppendCheck.Checked)
+        StripCommentsCheck.Enabled = firstBrowserJobCheck.Checked;
+        if (browserPageLimitCheck.Checked)
         {
-            SkipHeaderCheck.Checked = true;
+            firstBrowserJobCheck.Checked = true;
         }
     }
 
-    private void ImportEntriesFromFile(object sender, EventArgs e)
+    private void ImportProxies(object sender, EventArgs e)
     {
         OpenFileDialog dialog = new OpenFileDialog()
         {
@@ -321,10 +321,10 @@ public partial class SettingsForm : Form
             {
                 continue;
             }
-            ListViewItem item = FilterList.FindItemWithText(parts[1].Trim());
-            if (item == null || !FilterList.Items.Contains(item))
+            ListViewItem item = proxyList.FindItemWithText(parts[1].Trim());
+            if (item == null || !proxyList.Items.Contains(item))
             {
-                ListViewItem newItem = FilterList.Items.Add(new ListViewItem(""));
+                ListViewItem newItem = proxyList.Items.Add(new ListViewItem(""));
                 newItem.SubItems.Add(parts[1].Trim());
                 newItem.SubItems.Add(parts[0].Trim());
                 newItem.SubItems.Add(parts[2].Trim());
@@ -334,9 +334,9 @@ public partial class SettingsForm : Form
         }
     }
 
-    private void ShowAbout(object sender, EventArgs e)
+    private void OnSaveListsClick(object sender, EventArgs e)
     {
-        SaveEntriesToFile();
+        SaveAllLists();
         MessageBox.Show(UiStrings.SavedMessage);
     }
 
@@ -353,7 +353,7 @@ public partial class SettingsForm : Form
             catch (Exception)
             {
             }
-            if (FilterList.CheckedItems.Count == 0 || FilterList.CheckedItems.Count < FilterList.Items.Count)
+            if (proxyList.CheckedItems.Count == 0 || proxyList.CheckedItems.Count < proxyList.Items.Count)
             {
                 isChecked = false;
             }
@@ -377,18 +377,18 @@ public partial class SettingsForm : Form
         e.DrawDefault = true;
     }
 
-    private void UpdateEnabledStates(object sender, EventArgs e)
+    private void OnAdjustSearchDelayChanged(object sender, EventArgs e)
     {
-        LowerLimitBox.Enabled = labelSettingFive.Enabled = UpperLimitBox.Enabled = LoggingCheck.Checked;
-        labelSettingSix.Enabled = LoggingCheck.Checked;
-        labelSettingSeven.Enabled = LoggingCheck.Checked;
+        searchDelayFromBox.Enabled = searchDelayFromLabel.Enabled = searchDelayToBox.Enabled = adjustSearchDelayCheck.Checked;
+        searchDelayToLabel.Enabled = adjustSearchDelayCheck.Checked;
+        searchDelayNoteLabel.Enabled = adjustSearchDelayCheck.Checked;
     }
 
     private void ResizeColumns(object sender, EventArgs e)
     {
-        if (ConfigList != null && ConfigList.Columns.Count > 0)
+        if (entryList != null && entryList.Columns.Count > 0)
         {
-            ConfigList.Columns[1].Width = ConfigList.Width - 140;
+            entryList.Columns[1].Width = entryList.Width - 140;
         }
     }
 
@@ -396,19 +396,19 @@ public partial class SettingsForm : Form
     {
         try
         {
-            string name = textLimitFour.Text.Trim().Replace(UiStrings.OpenBracket, "").Replace(UiStrings.CloseBracket, "").Replace(UiStrings.EqualsSign, "");
+            string name = entryNameBox.Text.Trim().Replace(UiStrings.OpenBracket, "").Replace(UiStrings.CloseBracket, "").Replace(UiStrings.EqualsSign, "");
             if (name == "")
             {
                 MessageBox.Show(UiStrings.EntryNameEmptyMessage, UiStrings.EntryNameEmptyCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            string value = Regex.Replace(textExtras.Text, UiStrings.LineBreakPattern, UiStrings.CarriageReturn);
+            string value = Regex.Replace(entryValuesBox.Text, UiStrings.LineBreakPattern, UiStrings.CarriageReturn);
             if (value == "")
             {
                 MessageBox.Show(UiStrings.EntryValueEmptyMessage, UiStrings.EntryValueEmptyCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            if (lastCheckedIndex == -1)
+            if (editedEntryIndex == -1)
             {
                 string[] values = value.Split('\r');
                 for (int i = 0; i < values.Length; i++)
@@ -417,13 +417,13 @@ public partial class SettingsForm : Form
                     {
                         continue;
                     }
-                    ConfigList.Items.Add(new ListViewItem(name)).SubItems.Add(values[i]);
+                    entryList.Items.Add(new ListViewItem(name)).SubItems.Add(values[i]);
                 }
             }
             else
             {
                 string[] values = value.Split('\r');
-                ListViewItem entry = ConfigList.Items[lastCheckedIndex];
+                ListViewItem entry = entryList.Items[editedEntryIndex];
                 entry.SubItems[0].Text = name;
                 if (values[0] != "")
                 {
@@ -444,13 +444,13 @@ public partial class SettingsForm : Form
                         {
                             continue;
                         }
-                        ConfigList.Items.Add(new ListViewItem(name)).SubItems.Add(values[i]);
+                        entryList.Items.Add(new ListViewItem(name)).SubItems.Add(values[i]);
                     }
                 }
             }
-            textLimitFour.Text = "";
-            textExtras.Text = "";
-            lastCheckedIndex = -1;
+            entryNameBox.Text = "";
+            entryValuesBox.Text = "";
+            editedEntryIndex = -1;
             SaveEntriesToIni();
         }
         catch (Exception Index)
@@ -463,17 +463,17 @@ public partial class SettingsForm : Form
     {
         try
         {
-            foreach (ListViewItem item in ConfigList.SelectedItems)
+            foreach (ListViewItem item in entryList.SelectedItems)
             {
                 if (item.SubItems.Count > 0)
                 {
-                    textLimitFour.Text = item.SubItems[0].Text;
+                    entryNameBox.Text = item.SubItems[0].Text;
                 }
                 if (item.SubItems.Count > 1)
                 {
-                    textExtras.Text = item.SubItems[1].Text;
+                    entryValuesBox.Text = item.SubItems[1].Text;
                 }
-                lastCheckedIndex = item.Index;
+                editedEntryIndex = item.Index;
                 break;
             }
         }
@@ -491,13 +491,13 @@ public partial class SettingsForm : Form
             {
                 return;
             }
-            ConfigList.Invoke(new MethodInvoker(delegate ()
+            entryList.Invoke(new MethodInvoker(delegate ()
             {
-                foreach (ListViewItem item in ConfigList.SelectedItems)
+                foreach (ListViewItem item in entryList.SelectedItems)
                 {
                     item.Remove();
                 }
-                ConfigList.Refresh();
+                entryList.Refresh();
             }));
             SaveEntriesToIni();
         }
@@ -525,7 +525,7 @@ public partial class SettingsForm : Form
                         CrawlerForm.ReadIniValue(section, UiStrings.EntriesValuesKey, "", 10000, CrawlerForm.GetSharedPath(UiStrings.EntriesFile)).Split(separators, StringSplitOptions.None);
                     foreach (var value in values)
                     {
-                        ConfigList.Items.Add(new ListViewItem(section)).SubItems.Add(value);
+                        entryList.Items.Add(new ListViewItem(section)).SubItems.Add(value);
                     }
                 }
             }
@@ -543,9 +543,9 @@ public partial class SettingsForm : Form
             File.Delete(CrawlerForm.GetSharedPath(UiStrings.EntriesFile));
             string iniPath = CrawlerForm.GetSharedPath(UiStrings.EntriesFile);
             string separator = UiStrings.Pipe;
-            for (int i = 0; i < ConfigList.Items.Count; i++)
+            for (int i = 0; i < entryList.Items.Count; i++)
             {
-                ListViewItem item = ConfigList.Items[i];
+                ListViewItem item = entryList.Items[i];
                 string value = CrawlerForm.ReadIniValue(item.SubItems[0].Text, UiStrings.EntriesValuesKey, "", 10000, CrawlerForm.GetSharedPath(UiStrings.EntriesFile));
                 if (!string.IsNullOrEmpty(value))
                 {
@@ -571,10 +571,10 @@ public partial class SettingsForm : Form
             bool isChecked = false;
             try
             {
-                isChecked = Convert.ToBoolean(FilterList.Columns[e.Column].Tag);
+                isChecked = Convert.ToBoolean(proxyList.Columns[e.Column].Tag);
                 if (isChecked == true)
                 {
-                    if (FilterList.CheckedItems.Count < FilterList.Items.Count)
+                    if (proxyList.CheckedItems.Count < proxyList.Items.Count)
                     {
                         isChecked = !isChecked;
                     }
@@ -583,54 +583,54 @@ public partial class SettingsForm : Form
             catch (Exception)
             {
             }
-            FilterList.Columns[e.Column].Tag = !isChecked;
-            foreach (ListViewItem item in FilterList.Items)
+            proxyList.Columns[e.Column].Tag = !isChecked;
+            foreach (ListViewItem item in proxyList.Items)
             {
                 item.Checked = !isChecked;
             }
-            FilterList.Refresh();
-            FilterList.Invalidate();
+            proxyList.Refresh();
+            proxyList.Invalidate();
         }
     }
 
-    private void RefreshList(object sender, ItemCheckedEventArgs e)
+    private void RefreshProxyList(object sender, ItemCheckedEventArgs e)
     {
-        FilterList.Refresh();
+        proxyList.Refresh();
     }
 
-    private void UpdateOptionStates(object sender, EventArgs e)
+    private void OnBrowserScrollPagesChanged(object sender, EventArgs e)
     {
-        if (AppendCheck.Checked)
+        if (browserPageLimitCheck.Checked)
         {
-            labelLimitFour.Enabled = SortCombo.Enabled = labelLimitOne.Enabled = labelLimitTwo.Enabled = TimeoutBox.Enabled = ThreadsBox.Enabled = AppendOutputCheck.Checked;
+            labelLimitFour.Enabled = SortCombo.Enabled = labelLimitOne.Enabled = labelLimitTwo.Enabled = TimeoutBox.Enabled = ThreadsBox.Enabled = browserScrollPagesCheck.Checked;
         }
     }
 
-    private void UpdateAllStates()
+    private void UpdateBrowserStates()
     {
-        labelLimitThree.Enabled = DelayBox.Enabled = AppendOutputCheck.Enabled = AppendCheck.Checked;
-        labelExtrasFifteen.Enabled = StartIndexCombo.Enabled = AppendCheck.Checked;
-        labelLimitFour.Enabled = SortCombo.Enabled = labelLimitOne.Enabled = labelLimitTwo.Enabled = TimeoutBox.Enabled = ThreadsBox.Enabled = AppendOutputCheck.Checked && AppendCheck.Checked;
-        if (AppendCheck.Checked)
+        labelLimitThree.Enabled = DelayBox.Enabled = browserScrollPagesCheck.Enabled = browserPageLimitCheck.Checked;
+        browserPageLimitLabel.Enabled = browserPageLimitCombo.Enabled = browserPageLimitCheck.Checked;
+        labelLimitFour.Enabled = SortCombo.Enabled = labelLimitOne.Enabled = labelLimitTwo.Enabled = TimeoutBox.Enabled = ThreadsBox.Enabled = browserScrollPagesCheck.Checked && browserPageLimitCheck.Checked;
+        if (browserPageLimitCheck.Checked)
         {
-            SkipHeaderCheck.Checked = true;
+            firstBrowserJobCheck.Checked = true;
         }
     }
 
-    private void RefreshStates(object sender, EventArgs e)
+    private void OnBrowserPageLimitChanged(object sender, EventArgs e)
     {
-        UpdateAllStates();
+        UpdateBrowserStates();
     }
 
-    private void ClearInputs(object sender, EventArgs e)
+    private void ClearProxyInputs(object sender, EventArgs e)
     {
         try
         {
-            HostInput.Text = "";
-            CountInput.Text = "";
-            PathInput.Text = "";
-            AgentInput.Text = "";
-            fontSizeChoices.Clear();
+            proxyHostBox.Text = "";
+            proxyPortBox.Text = "";
+            proxyUserBox.Text = "";
+            proxyPasswordBox.Text = "";
+            changeModeIndexes.Clear();
         }
         catch (Exception Index)
         {
@@ -638,9 +638,9 @@ public partial class SettingsForm : Form
         }
     }
 
-    private void SyncFieldEnabled(object sender, EventArgs e)
+    private void OnMustContainInTitleChanged(object sender, EventArgs e)
     {
-        PreserveTimeCheck.Enabled = OverwriteCheck.Checked;
+        mustContainAllCheck.Enabled = mustContainInTitleCheck.Checked;
     }
 
     private void ResizeColumnsSafely()
@@ -757,7 +757,7 @@ public partial class SettingsForm : Form
         }
     }
 
-    private void DeleteCheckedProxies(object sender, EventArgs e)
+    private void DeleteSelectedDatePatterns(object sender, EventArgs e)
     {
         try
         {
@@ -765,16 +765,16 @@ public partial class SettingsForm : Form
             {
                 return;
             }
-            listExtras.Invoke(new MethodInvoker(delegate ()
+            datePatternList.Invoke(new MethodInvoker(delegate ()
             {
-                foreach (ListViewItem item in listExtras.SelectedItems)
+                foreach (ListViewItem item in datePatternList.SelectedItems)
                 {
                     item.Remove();
                 }
 
-                listExtras.Refresh();
+                datePatternList.Refresh();
             }));
-            SaveProxyList();
+            SaveDatePatterns();
         }
         catch (Exception Index)
         {
@@ -782,15 +782,15 @@ public partial class SettingsForm : Form
         }
     }
 
-    private void SaveProxyList()
+    private void SaveDatePatterns()
     {
         try
         {
             File.Delete(CrawlerForm.GetSharedPath(UiStrings.DatePatternsFile));
             string iniPath = CrawlerForm.GetSharedPath(UiStrings.DatePatternsFile);
-            for (int i = 0; i < listExtras.Items.Count; i++)
+            for (int i = 0; i < datePatternList.Items.Count; i++)
             {
-                ListViewItem item = listExtras.Items[i];
+                ListViewItem item = datePatternList.Items[i];
                 CrawlerForm.WriteIniValue(item.SubItems[0].Text.Trim(), UiStrings.EnableKey, (item.Checked) ? UiStrings.TrueText : UiStrings.FalseText, iniPath);
             }
         }
@@ -800,7 +800,7 @@ public partial class SettingsForm : Form
         }
     }
 
-    private void LoadProxyList()
+    private void LoadDatePatterns()
     {
         try
         {
@@ -813,7 +813,7 @@ public partial class SettingsForm : Form
                 foreach (string line in sections)
                 {
                     string name = line.Replace(']', ' ').Replace('[', ' ').Trim();
-                    ListViewItem listItem = listExtras.Items.Add(name);
+                    ListViewItem listItem = datePatternList.Items.Add(name);
                     string state = CrawlerForm.ReadIniValue(name, UiStrings.EnableKey, UiStrings.FalseText, 10000, path);
                     if (state.Length > 0 && state.Contains(UiStrings.TrueText))
                     {

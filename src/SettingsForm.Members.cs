@@ -49,11 +49,11 @@ public partial class SettingsForm : Form
 
 	public bool ShowTitle;
 
-	private List<int> fontSizeChoices = new List<int>();
+	private List<int> changeModeIndexes = new List<int>();
 
-	private List<int> lineChoices = new List<int>();
+	private List<int> editedDatePatternIndexes = new List<int>();
 
-	private int lastCheckedIndex = -1;
+	private int editedEntryIndex = -1;
 
 	private Random agentRandom = new Random();
 
@@ -61,8 +61,8 @@ public partial class SettingsForm : Form
 	{
 		InitializeComponent();
 		crawlerForm = form;
-		LoadConfiguration();
-		UpdateAllStates();
+		LoadLists();
+		UpdateBrowserStates();
 		ExchangeOptions(true);
 	}
 
@@ -75,9 +75,9 @@ public partial class SettingsForm : Form
 		base.Dispose(disposing);
 	}
 
-	public bool IsDryRunEnabled()
+	public bool IsTextLinksEnabled()
 	{
-		return DryRunCheck.Checked;
+		return textLinksCheck.Checked;
 	}
 
 	public bool IsLimitEnabled()
@@ -87,14 +87,14 @@ public partial class SettingsForm : Form
 
 	public bool IsRotationEnabled()
 	{
-		return RotateCheckBox.Checked;
+		return rotateUserAgentCheck.Checked;
 	}
 
 	public void PickRandomAgent()
 	{
-		if (AgentCombo.Items.Count > 0)
+		if (userAgentCombo.Items.Count > 0)
 		{
-			Encoding = AgentCombo.Items[agentRandom.Next(AgentCombo.Items.Count)].ToString();
+			Encoding = userAgentCombo.Items[agentRandom.Next(userAgentCombo.Items.Count)].ToString();
 		}
 	}
 
@@ -103,18 +103,18 @@ public partial class SettingsForm : Form
 		MainTabs.SelectedIndex = index;
 	}
 
-	private void LoadConfiguration()
+	private void LoadLists()
 	{
-		listExtras.Items.Clear();
-		LoadProxyList();
-		ConfigList.Items.Clear();
+		datePatternList.Items.Clear();
+		LoadDatePatterns();
+		entryList.Items.Clear();
 		LoadEntriesFromIni();
 	}
 
-	private void SaveEntriesToFile()
+	private void SaveAllLists()
 	{
 		SaveEntriesToIni();
-		SaveProxyList();
+		SaveDatePatterns();
 	}
 
 	private void AcceptOptions(object sender, EventArgs e)
@@ -136,108 +136,108 @@ public partial class SettingsForm : Form
 	/// </summary>
 	private void ExchangeOptions(bool save)
 	{
-		Exchange(MinSizeBox, ref MinSize, save);
-		Exchange(MinAgeBox, ref MinAge, save);
-		Exchange(MaxSizeBox, ref EndOffset, save);
-		Exchange(MaxAgeBox, ref MaxAge, save);
-		Exchange(MarginLeftBox, ref Height, save);
-		Exchange(MarginTopBox, ref MarginTop, save);
-		Exchange(MarginRightBox, ref MarginRight, save);
-		Exchange(MarginBottomBox, ref MarginBottom2, save);
-		Exchange(RetryTimeoutBox, ref RetryTimeout, save);
-		Exchange(textFieldThree, ref Message, save);
-		Exchange(AgentCombo, ref Encoding, save);
-		Exchange(textFieldOne, ref Mode, save);
-		Exchange(textFieldTwo, ref ExcludePattern, save);
-		Exchange(textFieldFive, ref Caption, save);
-		Exchange(textFieldSix, ref Hint, save);
-		Exchange(SyncCheck, ref LogToFile, save);
-		Exchange(checkExtrasSeven, ref IsDirty, save);
-		Exchange(KeepOnTopCheck, ref EnableNotifications, save);
-		Exchange(checkExtrasFive, ref ShowPreview2, save);
-		Exchange(ProfileBox, ref category, save);
-		Exchange(SuffixBox, ref keywords, save);
-		Exchange(NotesBox, ref notes, save);
-		Exchange(ExcerptBox, ref version, save);
-		Exchange(SignatureBox, ref comment, save);
-		Exchange(OutputBox, ref owner, save);
-		Exchange(LogBox, ref location, save);
-		Exchange(ReportBox, ref reference, save);
-		ExchangeIndex(SourceCombo, ref SortIndex, save);
-		ExchangeIndex(ModeCombo, ref ModeIndex, save);
-		Exchange(checkOptionOne, ref ShowSubtitle, save);
-		Exchange(ShowTitleCheck, ref ShowTitle, save);
-		Exchange(checkOptionThree, ref CaseSensitive2, save);
-		Exchange(checkOptionFour, ref IsCancelled, save);
-		Exchange(ImageWidthCombo, ref ImageWidth, save);
-		Exchange(ImageHeightCombo, ref ImageHeight, save);
-		Exchange(ThumbWidthCombo, ref FirstColumnCount, save);
-		Exchange(ThumbHeightCombo, ref FirstRowCount, save);
-		Exchange(checkOptionFive, ref IsPaused, save);
-		Exchange(checkOptionSix, ref HasErrors, save);
-		ExchangeIndex(QualityCombo, ref LevelOneIndex, save);
-		ExchangeIndex(LevelCombo, ref Level, save);
-		ExchangeIndex(PriorityCombo, ref LevelTwoIndex, save);
-		ExchangeIndex(comboSettingTwo, ref LevelFourIndex, save);
-		ExchangeIndex(comboMode, ref Timeout, save);
-		Exchange(checkOptionSeven, ref EnableShadow, save);
-		Exchange(AllowMultipleCheck, ref AllowMultiple, save);
-		Exchange(MinimizedCheck, ref Minimized, save);
-		Exchange(ColumnsBox, ref Columns, save);
-		Exchange(RowsBox, ref MarginBottom, save);
-		Exchange(LinkCheck, ref AllowUpload, save);
-		Exchange(checkExtrasTwo, ref EnableOutline, save);
-		Exchange(ShowHeaderCheck, ref ShowHidden, save);
-		Exchange(ShowFooterCheck, ref AutoStart, save);
-		Exchange(VerboseCheck, ref Verbose, save);
-		Exchange(TrimCheck, ref IsEnabled, save);
-		Exchange(checkSettingTwentyFive, ref Compact, save);
-		Exchange(ShowDetailsCheck, ref ShowDetails, save);
-		Exchange(checkSettingTwentyFour, ref UseCache, save);
-		Exchange(TitleBox, ref title, save);
-		Exchange(MainTextBox, ref path, save);
-		Exchange(checkDetailThree, ref IsVisible, save);
-		Exchange(checkDetailFour, ref IsActive, save);
-		Exchange(TargetBox, ref Target, save);
-		Exchange(checkDetailFive, ref IsExpanded, save);
-		Exchange(checkDetailSix, ref IsSelected, save);
-		Exchange(SubjectBox, ref author, save);
-		Exchange(RecursiveCheck, ref ReplaceExisting, save);
-		Exchange(DescriptionBox, ref label, save);
-		Exchange(PrefixBox, ref Prefix, save);
-		Exchange(OverwriteCheck, ref OverwriteExisting, save);
-		Exchange(PreserveTimeCheck, ref ShowPreview, save);
-		Exchange(SourceBox, ref source, save);
-		Exchange(HeaderBox, ref tag, save);
-		Exchange(ExpressionBox, ref Format, save);
-		Exchange(FooterBox, ref FooterText, save);
-		Exchange(ShowErrorsCheck, ref ShowErrors, save);
-		Exchange(NotifyCheck, ref Notify, save);
-		Exchange(CaseSensitiveCheck, ref CaseSensitive, save);
-		Exchange(EncryptCheck, ref EncryptOutput, save);
-		Exchange(checkExtrasOne, ref UseRegex, save);
-		Exchange(ConfirmDeleteCheck, ref ConfirmBeforeDelete, save);
-		Exchange(CompressCheck, ref IsValid, save);
-		Exchange(ValidateLinksCheck, ref AllowMultiple2, save);
-		Exchange(ShowStatsCheck, ref ShowStatistics, save);
-		Exchange(UseBufferCheck, ref UseBuffer, save);
-		Exchange(BufferSizeBox, ref BufferSize2, save);
-		Exchange(KeepBackupCheck, ref IncludeSubfolders, save);
-		Exchange(RetryBox, ref BufferSize, save);
-		Exchange(LoggingCheck, ref EnableLogging, save);
-		Exchange(LowerLimitBox, ref LowerLimit, save);
-		Exchange(UpperLimitBox, ref ProcessedBytes, save);
-		Exchange(ShowProgressCheck, ref EnableLogging2, save);
-		Exchange(ReplaceCheck, ref ConfirmExit, save);
-		Exchange(UseHeaderCheck, ref CompressData, save);
-		Exchange(AppendOutputCheck, ref AppendOutput, save);
-		Exchange(checkSettingTwelve, ref IsReadOnly, save);
-		Exchange(textSettingSixteen, ref subtitle, save);
+		Exchange(maxPagesBox, ref MinSize, save);
+		Exchange(maxPagesPerDomainBox, ref MinAge, save);
+		Exchange(searchEnginePagesBox, ref EndOffset, save);
+		Exchange(crawlDelayBox, ref MaxAge, save);
+		Exchange(maxLinksPerPageBox, ref Height, save);
+		Exchange(connectionsPerHostBox, ref MarginTop, save);
+		Exchange(maxMemoryBox, ref MarginRight, save);
+		Exchange(requestTimeoutBox, ref MarginBottom2, save);
+		Exchange(autoSaveRowsBox, ref RetryTimeout, save);
+		Exchange(contentTypesBox, ref Message, save);
+		Exchange(userAgentCombo, ref Encoding, save);
+		Exchange(extraKeywordsBox, ref Mode, save);
+		Exchange(projectNameBox, ref ExcludePattern, save);
+		Exchange(loginUserBox, ref Caption, save);
+		Exchange(loginPasswordBox, ref Hint, save);
+		Exchange(autoSaveCheck, ref LogToFile, save);
+		Exchange(keepResultsOnDiskCheck, ref IsDirty, save);
+		Exchange(saveLinksCheck, ref EnableNotifications, save);
+		Exchange(clearPreviewFileCheck, ref ShowPreview2, save);
+		Exchange(filterWordsBox, ref category, save);
+		Exchange(excludedTermsBox, ref keywords, save);
+		Exchange(blockedWordsBox, ref notes, save);
+		Exchange(excludedWordsBox, ref version, save);
+		Exchange(blockedUrlsBox, ref comment, save);
+		Exchange(excludedEmailDomainsBox, ref owner, save);
+		Exchange(emailKeywordsBox, ref location, save);
+		Exchange(requiredEmailWordsBox, ref reference, save);
+		ExchangeIndex(emailKeywordsMatchCombo, ref SortIndex, save);
+		ExchangeIndex(excludedDomainsMatchCombo, ref ModeIndex, save);
+		Exchange(extractPhonesCheck, ref ShowSubtitle, save);
+		Exchange(extractEmailsCheck, ref ShowTitle, save);
+		Exchange(landlineCheck, ref CaseSensitive2, save);
+		Exchange(mobileCheck, ref IsCancelled, save);
+		Exchange(minPhoneDigitsCombo, ref ImageWidth, save);
+		Exchange(maxPhoneDigitsCombo, ref ImageHeight, save);
+		Exchange(minMobileDigitsCombo, ref FirstColumnCount, save);
+		Exchange(maxMobileDigitsCombo, ref FirstRowCount, save);
+		Exchange(allowExtraDigitCheck, ref IsPaused, save);
+		Exchange(leadingZeroCheck, ref HasErrors, save);
+		ExchangeIndex(maxHyphensCombo, ref LevelOneIndex, save);
+		ExchangeIndex(maxDotsCombo, ref Level, save);
+		ExchangeIndex(maxSpacesCombo, ref LevelTwoIndex, save);
+		ExchangeIndex(maxCommasCombo, ref LevelFourIndex, save);
+		ExchangeIndex(filterWordsMatchCombo, ref Timeout, save);
+		Exchange(requireFilterWordCheck, ref EnableShadow, save);
+		Exchange(sameDomainEmailsCheck, ref AllowMultiple, save);
+		Exchange(verifyEmailDomainsCheck, ref Minimized, save);
+		Exchange(maxEmailUserLengthBox, ref Columns, save);
+		Exchange(maxEmailDomainLengthBox, ref MarginBottom, save);
+		Exchange(numbersInLinksCheck, ref AllowUpload, save);
+		Exchange(officeFilesCheck, ref EnableOutline, save);
+		Exchange(hiddenValuesCheck, ref ShowHidden, save);
+		Exchange(phoneRemoveCssCheck, ref AutoStart, save);
+		Exchange(phoneRemoveScriptsCheck, ref Verbose, save);
+		Exchange(phoneRemoveEntitiesCheck, ref IsEnabled, save);
+		Exchange(alwaysLoginCheck, ref Compact, save);
+		Exchange(emailRemoveCssCheck, ref ShowDetails, save);
+		Exchange(emailRemoveScriptsCheck, ref UseCache, save);
+		Exchange(skipUrlsBox, ref title, save);
+		Exchange(pageKeywordsBox, ref path, save);
+		Exchange(pageKeywordsInTextCheck, ref IsVisible, save);
+		Exchange(pageKeywordsAllCheck, ref IsActive, save);
+		Exchange(rejectWordsBox, ref Target, save);
+		Exchange(rejectWordsInTitleCheck, ref IsExpanded, save);
+		Exchange(rejectWordsAllCheck, ref IsSelected, save);
+		Exchange(urlMustHaveBox, ref author, save);
+		Exchange(onlyUrlsWithWordCheck, ref ReplaceExisting, save);
+		Exchange(urlMustNotHaveBox, ref label, save);
+		Exchange(pageMustContainBox, ref Prefix, save);
+		Exchange(mustContainInTitleCheck, ref OverwriteExisting, save);
+		Exchange(mustContainAllCheck, ref ShowPreview, save);
+		Exchange(replacementsBox, ref source, save);
+		Exchange(headerLinesBox, ref tag, save);
+		Exchange(requiredTermsBox, ref Format, save);
+		Exchange(optionalTermsBox, ref FooterText, save);
+		Exchange(respectRobotsCheck, ref ShowErrors, save);
+		Exchange(ignoreRobotsIfRootDisallowedCheck, ref Notify, save);
+		Exchange(metaNoFollowCheck, ref CaseSensitive, save);
+		Exchange(xRobotsNoFollowCheck, ref EncryptOutput, save);
+		Exchange(anchorNoFollowCheck, ref UseRegex, save);
+		Exchange(sendCookiesCheck, ref ConfirmBeforeDelete, save);
+		Exchange(compressedResponsesCheck, ref IsValid, save);
+		Exchange(checkSslCheck, ref AllowMultiple2, save);
+		Exchange(retryFailedPagesCheck, ref ShowStatistics, save);
+		Exchange(stopDomainCheck, ref UseBuffer, save);
+		Exchange(stopDomainResultsBox, ref BufferSize2, save);
+		Exchange(skipDomainCheck, ref IncludeSubfolders, save);
+		Exchange(skipDomainFailuresBox, ref BufferSize, save);
+		Exchange(adjustSearchDelayCheck, ref EnableLogging, save);
+		Exchange(searchDelayFromBox, ref LowerLimit, save);
+		Exchange(searchDelayToBox, ref ProcessedBytes, save);
+		Exchange(browserForSearchEnginesCheck, ref EnableLogging2, save);
+		Exchange(browserScrollSearchPagesCheck, ref ConfirmExit, save);
+		Exchange(browserForEverySiteCheck, ref CompressData, save);
+		Exchange(browserScrollPagesCheck, ref AppendOutput, save);
+		Exchange(useProxiesCheck, ref IsReadOnly, save);
+		Exchange(proxyTestUrlBox, ref subtitle, save);
 		if (save)
 		{
 			UpdateLimit();
-			PendingLines = listExtras.CheckedItems.Cast<ListViewItem>().Select(item => item.Text.Trim()).Where(line => line.Length > 0).ToList();
-			List<ListViewItem> proxies = FilterList.CheckedItems.Cast<ListViewItem>().ToList();
+			PendingLines = datePatternList.CheckedItems.Cast<ListViewItem>().Select(item => item.Text.Trim()).Where(line => line.Length > 0).ToList();
+			List<ListViewItem> proxies = proxyList.CheckedItems.Cast<ListViewItem>().ToList();
 			NameList = string.Join("\r", proxies.Select(item => item.SubItems[1].Text.Trim()));
 			Password = string.Join("\r", proxies.Select(item => item.SubItems[3].Text.Trim()));
 			Host = string.Join("\r", proxies.Select(item => item.SubItems[4].Text.Trim()));

@@ -275,7 +275,7 @@ public partial class SettingsForm : Form
         /// </summary>
         internal void ShowItemDetail()
         {
-            Owner.labelSettingTwentySix.Text = UiStrings.SelectedItemPrefix + Item.SubItems[0].Text.Trim() + ":" + Item.SubItems[1].Text.Trim();
+            Owner.proxyTestStatusLabel.Text = UiStrings.SelectedItemPrefix + Item.SubItems[0].Text.Trim() + ":" + Item.SubItems[1].Text.Trim();
         }
     }
 

@@ -79,8 +79,8 @@ public partial class SettingsForm : Form
 	public bool CompressData;
 
 	/// <summary>
-	/// Separate from AppendCheck: neither IsAppendEnabled nor UpdateLimit reads or writes this
-	/// field. It takes AppendOutputCheck's state when the dialog is accepted.
+	/// Separate from browserPageLimitCheck: neither IsAppendEnabled nor UpdateLimit reads or writes this
+	/// field. It takes browserScrollPagesCheck's state when the dialog is accepted.
 	/// </summary>
 	public bool AppendOutput;
 
@@ -235,40 +235,40 @@ public partial class SettingsForm : Form
 
 	private TabControl MainTabs;
 
-	private TabPage tabGeneral;
+	private TabPage crawlTab;
 
-	private TabPage tabAdvanced;
+	private TabPage requestsTab;
 
-	private GroupBox groupGeneral;
+	private GroupBox filterWordsGroup;
 
-	private GroupBox groupNetwork;
+	private GroupBox excludedTermsGroup;
 
-	private GroupBox groupLogging;
+	private GroupBox blockedWordsGroup;
 
-	private GroupBox groupSecurity;
+	private GroupBox excludedWordsGroup;
 
-	private Button buttonApply;
+	private Button okButton;
 
-	private Button buttonReset;
+	private Button cancelButton;
 
-	private RichTextBox TitleBox;
+	private RichTextBox skipUrlsBox;
 
-	private RichTextBox ExpressionBox;
+	private RichTextBox requiredTermsBox;
 
-	private RichTextBox SourceBox;
+	private RichTextBox replacementsBox;
 
-	private RichTextBox TargetBox;
+	private RichTextBox rejectWordsBox;
 
-	private TabPage tabOutput;
+	private TabPage textRulesTab;
 
 	/// <summary>
 	/// Written with its full namespace because inside this class the bare name Label resolves to
 	/// the string property of that name declared below, not to the Windows Forms control type.
 	/// Every label field follows the same rule.
 	/// </summary>
-	private System.Windows.Forms.Label labelOutput;
+	private System.Windows.Forms.Label maxPagesLabel;
 
-	private RichTextBox LogBox;
+	private RichTextBox emailKeywordsBox;
 
 	private Button buttonBrowse;
 
@@ -276,217 +276,217 @@ public partial class SettingsForm : Form
 
 	private ComboBox comboEncoding;
 
-	private ComboBox comboMode;
+	private ComboBox filterWordsMatchCombo;
 
-	private System.Windows.Forms.Label labelMode;
+	private System.Windows.Forms.Label maxPagesPerDomainLabel;
 
 	private Button buttonRun;
 
-	private GroupBox groupOptions;
+	private GroupBox blockedUrlsGroup;
 
-	private ComboBox LevelCombo;
+	private ComboBox maxDotsCombo;
 
-	private System.Windows.Forms.Label labelPriority;
+	private System.Windows.Forms.Label searchEnginePagesLabel;
 
-	private ComboBox QualityCombo;
+	private ComboBox maxHyphensCombo;
 
-	private System.Windows.Forms.Label labelLevel;
+	private System.Windows.Forms.Label crawlDelayLabel;
 
-	private ComboBox PriorityCombo;
+	private ComboBox maxSpacesCombo;
 
-	private System.Windows.Forms.Label labelTarget;
+	private System.Windows.Forms.Label maxLinksPerPageLabel;
 
-	private GroupBox groupFilter;
+	private GroupBox excludedEmailDomainsGroup;
 
-	private ComboBox ImageHeightCombo;
+	private ComboBox maxPhoneDigitsCombo;
 
-	private System.Windows.Forms.Label labelFilter;
+	private System.Windows.Forms.Label connectionsPerHostLabel;
 
-	private ComboBox ImageWidthCombo;
+	private ComboBox minPhoneDigitsCombo;
 
-	private System.Windows.Forms.Label labelSort;
+	private System.Windows.Forms.Label maxMemoryLabel;
 
-	private TabPage tabFilters;
+	private TabPage filtersTab;
 
-	private GroupBox groupInclude;
+	private GroupBox emailKeywordsGroup;
 
-	private RichTextBox NotesBox;
+	private RichTextBox blockedWordsBox;
 
-	private GroupBox groupExclude;
+	private GroupBox requiredEmailWordsGroup;
 
-	private RichTextBox SuffixBox;
+	private RichTextBox excludedTermsBox;
 
-	private TabPage tabOptions;
+	private TabPage extractionTab;
 
-	private CheckBox checkOptionOne;
+	private CheckBox extractPhonesCheck;
 
 	private CheckBox checkOptionTwo;
 
-	private CheckBox checkOptionThree;
+	private CheckBox landlineCheck;
 
-	private CheckBox checkOptionFour;
+	private CheckBox mobileCheck;
 
-	private CheckBox checkOptionFive;
+	private CheckBox allowExtraDigitCheck;
 
-	private CheckBox checkOptionSix;
+	private CheckBox leadingZeroCheck;
 
-	private CheckBox checkOptionSeven;
+	private CheckBox requireFilterWordCheck;
 
-	private GroupBox groupOptionsExtra;
+	private GroupBox skipUrlsGroup;
 
 	private CheckBox checkOptionEight;
 
-	private GroupBox groupMisc;
+	private GroupBox pageKeywordsGroup;
 
-	private TextBox textFieldOne;
+	private TextBox extraKeywordsBox;
 
-	private TextBox textFieldTwo;
+	private TextBox projectNameBox;
 
-	private System.Windows.Forms.Label labelFieldTwo;
+	private System.Windows.Forms.Label requestTimeoutLabel;
 
-	private TextBox textFieldThree;
+	private TextBox contentTypesBox;
 
-	private System.Windows.Forms.Label labelFieldThree;
+	private System.Windows.Forms.Label autoSaveRowsLabel;
 
-	private System.Windows.Forms.Label labelFieldFour;
+	private System.Windows.Forms.Label contentTypesLabel;
 
-	private System.Windows.Forms.Label labelFieldFive;
+	private System.Windows.Forms.Label userAgentLabel;
 
 	private TextBox ExcludeBox;
 
-	private System.Windows.Forms.Label labelFieldSix;
+	private System.Windows.Forms.Label extraKeywordsLabel;
 
-	private System.Windows.Forms.Label labelFieldSeven;
+	private System.Windows.Forms.Label projectNameLabel;
 
-	private TextBox textFieldFive;
+	private TextBox loginUserBox;
 
-	private TextBox textFieldSix;
+	private TextBox loginPasswordBox;
 
-	private System.Windows.Forms.Label labelFieldEight;
+	private System.Windows.Forms.Label loginUserLabel;
 
 	private TextBox textFieldSeven;
 
-	private ComboBox ModeCombo;
+	private ComboBox excludedDomainsMatchCombo;
 
-	private System.Windows.Forms.Label labelFieldNine;
+	private System.Windows.Forms.Label loginPasswordLabel;
 
-	private TabPage tabDetails;
+	private TabPage pagesTab;
 
-	private GroupBox groupDetails;
+	private GroupBox rejectWordsGroup;
 
-	private System.Windows.Forms.Label labelDetailOne;
+	private System.Windows.Forms.Label filterWordsMatchLabel;
 
-	private RichTextBox PrefixBox;
+	private RichTextBox pageMustContainBox;
 
-	private System.Windows.Forms.Label labelDetailTwo;
+	private System.Windows.Forms.Label emailKeywordsMatchLabel;
 
-	private GroupBox groupDetailsExtra;
+	private GroupBox urlMustHaveGroup;
 
-	private RichTextBox FooterBox;
+	private RichTextBox optionalTermsBox;
 
-	private RichTextBox HeaderBox;
+	private RichTextBox headerLinesBox;
 
-	private GroupBox groupDetailsThree;
+	private GroupBox urlMustNotHaveGroup;
 
-	private RichTextBox DescriptionBox;
+	private RichTextBox urlMustNotHaveBox;
 
-	private GroupBox groupDetailsFour;
+	private GroupBox pageMustContainGroup;
 
-	private GroupBox groupDetailsFive;
+	private GroupBox replacementsGroup;
 
-	private RichTextBox SubjectBox;
+	private RichTextBox urlMustHaveBox;
 
-	private CheckBox RecursiveCheck;
+	private CheckBox onlyUrlsWithWordCheck;
 
-	private CheckBox CaseSensitiveCheck;
+	private CheckBox metaNoFollowCheck;
 
-	private System.Windows.Forms.Label labelDetailThree;
+	private System.Windows.Forms.Label excludedDomainsMatchLabel;
 
-	private System.Windows.Forms.Label labelDetailFour;
+	private System.Windows.Forms.Label phoneDigitsFromLabel;
 
-	private System.Windows.Forms.Label labelDetailFive;
+	private System.Windows.Forms.Label phoneDigitsToLabel;
 
-	private GroupBox groupDetailsSix;
+	private GroupBox headerLinesGroup;
 
-	private CheckBox checkDetailThree;
+	private CheckBox pageKeywordsInTextCheck;
 
-	private CheckBox checkDetailFour;
+	private CheckBox pageKeywordsAllCheck;
 
-	private CheckBox checkDetailFive;
+	private CheckBox rejectWordsInTitleCheck;
 
-	private CheckBox checkDetailSix;
+	private CheckBox rejectWordsAllCheck;
 
-	private TabPage tabList;
+	private TabPage listsTab;
 
-	private System.Windows.Forms.Label labelList;
+	private System.Windows.Forms.Label mobileDigitsFromLabel;
 
 	private ListView ExtensionList;
 
-	private GroupBox groupListActions;
+	private GroupBox requiredTermsGroup;
 
 	private Button buttonListAdd;
 
 	private TextBox textListOne;
 
-	private System.Windows.Forms.Label labelListTwo;
+	private System.Windows.Forms.Label mobileDigitsToLabel;
 
 	private TextBox textListTwo;
 
-	private System.Windows.Forms.Label labelListThree;
+	private System.Windows.Forms.Label maxHyphensLabel;
 
-	private GroupBox groupListEdit;
+	private GroupBox optionalTermsGroup;
 
 	private TextBox textListThree;
 
 	private Button buttonListRemove;
 
-	private GroupBox groupListNotes;
+	private GroupBox datePatternsGroup;
 
-	private RichTextBox ProfileBox;
+	private RichTextBox filterWordsBox;
 
-	private GroupBox groupListOther;
+	private GroupBox entriesGroup;
 
-	private System.Windows.Forms.Label labelListFour;
+	private System.Windows.Forms.Label maxDotsLabel;
 
-	private System.Windows.Forms.Label labelListFive;
+	private System.Windows.Forms.Label maxSpacesLabel;
 
-	private System.Windows.Forms.Label labelListSix;
+	private System.Windows.Forms.Label maxCommasLabel;
 
-	private System.Windows.Forms.Label labelListSeven;
+	private System.Windows.Forms.Label maxEmailUserLengthLabel;
 
-	private RichTextBox OutputBox;
+	private RichTextBox excludedEmailDomainsBox;
 
 	private GroupBox groupListOptions;
 
 	private GroupBox groupListExtra;
 
-	private System.Windows.Forms.Label labelListEight;
+	private System.Windows.Forms.Label maxEmailDomainLengthLabel;
 
-	private TextBox MarginLeftBox;
+	private TextBox maxLinksPerPageBox;
 
-	private TextBox MarginTopBox;
+	private TextBox connectionsPerHostBox;
 
-	private System.Windows.Forms.Label labelListNine;
+	private System.Windows.Forms.Label proxyTestUrlLabel;
 
-	private System.Windows.Forms.Label labelListTen;
+	private System.Windows.Forms.Label proxyHostLabel;
 
-	private System.Windows.Forms.Label labelListEleven;
+	private System.Windows.Forms.Label proxyPortLabel;
 
-	private TextBox MarginBottomBox;
+	private TextBox requestTimeoutBox;
 
-	private TextBox MarginRightBox;
+	private TextBox maxMemoryBox;
 
-	private System.Windows.Forms.Label labelListTwelve;
+	private System.Windows.Forms.Label proxyUserLabel;
 
-	private System.Windows.Forms.Label labelSettingOne;
+	private System.Windows.Forms.Label proxyPasswordLabel;
 
 	private GroupBox groupSettingOne;
 
-	private CheckBox ValidateLinksCheck;
+	private CheckBox checkSslCheck;
 
 	private TextBox ReplacementBox;
 
-	private System.Windows.Forms.Label labelSettingTwo;
+	private System.Windows.Forms.Label entryNameLabel;
 
 	private TextBox PatternBox;
 
@@ -494,89 +494,89 @@ public partial class SettingsForm : Form
 
 	private GroupBox groupSettingTwo;
 
-	private CheckBox ShowErrorsCheck;
+	private CheckBox respectRobotsCheck;
 
-	private CheckBox NotifyCheck;
+	private CheckBox ignoreRobotsIfRootDisallowedCheck;
 
-	private CheckBox ConfirmDeleteCheck;
+	private CheckBox sendCookiesCheck;
 
-	private CheckBox VerboseCheck;
+	private CheckBox phoneRemoveScriptsCheck;
 
-	private CheckBox ShowProgressCheck;
+	private CheckBox browserForSearchEnginesCheck;
 
 	private CheckBox ShowPreviewCheck;
 
-	private CheckBox EncryptCheck;
+	private CheckBox xRobotsNoFollowCheck;
 
-	private CheckBox CompressCheck;
+	private CheckBox compressedResponsesCheck;
 
 	private System.Windows.Forms.Label labelSettingFour;
 
-	private System.Windows.Forms.Label labelSettingFive;
+	private System.Windows.Forms.Label searchDelayFromLabel;
 
-	private TextBox UpperLimitBox;
+	private TextBox searchDelayToBox;
 
-	private System.Windows.Forms.Label labelSettingSix;
+	private System.Windows.Forms.Label searchDelayToLabel;
 
-	private TextBox LowerLimitBox;
+	private TextBox searchDelayFromBox;
 
-	private System.Windows.Forms.Label labelSettingSeven;
+	private System.Windows.Forms.Label searchDelayNoteLabel;
 
 	private System.Windows.Forms.Label labelSettingEight;
 
-	private TextBox BufferSizeBox;
+	private TextBox stopDomainResultsBox;
 
-	private CheckBox UseBufferCheck;
+	private CheckBox stopDomainCheck;
 
-	private TextBox MaxSizeBox;
+	private TextBox searchEnginePagesBox;
 
 	private System.Windows.Forms.Label labelSettingNine;
 
-	private CheckBox RotateCheckBox;
+	private CheckBox rotateUserAgentCheck;
 
 	private System.Windows.Forms.Label labelSettingTen;
 
-	private ComboBox AgentCombo;
+	private ComboBox userAgentCombo;
 
-	private TextBox MaxAgeBox;
+	private TextBox crawlDelayBox;
 
 	private System.Windows.Forms.Label labelSettingEleven;
 
 	private System.Windows.Forms.Label labelSettingTwelve;
 
-	private TextBox MinSizeBox;
+	private TextBox maxPagesBox;
 
-	private TextBox MinAgeBox;
+	private TextBox maxPagesPerDomainBox;
 
 	private System.Windows.Forms.Label labelSettingThirteen;
 
 	private System.Windows.Forms.Label labelSettingFourteen;
 
-	private TabPage tabSettings;
+	private TabPage proxiesTab;
 
 	private Button buttonSettingOne;
 
 	private Button buttonSettingTwo;
 
-	private Button buttonSettingThree;
+	private Button clearProxyInputsButton;
 
-	private ListView FilterList;
+	private ListView proxyList;
 
 	private GroupBox groupSettingsList;
 
-	private CheckBox checkSettingTwelve;
+	private CheckBox useProxiesCheck;
 
-	private TextBox CountInput;
+	private TextBox proxyPortBox;
 
 	private System.Windows.Forms.Label labelSettingFifteen;
 
-	private TextBox AgentInput;
+	private TextBox proxyPasswordBox;
 
 	private System.Windows.Forms.Label labelSettingSixteen;
 
-	private TextBox HostInput;
+	private TextBox proxyHostBox;
 
-	private TextBox PathInput;
+	private TextBox proxyUserBox;
 
 	private System.Windows.Forms.Label labelSettingSeventeen;
 
@@ -588,21 +588,21 @@ public partial class SettingsForm : Form
 
 	private System.Windows.Forms.Label labelSettingNineteen;
 
-	private ComboBox comboSettingTwo;
+	private ComboBox maxCommasCombo;
 
 	private System.Windows.Forms.Label labelSettingTwenty;
 
-	private RichTextBox ExcerptBox;
+	private RichTextBox excludedWordsBox;
 
-	private TextBox ColumnsBox;
+	private TextBox maxEmailUserLengthBox;
 
 	private System.Windows.Forms.Label labelSettingTwentyOne;
 
-	private CheckBox AllowMultipleCheck;
+	private CheckBox sameDomainEmailsCheck;
 
-	private Button buttonSettingFour;
+	private Button importProxiesButton;
 
-	private TextBox textSettingSixteen;
+	private TextBox proxyTestUrlBox;
 
 	private System.Windows.Forms.Label labelSettingTwentyTwo;
 
@@ -612,25 +612,25 @@ public partial class SettingsForm : Form
 
 	private System.Windows.Forms.Label labelSettingTwentyFive;
 
-	private Button buttonSettingFive;
+	private Button testProxiesButton;
 
-	private System.Windows.Forms.Label labelSettingTwentySix;
+	private System.Windows.Forms.Label proxyTestStatusLabel;
 
 	private GroupBox groupSettingsMore;
 
-	private CheckBox SyncCheck;
+	private CheckBox autoSaveCheck;
 
-	private RichTextBox SignatureBox;
+	private RichTextBox blockedUrlsBox;
 
-	private CheckBox KeepOnTopCheck;
+	private CheckBox saveLinksCheck;
 
 	private GroupBox groupSettingsOther;
 
 	private System.Windows.Forms.Label labelSettingTwentySeven;
 
-	private RichTextBox MainTextBox;
+	private RichTextBox pageKeywordsBox;
 
-	private ComboBox SourceCombo;
+	private ComboBox emailKeywordsMatchCombo;
 
 	private System.Windows.Forms.Label labelSettingTwentyEight;
 
@@ -642,45 +642,45 @@ public partial class SettingsForm : Form
 
 	private System.Windows.Forms.Label labelSettingThirty;
 
-	private CheckBox ShowHeaderCheck;
+	private CheckBox hiddenValuesCheck;
 
-	private CheckBox ShowFooterCheck;
+	private CheckBox phoneRemoveCssCheck;
 
-	private CheckBox ShowTitleCheck;
+	private CheckBox extractEmailsCheck;
 
 	private System.Windows.Forms.Label labelSettingThirtyOne;
 
-	private TextBox RetryTimeoutBox;
+	private TextBox autoSaveRowsBox;
 
 	private CheckBox UseTimeoutCheck;
 
-	private CheckBox UseHeaderCheck;
+	private CheckBox browserForEverySiteCheck;
 
 	private CheckBox LimitCheckBox;
 
-	private CheckBox ShowDetailsCheck;
+	private CheckBox emailRemoveCssCheck;
 
-	private CheckBox checkSettingTwentyFour;
+	private CheckBox emailRemoveScriptsCheck;
 
-	private CheckBox checkSettingTwentyFive;
+	private CheckBox alwaysLoginCheck;
 
-	private CheckBox TrimCheck;
+	private CheckBox phoneRemoveEntitiesCheck;
 
 	/// <summary>
-	/// Read by UpdateLimit only when AppendCheck is cleared. With append on, this box has no effect
+	/// Read by UpdateLimit only when browserPageLimitCheck is cleared. With append on, this box has no effect
 	/// on Limit.
 	/// </summary>
-	private CheckBox SkipHeaderCheck;
+	private CheckBox firstBrowserJobCheck;
 
-	private TabPage tabExtras;
+	private TabPage browserTab;
 
 	private GroupBox groupExtras;
 
-	private TextBox textExtras;
+	private TextBox entryValuesBox;
 
-	private ComboBox ThumbHeightCombo;
+	private ComboBox maxMobileDigitsCombo;
 
-	private ComboBox ThumbWidthCombo;
+	private ComboBox minMobileDigitsCombo;
 
 	private System.Windows.Forms.Label labelExtrasOne;
 
@@ -688,11 +688,11 @@ public partial class SettingsForm : Form
 
 	private GroupBox groupExtrasTwo;
 
-	private CheckBox checkExtrasOne;
+	private CheckBox anchorNoFollowCheck;
 
 	private System.Windows.Forms.Label labelExtrasThree;
 
-	private CheckBox checkExtrasTwo;
+	private CheckBox officeFilesCheck;
 
 	private CheckBox checkExtrasThree;
 
@@ -700,7 +700,7 @@ public partial class SettingsForm : Form
 
 	private GroupBox groupExtrasThree;
 
-	private RichTextBox ReportBox;
+	private RichTextBox requiredEmailWordsBox;
 
 	private CheckBox StartPausedCheck;
 
@@ -710,55 +710,55 @@ public partial class SettingsForm : Form
 
 	private GroupBox groupExtrasFour;
 
-	private TextBox textExtrasTwo;
+	private TextBox datePatternBox;
 
-	private ListView listExtras;
+	private ListView datePatternList;
 
-	private Button buttonExtrasOne;
+	private Button addDatePatternsButton;
 
-	private Button buttonExtrasTwo;
+	private Button editDatePatternsButton;
 
-	private Button buttonExtrasThree;
+	private Button deleteDatePatternsButton;
 
 	private System.Windows.Forms.Label labelExtrasSix;
 
-	private CheckBox checkExtrasFive;
+	private CheckBox clearPreviewFileCheck;
 
-	private CheckBox LinkCheck;
+	private CheckBox numbersInLinksCheck;
 
 	private TableLayoutPanel layoutExtras;
 
-	private CheckBox checkExtrasSeven;
+	private CheckBox keepResultsOnDiskCheck;
 
 	private System.Windows.Forms.Label labelExtrasSeven;
 
-	private TextBox RetryBox;
+	private TextBox skipDomainFailuresBox;
 
-	private CheckBox KeepBackupCheck;
+	private CheckBox skipDomainCheck;
 
-	private CheckBox LoggingCheck;
+	private CheckBox adjustSearchDelayCheck;
 
-	private Button buttonExtrasFour;
+	private Button restoreDefaultsButton;
 
-	private CheckBox ReplaceCheck;
+	private CheckBox browserScrollSearchPagesCheck;
 
-	private Button buttonExtrasFive;
+	private Button saveListsButton;
 
 	private System.Windows.Forms.Label labelExtrasEight;
 
-	private Button buttonExtrasSix;
+	private Button fontButton;
 
-	private CheckBox MinimizedCheck;
+	private CheckBox verifyEmailDomainsCheck;
 
-	private TextBox RowsBox;
+	private TextBox maxEmailDomainLengthBox;
 
 	private System.Windows.Forms.Label labelExtrasNine;
 
-	private CheckBox ShowStatsCheck;
+	private CheckBox retryFailedPagesCheck;
 
 	private System.Windows.Forms.Label labelExtrasTen;
 
-	private CheckBox OverwriteCheck;
+	private CheckBox mustContainInTitleCheck;
 
 	private CheckBox checkExtrasFourteen;
 
@@ -770,7 +770,7 @@ public partial class SettingsForm : Form
 
 	private CheckBox checkExtrasSeventeen;
 
-	private CheckBox PreserveTimeCheck;
+	private CheckBox mustContainAllCheck;
 
 	private CheckBox StripCommentsCheck;
 
@@ -786,25 +786,25 @@ public partial class SettingsForm : Form
 
 	private System.Windows.Forms.Label labelExtrasFourteen;
 
-	private System.Windows.Forms.Label labelExtrasFifteen;
+	private System.Windows.Forms.Label browserPageLimitLabel;
 
 	/// <summary>
 	/// Its zero-based SelectedIndex becomes the one-based starting row in UpdateLimit. With no item
 	/// selected, SelectedIndex is -1, which yields 0.
 	/// </summary>
-	private ComboBox StartIndexCombo;
+	private ComboBox browserPageLimitCombo;
 
 	/// <summary>
-	/// The box that both IsAppendEnabled and UpdateLimit read. AppendOutputCheck below is a
+	/// The box that both IsAppendEnabled and UpdateLimit read. browserScrollPagesCheck below is a
 	/// different control and does not drive either method.
 	/// </summary>
-	private CheckBox AppendCheck;
+	private CheckBox browserPageLimitCheck;
 
 	/// <summary>
-	/// Not read by any method shown here. Only AppendCheck decides the append result and the
+	/// Not read by any method shown here. Only browserPageLimitCheck decides the append result and the
 	/// starting row.
 	/// </summary>
-	private CheckBox AppendOutputCheck;
+	private CheckBox browserScrollPagesCheck;
 
 	private GroupBox groupLimits;
 
@@ -828,17 +828,17 @@ public partial class SettingsForm : Form
 
 	private System.Windows.Forms.Label labelLimitFour;
 
-	private ListView ConfigList;
+	private ListView entryList;
 
-	private Button buttonLimitOne;
+	private Button saveEntryButton;
 
-	private Button buttonLimitTwo;
+	private Button deleteEntriesButton;
 
 	private Button buttonLimitThree;
 
 	private System.Windows.Forms.Label labelLimitFive;
 
-	private TextBox textLimitFour;
+	private TextBox entryNameBox;
 
 	private System.Windows.Forms.Label labelLimitSix;
 
@@ -854,7 +854,7 @@ public partial class SettingsForm : Form
 
 	private RadioButton radioThree;
 
-	private CheckBox DryRunCheck;
+	private CheckBox textLinksCheck;
 
 	/// <summary>
 	/// Like every string property here, it only stores its value. Setting Title does not change the
@@ -1004,11 +1004,11 @@ public partial class SettingsForm : Form
 
 	/// <summary>
 	/// Reads the checkbox each time it is called instead of caching it, so the answer always
-	/// matches the box at the moment of the call. It returns the same value as AppendCheck.Checked.
+	/// matches the box at the moment of the call. It returns the same value as browserPageLimitCheck.Checked.
 	/// </summary>
 	public bool IsAppendEnabled()
 	{
-		if (AppendCheck.Checked)
+		if (browserPageLimitCheck.Checked)
 		{
 			return true;
 		}
@@ -1022,17 +1022,17 @@ public partial class SettingsForm : Form
 	/// </summary>
 	public void UpdateLimit()
 	{
-		if (AppendCheck.Checked)
+		if (browserPageLimitCheck.Checked)
 		{
 			// Converts the zero-based combo position to a one-based row. For example, selecting
 			// the third entry gives SelectedIndex 2, so Limit is 3. With no selection, -1 + 1
 			// gives 0, the same as the no-option case.
-			Limit = StartIndexCombo.SelectedIndex + 1;
+			Limit = browserPageLimitCombo.SelectedIndex + 1;
 		}
-		else if (SkipHeaderCheck.Checked)
+		else if (firstBrowserJobCheck.Checked)
 		{
 			// Reached only when append is off. A fixed 1 here means one leading row is skipped and
-			// StartIndexCombo is ignored.
+			// browserPageLimitCombo is ignored.
 			Limit = 1;
 		}
 		else

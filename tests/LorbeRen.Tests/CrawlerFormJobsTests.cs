@@ -100,7 +100,7 @@ namespace LorbeRen.Tests
 			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 			{
 				SettingsForm options = Reach.Get<SettingsForm>(form, "options");
-				Reach.Get<TextBox>(options, "textFieldOne").Text = "Shops!Trades";
+				Reach.Get<TextBox>(options, "extraKeywordsBox").Text = "Shops!Trades";
 				Reach.Call(options, "AcceptOptions", null, EventArgs.Empty);
 				// The location picker: country, state, two postcodes and a city.
 				ui.OnDialog = d =>
@@ -251,11 +251,11 @@ namespace LorbeRen.Tests
 					// Page URLs must have "shop" and must not have "private" (DoWork hands them to
 					// the crawler); e-mails must begin with a keyword filter, and those ending in an
 					// excluded domain are dropped.
-					Reach.Get<RichTextBox>(options, "SubjectBox").Text = "shop";
-					Reach.Get<RichTextBox>(options, "DescriptionBox").Text = "private";
-					Reach.Get<ComboBox>(options, "SourceCombo").SelectedIndex = 0;
-					Reach.Get<ComboBox>(options, "ModeCombo").SelectedIndex = 1;
-					Reach.Get<TextBox>(options, "MaxAgeBox").Text = "0";
+					Reach.Get<RichTextBox>(options, "urlMustHaveBox").Text = "shop";
+					Reach.Get<RichTextBox>(options, "urlMustNotHaveBox").Text = "private";
+					Reach.Get<ComboBox>(options, "emailKeywordsMatchCombo").SelectedIndex = 0;
+					Reach.Get<ComboBox>(options, "excludedDomainsMatchCombo").SelectedIndex = 1;
+					Reach.Get<TextBox>(options, "crawlDelayBox").Text = "0";
 					Reach.Call(options, "AcceptOptions", null, EventArgs.Empty);
 					// The lists the start fills from these options, and at least 12 digits per phone.
 					Reach.Set(form, "KeywordFilters", new List<string> { "info", "spam", "boss", "desk" });
@@ -325,7 +325,7 @@ namespace LorbeRen.Tests
 				FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 				{
 					// One page at a time, 300 ms apart.
-					Reach.Get<TextBox>(Reach.Get<SettingsForm>(form, "options"), "MaxAgeBox").Text = "300";
+					Reach.Get<TextBox>(Reach.Get<SettingsForm>(form, "options"), "crawlDelayBox").Text = "300";
 					Reach.Call(Reach.Get<SettingsForm>(form, "options"), "AcceptOptions", null, EventArgs.Empty);
 					ComboBox threads = Reach.Get<ComboBox>(form, "PageLimitBox");
 					threads.SelectedIndex = threads.Items.IndexOf("1");

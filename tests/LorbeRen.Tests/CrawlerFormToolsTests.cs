@@ -37,8 +37,8 @@ namespace LorbeRen.Tests
 					dialogs.Add(d.GetType().Name);
 					if (d is SettingsForm)
 					{
-						Reach.Get<CheckBox>(d, "checkOptionOne").Checked = true;
-						Reach.Get<CheckBox>(d, "ShowTitleCheck").Checked = true;
+						Reach.Get<CheckBox>(d, "extractPhonesCheck").Checked = true;
+						Reach.Get<CheckBox>(d, "extractEmailsCheck").Checked = true;
 						Reach.Call(d, "AcceptOptions", null, EventArgs.Empty);
 					}
 					else
@@ -150,7 +150,7 @@ namespace LorbeRen.Tests
 				// Reset with the options' saved-job choice set: the data file and the registration
 				// details go, and the window closes as answered.
 				SettingsForm options = Reach.Get<SettingsForm>(form, "options");
-				Reach.Get<CheckBox>(options, "ShowProgressCheck").Checked = true;
+				Reach.Get<CheckBox>(options, "browserForSearchEnginesCheck").Checked = true;
 				Reach.Call(options, "AcceptOptions", null, EventArgs.Empty);
 				string registration = CrawlerForm.GetSharedPath(UiStrings.ResetScope), data = (string)Reach.Call(form, "GetDataPath", "deg");
 				File.WriteAllText(registration, "[Registration]\nUser=someone\n");
@@ -183,23 +183,23 @@ namespace LorbeRen.Tests
 						}
 						// Proxy test of a page elsewhere (never reached but through the proxy, as loopback
 						// addresses bypass proxies): the site as proxy passes, a closed port fails.
-						Reach.Get<TextBox>(d, "textSettingSixteen").Text = "http://page.test/a";
-						proxies = Reach.Get<ListView>(d, "FilterList");
+						Reach.Get<TextBox>(d, "proxyTestUrlBox").Text = "http://page.test/a";
+						proxies = Reach.Get<ListView>(d, "proxyList");
 						foreach (string port in new[] { new Uri(site.Root).Port.ToString(), "1" })
 						{
 							proxies.Items.Add(new ListViewItem(new[] { "", "127.0.0.1", "http", port, "", "" })).Checked = true;
 						}
 						// Its proxies tab's button.
-						Reach.Get<TabControl>(d, "MainTabs").SelectedTab = Reach.Get<TabPage>(d, "tabSettings");
+						Reach.Get<TabControl>(d, "MainTabs").SelectedTab = Reach.Get<TabPage>(d, "proxiesTab");
 						ui.Pump(200);
-						Reach.Get<Button>(d, "buttonSettingFive").PerformClick();
-						Assert.True(ui.WaitUntil(() => Reach.Get<Button>(d, "buttonSettingFive").Enabled, 20));
-						Assert.False(Reach.Get<Label>(d, "labelSettingTwentySix").Visible);
+						Reach.Get<Button>(d, "testProxiesButton").PerformClick();
+						Assert.True(ui.WaitUntil(() => Reach.Get<Button>(d, "testProxiesButton").Enabled, 20));
+						Assert.False(Reach.Get<Label>(d, "proxyTestStatusLabel").Visible);
 						// The list and the entries editor, each saved as it changes.
-						Reach.Get<TextBox>(d, "textExtrasTwo").Text = "2024-01-01";
-						Reach.Call(d, "AddProxyEntries", null, EventArgs.Empty);
-						Reach.Get<TextBox>(d, "textLimitFour").Text = "Shops";
-						Reach.Get<TextBox>(d, "textExtras").Text = "plumber\r\nbaker";
+						Reach.Get<TextBox>(d, "datePatternBox").Text = "2024-01-01";
+						Reach.Call(d, "AddDatePatterns", null, EventArgs.Empty);
+						Reach.Get<TextBox>(d, "entryNameBox").Text = "Shops";
+						Reach.Get<TextBox>(d, "entryValuesBox").Text = "plumber\r\nbaker";
 						Reach.Call(d, "SaveEntry", null, EventArgs.Empty);
 						Reach.Call(d, "AcceptOptions", null, EventArgs.Empty);
 					};
@@ -211,11 +211,11 @@ namespace LorbeRen.Tests
 					// A new dialog, as at the next start, reads the list, the entries and the font back.
 					using (SettingsForm again = new SettingsForm(form))
 					{
-						Assert.Equal(new[] { "2024-01-01" }, Reach.Get<ListView>(again, "listExtras").CheckedItems.Cast<ListViewItem>().Select(i => i.Text));
-						Assert.Equal(new[] { "Shops=plumber", "Shops=baker" }, Reach.Get<ListView>(again, "ConfigList").Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[1].Text));
+						Assert.Equal(new[] { "2024-01-01" }, Reach.Get<ListView>(again, "datePatternList").CheckedItems.Cast<ListViewItem>().Select(i => i.Text));
+						Assert.Equal(new[] { "Shops=plumber", "Shops=baker" }, Reach.Get<ListView>(again, "entryList").Items.Cast<ListViewItem>().Select(i => i.Text + "=" + i.SubItems[1].Text));
 						again.Show();
 						Assert.NotEqual(font, form.Font.Name);
-						Assert.Equal(font, Reach.Get<ListView>(again, "ConfigList").Font.Name);
+						Assert.Equal(font, Reach.Get<ListView>(again, "entryList").Font.Name);
 					}
 				});
 				File.Delete(CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
