@@ -37,9 +37,9 @@ public partial class SettingsForm : Form
                 }
             }
         }
-        catch (WebException Index)
+        catch (WebException ex)
         {
-            proxyTestStatusLabel.Text = UiStrings.ProxyErrorPrefix + host + ":" + port.ToString() + UiStrings.ProxyFailedText + Index.Message;
+            proxyTestStatusLabel.Text = UiStrings.ProxyErrorPrefix + host + ":" + port.ToString() + UiStrings.ProxyFailedText + ex.Message;
             return false;
         }
         catch (Exception ex)
@@ -110,9 +110,9 @@ public partial class SettingsForm : Form
         {
             stopDomainResultsBox.Enabled = stopDomainCheck.Checked;
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -122,9 +122,9 @@ public partial class SettingsForm : Form
         {
             skipDomainFailuresBox.Enabled = skipDomainCheck.Checked;
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -139,9 +139,9 @@ public partial class SettingsForm : Form
             };
             checkThread.Start();
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -162,7 +162,7 @@ public partial class SettingsForm : Form
                     ListViewItem existing = datePatternList.FindItemWithText(lines[i].Trim());
                     if (existing == null || !datePatternList.Items.Contains(existing))
                     {
-                        datePatternList.Items.Add(new ListViewItem(lines[i] + "")).Checked = true;
+                        datePatternList.Items.Add(new ListViewItem(lines[i])).Checked = true;
                     }
                 }
             }
@@ -206,9 +206,9 @@ public partial class SettingsForm : Form
                 editedDatePatternIndexes.Add(item.Index);
             }
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -228,7 +228,7 @@ public partial class SettingsForm : Form
                     result += "," + item.SubItems[0].Text;
                 }
             }
-            return result + "";
+            return result;
         }
         catch (Exception)
         {
@@ -245,9 +245,9 @@ public partial class SettingsForm : Form
                 requestTimeoutBox.Text = UiStrings.MaxRequestTimeoutText;
             }
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -255,8 +255,7 @@ public partial class SettingsForm : Form
     {
         try
         {
-            DialogResult answer = MessageBox.Show(this, UiStrings.RestoreDefaultsPrompt, UiStrings.RestoreDefaultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
-            if (answer == DialogResult.No)
+            if (MessageBox.Show(this, UiStrings.RestoreDefaultsPrompt, UiStrings.RestoreDefaultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
             {
                 return;
             }
@@ -300,8 +299,7 @@ public partial class SettingsForm : Form
         {
             return;
         }
-        string[] fileLines = File.ReadAllLines(dialog.FileName);
-        foreach (string line in fileLines)
+        foreach (string line in File.ReadAllLines(dialog.FileName))
         {
             if (line.Trim() == string.Empty)
             {
@@ -453,9 +451,9 @@ public partial class SettingsForm : Form
             editedEntryIndex = -1;
             SaveEntriesToIni();
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -477,9 +475,9 @@ public partial class SettingsForm : Form
                 break;
             }
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -501,9 +499,9 @@ public partial class SettingsForm : Form
             }));
             SaveEntriesToIni();
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -517,7 +515,7 @@ public partial class SettingsForm : Form
             {
                 string[] sections =
                     File.ReadAllLines(path).Where(text => text.Trim() != string.Empty).
-                    Where(i => i.Contains("[") && i.Contains("]")).ToArray().ToArray();
+                    Where(i => i.Contains("[") && i.Contains("]")).ToArray();
                 foreach (var line in sections)
                 {
                     string section = line.Replace("[", "").Replace("]", "");
@@ -530,9 +528,9 @@ public partial class SettingsForm : Form
                 }
             }
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -558,9 +556,9 @@ public partial class SettingsForm : Form
                 CrawlerForm.WriteIniValue(item.SubItems[0].Text.Trim(), UiStrings.EntriesValuesKey, value, iniPath);
             }
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -632,9 +630,9 @@ public partial class SettingsForm : Form
             proxyPasswordBox.Text = "";
             changeModeIndexes.Clear();
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -649,9 +647,9 @@ public partial class SettingsForm : Form
         {
             ResizeColumns(null, null);
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -676,9 +674,9 @@ public partial class SettingsForm : Form
                 }
             }
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -707,9 +705,9 @@ public partial class SettingsForm : Form
                 ResizeColumnsSafely();
             }
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -732,9 +730,9 @@ public partial class SettingsForm : Form
                 }
             }
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -751,9 +749,9 @@ public partial class SettingsForm : Form
             BringInputsToFront(this.Controls);
             ResizeColumnsSafely();
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -776,9 +774,9 @@ public partial class SettingsForm : Form
             }));
             SaveDatePatterns();
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -794,9 +792,9 @@ public partial class SettingsForm : Form
                 CrawlerForm.WriteIniValue(item.SubItems[0].Text.Trim(), UiStrings.EnableKey, (item.Checked) ? UiStrings.TrueText : UiStrings.FalseText, iniPath);
             }
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -823,9 +821,9 @@ public partial class SettingsForm : Form
                 }
             }
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 }
