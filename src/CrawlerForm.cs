@@ -453,26 +453,26 @@ public partial class CrawlerForm : Form
 
             // State and postcodes are read only when a category is chosen, and postcodes only when
             // a state is set. Otherwise currentSource keeps whatever value it held before.
-            if (reportBuilder.GetCategoryValue() != UiStrings.NoCategory)
+            if (reportBuilder.GetDomainText() != UiStrings.NoCategory)
             {
-                currentSource = reportBuilder.GetCategoryValue();//get category text
-                state = reportBuilder.GetItemValue();
+                currentSource = reportBuilder.GetDomainText();//get category text
+                state = reportBuilder.GetMenuText();
                 if (state != String.Empty)
                 {
-                    zipcode = reportBuilder.GetCheckedItems();
+                    zipcode = reportBuilder.GetCheckedSubMenus();
                 }
             }
 
-            if (reportBuilder.GetInputText().Trim() != "")
+            if (reportBuilder.GetCategoryText().Trim() != "")
             {
-                city = reportBuilder.GetInputText().Trim();
+                city = reportBuilder.GetCategoryText().Trim();
             }
 
             // A category is looked up from the common info database only when options.Mode is
             // empty and the footer option is checked. A failed lookup leaves the category empty.
             if (String.IsNullOrEmpty(options.Mode.Trim()))
             {
-                if (reportBuilder.IsFooterOptionChecked())
+                if (reportBuilder.IsAddDomainChecked())
                 {
                     try
                     {
@@ -505,7 +505,7 @@ public partial class CrawlerForm : Form
                                 // When the prefix option is on and the keyword has no leading or
                                 // trailing '*', "plumber" becomes "+plumber " with a trailing
                                 // space. Starred keywords are kept as typed.
-                                ListViewItem lvItem = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && reportBuilder.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                                ListViewItem lvItem = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && reportBuilder.IsQuotingEnabled() ? "+" + keywordString + " " : keywordString));
                                 lvItem.SubItems.Add(categoryString.Trim());
                                 lvItem.SubItems.Add(city);
                                 lvItem.SubItems.Add(zcode.Trim());
@@ -522,7 +522,7 @@ public partial class CrawlerForm : Form
                             continue;
                         }
 
-                        ListViewItem lvItem2 = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && reportBuilder.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                        ListViewItem lvItem2 = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && reportBuilder.IsQuotingEnabled() ? "+" + keywordString + " " : keywordString));
                         lvItem2.SubItems.Add(categoryString.Trim());
                         lvItem2.SubItems.Add(city);
                         lvItem2.SubItems.Add("");
@@ -541,7 +541,7 @@ public partial class CrawlerForm : Form
                     {
                         foreach (var zcode in zipcode)
                         {
-                            ListViewItem lvItem = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && reportBuilder.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                            ListViewItem lvItem = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && reportBuilder.IsQuotingEnabled() ? "+" + keywordString + " " : keywordString));
                             lvItem.SubItems.Add(category);
                             lvItem.SubItems.Add(city);
                             lvItem.SubItems.Add(zcode.Trim());
@@ -555,7 +555,7 @@ public partial class CrawlerForm : Form
                         continue;
                     }
 
-                    ListViewItem lvItem2 = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && reportBuilder.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                    ListViewItem lvItem2 = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && reportBuilder.IsQuotingEnabled() ? "+" + keywordString + " " : keywordString));
                     lvItem2.SubItems.Add(category);
                     lvItem2.SubItems.Add(city);
                     lvItem2.SubItems.Add("");

@@ -4,7 +4,7 @@
  * file is created when it is missing: tables and indexes are built first, then filled from script
  * files, and otherwise a connection is simply opened. Choosing a domain fills the menu combo box,
  * and choosing a menu fills the checked list; each list starts with a placeholder whose value 0
- * means "nothing chosen". All loaders share the one connection in cn, reopening it on demand, and
+ * means "nothing chosen". All loaders share the one connection, reopening it on demand, and
  * the getters wrap returned values in prefix and suffix text when the prefix box is checked.
  */
 using System;
@@ -23,33 +23,33 @@ public class SelectionForm : Form
     /// <summary>
     /// Read through IsConfirmed; the close handler sets it true after OK, cancel sets it false.
     /// </summary>
-    private bool isOk = false;
+    private bool confirmed = false;
     /// <summary>
-    /// The single connection used by every loader. BindFilterConnection opens it lazily and
+    /// The single connection used by every loader. OpenConnection opens it lazily and
     /// CloseConnection disposes it and sets it back to null.
     /// </summary>
-    private SQLiteConnection cn;
+    private SQLiteConnection connection;
     /// <summary>
     /// Set to 2 through Interlocked.Exchange whenever a connection cannot be made or used.
     /// </summary>
-    private long m_Working;
+    private long connectionFailure;
     /// <summary>
     /// Receives the chosen domain text when OK is pressed.
     /// </summary>
-    private CrawlerForm mParentForm;
+    private CrawlerForm crawlerForm;
     private IContainer components;
     private Button btCancel;
-    private GroupBox gCheck;
+    private GroupBox gSelection;
     private CheckBox chbRecursive;
-    private Label lMenuLavel;
+    private Label lMenuHelp;
     private Label lSubMenu;
-    private CheckBox chbAutoClick;
-    private CheckedListBox lbxCheck;
+    private CheckBox chbAddDomain;
+    private CheckedListBox lbxSubMenus;
     private Label lCategory;
     private TextBox tbCategory;
     private Label lMenu;
     private Label lDomains;
-    private CheckBox chbCategoryRegex;
+    private CheckBox chbQuoteValues;
     private ComboBox cbMenu;
     private ComboBox cbDomain;
     private Button btOk;
@@ -63,7 +63,7 @@ public class SelectionForm : Form
         {
             // The parent is stored after the controls exist; any failure is reported in a message
             // box instead of aborting construction.
-            mParentForm = parent;
+            crawlerForm = parent;
 
 
         }
@@ -77,65 +77,65 @@ public class SelectionForm : Form
 
     #region " Events "
 
-    void BindFormControls()
+    void LayOutControls()
     {
         try
         {
             // Centres the group box horizontally inside the client area.
-            gCheck.Left = (this.ClientSize.Width - gCheck.Width) / 2;
+            gSelection.Left = (this.ClientSize.Width - gSelection.Width) / 2;
 
-            // horizonSpan is a running top offset: each control is placed at it, and the offset
+            // nextTop is a running top offset: each control is placed at it, and the offset
             // then grows by that control's height plus 5 after a label or 10 after an input.
             // Example: lDomains sits at 20 and is 13 high, so cbDomain goes to 38; cbDomain is 21
             // high, so lMenu goes to 69.
-            int horizonSpan = 20;
+            int nextTop = 20;
             int marginLeft = 3;
-            lDomains.Left = gCheck.Left + marginLeft;
-            lDomains.Top = horizonSpan;
-            horizonSpan = horizonSpan + lDomains.Height + 5;
+            lDomains.Left = gSelection.Left + marginLeft;
+            lDomains.Top = nextTop;
+            nextTop = nextTop + lDomains.Height + 5;
 
-            cbDomain.Left = gCheck.Left + marginLeft;
-            cbDomain.Top = horizonSpan;
-            horizonSpan = horizonSpan + cbDomain.Height + 10;
+            cbDomain.Left = gSelection.Left + marginLeft;
+            cbDomain.Top = nextTop;
+            nextTop = nextTop + cbDomain.Height + 10;
 
-            lMenu.Left = gCheck.Left + marginLeft;
-            lMenu.Top = horizonSpan;
-            horizonSpan = horizonSpan + lMenu.Height + 5;
+            lMenu.Left = gSelection.Left + marginLeft;
+            lMenu.Top = nextTop;
+            nextTop = nextTop + lMenu.Height + 5;
 
-            cbMenu.Left = gCheck.Left + marginLeft;
-            cbMenu.Top = horizonSpan;
-            horizonSpan = horizonSpan + cbMenu.Height + 10;
+            cbMenu.Left = gSelection.Left + marginLeft;
+            cbMenu.Top = nextTop;
+            nextTop = nextTop + cbMenu.Height + 10;
 
-            // The offset is not advanced here, so chbRecursive and lMenuLavel share the same top.
-            chbRecursive.Left = gCheck.Left + marginLeft;
-            chbRecursive.Top = horizonSpan;
+            // The offset is not advanced here, so chbRecursive and lMenuHelp share the same top.
+            chbRecursive.Left = gSelection.Left + marginLeft;
+            chbRecursive.Top = nextTop;
 
-            lMenuLavel.Left = gCheck.Left + marginLeft;
-            lMenuLavel.Top = horizonSpan;
-            horizonSpan = horizonSpan + lMenuLavel.Height + 5;
+            lMenuHelp.Left = gSelection.Left + marginLeft;
+            lMenuHelp.Top = nextTop;
+            nextTop = nextTop + lMenuHelp.Height + 5;
 
-            lSubMenu.Left = gCheck.Left + marginLeft;
-            lSubMenu.Top = horizonSpan;
-            horizonSpan = horizonSpan + lSubMenu.Height + 5;
+            lSubMenu.Left = gSelection.Left + marginLeft;
+            lSubMenu.Top = nextTop;
+            nextTop = nextTop + lSubMenu.Height + 5;
 
-            lbxCheck.Left = gCheck.Left + marginLeft;
-            lbxCheck.Top = horizonSpan;
-            horizonSpan = horizonSpan + lbxCheck.Height + 10;
+            lbxSubMenus.Left = gSelection.Left + marginLeft;
+            lbxSubMenus.Top = nextTop;
+            nextTop = nextTop + lbxSubMenus.Height + 10;
 
-            lCategory.Left = gCheck.Left + marginLeft;
-            lCategory.Top = horizonSpan;
-            horizonSpan = horizonSpan + lCategory.Height + 5;
+            lCategory.Left = gSelection.Left + marginLeft;
+            lCategory.Top = nextTop;
+            nextTop = nextTop + lCategory.Height + 5;
 
-            tbCategory.Left = gCheck.Left + marginLeft;
-            tbCategory.Top = horizonSpan;
-            horizonSpan = horizonSpan + tbCategory.Height + 10;
+            tbCategory.Left = gSelection.Left + marginLeft;
+            tbCategory.Top = nextTop;
+            nextTop = nextTop + tbCategory.Height + 10;
 
-            chbCategoryRegex.Left = gCheck.Left + marginLeft;
-            chbCategoryRegex.Top = horizonSpan;
-            horizonSpan = horizonSpan + chbCategoryRegex.Height + 10;
+            chbQuoteValues.Left = gSelection.Left + marginLeft;
+            chbQuoteValues.Top = nextTop;
+            nextTop = nextTop + chbQuoteValues.Height + 10;
 
-            chbAutoClick.Left = gCheck.Left + marginLeft;
-            chbAutoClick.Top = horizonSpan;
+            chbAddDomain.Left = gSelection.Left + marginLeft;
+            chbAddDomain.Top = nextTop;
         }
         catch (Exception ex)
         {
@@ -161,14 +161,14 @@ public class SelectionForm : Form
             {
                 SQLiteConnection.CreateFile(CrawlerForm.GetSharedPath(UiStrings.SelectionDbFile));
                 // CREATE THE TABLES
-                InitializeFilterDB();
+                CreateTables();
                 // FILL THE TABLES FROM THE SCRIPT FILES
-                CreateFilterTable();
+                FillTablesFromScripts();
             }
             else
             {
                 // CONNECT TO DATABASE
-                BindFilterConnection();
+                OpenConnection();
             }
 
             // LOAD THE COMBOBOX
@@ -193,29 +193,29 @@ public class SelectionForm : Form
 
     #endregion " Dispose "
 
-    #region " 2.5 Connect to the Database service "
+    #region " Connect to the Database service "
 
-    private bool BindFilterConnection()
+    private bool OpenConnection()
     {
-        string conString = "";
+        string connectionString = "";
         try
         {
             // An already open connection is reused, so callers can invoke this before every query
             // at no cost.
-            if (cn != null)
+            if (connection != null)
             {
-                if (cn.State == System.Data.ConnectionState.Open)
+                if (connection.State == System.Data.ConnectionState.Open)
                 {
                     return true;
                 }
             }
             // The connection string is the prefix, the shared database path and the options joined
-            // together; the new connection replaces whatever cn held.
-            conString = UiStrings.ConnectionStringPrefix + CrawlerForm.GetSharedPath(UiStrings.SelectionDbFile) + UiStrings.ConnectionStringOptions;
+            // together; the new connection replaces the one held before.
+            connectionString = UiStrings.ConnectionStringPrefix + CrawlerForm.GetSharedPath(UiStrings.SelectionDbFile) + UiStrings.ConnectionStringOptions;
 
-            cn = new SQLiteConnection(conString);
-            cn.Open();
-            if (cn != null && cn.State == System.Data.ConnectionState.Open)
+            connection = new SQLiteConnection(connectionString);
+            connection.Open();
+            if (connection != null && connection.State == System.Data.ConnectionState.Open)
             {
                 return true;
             }
@@ -231,20 +231,20 @@ public class SelectionForm : Form
         }
     }
 
-    private bool InitializeFilterDB()
+    private bool CreateTables()
     {
         try
         {
 
-            if (BindFilterConnection() == false)
+            if (OpenConnection() == false)
             {
                 // A failed bind is recorded here; the check below then covers both a failed bind
                 // and a connection that is not open, and stops before any command runs.
-                Interlocked.Exchange(ref m_Working, 2);
+                Interlocked.Exchange(ref connectionFailure, 2);
             }
-            if (cn == null || !cn.State.HasFlag(System.Data.ConnectionState.Open))
+            if (connection == null || !connection.State.HasFlag(System.Data.ConnectionState.Open))
             {
-                Interlocked.Exchange(ref m_Working, 2);
+                Interlocked.Exchange(ref connectionFailure, 2);
                 MessageBox.Show(UiStrings.TablesNotCreatedError);
                 return false;
             }
@@ -252,33 +252,33 @@ public class SelectionForm : Form
             // Each table statement runs before its index statement, since an index needs its
             // table. The index statement runs only when the table statement returns a count above
             // -1.
-            SQLiteCommand cm = new SQLiteCommand(UiStrings.CreateMenusTableSql, cn);
+            SQLiteCommand command = new SQLiteCommand(UiStrings.CreateMenusTableSql, connection);
 
-            if (cm.ExecuteNonQuery() > -1)
+            if (command.ExecuteNonQuery() > -1)
             {
-                cm = new SQLiteCommand(UiStrings.CreateMenusIndexSql, cn);
-                cm.ExecuteNonQuery();
+                command = new SQLiteCommand(UiStrings.CreateMenusIndexSql, connection);
+                command.ExecuteNonQuery();
             }
-            cm?.Dispose();
+            command?.Dispose();
 
-            cm = new SQLiteCommand(UiStrings.CreateCategoriesTableSql, cn);
+            command = new SQLiteCommand(UiStrings.CreateCategoriesTableSql, connection);
 
-            if (cm.ExecuteNonQuery() > -1)
+            if (command.ExecuteNonQuery() > -1)
             {
-                cm = new SQLiteCommand(UiStrings.CreateCategoriesIndexSql, cn);
-                cm.ExecuteNonQuery();
+                command = new SQLiteCommand(UiStrings.CreateCategoriesIndexSql, connection);
+                command.ExecuteNonQuery();
             }
-            cm?.Dispose();
+            command?.Dispose();
 
 
-            cm = new SQLiteCommand(UiStrings.CreateDomainsTableSql, cn);
+            command = new SQLiteCommand(UiStrings.CreateDomainsTableSql, connection);
 
-            if (cm.ExecuteNonQuery() > -1)
+            if (command.ExecuteNonQuery() > -1)
             {
-                cm = new SQLiteCommand(UiStrings.CreateDomainsIndexSql, cn);
-                cm.ExecuteNonQuery();
+                command = new SQLiteCommand(UiStrings.CreateDomainsIndexSql, connection);
+                command.ExecuteNonQuery();
             }
-            cm?.Dispose();
+            command?.Dispose();
 
             return true;
 
@@ -292,13 +292,13 @@ public class SelectionForm : Form
     }
 
 
-    #endregion " 2.5 Connect to the Database service "
+    #endregion " Connect to the Database service "
 
     /// <summary>
     /// Every match of the pattern is replaced with an empty string; a null text makes Regex.Replace
     /// throw ArgumentNullException.
     /// </summary>
-    public static string StripMatches(string text)
+    public static string StripHtmlTags(string text)
     {
         return Regex.Replace(text, UiStrings.HtmlTagPattern, "");
     }
@@ -309,11 +309,10 @@ public class SelectionForm : Form
     /// </summary>
     public bool IsNumeric(string text)
     {
-        string haystack = text;
         // Example: for "12a" the loop passes indexes 0 and 1 and returns false at index 2.
-        for (int i = 0; i < haystack.Length; i++)
+        for (int i = 0; i < text.Length; i++)
         {
-            if (!char.IsNumber(haystack[i]))
+            if (!char.IsNumber(text[i]))
             {
                 return false;
             }
@@ -324,14 +323,14 @@ public class SelectionForm : Form
     /// <summary>
     ///  WRITES THE LIST AND THE CLOSING TEXT TO THE FILE
     /// </summary>
-    private void WriteExtractionList(StringBuilder strBuilder, string fPath)
+    private void WriteExtractionList(StringBuilder list, string fileName)
     {
         try
         {
             // FileMode.Create truncates an existing file, so the list plus the closing text
             // replace its old contents.
-            StreamWriter writer = new StreamWriter(File.Open(CrawlerForm.GetSharedPath(fPath), FileMode.Create));
-            writer.Write(strBuilder);
+            StreamWriter writer = new StreamWriter(File.Open(CrawlerForm.GetSharedPath(fileName), FileMode.Create));
+            writer.Write(list);
             writer.Write(UiStrings.EndOfListText);
             writer.Dispose();
         }
@@ -345,17 +344,17 @@ public class SelectionForm : Form
     ///  FILL THE TABLES OF THE DB FROM THE SCRIPT FILES
     ///  AND DELETE EACH SCRIPT FILE AFTER IT WAS EXECUTED
     /// </summary>
-    private bool CreateFilterTable()
+    private bool FillTablesFromScripts()
     {
         try
         {
             // Ensures an open connection before the transaction starts; if binding fails, no
             // script runs.
-            if (cn == null || cn.State != System.Data.ConnectionState.Open)
+            if (connection == null || connection.State != System.Data.ConnectionState.Open)
             {
-                if (BindFilterConnection() == false)
+                if (OpenConnection() == false)
                 {
-                    Interlocked.Exchange(ref m_Working, 2);
+                    Interlocked.Exchange(ref connectionFailure, 2);
                     MessageBox.Show(UiStrings.DbNotFilledError);
                     return false;
                 }
@@ -365,8 +364,8 @@ public class SelectionForm : Form
             // menu, category, domain. Each script has its own try block, so a failing or missing
             // script shows a message while the others still run and the transaction is still
             // committed.
-            using (SQLiteTransaction sqliteTransaction = cn.BeginTransaction())
-            using (SQLiteCommand command = cn.CreateCommand())
+            using (SQLiteTransaction sqliteTransaction = connection.BeginTransaction())
+            using (SQLiteCommand command = connection.CreateCommand())
             {
                 // INSERT MENU
 
@@ -453,17 +452,17 @@ public class SelectionForm : Form
 
         {
             // Close is skipped when the connection is already closed, but Dispose still runs.
-            if (cn != null && cn.State != System.Data.ConnectionState.Closed)
+            if (connection != null && connection.State != System.Data.ConnectionState.Closed)
             {
-                cn?.Close();
+                connection?.Close();
             }
-            cn?.Dispose();
-            // A collection is forced and pending finalizers are awaited before cn is cleared; the
-            // next loader call then goes through BindFilterConnection and opens a fresh
+            connection?.Dispose();
+            // A collection is forced and pending finalizers are awaited before connection is cleared; the
+            // next loader call then goes through OpenConnection and opens a fresh
             // connection. Returns true on every path.
             GC.Collect();
             GC.WaitForPendingFinalizers();
-            cn = null;
+            connection = null;
 
         }
         catch (Exception ex)
@@ -479,7 +478,7 @@ public class SelectionForm : Form
         {
             // Only the displayed domain text goes to the parent; the other choices are read
             // through the public getters.
-            mParentForm.SetCountry(cbDomain.Text);
+            crawlerForm.SetCountry(cbDomain.Text);
             DialogResult = DialogResult.OK;
             Close();
         }
@@ -493,7 +492,7 @@ public class SelectionForm : Form
         {
             // Sets the confirmation flag from how the dialog closed (OK or not), hides the form
             // and releases the database connection.
-            isOk = DialogResult == DialogResult.OK;
+            confirmed = DialogResult == DialogResult.OK;
             this.Visible = false;
             CloseConnection();
         }
@@ -509,13 +508,12 @@ public class SelectionForm : Form
 
     public bool IsConfirmed()
     {
-        return isOk;
+        return confirmed;
     }
 
     // LOAD THE DOMAINS
     private void LoadDomains()
     {
-        string EasyCategoryLoad = UiStrings.SelectDomainsSql;
         try
         {
             // The placeholder pair with value 0 is added before the connection check, so index 0
@@ -523,17 +521,17 @@ public class SelectionForm : Form
             cbDomain.Items.Add(new KeyValuePair<string, int>(UiStrings.DomainPlaceholderText, 0));
 
             // CHECK CONNECTION WITH DB
-            if (cn == null || cn.State != System.Data.ConnectionState.Open)
+            if (connection == null || connection.State != System.Data.ConnectionState.Open)
             {
-                if (BindFilterConnection() == false)
+                if (OpenConnection() == false)
                 {
-                    Interlocked.Exchange(ref m_Working, 2);
+                    Interlocked.Exchange(ref connectionFailure, 2);
                     MessageBox.Show(UiStrings.DomainConnectionError);
                     return;
                 }
             }
 
-            using (SQLiteCommand command = new SQLiteCommand(EasyCategoryLoad, cn))
+            using (SQLiteCommand command = new SQLiteCommand(UiStrings.SelectDomainsSql, connection))
             {
                 command.CommandType = System.Data.CommandType.Text;
 
@@ -573,11 +571,11 @@ public class SelectionForm : Form
         }
     }
 
-    private void LoadCategoryEasy(int ix)
+    private void LoadMenus(int domainId)
     {
-        // The query is the script text with the domain id appended; ix is an int, so only digits
+        // The query is the script text with the domain id appended; domainId is an int, so only digits
         // and a sign can be added.
-        string cmd = UiStrings.SelectCategoriesOfDomainSql + ix.ToString();
+        string query = UiStrings.SelectCategoriesOfDomainSql + domainId.ToString();
         try
         {
 
@@ -585,24 +583,24 @@ public class SelectionForm : Form
             // Menus are keyed by name, so a duplicate name makes Add throw inside the row loop:
             // the first row is kept and a message is shown. The stored value is the sort-order
             // column, and it is this value that cbMenu_SelectedIndexChanged later passes to
-            // LoadMenuEasy.
+            // LoadSubMenus.
             Dictionary<string, int> list = new Dictionary<string, int>
             {
                 { UiStrings.MenuPlaceholderText, 0 }
             };
 
             // CHECK CONNECTION WITH DB
-            if (cn == null || cn.State != System.Data.ConnectionState.Open)
+            if (connection == null || connection.State != System.Data.ConnectionState.Open)
             {
-                if (BindFilterConnection() == false)
+                if (OpenConnection() == false)
                 {
-                    Interlocked.Exchange(ref m_Working, 2);
+                    Interlocked.Exchange(ref connectionFailure, 2);
                     MessageBox.Show(UiStrings.MenuConnectionError);
                     return;
                 }
             }
 
-            using (SQLiteCommand command = new SQLiteCommand(cmd, cn))
+            using (SQLiteCommand command = new SQLiteCommand(query, connection))
             {
                 command.CommandType = System.Data.CommandType.Text;
 
@@ -641,27 +639,27 @@ public class SelectionForm : Form
         }
     }
 
-    private void LoadMenuEasy(int ix)
+    private void LoadSubMenus(int sortOrder)
     {
-        string cmd = UiStrings.SelectMenusOfCategorySql + ix.ToString();
+        string query = UiStrings.SelectMenusOfCategorySql + sortOrder.ToString();
         try
         {
             // Clearing first drops the old sub-menus together with their check marks, so checks
             // never carry over from another menu.
-            lbxCheck.Items.Clear();
+            lbxSubMenus.Items.Clear();
 
             // CHECK CONNECTION WITH DB
-            if (cn == null || cn.State != System.Data.ConnectionState.Open)
+            if (connection == null || connection.State != System.Data.ConnectionState.Open)
             {
-                if (BindFilterConnection() == false)
+                if (OpenConnection() == false)
                 {
-                    Interlocked.Exchange(ref m_Working, 2);
+                    Interlocked.Exchange(ref connectionFailure, 2);
                     MessageBox.Show(UiStrings.SubMenuConnectionError);
                     return;
                 }
             }
 
-            using (SQLiteCommand command = new SQLiteCommand(cmd, cn))
+            using (SQLiteCommand command = new SQLiteCommand(query, connection))
             {
                 command.CommandType = System.Data.CommandType.Text;
 
@@ -673,7 +671,7 @@ public class SelectionForm : Form
                         try
                         {
                             // Names are inserted in reader order at increasing positions.
-                            lbxCheck.Items.Insert(i++, reader[UiStrings.NameColumn].ToString());
+                            lbxSubMenus.Items.Insert(i++, reader[UiStrings.NameColumn].ToString());
                         }
                         catch (Exception ex)
                         {
@@ -694,9 +692,9 @@ public class SelectionForm : Form
 
     // GET DOMAIN NAME
 
-    #region " D. GET DOMAIN NAME "
+    #region " GET DOMAIN NAME "
 
-    public string GetCategoryValue()
+    public string GetDomainText()
     {
         try
         {
@@ -709,7 +707,7 @@ public class SelectionForm : Form
                 // The placeholder (value 0) yields "". Otherwise the name is trimmed and wrapped
                 // in the domain prefix and suffix only when the prefix box is checked. Example: "
                 // Foo " becomes "Foo", or prefix + "Foo" + suffix.
-                return ((pair.Value == 0) ? "" : ((chbCategoryRegex.Checked) ? UiStrings.Quote + pair.Key.Trim() + UiStrings.Quote : pair.Key.Trim()));
+                return ((pair.Value == 0) ? "" : ((chbQuoteValues.Checked) ? UiStrings.Quote + pair.Key.Trim() + UiStrings.Quote : pair.Key.Trim()));
             }
         }
         catch (Exception ex)
@@ -719,12 +717,12 @@ public class SelectionForm : Form
         return "";
     }
 
-    #endregion " D. GET DOMAIN NAME "
+    #endregion " GET DOMAIN NAME "
 
-    #region " E. GET MENU NAME "
+    #region " GET MENU NAME "
 
     // GET MENU NAME
-    public string GetItemValue()
+    public string GetMenuText()
     {
         try
         {
@@ -734,7 +732,7 @@ public class SelectionForm : Form
                 pair = (KeyValuePair<string, int>)cbMenu.SelectedItem;
                 // Same rule as the domain getter, but with the menu prefix and suffix and the
                 // menu's stored value.
-                return ((pair.Value == 0) ? "" : ((chbCategoryRegex.Checked) ? UiStrings.Quote + pair.Key.Trim() + UiStrings.Quote : pair.Key.Trim()));
+                return ((pair.Value == 0) ? "" : ((chbQuoteValues.Checked) ? UiStrings.Quote + pair.Key.Trim() + UiStrings.Quote : pair.Key.Trim()));
             }
         }
         catch (Exception ex)
@@ -746,25 +744,25 @@ public class SelectionForm : Form
 
     #endregion
 
-    #region "F. FILL SUBMENU "
+    #region "FILL SUBMENU "
 
     // FILL THE CHECKED MENUS WHICH SHALL BE EXECUTED
-    public List<string> GetCheckedItems()
+    public List<string> GetCheckedSubMenus()
     {
         try
         {
             // When nothing is checked the result is null rather than an empty list, so callers
             // must test for null.
-            if (lbxCheck.CheckedItems.Count > 0)
+            if (lbxSubMenus.CheckedItems.Count > 0)
             {
                 List<string> menus = new List<string>();
 
-                foreach (Object item in lbxCheck.CheckedItems)
+                foreach (Object item in lbxSubMenus.CheckedItems)
                 {
                     // Empty entries are skipped; the others are trimmed and wrapped in the
                     // sub-menu prefix and suffix when the prefix box is checked.
                     if (string.IsNullOrEmpty(item.ToString()) == false)
-                        menus.Add((chbCategoryRegex.Checked) ? UiStrings.Quote + item.ToString().Trim() + UiStrings.Quote : item.ToString().Trim());
+                        menus.Add((chbQuoteValues.Checked) ? UiStrings.Quote + item.ToString().Trim() + UiStrings.Quote : item.ToString().Trim());
                 }
 
                 return menus;
@@ -779,16 +777,16 @@ public class SelectionForm : Form
 
     #endregion
 
-    #region "G. GET CATEGORY NAME "
+    #region "GET CATEGORY NAME "
 
     // GET THE CATEGORY
-    public string GetInputText()
+    public string GetCategoryText()
     {
         try
         {
             // Blank or whitespace-only input gives ""; otherwise the trimmed text is returned,
             // wrapped in the category prefix and suffix when the prefix box is checked.
-            return ((tbCategory.Text.Trim() != "") ? ((chbCategoryRegex.Checked) ? UiStrings.Quote + tbCategory.Text.Trim() + UiStrings.Quote : tbCategory.Text.Trim()) : "");
+            return ((tbCategory.Text.Trim() != "") ? ((chbQuoteValues.Checked) ? UiStrings.Quote + tbCategory.Text.Trim() + UiStrings.Quote : tbCategory.Text.Trim()) : "");
         }
         catch (Exception ex)
         {
@@ -799,49 +797,49 @@ public class SelectionForm : Form
 
     #endregion
 
-    #region "H. GET AUTOMATICALLY CLICK OPTION "
+    #region "GET AUTOMATICALLY CLICK OPTION "
 
     // RETURNS THE AUTO-CLICK OPTION
-    public bool IsFooterOptionChecked()
+    public bool IsAddDomainChecked()
     {
-        return chbAutoClick.Checked;
+        return chbAddDomain.Checked;
     }
     #endregion
 
-    #region"I. GET PREFIX OPTION "
+    #region"GET PREFIX OPTION "
 
     // DETERMINES WHETHER TO ADD THE PREFIX AND SUFFIX TO THE VALUES
-    public bool IsPrefixEnabled()
+    public bool IsQuotingEnabled()
     {
         // Same checkbox that every getter consults before adding prefix and suffix.
-        return chbCategoryRegex.Checked;
+        return chbQuoteValues.Checked;
     }
     #endregion
 
-    #region "J. RECONFIGURE FORM IF RESIZED "
+    #region "RECONFIGURE FORM IF RESIZED "
 
     private void SelectionForm_SizeChanged(object sender, EventArgs e)
     {
         // Uses the outer form width, not the client width. Example: a 678-pixel-wide form gives a
         // 658-pixel group box.
-        gCheck.Width = (this.Width - 20);
+        gSelection.Width = (this.Width - 20);
     }
 
     #endregion
 
-    #region "K. LIMITED TO 3 CATEGORY to BE SELECTED  "
+    #region "LIMITED TO 3 CATEGORY to BE SELECTED  "
 
-    private void lbxCheck_ItemCheck(object sender, ItemCheckEventArgs e)
+    private void lbxSubMenus_ItemCheck(object sender, ItemCheckEventArgs e)
     {
         try
         {
             // ItemCheck fires before the new state is applied, so this count still excludes the
             // item being checked.
-            int checkedItem = lbxCheck.CheckedItems.Count;
+            int checkedCount = lbxSubMenus.CheckedItems.Count;
 
             // Example: with three items already checked, a fourth check is reverted by setting
             // NewValue to Unchecked. Unchecking is never blocked.
-            if ((e.NewValue == CheckState.Checked) && (checkedItem >= 3))
+            if ((e.NewValue == CheckState.Checked) && (checkedCount >= 3))
             {
 
                 MessageBox.Show(this, UiStrings.SubMenuLimitMessage + Environment.NewLine + Environment.NewLine + UiStrings.UntickFirstMessage, UiStrings.LimitReachedCaption, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -871,12 +869,12 @@ public class SelectionForm : Form
             {
                 // The placeholder empties the sub-menu list; any other value loads that menu's
                 // sub-menus.
-                if (lbxCheck.Items.Count > 0)
-                    lbxCheck.Items.Clear();
+                if (lbxSubMenus.Items.Count > 0)
+                    lbxSubMenus.Items.Clear();
                 return;
             }
             // LOAD SUB-MENUS
-            LoadMenuEasy(pair.Value);
+            LoadSubMenus(pair.Value);
         }
         catch (Exception ex)
         {
@@ -905,7 +903,7 @@ public class SelectionForm : Form
                 return;
             }
             // LOAD MENUS
-            LoadCategoryEasy(pair.Value);
+            LoadMenus(pair.Value);
         }
         catch (Exception ex)
         {
@@ -916,7 +914,7 @@ public class SelectionForm : Form
     private void BtCancel_Click(object sender, EventArgs e)
     {
         // Marks the dialog as not confirmed before closing it.
-        isOk = false;
+        confirmed = false;
         Close();
     }
 
@@ -930,48 +928,48 @@ public class SelectionForm : Form
     private void InitializeComponent()
     {
         ComponentResourceManager resources = new ComponentResourceManager(typeof(SelectionForm));
-        this.gCheck = new GroupBox();
+        this.gSelection = new GroupBox();
         this.chbRecursive = new CheckBox();
-        this.lMenuLavel = new Label();
+        this.lMenuHelp = new Label();
         this.lSubMenu = new Label();
-        this.chbAutoClick = new CheckBox();
-        this.lbxCheck = new CheckedListBox();
+        this.chbAddDomain = new CheckBox();
+        this.lbxSubMenus = new CheckedListBox();
         this.lCategory = new Label();
         this.tbCategory = new TextBox();
         this.lMenu = new Label();
         this.lDomains = new Label();
-        this.chbCategoryRegex = new CheckBox();
+        this.chbQuoteValues = new CheckBox();
         this.cbMenu = new ComboBox();
         this.cbDomain = new ComboBox();
         this.btCancel = new Button();
         this.btOk = new Button();
-        this.gCheck.SuspendLayout();
+        this.gSelection.SuspendLayout();
         this.SuspendLayout();
         // 
-        // gCheck
+        // gSelection
         // 
-        this.gCheck.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right));
-        this.gCheck.BackColor = Color.FromArgb(251, 252, 252);
-        this.gCheck.Controls.Add(this.chbRecursive);
-        this.gCheck.Controls.Add(this.lMenuLavel);
-        this.gCheck.Controls.Add(this.lSubMenu);
-        this.gCheck.Controls.Add(this.chbAutoClick);
-        this.gCheck.Controls.Add(this.lbxCheck);
-        this.gCheck.Controls.Add(this.lCategory);
-        this.gCheck.Controls.Add(this.tbCategory);
-        this.gCheck.Controls.Add(this.lMenu);
-        this.gCheck.Controls.Add(this.lDomains);
-        this.gCheck.Controls.Add(this.chbCategoryRegex);
-        this.gCheck.Controls.Add(this.cbMenu);
-        this.gCheck.Controls.Add(this.cbDomain);
-        this.gCheck.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-        this.gCheck.ForeColor = Color.Green;
-        this.gCheck.Location = new Point(2, 2);
-        this.gCheck.Name = UiStrings.SelectionGroupName;
-        this.gCheck.Size = new Size(657, 393);
-        this.gCheck.TabIndex = 4;
-        this.gCheck.TabStop = false;
-        this.gCheck.Text = UiStrings.SelectionGroupText;
+        this.gSelection.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right));
+        this.gSelection.BackColor = Color.FromArgb(251, 252, 252);
+        this.gSelection.Controls.Add(this.chbRecursive);
+        this.gSelection.Controls.Add(this.lMenuHelp);
+        this.gSelection.Controls.Add(this.lSubMenu);
+        this.gSelection.Controls.Add(this.chbAddDomain);
+        this.gSelection.Controls.Add(this.lbxSubMenus);
+        this.gSelection.Controls.Add(this.lCategory);
+        this.gSelection.Controls.Add(this.tbCategory);
+        this.gSelection.Controls.Add(this.lMenu);
+        this.gSelection.Controls.Add(this.lDomains);
+        this.gSelection.Controls.Add(this.chbQuoteValues);
+        this.gSelection.Controls.Add(this.cbMenu);
+        this.gSelection.Controls.Add(this.cbDomain);
+        this.gSelection.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+        this.gSelection.ForeColor = Color.Green;
+        this.gSelection.Location = new Point(2, 2);
+        this.gSelection.Name = UiStrings.SelectionGroupName;
+        this.gSelection.Size = new Size(657, 393);
+        this.gSelection.TabIndex = 4;
+        this.gSelection.TabStop = false;
+        this.gSelection.Text = UiStrings.SelectionGroupText;
         // 
         // chbRecursive
         // 
@@ -987,16 +985,16 @@ public class SelectionForm : Form
         this.chbRecursive.UseVisualStyleBackColor = true;
         this.chbRecursive.Visible = false;
         // 
-        // lMenuLavel
+        // lMenuHelp
         // 
-        this.lMenuLavel.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-        this.lMenuLavel.ForeColor = Color.Red;
-        this.lMenuLavel.Location = new Point(9, 119);
-        this.lMenuLavel.Name = UiStrings.MenuHelpLabelName;
-        this.lMenuLavel.Size = new Size(638, 38);
-        this.lMenuLavel.TabIndex = 27;
-        this.lMenuLavel.Text = resources.GetString(UiStrings.MenuHelpTextKey);
-        this.lMenuLavel.TextAlign = ContentAlignment.MiddleLeft;
+        this.lMenuHelp.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.lMenuHelp.ForeColor = Color.Red;
+        this.lMenuHelp.Location = new Point(9, 119);
+        this.lMenuHelp.Name = UiStrings.MenuHelpLabelName;
+        this.lMenuHelp.Size = new Size(638, 38);
+        this.lMenuHelp.TabIndex = 27;
+        this.lMenuHelp.Text = resources.GetString(UiStrings.MenuHelpTextKey);
+        this.lMenuHelp.TextAlign = ContentAlignment.MiddleLeft;
         // 
         // lSubMenu
         // 
@@ -1009,31 +1007,31 @@ public class SelectionForm : Form
         this.lSubMenu.TabIndex = 26;
         this.lSubMenu.Text = UiStrings.SubMenuLabelText;
         // 
-        // chbAutoClick
+        // chbAddDomain
         // 
-        this.chbAutoClick.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left));
-        this.chbAutoClick.AutoSize = true;
-        this.chbAutoClick.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-        this.chbAutoClick.ForeColor = Color.Blue;
-        this.chbAutoClick.Location = new Point(11, 364);
-        this.chbAutoClick.Name = UiStrings.AddDomainCheckName;
-        this.chbAutoClick.Size = new Size(392, 17);
-        this.chbAutoClick.TabIndex = 25;
-        this.chbAutoClick.Text = UiStrings.AddDomainCheckText;
-        this.chbAutoClick.UseVisualStyleBackColor = true;
+        this.chbAddDomain.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left));
+        this.chbAddDomain.AutoSize = true;
+        this.chbAddDomain.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.chbAddDomain.ForeColor = Color.Blue;
+        this.chbAddDomain.Location = new Point(11, 364);
+        this.chbAddDomain.Name = UiStrings.AddDomainCheckName;
+        this.chbAddDomain.Size = new Size(392, 17);
+        this.chbAddDomain.TabIndex = 25;
+        this.chbAddDomain.Text = UiStrings.AddDomainCheckText;
+        this.chbAddDomain.UseVisualStyleBackColor = true;
         // 
-        // lbxCheck
+        // lbxSubMenus
         // 
-        this.lbxCheck.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right));
-        this.lbxCheck.BorderStyle = BorderStyle.FixedSingle;
-        this.lbxCheck.CheckOnClick = true;
-        this.lbxCheck.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-        this.lbxCheck.FormattingEnabled = true;
-        this.lbxCheck.Location = new Point(11, 184);
-        this.lbxCheck.Name = UiStrings.SubMenuListName;
-        this.lbxCheck.Size = new Size(636, 92);
-        this.lbxCheck.TabIndex = 23;
-        this.lbxCheck.ItemCheck += new ItemCheckEventHandler(this.lbxCheck_ItemCheck);
+        this.lbxSubMenus.Anchor = ((AnchorStyles)((AnchorStyles.Top | AnchorStyles.Left) | AnchorStyles.Right));
+        this.lbxSubMenus.BorderStyle = BorderStyle.FixedSingle;
+        this.lbxSubMenus.CheckOnClick = true;
+        this.lbxSubMenus.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.lbxSubMenus.FormattingEnabled = true;
+        this.lbxSubMenus.Location = new Point(11, 184);
+        this.lbxSubMenus.Name = UiStrings.SubMenuListName;
+        this.lbxSubMenus.Size = new Size(636, 92);
+        this.lbxSubMenus.TabIndex = 23;
+        this.lbxSubMenus.ItemCheck += new ItemCheckEventHandler(this.lbxSubMenus_ItemCheck);
         // 
         // lCategory
         // 
@@ -1078,18 +1076,18 @@ public class SelectionForm : Form
         this.lDomains.TabIndex = 19;
         this.lDomains.Text = UiStrings.DomainLabelText;
         // 
-        // chbCategoryRegex
+        // chbQuoteValues
         // 
-        this.chbCategoryRegex.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left));
-        this.chbCategoryRegex.AutoSize = true;
-        this.chbCategoryRegex.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
-        this.chbCategoryRegex.ForeColor = Color.Blue;
-        this.chbCategoryRegex.Location = new Point(11, 337);
-        this.chbCategoryRegex.Name = UiStrings.QuoteCheckName;
-        this.chbCategoryRegex.Size = new Size(404, 17);
-        this.chbCategoryRegex.TabIndex = 18;
-        this.chbCategoryRegex.Text = UiStrings.QuoteCheckText;
-        this.chbCategoryRegex.UseVisualStyleBackColor = true;
+        this.chbQuoteValues.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left));
+        this.chbQuoteValues.AutoSize = true;
+        this.chbQuoteValues.Font = new Font(UiStrings.DialogFontName, 8.25F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+        this.chbQuoteValues.ForeColor = Color.Blue;
+        this.chbQuoteValues.Location = new Point(11, 337);
+        this.chbQuoteValues.Name = UiStrings.QuoteCheckName;
+        this.chbQuoteValues.Size = new Size(404, 17);
+        this.chbQuoteValues.TabIndex = 18;
+        this.chbQuoteValues.Text = UiStrings.QuoteCheckText;
+        this.chbQuoteValues.UseVisualStyleBackColor = true;
         // 
         // cbMenu
         // 
@@ -1150,7 +1148,7 @@ public class SelectionForm : Form
         this.BackColor = Color.FromArgb(251, 252, 252);
         this.ClientSize = new Size(662, 455);
         this.Controls.Add(this.btCancel);
-        this.Controls.Add(this.gCheck);
+        this.Controls.Add(this.gSelection);
         this.Controls.Add(this.btOk);
         this.MaximizeBox = false;
         this.MinimizeBox = false;
@@ -1162,8 +1160,8 @@ public class SelectionForm : Form
         this.Load += new EventHandler(this.SelectionForm_Load);
         this.FormClosed += new FormClosedEventHandler(this.SelectionForm_FormClosed);
         this.SizeChanged += new EventHandler(this.SelectionForm_SizeChanged);
-        this.gCheck.ResumeLayout(false);
-        this.gCheck.PerformLayout();
+        this.gSelection.ResumeLayout(false);
+        this.gSelection.PerformLayout();
         this.ResumeLayout(false);
     }
 

@@ -108,7 +108,7 @@ namespace LorbeRen.Tests
 					ComboBox country = Reach.Get<ComboBox>(d, "cbDomain"), state = Reach.Get<ComboBox>(d, "cbMenu");
 					country.SelectedIndex = country.Items.Cast<KeyValuePair<string, int>>().ToList().FindIndex(p => p.Key == "Australia");
 					state.SelectedIndex = state.Items.Cast<KeyValuePair<string, int>>().ToList().FindIndex(p => p.Key == "New South Wales");
-					CheckedListBox postcodes = Reach.Get<CheckedListBox>(d, "lbxCheck");
+					CheckedListBox postcodes = Reach.Get<CheckedListBox>(d, "lbxSubMenus");
 					postcodes.SetItemChecked(postcodes.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "2000"), true);
 					postcodes.SetItemChecked(postcodes.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "2150"), true);
 					Reach.Get<TextBox>(d, "tbCategory").Text = "Sydney";
