@@ -107,8 +107,8 @@ public class CrawlJob
 	/// </summary>
 	public void ApplySettings(SettingsForm options)
 	{
-		proxyUserName = options.IsReadOnly && !string.IsNullOrEmpty(options.Host) ? options.Host.Split('\r')[0].Trim() : "";
-		proxyPassword = options.IsReadOnly && !string.IsNullOrEmpty(options.DateList) ? options.DateList.Split('\r')[0].Trim() : "";
+		proxyUserName = options.UseProxies && !string.IsNullOrEmpty(options.ProxyUsers) ? options.ProxyUsers.Split('\r')[0].Trim() : "";
+		proxyPassword = options.UseProxies && !string.IsNullOrEmpty(options.ProxyPasswords) ? options.ProxyPasswords.Split('\r')[0].Trim() : "";
 	}
 
 	public bool ShouldBlockImages()

@@ -76,30 +76,30 @@ public partial class CrawlerForm : Form
             // the branches that follow. MaxCrawlDepth becomes 5000 here only for a plain crawl
             // with wholeSiteCheck checked, givenUrlOnlyRadio unchecked and tab 1 or 3 selected.
             // ExternalWebsiteCrawlDepth is non-zero only in browser mode without searchEnginesCheck, or in
-            // plain mode with externalSitesRadio checked. An empty options.Message falls back to the
+            // plain mode with externalSitesRadio checked. An empty options.ContentTypes falls back to the
             // default content types.
             CrawlConfiguration crawlConfiguration = new CrawlConfiguration
             {
                 CrawlTimeoutSeconds = 0,
-                DownloadableContentTypes = ((options.Message == "") ? UiStrings.DefaultContentTypes : options.Message),
+                DownloadableContentTypes = ((options.ContentTypes == "") ? UiStrings.DefaultContentTypes : options.ContentTypes),
                 IsExternalPageCrawlingEnabled = true,
                 IsExternalPageLinksCrawlingEnabled = true,
-                MaxRetryCount = options.ShowStatistics ? 2 : 0,
-                IsMaxEmailsPerDomainEnabled = options.UseBuffer,
-                IsStopCrawlingDomainWithNoResults = options.IncludeSubfolders,
+                MaxRetryCount = options.AskToResume ? 2 : 0,
+                IsMaxEmailsPerDomainEnabled = options.StopDomainAfterResults,
+                IsStopCrawlingDomainWithNoResults = options.SkipDomainAfterFailures,
                 MaxCrawlDepth = ((!wholeSiteCheck.Checked || bChromeBrowsers || givenUrlOnlyRadio.Checked || (mainTabs.SelectedIndex != 1 && mainTabs.SelectedIndex != 3)) ? Convert.ToInt32(depthBox.SelectedItem) : 5000),
                 ExternalWebsiteCrawlDepth = ((bChromeBrowsers && !searchEnginesCheck.Checked) || (!bChromeBrowsers && externalSitesRadio.Checked) ? Convert.ToInt32(externalDepthBox.SelectedItem) : 0),
                 crawlType = iCrawlerType,
-                IsOnlyParseURLHaving = (options.ReplaceExisting && options.Author.Length > 0),
+                IsOnlyParseURLHaving = (options.OnlyUrlsWithWord && options.Author.Length > 0),
                 MaxConcurrentThreads = Convert.ToInt32(crawlThreadsBox.SelectedItem),
-                IsBrowserCrawlingEnabledForAllWebsites = options.CompressData,
-                bScrollAllPage = options.CompressData && options.AppendOutput,
-                bAutoAdjustSearchEngineDelayTiming = options.EnableLogging,
-                bScrollEnginePage = options.EnableLogging2 && options.ConfirmExit
+                IsBrowserCrawlingEnabledForAllWebsites = options.BrowserForEverySite,
+                bScrollAllPage = options.BrowserForEverySite && options.BrowserScrollPages,
+                bAutoAdjustSearchEngineDelayTiming = options.AdjustSearchEngineDelay,
+                bScrollEnginePage = options.BrowserForSearchEngines && options.BrowserScrollSearchPages
             };
             // Replace with an empty string removes every occurrence of the two optional content
             // types, so they are crawled only when EnableOutline is set.
-            if (!options.EnableOutline)
+            if (!options.IncludeOfficeFiles)
             {
                 crawlConfiguration.DownloadableContentTypes = crawlConfiguration.DownloadableContentTypes.Replace(UiStrings.OptionalContentType1, "").Replace(UiStrings.OptionalContentType2, "");
             }
@@ -158,62 +158,62 @@ public partial class CrawlerForm : Form
                 crawlConfiguration.MaxCrawlDepth = Convert.ToInt32(depthBox.SelectedItem);
                 crawlConfiguration.ExternalWebsiteCrawlDepth = 0;
             }
-            // This false is overwritten at two later points by options.ShowErrors, so the final
+            // This false is overwritten at two later points by options.RespectRobotsTxt, so the final
             // robots.txt setting is always ShowErrors.
             crawlConfiguration.IsRespectRobotsDotTextEnabled = false;
             crawlConfiguration.IsUriRecrawlingEnabled = false;
             // Page caps and delays are copied from options unchanged. The two search-engine delay
             // values are the lower and upper bound of the delay between search-engine requests.
-            crawlConfiguration.MaxPagesToCrawl = options.MinSize;
-            crawlConfiguration.MaxPagesToCrawlPerSearchEngine = options.EndOffset;
-            crawlConfiguration.MaxPagesToCrawlPerDomain = options.MinAge;
-            crawlConfiguration.MinCrawlDelayPerDomainMilliSeconds = options.MaxAge;
-            crawlConfiguration.MinSearchEningeMinCrawlDelayPerDomainMilliSeconds = options.LowerLimit;
-            crawlConfiguration.MinSearchEningeMaxCrawlDelayPerDomainMilliSeconds = options.ProcessedBytes;
-            crawlConfiguration.GetSetUserAgentString(options.Encoding, true);
-            crawlConfiguration.IsSaveLinksEnabled = (options.IsDirty && options.EnableNotifications);
-            crawlConfiguration.IsRespectRobotsDotTextEnabled = options.ShowErrors;
-            if (options.ShowErrors)
+            crawlConfiguration.MaxPagesToCrawl = options.MaxPagesToCrawl;
+            crawlConfiguration.MaxPagesToCrawlPerSearchEngine = options.MaxPagesPerSearchEngine;
+            crawlConfiguration.MaxPagesToCrawlPerDomain = options.MaxPagesPerDomain;
+            crawlConfiguration.MinCrawlDelayPerDomainMilliSeconds = options.MinCrawlDelay;
+            crawlConfiguration.MinSearchEningeMinCrawlDelayPerDomainMilliSeconds = options.SearchEngineMinDelay;
+            crawlConfiguration.MinSearchEningeMaxCrawlDelayPerDomainMilliSeconds = options.SearchEngineMaxDelay;
+            crawlConfiguration.GetSetUserAgentString(options.UserAgent, true);
+            crawlConfiguration.IsSaveLinksEnabled = (options.KeepResultsOnDisk && options.SaveLinks);
+            crawlConfiguration.IsRespectRobotsDotTextEnabled = options.RespectRobotsTxt;
+            if (options.RespectRobotsTxt)
             {
                 // The robots user agent is set only when robots.txt is respected.
                 crawlConfiguration.RobotsDotTextUserAgentString = UiStrings.RobotsUserAgent;
             }
-            crawlConfiguration.IsSendingCookiesEnabled = options.ConfirmBeforeDelete;
-            crawlConfiguration.IsHttpRequestAutomaticDecompressionEnabled = options.IsValid;
-            crawlConfiguration.IsSslCertificateValidationEnabled = options.AllowMultiple2;
-            crawlConfiguration.IsRespectRobotsDotTextEnabled = options.ShowErrors;
-            crawlConfiguration.IsRespectMetaRobotsNoFollowEnabled = options.CaseSensitive;
-            crawlConfiguration.IsRespectHttpXRobotsTagHeaderNoFollowEnabled = options.EncryptOutput;
-            crawlConfiguration.IsRespectAnchorRelNoFollowEnabled = options.UseRegex;
-            crawlConfiguration.IsIgnoreRobotsDotTextIfRootDisallowedEnabled = options.Notify;
-            crawlConfiguration.IsAlwaysLogin = options.Compact;
+            crawlConfiguration.IsSendingCookiesEnabled = options.SendCookies;
+            crawlConfiguration.IsHttpRequestAutomaticDecompressionEnabled = options.AcceptCompressed;
+            crawlConfiguration.IsSslCertificateValidationEnabled = options.ValidateSslCertificates;
+            crawlConfiguration.IsRespectRobotsDotTextEnabled = options.RespectRobotsTxt;
+            crawlConfiguration.IsRespectMetaRobotsNoFollowEnabled = options.RespectMetaNoFollow;
+            crawlConfiguration.IsRespectHttpXRobotsTagHeaderNoFollowEnabled = options.RespectXRobotsNoFollow;
+            crawlConfiguration.IsRespectAnchorRelNoFollowEnabled = options.RespectAnchorNoFollow;
+            crawlConfiguration.IsIgnoreRobotsDotTextIfRootDisallowedEnabled = options.IgnoreRobotsIfRootDisallowed;
+            crawlConfiguration.IsAlwaysLogin = options.AlwaysLogin;
             // A connection limit of 0 or less falls back to 2.
-            crawlConfiguration.HttpServicePointConnectionLimit = ((options.MarginTop > 0) ? options.MarginTop : 2);
-            crawlConfiguration.MaxLinksPerPage = options.Height;
-            crawlConfiguration.MaxMemoryUsageInMb = options.MarginRight;
+            crawlConfiguration.HttpServicePointConnectionLimit = ((options.ConnectionLimit > 0) ? options.ConnectionLimit : 2);
+            crawlConfiguration.MaxLinksPerPage = options.MaxLinksPerPage;
+            crawlConfiguration.MaxMemoryUsageInMb = options.MaxMemoryMb;
             // Only timeouts from 1 to 299 seconds are accepted. For example, 45 stays 45, while 0
             // or 300 becomes 10.
-            crawlConfiguration.HttpRequestTimeoutInSeconds = ((options.MarginBottom2 > 0 && options.MarginBottom2 < 300) ? options.MarginBottom2 : 10);
-            crawlConfiguration.LoginUser = options.Caption;
-            crawlConfiguration.LoginPassword = options.Hint;
+            crawlConfiguration.HttpRequestTimeoutInSeconds = ((options.RequestTimeoutSeconds > 0 && options.RequestTimeoutSeconds < 300) ? options.RequestTimeoutSeconds : 10);
+            crawlConfiguration.LoginUser = options.LoginUser;
+            crawlConfiguration.LoginPassword = options.LoginPassword;
             // Limiting the crawl to domains found on a search engine follows searchEnginesCheck, the same
             // box that selects the search-engine crawl type above.
             crawlConfiguration.IsCrawlDomainFoundOnSearchEngineOnly = searchEnginesCheck.Checked;
             crawlConfiguration.autoSaveDirectory = AppInfo.AutoSaveDirectory;
             crawlConfiguration.bPhoneExtractorOnly = IsSimpleMode;
-            crawlConfiguration.bUseBrowserforSearchEngine = options.EnableLogging2;
+            crawlConfiguration.bUseBrowserforSearchEngine = options.BrowserForSearchEngines;
             // Proxies are read from five parallel '\r'-separated lists: hosts, ports, user names,
             // passwords and markers. The index num is shared across all of them and advances with
             // every host line, so a host whose port is not numeric is skipped and the lines after
             // it keep their own port and login. A port, password or marker list shorter than the
             // host list throws, and the outer catch turns that into a null crawler.
-            if (options.IsReadOnly && options.NameList.Length > 0)
+            if (options.UseProxies && options.ProxyHosts.Length > 0)
             {
-                string[] array = options.NameList.Split('\r');
-                string[] array2 = options.Password.Split('\r');
-                string[] array3 = options.Host.Split('\r');
-                string[] array4 = options.DateList.Split('\r');
-                string[] array5 = options.Domain.Split('\r');
+                string[] array = options.ProxyHosts.Split('\r');
+                string[] array2 = options.ProxyPorts.Split('\r');
+                string[] array3 = options.ProxyUsers.Split('\r');
+                string[] array4 = options.ProxyPasswords.Split('\r');
+                string[] array5 = options.ProxyTypes.Split('\r');
                 int num = 0;
                 foreach (string text in array)
                 {
@@ -328,7 +328,7 @@ public partial class CrawlerForm : Form
             urlList.RemoveAt(urlList.Count - 1);
             // On tab 1 with a top-level-domain mode set, the remaining seeds are also passed on as
             // parent site links.
-            if (searchTab == 1 && !string.IsNullOrEmpty(options.Mode))
+            if (searchTab == 1 && !string.IsNullOrEmpty(options.ExtraKeywords))
             {
                 this.crawler.ParentSitesLinks(urlList);
             }
@@ -376,11 +376,11 @@ public partial class CrawlerForm : Form
             {
                 // Registers the keyword filter only when at least one keyword line passed the
                 // filter; the IsVisible and IsActive flags go along with it.
-                this.crawler.PageHasKeywords(state.Keywords, options.IsVisible, options.IsActive);
+                this.crawler.PageHasKeywords(state.Keywords, options.PageKeywordsInText, options.PageKeywordsAll);
             }
-            if (options.Target != null)
+            if (options.RejectWordsText != null)
             {
-                List<string> list5 = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.InternalLinkPattern, UiStrings.InternalLinkReplacement).Split('\r')
+                List<string> list5 = (from url in Regex.Replace(options.RejectWordsText.ToLower(), UiStrings.InternalLinkPattern, UiStrings.InternalLinkReplacement).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.InternalLinkFilter)).ToList();
                 // Stored in the form's internalLinks field, with null meaning none. If Target
                 // itself is null, the field keeps its value from the previous run.
@@ -406,9 +406,9 @@ public partial class CrawlerForm : Form
             }
             // The top-level-domain mode string is passed as is; it also gates ParentSitesLinks
             // above.
-            if (!string.IsNullOrEmpty(options.Mode))
+            if (!string.IsNullOrEmpty(options.ExtraKeywords))
             {
-                this.crawler.TopLevelDomainsToCrawl(options.Mode);
+                this.crawler.TopLevelDomainsToCrawl(options.ExtraKeywords);
             }
             this.crawler.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
             // Handlers are added to the crawler object used in this run. Reusing one object for
@@ -502,7 +502,7 @@ public partial class CrawlerForm : Form
             // and the outer catch ends the run.
             ParseSeedUri(list[list.Count - 1]);
             list.RemoveAt(list.Count - 1);
-            if (searchTab == 1 && !string.IsNullOrEmpty(options.Mode))
+            if (searchTab == 1 && !string.IsNullOrEmpty(options.ExtraKeywords))
             {
                 this.crawler.ParentSitesLinks(list);
             }
@@ -540,11 +540,11 @@ public partial class CrawlerForm : Form
             }
             if (state.Keywords != null && state.Keywords.Any())
             {
-                this.crawler.PageHasKeywords(state.Keywords, options.IsVisible, options.IsActive);
+                this.crawler.PageHasKeywords(state.Keywords, options.PageKeywordsInText, options.PageKeywordsAll);
             }
-            if (options.Target != null)
+            if (options.RejectWordsText != null)
             {
-                List<string> list6 = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.BrowserInternalLinkPattern, UiStrings.BrowserInternalLinkReplacement).Split('\r')
+                List<string> list6 = (from url in Regex.Replace(options.RejectWordsText.ToLower(), UiStrings.BrowserInternalLinkPattern, UiStrings.BrowserInternalLinkReplacement).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserInternalLinkFilter)).ToList();
                 internalLinks = ((list6.Any<string>()) ? list6 : null);
             }
@@ -566,9 +566,9 @@ public partial class CrawlerForm : Form
                     this.crawler.FilterPageURLMustNotHaveList(list8);
                 }
             }
-            if (!string.IsNullOrEmpty(options.Mode))
+            if (!string.IsNullOrEmpty(options.ExtraKeywords))
             {
-                this.crawler.TopLevelDomainsToCrawl(options.Mode);
+                this.crawler.TopLevelDomainsToCrawl(options.ExtraKeywords);
             }
             this.crawler.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
             // The browser job is activated before the handlers are attached and the crawl starts.

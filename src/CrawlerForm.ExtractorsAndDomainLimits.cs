@@ -30,7 +30,7 @@ public partial class CrawlerForm : Form
 			NumberScan scan = new NumberScan();
 			// A count of 0 only registers the host or reads its running total without adding to
 			// it.
-			if (options.UseBuffer && IsDomainExhausted(pageUrl, 0))
+			if (options.StopDomainAfterResults && IsDomainExhausted(pageUrl, 0))
 			{
 				return;
 			}
@@ -55,8 +55,8 @@ public partial class CrawlerForm : Form
 			content = HttpUtility.HtmlDecode(text).Replace(UiStrings.DecodedTextNoise, "");
 			// FilterSections runs only when AutoStart or Verbose is set, and both flags are passed
 			// so it can decide which sections to keep.
-			string input = (!options.AutoStart && !options.Verbose) ? content : RemoveStylesAndScripts(content, options.AutoStart, options.Verbose);
-			input = (options.IsEnabled ? StripSecondPattern(input) : StripFirstPattern(input));
+			string input = (!options.PhoneRemoveCss && !options.PhoneRemoveScripts) ? content : RemoveStylesAndScripts(content, options.PhoneRemoveCss, options.PhoneRemoveScripts);
+			input = (options.PhoneRemoveEntities ? StripSecondPattern(input) : StripFirstPattern(input));
 			// The matches are copied into an array so LINQ can filter them; the regex runs twice
 			// here.
 			array = new Match[NumberRegex.Matches(input).Count];
@@ -136,7 +136,7 @@ public partial class CrawlerForm : Form
 											part.Text = enumerator.Current;
 											// When PendingLines has entries, halves that
 											// IsDateLike accepts are dropped.
-											if (!options.PendingLines.Any() || !IsDateLike(part.Text))
+											if (!options.TickedDatePatterns.Any() || !IsDateLike(part.Text))
 											{
 												// With BlockedUrls set, a half must match
 												// PartAllowPattern or satisfy IsUrlMatch against
@@ -160,7 +160,7 @@ public partial class CrawlerForm : Form
 													// Flag starts false and only IsValidCandidate sets
 													// it. With EnableShadow on and all word lists empty,
 													// nothing is added.
-													if (!options.EnableShadow || (options.EnableShadow && flag))
+													if (!options.RequireFilterWord || (options.RequireFilterWord && flag))
 													{
 														AddResult(9, Regex.Replace(part.Text.Trim(), UiStrings.PartValuePattern, ""), id, source, pageUrl, false);
 													}
@@ -168,7 +168,7 @@ public partial class CrawlerForm : Form
 											}
 										}
 								}
-								else if (Regex.Match(matchCollection[j].Groups[0].Value, DatePattern).Success && (!options.PendingLines.Any() || !IsDateLike(matchCollection[j].Groups[0].Value)))
+								else if (Regex.Match(matchCollection[j].Groups[0].Value, DatePattern).Success && (!options.TickedDatePatterns.Any() || !IsDateLike(matchCollection[j].Groups[0].Value)))
 								{
 									// In-range pieces pass the same URL, word-list and shadow
 									// checks, then are added whole.
@@ -177,7 +177,7 @@ public partial class CrawlerForm : Form
 										continue;
 									}
 									string by = Regex.Replace(candidate.Text.Trim(), UiStrings.SplitIdPattern, "");
-									if ((!(BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0) && !IsValidCandidate(candidate.Text, ref by, ref flag)) || (options.EnableShadow && !flag))
+									if ((!(BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0) && !IsValidCandidate(candidate.Text, ref by, ref flag)) || (options.RequireFilterWord && !flag))
 									{
 										continue;
 									}
@@ -191,11 +191,11 @@ public partial class CrawlerForm : Form
 							// match, no IsDateLike veto while PendingLines is non-empty, and a URL
 							// check when BlockedUrls is set.
 							if (Regex.Match(scan.Matches[scan.Index].Groups[0].Value, DatePattern).Success
-								&& (!options.PendingLines.Any() || !IsDateLike(scan.Matches[scan.Index].Groups[0].Value))
+								&& (!options.TickedDatePatterns.Any() || !IsDateLike(scan.Matches[scan.Index].Groups[0].Value))
 								&& (BlockedUrls.Count <= 0 || Regex.Match(candidate.Text, UiStrings.NumberAllowPattern).Success || BlockedUrls.Any(candidate.IsUrlMatch)))
 							{
 								string c2 = Regex.Replace(candidate.Text.Trim(), UiStrings.NumberIdPattern, "");
-								if ((BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0 || IsValidCandidate(candidate.Text, ref c2, ref flag)) && (!options.EnableShadow || flag))
+								if ((BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0 || IsValidCandidate(candidate.Text, ref c2, ref flag)) && (!options.RequireFilterWord || flag))
 								{
 									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.NumberValuePattern, ""), c2, source, pageUrl, false);
 								}
@@ -239,7 +239,7 @@ public partial class CrawlerForm : Form
 		try
 		{
 			LinkScan scan = new LinkScan();
-			if (options.UseBuffer && IsDomainExhausted(pageUrl, 0))
+			if (options.StopDomainAfterResults && IsDomainExhausted(pageUrl, 0))
 			{
 				return;
 			}
@@ -264,9 +264,9 @@ public partial class CrawlerForm : Form
 			string input = content;
 			try
 			{
-				if (options.ShowDetails || options.UseCache)
+				if (options.EmailRemoveCss || options.EmailRemoveScripts)
 				{
-					input = RemoveStylesAndScripts(content, options.ShowDetails, options.UseCache);
+					input = RemoveStylesAndScripts(content, options.EmailRemoveCss, options.EmailRemoveScripts);
 				}
 			}
 			catch (Exception)
@@ -285,7 +285,7 @@ public partial class CrawlerForm : Form
 					bool matched;
 					// SortIndex sets how a keyword must match: 0 as a prefix, 1 as a suffix, 2
 					// anywhere. Any other value accepts every address.
-					switch (options.SortIndex)
+					switch (options.EmailKeywordsMatchIndex)
 					{
 					case 0:
 						matched = KeywordFilters.Any(scan.MatchBeginsWith);
@@ -310,7 +310,7 @@ public partial class CrawlerForm : Form
 					// A hit in AllowedDomains drops the address. ModeIndex selects prefix, suffix
 					// or substring matching, and other values drop nothing.
 					bool excluded;
-					switch (options.ModeIndex)
+					switch (options.ExcludedDomainsMatchIndex)
 					{
 					case 0:
 						excluded = AllowedDomains.Any(scan.MatchStartsWith);
@@ -337,7 +337,7 @@ public partial class CrawlerForm : Form
 					continue;
 				}
 				int num = 0;
-				if (options.AllowMultiple)
+				if (options.SameDomainEmailsOnly)
 				{
 					string[] array = address.Split('@');
 					if (array.Length > 1)
@@ -364,7 +364,7 @@ public partial class CrawlerForm : Form
 				// once. A domain in failedUrls is dropped. Any other domain is queued as a
 				// PendingLink. The closing continue keeps the address from also reaching the
 				// AddResult call below.
-				if (options.Minimized)
+				if (options.VerifyEmailDomains)
 				{
 					try
 					{
@@ -411,11 +411,11 @@ public partial class CrawlerForm : Form
 			string[] array = address.Split('@');
 			if (array.Length > 1)
 			{
-				if (options.Columns > 0 && array[0].Length > options.Columns)
+				if (options.MaxEmailUserLength > 0 && array[0].Length > options.MaxEmailUserLength)
 				{
 					return false;
 				}
-				if (options.MarginBottom > 0 && array[1].Length > options.MarginBottom)
+				if (options.MaxEmailDomainLength > 0 && array[1].Length > options.MaxEmailDomainLength)
 				{
 					return false;
 				}
@@ -452,11 +452,11 @@ public partial class CrawlerForm : Form
 			{
 				if (domainStats.TryAdd(text, new Tuple<int, int>(count, 0)))
 				{
-					if (checkLimit && (options.IncludeSubfolders && options.UseBuffer) && count >= options.BufferSize2)
+					if (checkLimit && (options.SkipDomainAfterFailures && options.StopDomainAfterResults) && count >= options.StopDomainResultCount)
 					{
 						if (!externalSitesRadio.Checked && crawler != null && crawler.DonotCrawlDomain(text))
 						{
-							ShowLogMessage(UiStrings.DomainLimitStart + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd, text, MessageKind.HAPPYMESSAGE);
+							ShowLogMessage(UiStrings.DomainLimitStart + options.StopDomainResultCount.ToString() + UiStrings.DomainLimitEnd, text, MessageKind.HAPPYMESSAGE);
 						}
 						return true;
 					}
@@ -470,11 +470,11 @@ public partial class CrawlerForm : Form
 						// resets the failure count to zero.
 						domainStats[text] = new Tuple<int, int>(value.Item1 + count, (count > 0) ? 0 : value.Item2);
 					}
-					if (crawler != null && checkLimit && options.UseBuffer && value.Item1 + count >= options.BufferSize2)
+					if (crawler != null && checkLimit && options.StopDomainAfterResults && value.Item1 + count >= options.StopDomainResultCount)
 					{
 						if (!externalSitesRadio.Checked && crawler.DonotCrawlDomain(text))
 						{
-							ShowLogMessage(UiStrings.DomainLimitStart2 + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd2, text, MessageKind.HAPPYMESSAGE);
+							ShowLogMessage(UiStrings.DomainLimitStart2 + options.StopDomainResultCount.ToString() + UiStrings.DomainLimitEnd2, text, MessageKind.HAPPYMESSAGE);
 						}
 						return true;
 					}
@@ -502,11 +502,11 @@ public partial class CrawlerForm : Form
 			{
 				if (domainStats.TryAdd(text, new Tuple<int, int>(0, 1)))
 				{
-					if (options.IncludeSubfolders && 1 >= options.BufferSize)
+					if (options.SkipDomainAfterFailures && 1 >= options.SkipDomainFailureCount)
 					{
 						if (crawler.DonotCrawlDomain(text))
 						{
-							ShowLogMessage(UiStrings.ErrorLimitStart + options.BufferSize.ToString() + UiStrings.ErrorLimitEnd, text, MessageKind.WARNING);
+							ShowLogMessage(UiStrings.ErrorLimitStart + options.SkipDomainFailureCount.ToString() + UiStrings.ErrorLimitEnd, text, MessageKind.WARNING);
 						}
 						return false;
 					}
@@ -517,11 +517,11 @@ public partial class CrawlerForm : Form
 					if (value != null)
 					{
 						domainStats[text] = new Tuple<int, int>(value.Item1, value.Item2 + 1);
-						if (options.IncludeSubfolders && value.Item2 + 1 >= options.BufferSize)
+						if (options.SkipDomainAfterFailures && value.Item2 + 1 >= options.SkipDomainFailureCount)
 						{
 							if (crawler.DonotCrawlDomain(text))
 							{
-								ShowLogMessage(UiStrings.ErrorLimitStart2 + options.BufferSize.ToString() + UiStrings.ErrorLimitEnd2, text, MessageKind.WARNING);
+								ShowLogMessage(UiStrings.ErrorLimitStart2 + options.SkipDomainFailureCount.ToString() + UiStrings.ErrorLimitEnd2, text, MessageKind.WARNING);
 							}
 							return false;
 						}

@@ -778,7 +778,7 @@ public partial class CrawlerForm : Form
             {
                 if ((File.Exists(GetDataPath("deg"))))
                     File.Delete(GetDataPath("deg"));
-                if (options.EnableLogging2)
+                if (options.BrowserForSearchEngines)
                 {
                     SaveRegistration("", "", "", GetSharedPath(UiStrings.ResetScope));
                     if ((MessageBox.Show("!!!!!Please restart the tool!!!!!" + Environment.NewLine + Environment.NewLine + "Close now?", IsSimpleMode ? "~~~DBG~~~" : "000000", MessageBoxButtons.YesNo) == DialogResult.Yes))

@@ -36,7 +36,7 @@ public partial class CrawlerForm : Form
 		{
 			// With buffering on, a domain that IsDomainExhausted reports is skipped before any
 			// regex work.
-			if (options.UseBuffer && IsDomainExhausted(productUrl, 0, true))
+			if (options.StopDomainAfterResults && IsDomainExhausted(productUrl, 0, true))
 			{
 				return;
 			}
@@ -79,7 +79,7 @@ public partial class CrawlerForm : Form
 						// A candidate passes only when the counts of the three configured patterns
 						// and of commas stay within their option limits. For example, with
 						// LevelFourIndex 1, "555,123,4567" has two commas and is dropped.
-						if (Regex.Matches(numberText, UiStrings.CountPatternOne).Count <= options.LevelOneIndex && Regex.Matches(numberText, UiStrings.CountPatternTwo).Count <= options.Level && Regex.Matches(numberText, UiStrings.CountPatternThree).Count <= options.LevelTwoIndex && Regex.Matches(numberText, ",").Count <= options.LevelFourIndex)
+						if (Regex.Matches(numberText, UiStrings.CountPatternOne).Count <= options.MaxHyphensIndex && Regex.Matches(numberText, UiStrings.CountPatternTwo).Count <= options.MaxDotsIndex && Regex.Matches(numberText, UiStrings.CountPatternThree).Count <= options.MaxSpacesIndex && Regex.Matches(numberText, ",").Count <= options.MaxCommasIndex)
 						{
 							// Digits are counted on the cleaned text. Below minDigitCount the
 							// match is dropped; above maxDigitCount it is treated as several
@@ -137,7 +137,7 @@ public partial class CrawlerForm : Form
 													string candidate = enumerator2.Current;
 													// When PendingLines has entries, pieces that
 													// IsDateLike accepts are dropped.
-													if (!options.PendingLines.Any() || !IsDateLike(candidate))
+													if (!options.TickedDatePatterns.Any() || !IsDateLike(candidate))
 													{
 														// With BlockedUrls set, a piece survives only if it
 														// matches the prefix pattern or contains one of the
@@ -160,7 +160,7 @@ public partial class CrawlerForm : Form
 																// With EnableShadow on, only candidates whose flag
 																// IsValidCandidate set are added; with it off, every
 																// surviving candidate is added.
-																if (!options.EnableShadow || (options.EnableShadow & flag))
+																if (!options.RequireFilterWord || (options.RequireFilterWord & flag))
 																{
 																	AddResult(3, Regex.Replace(candidate.Trim(), UiStrings.DisplayCleanPattern, ""), text, crawlerUrl, productUrl, false);
 																}
@@ -182,7 +182,7 @@ public partial class CrawlerForm : Form
 											}
 											if (Regex.Match(subMatches[subIndex].Groups[0].Value, DatePattern).Success)
 											{
-												if (!options.PendingLines.Any() || !IsDateLike(subMatches[subIndex].Groups[0].Value))
+												if (!options.TickedDatePatterns.Any() || !IsDateLike(subMatches[subIndex].Groups[0].Value))
 												{
 													if (BlockedUrls.Count > 0 && !Regex.Match(numberText, UiStrings.PrefixPattern2).Success && !BlockedUrls.Any((string blocked) => numberText.Contains(blocked)))
 													{
@@ -193,7 +193,7 @@ public partial class CrawlerForm : Form
 														string text = Regex.Replace(numberText.Trim(), UiStrings.DigitsOnlyPattern2, "");
 														if ((BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0) || IsValidCandidate(numberText, ref text, ref flag))
 														{
-															if (!options.EnableShadow || (options.EnableShadow & flag))
+															if (!options.RequireFilterWord || (options.RequireFilterWord & flag))
 															{
 																AddResult(3, Regex.Replace(numberText.Trim(), UiStrings.DisplayCleanPattern2, ""), text, crawlerUrl, productUrl, false);
 															}
@@ -212,12 +212,12 @@ public partial class CrawlerForm : Form
 									{
 										continue;
 									}
-									if (Regex.Match(matches[index].Groups[0].Value, DatePattern).Success && (!options.PendingLines.Any() || !IsDateLike(matches[index].Groups[0].Value)) && (BlockedUrls.Count <= 0 || Regex.Match(numberText, UiStrings.PrefixPattern3).Success || BlockedUrls.Any((string blocked) => numberText.Contains(blocked))) && numberText.Count(char.IsDigit) <= maxDigitCount)
+									if (Regex.Match(matches[index].Groups[0].Value, DatePattern).Success && (!options.TickedDatePatterns.Any() || !IsDateLike(matches[index].Groups[0].Value)) && (BlockedUrls.Count <= 0 || Regex.Match(numberText, UiStrings.PrefixPattern3).Success || BlockedUrls.Any((string blocked) => numberText.Contains(blocked))) && numberText.Count(char.IsDigit) <= maxDigitCount)
 									{
 										string text = Regex.Replace(numberText.Trim(), UiStrings.DigitsOnlyPattern3, "");
 										if ((BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0) || IsValidCandidate(numberText, ref text, ref flag))
 										{
-											if (!options.EnableShadow || (options.EnableShadow & flag))
+											if (!options.RequireFilterWord || (options.RequireFilterWord & flag))
 											{
 												AddResult(3, Regex.Replace(numberText.Trim(), UiStrings.DisplayCleanPattern3, ""), text, crawlerUrl, productUrl, false);
 											}
@@ -268,9 +268,9 @@ public partial class CrawlerForm : Form
 			// Terms are lowercased but the page text is not.
 			if (internalLinks != null && internalLinks.Count > 0)
 			{
-				if (options.IsExpanded)
+				if (options.RejectWordsInTitle)
 				{
-					if (options.IsSelected)
+					if (options.RejectWordsAll)
 					{
 						if (internalLinks.All((string term) => title.Contains(term.ToLower())))
 						{
@@ -282,7 +282,7 @@ public partial class CrawlerForm : Form
 						return;
 					}
 				}
-				else if (options.IsSelected)
+				else if (options.RejectWordsAll)
 				{
 					if (internalLinks.All((string term) => content.Contains(term.ToLower())))
 					{
@@ -312,9 +312,9 @@ public partial class CrawlerForm : Form
 			// OverwriteExisting picks title or body, and ShowPreview picks all terms or any term.
 			if (SkipPatterns != null && SkipPatterns.Count > 0)
 			{
-				if (options.OverwriteExisting)
+				if (options.MustContainInTitle)
 				{
-					if (options.ShowPreview)
+					if (options.MustContainAll)
 					{
 						if (!SkipPatterns.All((string term) => title.Contains(term.ToLower())))
 						{
@@ -326,7 +326,7 @@ public partial class CrawlerForm : Form
 						return;
 					}
 				}
-				else if (options.ShowPreview)
+				else if (options.MustContainAll)
 				{
 					if (!SkipPatterns.All((string term) => content.Contains(term.ToLower())))
 					{
@@ -443,11 +443,11 @@ public partial class CrawlerForm : Form
 			}
 			// Phone extraction runs in simple mode or when ShowSubtitle is set. Link extraction
 			// runs only outside simple mode and with ShowTitle set.
-			if (options.ShowSubtitle || IsSimpleMode)
+			if (options.ExtractPhoneNumbers || IsSimpleMode)
 			{
 				ExtractPhoneNumbers(content, title, text, false);
 			}
-			if (!IsSimpleMode && options.ShowTitle)
+			if (!IsSimpleMode && options.ExtractEmailsAndLinks)
 			{
 				ExtractLinks(content, title, text, false);
 			}
@@ -612,7 +612,7 @@ public partial class CrawlerForm : Form
 				{
 					// With IncludeSubfolders on, a page that fails CheckDomainLimit is counted and
 					// dropped.
-					if (instance.options.IncludeSubfolders && !string.IsNullOrEmpty(e.CrawledPage.Uri.ToString()) && !instance.CheckDomainLimit(e.CrawledPage.Uri.ToString()))
+					if (instance.options.SkipDomainAfterFailures && !string.IsNullOrEmpty(e.CrawledPage.Uri.ToString()) && !instance.CheckDomainLimit(e.CrawledPage.Uri.ToString()))
 					{
 						instance.IncrementPageCount();
 						return;
@@ -627,7 +627,7 @@ public partial class CrawlerForm : Form
 					// With AllowUpload on, parsed links containing either marker are joined with
 					// spaces and passed to ExtractNumbers with the page title. This runs apart
 					// from the content handling below.
-					if (instance.options.AllowUpload && e.CrawledPage.ParsedLinks != null)
+					if (instance.options.NumbersInLinks && e.CrawledPage.ParsedLinks != null)
 					{
 						try
 						{
@@ -674,7 +674,7 @@ public partial class CrawlerForm : Form
 						}
 						instance.TransferItem(rawContent, e.CrawledPage.Uri.ToString(), ref text, ref text);
 					}
-					else if (instance.options.EnableOutline && e.CrawledPage.HttpWebResponse.ContentType == UiStrings.WordContentType)
+					else if (instance.options.IncludeOfficeFiles && e.CrawledPage.HttpWebResponse.ContentType == UiStrings.WordContentType)
 					{
 						string rawContent2 = UtilFunctions.ReadWordProcessing(e.CrawledPage.Content.Bytes);
 
@@ -685,7 +685,7 @@ public partial class CrawlerForm : Form
 						}
 						instance.TransferItem(rawContent2, e.CrawledPage.Uri.ToString(), ref text, ref text);
 					}
-					else if (instance.options.EnableOutline && e.CrawledPage.HttpWebResponse.ContentType == UiStrings.ExcelContentType)
+					else if (instance.options.IncludeOfficeFiles && e.CrawledPage.HttpWebResponse.ContentType == UiStrings.ExcelContentType)
 					{
 						// Excel files are read only below 3,145,728 bytes (3 MB). excelLock lets
 						// only one workbook be parsed at a time.

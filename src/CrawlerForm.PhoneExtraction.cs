@@ -44,7 +44,7 @@ public partial class CrawlerForm : Form
 			// plus minDigitCount. With a shortest word of 2 and minDigitCount 7, a candidate needs
 			// 9 digits. Min throws on an empty FilterWords, and the outer catch turns that into
 			// false.
-			if (this.options.EnableShadow && this.FilterWords.Min((string item) => item.Length) + this.minDigitCount > num)
+			if (this.options.RequireFilterWord && this.FilterWords.Min((string item) => item.Length) + this.minDigitCount > num)
 			{
 				return false;
 			}
@@ -83,7 +83,7 @@ public partial class CrawlerForm : Form
 				// When IsCancelled and CaseSensitive2 are both set, the first matching filter word
 				// is stripped and the result goes straight to CheckCandidate, bypassing the
 				// excluded and blocked checks below.
-				if (flag && this.options.IsCancelled && this.options.CaseSensitive2)
+				if (flag && this.options.ExtractMobiles && this.options.ExtractPhones)
 				{
 					bool flag2 = false;
 					if (flag)
@@ -181,7 +181,7 @@ public partial class CrawlerForm : Form
 			// CheckCandidate(false, false), else text matching BlockedWords goes to
 			// CheckCandidate(true, false). If neither matches, the next two branches fail their
 			// flag tests and the method ends at false.
-			if ((this.BlockedWords.Count > 0 || this.ExcludedTerms.Count > 0) && this.options.IsCancelled && this.options.CaseSensitive2)
+			if ((this.BlockedWords.Count > 0 || this.ExcludedTerms.Count > 0) && this.options.ExtractMobiles && this.options.ExtractPhones)
 			{
 				flag = true;
 				if (this.ExcludedTerms.Count > 0)
@@ -244,7 +244,7 @@ public partial class CrawlerForm : Form
 			}
 			// With CaseSensitive2 alone, text must match an ExcludedTerms entry to reach
 			// CheckCandidate.
-			if (!this.options.IsCancelled && this.options.CaseSensitive2 && this.ExcludedTerms.Count > 0)
+			if (!this.options.ExtractMobiles && this.options.ExtractPhones && this.ExcludedTerms.Count > 0)
 			{
 				switch (this.MatchMode)
 				{
@@ -271,7 +271,7 @@ public partial class CrawlerForm : Form
 			}
 			// With IsCancelled alone, text must match a BlockedWords entry; the second argument
 			// true marks that route.
-			if (this.options.IsCancelled && !this.options.CaseSensitive2 && this.BlockedWords.Count > 0)
+			if (this.options.ExtractMobiles && !this.options.ExtractPhones && this.BlockedWords.Count > 0)
 			{
 				switch (this.MatchMode)
 				{
@@ -354,9 +354,9 @@ public partial class CrawlerForm : Form
 			if (value.Contains("-") || value.Contains("."))
 			{
 				value = this.TruncateAfterEightDigits(value);
-				if (this.options.PendingLines.Any((string disNames) => Regex.IsMatch(value, disNames)))
+				if (this.options.TickedDatePatterns.Any((string disNames) => Regex.IsMatch(value, disNames)))
 				{
-					foreach (string pattern in this.options.PendingLines)
+					foreach (string pattern in this.options.TickedDatePatterns)
 					{
 						MatchCollection matchCollection = Regex.Matches(value, pattern);
 						if (matchCollection.Count > 0)
@@ -486,7 +486,7 @@ public partial class CrawlerForm : Form
 			}
 			// Each separator pattern's count is compared with its own option limit, and commas
 			// with LevelFourIndex. Exceeding any one rejects the value.
-			if (Regex.Matches(value, UiStrings.SeparatorPattern1).Count > this.options.LevelOneIndex || Regex.Matches(value, UiStrings.SeparatorPattern2).Count > this.options.Level || Regex.Matches(value, UiStrings.SeparatorPattern3).Count > this.options.LevelTwoIndex || Regex.Matches(value, ",").Count > this.options.LevelFourIndex)
+			if (Regex.Matches(value, UiStrings.SeparatorPattern1).Count > this.options.MaxHyphensIndex || Regex.Matches(value, UiStrings.SeparatorPattern2).Count > this.options.MaxDotsIndex || Regex.Matches(value, UiStrings.SeparatorPattern3).Count > this.options.MaxSpacesIndex || Regex.Matches(value, ",").Count > this.options.MaxCommasIndex)
 			{
 				return false;
 			}
@@ -517,7 +517,7 @@ public partial class CrawlerForm : Form
 		try
 		{
 			// With UseBuffer on, a url whose domain IsDomainExhausted reports is skipped entirely.
-			if (this.options.UseBuffer && this.IsDomainExhausted(url, 0, true))
+			if (this.options.StopDomainAfterResults && this.IsDomainExhausted(url, 0, true))
 			{
 				return;
 			}
@@ -534,9 +534,9 @@ public partial class CrawlerForm : Form
 			{
 				// ExtractText runs only when AutoStart or Verbose is set, and IsEnabled also
 				// triggers RemoveTags. A failure leaves input empty or partly processed.
-				input = ((this.options.AutoStart || this.options.Verbose) ? this.RemoveStylesAndScripts(content, this.options.IsEnabled, this.options.Compact) : content);
+				input = ((this.options.PhoneRemoveCss || this.options.PhoneRemoveScripts) ? this.RemoveStylesAndScripts(content, this.options.PhoneRemoveEntities, this.options.AlwaysLogin) : content);
 				input = this.StripFirstPattern(input);
-				if (this.options.IsEnabled)
+				if (this.options.PhoneRemoveEntities)
 				{
 					input = this.StripSecondPattern(input);
 				}
@@ -578,7 +578,7 @@ public partial class CrawlerForm : Form
 						{
 							continue;
 						}
-						if (this.options.PendingLines.Any<string>() && this.IsDateLike(matchCollection[i].Groups[0].Value))
+						if (this.options.TickedDatePatterns.Any<string>() && this.IsDateLike(matchCollection[i].Groups[0].Value))
 						{
 							continue;
 						}
@@ -594,7 +594,7 @@ public partial class CrawlerForm : Form
 						// what IsValidCandidate left after stripping.
 						if ((this.BlockedWords.Count <= 0 && this.ExcludedTerms.Count <= 0 && this.FilterWords.Count <= 0) || this.IsValidCandidate(number, ref value, ref flag))
 						{
-							if (!this.options.EnableShadow || (this.options.EnableShadow && flag))
+							if (!this.options.RequireFilterWord || (this.options.RequireFilterWord && flag))
 							{
 								this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.SplitResultPattern, ""), value, source, url, false);
 							}
@@ -611,14 +611,14 @@ public partial class CrawlerForm : Form
 					}
 					if (Regex.Match(matches[index].Groups[0].Value, this.DatePattern).Success)
 					{
-						if (!this.options.PendingLines.Any<string>() || !this.IsDateLike(matches[index].Groups[0].Value))
+						if (!this.options.TickedDatePatterns.Any<string>() || !this.IsDateLike(matches[index].Groups[0].Value))
 						{
 							if (this.BlockedUrls.Count <= 0 || Regex.Match(number, UiStrings.BlockedCheckPattern2).Success || this.BlockedUrls.Any((string item) => number.Contains(item)))
 							{
 								string value2 = Regex.Replace(number.Trim(), UiStrings.ValuePattern, "");
 								if ((this.BlockedWords.Count <= 0 && this.ExcludedTerms.Count <= 0 && this.FilterWords.Count <= 0) || this.IsValidCandidate(number, ref value2, ref flag))
 								{
-									if (!this.options.EnableShadow || (this.options.EnableShadow && flag))
+									if (!this.options.RequireFilterWord || (this.options.RequireFilterWord && flag))
 									{
 										this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.ResultPattern, ""), value2, source, url, false);
 									}

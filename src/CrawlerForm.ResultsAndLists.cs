@@ -156,7 +156,7 @@ public partial class CrawlerForm : Form
 			{
 				return;
 			}
-			if (!options.IsDirty || !options.LogToFile)
+			if (!options.KeepResultsOnDisk || !options.AutoSave)
 			{
 				return;
 			}
@@ -169,7 +169,7 @@ public partial class CrawlerForm : Form
 				// A save fires once at least RetryTimeout rows exist past StartMode: with
 				// StartMode 100 and RetryTimeout 50 it waits until RowCount - 1 reaches 150, and
 				// the new-row placeholder is excluded by the - 1.
-				if (resultGrid.RowCount - 1 >= StartMode + options.RetryTimeout)
+				if (resultGrid.RowCount - 1 >= StartMode + options.AutoSaveRows)
 				{
 					SaveProgress();
 				}
@@ -182,11 +182,11 @@ public partial class CrawlerForm : Form
 					{
 						num = 0;
 						options.PickRandomAgent();
-						if (!string.IsNullOrEmpty(options.Encoding))
+						if (!string.IsNullOrEmpty(options.UserAgent))
 						{
 							// The agent picked by options is applied to the crawler only when
-							// options.Encoding is non-empty; with no crawler the call is skipped.
-							crawler?.SetUserAgentString(options.Encoding);
+							// options.UserAgent is non-empty; with no crawler the call is skipped.
+							crawler?.SetUserAgentString(options.UserAgent);
 						}
 					}
 				}
@@ -213,7 +213,7 @@ public partial class CrawlerForm : Form
 			{
 				return;
 			}
-			if (!options.IsDirty || !options.LogToFile)
+			if (!options.KeepResultsOnDisk || !options.AutoSave)
 			{
 				return;
 			}
@@ -259,7 +259,7 @@ public partial class CrawlerForm : Form
 					num++;
 					// The buffer is flushed once num exceeds RetryTimeout, so with RetryTimeout 50
 					// rows are written in batches of 51 and the rest goes out after the loop.
-					if (num > options.RetryTimeout)
+					if (num > options.AutoSaveRows)
 					{
 						errorWriter.Write(stringBuilder);
 						stringBuilder.Clear();
@@ -610,7 +610,7 @@ catch (Exception ex)
 	{
 		try
 		{
-			if (!options.IsDirty)
+			if (!options.KeepResultsOnDisk)
 			{
 				return;
 			}
@@ -639,7 +639,7 @@ catch (Exception ex)
 		StreamWriter streamWriter = null;
 		try
 		{
-			if (!options.IsDirty)
+			if (!options.KeepResultsOnDisk)
 			{
 				return;
 			}
@@ -692,7 +692,7 @@ catch (Exception ex)
 	{
 		try
 		{
-			if (!options.IsDirty)
+			if (!options.KeepResultsOnDisk)
 			{
 				return;
 			}

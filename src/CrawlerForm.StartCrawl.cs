@@ -113,7 +113,7 @@ public partial class CrawlerForm : Form
             // In simple mode or with ShowSubtitle set, at least one of Category, Keywords and
             // Notes must be non-blank. The dialog opens once on tab 1 so they can be filled, and
             // the start is abandoned if all three are still blank afterwards.
-            if (IsSimpleMode || options.ShowSubtitle)
+            if (IsSimpleMode || options.ExtractPhoneNumbers)
             {
                 if (options.Category.Trim().Length == 0 && options.Keywords.Trim().Length == 0 && options.Notes.Trim().Length == 0)
                 {
@@ -132,9 +132,9 @@ public partial class CrawlerForm : Form
             // ImageWidth 5 give minDigitCount 3, and FirstRowCount 8 with ImageHeight 6 give
             // maxDigitCount 8. With only IsCancelled true the First* values are used as they are;
             // otherwise the Image* values are used.
-            minDigitCount = options.IsCancelled && options.CaseSensitive2 ? Math.Min(options.FirstColumnCount, options.ImageWidth) : options.IsCancelled ? options.FirstColumnCount : options.ImageWidth;
-            maxDigitCount = options.IsCancelled && options.CaseSensitive2 ? Math.Max(options.FirstRowCount, options.ImageHeight) : options.IsCancelled ? options.FirstRowCount : options.ImageHeight;
-            MatchMode = options.Timeout;
+            minDigitCount = options.ExtractMobiles && options.ExtractPhones ? Math.Min(options.MinMobileDigits, options.MinPhoneDigits) : options.ExtractMobiles ? options.MinMobileDigits : options.MinPhoneDigits;
+            maxDigitCount = options.ExtractMobiles && options.ExtractPhones ? Math.Max(options.MaxMobileDigits, options.MaxPhoneDigits) : options.ExtractMobiles ? options.MaxMobileDigits : options.MaxPhoneDigits;
+            MatchMode = options.MatchMode;
             if (mainTabs.SelectedIndex != 2 && urls.Count == 0)
             {
                 MessageBox.Show(UiStrings.NoUrlsMessage);
@@ -263,9 +263,9 @@ public partial class CrawlerForm : Form
             // Mode is split on '!', and each trimmed, lowercased part longer than one character is
             // added unless it is already present. For example, "Shop! a !Store" adds "shop" and
             // "store" but skips "a".
-            if (!string.IsNullOrEmpty(options.Mode))
+            if (!string.IsNullOrEmpty(options.ExtraKeywords))
             {
-                foreach (string part in options.Mode.Split('!'))
+                foreach (string part in options.ExtraKeywords.Split('!'))
                 {
                     if (part.Trim().Length > 1 && !KeywordFilters.Contains(part.Trim().ToLower()))
                     {
@@ -277,11 +277,11 @@ public partial class CrawlerForm : Form
             // The log restarts with a header built around ExcludePattern, and the page counter
             // starts again from zero.
             LogEntries.Clear();
-            LogEntries.Add(UiStrings.LogHeaderPrefix + options.ExcludePattern + UiStrings.LogHeaderSuffix);
+            LogEntries.Add(UiStrings.LogHeaderPrefix + options.ProjectName + UiStrings.LogHeaderSuffix);
             PageCounter = 0;
             // The preview file is truncated to empty, and a failed write is ignored so the start
             // goes on.
-            if (options.ShowPreview2)
+            if (options.ClearSharedFile)
             {
                 try
                 {
@@ -294,13 +294,13 @@ public partial class CrawlerForm : Form
 
             // The kept skip lines are appended to the list cleared earlier; if none survive, the
             // list becomes null. With Prefix null, the list stays as it was after that clear.
-            if (options.Prefix != null)
+            if (options.PageMustContainText != null)
             {
                 if (SkipPatterns == null)
                 {
                     SkipPatterns = new List<string>();
                 }
-                List<string> skipLines = Regex.Replace(options.Prefix.ToLower(), UiStrings.SkipPatternLinePattern, UiStrings.SkipPatternLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeSkipPattern).Where(DelegateCache.FilterPredicates.KeepSkipPattern).ToList();
+                List<string> skipLines = Regex.Replace(options.PageMustContainText.ToLower(), UiStrings.SkipPatternLinePattern, UiStrings.SkipPatternLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeSkipPattern).Where(DelegateCache.FilterPredicates.KeepSkipPattern).ToList();
                 if (skipLines.Any())
                 {
                     SkipPatterns.AddRange(skipLines);
@@ -363,14 +363,14 @@ public partial class CrawlerForm : Form
                 {
                     OptionalTerms.Clear();
                 }
-                if (options.Format != null)
+                if (options.RequiredTermsText != null)
                 {
-                    List<string> required = Regex.Replace(options.Format.ToLower(), UiStrings.RequiredTermLinePattern, UiStrings.RequiredTermLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeRequiredTerm).Where(DelegateCache.FilterPredicates.KeepRequiredTerm).ToList();
+                    List<string> required = Regex.Replace(options.RequiredTermsText.ToLower(), UiStrings.RequiredTermLinePattern, UiStrings.RequiredTermLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeRequiredTerm).Where(DelegateCache.FilterPredicates.KeepRequiredTerm).ToList();
                     RequiredTerms = required.Any() ? required : null;
                 }
-                if (options.FooterText != null)
+                if (options.OptionalTermsText != null)
                 {
-                    List<string> optional = Regex.Replace(options.FooterText.ToLower(), UiStrings.OptionalTermLinePattern, UiStrings.OptionalTermLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeOptionalTerm).Where(DelegateCache.FilterPredicates.KeepOptionalTerm).ToList();
+                    List<string> optional = Regex.Replace(options.OptionalTermsText.ToLower(), UiStrings.OptionalTermLinePattern, UiStrings.OptionalTermLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeOptionalTerm).Where(DelegateCache.FilterPredicates.KeepOptionalTerm).ToList();
                     OptionalTerms = optional.Any() ? optional : null;
                 }
             }
@@ -431,7 +431,7 @@ public partial class CrawlerForm : Form
                 // zero.
                 bool keepResults = false;
                 work.Depth = mainTabs.SelectedIndex;
-                if (options.ShowStatistics)
+                if (options.AskToResume)
                 {
                     if (LastTabIndex == work.Depth)
                     {
@@ -513,7 +513,7 @@ public partial class CrawlerForm : Form
                         CrawlJobs[0].ApplySettings(options);
                     }
                 }
-                else if (options.EnableLogging2)
+                else if (options.BrowserForSearchEngines)
                 {
                     EnableInputs(false);
                     if (CrawlJobs.Count > 0)
@@ -535,7 +535,7 @@ public partial class CrawlerForm : Form
                 crawlThread = new Thread(new ThreadStart(work.RunBrowserWork));
                 crawlThread.IsBackground = true;
                 SkipExhaustedDomains();
-                if (work.Retry && options.EnableLogging)
+                if (work.Retry && options.AdjustSearchEngineDelay)
                 {
                     crawler.IsSearchEngineURLQEmpty(true, true);
                     new Thread(new ThreadStart(() => crawler.SearchEngineURLThread())) { IsBackground = true }.Start();
@@ -547,7 +547,7 @@ public partial class CrawlerForm : Form
                 CaptchaIndex = -1;
                 crawler.SetCaptchaAppreared(false);
                 LastTabIndex = mainTabs.SelectedIndex;
-                if (options.Minimized)
+                if (options.VerifyEmailDomains)
                 {
                     new Thread(new ThreadStart(MonitorSession)) { IsBackground = true }.Start();
                 }

@@ -655,13 +655,13 @@ public partial class CrawlerForm : Form
     /// </summary>
     private void SkipExhaustedDomains()
     {
-        if (!options.UseBuffer && !options.IncludeSubfolders)
+        if (!options.StopDomainAfterResults && !options.SkipDomainAfterFailures)
         {
             return;
         }
         try
         {
-            foreach (KeyValuePair<string, Tuple<int, int>> entry in domainStats.Where(k => k.Value.Item1 >= options.BufferSize2))
+            foreach (KeyValuePair<string, Tuple<int, int>> entry in domainStats.Where(k => k.Value.Item1 >= options.StopDomainResultCount))
             {
                 crawler.DonotCrawlDomain(entry.Key);
                 // DoEvents processes pending UI messages after each excluded domain.
@@ -745,7 +745,7 @@ public partial class CrawlerForm : Form
     /// Removes matches of UiStrings.ᢠᙏ first, ignoring any failure, then parses the result with
     /// HtmlAgilityPack. With ShowHidden set, the selected nodes that pass the cached predicate each
     /// add one attribute value and a separator to hiddenValues. Finally, styles and scripts are
-    /// removed as options.AutoStart and options.Verbose direct, one more replacement runs, and the
+    /// removed as options.PhoneRemoveCss and options.PhoneRemoveScripts direct, one more replacement runs, and the
     /// gathered values are appended after UiStrings.cid. Any failure returns the text as it stood
     /// at that point.
     /// </summary>
@@ -764,7 +764,7 @@ public partial class CrawlerForm : Form
             string hiddenValues = "";
             HtmlAgilityPack.HtmlDocument document = new HtmlAgilityPack.HtmlDocument();
             document.LoadHtml(htmlString);
-            if (options.ShowHidden)
+            if (options.ReadHiddenValues)
             {
                 try
                 {
@@ -785,7 +785,7 @@ public partial class CrawlerForm : Form
                 {
                 }
             }
-            return Regex.Replace(RemoveStylesAndScripts(htmlString, options.AutoStart, options.Verbose), UiStrings.ᢨᙏ, UiStrings.ᢪᙏ) + UiStrings.cid + hiddenValues;
+            return Regex.Replace(RemoveStylesAndScripts(htmlString, options.PhoneRemoveCss, options.PhoneRemoveScripts), UiStrings.ᢨᙏ, UiStrings.ᢪᙏ) + UiStrings.cid + hiddenValues;
         }
         catch
         {
@@ -841,7 +841,7 @@ public partial class CrawlerForm : Form
         entry.Status = 1;
         try
         {
-            if (!IsBatchMode && options.UseBuffer && !skipDomainCheck && IsDomainExhausted(entry.PageUrl, 0, true))
+            if (!IsBatchMode && options.StopDomainAfterResults && !skipDomainCheck && IsDomainExhausted(entry.PageUrl, 0, true))
             {
                 return 1;
             }
@@ -920,19 +920,19 @@ public partial class CrawlerForm : Form
         {
             // With HasErrors set, and the leading zero not ignored, any number not starting with
             // "0" is rejected before its digits are counted.
-            if (!ignoreLeadingZero && options.HasErrors && !number.StartsWith("0"))
+            if (!ignoreLeadingZero && options.RequireLeadingZero && !number.StartsWith("0"))
             {
                 return false;
             }
             int digits = number.Count(char.IsDigit);
-            int extra = options.IsPaused ? 1 : 0;
+            int extra = options.AllowExtraDigit ? 1 : 0;
             if (!ignoreLeadingZero && number.StartsWith("0"))
             {
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth + 1 && digits <= options.ImageHeight + extra)
+                if (options.ExtractPhones && !isSecondKind && digits >= options.MinPhoneDigits + 1 && digits <= options.MaxPhoneDigits + extra)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount + 1 && digits <= options.FirstRowCount + extra)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits + 1 && digits <= options.MaxMobileDigits + extra)
                 {
                     return true;
                 }
@@ -941,52 +941,52 @@ public partial class CrawlerForm : Form
             // Without a leading zero, the first kind takes ImageWidth to ImageHeight digits.
             if (!ignoreLeadingZero && !number.StartsWith("0"))
             {
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight)
+                if (options.ExtractPhones && !isSecondKind && digits >= options.MinPhoneDigits && digits <= options.MaxPhoneDigits)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
                 {
                     return true;
                 }
             }
             else if (ignoreLeadingZero && !number.StartsWith("0"))
             {
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight)
+                if (options.ExtractPhones && !isSecondKind && digits >= options.MinPhoneDigits && digits <= options.MaxPhoneDigits)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
                 {
                     return true;
                 }
             }
             else if (ignoreLeadingZero && number.StartsWith("0"))
             {
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight + extra)
+                if (options.ExtractPhones && !isSecondKind && digits >= options.MinPhoneDigits && digits <= options.MaxPhoneDigits + extra)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount + extra)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits + extra)
                 {
                     return true;
                 }
             }
             else
             {
-                if (!HasZeroExcludeTerm && options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight)
+                if (!HasZeroExcludeTerm && options.ExtractPhones && !isSecondKind && digits >= options.MinPhoneDigits && digits <= options.MaxPhoneDigits)
                 {
                     return true;
                 }
-                if ((!HasZeroUrlTerm && options.IsCancelled) & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount)
+                if ((!HasZeroUrlTerm && options.ExtractMobiles) & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
                 {
                     return true;
                 }
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight - 1)
+                if (options.ExtractPhones && !isSecondKind && digits >= options.MinPhoneDigits && digits <= options.MaxPhoneDigits - 1)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount - 1)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits - 1)
                 {
                     return true;
                 }

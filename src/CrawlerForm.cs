@@ -468,9 +468,9 @@ public partial class CrawlerForm : Form
                 city = reportBuilder.GetCategoryText().Trim();
             }
 
-            // A category is looked up from the common info database only when options.Mode is
+            // A category is looked up from the common info database only when options.ExtraKeywords is
             // empty and the footer option is checked. A failed lookup leaves the category empty.
-            if (String.IsNullOrEmpty(options.Mode.Trim()))
+            if (String.IsNullOrEmpty(options.ExtraKeywords.Trim()))
             {
                 if (reportBuilder.IsAddDomainChecked())
                 {
@@ -494,9 +494,9 @@ public partial class CrawlerForm : Form
             // are removed.
             foreach (var keywordString in keywordStrings)
             {
-                if (!String.IsNullOrEmpty(options.Mode.Trim()))
+                if (!String.IsNullOrEmpty(options.ExtraKeywords.Trim()))
                 {
-                    foreach (var categoryString in options.Mode.Trim().Split('!'))
+                    foreach (var categoryString in options.ExtraKeywords.Trim().Split('!'))
                     {
                         if (zipcode != null)
                         {

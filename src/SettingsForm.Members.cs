@@ -7,47 +7,47 @@ using System.Windows.Forms;
 /// The options dialog's constructor and the members CrawlerForm reads that the other parts lack.
 /// The option fields are copied from their controls when the dialog is accepted (and once at
 /// construction, so they hold the defaults), and copied back into the controls whenever it opens.
-/// The names CrawlerForm.9.cs and CrawlerForm.12.cs use reach the same options.
+/// The names CrawlerForm.StartButton.cs and CrawlerForm.FontsAndFiles.cs use reach the same options.
 /// </summary>
 public partial class SettingsForm : Form
 {
-	public int Columns;
+	public int MaxEmailUserLength;
 
-	public bool EnableOutline;
+	public bool IncludeOfficeFiles;
 
-	public bool EnableShadow;
+	public bool RequireFilterWord;
 
-	public int FirstColumnCount;
+	public int MinMobileDigits;
 
-	public int FirstRowCount;
+	public int MaxMobileDigits;
 
-	public int ImageWidth;
+	public int MinPhoneDigits;
 
-	public int ImageHeight;
+	public int MaxPhoneDigits;
 
-	public int Level;
+	public int MaxDotsIndex;
 
-	public int LevelOneIndex;
+	public int MaxHyphensIndex;
 
-	public int LevelTwoIndex;
+	public int MaxSpacesIndex;
 
-	public int LevelFourIndex;
+	public int MaxCommasIndex;
 
 	public int Limit;
 
-	public int MarginBottom;
+	public int MaxEmailDomainLength;
 
-	public bool Minimized;
+	public bool VerifyEmailDomains;
 
-	public int ModeIndex;
+	public int ExcludedDomainsMatchIndex;
 
-	public int SortIndex;
+	public int EmailKeywordsMatchIndex;
 
-	public List<string> PendingLines = new List<string>();
+	public List<string> TickedDatePatterns = new List<string>();
 
-	public bool ShowSubtitle;
+	public bool ExtractPhoneNumbers;
 
-	public bool ShowTitle;
+	public bool ExtractEmailsAndLinks;
 
 	private List<int> changeModeIndexes = new List<int>();
 
@@ -94,7 +94,7 @@ public partial class SettingsForm : Form
 	{
 		if (userAgentCombo.Items.Count > 0)
 		{
-			Encoding = userAgentCombo.Items[agentRandom.Next(userAgentCombo.Items.Count)].ToString();
+			UserAgent = userAgentCombo.Items[agentRandom.Next(userAgentCombo.Items.Count)].ToString();
 		}
 	}
 
@@ -136,25 +136,25 @@ public partial class SettingsForm : Form
 	/// </summary>
 	private void ExchangeOptions(bool save)
 	{
-		Exchange(maxPagesBox, ref MinSize, save);
-		Exchange(maxPagesPerDomainBox, ref MinAge, save);
-		Exchange(searchEnginePagesBox, ref EndOffset, save);
-		Exchange(crawlDelayBox, ref MaxAge, save);
-		Exchange(maxLinksPerPageBox, ref Height, save);
-		Exchange(connectionsPerHostBox, ref MarginTop, save);
-		Exchange(maxMemoryBox, ref MarginRight, save);
-		Exchange(requestTimeoutBox, ref MarginBottom2, save);
-		Exchange(autoSaveRowsBox, ref RetryTimeout, save);
-		Exchange(contentTypesBox, ref Message, save);
-		Exchange(userAgentCombo, ref Encoding, save);
-		Exchange(extraKeywordsBox, ref Mode, save);
-		Exchange(projectNameBox, ref ExcludePattern, save);
-		Exchange(loginUserBox, ref Caption, save);
-		Exchange(loginPasswordBox, ref Hint, save);
-		Exchange(autoSaveCheck, ref LogToFile, save);
-		Exchange(keepResultsOnDiskCheck, ref IsDirty, save);
-		Exchange(saveLinksCheck, ref EnableNotifications, save);
-		Exchange(clearPreviewFileCheck, ref ShowPreview2, save);
+		Exchange(maxPagesBox, ref MaxPagesToCrawl, save);
+		Exchange(maxPagesPerDomainBox, ref MaxPagesPerDomain, save);
+		Exchange(searchEnginePagesBox, ref MaxPagesPerSearchEngine, save);
+		Exchange(crawlDelayBox, ref MinCrawlDelay, save);
+		Exchange(maxLinksPerPageBox, ref MaxLinksPerPage, save);
+		Exchange(connectionsPerHostBox, ref ConnectionLimit, save);
+		Exchange(maxMemoryBox, ref MaxMemoryMb, save);
+		Exchange(requestTimeoutBox, ref RequestTimeoutSeconds, save);
+		Exchange(autoSaveRowsBox, ref AutoSaveRows, save);
+		Exchange(contentTypesBox, ref ContentTypes, save);
+		Exchange(userAgentCombo, ref UserAgent, save);
+		Exchange(extraKeywordsBox, ref ExtraKeywords, save);
+		Exchange(projectNameBox, ref ProjectName, save);
+		Exchange(loginUserBox, ref LoginUser, save);
+		Exchange(loginPasswordBox, ref LoginPassword, save);
+		Exchange(autoSaveCheck, ref AutoSave, save);
+		Exchange(keepResultsOnDiskCheck, ref KeepResultsOnDisk, save);
+		Exchange(saveLinksCheck, ref SaveLinks, save);
+		Exchange(clearPreviewFileCheck, ref ClearSharedFile, save);
 		Exchange(filterWordsBox, ref category, save);
 		Exchange(excludedTermsBox, ref keywords, save);
 		Exchange(blockedWordsBox, ref notes, save);
@@ -163,86 +163,86 @@ public partial class SettingsForm : Form
 		Exchange(excludedEmailDomainsBox, ref owner, save);
 		Exchange(emailKeywordsBox, ref location, save);
 		Exchange(requiredEmailWordsBox, ref reference, save);
-		ExchangeIndex(emailKeywordsMatchCombo, ref SortIndex, save);
-		ExchangeIndex(excludedDomainsMatchCombo, ref ModeIndex, save);
-		Exchange(extractPhonesCheck, ref ShowSubtitle, save);
-		Exchange(extractEmailsCheck, ref ShowTitle, save);
-		Exchange(landlineCheck, ref CaseSensitive2, save);
-		Exchange(mobileCheck, ref IsCancelled, save);
-		Exchange(minPhoneDigitsCombo, ref ImageWidth, save);
-		Exchange(maxPhoneDigitsCombo, ref ImageHeight, save);
-		Exchange(minMobileDigitsCombo, ref FirstColumnCount, save);
-		Exchange(maxMobileDigitsCombo, ref FirstRowCount, save);
-		Exchange(allowExtraDigitCheck, ref IsPaused, save);
-		Exchange(leadingZeroCheck, ref HasErrors, save);
-		ExchangeIndex(maxHyphensCombo, ref LevelOneIndex, save);
-		ExchangeIndex(maxDotsCombo, ref Level, save);
-		ExchangeIndex(maxSpacesCombo, ref LevelTwoIndex, save);
-		ExchangeIndex(maxCommasCombo, ref LevelFourIndex, save);
-		ExchangeIndex(filterWordsMatchCombo, ref Timeout, save);
-		Exchange(requireFilterWordCheck, ref EnableShadow, save);
-		Exchange(sameDomainEmailsCheck, ref AllowMultiple, save);
-		Exchange(verifyEmailDomainsCheck, ref Minimized, save);
-		Exchange(maxEmailUserLengthBox, ref Columns, save);
-		Exchange(maxEmailDomainLengthBox, ref MarginBottom, save);
-		Exchange(numbersInLinksCheck, ref AllowUpload, save);
-		Exchange(officeFilesCheck, ref EnableOutline, save);
-		Exchange(hiddenValuesCheck, ref ShowHidden, save);
-		Exchange(phoneRemoveCssCheck, ref AutoStart, save);
-		Exchange(phoneRemoveScriptsCheck, ref Verbose, save);
-		Exchange(phoneRemoveEntitiesCheck, ref IsEnabled, save);
-		Exchange(alwaysLoginCheck, ref Compact, save);
-		Exchange(emailRemoveCssCheck, ref ShowDetails, save);
-		Exchange(emailRemoveScriptsCheck, ref UseCache, save);
+		ExchangeIndex(emailKeywordsMatchCombo, ref EmailKeywordsMatchIndex, save);
+		ExchangeIndex(excludedDomainsMatchCombo, ref ExcludedDomainsMatchIndex, save);
+		Exchange(extractPhonesCheck, ref ExtractPhoneNumbers, save);
+		Exchange(extractEmailsCheck, ref ExtractEmailsAndLinks, save);
+		Exchange(landlineCheck, ref ExtractPhones, save);
+		Exchange(mobileCheck, ref ExtractMobiles, save);
+		Exchange(minPhoneDigitsCombo, ref MinPhoneDigits, save);
+		Exchange(maxPhoneDigitsCombo, ref MaxPhoneDigits, save);
+		Exchange(minMobileDigitsCombo, ref MinMobileDigits, save);
+		Exchange(maxMobileDigitsCombo, ref MaxMobileDigits, save);
+		Exchange(allowExtraDigitCheck, ref AllowExtraDigit, save);
+		Exchange(leadingZeroCheck, ref RequireLeadingZero, save);
+		ExchangeIndex(maxHyphensCombo, ref MaxHyphensIndex, save);
+		ExchangeIndex(maxDotsCombo, ref MaxDotsIndex, save);
+		ExchangeIndex(maxSpacesCombo, ref MaxSpacesIndex, save);
+		ExchangeIndex(maxCommasCombo, ref MaxCommasIndex, save);
+		ExchangeIndex(filterWordsMatchCombo, ref MatchMode, save);
+		Exchange(requireFilterWordCheck, ref RequireFilterWord, save);
+		Exchange(sameDomainEmailsCheck, ref SameDomainEmailsOnly, save);
+		Exchange(verifyEmailDomainsCheck, ref VerifyEmailDomains, save);
+		Exchange(maxEmailUserLengthBox, ref MaxEmailUserLength, save);
+		Exchange(maxEmailDomainLengthBox, ref MaxEmailDomainLength, save);
+		Exchange(numbersInLinksCheck, ref NumbersInLinks, save);
+		Exchange(officeFilesCheck, ref IncludeOfficeFiles, save);
+		Exchange(hiddenValuesCheck, ref ReadHiddenValues, save);
+		Exchange(phoneRemoveCssCheck, ref PhoneRemoveCss, save);
+		Exchange(phoneRemoveScriptsCheck, ref PhoneRemoveScripts, save);
+		Exchange(phoneRemoveEntitiesCheck, ref PhoneRemoveEntities, save);
+		Exchange(alwaysLoginCheck, ref AlwaysLogin, save);
+		Exchange(emailRemoveCssCheck, ref EmailRemoveCss, save);
+		Exchange(emailRemoveScriptsCheck, ref EmailRemoveScripts, save);
 		Exchange(skipUrlsBox, ref title, save);
 		Exchange(pageKeywordsBox, ref path, save);
-		Exchange(pageKeywordsInTextCheck, ref IsVisible, save);
-		Exchange(pageKeywordsAllCheck, ref IsActive, save);
-		Exchange(rejectWordsBox, ref Target, save);
-		Exchange(rejectWordsInTitleCheck, ref IsExpanded, save);
-		Exchange(rejectWordsAllCheck, ref IsSelected, save);
+		Exchange(pageKeywordsInTextCheck, ref PageKeywordsInText, save);
+		Exchange(pageKeywordsAllCheck, ref PageKeywordsAll, save);
+		Exchange(rejectWordsBox, ref RejectWordsText, save);
+		Exchange(rejectWordsInTitleCheck, ref RejectWordsInTitle, save);
+		Exchange(rejectWordsAllCheck, ref RejectWordsAll, save);
 		Exchange(urlMustHaveBox, ref author, save);
-		Exchange(onlyUrlsWithWordCheck, ref ReplaceExisting, save);
+		Exchange(onlyUrlsWithWordCheck, ref OnlyUrlsWithWord, save);
 		Exchange(urlMustNotHaveBox, ref label, save);
-		Exchange(pageMustContainBox, ref Prefix, save);
-		Exchange(mustContainInTitleCheck, ref OverwriteExisting, save);
-		Exchange(mustContainAllCheck, ref ShowPreview, save);
+		Exchange(pageMustContainBox, ref PageMustContainText, save);
+		Exchange(mustContainInTitleCheck, ref MustContainInTitle, save);
+		Exchange(mustContainAllCheck, ref MustContainAll, save);
 		Exchange(replacementsBox, ref source, save);
 		Exchange(headerLinesBox, ref tag, save);
-		Exchange(requiredTermsBox, ref Format, save);
-		Exchange(optionalTermsBox, ref FooterText, save);
-		Exchange(respectRobotsCheck, ref ShowErrors, save);
-		Exchange(ignoreRobotsIfRootDisallowedCheck, ref Notify, save);
-		Exchange(metaNoFollowCheck, ref CaseSensitive, save);
-		Exchange(xRobotsNoFollowCheck, ref EncryptOutput, save);
-		Exchange(anchorNoFollowCheck, ref UseRegex, save);
-		Exchange(sendCookiesCheck, ref ConfirmBeforeDelete, save);
-		Exchange(compressedResponsesCheck, ref IsValid, save);
-		Exchange(checkSslCheck, ref AllowMultiple2, save);
-		Exchange(retryFailedPagesCheck, ref ShowStatistics, save);
-		Exchange(stopDomainCheck, ref UseBuffer, save);
-		Exchange(stopDomainResultsBox, ref BufferSize2, save);
-		Exchange(skipDomainCheck, ref IncludeSubfolders, save);
-		Exchange(skipDomainFailuresBox, ref BufferSize, save);
-		Exchange(adjustSearchDelayCheck, ref EnableLogging, save);
-		Exchange(searchDelayFromBox, ref LowerLimit, save);
-		Exchange(searchDelayToBox, ref ProcessedBytes, save);
-		Exchange(browserForSearchEnginesCheck, ref EnableLogging2, save);
-		Exchange(browserScrollSearchPagesCheck, ref ConfirmExit, save);
-		Exchange(browserForEverySiteCheck, ref CompressData, save);
-		Exchange(browserScrollPagesCheck, ref AppendOutput, save);
-		Exchange(useProxiesCheck, ref IsReadOnly, save);
+		Exchange(requiredTermsBox, ref RequiredTermsText, save);
+		Exchange(optionalTermsBox, ref OptionalTermsText, save);
+		Exchange(respectRobotsCheck, ref RespectRobotsTxt, save);
+		Exchange(ignoreRobotsIfRootDisallowedCheck, ref IgnoreRobotsIfRootDisallowed, save);
+		Exchange(metaNoFollowCheck, ref RespectMetaNoFollow, save);
+		Exchange(xRobotsNoFollowCheck, ref RespectXRobotsNoFollow, save);
+		Exchange(anchorNoFollowCheck, ref RespectAnchorNoFollow, save);
+		Exchange(sendCookiesCheck, ref SendCookies, save);
+		Exchange(compressedResponsesCheck, ref AcceptCompressed, save);
+		Exchange(checkSslCheck, ref ValidateSslCertificates, save);
+		Exchange(retryFailedPagesCheck, ref AskToResume, save);
+		Exchange(stopDomainCheck, ref StopDomainAfterResults, save);
+		Exchange(stopDomainResultsBox, ref StopDomainResultCount, save);
+		Exchange(skipDomainCheck, ref SkipDomainAfterFailures, save);
+		Exchange(skipDomainFailuresBox, ref SkipDomainFailureCount, save);
+		Exchange(adjustSearchDelayCheck, ref AdjustSearchEngineDelay, save);
+		Exchange(searchDelayFromBox, ref SearchEngineMinDelay, save);
+		Exchange(searchDelayToBox, ref SearchEngineMaxDelay, save);
+		Exchange(browserForSearchEnginesCheck, ref BrowserForSearchEngines, save);
+		Exchange(browserScrollSearchPagesCheck, ref BrowserScrollSearchPages, save);
+		Exchange(browserForEverySiteCheck, ref BrowserForEverySite, save);
+		Exchange(browserScrollPagesCheck, ref BrowserScrollPages, save);
+		Exchange(useProxiesCheck, ref UseProxies, save);
 		Exchange(proxyTestUrlBox, ref subtitle, save);
 		if (save)
 		{
 			UpdateLimit();
-			PendingLines = datePatternList.CheckedItems.Cast<ListViewItem>().Select(item => item.Text.Trim()).Where(line => line.Length > 0).ToList();
+			TickedDatePatterns = datePatternList.CheckedItems.Cast<ListViewItem>().Select(item => item.Text.Trim()).Where(line => line.Length > 0).ToList();
 			List<ListViewItem> proxies = proxyList.CheckedItems.Cast<ListViewItem>().ToList();
-			NameList = string.Join("\r", proxies.Select(item => item.SubItems[1].Text.Trim()));
-			Password = string.Join("\r", proxies.Select(item => item.SubItems[3].Text.Trim()));
-			Host = string.Join("\r", proxies.Select(item => item.SubItems[4].Text.Trim()));
-			DateList = string.Join("\r", proxies.Select(item => item.SubItems[5].Text.Trim()));
-			Domain = string.Join("\r", proxies.Select(item => item.SubItems[2].Text.Trim()));
+			ProxyHosts = string.Join("\r", proxies.Select(item => item.SubItems[1].Text.Trim()));
+			ProxyPorts = string.Join("\r", proxies.Select(item => item.SubItems[3].Text.Trim()));
+			ProxyUsers = string.Join("\r", proxies.Select(item => item.SubItems[4].Text.Trim()));
+			ProxyPasswords = string.Join("\r", proxies.Select(item => item.SubItems[5].Text.Trim()));
+			ProxyTypes = string.Join("\r", proxies.Select(item => item.SubItems[2].Text.Trim()));
 		}
 	}
 
@@ -312,21 +312,7 @@ public partial class SettingsForm : Form
 
 	public string BlockedWordsText => Notes;
 
-	public bool ExtractPhones => CaseSensitive2;
-
-	public bool ExtractMobiles => IsCancelled;
-
-	public int MinPhoneDigits => ImageWidth;
-
-	public int MaxPhoneDigits => ImageHeight;
-
-	public int MinMobileDigits => FirstColumnCount;
-
-	public int MaxMobileDigits => FirstRowCount;
-
-	public int MatchMode => Timeout;
-
-	public bool RequireFilters => ShowSubtitle;
+	public bool RequireFilters => ExtractPhoneNumbers;
 
 	public string ExcludedWordsText => Version;
 
@@ -338,23 +324,11 @@ public partial class SettingsForm : Form
 
 	public string BlockedWords2Text => Reference;
 
-	public string ExtraKeywords => Mode;
-
-	public string ProjectName => ExcludePattern;
-
-	public bool ClearSharedFile => ShowPreview2;
-
-	public string SkipPatternsText => Prefix;
+	public string SkipPatternsText => PageMustContainText;
 
 	public string ReplacePatternsText => Source;
 
 	public string HeaderLinesText => Tag;
-
-	public string RequiredTermsText => Format;
-
-	public string OptionalTermsText => FooterText;
-
-	public bool AskToResume => ShowStatistics;
 
 	public bool HasPageLimit()
 	{
@@ -363,13 +337,13 @@ public partial class SettingsForm : Form
 
 	public int PageLimit => Limit;
 
-	public bool UseSavedJob => EnableLogging2;
+	public bool UseSavedJob => BrowserForSearchEngines;
 
-	public bool UseSearchEngines => EnableLogging;
+	public bool UseSearchEngines => AdjustSearchEngineDelay;
 
-	public bool MonitorEnabled => Minimized;
+	public bool MonitorEnabled => VerifyEmailDomains;
 
-	public bool EtaChecked => ShowSubtitle;
+	public bool EtaChecked => ExtractPhoneNumbers;
 
-	public bool ZetaChecked => ShowTitle;
+	public bool ZetaChecked => ExtractEmailsAndLinks;
 }

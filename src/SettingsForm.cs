@@ -25,7 +25,7 @@ public partial class SettingsForm : Form
 
 	private string author;
 
-	public bool ReplaceExisting;
+	public bool OnlyUrlsWithWord;
 
 	private string description;
 
@@ -52,37 +52,37 @@ public partial class SettingsForm : Form
 	/// </summary>
 	public int MaxRetries;
 
-	public int Timeout;
+	public int MatchMode;
 
-	public bool IsEnabled;
+	public bool PhoneRemoveEntities;
 
 	public int Priority;
 
-	public bool AutoStart;
+	public bool PhoneRemoveCss;
 
-	public bool ShowHidden;
+	public bool ReadHiddenValues;
 
-	public bool ShowDetails;
+	public bool EmailRemoveCss;
 
-	public bool UseCache;
+	public bool EmailRemoveScripts;
 
-	public bool Verbose;
+	public bool PhoneRemoveScripts;
 
-	public bool AllowUpload;
+	public bool NumbersInLinks;
 
-	public bool EnableLogging2;
+	public bool BrowserForSearchEngines;
 
-	public bool ConfirmExit;
+	public bool BrowserScrollSearchPages;
 
-	public bool EnableLogging;
+	public bool AdjustSearchEngineDelay;
 
-	public bool CompressData;
+	public bool BrowserForEverySite;
 
 	/// <summary>
 	/// Separate from browserPageLimitCheck: neither IsAppendEnabled nor UpdateLimit reads or writes this
 	/// field. It takes browserScrollPagesCheck's state when the dialog is accepted.
 	/// </summary>
-	public bool AppendOutput;
+	public bool BrowserScrollPages;
 
 	public bool IncludeHidden;
 
@@ -92,134 +92,130 @@ public partial class SettingsForm : Form
 
 	private string source;
 
-	public string ExcludePattern;
+	public string ProjectName;
 
-	public bool UseBuffer;
+	public bool StopDomainAfterResults;
 
-	public bool IncludeSubfolders;
+	public bool SkipDomainAfterFailures;
 
-	public bool OverwriteExisting;
+	public bool MustContainInTitle;
 
-	public int BufferSize2;
+	public int StopDomainResultCount;
 
-	public int BufferSize;
+	public int SkipDomainFailureCount;
 
-	public string Encoding;
+	public string UserAgent;
 
 	/// <summary>
-	/// MinSize, EndOffset, MinAge and MaxAge are long, so values above int.MaxValue (2,147,483,647)
-	/// fit. Casting them to int is unchecked by default and keeps only the low 32 bits.
+	/// MaxPagesToCrawl, MaxPagesPerSearchEngine, MaxPagesPerDomain and MinCrawlDelay are long, so
+	/// values above int.MaxValue (2,147,483,647) fit. Casting them to int is unchecked by default and
+	/// keeps only the low 32 bits.
 	/// </summary>
-	public long MinSize;
+	public long MaxPagesToCrawl;
 
-	public long EndOffset;
+	public long MaxPagesPerSearchEngine;
 
-	public long MinAge;
+	public long MaxPagesPerDomain;
 
-	public long MaxAge;
+	public long MinCrawlDelay;
 
-	public bool IsReadOnly;
+	public bool UseProxies;
 
-	public string NameList;
+	public string ProxyHosts;
 
-	public string Password;
+	public string ProxyPorts;
 
-	public string Host;
+	public string ProxyUsers;
 
-	public string DateList;
+	public string ProxyPasswords;
 
-	public string Domain;
+	public string ProxyTypes;
 
-	public bool ShowPreview2;
+	public bool ClearSharedFile;
 
-	public string Format;
+	public string RequiredTermsText;
 
-	public string FooterText;
+	public string OptionalTermsText;
 
-	public string Prefix;
+	public string PageMustContainText;
 
-	public bool ShowPreview;
+	public bool MustContainAll;
 
 	public bool ConfirmDelete;
 
-	public bool EnableNotifications;
+	public bool SaveLinks;
 
 	public bool MinimizeToTray;
 
 	public bool StartMinimized;
 
-	public int RetryTimeout;
+	public int AutoSaveRows;
 
-	public bool LogToFile;
+	public bool AutoSave;
 
-	public bool IsDirty;
+	public bool KeepResultsOnDisk;
 
-	public long LowerLimit;
+	public long SearchEngineMinDelay;
 
-	public long ProcessedBytes;
+	public long SearchEngineMaxDelay;
 
-	public bool CaseSensitive2;
+	public bool ExtractPhones;
 
-	public bool IsCancelled;
+	public bool ExtractMobiles;
 
-	public bool IsPaused;
+	public bool AllowExtraDigit;
 
-	public bool HasErrors;
+	public bool RequireLeadingZero;
 
-	public string Mode;
+	public string ExtraKeywords;
 
-	public bool ConfirmBeforeDelete;
+	public bool SendCookies;
 
-	public bool AllowMultiple2;
+	public bool ValidateSslCertificates;
 
-	public bool ShowErrors;
+	public bool RespectRobotsTxt;
 
-	public bool ShowStatistics;
+	public bool AskToResume;
 
-	public bool CaseSensitive;
+	public bool RespectMetaNoFollow;
 
-	public bool EncryptOutput;
+	public bool RespectXRobotsNoFollow;
 
-	public bool UseRegex;
+	public bool RespectAnchorNoFollow;
 
-	public bool Notify;
+	public bool IgnoreRobotsIfRootDisallowed;
 
-	public bool Compact;
+	public bool AlwaysLogin;
 
-	public int MarginTop;
+	public int ConnectionLimit;
 
-	/// <summary>
-	/// Declaring an int field named Height hides the Height that Form inherits from Control.
-	/// Through a SettingsForm reference, Height reads and writes this field and leaves the window
-	/// size unchanged. Through a Form or Control reference, it reaches the real window height.
-	/// </summary>
-	public int Height;
+	public int MaxLinksPerPage;
 
-	public int MarginRight;
+	public int MaxMemoryMb;
 
-	public int MarginBottom2;
+	public int RequestTimeoutSeconds;
 
-	public string Caption;
+	public string LoginUser;
 
-	public string Hint;
+	public string LoginPassword;
 
 	private string path;
 
-	public bool IsActive;
+	public bool PageKeywordsAll;
 
-	public bool IsVisible;
+	public bool PageKeywordsInText;
 
-	public bool AllowMultiple;
+	public bool SameDomainEmailsOnly;
 
-	public string Message;
+	public string ContentTypes;
 
-	public string Target;
+	public string RejectWordsText;
 
-	public bool IsSelected;
+	public bool RejectWordsAll;
 
-	public bool IsExpanded;
+	public bool RejectWordsInTitle;
 
-	public bool IsValid;
+	public bool AcceptCompressed;
 
 	private CrawlerForm crawlerForm;
 

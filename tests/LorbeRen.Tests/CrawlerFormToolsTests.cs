@@ -207,7 +207,7 @@ namespace LorbeRen.Tests
 					// Its font button: the font dialog's choice is applied and saved.
 					Reach.Call(Reach.Get<SettingsForm>(form, "options"), "OnChooseFontClick", null, EventArgs.Empty);
 					Assert.Equal(new[] { System.Drawing.Color.Green, System.Drawing.Color.Red }, proxies.Items.Cast<ListViewItem>().Select(i => i.ForeColor));
-					Assert.Equal(new[] { "2024-01-01" }, Reach.Get<SettingsForm>(form, "options").PendingLines);
+					Assert.Equal(new[] { "2024-01-01" }, Reach.Get<SettingsForm>(form, "options").TickedDatePatterns);
 					// A new dialog, as at the next start, reads the list, the entries and the font back.
 					using (SettingsForm again = new SettingsForm(form))
 					{
@@ -229,12 +229,12 @@ namespace LorbeRen.Tests
 			{
 				// The checked proxies as the options dialog keeps them: the first has no port.
 				SettingsForm options = Reach.Get<SettingsForm>(form, "options");
-				options.IsReadOnly = true;
-				options.NameList = "10.0.0.1\r10.0.0.2";
-				options.Domain = "http\rhttp";
-				options.Password = "\r8080";
-				options.Host = "\rme";
-				options.DateList = "\rsecret";
+				options.UseProxies = true;
+				options.ProxyHosts = "10.0.0.1\r10.0.0.2";
+				options.ProxyTypes = "http\rhttp";
+				options.ProxyPorts = "\r8080";
+				options.ProxyUsers = "\rme";
+				options.ProxyPasswords = "\rsecret";
 				object crawler = typeof(CrawlerForm).GetMethod("CreateCrawler", Reach.Any, null, new[] { typeof(bool), typeof(bool) }, null).Invoke(form, new object[] { false, false });
 				System.Net.WebProxy proxy = (System.Net.WebProxy)Assert.Single((List<System.Net.IWebProxy>)Reach.Get<Abot.Poco.CrawlConfiguration>(crawler, "config").ProxyServer);
 				Assert.Equal("http://10.0.0.2:8080/", proxy.Address.ToString());
