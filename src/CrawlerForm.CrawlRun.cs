@@ -90,7 +90,7 @@ public partial class CrawlerForm : Form
                 MaxCrawlDepth = ((!wholeSiteCheck.Checked || bChromeBrowsers || givenUrlOnlyRadio.Checked || (mainTabs.SelectedIndex != 1 && mainTabs.SelectedIndex != 3)) ? Convert.ToInt32(depthBox.SelectedItem) : 5000),
                 ExternalWebsiteCrawlDepth = ((bChromeBrowsers && !searchEnginesCheck.Checked) || (!bChromeBrowsers && externalSitesRadio.Checked) ? Convert.ToInt32(externalDepthBox.SelectedItem) : 0),
                 crawlType = iCrawlerType,
-                IsOnlyParseURLHaving = (options.OnlyUrlsWithWord && options.Author.Length > 0),
+                IsOnlyParseURLHaving = (options.OnlyUrlsWithWord && options.UrlMustHaveText.Length > 0),
                 MaxConcurrentThreads = Convert.ToInt32(crawlThreadsBox.SelectedItem),
                 IsBrowserCrawlingEnabledForAllWebsites = options.BrowserForEverySite,
                 bScrollAllPage = options.BrowserForEverySite && options.BrowserScrollPages,
@@ -349,9 +349,9 @@ public partial class CrawlerForm : Form
             // Each option text is lowercased, normalised by a pattern, split on '\r' and trimmed,
             // and only lines matching the filter are kept. If none survive, no filter is
             // registered. The later option blocks follow the same scheme.
-            if (options.Title != null)
+            if (options.SkipUrlsText != null)
             {
-                List<string> list3 = (from url in Regex.Replace(options.Title.ToLower(), UiStrings.ExcludeUrlPattern, UiStrings.ExcludeUrlReplacement).Split('\r')
+                List<string> list3 = (from url in Regex.Replace(options.SkipUrlsText.ToLower(), UiStrings.ExcludeUrlPattern, UiStrings.ExcludeUrlReplacement).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.ExcludeUrlFilter)).ToList();
                 if (list3.Any())
                 {
@@ -361,9 +361,9 @@ public partial class CrawlerForm : Form
             // Reset so that a null Path means no keyword filter, and ShowKeywords sees null
             // instead of a list from an earlier run.
             state.Keywords = null;
-            if (options.Path != null)
+            if (options.PageKeywordsText != null)
             {
-                string[] array = Regex.Replace(options.Path.ToLower(), UiStrings.KeywordPattern, UiStrings.KeywordReplacement).Split('\r');
+                string[] array = Regex.Replace(options.PageKeywordsText.ToLower(), UiStrings.KeywordPattern, UiStrings.KeywordReplacement).Split('\r');
                 state.Keywords = (from keyword in array
                          select keyword.Trim()).Where(keyword => Regex.IsMatch(keyword, UiStrings.KeywordFilter)).ToList();
             }
@@ -386,18 +386,18 @@ public partial class CrawlerForm : Form
                 // itself is null, the field keeps its value from the previous run.
                 internalLinks = (list5.Any() ? list5 : null);
             }
-            if (options.Author != null)
+            if (options.UrlMustHaveText != null)
             {
-                List<string> list6 = (from url in Regex.Replace(options.Author.ToLower(), UiStrings.MustHavePattern, UiStrings.MustHaveReplacement).Split('\r')
+                List<string> list6 = (from url in Regex.Replace(options.UrlMustHaveText.ToLower(), UiStrings.MustHavePattern, UiStrings.MustHaveReplacement).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.MustHaveFilter)).ToList();
                 if (list6.Any())
                 {
                     this.crawler.FilterPageURLMustHaveList(list6);
                 }
             }
-            if (options.Label != null)
+            if (options.UrlMustNotHaveText != null)
             {
-                List<string> list7 = (from url in Regex.Replace(options.Label.ToLower(), UiStrings.MustNotHavePattern, UiStrings.MustNotHaveReplacement).Split('\r')
+                List<string> list7 = (from url in Regex.Replace(options.UrlMustNotHaveText.ToLower(), UiStrings.MustNotHavePattern, UiStrings.MustNotHaveReplacement).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.MustNotHaveFilter)).ToList();
                 if (list7.Any())
                 {
@@ -518,9 +518,9 @@ public partial class CrawlerForm : Form
                 Application.DoEvents();
                 num++;
             }
-            if (options.Title != null)
+            if (options.SkipUrlsText != null)
             {
-                List<string> list4 = (from url in Regex.Replace(options.Title.ToLower(), UiStrings.BrowserExcludeUrlPattern, UiStrings.BrowserExcludeUrlReplacement).Split('\r')
+                List<string> list4 = (from url in Regex.Replace(options.SkipUrlsText.ToLower(), UiStrings.BrowserExcludeUrlPattern, UiStrings.BrowserExcludeUrlReplacement).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserExcludeUrlFilter)).ToList();
                 if (list4.Any())
                 {
@@ -528,9 +528,9 @@ public partial class CrawlerForm : Form
                 }
             }
             state.Keywords = null;
-            if (options.Path != null)
+            if (options.PageKeywordsText != null)
             {
-                string[] array = Regex.Replace(options.Path.ToLower(), UiStrings.BrowserKeywordPattern, UiStrings.BrowserKeywordReplacement).Split('\r');
+                string[] array = Regex.Replace(options.PageKeywordsText.ToLower(), UiStrings.BrowserKeywordPattern, UiStrings.BrowserKeywordReplacement).Split('\r');
                 state.Keywords = (from keyword in array
                          select keyword.Trim()).Where(keyword => Regex.IsMatch(keyword, UiStrings.BrowserKeywordFilter)).ToList();
             }
@@ -548,18 +548,18 @@ public partial class CrawlerForm : Form
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserInternalLinkFilter)).ToList();
                 internalLinks = ((list6.Any<string>()) ? list6 : null);
             }
-            if (options.Author != null)
+            if (options.UrlMustHaveText != null)
             {
-                List<string> list7 = (from url in Regex.Replace(options.Author.ToLower(), UiStrings.BrowserMustHavePattern, UiStrings.BrowserMustHaveReplacement).Split('\r')
+                List<string> list7 = (from url in Regex.Replace(options.UrlMustHaveText.ToLower(), UiStrings.BrowserMustHavePattern, UiStrings.BrowserMustHaveReplacement).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserMustHaveFilter)).ToList();
                 if (list7.Any())
                 {
                     this.crawler.FilterPageURLMustHaveList(list7);
                 }
             }
-            if (options.Label != null)
+            if (options.UrlMustNotHaveText != null)
             {
-                List<string> list8 = (from url in Regex.Replace(options.Label.ToLower(), UiStrings.BrowserMustNotHavePattern, UiStrings.BrowserMustNotHaveReplacement).Split('\r')
+                List<string> list8 = (from url in Regex.Replace(options.UrlMustNotHaveText.ToLower(), UiStrings.BrowserMustNotHavePattern, UiStrings.BrowserMustNotHaveReplacement).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserMustNotHaveFilter)).ToList();
                 if (list8.Any())
                 {

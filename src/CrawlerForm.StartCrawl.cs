@@ -115,12 +115,12 @@ public partial class CrawlerForm : Form
             // the start is abandoned if all three are still blank afterwards.
             if (IsSimpleMode || options.ExtractPhoneNumbers)
             {
-                if (options.Category.Trim().Length == 0 && options.Keywords.Trim().Length == 0 && options.Notes.Trim().Length == 0)
+                if (options.FilterWordsText.Trim().Length == 0 && options.ExcludedTermsText.Trim().Length == 0 && options.BlockedWordsText.Trim().Length == 0)
                 {
                     MessageBox.Show(UiStrings.MissingFiltersMessage, UiStrings.MissingFiltersCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     options.SelectTab(1);
                     options.ShowDialog();
-                    if (options.Category.Trim().Length == 0 && options.Keywords.Trim().Length == 0 && options.Notes.Trim().Length == 0)
+                    if (options.FilterWordsText.Trim().Length == 0 && options.ExcludedTermsText.Trim().Length == 0 && options.BlockedWordsText.Trim().Length == 0)
                     {
                         MessageBox.Show(UiStrings.FiltersRequiredMessage, UiStrings.FiltersRequiredCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return;
@@ -149,12 +149,12 @@ public partial class CrawlerForm : Form
                 ShowProgressPanel(true);
             }
 
-            if (options.Version != null)
+            if (options.ExcludedWordsText != null)
             {
                 // Separators become spaces and the text is split on single spaces; kept words are
                 // lowercased. When Version is null, ExcludedWords keeps the list from the previous
                 // run.
-                string[] words = Regex.Replace(options.Version, UiStrings.ExcludedWordSeparatorPattern, " ").Split(' ');
+                string[] words = Regex.Replace(options.ExcludedWordsText, UiStrings.ExcludedWordSeparatorPattern, " ").Split(' ');
                 ExcludedWords = new List<string>();
                 foreach (string word in words.Select(DelegateCache.FilterPredicates.NormalizeExcludedWord).Where(DelegateCache.FilterPredicates.KeepExcludedWord))
                 {
@@ -164,7 +164,7 @@ public partial class CrawlerForm : Form
 
             // Blocked URL lines are added as they come, untrimmed, unlike the word lists built
             // below.
-            string[] blockedLines = Regex.Replace(options.Comment, UiStrings.BlockedUrlLinePattern, UiStrings.BlockedUrlLineReplacement).Split('\r');
+            string[] blockedLines = Regex.Replace(options.BlockedUrlsText, UiStrings.BlockedUrlLinePattern, UiStrings.BlockedUrlLineReplacement).Split('\r');
             if (BlockedUrls != null && BlockedUrls.Any())
             {
                 BlockedUrls.Clear();
@@ -181,7 +181,7 @@ public partial class CrawlerForm : Form
             // Category, Keywords and Notes fill FilterWords, ExcludedTerms and BlockedWords in the
             // same way: normalize the line breaks, split on '\r', filter, then trim each kept
             // line.
-            foreach (string line in Regex.Replace(options.Category, UiStrings.FilterWordLinePattern, UiStrings.FilterWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepFilterWord))
+            foreach (string line in Regex.Replace(options.FilterWordsText, UiStrings.FilterWordLinePattern, UiStrings.FilterWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepFilterWord))
             {
                 FilterWords.Add(line.Trim());
             }
@@ -190,7 +190,7 @@ public partial class CrawlerForm : Form
             {
                 ExcludedTerms.Clear();
             }
-            foreach (string line in Regex.Replace(options.Keywords, UiStrings.ExcludedTermLinePattern, UiStrings.ExcludedTermLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepExcludedTerm))
+            foreach (string line in Regex.Replace(options.ExcludedTermsText, UiStrings.ExcludedTermLinePattern, UiStrings.ExcludedTermLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepExcludedTerm))
             {
                 ExcludedTerms.Add(line.Trim());
             }
@@ -199,7 +199,7 @@ public partial class CrawlerForm : Form
             {
                 BlockedWords.Clear();
             }
-            foreach (string line in Regex.Replace(options.Notes, UiStrings.BlockedWordLinePattern, UiStrings.BlockedWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepBlockedWord))
+            foreach (string line in Regex.Replace(options.BlockedWordsText, UiStrings.BlockedWordLinePattern, UiStrings.BlockedWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepBlockedWord))
             {
                 BlockedWords.Add(line.Trim());
             }
@@ -225,9 +225,9 @@ public partial class CrawlerForm : Form
 
             // Allowed domains are rebuilt only in full mode and only when Owner is set; each kept
             // domain is lowercased.
-            if (!IsSimpleMode && options.Owner != null)
+            if (!IsSimpleMode && options.ExcludedEmailDomainsText != null)
             {
-                string[] domainLines = Regex.Replace(options.Owner, UiStrings.AllowedDomainLinePattern, UiStrings.AllowedDomainLineReplacement).Split('\r');
+                string[] domainLines = Regex.Replace(options.ExcludedEmailDomainsText, UiStrings.AllowedDomainLinePattern, UiStrings.AllowedDomainLineReplacement).Split('\r');
                 AllowedDomains = new List<string>();
                 foreach (string domain in domainLines.Select(DelegateCache.FilterPredicates.NormalizeAllowedDomain).Where(DelegateCache.FilterPredicates.KeepAllowedDomain))
                 {
@@ -241,9 +241,9 @@ public partial class CrawlerForm : Form
             }
             // KeywordFilters is rebuilt from the lowercased Location text before the Mode entries
             // are merged into it below.
-            if (options.Location != null)
+            if (options.EmailKeywordsText != null)
             {
-                string[] keywordLines = Regex.Replace(options.Location.ToLower(), UiStrings.KeywordFilterLinePattern, UiStrings.KeywordFilterLineReplacement).Split('\r');
+                string[] keywordLines = Regex.Replace(options.EmailKeywordsText.ToLower(), UiStrings.KeywordFilterLinePattern, UiStrings.KeywordFilterLineReplacement).Split('\r');
                 KeywordFilters = keywordLines.Select(DelegateCache.FilterPredicates.NormalizeKeywordFilter).Where(DelegateCache.FilterPredicates.KeepKeywordFilter).ToList();
             }
 
@@ -253,9 +253,9 @@ public partial class CrawlerForm : Form
                 {
                     BlockedWords2.Clear();
                 }
-                if (options.Reference != null)
+                if (options.RequiredEmailWordsText != null)
                 {
-                    string[] referenceLines = Regex.Replace(options.Reference.ToLower(), UiStrings.BlockedWord2LinePattern, UiStrings.BlockedWord2LineReplacement).Split('\r');
+                    string[] referenceLines = Regex.Replace(options.RequiredEmailWordsText.ToLower(), UiStrings.BlockedWord2LinePattern, UiStrings.BlockedWord2LineReplacement).Split('\r');
                     BlockedWords2 = referenceLines.Select(DelegateCache.FilterPredicates.NormalizeBlockedWord2).Where(DelegateCache.FilterPredicates.KeepBlockedWord2).ToList();
                 }
             }
@@ -316,7 +316,7 @@ public partial class CrawlerForm : Form
             // ParameterValues, so the two lists stay index-aligned. Example: for "a\=b=c=d", the
             // escaped '=' stays in the name "a\=b" (before the escape replacement), and the value
             // is "c=d". A line with no such '=' gets an empty value.
-            string[] replaceLines = Regex.Replace(options.Source, UiStrings.ReplaceLinePattern, UiStrings.ReplaceLineReplacement).Split('\r');
+            string[] replaceLines = Regex.Replace(options.ReplacePatternsText, UiStrings.ReplaceLinePattern, UiStrings.ReplaceLineReplacement).Split('\r');
             replacePatterns.Clear();
             ParameterValues.Clear();
             foreach (string line in replaceLines.Where(DelegateCache.FilterPredicates.KeepReplaceLine))
@@ -344,10 +344,10 @@ public partial class CrawlerForm : Form
             }
 
             // HeaderLines is emptied and then replaced by the lowercased, filtered Tag lines.
-            if (options.Tag != null)
+            if (options.HeaderLinesText != null)
             {
                 HeaderLines.Clear();
-                string[] headerLines = Regex.Replace(options.Tag.ToLower(), UiStrings.HeaderLinePattern, UiStrings.HeaderLineReplacement).Split('\r');
+                string[] headerLines = Regex.Replace(options.HeaderLinesText.ToLower(), UiStrings.HeaderLinePattern, UiStrings.HeaderLineReplacement).Split('\r');
                 HeaderLines = headerLines.Select(DelegateCache.FilterPredicates.NormalizeHeaderLine).Where(DelegateCache.FilterPredicates.KeepHeaderLine).ToList();
             }
 

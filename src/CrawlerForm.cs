@@ -601,9 +601,9 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            // A page request to options.Subtitle goes through the proxy under test. A proxy passes
+            // A page request to options.ProxyTestUrl goes through the proxy under test. A proxy passes
             // only if some response arrives within the 2 second timeout.
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(options.Subtitle);
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(options.ProxyTestUrl);
             request.Proxy = myProxy;
             request.UserAgent = "Mozilla/5.0 (Windows NT 6.1; WOW64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/35.0.1916.114 Safari/537.36";
             request.Accept = "text/html, application/xhtml+xml, */*";

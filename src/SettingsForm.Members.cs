@@ -155,14 +155,14 @@ public partial class SettingsForm : Form
 		Exchange(keepResultsOnDiskCheck, ref KeepResultsOnDisk, save);
 		Exchange(saveLinksCheck, ref SaveLinks, save);
 		Exchange(clearPreviewFileCheck, ref ClearSharedFile, save);
-		Exchange(filterWordsBox, ref category, save);
-		Exchange(excludedTermsBox, ref keywords, save);
-		Exchange(blockedWordsBox, ref notes, save);
-		Exchange(excludedWordsBox, ref version, save);
-		Exchange(blockedUrlsBox, ref comment, save);
-		Exchange(excludedEmailDomainsBox, ref owner, save);
-		Exchange(emailKeywordsBox, ref location, save);
-		Exchange(requiredEmailWordsBox, ref reference, save);
+		Exchange(filterWordsBox, ref filterWordsText, save);
+		Exchange(excludedTermsBox, ref excludedTermsText, save);
+		Exchange(blockedWordsBox, ref blockedWordsText, save);
+		Exchange(excludedWordsBox, ref excludedWordsText, save);
+		Exchange(blockedUrlsBox, ref blockedUrlsText, save);
+		Exchange(excludedEmailDomainsBox, ref excludedEmailDomainsText, save);
+		Exchange(emailKeywordsBox, ref emailKeywordsText, save);
+		Exchange(requiredEmailWordsBox, ref requiredEmailWordsText, save);
 		ExchangeIndex(emailKeywordsMatchCombo, ref EmailKeywordsMatchIndex, save);
 		ExchangeIndex(excludedDomainsMatchCombo, ref ExcludedDomainsMatchIndex, save);
 		Exchange(extractPhonesCheck, ref ExtractPhoneNumbers, save);
@@ -194,21 +194,21 @@ public partial class SettingsForm : Form
 		Exchange(alwaysLoginCheck, ref AlwaysLogin, save);
 		Exchange(emailRemoveCssCheck, ref EmailRemoveCss, save);
 		Exchange(emailRemoveScriptsCheck, ref EmailRemoveScripts, save);
-		Exchange(skipUrlsBox, ref title, save);
-		Exchange(pageKeywordsBox, ref path, save);
+		Exchange(skipUrlsBox, ref skipUrlsText, save);
+		Exchange(pageKeywordsBox, ref pageKeywordsText, save);
 		Exchange(pageKeywordsInTextCheck, ref PageKeywordsInText, save);
 		Exchange(pageKeywordsAllCheck, ref PageKeywordsAll, save);
 		Exchange(rejectWordsBox, ref RejectWordsText, save);
 		Exchange(rejectWordsInTitleCheck, ref RejectWordsInTitle, save);
 		Exchange(rejectWordsAllCheck, ref RejectWordsAll, save);
-		Exchange(urlMustHaveBox, ref author, save);
+		Exchange(urlMustHaveBox, ref urlMustHaveText, save);
 		Exchange(onlyUrlsWithWordCheck, ref OnlyUrlsWithWord, save);
-		Exchange(urlMustNotHaveBox, ref label, save);
+		Exchange(urlMustNotHaveBox, ref urlMustNotHaveText, save);
 		Exchange(pageMustContainBox, ref PageMustContainText, save);
 		Exchange(mustContainInTitleCheck, ref MustContainInTitle, save);
 		Exchange(mustContainAllCheck, ref MustContainAll, save);
-		Exchange(replacementsBox, ref source, save);
-		Exchange(headerLinesBox, ref tag, save);
+		Exchange(replacementsBox, ref replacementsText, save);
+		Exchange(headerLinesBox, ref headerLinesText, save);
 		Exchange(requiredTermsBox, ref RequiredTermsText, save);
 		Exchange(optionalTermsBox, ref OptionalTermsText, save);
 		Exchange(respectRobotsCheck, ref RespectRobotsTxt, save);
@@ -232,7 +232,7 @@ public partial class SettingsForm : Form
 		Exchange(browserForEverySiteCheck, ref BrowserForEverySite, save);
 		Exchange(browserScrollPagesCheck, ref BrowserScrollPages, save);
 		Exchange(useProxiesCheck, ref UseProxies, save);
-		Exchange(proxyTestUrlBox, ref subtitle, save);
+		Exchange(proxyTestUrlBox, ref proxyTestUrl, save);
 		if (save)
 		{
 			UpdateLimit();
@@ -306,29 +306,15 @@ public partial class SettingsForm : Form
 		}
 	}
 
-	public string FilterWordsText => Category;
-
-	public string ExcludedTermsText => Keywords;
-
-	public string BlockedWordsText => Notes;
-
 	public bool RequireFilters => ExtractPhoneNumbers;
 
-	public string ExcludedWordsText => Version;
+	public string AllowedDomainsText => ExcludedEmailDomainsText;
 
-	public string BlockedUrlsText => Comment;
+	public string KeywordFiltersText => EmailKeywordsText;
 
-	public string AllowedDomainsText => Owner;
-
-	public string KeywordFiltersText => Location;
-
-	public string BlockedWords2Text => Reference;
+	public string BlockedWords2Text => RequiredEmailWordsText;
 
 	public string SkipPatternsText => PageMustContainText;
-
-	public string ReplacePatternsText => Source;
-
-	public string HeaderLinesText => Tag;
 
 	public bool HasPageLimit()
 	{

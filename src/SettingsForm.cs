@@ -5,9 +5,7 @@
  * exactly as given. The options are copied from their controls when the dialog is accepted
  * (SettingsForm.Members.cs); IsAppendEnabled reports the state of the append box, and UpdateLimit
  * turns the append, starting-row and skip-header choices into Limit.
- * Several members reuse names that Form already has, so which member a caller reaches depends on
- * the declared type of its reference. PagesByHost is the only collection, and it is built when the
- * form is constructed.
+ * PagesByHost is the only collection, and it is built when the form is constructed.
  */
 using System.Collections.Concurrent;
 using System.ComponentModel;
@@ -19,31 +17,31 @@ public partial class SettingsForm : Form
 	/// Private fields behind the string properties further down. They start as null, so reading a
 	/// property before anything sets it returns null, not an empty string.
 	/// </summary>
-	private string title;
+	private string skipUrlsText;
 
-	private string subtitle;
+	private string proxyTestUrl;
 
-	private string author;
+	private string urlMustHaveText;
 
 	public bool OnlyUrlsWithWord;
 
 	private string description;
 
-	private string version;
+	private string excludedWordsText;
 
-	private string category;
+	private string filterWordsText;
 
-	private string keywords;
+	private string excludedTermsText;
 
-	private string notes;
+	private string blockedWordsText;
 
-	private string owner;
+	private string excludedEmailDomainsText;
 
-	private string location;
+	private string emailKeywordsText;
 
-	private string reference;
+	private string requiredEmailWordsText;
 
-	private string comment;
+	private string blockedUrlsText;
 
 	/// <summary>
 	/// The public fields from here on are plain storage that other code reads and assigns directly.
@@ -86,11 +84,11 @@ public partial class SettingsForm : Form
 
 	public bool IncludeHidden;
 
-	private string label;
+	private string urlMustNotHaveText;
 
-	private string tag;
+	private string headerLinesText;
 
-	private string source;
+	private string replacementsText;
 
 	public string ProjectName;
 
@@ -199,7 +197,7 @@ public partial class SettingsForm : Form
 
 	public string LoginPassword;
 
-	private string path;
+	private string pageKeywordsText;
 
 	public bool PageKeywordsAll;
 
@@ -257,12 +255,7 @@ public partial class SettingsForm : Form
 
 	private TabPage textRulesTab;
 
-	/// <summary>
-	/// Written with its full namespace because inside this class the bare name Label resolves to
-	/// the string property of that name declared below, not to the Windows Forms control type.
-	/// Every label field follows the same rule.
-	/// </summary>
-	private System.Windows.Forms.Label maxPagesLabel;
+	private Label maxPagesLabel;
 
 	private RichTextBox emailKeywordsBox;
 
@@ -274,7 +267,7 @@ public partial class SettingsForm : Form
 
 	private ComboBox filterWordsMatchCombo;
 
-	private System.Windows.Forms.Label maxPagesPerDomainLabel;
+	private Label maxPagesPerDomainLabel;
 
 	private Button buttonRun;
 
@@ -282,25 +275,25 @@ public partial class SettingsForm : Form
 
 	private ComboBox maxDotsCombo;
 
-	private System.Windows.Forms.Label searchEnginePagesLabel;
+	private Label searchEnginePagesLabel;
 
 	private ComboBox maxHyphensCombo;
 
-	private System.Windows.Forms.Label crawlDelayLabel;
+	private Label crawlDelayLabel;
 
 	private ComboBox maxSpacesCombo;
 
-	private System.Windows.Forms.Label maxLinksPerPageLabel;
+	private Label maxLinksPerPageLabel;
 
 	private GroupBox excludedEmailDomainsGroup;
 
 	private ComboBox maxPhoneDigitsCombo;
 
-	private System.Windows.Forms.Label connectionsPerHostLabel;
+	private Label connectionsPerHostLabel;
 
 	private ComboBox minPhoneDigitsCombo;
 
-	private System.Windows.Forms.Label maxMemoryLabel;
+	private Label maxMemoryLabel;
 
 	private TabPage filtersTab;
 
@@ -338,43 +331,43 @@ public partial class SettingsForm : Form
 
 	private TextBox projectNameBox;
 
-	private System.Windows.Forms.Label requestTimeoutLabel;
+	private Label requestTimeoutLabel;
 
 	private TextBox contentTypesBox;
 
-	private System.Windows.Forms.Label autoSaveRowsLabel;
+	private Label autoSaveRowsLabel;
 
-	private System.Windows.Forms.Label contentTypesLabel;
+	private Label contentTypesLabel;
 
-	private System.Windows.Forms.Label userAgentLabel;
+	private Label userAgentLabel;
 
 	private TextBox ExcludeBox;
 
-	private System.Windows.Forms.Label extraKeywordsLabel;
+	private Label extraKeywordsLabel;
 
-	private System.Windows.Forms.Label projectNameLabel;
+	private Label projectNameLabel;
 
 	private TextBox loginUserBox;
 
 	private TextBox loginPasswordBox;
 
-	private System.Windows.Forms.Label loginUserLabel;
+	private Label loginUserLabel;
 
 	private TextBox textFieldSeven;
 
 	private ComboBox excludedDomainsMatchCombo;
 
-	private System.Windows.Forms.Label loginPasswordLabel;
+	private Label loginPasswordLabel;
 
 	private TabPage pagesTab;
 
 	private GroupBox rejectWordsGroup;
 
-	private System.Windows.Forms.Label filterWordsMatchLabel;
+	private Label filterWordsMatchLabel;
 
 	private RichTextBox pageMustContainBox;
 
-	private System.Windows.Forms.Label emailKeywordsMatchLabel;
+	private Label emailKeywordsMatchLabel;
 
 	private GroupBox urlMustHaveGroup;
 
@@ -396,11 +389,11 @@ public partial class SettingsForm : Form
 
 	private CheckBox metaNoFollowCheck;
 
-	private System.Windows.Forms.Label excludedDomainsMatchLabel;
+	private Label excludedDomainsMatchLabel;
 
-	private System.Windows.Forms.Label phoneDigitsFromLabel;
+	private Label phoneDigitsFromLabel;
 
-	private System.Windows.Forms.Label phoneDigitsToLabel;
+	private Label phoneDigitsToLabel;
 
 	private GroupBox headerLinesGroup;
 
@@ -414,7 +407,7 @@ public partial class SettingsForm : Form
 
 	private TabPage listsTab;
 
-	private System.Windows.Forms.Label mobileDigitsFromLabel;
+	private Label mobileDigitsFromLabel;
 
 	private ListView ExtensionList;
 
@@ -424,11 +417,11 @@ public partial class SettingsForm : Form
 
 	private TextBox textListOne;
 
-	private System.Windows.Forms.Label mobileDigitsToLabel;
+	private Label mobileDigitsToLabel;
 
 	private TextBox textListTwo;
 
-	private System.Windows.Forms.Label maxHyphensLabel;
+	private Label maxHyphensLabel;
 
 	private GroupBox optionalTermsGroup;
 
@@ -442,13 +435,13 @@ public partial class SettingsForm : Form
 
 	private GroupBox entriesGroup;
 
-	private System.Windows.Forms.Label maxDotsLabel;
+	private Label maxDotsLabel;
 
-	private System.Windows.Forms.Label maxSpacesLabel;
+	private Label maxSpacesLabel;
 
-	private System.Windows.Forms.Label maxCommasLabel;
+	private Label maxCommasLabel;
 
-	private System.Windows.Forms.Label maxEmailUserLengthLabel;
+	private Label maxEmailUserLengthLabel;
 
 	private RichTextBox excludedEmailDomainsBox;
 
@@ -456,25 +449,25 @@ public partial class SettingsForm : Form
 
 	private GroupBox groupListExtra;
 
-	private System.Windows.Forms.Label maxEmailDomainLengthLabel;
+	private Label maxEmailDomainLengthLabel;
 
 	private TextBox maxLinksPerPageBox;
 
 	private TextBox connectionsPerHostBox;
 
-	private System.Windows.Forms.Label proxyTestUrlLabel;
+	private Label proxyTestUrlLabel;
 
-	private System.Windows.Forms.Label proxyHostLabel;
+	private Label proxyHostLabel;
 
-	private System.Windows.Forms.Label proxyPortLabel;
+	private Label proxyPortLabel;
 
 	private TextBox requestTimeoutBox;
 
 	private TextBox maxMemoryBox;
 
-	private System.Windows.Forms.Label proxyUserLabel;
+	private Label proxyUserLabel;
 
-	private System.Windows.Forms.Label proxyPasswordLabel;
+	private Label proxyPasswordLabel;
 
 	private GroupBox groupSettingOne;
 
@@ -482,11 +475,11 @@ public partial class SettingsForm : Form
 
 	private TextBox ReplacementBox;
 
-	private System.Windows.Forms.Label entryNameLabel;
+	private Label entryNameLabel;
 
 	private TextBox PatternBox;
 
-	private System.Windows.Forms.Label labelSettingThree;
+	private Label labelSettingThree;
 
 	private GroupBox groupSettingTwo;
 
@@ -506,19 +499,19 @@ public partial class SettingsForm : Form
 
 	private CheckBox compressedResponsesCheck;
 
-	private System.Windows.Forms.Label labelSettingFour;
+	private Label labelSettingFour;
 
-	private System.Windows.Forms.Label searchDelayFromLabel;
+	private Label searchDelayFromLabel;
 
 	private TextBox searchDelayToBox;
 
-	private System.Windows.Forms.Label searchDelayToLabel;
+	private Label searchDelayToLabel;
 
 	private TextBox searchDelayFromBox;
 
-	private System.Windows.Forms.Label searchDelayNoteLabel;
+	private Label searchDelayNoteLabel;
 
-	private System.Windows.Forms.Label labelSettingEight;
+	private Label labelSettingEight;
 
 	private TextBox stopDomainResultsBox;
 
@@ -526,27 +519,27 @@ public partial class SettingsForm : Form
 
 	private TextBox searchEnginePagesBox;
 
-	private System.Windows.Forms.Label labelSettingNine;
+	private Label labelSettingNine;
 
 	private CheckBox rotateUserAgentCheck;
 
-	private System.Windows.Forms.Label labelSettingTen;
+	private Label labelSettingTen;
 
 	private ComboBox userAgentCombo;
 
 	private TextBox crawlDelayBox;
 
-	private System.Windows.Forms.Label labelSettingEleven;
+	private Label labelSettingEleven;
 
-	private System.Windows.Forms.Label labelSettingTwelve;
+	private Label labelSettingTwelve;
 
 	private TextBox maxPagesBox;
 
 	private TextBox maxPagesPerDomainBox;
 
-	private System.Windows.Forms.Label labelSettingThirteen;
+	private Label labelSettingThirteen;
 
-	private System.Windows.Forms.Label labelSettingFourteen;
+	private Label labelSettingFourteen;
 
 	private TabPage proxiesTab;
 
@@ -564,35 +557,35 @@ public partial class SettingsForm : Form
 
 	private TextBox proxyPortBox;
 
-	private System.Windows.Forms.Label labelSettingFifteen;
+	private Label labelSettingFifteen;
 
 	private TextBox proxyPasswordBox;
 
-	private System.Windows.Forms.Label labelSettingSixteen;
+	private Label labelSettingSixteen;
 
 	private TextBox proxyHostBox;
 
 	private TextBox proxyUserBox;
 
-	private System.Windows.Forms.Label labelSettingSeventeen;
+	private Label labelSettingSeventeen;
 
-	private System.Windows.Forms.Label labelSettingEighteen;
+	private Label labelSettingEighteen;
 
 	private CheckBox RemoveDuplicatesCheck;
 
 	private GroupBox groupSettingsExtra;
 
-	private System.Windows.Forms.Label labelSettingNineteen;
+	private Label labelSettingNineteen;
 
 	private ComboBox maxCommasCombo;
 
-	private System.Windows.Forms.Label labelSettingTwenty;
+	private Label labelSettingTwenty;
 
 	private RichTextBox excludedWordsBox;
 
 	private TextBox maxEmailUserLengthBox;
 
-	private System.Windows.Forms.Label labelSettingTwentyOne;
+	private Label labelSettingTwentyOne;
 
 	private CheckBox sameDomainEmailsCheck;
 
@@ -600,17 +593,17 @@ public partial class SettingsForm : Form
 
 	private TextBox proxyTestUrlBox;
 
-	private System.Windows.Forms.Label labelSettingTwentyTwo;
+	private Label labelSettingTwentyTwo;
 
-	private System.Windows.Forms.Label labelSettingTwentyThree;
+	private Label labelSettingTwentyThree;
 
-	private System.Windows.Forms.Label labelSettingTwentyFour;
+	private Label labelSettingTwentyFour;
 
-	private System.Windows.Forms.Label labelSettingTwentyFive;
+	private Label labelSettingTwentyFive;
 
 	private Button testProxiesButton;
 
-	private System.Windows.Forms.Label proxyTestStatusLabel;
+	private Label proxyTestStatusLabel;
 
 	private GroupBox groupSettingsMore;
 
@@ -622,21 +615,21 @@ public partial class SettingsForm : Form
 
 	private GroupBox groupSettingsOther;
 
-	private System.Windows.Forms.Label labelSettingTwentySeven;
+	private Label labelSettingTwentySeven;
 
 	private RichTextBox pageKeywordsBox;
 
 	private ComboBox emailKeywordsMatchCombo;
 
-	private System.Windows.Forms.Label labelSettingTwentyEight;
+	private Label labelSettingTwentyEight;
 
 	private ComboBox ScaleCombo;
 
-	private System.Windows.Forms.Label labelSettingTwentyNine;
+	private Label labelSettingTwentyNine;
 
 	private GroupBox groupSettingsLast;
 
-	private System.Windows.Forms.Label labelSettingThirty;
+	private Label labelSettingThirty;
 
 	private CheckBox hiddenValuesCheck;
 
@@ -644,7 +637,7 @@ public partial class SettingsForm : Form
 
 	private CheckBox extractEmailsCheck;
 
-	private System.Windows.Forms.Label labelSettingThirtyOne;
+	private Label labelSettingThirtyOne;
 
 	private TextBox autoSaveRowsBox;
 
@@ -678,15 +671,15 @@ public partial class SettingsForm : Form
 
 	private ComboBox minMobileDigitsCombo;
 
-	private System.Windows.Forms.Label labelExtrasOne;
+	private Label labelExtrasOne;
 
-	private System.Windows.Forms.Label labelExtrasTwo;
+	private Label labelExtrasTwo;
 
 	private GroupBox groupExtrasTwo;
 
 	private CheckBox anchorNoFollowCheck;
 
-	private System.Windows.Forms.Label labelExtrasThree;
+	private Label labelExtrasThree;
 
 	private CheckBox officeFilesCheck;
 
@@ -700,9 +693,9 @@ public partial class SettingsForm : Form
 
 	private CheckBox StartPausedCheck;
 
-	private System.Windows.Forms.Label labelExtrasFour;
+	private Label labelExtrasFour;
 
-	private System.Windows.Forms.Label labelExtrasFive;
+	private Label labelExtrasFive;
 
 	private GroupBox groupExtrasFour;
 
@@ -716,7 +709,7 @@ public partial class SettingsForm : Form
 
 	private Button deleteDatePatternsButton;
 
-	private System.Windows.Forms.Label labelExtrasSix;
+	private Label labelExtrasSix;
 
 	private CheckBox clearPreviewFileCheck;
 
@@ -726,7 +719,7 @@ public partial class SettingsForm : Form
 
 	private CheckBox keepResultsOnDiskCheck;
 
-	private System.Windows.Forms.Label labelExtrasSeven;
+	private Label labelExtrasSeven;
 
 	private TextBox skipDomainFailuresBox;
 
@@ -740,7 +733,7 @@ public partial class SettingsForm : Form
 
 	private Button saveListsButton;
 
-	private System.Windows.Forms.Label labelExtrasEight;
+	private Label labelExtrasEight;
 
 	private Button fontButton;
 
@@ -748,17 +741,17 @@ public partial class SettingsForm : Form
 
 	private TextBox maxEmailDomainLengthBox;
 
-	private System.Windows.Forms.Label labelExtrasNine;
+	private Label labelExtrasNine;
 
 	private CheckBox retryFailedPagesCheck;
 
-	private System.Windows.Forms.Label labelExtrasTen;
+	private Label labelExtrasTen;
 
 	private CheckBox mustContainInTitleCheck;
 
 	private CheckBox checkExtrasFourteen;
 
-	private System.Windows.Forms.Label labelExtrasEleven;
+	private Label labelExtrasEleven;
 
 	private CheckBox checkExtrasFifteen;
 
@@ -772,17 +765,17 @@ public partial class SettingsForm : Form
 
 	private ComboBox ProxyCombo;
 
-	private System.Windows.Forms.Label labelExtrasTwelve;
+	private Label labelExtrasTwelve;
 
 	private Button buttonExtrasSeven;
 
 	private Button buttonExtrasEight;
 
-	private System.Windows.Forms.Label labelExtrasThirteen;
+	private Label labelExtrasThirteen;
 
-	private System.Windows.Forms.Label labelExtrasFourteen;
+	private Label labelExtrasFourteen;
 
-	private System.Windows.Forms.Label browserPageLimitLabel;
+	private Label browserPageLimitLabel;
 
 	/// <summary>
 	/// Its zero-based SelectedIndex becomes the one-based starting row in UpdateLimit. With no item
@@ -808,21 +801,21 @@ public partial class SettingsForm : Form
 
 	private GroupBox groupLimitsThree;
 
-	private System.Windows.Forms.Label labelLimitOne;
+	private Label labelLimitOne;
 
-	private System.Windows.Forms.Label labelLimitTwo;
+	private Label labelLimitTwo;
 
 	private TextBox TimeoutBox;
 
 	private TextBox ThreadsBox;
 
-	private System.Windows.Forms.Label labelLimitThree;
+	private Label labelLimitThree;
 
 	private TextBox DelayBox;
 
 	private ComboBox SortCombo;
 
-	private System.Windows.Forms.Label labelLimitFour;
+	private Label labelLimitFour;
 
 	private ListView entryList;
 
@@ -832,13 +825,13 @@ public partial class SettingsForm : Form
 
 	private Button buttonLimitThree;
 
-	private System.Windows.Forms.Label labelLimitFive;
+	private Label labelLimitFive;
 
 	private TextBox entryNameBox;
 
-	private System.Windows.Forms.Label labelLimitSix;
+	private Label labelLimitSix;
 
-	private System.Windows.Forms.Label labelLimitSeven;
+	private Label labelLimitSeven;
 
 	private CheckBox IncludeHiddenCheck;
 
@@ -853,42 +846,42 @@ public partial class SettingsForm : Form
 	private CheckBox textLinksCheck;
 
 	/// <summary>
-	/// Like every string property here, it only stores its value. Setting Title does not change the
-	/// window caption (Form.Text), and reading it does not consult any control.
+	/// Like every string property here, it only stores its value; reading it does not consult any
+	/// control.
 	/// </summary>
-	public string Title
+	public string SkipUrlsText
 	{
 		get
 		{
-			return title;
+			return skipUrlsText;
 		}
 		set
 		{
-			title = value;
+			skipUrlsText = value;
 		}
 	}
 
-	public string Subtitle
+	public string ProxyTestUrl
 	{
 		get
 		{
-			return subtitle;
+			return proxyTestUrl;
 		}
 		set
 		{
-			subtitle = value;
+			proxyTestUrl = value;
 		}
 	}
 
-	public string Author
+	public string UrlMustHaveText
 	{
 		get
 		{
-			return author;
+			return urlMustHaveText;
 		}
 		set
 		{
-			author = value;
+			urlMustHaveText = value;
 		}
 	}
 
@@ -904,97 +897,87 @@ public partial class SettingsForm : Form
 		}
 	}
 
-	public string Version
+	public string ExcludedWordsText
 	{
 		get
 		{
-			return version;
+			return excludedWordsText;
 		}
 		set
 		{
-			version = value;
+			excludedWordsText = value;
 		}
 	}
 
-	public string Category
+	public string FilterWordsText
 	{
 		get
 		{
-			return category;
+			return filterWordsText;
 		}
 		set
 		{
-			category = value;
+			filterWordsText = value;
 		}
 	}
 
-	public string Keywords
+	public string ExcludedTermsText
 	{
 		get
 		{
-			return keywords;
+			return excludedTermsText;
 		}
 		set
 		{
-			keywords = value;
+			excludedTermsText = value;
 		}
 	}
 
-	public string Notes
+	public string BlockedWordsText
 	{
 		get
 		{
-			return notes;
+			return blockedWordsText;
 		}
 		set
 		{
-			notes = value;
+			blockedWordsText = value;
 		}
 	}
 
-	/// <summary>
-	/// Declaring a string Owner hides Form.Owner, the property that holds the owning Form. Through
-	/// a SettingsForm reference, assignments land in the private string and do not change which
-	/// window owns this one.
-	/// </summary>
-	public string Owner
+	public string ExcludedEmailDomainsText
 	{
 		get
 		{
-			return owner;
+			return excludedEmailDomainsText;
 		}
 		set
 		{
-			owner = value;
+			excludedEmailDomainsText = value;
 		}
 	}
 
-	/// <summary>
-	/// Hides Control.Location, which is a Point. Assigning a string through a SettingsForm
-	/// reference stores text only and does not move the window. Code typed as Form still reaches
-	/// the real position.
-	/// </summary>
-	public string Location
+	public string EmailKeywordsText
 	{
 		get
 		{
-			return location;
+			return emailKeywordsText;
 		}
 		set
 		{
-			location = value;
+			emailKeywordsText = value;
 		}
 	}
 
-	public string Reference
+	public string RequiredEmailWordsText
 	{
 		get
 		{
-			return reference;
+			return requiredEmailWordsText;
 		}
 		set
 		{
-			reference = value;
+			requiredEmailWordsText = value;
 		}
 	}
 
@@ -1038,61 +1021,51 @@ public partial class SettingsForm : Form
 		}
 	}
 
-	public string Comment
+	public string BlockedUrlsText
 	{
 		get
 		{
-			return comment;
+			return blockedUrlsText;
 		}
 		set
 		{
-			comment = value;
+			blockedUrlsText = value;
 		}
 	}
 
-	/// <summary>
-	/// Because this property is named Label, the control fields above must spell out
-	/// System.Windows.Forms.Label. Renaming or removing the property would not break those fields,
-	/// but adding more bare Label declarations would.
-	/// </summary>
-	public string Label
+	public string UrlMustNotHaveText
 	{
 		get
 		{
-			return label;
+			return urlMustNotHaveText;
 		}
 		set
 		{
-			label = value;
+			urlMustNotHaveText = value;
 		}
 	}
 
-	/// <summary>
-	/// Hides Control.Tag, which is typed object. Through a SettingsForm reference, only strings can
-	/// be stored. Code that reaches the form as a Control reads and writes a different slot, so the
-	/// two never see each other's value.
-	/// </summary>
-	public string Tag
+	public string HeaderLinesText
 	{
 		get
 		{
-			return tag;
+			return headerLinesText;
 		}
 		set
 		{
-			tag = value;
+			headerLinesText = value;
 		}
 	}
 
-	public string Source
+	public string ReplacePatternsText
 	{
 		get
 		{
-			return source;
+			return replacementsText;
 		}
 		set
 		{
-			source = value;
+			replacementsText = value;
 		}
 	}
 
@@ -1100,15 +1073,15 @@ public partial class SettingsForm : Form
 	/// Stores the text as given, with no normalization or existence check. A null, empty or
 	/// relative value is passed through to whatever code reads it.
 	/// </summary>
-	public string Path
+	public string PageKeywordsText
 	{
 		get
 		{
-			return path;
+			return pageKeywordsText;
 		}
 		set
 		{
-			path = value;
+			pageKeywordsText = value;
 		}
 	}
 }
