@@ -407,8 +407,8 @@ public partial class CrawlerForm : Form
             }
             // Phone numbers are extracted in simple mode or when EtaChecked is set. Links are
             // extracted only in full mode with ZetaChecked.
-            if (options.EtaChecked || IsSimpleMode) { ExtractPhoneNumbers(state.Source, "", path, true); }
-            if (!IsSimpleMode && options.ZetaChecked) { ExtractLinks(state.Source, "", path, true); }
+            if (options.ExtractPhoneNumbers || IsSimpleMode) { ExtractPhoneNumbers(state.Source, "", path, true); }
+            if (!IsSimpleMode && options.ExtractEmailsAndLinks) { ExtractLinks(state.Source, "", path, true); }
             // The labels are refreshed only when called off the UI thread. A call made on the UI
             // thread leaves them unchanged here.
             if (pagesCountLabel.InvokeRequired) { pagesCountLabel.Invoke(new MethodInvoker(state.UpdateRowCount)); }

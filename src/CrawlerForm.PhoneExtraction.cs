@@ -83,7 +83,7 @@ public partial class CrawlerForm : Form
 				// When IsCancelled and CaseSensitive2 are both set, the first matching filter word
 				// is stripped and the result goes straight to CheckCandidate, bypassing the
 				// excluded and blocked checks below.
-				if (flag && this.options.ExtractMobiles && this.options.ExtractPhones)
+				if (flag && this.options.ExtractMobiles && this.options.ExtractLandlines)
 				{
 					bool flag2 = false;
 					if (flag)
@@ -181,7 +181,7 @@ public partial class CrawlerForm : Form
 			// CheckCandidate(false, false), else text matching BlockedWords goes to
 			// CheckCandidate(true, false). If neither matches, the next two branches fail their
 			// flag tests and the method ends at false.
-			if ((this.BlockedWords.Count > 0 || this.ExcludedTerms.Count > 0) && this.options.ExtractMobiles && this.options.ExtractPhones)
+			if ((this.BlockedWords.Count > 0 || this.ExcludedTerms.Count > 0) && this.options.ExtractMobiles && this.options.ExtractLandlines)
 			{
 				flag = true;
 				if (this.ExcludedTerms.Count > 0)
@@ -244,7 +244,7 @@ public partial class CrawlerForm : Form
 			}
 			// With CaseSensitive2 alone, text must match an ExcludedTerms entry to reach
 			// CheckCandidate.
-			if (!this.options.ExtractMobiles && this.options.ExtractPhones && this.ExcludedTerms.Count > 0)
+			if (!this.options.ExtractMobiles && this.options.ExtractLandlines && this.ExcludedTerms.Count > 0)
 			{
 				switch (this.MatchMode)
 				{
@@ -271,7 +271,7 @@ public partial class CrawlerForm : Form
 			}
 			// With IsCancelled alone, text must match a BlockedWords entry; the second argument
 			// true marks that route.
-			if (this.options.ExtractMobiles && !this.options.ExtractPhones && this.BlockedWords.Count > 0)
+			if (this.options.ExtractMobiles && !this.options.ExtractLandlines && this.BlockedWords.Count > 0)
 			{
 				switch (this.MatchMode)
 				{

@@ -94,8 +94,8 @@ public partial class CrawlerForm : Form {
             job.Keywords=new List<string>();
             List<string> keywordList=new List<string>();
             job.Retry=false;
-            minDigitCount=options.MinMobileDigits>options.MinPhoneDigits?options.MinPhoneDigits:options.MinMobileDigits;
-            maxDigitCount=options.MaxMobileDigits>options.MaxPhoneDigits?options.MaxMobileDigits:options.MaxPhoneDigits;
+            minDigitCount=options.MinMobileDigits>options.MinLandlineDigits?options.MinLandlineDigits:options.MinMobileDigits;
+            maxDigitCount=options.MaxMobileDigits>options.MaxLandlineDigits?options.MaxMobileDigits:options.MaxLandlineDigits;
             // The signature is built by concatenating each distinct row key in list order. Later
             // it is compared with LastPrompt to choose the resume message, so adding, removing or
             // reordering keyword rows changes it.
@@ -276,8 +276,8 @@ public partial class CrawlerForm : Form {
             // These are the final digit bounds. With both phones and mobiles extracted, the range
             // is the widest span across the two settings. Otherwise only the active kind's
             // settings are used; for example, mobiles only with 10–12 gives 10 and 12.
-            minDigitCount=options.ExtractPhones && options.ExtractMobiles?Math.Min(options.MinPhoneDigits, options.MinMobileDigits):options.ExtractPhones?options.MinPhoneDigits:options.MinMobileDigits;
-            maxDigitCount=options.ExtractPhones && options.ExtractMobiles?Math.Max(options.MaxPhoneDigits, options.MaxMobileDigits):options.ExtractPhones?options.MaxPhoneDigits:options.MaxMobileDigits;
+            minDigitCount=options.ExtractLandlines && options.ExtractMobiles?Math.Min(options.MinLandlineDigits, options.MinMobileDigits):options.ExtractLandlines?options.MinLandlineDigits:options.MinMobileDigits;
+            maxDigitCount=options.ExtractLandlines && options.ExtractMobiles?Math.Max(options.MaxLandlineDigits, options.MaxMobileDigits):options.ExtractLandlines?options.MaxLandlineDigits:options.MaxMobileDigits;
             MatchMode=options.MatchMode;
             // Every tab except the file-processing tab needs at least one entry to search.
             if (mainTabs.SelectedIndex!=2 && job.Keywords.Count==0)

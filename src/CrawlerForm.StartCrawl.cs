@@ -132,8 +132,8 @@ public partial class CrawlerForm : Form
             // ImageWidth 5 give minDigitCount 3, and FirstRowCount 8 with ImageHeight 6 give
             // maxDigitCount 8. With only IsCancelled true the First* values are used as they are;
             // otherwise the Image* values are used.
-            minDigitCount = options.ExtractMobiles && options.ExtractPhones ? Math.Min(options.MinMobileDigits, options.MinPhoneDigits) : options.ExtractMobiles ? options.MinMobileDigits : options.MinPhoneDigits;
-            maxDigitCount = options.ExtractMobiles && options.ExtractPhones ? Math.Max(options.MaxMobileDigits, options.MaxPhoneDigits) : options.ExtractMobiles ? options.MaxMobileDigits : options.MaxPhoneDigits;
+            minDigitCount = options.ExtractMobiles && options.ExtractLandlines ? Math.Min(options.MinMobileDigits, options.MinLandlineDigits) : options.ExtractMobiles ? options.MinMobileDigits : options.MinLandlineDigits;
+            maxDigitCount = options.ExtractMobiles && options.ExtractLandlines ? Math.Max(options.MaxMobileDigits, options.MaxLandlineDigits) : options.ExtractMobiles ? options.MaxMobileDigits : options.MaxLandlineDigits;
             MatchMode = options.MatchMode;
             if (mainTabs.SelectedIndex != 2 && urls.Count == 0)
             {

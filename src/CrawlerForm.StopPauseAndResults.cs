@@ -928,7 +928,7 @@ public partial class CrawlerForm : Form
             int extra = options.AllowExtraDigit ? 1 : 0;
             if (!ignoreLeadingZero && number.StartsWith("0"))
             {
-                if (options.ExtractPhones && !isSecondKind && digits >= options.MinPhoneDigits + 1 && digits <= options.MaxPhoneDigits + extra)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits + 1 && digits <= options.MaxLandlineDigits + extra)
                 {
                     return true;
                 }
@@ -941,7 +941,7 @@ public partial class CrawlerForm : Form
             // Without a leading zero, the first kind takes ImageWidth to ImageHeight digits.
             if (!ignoreLeadingZero && !number.StartsWith("0"))
             {
-                if (options.ExtractPhones && !isSecondKind && digits >= options.MinPhoneDigits && digits <= options.MaxPhoneDigits)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
                 {
                     return true;
                 }
@@ -952,7 +952,7 @@ public partial class CrawlerForm : Form
             }
             else if (ignoreLeadingZero && !number.StartsWith("0"))
             {
-                if (options.ExtractPhones && !isSecondKind && digits >= options.MinPhoneDigits && digits <= options.MaxPhoneDigits)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
                 {
                     return true;
                 }
@@ -963,7 +963,7 @@ public partial class CrawlerForm : Form
             }
             else if (ignoreLeadingZero && number.StartsWith("0"))
             {
-                if (options.ExtractPhones && !isSecondKind && digits >= options.MinPhoneDigits && digits <= options.MaxPhoneDigits + extra)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits + extra)
                 {
                     return true;
                 }
@@ -974,7 +974,7 @@ public partial class CrawlerForm : Form
             }
             else
             {
-                if (!HasZeroExcludeTerm && options.ExtractPhones && !isSecondKind && digits >= options.MinPhoneDigits && digits <= options.MaxPhoneDigits)
+                if (!HasZeroExcludeTerm && options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
                 {
                     return true;
                 }
@@ -982,7 +982,7 @@ public partial class CrawlerForm : Form
                 {
                     return true;
                 }
-                if (options.ExtractPhones && !isSecondKind && digits >= options.MinPhoneDigits && digits <= options.MaxPhoneDigits - 1)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits - 1)
                 {
                     return true;
                 }

@@ -74,10 +74,10 @@ public partial class SettingsForm : Form
 		this.extractPhonesCheck = new CheckBox();
 		this.extractEmailsCheck = new CheckBox();
 		this.landlineCheck = new CheckBox();
-		this.phoneDigitsFromLabel = new Label();
-		this.minPhoneDigitsCombo = new ComboBox();
-		this.phoneDigitsToLabel = new Label();
-		this.maxPhoneDigitsCombo = new ComboBox();
+		this.landlineDigitsFromLabel = new Label();
+		this.minLandlineDigitsCombo = new ComboBox();
+		this.landlineDigitsToLabel = new Label();
+		this.maxLandlineDigitsCombo = new ComboBox();
 		this.mobileCheck = new CheckBox();
 		this.mobileDigitsFromLabel = new Label();
 		this.minMobileDigitsCombo = new ComboBox();
@@ -790,10 +790,10 @@ public partial class SettingsForm : Form
 		this.extractionTab.Controls.Add(this.extractPhonesCheck);
 		this.extractionTab.Controls.Add(this.extractEmailsCheck);
 		this.extractionTab.Controls.Add(this.landlineCheck);
-		this.extractionTab.Controls.Add(this.phoneDigitsFromLabel);
-		this.extractionTab.Controls.Add(this.minPhoneDigitsCombo);
-		this.extractionTab.Controls.Add(this.phoneDigitsToLabel);
-		this.extractionTab.Controls.Add(this.maxPhoneDigitsCombo);
+		this.extractionTab.Controls.Add(this.landlineDigitsFromLabel);
+		this.extractionTab.Controls.Add(this.minLandlineDigitsCombo);
+		this.extractionTab.Controls.Add(this.landlineDigitsToLabel);
+		this.extractionTab.Controls.Add(this.maxLandlineDigitsCombo);
 		this.extractionTab.Controls.Add(this.mobileCheck);
 		this.extractionTab.Controls.Add(this.mobileDigitsFromLabel);
 		this.extractionTab.Controls.Add(this.minMobileDigitsCombo);
@@ -857,41 +857,41 @@ public partial class SettingsForm : Form
 		this.landlineCheck.Text = "Landline numbers";
 		this.landlineCheck.Checked = true;
 		// 
-		// phoneDigitsFromLabel
+		// landlineDigitsFromLabel
 		// 
-		this.phoneDigitsFromLabel.Location = new Point(165, 69);
-		this.phoneDigitsFromLabel.Size = new Size(80, 17);
-		this.phoneDigitsFromLabel.Name = "labelDetailFour";
-		this.phoneDigitsFromLabel.TabIndex = 3;
-		this.phoneDigitsFromLabel.Text = "digits from";
+		this.landlineDigitsFromLabel.Location = new Point(165, 69);
+		this.landlineDigitsFromLabel.Size = new Size(80, 17);
+		this.landlineDigitsFromLabel.Name = "labelDetailFour";
+		this.landlineDigitsFromLabel.TabIndex = 3;
+		this.landlineDigitsFromLabel.Text = "digits from";
 		// 
-		// minPhoneDigitsCombo
+		// minLandlineDigitsCombo
 		// 
-		this.minPhoneDigitsCombo.Location = new Point(250, 66);
-		this.minPhoneDigitsCombo.Size = new Size(50, 21);
-		this.minPhoneDigitsCombo.Name = "ImageWidthCombo";
-		this.minPhoneDigitsCombo.TabIndex = 4;
-		this.minPhoneDigitsCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-		this.minPhoneDigitsCombo.Items.AddRange(new object[] { "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15", "16", "17", "18", "19", "20" });
-		this.minPhoneDigitsCombo.SelectedIndex = 4;
+		this.minLandlineDigitsCombo.Location = new Point(250, 66);
+		this.minLandlineDigitsCombo.Size = new Size(50, 21);
+		this.minLandlineDigitsCombo.Name = "ImageWidthCombo";
+		this.minLandlineDigitsCombo.TabIndex = 4;
+		this.minLandlineDigitsCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.minLandlineDigitsCombo.Items.AddRange(new object[] { "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15", "16", "17", "18", "19", "20" });
+		this.minLandlineDigitsCombo.SelectedIndex = 4;
 		// 
-		// phoneDigitsToLabel
+		// landlineDigitsToLabel
 		// 
-		this.phoneDigitsToLabel.Location = new Point(305, 69);
-		this.phoneDigitsToLabel.Size = new Size(20, 17);
-		this.phoneDigitsToLabel.Name = "labelDetailFive";
-		this.phoneDigitsToLabel.TabIndex = 5;
-		this.phoneDigitsToLabel.Text = "to";
+		this.landlineDigitsToLabel.Location = new Point(305, 69);
+		this.landlineDigitsToLabel.Size = new Size(20, 17);
+		this.landlineDigitsToLabel.Name = "labelDetailFive";
+		this.landlineDigitsToLabel.TabIndex = 5;
+		this.landlineDigitsToLabel.Text = "to";
 		// 
-		// maxPhoneDigitsCombo
+		// maxLandlineDigitsCombo
 		// 
-		this.maxPhoneDigitsCombo.Location = new Point(330, 66);
-		this.maxPhoneDigitsCombo.Size = new Size(50, 21);
-		this.maxPhoneDigitsCombo.Name = "ImageHeightCombo";
-		this.maxPhoneDigitsCombo.TabIndex = 6;
-		this.maxPhoneDigitsCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-		this.maxPhoneDigitsCombo.Items.AddRange(new object[] { "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15", "16", "17", "18", "19", "20" });
-		this.maxPhoneDigitsCombo.SelectedIndex = 9;
+		this.maxLandlineDigitsCombo.Location = new Point(330, 66);
+		this.maxLandlineDigitsCombo.Size = new Size(50, 21);
+		this.maxLandlineDigitsCombo.Name = "ImageHeightCombo";
+		this.maxLandlineDigitsCombo.TabIndex = 6;
+		this.maxLandlineDigitsCombo.DropDownStyle = ComboBoxStyle.DropDownList;
+		this.maxLandlineDigitsCombo.Items.AddRange(new object[] { "3", "4", "5", "6", "7", "8", "9", "10", "11", "12", "13", "14", "15", "16", "17", "18", "19", "20" });
+		this.maxLandlineDigitsCombo.SelectedIndex = 9;
 		// 
 		// mobileCheck
 		// 

@@ -21,9 +21,9 @@ public partial class SettingsForm : Form
 
 	public int MaxMobileDigits;
 
-	public int MinPhoneDigits;
+	public int MinLandlineDigits;
 
-	public int MaxPhoneDigits;
+	public int MaxLandlineDigits;
 
 	public int MaxDotsIndex;
 
@@ -167,10 +167,10 @@ public partial class SettingsForm : Form
 		ExchangeIndex(excludedDomainsMatchCombo, ref ExcludedDomainsMatchIndex, save);
 		Exchange(extractPhonesCheck, ref ExtractPhoneNumbers, save);
 		Exchange(extractEmailsCheck, ref ExtractEmailsAndLinks, save);
-		Exchange(landlineCheck, ref ExtractPhones, save);
+		Exchange(landlineCheck, ref ExtractLandlines, save);
 		Exchange(mobileCheck, ref ExtractMobiles, save);
-		Exchange(minPhoneDigitsCombo, ref MinPhoneDigits, save);
-		Exchange(maxPhoneDigitsCombo, ref MaxPhoneDigits, save);
+		Exchange(minLandlineDigitsCombo, ref MinLandlineDigits, save);
+		Exchange(maxLandlineDigitsCombo, ref MaxLandlineDigits, save);
 		Exchange(minMobileDigitsCombo, ref MinMobileDigits, save);
 		Exchange(maxMobileDigitsCombo, ref MaxMobileDigits, save);
 		Exchange(allowExtraDigitCheck, ref AllowExtraDigit, save);
@@ -328,8 +328,4 @@ public partial class SettingsForm : Form
 	public bool UseSearchEngines => AdjustSearchEngineDelay;
 
 	public bool MonitorEnabled => VerifyEmailDomains;
-
-	public bool EtaChecked => ExtractPhoneNumbers;
-
-	public bool ZetaChecked => ExtractEmailsAndLinks;
 }

@@ -157,7 +157,7 @@ public partial class SettingsForm : Form
 
 	public long SearchEngineMaxDelay;
 
-	public bool ExtractPhones;
+	public bool ExtractLandlines;
 
 	public bool ExtractMobiles;
 
@@ -287,11 +287,11 @@ public partial class SettingsForm : Form
 
 	private GroupBox excludedEmailDomainsGroup;
 
-	private ComboBox maxPhoneDigitsCombo;
+	private ComboBox maxLandlineDigitsCombo;
 
 	private Label connectionsPerHostLabel;
 
-	private ComboBox minPhoneDigitsCombo;
+	private ComboBox minLandlineDigitsCombo;
 
 	private Label maxMemoryLabel;
 
@@ -391,9 +391,9 @@ public partial class SettingsForm : Form
 
 	private Label excludedDomainsMatchLabel;
 
-	private Label phoneDigitsFromLabel;
+	private Label landlineDigitsFromLabel;
 
-	private Label phoneDigitsToLabel;
+	private Label landlineDigitsToLabel;
 
 	private GroupBox headerLinesGroup;
 
