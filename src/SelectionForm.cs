@@ -911,7 +911,7 @@ public class SelectionForm : Form
         }
     }
 
-    private void BtCancel_Click(object sender, EventArgs e)
+    private void btCancel_Click(object sender, EventArgs e)
     {
         // Marks the dialog as not confirmed before closing it.
         confirmed = false;
@@ -1124,7 +1124,7 @@ public class SelectionForm : Form
         this.btCancel.TabIndex = 5;
         this.btCancel.Text = UiStrings.CancelText;
         this.btCancel.UseVisualStyleBackColor = true;
-        this.btCancel.Click += new EventHandler(this.BtCancel_Click);
+        this.btCancel.Click += new EventHandler(this.btCancel_Click);
         // 
         // btOk
         // 

@@ -1845,7 +1845,7 @@ public partial class SettingsForm : Form
 		this.proxyList.DrawColumnHeader += this.DrawHeaderCheckBox;
 		this.proxyList.DrawItem += this.DrawItemDefault;
 		this.proxyList.DrawSubItem += this.DrawSubItemDefault;
-		this.proxyList.ColumnClick += this.ToggleColumnCheck;
+		this.proxyList.ColumnClick += this.ToggleAllProxies;
 		this.proxyList.ItemChecked += this.RefreshProxyList;
 		// 
 		// importProxiesButton
@@ -2063,7 +2063,7 @@ public partial class SettingsForm : Form
 		this.entryList.Columns.Add("Name", 120);
 		this.entryList.Columns.Add("Value", 214);
 		this.entryList.SelectedIndexChanged += this.LoadSelectedEntry;
-		this.entryList.SizeChanged += this.ResizeColumns;
+		this.entryList.SizeChanged += this.ResizeEntryColumns;
 		// 
 		// entryNameLabel
 		// 

@@ -382,7 +382,7 @@ public partial class SettingsForm : Form
         searchDelayNoteLabel.Enabled = adjustSearchDelayCheck.Checked;
     }
 
-    private void ResizeColumns(object sender, EventArgs e)
+    private void ResizeEntryColumns(object sender, EventArgs e)
     {
         if (entryList != null && entryList.Columns.Count > 0)
         {
@@ -562,7 +562,7 @@ public partial class SettingsForm : Form
         }
     }
 
-    private void ToggleColumnCheck(object sender, ColumnClickEventArgs e)
+    private void ToggleAllProxies(object sender, ColumnClickEventArgs e)
     {
         if (e.Column == 0)
         {
@@ -641,11 +641,11 @@ public partial class SettingsForm : Form
         mustContainAllCheck.Enabled = mustContainInTitleCheck.Checked;
     }
 
-    private void ResizeColumnsSafely()
+    private void ResizeEntryColumnsSafely()
     {
         try
         {
-            ResizeColumns(null, null);
+            ResizeEntryColumns(null, null);
         }
         catch (Exception ex)
         {
@@ -702,7 +702,7 @@ public partial class SettingsForm : Form
                 CrawlerForm.WriteIniValue(UiStrings.FontIniSection, UiStrings.FontNameIniKey, fontDialog.Font.Name, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
                 CrawlerForm.WriteIniValue(UiStrings.FontIniSection, UiStrings.FontSizeIniKey, fontDialog.Font.Size.ToString(), CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
                 CrawlerForm.WriteIniValue(UiStrings.FontIniSection, UiStrings.FontStyleIniKey, fontDialog.Font.Style.ToString(), CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
-                ResizeColumnsSafely();
+                ResizeEntryColumnsSafely();
             }
         }
         catch (Exception ex)
@@ -747,7 +747,7 @@ public partial class SettingsForm : Form
                 ApplyFontRecursive(this.Controls, fontName, float.Parse(fontSize, System.Globalization.CultureInfo.InvariantCulture.NumberFormat));
             }
             BringInputsToFront(this.Controls);
-            ResizeColumnsSafely();
+            ResizeEntryColumnsSafely();
         }
         catch (Exception ex)
         {

@@ -82,7 +82,7 @@ public partial class SettingsForm : Form
 
 	public bool IsLimitEnabled()
 	{
-		return IsAppendEnabled();
+		return IsPageLimitChecked();
 	}
 
 	public bool IsRotationEnabled()

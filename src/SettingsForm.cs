@@ -3,8 +3,8 @@
  * writes directly, next to the controls of the tabbed settings window. The string properties pass
  * values straight through to private fields with no checks, so null or empty strings are stored
  * exactly as given. The options are copied from their controls when the dialog is accepted
- * (SettingsForm.Members.cs); IsAppendEnabled reports the state of the append box, and UpdateLimit
- * turns the append, starting-row and skip-header choices into Limit.
+ * (SettingsForm.Members.cs); IsPageLimitChecked reports the state of the page-limit box, and
+ * UpdateLimit turns the page-limit box, its chosen limit and the first-job box into Limit.
  * PagesByHost is the only collection, and it is built when the form is constructed.
  */
 using System.Collections.Concurrent;
@@ -77,7 +77,7 @@ public partial class SettingsForm : Form
 	public bool BrowserForEverySite;
 
 	/// <summary>
-	/// Separate from browserPageLimitCheck: neither IsAppendEnabled nor UpdateLimit reads or writes this
+	/// Separate from browserPageLimitCheck: neither IsPageLimitChecked nor UpdateLimit reads or writes this
 	/// field. It takes browserScrollPagesCheck's state when the dialog is accepted.
 	/// </summary>
 	public bool BrowserScrollPages;
@@ -656,8 +656,8 @@ public partial class SettingsForm : Form
 	private CheckBox phoneRemoveEntitiesCheck;
 
 	/// <summary>
-	/// Read by UpdateLimit only when browserPageLimitCheck is cleared. With append on, this box has no effect
-	/// on Limit.
+	/// Read by UpdateLimit only when browserPageLimitCheck is cleared. With the page limit on, this
+	/// box has no effect on Limit.
 	/// </summary>
 	private CheckBox firstBrowserJobCheck;
 
@@ -778,20 +778,20 @@ public partial class SettingsForm : Form
 	private Label browserPageLimitLabel;
 
 	/// <summary>
-	/// Its zero-based SelectedIndex becomes the one-based starting row in UpdateLimit. With no item
+	/// Its zero-based SelectedIndex becomes the one-based Limit in UpdateLimit. With no item
 	/// selected, SelectedIndex is -1, which yields 0.
 	/// </summary>
 	private ComboBox browserPageLimitCombo;
 
 	/// <summary>
-	/// The box that both IsAppendEnabled and UpdateLimit read. browserScrollPagesCheck below is a
+	/// The box that both IsPageLimitChecked and UpdateLimit read. browserScrollPagesCheck below is a
 	/// different control and does not drive either method.
 	/// </summary>
 	private CheckBox browserPageLimitCheck;
 
 	/// <summary>
-	/// Not read by any method shown here. Only browserPageLimitCheck decides the append result and the
-	/// starting row.
+	/// Not read by any method shown here. Only browserPageLimitCheck decides the page-limit result
+	/// and Limit.
 	/// </summary>
 	private CheckBox browserScrollPagesCheck;
 
@@ -985,7 +985,7 @@ public partial class SettingsForm : Form
 	/// Reads the checkbox each time it is called instead of caching it, so the answer always
 	/// matches the box at the moment of the call. It returns the same value as browserPageLimitCheck.Checked.
 	/// </summary>
-	public bool IsAppendEnabled()
+	public bool IsPageLimitChecked()
 	{
 		if (browserPageLimitCheck.Checked)
 		{
@@ -995,28 +995,28 @@ public partial class SettingsForm : Form
 	}
 
 	/// <summary>
-	/// Picks one of three starting values in priority order: append first, then skip-header, then
-	/// zero. Limit changes only when this method runs, so callers need to call it after the boxes
+	/// Picks one of three values in priority order: the page limit first, then the first browser
+	/// job, then zero. Limit changes only when this method runs, so callers need to call it after the boxes
 	/// change and before they use Limit.
 	/// </summary>
 	public void UpdateLimit()
 	{
 		if (browserPageLimitCheck.Checked)
 		{
-			// Converts the zero-based combo position to a one-based row. For example, selecting
+			// Converts the zero-based combo position to a one-based limit. For example, selecting
 			// the third entry gives SelectedIndex 2, so Limit is 3. With no selection, -1 + 1
 			// gives 0, the same as the no-option case.
 			Limit = browserPageLimitCombo.SelectedIndex + 1;
 		}
 		else if (firstBrowserJobCheck.Checked)
 		{
-			// Reached only when append is off. A fixed 1 here means one leading row is skipped and
+			// Reached only when the page limit is off. Limit is a fixed 1 here and
 			// browserPageLimitCombo is ignored.
 			Limit = 1;
 		}
 		else
 		{
-			// Default when neither box is checked: start from the first row.
+			// Default when neither box is checked.
 			Limit = 0;
 		}
 	}
