@@ -248,7 +248,7 @@ public partial class SettingsForm : Form
         }
     }
 
-    private sealed class EntryItem
+    private sealed class SuffixFilter
     {
         public string FileName;
 
@@ -289,12 +289,12 @@ public partial class SettingsForm : Form
         public Func<string, bool> Predicate;
 
         /// <summary>
-        /// Case-sensitive ordinal test of whether Source holds w. An empty w always matches, and a
-        /// null Source or w throws.
+        /// Case-sensitive ordinal test of whether Source holds text. An empty text always matches, and a
+        /// null Source or text throws.
         /// </summary>
-        internal bool ContainsText(string w)
+        internal bool ContainsText(string text)
         {
-            return Source.Contains(w);
+            return Source.Contains(text);
         }
     }
 }
