@@ -22,25 +22,25 @@ namespace LorbeRen
     public partial class WebLeadExtactor : Form
     {
         #region new methods
-        void jl(string content, string title, string address)
+        void ExtractAimNames(string content, string title, string address)
         {
             try
             {
-                var content1 = StripHTML(content);
+                var text = StripHTML(content);
 
-                // Builds one pattern per prefix in bh, followed by a run of Utils.validchars, and
+                // Builds one pattern per prefix in aimPatterns, followed by a run of Utils.validchars, and
                 // tries each pattern against the tag-stripped text. Matches shorter than 5
-                // characters, before or after lw, are dropped.
-                foreach (var m2 in bh.Select(w => Regex.Matches(content1, @w + @"[" + Utils.validchars + "]+", RegexOptions.IgnoreCase)))
+                // characters, before or after TrimNonAlphanumeric, are dropped.
+                foreach (var matches in aimPatterns.Select(w => Regex.Matches(text, @w + @"[" + Utils.validchars + "]+", RegexOptions.IgnoreCase)))
                 {
-                    for (int i = 0; i < m2.Count; i++)
+                    for (int i = 0; i < matches.Count; i++)
                     {
-                        if (m2[i].Groups[0].Value.ToLower().Trim().Length >= 5)
+                        if (matches[i].Groups[0].Value.ToLower().Trim().Length >= 5)
                         {
-                            string email = lw(m2[i].Groups[0].Value);
-                            if (email.Length >= 5)
+                            string name = TrimNonAlphanumeric(matches[i].Groups[0].Value);
+                            if (name.Length >= 5)
                             {
-                                jf(5, email, title, address);
+                                jf(5, name, title, address);
                             }
                         }
                     }
@@ -50,23 +50,23 @@ namespace LorbeRen
             {
             }
         }
-        void jm(string content, string title, string address)
+        void ExtractIcqNumbers(string content, string title, string address)
         {
             try
             {
-                var content1 = StripHTML(content);
-                // Same as jl but uses the BEAAA entries as complete patterns and stores results
-                // under kind 6.
-                foreach (var m3 in BEAAA.Select(w => Regex.Matches(content1, w, RegexOptions.IgnoreCase)))
+                var text = StripHTML(content);
+                // Same as ExtractAimNames but uses the icqPatterns entries as complete patterns and
+                // stores results under kind 6.
+                foreach (var matches in icqPatterns.Select(w => Regex.Matches(text, w, RegexOptions.IgnoreCase)))
                 {
-                    for (int i = 0; i < m3.Count; i++)
+                    for (int i = 0; i < matches.Count; i++)
                     {
-                        if (m3[i].Groups[0].Value.ToLower().Trim().Length >= 5)
+                        if (matches[i].Groups[0].Value.ToLower().Trim().Length >= 5)
                         {
-                            string email = lw(m3[i].Groups[0].Value);
-                            if (email.Length >= 5)
+                            string number = TrimNonAlphanumeric(matches[i].Groups[0].Value);
+                            if (number.Length >= 5)
                             {
-                                jf(6, email, title, address);
+                                jf(6, number, title, address);
                             }
                         }
                     }
@@ -78,13 +78,12 @@ namespace LorbeRen
         }
         /// <summary>
         /// Extracts contacts from one crawled page and updates the counters. Returns early when
-        /// kj() is set, when bb is set, when the address contains any entry of bq, or when keyword
-        /// filter bw is non-empty and the page contains none of its words (case-insensitive).
+        /// kj() is set, when bb is set, when the address contains any entry of skipUrlList, or when keyword
+        /// filter pageMustContain is non-empty and the page contains none of its words (case-insensitive).
         /// </summary>
-        void jn(string content, string address)
+        void ProcessPage(string content, string address)
         {
             {
-                var rawContent = content;
                 if (kj())
                 {
                     return;
@@ -94,14 +93,14 @@ namespace LorbeRen
                 {
                     return;
                 }
-                if (address!="" && bq.Any(address.Contains))
+                if (address!="" && skipUrlList.Any(address.Contains))
                 {
                     return;
                 }
 
-                if (bw != null && bw.Count > 0)
+                if (pageMustContain != null && pageMustContain.Count > 0)
                 {
-                    if (!bw.Any((w) => rawContent.ToLower().Contains(w.ToLower())))
+                    if (!pageMustContain.Any((w) => content.ToLower().Contains(w.ToLower())))
                     {
                         return;
                     }
@@ -111,31 +110,30 @@ namespace LorbeRen
                 // takes each value between '=' and the next '&', and the first one that looks like
                 // a URL and parses as absolute becomes the recorded address. Otherwise the
                 // original address is kept.
-                var cloudeDress = address;
+                var pageAddress = address;
                 if(address.Contains("google.com"))
                 {
-                    var m1 = new Regex("(?<==).*?(?=&)", RegexOptions.IgnoreCase);
-                    var res1 = m1.Matches(address);
-                    for (int i = 0; i < res1.Count; i++)
+                    var values = new Regex("(?<==).*?(?=&)", RegexOptions.IgnoreCase).Matches(address);
+                    for (int i = 0; i < values.Count; i++)
                     {
                         try
                         {
-                            if (res1[i].Groups[0].Value == string.Empty)
+                            if (values[i].Groups[0].Value == string.Empty)
                             {
                                 continue;
                             }
-                            if (!res1[i].Groups[0].Value.Contains("http") && !res1[i].Groups[0].Value.Contains("."))
+                            if (!values[i].Groups[0].Value.Contains("http") && !values[i].Groups[0].Value.Contains("."))
                             {
                                 continue;
                             }
                             // Uri throws on relative or malformed values; the catch treats that as
                             // "not this parameter" and moves to the next one.
-                            var url = new Uri(res1[i].Groups[0].Value);
+                            var url = new Uri(values[i].Groups[0].Value);
                             if (!url.IsAbsoluteUri)
                             {
                                 continue;
                             }
-                            cloudeDress = res1[i].Groups[0].Value.ToLower();
+                            pageAddress = values[i].Groups[0].Value.ToLower();
                             break;
                         }
                         catch (Exception)
@@ -147,50 +145,50 @@ namespace LorbeRen
                 }
                 // Title is taken from the raw HTML before any stripping; with no <title> element
                 // the group is empty and the title is "".
-                var title = Regex.Match(rawContent, @"\<title\b[^>]*\>\s*(?<Title>[\s\S]*?)\</title\>", RegexOptions.IgnoreCase).Groups["Title"].Value;
-                if (am.bFax)
+                var title = Regex.Match(content, @"\<title\b[^>]*\>\s*(?<Title>[\s\S]*?)\</title\>", RegexOptions.IgnoreCase).Groups["Title"].Value;
+                if (autoSettings.bFax)
                 {
-                    jk(rawContent, title, cloudeDress);
+                    jk(content, title, pageAddress);
                 }
-                if (am.bPhone)
+                if (autoSettings.bPhone)
                 {
-                    jh(rawContent, title, cloudeDress);
+                    jh(content, title, pageAddress);
                 }
-                if (am.bEmail)
+                if (autoSettings.bEmail)
                 {
-                    ji(rawContent, title, cloudeDress);
+                    ji(content, title, pageAddress);
                 }
-                if (am.bSkype)
+                if (autoSettings.bSkype)
                 {
-                    jj(rawContent, title, cloudeDress);
+                    jj(content, title, pageAddress);
                 }
-                if (am.bAIM)
+                if (autoSettings.bAIM)
                 {
-                    jl(rawContent, title, cloudeDress);
+                    ExtractAimNames(content, title, pageAddress);
                 }
-                if (am.bICQ)
+                if (autoSettings.bICQ)
                 {
-                    jm(rawContent, title, cloudeDress);
+                    ExtractIcqNumbers(content, title, pageAddress);
                 }
             }
             
             // Counts every page that passes the filters, whether or not it yielded contacts.
-            ap++;
+            pagesProcessed++;
             
-            if (cy.InvokeRequired)
+            if (lblPagesCrawledValue.InvokeRequired)
             {
-                cq.Invoke(new MethodInvoker(() => cy.Text = ap + ""));
+                dataGridView.Invoke(new MethodInvoker(() => lblPagesCrawledValue.Text = pagesProcessed + ""));
             }
-            if (cy.InvokeRequired)
+            if (lblPagesCrawledValue.InvokeRequired)
             {
                 // RowCount - 1 because the grid keeps a trailing new-row placeholder.
-                cq.Invoke(new MethodInvoker(() => cz.Text = cq.RowCount - 1 + ""));
+                dataGridView.Invoke(new MethodInvoker(() => lblContactsValue.Text = dataGridView.RowCount - 1 + ""));
             }
-            if (cy.InvokeRequired)
+            if (lblPagesCrawledValue.InvokeRequired)
             {
-                cq.Invoke(new MethodInvoker(() => de.Text = ay.Count + ""));
+                dataGridView.Invoke(new MethodInvoker(() => lblUrlsFoundValue.Text = cdExtractedPages.Count + ""));
             }
-            if (ba)
+            if (localFilesMode)
             {
                 return;
             }
@@ -200,7 +198,7 @@ namespace LorbeRen
             {
                 return;
             }
-            if (cq.RowCount <= dg)
+            if (dataGridView.RowCount <= dg)
             {
                 return;
             }
@@ -215,10 +213,10 @@ namespace LorbeRen
                 {
                     return;
                 }
-                // Sets bb first so later pages return at the top of jn while the crawl is being
-                // stopped and the dialog is shown.
+                // Sets bb first so later pages return at the top of ProcessPage while the crawl is
+                // being stopped and the dialog is shown.
                 bb = true;
-                kh();
+                StopCrawl();
                 ca = false;
                 MessageBox.Show(C00A1);
 
@@ -237,9 +235,9 @@ namespace LorbeRen
                 {
                     dt.RunWorkerAsync();
                 }
-                cq.Invoke(new MethodInvoker(() =>
+                dataGridView.Invoke(new MethodInvoker(() =>
                 {
-                    cq.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
+                    dataGridView.ClipboardCopyMode = DataGridViewClipboardCopyMode.EnableWithoutHeaderText;
                 }));
                 return;
             }
@@ -252,27 +250,27 @@ namespace LorbeRen
             }
 
         }
-        void jo()
+        void ProcessQueuedPages()
         {
-            string url = "";
-            string source = "";
+            string content = "";
+            string address = "";
             var found = true;
 
             try
             {
-                // Keeps draining while kb() reports running, and after a stop keeps going until
-                // the queue is empty, so pages already queued (also during the last sleep) are
-                // still processed.
-                while (kb() || found || bk.Count > 0)
+                // Keeps draining while IsRunning() reports running, and after a stop keeps going
+                // until the queue is empty, so pages already queued (also during the last sleep)
+                // are still processed.
+                while (IsRunning() || found || queuedContents.Count > 0)
                 {
-                    // jp stores the page body in url and the page address in source, so jn gets
-                    // (content, address) in the right order despite the variable names.
-                    found = jp("", "", ref url, ref source, false);
+                    // QueueOrTakePage takes the oldest queued page's body and address, which
+                    // ProcessPage gets as (content, address).
+                    found = QueueOrTakePage("", "", ref content, ref address, false);
                     if (found)
                     {
 
-                        jn(url, source);
-                        ll(source);
+                        ProcessPage(content, address);
+                        SaveProcessedLink(address);
                         Thread.Sleep(10);
                     }
                     else
@@ -293,87 +291,88 @@ namespace LorbeRen
 
         }
         /// <summary>
-        /// Shared queue between the crawler callback and the worker loop. With getAdd true it
-        /// appends a page; with getAdd false it dequeues the oldest one into url and source and
-        /// returns true, or sets both to null and returns false when empty. bk and bl are parallel
-        /// lists, so every add and remove touches both at the same index under the bm lock.
+        /// Shared queue between the crawler callback and the worker loop. With add true it
+        /// appends a page; with add false it dequeues the oldest one into takenContent and
+        /// takenAddress and returns true, or sets both to null and returns false when empty.
+        /// queuedContents and queuedAddresses are parallel lists, so every add and remove touches
+        /// both at the same index under the queueLock lock.
         /// </summary>
-        bool jp(string content, string address, ref string url, ref string source, bool getAdd = true)
+        bool QueueOrTakePage(string content, string address, ref string takenContent, ref string takenAddress, bool add = true)
         {
-            var res = false;
+            var taken = false;
             try
             {
-                lock (bm)
+                lock (queueLock)
                 {
-                    if (getAdd)
+                    if (add)
                     {
-                        bk.Add(content);
-                        bl.Add(address);
+                        queuedContents.Add(content);
+                        queuedAddresses.Add(address);
                     }
-                    else if (bk.Any())
+                    else if (queuedContents.Any())
                     {
-                        url = bk[0];
-                        bk.RemoveAt(0);
-                        source = bl[0];
-                        bl.RemoveAt(0);
+                        takenContent = queuedContents[0];
+                        queuedContents.RemoveAt(0);
+                        takenAddress = queuedAddresses[0];
+                        queuedAddresses.RemoveAt(0);
 
-                        res = true;
+                        taken = true;
                     }
                     else
                     {
-                        url = null;
-                        source = null;
+                        takenContent = null;
+                        takenAddress = null;
                     }
-                    dv.Invoke(new MethodInvoker(() => dv.Text = bk.Count + ""));
-                    // Backpressure on the crawler with hysteresis flag cl. More than 20 queued
+                    lblWaitingValue.Invoke(new MethodInvoker(() => lblWaitingValue.Text = queuedContents.Count + ""));
+                    // Backpressure on the crawler with hysteresis flag crawlerUnpaused. More than 20 queued
                     // pages pauses the crawler once, and fewer than 20 resumes it once. At exactly
                     // 20 neither branch runs, so the previous state is kept.
-                    if(bk.Count > 20 && cl)
+                    if(queuedContents.Count > 20 && crawlerUnpaused)
                     {
-                        cl = false;
-                        ao.PauseCrawler(true);
+                        crawlerUnpaused = false;
+                        objCrawler.PauseCrawler(true);
                     }
-                    else if (bk.Count < 20 && !cl)
+                    else if (queuedContents.Count < 20 && !crawlerUnpaused)
                     {
-                        cl = true;
-                        ao.PauseCrawler(false);
+                        crawlerUnpaused = true;
+                        objCrawler.PauseCrawler(false);
                     }
                 }
             }
             catch (Exception)
             {
             }
-            return res;
+            return taken;
         }
-        private static void jq(object sender, PageCrawlCompletedArgs e)
+        private static void crawler_ProcessPageCrawlCompleted(object sender, PageCrawlCompletedArgs e)
         {
-            var url = "";
-            // The same local is passed for both ref outputs; with getAdd left true jp only
-            // enqueues and never writes them.
-            CCAA1.jp(e.CrawledPage.RawContent, e.CrawledPage.Uri.ToString(), ref url, ref url);
-            // Records the page as crawled so jr does not put it back into the pending queue when
-            // the crawl stops.
-            CGAA1.TryAdd(e.CrawledPage.Uri.AbsoluteUri, null);
+            var unused = "";
+            // The same local is passed for both ref outputs; with add left true QueueOrTakePage
+            // only enqueues and never writes them.
+            s_app.QueueOrTakePage(e.CrawledPage.RawContent, e.CrawledPage.Uri.ToString(), ref unused, ref unused);
+            // Records the page as crawled so crawler_BackupLinksOnStop does not put it back into
+            // the pending queue when the crawl stops.
+            visitedUrls.TryAdd(e.CrawledPage.Uri.AbsoluteUri, null);
         }
-        private static void B5AAA(object sender, PageLinksCrawlDisallowedArgs e)
+        private static void crawler_PageLinksCrawlDisallowed(object sender, PageLinksCrawlDisallowedArgs e)
         {
 
         }
-        private static void C5AA1(object sender, PagesCrawlHistoryArgs e)
+        private static void crawler_linkshisotry(object sender, PagesCrawlHistoryArgs e)
         {
-            BGAAA = e._pagesToCrawl;
+            pendingPages = e._pagesToCrawl;
         }
         /// <summary>
-        /// When the crawl stops, each backed-up link that never completed is put back on BGAAA;
-        /// pages already in CGAA1 are skipped to avoid re-crawling them.
+        /// When the crawl stops, each backed-up link that never completed is put back on pendingPages;
+        /// pages already in visitedUrls are skipped to avoid re-crawling them.
         /// </summary>
-        private static void jr(object sender, Abot.Crawler.MyBackupLinksOnStopArg e)
+        private static void crawler_BackupLinksOnStop(object sender, Abot.Crawler.MyBackupLinksOnStopArg e)
         {
             try
             {
-                if(!CGAA1.ContainsKey(e.page.Uri.AbsoluteUri))
+                if(!visitedUrls.ContainsKey(e.page.Uri.AbsoluteUri))
                 {
-                    BGAAA.Enqueue(e.page);
+                    pendingPages.Enqueue(e.page);
                 }
             }
             catch(Exception)
@@ -381,7 +380,7 @@ namespace LorbeRen
 
             }
         }
-        private static void js(object sender, Abot.Crawler.PageCrawlDisallowedArgs e)
+        private static void crawler_PageCrawlDisallowed(object sender, Abot.Crawler.PageCrawlDisallowedArgs e)
         {
 
         }
@@ -391,26 +390,25 @@ namespace LorbeRen
         /// Starts maximised. A previous session is reloaded in the background only when the limit
         /// is lifted (cr == dc) and both auto-save options are on.
         /// </summary>
-        void jt(object sender, EventArgs e)
+        void WindowLoaded(object sender, EventArgs e)
         {
             WindowState = FormWindowState.Maximized;
 
             C3AA1(false);
             if (cr != dc)
                 return;
-            if (am.AutoSave && am.bLoadLastSearchAndData)
+            if (autoSettings.AutoSave && autoSettings.bLoadLastSearchAndData)
             {
-                var rr1 = new Thread(BBAAA);
-                rr1.Start();
-                lq();
+                new Thread(LoadAutoSaveData).Start();
+                LoadSearchSettings();
             }
 
         }
-        void ju(object sender, EventArgs e)
+        void WindowResized(object sender, EventArgs e)
         {
-            jy();
+            FitColumns();
         }
-        void jv(object sender, PaintEventArgs e)
+        void PaintWindowBackground(object sender, PaintEventArgs e)
         {
             OnPaintBackground(e);
         }
@@ -418,150 +416,150 @@ namespace LorbeRen
         /// Removes the selected items from the last index down so that the remaining indexes stay
         /// valid while deleting.
         /// </summary>
-        void jw(object sender, KeyEventArgs e)
+        void RemoveSelectedItemsOnDelete(object sender, KeyEventArgs e)
         {
             if (e.KeyData == Keys.Delete)
             {
                 for (int i = ((ListView)sender).SelectedItems.Count - 1; i >= 0; i--)
                 {
-                    ListViewItem itm = ((ListView)sender).SelectedItems[i];
-                    ((ListView)sender).Items.Remove(itm);
+                    ListViewItem item = ((ListView)sender).SelectedItems[i];
+                    ((ListView)sender).Items.Remove(item);
                 }
             }
         }
-        void jx(object sender, EventArgs e)
+        void ClearKeywords(object sender, EventArgs e)
         {
             if (MessageBox.Show("Are you sure to clear the keywords list?", "Top Lead Extractor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                for (int i = ey.Items.Count - 1; i >= 0; i--)
+                for (int i = lvKeywords.Items.Count - 1; i >= 0; i--)
                 {
-                    ListViewItem itm = ey.Items[i];
-                    ey.Items.Remove(itm);
+                    ListViewItem item = lvKeywords.Items[i];
+                    lvKeywords.Items.Remove(item);
                 }
             }
         }
         /// <summary>
-        /// Splits the results grid into thirds of its width with fixed offsets. It also hides dd
-        /// when CA0A1 is narrower than 850 pixels.
+        /// Splits the results grid into thirds of its width with fixed offsets. It also hides pnlLinks
+        /// when pnlFooter is narrower than 850 pixels.
         /// </summary>
-        void jy()
+        void FitColumns()
         {
-            cq.Columns[0].Width = 20;
-            cq.Columns[1].Width = cq.Width / 3 - 90;
-            cq.Columns[2].Width = cq.Width / 3 - 20;
-            cq.Columns[3].Width = cq.Width / 3 + 3;
+            dataGridView.Columns[0].Width = 20;
+            dataGridView.Columns[1].Width = dataGridView.Width / 3 - 90;
+            dataGridView.Columns[2].Width = dataGridView.Width / 3 - 20;
+            dataGridView.Columns[3].Width = dataGridView.Width / 3 + 3;
 
-            C40A1.Columns[0].Width = (int)(C40A1.Width / 2.0) - 8;
-            C40A1.Columns[1].Width = (int)(C40A1.Width / 2.0) - 15;
+            lvSearchEngines.Columns[0].Width = (int)(lvSearchEngines.Width / 2.0) - 8;
+            lvSearchEngines.Columns[1].Width = (int)(lvSearchEngines.Width / 2.0) - 15;
 
-            ey.Columns[0].Width = ey.Width - 20;
-            B30AA.Columns[0].Width = B30AA.Width - 20;
+            lvKeywords.Columns[0].Width = lvKeywords.Width - 20;
+            lvWebSites.Columns[0].Width = lvWebSites.Width - 20;
 
-            dd.Visible = CA0A1.Width >= 850;
+            pnlLinks.Visible = pnlFooter.Width >= 850;
         }
-        void jz(object sender, EventArgs e)
+        void SourceTabChanged(object sender, EventArgs e)
         {
-            jy();
-            if (eq.SelectedIndex == 1)
+            FitColumns();
+            if (tabSources.SelectedIndex == 1)
             {
-                ka(true);
+                ShowLinkOptions(true);
             }
             else
             {
-                ka(false);
+                ShowLinkOptions(false);
             }
         }
         /// <summary>
-        /// Moves fy down 10 pixels when the extra fields are shown and back up when they are
-        /// hidden. Calls must alternate, or fy drifts.
+        /// Moves chkKeepLastQueue down 10 pixels when the extra fields are shown and back up when they are
+        /// hidden. Calls must alternate, or chkKeepLastQueue drifts.
         /// </summary>
-        void ka(bool visible = true)
+        void ShowLinkOptions(bool visible = true)
         {
-            ei.Visible = visible;
-            ej.Visible = visible;
-            ek.Visible = visible;
+            rbInternalLinksOnly.Visible = visible;
+            rbAllLinks.Visible = visible;
+            rbGivenPagesOnly.Visible = visible;
             if (visible)
             {
-                var l1 = fy.Location;
-                l1.Y = l1.Y + 10;
-                fy.Location = l1;
+                var location = chkKeepLastQueue.Location;
+                location.Y = location.Y + 10;
+                chkKeepLastQueue.Location = location;
             }
             else
             {
-                var l1 = fy.Location;
-                l1.Y = l1.Y - 10;
-                fy.Location = l1;
+                var location = chkKeepLastQueue.Location;
+                location.Y = location.Y - 10;
+                chkKeepLastQueue.Location = location;
             }
         }
         /// <summary>
         /// Runs only while the crawl is active. It updates the elapsed time label, then suspends
-        /// worker aq when IsInternetAvailable returns 0. It resumes aq only if it is suspended and
-        /// az is not set, so a deliberate pause is not undone.
+        /// worker crawlThread when IsInternetAvailable returns 0. It resumes crawlThread only if it is suspended and
+        /// pause is not set, so a deliberate pause is not undone.
         /// </summary>
-        void B6AAA()
+        void UpdateElapsedTime()
         {
-            if (!kb())
+            if (!IsRunning())
             {
                 return;
             }
-            var t = BDAAA.Elapsed;
+            var elapsed = stopwatch.Elapsed;
 
             string elapsedTime = String.Format("Time Elapse: {0:00}:{1:00}:{2:00}",
-                t.Hours, t.Minutes, t.Seconds);
-            if (cw.InvokeRequired)
+                elapsed.Hours, elapsed.Minutes, elapsed.Seconds);
+            if (lblElapsedValue.InvokeRequired)
             {
-                cw.Invoke(new MethodInvoker(() => cw.Text = elapsedTime));
+                lblElapsedValue.Invoke(new MethodInvoker(() => lblElapsedValue.Text = elapsedTime));
             }
-            if (ba)
+            if (localFilesMode)
             {
                 return;
             }
             if (bo.IsInternetAvailable() == 0)
             {
                 // Thread.Suspend throws if the thread is not running, so callers must only reach
-                // this while aq is alive.
-                aq.Suspend();
-                db.Invoke(new MethodInvoker(() => db.Visible = true));
-                da.Invoke(new MethodInvoker(() => da.Visible = false));
+                // this while crawlThread is alive.
+                crawlThread.Suspend();
+                lblOffline.Invoke(new MethodInvoker(() => lblOffline.Visible = true));
+                lblOnline.Invoke(new MethodInvoker(() => lblOnline.Visible = false));
             }
             else
             {
-                if (!az && aq.ThreadState == System.Threading.ThreadState.Suspended)
+                if (!pause && crawlThread.ThreadState == System.Threading.ThreadState.Suspended)
                 {
-                    aq.Resume();
-                    db.Invoke(new MethodInvoker(() => db.Visible = false));
-                    da.Invoke(new MethodInvoker(() => da.Visible = true));
+                    crawlThread.Resume();
+                    lblOffline.Invoke(new MethodInvoker(() => lblOffline.Visible = false));
+                    lblOnline.Invoke(new MethodInvoker(() => lblOnline.Visible = true));
                 }
             }
 
         }
-        void C6AA1()
+        void RunLocalFiles()
         {
-            CCAA1.it();
+            s_app.it();
         }
         #endregion
         #region utils
         /// <summary>
-        /// Thread-safe read of the running flag CDAA1 under lock cn. Passing true clears it first,
-        /// which makes every loop that polls kb() wind down.
+        /// Thread-safe read of the running flag crawlRunning under lock runningLock. Passing true clears it first,
+        /// which makes every loop that polls IsRunning() wind down.
         /// </summary>
-        private bool kb(bool stop = false)
+        private bool IsRunning(bool stop = false)
         {
-            var lockThis = false;
+            var lockTaken = false;
             try
             {
-                Monitor.Enter(cn, ref lockThis);
+                Monitor.Enter(runningLock, ref lockTaken);
                 if (stop)
                 {
-                    CDAA1 = false;
+                    crawlRunning = false;
                 }
-                return CDAA1;
+                return crawlRunning;
             }
             finally
             {
-                if (lockThis)
+                if (lockTaken)
                 {
-                    Monitor.Exit(cn);
+                    Monitor.Exit(runningLock);
                 }
             }
         }
@@ -599,12 +597,12 @@ namespace LorbeRen
             }
         }
         /// <summary>
-        /// Closing is refused while a crawl runs and needs a Yes confirmation. After that kb(true)
-        /// clears the running flag so background loops exit.
+        /// Closing is refused while a crawl runs and needs a Yes confirmation. After that
+        /// IsRunning(true) clears the running flag so background loops exit.
         /// </summary>
-        private void iw(object sender, FormClosingEventArgs e)
+        private void ConfirmClose(object sender, FormClosingEventArgs e)
         {
-            if (kb())
+            if (IsRunning())
             {
                 MessageBox.Show("Top Lead Extractor is fetching contacts. Please first stop it and try again to close the application.", "Top Lead Extractor ");
                 e.Cancel = true;
@@ -615,65 +613,65 @@ namespace LorbeRen
                 e.Cancel = true;
                 return;
             }
-            kb(true);
+            IsRunning(true);
         }
-        void kd(object sender, DataGridViewCellEventArgs e)
+        void dataGridView_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
 
         }
-        void ke(object sender, DataGridViewCellEventArgs e)
+        void OpenRowUrl(object sender, DataGridViewCellEventArgs e)
         {
             if (bo.CheckGridVals() != dc)
                 return;
-            if (cq.RowCount < 2)
+            if (dataGridView.RowCount < 2)
             {
                 return;
             }
-            if (cq.CurrentRow == null || cq.CurrentRow.Cells[3] == null || cq.CurrentRow.Cells[3].Value == null || cq.CurrentRow.Cells[3].Value.Equals(""))
+            if (dataGridView.CurrentRow == null || dataGridView.CurrentRow.Cells[3] == null || dataGridView.CurrentRow.Cells[3].Value == null || dataGridView.CurrentRow.Cells[3].Value.Equals(""))
             {
                 return;
             }
-            if (!cq.CurrentRow.Cells[3].Value.ToString().Contains("http://") && !cq.CurrentRow.Cells[3].Value.ToString().Contains("https://"))
+            if (!dataGridView.CurrentRow.Cells[3].Value.ToString().Contains("http://") && !dataGridView.CurrentRow.Cells[3].Value.ToString().Contains("https://"))
             {
-                Process.Start("http://" + cq.CurrentRow.Cells[3].Value);
+                Process.Start("http://" + dataGridView.CurrentRow.Cells[3].Value);
             }
             else
             {
-                Process.Start(cq.CurrentRow.Cells[3].Value.ToString());
+                Process.Start(dataGridView.CurrentRow.Cells[3].Value.ToString());
             }
         }
-        void kf(object sender, EventArgs e)
+        void OpenWebsite(object sender, EventArgs e)
         {
             Process.Start("http://www.vendor.example");
         }
-        void kg(object sender, EventArgs e)
+        void RemoveSelectedKeywords(object sender, EventArgs e)
         {
 
-            for (int i = ey.SelectedItems.Count - 1; i >= 0; i--)
+            for (int i = lvKeywords.SelectedItems.Count - 1; i >= 0; i--)
             {
-                ListViewItem itm = ey.SelectedItems[i];
-                ey.Items.Remove(itm);
+                ListViewItem item = lvKeywords.SelectedItems[i];
+                lvKeywords.Items.Remove(item);
             }
         }
         /// <summary>
-        /// Does nothing unless cs is visible. Otherwise it centres and shows the gl overlay, stops
+        /// Does nothing unless pbBusy is visible. Otherwise it centres and shows the lblStoppingNotice overlay, stops
         /// the crawler, and finishes the shutdown on a separate thread so the caller is not
         /// blocked.
         /// </summary>
-        void kh()
+        void StopCrawl()
         {
 
-            if (!cs.Visible)
+            if (!pbBusy.Visible)
             {
                 return;
             }
-            gl.Invoke(new MethodInvoker(() =>
+            lblStoppingNotice.Invoke(new MethodInvoker(() =>
            {
-               gl.Left = (gl.Parent.Width - gl.Width) / 2;
-               gl.Top = (gl.Parent.Height - gl.Height) / 2;
-               gl.Visible = true;
+               lblStoppingNotice.Left = (lblStoppingNotice.Parent.Width - lblStoppingNotice.Width) / 2;
+               lblStoppingNotice.Top = (lblStoppingNotice.Parent.Height - lblStoppingNotice.Height) / 2;
+               lblStoppingNotice.Visible = true;
            }));
-            ao.StopCrawler();
+            objCrawler.StopCrawler();
             new Thread(ix).Start();
         }
         /// <summary>
@@ -704,16 +702,16 @@ namespace LorbeRen
             }
             return false;
         }
-        void ki(object sender, EventArgs e)
+        void SwitchUnsafeHeaderParsing(object sender, EventArgs e)
         {
-            if (B10AA.CheckState == CheckState.Checked)
+            if (unsafeHeaderParsingMenuItem.CheckState == CheckState.Checked)
             {
-                B10AA.Checked = false;
+                unsafeHeaderParsingMenuItem.Checked = false;
                 ToggleAllowUnsafeHeaderParsing(false);
             }
             else
             {
-                B10AA.Checked = true;
+                unsafeHeaderParsingMenuItem.Checked = true;
                 ToggleAllowUnsafeHeaderParsing(true);
             }
         }
@@ -827,61 +825,61 @@ namespace LorbeRen
                     + "Please contact support@vendor.example with your purchase information.", "Registeraton Cancelled");
             }
         }
-        void kl(object sender, EventArgs e)
+        void HighlightSearchHelpLink(object sender, EventArgs e)
         {
-            di.ForeColor = Color.White;
+            lblSearchHelpLink.ForeColor = Color.White;
         }
-        void km(object sender, EventArgs e)
+        void UnhighlightSearchHelpLink(object sender, EventArgs e)
         {
-            di.ForeColor = Color.Black;
+            lblSearchHelpLink.ForeColor = Color.Black;
         }
-        void kn(object sender, EventArgs e)
+        void HighlightContactLink(object sender, EventArgs e)
         {
-            dl.ForeColor = Color.White;
+            lblContactLink.ForeColor = Color.White;
         }
-        void ko(object sender, EventArgs e)
+        void UnhighlightContactLink(object sender, EventArgs e)
         {
-            dl.ForeColor = Color.Black;
+            lblContactLink.ForeColor = Color.Black;
         }
-        void kp(object sender, EventArgs e)
+        void HighlightWebsiteLink(object sender, EventArgs e)
         {
-            dn.ForeColor = Color.White;
+            lblWebsiteLink.ForeColor = Color.White;
         }
-        void kq(object sender, EventArgs e)
+        void UnhighlightWebsiteLink(object sender, EventArgs e)
         {
-            dn.ForeColor = Color.Black;
+            lblWebsiteLink.ForeColor = Color.Black;
         }
-        void kr(object sender, EventArgs e)
+        void OpenCallRecordingPage(object sender, EventArgs e)
         {
             Process.Start("http://www.vendor.example/10/call-recording-software-aslogger.html");
         }
-        void ks(object sender, EventArgs e)
+        void OpenBulkSmsPage(object sender, EventArgs e)
         {
             Process.Start("http://www.vendor.example/87/bulk-sms-sender-smsgadget.html");
         }
-        void kt(object sender, EventArgs e)
+        void OpenPhoneExtractorPage(object sender, EventArgs e)
         {
             Process.Start("http://www.vendor.example/72/cute-web-phone-number-extractor.html");
         }
-        void B8AAA(object sender, EventArgs e)
+        void OpenEmailExtractorPage(object sender, EventArgs e)
         {
             Process.Start("http://www.vendor.example/69/cute-web-email-address-extractor.html");
         }
-        void C8AA1(object sender, EventArgs e)
+        void OpenDatabaseBackupPage(object sender, EventArgs e)
         {
             Process.Start("http://www.vendor.example/56/backup-manager-fastsqlbackup.html");
         }
-        void ku(object sender, EventArgs e)
+        void OpenFileBackupPage(object sender, EventArgs e)
         {
             Process.Start("http://www.vendor.example/80/fastbackup-backup-software.html");
         }
-        void kv(object sender, EventArgs e)
+        void OpenScreenRecorderPage(object sender, EventArgs e)
         {
             Process.Start("http://www.vendor.example/55/free-screen-recorder-software-intellirec.html");
         }
-        void kw(object sender, EventArgs e)
+        void ShowSettings(object sender, EventArgs e)
         {
-            am.ShowDialog();
+            autoSettings.ShowDialog();
         }
         #endregion
 
