@@ -168,7 +168,7 @@ public partial class SettingsForm : Form
             }
             else
             {
-                if (lines.Length != editedDatePatternIndexes.Count())
+                if (lines.Length != editedDatePatternIndexes.Count)
                 {
                     MessageBox.Show(UiStrings.LineCountMismatchMessage, UiStrings.LineCountMismatchCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
@@ -311,7 +311,7 @@ public partial class SettingsForm : Form
                 continue;
             }
             string[] parts = trimmed.Split(':');
-            if (parts.Count() < 3)
+            if (parts.Length < 3)
             {
                 continue;
             }
@@ -326,8 +326,8 @@ public partial class SettingsForm : Form
                 newItem.SubItems.Add(parts[1].Trim());
                 newItem.SubItems.Add(parts[0].Trim());
                 newItem.SubItems.Add(parts[2].Trim());
-                newItem.SubItems.Add(parts.Count() > 3 ? parts[3].Trim() : "");
-                newItem.SubItems.Add(parts.Count() > 4 ? parts[4].Trim() : "");
+                newItem.SubItems.Add(parts.Length > 3 ? parts[3].Trim() : "");
+                newItem.SubItems.Add(parts.Length > 4 ? parts[4].Trim() : "");
             }
         }
     }
@@ -434,7 +434,7 @@ public partial class SettingsForm : Form
                         entry.SubItems.Add(values[0]);
                     }
                 }
-                if (values.Count() > 1)
+                if (values.Length > 1)
                 {
                     for (int i = 1; i < values.Length; i++)
                     {
