@@ -98,7 +98,7 @@ public partial class CrawlerForm : Form
                 bScrollEnginePage = options.BrowserForSearchEngines && options.BrowserScrollSearchPages
             };
             // Replace with an empty string removes every occurrence of the two optional content
-            // types, so they are crawled only when EnableOutline is set.
+            // types, so they are crawled only when IncludeOfficeFiles is set.
             if (!options.IncludeOfficeFiles)
             {
                 crawlConfiguration.DownloadableContentTypes = crawlConfiguration.DownloadableContentTypes.Replace(UiStrings.OptionalContentType1, "").Replace(UiStrings.OptionalContentType2, "");
@@ -159,7 +159,7 @@ public partial class CrawlerForm : Form
                 crawlConfiguration.ExternalWebsiteCrawlDepth = 0;
             }
             // This false is overwritten at two later points by options.RespectRobotsTxt, so the final
-            // robots.txt setting is always ShowErrors.
+            // robots.txt setting is always RespectRobotsTxt.
             crawlConfiguration.IsRespectRobotsDotTextEnabled = false;
             crawlConfiguration.IsUriRecrawlingEnabled = false;
             // Page caps and delays are copied from options unchanged. The two search-engine delay
@@ -348,7 +348,7 @@ public partial class CrawlerForm : Form
                     this.crawler.FilterURLList(excludedUrls);
                 }
             }
-            // Reset so that a null Path means no keyword filter, and ShowKeywords sees null
+            // Reset so that a null PageKeywordsText means no keyword filter, and ShowKeywords sees null
             // instead of a list from an earlier run.
             state.Keywords = null;
             if (options.PageKeywordsText != null)
@@ -365,14 +365,14 @@ public partial class CrawlerForm : Form
             if (state.Keywords != null && state.Keywords.Any())
             {
                 // Registers the keyword filter only when at least one keyword line passed the
-                // filter; the IsVisible and IsActive flags go along with it.
+                // filter; the PageKeywordsInText and PageKeywordsAll flags go along with it.
                 this.crawler.PageHasKeywords(state.Keywords, options.PageKeywordsInText, options.PageKeywordsAll);
             }
             if (options.RejectWordsText != null)
             {
                 List<string> links = (from url in Regex.Replace(options.RejectWordsText.ToLower(), UiStrings.InternalLinkPattern, UiStrings.InternalLinkReplacement).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.InternalLinkFilter)).ToList();
-                // Stored in the form's internalLinks field, with null meaning none. If Target
+                // Stored in the form's internalLinks field, with null meaning none. If RejectWordsText
                 // itself is null, the field keeps its value from the previous run.
                 internalLinks = (links.Any() ? links : null);
             }

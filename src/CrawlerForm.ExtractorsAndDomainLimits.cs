@@ -53,7 +53,7 @@ public partial class CrawlerForm : Form
 				text = HeaderLines.Aggregate(text, DelegateCache.FilterPredicates.ApplyLine);
 			}
 			content = HttpUtility.HtmlDecode(text).Replace(UiStrings.DecodedTextNoise, "");
-			// FilterSections runs only when AutoStart or Verbose is set, and both flags are passed
+			// FilterSections runs only when PhoneRemoveCss or PhoneRemoveScripts is set, and both flags are passed
 			// so it can decide which sections to keep.
 			string input = (!options.PhoneRemoveCss && !options.PhoneRemoveScripts) ? content : RemoveStylesAndScripts(content, options.PhoneRemoveCss, options.PhoneRemoveScripts);
 			input = (options.PhoneRemoveEntities ? StripSecondPattern(input) : StripFirstPattern(input));
@@ -134,7 +134,7 @@ public partial class CrawlerForm : Form
 										{
 											SplitPart2 part = new SplitPart2();
 											part.Text = enumerator.Current;
-											// When PendingLines has entries, halves that
+											// When TickedDatePatterns has entries, halves that
 											// IsDateLike accepts are dropped.
 											if (!options.TickedDatePatterns.Any() || !IsDateLike(part.Text))
 											{
@@ -158,7 +158,7 @@ public partial class CrawlerForm : Form
 														continue;
 													}
 													// Flag starts false and only IsValidCandidate sets
-													// it. With EnableShadow on and all word lists empty,
+													// it. With RequireFilterWord on and all word lists empty,
 													// nothing is added.
 													if (!options.RequireFilterWord || (options.RequireFilterWord && flag))
 													{
@@ -188,7 +188,7 @@ public partial class CrawlerForm : Form
 						else if (ExcludedWords == null || !ExcludedWords.Any(scan.ContainsMatch))
 						{
 							// Numbers of up to 15 digits need no ExcludedWords hit, a DatePattern
-							// match, no IsDateLike veto while PendingLines is non-empty, and a URL
+							// match, no IsDateLike veto while TickedDatePatterns is non-empty, and a URL
 							// check when BlockedUrls is set.
 							if (Regex.Match(scan.Matches[scan.Index].Groups[0].Value, DatePattern).Success
 								&& (!options.TickedDatePatterns.Any() || !IsDateLike(scan.Matches[scan.Index].Groups[0].Value))
@@ -231,7 +231,7 @@ public partial class CrawlerForm : Form
 
 	/// <summary>
 	/// Addresses are matched with mailAddressRegex on decoded content, lower-cased, then filtered.
-	/// Survivors are added with type 0, or queued for later when Minimized is set. isDirect is only
+	/// Survivors are added with type 0, or queued for later when VerifyEmailDomains is set. isDirect is only
 	/// forwarded to AddResult.
 	/// </summary>
 	private void ExtractMailAddresses(string content, string source, string pageUrl, bool isDirect = false)
@@ -283,7 +283,7 @@ public partial class CrawlerForm : Form
 				if (KeywordFilters != null && KeywordFilters.Count > 0)
 				{
 					bool matched;
-					// SortIndex sets how a keyword must match: 0 as a prefix, 1 as a suffix, 2
+					// EmailKeywordsMatchIndex sets how a keyword must match: 0 as a prefix, 1 as a suffix, 2
 					// anywhere. Any other value accepts every address.
 					switch (options.EmailKeywordsMatchIndex)
 					{
@@ -307,7 +307,7 @@ public partial class CrawlerForm : Form
 				}
 				if (AllowedDomains != null && AllowedDomains.Count > 0)
 				{
-					// A hit in AllowedDomains drops the address. ModeIndex selects prefix, suffix
+					// A hit in AllowedDomains drops the address. ExcludedDomainsMatchIndex selects prefix, suffix
 					// or substring matching, and other values drop nothing.
 					bool excluded;
 					switch (options.ExcludedDomainsMatchIndex)
@@ -360,7 +360,7 @@ public partial class CrawlerForm : Form
 				{
 					continue;
 				}
-				// In Minimized mode, an address whose domain is in mailDomainsFound is added at
+				// In VerifyEmailDomains mode, an address whose domain is in mailDomainsFound is added at
 				// once. A domain in failedMailDomains is dropped. Any other domain is queued as a
 				// PendingLink. The closing continue keeps the address from also reaching the
 				// AddResult call below.
@@ -400,7 +400,7 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// The limits apply only when positive: Columns caps the length before '@' and MarginBottom
+	/// The limits apply only when positive: MaxEmailUserLength caps the length before '@' and MaxEmailDomainLength
 	/// caps the length after it. The domain must also pass IsValidUrl. An address without '@', or
 	/// one that throws, is accepted.
 	/// </summary>
@@ -433,9 +433,9 @@ public partial class CrawlerForm : Form
 
 	/// <summary>
 	/// Always returns true in batch mode. On a host's first sighting it stores (count, 0) and
-	/// checks the limit only if IncludeSubfolders is also set. Later sightings add a positive count
-	/// to the stored total and check against BufferSize2. For example, with a stored total of 8, a
-	/// count of 3 and a BufferSize2 of 10, the result is 11, which is at least 10, so it returns
+	/// checks the limit only if SkipDomainAfterFailures is also set. Later sightings add a positive count
+	/// to the stored total and check against StopDomainResultCount. For example, with a stored total of 8, a
+	/// count of 3 and a StopDomainResultCount of 10, the result is 11, which is at least 10, so it returns
 	/// true. A status appears only when the crawler accepts the stop and externalSitesRadio is
 	/// unchecked.
 	/// </summary>
@@ -488,10 +488,10 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// Records one failure for the host and returns false once failures reach BufferSize while
-	/// IncludeSubfolders is set; true means crawling may continue. A host's first failure counts as
-	/// 1, so a BufferSize of 1 stops the domain at once. For example, with 2 stored failures and a
-	/// BufferSize of 3, the new total is 3 and it returns false.
+	/// Records one failure for the host and returns false once failures reach SkipDomainFailureCount while
+	/// SkipDomainAfterFailures is set; true means crawling may continue. A host's first failure counts as
+	/// 1, so a SkipDomainFailureCount of 1 stops the domain at once. For example, with 2 stored failures and a
+	/// SkipDomainFailureCount of 3, the new total is 3 and it returns false.
 	/// </summary>
 	private bool CheckDomainLimit(string url)
 	{

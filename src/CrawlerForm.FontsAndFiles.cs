@@ -404,8 +404,8 @@ public partial class CrawlerForm : Form
                     state.Source = HeaderLines.Aggregate(state.Source, DelegateCache.FilterPredicates.ApplyHeaderLine);
                 }
             }
-            // Phone numbers are extracted in simple mode or when EtaChecked is set. Links are
-            // extracted only in full mode with ZetaChecked.
+            // Phone numbers are extracted in simple mode or when ExtractPhoneNumbers is set. Links are
+            // extracted only in full mode with ExtractEmailsAndLinks.
             if (options.ExtractPhoneNumbers || IsSimpleMode) { ExtractPhoneNumbers(state.Source, "", path, true); }
             if (!IsSimpleMode && options.ExtractEmailsAndLinks) { ExtractMailAddresses(state.Source, "", path, true); }
             // The labels are refreshed only when called off the UI thread. A call made on the UI

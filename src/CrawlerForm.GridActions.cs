@@ -765,7 +765,7 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// After confirmation, deletes a data file when a data path exists. Only when EnableLogging2 is
+    /// After confirmation, deletes a data file when a data path exists. Only when BrowserForSearchEngines is
     /// set does it clear the saved registration and offer to close the window.
     /// </summary>
     private void OnResetClick(object sender, EventArgs e)

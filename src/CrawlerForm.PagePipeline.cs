@@ -78,7 +78,7 @@ public partial class CrawlerForm : Form
 						string numberText = Regex.Replace(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.PhoneCleanPattern, "");
 						// A candidate passes only when the counts of the three configured patterns
 						// and of commas stay within their option limits. For example, with
-						// LevelFourIndex 1, "555,123,4567" has two commas and is dropped.
+						// MaxCommasIndex 1, "555,123,4567" has two commas and is dropped.
 						if (Regex.Matches(numberText, UiStrings.CountPatternOne).Count <= options.MaxHyphensIndex && Regex.Matches(numberText, UiStrings.CountPatternTwo).Count <= options.MaxDotsIndex && Regex.Matches(numberText, UiStrings.CountPatternThree).Count <= options.MaxSpacesIndex && Regex.Matches(numberText, ",").Count <= options.MaxCommasIndex)
 						{
 							// Digits are counted on the cleaned text. Below minDigitCount the
@@ -135,7 +135,7 @@ public partial class CrawlerForm : Form
 												while (enumerator2.MoveNext())
 												{
 													string candidate = enumerator2.Current;
-													// When PendingLines has entries, pieces that
+													// When TickedDatePatterns has entries, pieces that
 													// IsDateLike accepts are dropped.
 													if (!options.TickedDatePatterns.Any() || !IsDateLike(candidate))
 													{
@@ -157,7 +157,7 @@ public partial class CrawlerForm : Form
 															// both.
 															if ((BlockedWords.Count <= 0 && ExcludedTerms.Count <= 0 && FilterWords.Count <= 0) || IsValidCandidate(candidate, ref text, ref flag))
 															{
-																// With EnableShadow on, only candidates whose flag
+																// With RequireFilterWord on, only candidates whose flag
 																// IsValidCandidate set are added; with it off, every
 																// surviving candidate is added.
 																if (!options.RequireFilterWord || (options.RequireFilterWord & flag))
@@ -263,7 +263,7 @@ public partial class CrawlerForm : Form
 			}
 			// The title is read before any replacement, so the keyword gates see it unchanged.
 			string title = Regex.Match(content, UiStrings.TitlePattern, RegexOptions.IgnoreCase).Groups[UiStrings.TitleGroup].Value;
-			// internalLinks is an exclusion list. IsExpanded chooses title or body, and IsSelected
+			// internalLinks is an exclusion list. RejectWordsInTitle chooses title or body, and RejectWordsAll
 			// chooses whether all terms or any one term must appear for the page to be rejected.
 			// Terms are lowercased but the page text is not.
 			if (internalLinks != null && internalLinks.Count > 0)
@@ -309,7 +309,7 @@ public partial class CrawlerForm : Form
 				return;
 			}
 			// SkipPatterns is an inclusion list that mirrors the exclusion block:
-			// OverwriteExisting picks title or body, and ShowPreview picks all terms or any term.
+			// MustContainInTitle picks title or body, and MustContainAll picks all terms or any term.
 			if (SkipPatterns != null && SkipPatterns.Count > 0)
 			{
 				if (options.MustContainInTitle)
@@ -441,8 +441,8 @@ public partial class CrawlerForm : Form
 					}
 				}
 			}
-			// Phone extraction runs in simple mode or when ShowSubtitle is set. Link extraction
-			// runs only outside simple mode and with ShowTitle set.
+			// Phone extraction runs in simple mode or when ExtractPhoneNumbers is set. Link extraction
+			// runs only outside simple mode and with ExtractEmailsAndLinks set.
 			if (options.ExtractPhoneNumbers || IsSimpleMode)
 			{
 				ExtractPhoneNumbers(content, title, text, false);
@@ -610,7 +610,7 @@ public partial class CrawlerForm : Form
 			{
 				try
 				{
-					// With IncludeSubfolders on, a page that fails CheckDomainLimit is counted and
+					// With SkipDomainAfterFailures on, a page that fails CheckDomainLimit is counted and
 					// dropped.
 					if (instance.options.SkipDomainAfterFailures && !string.IsNullOrEmpty(e.CrawledPage.Uri.ToString()) && !instance.CheckDomainLimit(e.CrawledPage.Uri.ToString()))
 					{
@@ -624,7 +624,7 @@ public partial class CrawlerForm : Form
 				if (e.CrawledPage != null && e.CrawledPage.HttpWebResponse != null && e.CrawledPage.HttpWebResponse.StatusCode == HttpStatusCode.OK)
 				{
 					string text = "";
-					// With AllowUpload on, parsed links containing either marker are joined with
+					// With NumbersInLinks on, parsed links containing either marker are joined with
 					// spaces and passed to ExtractNumbers with the page title. This runs apart
 					// from the content handling below.
 					if (instance.options.NumbersInLinks && e.CrawledPage.ParsedLinks != null)

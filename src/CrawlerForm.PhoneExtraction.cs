@@ -3,7 +3,7 @@
  * optionally extracts and strips text. It then runs NumberRegex and sends each match with enough
  * digits through exclusion, date, blocked-URL and candidate checks before AddResult records it.
  * Matches with more than fifteen digits are split and each piece is checked on its own. IsDateLike
- * relies on TruncateAfterEightDigits and the PendingLines patterns, and IsValidCandidate applies
+ * relies on TruncateAfterEightDigits and the TickedDatePatterns patterns, and IsValidCandidate applies
  * the word lists by MatchMode and two option flags before handing stripped text to CheckCandidate.
  * IsPhoneNumber and IsNumericLike are separate shape tests.
  */
@@ -40,7 +40,7 @@ public partial class CrawlerForm : Form
 			}
 			bool flag = true;
 			int num = candidate.Count(new Func<char, bool>(char.IsDigit));
-			// With EnableShadow on, the digit count must reach the shortest filter word's length
+			// With RequireFilterWord on, the digit count must reach the shortest filter word's length
 			// plus minDigitCount. With a shortest word of 2 and minDigitCount 7, a candidate needs
 			// 9 digits. Min throws on an empty FilterWords, and the outer catch turns that into
 			// false.
@@ -80,7 +80,7 @@ public partial class CrawlerForm : Form
 					break;
 				}
 				matched = flag;
-				// When IsCancelled and CaseSensitive2 are both set, the first matching filter word
+				// When ExtractMobiles and ExtractLandlines are both set, the first matching filter word
 				// is stripped and the result goes straight to CheckCandidate, bypassing the
 				// excluded and blocked checks below.
 				if (flag && this.options.ExtractMobiles && this.options.ExtractLandlines)
@@ -242,7 +242,7 @@ public partial class CrawlerForm : Form
 					}
 				}
 			}
-			// With CaseSensitive2 alone, text must match an ExcludedTerms entry to reach
+			// With ExtractLandlines alone, text must match an ExcludedTerms entry to reach
 			// CheckCandidate.
 			if (!this.options.ExtractMobiles && this.options.ExtractLandlines && this.ExcludedTerms.Count > 0)
 			{
@@ -269,7 +269,7 @@ public partial class CrawlerForm : Form
 				}
 				return this.IsValidPhoneLength(text, false, false);
 			}
-			// With IsCancelled alone, text must match a BlockedWords entry; the second argument
+			// With ExtractMobiles alone, text must match a BlockedWords entry; the second argument
 			// true marks that route.
 			if (this.options.ExtractMobiles && !this.options.ExtractLandlines && this.BlockedWords.Count > 0)
 			{
@@ -349,7 +349,7 @@ public partial class CrawlerForm : Form
 		try
 		{
 			// Only values containing '-' or '.' are examined. The first match of a matching
-			// PendingLines pattern is split on '-', and a split of any other length moves on to
+			// TickedDatePatterns pattern is split on '-', and a split of any other length moves on to
 			// the next pattern.
 			if (value.Contains("-") || value.Contains("."))
 			{
@@ -485,7 +485,7 @@ public partial class CrawlerForm : Form
 				return false;
 			}
 			// Each separator pattern's count is compared with its own option limit, and commas
-			// with LevelFourIndex. Exceeding any one rejects the value.
+			// with MaxCommasIndex. Exceeding any one rejects the value.
 			if (Regex.Matches(value, UiStrings.SeparatorPattern1).Count > this.options.MaxHyphensIndex || Regex.Matches(value, UiStrings.SeparatorPattern2).Count > this.options.MaxDotsIndex || Regex.Matches(value, UiStrings.SeparatorPattern3).Count > this.options.MaxSpacesIndex || Regex.Matches(value, ",").Count > this.options.MaxCommasIndex)
 			{
 				return false;
@@ -516,7 +516,7 @@ public partial class CrawlerForm : Form
 	{
 		try
 		{
-			// With UseBuffer on, a url whose domain IsDomainExhausted reports is skipped entirely.
+			// With StopDomainAfterResults on, a url whose domain IsDomainExhausted reports is skipped entirely.
 			if (this.options.StopDomainAfterResults && this.IsDomainExhausted(url, 0, true))
 			{
 				return;
@@ -532,7 +532,7 @@ public partial class CrawlerForm : Form
 			string input = "";
 			try
 			{
-				// ExtractText runs only when AutoStart or Verbose is set, and IsEnabled also
+				// ExtractText runs only when PhoneRemoveCss or PhoneRemoveScripts is set, and PhoneRemoveEntities also
 				// triggers RemoveTags. A failure leaves input empty or partly processed.
 				input = ((this.options.PhoneRemoveCss || this.options.PhoneRemoveScripts) ? this.RemoveStylesAndScripts(content, this.options.PhoneRemoveEntities, this.options.AlwaysLogin) : content);
 				input = this.StripFirstPattern(input);
@@ -551,7 +551,7 @@ public partial class CrawlerForm : Form
 			for (int index = 0; index < matches.Count; index++)
 			{
 				// flag is reset for every candidate so an earlier filter-word match cannot satisfy
-				// the EnableShadow test.
+				// the RequireFilterWord test.
 				flag = false;
 				string number = Regex.Replace(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.MatchCleanPattern, "");
 				int num = number.Count(new Func<char, bool>(char.IsDigit));
@@ -573,7 +573,7 @@ public partial class CrawlerForm : Form
 							continue;
 						}
 						// A piece must match DatePattern to go on, yet one that IsDateLike
-						// recognises through PendingLines is dropped.
+						// recognises through TickedDatePatterns is dropped.
 						if (!Regex.Match(matchCollection[i].Groups[0].Value, this.DatePattern).Success)
 						{
 							continue;
@@ -590,7 +590,7 @@ public partial class CrawlerForm : Form
 						}
 						string value = Regex.Replace(number.Trim(), UiStrings.SplitValuePattern, "");
 						// IsValidCandidate is consulted only when some word list is non-empty.
-						// With EnableShadow on, a filter word must also have matched. value is
+						// With RequireFilterWord on, a filter word must also have matched. value is
 						// what IsValidCandidate left after stripping.
 						if ((this.BlockedWords.Count <= 0 && this.ExcludedTerms.Count <= 0 && this.FilterWords.Count <= 0) || this.IsValidCandidate(number, ref value, ref flag))
 						{

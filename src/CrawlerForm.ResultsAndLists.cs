@@ -164,8 +164,8 @@ public partial class CrawlerForm : Form
 			bool rotate = options.IsRotationEnabled();
 			while (CheckRunning(false))
 			{
-				// A save fires once at least RetryTimeout rows exist past savedRowCount: with
-				// savedRowCount 100 and RetryTimeout 50 it waits until RowCount - 1 reaches 150, and
+				// A save fires once at least AutoSaveRows rows exist past savedRowCount: with
+				// savedRowCount 100 and AutoSaveRows 50 it waits until RowCount - 1 reaches 150, and
 				// the new-row placeholder is excluded by the - 1.
 				if (resultGrid.RowCount - 1 >= savedRowCount + options.AutoSaveRows)
 				{
@@ -255,8 +255,8 @@ public partial class CrawlerForm : Form
 					buffer.Append(resultGrid.Rows[i].Cells[4].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
 					buffer.AppendLine("");
 					batchedRows++;
-					// The buffer is flushed once batchedRows exceeds RetryTimeout, so with
-					// RetryTimeout 50 rows are written in batches of 51 and the rest goes out after
+					// The buffer is flushed once batchedRows exceeds AutoSaveRows, so with
+					// AutoSaveRows 50 rows are written in batches of 51 and the rest goes out after
 					// the loop.
 					if (batchedRows > options.AutoSaveRows)
 					{

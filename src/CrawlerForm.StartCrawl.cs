@@ -110,8 +110,8 @@ public partial class CrawlerForm : Form
             // again.
             pendingPageTexts.Clear();
             pendingPageUrls.Clear();
-            // In simple mode or with ShowSubtitle set, at least one of Category, Keywords and
-            // Notes must be non-blank. The dialog opens once on tab 1 so they can be filled, and
+            // In simple mode or with ExtractPhoneNumbers set, at least one of FilterWordsText, ExcludedTermsText and
+            // BlockedWordsText must be non-blank. The dialog opens once on tab 1 so they can be filled, and
             // the start is abandoned if all three are still blank afterwards.
             if (IsSimpleMode || options.ExtractPhoneNumbers)
             {
@@ -128,10 +128,10 @@ public partial class CrawlerForm : Form
                 }
             }
 
-            // Example: with IsCancelled and CaseSensitive2 both true, FirstColumnCount 3 and
-            // ImageWidth 5 give minDigitCount 3, and FirstRowCount 8 with ImageHeight 6 give
-            // maxDigitCount 8. With only IsCancelled true the First* values are used as they are;
-            // otherwise the Image* values are used.
+            // Example: with ExtractMobiles and ExtractLandlines both true, MinMobileDigits 3 and
+            // MinLandlineDigits 5 give minDigitCount 3, and MaxMobileDigits 8 with MaxLandlineDigits 6 give
+            // maxDigitCount 8. With only ExtractMobiles true the mobile values are used as they are;
+            // otherwise the landline values are used.
             minDigitCount = options.ExtractMobiles && options.ExtractLandlines ? Math.Min(options.MinMobileDigits, options.MinLandlineDigits) : options.ExtractMobiles ? options.MinMobileDigits : options.MinLandlineDigits;
             maxDigitCount = options.ExtractMobiles && options.ExtractLandlines ? Math.Max(options.MaxMobileDigits, options.MaxLandlineDigits) : options.ExtractMobiles ? options.MaxMobileDigits : options.MaxLandlineDigits;
             MatchMode = options.MatchMode;
@@ -152,7 +152,7 @@ public partial class CrawlerForm : Form
             if (options.ExcludedWordsText != null)
             {
                 // Separators become spaces and the text is split on single spaces; kept words are
-                // lowercased. When Version is null, ExcludedWords keeps the list from the previous
+                // lowercased. When ExcludedWordsText is null, ExcludedWords keeps the list from the previous
                 // run.
                 string[] words = Regex.Replace(options.ExcludedWordsText, UiStrings.ExcludedWordSeparatorPattern, " ").Split(' ');
                 ExcludedWords = new List<string>();
@@ -178,7 +178,7 @@ public partial class CrawlerForm : Form
             {
                 FilterWords.Clear();
             }
-            // Category, Keywords and Notes fill FilterWords, ExcludedTerms and BlockedWords in the
+            // FilterWordsText, ExcludedTermsText and BlockedWordsText fill FilterWords, ExcludedTerms and BlockedWords in the
             // same way: normalize the line breaks, split on '\r', filter, then trim each kept
             // line.
             foreach (string line in Regex.Replace(options.FilterWordsText, UiStrings.FilterWordLinePattern, UiStrings.FilterWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepFilterWord))
@@ -223,7 +223,7 @@ public partial class CrawlerForm : Form
                 }
             }
 
-            // Allowed domains are rebuilt only in full mode and only when Owner is set; each kept
+            // Allowed domains are rebuilt only in full mode and only when ExcludedEmailDomainsText is set; each kept
             // domain is lowercased.
             if (!IsSimpleMode && options.ExcludedEmailDomainsText != null)
             {
@@ -239,7 +239,7 @@ public partial class CrawlerForm : Form
             {
                 KeywordFilters.Clear();
             }
-            // KeywordFilters is rebuilt from the lowercased Location text before the Mode entries
+            // KeywordFilters is rebuilt from the lowercased EmailKeywordsText before the ExtraKeywords entries
             // are merged into it below.
             if (options.EmailKeywordsText != null)
             {
@@ -260,7 +260,7 @@ public partial class CrawlerForm : Form
                 }
             }
 
-            // Mode is split on '!', and each trimmed, lowercased part longer than one character is
+            // ExtraKeywords is split on '!', and each trimmed, lowercased part longer than one character is
             // added unless it is already present. For example, "Shop! a !Store" adds "shop" and
             // "store" but skips "a".
             if (!string.IsNullOrEmpty(options.ExtraKeywords))
@@ -274,7 +274,7 @@ public partial class CrawlerForm : Form
                 }
             }
 
-            // The log restarts with a header built around ExcludePattern, and the page counter
+            // The log restarts with a header built around ProjectName, and the page counter
             // starts again from zero.
             LogEntries.Clear();
             LogEntries.Add(UiStrings.LogHeaderPrefix + options.ProjectName + UiStrings.LogHeaderSuffix);
@@ -293,7 +293,7 @@ public partial class CrawlerForm : Form
             }
 
             // The kept skip lines are appended to the list cleared earlier; if none survive, the
-            // list becomes null. With Prefix null, the list stays as it was after that clear.
+            // list becomes null. With PageMustContainText null, the list stays as it was after that clear.
             if (options.PageMustContainText != null)
             {
                 if (SkipPatterns == null)
@@ -343,7 +343,7 @@ public partial class CrawlerForm : Form
                 ParameterValues.Add(value.Replace(UiStrings.EscapedEqualsValue, "="));
             }
 
-            // HeaderLines is emptied and then replaced by the lowercased, filtered Tag lines.
+            // HeaderLines is emptied and then replaced by the lowercased, filtered HeaderLinesText lines.
             if (options.HeaderLinesText != null)
             {
                 HeaderLines.Clear();
@@ -424,7 +424,7 @@ public partial class CrawlerForm : Form
                 SaveProgress();
 
                 // keepResults decides whether the results file is truncated and is passed to
-                // CreateCrawler. With ShowStatistics on and the same tab as last time, the
+                // CreateCrawler. With AskToResume on and the same tab as last time, the
                 // question depends on the tab: tab 0 compares prompt with LastPrompt, and tabs 1
                 // and 3 pick the message by ActionState 1 or 2. Any other ActionState or tab asks
                 // nothing and clears. Every question is asked only when CaptureCount is above

@@ -649,8 +649,8 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Runs only when UseBuffer or IncludeSubfolders is set. Every domain whose first counter has
-    /// reached BufferSize2 is passed to DonotCrawlDomain. For example, with BufferSize2 = 50, an
+    /// Runs only when StopDomainAfterResults or SkipDomainAfterFailures is set. Every domain whose first counter has
+    /// reached StopDomainResultCount is passed to DonotCrawlDomain. For example, with StopDomainResultCount = 50, an
     /// entry ("example.com", (50, 3)) is excluded and one with (49, 3) is not.
     /// </summary>
     private void SkipExhaustedDomains()
@@ -743,7 +743,7 @@ public partial class CrawlerForm : Form
 
     /// <summary>
     /// Removes matches of UiStrings.ᢠᙏ first, ignoring any failure, then parses the result with
-    /// HtmlAgilityPack. With ShowHidden set, the selected nodes that pass the cached predicate each
+    /// HtmlAgilityPack. With ReadHiddenValues set, the selected nodes that pass the cached predicate each
     /// add one attribute value and a separator to hiddenValues. Finally, styles and scripts are
     /// removed as options.PhoneRemoveCss and options.PhoneRemoveScripts direct, one more replacement runs, and the
     /// gathered values are appended after UiStrings.cid. Any failure returns the text as it stood
@@ -825,7 +825,7 @@ public partial class CrawlerForm : Form
 
     /// <summary>
     /// Builds a ResultRow holding kind, value, source and page, with its Status preset to 1.
-    /// Outside batch mode, with UseBuffer set and skipDomainCheck false, a page whose domain is
+    /// Outside batch mode, with StopDomainAfterResults set and skipDomainCheck false, a page whose domain is
     /// exhausted returns 1 at once. A value already in foundValues also returns 1 without touching
     /// the grid. A new one runs AddToGrid on the grid's thread, and the method returns whatever
     /// Status holds afterwards. strippedValue is not stored.
@@ -908,17 +908,17 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Counts only digits and checks them against the limits in options. The ImageWidth/ImageHeight
-    /// limits apply to the first kind when CaseSensitive2 is set. The
-    /// FirstColumnCount/FirstRowCount limits apply to the second kind when IsCancelled is set.
-    /// extra widens the upper limit for numbers starting with "0". For example, ImageWidth 9,
-    /// ImageHeight 11 and IsPaused give a leading-zero first-kind range of 10 to 12 digits.
+    /// Counts only digits and checks them against the limits in options. The MinLandlineDigits/MaxLandlineDigits
+    /// limits apply to the first kind when ExtractLandlines is set. The
+    /// MinMobileDigits/MaxMobileDigits limits apply to the second kind when ExtractMobiles is set.
+    /// extra widens the upper limit for numbers starting with "0". For example, MinLandlineDigits 9,
+    /// MaxLandlineDigits 11 and AllowExtraDigit give a leading-zero first-kind range of 10 to 12 digits.
     /// </summary>
     private bool IsValidPhoneLength(string number, bool isSecondKind, bool ignoreLeadingZero = false)
     {
         try
         {
-            // With HasErrors set, and the leading zero not ignored, any number not starting with
+            // With RequireLeadingZero set, and the leading zero not ignored, any number not starting with
             // "0" is rejected before its digits are counted.
             if (!ignoreLeadingZero && options.RequireLeadingZero && !number.StartsWith("0"))
             {
@@ -938,7 +938,7 @@ public partial class CrawlerForm : Form
                 }
                 return false;
             }
-            // Without a leading zero, the first kind takes ImageWidth to ImageHeight digits.
+            // Without a leading zero, the first kind takes MinLandlineDigits to MaxLandlineDigits digits.
             if (!ignoreLeadingZero && !number.StartsWith("0"))
             {
                 if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)

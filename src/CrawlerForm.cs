@@ -489,7 +489,7 @@ public partial class CrawlerForm : Form
                 }
             }
 
-            // Each pasted line gives one row per category per postcode. With Mode "a!b", two
+            // Each pasted line gives one row per category per postcode. With ExtraKeywords "a!b", two
             // keywords and three postcodes the result is 2 × 2 × 3 = 12 rows, before duplicates
             // are removed.
             foreach (var keywordString in keywordStrings)
@@ -535,7 +535,7 @@ public partial class CrawlerForm : Form
                 }
                 else
                 {
-                    // When Mode is empty, every row uses the single category looked up above, or
+                    // When ExtraKeywords is empty, every row uses the single category looked up above, or
                     // an empty category, in the category column.
                     if (postcodes != null)
                     {

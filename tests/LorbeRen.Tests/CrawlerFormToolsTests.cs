@@ -31,7 +31,7 @@ namespace LorbeRen.Tests
 			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 			{
 				List<string> dialogs = new List<string>();
-				// The options dialog: phones (ShowSubtitle) and e-mails (ShowTitle) ticked, then accepted.
+				// The options dialog: phones (ExtractPhoneNumbers) and e-mails (ExtractEmailsAndLinks) ticked, then accepted.
 				ui.OnDialog = d =>
 				{
 					dialogs.Add(d.GetType().Name);
