@@ -63,9 +63,9 @@ public partial class CrawlerForm : Form
             work.Keywords = new List<string> { keyword };
             work.IsSearch = false;
             string prompt = "";
-            if (SkipPatterns != null && SkipPatterns.Any())
+            if (RequiredPageTerms != null && RequiredPageTerms.Any())
             {
-                SkipPatterns.Clear();
+                RequiredPageTerms.Clear();
             }
             // Clearing the flags and dropping the previous regex filters and pattern list keeps an
             // earlier run's filters from carrying over when the checkbox is now off.
@@ -81,7 +81,7 @@ public partial class CrawlerForm : Form
                 }
                 if (patternFilterCheck.Checked)
                 {
-                    string input = TextInput.GetInputText().Trim();
+                    string input = patternFilterInput.GetInputText().Trim();
                     if (input != "")
                     {
                         // The regex filter text is lowercased and its line breaks are normalized
@@ -165,60 +165,60 @@ public partial class CrawlerForm : Form
             // Blocked URL lines are added as they come, untrimmed, unlike the word lists built
             // below.
             string[] blockedLines = Regex.Replace(options.BlockedUrlsText, UiStrings.BlockedUrlLinePattern, UiStrings.BlockedUrlLineReplacement).Split('\r');
-            if (BlockedUrls != null && BlockedUrls.Any())
+            if (RequiredNumberTerms != null && RequiredNumberTerms.Any())
             {
-                BlockedUrls.Clear();
+                RequiredNumberTerms.Clear();
             }
-            foreach (string line in blockedLines.Where(DelegateCache.FilterPredicates.KeepBlockedUrl))
+            foreach (string line in blockedLines.Where(DelegateCache.FilterPredicates.KeepRequiredNumberTerm))
             {
-                BlockedUrls.Add(line);
+                RequiredNumberTerms.Add(line);
             }
 
-            if (FilterWords != null && FilterWords.Any())
+            if (NumberPrefixes != null && NumberPrefixes.Any())
             {
-                FilterWords.Clear();
+                NumberPrefixes.Clear();
             }
-            // FilterWordsText, ExcludedTermsText and BlockedWordsText fill FilterWords, ExcludedTerms and BlockedWords in the
+            // FilterWordsText, ExcludedTermsText and BlockedWordsText fill NumberPrefixes, FirstKindPrefixes and SecondKindPrefixes in the
             // same way: normalize the line breaks, split on '\r', filter, then trim each kept
             // line.
-            foreach (string line in Regex.Replace(options.FilterWordsText, UiStrings.FilterWordLinePattern, UiStrings.FilterWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepFilterWord))
+            foreach (string line in Regex.Replace(options.FilterWordsText, UiStrings.FilterWordLinePattern, UiStrings.FilterWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepNumberPrefix))
             {
-                FilterWords.Add(line.Trim());
+                NumberPrefixes.Add(line.Trim());
             }
 
-            if (ExcludedTerms != null && ExcludedTerms.Any())
+            if (FirstKindPrefixes != null && FirstKindPrefixes.Any())
             {
-                ExcludedTerms.Clear();
+                FirstKindPrefixes.Clear();
             }
-            foreach (string line in Regex.Replace(options.ExcludedTermsText, UiStrings.ExcludedTermLinePattern, UiStrings.ExcludedTermLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepExcludedTerm))
+            foreach (string line in Regex.Replace(options.ExcludedTermsText, UiStrings.ExcludedTermLinePattern, UiStrings.ExcludedTermLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepFirstKindPrefix))
             {
-                ExcludedTerms.Add(line.Trim());
+                FirstKindPrefixes.Add(line.Trim());
             }
 
-            if (BlockedWords != null && BlockedWords.Any())
+            if (SecondKindPrefixes != null && SecondKindPrefixes.Any())
             {
-                BlockedWords.Clear();
+                SecondKindPrefixes.Clear();
             }
-            foreach (string line in Regex.Replace(options.BlockedWordsText, UiStrings.BlockedWordLinePattern, UiStrings.BlockedWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepBlockedWord))
+            foreach (string line in Regex.Replace(options.BlockedWordsText, UiStrings.BlockedWordLinePattern, UiStrings.BlockedWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepSecondKindPrefix))
             {
-                BlockedWords.Add(line.Trim());
+                SecondKindPrefixes.Add(line.Trim());
             }
 
             // A single blocked word or excluded term starting with "0" is enough to set the
             // matching flag, so each loop stops at its first hit.
-            foreach (string word in BlockedWords)
+            foreach (string word in SecondKindPrefixes)
             {
                 if (word.StartsWith("0"))
                 {
-                    HasZeroUrlTerm = true;
+                    HasZeroSecondKindPrefix = true;
                     break;
                 }
             }
-            foreach (string term in ExcludedTerms)
+            foreach (string term in FirstKindPrefixes)
             {
                 if (term.StartsWith("0"))
                 {
-                    HasZeroExcludeTerm = true;
+                    HasZeroFirstKindPrefix = true;
                     break;
                 }
             }
@@ -228,10 +228,10 @@ public partial class CrawlerForm : Form
             if (!IsSimpleMode && options.ExcludedEmailDomainsText != null)
             {
                 string[] domainLines = Regex.Replace(options.ExcludedEmailDomainsText, UiStrings.AllowedDomainLinePattern, UiStrings.AllowedDomainLineReplacement).Split('\r');
-                AllowedDomains = new List<string>();
-                foreach (string domain in domainLines.Select(DelegateCache.FilterPredicates.NormalizeAllowedDomain).Where(DelegateCache.FilterPredicates.KeepAllowedDomain))
+                ExcludedMailTerms = new List<string>();
+                foreach (string domain in domainLines.Select(DelegateCache.FilterPredicates.NormalizeExcludedMailTerm).Where(DelegateCache.FilterPredicates.KeepExcludedMailTerm))
                 {
-                    AllowedDomains.Add(domain.ToLower());
+                    ExcludedMailTerms.Add(domain.ToLower());
                 }
             }
 
@@ -249,14 +249,14 @@ public partial class CrawlerForm : Form
 
             if (!IsSimpleMode)
             {
-                if (BlockedWords2 != null && BlockedWords2.Any())
+                if (RequiredMailTerms != null && RequiredMailTerms.Any())
                 {
-                    BlockedWords2.Clear();
+                    RequiredMailTerms.Clear();
                 }
                 if (options.RequiredEmailWordsText != null)
                 {
                     string[] referenceLines = Regex.Replace(options.RequiredEmailWordsText.ToLower(), UiStrings.BlockedWord2LinePattern, UiStrings.BlockedWord2LineReplacement).Split('\r');
-                    BlockedWords2 = referenceLines.Select(DelegateCache.FilterPredicates.NormalizeBlockedWord2).Where(DelegateCache.FilterPredicates.KeepBlockedWord2).ToList();
+                    RequiredMailTerms = referenceLines.Select(DelegateCache.FilterPredicates.NormalizeRequiredMailTerm).Where(DelegateCache.FilterPredicates.KeepRequiredMailTerm).ToList();
                 }
             }
 
@@ -276,8 +276,8 @@ public partial class CrawlerForm : Form
 
             // The log restarts with a header built around ProjectName, and the page counter
             // starts again from zero.
-            LogEntries.Clear();
-            LogEntries.Add(UiStrings.LogHeaderPrefix + options.ProjectName + UiStrings.LogHeaderSuffix);
+            PhonePatterns.Clear();
+            PhonePatterns.Add(UiStrings.LogHeaderPrefix + options.ProjectName + UiStrings.LogHeaderSuffix);
             PageCounter = 0;
             // The preview file is truncated to empty, and a failed write is ignored so the start
             // goes on.
@@ -296,30 +296,30 @@ public partial class CrawlerForm : Form
             // list becomes null. With PageMustContainText null, the list stays as it was after that clear.
             if (options.PageMustContainText != null)
             {
-                if (SkipPatterns == null)
+                if (RequiredPageTerms == null)
                 {
-                    SkipPatterns = new List<string>();
+                    RequiredPageTerms = new List<string>();
                 }
-                List<string> skipLines = Regex.Replace(options.PageMustContainText.ToLower(), UiStrings.SkipPatternLinePattern, UiStrings.SkipPatternLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeSkipPattern).Where(DelegateCache.FilterPredicates.KeepSkipPattern).ToList();
+                List<string> skipLines = Regex.Replace(options.PageMustContainText.ToLower(), UiStrings.SkipPatternLinePattern, UiStrings.SkipPatternLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeRequiredPageTerm).Where(DelegateCache.FilterPredicates.KeepRequiredPageTerm).ToList();
                 if (skipLines.Any())
                 {
-                    SkipPatterns.AddRange(skipLines);
+                    RequiredPageTerms.AddRange(skipLines);
                 }
                 else
                 {
-                    SkipPatterns = null;
+                    RequiredPageTerms = null;
                 }
             }
 
             // Each kept line splits at the first '=' that is not at position 0 and is not preceded
-            // by a backslash. The text before it goes to replacePatterns and the rest to
-            // ParameterValues, so the two lists stay index-aligned. Example: for "a\=b=c=d", the
+            // by a backslash. The text before it goes to replacementKeys and the rest to
+            // ReplacementValues, so the two lists stay index-aligned. Example: for "a\=b=c=d", the
             // escaped '=' stays in the name "a\=b" (before the escape replacement), and the value
             // is "c=d". A line with no such '=' gets an empty value.
             string[] replaceLines = Regex.Replace(options.ReplacePatternsText, UiStrings.ReplaceLinePattern, UiStrings.ReplaceLineReplacement).Split('\r');
-            replacePatterns.Clear();
-            ParameterValues.Clear();
-            foreach (string line in replaceLines.Where(DelegateCache.FilterPredicates.KeepReplaceLine))
+            replacementKeys.Clear();
+            ReplacementValues.Clear();
+            foreach (string line in replaceLines.Where(DelegateCache.FilterPredicates.KeepReplacementLine))
             {
                 string name = "";
                 string value = "";
@@ -339,39 +339,39 @@ public partial class CrawlerForm : Form
                         value += line[i].ToString();
                     }
                 }
-                replacePatterns.Add(name.Replace(UiStrings.EscapedEqualsKey, "="));
-                ParameterValues.Add(value.Replace(UiStrings.EscapedEqualsValue, "="));
+                replacementKeys.Add(name.Replace(UiStrings.EscapedEqualsKey, "="));
+                ReplacementValues.Add(value.Replace(UiStrings.EscapedEqualsValue, "="));
             }
 
-            // HeaderLines is emptied and then replaced by the lowercased, filtered HeaderLinesText lines.
+            // RemovedTerms is emptied and then replaced by the lowercased, filtered HeaderLinesText lines.
             if (options.HeaderLinesText != null)
             {
-                HeaderLines.Clear();
+                RemovedTerms.Clear();
                 string[] headerLines = Regex.Replace(options.HeaderLinesText.ToLower(), UiStrings.HeaderLinePattern, UiStrings.HeaderLineReplacement).Split('\r');
-                HeaderLines = headerLines.Select(DelegateCache.FilterPredicates.NormalizeHeaderLine).Where(DelegateCache.FilterPredicates.KeepHeaderLine).ToList();
+                RemovedTerms = headerLines.Select(DelegateCache.FilterPredicates.NormalizeRemovedTerm).Where(DelegateCache.FilterPredicates.KeepRemovedTerm).ToList();
             }
 
             // Required and optional terms are built only in full mode, and each becomes null when
             // no line survives the predicates.
             if (!IsSimpleMode)
             {
-                if (RequiredTerms != null && RequiredTerms.Any())
+                if (DotTerms != null && DotTerms.Any())
                 {
-                    RequiredTerms.Clear();
+                    DotTerms.Clear();
                 }
-                if (OptionalTerms != null && OptionalTerms.Any())
+                if (AtTerms != null && AtTerms.Any())
                 {
-                    OptionalTerms.Clear();
+                    AtTerms.Clear();
                 }
                 if (options.RequiredTermsText != null)
                 {
-                    List<string> required = Regex.Replace(options.RequiredTermsText.ToLower(), UiStrings.RequiredTermLinePattern, UiStrings.RequiredTermLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeRequiredTerm).Where(DelegateCache.FilterPredicates.KeepRequiredTerm).ToList();
-                    RequiredTerms = required.Any() ? required : null;
+                    List<string> required = Regex.Replace(options.RequiredTermsText.ToLower(), UiStrings.RequiredTermLinePattern, UiStrings.RequiredTermLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeDotTerm).Where(DelegateCache.FilterPredicates.KeepDotTerm).ToList();
+                    DotTerms = required.Any() ? required : null;
                 }
                 if (options.OptionalTermsText != null)
                 {
-                    List<string> optional = Regex.Replace(options.OptionalTermsText.ToLower(), UiStrings.OptionalTermLinePattern, UiStrings.OptionalTermLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeOptionalTerm).Where(DelegateCache.FilterPredicates.KeepOptionalTerm).ToList();
-                    OptionalTerms = optional.Any() ? optional : null;
+                    List<string> optional = Regex.Replace(options.OptionalTermsText.ToLower(), UiStrings.OptionalTermLinePattern, UiStrings.OptionalTermLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeAtTerm).Where(DelegateCache.FilterPredicates.KeepAtTerm).ToList();
+                    AtTerms = optional.Any() ? optional : null;
                 }
             }
 
@@ -426,7 +426,7 @@ public partial class CrawlerForm : Form
                 // keepResults decides whether the results file is truncated and is passed to
                 // CreateCrawler. With AskToResume on and the same tab as last time, the
                 // question depends on the tab: tab 0 compares prompt with LastPrompt, and tabs 1
-                // and 3 pick the message by ActionState 1 or 2. Any other ActionState or tab asks
+                // and 3 pick the message by PlainCrawlType 1 or 2. Any other PlainCrawlType or tab asks
                 // nothing and clears. Every question is asked only when CaptureCount is above
                 // zero.
                 bool keepResults = false;
@@ -458,7 +458,7 @@ public partial class CrawlerForm : Form
                                 break;
                             case 1:
                             case 3:
-                                switch (ActionState)
+                                switch (PlainCrawlType)
                                 {
                                     case 1:
                                         if (CaptureCount > 0L && MessageBox.Show(UiStrings.KeepResultsFirstActionPrefix + CaptureCount.ToString() + UiStrings.KeepResultsFirstActionSuffix, UiStrings.KeepResultsFirstActionCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)

@@ -91,20 +91,6 @@ namespace LorbeRen
 
         #endregion
 
-        #region One body under several names
-
-        private void jh(string html, string url, string source) => ExtractPhones(html, url, source);
-        private void ji(string html, string url, string source) => ExtractEmails(html, url, source);
-        private void jj(string html, string url, string source) => ExtractIds(html, url, source);
-        private void jk(string html, string url, string source) => ExtractCustomPhones(html, url, source);
-        private void jf(int image, string contact, string pageTitle, string pageUrl) => AddEmailAddress(image, contact, pageTitle, pageUrl);
-        private void C3AA1(bool visibleAnyHowness) => processlabel(visibleAnyHowness);
-        private IWebCrawler iq(bool skipCrawling) => StartMethod(skipCrawling);
-        private void ip() => stopwatchAndGridUpdaterWorker();
-        private void ix() => stopNowBtn_Click();
-
-        #endregion
-
         /// <summary>
         /// The folder the lead processor is initialised with: the program's own.
         /// </summary>
@@ -138,7 +124,7 @@ namespace LorbeRen
                 }
             }
             IsRunning(true);
-            CompleteMethod();
+            CompleteCrawl();
         }
 
         private void btnAddFiles_Click(object sender, EventArgs e)

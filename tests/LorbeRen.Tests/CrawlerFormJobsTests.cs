@@ -191,7 +191,7 @@ namespace LorbeRen.Tests
 			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 			{
 				// The start's header lines from the options: a fax number to leave out.
-				Reach.Set(form, "HeaderLines", new List<string> { "tel:+15550100100" });
+				Reach.Set(form, "RemovedTerms", new List<string> { "tel:+15550100100" });
 				// What a crawled page's handler passes on with the tel: links option: its tel: links.
 				Reach.Call(form, "ExtractNumbers", "tel:+15550100199 tel:+15550100100 ", "Shop", "http://127.0.0.1/a");
 				ui.Pump(300);
@@ -225,7 +225,7 @@ namespace LorbeRen.Tests
 				FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 				{
 					// Images off in the words dialog; the browser jobs made after it block image addresses.
-					Reach.Get<CheckBox>(Reach.Get<TextInput>(form, "TextInput"), "imageCheck").Checked = true;
+					Reach.Get<CheckBox>(Reach.Get<TextInput>(form, "patternFilterInput"), "imageCheck").Checked = true;
 					List<CrawlJob> jobs = Reach.Get<List<CrawlJob>>(form, "CrawlJobs");
 					jobs.Clear();
 					Reach.Call(form, "PrepareJobs");
@@ -259,7 +259,7 @@ namespace LorbeRen.Tests
 					Reach.Call(options, "AcceptOptions", null, EventArgs.Empty);
 					// The lists the start fills from these options, and at least 12 digits per phone.
 					Reach.Set(form, "KeywordFilters", new List<string> { "info", "spam", "boss", "desk" });
-					Reach.Set(form, "AllowedDomains", new List<string> { "junk.test" });
+					Reach.Set(form, "ExcludedMailTerms", new List<string> { "junk.test" });
 					Reach.Set(form, "minDigitCount", 12);
 					Thread worker = CrawlBehindTheGate(form, ui, site.Url("a"));
 					Assert.True(ui.WaitUntil(() => !worker.IsAlive, 20));
