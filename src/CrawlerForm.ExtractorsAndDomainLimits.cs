@@ -30,7 +30,7 @@ public partial class CrawlerForm : Form
 			NumberScan scan = new NumberScan();
 			// A count of 0 only registers the host or reads its running total without adding to
 			// it.
-			if (options.UseBuffer && IsDomainExhausted(pageUrl, 0))
+			if (options.StopDomainAfterResults && IsDomainExhausted(pageUrl, 0))
 			{
 				return;
 			}
@@ -53,10 +53,10 @@ public partial class CrawlerForm : Form
 				cleanedText = RemovedTerms.Aggregate(cleanedText, DelegateCache.FilterPredicates.ApplyLine);
 			}
 			content = HttpUtility.HtmlDecode(cleanedText).Replace(UiStrings.ZeroWidthSpace, "");
-			// FilterSections runs only when AutoStart or Verbose is set, and both flags are passed
+			// FilterSections runs only when PhoneRemoveCss or PhoneRemoveScripts is set, and both flags are passed
 			// so it can decide which sections to keep.
-			string input = (!options.AutoStart && !options.Verbose) ? content : RemoveStylesAndScripts(content, options.AutoStart, options.Verbose);
-			input = (options.IsEnabled ? StripSecondPattern(input) : StripFirstPattern(input));
+			string input = (!options.PhoneRemoveCss && !options.PhoneRemoveScripts) ? content : RemoveStylesAndScripts(content, options.PhoneRemoveCss, options.PhoneRemoveScripts);
+			input = (options.PhoneRemoveEntities ? StripSecondPattern(input) : StripFirstPattern(input));
 			// The matches are copied into an array so LINQ can filter them; the regex runs twice
 			// here.
 			matches = new Match[NumberRegex.Matches(input).Count];
@@ -134,9 +134,9 @@ public partial class CrawlerForm : Form
 										{
 											SplitPart2 part = new SplitPart2();
 											part.Text = enumerator.Current;
-											// When PendingLines has entries, halves that
+											// When TickedDatePatterns has entries, halves that
 											// IsDateLike accepts are dropped.
-											if (!options.PendingLines.Any() || !IsDateLike(part.Text))
+											if (!options.TickedDatePatterns.Any() || !IsDateLike(part.Text))
 											{
 												// With RequiredNumberTerms set, a half must match
 												// LeadingPlusPattern or satisfy IsUrlMatch against
@@ -158,9 +158,9 @@ public partial class CrawlerForm : Form
 														continue;
 													}
 													// Flag starts false and only IsValidCandidate sets
-													// it. With EnableShadow on and all word lists empty,
+													// it. With RequireFilterWord on and all word lists empty,
 													// nothing is added.
-													if (!options.EnableShadow || (options.EnableShadow && matched))
+													if (!options.RequireFilterWord || (options.RequireFilterWord && matched))
 													{
 														AddResult(9, Regex.Replace(part.Text.Trim(), UiStrings.NonPhoneCharPattern, ""), strippedValue, source, pageUrl, false);
 													}
@@ -168,7 +168,7 @@ public partial class CrawlerForm : Form
 											}
 										}
 								}
-								else if (Regex.Match(pieces[j].Groups[0].Value, DatePattern).Success && (!options.PendingLines.Any() || !IsDateLike(pieces[j].Groups[0].Value)))
+								else if (Regex.Match(pieces[j].Groups[0].Value, DatePattern).Success && (!options.TickedDatePatterns.Any() || !IsDateLike(pieces[j].Groups[0].Value)))
 								{
 									// In-range pieces pass the same URL, word-list and shadow
 									// checks, then are added whole.
@@ -177,7 +177,7 @@ public partial class CrawlerForm : Form
 										continue;
 									}
 									string strippedValue = Regex.Replace(candidate.Text.Trim(), UiStrings.NonDialCharPattern, "");
-									if ((!(SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) && !IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) || (options.EnableShadow && !matched))
+									if ((!(SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) && !IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) || (options.RequireFilterWord && !matched))
 									{
 										continue;
 									}
@@ -188,14 +188,14 @@ public partial class CrawlerForm : Form
 						else if (ExcludedWords == null || !ExcludedWords.Any(scan.ContainsMatch))
 						{
 							// Numbers of up to 15 digits need no ExcludedWords hit, a DatePattern
-							// match, no IsDateLike veto while PendingLines is non-empty, and a URL
+							// match, no IsDateLike veto while TickedDatePatterns is non-empty, and a URL
 							// check when RequiredNumberTerms is set.
 							if (Regex.Match(scan.Matches[scan.Index].Groups[0].Value, DatePattern).Success
-								&& (!options.PendingLines.Any() || !IsDateLike(scan.Matches[scan.Index].Groups[0].Value))
+								&& (!options.TickedDatePatterns.Any() || !IsDateLike(scan.Matches[scan.Index].Groups[0].Value))
 								&& (RequiredNumberTerms.Count <= 0 || Regex.Match(candidate.Text, UiStrings.LeadingPlusPattern).Success || RequiredNumberTerms.Any(candidate.IsUrlMatch)))
 							{
 								string strippedValue = Regex.Replace(candidate.Text.Trim(), UiStrings.NonDialCharPattern, "");
-								if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0 || IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) && (!options.EnableShadow || matched))
+								if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0 || IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) && (!options.RequireFilterWord || matched))
 								{
 									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.NonPhoneCharPattern, ""), strippedValue, source, pageUrl, false);
 								}
@@ -231,7 +231,7 @@ public partial class CrawlerForm : Form
 
 	/// <summary>
 	/// Addresses are matched with mailAddressRegex on decoded content, lower-cased, then filtered.
-	/// Survivors are added with type 0, or queued for later when Minimized is set. isDirect is only
+	/// Survivors are added with type 0, or queued for later when VerifyEmailDomains is set. isDirect is only
 	/// forwarded to AddResult.
 	/// </summary>
 	private void ExtractMailAddresses(string content, string source, string pageUrl, bool isDirect = false)
@@ -239,7 +239,7 @@ public partial class CrawlerForm : Form
 		try
 		{
 			LinkScan scan = new LinkScan();
-			if (options.UseBuffer && IsDomainExhausted(pageUrl, 0))
+			if (options.StopDomainAfterResults && IsDomainExhausted(pageUrl, 0))
 			{
 				return;
 			}
@@ -264,9 +264,9 @@ public partial class CrawlerForm : Form
 			string input = content;
 			try
 			{
-				if (options.ShowDetails || options.UseCache)
+				if (options.EmailRemoveCss || options.EmailRemoveScripts)
 				{
-					input = RemoveStylesAndScripts(content, options.ShowDetails, options.UseCache);
+					input = RemoveStylesAndScripts(content, options.EmailRemoveCss, options.EmailRemoveScripts);
 				}
 			}
 			catch (Exception)
@@ -283,9 +283,9 @@ public partial class CrawlerForm : Form
 				if (KeywordFilters != null && KeywordFilters.Count > 0)
 				{
 					bool matched;
-					// SortIndex sets how a keyword must match: 0 as a prefix, 1 as a suffix, 2
+					// EmailKeywordsMatchIndex sets how a keyword must match: 0 as a prefix, 1 as a suffix, 2
 					// anywhere. Any other value accepts every address.
-					switch (options.SortIndex)
+					switch (options.EmailKeywordsMatchIndex)
 					{
 					case 0:
 						matched = KeywordFilters.Any(scan.MatchBeginsWith);
@@ -307,10 +307,10 @@ public partial class CrawlerForm : Form
 				}
 				if (ExcludedMailTerms != null && ExcludedMailTerms.Count > 0)
 				{
-					// A hit in ExcludedMailTerms drops the address. ModeIndex selects prefix, suffix
+					// A hit in ExcludedMailTerms drops the address. ExcludedDomainsMatchIndex selects prefix, suffix
 					// or substring matching, and other values drop nothing.
 					bool excluded;
-					switch (options.ModeIndex)
+					switch (options.ExcludedDomainsMatchIndex)
 					{
 					case 0:
 						excluded = ExcludedMailTerms.Any(scan.MatchStartsWith);
@@ -336,7 +336,7 @@ public partial class CrawlerForm : Form
 				{
 					continue;
 				}
-				if (options.AllowMultiple)
+				if (options.SameDomainEmailsOnly)
 				{
 					string[] addressParts = address.Split('@');
 					if (addressParts.Length > 1)
@@ -359,11 +359,11 @@ public partial class CrawlerForm : Form
 				{
 					continue;
 				}
-				// In Minimized mode, an address whose domain is in mailDomainsFound is added at
+				// In VerifyEmailDomains mode, an address whose domain is in mailDomainsFound is added at
 				// once. A domain in failedMailDomains is dropped. Any other domain is queued as a
 				// PendingLink. The closing continue keeps the address from also reaching the
 				// AddResult call below.
-				if (options.Minimized)
+				if (options.VerifyEmailDomains)
 				{
 					try
 					{
@@ -398,7 +398,7 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// The limits apply only when positive: Columns caps the length before '@' and MarginBottom
+	/// The limits apply only when positive: MaxEmailUserLength caps the length before '@' and MaxEmailDomainLength
 	/// caps the length after it. The domain must also pass IsValidUrl. An address without '@', or
 	/// one that throws, is accepted.
 	/// </summary>
@@ -409,11 +409,11 @@ public partial class CrawlerForm : Form
 			string[] parts = address.Split('@');
 			if (parts.Length > 1)
 			{
-				if (options.Columns > 0 && parts[0].Length > options.Columns)
+				if (options.MaxEmailUserLength > 0 && parts[0].Length > options.MaxEmailUserLength)
 				{
 					return false;
 				}
-				if (options.MarginBottom > 0 && parts[1].Length > options.MarginBottom)
+				if (options.MaxEmailDomainLength > 0 && parts[1].Length > options.MaxEmailDomainLength)
 				{
 					return false;
 				}
@@ -431,9 +431,9 @@ public partial class CrawlerForm : Form
 
 	/// <summary>
 	/// Always returns true in batch mode. On a host's first sighting it stores (count, 0) and
-	/// checks the limit only if IncludeSubfolders is also set. Later sightings add a positive count
-	/// to the stored total and check against BufferSize2. For example, with a stored total of 8, a
-	/// count of 3 and a BufferSize2 of 10, the result is 11, which is at least 10, so it returns
+	/// checks the limit only if SkipDomainAfterFailures is also set. Later sightings add a positive count
+	/// to the stored total and check against StopDomainResultCount. For example, with a stored total of 8, a
+	/// count of 3 and a StopDomainResultCount of 10, the result is 11, which is at least 10, so it returns
 	/// true. A status appears only when the crawler accepts the stop and externalSitesRadio is
 	/// unchecked.
 	/// </summary>
@@ -450,11 +450,11 @@ public partial class CrawlerForm : Form
 			{
 				if (domainStats.TryAdd(host, new Tuple<int, int>(count, 0)))
 				{
-					if (checkLimit && (options.IncludeSubfolders && options.UseBuffer) && count >= options.BufferSize2)
+					if (checkLimit && (options.SkipDomainAfterFailures && options.StopDomainAfterResults) && count >= options.StopDomainResultCount)
 					{
 						if (!externalSitesRadio.Checked && crawler != null && crawler.DonotCrawlDomain(host))
 						{
-							ShowLogMessage(UiStrings.ResultLimitPrefix + options.BufferSize2.ToString() + UiStrings.DomainLimitSuffix, host, MessageKind.HAPPYMESSAGE);
+							ShowLogMessage(UiStrings.ResultLimitPrefix + options.StopDomainResultCount.ToString() + UiStrings.DomainLimitSuffix, host, MessageKind.HAPPYMESSAGE);
 						}
 						return true;
 					}
@@ -468,11 +468,11 @@ public partial class CrawlerForm : Form
 						// resets the failure count to zero.
 						domainStats[host] = new Tuple<int, int>(stats.Item1 + count, (count > 0) ? 0 : stats.Item2);
 					}
-					if (crawler != null && checkLimit && options.UseBuffer && stats.Item1 + count >= options.BufferSize2)
+					if (crawler != null && checkLimit && options.StopDomainAfterResults && stats.Item1 + count >= options.StopDomainResultCount)
 					{
 						if (!externalSitesRadio.Checked && crawler.DonotCrawlDomain(host))
 						{
-							ShowLogMessage(UiStrings.ResultLimitPrefix + options.BufferSize2.ToString() + UiStrings.DomainLimitSuffix, host, MessageKind.HAPPYMESSAGE);
+							ShowLogMessage(UiStrings.ResultLimitPrefix + options.StopDomainResultCount.ToString() + UiStrings.DomainLimitSuffix, host, MessageKind.HAPPYMESSAGE);
 						}
 						return true;
 					}
@@ -486,10 +486,10 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// Records one failure for the host and returns false once failures reach BufferSize while
-	/// IncludeSubfolders is set; true means crawling may continue. A host's first failure counts as
-	/// 1, so a BufferSize of 1 stops the domain at once. For example, with 2 stored failures and a
-	/// BufferSize of 3, the new total is 3 and it returns false.
+	/// Records one failure for the host and returns false once failures reach SkipDomainFailureCount while
+	/// SkipDomainAfterFailures is set; true means crawling may continue. A host's first failure counts as
+	/// 1, so a SkipDomainFailureCount of 1 stops the domain at once. For example, with 2 stored failures and a
+	/// SkipDomainFailureCount of 3, the new total is 3 and it returns false.
 	/// </summary>
 	private bool CheckDomainLimit(string url)
 	{
@@ -500,11 +500,11 @@ public partial class CrawlerForm : Form
 			{
 				if (domainStats.TryAdd(host, new Tuple<int, int>(0, 1)))
 				{
-					if (options.IncludeSubfolders && 1 >= options.BufferSize)
+					if (options.SkipDomainAfterFailures && 1 >= options.SkipDomainFailureCount)
 					{
 						if (crawler.DonotCrawlDomain(host))
 						{
-							ShowLogMessage(UiStrings.PageLimitPrefix + options.BufferSize.ToString() + UiStrings.DomainLimitSuffix, host, MessageKind.WARNING);
+							ShowLogMessage(UiStrings.PageLimitPrefix + options.SkipDomainFailureCount.ToString() + UiStrings.DomainLimitSuffix, host, MessageKind.WARNING);
 						}
 						return false;
 					}
@@ -515,11 +515,11 @@ public partial class CrawlerForm : Form
 					if (stats != null)
 					{
 						domainStats[host] = new Tuple<int, int>(stats.Item1, stats.Item2 + 1);
-						if (options.IncludeSubfolders && stats.Item2 + 1 >= options.BufferSize)
+						if (options.SkipDomainAfterFailures && stats.Item2 + 1 >= options.SkipDomainFailureCount)
 						{
 							if (crawler.DonotCrawlDomain(host))
 							{
-								ShowLogMessage(UiStrings.PageLimitPrefix + options.BufferSize.ToString() + UiStrings.DomainLimitSuffix, host, MessageKind.WARNING);
+								ShowLogMessage(UiStrings.PageLimitPrefix + options.SkipDomainFailureCount.ToString() + UiStrings.DomainLimitSuffix, host, MessageKind.WARNING);
 							}
 							return false;
 						}

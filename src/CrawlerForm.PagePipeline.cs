@@ -36,7 +36,7 @@ public partial class CrawlerForm : Form
 		{
 			// With buffering on, a domain that IsDomainExhausted reports is skipped before any
 			// regex work.
-			if (options.UseBuffer && IsDomainExhausted(productUrl, 0, true))
+			if (options.StopDomainAfterResults && IsDomainExhausted(productUrl, 0, true))
 			{
 				return;
 			}
@@ -78,8 +78,8 @@ public partial class CrawlerForm : Form
 						string numberText = Regex.Replace(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.NonPhoneAsciiCharPattern, "");
 						// A candidate passes only when the counts of the three configured patterns
 						// and of commas stay within their option limits. For example, with
-						// LevelFourIndex 1, "555,123,4567" has two commas and is dropped.
-						if (Regex.Matches(numberText, UiStrings.HyphenPattern).Count <= options.LevelOneIndex && Regex.Matches(numberText, UiStrings.DotPattern).Count <= options.Level && Regex.Matches(numberText, UiStrings.Space).Count <= options.LevelTwoIndex && Regex.Matches(numberText, ",").Count <= options.LevelFourIndex)
+						// MaxCommasIndex 1, "555,123,4567" has two commas and is dropped.
+						if (Regex.Matches(numberText, UiStrings.HyphenPattern).Count <= options.MaxHyphensIndex && Regex.Matches(numberText, UiStrings.DotPattern).Count <= options.MaxDotsIndex && Regex.Matches(numberText, UiStrings.Space).Count <= options.MaxSpacesIndex && Regex.Matches(numberText, ",").Count <= options.MaxCommasIndex)
 						{
 							// Digits are counted on the cleaned text. Below minDigitCount the
 							// match is dropped; above maxDigitCount it is treated as several
@@ -135,9 +135,9 @@ public partial class CrawlerForm : Form
 												while (enumerator2.MoveNext())
 												{
 													string candidate = enumerator2.Current;
-													// When PendingLines has entries, pieces that
+													// When TickedDatePatterns has entries, pieces that
 													// IsDateLike accepts are dropped.
-													if (!options.PendingLines.Any() || !IsDateLike(candidate))
+													if (!options.TickedDatePatterns.Any() || !IsDateLike(candidate))
 													{
 														// With RequiredNumberTerms set, a piece survives only if it
 														// matches the prefix pattern or contains one of the
@@ -157,10 +157,10 @@ public partial class CrawlerForm : Form
 															// change both.
 															if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) || IsValidCandidate(candidate, ref strippedValue, ref prefixMatched))
 															{
-																// With EnableShadow on, only candidates whose
+																// With RequireFilterWord on, only candidates whose
 																// prefixMatched IsValidCandidate set are added; with
 																// it off, every surviving candidate is added.
-																if (!options.EnableShadow || (options.EnableShadow & prefixMatched))
+																if (!options.RequireFilterWord || (options.RequireFilterWord & prefixMatched))
 																{
 																	AddResult(3, Regex.Replace(candidate.Trim(), UiStrings.EdgePunctuationPattern, ""), strippedValue, crawlerUrl, productUrl, false);
 																}
@@ -182,7 +182,7 @@ public partial class CrawlerForm : Form
 											}
 											if (Regex.Match(subMatches[subIndex].Groups[0].Value, DatePattern).Success)
 											{
-												if (!options.PendingLines.Any() || !IsDateLike(subMatches[subIndex].Groups[0].Value))
+												if (!options.TickedDatePatterns.Any() || !IsDateLike(subMatches[subIndex].Groups[0].Value))
 												{
 													if (RequiredNumberTerms.Count > 0 && !Regex.Match(numberText, UiStrings.LeadingPlusPattern).Success && !RequiredNumberTerms.Any((string blocked) => numberText.Contains(blocked)))
 													{
@@ -193,7 +193,7 @@ public partial class CrawlerForm : Form
 														string strippedValue = Regex.Replace(numberText.Trim(), UiStrings.NonAsciiDialCharPattern, "");
 														if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) || IsValidCandidate(numberText, ref strippedValue, ref prefixMatched))
 														{
-															if (!options.EnableShadow || (options.EnableShadow & prefixMatched))
+															if (!options.RequireFilterWord || (options.RequireFilterWord & prefixMatched))
 															{
 																AddResult(3, Regex.Replace(numberText.Trim(), UiStrings.EdgePunctuationPattern, ""), strippedValue, crawlerUrl, productUrl, false);
 															}
@@ -212,12 +212,12 @@ public partial class CrawlerForm : Form
 									{
 										continue;
 									}
-									if (Regex.Match(matches[index].Groups[0].Value, DatePattern).Success && (!options.PendingLines.Any() || !IsDateLike(matches[index].Groups[0].Value)) && (RequiredNumberTerms.Count <= 0 || Regex.Match(numberText, UiStrings.LeadingPlusPattern).Success || RequiredNumberTerms.Any((string blocked) => numberText.Contains(blocked))) && numberText.Count(char.IsDigit) <= maxDigitCount)
+									if (Regex.Match(matches[index].Groups[0].Value, DatePattern).Success && (!options.TickedDatePatterns.Any() || !IsDateLike(matches[index].Groups[0].Value)) && (RequiredNumberTerms.Count <= 0 || Regex.Match(numberText, UiStrings.LeadingPlusPattern).Success || RequiredNumberTerms.Any((string blocked) => numberText.Contains(blocked))) && numberText.Count(char.IsDigit) <= maxDigitCount)
 									{
 										string strippedValue = Regex.Replace(numberText.Trim(), UiStrings.NonAsciiDialCharPattern, "");
 										if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) || IsValidCandidate(numberText, ref strippedValue, ref prefixMatched))
 										{
-											if (!options.EnableShadow || (options.EnableShadow & prefixMatched))
+											if (!options.RequireFilterWord || (options.RequireFilterWord & prefixMatched))
 											{
 												AddResult(3, Regex.Replace(numberText.Trim(), UiStrings.EdgePunctuationPattern, ""), strippedValue, crawlerUrl, productUrl, false);
 											}
@@ -263,14 +263,14 @@ public partial class CrawlerForm : Form
 			}
 			// The title is read before any replacement, so the keyword gates see it unchanged.
 			string title = Regex.Match(content, UiStrings.TitlePattern, RegexOptions.IgnoreCase).Groups[UiStrings.TitleGroup].Value;
-			// excludedPageTerms is an exclusion list. IsExpanded chooses title or body, and IsSelected
+			// excludedPageTerms is an exclusion list. RejectWordsInTitle chooses title or body, and RejectWordsAll
 			// chooses whether all terms or any one term must appear for the page to be rejected.
 			// Terms are lowercased but the page text is not.
 			if (excludedPageTerms != null && excludedPageTerms.Count > 0)
 			{
-				if (options.IsExpanded)
+				if (options.RejectWordsInTitle)
 				{
-					if (options.IsSelected)
+					if (options.RejectWordsAll)
 					{
 						if (excludedPageTerms.All((string term) => title.Contains(term.ToLower())))
 						{
@@ -282,7 +282,7 @@ public partial class CrawlerForm : Form
 						return;
 					}
 				}
-				else if (options.IsSelected)
+				else if (options.RejectWordsAll)
 				{
 					if (excludedPageTerms.All((string term) => content.Contains(term.ToLower())))
 					{
@@ -309,12 +309,12 @@ public partial class CrawlerForm : Form
 				return;
 			}
 			// RequiredPageTerms is an inclusion list that mirrors the exclusion block:
-			// OverwriteExisting picks title or body, and ShowPreview picks all terms or any term.
+			// MustContainInTitle picks title or body, and MustContainAll picks all terms or any term.
 			if (RequiredPageTerms != null && RequiredPageTerms.Count > 0)
 			{
-				if (options.OverwriteExisting)
+				if (options.MustContainInTitle)
 				{
-					if (options.ShowPreview)
+					if (options.MustContainAll)
 					{
 						if (!RequiredPageTerms.All((string term) => title.Contains(term.ToLower())))
 						{
@@ -326,7 +326,7 @@ public partial class CrawlerForm : Form
 						return;
 					}
 				}
-				else if (options.ShowPreview)
+				else if (options.MustContainAll)
 				{
 					if (!RequiredPageTerms.All((string term) => content.Contains(term.ToLower())))
 					{
@@ -441,13 +441,13 @@ public partial class CrawlerForm : Form
 					}
 				}
 			}
-			// Phone extraction runs in simple mode or when ShowSubtitle is set. Link extraction
-			// runs only outside simple mode and with ShowTitle set.
-			if (options.ShowSubtitle || IsSimpleMode)
+			// Phone extraction runs in simple mode or when ExtractPhoneNumbers is set. Link extraction
+			// runs only outside simple mode and with ExtractEmailsAndLinks set.
+			if (options.ExtractPhoneNumbers || IsSimpleMode)
 			{
 				ExtractPhoneNumbers(content, title, pageUrl, false);
 			}
-			if (!IsSimpleMode && options.ShowTitle)
+			if (!IsSimpleMode && options.ExtractEmailsAndLinks)
 			{
 				ExtractMailAddresses(content, title, pageUrl, false);
 			}
@@ -610,9 +610,9 @@ public partial class CrawlerForm : Form
 			{
 				try
 				{
-					// With IncludeSubfolders on, a page that fails CheckDomainLimit is counted and
+					// With SkipDomainAfterFailures on, a page that fails CheckDomainLimit is counted and
 					// dropped.
-					if (instance.options.IncludeSubfolders && !string.IsNullOrEmpty(e.CrawledPage.Uri.ToString()) && !instance.CheckDomainLimit(e.CrawledPage.Uri.ToString()))
+					if (instance.options.SkipDomainAfterFailures && !string.IsNullOrEmpty(e.CrawledPage.Uri.ToString()) && !instance.CheckDomainLimit(e.CrawledPage.Uri.ToString()))
 					{
 						instance.IncrementPageCount();
 						return;
@@ -624,10 +624,10 @@ public partial class CrawlerForm : Form
 				if (e.CrawledPage != null && e.CrawledPage.HttpWebResponse != null && e.CrawledPage.HttpWebResponse.StatusCode == HttpStatusCode.OK)
 				{
 					string unusedFetch = "";
-					// With AllowUpload on, parsed links containing either marker are joined with
+					// With NumbersInLinks on, parsed links containing either marker are joined with
 					// spaces and passed to ExtractNumbers with the page title. This runs apart
 					// from the content handling below.
-					if (instance.options.AllowUpload && e.CrawledPage.ParsedLinks != null)
+					if (instance.options.NumbersInLinks && e.CrawledPage.ParsedLinks != null)
 					{
 						try
 						{
@@ -674,7 +674,7 @@ public partial class CrawlerForm : Form
 						}
 						instance.TransferItem(rawContent, e.CrawledPage.Uri.ToString(), ref unusedFetch, ref unusedFetch);
 					}
-					else if (instance.options.EnableOutline && e.CrawledPage.HttpWebResponse.ContentType == UiStrings.WordContentType)
+					else if (instance.options.IncludeOfficeFiles && e.CrawledPage.HttpWebResponse.ContentType == UiStrings.WordContentType)
 					{
 						string rawContent = UtilFunctions.ReadWordProcessing(e.CrawledPage.Content.Bytes);
 
@@ -685,7 +685,7 @@ public partial class CrawlerForm : Form
 						}
 						instance.TransferItem(rawContent, e.CrawledPage.Uri.ToString(), ref unusedFetch, ref unusedFetch);
 					}
-					else if (instance.options.EnableOutline && e.CrawledPage.HttpWebResponse.ContentType == UiStrings.ExcelContentType)
+					else if (instance.options.IncludeOfficeFiles && e.CrawledPage.HttpWebResponse.ContentType == UiStrings.ExcelContentType)
 					{
 						// Excel files are read only below 3,145,728 bytes (3 MB). excelLock lets
 						// only one workbook be parsed at a time.

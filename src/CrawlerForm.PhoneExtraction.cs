@@ -3,7 +3,7 @@
  * optionally extracts and strips text. It then runs NumberRegex and sends each match with enough
  * digits through exclusion, date, blocked-URL and candidate checks before AddResult records it.
  * Matches with more than fifteen digits are split and each piece is checked on its own. IsDateLike
- * relies on TruncateAfterEightDigits and the PendingLines patterns, and IsValidCandidate applies
+ * relies on TruncateAfterEightDigits and the TickedDatePatterns patterns, and IsValidCandidate applies
  * the word lists by MatchMode and two option flags before handing stripped text to CheckCandidate.
  * IsPhoneNumber and IsNumericLike are separate shape tests.
  */
@@ -40,11 +40,11 @@ public partial class CrawlerForm : Form
 			}
 			bool prefixMatched = true;
 			int digitCount = candidate.Count(new Func<char, bool>(char.IsDigit));
-			// With EnableShadow on, the digit count must reach the shortest filter word's length
+			// With RequireFilterWord on, the digit count must reach the shortest filter word's length
 			// plus minDigitCount. With a shortest word of 2 and minDigitCount 7, a candidate needs
 			// 9 digits. Min throws on an empty NumberPrefixes, and the outer catch turns that into
 			// false.
-			if (this.options.EnableShadow && this.NumberPrefixes.Min((string item) => item.Length) + this.minDigitCount > digitCount)
+			if (this.options.RequireFilterWord && this.NumberPrefixes.Min((string item) => item.Length) + this.minDigitCount > digitCount)
 			{
 				return false;
 			}
@@ -80,10 +80,10 @@ public partial class CrawlerForm : Form
 					break;
 				}
 				matched = prefixMatched;
-				// When IsCancelled and CaseSensitive2 are both set, the first matching filter word
+				// When ExtractMobiles and ExtractLandlines are both set, the first matching filter word
 				// is stripped and the result goes straight to CheckCandidate, bypassing the
 				// excluded and blocked checks below.
-				if (prefixMatched && this.options.IsCancelled && this.options.CaseSensitive2)
+				if (prefixMatched && this.options.ExtractMobiles && this.options.ExtractLandlines)
 				{
 					bool prefixStripped = false;
 					if (prefixMatched)
@@ -182,7 +182,7 @@ public partial class CrawlerForm : Form
 			// CheckCandidate(false, false), else text matching SecondKindPrefixes goes to
 			// CheckCandidate(true, false). If neither matches, the next two branches fail their
 			// flag tests and the method ends at false.
-			if ((this.SecondKindPrefixes.Count > 0 || this.FirstKindPrefixes.Count > 0) && this.options.IsCancelled && this.options.CaseSensitive2)
+			if ((this.SecondKindPrefixes.Count > 0 || this.FirstKindPrefixes.Count > 0) && this.options.ExtractMobiles && this.options.ExtractLandlines)
 			{
 				prefixMatched = true;
 				if (this.FirstKindPrefixes.Count > 0)
@@ -243,9 +243,9 @@ public partial class CrawlerForm : Form
 					}
 				}
 			}
-			// With CaseSensitive2 alone, text must match a FirstKindPrefixes entry to reach
+			// With ExtractLandlines alone, text must match a FirstKindPrefixes entry to reach
 			// CheckCandidate.
-			if (!this.options.IsCancelled && this.options.CaseSensitive2 && this.FirstKindPrefixes.Count > 0)
+			if (!this.options.ExtractMobiles && this.options.ExtractLandlines && this.FirstKindPrefixes.Count > 0)
 			{
 				switch (this.MatchMode)
 				{
@@ -270,9 +270,9 @@ public partial class CrawlerForm : Form
 				}
 				return this.IsValidPhoneLength(cleaned, false, false);
 			}
-			// With IsCancelled alone, text must match a SecondKindPrefixes entry; the second argument
+			// With ExtractMobiles alone, text must match a SecondKindPrefixes entry; the second argument
 			// true marks that route.
-			if (this.options.IsCancelled && !this.options.CaseSensitive2 && this.SecondKindPrefixes.Count > 0)
+			if (this.options.ExtractMobiles && !this.options.ExtractLandlines && this.SecondKindPrefixes.Count > 0)
 			{
 				switch (this.MatchMode)
 				{
@@ -350,14 +350,14 @@ public partial class CrawlerForm : Form
 		try
 		{
 			// Only values containing '-' or '.' are examined. The first match of a matching
-			// PendingLines pattern is split on '-', and a split of any other length moves on to
+			// TickedDatePatterns pattern is split on '-', and a split of any other length moves on to
 			// the next pattern.
 			if (value.Contains("-") || value.Contains("."))
 			{
 				value = this.TruncateAfterEightDigits(value);
-				if (this.options.PendingLines.Any((string linePattern) => Regex.IsMatch(value, linePattern)))
+				if (this.options.TickedDatePatterns.Any((string linePattern) => Regex.IsMatch(value, linePattern)))
 				{
-					foreach (string pattern in this.options.PendingLines)
+					foreach (string pattern in this.options.TickedDatePatterns)
 					{
 						MatchCollection matches = Regex.Matches(value, pattern);
 						if (matches.Count > 0)
@@ -485,8 +485,8 @@ public partial class CrawlerForm : Form
 				return false;
 			}
 			// Each separator pattern's count is compared with its own option limit, and commas
-			// with LevelFourIndex. Exceeding any one rejects the value.
-			if (Regex.Matches(value, UiStrings.HyphenPattern).Count > this.options.LevelOneIndex || Regex.Matches(value, UiStrings.DotPattern).Count > this.options.Level || Regex.Matches(value, UiStrings.Space).Count > this.options.LevelTwoIndex || Regex.Matches(value, ",").Count > this.options.LevelFourIndex)
+			// with MaxCommasIndex. Exceeding any one rejects the value.
+			if (Regex.Matches(value, UiStrings.HyphenPattern).Count > this.options.MaxHyphensIndex || Regex.Matches(value, UiStrings.DotPattern).Count > this.options.MaxDotsIndex || Regex.Matches(value, UiStrings.Space).Count > this.options.MaxSpacesIndex || Regex.Matches(value, ",").Count > this.options.MaxCommasIndex)
 			{
 				return false;
 			}
@@ -516,8 +516,8 @@ public partial class CrawlerForm : Form
 	{
 		try
 		{
-			// With UseBuffer on, a url whose domain IsDomainExhausted reports is skipped entirely.
-			if (this.options.UseBuffer && this.IsDomainExhausted(url, 0, true))
+			// With StopDomainAfterResults on, a url whose domain IsDomainExhausted reports is skipped entirely.
+			if (this.options.StopDomainAfterResults && this.IsDomainExhausted(url, 0, true))
 			{
 				return;
 			}
@@ -532,11 +532,11 @@ public partial class CrawlerForm : Form
 			string input = "";
 			try
 			{
-				// ExtractText runs only when AutoStart or Verbose is set, and IsEnabled also
+				// ExtractText runs only when PhoneRemoveCss or PhoneRemoveScripts is set, and PhoneRemoveEntities also
 				// triggers RemoveTags. A failure leaves input empty or partly processed.
-				input = ((this.options.AutoStart || this.options.Verbose) ? this.RemoveStylesAndScripts(content, this.options.IsEnabled, this.options.Compact) : content);
+				input = ((this.options.PhoneRemoveCss || this.options.PhoneRemoveScripts) ? this.RemoveStylesAndScripts(content, this.options.PhoneRemoveEntities, this.options.AlwaysLogin) : content);
 				input = this.StripFirstPattern(input);
-				if (this.options.IsEnabled)
+				if (this.options.PhoneRemoveEntities)
 				{
 					input = this.StripSecondPattern(input);
 				}
@@ -551,7 +551,7 @@ public partial class CrawlerForm : Form
 			for (int index = 0; index < matches.Count; index++)
 			{
 				// prefixMatched is reset for every candidate so an earlier filter-word match cannot
-				// satisfy the EnableShadow test.
+				// satisfy the RequireFilterWord test.
 				prefixMatched = false;
 				string number = Regex.Replace(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.NonPhoneCharPattern, "");
 				int digitCount = number.Count(new Func<char, bool>(char.IsDigit));
@@ -573,12 +573,12 @@ public partial class CrawlerForm : Form
 							continue;
 						}
 						// A piece must match DatePattern to go on, yet one that IsDateLike
-						// recognises through PendingLines is dropped.
+						// recognises through TickedDatePatterns is dropped.
 						if (!Regex.Match(pieces[i].Groups[0].Value, this.DatePattern).Success)
 						{
 							continue;
 						}
-						if (this.options.PendingLines.Any<string>() && this.IsDateLike(pieces[i].Groups[0].Value))
+						if (this.options.TickedDatePatterns.Any<string>() && this.IsDateLike(pieces[i].Groups[0].Value))
 						{
 							continue;
 						}
@@ -590,11 +590,11 @@ public partial class CrawlerForm : Form
 						}
 						string strippedValue = Regex.Replace(number.Trim(), UiStrings.NonDialCharPattern, "");
 						// IsValidCandidate is consulted only when some word list is non-empty.
-						// With EnableShadow on, a filter word must also have matched. strippedValue
+						// With RequireFilterWord on, a filter word must also have matched. strippedValue
 						// is what IsValidCandidate left after stripping.
 						if ((this.SecondKindPrefixes.Count <= 0 && this.FirstKindPrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref strippedValue, ref prefixMatched))
 						{
-							if (!this.options.EnableShadow || (this.options.EnableShadow && prefixMatched))
+							if (!this.options.RequireFilterWord || (this.options.RequireFilterWord && prefixMatched))
 							{
 								this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.NonPhoneCharPattern, ""), strippedValue, source, url, false);
 							}
@@ -611,14 +611,14 @@ public partial class CrawlerForm : Form
 					}
 					if (Regex.Match(matches[index].Groups[0].Value, this.DatePattern).Success)
 					{
-						if (!this.options.PendingLines.Any<string>() || !this.IsDateLike(matches[index].Groups[0].Value))
+						if (!this.options.TickedDatePatterns.Any<string>() || !this.IsDateLike(matches[index].Groups[0].Value))
 						{
 							if (this.RequiredNumberTerms.Count <= 0 || Regex.Match(number, UiStrings.LeadingPlusPattern).Success || this.RequiredNumberTerms.Any((string item) => number.Contains(item)))
 							{
 								string strippedValue = Regex.Replace(number.Trim(), UiStrings.NonDialCharPattern, "");
 								if ((this.SecondKindPrefixes.Count <= 0 && this.FirstKindPrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref strippedValue, ref prefixMatched))
 								{
-									if (!this.options.EnableShadow || (this.options.EnableShadow && prefixMatched))
+									if (!this.options.RequireFilterWord || (this.options.RequireFilterWord && prefixMatched))
 									{
 										this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.NonPhoneCharPattern, ""), strippedValue, source, url, false);
 									}

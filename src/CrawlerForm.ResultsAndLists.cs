@@ -154,7 +154,7 @@ public partial class CrawlerForm : Form
 			{
 				return;
 			}
-			if (!options.IsDirty || !options.LogToFile)
+			if (!options.KeepResultsOnDisk || !options.AutoSave)
 			{
 				return;
 			}
@@ -164,10 +164,10 @@ public partial class CrawlerForm : Form
 			bool rotate = options.IsRotationEnabled();
 			while (CheckRunning(false))
 			{
-				// A save fires once at least RetryTimeout rows exist past savedRowCount: with
-				// savedRowCount 100 and RetryTimeout 50 it waits until RowCount - 1 reaches 150, and
+				// A save fires once at least AutoSaveRows rows exist past savedRowCount: with
+				// savedRowCount 100 and AutoSaveRows 50 it waits until RowCount - 1 reaches 150, and
 				// the new-row placeholder is excluded by the - 1.
-				if (resultGrid.RowCount - 1 >= savedRowCount + options.RetryTimeout)
+				if (resultGrid.RowCount - 1 >= savedRowCount + options.AutoSaveRows)
 				{
 					SaveProgress();
 				}
@@ -180,11 +180,11 @@ public partial class CrawlerForm : Form
 					{
 						sinceAgentChange = 0;
 						options.PickRandomAgent();
-						if (!string.IsNullOrEmpty(options.Encoding))
+						if (!string.IsNullOrEmpty(options.UserAgent))
 						{
 							// The agent picked by options is applied to the crawler only when
-							// options.Encoding is non-empty; with no crawler the call is skipped.
-							crawler?.SetUserAgentString(options.Encoding);
+							// options.UserAgent is non-empty; with no crawler the call is skipped.
+							crawler?.SetUserAgentString(options.UserAgent);
 						}
 					}
 				}
@@ -211,7 +211,7 @@ public partial class CrawlerForm : Form
 			{
 				return;
 			}
-			if (!options.IsDirty || !options.LogToFile)
+			if (!options.KeepResultsOnDisk || !options.AutoSave)
 			{
 				return;
 			}
@@ -255,10 +255,10 @@ public partial class CrawlerForm : Form
 					buffer.Append(resultGrid.Rows[i].Cells[4].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
 					buffer.AppendLine("");
 					batchedRows++;
-					// The buffer is flushed once batchedRows exceeds RetryTimeout, so with
-					// RetryTimeout 50 rows are written in batches of 51 and the rest goes out after
+					// The buffer is flushed once batchedRows exceeds AutoSaveRows, so with
+					// AutoSaveRows 50 rows are written in batches of 51 and the rest goes out after
 					// the loop.
-					if (batchedRows > options.RetryTimeout)
+					if (batchedRows > options.AutoSaveRows)
 					{
 						resultsWriter.Write(buffer);
 						buffer.Clear();
@@ -609,7 +609,7 @@ catch (Exception ex)
 	{
 		try
 		{
-			if (!options.IsDirty)
+			if (!options.KeepResultsOnDisk)
 			{
 				return;
 			}
@@ -638,7 +638,7 @@ catch (Exception ex)
 		StreamWriter writer = null;
 		try
 		{
-			if (!options.IsDirty)
+			if (!options.KeepResultsOnDisk)
 			{
 				return;
 			}
@@ -691,7 +691,7 @@ catch (Exception ex)
 	{
 		try
 		{
-			if (!options.IsDirty)
+			if (!options.KeepResultsOnDisk)
 			{
 				return;
 			}

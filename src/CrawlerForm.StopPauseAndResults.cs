@@ -648,19 +648,19 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Runs only when UseBuffer or IncludeSubfolders is set. Every domain whose first counter has
-    /// reached BufferSize2 is passed to DonotCrawlDomain. For example, with BufferSize2 = 50, an
+    /// Runs only when StopDomainAfterResults or SkipDomainAfterFailures is set. Every domain whose first counter has
+    /// reached StopDomainResultCount is passed to DonotCrawlDomain. For example, with StopDomainResultCount = 50, an
     /// entry ("example.com", (50, 3)) is excluded and one with (49, 3) is not.
     /// </summary>
     private void SkipExhaustedDomains()
     {
-        if (!options.UseBuffer && !options.IncludeSubfolders)
+        if (!options.StopDomainAfterResults && !options.SkipDomainAfterFailures)
         {
             return;
         }
         try
         {
-            foreach (KeyValuePair<string, Tuple<int, int>> entry in domainStats.Where(k => k.Value.Item1 >= options.BufferSize2))
+            foreach (KeyValuePair<string, Tuple<int, int>> entry in domainStats.Where(k => k.Value.Item1 >= options.StopDomainResultCount))
             {
                 crawler.DonotCrawlDomain(entry.Key);
                 // DoEvents processes pending UI messages after each excluded domain.
@@ -742,9 +742,9 @@ public partial class CrawlerForm : Form
 
     /// <summary>
     /// Removes matches of UiStrings.HtmlCommentPattern first, ignoring any failure, then parses the result with
-    /// HtmlAgilityPack. With ShowHidden set, the selected nodes that pass the cached predicate each
+    /// HtmlAgilityPack. With ReadHiddenValues set, the selected nodes that pass the cached predicate each
     /// add one attribute value and a separator to hiddenValues. Finally, styles and scripts are
-    /// removed as options.AutoStart and options.Verbose direct, one more replacement runs, and the
+    /// removed as options.PhoneRemoveCss and options.PhoneRemoveScripts direct, one more replacement runs, and the
     /// gathered values are appended after UiStrings.Space. Any failure returns the text as it stood
     /// at that point.
     /// </summary>
@@ -763,7 +763,7 @@ public partial class CrawlerForm : Form
             string hiddenValues = "";
             HtmlAgilityPack.HtmlDocument document = new HtmlAgilityPack.HtmlDocument();
             document.LoadHtml(htmlString);
-            if (options.ShowHidden)
+            if (options.ReadHiddenValues)
             {
                 try
                 {
@@ -784,7 +784,7 @@ public partial class CrawlerForm : Form
                 {
                 }
             }
-            return Regex.Replace(RemoveStylesAndScripts(htmlString, options.AutoStart, options.Verbose), UiStrings.MarkupTagPattern, UiStrings.Space) + UiStrings.Space + hiddenValues;
+            return Regex.Replace(RemoveStylesAndScripts(htmlString, options.PhoneRemoveCss, options.PhoneRemoveScripts), UiStrings.MarkupTagPattern, UiStrings.Space) + UiStrings.Space + hiddenValues;
         }
         catch
         {
@@ -824,7 +824,7 @@ public partial class CrawlerForm : Form
 
     /// <summary>
     /// Builds a ResultRow holding kind, value, source and page, with its Status preset to 1.
-    /// Outside batch mode, with UseBuffer set and skipDomainCheck false, a page whose domain is
+    /// Outside batch mode, with StopDomainAfterResults set and skipDomainCheck false, a page whose domain is
     /// exhausted returns 1 at once. A value already in foundValues also returns 1 without touching
     /// the grid. A new one runs AddToGrid on the grid's thread, and the method returns whatever
     /// Status holds afterwards. strippedValue is not stored.
@@ -840,7 +840,7 @@ public partial class CrawlerForm : Form
         entry.Status = 1;
         try
         {
-            if (!IsBatchMode && options.UseBuffer && !skipDomainCheck && IsDomainExhausted(entry.PageUrl, 0, true))
+            if (!IsBatchMode && options.StopDomainAfterResults && !skipDomainCheck && IsDomainExhausted(entry.PageUrl, 0, true))
             {
                 return 1;
             }
@@ -906,85 +906,85 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Counts only digits and checks them against the limits in options. The ImageWidth/ImageHeight
-    /// limits apply to the first kind when CaseSensitive2 is set. The
-    /// FirstColumnCount/FirstRowCount limits apply to the second kind when IsCancelled is set.
-    /// extra widens the upper limit for numbers starting with "0". For example, ImageWidth 9,
-    /// ImageHeight 11 and IsPaused give a leading-zero first-kind range of 10 to 12 digits.
+    /// Counts only digits and checks them against the limits in options. The MinLandlineDigits/MaxLandlineDigits
+    /// limits apply to the first kind when ExtractLandlines is set. The
+    /// MinMobileDigits/MaxMobileDigits limits apply to the second kind when ExtractMobiles is set.
+    /// extra widens the upper limit for numbers starting with "0". For example, MinLandlineDigits 9,
+    /// MaxLandlineDigits 11 and AllowExtraDigit give a leading-zero first-kind range of 10 to 12 digits.
     /// </summary>
     private bool IsValidPhoneLength(string number, bool isSecondKind, bool ignoreLeadingZero = false)
     {
         try
         {
-            // With HasErrors set, and the leading zero not ignored, any number not starting with
+            // With RequireLeadingZero set, and the leading zero not ignored, any number not starting with
             // "0" is rejected before its digits are counted.
-            if (!ignoreLeadingZero && options.HasErrors && !number.StartsWith("0"))
+            if (!ignoreLeadingZero && options.RequireLeadingZero && !number.StartsWith("0"))
             {
                 return false;
             }
             int digits = number.Count(char.IsDigit);
-            int extra = options.IsPaused ? 1 : 0;
+            int extra = options.AllowExtraDigit ? 1 : 0;
             if (!ignoreLeadingZero && number.StartsWith("0"))
             {
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth + 1 && digits <= options.ImageHeight + extra)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits + 1 && digits <= options.MaxLandlineDigits + extra)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount + 1 && digits <= options.FirstRowCount + extra)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits + 1 && digits <= options.MaxMobileDigits + extra)
                 {
                     return true;
                 }
                 return false;
             }
-            // Without a leading zero, the first kind takes ImageWidth to ImageHeight digits.
+            // Without a leading zero, the first kind takes MinLandlineDigits to MaxLandlineDigits digits.
             if (!ignoreLeadingZero && !number.StartsWith("0"))
             {
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
                 {
                     return true;
                 }
             }
             else if (ignoreLeadingZero && !number.StartsWith("0"))
             {
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
                 {
                     return true;
                 }
             }
             else if (ignoreLeadingZero && number.StartsWith("0"))
             {
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight + extra)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits + extra)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount + extra)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits + extra)
                 {
                     return true;
                 }
             }
             else
             {
-                if (!HasZeroFirstKindPrefix && options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight)
+                if (!HasZeroFirstKindPrefix && options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
                 {
                     return true;
                 }
-                if ((!HasZeroSecondKindPrefix && options.IsCancelled) & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount)
+                if ((!HasZeroSecondKindPrefix && options.ExtractMobiles) & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
                 {
                     return true;
                 }
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight - 1)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits - 1)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount - 1)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits - 1)
                 {
                     return true;
                 }

@@ -453,26 +453,26 @@ public partial class CrawlerForm : Form
 
             // State and postcodes are read only when a category is chosen, and postcodes only when
             // a state is set. Otherwise currentSource keeps whatever value it held before.
-            if (selectionDialog.GetCategoryValue() != UiStrings.Empty)
+            if (selectionDialog.GetDomainText() != UiStrings.Empty)
             {
-                currentSource = selectionDialog.GetCategoryValue();//get category text
-                state = selectionDialog.GetItemValue();
+                currentSource = selectionDialog.GetDomainText();//get category text
+                state = selectionDialog.GetMenuText();
                 if (state != String.Empty)
                 {
-                    postcodes = selectionDialog.GetCheckedItems();
+                    postcodes = selectionDialog.GetCheckedSubMenus();
                 }
             }
 
-            if (selectionDialog.GetInputText().Trim() != "")
+            if (selectionDialog.GetCategoryText().Trim() != "")
             {
-                city = selectionDialog.GetInputText().Trim();
+                city = selectionDialog.GetCategoryText().Trim();
             }
 
-            // A category is looked up from the common info database only when options.Mode is
+            // A category is looked up from the common info database only when options.ExtraKeywords is
             // empty and the footer option is checked. A failed lookup leaves the category empty.
-            if (String.IsNullOrEmpty(options.Mode.Trim()))
+            if (String.IsNullOrEmpty(options.ExtraKeywords.Trim()))
             {
-                if (selectionDialog.IsFooterOptionChecked())
+                if (selectionDialog.IsAddDomainChecked())
                 {
                     try
                     {
@@ -489,14 +489,14 @@ public partial class CrawlerForm : Form
                 }
             }
 
-            // Each pasted line gives one row per category per postcode. With Mode "a!b", two
+            // Each pasted line gives one row per category per postcode. With ExtraKeywords "a!b", two
             // keywords and three postcodes the result is 2 × 2 × 3 = 12 rows, before duplicates
             // are removed.
             foreach (var keywordString in keywordStrings)
             {
-                if (!String.IsNullOrEmpty(options.Mode.Trim()))
+                if (!String.IsNullOrEmpty(options.ExtraKeywords.Trim()))
                 {
-                    foreach (var categoryString in options.Mode.Trim().Split('!'))
+                    foreach (var categoryString in options.ExtraKeywords.Trim().Split('!'))
                     {
                         if (postcodes != null)
                         {
@@ -505,7 +505,7 @@ public partial class CrawlerForm : Form
                                 // When the prefix option is on and the keyword has no leading or
                                 // trailing '*', "plumber" becomes "+plumber " with a trailing
                                 // space. Starred keywords are kept as typed.
-                                ListViewItem row = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                                ListViewItem row = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsQuotingEnabled() ? "+" + keywordString + " " : keywordString));
                                 row.SubItems.Add(categoryString.Trim());
                                 row.SubItems.Add(city);
                                 row.SubItems.Add(postcode.Trim());
@@ -522,7 +522,7 @@ public partial class CrawlerForm : Form
                             continue;
                         }
 
-                        ListViewItem rowWithoutPostcode = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                        ListViewItem rowWithoutPostcode = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsQuotingEnabled() ? "+" + keywordString + " " : keywordString));
                         rowWithoutPostcode.SubItems.Add(categoryString.Trim());
                         rowWithoutPostcode.SubItems.Add(city);
                         rowWithoutPostcode.SubItems.Add("");
@@ -535,13 +535,13 @@ public partial class CrawlerForm : Form
                 }
                 else
                 {
-                    // When Mode is empty, every row uses the single category looked up above, or
+                    // When ExtraKeywords is empty, every row uses the single category looked up above, or
                     // an empty category, in the category column.
                     if (postcodes != null)
                     {
                         foreach (var postcode in postcodes)
                         {
-                            ListViewItem row = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                            ListViewItem row = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsQuotingEnabled() ? "+" + keywordString + " " : keywordString));
                             row.SubItems.Add(category);
                             row.SubItems.Add(city);
                             row.SubItems.Add(postcode.Trim());
@@ -555,7 +555,7 @@ public partial class CrawlerForm : Form
                         continue;
                     }
 
-                    ListViewItem rowWithoutPostcode = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                    ListViewItem rowWithoutPostcode = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsQuotingEnabled() ? "+" + keywordString + " " : keywordString));
                     rowWithoutPostcode.SubItems.Add(category);
                     rowWithoutPostcode.SubItems.Add(city);
                     rowWithoutPostcode.SubItems.Add("");
@@ -601,9 +601,9 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            // A page request to options.Subtitle goes through the proxy under test. A proxy passes
+            // A page request to options.ProxyTestUrl goes through the proxy under test. A proxy passes
             // only if some response arrives within the 2 second timeout.
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(options.Subtitle);
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(options.ProxyTestUrl);
             request.Proxy = proxy;
             request.UserAgent = "Mozilla/5.0 (Windows NT 6.1; WOW64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/35.0.1916.114 Safari/537.36";
             request.Accept = "text/html, application/xhtml+xml, */*";
