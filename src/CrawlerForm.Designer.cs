@@ -204,10 +204,10 @@ public partial class CrawlerForm : Form
                         this.allContactsRadio.Location = location;
                         break;
                 }
-                int threadCharWidth = 12;
+                int statisticsCharWidth = 12;
                 using (Graphics graphics3 = this.CreateGraphics())
                 {
-                    threadCharWidth = (int)graphics3.MeasureString("S", this.threadLabel.Font).Width;
+                    statisticsCharWidth = (int)graphics3.MeasureString("S", this.elapsedCaption.Font).Width;
                 }
                 int height = this.logoBox.Height;
                 if (Resources.DXR.Height > height)
@@ -216,30 +216,30 @@ public partial class CrawlerForm : Form
                     this.logoBox.Height = height;
                     this.logoBox.Width = Resources.DXR.Width;
                 }
-                if (height < this.titleLabel.Height)
+                if (height < this.progressLabel.Height)
                 {
-                    height = this.titleLabel.Height;
+                    height = this.progressLabel.Height;
                 }
                 if (height < this.stopButton.Height)
                 {
                     height = this.stopButton.Height;
                 }
                 this.pauseResumeButton.Width = (this.stopButton.Width = charWidth * 8);
-                this.ProgressPanel.Width = this.logoBox.Width + this.titleLabel.Width + this.stopButton.Width + this.pauseResumeButton.Width;
+                this.ProgressPanel.Width = this.logoBox.Width + this.progressLabel.Width + this.stopButton.Width + this.pauseResumeButton.Width;
                 this.ProgressPanel.Height = height;
                 location = this.logoBox.Location;
                 location.Y = this.ProgressPanel.Height / 2 - this.logoBox.Height / 2;
                 location.X = 0;
                 this.logoBox.Location = location;
-                location = this.titleLabel.Location;
-                location.Y = (this.ProgressPanel.Height - this.titleLabel.Height) / 2;
+                location = this.progressLabel.Location;
+                location.Y = (this.ProgressPanel.Height - this.progressLabel.Height) / 2;
                 location.X = this.logoBox.Width;
-                this.titleLabel.Location = location;
+                this.progressLabel.Location = location;
                 this.pauseResumeButton.Height = (this.stopButton.Height = this.ProgressPanel.Height);
                 location = this.stopButton.Location;
                 location.Y = -1;
-                location2 = this.titleLabel.Location;
-                location.X = location2.X + this.titleLabel.Width;
+                location2 = this.progressLabel.Location;
+                location.X = location2.X + this.progressLabel.Width;
                 this.stopButton.Location = location;
                 location = this.pauseResumeButton.Location;
                 location.Y = -1;
@@ -258,7 +258,7 @@ public partial class CrawlerForm : Form
                 this.statusLabel.Height = statusCharHeight * 2 + 4;
                 this.statisticsPanel.Height = (this.gridPanel.Height = this.gridPanel.Parent.Height);
                 this.gridPanel.Parent.Width = this.ClientRectangle.Width;
-                this.statisticsPanel.Width = threadCharWidth * 25;
+                this.statisticsPanel.Width = statisticsCharWidth * 25;
                 this.gridPanel.Width = this.gridPanel.Parent.Width - this.statisticsPanel.Width;
                 location = this.statisticsPanel.Location;
                 location2 = this.gridPanel.Location;
@@ -371,14 +371,14 @@ public partial class CrawlerForm : Form
                 location2 = this.logHeaderPanel.Location;
                 location.X = location2.X + this.logHeaderPanel.Width - this.openLogButton.Width;
                 this.openLogButton.Location = location;
-                location = this.threadLabel.Location;
+                location = this.elapsedCaption.Location;
                 location2 = this.logHeaderPanel.Location;
                 location.Y = location2.Y + this.logHeaderPanel.Height + 8;
                 location.X = 10;
-                this.threadLabel.Location = location;
+                this.elapsedCaption.Location = location;
                 location = this.memoryLabel.Location;
-                location2 = this.threadLabel.Location;
-                location.Y = location2.Y + this.threadLabel.Height + 8;
+                location2 = this.elapsedCaption.Location;
+                location.Y = location2.Y + this.elapsedCaption.Height + 8;
                 location.X = 10;
                 this.memoryLabel.Location = location;
                 location = this.queueLabel.Location;
@@ -432,18 +432,12 @@ public partial class CrawlerForm : Form
                 this.axisLabel.Location = location;
                 if (this.filterButtons.Count > 0)
                 {
-                    this.LogTextBox.Height = this.statusBarPanel.Height;
-                    location = this.LogTextBox.Location;
-                    TextBox textBox = this.LogTextBox;
-                    int width = this.statusBarPanel.Width;
-                    location2 = this.filterButtons[this.filterButtons.Count - 1].Location;
-                    int x2 = location2.X;
-                    textBox.Width = width - (x2 + this.filterButtons[this.filterButtons.Count - 1].Width + this.elapsedTimeLabel.Width + this.filterButtons.Count);
-                    location2 = this.filterButtons[this.filterButtons.Count - 1].Location;
-                    int x3 = location2.X;
-                    location.X = x3 + this.filterButtons[this.filterButtons.Count - 1].Width + 2;
+                    this.statusTextBox.Height = this.statusBarPanel.Height;
+                    location = this.statusTextBox.Location;
+                    this.statusTextBox.Width = this.statusBarPanel.Width - (this.filterButtons[this.filterButtons.Count - 1].Location.X + this.filterButtons[this.filterButtons.Count - 1].Width + this.elapsedTimeLabel.Width + this.filterButtons.Count);
+                    location.X = this.filterButtons[this.filterButtons.Count - 1].Location.X + this.filterButtons[this.filterButtons.Count - 1].Width + 2;
                     location.Y = -1;
-                    this.LogTextBox.Location = location;
+                    this.statusTextBox.Location = location;
                 }
                 location = this.noInternetLabel.Location;
                 location.Y = (this.statusBarPanel.Height - this.noInternetLabel.Height) / 2;
@@ -612,9 +606,9 @@ public partial class CrawlerForm : Form
         }
     }
 
-    private void ShowLogMessage(string title, string message, CrawlerForm.MessageKind kind = CrawlerForm.MessageKind.NORMALMESSAGE)
+    private void ShowLogMessage(string title, string message, MessageKind kind = MessageKind.NORMALMESSAGE)
     {
-        CrawlerForm.LogEntryWriter entry = new CrawlerForm.LogEntryWriter();
+        LogEntryWriter entry = new LogEntryWriter();
         entry.Owner = this;
         entry.Level = kind;
         entry.Title = title;
@@ -644,7 +638,7 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            CrawlerForm.ElapsedUpdater updater = new CrawlerForm.ElapsedUpdater();
+            ElapsedUpdater updater = new ElapsedUpdater();
             updater.Owner = this;
             if (this.CheckRunning(false))
             {
@@ -672,8 +666,8 @@ public partial class CrawlerForm : Form
                                 this.noInternetLabel.Visible = true;
                             }));
                             this.elapsedTimeLabel.Invoke(new MethodInvoker(() => {
-                                this.titleLabel.BringToFront();
-                                this.titleLabel.Text = UiStrings.NoInternetText;
+                                this.progressLabel.BringToFront();
+                                this.progressLabel.Text = UiStrings.NoInternetText;
                             }));
                         }
                     }
@@ -691,7 +685,7 @@ public partial class CrawlerForm : Form
                             this.noInternetLabel.Visible = false;
                         }));
                         this.elapsedTimeLabel.Invoke(new MethodInvoker(() => {
-                            this.titleLabel.Text = UiStrings.ConnectionRestoredText;
+                            this.progressLabel.Text = UiStrings.ConnectionRestoredText;
                         }));
                     }
                 }

@@ -53,8 +53,8 @@ public partial class CrawlerForm : Form
 				cleanedText = RemovedTerms.Aggregate(cleanedText, DelegateCache.FilterPredicates.ApplyLine);
 			}
 			content = HttpUtility.HtmlDecode(cleanedText).Replace(UiStrings.ZeroWidthSpace, "");
-			// FilterSections runs only when PhoneRemoveCss or PhoneRemoveScripts is set, and both flags are passed
-			// so it can decide which sections to keep.
+			// RemoveStylesAndScripts runs only when PhoneRemoveCss or PhoneRemoveScripts is set, and
+			// both flags are passed so it can decide which sections to keep.
 			string input = (!options.PhoneRemoveCss && !options.PhoneRemoveScripts) ? content : RemoveStylesAndScripts(content, options.PhoneRemoveCss, options.PhoneRemoveScripts);
 			input = (options.PhoneRemoveEntities ? StripSecondPattern(input) : StripFirstPattern(input));
 			// The matches are copied into an array so LINQ can filter them; the regex runs twice
@@ -132,16 +132,16 @@ public partial class CrawlerForm : Form
 									select splitPhone).GetEnumerator())
 										while (enumerator.MoveNext())
 										{
-											SplitPart2 part = new SplitPart2();
+											SplitPart part = new SplitPart();
 											part.Text = enumerator.Current;
 											// When TickedDatePatterns has entries, halves that
 											// IsDateLike accepts are dropped.
 											if (!options.TickedDatePatterns.Any() || !IsDateLike(part.Text))
 											{
 												// With RequiredNumberTerms set, a half must match
-												// LeadingPlusPattern or satisfy IsUrlMatch against
+												// LeadingPlusPattern or satisfy ContainsRequiredTerm against
 												// some entry.
-												if (RequiredNumberTerms.Count > 0 && !Regex.Match(part.Text, UiStrings.LeadingPlusPattern).Success && !RequiredNumberTerms.Any(part.IsUrlMatch))
+												if (RequiredNumberTerms.Count > 0 && !Regex.Match(part.Text, UiStrings.LeadingPlusPattern).Success && !RequiredNumberTerms.Any(part.ContainsRequiredTerm))
 												{
 													continue;
 												}
@@ -172,7 +172,7 @@ public partial class CrawlerForm : Form
 								{
 									// In-range pieces pass the same URL, word-list and shadow
 									// checks, then are added whole.
-									if (RequiredNumberTerms.Count > 0 && !Regex.Match(candidate.Text, UiStrings.LeadingPlusPattern).Success && !RequiredNumberTerms.Any(candidate.IsSplitUrlMatch))
+									if (RequiredNumberTerms.Count > 0 && !Regex.Match(candidate.Text, UiStrings.LeadingPlusPattern).Success && !RequiredNumberTerms.Any(candidate.ContainsRequiredTermWhole))
 									{
 										continue;
 									}
@@ -192,7 +192,7 @@ public partial class CrawlerForm : Form
 							// check when RequiredNumberTerms is set.
 							if (Regex.Match(scan.Matches[scan.Index].Groups[0].Value, DatePattern).Success
 								&& (!options.TickedDatePatterns.Any() || !IsDateLike(scan.Matches[scan.Index].Groups[0].Value))
-								&& (RequiredNumberTerms.Count <= 0 || Regex.Match(candidate.Text, UiStrings.LeadingPlusPattern).Success || RequiredNumberTerms.Any(candidate.IsUrlMatch)))
+								&& (RequiredNumberTerms.Count <= 0 || Regex.Match(candidate.Text, UiStrings.LeadingPlusPattern).Success || RequiredNumberTerms.Any(candidate.ContainsRequiredTerm)))
 							{
 								string strippedValue = Regex.Replace(candidate.Text.Trim(), UiStrings.NonDialCharPattern, "");
 								if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0 || IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) && (!options.RequireFilterWord || matched))
@@ -276,7 +276,7 @@ public partial class CrawlerForm : Form
 			for (scan.Index = 0; scan.Index < scan.Matches.Count; scan.Index++)
 			{
 				string address = scan.Matches[scan.Index].Groups[0].Value.ToLower();
-				if (!IsValidMailLink(address))
+				if (!IsValidMailAddress(address))
 				{
 					continue;
 				}
@@ -402,7 +402,7 @@ public partial class CrawlerForm : Form
 	/// caps the length after it. The domain must also pass IsValidUrl. An address without '@', or
 	/// one that throws, is accepted.
 	/// </summary>
-	private bool IsValidMailLink(string address)
+	private bool IsValidMailAddress(string address)
 	{
 		try
 		{

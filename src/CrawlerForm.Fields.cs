@@ -47,7 +47,7 @@ public partial class CrawlerForm : Form
 	private List<string> PhonePatterns = new List<string>();
 	private List<string> AtTerms;
 	private List<string> DotTerms;
-	private List<string> PatternList;
+	private List<string> KeywordColumnTerms;
 	private List<string> RegexFilters;
 	private List<string> RequiredPageTerms;
 	private List<string> replacementKeys = new List<string>();
@@ -140,7 +140,7 @@ public partial class CrawlerForm : Form
 	private TabPage urlListTabPage;
 	private TabPage filesTabPage;
 	private Label statusLabel;
-	private Label titleLabel;
+	private Label progressLabel;
 	private Label countryLabel;
 	private Label depthCaption;
 	private Label crawlThreadsCaption;
@@ -158,7 +158,7 @@ public partial class CrawlerForm : Form
 	private Label queuedCaption;
 	private Label linksCaption;
 	private Label logCaption;
-	private Label threadLabel;
+	private Label elapsedCaption;
 	private Label memoryLabel;
 	private Label queueLabel;
 	private Label versionCaption;
@@ -211,7 +211,7 @@ public partial class CrawlerForm : Form
 	private ListView fileList;
 	private DataGridView resultGrid;
 	private TextBox urlInputBox;
-	private TextBox LogTextBox;
+	private TextBox statusTextBox;
 	private RichTextBox keywordInputBox;
 	private PictureBox logoBox;
 	private MenuStrip mainMenu;

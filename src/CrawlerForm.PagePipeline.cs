@@ -297,14 +297,14 @@ public partial class CrawlerForm : Form
 			if (RegexFilters != null && RegexFilters.Count > 0)
 			{
 				// With RegexFilters set, a page needs at least one of its terms and, when
-				// PatternList is also set, at least one PatternList term. Failing either check
-				// drops the page.
-				if (!RegexFilters.Any((string term) => content.Contains(term.ToLower())) || (PatternList != null && PatternList.Count > 0 && !PatternList.Any((string term) => content.Contains(term.ToLower()))))
+				// KeywordColumnTerms is also set, at least one KeywordColumnTerms term. Failing
+				// either check drops the page.
+				if (!RegexFilters.Any((string term) => content.Contains(term.ToLower())) || (KeywordColumnTerms != null && KeywordColumnTerms.Count > 0 && !KeywordColumnTerms.Any((string term) => content.Contains(term.ToLower()))))
 				{
 					return;
 				}
 			}
-			else if (PatternList != null && PatternList.Count > 0 && !PatternList.Any((string term) => content.Contains(term.ToLower())))
+			else if (KeywordColumnTerms != null && KeywordColumnTerms.Count > 0 && !KeywordColumnTerms.Any((string term) => content.Contains(term.ToLower())))
 			{
 				return;
 			}
@@ -457,12 +457,12 @@ public partial class CrawlerForm : Form
 			pagesCountLabel.Invoke(new MethodInvoker(delegate
 			{
 				PageCounter++;
-				pagesCountLabel.Text = PageCounter.ToString() + "";
+				pagesCountLabel.Text = PageCounter.ToString();
 			}));
 			domainsCountLabel.Invoke(new MethodInvoker(delegate
 			{
 				processedCount++;
-				domainsCountLabel.Text = processedCount.ToString() + "";
+				domainsCountLabel.Text = processedCount.ToString();
 			}));
 		}
 		catch (Exception ex)
@@ -570,7 +570,7 @@ public partial class CrawlerForm : Form
 			// threads. The count is read outside the lock.
 			Invoke(new MethodInvoker(delegate
 			{
-				queuedCountLabel.Text = pendingPageTexts.Count.ToString() + "";
+				queuedCountLabel.Text = pendingPageTexts.Count.ToString();
 			}));
 		}
 		catch (Exception ex)
@@ -589,7 +589,7 @@ public partial class CrawlerForm : Form
 			Invoke(new MethodInvoker(delegate
 			{
 				PageCounter++;
-				crawledCountLabel.Text = PageCounter.ToString() + "";
+				crawledCountLabel.Text = PageCounter.ToString();
 			}));
 		}
 		catch
@@ -800,9 +800,9 @@ public partial class CrawlerForm : Form
 							continue;
 						}
 						ReportCrawling(url);
-						LogTextBox.Invoke(new MethodInvoker(delegate
+						statusTextBox.Invoke(new MethodInvoker(delegate
 						{
-							LogTextBox.Text = url;
+							statusTextBox.Text = url;
 						}));
 						crawledPage.bBrowserPageLoadingStarted = true;
 						// Because browserLock is held, no other caller of this method can run

@@ -69,7 +69,7 @@ public partial class CrawlerForm : Form
                 catch
                 {
                 }
-                LogTextBox.Invoke(new MethodInvoker(() => { LogTextBox.Visible = false; }));
+                statusTextBox.Invoke(new MethodInvoker(() => { statusTextBox.Visible = false; }));
                 PageCounter = 0;
                 // The writer is nulled after closing, so CompleteStop later sees null and does not
                 // close it a second time.
@@ -177,7 +177,7 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Shows or hides ProgressPanel and LogTextBox together, and acts only when the panel's
+    /// Shows or hides ProgressPanel and statusTextBox together, and acts only when the panel's
     /// visibility would actually change. Repeated calls therefore do nothing except the
     /// statusBarPanel refresh, which always runs.
     /// </summary>
@@ -190,7 +190,7 @@ public partial class CrawlerForm : Form
                 if (ProgressPanel.Visible)
                 {
                     ProgressPanel.Invoke(new MethodInvoker(() => { ProgressPanel.Visible = false; }));
-                    LogTextBox.Invoke(new MethodInvoker(() => { LogTextBox.Visible = false; }));
+                    statusTextBox.Invoke(new MethodInvoker(() => { statusTextBox.Visible = false; }));
                 }
             }
             else if (!ProgressPanel.Visible)
@@ -198,7 +198,7 @@ public partial class CrawlerForm : Form
                 ProgressPanel.Invoke(new MethodInvoker(() => { ProgressPanel.Visible = true; }));
                 // Bringing the panel to the front keeps it above the tab contents it overlays.
                 ProgressPanel.Invoke(new MethodInvoker(() => { ProgressPanel.BringToFront(); }));
-                LogTextBox.Invoke(new MethodInvoker(() => { LogTextBox.Visible = true; }));
+                statusTextBox.Invoke(new MethodInvoker(() => { statusTextBox.Visible = true; }));
                 this.Refresh();
             }
             statusBarPanel.Refresh();
@@ -401,21 +401,21 @@ public partial class CrawlerForm : Form
     /// <summary>
     /// Sets stoppedFromBrowser first, so FinishStop skips its first SaveProgress call. It then runs
     /// stopper.ShowStoppingStatus on the UI thread, hard-stops the crawler and runs FinishStop.
-    /// stopper.FreeBrowserJob runs only when bbrowserStop is true. The form and browserID are stored on the BrowserStopper before its delegates run,
-    /// and all exceptions are swallowed.
+    /// stopper.FreeBrowserJob runs only when freeBrowserJob is true. The form and jobIndex are
+    /// stored on the BrowserStopper before its delegates run, and all exceptions are swallowed.
     /// </summary>
-    public void StopCrawlFromBrowser(int browserID, bool bbrowserStop)
+    public void StopCrawlFromBrowser(int jobIndex, bool freeBrowserJob)
     {
         BrowserStopper stopper = new BrowserStopper();
         stopper.Owner = this;
-        stopper.BrowserIndex = browserID;
+        stopper.BrowserIndex = jobIndex;
         try
         {
             stoppedFromBrowser = true;
             this.Invoke(new MethodInvoker(stopper.ShowStoppingStatus));
             crawler.HardStop();
             FinishStop();
-            if (bbrowserStop)
+            if (freeBrowserJob)
             {
                 this.Invoke(new MethodInvoker(stopper.FreeBrowserJob));
             }
@@ -429,11 +429,11 @@ public partial class CrawlerForm : Form
     /// Puts the browser id, the flag (false by default) and the form on a CaptchaNotifier, then
     /// runs its RecordCaptcha on the UI thread. Failures are ignored.
     /// </summary>
-    public void NotifyCaptcha(int browserID, bool bCaptchaAppearedNow = false)
+    public void NotifyCaptcha(int jobIndex, bool captchaAppeared = false)
     {
         CaptchaNotifier notifier = new CaptchaNotifier();
-        notifier.Appeared = bCaptchaAppearedNow;
-        notifier.BrowserIndex = browserID;
+        notifier.Appeared = captchaAppeared;
+        notifier.BrowserIndex = jobIndex;
         notifier.Owner = this;
         try
         {
@@ -533,15 +533,15 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            string text = pauseResumeButton.Text;
-            if (text == UiStrings.ResumeButtonText)
+            string buttonText = pauseResumeButton.Text;
+            if (buttonText == UiStrings.ResumeButtonText)
             {
                 if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Suspended)
                 {
                     ResumeCrawl();
                 }
             }
-            else if (text == UiStrings.PauseButtonText)
+            else if (buttonText == UiStrings.PauseButtonText)
             {
                 if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Running || (crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.WaitSleepJoin)
                 {
@@ -600,8 +600,8 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// The message travels on a StatusUpdater whose ShowMessage runs through LogTextBox.Invoke, so
-    /// this can be called from crawler threads.
+    /// The message travels on a StatusUpdater whose ShowMessage runs through statusTextBox.Invoke,
+    /// so this can be called from crawler threads.
     /// </summary>
     private void ShowStatus(string message)
     {
@@ -610,7 +610,7 @@ public partial class CrawlerForm : Form
         updater.Message = message;
         try
         {
-            LogTextBox.Invoke(new MethodInvoker(updater.ShowMessage));
+            statusTextBox.Invoke(new MethodInvoker(updater.ShowMessage));
         }
         catch (Exception ex)
         {
@@ -713,31 +713,31 @@ public partial class CrawlerForm : Form
 
     /// <summary>
     /// Picks one of three patterns from the two flags and removes every match, ignoring case and
-    /// letting '.' match newlines. A regex failure returns the HTML unchanged.
+    /// letting '.' match newlines. A regex failure returns the html unchanged.
     /// </summary>
-    public string RemoveStylesAndScripts(string HTML, bool bRemoveCSS, bool bRemoveJS)
+    public string RemoveStylesAndScripts(string html, bool removeCss, bool removeScripts)
     {
         try
         {
             string pattern = "";
-            if (bRemoveCSS & bRemoveJS)
+            if (removeCss & removeScripts)
             {
                 pattern = UiStrings.StyleAndScriptPattern;
             }
-            else if (bRemoveJS)
+            else if (removeScripts)
             {
                 pattern = UiStrings.ScriptPattern;
             }
-            else if (bRemoveCSS)
+            else if (removeCss)
             {
                 pattern = UiStrings.StylePattern;
             }
-            return Regex.Replace(HTML, pattern, "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            return Regex.Replace(html, pattern, "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         }
         catch (Exception)
         {
         }
-        return HTML;
+        return html;
     }
 
     /// <summary>
