@@ -41,9 +41,10 @@ namespace LorbeRen
                     if (System.IO.File.Exists(path))
                     {
                         // Only the first non-blank line that parses is used; the break below stops
-                        // the loop after it. SaveData writes lblQueueValue;lblWaitingValue;lblPagesCrawledValue;lblContactsValue;lblUrlsFoundValue. A line with fewer than
-                        // five ';' fields throws on stats[4], lands in the empty catch, and the next
-                        // line is tried.
+                        // the loop after it. SaveData writes
+                        // lblQueueValue;lblWaitingValue;lblPagesCrawledValue;lblContactsValue;lblUrlsFoundValue.
+                        // A line with fewer than five ';' fields throws on stats[4], lands in the
+                        // empty catch, and the next line is tried.
                         foreach (var line in System.IO.File.ReadLines(path).Where(x => !string.IsNullOrWhiteSpace(x)))
                         {
                             try
@@ -207,8 +208,8 @@ namespace LorbeRen
                     return;
                 }
 
-                // gridWriter and linksWriter are closed and cleared before the files are truncated, because
-                // FileMode.Create on a file another stream still holds open would fail.
+                // gridWriter and linksWriter are closed and cleared before the files are truncated,
+                // because FileMode.Create on a file another stream still holds open would fail.
                 if (gridWriter != null)
                 {
                     gridWriter.Close();

@@ -328,8 +328,8 @@ namespace LorbeRen
         {
             try
             {
-                // Runs on mainToolStrip's UI thread, so this can be called from worker threads. Errors, for
-                // example when the form is already disposed, are ignored.
+                // Runs on mainToolStrip's UI thread, so this can be called from worker threads.
+                // Errors, for example when the form is already disposed, are ignored.
                 mainToolStrip.Invoke(new MethodInvoker(delegate
                 {
                     startSearch.Enabled = enable;
@@ -508,8 +508,8 @@ namespace LorbeRen
         {
             if (MessageBox.Show("Would you like to clear the history of crawled pages?" + Environment.NewLine + Environment.NewLine + "Note:- If you clear crawled pages history then already crawled pages will again be crawled on your new search.", "Top Lead Extractor ", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                // Dropping visitedUrls and pendingPages makes pages that were already visited eligible to be
-                // crawled again.
+                // Dropping visitedUrls and pendingPages makes pages that were already visited
+                // eligible to be crawled again.
                 visitedUrls = new ConcurrentDictionary<string, object>();
                 pendingPages = null;
             }
@@ -618,8 +618,8 @@ namespace LorbeRen
                 {
                     return;
                 }
-                // gridSaveRunning guards against overlapping runs. It must be reset on every exit path, which
-                // is why the catch clears it too.
+                // gridSaveRunning guards against overlapping runs. It must be reset on every exit
+                // path, which is why the catch clears it too.
                 if (gridSaveRunning)
                 {
                     return;
@@ -629,16 +629,17 @@ namespace LorbeRen
                 {
                     gridWriter = new StreamWriter(File.Open(GetTempFilePath("GridData.csv"), FileMode.Append), Encoding.UTF8);
                 }
-                // If File.Open fails it throws, so this null branch returns with gridSaveRunning still set.
+                // If File.Open fails it throws, so this null branch returns with gridSaveRunning
+                // still set.
                 if (gridWriter == null)
                 {
                     return;
                 }
                 var stringBuilder = new StringBuilder();
                 var pending = 0;
-                // autoSavedRowCount marks the first grid row not yet written, so each autosave appends only new
-                // rows to GridData.csv. After the loop it moves forward to the current end, not
-                // counting the new-entry row.
+                // autoSavedRowCount marks the first grid row not yet written, so each autosave
+                // appends only new rows to GridData.csv. After the loop it moves forward to the
+                // current end, not counting the new-entry row.
                 for (var i = autoSavedRowCount; i < dataGridView.Rows.Count - 1; i++)
                 {
                     if (dataGridView.Rows[i].Cells[0].Value != null)

@@ -28,9 +28,9 @@ namespace LorbeRen
             {
                 var text = StripHTML(content);
 
-                // Builds one pattern per prefix in aimPatterns, followed by a run of Utils.validchars, and
-                // tries each pattern against the tag-stripped text. Matches shorter than 5
-                // characters, before or after TrimNonAlphanumeric, are dropped.
+                // Builds one pattern per prefix in aimPatterns, followed by a run of
+                // Utils.validchars, and tries each pattern against the tag-stripped text. Matches
+                // shorter than 5 characters, before or after TrimNonAlphanumeric, are dropped.
                 foreach (var matches in aimPatterns.Select(w => Regex.Matches(text, @w + @"[" + Utils.validchars + "]+", RegexOptions.IgnoreCase)))
                 {
                     for (int i = 0; i < matches.Count; i++)
@@ -78,8 +78,9 @@ namespace LorbeRen
         }
         /// <summary>
         /// Extracts contacts from one crawled page and updates the counters. Returns early when
-        /// kj() is set, when bb is set, when the address contains any entry of skipUrlList, or when keyword
-        /// filter pageMustContain is non-empty and the page contains none of its words (case-insensitive).
+        /// kj() is set, when bb is set, when the address contains any entry of skipUrlList, or when
+        /// keyword filter pageMustContain is non-empty and the page contains none of its words
+        /// (case-insensitive).
         /// </summary>
         void ProcessPage(string content, string address)
         {
@@ -324,9 +325,9 @@ namespace LorbeRen
                         takenAddress = null;
                     }
                     lblWaitingValue.Invoke(new MethodInvoker(() => lblWaitingValue.Text = queuedContents.Count + ""));
-                    // Backpressure on the crawler with hysteresis flag crawlerUnpaused. More than 20 queued
-                    // pages pauses the crawler once, and fewer than 20 resumes it once. At exactly
-                    // 20 neither branch runs, so the previous state is kept.
+                    // Backpressure on the crawler with hysteresis flag crawlerUnpaused. More than
+                    // 20 queued pages pauses the crawler once, and fewer than 20 resumes it once.
+                    // At exactly 20 neither branch runs, so the previous state is kept.
                     if(queuedContents.Count > 20 && crawlerUnpaused)
                     {
                         crawlerUnpaused = false;
@@ -363,8 +364,8 @@ namespace LorbeRen
             pendingPages = e._pagesToCrawl;
         }
         /// <summary>
-        /// When the crawl stops, each backed-up link that never completed is put back on pendingPages;
-        /// pages already in visitedUrls are skipped to avoid re-crawling them.
+        /// When the crawl stops, each backed-up link that never completed is put back on
+        /// pendingPages; pages already in visitedUrls are skipped to avoid re-crawling them.
         /// </summary>
         private static void crawler_BackupLinksOnStop(object sender, Abot.Crawler.MyBackupLinksOnStopArg e)
         {
@@ -439,8 +440,8 @@ namespace LorbeRen
             }
         }
         /// <summary>
-        /// Splits the results grid into thirds of its width with fixed offsets. It also hides pnlLinks
-        /// when pnlFooter is narrower than 850 pixels.
+        /// Splits the results grid into thirds of its width with fixed offsets. It also hides
+        /// pnlLinks when pnlFooter is narrower than 850 pixels.
         /// </summary>
         void FitColumns()
         {
@@ -470,8 +471,8 @@ namespace LorbeRen
             }
         }
         /// <summary>
-        /// Moves chkKeepLastQueue down 10 pixels when the extra fields are shown and back up when they are
-        /// hidden. Calls must alternate, or chkKeepLastQueue drifts.
+        /// Moves chkKeepLastQueue down 10 pixels when the extra fields are shown and back up when
+        /// they are hidden. Calls must alternate, or chkKeepLastQueue drifts.
         /// </summary>
         void ShowLinkOptions(bool visible = true)
         {
@@ -493,8 +494,8 @@ namespace LorbeRen
         }
         /// <summary>
         /// Runs only while the crawl is active. It updates the elapsed time label, then suspends
-        /// worker crawlThread when IsInternetAvailable returns 0. It resumes crawlThread only if it is suspended and
-        /// pause is not set, so a deliberate pause is not undone.
+        /// worker crawlThread when IsInternetAvailable returns 0. It resumes crawlThread only if it
+        /// is suspended and pause is not set, so a deliberate pause is not undone.
         /// </summary>
         void UpdateElapsedTime()
         {
@@ -540,8 +541,8 @@ namespace LorbeRen
         #endregion
         #region utils
         /// <summary>
-        /// Thread-safe read of the running flag crawlRunning under lock runningLock. Passing true clears it first,
-        /// which makes every loop that polls IsRunning() wind down.
+        /// Thread-safe read of the running flag crawlRunning under lock runningLock. Passing true
+        /// clears it first, which makes every loop that polls IsRunning() wind down.
         /// </summary>
         private bool IsRunning(bool stop = false)
         {
@@ -654,9 +655,9 @@ namespace LorbeRen
             }
         }
         /// <summary>
-        /// Does nothing unless pbBusy is visible. Otherwise it centres and shows the lblStoppingNotice overlay, stops
-        /// the crawler, and finishes the shutdown on a separate thread so the caller is not
-        /// blocked.
+        /// Does nothing unless pbBusy is visible. Otherwise it centres and shows the
+        /// lblStoppingNotice overlay, stops the crawler, and finishes the shutdown on a separate
+        /// thread so the caller is not blocked.
         /// </summary>
         void StopCrawl()
         {

@@ -20,8 +20,8 @@ namespace LorbeRen
 	{
 		/// <summary>
 		/// Start handler. It checks the input for the selected tab, rebuilds every filter list from
-		/// the settings in autoSettings, then starts the crawl, worker and ip threads. Each early return
-		/// happens before any thread starts, so a rejected start leaves no work running.
+		/// the settings in autoSettings, then starts the crawl, worker and ip threads. Each early
+		/// return happens before any thread starts, so a rejected start leaves no work running.
 		/// </summary>
 		private void StartSearch(object sender, EventArgs e)
 		{
@@ -142,8 +142,8 @@ namespace LorbeRen
 				for (int i = 0; i < lvKeywords.Items.Count; i++)
 				{
 					// The keywords are joined, each ended by a line break, into a key that is
-					// compared with lastKeywords. For example, "a" and "b" give "a\nb\n", unlike the single
-					// keyword "ab".
+					// compared with lastKeywords. For example, "a" and "b" give "a\nb\n", unlike
+					// the single keyword "ab".
 					keywords += lvKeywords.Items[i].SubItems[0].Text + "\n";
 				}
 				isSearchEngineEmailCrawling = true;
@@ -167,8 +167,8 @@ namespace LorbeRen
 				MessageBox.Show("URL List is empty.");
 				return;
 			}
-			// This pattern accepts text with at least minDigits digits and any non-digits between them.
-			// With minDigits = 7, "(555) 123-4567" matches and "12-34" does not.
+			// This pattern accepts text with at least minDigits digits and any non-digits between
+			// them. With minDigits = 7, "(555) 123-4567" matches and "12-34" does not.
 			this.REGEX_PHONE = "^\\D*(?:\\d\\D*){" + this.minDigits + ",}$";
 			if (!pbBusy.Visible)
 			{
@@ -327,13 +327,13 @@ namespace LorbeRen
 					foreach (string uri in uriList.Where(item => item.Trim().Length > 0))
 					{
 						object removed;
-						// The start URLs are taken out of visitedUrls so that a resumed history does not
-						// skip the pages the user asked for.
+						// The start URLs are taken out of visitedUrls so that a resumed history
+						// does not skip the pages the user asked for.
 						visitedUrls.TryRemove(uri, out removed);
 					}
-					// The previous queue pendingPages is offered for reuse only when the same tab runs
-					// again. On tab 0 the user is asked only when the keyword string differs from
-					// the last run. For crawlScope value 3 the queue is always dropped.
+					// The previous queue pendingPages is offered for reuse only when the same tab
+					// runs again. On tab 0 the user is asked only when the keyword string differs
+					// from the last run. For crawlScope value 3 the queue is always dropped.
 					if (lastTabIndex == tabIndex)
 					{
 						switch (tabSources.SelectedIndex)
@@ -413,9 +413,9 @@ namespace LorbeRen
 				{
 					threads = Convert.ToInt32(cb_TaskThreads.SelectedItem);
 				}
-				// ProcessQueuedPages workers are started as half the selected count, rounded down, with at least
-				// one. For example, 5 starts 2 threads and 1 starts 1. ThreadCount counts them
-				// until they end.
+				// ProcessQueuedPages workers are started as half the selected count, rounded down,
+				// with at least one. For example, 5 starts 2 threads and 1 starts 1. ThreadCount
+				// counts them until they end.
 				if (threads >= 2)
 				{
 					for (int j = 0; j < threads / 2; j++)
@@ -445,8 +445,8 @@ namespace LorbeRen
 		}
 
 		/// <summary>
-		/// Maps a contact kind to its flag in options. bAll enables every kind. Any kind above 8 has no
-		/// flag, so it is true only through bAll.
+		/// Maps a contact kind to its flag in options. bAll enables every kind. Any kind above 8
+		/// has no flag, so it is true only through bAll.
 		/// </summary>
 		private bool IsKindExported(int kind)
 		{
