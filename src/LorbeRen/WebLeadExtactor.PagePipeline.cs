@@ -21,7 +21,7 @@ namespace LorbeRen
 {
     public partial class WebLeadExtactor : Form
     {
-        #region new methods
+        #region page pipeline
         void ExtractAimNames(string content, string title, string address)
         {
             try
