@@ -199,8 +199,8 @@ namespace LorbeRen
 				this.countryCodes.Clear();
 			}
 			// Code lists also treat spaces as separators, so a single code cannot contain a space.
-			string[] countryCodes = Regex.Replace(this.autoSettings.CountryCodes, "\\t| |\\n|\\r", "\r").Split('\r');
-			foreach (string code in countryCodes.Where(item => item.Trim().Length > 0))
+			string[] countryCodeEntries = Regex.Replace(this.autoSettings.CountryCodes, "\\t| |\\n|\\r", "\r").Split('\r');
+			foreach (string code in countryCodeEntries.Where(item => item.Trim().Length > 0))
 			{
 				this.countryCodes.Add(code.Trim());
 			}
@@ -208,8 +208,8 @@ namespace LorbeRen
 			{
 				this.mobileCodes.Clear();
 			}
-			string[] mobileCodes = Regex.Replace(this.autoSettings.MobileCodes, "\\t| |\\n|\\r", "\r").Split('\r');
-			foreach (string code in mobileCodes.Where(item => item.Trim().Length > 0))
+			string[] mobileCodeEntries = Regex.Replace(this.autoSettings.MobileCodes, "\\t| |\\n|\\r", "\r").Split('\r');
+			foreach (string code in mobileCodeEntries.Where(item => item.Trim().Length > 0))
 			{
 				this.mobileCodes.Add(code.Trim());
 			}
@@ -217,8 +217,8 @@ namespace LorbeRen
 			{
 				this.landlineCodes.Clear();
 			}
-			string[] landlineCodes = Regex.Replace(this.autoSettings.LandlineCodes, "\\t| |\\n|\\r", "\r").Split('\r');
-			foreach (string code in landlineCodes.Where(item => item.Trim().Length > 0))
+			string[] landlineCodeEntries = Regex.Replace(this.autoSettings.LandlineCodes, "\\t| |\\n|\\r", "\r").Split('\r');
+			foreach (string code in landlineCodeEntries.Where(item => item.Trim().Length > 0))
 			{
 				this.landlineCodes.Add(code.Trim());
 			}
@@ -294,15 +294,15 @@ namespace LorbeRen
 			if (this.autoSettings.TextDotSymbol != null)
 			{
 				string[] words = Regex.Replace(this.autoSettings.TextDotSymbol.ToLower(), "\\t|\\n|\\r", "\r").Split('\r');
-				List<string> dotWords = words.Select(item => item.Trim()).Where(item => item.Length > 0).ToList();
+				List<string> enteredDotWords = words.Select(item => item.Trim()).Where(item => item.Length > 0).ToList();
 				// An empty list is stored as null, as with pageMustContain.
-				this.dotWords = (dotWords.Any() ? dotWords : null);
+				this.dotWords = (enteredDotWords.Any() ? enteredDotWords : null);
 			}
 			if (this.autoSettings.TextAtRateOfSymbol != null)
 			{
 				string[] words = Regex.Replace(this.autoSettings.TextAtRateOfSymbol.ToLower(), "\\t|\\n|\\r", "\r").Split('\r');
-				List<string> atWords = words.Select(item => item.Trim()).Where(item => item.Length > 0).ToList();
-				this.atWords = (atWords.Any() ? atWords : null);
+				List<string> enteredAtWords = words.Select(item => item.Trim()).Where(item => item.Length > 0).ToList();
+				this.atWords = (enteredAtWords.Any() ? enteredAtWords : null);
 			}
 			crawlRunning = true;
 			// Tab 2 runs RunLocalFiles on its own thread, with no URL list, no iq crawler and no
