@@ -221,7 +221,6 @@ namespace LorbeRen
             int sheetRow = 1;
             try
             {
-                var type = Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046"));
                 var excel = new Microsoft.Office.Interop.Excel.Application();
                 var workbook = excel.Workbooks.Add(Missing.Value);
                 Worksheet sheet = ((dynamic)workbook.ActiveSheet);
