@@ -112,7 +112,7 @@ namespace LorbeRen
             // sequence is lazy and is only evaluated when enumerated.
             if (longUriFilter == null)
             {
-                longUriFilter = new Func<string, bool>(WebLeadExtactor.IsLongWebUri);
+                longUriFilter = IsLongWebUri;
             }
             return Enumerable.Where<string>(uriList, longUriFilter);
         }
