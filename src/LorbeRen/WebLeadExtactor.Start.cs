@@ -20,7 +20,7 @@ namespace LorbeRen
 	{
 		/// <summary>
 		/// Start handler. It checks the input for the selected tab, rebuilds every filter list from
-		/// the settings in autoSettings, then starts the crawl, worker and ip threads. Each early
+		/// the settings in autoSettings, then starts the crawl, worker and TrackElapsedTime threads. Each early
 		/// return happens before any thread starts, so a rejected start leaves no work running.
 		/// </summary>
 		private void StartSearch(object sender, EventArgs e)
@@ -172,7 +172,7 @@ namespace LorbeRen
 			this.REGEX_PHONE = "^\\D*(?:\\d\\D*){" + this.minDigits + ",}$";
 			if (!pbBusy.Visible)
 			{
-				C3AA1(visibleAnyHowness: true);
+				ShowBusy(visible: true);
 			}
 			if (this.autoSettings.OmitPhoneContainging != null)
 			{
@@ -305,8 +305,8 @@ namespace LorbeRen
 				this.atWords = (enteredAtWords.Any() ? enteredAtWords : null);
 			}
 			crawlRunning = true;
-			// Tab 2 runs RunLocalFiles on its own thread, with no URL list, no iq crawler and no
-			// ProcessQueuedPages workers. It is also the only tab exempt from the internet and
+			// Tab 2 runs RunLocalFiles on its own thread, with no URL list, no CreateCrawler crawler
+			// and no ProcessQueuedPages workers. It is also the only tab exempt from the internet and
 			// empty-list checks.
 			if (tabSources.SelectedIndex == 2)
 			{
@@ -319,7 +319,7 @@ namespace LorbeRen
 				SaveSearchSettings();
 				ClearAutoSaveFiles();
 				SaveData();
-				objCrawler = iq(isSearchEngineEmailCrawling);
+				objCrawler = CreateCrawler(isSearchEngineEmailCrawling);
 				localFilesMode = false;
 				int tabIndex = tabSources.SelectedIndex;
 				if (chkKeepLastQueue.Checked)
@@ -430,7 +430,7 @@ namespace LorbeRen
 					new Thread(ProcessQueuedPages).Start();
 				}
 			}
-			statusThread = new Thread(ip);
+			statusThread = new Thread(TrackElapsedTime);
 			statusThread.Start();
 			// The input controls stay disabled while a run is active.
 			foreach (Control control in tabSources.Controls)
