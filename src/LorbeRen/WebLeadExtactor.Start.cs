@@ -20,8 +20,9 @@ namespace LorbeRen
 	{
 		/// <summary>
 		/// Start handler. It checks the input for the selected tab, rebuilds every filter list from
-		/// the settings in autoSettings, then starts the crawl, worker and TrackElapsedTime threads. Each early
-		/// return happens before any thread starts, so a rejected start leaves no work running.
+		/// the settings in autoSettings, then starts the crawl, worker and TrackElapsedTime
+		/// threads. Each early return happens before any thread starts, so a rejected start leaves
+		/// no work running.
 		/// </summary>
 		private void StartSearch(object sender, EventArgs e)
 		{
