@@ -21,81 +21,81 @@ namespace LorbeRen
 		{
 			try
 			{
-				string c = phone;
-				bool f = true;
-				// An empty countryCodes skips this stage and leaves f true.
+				string number = phone;
+				bool allowed = true;
+				// An empty countryCodes skips this stage and leaves allowed true.
 				if (countryCodes.Count > 0)
 				{
 					switch (phoneFilterMatchSide)
 					{
 					case 0:
-						if (!countryCodes.Any(new Func<string, bool>(c.StartsWith)))
+						if (!countryCodes.Any(new Func<string, bool>(number.StartsWith)))
 						{
-							f = false;
+							allowed = false;
 						}
 						break;
 					case 1:
-						if (!countryCodes.Any(new Func<string, bool>(c.EndsWith)))
+						if (!countryCodes.Any(new Func<string, bool>(number.EndsWith)))
 						{
-							f = false;
+							allowed = false;
 						}
 						break;
 					case 2:
-						if (!countryCodes.Any(new Func<string, bool>(c.Contains)))
+						if (!countryCodes.Any(new Func<string, bool>(number.Contains)))
 						{
-							f = false;
+							allowed = false;
 						}
 						break;
 					}
 					// A number that matches no countryCodes entry is rejected.
-					if (!f)
+					if (!allowed)
 					{
 						return false;
 					}
 					// With both landline and mobile wanted, a countryCodes match is enough to accept, and
 					// the mobile and landline lists are never consulted.
-					if (f && autoSettings.bFetchLandline && autoSettings.bFetchMobile)
+					if (allowed && autoSettings.bFetchLandline && autoSettings.bFetchMobile)
 					{
 						return true;
 					}
-					if (f)
+					if (allowed)
 					{
 						try
 						{
 							// Only the first matching countryCodes entry is removed, so the later checks
 							// see the rest of the number. For example, with countryCodes ["+44"] in mode
 							// 0, "+447700" is tested as "7700".
-							bool i = false;
-							foreach (string j in countryCodes)
+							bool removed = false;
+							foreach (string code in countryCodes)
 							{
 								switch (phoneFilterMatchSide)
 								{
 								case 0:
-									if (c.StartsWith(j))
+									if (number.StartsWith(code))
 									{
 										// Mode 0 removes the leading copy of the entry.
-										c = c.Remove(0, j.Length);
-										i = true;
+										number = number.Remove(0, code.Length);
+										removed = true;
 									}
 									break;
 								case 1:
-									if (c.EndsWith(j))
+									if (number.EndsWith(code))
 									{
 										// Mode 1 removes the trailing copy.
-										c = c.Remove(c.Length - j.Length, j.Length);
-										i = true;
+										number = number.Remove(number.Length - code.Length, code.Length);
+										removed = true;
 									}
 									break;
 								case 2:
-									if (c.Contains(j))
+									if (number.Contains(code))
 									{
 										// Mode 2 removes every occurrence, not just one.
-										c = c.Replace(j, "");
-										i = true;
+										number = number.Replace(code, "");
+										removed = true;
 									}
 									break;
 								}
-								if (i)
+								if (removed)
 								{
 									break;
 								}
@@ -113,60 +113,60 @@ namespace LorbeRen
 					// decides, when it has entries.
 					if (autoSettings.bFetchLandline && autoSettings.bFetchMobile)
 					{
-						f = true;
+						allowed = true;
 						if (mobileCodes.Count > 0)
 						{
 							switch (phoneFilterMatchSide)
 							{
 							case 0:
-								if (!mobileCodes.Any(new Func<string, bool>(c.StartsWith)))
+								if (!mobileCodes.Any(new Func<string, bool>(number.StartsWith)))
 								{
-									f = false;
+									allowed = false;
 								}
 								break;
 							case 1:
-								if (!mobileCodes.Any(new Func<string, bool>(c.EndsWith)))
+								if (!mobileCodes.Any(new Func<string, bool>(number.EndsWith)))
 								{
-									f = false;
+									allowed = false;
 								}
 								break;
 							case 2:
-								if (!mobileCodes.Any(new Func<string, bool>(c.Contains)))
+								if (!mobileCodes.Any(new Func<string, bool>(number.Contains)))
 								{
-									f = false;
+									allowed = false;
 								}
 								break;
 							}
-							if (f)
+							if (allowed)
 							{
 								return true;
 							}
 						}
-						f = true;
+						allowed = true;
 						if (landlineCodes.Count > 0)
 						{
 							switch (phoneFilterMatchSide)
 							{
 							case 0:
-								if (!landlineCodes.Any(new Func<string, bool>(c.StartsWith)))
+								if (!landlineCodes.Any(new Func<string, bool>(number.StartsWith)))
 								{
-									f = false;
+									allowed = false;
 								}
 								break;
 							case 1:
-								if (!landlineCodes.Any(new Func<string, bool>(c.EndsWith)))
+								if (!landlineCodes.Any(new Func<string, bool>(number.EndsWith)))
 								{
-									f = false;
+									allowed = false;
 								}
 								break;
 							case 2:
-								if (!landlineCodes.Any(new Func<string, bool>(c.Contains)))
+								if (!landlineCodes.Any(new Func<string, bool>(number.Contains)))
 								{
-									f = false;
+									allowed = false;
 								}
 								break;
 							}
-							return f;
+							return allowed;
 						}
 					}
 				}
@@ -176,19 +176,19 @@ namespace LorbeRen
 					switch (phoneFilterMatchSide)
 					{
 					case 0:
-						if (!mobileCodes.Any(new Func<string, bool>(c.StartsWith)))
+						if (!mobileCodes.Any(new Func<string, bool>(number.StartsWith)))
 						{
 							return false;
 						}
 						break;
 					case 1:
-						if (!mobileCodes.Any(new Func<string, bool>(c.EndsWith)))
+						if (!mobileCodes.Any(new Func<string, bool>(number.EndsWith)))
 						{
 							return false;
 						}
 						break;
 					case 2:
-						if (!mobileCodes.Any(new Func<string, bool>(c.Contains)))
+						if (!mobileCodes.Any(new Func<string, bool>(number.Contains)))
 						{
 							return false;
 						}
@@ -202,19 +202,19 @@ namespace LorbeRen
 					switch (phoneFilterMatchSide)
 					{
 					case 0:
-						if (!landlineCodes.Any(new Func<string, bool>(c.StartsWith)))
+						if (!landlineCodes.Any(new Func<string, bool>(number.StartsWith)))
 						{
 							return false;
 						}
 						break;
 					case 1:
-						if (!landlineCodes.Any(new Func<string, bool>(c.EndsWith)))
+						if (!landlineCodes.Any(new Func<string, bool>(number.EndsWith)))
 						{
 							return false;
 						}
 						break;
 					case 2:
-						if (!landlineCodes.Any(new Func<string, bool>(c.Contains)))
+						if (!landlineCodes.Any(new Func<string, bool>(number.Contains)))
 						{
 							return false;
 						}
@@ -239,76 +239,75 @@ namespace LorbeRen
 		/// </summary>
 		private bool IsDate(string value)
 		{
-			string numDate = value;
 			try
 			{
-				if (autoSettings._dateRegEx.Any(dateRegx => Regex.Match(numDate, dateRegx).Success))
+				if (autoSettings._dateRegEx.Any(datePattern => Regex.Match(value, datePattern).Success))
 				{
-					foreach (string dateRegx in autoSettings._dateRegEx)
+					foreach (string datePattern in autoSettings._dateRegEx)
 					{
-						MatchCollection matchCollection = Regex.Matches(numDate, dateRegx);
+						MatchCollection matchCollection = Regex.Matches(value, datePattern);
 						if (matchCollection.Count > 0)
 						{
-							string str = matchCollection[0].Groups[0].Value.ToLower().Trim();
-							string[] array = str.Split(new char[]
+							string firstMatch = matchCollection[0].Groups[0].Value.ToLower().Trim();
+							string[] parts = firstMatch.Split(new char[]
 							{
 								'-'
 							});
-							bool flag2 = false;
-							int num = 0;
-							if (array.Length == 3)
+							bool hasYear = false;
+							int dayScore = 0;
+							if (parts.Length == 3)
 							{
 								// Non-digits are stripped so that padding or text the pattern
 								// captured doesn't break Convert.ToInt32.
-								array[0] = Regex.Replace(array[0], "[^0-9]", "");
-								array[1] = Regex.Replace(array[1], "[^0-9]", "");
-								array[2] = Regex.Replace(array[2], "[^0-9]", "");
+								parts[0] = Regex.Replace(parts[0], "[^0-9]", "");
+								parts[1] = Regex.Replace(parts[1], "[^0-9]", "");
+								parts[2] = Regex.Replace(parts[2], "[^0-9]", "");
 								// A two-digit middle part outside 1..31 rules out a date outright.
-								// Its num value is overwritten below, so only the two ends decide.
-								if (array[1].Length == 2)
+								// Its dayScore value is overwritten below, so only the two ends decide.
+								if (parts[1].Length == 2)
 								{
-									if (Convert.ToInt32(array[1]) > 0 && Convert.ToInt32(array[1]) < 32)
+									if (Convert.ToInt32(parts[1]) > 0 && Convert.ToInt32(parts[1]) < 32)
 									{
-										num = 1;
+										dayScore = 1;
 									}
 									else
 									{
 										return false;
 									}
 								}
-								switch (array[0].Length)
+								switch (parts[0].Length)
 								{
 								case 4:
-									if (Convert.ToInt32(array[0]) > 1970 && Convert.ToInt32(array[0]) < 2028)
+									if (Convert.ToInt32(parts[0]) > 1970 && Convert.ToInt32(parts[0]) < 2028)
 									{
-										flag2 = true;
+										hasYear = true;
 									}
 									break;
 								case 2:
-									if (Convert.ToInt32(array[0]) > 0 && Convert.ToInt32(array[0]) < 32)
+									if (Convert.ToInt32(parts[0]) > 0 && Convert.ToInt32(parts[0]) < 32)
 									{
-										num = 2;
+										dayScore = 2;
 									}
 									break;
 								}
-								switch (array[2].Length)
+								switch (parts[2].Length)
 								{
 								case 4:
-									if (Convert.ToInt32(array[2]) > 1970 && Convert.ToInt32(array[2]) < 2028)
+									if (Convert.ToInt32(parts[2]) > 1970 && Convert.ToInt32(parts[2]) < 2028)
 									{
-										flag2 = true;
+										hasYear = true;
 									}
 									break;
 								case 2:
-									if (Convert.ToInt32(array[2]) > 0 && Convert.ToInt32(array[2]) < 32)
+									if (Convert.ToInt32(parts[2]) > 0 && Convert.ToInt32(parts[2]) < 32)
 									{
-										num = 2;
+										dayScore = 2;
 									}
 									break;
 								}
-								// num reaches 2 only from a day-like end, and flag2 only from a
+								// dayScore reaches 2 only from a day-like end, and hasYear only from a
 								// year-like end. Both are needed.
-								return num == 2 && flag2;
+								return dayScore == 2 && hasYear;
 							}
 						}
 					}
@@ -326,53 +325,53 @@ namespace LorbeRen
 		/// Finds phone numbers in the page text with the defaultRegexPhone pattern and emits them as kind 1. The
 		/// ExtractFaxNumbers method repeats this flow with the faxPatterns patterns and kind 3.
 		/// </summary>
-		private void ExtractPhones(string html, string url, string source)
+		private void ExtractPhones(string html, string title, string address)
 		{
 			try
 			{
-				string text = StripHTML(html);
-				MatchCollection matchCollection = Regex.Matches(text, defaultRegexPhone);
-				for (int i = 0; i < matchCollection.Count; i++)
+				string pageText = StripHTML(html);
+				MatchCollection matches = Regex.Matches(pageText, defaultRegexPhone);
+				for (int i = 0; i < matches.Count; i++)
 				{
 					// Keeps digits, '+', '.', space, ',' and '-' so that the separator limits
 					// below can be counted.
-					string phone = Regex.Replace(matchCollection[i].Groups[0].Value.ToLower().Trim(), "[^0-9+. ,-]", "");
+					string phone = Regex.Replace(matches[i].Groups[0].Value.ToLower().Trim(), "[^0-9+. ,-]", "");
 					// Each separator kind has its own upper limit. A number over any limit is
 					// dropped entirely.
 					if (Regex.Matches(phone, "[-]").Count <= autoSettings.Dashes && Regex.Matches(phone, "[.]").Count <= autoSettings.Dots && Regex.Matches(phone, "[ ]").Count <= autoSettings.Spaces && Regex.Matches(phone, ",").Count <= autoSettings.Commas)
 					{
-						int num = phone.Count(new Func<char, bool>(char.IsDigit));
+						int digitCount = phone.Count(new Func<char, bool>(char.IsDigit));
 						// minDigits is the minimum and maxDigits the maximum digit count.
-						if (num >= minDigits)
+						if (digitCount >= minDigits)
 						{
 							// Too many digits may mean several numbers were run together. The raw
 							// match is rescanned for shorter digit groups.
-							if (num > maxDigits)
+							if (digitCount > maxDigits)
 							{
-								MatchCollection more = Regex.Matches(matchCollection[i].Groups[0].Value.ToLower().Trim(), "([+(]?\\d+[)]?)([-/.\\s]?\\d+)+");
+								MatchCollection more = Regex.Matches(matches[i].Groups[0].Value.ToLower().Trim(), "([+(]?\\d+[)]?)([-/.\\s]?\\d+)+");
 								for (int j = 0; j < more.Count; j++)
 								{
 									phone = Regex.Replace(more[j].Groups[0].Value.ToLower().Trim(), "[^0-9., +-]", "");
-									num = phone.Count(new Func<char, bool>(char.IsDigit));
+									digitCount = phone.Count(new Func<char, bool>(char.IsDigit));
 									// When a group is still out of range, it is split on a
 									// separator that occurs exactly once, into two candidate
 									// halves. The priority is dash, comma, dot, then space. A
 									// group with no single separator is skipped. For example,
 									// "0201234567-0207654321" splits on its one dash.
-									if (num < minDigits || num > maxDigits)
+									if (digitCount < minDigits || digitCount > maxDigits)
 									{
-										char c2;
+										char separator;
 										if (Regex.Matches(phone, "-").Count == 1)
 										{
-											c2 = '-';
+											separator = '-';
 										}
 										else if (Regex.Matches(phone, ",").Count == 1)
 										{
-											c2 = ',';
+											separator = ',';
 										}
 										else if (Regex.Matches(phone, "[.]").Count == 1)
 										{
-											c2 = '.';
+											separator = '.';
 										}
 										else
 										{
@@ -380,18 +379,18 @@ namespace LorbeRen
 											{
 												continue;
 											}
-											c2 = ' ';
+											separator = ' ';
 										}
-										string[] array = phone.Split(new char[]
+										string[] halves = phone.Split(new char[]
 										{
-											c2
+											separator
 										});
 										// Exclusion words in omitEmailWords are compared in lower case, and
 										// each half is filtered on its own.
-										IEnumerable<string> collection = from part in array
+										IEnumerable<string> keptHalves = from part in halves
 										where omitEmailWords == null || !omitEmailWords.Any(w => part.ToLower().Contains(w.ToLower()))
 										select part;
-										foreach (string splitPhone in from part in collection
+										foreach (string splitPhone in from part in keptHalves
 										where Regex.Match(part, REGEX_PHONE).Success
 										select part)
 										{
@@ -410,7 +409,7 @@ namespace LorbeRen
 													// The stored value keeps only digits, '+' and '-',
 													// so spaces, dots and commas are dropped after the
 													// separator limits were applied.
-													AddContact(1, Regex.Replace(splitPhone.Trim(), "[^0-9+-]", ""), url, source);
+													AddContact(1, Regex.Replace(splitPhone.Trim(), "[^0-9+-]", ""), title, address);
 												}
 											}
 										}
@@ -431,7 +430,7 @@ namespace LorbeRen
 												}
 												if (phone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
 												{
-													AddContact(1, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
+													AddContact(1, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), title, address);
 												}
 											}
 										}
@@ -440,13 +439,13 @@ namespace LorbeRen
 							}
 							else
 							{
-								if (omitEmailWords != null && omitEmailWords.Any(w => matchCollection[i].Groups[0].Value.ToLower().Contains(w.ToLower())))
+								if (omitEmailWords != null && omitEmailWords.Any(w => matches[i].Groups[0].Value.ToLower().Contains(w.ToLower())))
 								{
 									continue;
 								}
-								if (Regex.Match(matchCollection[i].Groups[0].Value, REGEX_PHONE).Success)
+								if (Regex.Match(matches[i].Groups[0].Value, REGEX_PHONE).Success)
 								{
-									if (!autoSettings._dateRegEx.Any<string>() || !IsDate(matchCollection[i].Groups[0].Value))
+									if (!autoSettings._dateRegEx.Any<string>() || !IsDate(matches[i].Groups[0].Value))
 									{
 										if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(new Func<string, bool>(phone.StartsWith)))
 										{
@@ -454,7 +453,7 @@ namespace LorbeRen
 										}
 										if (phone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
 										{
-											AddContact(1, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
+											AddContact(1, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), title, address);
 										}
 									}
 								}
@@ -472,44 +471,44 @@ namespace LorbeRen
 		/// Scans the raw HTML, not the stripped text, so addresses inside attributes such as mailto
 		/// links are found too.
 		/// </summary>
-		private void ExtractEmails(string html, string url, string source)
+		private void ExtractEmails(string html, string title, string address)
 		{
 			try
 			{
-				MatchCollection mc = Regex.Matches(html, defaultRegexEmails);
-				for (int i = 0; i < mc.Count; i++)
+				MatchCollection matches = Regex.Matches(html, defaultRegexEmails);
+				for (int i = 0; i < matches.Count; i++)
 				{
-					if (regexUtilities.IsValidEmail(mc[i].Groups[0].Value))
+					if (regexUtilities.IsValidEmail(matches[i].Groups[0].Value))
 					{
 						// When requiredEmailEndings has entries, an address must end with one of them.
-						if (requiredEmailEndings != null && requiredEmailEndings.Count > 0 && !requiredEmailEndings.Any(new Func<string, bool>(mc[i].Groups[0].Value.EndsWith)))
+						if (requiredEmailEndings != null && requiredEmailEndings.Count > 0 && !requiredEmailEndings.Any(new Func<string, bool>(matches[i].Groups[0].Value.EndsWith)))
 						{
 							continue;
 						}
 						// Unlike the phone checks, this exclusion test is case-sensitive.
-						if (omitEmailWords != null && omitEmailWords.Count > 0 && omitEmailWords.Any(new Func<string, bool>(mc[i].Groups[0].Value.Contains)))
+						if (omitEmailWords != null && omitEmailWords.Count > 0 && omitEmailWords.Any(new Func<string, bool>(matches[i].Groups[0].Value.Contains)))
 						{
 							continue;
 						}
 						// Kind 0 is a plain e-mail. Provider kinds apply only when their option is
 						// on. The first hit wins in the order MSN, Yahoo, Google, so an address
 						// containing both "msn." and "gmail." becomes 4.
-						int num = 0;
-						if (autoSettings.bMSN && (mc[i].Groups[0].Value.Contains("hotmail.") || mc[i].Groups[0].Value.Contains("msn.")))
+						int kind = 0;
+						if (autoSettings.bMSN && (matches[i].Groups[0].Value.Contains("hotmail.") || matches[i].Groups[0].Value.Contains("msn.")))
 						{
-							num = 4;
+							kind = 4;
 						}
-						else if (autoSettings.bYahoo && mc[i].Groups[0].Value.Contains("yahoo."))
+						else if (autoSettings.bYahoo && matches[i].Groups[0].Value.Contains("yahoo."))
 						{
-							num = 7;
+							kind = 7;
 						}
-						else if (autoSettings.bGoogle && mc[i].Groups[0].Value.Contains("gmail."))
+						else if (autoSettings.bGoogle && matches[i].Groups[0].Value.Contains("gmail."))
 						{
-							num = 8;
+							kind = 8;
 						}
 						// Addresses are stored in lower case, so case variants collapse to one
 						// value.
-						AddContact(num, mc[i].Groups[0].Value.ToLower(), url, source);
+						AddContact(kind, matches[i].Groups[0].Value.ToLower(), title, address);
 					}
 				}
 			}
@@ -521,25 +520,25 @@ namespace LorbeRen
 		/// <summary>
 		/// Each skypePatterns pattern is run over the stripped text. Hits are emitted as kind 2.
 		/// </summary>
-		private void ExtractSkypeIds(string html, string url, string source)
+		private void ExtractSkypeIds(string html, string title, string address)
 		{
 			try
 			{
-				string param = StripHTML(html);
+				string pageText = StripHTML(html);
 				foreach (MatchCollection matchCollection in from reg in skypePatterns
-				select Regex.Matches(param, reg))
+				select Regex.Matches(pageText, reg))
 				{
 					for (int i = 0; i < matchCollection.Count; i++)
 					{
 						// Raw hits must be 5 to 32 characters after trimming.
 						if (matchCollection[i].Groups[0].Value.ToLower().Trim().Length >= 5 && matchCollection[i].Groups[0].Value.ToLower().Trim().Length <= 32)
 						{
-							string text = TrimNonAlphanumeric(matchCollection[i].Groups[0].Value);
+							string id = TrimNonAlphanumeric(matchCollection[i].Groups[0].Value);
 							// The length is checked again after the TrimNonAlphanumeric transform, which may
 							// shorten the value.
-							if (text.Length >= 5)
+							if (id.Length >= 5)
 							{
-								AddContact(2, text, url, source);
+								AddContact(2, id, title, address);
 							}
 						}
 					}
@@ -550,45 +549,45 @@ namespace LorbeRen
 			}
 		}
 
-		private void ExtractFaxNumbers(string html, string url, string source)
+		private void ExtractFaxNumbers(string html, string title, string address)
 		{
 			try
 			{
-				string text = StripHTML(html);
-				foreach (MatchCollection mc in from reg in faxPatterns
-				select Regex.Matches(text, reg))
+				string pageText = StripHTML(html);
+				foreach (MatchCollection matches in from reg in faxPatterns
+				select Regex.Matches(pageText, reg))
 				{
-					for (int i = 0; i < mc.Count; i++)
+					for (int i = 0; i < matches.Count; i++)
 					{
-						string phone = Regex.Replace(mc[i].Groups[0].Value.ToLower().Trim(), "[^0-9+. ,-]", "");
+						string phone = Regex.Replace(matches[i].Groups[0].Value.ToLower().Trim(), "[^0-9+. ,-]", "");
 						if (Regex.Matches(phone, "[-]").Count <= autoSettings.Dashes && Regex.Matches(phone, "[.]").Count <= autoSettings.Dots && Regex.Matches(phone, "[ ]").Count <= autoSettings.Spaces && Regex.Matches(phone, ",").Count <= autoSettings.Commas)
 						{
-							int num = phone.Count(new Func<char, bool>(char.IsDigit));
-							if (num >= minDigits)
+							int digitCount = phone.Count(new Func<char, bool>(char.IsDigit));
+							if (digitCount >= minDigits)
 							{
-								if (num > maxDigits)
+								if (digitCount > maxDigits)
 								{
 									// This rescan allows at most two digits before the first
 									// separator, which is stricter than the one in ExtractPhones.
-									MatchCollection more = Regex.Matches(mc[i].Groups[0].Value.ToLower().Trim(), "([+(]?\\d{0,2}[)]?)([-/.\\s]?\\d+)+");
+									MatchCollection more = Regex.Matches(matches[i].Groups[0].Value.ToLower().Trim(), "([+(]?\\d{0,2}[)]?)([-/.\\s]?\\d+)+");
 									for (int j = 0; j < more.Count; j++)
 									{
 										phone = Regex.Replace(more[j].Groups[0].Value.ToLower().Trim(), "[^0-9., +-]", "");
-										num = phone.Count(new Func<char, bool>(char.IsDigit));
-										if (num < minDigits || num > maxDigits)
+										digitCount = phone.Count(new Func<char, bool>(char.IsDigit));
+										if (digitCount < minDigits || digitCount > maxDigits)
 										{
-											char c2;
+											char separator;
 											if (Regex.Matches(phone, "-").Count == 1)
 											{
-												c2 = '-';
+												separator = '-';
 											}
 											else if (Regex.Matches(phone, ",").Count == 1)
 											{
-												c2 = ',';
+												separator = ',';
 											}
 											else if (Regex.Matches(phone, "[.]").Count == 1)
 											{
-												c2 = '.';
+												separator = '.';
 											}
 											else
 											{
@@ -596,16 +595,16 @@ namespace LorbeRen
 												{
 													continue;
 												}
-												c2 = ' ';
+												separator = ' ';
 											}
-											string[] array = phone.Split(new char[]
+											string[] halves = phone.Split(new char[]
 											{
-												c2
+												separator
 											});
-											IEnumerable<string> collection = from part in array
+											IEnumerable<string> keptHalves = from part in halves
 											where omitEmailWords == null || !omitEmailWords.Any(w => part.ToLower().Contains(w.ToLower()))
 											select part;
-											foreach (string splitPhone in from part in collection
+											foreach (string splitPhone in from part in keptHalves
 											where Regex.Match(part, REGEX_PHONE).Success
 											select part)
 											{
@@ -618,7 +617,7 @@ namespace LorbeRen
 													// The prefix check here uses the split half itself.
 													if (splitPhone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(splitPhone)))
 													{
-														AddContact(3, Regex.Replace(splitPhone.Trim(), "[^0-9+-]", ""), url, source);
+														AddContact(3, Regex.Replace(splitPhone.Trim(), "[^0-9+-]", ""), title, address);
 													}
 												}
 											}
@@ -639,7 +638,7 @@ namespace LorbeRen
 													}
 													if (phone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
 													{
-														AddContact(3, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
+														AddContact(3, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), title, address);
 													}
 												}
 											}
@@ -648,13 +647,13 @@ namespace LorbeRen
 								}
 								else
 								{
-									if (omitEmailWords != null && omitEmailWords.Any(w => mc[i].Groups[0].Value.ToLower().Contains(w.ToLower())))
+									if (omitEmailWords != null && omitEmailWords.Any(w => matches[i].Groups[0].Value.ToLower().Contains(w.ToLower())))
 									{
 										continue;
 									}
-									if (Regex.Match(mc[i].Groups[0].Value, REGEX_PHONE).Success)
+									if (Regex.Match(matches[i].Groups[0].Value, REGEX_PHONE).Success)
 									{
-										if (!autoSettings._dateRegEx.Any<string>() || !IsDate(mc[i].Groups[0].Value))
+										if (!autoSettings._dateRegEx.Any<string>() || !IsDate(matches[i].Groups[0].Value))
 										{
 											if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(new Func<string, bool>(phone.StartsWith)))
 											{
@@ -662,7 +661,7 @@ namespace LorbeRen
 											}
 											if (phone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
 											{
-												AddContact(3, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), url, source);
+												AddContact(3, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), title, address);
 											}
 										}
 									}
