@@ -94,8 +94,8 @@ namespace LorbeRen
             // This iterates backwards because each removal shrinks SelectedItems.
             for (int i = lvWebSites.SelectedItems.Count - 1; i >= 0; i--)
             {
-                ListViewItem lvi = lvWebSites.SelectedItems[i];
-                lvWebSites.Items.Remove(lvi);
+                ListViewItem item = lvWebSites.SelectedItems[i];
+                lvWebSites.Items.Remove(item);
             }
         }
 
@@ -107,25 +107,25 @@ namespace LorbeRen
 
             for (int i = lvWebSites.Items.Count - 1; i >= 0; i--)
             {
-                ListViewItem lvi = lvWebSites.Items[i];
-                lvWebSites.Items.Remove(lvi);
+                ListViewItem item = lvWebSites.Items[i];
+                lvWebSites.Items.Remove(item);
             }
         }
 
         //ADD ENGINE KEYWORDS
         private void btnAddKeyword_Click(object sender, EventArgs e)
         {
-            string myKeyLst = rtbKeywords.Text.Trim();
+            string keywords = rtbKeywords.Text.Trim();
 
-            if (myKeyLst.Length <= 0)
+            if (keywords.Length <= 0)
                 return;
 
-            string[] lines = myKeyLst.Split('\n');
+            string[] lines = keywords.Split('\n');
             foreach (string term in lines)
             {
                 // Each line is added only if no existing item already has that text.
-                ListViewItem newItem = lvKeywords.FindItemWithText(term);
-                if (newItem == null || !lvKeywords.Items.Contains(newItem))
+                ListViewItem existing = lvKeywords.FindItemWithText(term);
+                if (existing == null || !lvKeywords.Items.Contains(existing))
                     lvKeywords.Items.Add(new ListViewItem(term));
                 else
                     MessageBox.Show("Item already exists in keywords list.");
@@ -177,7 +177,7 @@ namespace LorbeRen
             else if (this.rbGivenPagesOnly.Checked)
                 crawlMode = 3;
 
-            var config = new Abot.Poco.CrawlConfiguration
+            var crawlConfig = new Abot.Poco.CrawlConfiguration
             {
                 CrawlTimeoutSeconds = 0,
                 DownloadableContentTypes = "text/html, text/plain",
@@ -191,55 +191,55 @@ namespace LorbeRen
             // unchanged.
             if (skipCrawling == false)
             {
-                config.MaxConcurrentThreads = Convert.ToInt32(cb_gThreads.SelectedItem);
-                config.MaxCrawlDepth = Convert.ToInt32(depthCombo.SelectedItem);
+                crawlConfig.MaxConcurrentThreads = Convert.ToInt32(cb_gThreads.SelectedItem);
+                crawlConfig.MaxCrawlDepth = Convert.ToInt32(depthCombo.SelectedItem);
                 crawlScope = crawlMode;
 
                 switch (crawlMode)
                 {
                     case 1:
-                        config.IsExternalPageCrawlingEnabled = true;
-                        config.IsExternalPageLinksCrawlingEnabled = true;
+                        crawlConfig.IsExternalPageCrawlingEnabled = true;
+                        crawlConfig.IsExternalPageLinksCrawlingEnabled = true;
                         break;
                     case 2:
-                        config.IsExternalPageCrawlingEnabled = true;
-                        config.IsExternalPageLinksCrawlingEnabled = true;
+                        crawlConfig.IsExternalPageCrawlingEnabled = true;
+                        crawlConfig.IsExternalPageLinksCrawlingEnabled = true;
                         break;
                     case 3:
-                        config.IsExternalPageCrawlingEnabled = true;
-                        config.IsExternalPageLinksCrawlingEnabled = false;
+                        crawlConfig.IsExternalPageCrawlingEnabled = true;
+                        crawlConfig.IsExternalPageLinksCrawlingEnabled = false;
                         // External mode uses depth 0, so only the given pages are fetched and
                         // their links are not followed.
-                        config.MaxCrawlDepth = 0;
+                        crawlConfig.MaxCrawlDepth = 0;
                         break;
                 }
             }
 
 
-            config.IsRespectRobotsDotTextEnabled = false;
-            config.IsUriRecrawlingEnabled = false;
-            config.MaxPagesToCrawl = autoSettings.MaxPagesPerSearch;
-            config.MaxPagesToCrawlPerSearchEngine = autoSettings.MaxPagesPerSearchEngine;
-            config.MaxPagesToCrawlPerDomain = autoSettings.MaxPerDomain;
-            config.MinCrawlDelayPerDomainMilliSeconds = autoSettings.Delay;
-            config.UserAgentString = autoSettings.UserAgent;
+            crawlConfig.IsRespectRobotsDotTextEnabled = false;
+            crawlConfig.IsUriRecrawlingEnabled = false;
+            crawlConfig.MaxPagesToCrawl = autoSettings.MaxPagesPerSearch;
+            crawlConfig.MaxPagesToCrawlPerSearchEngine = autoSettings.MaxPagesPerSearchEngine;
+            crawlConfig.MaxPagesToCrawlPerDomain = autoSettings.MaxPerDomain;
+            crawlConfig.MinCrawlDelayPerDomainMilliSeconds = autoSettings.Delay;
+            crawlConfig.UserAgentString = autoSettings.UserAgent;
             // Unprocessed links are saved only when auto-save and link saving are both on.
-            config.IsSaveLinksEnabled = autoSettings.AutoSave && autoSettings.bSaveUnprocesssedLinks;
+            crawlConfig.IsSaveLinksEnabled = autoSettings.AutoSave && autoSettings.bSaveUnprocesssedLinks;
 
             // A proxy is used only when ProxyServer equals 1. Any other value clears it.
             if (autoSettings.ProxyServer == 1)
             {
-                IWebProxy proxyObject = new WebProxy(autoSettings.ProxyAddress, autoSettings.ProxyPortNumber);
-                proxyObject.Credentials = new NetworkCredential(autoSettings.ProxyUsername, autoSettings.ProxyPassword);
-                config.ProxyServer = proxyObject;
+                IWebProxy proxy = new WebProxy(autoSettings.ProxyAddress, autoSettings.ProxyPortNumber);
+                proxy.Credentials = new NetworkCredential(autoSettings.ProxyUsername, autoSettings.ProxyPassword);
+                crawlConfig.ProxyServer = proxy;
             }
             else
-                config.ProxyServer = null;
+                crawlConfig.ProxyServer = null;
 
-            config.ConfigurationExtensions.Add("Somekey1", "SomeValue1");
-            config.ConfigurationExtensions.Add("Somekey2", "SomeValue2");
+            crawlConfig.ConfigurationExtensions.Add("Somekey1", "SomeValue1");
+            crawlConfig.ConfigurationExtensions.Add("Somekey2", "SomeValue2");
 
-            return new Abot.Crawler.PoliteWebCrawler(config, null, null, null, null, null, null, null, null);
+            return new Abot.Crawler.PoliteWebCrawler(crawlConfig, null, null, null, null, null, null, null, null);
 
         }
 
@@ -255,33 +255,33 @@ namespace LorbeRen
             {
                 this.objCrawler.IsSameDomain(crawlScope);
 
-                List<string> fileListForMouseWheel = new List<string>();
-                List<string> detectInvalidURLList = new List<string>();
+                List<string> domains = new List<string>();
+                List<string> invalidUrls = new List<string>();
                 foreach (string item in urlList)
                 {
                     try
                     {
                         var uri = new Uri(item);
                         var urlHost = uri.Host.ToLower();
-                        fileListForMouseWheel.Add(urlHost);
+                        domains.Add(urlHost);
                     }
                     catch (Exception ex)
                     {
                         MessageBox.Show("Invalid URL:" + item + " Exception "+ex.Message);
-                        detectInvalidURLList.Add(item);
+                        invalidUrls.Add(item);
                     }
 
                 }
-                if (fileListForMouseWheel.Count > 0)
-                    this.objCrawler.SameSiteDomainList(fileListForMouseWheel);
+                if (domains.Count > 0)
+                    this.objCrawler.SameSiteDomainList(domains);
 
                 // Invalid URLs are collected during the loop and removed afterwards, because a
                 // list cannot be changed while foreach is walking it.
-                if (detectInvalidURLList.Count > 0)
+                if (invalidUrls.Count > 0)
                 {
-                    foreach (string d in detectInvalidURLList)
+                    foreach (string invalidUrl in invalidUrls)
                     {
-                        urlList.Remove(d);
+                        urlList.Remove(invalidUrl);
                     }
                 }
                 // With no valid start URL left there is nothing to crawl: the run ends here.
@@ -309,22 +309,22 @@ namespace LorbeRen
                 // Tabs, line feeds and carriage returns all become '\r' so one split handles any
                 // line ending. Entries are then trimmed and empty ones dropped. For example,
                 // "A\r\nb" gives "a", "", "b", which becomes ["a","b"].
-                var pattern = Regex.Replace(autoSettings.SkipUrlParsing.ToLower(), @"\t|\n|\r", "\r");
-                string[] sppatt=pattern.Split('\r');
+                var normalized = Regex.Replace(autoSettings.SkipUrlParsing.ToLower(), @"\t|\n|\r", "\r");
+                string[] entries=normalized.Split('\r');
                 // The cleaned list is also kept in skipUrlList as well as being passed to the
                 // crawler.
-                var myskipList = skipUrlList = sppatt.Select(t => t.Trim()).Where(t => t != "").ToList();
-                if (myskipList.Any())
-                    this.objCrawler.FilterURLList(myskipList);
+                var patterns = skipUrlList = entries.Select(t => t.Trim()).Where(t => t != "").ToList();
+                if (patterns.Any())
+                    this.objCrawler.FilterURLList(patterns);
             }
             if (autoSettings.OnlyParseUrlHaving != null)
             {
-                var pattern = Regex.Replace(autoSettings.OnlyParseUrlHaving.ToLower(), @"\t|\n|\r", "\r");
-                string[] sppatt = pattern.Split('\r');
+                var normalized = Regex.Replace(autoSettings.OnlyParseUrlHaving.ToLower(), @"\t|\n|\r", "\r");
+                string[] entries = normalized.Split('\r');
 
-                var myskipList = sppatt.Select(t => t.Trim()).Where(t => t != "").ToList();
-                if (myskipList.Any())
-                    this.objCrawler.FilterPageURLMustHaveList(myskipList);
+                var patterns = entries.Select(t => t.Trim()).Where(t => t != "").ToList();
+                if (patterns.Any())
+                    this.objCrawler.FilterPageURLMustHaveList(patterns);
             }
             
             this.objCrawler.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
@@ -431,8 +431,7 @@ namespace LorbeRen
         //SHOW ABOUT
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var oABOUT = new AboutForm(true, ProductVersion);
-            oABOUT.ShowDialog();
+            new AboutForm(true, ProductVersion).ShowDialog();
         }
 
         //SHOW AUTO SETTINGS FORM
@@ -618,10 +617,9 @@ namespace LorbeRen
         {
             if (siteUrl.Length >= 1)
             {
-                string lowerSiteToCrawl = siteUrl;
-                if (String.IsNullOrWhiteSpace(lowerSiteToCrawl))
+                if (String.IsNullOrWhiteSpace(siteUrl))
                     throw new ApplicationException("Site url to crawl is as a required parameter");
-                return new Uri(lowerSiteToCrawl);
+                return new Uri(siteUrl);
             }
 
             MessageBox.Show("Please enter URL", "Message");
@@ -665,12 +663,12 @@ namespace LorbeRen
             return new string(charArr);
         }
 
-        public string RemoveScriptAndStyle(string HTML)
+        public string RemoveScriptAndStyle(string html)
         {
             // Singleline lets the lazy match span lines, and \1 requires the closing tag to match
             // the opening one, so a whole script or style block is removed.
-            string ScriptPattern = "<(script|style)\\b[^>]*?>.*?</\\1>";
-            return Regex.Replace(HTML, ScriptPattern, "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            string scriptPattern = "<(script|style)\\b[^>]*?>.*?</\\1>";
+            return Regex.Replace(html, scriptPattern, "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
         }
 
         public string StripHTML(string htmlString)
@@ -791,7 +789,7 @@ namespace LorbeRen
         /// Leading characters are skipped up to the first letter, digit, '+' or '(', and trailing
         /// ones back to the last letter or digit. For example, " +12 34- " gives "+12 34".
         /// </summary>
-        private string numbersOnly(string str)
+        private string TrimNonPhoneEnds(string str)
         {
             int start = 0;
             int last = 0;

@@ -281,8 +281,7 @@ namespace LorbeRen
             // process then leaves just that copy running.
             if (RunAsAdministrator("Top Lead Extractor"))
             {
-                Process process = Process.GetCurrentProcess();
-                process.Kill();
+                Process.GetCurrentProcess().Kill();
             }
 
             RegisterLeadProcessor("LeadProcessor.dll");
@@ -312,30 +311,30 @@ namespace LorbeRen
             cb_gThreads.SelectedIndex = cb_gThreads.Items.IndexOf("10");
             cb_TaskThreads.SelectedIndex = cb_TaskThreads.Items.IndexOf("3");
 
-            ColumnHeader ch = new ColumnHeader();
-            ch.Text = "Keywords List";
-            ch.Width = lvKeywords.Width - 20;
-            lvKeywords.Columns.AddRange(new ColumnHeader[] { ch });
+            ColumnHeader column = new ColumnHeader();
+            column.Text = "Keywords List";
+            column.Width = lvKeywords.Width - 20;
+            lvKeywords.Columns.AddRange(new ColumnHeader[] { column });
             lvKeywords.View = View.Details; ;
             lvKeywords.GridLines = true;
             lvKeywords.FullRowSelect = true;
 
-            ch = new ColumnHeader();
-            ch.Text = "Search Engine";
-            ch.Width = 50;
-            lvSearchEngines.Columns.AddRange(new ColumnHeader[] { ch });
+            column = new ColumnHeader();
+            column.Text = "Search Engine";
+            column.Width = 50;
+            lvSearchEngines.Columns.AddRange(new ColumnHeader[] { column });
 
-            ch = new ColumnHeader();
-            ch.Text = "Country";
+            column = new ColumnHeader();
+            column.Text = "Country";
             // Items in this list get the engine title as their main text, then Country and URL as
             // subitems. The "Site" column is width 0, so the URL is kept without being shown.
-            ch.Width = lvSearchEngines.Width - 20;
-            lvSearchEngines.Columns.AddRange(new ColumnHeader[] { ch });
+            column.Width = lvSearchEngines.Width - 20;
+            lvSearchEngines.Columns.AddRange(new ColumnHeader[] { column });
 
-            ch = new ColumnHeader();
-            ch.Text = "Site";
-            ch.Width = 0;
-            lvSearchEngines.Columns.AddRange(new ColumnHeader[] { ch });
+            column = new ColumnHeader();
+            column.Text = "Site";
+            column.Width = 0;
+            lvSearchEngines.Columns.AddRange(new ColumnHeader[] { column });
 
             lvSearchEngines.View = View.Details;
             lvSearchEngines.CheckBoxes = true;
@@ -349,10 +348,10 @@ namespace LorbeRen
 
             pm = 4;
 
-            ch = new ColumnHeader();
-            ch.Text = "Websites List";
-            ch.Width = lvWebSites.Width - 20;
-            lvWebSites.Columns.AddRange(new ColumnHeader[] { ch });
+            column = new ColumnHeader();
+            column.Text = "Websites List";
+            column.Width = lvWebSites.Width - 20;
+            lvWebSites.Columns.AddRange(new ColumnHeader[] { column });
             lvWebSites.View = View.Details;
             lvWebSites.GridLines = true;
             lvWebSites.FullRowSelect = true;
@@ -451,11 +450,11 @@ namespace LorbeRen
         {
             if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + "se.ini"))
             {
-                var all_lines = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "se.ini");
+                var lines = File.ReadAllLines(AppDomain.CurrentDomain.BaseDirectory + "se.ini");
 
                 // Keeps only lines containing "[" that are not "#" comments. The repeated Where
                 // filters on the same condition, so it has no extra effect.
-                foreach (var line in all_lines.Where(l => l.Contains("[")).Where(l => l.Contains("["))
+                foreach (var line in lines.Where(l => l.Contains("[")).Where(l => l.Contains("["))
                     .Where(l => !l.Trim().StartsWith("#")))
                 {
                     // "[Google US]" becomes "Google US". The brackets turn into spaces, and Trim
@@ -469,45 +468,45 @@ namespace LorbeRen
                     // Icon index into ilSe. Titles matching none of the names keep the default of
                     // 5, the same icon as google. The checks run in order and the first match
                     // wins, so a title containing both "google" and "mail" gets 5.
-                    int img_index = 5;
+                    int imageIndex = 5;
 
                     if (title.IndexOf("google", StringComparison.OrdinalIgnoreCase) >= 0)
-                        img_index = 5;
+                        imageIndex = 5;
 
                     else if (title.IndexOf("yahoo", StringComparison.OrdinalIgnoreCase) >= 0)
-                        img_index = 9;
+                        imageIndex = 9;
 
                     else if (title.IndexOf("bing", StringComparison.OrdinalIgnoreCase) >= 0)
-                        img_index = 3;
+                        imageIndex = 3;
 
                     else if (title.IndexOf("yandex", StringComparison.OrdinalIgnoreCase) >= 0)
-                        img_index = 10;
+                        imageIndex = 10;
 
                     else if (title.IndexOf("ask", StringComparison.OrdinalIgnoreCase) >= 0)
-                        img_index = 0;
+                        imageIndex = 0;
 
                     else if (title.IndexOf("baidu", StringComparison.OrdinalIgnoreCase) >= 0)
-                        img_index = 2;
+                        imageIndex = 2;
 
                     else if (title.IndexOf("mail", StringComparison.OrdinalIgnoreCase) >= 0)
-                        img_index = 6;
+                        imageIndex = 6;
 
                     else if (title.IndexOf("rambler", StringComparison.OrdinalIgnoreCase) >= 0)
-                        img_index = 7;
+                        imageIndex = 7;
 
 
-                    ListViewItem li = lvSearchEngines.Items.Add(title, img_index);
+                    ListViewItem item = lvSearchEngines.Items.Add(title, imageIndex);
 
                     // The lead processor reads the INI keys as GetPrivateProfileString does
                     // (kernel32 is not there to call on every system).
-                    li.SubItems.Add(objLeadProcessor.ReadConfig(title, "Country", "", 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini"));
+                    item.SubItems.Add(objLeadProcessor.ReadConfig(title, "Country", "", 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini"));
 
-                    li.SubItems.Add(objLeadProcessor.ReadConfig(title, "URL", "", 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini"));
+                    item.SubItems.Add(objLeadProcessor.ReadConfig(title, "URL", "", 10000, AppDomain.CurrentDomain.BaseDirectory + "se.ini"));
 
                     // Only entries whose Country contains "International" and whose title contains
                     // "Google" start checked. SubItems[0] is the item text itself.
-                    if (li.SubItems[1].Text.IndexOf("International", StringComparison.OrdinalIgnoreCase) >= 0 && li.SubItems[0].Text.IndexOf("Google", StringComparison.OrdinalIgnoreCase) >= 0)
-                        li.Checked = true;
+                    if (item.SubItems[1].Text.IndexOf("International", StringComparison.OrdinalIgnoreCase) >= 0 && item.SubItems[0].Text.IndexOf("Google", StringComparison.OrdinalIgnoreCase) >= 0)
+                        item.Checked = true;
                 }
             }
         }
