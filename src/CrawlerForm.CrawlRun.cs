@@ -74,38 +74,38 @@ public partial class CrawlerForm : Form
                 crawlerType = 1;
             }
 
-            // Several of these values are overwritten below, so the final depths are decided in the
-            // branches that follow. MaxCrawlDepth becomes 5000 here only for a plain crawl with
-            // wholeSiteCheck checked, givenUrlOnlyRadio unchecked and tab 1 or 3 selected.
-            // ExternalWebsiteCrawlDepth is non-zero only in browser mode without
-            // searchEnginesCheck, or in plain mode with externalSitesRadio checked. An empty
-            // options.Message falls back to the default content types.
+            // Several of these values are overwritten below, so the final depths are decided in
+            // the branches that follow. MaxCrawlDepth becomes 5000 here only for a plain crawl
+            // with wholeSiteCheck checked, givenUrlOnlyRadio unchecked and tab 1 or 3 selected.
+            // ExternalWebsiteCrawlDepth is non-zero only in browser mode without searchEnginesCheck, or in
+            // plain mode with externalSitesRadio checked. An empty options.ContentTypes falls back to the
+            // default content types.
             CrawlConfiguration crawlConfiguration = new CrawlConfiguration
             {
                 CrawlTimeoutSeconds = 0,
-                DownloadableContentTypes = ((options.Message == "") ? UiStrings.DefaultContentTypes : options.Message),
+                DownloadableContentTypes = ((options.ContentTypes == "") ? UiStrings.DefaultContentTypes : options.ContentTypes),
                 IsExternalPageCrawlingEnabled = true,
                 IsExternalPageLinksCrawlingEnabled = true,
-                MaxRetryCount = options.ShowStatistics ? 2 : 0,
-                IsMaxEmailsPerDomainEnabled = options.UseBuffer,
-                IsStopCrawlingDomainWithNoResults = options.IncludeSubfolders,
+                MaxRetryCount = options.AskToResume ? 2 : 0,
+                IsMaxEmailsPerDomainEnabled = options.StopDomainAfterResults,
+                IsStopCrawlingDomainWithNoResults = options.SkipDomainAfterFailures,
                 MaxCrawlDepth = ((!wholeSiteCheck.Checked || bChromeBrowsers || givenUrlOnlyRadio.Checked || (mainTabs.SelectedIndex != 1 && mainTabs.SelectedIndex != 3)) ? Convert.ToInt32(depthBox.SelectedItem) : 5000),
                 ExternalWebsiteCrawlDepth = ((bChromeBrowsers && !searchEnginesCheck.Checked) || (!bChromeBrowsers && externalSitesRadio.Checked) ? Convert.ToInt32(externalDepthBox.SelectedItem) : 0),
                 crawlType = crawlerType,
-                IsOnlyParseURLHaving = (options.ReplaceExisting && options.Author.Length > 0),
+                IsOnlyParseURLHaving = (options.OnlyUrlsWithWord && options.UrlMustHaveText.Length > 0),
                 MaxConcurrentThreads = Convert.ToInt32(crawlThreadsBox.SelectedItem),
-                IsBrowserCrawlingEnabledForAllWebsites = options.CompressData,
-                bScrollAllPage = options.CompressData && options.AppendOutput,
-                bAutoAdjustSearchEngineDelayTiming = options.EnableLogging,
-                bScrollEnginePage = options.EnableLogging2 && options.ConfirmExit
+                IsBrowserCrawlingEnabledForAllWebsites = options.BrowserForEverySite,
+                bScrollAllPage = options.BrowserForEverySite && options.BrowserScrollPages,
+                bAutoAdjustSearchEngineDelayTiming = options.AdjustSearchEngineDelay,
+                bScrollEnginePage = options.BrowserForSearchEngines && options.BrowserScrollSearchPages
             };
             // Replace with an empty string removes every occurrence of the two optional content
-            // types, so they are crawled only when EnableOutline is set.
-            if (!options.EnableOutline)
+            // types, so they are crawled only when IncludeOfficeFiles is set.
+            if (!options.IncludeOfficeFiles)
             {
-                crawlConfiguration.DownloadableContentTypes = crawlConfiguration.DownloadableContentTypes.Replace(UiStrings.OptionalContentType1, "").Replace(UiStrings.OptionalContentType2, "");
+                crawlConfiguration.DownloadableContentTypes = crawlConfiguration.DownloadableContentTypes.Replace(UiStrings.PdfContentTypeItem, "").Replace(UiStrings.OfficeContentTypeItems, "");
             }
-            crawlConfiguration.IsExtractLinksFromText = options.IsDryRunEnabled();
+            crawlConfiguration.IsExtractLinksFromText = options.IsTextLinksEnabled();
             // In plain mode the switch recomputes both depths without the tab-index test used in
             // the initializer. That test therefore does not change the final depth of plain
             // crawls.
@@ -160,62 +160,62 @@ public partial class CrawlerForm : Form
                 crawlConfiguration.MaxCrawlDepth = Convert.ToInt32(depthBox.SelectedItem);
                 crawlConfiguration.ExternalWebsiteCrawlDepth = 0;
             }
-            // This false is overwritten at two later points by options.ShowErrors, so the final
-            // robots.txt setting is always ShowErrors.
+            // This false is overwritten at two later points by options.RespectRobotsTxt, so the final
+            // robots.txt setting is always RespectRobotsTxt.
             crawlConfiguration.IsRespectRobotsDotTextEnabled = false;
             crawlConfiguration.IsUriRecrawlingEnabled = false;
             // Page caps and delays are copied from options unchanged. The two search-engine delay
             // values are the lower and upper bound of the delay between search-engine requests.
-            crawlConfiguration.MaxPagesToCrawl = options.MinSize;
-            crawlConfiguration.MaxPagesToCrawlPerSearchEngine = options.EndOffset;
-            crawlConfiguration.MaxPagesToCrawlPerDomain = options.MinAge;
-            crawlConfiguration.MinCrawlDelayPerDomainMilliSeconds = options.MaxAge;
-            crawlConfiguration.MinSearchEningeMinCrawlDelayPerDomainMilliSeconds = options.LowerLimit;
-            crawlConfiguration.MinSearchEningeMaxCrawlDelayPerDomainMilliSeconds = options.ProcessedBytes;
-            crawlConfiguration.GetSetUserAgentString(options.Encoding, true);
-            crawlConfiguration.IsSaveLinksEnabled = (options.IsDirty && options.EnableNotifications);
-            crawlConfiguration.IsRespectRobotsDotTextEnabled = options.ShowErrors;
-            if (options.ShowErrors)
+            crawlConfiguration.MaxPagesToCrawl = options.MaxPagesToCrawl;
+            crawlConfiguration.MaxPagesToCrawlPerSearchEngine = options.MaxPagesPerSearchEngine;
+            crawlConfiguration.MaxPagesToCrawlPerDomain = options.MaxPagesPerDomain;
+            crawlConfiguration.MinCrawlDelayPerDomainMilliSeconds = options.MinCrawlDelay;
+            crawlConfiguration.MinSearchEningeMinCrawlDelayPerDomainMilliSeconds = options.SearchEngineMinDelay;
+            crawlConfiguration.MinSearchEningeMaxCrawlDelayPerDomainMilliSeconds = options.SearchEngineMaxDelay;
+            crawlConfiguration.GetSetUserAgentString(options.UserAgent, true);
+            crawlConfiguration.IsSaveLinksEnabled = (options.KeepResultsOnDisk && options.SaveLinks);
+            crawlConfiguration.IsRespectRobotsDotTextEnabled = options.RespectRobotsTxt;
+            if (options.RespectRobotsTxt)
             {
                 // The robots user agent is set only when robots.txt is respected.
                 crawlConfiguration.RobotsDotTextUserAgentString = UiStrings.RobotsUserAgent;
             }
-            crawlConfiguration.IsSendingCookiesEnabled = options.ConfirmBeforeDelete;
-            crawlConfiguration.IsHttpRequestAutomaticDecompressionEnabled = options.IsValid;
-            crawlConfiguration.IsSslCertificateValidationEnabled = options.AllowMultiple2;
-            crawlConfiguration.IsRespectRobotsDotTextEnabled = options.ShowErrors;
-            crawlConfiguration.IsRespectMetaRobotsNoFollowEnabled = options.CaseSensitive;
-            crawlConfiguration.IsRespectHttpXRobotsTagHeaderNoFollowEnabled = options.EncryptOutput;
-            crawlConfiguration.IsRespectAnchorRelNoFollowEnabled = options.UseRegex;
-            crawlConfiguration.IsIgnoreRobotsDotTextIfRootDisallowedEnabled = options.Notify;
-            crawlConfiguration.IsAlwaysLogin = options.Compact;
+            crawlConfiguration.IsSendingCookiesEnabled = options.SendCookies;
+            crawlConfiguration.IsHttpRequestAutomaticDecompressionEnabled = options.AcceptCompressed;
+            crawlConfiguration.IsSslCertificateValidationEnabled = options.ValidateSslCertificates;
+            crawlConfiguration.IsRespectRobotsDotTextEnabled = options.RespectRobotsTxt;
+            crawlConfiguration.IsRespectMetaRobotsNoFollowEnabled = options.RespectMetaNoFollow;
+            crawlConfiguration.IsRespectHttpXRobotsTagHeaderNoFollowEnabled = options.RespectXRobotsNoFollow;
+            crawlConfiguration.IsRespectAnchorRelNoFollowEnabled = options.RespectAnchorNoFollow;
+            crawlConfiguration.IsIgnoreRobotsDotTextIfRootDisallowedEnabled = options.IgnoreRobotsIfRootDisallowed;
+            crawlConfiguration.IsAlwaysLogin = options.AlwaysLogin;
             // A connection limit of 0 or less falls back to 2.
-            crawlConfiguration.HttpServicePointConnectionLimit = ((options.MarginTop > 0) ? options.MarginTop : 2);
-            crawlConfiguration.MaxLinksPerPage = options.Height;
-            crawlConfiguration.MaxMemoryUsageInMb = options.MarginRight;
+            crawlConfiguration.HttpServicePointConnectionLimit = ((options.ConnectionLimit > 0) ? options.ConnectionLimit : 2);
+            crawlConfiguration.MaxLinksPerPage = options.MaxLinksPerPage;
+            crawlConfiguration.MaxMemoryUsageInMb = options.MaxMemoryMb;
             // Only timeouts from 1 to 299 seconds are accepted. For example, 45 stays 45, while 0
             // or 300 becomes 10.
-            crawlConfiguration.HttpRequestTimeoutInSeconds = ((options.MarginBottom2 > 0 && options.MarginBottom2 < 300) ? options.MarginBottom2 : 10);
-            crawlConfiguration.LoginUser = options.Caption;
-            crawlConfiguration.LoginPassword = options.Hint;
-            // Limiting the crawl to domains found on a search engine follows searchEnginesCheck,
-            // the same box that selects the search-engine crawl type above.
+            crawlConfiguration.HttpRequestTimeoutInSeconds = ((options.RequestTimeoutSeconds > 0 && options.RequestTimeoutSeconds < 300) ? options.RequestTimeoutSeconds : 10);
+            crawlConfiguration.LoginUser = options.LoginUser;
+            crawlConfiguration.LoginPassword = options.LoginPassword;
+            // Limiting the crawl to domains found on a search engine follows searchEnginesCheck, the same
+            // box that selects the search-engine crawl type above.
             crawlConfiguration.IsCrawlDomainFoundOnSearchEngineOnly = searchEnginesCheck.Checked;
             crawlConfiguration.autoSaveDirectory = AppInfo.AutoSaveDirectory;
             crawlConfiguration.bPhoneExtractorOnly = IsSimpleMode;
-            crawlConfiguration.bUseBrowserforSearchEngine = options.EnableLogging2;
+            crawlConfiguration.bUseBrowserforSearchEngine = options.BrowserForSearchEngines;
             // Proxies are read from five parallel '\r'-separated lists: hosts, ports, user names,
             // passwords and markers. The index proxyIndex is shared across all of them and advances
             // with every host line, so a host whose port is not numeric is skipped and the lines
-            // after it keep their own port and login. A port, password or marker list shorter than
-            // the host list throws, and the outer catch turns that into a null crawler.
-            if (options.IsReadOnly && options.NameList.Length > 0)
+            // after it keep their own port and login. A port, password or marker list shorter than the
+            // host list throws, and the outer catch turns that into a null crawler.
+            if (options.UseProxies && options.ProxyHosts.Length > 0)
             {
-                string[] hosts = options.NameList.Split('\r');
-                string[] ports = options.Password.Split('\r');
-                string[] userNames = options.Host.Split('\r');
-                string[] passwords = options.DateList.Split('\r');
-                string[] markers = options.Domain.Split('\r');
+                string[] hosts = options.ProxyHosts.Split('\r');
+                string[] ports = options.ProxyPorts.Split('\r');
+                string[] userNames = options.ProxyUsers.Split('\r');
+                string[] passwords = options.ProxyPasswords.Split('\r');
+                string[] markers = options.ProxyTypes.Split('\r');
                 int proxyIndex = 0;
                 foreach (string host in hosts)
                 {
@@ -223,8 +223,8 @@ public partial class CrawlerForm : Form
                     {
                         // A marker line containing one of the three markers selects a fixed proxy
                         // address. Otherwise the address is built from the scheme, host and port:
-                        // host h with port 8080 gives ProxyScheme + "h:8080".
-                        WebProxy webProxy = new WebProxy(markers[proxyIndex].Contains(UiStrings.ProxyMarker1) ? UiStrings.ProxyAddress1 : (markers[proxyIndex].Contains(UiStrings.ProxyMarker2) ? UiStrings.ProxyAddress2 : (markers[proxyIndex].Contains(UiStrings.ProxyMarker3) ? UiStrings.ProxyAddress3 : (UiStrings.ProxyScheme + host + ":" + Convert.ToInt32(ports[proxyIndex]).ToString()))));
+                        // host h with port 8080 gives HttpScheme + "h:8080".
+                        WebProxy webProxy = new WebProxy(markers[proxyIndex].Contains(UiStrings.Socks4ProxyMarker) ? UiStrings.Socks4ProxyAddress : (markers[proxyIndex].Contains(UiStrings.Socks5ProxyMarker) ? UiStrings.Socks5ProxyAddress : (markers[proxyIndex].Contains(UiStrings.HttpsProxyMarker) ? UiStrings.HttpsProxyAddress : (UiStrings.HttpScheme + host + ":" + Convert.ToInt32(ports[proxyIndex]).ToString()))));
                         // Credentials are attached only when a user name exists at this index; the
                         // password list is read at that same index.
                         if (userNames.Length > proxyIndex && userNames[proxyIndex].Length > 0)
@@ -249,8 +249,8 @@ public partial class CrawlerForm : Form
                 crawlConfiguration.ProxyServer = null;
             }
 
-            crawlConfiguration.ConfigurationExtensions.Add(UiStrings.ExtensionKey1, UiStrings.ExtensionValue1);
-            crawlConfiguration.ConfigurationExtensions.Add(UiStrings.ExtensionKey2, UiStrings.ExtensionValue2);
+            crawlConfiguration.ConfigurationExtensions.Add(UiStrings.ClientExtensionKey, UiStrings.ClientExtensionValue);
+            crawlConfiguration.ConfigurationExtensions.Add(UiStrings.VersionExtensionKey, UiStrings.VersionExtensionValue);
 
             // Passes null for every other constructor dependency, and passes bAutoProxy through.
             return new PoliteWebCrawler(crawlConfiguration, null, null, null, null, null, null, null, null, bAutoProxy);
@@ -258,7 +258,7 @@ public partial class CrawlerForm : Form
         catch (Exception ex)
         {
             // Shows the stack trace and source of the failure; callers receive null.
-            MessageBox.Show(UiStrings.CrawlerErrorPrefix + ex.StackTrace + UiStrings.CrawlerErrorSource + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1032 + ex.StackTrace + UiStrings.InnerError + ex.Source);
             return null;
         }
     }
@@ -320,7 +320,7 @@ public partial class CrawlerForm : Form
             urlList.RemoveAt(urlList.Count - 1);
             // On tab 1 with a top-level-domain mode set, the remaining seeds are also passed on as
             // parent site links.
-            if (tabIndex == 1 && !string.IsNullOrEmpty(options.Mode))
+            if (tabIndex == 1 && !string.IsNullOrEmpty(options.ExtraKeywords))
             {
                 this.crawler.ParentSitesLinks(urlList);
             }
@@ -341,23 +341,23 @@ public partial class CrawlerForm : Form
             // Each option text is lowercased, normalised by a pattern, split on '\r' and trimmed,
             // and only lines matching the filter are kept. If none survive, no filter is
             // registered. The later option blocks follow the same scheme.
-            if (options.Title != null)
+            if (options.SkipUrlsText != null)
             {
-                List<string> excludedUrls = (from url in Regex.Replace(options.Title.ToLower(), UiStrings.ExcludeUrlPattern, UiStrings.ExcludeUrlReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.ExcludeUrlFilter)).ToList();
+                List<string> excludedUrls = (from url in Regex.Replace(options.SkipUrlsText.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 if (excludedUrls.Any())
                 {
                     this.crawler.FilterURLList(excludedUrls);
                 }
             }
-            // Reset so that a null Path means no keyword filter, and ShowKeywords sees null
+            // Reset so that a null PageKeywordsText means no keyword filter, and ShowKeywords sees null
             // instead of a list from an earlier run.
             state.Keywords = null;
-            if (options.Path != null)
+            if (options.PageKeywordsText != null)
             {
-                string[] keywordLines = Regex.Replace(options.Path.ToLower(), UiStrings.KeywordPattern, UiStrings.KeywordReplacement).Split('\r');
+                string[] keywordLines = Regex.Replace(options.PageKeywordsText.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r');
                 state.Keywords = (from keyword in keywordLines
-                         select keyword.Trim()).Where(keyword => Regex.IsMatch(keyword, UiStrings.KeywordFilter)).ToList();
+                         select keyword.Trim()).Where(keyword => Regex.IsMatch(keyword, UiStrings.NonBlankPattern)).ToList();
             }
             // Keywords are shown on the UI thread, and only for tab 0.
             if (tabIndex == 0)
@@ -367,30 +367,30 @@ public partial class CrawlerForm : Form
             if (state.Keywords != null && state.Keywords.Any())
             {
                 // Registers the keyword filter only when at least one keyword line passed the
-                // filter; the IsVisible and IsActive flags go along with it.
-                this.crawler.PageHasKeywords(state.Keywords, options.IsVisible, options.IsActive);
+                // filter; the PageKeywordsInText and PageKeywordsAll flags go along with it.
+                this.crawler.PageHasKeywords(state.Keywords, options.PageKeywordsInText, options.PageKeywordsAll);
             }
-            if (options.Target != null)
+            if (options.RejectWordsText != null)
             {
-                List<string> links = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.InternalLinkPattern, UiStrings.InternalLinkReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.InternalLinkFilter)).ToList();
-                // Stored in the form's excludedPageTerms field, with null meaning none. If Target
+                List<string> links = (from url in Regex.Replace(options.RejectWordsText.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
+                // Stored in the form's excludedPageTerms field, with null meaning none. If RejectWordsText
                 // itself is null, the field keeps its value from the previous run.
                 excludedPageTerms = (links.Any() ? links : null);
             }
-            if (options.Author != null)
+            if (options.UrlMustHaveText != null)
             {
-                List<string> mustHaveUrls = (from url in Regex.Replace(options.Author.ToLower(), UiStrings.MustHavePattern, UiStrings.MustHaveReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.MustHaveFilter)).ToList();
+                List<string> mustHaveUrls = (from url in Regex.Replace(options.UrlMustHaveText.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 if (mustHaveUrls.Any())
                 {
                     this.crawler.FilterPageURLMustHaveList(mustHaveUrls);
                 }
             }
-            if (options.Label != null)
+            if (options.UrlMustNotHaveText != null)
             {
-                List<string> mustNotHaveUrls = (from url in Regex.Replace(options.Label.ToLower(), UiStrings.MustNotHavePattern, UiStrings.MustNotHaveReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.MustNotHaveFilter)).ToList();
+                List<string> mustNotHaveUrls = (from url in Regex.Replace(options.UrlMustNotHaveText.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 if (mustNotHaveUrls.Any())
                 {
                     this.crawler.FilterPageURLMustNotHaveList(mustNotHaveUrls);
@@ -398,9 +398,9 @@ public partial class CrawlerForm : Form
             }
             // The top-level-domain mode string is passed as is; it also gates ParentSitesLinks
             // above.
-            if (!string.IsNullOrEmpty(options.Mode))
+            if (!string.IsNullOrEmpty(options.ExtraKeywords))
             {
-                this.crawler.TopLevelDomainsToCrawl(options.Mode);
+                this.crawler.TopLevelDomainsToCrawl(options.ExtraKeywords);
             }
             this.crawler.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
             // Handlers are added to the crawler object used in this run. Reusing one object for
@@ -461,7 +461,7 @@ public partial class CrawlerForm : Form
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show(UiStrings.BrowserInvalidUrlPrefix + item + UiStrings.BrowserInvalidUrlSuffix + ex.Message);
+                        MessageBox.Show(UiStrings.InvalidUrlPrefix + item + UiStrings.InvalidUrlSuffix + ex.Message);
                         badUrls.Add(item);
                     }
                 }
@@ -484,7 +484,7 @@ public partial class CrawlerForm : Form
             // and the outer catch ends the run.
             ParseSeedUri(seeds[seeds.Count - 1]);
             seeds.RemoveAt(seeds.Count - 1);
-            if (tabIndex == 1 && !string.IsNullOrEmpty(options.Mode))
+            if (tabIndex == 1 && !string.IsNullOrEmpty(options.ExtraKeywords))
             {
                 this.crawler.ParentSitesLinks(seeds);
             }
@@ -500,21 +500,21 @@ public partial class CrawlerForm : Form
                 Application.DoEvents();
                 pumps++;
             }
-            if (options.Title != null)
+            if (options.SkipUrlsText != null)
             {
-                List<string> excludedUrls = (from url in Regex.Replace(options.Title.ToLower(), UiStrings.BrowserExcludeUrlPattern, UiStrings.BrowserExcludeUrlReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserExcludeUrlFilter)).ToList();
+                List<string> excludedUrls = (from url in Regex.Replace(options.SkipUrlsText.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 if (excludedUrls.Any())
                 {
                     this.crawler.FilterURLList(excludedUrls);
                 }
             }
             state.Keywords = null;
-            if (options.Path != null)
+            if (options.PageKeywordsText != null)
             {
-                string[] keywordLines = Regex.Replace(options.Path.ToLower(), UiStrings.BrowserKeywordPattern, UiStrings.BrowserKeywordReplacement).Split('\r');
+                string[] keywordLines = Regex.Replace(options.PageKeywordsText.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r');
                 state.Keywords = (from keyword in keywordLines
-                         select keyword.Trim()).Where(keyword => Regex.IsMatch(keyword, UiStrings.BrowserKeywordFilter)).ToList();
+                         select keyword.Trim()).Where(keyword => Regex.IsMatch(keyword, UiStrings.NonBlankPattern)).ToList();
             }
             if (tabIndex == 0)
             {
@@ -522,35 +522,35 @@ public partial class CrawlerForm : Form
             }
             if (state.Keywords != null && state.Keywords.Any())
             {
-                this.crawler.PageHasKeywords(state.Keywords, options.IsVisible, options.IsActive);
+                this.crawler.PageHasKeywords(state.Keywords, options.PageKeywordsInText, options.PageKeywordsAll);
             }
-            if (options.Target != null)
+            if (options.RejectWordsText != null)
             {
-                List<string> links = (from url in Regex.Replace(options.Target.ToLower(), UiStrings.BrowserInternalLinkPattern, UiStrings.BrowserInternalLinkReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserInternalLinkFilter)).ToList();
+                List<string> links = (from url in Regex.Replace(options.RejectWordsText.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 excludedPageTerms = ((links.Any<string>()) ? links : null);
             }
-            if (options.Author != null)
+            if (options.UrlMustHaveText != null)
             {
-                List<string> mustHaveUrls = (from url in Regex.Replace(options.Author.ToLower(), UiStrings.BrowserMustHavePattern, UiStrings.BrowserMustHaveReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserMustHaveFilter)).ToList();
+                List<string> mustHaveUrls = (from url in Regex.Replace(options.UrlMustHaveText.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 if (mustHaveUrls.Any())
                 {
                     this.crawler.FilterPageURLMustHaveList(mustHaveUrls);
                 }
             }
-            if (options.Label != null)
+            if (options.UrlMustNotHaveText != null)
             {
-                List<string> mustNotHaveUrls = (from url in Regex.Replace(options.Label.ToLower(), UiStrings.BrowserMustNotHavePattern, UiStrings.BrowserMustNotHaveReplacement).Split('\r')
-                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.BrowserMustNotHaveFilter)).ToList();
+                List<string> mustNotHaveUrls = (from url in Regex.Replace(options.UrlMustNotHaveText.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                                      select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 if (mustNotHaveUrls.Any())
                 {
                     this.crawler.FilterPageURLMustNotHaveList(mustNotHaveUrls);
                 }
             }
-            if (!string.IsNullOrEmpty(options.Mode))
+            if (!string.IsNullOrEmpty(options.ExtraKeywords))
             {
-                this.crawler.TopLevelDomainsToCrawl(options.Mode);
+                this.crawler.TopLevelDomainsToCrawl(options.ExtraKeywords);
             }
             this.crawler.SetSearchEngineEmailCrawling(isSearchEngineEmailCrawling);
             // The browser job is activated before the handlers are attached and the crawl starts.

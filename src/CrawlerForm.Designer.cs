@@ -481,7 +481,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.TabDrawErrorPrefix + ex.StackTrace + UiStrings.TabDrawErrorSource + ex.Source);
+            MessageBox.Show(UiStrings.TabDrawErrorPrefix + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -520,7 +520,7 @@ public partial class CrawlerForm : Form
         {
             ColumnHeader columnHeader = new ColumnHeader
             {
-                Text = UiStrings.ResultColumnFirst
+                Text = UiStrings.NameColumnHeader
             };
             this.logList.Columns.AddRange(new ColumnHeader[]
             {
@@ -528,7 +528,7 @@ public partial class CrawlerForm : Form
             });
             columnHeader = new ColumnHeader
             {
-                Text = UiStrings.ResultColumnSecond
+                Text = UiStrings.ValueColumnHeader
             };
             this.logList.Columns.AddRange(new ColumnHeader[]
             {
@@ -630,7 +630,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.FormResizeErrorPrefix + ex.StackTrace + UiStrings.FormResizeErrorSource + ex.Source);
+            MessageBox.Show(UiStrings.FormResizeErrorPrefix + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -735,7 +735,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.HashErrorPrefix + ex.StackTrace + UiStrings.HashErrorSource + ex.Source);
+            MessageBox.Show(UiStrings.HashErrorPrefix + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
         return text;
     }
@@ -771,7 +771,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.HexErrorPrefix + ex.StackTrace + UiStrings.HexErrorSource + ex.Source);
+            MessageBox.Show(UiStrings.HexErrorPrefix + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
         return "";
     }

@@ -30,7 +30,7 @@ public partial class CrawlerForm : Form
 			NumberScan scan = new NumberScan();
 			// A count of 0 only registers the host or reads its running total without adding to
 			// it.
-			if (options.UseBuffer && IsDomainExhausted(pageUrl, 0))
+			if (options.StopDomainAfterResults && IsDomainExhausted(pageUrl, 0))
 			{
 				return;
 			}
@@ -52,11 +52,11 @@ public partial class CrawlerForm : Form
 			{
 				cleanedText = RemovedTerms.Aggregate(cleanedText, DelegateCache.FilterPredicates.RemoveTerm);
 			}
-			content = HttpUtility.HtmlDecode(cleanedText).Replace(UiStrings.DecodedTextNoise, "");
-			// RemoveStylesAndScripts runs only when AutoStart or Verbose is set, and both flags are
-			// passed so it can decide which sections to keep.
-			string input = (!options.AutoStart && !options.Verbose) ? content : RemoveStylesAndScripts(content, options.AutoStart, options.Verbose);
-			input = (options.IsEnabled ? StripSecondPattern(input) : StripFirstPattern(input));
+			content = HttpUtility.HtmlDecode(cleanedText).Replace(UiStrings.ZeroWidthSpace, "");
+			// RemoveStylesAndScripts runs only when PhoneRemoveCss or PhoneRemoveScripts is set, and
+			// both flags are passed so it can decide which sections to keep.
+			string input = (!options.PhoneRemoveCss && !options.PhoneRemoveScripts) ? content : RemoveStylesAndScripts(content, options.PhoneRemoveCss, options.PhoneRemoveScripts);
+			input = (options.PhoneRemoveEntities ? StripSecondPattern(input) : StripFirstPattern(input));
 			// The matches are copied into an array so LINQ can filter them; the regex runs twice
 			// here.
 			matches = new Match[NumberRegex.Matches(input).Count];
@@ -73,7 +73,7 @@ public partial class CrawlerForm : Form
 				matched = false;
 				if (IsPhoneNumber(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim()))
 				{
-					candidate.Text = Regex.Replace(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim(), UiStrings.NumberCleanupPattern, "");
+					candidate.Text = Regex.Replace(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim(), UiStrings.NonPhoneCharPattern, "");
 					// Digits are recounted after the cleanup pattern, since the cleanup may remove
 					// characters.
 					int digitCount = (from o in new string(candidate.Text.ToCharArray())
@@ -82,14 +82,14 @@ public partial class CrawlerForm : Form
 					if (digitCount >= minDigitCount)
 					{
 						// More than 15 digits is handled by splitting the match with
-						// LongNumberPattern and checking each piece on its own.
+						// PhoneNumberPattern and checking each piece on its own.
 						if (digitCount > 15)
 						{
-							MatchCollection pieces = Regex.Matches(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim(), UiStrings.LongNumberPattern);
+							MatchCollection pieces = Regex.Matches(scan.Matches[scan.Index].Groups[0].Value.ToLower().Trim(), UiStrings.PhoneNumberPattern);
 							for (int j = 0; j < pieces.Count; j++)
 							{
 								matched = false;
-								candidate.Text = Regex.Replace(pieces[j].Groups[0].Value.ToLower().Trim(), UiStrings.PartCleanupPattern, "");
+								candidate.Text = Regex.Replace(pieces[j].Groups[0].Value.ToLower().Trim(), UiStrings.NonPhoneCharPattern, "");
 								digitCount = (from o in new string(candidate.Text.ToCharArray())
 								where char.IsDigit(o)
 								select o).Count();
@@ -114,7 +114,7 @@ public partial class CrawlerForm : Form
 									}
 									else
 									{
-										if (Regex.Matches(candidate.Text, UiStrings.SpacePattern).Count != 1)
+										if (Regex.Matches(candidate.Text, UiStrings.Space).Count != 1)
 										{
 											continue;
 										}
@@ -134,14 +134,14 @@ public partial class CrawlerForm : Form
 										{
 											SplitPart part = new SplitPart();
 											part.Text = enumerator.Current;
-											// When PendingLines has entries, halves that
+											// When TickedDatePatterns has entries, halves that
 											// IsDateLike accepts are dropped.
-											if (!options.PendingLines.Any() || !IsDateLike(part.Text))
+											if (!options.TickedDatePatterns.Any() || !IsDateLike(part.Text))
 											{
 												// With RequiredNumberTerms set, a half must match
-												// PartAllowPattern or satisfy ContainsRequiredTerm against
+												// LeadingPlusPattern or satisfy ContainsRequiredTerm against
 												// some entry.
-												if (RequiredNumberTerms.Count > 0 && !Regex.Match(part.Text, UiStrings.PartAllowPattern).Success && !RequiredNumberTerms.Any(part.ContainsRequiredTerm))
+												if (RequiredNumberTerms.Count > 0 && !Regex.Match(part.Text, UiStrings.LeadingPlusPattern).Success && !RequiredNumberTerms.Any(part.ContainsRequiredTerm))
 												{
 													continue;
 												}
@@ -149,7 +149,7 @@ public partial class CrawlerForm : Form
 												// maxDigitCount.
 												if (new string(part.Text.ToCharArray()).Count((char ch) => char.IsDigit(ch)) <= maxDigitCount)
 												{
-													string strippedValue = Regex.Replace(part.Text.Trim(), UiStrings.PartIdPattern, "");
+													string strippedValue = Regex.Replace(part.Text.Trim(), UiStrings.NonDialCharPattern, "");
 													// IsValidCandidate runs only when at least one of
 													// the three word lists is non-empty. It can rewrite
 													// the strippedValue and set matched through its ref parameters.
@@ -158,46 +158,46 @@ public partial class CrawlerForm : Form
 														continue;
 													}
 													// Flag starts false and only IsValidCandidate sets
-													// it. With EnableShadow on and all word lists empty,
+													// it. With RequireFilterWord on and all word lists empty,
 													// nothing is added.
-													if (!options.EnableShadow || (options.EnableShadow && matched))
+													if (!options.RequireFilterWord || (options.RequireFilterWord && matched))
 													{
-														AddResult(9, Regex.Replace(part.Text.Trim(), UiStrings.PartValuePattern, ""), strippedValue, source, pageUrl, false);
+														AddResult(9, Regex.Replace(part.Text.Trim(), UiStrings.NonPhoneCharPattern, ""), strippedValue, source, pageUrl, false);
 													}
 												}
 											}
 										}
 								}
-								else if (Regex.Match(pieces[j].Groups[0].Value, MinDigitsPattern).Success && (!options.PendingLines.Any() || !IsDateLike(pieces[j].Groups[0].Value)))
+								else if (Regex.Match(pieces[j].Groups[0].Value, MinDigitsPattern).Success && (!options.TickedDatePatterns.Any() || !IsDateLike(pieces[j].Groups[0].Value)))
 								{
 									// In-range pieces pass the same term, word-list and shadow
 									// checks, then are added whole.
-									if (RequiredNumberTerms.Count > 0 && !Regex.Match(candidate.Text, UiStrings.SplitAllowPattern).Success && !RequiredNumberTerms.Any(candidate.ContainsRequiredTermWhole))
+									if (RequiredNumberTerms.Count > 0 && !Regex.Match(candidate.Text, UiStrings.LeadingPlusPattern).Success && !RequiredNumberTerms.Any(candidate.ContainsRequiredTermWhole))
 									{
 										continue;
 									}
-									string strippedValue = Regex.Replace(candidate.Text.Trim(), UiStrings.SplitIdPattern, "");
-									if ((!(SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) && !IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) || (options.EnableShadow && !matched))
+									string strippedValue = Regex.Replace(candidate.Text.Trim(), UiStrings.NonDialCharPattern, "");
+									if ((!(SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) && !IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) || (options.RequireFilterWord && !matched))
 									{
 										continue;
 									}
-									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.SplitValuePattern, ""), strippedValue, source, pageUrl, false);
+									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.NonDialCharPattern, ""), strippedValue, source, pageUrl, false);
 								}
 							}
 						}
 						else if (ExcludedWords == null || !ExcludedWords.Any(scan.ContainsMatch))
 						{
 							// Numbers of up to 15 digits need no ExcludedWords hit, a
-							// MinDigitsPattern match, no IsDateLike veto while PendingLines is
-							// non-empty, and a term check when RequiredNumberTerms is set.
+							// MinDigitsPattern match, no IsDateLike veto while TickedDatePatterns
+							// is non-empty, and a term check when RequiredNumberTerms is set.
 							if (Regex.Match(scan.Matches[scan.Index].Groups[0].Value, MinDigitsPattern).Success
-								&& (!options.PendingLines.Any() || !IsDateLike(scan.Matches[scan.Index].Groups[0].Value))
-								&& (RequiredNumberTerms.Count <= 0 || Regex.Match(candidate.Text, UiStrings.NumberAllowPattern).Success || RequiredNumberTerms.Any(candidate.ContainsRequiredTerm)))
+								&& (!options.TickedDatePatterns.Any() || !IsDateLike(scan.Matches[scan.Index].Groups[0].Value))
+								&& (RequiredNumberTerms.Count <= 0 || Regex.Match(candidate.Text, UiStrings.LeadingPlusPattern).Success || RequiredNumberTerms.Any(candidate.ContainsRequiredTerm)))
 							{
-								string strippedValue = Regex.Replace(candidate.Text.Trim(), UiStrings.NumberIdPattern, "");
-								if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0 || IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) && (!options.EnableShadow || matched))
+								string strippedValue = Regex.Replace(candidate.Text.Trim(), UiStrings.NonDialCharPattern, "");
+								if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0 || IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) && (!options.RequireFilterWord || matched))
 								{
-									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.NumberValuePattern, ""), strippedValue, source, pageUrl, false);
+									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.NonPhoneCharPattern, ""), strippedValue, source, pageUrl, false);
 								}
 							}
 						}
@@ -212,7 +212,7 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// Lower-cases the URL and prepends DefaultUrlScheme when neither scheme marker appears, so a
+	/// Lower-cases the URL and prepends HttpScheme when neither scheme marker appears, so a
 	/// bare host still parses. It returns an empty string when parsing fails, and callers treat
 	/// that as "no host".
 	/// </summary>
@@ -221,7 +221,7 @@ public partial class CrawlerForm : Form
 		try
 		{
 			string lowerUrl = url.ToLower();
-			return new Uri((lowerUrl.Contains(UiStrings.UrlSchemeMarker) || lowerUrl.Contains(UiStrings.UrlSchemeMarker2)) ? lowerUrl : (UiStrings.DefaultUrlScheme + lowerUrl)).Host;
+			return new Uri((lowerUrl.Contains(UiStrings.SchemeSeparator) || lowerUrl.Contains(UiStrings.HttpsScheme)) ? lowerUrl : (UiStrings.HttpScheme + lowerUrl)).Host;
 		}
 		catch (Exception)
 		{
@@ -231,7 +231,7 @@ public partial class CrawlerForm : Form
 
 	/// <summary>
 	/// Addresses are matched with mailAddressRegex on decoded content, lower-cased, then filtered.
-	/// Survivors are added with type 0, or queued for later when Minimized is set. isDirect is only
+	/// Survivors are added with type 0, or queued for later when VerifyEmailDomains is set. isDirect is only
 	/// forwarded to AddResult.
 	/// </summary>
 	private void ExtractMailAddresses(string content, string source, string pageUrl, bool isDirect = false)
@@ -239,7 +239,7 @@ public partial class CrawlerForm : Form
 		try
 		{
 			LinkScan scan = new LinkScan();
-			if (options.UseBuffer && IsDomainExhausted(pageUrl, 0))
+			if (options.StopDomainAfterResults && IsDomainExhausted(pageUrl, 0))
 			{
 				return;
 			}
@@ -248,15 +248,15 @@ public partial class CrawlerForm : Form
 				content = WebUtility.HtmlDecode(content);
 				// Explicit entity and escape replacements follow the general decode, so escaped
 				// forms it leaves in place still become plain characters.
-				content = content.Replace(UiStrings.AtEntity, UiStrings.AtSign).Replace(UiStrings.AmpEntity, "&").Replace(UiStrings.LtEntity, "<")
+				content = content.Replace(UiStrings.AtPlaceholder, UiStrings.AtSign).Replace(UiStrings.AmpEntity, "&").Replace(UiStrings.LtEntity, "<")
 					.Replace(UiStrings.GtEntity, ">")
 					.Replace(UiStrings.SlashEntity, "/")
-					.Replace(UiStrings.QuoteEntity, UiStrings.QuoteChar)
+					.Replace(UiStrings.QuotEntity, UiStrings.QuotationMark)
 					.Replace(UiStrings.AposEntity, "'")
-					.Replace(UiStrings.AmpEscape, "&")
-					.Replace(UiStrings.LtEscape, "<")
-					.Replace(UiStrings.GtEscape, ">")
-					.Replace(UiStrings.SpaceEscape, " ");
+					.Replace(UiStrings.AmpCodeEntity, "&")
+					.Replace(UiStrings.LtCodeEntity, "<")
+					.Replace(UiStrings.GtCodeEntity, ">")
+					.Replace(UiStrings.NbspEntity, " ");
 			}
 			catch (Exception)
 			{
@@ -264,9 +264,9 @@ public partial class CrawlerForm : Form
 			string input = content;
 			try
 			{
-				if (options.ShowDetails || options.UseCache)
+				if (options.EmailRemoveCss || options.EmailRemoveScripts)
 				{
-					input = RemoveStylesAndScripts(content, options.ShowDetails, options.UseCache);
+					input = RemoveStylesAndScripts(content, options.EmailRemoveCss, options.EmailRemoveScripts);
 				}
 			}
 			catch (Exception)
@@ -283,9 +283,9 @@ public partial class CrawlerForm : Form
 				if (KeywordFilters != null && KeywordFilters.Count > 0)
 				{
 					bool matched;
-					// SortIndex sets how a keyword must match: 0 as a prefix, 1 as a suffix, 2
+					// EmailKeywordsMatchIndex sets how a keyword must match: 0 as a prefix, 1 as a suffix, 2
 					// anywhere. Any other value accepts every address.
-					switch (options.SortIndex)
+					switch (options.EmailKeywordsMatchIndex)
 					{
 					case 0:
 						matched = KeywordFilters.Any(scan.MatchBeginsWith);
@@ -307,10 +307,10 @@ public partial class CrawlerForm : Form
 				}
 				if (ExcludedMailTerms != null && ExcludedMailTerms.Count > 0)
 				{
-					// A hit in ExcludedMailTerms drops the address. ModeIndex selects prefix, suffix
+					// A hit in ExcludedMailTerms drops the address. ExcludedDomainsMatchIndex selects prefix, suffix
 					// or substring matching, and other values drop nothing.
 					bool excluded;
-					switch (options.ModeIndex)
+					switch (options.ExcludedDomainsMatchIndex)
 					{
 					case 0:
 						excluded = ExcludedMailTerms.Any(scan.MatchStartsWith);
@@ -336,7 +336,7 @@ public partial class CrawlerForm : Form
 				{
 					continue;
 				}
-				if (options.AllowMultiple)
+				if (options.SameDomainEmailsOnly)
 				{
 					string[] addressParts = address.Split('@');
 					if (addressParts.Length > 1)
@@ -359,11 +359,11 @@ public partial class CrawlerForm : Form
 				{
 					continue;
 				}
-				// In Minimized mode, an address whose domain is in mailDomainsFound is added at
+				// In VerifyEmailDomains mode, an address whose domain is in mailDomainsFound is added at
 				// once. A domain in failedMailDomains is dropped. Any other domain is queued as a
 				// PendingLink. The closing continue keeps the address from also reaching the
 				// AddResult call below.
-				if (options.Minimized)
+				if (options.VerifyEmailDomains)
 				{
 					try
 					{
@@ -398,7 +398,7 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// The limits apply only when positive: Columns caps the length before '@' and MarginBottom
+	/// The limits apply only when positive: MaxEmailUserLength caps the length before '@' and MaxEmailDomainLength
 	/// caps the length after it. The domain must also pass IsValidUrl. An address without '@', or
 	/// one that throws, is accepted.
 	/// </summary>
@@ -409,11 +409,11 @@ public partial class CrawlerForm : Form
 			string[] parts = address.Split('@');
 			if (parts.Length > 1)
 			{
-				if (options.Columns > 0 && parts[0].Length > options.Columns)
+				if (options.MaxEmailUserLength > 0 && parts[0].Length > options.MaxEmailUserLength)
 				{
 					return false;
 				}
-				if (options.MarginBottom > 0 && parts[1].Length > options.MarginBottom)
+				if (options.MaxEmailDomainLength > 0 && parts[1].Length > options.MaxEmailDomainLength)
 				{
 					return false;
 				}
@@ -431,9 +431,9 @@ public partial class CrawlerForm : Form
 
 	/// <summary>
 	/// Always returns true in batch mode. On a host's first sighting it stores (count, 0) and
-	/// checks the limit only if IncludeSubfolders is also set. Later sightings add a positive count
-	/// to the stored total and check against BufferSize2. For example, with a stored total of 8, a
-	/// count of 3 and a BufferSize2 of 10, the result is 11, which is at least 10, so it returns
+	/// checks the limit only if SkipDomainAfterFailures is also set. Later sightings add a positive count
+	/// to the stored total and check against StopDomainResultCount. For example, with a stored total of 8, a
+	/// count of 3 and a StopDomainResultCount of 10, the result is 11, which is at least 10, so it returns
 	/// true. A status appears only when the crawler accepts the stop and externalSitesRadio is
 	/// unchecked.
 	/// </summary>
@@ -450,11 +450,11 @@ public partial class CrawlerForm : Form
 			{
 				if (domainStats.TryAdd(host, new Tuple<int, int>(count, 0)))
 				{
-					if (checkLimit && (options.IncludeSubfolders && options.UseBuffer) && count >= options.BufferSize2)
+					if (checkLimit && (options.SkipDomainAfterFailures && options.StopDomainAfterResults) && count >= options.StopDomainResultCount)
 					{
 						if (!externalSitesRadio.Checked && crawler != null && crawler.DonotCrawlDomain(host))
 						{
-							ShowLogMessage(UiStrings.DomainLimitStart + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd, host, MessageKind.HAPPYMESSAGE);
+							ShowLogMessage(UiStrings.ResultLimitPrefix + options.StopDomainResultCount.ToString() + UiStrings.DomainLimitSuffix, host, MessageKind.HAPPYMESSAGE);
 						}
 						return true;
 					}
@@ -468,11 +468,11 @@ public partial class CrawlerForm : Form
 						// resets the failure count to zero.
 						domainStats[host] = new Tuple<int, int>(stats.Item1 + count, (count > 0) ? 0 : stats.Item2);
 					}
-					if (crawler != null && checkLimit && options.UseBuffer && stats.Item1 + count >= options.BufferSize2)
+					if (crawler != null && checkLimit && options.StopDomainAfterResults && stats.Item1 + count >= options.StopDomainResultCount)
 					{
 						if (!externalSitesRadio.Checked && crawler.DonotCrawlDomain(host))
 						{
-							ShowLogMessage(UiStrings.DomainLimitStart2 + options.BufferSize2.ToString() + UiStrings.DomainLimitEnd2, host, MessageKind.HAPPYMESSAGE);
+							ShowLogMessage(UiStrings.ResultLimitPrefix + options.StopDomainResultCount.ToString() + UiStrings.DomainLimitSuffix, host, MessageKind.HAPPYMESSAGE);
 						}
 						return true;
 					}
@@ -486,10 +486,10 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// Records one failure for the host and returns false once failures reach BufferSize while
-	/// IncludeSubfolders is set; true means crawling may continue. A host's first failure counts as
-	/// 1, so a BufferSize of 1 stops the domain at once. For example, with 2 stored failures and a
-	/// BufferSize of 3, the new total is 3 and it returns false.
+	/// Records one failure for the host and returns false once failures reach SkipDomainFailureCount while
+	/// SkipDomainAfterFailures is set; true means crawling may continue. A host's first failure counts as
+	/// 1, so a SkipDomainFailureCount of 1 stops the domain at once. For example, with 2 stored failures and a
+	/// SkipDomainFailureCount of 3, the new total is 3 and it returns false.
 	/// </summary>
 	private bool CheckDomainLimit(string url)
 	{
@@ -500,11 +500,11 @@ public partial class CrawlerForm : Form
 			{
 				if (domainStats.TryAdd(host, new Tuple<int, int>(0, 1)))
 				{
-					if (options.IncludeSubfolders && 1 >= options.BufferSize)
+					if (options.SkipDomainAfterFailures && 1 >= options.SkipDomainFailureCount)
 					{
 						if (crawler.DonotCrawlDomain(host))
 						{
-							ShowLogMessage(UiStrings.ErrorLimitStart + options.BufferSize.ToString() + UiStrings.ErrorLimitEnd, host, MessageKind.WARNING);
+							ShowLogMessage(UiStrings.PageLimitPrefix + options.SkipDomainFailureCount.ToString() + UiStrings.DomainLimitSuffix, host, MessageKind.WARNING);
 						}
 						return false;
 					}
@@ -515,11 +515,11 @@ public partial class CrawlerForm : Form
 					if (stats != null)
 					{
 						domainStats[host] = new Tuple<int, int>(stats.Item1, stats.Item2 + 1);
-						if (options.IncludeSubfolders && stats.Item2 + 1 >= options.BufferSize)
+						if (options.SkipDomainAfterFailures && stats.Item2 + 1 >= options.SkipDomainFailureCount)
 						{
 							if (crawler.DonotCrawlDomain(host))
 							{
-								ShowLogMessage(UiStrings.ErrorLimitStart2 + options.BufferSize.ToString() + UiStrings.ErrorLimitEnd2, host, MessageKind.WARNING);
+								ShowLogMessage(UiStrings.PageLimitPrefix + options.SkipDomainFailureCount.ToString() + UiStrings.DomainLimitSuffix, host, MessageKind.WARNING);
 							}
 							return false;
 						}

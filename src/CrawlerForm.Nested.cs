@@ -216,7 +216,7 @@ public partial class CrawlerForm : Form
 		{
 			Owner.statusLabel.Left = (Owner.statusLabel.Parent.Width - Owner.statusLabel.Width) / 2;
 			Owner.statusLabel.Top = (Owner.statusLabel.Parent.Height - Owner.statusLabel.Height) / 2;
-			Owner.statusLabel.Text = UiStrings.dqm;
+			Owner.statusLabel.Text = UiStrings.StoppingStatus;
 			Owner.statusLabel.Visible = true;
 			Owner.statusLabel.BringToFront();
 		}
@@ -647,7 +647,7 @@ public partial class CrawlerForm : Form
 			/// <summary>
 			/// Hidden inputs that carry a value.
 			/// </summary>
-			internal static readonly Func<HtmlNode, bool> HasValueAttribute = node => node.GetAttributeValue(UiStrings.ᢤᙏ, "").Length > 0;
+			internal static readonly Func<HtmlNode, bool> HasValueAttribute = node => node.GetAttributeValue(UiStrings.HrefAttribute, "").Length > 0;
 		}
 	}
 }

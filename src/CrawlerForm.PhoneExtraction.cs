@@ -3,8 +3,8 @@
  * optionally extracts and strips text. It then runs NumberRegex and sends each match with enough
  * digits through exclusion, date, blocked-URL and candidate checks before AddResult records it.
  * Matches with more than fifteen digits are split and each piece is checked on its own. IsDateLike
- * relies on TruncateAfterEightDigits and the PendingLines patterns, and IsValidCandidate applies
- * the word lists by MatchMode and two option flags before handing stripped text to
+ * relies on TruncateAfterEightDigits and the TickedDatePatterns patterns, and IsValidCandidate
+ * applies the word lists by MatchMode and two option flags before handing stripped text to
  * IsValidPhoneLength.
  * IsPhoneNumber and IsNumericLike are separate shape tests.
  */
@@ -42,11 +42,11 @@ public partial class CrawlerForm : Form
 			}
 			bool prefixMatched = true;
 			int digitCount = candidate.Count(new Func<char, bool>(char.IsDigit));
-			// With EnableShadow on, the digit count must reach the shortest number prefix's length
+			// With RequireFilterWord on, the digit count must reach the shortest filter word's length
 			// plus minDigitCount. With a shortest word of 2 and minDigitCount 7, a candidate needs
 			// 9 digits. Min throws on an empty NumberPrefixes, and the outer catch turns that into
 			// false.
-			if (this.options.EnableShadow && this.NumberPrefixes.Min((string item) => item.Length) + this.minDigitCount > digitCount)
+			if (this.options.RequireFilterWord && this.NumberPrefixes.Min((string item) => item.Length) + this.minDigitCount > digitCount)
 			{
 				return false;
 			}
@@ -82,10 +82,10 @@ public partial class CrawlerForm : Form
 					break;
 				}
 				matched = prefixMatched;
-				// When IsCancelled and CaseSensitive2 are both set, the first matching number
-				// prefix is stripped and the result goes straight to IsValidPhoneLength, bypassing
-				// the first- and second-kind prefix checks below.
-				if (prefixMatched && this.options.IsCancelled && this.options.CaseSensitive2)
+				// When ExtractMobiles and ExtractLandlines are both set, the first matching filter word
+				// is stripped and the result goes straight to IsValidPhoneLength, bypassing the
+				// excluded and blocked checks below.
+				if (prefixMatched && this.options.ExtractMobiles && this.options.ExtractLandlines)
 				{
 					bool prefixStripped = false;
 					if (prefixMatched)
@@ -184,7 +184,7 @@ public partial class CrawlerForm : Form
 			// IsValidPhoneLength(false, false), else text matching SecondKindPrefixes goes to
 			// IsValidPhoneLength(true, false). If neither matches, the next two branches fail
 			// their flag tests and the method ends at false.
-			if ((this.SecondKindPrefixes.Count > 0 || this.FirstKindPrefixes.Count > 0) && this.options.IsCancelled && this.options.CaseSensitive2)
+			if ((this.SecondKindPrefixes.Count > 0 || this.FirstKindPrefixes.Count > 0) && this.options.ExtractMobiles && this.options.ExtractLandlines)
 			{
 				prefixMatched = true;
 				if (this.FirstKindPrefixes.Count > 0)
@@ -245,9 +245,9 @@ public partial class CrawlerForm : Form
 					}
 				}
 			}
-			// With CaseSensitive2 alone, text must match a FirstKindPrefixes entry to reach
+			// With ExtractLandlines alone, text must match a FirstKindPrefixes entry to reach
 			// IsValidPhoneLength.
-			if (!this.options.IsCancelled && this.options.CaseSensitive2 && this.FirstKindPrefixes.Count > 0)
+			if (!this.options.ExtractMobiles && this.options.ExtractLandlines && this.FirstKindPrefixes.Count > 0)
 			{
 				switch (this.MatchMode)
 				{
@@ -272,9 +272,9 @@ public partial class CrawlerForm : Form
 				}
 				return this.IsValidPhoneLength(cleaned, false, false);
 			}
-			// With IsCancelled alone, text must match a SecondKindPrefixes entry; the second argument
+			// With ExtractMobiles alone, text must match a SecondKindPrefixes entry; the second argument
 			// true marks that route.
-			if (this.options.IsCancelled && !this.options.CaseSensitive2 && this.SecondKindPrefixes.Count > 0)
+			if (this.options.ExtractMobiles && !this.options.ExtractLandlines && this.SecondKindPrefixes.Count > 0)
 			{
 				switch (this.MatchMode)
 				{
@@ -352,14 +352,14 @@ public partial class CrawlerForm : Form
 		try
 		{
 			// Only values containing '-' or '.' are examined. The first match of a matching
-			// PendingLines pattern is split on '-', and a split of any other length moves on to
+			// TickedDatePatterns pattern is split on '-', and a split of any other length moves on to
 			// the next pattern.
 			if (value.Contains("-") || value.Contains("."))
 			{
 				value = this.TruncateAfterEightDigits(value);
-				if (this.options.PendingLines.Any((string linePattern) => Regex.IsMatch(value, linePattern)))
+				if (this.options.TickedDatePatterns.Any((string linePattern) => Regex.IsMatch(value, linePattern)))
 				{
-					foreach (string pattern in this.options.PendingLines)
+					foreach (string pattern in this.options.TickedDatePatterns)
 					{
 						MatchCollection matches = Regex.Matches(value, pattern);
 						if (matches.Count > 0)
@@ -372,9 +372,9 @@ public partial class CrawlerForm : Form
 							int dayScore = 0;
 							if (parts.Length == 3)
 							{
-								parts[0] = Regex.Replace(parts[0], UiStrings.DatePartPattern1, "");
-								parts[1] = Regex.Replace(parts[1], UiStrings.DatePartPattern2, "");
-								parts[2] = Regex.Replace(parts[2], UiStrings.DatePartPattern3, "");
+								parts[0] = Regex.Replace(parts[0], UiStrings.NonDigitPattern, "");
+								parts[1] = Regex.Replace(parts[1], UiStrings.NonDigitPattern, "");
+								parts[2] = Regex.Replace(parts[2], UiStrings.NonDigitPattern, "");
 								// A two-character middle part must be a number from 1 to 31, or
 								// the value is judged not a date.
 								if (parts[1].Length == 2)
@@ -478,7 +478,7 @@ public partial class CrawlerForm : Form
 		{
 			// A leading plus or any configured phone prefix accepts the value at once, before any
 			// character or separator test.
-			if (value.StartsWith("+") || value.StartsWith(UiStrings.PhonePrefix1) || value.StartsWith(UiStrings.PhonePrefix2) || value.StartsWith(UiStrings.PhonePrefix3) || value.StartsWith(UiStrings.PhonePrefix4) || value.StartsWith(UiStrings.PhonePrefix5) || value.StartsWith(UiStrings.PhonePrefix6) || value.StartsWith(UiStrings.PhonePrefix7) || value.StartsWith(UiStrings.PhonePrefix8) || value.StartsWith(UiStrings.PhonePrefix9))
+			if (value.StartsWith("+") || value.StartsWith(UiStrings.DoubleZeroPrefix) || value.StartsWith(UiStrings.BracketPlusPrefix) || value.StartsWith(UiStrings.BracketDoubleZeroPrefix) || value.StartsWith(UiStrings.TelLabelPrefix) || value.StartsWith(UiStrings.TelDotLabelPrefix) || value.StartsWith(UiStrings.PhoneLabelPrefix) || value.StartsWith(UiStrings.PhShortLabelPrefix) || value.StartsWith(UiStrings.FaxLabelPrefix) || value.StartsWith(UiStrings.MobileLabelPrefix))
 			{
 				return true;
 			}
@@ -487,8 +487,8 @@ public partial class CrawlerForm : Form
 				return false;
 			}
 			// Each separator pattern's count is compared with its own option limit, and commas
-			// with LevelFourIndex. Exceeding any one rejects the value.
-			if (Regex.Matches(value, UiStrings.SeparatorPattern1).Count > this.options.LevelOneIndex || Regex.Matches(value, UiStrings.SeparatorPattern2).Count > this.options.Level || Regex.Matches(value, UiStrings.SeparatorPattern3).Count > this.options.LevelTwoIndex || Regex.Matches(value, ",").Count > this.options.LevelFourIndex)
+			// with MaxCommasIndex. Exceeding any one rejects the value.
+			if (Regex.Matches(value, UiStrings.HyphenPattern).Count > this.options.MaxHyphensIndex || Regex.Matches(value, UiStrings.DotPattern).Count > this.options.MaxDotsIndex || Regex.Matches(value, UiStrings.Space).Count > this.options.MaxSpacesIndex || Regex.Matches(value, ",").Count > this.options.MaxCommasIndex)
 			{
 				return false;
 			}
@@ -518,15 +518,15 @@ public partial class CrawlerForm : Form
 	{
 		try
 		{
-			// With UseBuffer on, a url whose domain IsDomainExhausted reports is skipped entirely.
-			if (this.options.UseBuffer && this.IsDomainExhausted(url, 0, true))
+			// With StopDomainAfterResults on, a url whose domain IsDomainExhausted reports is skipped entirely.
+			if (this.options.StopDomainAfterResults && this.IsDomainExhausted(url, 0, true))
 			{
 				return;
 			}
 			try
 			{
 				content = WebUtility.HtmlDecode(content);
-				content = content.Replace(UiStrings.HtmlEntity1, UiStrings.HtmlEntity1Text).Replace(UiStrings.AmpEntity, "&").Replace(UiStrings.LtEntity, "<").Replace(UiStrings.GtEntity, ">").Replace(UiStrings.SlashEntity, "/").Replace(UiStrings.HtmlEntity2, UiStrings.HtmlEntity2Text).Replace(UiStrings.AposEntity, "'").Replace(UiStrings.AmpEntity2, "&").Replace(UiStrings.LtEntity2, "<").Replace(UiStrings.GtEntity2, ">").Replace(UiStrings.SpaceEntity, " ");
+				content = content.Replace(UiStrings.EncodedSpace, UiStrings.Space).Replace(UiStrings.AmpEntity, "&").Replace(UiStrings.LtEntity, "<").Replace(UiStrings.GtEntity, ">").Replace(UiStrings.SlashEntity, "/").Replace(UiStrings.QuotEntity, UiStrings.QuotationMark).Replace(UiStrings.AposEntity, "'").Replace(UiStrings.AmpCodeEntity, "&").Replace(UiStrings.LtCodeEntity, "<").Replace(UiStrings.GtCodeEntity, ">").Replace(UiStrings.NbspEntity, " ");
 			}
 			catch
 			{
@@ -534,12 +534,12 @@ public partial class CrawlerForm : Form
 			string input = "";
 			try
 			{
-				// RemoveStylesAndScripts runs only when AutoStart or Verbose is set, and IsEnabled
-				// also triggers StripSecondPattern. A failure leaves input empty or partly
-				// processed.
-				input = ((this.options.AutoStart || this.options.Verbose) ? this.RemoveStylesAndScripts(content, this.options.IsEnabled, this.options.Compact) : content);
+				// RemoveStylesAndScripts runs only when PhoneRemoveCss or PhoneRemoveScripts is set, and
+				// PhoneRemoveEntities also triggers StripSecondPattern. A failure leaves input empty or
+				// partly processed.
+				input = ((this.options.PhoneRemoveCss || this.options.PhoneRemoveScripts) ? this.RemoveStylesAndScripts(content, this.options.PhoneRemoveEntities, this.options.AlwaysLogin) : content);
 				input = this.StripFirstPattern(input);
-				if (this.options.IsEnabled)
+				if (this.options.PhoneRemoveEntities)
 				{
 					input = this.StripSecondPattern(input);
 				}
@@ -547,59 +547,59 @@ public partial class CrawlerForm : Form
 			catch
 			{
 			}
-			// Matches under minDigitCount are dropped here and rechecked after MatchCleanPattern
+			// Matches under minDigitCount are dropped here and rechecked after NonPhoneCharPattern
 			// cleaning, which can lower the count.
 			List<Match> matches = this.NumberRegex.Matches(input).Cast<Match>().Where((Match match) => match.ToString().Trim().Count(new Func<char, bool>(char.IsDigit)) >= this.minDigitCount).ToList<Match>();
 			bool prefixMatched = false;
 			for (int index = 0; index < matches.Count; index++)
 			{
-				// prefixMatched is reset for every candidate so an earlier number-prefix match
-				// cannot satisfy the EnableShadow test.
+				// prefixMatched is reset for every candidate so an earlier filter-word match cannot
+				// satisfy the RequireFilterWord test.
 				prefixMatched = false;
-				string number = Regex.Replace(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.MatchCleanPattern, "");
+				string number = Regex.Replace(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.NonPhoneCharPattern, "");
 				int digitCount = number.Count(new Func<char, bool>(char.IsDigit));
 				if (digitCount < this.minDigitCount)
 				{
 					continue;
 				}
-				// Runs longer than fifteen digits are split by NumberSplitPattern, and each piece
+				// Runs longer than fifteen digits are split by PhoneNumberPattern, and each piece
 				// is tested alone.
 				if (digitCount > 15)
 				{
-					MatchCollection pieces = Regex.Matches(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.NumberSplitPattern);
+					MatchCollection pieces = Regex.Matches(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.PhoneNumberPattern);
 					for (int i = 0; i < pieces.Count; i++)
 					{
 						prefixMatched = false;
-						number = Regex.Replace(pieces[i].Groups[0].Value.ToLower().Trim(), UiStrings.SplitCleanPattern, "");
+						number = Regex.Replace(pieces[i].Groups[0].Value.ToLower().Trim(), UiStrings.NonPhoneCharPattern, "");
 						if (this.ExcludedWords != null && this.ExcludedWords.Any((string word) => number.Contains(word)))
 						{
 							continue;
 						}
 						// A piece must match MinDigitsPattern to go on, yet one that IsDateLike
-						// recognises through PendingLines is dropped.
+						// recognises through TickedDatePatterns is dropped.
 						if (!Regex.Match(pieces[i].Groups[0].Value, this.MinDigitsPattern).Success)
 						{
 							continue;
 						}
-						if (this.options.PendingLines.Any<string>() && this.IsDateLike(pieces[i].Groups[0].Value))
+						if (this.options.TickedDatePatterns.Any<string>() && this.IsDateLike(pieces[i].Groups[0].Value))
 						{
 							continue;
 						}
 						// When RequiredNumberTerms is non-empty, a piece is kept only if it matches
-						// BlockedCheckPattern or contains a RequiredNumberTerms entry.
-						if (this.RequiredNumberTerms.Count > 0 && !Regex.Match(number, UiStrings.BlockedCheckPattern).Success && !this.RequiredNumberTerms.Any((string item) => number.Contains(item)))
+						// LeadingPlusPattern or contains a RequiredNumberTerms entry.
+						if (this.RequiredNumberTerms.Count > 0 && !Regex.Match(number, UiStrings.LeadingPlusPattern).Success && !this.RequiredNumberTerms.Any((string item) => number.Contains(item)))
 						{
 							continue;
 						}
-						string strippedValue = Regex.Replace(number.Trim(), UiStrings.SplitValuePattern, "");
-						// IsValidCandidate is consulted only when some word list is non-empty. With
-						// EnableShadow on, a number prefix must also have matched. strippedValue is
-						// what IsValidCandidate left after stripping.
+						string strippedValue = Regex.Replace(number.Trim(), UiStrings.NonDialCharPattern, "");
+						// IsValidCandidate is consulted only when some word list is non-empty.
+						// With RequireFilterWord on, a filter word must also have matched. strippedValue
+						// is what IsValidCandidate left after stripping.
 						if ((this.SecondKindPrefixes.Count <= 0 && this.FirstKindPrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref strippedValue, ref prefixMatched))
 						{
-							if (!this.options.EnableShadow || (this.options.EnableShadow && prefixMatched))
+							if (!this.options.RequireFilterWord || (this.options.RequireFilterWord && prefixMatched))
 							{
-								this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.SplitResultPattern, ""), strippedValue, source, url, false);
+								this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.NonPhoneCharPattern, ""), strippedValue, source, url, false);
 							}
 						}
 					}
@@ -607,23 +607,23 @@ public partial class CrawlerForm : Form
 				else
 				{
 					// Shorter matches follow the same sequence, but the exclusion test reads the
-					// raw match text and the blocked test uses BlockedCheckPattern2.
+					// raw match text and the blocked test uses LeadingPlusPattern.
 					if (this.ExcludedWords != null && this.ExcludedWords.Any((string word) => matches[index].Groups[0].Value.Contains(word)))
 					{
 						continue;
 					}
 					if (Regex.Match(matches[index].Groups[0].Value, this.MinDigitsPattern).Success)
 					{
-						if (!this.options.PendingLines.Any<string>() || !this.IsDateLike(matches[index].Groups[0].Value))
+						if (!this.options.TickedDatePatterns.Any<string>() || !this.IsDateLike(matches[index].Groups[0].Value))
 						{
-							if (this.RequiredNumberTerms.Count <= 0 || Regex.Match(number, UiStrings.BlockedCheckPattern2).Success || this.RequiredNumberTerms.Any((string item) => number.Contains(item)))
+							if (this.RequiredNumberTerms.Count <= 0 || Regex.Match(number, UiStrings.LeadingPlusPattern).Success || this.RequiredNumberTerms.Any((string item) => number.Contains(item)))
 							{
-								string strippedValue = Regex.Replace(number.Trim(), UiStrings.ValuePattern, "");
+								string strippedValue = Regex.Replace(number.Trim(), UiStrings.NonDialCharPattern, "");
 								if ((this.SecondKindPrefixes.Count <= 0 && this.FirstKindPrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref strippedValue, ref prefixMatched))
 								{
-									if (!this.options.EnableShadow || (this.options.EnableShadow && prefixMatched))
+									if (!this.options.RequireFilterWord || (this.options.RequireFilterWord && prefixMatched))
 									{
-										this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.ResultPattern, ""), strippedValue, source, url, false);
+										this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.NonPhoneCharPattern, ""), strippedValue, source, url, false);
 									}
 								}
 							}

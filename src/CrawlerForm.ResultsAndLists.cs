@@ -44,11 +44,11 @@ public partial class CrawlerForm : Form
 				return;
 			}
 			// A missing database file ends the export silently, with no message and no viewer.
-			if (!File.Exists(GetDataPath(UiStrings.ExportDatabaseFile)))
+			if (!File.Exists(GetDataPath(UiStrings.LinksDatabaseFile)))
 			{
 				return;
 			}
-			using (SQLiteConnection connection = new SQLiteConnection(UiStrings.ExportConnectionPrefix + GetDataPath(UiStrings.ExportDatabaseName) + UiStrings.ExportConnectionSuffix))
+			using (SQLiteConnection connection = new SQLiteConnection(UiStrings.SqliteDataSourcePrefix + GetDataPath(UiStrings.LinksDatabaseFile) + UiStrings.SqliteVersionSuffix))
 			{
 				connection.Open();
 				// If Open returns without reaching the Open state, the connection is closed and
@@ -64,7 +64,7 @@ public partial class CrawlerForm : Form
 					GC.WaitForPendingFinalizers();
 					return;
 				}
-				using (SQLiteCommand command = new SQLiteCommand(UiStrings.ExportSelectQuery + UiStrings.ExportTableName, connection))
+				using (SQLiteCommand command = new SQLiteCommand(UiStrings.SelectUrlFromQuery + UiStrings.LinksTable, connection))
 				{
 					// This check runs before the output file is created, so a refused export
 					// leaves any earlier output file untouched.
@@ -78,7 +78,7 @@ public partial class CrawlerForm : Form
 						MessageBox.Show(base.Parent, UiStrings.ExportNotAllowedLine1 + Environment.NewLine + UiStrings.ExportNotAllowedLine2, UiStrings.ExportNotAllowedCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 						return;
 					}
-					using StreamWriter writer = new StreamWriter(File.Open(GetDataPath(UiStrings.ExportOutputFile), FileMode.Create), Encoding.UTF8);
+					using StreamWriter writer = new StreamWriter(File.Open(GetDataPath(UiStrings.LinksExportFile), FileMode.Create), Encoding.UTF8);
 					statusLabel.Invoke((MethodInvoker)delegate
 					{
 						statusLabel.Left = (statusLabel.Parent.Width - statusLabel.Width) / 2;
@@ -92,8 +92,8 @@ public partial class CrawlerForm : Form
 					{
 						// Each row contributes only the value of one named column, followed by the
 						// separator, so a reader with zero rows produces an empty file.
-						writer.Write(reader[UiStrings.ExportColumnName].ToString());
-                        writer.Write(UiStrings.ExportLineSeparator);
+						writer.Write(reader[UiStrings.UrlColumn].ToString());
+                        writer.Write(UiStrings.NewLine);
 					}
 					reader.Close();
 					reader.Dispose();
@@ -111,13 +111,13 @@ public partial class CrawlerForm : Form
 			}
 			// The viewer opens only if the checked file exists afterwards; otherwise the expected
 			// path is shown in a message.
-			if (File.Exists(GetDataPath(UiStrings.ExportOutputFileCheck)))
+			if (File.Exists(GetDataPath(UiStrings.LinksExportFile)))
 			{
-				Process.Start(UiStrings.ExportViewerProgram, GetDataPath(UiStrings.ExportOutputFileOpen));
+				Process.Start(UiStrings.ExportViewerProgram, GetDataPath(UiStrings.LinksExportFile));
 			}
 			else
 			{
-                MessageBox.Show(UiStrings.FileNotFoundMessage + GetDataPath(UiStrings.ExportOutputFileMissing));
+                MessageBox.Show(UiStrings.FileNotFoundMessage + GetDataPath(UiStrings.LinksExportFile));
 			}
 		}
 		catch (Exception ex)
@@ -154,7 +154,7 @@ public partial class CrawlerForm : Form
 			{
 				return;
 			}
-			if (!options.IsDirty || !options.LogToFile)
+			if (!options.KeepResultsOnDisk || !options.AutoSave)
 			{
 				return;
 			}
@@ -164,10 +164,10 @@ public partial class CrawlerForm : Form
 			bool rotate = options.IsRotationEnabled();
 			while (CheckRunning(false))
 			{
-				// A save fires once at least RetryTimeout rows exist past savedRowCount: with
-				// savedRowCount 100 and RetryTimeout 50 it waits until RowCount - 1 reaches 150, and
+				// A save fires once at least AutoSaveRows rows exist past savedRowCount: with
+				// savedRowCount 100 and AutoSaveRows 50 it waits until RowCount - 1 reaches 150, and
 				// the new-row placeholder is excluded by the - 1.
-				if (resultGrid.RowCount - 1 >= savedRowCount + options.RetryTimeout)
+				if (resultGrid.RowCount - 1 >= savedRowCount + options.AutoSaveRows)
 				{
 					SaveProgress();
 				}
@@ -180,11 +180,11 @@ public partial class CrawlerForm : Form
 					{
 						sinceAgentChange = 0;
 						options.PickRandomAgent();
-						if (!string.IsNullOrEmpty(options.Encoding))
+						if (!string.IsNullOrEmpty(options.UserAgent))
 						{
 							// The agent picked by options is applied to the crawler only when
-							// options.Encoding is non-empty; with no crawler the call is skipped.
-							crawler?.SetUserAgentString(options.Encoding);
+							// options.UserAgent is non-empty; with no crawler the call is skipped.
+							crawler?.SetUserAgentString(options.UserAgent);
 						}
 					}
 				}
@@ -199,7 +199,7 @@ public partial class CrawlerForm : Form
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiStrings.AutoSaveErrorPrefix + ex.StackTrace + UiStrings.AutoSaveErrorSource + ex.Source);
+			MessageBox.Show(UiStrings.UnexpectedError + ex.StackTrace + UiStrings.NewLine + ex.Source);
 		}
 	}
 
@@ -211,7 +211,7 @@ public partial class CrawlerForm : Form
 			{
 				return;
 			}
-			if (!options.IsDirty || !options.LogToFile)
+			if (!options.KeepResultsOnDisk || !options.AutoSave)
 			{
 				return;
 			}
@@ -227,7 +227,7 @@ public partial class CrawlerForm : Form
 			{
 				// The results file is opened in append mode, so each save adds only the new rows
 				// to what earlier saves wrote.
-				resultsWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.ResultsFile), FileMode.Append), Encoding.UTF8);
+				resultsWriter = new StreamWriter(File.Open(GetDataPath(UiStrings.ResultsFileName), FileMode.Append), Encoding.UTF8);
 			}
 			if (resultsWriter == null)
 			{
@@ -255,10 +255,10 @@ public partial class CrawlerForm : Form
 					buffer.Append(resultGrid.Rows[i].Cells[4].Value.ToString().Replace(',', ';').Replace(Environment.NewLine, ""));
 					buffer.AppendLine("");
 					batchedRows++;
-					// The buffer is flushed once batchedRows exceeds RetryTimeout, so with
-					// RetryTimeout 50 rows are written in batches of 51 and the rest goes out after
+					// The buffer is flushed once batchedRows exceeds AutoSaveRows, so with
+					// AutoSaveRows 50 rows are written in batches of 51 and the rest goes out after
 					// the loop.
-					if (batchedRows > options.RetryTimeout)
+					if (batchedRows > options.AutoSaveRows)
 					{
 						resultsWriter.Write(buffer);
 						buffer.Clear();
@@ -316,7 +316,7 @@ catch (Exception ex)
 					}
                     break;
 				case 1:
-					if (!foundValues.TryAdd(Regex.Replace(request.Value, UiStrings.CleanPatternType1, ""), null))
+					if (!foundValues.TryAdd(Regex.Replace(request.Value, UiStrings.NonAsciiDialCharPattern, ""), null))
 					{
 						return;
 					}
@@ -328,7 +328,7 @@ catch (Exception ex)
 					}
                     break;
                 case 3:
-					if (!foundValues.TryAdd(Regex.Replace(request.Value, UiStrings.CleanPatternType3, ""), null))
+					if (!foundValues.TryAdd(Regex.Replace(request.Value, UiStrings.NonAsciiDialCharPattern, ""), null))
 					{
 						return;
 					}
@@ -395,14 +395,14 @@ catch (Exception ex)
 				statusLabel.Visible = true;
 				statusLabel.BringToFront();
 			});
-			string path = GetDataPath(UiStrings.ResultsFileToLoad);
+			string path = GetDataPath(UiStrings.ResultsFileName);
 			if (File.Exists(path))
 			{
 				// Only lines that split into exactly four fields are used; other lines are skipped
 				// without a message.
 				foreach (string[] fields in from
 					line in File.ReadLines(path)
-					select line.Split(new string[1] { UiStrings.RecordSeparator }, StringSplitOptions.None) into parts
+					select line.Split(new string[1] { UiStrings.Comma }, StringSplitOptions.None) into parts
 					where parts.Length == 4
 					select parts)
 				{
@@ -410,7 +410,7 @@ catch (Exception ex)
 					// load and shows the failed status, leaving later lines unread.
 					AddSavedResult(Convert.ToInt32(fields[3]), fields[0], fields[1], fields[2]);
 				}
-				path = GetDataPath(UiStrings.StatsFileToLoad);
+				path = GetDataPath(UiStrings.StatsFile);
 				if (File.Exists(path))
 				{
 					{
@@ -491,11 +491,11 @@ catch (Exception ex)
 	{
 		try
 		{
-			if (!File.Exists(GetDataPath(UiStrings.CounterDatabaseFile)))
+			if (!File.Exists(GetDataPath(UiStrings.LinksDatabaseFile)))
 			{
 				return;
 			}
-			using (SQLiteConnection connection = new SQLiteConnection(UiStrings.CounterConnectionPrefix + GetDataPath(UiStrings.CounterDatabaseName) + UiStrings.CounterConnectionSuffix))
+			using (SQLiteConnection connection = new SQLiteConnection(UiStrings.SqliteDataSourcePrefix + GetDataPath(UiStrings.LinksDatabaseFile) + UiStrings.SqliteVersionSuffix))
 			{
 				connection.Open();
 				if (connection.State != ConnectionState.Open)
@@ -509,7 +509,7 @@ catch (Exception ex)
 					GC.WaitForPendingFinalizers();
 					return;
 				}
-				using SQLiteCommand command = new SQLiteCommand(UiStrings.CounterQuery, connection);
+				using SQLiteCommand command = new SQLiteCommand(UiStrings.CountLinksQuery, connection);
 				// Only the first row is read; a non-numeric value leaves queuedUrlCount
 				// unchanged.
 				SQLiteDataReader reader = command.ExecuteReader();
@@ -525,7 +525,7 @@ catch (Exception ex)
 				reader?.Close();
 				reader?.Dispose();
                 command?.Dispose();
-                using (SQLiteCommand captureCommand = new SQLiteCommand(UiStrings.CaptureCountQuery, connection))
+                using (SQLiteCommand captureCommand = new SQLiteCommand(UiStrings.CountCrawledLinksQuery, connection))
 				{
 					using SQLiteDataReader captureReader = captureCommand.ExecuteReader();
 					// From the second query's first row, a numeric value sets both queuedUrlCount
@@ -567,14 +567,14 @@ catch (Exception ex)
 			// Outside simple mode the folder name is the app domain's friendly name up to its
 			// first '.', so "Tool.exe" gives "Tool". A name with no '.' makes Substring throw, and
 			// the method then returns "".
-			string folder = (IsSimpleMode ? UiStrings.SharedSimpleFolder : AppDomain.CurrentDomain.FriendlyName);
-			folder = UiStrings.SharedFolderPrefix + (IsSimpleMode ? folder : folder.Substring(0, folder.IndexOf('.')));
+			string folder = (IsSimpleMode ? UiStrings.SimpleModeFolder : AppDomain.CurrentDomain.FriendlyName);
+			folder = UiStrings.PathSeparator + (IsSimpleMode ? folder : folder.Substring(0, folder.IndexOf('.')));
 			// With a single argument Path.Combine returns the string unchanged, so the separator
 			// between the common application data folder and the rest must come from the prefix
 			// string.
 			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + folder);
 			Directory.CreateDirectory(path);
-			return path + UiStrings.SharedPathSeparator + filename;
+			return path + UiStrings.PathSeparator + filename;
 		}
 		catch (Exception)
 		{
@@ -586,16 +586,16 @@ catch (Exception ex)
 	{
 		try
 		{
-			string folder = (IsSimpleMode ? UiStrings.DataSimpleFolder : AppDomain.CurrentDomain.FriendlyName);
-			folder = UiStrings.DataFolderPrefix + (IsSimpleMode ? folder : folder.Substring(0, folder.IndexOf('.')));
+			string folder = (IsSimpleMode ? UiStrings.SimpleModeFolder : AppDomain.CurrentDomain.FriendlyName);
+			folder = UiStrings.PathSeparator + (IsSimpleMode ? folder : folder.Substring(0, folder.IndexOf('.')));
 			// The activation id is added to the folder path, so each activation id gets its own
 			// data folder; with an empty id the path ends at the separator string.
-			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + folder + UiStrings.DataFolderSeparator + AppInfo.ActivationId);
+			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + folder + UiStrings.PathSeparator + AppInfo.ActivationId);
 			if (!Directory.Exists(path))
 			{
 				Directory.CreateDirectory(path);
 			}
-			return path + UiStrings.DataPathSeparator + fileName;
+			return path + UiStrings.PathSeparator + fileName;
 		}
 		catch (Exception)
 		{
@@ -609,7 +609,7 @@ catch (Exception ex)
 	{
 		try
 		{
-			if (!options.IsDirty)
+			if (!options.KeepResultsOnDisk)
 			{
 				return;
 			}
@@ -620,7 +620,7 @@ catch (Exception ex)
 				resultsWriter.Close();
 				resultsWriter = null;
 			}
-			using StreamWriter writer = new StreamWriter(File.Open(GetDataPath(UiStrings.ResultsFileToClear), FileMode.Create), Encoding.UTF8);
+			using StreamWriter writer = new StreamWriter(File.Open(GetDataPath(UiStrings.ResultsFileName), FileMode.Create), Encoding.UTF8);
 			writer.Close();
 			// savedRowCount goes back to 0 so the next SaveProgress writes every grid row from the top
 			// again.
@@ -638,7 +638,7 @@ catch (Exception ex)
 		StreamWriter writer = null;
 		try
 		{
-			if (!options.IsDirty)
+			if (!options.KeepResultsOnDisk)
 			{
 				return;
 			}
@@ -646,7 +646,7 @@ catch (Exception ex)
 			StringBuilder buffer = new StringBuilder();
 			// The file holds two sections, each a header line followed by all its items on one
 			// line with a separator after each; LoadTargetList reads the same layout back.
-			buffer.Append(UiStrings.ColumnSectionHeader);
+			buffer.Append(UiStrings.KeywordsSectionHeader);
 			buffer.AppendLine("");
 			Cursor.Current = Cursors.WaitCursor;
 			// Each column item has six subitems (imported ones too); an item with fewer throws on
@@ -654,22 +654,22 @@ catch (Exception ex)
 			foreach (ListViewItem item in keywordRowsList.Items)
 			{
 				buffer.Append(item.SubItems[0].Text);
-				buffer.Append(UiStrings.ColumnSeparator1 + item.SubItems[1].Text);
-				buffer.Append(UiStrings.ColumnSeparator2 + item.SubItems[2].Text);
-                buffer.Append(UiStrings.ColumnSeparator3 + item.SubItems[3].Text);
-                buffer.Append(UiStrings.ColumnSeparator4 + item.SubItems[4].Text);
-                buffer.Append(UiStrings.ColumnSeparator5 + item.SubItems[5].Text);
-                buffer.Append(UiStrings.ColumnItemEnd);
+				buffer.Append(UiStrings.ColumnSeparator + item.SubItems[1].Text);
+				buffer.Append(UiStrings.ColumnSeparator + item.SubItems[2].Text);
+                buffer.Append(UiStrings.ColumnSeparator + item.SubItems[3].Text);
+                buffer.Append(UiStrings.ColumnSeparator + item.SubItems[4].Text);
+                buffer.Append(UiStrings.ColumnSeparator + item.SubItems[5].Text);
+                buffer.Append(UiStrings.Tab);
 			}
 			buffer.AppendLine("");
 			writer.Write(buffer);
 			buffer.Clear();
-			buffer.Append(UiStrings.BlockedSectionHeader);
+			buffer.Append(UiStrings.UrlsSectionHeader);
 			buffer.AppendLine("");
 			foreach (ListViewItem item in urlListView.Items)
 			{
 				buffer.Append(item.SubItems[0].Text);
-				buffer.Append(UiStrings.BlockedItemEnd);
+				buffer.Append(UiStrings.Tab);
 			}
 			buffer.AppendLine("");
 			writer.Write(buffer);
@@ -691,12 +691,12 @@ catch (Exception ex)
 	{
 		try
 		{
-			if (!options.IsDirty)
+			if (!options.KeepResultsOnDisk)
 			{
 				return;
 			}
 			Application.UseWaitCursor = false;
-			string path = GetDataPath(UiStrings.TargetListFileToLoad);
+			string path = GetDataPath(UiStrings.TargetListFile);
 			if (!File.Exists(path))
 			{
 				return;
@@ -704,18 +704,18 @@ catch (Exception ex)
 			// section is -1 before any header, 0 in the column section and 1 in the blocked
 			// section. Lines before the first header are ignored.
 			int section = -1;
-			string[] separator = new string[1] { UiStrings.ItemSeparator };
+			string[] separator = new string[1] { UiStrings.Tab };
 			foreach (string line in File.ReadLines(path))
 			{
 				bool isItemLine = true;
 				// Headers are found with Contains, and a header line is skipped completely, so
 				// items are read only from the lines after it.
-				if (line.Contains(UiStrings.ColumnSectionMarker))
+				if (line.Contains(UiStrings.KeywordsSectionHeader))
 				{
 					isItemLine = false;
 					section = 0;
 				}
-				else if (line.Contains(UiStrings.BlockedSectionMarker))
+				else if (line.Contains(UiStrings.UrlsSectionHeader))
 				{
 					isItemLine = false;
 					section = 1;
@@ -767,7 +767,7 @@ catch (Exception ex)
 							foreach (string url in
                                 from completeUrl in 
                                 (from entry in entries
-						     where !entry.StartsWith(UiStrings.IgnorePrefix, StringComparison.OrdinalIgnoreCase) && entry.Trim().Length > 0 
+						     where !entry.StartsWith(UiStrings.CommentLinePrefix, StringComparison.OrdinalIgnoreCase) && entry.Trim().Length > 0 
                              select entry)
 						    select new { completeUrl, item = urlListView.Items.Count == 0 ? null : urlListView.FindItemWithText(completeUrl.Trim(), false, 0, false) }
                                 into candidate
@@ -790,7 +790,7 @@ catch (Exception ex)
 
 	private void ShowAbout(object sender, EventArgs e)
 	{
-        AboutForm aboutForm = new AboutForm(IsSimpleMode, UiStrings.AboutInfo);
+        AboutForm aboutForm = new AboutForm(IsSimpleMode, UiStrings.AboutVersion);
 		aboutForm.ShowDialog();
 	}
 
@@ -843,11 +843,11 @@ catch (Exception ex)
 	{
 		try
 		{
-			string folder = (IsSimpleMode ? UiStrings.FolderSimpleName : AppDomain.CurrentDomain.FriendlyName);
-			folder = UiStrings.FolderPrefix + (IsSimpleMode ? folder : folder.Substring(0, folder.IndexOf('.')));
+			string folder = (IsSimpleMode ? UiStrings.SimpleModeFolder : AppDomain.CurrentDomain.FriendlyName);
+			folder = UiStrings.PathSeparator + (IsSimpleMode ? folder : folder.Substring(0, folder.IndexOf('.')));
 			// The folder is created before Process.Start so the shell opens an existing folder
 			// even before any data has been written.
-			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + folder + UiStrings.FolderSeparator + AppInfo.ActivationId);
+			string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + folder + UiStrings.PathSeparator + AppInfo.ActivationId);
 			Directory.CreateDirectory(path);
 			Process.Start(path);
 		}
@@ -868,7 +868,7 @@ catch (Exception ex)
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiStrings.EditErrorPrefix + ex.StackTrace + UiStrings.EditErrorSource + ex.Source);
+			MessageBox.Show(UiStrings.EditErrorPrefix + ex.StackTrace + UiStrings.NewLine + ex.Source);
 		}
 	}
 
@@ -902,17 +902,17 @@ catch (Exception ex)
 			// start before the confirmation prompt.
 			if (crawler2.IsInternetAvailable() == 0 || !HasDnsAccess())
 			{
-				MessageBox.Show(UiStrings.NoInternetMessage, UiStrings.NoInternetCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				MessageBox.Show(UiStrings.NoInternetMessage, UiStrings.NoInternetTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 
 				return;
 			}
 
-			if (MessageBox.Show(UiStrings.StartConfirmLine1 + Environment.NewLine + Environment.NewLine + UiStrings.StartConfirmLine2, UiStrings.StartConfirmCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
+			if (MessageBox.Show(UiStrings.StartConfirmText + Environment.NewLine + Environment.NewLine + UiStrings.GoOnQuestion, UiStrings.StartConfirmCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
 			{
 				return;
 			}
 			isStopping = false;
-			checkDomainsToolButton.Text = UiStrings.RunningButtonText;
+			checkDomainsToolButton.Text = UiStrings.StopButtonText;
 			foreach (Control control in mainTabs.Controls)
 			{
 				control.Enabled = false;
@@ -1058,7 +1058,7 @@ catch (Exception ex)
 		{
 			// Only a completed match failure returns false; if the pattern throws, the empty catch
 			// lets the method return true.
-			if (!Regex.IsMatch(url, UiStrings.UrlPattern, RegexOptions.IgnoreCase))
+			if (!Regex.IsMatch(url, UiStrings.DomainNamePattern, RegexOptions.IgnoreCase))
 			{
 				return false;
 			}

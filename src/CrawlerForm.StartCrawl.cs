@@ -54,7 +54,7 @@ public partial class CrawlerForm : Form
                     return;
                 }
             }
-            else if (CrawlJobs[work.JobIndex].GetUrl().Contains(UiStrings.SearchUrlToken) || CrawlJobs[work.JobIndex].GetUrl().Contains(UiStrings.SearchUrlToken2))
+            else if (CrawlJobs[work.JobIndex].GetUrl().Contains(UiStrings.SearchQueryFirstParam) || CrawlJobs[work.JobIndex].GetUrl().Contains(UiStrings.SearchQueryLaterParam))
             {
                 isSearch = true;
             }
@@ -87,7 +87,7 @@ public partial class CrawlerForm : Form
                         // The regex filter text is lowercased and its line breaks are normalized
                         // by the replace before splitting on '\r'. Each line is then normalized,
                         // and only lines the predicate accepts are kept.
-                        string[] lines = Regex.Replace(input.ToLower(), UiStrings.RegexFilterLinePattern, UiStrings.RegexFilterLineReplacement).Split('\r');
+                        string[] lines = Regex.Replace(input.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
                         PatternFilterTerms = lines.Select(DelegateCache.FilterPredicates.NormalizePatternFilterTerm).Where(DelegateCache.FilterPredicates.KeepPatternFilterTerm).ToList();
                     }
                 }
@@ -110,17 +110,17 @@ public partial class CrawlerForm : Form
             // again.
             pendingPageTexts.Clear();
             pendingPageUrls.Clear();
-            // In simple mode or with ShowSubtitle set, at least one of Category, Keywords and
-            // Notes must be non-blank. The dialog opens once on tab 1 so they can be filled, and
+            // In simple mode or with ExtractPhoneNumbers set, at least one of FilterWordsText, ExcludedTermsText and
+            // BlockedWordsText must be non-blank. The dialog opens once on tab 1 so they can be filled, and
             // the start is abandoned if all three are still blank afterwards.
-            if (IsSimpleMode || options.ShowSubtitle)
+            if (IsSimpleMode || options.ExtractPhoneNumbers)
             {
-                if (options.Category.Trim().Length == 0 && options.Keywords.Trim().Length == 0 && options.Notes.Trim().Length == 0)
+                if (options.FilterWordsText.Trim().Length == 0 && options.ExcludedTermsText.Trim().Length == 0 && options.BlockedWordsText.Trim().Length == 0)
                 {
                     MessageBox.Show(UiStrings.MissingFiltersMessage, UiStrings.MissingFiltersCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     options.SelectTab(1);
                     options.ShowDialog();
-                    if (options.Category.Trim().Length == 0 && options.Keywords.Trim().Length == 0 && options.Notes.Trim().Length == 0)
+                    if (options.FilterWordsText.Trim().Length == 0 && options.ExcludedTermsText.Trim().Length == 0 && options.BlockedWordsText.Trim().Length == 0)
                     {
                         MessageBox.Show(UiStrings.FiltersRequiredMessage, UiStrings.FiltersRequiredCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return;
@@ -128,13 +128,13 @@ public partial class CrawlerForm : Form
                 }
             }
 
-            // Example: with IsCancelled and CaseSensitive2 both true, FirstColumnCount 3 and
-            // ImageWidth 5 give minDigitCount 3, and FirstRowCount 8 with ImageHeight 6 give
-            // maxDigitCount 8. With only IsCancelled true the First* values are used as they are;
-            // otherwise the Image* values are used.
-            minDigitCount = options.IsCancelled && options.CaseSensitive2 ? Math.Min(options.FirstColumnCount, options.ImageWidth) : options.IsCancelled ? options.FirstColumnCount : options.ImageWidth;
-            maxDigitCount = options.IsCancelled && options.CaseSensitive2 ? Math.Max(options.FirstRowCount, options.ImageHeight) : options.IsCancelled ? options.FirstRowCount : options.ImageHeight;
-            MatchMode = options.Timeout;
+            // Example: with ExtractMobiles and ExtractLandlines both true, MinMobileDigits 3 and
+            // MinLandlineDigits 5 give minDigitCount 3, and MaxMobileDigits 8 with MaxLandlineDigits 6 give
+            // maxDigitCount 8. With only ExtractMobiles true the mobile values are used as they are;
+            // otherwise the landline values are used.
+            minDigitCount = options.ExtractMobiles && options.ExtractLandlines ? Math.Min(options.MinMobileDigits, options.MinLandlineDigits) : options.ExtractMobiles ? options.MinMobileDigits : options.MinLandlineDigits;
+            maxDigitCount = options.ExtractMobiles && options.ExtractLandlines ? Math.Max(options.MaxMobileDigits, options.MaxLandlineDigits) : options.ExtractMobiles ? options.MaxMobileDigits : options.MaxLandlineDigits;
+            MatchMode = options.MatchMode;
             if (mainTabs.SelectedIndex != 2 && urls.Count == 0)
             {
                 MessageBox.Show(UiStrings.NoUrlsMessage);
@@ -149,12 +149,12 @@ public partial class CrawlerForm : Form
                 ShowProgressPanel(true);
             }
 
-            if (options.Version != null)
+            if (options.ExcludedWordsText != null)
             {
                 // Separators become spaces and the text is split on single spaces; kept words are
-                // lowercased. When Version is null, ExcludedWords keeps the list from the previous
+                // lowercased. When ExcludedWordsText is null, ExcludedWords keeps the list from the previous
                 // run.
-                string[] words = Regex.Replace(options.Version, UiStrings.ExcludedWordSeparatorPattern, " ").Split(' ');
+                string[] words = Regex.Replace(options.ExcludedWordsText, UiStrings.ExcludedWordSeparatorPattern, " ").Split(' ');
                 ExcludedWords = new List<string>();
                 foreach (string word in words.Select(DelegateCache.FilterPredicates.NormalizeExcludedWord).Where(DelegateCache.FilterPredicates.KeepExcludedWord))
                 {
@@ -164,7 +164,7 @@ public partial class CrawlerForm : Form
 
             // Blocked URL lines are added as they come, untrimmed, unlike the word lists built
             // below.
-            string[] blockedLines = Regex.Replace(options.Comment, UiStrings.BlockedUrlLinePattern, UiStrings.BlockedUrlLineReplacement).Split('\r');
+            string[] blockedLines = Regex.Replace(options.BlockedUrlsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
             if (RequiredNumberTerms != null && RequiredNumberTerms.Any())
             {
                 RequiredNumberTerms.Clear();
@@ -178,10 +178,10 @@ public partial class CrawlerForm : Form
             {
                 NumberPrefixes.Clear();
             }
-            // Category, Keywords and Notes fill NumberPrefixes, FirstKindPrefixes and
-            // SecondKindPrefixes in the same way: normalize the line breaks, split on '\r', filter,
-            // then trim each kept line.
-            foreach (string line in Regex.Replace(options.Category, UiStrings.FilterWordLinePattern, UiStrings.FilterWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepNumberPrefix))
+            // FilterWordsText, ExcludedTermsText and BlockedWordsText fill NumberPrefixes, FirstKindPrefixes and SecondKindPrefixes in the
+            // same way: normalize the line breaks, split on '\r', filter, then trim each kept
+            // line.
+            foreach (string line in Regex.Replace(options.FilterWordsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(DelegateCache.FilterPredicates.KeepNumberPrefix))
             {
                 NumberPrefixes.Add(line.Trim());
             }
@@ -190,7 +190,7 @@ public partial class CrawlerForm : Form
             {
                 FirstKindPrefixes.Clear();
             }
-            foreach (string line in Regex.Replace(options.Keywords, UiStrings.ExcludedTermLinePattern, UiStrings.ExcludedTermLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepFirstKindPrefix))
+            foreach (string line in Regex.Replace(options.ExcludedTermsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(DelegateCache.FilterPredicates.KeepFirstKindPrefix))
             {
                 FirstKindPrefixes.Add(line.Trim());
             }
@@ -199,7 +199,7 @@ public partial class CrawlerForm : Form
             {
                 SecondKindPrefixes.Clear();
             }
-            foreach (string line in Regex.Replace(options.Notes, UiStrings.BlockedWordLinePattern, UiStrings.BlockedWordLineReplacement).Split('\r').Where(DelegateCache.FilterPredicates.KeepSecondKindPrefix))
+            foreach (string line in Regex.Replace(options.BlockedWordsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(DelegateCache.FilterPredicates.KeepSecondKindPrefix))
             {
                 SecondKindPrefixes.Add(line.Trim());
             }
@@ -223,11 +223,11 @@ public partial class CrawlerForm : Form
                 }
             }
 
-            // Allowed domains are rebuilt only in full mode and only when Owner is set; each kept
+            // Allowed domains are rebuilt only in full mode and only when ExcludedEmailDomainsText is set; each kept
             // domain is lowercased.
-            if (!IsSimpleMode && options.Owner != null)
+            if (!IsSimpleMode && options.ExcludedEmailDomainsText != null)
             {
-                string[] domainLines = Regex.Replace(options.Owner, UiStrings.AllowedDomainLinePattern, UiStrings.AllowedDomainLineReplacement).Split('\r');
+                string[] domainLines = Regex.Replace(options.ExcludedEmailDomainsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
                 ExcludedMailTerms = new List<string>();
                 foreach (string domain in domainLines.Select(DelegateCache.FilterPredicates.NormalizeExcludedMailTerm).Where(DelegateCache.FilterPredicates.KeepExcludedMailTerm))
                 {
@@ -239,11 +239,11 @@ public partial class CrawlerForm : Form
             {
                 KeywordFilters.Clear();
             }
-            // KeywordFilters is rebuilt from the lowercased Location text before the Mode entries
+            // KeywordFilters is rebuilt from the lowercased EmailKeywordsText before the ExtraKeywords entries
             // are merged into it below.
-            if (options.Location != null)
+            if (options.EmailKeywordsText != null)
             {
-                string[] keywordLines = Regex.Replace(options.Location.ToLower(), UiStrings.KeywordFilterLinePattern, UiStrings.KeywordFilterLineReplacement).Split('\r');
+                string[] keywordLines = Regex.Replace(options.EmailKeywordsText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
                 KeywordFilters = keywordLines.Select(DelegateCache.FilterPredicates.NormalizeKeywordFilter).Where(DelegateCache.FilterPredicates.KeepKeywordFilter).ToList();
             }
 
@@ -253,19 +253,19 @@ public partial class CrawlerForm : Form
                 {
                     RequiredMailTerms.Clear();
                 }
-                if (options.Reference != null)
+                if (options.RequiredEmailWordsText != null)
                 {
-                    string[] referenceLines = Regex.Replace(options.Reference.ToLower(), UiStrings.BlockedWord2LinePattern, UiStrings.BlockedWord2LineReplacement).Split('\r');
+                    string[] referenceLines = Regex.Replace(options.RequiredEmailWordsText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
                     RequiredMailTerms = referenceLines.Select(DelegateCache.FilterPredicates.NormalizeRequiredMailTerm).Where(DelegateCache.FilterPredicates.KeepRequiredMailTerm).ToList();
                 }
             }
 
-            // Mode is split on '!', and each trimmed, lowercased part longer than one character is
+            // ExtraKeywords is split on '!', and each trimmed, lowercased part longer than one character is
             // added unless it is already present. For example, "Shop! a !Store" adds "shop" and
             // "store" but skips "a".
-            if (!string.IsNullOrEmpty(options.Mode))
+            if (!string.IsNullOrEmpty(options.ExtraKeywords))
             {
-                foreach (string part in options.Mode.Split('!'))
+                foreach (string part in options.ExtraKeywords.Split('!'))
                 {
                     if (part.Trim().Length > 1 && !KeywordFilters.Contains(part.Trim().ToLower()))
                     {
@@ -274,14 +274,14 @@ public partial class CrawlerForm : Form
                 }
             }
 
-            // The log restarts with a header built around ExcludePattern, and the page counter
+            // The log restarts with a header built around ProjectName, and the page counter
             // starts again from zero.
             PhonePatterns.Clear();
-            PhonePatterns.Add(UiStrings.LogHeaderPrefix + options.ExcludePattern + UiStrings.LogHeaderSuffix);
+            PhonePatterns.Add(UiStrings.LogHeaderPrefix + options.ProjectName + UiStrings.Empty);
             PageCounter = 0;
             // The preview file is truncated to empty, and a failed write is ignored so the start
             // goes on.
-            if (options.ShowPreview2)
+            if (options.ClearSharedFile)
             {
                 try
                 {
@@ -293,14 +293,14 @@ public partial class CrawlerForm : Form
             }
 
             // The kept skip lines are appended to the list cleared earlier; if none survive, the
-            // list becomes null. With Prefix null, the list stays as it was after that clear.
-            if (options.Prefix != null)
+            // list becomes null. With PageMustContainText null, the list stays as it was after that clear.
+            if (options.PageMustContainText != null)
             {
                 if (RequiredPageTerms == null)
                 {
                     RequiredPageTerms = new List<string>();
                 }
-                List<string> skipLines = Regex.Replace(options.Prefix.ToLower(), UiStrings.SkipPatternLinePattern, UiStrings.SkipPatternLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeRequiredPageTerm).Where(DelegateCache.FilterPredicates.KeepRequiredPageTerm).ToList();
+                List<string> skipLines = Regex.Replace(options.PageMustContainText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeRequiredPageTerm).Where(DelegateCache.FilterPredicates.KeepRequiredPageTerm).ToList();
                 if (skipLines.Any())
                 {
                     RequiredPageTerms.AddRange(skipLines);
@@ -316,7 +316,7 @@ public partial class CrawlerForm : Form
             // ReplacementValues, so the two lists stay index-aligned. Example: for "a\=b=c=d", the
             // escaped '=' stays in the name "a\=b" (before the escape replacement), and the value
             // is "c=d". A line with no such '=' gets an empty value.
-            string[] replaceLines = Regex.Replace(options.Source, UiStrings.ReplaceLinePattern, UiStrings.ReplaceLineReplacement).Split('\r');
+            string[] replaceLines = Regex.Replace(options.ReplacePatternsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
             replacementKeys.Clear();
             ReplacementValues.Clear();
             foreach (string line in replaceLines.Where(DelegateCache.FilterPredicates.KeepReplacementLine))
@@ -339,15 +339,15 @@ public partial class CrawlerForm : Form
                         value += line[i].ToString();
                     }
                 }
-                replacementKeys.Add(name.Replace(UiStrings.EscapedEqualsKey, "="));
-                ReplacementValues.Add(value.Replace(UiStrings.EscapedEqualsValue, "="));
+                replacementKeys.Add(name.Replace(UiStrings.EscapedEqualsSign, "="));
+                ReplacementValues.Add(value.Replace(UiStrings.EscapedEqualsSign, "="));
             }
 
-            // RemovedTerms is emptied and then replaced by the lowercased, filtered Tag lines.
-            if (options.Tag != null)
+            // RemovedTerms is emptied and then replaced by the lowercased, filtered HeaderLinesText lines.
+            if (options.HeaderLinesText != null)
             {
                 RemovedTerms.Clear();
-                string[] headerLines = Regex.Replace(options.Tag.ToLower(), UiStrings.HeaderLinePattern, UiStrings.HeaderLineReplacement).Split('\r');
+                string[] headerLines = Regex.Replace(options.HeaderLinesText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
                 RemovedTerms = headerLines.Select(DelegateCache.FilterPredicates.NormalizeRemovedTerm).Where(DelegateCache.FilterPredicates.KeepRemovedTerm).ToList();
             }
 
@@ -363,14 +363,14 @@ public partial class CrawlerForm : Form
                 {
                     AtTerms.Clear();
                 }
-                if (options.Format != null)
+                if (options.RequiredTermsText != null)
                 {
-                    List<string> required = Regex.Replace(options.Format.ToLower(), UiStrings.RequiredTermLinePattern, UiStrings.RequiredTermLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeDotTerm).Where(DelegateCache.FilterPredicates.KeepDotTerm).ToList();
+                    List<string> required = Regex.Replace(options.RequiredTermsText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeDotTerm).Where(DelegateCache.FilterPredicates.KeepDotTerm).ToList();
                     DotTerms = required.Any() ? required : null;
                 }
-                if (options.FooterText != null)
+                if (options.OptionalTermsText != null)
                 {
-                    List<string> optional = Regex.Replace(options.FooterText.ToLower(), UiStrings.OptionalTermLinePattern, UiStrings.OptionalTermLineReplacement).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeAtTerm).Where(DelegateCache.FilterPredicates.KeepAtTerm).ToList();
+                    List<string> optional = Regex.Replace(options.OptionalTermsText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Select(DelegateCache.FilterPredicates.NormalizeAtTerm).Where(DelegateCache.FilterPredicates.KeepAtTerm).ToList();
                     AtTerms = optional.Any() ? optional : null;
                 }
             }
@@ -424,14 +424,14 @@ public partial class CrawlerForm : Form
                 SaveProgress();
 
                 // keepResults decides whether the results file is truncated and is passed to
-                // CreateCrawler. With ShowStatistics on and the same tab as last time, the
+                // CreateCrawler. With AskToResume on and the same tab as last time, the
                 // question depends on the tab: tab 0 compares prompt with LastPrompt, and tabs 1
                 // and 3 pick the message by PlainCrawlType 1 or 2. Any other PlainCrawlType or tab asks
                 // nothing and clears. Every question is asked only when CaptureCount is above
                 // zero.
                 bool keepResults = false;
                 work.TabIndex = mainTabs.SelectedIndex;
-                if (options.ShowStatistics)
+                if (options.AskToResume)
                 {
                     if (LastTabIndex == work.TabIndex)
                     {
@@ -442,7 +442,7 @@ public partial class CrawlerForm : Form
                                 {
                                     if (CaptureCount > 0L)
                                     {
-                                        if (MessageBox.Show(UiStrings.KeepResultsNewPromptPrefix + CaptureCount.ToString() + UiStrings.KeepResultsNewPromptSuffix, UiStrings.KeepResultsNewPromptCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                        if (MessageBox.Show(UiStrings.LastSearchFoundPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSuffix, UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
                                             keepResults = true;
                                         }
@@ -451,7 +451,7 @@ public partial class CrawlerForm : Form
                                         LastPrompt = prompt;
                                     }
                                 }
-                                else if (CaptureCount > 0L && MessageBox.Show(UiStrings.KeepResultsSamePromptPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSamePromptSuffix, UiStrings.KeepResultsSamePromptCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                else if (CaptureCount > 0L && MessageBox.Show(UiStrings.LastRunFoundPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSuffix, UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                 {
                                     keepResults = true;
                                 }
@@ -461,13 +461,13 @@ public partial class CrawlerForm : Form
                                 switch (PlainCrawlType)
                                 {
                                     case 1:
-                                        if (CaptureCount > 0L && MessageBox.Show(UiStrings.KeepResultsFirstActionPrefix + CaptureCount.ToString() + UiStrings.KeepResultsFirstActionSuffix, UiStrings.KeepResultsFirstActionCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                        if (CaptureCount > 0L && MessageBox.Show(UiStrings.LastSitesCrawlFoundPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSuffix, UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
                                             keepResults = true;
                                         }
                                         break;
                                     case 2:
-                                        if (CaptureCount > 0L && MessageBox.Show(UiStrings.KeepResultsSecondActionPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSecondActionSuffix, UiStrings.KeepResultsSecondActionCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                        if (CaptureCount > 0L && MessageBox.Show(UiStrings.LastSitesCrawlFoundPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSuffix, UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
                                             keepResults = true;
                                         }
@@ -476,12 +476,12 @@ public partial class CrawlerForm : Form
                                 break;
                         }
                     }
-                    else if (CaptureCount > 0L && MessageBox.Show(UiStrings.KeepResultsOtherTabPrefix + CaptureCount.ToString() + UiStrings.KeepResultsOtherTabSuffix, UiStrings.KeepResultsOtherTabCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                    else if (CaptureCount > 0L && MessageBox.Show(UiStrings.LastCrawlFoundPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSuffix, UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         keepResults = true;
                     }
                 }
-                else if (CaptureCount > 0L && MessageBox.Show(UiStrings.KeepResultsPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSuffix, UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                else if (CaptureCount > 0L && MessageBox.Show(UiStrings.LastCrawlFoundPrefix + CaptureCount.ToString() + UiStrings.KeepResultsSuffix, UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     keepResults = true;
                 }
@@ -513,7 +513,7 @@ public partial class CrawlerForm : Form
                         CrawlJobs[0].ApplySettings(options);
                     }
                 }
-                else if (options.EnableLogging2)
+                else if (options.BrowserForSearchEngines)
                 {
                     EnableInputs(false);
                     if (CrawlJobs.Count > 0)
@@ -535,7 +535,7 @@ public partial class CrawlerForm : Form
                 crawlThread = new Thread(work.RunBrowserWork);
                 crawlThread.IsBackground = true;
                 SkipExhaustedDomains();
-                if (work.IsSearch && options.EnableLogging)
+                if (work.IsSearch && options.AdjustSearchEngineDelay)
                 {
                     crawler.IsSearchEngineURLQEmpty(true, true);
                     new Thread(() => crawler.SearchEngineURLThread()) { IsBackground = true }.Start();
@@ -547,7 +547,7 @@ public partial class CrawlerForm : Form
                 CaptchaIndex = -1;
                 crawler.SetCaptchaAppreared(false);
                 LastTabIndex = mainTabs.SelectedIndex;
-                if (options.Minimized)
+                if (options.VerifyEmailDomains)
                 {
                     new Thread(ResolvePendingMailLinks) { IsBackground = true }.Start();
                 }

@@ -133,7 +133,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᠨᙏ + ex.StackTrace + UiStrings.ᠪᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1033 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -141,12 +141,12 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            // Starts the target named by the UiStrings.ᠬᙏ value through the shell.
-            Process.Start(UiStrings.ᠬᙏ);
+            // Starts the target named by the UiStrings.HelpUrl value through the shell.
+            Process.Start(UiStrings.HelpUrl);
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᠮᙏ + ex.StackTrace + UiStrings.ᠰᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1034 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -158,7 +158,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᠲᙏ + ex.StackTrace + UiStrings.ᡂᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1035 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -167,12 +167,12 @@ public partial class CrawlerForm : Form
         try
         {
             // The dialog receives the simple-mode flag and a UiStrings value.
-            AboutForm dialog = new AboutForm(IsSimpleMode, UiStrings.ᡄᙏ);
+            AboutForm dialog = new AboutForm(IsSimpleMode, UiStrings.AboutVersion);
             dialog.ShowDialog();
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᡆᙏ + ex.StackTrace + UiStrings.ᡈᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1036 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -307,7 +307,7 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            if (MessageBox.Show(UiStrings.ᡊᙏ + (!IsSimpleMode ? UiStrings.ᡎᙏ : UiStrings.ᡘᙏ) + UiStrings.chx, !IsSimpleMode ? UiStrings.ᡔᙏ : UiStrings.ᡒᙏ, MessageBoxButtons.YesNo) != DialogResult.Yes)
+            if (MessageBox.Show(UiStrings.StopSearchPromptPrefix + (!IsSimpleMode ? UiStrings.EmailSearchName : UiStrings.PhoneSearchName) + UiStrings.QuestionMark, !IsSimpleMode ? UiStrings.StopEmailSearchTitle : UiStrings.StopPhoneSearchTitle, MessageBoxButtons.YesNo) != DialogResult.Yes)
             {
                 return;
             }
@@ -340,16 +340,16 @@ public partial class CrawlerForm : Form
             }
             try
             {
-                // If the button text contains UiStrings.ᡖᙏ, the paused look is undone first: pause
+                // If the button text contains UiStrings.ResumeButtonText, the paused look is undone first: pause
                 // caption and image, and isPaused cleared. The one-second sleep blocks the UI
                 // thread before the stop goes on.
-                if (pauseResumeButton.Text.Contains(UiStrings.ᡖᙏ))
+                if (pauseResumeButton.Text.Contains(UiStrings.ResumeButtonText))
                 {
                     if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Suspended)
                     {
                         crawlThread.Resume();
                     }
-                    pauseResumeButton.Text = UiStrings.ᡀᙏ;
+                    pauseResumeButton.Text = UiStrings.PauseButtonText;
                     isPaused = false;
                     pauseResumeButton.Image = Resources.pause;
                     Thread.Sleep(1000);
@@ -368,7 +368,7 @@ public partial class CrawlerForm : Form
                     {
                         statusLabel.Left = (statusLabel.Parent.Width - statusLabel.Width) / 2;
                         statusLabel.Top = (statusLabel.Parent.Height - statusLabel.Height) / 2;
-                        statusLabel.Text = UiStrings.dqm;
+                        statusLabel.Text = UiStrings.StoppingStatus;
                         statusLabel.Visible = true;
                         statusLabel.BringToFront();
                     }));
@@ -395,7 +395,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᡚᙏ + ex.StackTrace + UiStrings.ᡙᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1037 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -447,7 +447,7 @@ public partial class CrawlerForm : Form
 
     /// <summary>
     /// Thread.Suspend stops crawlThread wherever it is. The action button then gets the
-    /// UiStrings.ᡞᙏ text and the resume image, and isPaused is set. OnPauseResumeClick picks its
+    /// UiStrings.ResumeButtonText text and the resume image, and isPaused is set. OnPauseResumeClick picks its
     /// action by comparing the button text, so the text must stay in step with the thread state.
     /// Start is disabled, each tab control goes through a ControlEnablerOnPause on its own thread,
     /// and the toolbar is enabled while paused.
@@ -457,7 +457,7 @@ public partial class CrawlerForm : Form
         try
         {
             crawlThread.Suspend();
-            pauseResumeButton.Text = UiStrings.ᡞᙏ;
+            pauseResumeButton.Text = UiStrings.ResumeButtonText;
             stopButton.Enabled = false;
             isPaused = true;
             pauseResumeButton.Image = Resources.resume;
@@ -471,7 +471,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᡠᙏ + ex.StackTrace + UiStrings.ᡢᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1038 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -485,7 +485,7 @@ public partial class CrawlerForm : Form
         try
         {
             crawlThread.Resume();
-            pauseResumeButton.Text = UiStrings.ᡤᙏ;
+            pauseResumeButton.Text = UiStrings.PauseButtonText;
             isPaused = false;
             stopButton.Enabled = true;
             pauseResumeButton.Image = Resources.pause;
@@ -497,7 +497,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᡦᙏ + ex.StackTrace + UiStrings.ᡨᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1039 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -521,7 +521,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᡪᙏ + ex.StackTrace + UiStrings.ᡬᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1040 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -535,14 +535,14 @@ public partial class CrawlerForm : Form
         try
         {
             string buttonText = pauseResumeButton.Text;
-            if (buttonText == UiStrings.ᡮᙏ)
+            if (buttonText == UiStrings.ResumeButtonText)
             {
                 if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Suspended)
                 {
                     ResumeCrawl();
                 }
             }
-            else if (buttonText == UiStrings.ᡰᙏ)
+            else if (buttonText == UiStrings.PauseButtonText)
             {
                 if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Running || (crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.WaitSleepJoin)
                 {
@@ -552,7 +552,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᡲᙏ + ex.StackTrace + UiStrings.ᢂᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1041 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -568,7 +568,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᢄᙏ + ex.StackTrace + UiStrings.chz + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1042 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
         return null;
     }
@@ -587,15 +587,15 @@ public partial class CrawlerForm : Form
             {
                 if (string.IsNullOrWhiteSpace(address))
                 {
-                    throw new ApplicationException(UiStrings.ᢈᙏ);
+                    throw new ApplicationException(UiStrings.BlankSeedUrlError);
                 }
                 return new Uri(address);
             }
-            MessageBox.Show(UiStrings.ᢊᙏ, UiStrings.ᢘᙏ);
+            MessageBox.Show(UiStrings.EnterSeedUrlMessage, UiStrings.NoSeedUrlCaption);
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᢎᙏ + ex.StackTrace + UiStrings.ᢾᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1043 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
         return null;
     }
@@ -615,7 +615,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᢒᙏ + ex.StackTrace + UiStrings.ᢔᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1044 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -649,19 +649,19 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Runs only when UseBuffer or IncludeSubfolders is set. Every domain whose first counter has
-    /// reached BufferSize2 is passed to DonotCrawlDomain. For example, with BufferSize2 = 50, an
+    /// Runs only when StopDomainAfterResults or SkipDomainAfterFailures is set. Every domain whose first counter has
+    /// reached StopDomainResultCount is passed to DonotCrawlDomain. For example, with StopDomainResultCount = 50, an
     /// entry ("example.com", (50, 3)) is excluded and one with (49, 3) is not.
     /// </summary>
     private void SkipExhaustedDomains()
     {
-        if (!options.UseBuffer && !options.IncludeSubfolders)
+        if (!options.StopDomainAfterResults && !options.SkipDomainAfterFailures)
         {
             return;
         }
         try
         {
-            foreach (KeyValuePair<string, Tuple<int, int>> entry in domainStats.Where(k => k.Value.Item1 >= options.BufferSize2))
+            foreach (KeyValuePair<string, Tuple<int, int>> entry in domainStats.Where(k => k.Value.Item1 >= options.StopDomainResultCount))
             {
                 crawler.DonotCrawlDomain(entry.Key);
                 // DoEvents processes pending UI messages after each excluded domain.
@@ -685,7 +685,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᢖᙏ + ex.StackTrace + UiStrings.ᢀᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1045 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -723,15 +723,15 @@ public partial class CrawlerForm : Form
             string pattern = "";
             if (removeCss & removeScripts)
             {
-                pattern = UiStrings.ᢚᙏ;
+                pattern = UiStrings.StyleAndScriptPattern;
             }
             else if (removeScripts)
             {
-                pattern = UiStrings.ᢙᙏ;
+                pattern = UiStrings.ScriptPattern;
             }
             else if (removeCss)
             {
-                pattern = UiStrings.ᢞᙏ;
+                pattern = UiStrings.StylePattern;
             }
             return Regex.Replace(html, pattern, "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         }
@@ -742,11 +742,11 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Removes matches of UiStrings.ᢠᙏ first, ignoring any failure, then parses the result with
-    /// HtmlAgilityPack. With ShowHidden set, the selected nodes that pass the cached predicate each
+    /// Removes matches of UiStrings.HtmlCommentPattern first, ignoring any failure, then parses the result with
+    /// HtmlAgilityPack. With ReadHiddenValues set, the selected nodes that pass the cached predicate each
     /// add one attribute value and a separator to hiddenValues. Finally, styles and scripts are
-    /// removed as options.AutoStart and options.Verbose direct, one more replacement runs, and the
-    /// gathered values are appended after UiStrings.cid. Any failure returns the text as it stood
+    /// removed as options.PhoneRemoveCss and options.PhoneRemoveScripts direct, one more replacement runs, and the
+    /// gathered values are appended after UiStrings.Space. Any failure returns the text as it stood
     /// at that point.
     /// </summary>
     public string CleanHtml(string htmlString)
@@ -755,7 +755,7 @@ public partial class CrawlerForm : Form
         {
             try
             {
-                Regex regex = new Regex(UiStrings.ᢠᙏ, RegexOptions.Compiled | RegexOptions.Singleline);
+                Regex regex = new Regex(UiStrings.HtmlCommentPattern, RegexOptions.Compiled | RegexOptions.Singleline);
                 htmlString = regex.Replace(htmlString, "");
             }
             catch
@@ -764,20 +764,20 @@ public partial class CrawlerForm : Form
             string hiddenValues = "";
             HtmlAgilityPack.HtmlDocument document = new HtmlAgilityPack.HtmlDocument();
             document.LoadHtml(htmlString);
-            if (options.ShowHidden)
+            if (options.ReadHiddenValues)
             {
                 try
                 {
                     // SelectNodes returns null when nothing matches. Where then throws, and the
                     // inner catch leaves hiddenValues empty.
-                    IEnumerable<HtmlNode> nodes = document.DocumentNode.SelectNodes(UiStrings.ᢢᙏ).Where(DelegateCache.FilterPredicates.HasValueAttribute);
+                    IEnumerable<HtmlNode> nodes = document.DocumentNode.SelectNodes(UiStrings.AnchorXPath).Where(DelegateCache.FilterPredicates.HasValueAttribute);
                     if (nodes != null)
                     {
                         foreach (HtmlNode node in nodes)
                         {
                             // A node without this attribute makes Value throw, and the catch keeps
                             // the values gathered so far.
-                            hiddenValues = hiddenValues + node.Attributes[UiStrings.ᢤᙏ].Value + UiStrings.ᢦᙏ;
+                            hiddenValues = hiddenValues + node.Attributes[UiStrings.HrefAttribute].Value + UiStrings.Space;
                         }
                     }
                 }
@@ -785,7 +785,7 @@ public partial class CrawlerForm : Form
                 {
                 }
             }
-            return Regex.Replace(RemoveStylesAndScripts(htmlString, options.AutoStart, options.Verbose), UiStrings.ᢨᙏ, UiStrings.ᢪᙏ) + UiStrings.cid + hiddenValues;
+            return Regex.Replace(RemoveStylesAndScripts(htmlString, options.PhoneRemoveCss, options.PhoneRemoveScripts), UiStrings.MarkupTagPattern, UiStrings.Space) + UiStrings.Space + hiddenValues;
         }
         catch
         {
@@ -794,13 +794,13 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Removes every match of UiStrings.cif, or returns the text unchanged if the regex fails.
+    /// Removes every match of UiStrings.MarkupTagPattern, or returns the text unchanged if the regex fails.
     /// </summary>
     private string StripFirstPattern(string text)
     {
         try
         {
-            return Regex.Replace(text, UiStrings.cif, "");
+            return Regex.Replace(text, UiStrings.MarkupTagPattern, "");
         }
         catch
         {
@@ -809,13 +809,13 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Same as StripFirstPattern, but with the UiStrings.ᢰᙏ pattern.
+    /// Same as StripFirstPattern, but with the UiStrings.HtmlCommentDotAllPattern pattern.
     /// </summary>
     private string StripSecondPattern(string text)
     {
         try
         {
-            return Regex.Replace(text, UiStrings.ᢰᙏ, "");
+            return Regex.Replace(text, UiStrings.HtmlCommentDotAllPattern, "");
         }
         catch
         {
@@ -825,7 +825,7 @@ public partial class CrawlerForm : Form
 
     /// <summary>
     /// Builds a ResultRow holding kind, value, source and page, with its Status preset to 1.
-    /// Outside batch mode, with UseBuffer set and skipDomainCheck false, a page whose domain is
+    /// Outside batch mode, with StopDomainAfterResults set and skipDomainCheck false, a page whose domain is
     /// exhausted returns 1 at once. A value already in foundValues also returns 1 without touching
     /// the grid. A new one runs AddToGrid on the grid's thread, and the method returns whatever
     /// Status holds afterwards. strippedValue is not stored.
@@ -841,16 +841,16 @@ public partial class CrawlerForm : Form
         entry.Status = 1;
         try
         {
-            if (!IsBatchMode && options.UseBuffer && !skipDomainCheck && IsDomainExhausted(entry.PageUrl, 0, true))
+            if (!IsBatchMode && options.StopDomainAfterResults && !skipDomainCheck && IsDomainExhausted(entry.PageUrl, 0, true))
             {
                 return 1;
             }
-            // Kinds 1 and 3 are stored with UiStrings.ᢲᙏ matches removed. Other kinds are
+            // Kinds 1 and 3 are stored with UiStrings.NonDigitOrPlusPattern matches removed. Other kinds are
             // lowercased, so values differing only in case count as one. TryAdd fails for a key
             // already present, so the first occurrence wins.
             if (entry.Kind == 1 || entry.Kind == 3)
             {
-                if (!foundValues.TryAdd(Regex.Replace(entry.Value, UiStrings.ᢲᙏ, ""), null))
+                if (!foundValues.TryAdd(Regex.Replace(entry.Value, UiStrings.NonDigitOrPlusPattern, ""), null))
                 {
                     return 1;
                 }
@@ -907,85 +907,85 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Counts only digits and checks them against the limits in options. The ImageWidth/ImageHeight
-    /// limits apply to the first kind when CaseSensitive2 is set. The
-    /// FirstColumnCount/FirstRowCount limits apply to the second kind when IsCancelled is set.
-    /// extra widens the upper limit for numbers starting with "0". For example, ImageWidth 9,
-    /// ImageHeight 11 and IsPaused give a leading-zero first-kind range of 10 to 12 digits.
+    /// Counts only digits and checks them against the limits in options. The MinLandlineDigits/MaxLandlineDigits
+    /// limits apply to the first kind when ExtractLandlines is set. The
+    /// MinMobileDigits/MaxMobileDigits limits apply to the second kind when ExtractMobiles is set.
+    /// extra widens the upper limit for numbers starting with "0". For example, MinLandlineDigits 9,
+    /// MaxLandlineDigits 11 and AllowExtraDigit give a leading-zero first-kind range of 10 to 12 digits.
     /// </summary>
     private bool IsValidPhoneLength(string number, bool isSecondKind, bool ignoreLeadingZero = false)
     {
         try
         {
-            // With HasErrors set, and the leading zero not ignored, any number not starting with
+            // With RequireLeadingZero set, and the leading zero not ignored, any number not starting with
             // "0" is rejected before its digits are counted.
-            if (!ignoreLeadingZero && options.HasErrors && !number.StartsWith("0"))
+            if (!ignoreLeadingZero && options.RequireLeadingZero && !number.StartsWith("0"))
             {
                 return false;
             }
             int digits = number.Count(char.IsDigit);
-            int extra = options.IsPaused ? 1 : 0;
+            int extra = options.AllowExtraDigit ? 1 : 0;
             if (!ignoreLeadingZero && number.StartsWith("0"))
             {
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth + 1 && digits <= options.ImageHeight + extra)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits + 1 && digits <= options.MaxLandlineDigits + extra)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount + 1 && digits <= options.FirstRowCount + extra)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits + 1 && digits <= options.MaxMobileDigits + extra)
                 {
                     return true;
                 }
                 return false;
             }
-            // Without a leading zero, the first kind takes ImageWidth to ImageHeight digits.
+            // Without a leading zero, the first kind takes MinLandlineDigits to MaxLandlineDigits digits.
             if (!ignoreLeadingZero && !number.StartsWith("0"))
             {
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
                 {
                     return true;
                 }
             }
             else if (ignoreLeadingZero && !number.StartsWith("0"))
             {
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
                 {
                     return true;
                 }
             }
             else if (ignoreLeadingZero && number.StartsWith("0"))
             {
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight + extra)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits + extra)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount + extra)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits + extra)
                 {
                     return true;
                 }
             }
             else
             {
-                if (!HasZeroFirstKindPrefix && options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight)
+                if (!HasZeroFirstKindPrefix && options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
                 {
                     return true;
                 }
-                if ((!HasZeroSecondKindPrefix && options.IsCancelled) & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount)
+                if ((!HasZeroSecondKindPrefix && options.ExtractMobiles) & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
                 {
                     return true;
                 }
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight - 1)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits - 1)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount - 1)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits - 1)
                 {
                     return true;
                 }

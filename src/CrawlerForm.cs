@@ -35,41 +35,41 @@ public partial class CrawlerForm : Form
                 // The markers are tested in order and the first one found in the name picks the
                 // icon. A name matching none keeps index 5, the same icon as the first marker.
                 int imageIndex = 5;
-                if (profileName.IndexOf(UiStrings.ProfileTypeMarker1, StringComparison.OrdinalIgnoreCase) >= 0)
+                if (profileName.IndexOf(UiStrings.SearchProfileMarker, StringComparison.OrdinalIgnoreCase) >= 0)
                     imageIndex = 5;
-                else if (profileName.IndexOf(UiStrings.ProfileTypeMarker2, StringComparison.OrdinalIgnoreCase) >= 0)
+                else if (profileName.IndexOf(UiStrings.MapProfileMarker, StringComparison.OrdinalIgnoreCase) >= 0)
                     imageIndex = 9;
-                else if (profileName.IndexOf(UiStrings.ProfileTypeMarker3, StringComparison.OrdinalIgnoreCase) >= 0)
+                else if (profileName.IndexOf(UiStrings.DirectoryProfileMarker, StringComparison.OrdinalIgnoreCase) >= 0)
                     imageIndex = 3;
-                else if (profileName.IndexOf(UiStrings.ProfileTypeMarker4, StringComparison.OrdinalIgnoreCase) >= 0)
+                else if (profileName.IndexOf(UiStrings.SocialProfileMarker, StringComparison.OrdinalIgnoreCase) >= 0)
                     imageIndex = 10;
-                else if (profileName.IndexOf(UiStrings.ProfileTypeMarker5, StringComparison.OrdinalIgnoreCase) >= 0)
+                else if (profileName.IndexOf(UiStrings.WebsiteProfileMarker, StringComparison.OrdinalIgnoreCase) >= 0)
                     imageIndex = 0;
-                else if (profileName.IndexOf(UiStrings.ProfileTypeMarker6, StringComparison.OrdinalIgnoreCase) >= 0)
+                else if (profileName.IndexOf(UiStrings.ListProfileMarker, StringComparison.OrdinalIgnoreCase) >= 0)
                     imageIndex = 2;
-                else if (profileName.IndexOf(UiStrings.ProfileTypeMarker7, StringComparison.OrdinalIgnoreCase) >= 0)
+                else if (profileName.IndexOf(UiStrings.FileProfileMarker, StringComparison.OrdinalIgnoreCase) >= 0)
                     imageIndex = 6;
-                else if (profileName.IndexOf(UiStrings.ProfileTypeMarker8, StringComparison.OrdinalIgnoreCase) >= 0)
+                else if (profileName.IndexOf(UiStrings.CustomProfileMarker, StringComparison.OrdinalIgnoreCase) >= 0)
                     imageIndex = 7;
 
                 ListViewItem profileItem = sourceList.Items.Add(profileName, imageIndex);
                 // Both values come from the profile's own section in the profiles file, each read
                 // with a limit of 1000. An absent key gives an empty subitem.
-                string value = crawler2.ReadConfig(profileName, UiStrings.ProfileKey1, "", 1000, profilesPath);
+                string value = crawler2.ReadConfig(profileName, UiStrings.ProfileUrlKey, "", 1000, profilesPath);
                 profileItem.SubItems.Add(value);
-                value = crawler2.ReadConfig(profileName, UiStrings.ProfileKey2, "", 1000, profilesPath);
+                value = crawler2.ReadConfig(profileName, UiStrings.ProfileDescriptionKey, "", 1000, profilesPath);
                 profileItem.SubItems.Add(value);
                 // The enabled flag is looked up under the same profile name but in the settings
                 // file, with a default. The item is ticked only when the value contains
-                // EnabledValue.
-                value = crawler2.ReadConfig(profileName, UiStrings.EnabledKey, UiStrings.EnabledDefault, 100, GetSharedPath(UiStrings.SettingsFile));
-                if (value.Contains(UiStrings.EnabledValue))
+                // ProfileEnabledValue.
+                value = crawler2.ReadConfig(profileName, UiStrings.ProfileEnabledKey, UiStrings.ProfileDisabledValue, 100, GetSharedPath(UiStrings.ProfileTicksFile));
+                if (value.Contains(UiStrings.ProfileEnabledValue))
                     profileItem.Checked = true;
             }
         }
         catch (Exception Ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedError + Ex.StackTrace + UiStrings.LineBreak + Ex.Source);
+            MessageBox.Show(UiStrings.UnexpectedError + Ex.StackTrace + UiStrings.NewLine + Ex.Source);
         }
     }
 
@@ -453,33 +453,33 @@ public partial class CrawlerForm : Form
 
             // State and postcodes are read only when a category is chosen, and postcodes only when
             // a state is set. Otherwise currentSource keeps whatever value it held before.
-            if (selectionDialog.GetCategoryValue() != UiStrings.NoCategory)
+            if (selectionDialog.GetDomainText() != UiStrings.Empty)
             {
-                currentSource = selectionDialog.GetCategoryValue();//get category text
-                state = selectionDialog.GetItemValue();
+                currentSource = selectionDialog.GetDomainText();//get category text
+                state = selectionDialog.GetMenuText();
                 if (state != String.Empty)
                 {
-                    postcodes = selectionDialog.GetCheckedItems();
+                    postcodes = selectionDialog.GetCheckedSubMenus();
                 }
             }
 
-            if (selectionDialog.GetInputText().Trim() != "")
+            if (selectionDialog.GetCategoryText().Trim() != "")
             {
-                city = selectionDialog.GetInputText().Trim();
+                city = selectionDialog.GetCategoryText().Trim();
             }
 
-            // A category is looked up from the common info database only when options.Mode is
+            // A category is looked up from the common info database only when options.ExtraKeywords is
             // empty and the footer option is checked. A failed lookup leaves the category empty.
-            if (String.IsNullOrEmpty(options.Mode.Trim()))
+            if (String.IsNullOrEmpty(options.ExtraKeywords.Trim()))
             {
-                if (selectionDialog.IsFooterOptionChecked())
+                if (selectionDialog.IsAddDomainChecked())
                 {
                     try
                     {
                         // No lookup happens for an empty source or for the on-the-fly source.
-                        if (currentSource.Replace(UiStrings.DefaultSelect, "") != string.Empty && currentSource.Replace(UiStrings.DefaultSelect2, string.Empty) != UiStrings.OnFlyGenerated)
+                        if (currentSource.Replace(UiStrings.SourceMarker, "") != string.Empty && currentSource.Replace(UiStrings.SourceMarker, string.Empty) != UiStrings.OnTheFlySource)
                         {
-                            category = ReadIniValue(currentSource.Replace("* ", ""), UiStrings.CategoryKey, string.Empty, 100, GetSharedPath(UiStrings.CommonInfoDb)).Trim();
+                            category = ReadIniValue(currentSource.Replace("* ", ""), UiStrings.CategoryKey, string.Empty, 100, GetSharedPath(UiStrings.CommonInfoFile)).Trim();
                         }
                     }
                     catch
@@ -489,14 +489,14 @@ public partial class CrawlerForm : Form
                 }
             }
 
-            // Each pasted line gives one row per category per postcode. With Mode "a!b", two
+            // Each pasted line gives one row per category per postcode. With ExtraKeywords "a!b", two
             // keywords and three postcodes the result is 2 × 2 × 3 = 12 rows, before duplicates
             // are removed.
             foreach (var keywordString in keywordStrings)
             {
-                if (!String.IsNullOrEmpty(options.Mode.Trim()))
+                if (!String.IsNullOrEmpty(options.ExtraKeywords.Trim()))
                 {
-                    foreach (var categoryString in options.Mode.Trim().Split('!'))
+                    foreach (var categoryString in options.ExtraKeywords.Trim().Split('!'))
                     {
                         if (postcodes != null)
                         {
@@ -505,7 +505,7 @@ public partial class CrawlerForm : Form
                                 // When the prefix option is on and the keyword has no leading or
                                 // trailing '*', "plumber" becomes "+plumber " with a trailing
                                 // space. Starred keywords are kept as typed.
-                                ListViewItem row = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                                ListViewItem row = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsQuotingEnabled() ? "+" + keywordString + " " : keywordString));
                                 row.SubItems.Add(categoryString.Trim());
                                 row.SubItems.Add(city);
                                 row.SubItems.Add(postcode.Trim());
@@ -522,7 +522,7 @@ public partial class CrawlerForm : Form
                             continue;
                         }
 
-                        ListViewItem rowWithoutPostcode = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                        ListViewItem rowWithoutPostcode = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsQuotingEnabled() ? "+" + keywordString + " " : keywordString));
                         rowWithoutPostcode.SubItems.Add(categoryString.Trim());
                         rowWithoutPostcode.SubItems.Add(city);
                         rowWithoutPostcode.SubItems.Add("");
@@ -535,13 +535,13 @@ public partial class CrawlerForm : Form
                 }
                 else
                 {
-                    // When Mode is empty, every row uses the single category looked up above, or
+                    // When ExtraKeywords is empty, every row uses the single category looked up above, or
                     // an empty category, in the category column.
                     if (postcodes != null)
                     {
                         foreach (var postcode in postcodes)
                         {
-                            ListViewItem row = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                            ListViewItem row = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsQuotingEnabled() ? "+" + keywordString + " " : keywordString));
                             row.SubItems.Add(category);
                             row.SubItems.Add(city);
                             row.SubItems.Add(postcode.Trim());
@@ -555,7 +555,7 @@ public partial class CrawlerForm : Form
                         continue;
                     }
 
-                    ListViewItem rowWithoutPostcode = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsPrefixEnabled() ? "+" + keywordString + " " : keywordString));
+                    ListViewItem rowWithoutPostcode = new ListViewItem((!keywordString.StartsWith("*") && !keywordString.EndsWith("*") && selectionDialog.IsQuotingEnabled() ? "+" + keywordString + " " : keywordString));
                     rowWithoutPostcode.SubItems.Add(category);
                     rowWithoutPostcode.SubItems.Add(city);
                     rowWithoutPostcode.SubItems.Add("");
@@ -601,9 +601,9 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            // A page request to options.Subtitle goes through the proxy under test. A proxy passes
+            // A page request to options.ProxyTestUrl goes through the proxy under test. A proxy passes
             // only if some response arrives within the 2 second timeout.
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(options.Subtitle);
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(options.ProxyTestUrl);
             request.Proxy = proxy;
             request.UserAgent = "Mozilla/5.0 (Windows NT 6.1; WOW64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/35.0.1916.114 Safari/537.36";
             request.Accept = "text/html, application/xhtml+xml, */*";

@@ -14,7 +14,7 @@ public partial class SettingsForm : Form
     {
         try
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(textSettingSixteen.Text.Trim());
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(proxyTestUrlBox.Text.Trim());
             request.AllowAutoRedirect = true;
             request.UserAgent = UiStrings.ProxyTestUserAgent;
             WebProxy proxy = new WebProxy(((proxyType.Contains(UiStrings.Socks4Type)) ? UiStrings.Socks4Scheme :
@@ -37,36 +37,36 @@ public partial class SettingsForm : Form
                 }
             }
         }
-        catch (WebException Index)
+        catch (WebException ex)
         {
-            labelSettingTwentySix.Text = UiStrings.ProxyErrorPrefix + host + ":" + port.ToString() + UiStrings.ProxyFailedText + Index.Message;
+            proxyTestStatusLabel.Text = UiStrings.ProxyErrorPrefix + host + ":" + port.ToString() + UiStrings.ProxyFailedText + ex.Message;
             return false;
         }
         catch (Exception ex)
         {
-            labelSettingTwentySix.Text = UiStrings.ProxyErrorPrefix + host + ":" + port.ToString() + UiStrings.ProxyUntestedText + ex.Message;
+            proxyTestStatusLabel.Text = UiStrings.ProxyErrorPrefix + host + ":" + port.ToString() + UiStrings.ProxyUntestedText + ex.Message;
             return false;
         }
         return true;
     }
 
-    private void CheckSelectedProxies()
+    private void TestCheckedProxies()
     {
         try
         {
             // Shown from the list's thread, so the label's handle is made there and the
             // label's Invoke inside the list's Invoke below runs at once.
-            FilterList.Invoke(new MethodInvoker(delegate ()
+            proxyList.Invoke(new MethodInvoker(delegate ()
             {
-                labelSettingTwentySix.Visible = true;
+                proxyTestStatusLabel.Visible = true;
             }));
-            FilterList.Invoke((MethodInvoker)delegate ()
+            proxyList.Invoke((MethodInvoker)delegate ()
             {
-                foreach (ListViewItem item in FilterList.CheckedItems)
+                foreach (ListViewItem item in proxyList.CheckedItems)
                 {
-                    labelSettingTwentySix.Invoke(new MethodInvoker(delegate ()
+                    proxyTestStatusLabel.Invoke(new MethodInvoker(delegate ()
                     {
-                        labelSettingTwentySix.Text = UiStrings.CheckingProxyText + item.SubItems[1].Text;
+                        proxyTestStatusLabel.Text = UiStrings.CheckingProxyText + item.SubItems[1].Text;
                     }));
                     Thread.Sleep(1);
                     Application.DoEvents();
@@ -74,113 +74,41 @@ public partial class SettingsForm : Form
                             TestProxy(item.SubItems[2].Text.Trim(), item.SubItems[1].Text.Trim(), Convert.ToInt32(item.SubItems[3].Text.Trim()),
                             item.SubItems[4].Text.Trim(), item.SubItems[5].Text.Trim()) ?
                             Color.Green : Color.Red;
-                    FilterList.Refresh();
+                    proxyList.Refresh();
                 }
             });
-            labelSettingTwentySix.Invoke(new MethodInvoker(delegate ()
+            proxyTestStatusLabel.Invoke(new MethodInvoker(delegate ()
             {
-                labelSettingTwentySix.Visible = false;
+                proxyTestStatusLabel.Visible = false;
             }));
         }
         catch
         {
-            labelSettingTwentySix.Invoke(new MethodInvoker(delegate ()
+            proxyTestStatusLabel.Invoke(new MethodInvoker(delegate ()
             {
-                labelSettingTwentySix.Visible = false;
+                proxyTestStatusLabel.Visible = false;
             }));
-            buttonSettingFive.Invoke(new MethodInvoker(delegate ()
+            testProxiesButton.Invoke(new MethodInvoker(delegate ()
             {
-                buttonSettingFive.Enabled = true;
+                testProxiesButton.Enabled = true;
             }));
             return;
         }
-        labelSettingTwentySix.Invoke(new MethodInvoker(delegate ()
+        proxyTestStatusLabel.Invoke(new MethodInvoker(delegate ()
         {
-            labelSettingTwentySix.Visible = false;
+            proxyTestStatusLabel.Visible = false;
         }));
-        buttonSettingFive.Invoke(new MethodInvoker(delegate ()
+        testProxiesButton.Invoke(new MethodInvoker(delegate ()
         {
-            buttonSettingFive.Enabled = true;
+            testProxiesButton.Enabled = true;
         }));
     }
 
-    private void OnPrimaryCheckChanged(object sender, EventArgs e)
+    private void OnStopDomainChanged(object sender, EventArgs e)
     {
         try
         {
-            BufferSizeBox.Enabled = UseBufferCheck.Checked;
-        }
-        catch (Exception Index)
-        {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
-        }
-    }
-
-    private void OnSecondaryCheckChanged(object sender, EventArgs e)
-    {
-        try
-        {
-            RetryBox.Enabled = KeepBackupCheck.Checked;
-        }
-        catch (Exception Index)
-        {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
-        }
-    }
-
-    private void StartCheckThread(object sender, EventArgs e)
-    {
-        try
-        {
-            buttonSettingFive.Enabled = false;
-            Thread checkThread = new Thread(CheckSelectedProxies)
-            {
-                IsBackground = true
-            };
-            checkThread.Start();
-        }
-        catch (Exception Index)
-        {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
-        }
-    }
-
-    private void AddProxyEntries(object sender, EventArgs e)
-    {
-        try
-        {
-            if (textExtrasTwo.Text.Trim().Length <= 0)
-            {
-                MessageBox.Show(UiStrings.EntriesEmptyMessage, UiStrings.EntriesEmptyCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                return;
-            }
-            string[] lines = textExtrasTwo.Text.Trim().Split('\n');
-            if (fontSizeChoices.Count == 0)
-            {
-                for (int i = 0; i < lines.Length; i++)
-                {
-                    ListViewItem existing = listExtras.FindItemWithText(lines[i].Trim());
-                    if (existing == null || !listExtras.Items.Contains(existing))
-                    {
-                        listExtras.Items.Add(new ListViewItem(lines[i] + "")).Checked = true;
-                    }
-                }
-            }
-            else
-            {
-                if (lines.Length != lineChoices.Count())
-                {
-                    MessageBox.Show(UiStrings.LineCountMismatchMessage, UiStrings.LineCountMismatchCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                    return;
-                }
-                for (int i = 0; i < lineChoices.Count; i++)
-                {
-                    listExtras.Items[lineChoices[i]].SubItems[0].Text = lines[i].Trim();
-                }
-            }
-            SaveProxyList();
-            textExtrasTwo.Text = "";
-            lineChoices.Clear();
+            stopDomainResultsBox.Enabled = stopDomainCheck.Checked;
         }
         catch (Exception ex)
         {
@@ -188,36 +116,108 @@ public partial class SettingsForm : Form
         }
     }
 
-    private void CopyCheckedToInput(object sender, EventArgs e)
+    private void OnSkipDomainChanged(object sender, EventArgs e)
     {
         try
         {
-            textExtrasTwo.Text = "";
-            foreach (ListViewItem item in listExtras.CheckedItems)
-            {
-                if (textExtrasTwo.Text == "")
-                {
-                    textExtrasTwo.Text = item.SubItems[0].Text;
-                }
-                else
-                {
-                    textExtrasTwo.Text += UiStrings.NewLine + item.SubItems[0].Text;
-                }
-                lineChoices.Add(item.Index);
-            }
+            skipDomainFailuresBox.Enabled = skipDomainCheck.Checked;
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
-    private string BuildCheckedList()
+    private void StartProxyTest(object sender, EventArgs e)
+    {
+        try
+        {
+            testProxiesButton.Enabled = false;
+            Thread checkThread = new Thread(TestCheckedProxies)
+            {
+                IsBackground = true
+            };
+            checkThread.Start();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
+        }
+    }
+
+    private void AddDatePatterns(object sender, EventArgs e)
+    {
+        try
+        {
+            if (datePatternBox.Text.Trim().Length <= 0)
+            {
+                MessageBox.Show(UiStrings.EntriesEmptyMessage, UiStrings.EntriesEmptyCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            string[] lines = datePatternBox.Text.Trim().Split('\n');
+            if (changeModeIndexes.Count == 0)
+            {
+                for (int i = 0; i < lines.Length; i++)
+                {
+                    ListViewItem existing = datePatternList.FindItemWithText(lines[i].Trim());
+                    if (existing == null || !datePatternList.Items.Contains(existing))
+                    {
+                        datePatternList.Items.Add(new ListViewItem(lines[i])).Checked = true;
+                    }
+                }
+            }
+            else
+            {
+                if (lines.Length != editedDatePatternIndexes.Count)
+                {
+                    MessageBox.Show(UiStrings.LineCountMismatchMessage, UiStrings.LineCountMismatchCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    return;
+                }
+                for (int i = 0; i < editedDatePatternIndexes.Count; i++)
+                {
+                    datePatternList.Items[editedDatePatternIndexes[i]].SubItems[0].Text = lines[i].Trim();
+                }
+            }
+            SaveDatePatterns();
+            datePatternBox.Text = "";
+            editedDatePatternIndexes.Clear();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
+        }
+    }
+
+    private void EditCheckedDatePatterns(object sender, EventArgs e)
+    {
+        try
+        {
+            datePatternBox.Text = "";
+            foreach (ListViewItem item in datePatternList.CheckedItems)
+            {
+                if (datePatternBox.Text == "")
+                {
+                    datePatternBox.Text = item.SubItems[0].Text;
+                }
+                else
+                {
+                    datePatternBox.Text += UiStrings.NewLine + item.SubItems[0].Text;
+                }
+                editedDatePatternIndexes.Add(item.Index);
+            }
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
+        }
+    }
+
+    private string BuildCheckedDatePatterns()
     {
         try
         {
             string result = "";
-            foreach (ListViewItem item in listExtras.CheckedItems)
+            foreach (ListViewItem item in datePatternList.CheckedItems)
             {
                 if (result == "")
                 {
@@ -228,7 +228,7 @@ public partial class SettingsForm : Form
                     result += "," + item.SubItems[0].Text;
                 }
             }
-            return result + "";
+            return result;
         }
         catch (Exception)
         {
@@ -236,27 +236,26 @@ public partial class SettingsForm : Form
         }
     }
 
-    private void ClampPortInput(object sender, EventArgs e)
+    private void ClampRequestTimeout(object sender, EventArgs e)
     {
         try
         {
-            if (MarginBottomBox.Text != "" && Convert.ToInt32(MarginBottomBox.Text) > 300)
+            if (requestTimeoutBox.Text != "" && Convert.ToInt32(requestTimeoutBox.Text) > 300)
             {
-                MarginBottomBox.Text = UiStrings.MaxRequestTimeoutText;
+                requestTimeoutBox.Text = UiStrings.MaxRequestTimeoutText;
             }
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
-    private void CopyFilesToDirectory(object sender, EventArgs e)
+    private void RestoreDefaultLists(object sender, EventArgs e)
     {
         try
         {
-            DialogResult answer = MessageBox.Show(this, UiStrings.RestoreDefaultsPrompt, UiStrings.RestoreDefaultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
-            if (answer == DialogResult.No)
+            if (MessageBox.Show(this, UiStrings.RestoreDefaultsPrompt, UiStrings.RestoreDefaultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
             {
                 return;
             }
@@ -268,7 +267,7 @@ public partial class SettingsForm : Form
                 {
                     file.CopyTo(basePath + (basePath.EndsWith("/") ? "" : "/") + file.Name, true);
                 }
-                LoadConfiguration();
+                LoadLists();
             }
         }
         catch (Exception ex)
@@ -277,16 +276,16 @@ public partial class SettingsForm : Form
         }
     }
 
-    private void SyncDependentCheckBoxes(object sender, EventArgs e)
+    private void OnFirstBrowserJobChanged(object sender, EventArgs e)
     {
-        StripCommentsCheck.Enabled = SkipHeaderCheck.Checked;
-        if (AppendCheck.Checked)
+        StripCommentsCheck.Enabled = firstBrowserJobCheck.Checked;
+        if (browserPageLimitCheck.Checked)
         {
-            SkipHeaderCheck.Checked = true;
+            firstBrowserJobCheck.Checked = true;
         }
     }
 
-    private void ImportEntriesFromFile(object sender, EventArgs e)
+    private void ImportProxies(object sender, EventArgs e)
     {
         OpenFileDialog dialog = new OpenFileDialog()
         {
@@ -300,8 +299,7 @@ public partial class SettingsForm : Form
         {
             return;
         }
-        string[] fileLines = File.ReadAllLines(dialog.FileName);
-        foreach (string line in fileLines)
+        foreach (string line in File.ReadAllLines(dialog.FileName))
         {
             if (line.Trim() == string.Empty)
             {
@@ -313,7 +311,7 @@ public partial class SettingsForm : Form
                 continue;
             }
             string[] parts = trimmed.Split(':');
-            if (parts.Count() < 3)
+            if (parts.Length < 3)
             {
                 continue;
             }
@@ -321,22 +319,22 @@ public partial class SettingsForm : Form
             {
                 continue;
             }
-            ListViewItem item = FilterList.FindItemWithText(parts[1].Trim());
-            if (item == null || !FilterList.Items.Contains(item))
+            ListViewItem item = proxyList.FindItemWithText(parts[1].Trim());
+            if (item == null || !proxyList.Items.Contains(item))
             {
-                ListViewItem newItem = FilterList.Items.Add(new ListViewItem(""));
+                ListViewItem newItem = proxyList.Items.Add(new ListViewItem(""));
                 newItem.SubItems.Add(parts[1].Trim());
                 newItem.SubItems.Add(parts[0].Trim());
                 newItem.SubItems.Add(parts[2].Trim());
-                newItem.SubItems.Add(parts.Count() > 3 ? parts[3].Trim() : "");
-                newItem.SubItems.Add(parts.Count() > 4 ? parts[4].Trim() : "");
+                newItem.SubItems.Add(parts.Length > 3 ? parts[3].Trim() : "");
+                newItem.SubItems.Add(parts.Length > 4 ? parts[4].Trim() : "");
             }
         }
     }
 
-    private void ShowAbout(object sender, EventArgs e)
+    private void OnSaveListsClick(object sender, EventArgs e)
     {
-        SaveEntriesToFile();
+        SaveAllLists();
         MessageBox.Show(UiStrings.SavedMessage);
     }
 
@@ -353,7 +351,7 @@ public partial class SettingsForm : Form
             catch (Exception)
             {
             }
-            if (FilterList.CheckedItems.Count == 0 || FilterList.CheckedItems.Count < FilterList.Items.Count)
+            if (proxyList.CheckedItems.Count == 0 || proxyList.CheckedItems.Count < proxyList.Items.Count)
             {
                 isChecked = false;
             }
@@ -377,18 +375,18 @@ public partial class SettingsForm : Form
         e.DrawDefault = true;
     }
 
-    private void UpdateEnabledStates(object sender, EventArgs e)
+    private void OnAdjustSearchDelayChanged(object sender, EventArgs e)
     {
-        LowerLimitBox.Enabled = labelSettingFive.Enabled = UpperLimitBox.Enabled = LoggingCheck.Checked;
-        labelSettingSix.Enabled = LoggingCheck.Checked;
-        labelSettingSeven.Enabled = LoggingCheck.Checked;
+        searchDelayFromBox.Enabled = searchDelayFromLabel.Enabled = searchDelayToBox.Enabled = adjustSearchDelayCheck.Checked;
+        searchDelayToLabel.Enabled = adjustSearchDelayCheck.Checked;
+        searchDelayNoteLabel.Enabled = adjustSearchDelayCheck.Checked;
     }
 
-    private void ResizeColumns(object sender, EventArgs e)
+    private void ResizeEntryColumns(object sender, EventArgs e)
     {
-        if (ConfigList != null && ConfigList.Columns.Count > 0)
+        if (entryList != null && entryList.Columns.Count > 0)
         {
-            ConfigList.Columns[1].Width = ConfigList.Width - 140;
+            entryList.Columns[1].Width = entryList.Width - 140;
         }
     }
 
@@ -396,19 +394,19 @@ public partial class SettingsForm : Form
     {
         try
         {
-            string name = textLimitFour.Text.Trim().Replace(UiStrings.OpenBracket, "").Replace(UiStrings.CloseBracket, "").Replace(UiStrings.EqualsSign, "");
+            string name = entryNameBox.Text.Trim().Replace(UiStrings.OpenBracket, "").Replace(UiStrings.CloseBracket, "").Replace(UiStrings.EqualsSign, "");
             if (name == "")
             {
                 MessageBox.Show(UiStrings.EntryNameEmptyMessage, UiStrings.EntryNameEmptyCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            string value = Regex.Replace(textExtras.Text, UiStrings.LineBreakPattern, UiStrings.CarriageReturn);
+            string value = Regex.Replace(entryValuesBox.Text, UiStrings.LineBreakPattern, UiStrings.CarriageReturn);
             if (value == "")
             {
                 MessageBox.Show(UiStrings.EntryValueEmptyMessage, UiStrings.EntryValueEmptyCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
-            if (lastCheckedIndex == -1)
+            if (editedEntryIndex == -1)
             {
                 string[] values = value.Split('\r');
                 for (int i = 0; i < values.Length; i++)
@@ -417,13 +415,13 @@ public partial class SettingsForm : Form
                     {
                         continue;
                     }
-                    ConfigList.Items.Add(new ListViewItem(name)).SubItems.Add(values[i]);
+                    entryList.Items.Add(new ListViewItem(name)).SubItems.Add(values[i]);
                 }
             }
             else
             {
                 string[] values = value.Split('\r');
-                ListViewItem entry = ConfigList.Items[lastCheckedIndex];
+                ListViewItem entry = entryList.Items[editedEntryIndex];
                 entry.SubItems[0].Text = name;
                 if (values[0] != "")
                 {
@@ -436,7 +434,7 @@ public partial class SettingsForm : Form
                         entry.SubItems.Add(values[0]);
                     }
                 }
-                if (values.Count() > 1)
+                if (values.Length > 1)
                 {
                     for (int i = 1; i < values.Length; i++)
                     {
@@ -444,18 +442,18 @@ public partial class SettingsForm : Form
                         {
                             continue;
                         }
-                        ConfigList.Items.Add(new ListViewItem(name)).SubItems.Add(values[i]);
+                        entryList.Items.Add(new ListViewItem(name)).SubItems.Add(values[i]);
                     }
                 }
             }
-            textLimitFour.Text = "";
-            textExtras.Text = "";
-            lastCheckedIndex = -1;
+            entryNameBox.Text = "";
+            entryValuesBox.Text = "";
+            editedEntryIndex = -1;
             SaveEntriesToIni();
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -463,23 +461,23 @@ public partial class SettingsForm : Form
     {
         try
         {
-            foreach (ListViewItem item in ConfigList.SelectedItems)
+            foreach (ListViewItem item in entryList.SelectedItems)
             {
                 if (item.SubItems.Count > 0)
                 {
-                    textLimitFour.Text = item.SubItems[0].Text;
+                    entryNameBox.Text = item.SubItems[0].Text;
                 }
                 if (item.SubItems.Count > 1)
                 {
-                    textExtras.Text = item.SubItems[1].Text;
+                    entryValuesBox.Text = item.SubItems[1].Text;
                 }
-                lastCheckedIndex = item.Index;
+                editedEntryIndex = item.Index;
                 break;
             }
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -491,19 +489,19 @@ public partial class SettingsForm : Form
             {
                 return;
             }
-            ConfigList.Invoke(new MethodInvoker(delegate ()
+            entryList.Invoke(new MethodInvoker(delegate ()
             {
-                foreach (ListViewItem item in ConfigList.SelectedItems)
+                foreach (ListViewItem item in entryList.SelectedItems)
                 {
                     item.Remove();
                 }
-                ConfigList.Refresh();
+                entryList.Refresh();
             }));
             SaveEntriesToIni();
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -517,7 +515,7 @@ public partial class SettingsForm : Form
             {
                 string[] sections =
                     File.ReadAllLines(path).Where(text => text.Trim() != string.Empty).
-                    Where(i => i.Contains("[") && i.Contains("]")).ToArray().ToArray();
+                    Where(i => i.Contains("[") && i.Contains("]")).ToArray();
                 foreach (var line in sections)
                 {
                     string section = line.Replace("[", "").Replace("]", "");
@@ -525,14 +523,14 @@ public partial class SettingsForm : Form
                         CrawlerForm.ReadIniValue(section, UiStrings.EntriesValuesKey, "", 10000, CrawlerForm.GetSharedPath(UiStrings.EntriesFile)).Split(separators, StringSplitOptions.None);
                     foreach (var value in values)
                     {
-                        ConfigList.Items.Add(new ListViewItem(section)).SubItems.Add(value);
+                        entryList.Items.Add(new ListViewItem(section)).SubItems.Add(value);
                     }
                 }
             }
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -543,9 +541,9 @@ public partial class SettingsForm : Form
             File.Delete(CrawlerForm.GetSharedPath(UiStrings.EntriesFile));
             string iniPath = CrawlerForm.GetSharedPath(UiStrings.EntriesFile);
             string separator = UiStrings.Pipe;
-            for (int i = 0; i < ConfigList.Items.Count; i++)
+            for (int i = 0; i < entryList.Items.Count; i++)
             {
-                ListViewItem item = ConfigList.Items[i];
+                ListViewItem item = entryList.Items[i];
                 string value = CrawlerForm.ReadIniValue(item.SubItems[0].Text, UiStrings.EntriesValuesKey, "", 10000, CrawlerForm.GetSharedPath(UiStrings.EntriesFile));
                 if (!string.IsNullOrEmpty(value))
                 {
@@ -558,23 +556,23 @@ public partial class SettingsForm : Form
                 CrawlerForm.WriteIniValue(item.SubItems[0].Text.Trim(), UiStrings.EntriesValuesKey, value, iniPath);
             }
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
-    private void ToggleColumnCheck(object sender, ColumnClickEventArgs e)
+    private void ToggleAllProxies(object sender, ColumnClickEventArgs e)
     {
         if (e.Column == 0)
         {
             bool isChecked = false;
             try
             {
-                isChecked = Convert.ToBoolean(FilterList.Columns[e.Column].Tag);
+                isChecked = Convert.ToBoolean(proxyList.Columns[e.Column].Tag);
                 if (isChecked == true)
                 {
-                    if (FilterList.CheckedItems.Count < FilterList.Items.Count)
+                    if (proxyList.CheckedItems.Count < proxyList.Items.Count)
                     {
                         isChecked = !isChecked;
                     }
@@ -583,75 +581,75 @@ public partial class SettingsForm : Form
             catch (Exception)
             {
             }
-            FilterList.Columns[e.Column].Tag = !isChecked;
-            foreach (ListViewItem item in FilterList.Items)
+            proxyList.Columns[e.Column].Tag = !isChecked;
+            foreach (ListViewItem item in proxyList.Items)
             {
                 item.Checked = !isChecked;
             }
-            FilterList.Refresh();
-            FilterList.Invalidate();
+            proxyList.Refresh();
+            proxyList.Invalidate();
         }
     }
 
-    private void RefreshList(object sender, ItemCheckedEventArgs e)
+    private void RefreshProxyList(object sender, ItemCheckedEventArgs e)
     {
-        FilterList.Refresh();
+        proxyList.Refresh();
     }
 
-    private void UpdateOptionStates(object sender, EventArgs e)
+    private void OnBrowserScrollPagesChanged(object sender, EventArgs e)
     {
-        if (AppendCheck.Checked)
+        if (browserPageLimitCheck.Checked)
         {
-            labelLimitFour.Enabled = SortCombo.Enabled = labelLimitOne.Enabled = labelLimitTwo.Enabled = TimeoutBox.Enabled = ThreadsBox.Enabled = AppendOutputCheck.Checked;
+            labelLimitFour.Enabled = SortCombo.Enabled = labelLimitOne.Enabled = labelLimitTwo.Enabled = TimeoutBox.Enabled = ThreadsBox.Enabled = browserScrollPagesCheck.Checked;
         }
     }
 
-    private void UpdateAllStates()
+    private void UpdateBrowserStates()
     {
-        labelLimitThree.Enabled = DelayBox.Enabled = AppendOutputCheck.Enabled = AppendCheck.Checked;
-        labelExtrasFifteen.Enabled = StartIndexCombo.Enabled = AppendCheck.Checked;
-        labelLimitFour.Enabled = SortCombo.Enabled = labelLimitOne.Enabled = labelLimitTwo.Enabled = TimeoutBox.Enabled = ThreadsBox.Enabled = AppendOutputCheck.Checked && AppendCheck.Checked;
-        if (AppendCheck.Checked)
+        labelLimitThree.Enabled = DelayBox.Enabled = browserScrollPagesCheck.Enabled = browserPageLimitCheck.Checked;
+        browserPageLimitLabel.Enabled = browserPageLimitCombo.Enabled = browserPageLimitCheck.Checked;
+        labelLimitFour.Enabled = SortCombo.Enabled = labelLimitOne.Enabled = labelLimitTwo.Enabled = TimeoutBox.Enabled = ThreadsBox.Enabled = browserScrollPagesCheck.Checked && browserPageLimitCheck.Checked;
+        if (browserPageLimitCheck.Checked)
         {
-            SkipHeaderCheck.Checked = true;
+            firstBrowserJobCheck.Checked = true;
         }
     }
 
-    private void RefreshStates(object sender, EventArgs e)
+    private void OnBrowserPageLimitChanged(object sender, EventArgs e)
     {
-        UpdateAllStates();
+        UpdateBrowserStates();
     }
 
-    private void ClearInputs(object sender, EventArgs e)
+    private void ClearProxyInputs(object sender, EventArgs e)
     {
         try
         {
-            HostInput.Text = "";
-            CountInput.Text = "";
-            PathInput.Text = "";
-            AgentInput.Text = "";
-            fontSizeChoices.Clear();
+            proxyHostBox.Text = "";
+            proxyPortBox.Text = "";
+            proxyUserBox.Text = "";
+            proxyPasswordBox.Text = "";
+            changeModeIndexes.Clear();
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
-    private void SyncFieldEnabled(object sender, EventArgs e)
+    private void OnMustContainInTitleChanged(object sender, EventArgs e)
     {
-        PreserveTimeCheck.Enabled = OverwriteCheck.Checked;
+        mustContainAllCheck.Enabled = mustContainInTitleCheck.Checked;
     }
 
-    private void ResizeColumnsSafely()
+    private void ResizeEntryColumnsSafely()
     {
         try
         {
-            ResizeColumns(null, null);
+            ResizeEntryColumns(null, null);
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -676,9 +674,9 @@ public partial class SettingsForm : Form
                 }
             }
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -687,11 +685,11 @@ public partial class SettingsForm : Form
         try
         {
             FontDialog fontDialog = new FontDialog();
-            string fontName = CrawlerForm.ReadIniValue(UiStrings.FontNameSection, UiStrings.FontNameKey, "", 200, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
+            string fontName = CrawlerForm.ReadIniValue(UiStrings.FontSection, UiStrings.FontNameKey, "", 200, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
             if (fontName != "")
             {
-                var fontSize = CrawlerForm.ReadIniValue(UiStrings.FontSizeSection, UiStrings.FontSizeKey, "8", 100, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
-                var styleText = CrawlerForm.ReadIniValue(UiStrings.FontStyleSection, UiStrings.FontStyleKey, UiStrings.FontStyleDefault, 100, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
+                var fontSize = CrawlerForm.ReadIniValue(UiStrings.FontSection, UiStrings.FontSizeKey, "8", 100, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
+                var styleText = CrawlerForm.ReadIniValue(UiStrings.FontSection, UiStrings.FontStyleKey, UiStrings.FontStyleDefault, 100, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
                 FontStyle style = (styleText.Contains(UiStrings.FontStyleRegularName)) ? FontStyle.Regular :
                     (styleText.Contains(UiStrings.FontStyleItalicName)) ? FontStyle.Italic : (styleText.Contains(UiStrings.FontStyleBoldName)) ? FontStyle.Bold :
                     (styleText.Contains(UiStrings.FontStyleBoldName) && styleText.Contains(UiStrings.FontStyleItalicName)) ? FontStyle.Bold | FontStyle.Italic : FontStyle.Regular;
@@ -704,12 +702,12 @@ public partial class SettingsForm : Form
                 CrawlerForm.WriteIniValue(UiStrings.FontIniSection, UiStrings.FontNameIniKey, fontDialog.Font.Name, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
                 CrawlerForm.WriteIniValue(UiStrings.FontIniSection, UiStrings.FontSizeIniKey, fontDialog.Font.Size.ToString(), CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
                 CrawlerForm.WriteIniValue(UiStrings.FontIniSection, UiStrings.FontStyleIniKey, fontDialog.Font.Style.ToString(), CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
-                ResizeColumnsSafely();
+                ResizeEntryColumnsSafely();
             }
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -732,9 +730,9 @@ public partial class SettingsForm : Form
                 }
             }
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
@@ -749,15 +747,15 @@ public partial class SettingsForm : Form
                 ApplyFontRecursive(this.Controls, fontName, float.Parse(fontSize, System.Globalization.CultureInfo.InvariantCulture.NumberFormat));
             }
             BringInputsToFront(this.Controls);
-            ResizeColumnsSafely();
+            ResizeEntryColumnsSafely();
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
-    private void DeleteCheckedProxies(object sender, EventArgs e)
+    private void DeleteSelectedDatePatterns(object sender, EventArgs e)
     {
         try
         {
@@ -765,42 +763,42 @@ public partial class SettingsForm : Form
             {
                 return;
             }
-            listExtras.Invoke(new MethodInvoker(delegate ()
+            datePatternList.Invoke(new MethodInvoker(delegate ()
             {
-                foreach (ListViewItem item in listExtras.SelectedItems)
+                foreach (ListViewItem item in datePatternList.SelectedItems)
                 {
                     item.Remove();
                 }
 
-                listExtras.Refresh();
+                datePatternList.Refresh();
             }));
-            SaveProxyList();
+            SaveDatePatterns();
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
-    private void SaveProxyList()
+    private void SaveDatePatterns()
     {
         try
         {
             File.Delete(CrawlerForm.GetSharedPath(UiStrings.DatePatternsFile));
             string iniPath = CrawlerForm.GetSharedPath(UiStrings.DatePatternsFile);
-            for (int i = 0; i < listExtras.Items.Count; i++)
+            for (int i = 0; i < datePatternList.Items.Count; i++)
             {
-                ListViewItem item = listExtras.Items[i];
+                ListViewItem item = datePatternList.Items[i];
                 CrawlerForm.WriteIniValue(item.SubItems[0].Text.Trim(), UiStrings.EnableKey, (item.Checked) ? UiStrings.TrueText : UiStrings.FalseText, iniPath);
             }
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 
-    private void LoadProxyList()
+    private void LoadDatePatterns()
     {
         try
         {
@@ -813,7 +811,7 @@ public partial class SettingsForm : Form
                 foreach (string line in sections)
                 {
                     string name = line.Replace(']', ' ').Replace('[', ' ').Trim();
-                    ListViewItem listItem = listExtras.Items.Add(name);
+                    ListViewItem listItem = datePatternList.Items.Add(name);
                     string state = CrawlerForm.ReadIniValue(name, UiStrings.EnableKey, UiStrings.FalseText, 10000, path);
                     if (state.Length > 0 && state.Contains(UiStrings.TrueText))
                     {
@@ -823,9 +821,9 @@ public partial class SettingsForm : Form
                 }
             }
         }
-        catch (Exception Index)
+        catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Index.StackTrace + UiStrings.NewLine + Index.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
         }
     }
 }

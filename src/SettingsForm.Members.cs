@@ -7,53 +7,53 @@ using System.Windows.Forms;
 /// The options dialog's constructor and the members CrawlerForm reads that the other parts lack.
 /// The option fields are copied from their controls when the dialog is accepted (and once at
 /// construction, so they hold the defaults), and copied back into the controls whenever it opens.
-/// The names CrawlerForm.9.cs and CrawlerForm.12.cs use reach the same options.
+/// The names CrawlerForm.StartButton.cs and CrawlerForm.FontsAndFiles.cs use reach the same options.
 /// </summary>
 public partial class SettingsForm : Form
 {
-	public int Columns;
+	public int MaxEmailUserLength;
 
-	public bool EnableOutline;
+	public bool IncludeOfficeFiles;
 
-	public bool EnableShadow;
+	public bool RequireFilterWord;
 
-	public int FirstColumnCount;
+	public int MinMobileDigits;
 
-	public int FirstRowCount;
+	public int MaxMobileDigits;
 
-	public int ImageWidth;
+	public int MinLandlineDigits;
 
-	public int ImageHeight;
+	public int MaxLandlineDigits;
 
-	public int Level;
+	public int MaxDotsIndex;
 
-	public int LevelOneIndex;
+	public int MaxHyphensIndex;
 
-	public int LevelTwoIndex;
+	public int MaxSpacesIndex;
 
-	public int LevelFourIndex;
+	public int MaxCommasIndex;
 
 	public int Limit;
 
-	public int MarginBottom;
+	public int MaxEmailDomainLength;
 
-	public bool Minimized;
+	public bool VerifyEmailDomains;
 
-	public int ModeIndex;
+	public int ExcludedDomainsMatchIndex;
 
-	public int SortIndex;
+	public int EmailKeywordsMatchIndex;
 
-	public List<string> PendingLines = new List<string>();
+	public List<string> TickedDatePatterns = new List<string>();
 
-	public bool ShowSubtitle;
+	public bool ExtractPhoneNumbers;
 
-	public bool ShowTitle;
+	public bool ExtractEmailsAndLinks;
 
-	private List<int> fontSizeChoices = new List<int>();
+	private List<int> changeModeIndexes = new List<int>();
 
-	private List<int> lineChoices = new List<int>();
+	private List<int> editedDatePatternIndexes = new List<int>();
 
-	private int lastCheckedIndex = -1;
+	private int editedEntryIndex = -1;
 
 	private Random agentRandom = new Random();
 
@@ -61,8 +61,8 @@ public partial class SettingsForm : Form
 	{
 		InitializeComponent();
 		crawlerForm = form;
-		LoadConfiguration();
-		UpdateAllStates();
+		LoadLists();
+		UpdateBrowserStates();
 		ExchangeOptions(true);
 	}
 
@@ -75,26 +75,26 @@ public partial class SettingsForm : Form
 		base.Dispose(disposing);
 	}
 
-	public bool IsDryRunEnabled()
+	public bool IsTextLinksEnabled()
 	{
-		return DryRunCheck.Checked;
+		return textLinksCheck.Checked;
 	}
 
 	public bool IsLimitEnabled()
 	{
-		return IsAppendEnabled();
+		return IsPageLimitChecked();
 	}
 
 	public bool IsRotationEnabled()
 	{
-		return RotateCheckBox.Checked;
+		return rotateUserAgentCheck.Checked;
 	}
 
 	public void PickRandomAgent()
 	{
-		if (AgentCombo.Items.Count > 0)
+		if (userAgentCombo.Items.Count > 0)
 		{
-			Encoding = AgentCombo.Items[agentRandom.Next(AgentCombo.Items.Count)].ToString();
+			UserAgent = userAgentCombo.Items[agentRandom.Next(userAgentCombo.Items.Count)].ToString();
 		}
 	}
 
@@ -103,18 +103,18 @@ public partial class SettingsForm : Form
 		MainTabs.SelectedIndex = index;
 	}
 
-	private void LoadConfiguration()
+	private void LoadLists()
 	{
-		listExtras.Items.Clear();
-		LoadProxyList();
-		ConfigList.Items.Clear();
+		datePatternList.Items.Clear();
+		LoadDatePatterns();
+		entryList.Items.Clear();
 		LoadEntriesFromIni();
 	}
 
-	private void SaveEntriesToFile()
+	private void SaveAllLists()
 	{
 		SaveEntriesToIni();
-		SaveProxyList();
+		SaveDatePatterns();
 	}
 
 	private void AcceptOptions(object sender, EventArgs e)
@@ -136,113 +136,113 @@ public partial class SettingsForm : Form
 	/// </summary>
 	private void ExchangeOptions(bool save)
 	{
-		Exchange(MinSizeBox, ref MinSize, save);
-		Exchange(MinAgeBox, ref MinAge, save);
-		Exchange(MaxSizeBox, ref EndOffset, save);
-		Exchange(MaxAgeBox, ref MaxAge, save);
-		Exchange(MarginLeftBox, ref Height, save);
-		Exchange(MarginTopBox, ref MarginTop, save);
-		Exchange(MarginRightBox, ref MarginRight, save);
-		Exchange(MarginBottomBox, ref MarginBottom2, save);
-		Exchange(RetryTimeoutBox, ref RetryTimeout, save);
-		Exchange(textFieldThree, ref Message, save);
-		Exchange(AgentCombo, ref Encoding, save);
-		Exchange(textFieldOne, ref Mode, save);
-		Exchange(textFieldTwo, ref ExcludePattern, save);
-		Exchange(textFieldFive, ref Caption, save);
-		Exchange(textFieldSix, ref Hint, save);
-		Exchange(SyncCheck, ref LogToFile, save);
-		Exchange(checkExtrasSeven, ref IsDirty, save);
-		Exchange(KeepOnTopCheck, ref EnableNotifications, save);
-		Exchange(checkExtrasFive, ref ShowPreview2, save);
-		Exchange(ProfileBox, ref category, save);
-		Exchange(SuffixBox, ref keywords, save);
-		Exchange(NotesBox, ref notes, save);
-		Exchange(ExcerptBox, ref version, save);
-		Exchange(SignatureBox, ref comment, save);
-		Exchange(OutputBox, ref owner, save);
-		Exchange(LogBox, ref location, save);
-		Exchange(ReportBox, ref reference, save);
-		ExchangeIndex(SourceCombo, ref SortIndex, save);
-		ExchangeIndex(ModeCombo, ref ModeIndex, save);
-		Exchange(checkOptionOne, ref ShowSubtitle, save);
-		Exchange(ShowTitleCheck, ref ShowTitle, save);
-		Exchange(checkOptionThree, ref CaseSensitive2, save);
-		Exchange(checkOptionFour, ref IsCancelled, save);
-		Exchange(ImageWidthCombo, ref ImageWidth, save);
-		Exchange(ImageHeightCombo, ref ImageHeight, save);
-		Exchange(ThumbWidthCombo, ref FirstColumnCount, save);
-		Exchange(ThumbHeightCombo, ref FirstRowCount, save);
-		Exchange(checkOptionFive, ref IsPaused, save);
-		Exchange(checkOptionSix, ref HasErrors, save);
-		ExchangeIndex(QualityCombo, ref LevelOneIndex, save);
-		ExchangeIndex(LevelCombo, ref Level, save);
-		ExchangeIndex(PriorityCombo, ref LevelTwoIndex, save);
-		ExchangeIndex(comboSettingTwo, ref LevelFourIndex, save);
-		ExchangeIndex(comboMode, ref Timeout, save);
-		Exchange(checkOptionSeven, ref EnableShadow, save);
-		Exchange(AllowMultipleCheck, ref AllowMultiple, save);
-		Exchange(MinimizedCheck, ref Minimized, save);
-		Exchange(ColumnsBox, ref Columns, save);
-		Exchange(RowsBox, ref MarginBottom, save);
-		Exchange(LinkCheck, ref AllowUpload, save);
-		Exchange(checkExtrasTwo, ref EnableOutline, save);
-		Exchange(ShowHeaderCheck, ref ShowHidden, save);
-		Exchange(ShowFooterCheck, ref AutoStart, save);
-		Exchange(VerboseCheck, ref Verbose, save);
-		Exchange(TrimCheck, ref IsEnabled, save);
-		Exchange(checkSettingTwentyFive, ref Compact, save);
-		Exchange(ShowDetailsCheck, ref ShowDetails, save);
-		Exchange(checkSettingTwentyFour, ref UseCache, save);
-		Exchange(TitleBox, ref title, save);
-		Exchange(MainTextBox, ref path, save);
-		Exchange(checkDetailThree, ref IsVisible, save);
-		Exchange(checkDetailFour, ref IsActive, save);
-		Exchange(TargetBox, ref Target, save);
-		Exchange(checkDetailFive, ref IsExpanded, save);
-		Exchange(checkDetailSix, ref IsSelected, save);
-		Exchange(SubjectBox, ref author, save);
-		Exchange(RecursiveCheck, ref ReplaceExisting, save);
-		Exchange(DescriptionBox, ref label, save);
-		Exchange(PrefixBox, ref Prefix, save);
-		Exchange(OverwriteCheck, ref OverwriteExisting, save);
-		Exchange(PreserveTimeCheck, ref ShowPreview, save);
-		Exchange(SourceBox, ref source, save);
-		Exchange(HeaderBox, ref tag, save);
-		Exchange(ExpressionBox, ref Format, save);
-		Exchange(FooterBox, ref FooterText, save);
-		Exchange(ShowErrorsCheck, ref ShowErrors, save);
-		Exchange(NotifyCheck, ref Notify, save);
-		Exchange(CaseSensitiveCheck, ref CaseSensitive, save);
-		Exchange(EncryptCheck, ref EncryptOutput, save);
-		Exchange(checkExtrasOne, ref UseRegex, save);
-		Exchange(ConfirmDeleteCheck, ref ConfirmBeforeDelete, save);
-		Exchange(CompressCheck, ref IsValid, save);
-		Exchange(ValidateLinksCheck, ref AllowMultiple2, save);
-		Exchange(ShowStatsCheck, ref ShowStatistics, save);
-		Exchange(UseBufferCheck, ref UseBuffer, save);
-		Exchange(BufferSizeBox, ref BufferSize2, save);
-		Exchange(KeepBackupCheck, ref IncludeSubfolders, save);
-		Exchange(RetryBox, ref BufferSize, save);
-		Exchange(LoggingCheck, ref EnableLogging, save);
-		Exchange(LowerLimitBox, ref LowerLimit, save);
-		Exchange(UpperLimitBox, ref ProcessedBytes, save);
-		Exchange(ShowProgressCheck, ref EnableLogging2, save);
-		Exchange(ReplaceCheck, ref ConfirmExit, save);
-		Exchange(UseHeaderCheck, ref CompressData, save);
-		Exchange(AppendOutputCheck, ref AppendOutput, save);
-		Exchange(checkSettingTwelve, ref IsReadOnly, save);
-		Exchange(textSettingSixteen, ref subtitle, save);
+		Exchange(maxPagesBox, ref MaxPagesToCrawl, save);
+		Exchange(maxPagesPerDomainBox, ref MaxPagesPerDomain, save);
+		Exchange(searchEnginePagesBox, ref MaxPagesPerSearchEngine, save);
+		Exchange(crawlDelayBox, ref MinCrawlDelay, save);
+		Exchange(maxLinksPerPageBox, ref MaxLinksPerPage, save);
+		Exchange(connectionsPerHostBox, ref ConnectionLimit, save);
+		Exchange(maxMemoryBox, ref MaxMemoryMb, save);
+		Exchange(requestTimeoutBox, ref RequestTimeoutSeconds, save);
+		Exchange(autoSaveRowsBox, ref AutoSaveRows, save);
+		Exchange(contentTypesBox, ref ContentTypes, save);
+		Exchange(userAgentCombo, ref UserAgent, save);
+		Exchange(extraKeywordsBox, ref ExtraKeywords, save);
+		Exchange(projectNameBox, ref ProjectName, save);
+		Exchange(loginUserBox, ref LoginUser, save);
+		Exchange(loginPasswordBox, ref LoginPassword, save);
+		Exchange(autoSaveCheck, ref AutoSave, save);
+		Exchange(keepResultsOnDiskCheck, ref KeepResultsOnDisk, save);
+		Exchange(saveLinksCheck, ref SaveLinks, save);
+		Exchange(clearPreviewFileCheck, ref ClearSharedFile, save);
+		Exchange(filterWordsBox, ref filterWordsText, save);
+		Exchange(excludedTermsBox, ref excludedTermsText, save);
+		Exchange(blockedWordsBox, ref blockedWordsText, save);
+		Exchange(excludedWordsBox, ref excludedWordsText, save);
+		Exchange(blockedUrlsBox, ref blockedUrlsText, save);
+		Exchange(excludedEmailDomainsBox, ref excludedEmailDomainsText, save);
+		Exchange(emailKeywordsBox, ref emailKeywordsText, save);
+		Exchange(requiredEmailWordsBox, ref requiredEmailWordsText, save);
+		ExchangeIndex(emailKeywordsMatchCombo, ref EmailKeywordsMatchIndex, save);
+		ExchangeIndex(excludedDomainsMatchCombo, ref ExcludedDomainsMatchIndex, save);
+		Exchange(extractPhonesCheck, ref ExtractPhoneNumbers, save);
+		Exchange(extractEmailsCheck, ref ExtractEmailsAndLinks, save);
+		Exchange(landlineCheck, ref ExtractLandlines, save);
+		Exchange(mobileCheck, ref ExtractMobiles, save);
+		Exchange(minLandlineDigitsCombo, ref MinLandlineDigits, save);
+		Exchange(maxLandlineDigitsCombo, ref MaxLandlineDigits, save);
+		Exchange(minMobileDigitsCombo, ref MinMobileDigits, save);
+		Exchange(maxMobileDigitsCombo, ref MaxMobileDigits, save);
+		Exchange(allowExtraDigitCheck, ref AllowExtraDigit, save);
+		Exchange(leadingZeroCheck, ref RequireLeadingZero, save);
+		ExchangeIndex(maxHyphensCombo, ref MaxHyphensIndex, save);
+		ExchangeIndex(maxDotsCombo, ref MaxDotsIndex, save);
+		ExchangeIndex(maxSpacesCombo, ref MaxSpacesIndex, save);
+		ExchangeIndex(maxCommasCombo, ref MaxCommasIndex, save);
+		ExchangeIndex(filterWordsMatchCombo, ref MatchMode, save);
+		Exchange(requireFilterWordCheck, ref RequireFilterWord, save);
+		Exchange(sameDomainEmailsCheck, ref SameDomainEmailsOnly, save);
+		Exchange(verifyEmailDomainsCheck, ref VerifyEmailDomains, save);
+		Exchange(maxEmailUserLengthBox, ref MaxEmailUserLength, save);
+		Exchange(maxEmailDomainLengthBox, ref MaxEmailDomainLength, save);
+		Exchange(numbersInLinksCheck, ref NumbersInLinks, save);
+		Exchange(officeFilesCheck, ref IncludeOfficeFiles, save);
+		Exchange(hiddenValuesCheck, ref ReadHiddenValues, save);
+		Exchange(phoneRemoveCssCheck, ref PhoneRemoveCss, save);
+		Exchange(phoneRemoveScriptsCheck, ref PhoneRemoveScripts, save);
+		Exchange(phoneRemoveEntitiesCheck, ref PhoneRemoveEntities, save);
+		Exchange(alwaysLoginCheck, ref AlwaysLogin, save);
+		Exchange(emailRemoveCssCheck, ref EmailRemoveCss, save);
+		Exchange(emailRemoveScriptsCheck, ref EmailRemoveScripts, save);
+		Exchange(skipUrlsBox, ref skipUrlsText, save);
+		Exchange(pageKeywordsBox, ref pageKeywordsText, save);
+		Exchange(pageKeywordsInTextCheck, ref PageKeywordsInText, save);
+		Exchange(pageKeywordsAllCheck, ref PageKeywordsAll, save);
+		Exchange(rejectWordsBox, ref RejectWordsText, save);
+		Exchange(rejectWordsInTitleCheck, ref RejectWordsInTitle, save);
+		Exchange(rejectWordsAllCheck, ref RejectWordsAll, save);
+		Exchange(urlMustHaveBox, ref urlMustHaveText, save);
+		Exchange(onlyUrlsWithWordCheck, ref OnlyUrlsWithWord, save);
+		Exchange(urlMustNotHaveBox, ref urlMustNotHaveText, save);
+		Exchange(pageMustContainBox, ref PageMustContainText, save);
+		Exchange(mustContainInTitleCheck, ref MustContainInTitle, save);
+		Exchange(mustContainAllCheck, ref MustContainAll, save);
+		Exchange(replacementsBox, ref replacementsText, save);
+		Exchange(headerLinesBox, ref headerLinesText, save);
+		Exchange(requiredTermsBox, ref RequiredTermsText, save);
+		Exchange(optionalTermsBox, ref OptionalTermsText, save);
+		Exchange(respectRobotsCheck, ref RespectRobotsTxt, save);
+		Exchange(ignoreRobotsIfRootDisallowedCheck, ref IgnoreRobotsIfRootDisallowed, save);
+		Exchange(metaNoFollowCheck, ref RespectMetaNoFollow, save);
+		Exchange(xRobotsNoFollowCheck, ref RespectXRobotsNoFollow, save);
+		Exchange(anchorNoFollowCheck, ref RespectAnchorNoFollow, save);
+		Exchange(sendCookiesCheck, ref SendCookies, save);
+		Exchange(compressedResponsesCheck, ref AcceptCompressed, save);
+		Exchange(checkSslCheck, ref ValidateSslCertificates, save);
+		Exchange(retryFailedPagesCheck, ref AskToResume, save);
+		Exchange(stopDomainCheck, ref StopDomainAfterResults, save);
+		Exchange(stopDomainResultsBox, ref StopDomainResultCount, save);
+		Exchange(skipDomainCheck, ref SkipDomainAfterFailures, save);
+		Exchange(skipDomainFailuresBox, ref SkipDomainFailureCount, save);
+		Exchange(adjustSearchDelayCheck, ref AdjustSearchEngineDelay, save);
+		Exchange(searchDelayFromBox, ref SearchEngineMinDelay, save);
+		Exchange(searchDelayToBox, ref SearchEngineMaxDelay, save);
+		Exchange(browserForSearchEnginesCheck, ref BrowserForSearchEngines, save);
+		Exchange(browserScrollSearchPagesCheck, ref BrowserScrollSearchPages, save);
+		Exchange(browserForEverySiteCheck, ref BrowserForEverySite, save);
+		Exchange(browserScrollPagesCheck, ref BrowserScrollPages, save);
+		Exchange(useProxiesCheck, ref UseProxies, save);
+		Exchange(proxyTestUrlBox, ref proxyTestUrl, save);
 		if (save)
 		{
 			UpdateLimit();
-			PendingLines = listExtras.CheckedItems.Cast<ListViewItem>().Select(item => item.Text.Trim()).Where(line => line.Length > 0).ToList();
-			List<ListViewItem> proxies = FilterList.CheckedItems.Cast<ListViewItem>().ToList();
-			NameList = string.Join("\r", proxies.Select(item => item.SubItems[1].Text.Trim()));
-			Password = string.Join("\r", proxies.Select(item => item.SubItems[3].Text.Trim()));
-			Host = string.Join("\r", proxies.Select(item => item.SubItems[4].Text.Trim()));
-			DateList = string.Join("\r", proxies.Select(item => item.SubItems[5].Text.Trim()));
-			Domain = string.Join("\r", proxies.Select(item => item.SubItems[2].Text.Trim()));
+			TickedDatePatterns = datePatternList.CheckedItems.Cast<ListViewItem>().Select(item => item.Text.Trim()).Where(line => line.Length > 0).ToList();
+			List<ListViewItem> proxies = proxyList.CheckedItems.Cast<ListViewItem>().ToList();
+			ProxyHosts = string.Join("\r", proxies.Select(item => item.SubItems[1].Text.Trim()));
+			ProxyPorts = string.Join("\r", proxies.Select(item => item.SubItems[3].Text.Trim()));
+			ProxyUsers = string.Join("\r", proxies.Select(item => item.SubItems[4].Text.Trim()));
+			ProxyPasswords = string.Join("\r", proxies.Select(item => item.SubItems[5].Text.Trim()));
+			ProxyTypes = string.Join("\r", proxies.Select(item => item.SubItems[2].Text.Trim()));
 		}
 	}
 
@@ -306,55 +306,15 @@ public partial class SettingsForm : Form
 		}
 	}
 
-	public string FilterWordsText => Category;
+	public bool RequireFilters => ExtractPhoneNumbers;
 
-	public string ExcludedTermsText => Keywords;
+	public string AllowedDomainsText => ExcludedEmailDomainsText;
 
-	public string BlockedWordsText => Notes;
+	public string KeywordFiltersText => EmailKeywordsText;
 
-	public bool ExtractPhones => CaseSensitive2;
+	public string BlockedWords2Text => RequiredEmailWordsText;
 
-	public bool ExtractMobiles => IsCancelled;
-
-	public int MinPhoneDigits => ImageWidth;
-
-	public int MaxPhoneDigits => ImageHeight;
-
-	public int MinMobileDigits => FirstColumnCount;
-
-	public int MaxMobileDigits => FirstRowCount;
-
-	public int MatchMode => Timeout;
-
-	public bool RequireFilters => ShowSubtitle;
-
-	public string ExcludedWordsText => Version;
-
-	public string BlockedUrlsText => Comment;
-
-	public string AllowedDomainsText => Owner;
-
-	public string KeywordFiltersText => Location;
-
-	public string BlockedWords2Text => Reference;
-
-	public string ExtraKeywords => Mode;
-
-	public string ProjectName => ExcludePattern;
-
-	public bool ClearSharedFile => ShowPreview2;
-
-	public string SkipPatternsText => Prefix;
-
-	public string ReplacePatternsText => Source;
-
-	public string HeaderLinesText => Tag;
-
-	public string RequiredTermsText => Format;
-
-	public string OptionalTermsText => FooterText;
-
-	public bool AskToResume => ShowStatistics;
+	public string SkipPatternsText => PageMustContainText;
 
 	public bool HasPageLimit()
 	{
@@ -363,13 +323,9 @@ public partial class SettingsForm : Form
 
 	public int PageLimit => Limit;
 
-	public bool UseSavedJob => EnableLogging2;
+	public bool UseSavedJob => BrowserForSearchEngines;
 
-	public bool UseSearchEngines => EnableLogging;
+	public bool UseSearchEngines => AdjustSearchEngineDelay;
 
-	public bool MonitorEnabled => Minimized;
-
-	public bool EtaChecked => ShowSubtitle;
-
-	public bool ZetaChecked => ShowTitle;
+	public bool MonitorEnabled => VerifyEmailDomains;
 }

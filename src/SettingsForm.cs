@@ -3,11 +3,9 @@
  * writes directly, next to the controls of the tabbed settings window. The string properties pass
  * values straight through to private fields with no checks, so null or empty strings are stored
  * exactly as given. The options are copied from their controls when the dialog is accepted
- * (SettingsForm.Members.cs); IsAppendEnabled reports the state of the append box, and UpdateLimit
- * turns the append, starting-row and skip-header choices into Limit.
- * Several members reuse names that Form already has, so which member a caller reaches depends on
- * the declared type of its reference. PagesByHost is the only collection, and it is built when the
- * form is constructed.
+ * (SettingsForm.Members.cs); IsPageLimitChecked reports the state of the page-limit box, and
+ * UpdateLimit turns the page-limit box, its chosen limit and the first-job box into Limit.
+ * PagesByHost is the only collection, and it is built when the form is constructed.
  */
 using System.Collections.Concurrent;
 using System.ComponentModel;
@@ -19,31 +17,31 @@ public partial class SettingsForm : Form
 	/// Private fields behind the string properties further down. They start as null, so reading a
 	/// property before anything sets it returns null, not an empty string.
 	/// </summary>
-	private string title;
+	private string skipUrlsText;
 
-	private string subtitle;
+	private string proxyTestUrl;
 
-	private string author;
+	private string urlMustHaveText;
 
-	public bool ReplaceExisting;
+	public bool OnlyUrlsWithWord;
 
 	private string description;
 
-	private string version;
+	private string excludedWordsText;
 
-	private string category;
+	private string filterWordsText;
 
-	private string keywords;
+	private string excludedTermsText;
 
-	private string notes;
+	private string blockedWordsText;
 
-	private string owner;
+	private string excludedEmailDomainsText;
 
-	private string location;
+	private string emailKeywordsText;
 
-	private string reference;
+	private string requiredEmailWordsText;
 
-	private string comment;
+	private string blockedUrlsText;
 
 	/// <summary>
 	/// The public fields from here on are plain storage that other code reads and assigns directly.
@@ -52,174 +50,170 @@ public partial class SettingsForm : Form
 	/// </summary>
 	public int MaxRetries;
 
-	public int Timeout;
+	public int MatchMode;
 
-	public bool IsEnabled;
+	public bool PhoneRemoveEntities;
 
 	public int Priority;
 
-	public bool AutoStart;
+	public bool PhoneRemoveCss;
 
-	public bool ShowHidden;
+	public bool ReadHiddenValues;
 
-	public bool ShowDetails;
+	public bool EmailRemoveCss;
 
-	public bool UseCache;
+	public bool EmailRemoveScripts;
 
-	public bool Verbose;
+	public bool PhoneRemoveScripts;
 
-	public bool AllowUpload;
+	public bool NumbersInLinks;
 
-	public bool EnableLogging2;
+	public bool BrowserForSearchEngines;
 
-	public bool ConfirmExit;
+	public bool BrowserScrollSearchPages;
 
-	public bool EnableLogging;
+	public bool AdjustSearchEngineDelay;
 
-	public bool CompressData;
+	public bool BrowserForEverySite;
 
 	/// <summary>
-	/// Separate from AppendCheck: neither IsAppendEnabled nor UpdateLimit reads or writes this
-	/// field. It takes AppendOutputCheck's state when the dialog is accepted.
+	/// Separate from browserPageLimitCheck: neither IsPageLimitChecked nor UpdateLimit reads or writes this
+	/// field. It takes browserScrollPagesCheck's state when the dialog is accepted.
 	/// </summary>
-	public bool AppendOutput;
+	public bool BrowserScrollPages;
 
 	public bool IncludeHidden;
 
-	private string label;
+	private string urlMustNotHaveText;
 
-	private string tag;
+	private string headerLinesText;
 
-	private string source;
+	private string replacementsText;
 
-	public string ExcludePattern;
+	public string ProjectName;
 
-	public bool UseBuffer;
+	public bool StopDomainAfterResults;
 
-	public bool IncludeSubfolders;
+	public bool SkipDomainAfterFailures;
 
-	public bool OverwriteExisting;
+	public bool MustContainInTitle;
 
-	public int BufferSize2;
+	public int StopDomainResultCount;
 
-	public int BufferSize;
+	public int SkipDomainFailureCount;
 
-	public string Encoding;
+	public string UserAgent;
 
 	/// <summary>
-	/// MinSize, EndOffset, MinAge and MaxAge are long, so values above int.MaxValue (2,147,483,647)
-	/// fit. Casting them to int is unchecked by default and keeps only the low 32 bits.
+	/// MaxPagesToCrawl, MaxPagesPerSearchEngine, MaxPagesPerDomain and MinCrawlDelay are long, so
+	/// values above int.MaxValue (2,147,483,647) fit. Casting them to int is unchecked by default and
+	/// keeps only the low 32 bits.
 	/// </summary>
-	public long MinSize;
+	public long MaxPagesToCrawl;
 
-	public long EndOffset;
+	public long MaxPagesPerSearchEngine;
 
-	public long MinAge;
+	public long MaxPagesPerDomain;
 
-	public long MaxAge;
+	public long MinCrawlDelay;
 
-	public bool IsReadOnly;
+	public bool UseProxies;
 
-	public string NameList;
+	public string ProxyHosts;
 
-	public string Password;
+	public string ProxyPorts;
 
-	public string Host;
+	public string ProxyUsers;
 
-	public string DateList;
+	public string ProxyPasswords;
 
-	public string Domain;
+	public string ProxyTypes;
 
-	public bool ShowPreview2;
+	public bool ClearSharedFile;
 
-	public string Format;
+	public string RequiredTermsText;
 
-	public string FooterText;
+	public string OptionalTermsText;
 
-	public string Prefix;
+	public string PageMustContainText;
 
-	public bool ShowPreview;
+	public bool MustContainAll;
 
 	public bool ConfirmDelete;
 
-	public bool EnableNotifications;
+	public bool SaveLinks;
 
 	public bool MinimizeToTray;
 
 	public bool StartMinimized;
 
-	public int RetryTimeout;
+	public int AutoSaveRows;
 
-	public bool LogToFile;
+	public bool AutoSave;
 
-	public bool IsDirty;
+	public bool KeepResultsOnDisk;
 
-	public long LowerLimit;
+	public long SearchEngineMinDelay;
 
-	public long ProcessedBytes;
+	public long SearchEngineMaxDelay;
 
-	public bool CaseSensitive2;
+	public bool ExtractLandlines;
 
-	public bool IsCancelled;
+	public bool ExtractMobiles;
 
-	public bool IsPaused;
+	public bool AllowExtraDigit;
 
-	public bool HasErrors;
+	public bool RequireLeadingZero;
 
-	public string Mode;
+	public string ExtraKeywords;
 
-	public bool ConfirmBeforeDelete;
+	public bool SendCookies;
 
-	public bool AllowMultiple2;
+	public bool ValidateSslCertificates;
 
-	public bool ShowErrors;
+	public bool RespectRobotsTxt;
 
-	public bool ShowStatistics;
+	public bool AskToResume;
 
-	public bool CaseSensitive;
+	public bool RespectMetaNoFollow;
 
-	public bool EncryptOutput;
+	public bool RespectXRobotsNoFollow;
 
-	public bool UseRegex;
+	public bool RespectAnchorNoFollow;
 
-	public bool Notify;
+	public bool IgnoreRobotsIfRootDisallowed;
 
-	public bool Compact;
+	public bool AlwaysLogin;
 
-	public int MarginTop;
+	public int ConnectionLimit;
 
-	/// <summary>
-	/// Declaring an int field named Height hides the Height that Form inherits from Control.
-	/// Through a SettingsForm reference, Height reads and writes this field and leaves the window
-	/// size unchanged. Through a Form or Control reference, it reaches the real window height.
-	/// </summary>
-	public int Height;
+	public int MaxLinksPerPage;
 
-	public int MarginRight;
+	public int MaxMemoryMb;
 
-	public int MarginBottom2;
+	public int RequestTimeoutSeconds;
 
-	public string Caption;
+	public string LoginUser;
 
-	public string Hint;
+	public string LoginPassword;
 
-	private string path;
+	private string pageKeywordsText;
 
-	public bool IsActive;
+	public bool PageKeywordsAll;
 
-	public bool IsVisible;
+	public bool PageKeywordsInText;
 
-	public bool AllowMultiple;
+	public bool SameDomainEmailsOnly;
 
-	public string Message;
+	public string ContentTypes;
 
-	public string Target;
+	public string RejectWordsText;
 
-	public bool IsSelected;
+	public bool RejectWordsAll;
 
-	public bool IsExpanded;
+	public bool RejectWordsInTitle;
 
-	public bool IsValid;
+	public bool AcceptCompressed;
 
 	private CrawlerForm crawlerForm;
 
@@ -235,40 +229,35 @@ public partial class SettingsForm : Form
 
 	private TabControl MainTabs;
 
-	private TabPage tabGeneral;
+	private TabPage crawlTab;
 
-	private TabPage tabAdvanced;
+	private TabPage requestsTab;
 
-	private GroupBox groupGeneral;
+	private GroupBox filterWordsGroup;
 
-	private GroupBox groupNetwork;
+	private GroupBox excludedTermsGroup;
 
-	private GroupBox groupLogging;
+	private GroupBox blockedWordsGroup;
 
-	private GroupBox groupSecurity;
+	private GroupBox excludedWordsGroup;
 
-	private Button buttonApply;
+	private Button okButton;
 
-	private Button buttonReset;
+	private Button cancelButton;
 
-	private RichTextBox TitleBox;
+	private RichTextBox skipUrlsBox;
 
-	private RichTextBox ExpressionBox;
+	private RichTextBox requiredTermsBox;
 
-	private RichTextBox SourceBox;
+	private RichTextBox replacementsBox;
 
-	private RichTextBox TargetBox;
+	private RichTextBox rejectWordsBox;
 
-	private TabPage tabOutput;
+	private TabPage textRulesTab;
 
-	/// <summary>
-	/// Written with its full namespace because inside this class the bare name Label resolves to
-	/// the string property of that name declared below, not to the Windows Forms control type.
-	/// Every label field follows the same rule.
-	/// </summary>
-	private System.Windows.Forms.Label labelOutput;
+	private Label maxPagesLabel;
 
-	private RichTextBox LogBox;
+	private RichTextBox emailKeywordsBox;
 
 	private Button buttonBrowse;
 
@@ -276,423 +265,423 @@ public partial class SettingsForm : Form
 
 	private ComboBox comboEncoding;
 
-	private ComboBox comboMode;
+	private ComboBox filterWordsMatchCombo;
 
-	private System.Windows.Forms.Label labelMode;
+	private Label maxPagesPerDomainLabel;
 
 	private Button buttonRun;
 
-	private GroupBox groupOptions;
+	private GroupBox blockedUrlsGroup;
 
-	private ComboBox LevelCombo;
+	private ComboBox maxDotsCombo;
 
-	private System.Windows.Forms.Label labelPriority;
+	private Label searchEnginePagesLabel;
 
-	private ComboBox QualityCombo;
+	private ComboBox maxHyphensCombo;
 
-	private System.Windows.Forms.Label labelLevel;
+	private Label crawlDelayLabel;
 
-	private ComboBox PriorityCombo;
+	private ComboBox maxSpacesCombo;
 
-	private System.Windows.Forms.Label labelTarget;
+	private Label maxLinksPerPageLabel;
 
-	private GroupBox groupFilter;
+	private GroupBox excludedEmailDomainsGroup;
 
-	private ComboBox ImageHeightCombo;
+	private ComboBox maxLandlineDigitsCombo;
 
-	private System.Windows.Forms.Label labelFilter;
+	private Label connectionsPerHostLabel;
 
-	private ComboBox ImageWidthCombo;
+	private ComboBox minLandlineDigitsCombo;
 
-	private System.Windows.Forms.Label labelSort;
+	private Label maxMemoryLabel;
 
-	private TabPage tabFilters;
+	private TabPage filtersTab;
 
-	private GroupBox groupInclude;
+	private GroupBox emailKeywordsGroup;
 
-	private RichTextBox NotesBox;
+	private RichTextBox blockedWordsBox;
 
-	private GroupBox groupExclude;
+	private GroupBox requiredEmailWordsGroup;
 
-	private RichTextBox SuffixBox;
+	private RichTextBox excludedTermsBox;
 
-	private TabPage tabOptions;
+	private TabPage extractionTab;
 
-	private CheckBox checkOptionOne;
+	private CheckBox extractPhonesCheck;
 
 	private CheckBox checkOptionTwo;
 
-	private CheckBox checkOptionThree;
+	private CheckBox landlineCheck;
 
-	private CheckBox checkOptionFour;
+	private CheckBox mobileCheck;
 
-	private CheckBox checkOptionFive;
+	private CheckBox allowExtraDigitCheck;
 
-	private CheckBox checkOptionSix;
+	private CheckBox leadingZeroCheck;
 
-	private CheckBox checkOptionSeven;
+	private CheckBox requireFilterWordCheck;
 
-	private GroupBox groupOptionsExtra;
+	private GroupBox skipUrlsGroup;
 
 	private CheckBox checkOptionEight;
 
-	private GroupBox groupMisc;
+	private GroupBox pageKeywordsGroup;
 
-	private TextBox textFieldOne;
+	private TextBox extraKeywordsBox;
 
-	private TextBox textFieldTwo;
+	private TextBox projectNameBox;
 
-	private System.Windows.Forms.Label labelFieldTwo;
+	private Label requestTimeoutLabel;
 
-	private TextBox textFieldThree;
+	private TextBox contentTypesBox;
 
-	private System.Windows.Forms.Label labelFieldThree;
+	private Label autoSaveRowsLabel;
 
-	private System.Windows.Forms.Label labelFieldFour;
+	private Label contentTypesLabel;
 
-	private System.Windows.Forms.Label labelFieldFive;
+	private Label userAgentLabel;
 
 	private TextBox ExcludeBox;
 
-	private System.Windows.Forms.Label labelFieldSix;
+	private Label extraKeywordsLabel;
 
-	private System.Windows.Forms.Label labelFieldSeven;
+	private Label projectNameLabel;
 
-	private TextBox textFieldFive;
+	private TextBox loginUserBox;
 
-	private TextBox textFieldSix;
+	private TextBox loginPasswordBox;
 
-	private System.Windows.Forms.Label labelFieldEight;
+	private Label loginUserLabel;
 
 	private TextBox textFieldSeven;
 
-	private ComboBox ModeCombo;
+	private ComboBox excludedDomainsMatchCombo;
 
-	private System.Windows.Forms.Label labelFieldNine;
+	private Label loginPasswordLabel;
 
-	private TabPage tabDetails;
+	private TabPage pagesTab;
 
-	private GroupBox groupDetails;
+	private GroupBox rejectWordsGroup;
 
-	private System.Windows.Forms.Label labelDetailOne;
+	private Label filterWordsMatchLabel;
 
-	private RichTextBox PrefixBox;
+	private RichTextBox pageMustContainBox;
 
-	private System.Windows.Forms.Label labelDetailTwo;
+	private Label emailKeywordsMatchLabel;
 
-	private GroupBox groupDetailsExtra;
+	private GroupBox urlMustHaveGroup;
 
-	private RichTextBox FooterBox;
+	private RichTextBox optionalTermsBox;
 
-	private RichTextBox HeaderBox;
+	private RichTextBox headerLinesBox;
 
-	private GroupBox groupDetailsThree;
+	private GroupBox urlMustNotHaveGroup;
 
-	private RichTextBox DescriptionBox;
+	private RichTextBox urlMustNotHaveBox;
 
-	private GroupBox groupDetailsFour;
+	private GroupBox pageMustContainGroup;
 
-	private GroupBox groupDetailsFive;
+	private GroupBox replacementsGroup;
 
-	private RichTextBox SubjectBox;
+	private RichTextBox urlMustHaveBox;
 
-	private CheckBox RecursiveCheck;
+	private CheckBox onlyUrlsWithWordCheck;
 
-	private CheckBox CaseSensitiveCheck;
+	private CheckBox metaNoFollowCheck;
 
-	private System.Windows.Forms.Label labelDetailThree;
+	private Label excludedDomainsMatchLabel;
 
-	private System.Windows.Forms.Label labelDetailFour;
+	private Label landlineDigitsFromLabel;
 
-	private System.Windows.Forms.Label labelDetailFive;
+	private Label landlineDigitsToLabel;
 
-	private GroupBox groupDetailsSix;
+	private GroupBox headerLinesGroup;
 
-	private CheckBox checkDetailThree;
+	private CheckBox pageKeywordsInTextCheck;
 
-	private CheckBox checkDetailFour;
+	private CheckBox pageKeywordsAllCheck;
 
-	private CheckBox checkDetailFive;
+	private CheckBox rejectWordsInTitleCheck;
 
-	private CheckBox checkDetailSix;
+	private CheckBox rejectWordsAllCheck;
 
-	private TabPage tabList;
+	private TabPage listsTab;
 
-	private System.Windows.Forms.Label labelList;
+	private Label mobileDigitsFromLabel;
 
 	private ListView ExtensionList;
 
-	private GroupBox groupListActions;
+	private GroupBox requiredTermsGroup;
 
 	private Button buttonListAdd;
 
 	private TextBox textListOne;
 
-	private System.Windows.Forms.Label labelListTwo;
+	private Label mobileDigitsToLabel;
 
 	private TextBox textListTwo;
 
-	private System.Windows.Forms.Label labelListThree;
+	private Label maxHyphensLabel;
 
-	private GroupBox groupListEdit;
+	private GroupBox optionalTermsGroup;
 
 	private TextBox textListThree;
 
 	private Button buttonListRemove;
 
-	private GroupBox groupListNotes;
+	private GroupBox datePatternsGroup;
 
-	private RichTextBox ProfileBox;
+	private RichTextBox filterWordsBox;
 
-	private GroupBox groupListOther;
+	private GroupBox entriesGroup;
 
-	private System.Windows.Forms.Label labelListFour;
+	private Label maxDotsLabel;
 
-	private System.Windows.Forms.Label labelListFive;
+	private Label maxSpacesLabel;
 
-	private System.Windows.Forms.Label labelListSix;
+	private Label maxCommasLabel;
 
-	private System.Windows.Forms.Label labelListSeven;
+	private Label maxEmailUserLengthLabel;
 
-	private RichTextBox OutputBox;
+	private RichTextBox excludedEmailDomainsBox;
 
 	private GroupBox groupListOptions;
 
 	private GroupBox groupListExtra;
 
-	private System.Windows.Forms.Label labelListEight;
+	private Label maxEmailDomainLengthLabel;
 
-	private TextBox MarginLeftBox;
+	private TextBox maxLinksPerPageBox;
 
-	private TextBox MarginTopBox;
+	private TextBox connectionsPerHostBox;
 
-	private System.Windows.Forms.Label labelListNine;
+	private Label proxyTestUrlLabel;
 
-	private System.Windows.Forms.Label labelListTen;
+	private Label proxyHostLabel;
 
-	private System.Windows.Forms.Label labelListEleven;
+	private Label proxyPortLabel;
 
-	private TextBox MarginBottomBox;
+	private TextBox requestTimeoutBox;
 
-	private TextBox MarginRightBox;
+	private TextBox maxMemoryBox;
 
-	private System.Windows.Forms.Label labelListTwelve;
+	private Label proxyUserLabel;
 
-	private System.Windows.Forms.Label labelSettingOne;
+	private Label proxyPasswordLabel;
 
 	private GroupBox groupSettingOne;
 
-	private CheckBox ValidateLinksCheck;
+	private CheckBox checkSslCheck;
 
 	private TextBox ReplacementBox;
 
-	private System.Windows.Forms.Label labelSettingTwo;
+	private Label entryNameLabel;
 
 	private TextBox PatternBox;
 
-	private System.Windows.Forms.Label labelSettingThree;
+	private Label labelSettingThree;
 
 	private GroupBox groupSettingTwo;
 
-	private CheckBox ShowErrorsCheck;
+	private CheckBox respectRobotsCheck;
 
-	private CheckBox NotifyCheck;
+	private CheckBox ignoreRobotsIfRootDisallowedCheck;
 
-	private CheckBox ConfirmDeleteCheck;
+	private CheckBox sendCookiesCheck;
 
-	private CheckBox VerboseCheck;
+	private CheckBox phoneRemoveScriptsCheck;
 
-	private CheckBox ShowProgressCheck;
+	private CheckBox browserForSearchEnginesCheck;
 
 	private CheckBox ShowPreviewCheck;
 
-	private CheckBox EncryptCheck;
+	private CheckBox xRobotsNoFollowCheck;
 
-	private CheckBox CompressCheck;
+	private CheckBox compressedResponsesCheck;
 
-	private System.Windows.Forms.Label labelSettingFour;
+	private Label labelSettingFour;
 
-	private System.Windows.Forms.Label labelSettingFive;
+	private Label searchDelayFromLabel;
 
-	private TextBox UpperLimitBox;
+	private TextBox searchDelayToBox;
 
-	private System.Windows.Forms.Label labelSettingSix;
+	private Label searchDelayToLabel;
 
-	private TextBox LowerLimitBox;
+	private TextBox searchDelayFromBox;
 
-	private System.Windows.Forms.Label labelSettingSeven;
+	private Label searchDelayNoteLabel;
 
-	private System.Windows.Forms.Label labelSettingEight;
+	private Label labelSettingEight;
 
-	private TextBox BufferSizeBox;
+	private TextBox stopDomainResultsBox;
 
-	private CheckBox UseBufferCheck;
+	private CheckBox stopDomainCheck;
 
-	private TextBox MaxSizeBox;
+	private TextBox searchEnginePagesBox;
 
-	private System.Windows.Forms.Label labelSettingNine;
+	private Label labelSettingNine;
 
-	private CheckBox RotateCheckBox;
+	private CheckBox rotateUserAgentCheck;
 
-	private System.Windows.Forms.Label labelSettingTen;
+	private Label labelSettingTen;
 
-	private ComboBox AgentCombo;
+	private ComboBox userAgentCombo;
 
-	private TextBox MaxAgeBox;
+	private TextBox crawlDelayBox;
 
-	private System.Windows.Forms.Label labelSettingEleven;
+	private Label labelSettingEleven;
 
-	private System.Windows.Forms.Label labelSettingTwelve;
+	private Label labelSettingTwelve;
 
-	private TextBox MinSizeBox;
+	private TextBox maxPagesBox;
 
-	private TextBox MinAgeBox;
+	private TextBox maxPagesPerDomainBox;
 
-	private System.Windows.Forms.Label labelSettingThirteen;
+	private Label labelSettingThirteen;
 
-	private System.Windows.Forms.Label labelSettingFourteen;
+	private Label labelSettingFourteen;
 
-	private TabPage tabSettings;
+	private TabPage proxiesTab;
 
 	private Button buttonSettingOne;
 
 	private Button buttonSettingTwo;
 
-	private Button buttonSettingThree;
+	private Button clearProxyInputsButton;
 
-	private ListView FilterList;
+	private ListView proxyList;
 
 	private GroupBox groupSettingsList;
 
-	private CheckBox checkSettingTwelve;
+	private CheckBox useProxiesCheck;
 
-	private TextBox CountInput;
+	private TextBox proxyPortBox;
 
-	private System.Windows.Forms.Label labelSettingFifteen;
+	private Label labelSettingFifteen;
 
-	private TextBox AgentInput;
+	private TextBox proxyPasswordBox;
 
-	private System.Windows.Forms.Label labelSettingSixteen;
+	private Label labelSettingSixteen;
 
-	private TextBox HostInput;
+	private TextBox proxyHostBox;
 
-	private TextBox PathInput;
+	private TextBox proxyUserBox;
 
-	private System.Windows.Forms.Label labelSettingSeventeen;
+	private Label labelSettingSeventeen;
 
-	private System.Windows.Forms.Label labelSettingEighteen;
+	private Label labelSettingEighteen;
 
 	private CheckBox RemoveDuplicatesCheck;
 
 	private GroupBox groupSettingsExtra;
 
-	private System.Windows.Forms.Label labelSettingNineteen;
+	private Label labelSettingNineteen;
 
-	private ComboBox comboSettingTwo;
+	private ComboBox maxCommasCombo;
 
-	private System.Windows.Forms.Label labelSettingTwenty;
+	private Label labelSettingTwenty;
 
-	private RichTextBox ExcerptBox;
+	private RichTextBox excludedWordsBox;
 
-	private TextBox ColumnsBox;
+	private TextBox maxEmailUserLengthBox;
 
-	private System.Windows.Forms.Label labelSettingTwentyOne;
+	private Label labelSettingTwentyOne;
 
-	private CheckBox AllowMultipleCheck;
+	private CheckBox sameDomainEmailsCheck;
 
-	private Button buttonSettingFour;
+	private Button importProxiesButton;
 
-	private TextBox textSettingSixteen;
+	private TextBox proxyTestUrlBox;
 
-	private System.Windows.Forms.Label labelSettingTwentyTwo;
+	private Label labelSettingTwentyTwo;
 
-	private System.Windows.Forms.Label labelSettingTwentyThree;
+	private Label labelSettingTwentyThree;
 
-	private System.Windows.Forms.Label labelSettingTwentyFour;
+	private Label labelSettingTwentyFour;
 
-	private System.Windows.Forms.Label labelSettingTwentyFive;
+	private Label labelSettingTwentyFive;
 
-	private Button buttonSettingFive;
+	private Button testProxiesButton;
 
-	private System.Windows.Forms.Label labelSettingTwentySix;
+	private Label proxyTestStatusLabel;
 
 	private GroupBox groupSettingsMore;
 
-	private CheckBox SyncCheck;
+	private CheckBox autoSaveCheck;
 
-	private RichTextBox SignatureBox;
+	private RichTextBox blockedUrlsBox;
 
-	private CheckBox KeepOnTopCheck;
+	private CheckBox saveLinksCheck;
 
 	private GroupBox groupSettingsOther;
 
-	private System.Windows.Forms.Label labelSettingTwentySeven;
+	private Label labelSettingTwentySeven;
 
-	private RichTextBox MainTextBox;
+	private RichTextBox pageKeywordsBox;
 
-	private ComboBox SourceCombo;
+	private ComboBox emailKeywordsMatchCombo;
 
-	private System.Windows.Forms.Label labelSettingTwentyEight;
+	private Label labelSettingTwentyEight;
 
 	private ComboBox ScaleCombo;
 
-	private System.Windows.Forms.Label labelSettingTwentyNine;
+	private Label labelSettingTwentyNine;
 
 	private GroupBox groupSettingsLast;
 
-	private System.Windows.Forms.Label labelSettingThirty;
+	private Label labelSettingThirty;
 
-	private CheckBox ShowHeaderCheck;
+	private CheckBox hiddenValuesCheck;
 
-	private CheckBox ShowFooterCheck;
+	private CheckBox phoneRemoveCssCheck;
 
-	private CheckBox ShowTitleCheck;
+	private CheckBox extractEmailsCheck;
 
-	private System.Windows.Forms.Label labelSettingThirtyOne;
+	private Label labelSettingThirtyOne;
 
-	private TextBox RetryTimeoutBox;
+	private TextBox autoSaveRowsBox;
 
 	private CheckBox UseTimeoutCheck;
 
-	private CheckBox UseHeaderCheck;
+	private CheckBox browserForEverySiteCheck;
 
 	private CheckBox LimitCheckBox;
 
-	private CheckBox ShowDetailsCheck;
+	private CheckBox emailRemoveCssCheck;
 
-	private CheckBox checkSettingTwentyFour;
+	private CheckBox emailRemoveScriptsCheck;
 
-	private CheckBox checkSettingTwentyFive;
+	private CheckBox alwaysLoginCheck;
 
-	private CheckBox TrimCheck;
+	private CheckBox phoneRemoveEntitiesCheck;
 
 	/// <summary>
-	/// Read by UpdateLimit only when AppendCheck is cleared. With append on, this box has no effect
-	/// on Limit.
+	/// Read by UpdateLimit only when browserPageLimitCheck is cleared. With the page limit on, this
+	/// box has no effect on Limit.
 	/// </summary>
-	private CheckBox SkipHeaderCheck;
+	private CheckBox firstBrowserJobCheck;
 
-	private TabPage tabExtras;
+	private TabPage browserTab;
 
 	private GroupBox groupExtras;
 
-	private TextBox textExtras;
+	private TextBox entryValuesBox;
 
-	private ComboBox ThumbHeightCombo;
+	private ComboBox maxMobileDigitsCombo;
 
-	private ComboBox ThumbWidthCombo;
+	private ComboBox minMobileDigitsCombo;
 
-	private System.Windows.Forms.Label labelExtrasOne;
+	private Label labelExtrasOne;
 
-	private System.Windows.Forms.Label labelExtrasTwo;
+	private Label labelExtrasTwo;
 
 	private GroupBox groupExtrasTwo;
 
-	private CheckBox checkExtrasOne;
+	private CheckBox anchorNoFollowCheck;
 
-	private System.Windows.Forms.Label labelExtrasThree;
+	private Label labelExtrasThree;
 
-	private CheckBox checkExtrasTwo;
+	private CheckBox officeFilesCheck;
 
 	private CheckBox checkExtrasThree;
 
@@ -700,69 +689,69 @@ public partial class SettingsForm : Form
 
 	private GroupBox groupExtrasThree;
 
-	private RichTextBox ReportBox;
+	private RichTextBox requiredEmailWordsBox;
 
 	private CheckBox StartPausedCheck;
 
-	private System.Windows.Forms.Label labelExtrasFour;
+	private Label labelExtrasFour;
 
-	private System.Windows.Forms.Label labelExtrasFive;
+	private Label labelExtrasFive;
 
 	private GroupBox groupExtrasFour;
 
-	private TextBox textExtrasTwo;
+	private TextBox datePatternBox;
 
-	private ListView listExtras;
+	private ListView datePatternList;
 
-	private Button buttonExtrasOne;
+	private Button addDatePatternsButton;
 
-	private Button buttonExtrasTwo;
+	private Button editDatePatternsButton;
 
-	private Button buttonExtrasThree;
+	private Button deleteDatePatternsButton;
 
-	private System.Windows.Forms.Label labelExtrasSix;
+	private Label labelExtrasSix;
 
-	private CheckBox checkExtrasFive;
+	private CheckBox clearPreviewFileCheck;
 
-	private CheckBox LinkCheck;
+	private CheckBox numbersInLinksCheck;
 
 	private TableLayoutPanel layoutExtras;
 
-	private CheckBox checkExtrasSeven;
+	private CheckBox keepResultsOnDiskCheck;
 
-	private System.Windows.Forms.Label labelExtrasSeven;
+	private Label labelExtrasSeven;
 
-	private TextBox RetryBox;
+	private TextBox skipDomainFailuresBox;
 
-	private CheckBox KeepBackupCheck;
+	private CheckBox skipDomainCheck;
 
-	private CheckBox LoggingCheck;
+	private CheckBox adjustSearchDelayCheck;
 
-	private Button buttonExtrasFour;
+	private Button restoreDefaultsButton;
 
-	private CheckBox ReplaceCheck;
+	private CheckBox browserScrollSearchPagesCheck;
 
-	private Button buttonExtrasFive;
+	private Button saveListsButton;
 
-	private System.Windows.Forms.Label labelExtrasEight;
+	private Label labelExtrasEight;
 
-	private Button buttonExtrasSix;
+	private Button fontButton;
 
-	private CheckBox MinimizedCheck;
+	private CheckBox verifyEmailDomainsCheck;
 
-	private TextBox RowsBox;
+	private TextBox maxEmailDomainLengthBox;
 
-	private System.Windows.Forms.Label labelExtrasNine;
+	private Label labelExtrasNine;
 
-	private CheckBox ShowStatsCheck;
+	private CheckBox retryFailedPagesCheck;
 
-	private System.Windows.Forms.Label labelExtrasTen;
+	private Label labelExtrasTen;
 
-	private CheckBox OverwriteCheck;
+	private CheckBox mustContainInTitleCheck;
 
 	private CheckBox checkExtrasFourteen;
 
-	private System.Windows.Forms.Label labelExtrasEleven;
+	private Label labelExtrasEleven;
 
 	private CheckBox checkExtrasFifteen;
 
@@ -770,41 +759,41 @@ public partial class SettingsForm : Form
 
 	private CheckBox checkExtrasSeventeen;
 
-	private CheckBox PreserveTimeCheck;
+	private CheckBox mustContainAllCheck;
 
 	private CheckBox StripCommentsCheck;
 
 	private ComboBox ProxyCombo;
 
-	private System.Windows.Forms.Label labelExtrasTwelve;
+	private Label labelExtrasTwelve;
 
 	private Button buttonExtrasSeven;
 
 	private Button buttonExtrasEight;
 
-	private System.Windows.Forms.Label labelExtrasThirteen;
+	private Label labelExtrasThirteen;
 
-	private System.Windows.Forms.Label labelExtrasFourteen;
+	private Label labelExtrasFourteen;
 
-	private System.Windows.Forms.Label labelExtrasFifteen;
+	private Label browserPageLimitLabel;
 
 	/// <summary>
-	/// Its zero-based SelectedIndex becomes the one-based starting row in UpdateLimit. With no item
+	/// Its zero-based SelectedIndex becomes the one-based Limit in UpdateLimit. With no item
 	/// selected, SelectedIndex is -1, which yields 0.
 	/// </summary>
-	private ComboBox StartIndexCombo;
+	private ComboBox browserPageLimitCombo;
 
 	/// <summary>
-	/// The box that both IsAppendEnabled and UpdateLimit read. AppendOutputCheck below is a
+	/// The box that both IsPageLimitChecked and UpdateLimit read. browserScrollPagesCheck below is a
 	/// different control and does not drive either method.
 	/// </summary>
-	private CheckBox AppendCheck;
+	private CheckBox browserPageLimitCheck;
 
 	/// <summary>
-	/// Not read by any method shown here. Only AppendCheck decides the append result and the
-	/// starting row.
+	/// Not read by any method shown here. Only browserPageLimitCheck decides the page-limit result
+	/// and Limit.
 	/// </summary>
-	private CheckBox AppendOutputCheck;
+	private CheckBox browserScrollPagesCheck;
 
 	private GroupBox groupLimits;
 
@@ -812,37 +801,37 @@ public partial class SettingsForm : Form
 
 	private GroupBox groupLimitsThree;
 
-	private System.Windows.Forms.Label labelLimitOne;
+	private Label labelLimitOne;
 
-	private System.Windows.Forms.Label labelLimitTwo;
+	private Label labelLimitTwo;
 
 	private TextBox TimeoutBox;
 
 	private TextBox ThreadsBox;
 
-	private System.Windows.Forms.Label labelLimitThree;
+	private Label labelLimitThree;
 
 	private TextBox DelayBox;
 
 	private ComboBox SortCombo;
 
-	private System.Windows.Forms.Label labelLimitFour;
+	private Label labelLimitFour;
 
-	private ListView ConfigList;
+	private ListView entryList;
 
-	private Button buttonLimitOne;
+	private Button saveEntryButton;
 
-	private Button buttonLimitTwo;
+	private Button deleteEntriesButton;
 
 	private Button buttonLimitThree;
 
-	private System.Windows.Forms.Label labelLimitFive;
+	private Label labelLimitFive;
 
-	private TextBox textLimitFour;
+	private TextBox entryNameBox;
 
-	private System.Windows.Forms.Label labelLimitSix;
+	private Label labelLimitSix;
 
-	private System.Windows.Forms.Label labelLimitSeven;
+	private Label labelLimitSeven;
 
 	private CheckBox IncludeHiddenCheck;
 
@@ -854,45 +843,45 @@ public partial class SettingsForm : Form
 
 	private RadioButton radioThree;
 
-	private CheckBox DryRunCheck;
+	private CheckBox textLinksCheck;
 
 	/// <summary>
-	/// Like every string property here, it only stores its value. Setting Title does not change the
-	/// window caption (Form.Text), and reading it does not consult any control.
+	/// Like every string property here, it only stores its value; reading it does not consult any
+	/// control.
 	/// </summary>
-	public string Title
+	public string SkipUrlsText
 	{
 		get
 		{
-			return title;
+			return skipUrlsText;
 		}
 		set
 		{
-			title = value;
+			skipUrlsText = value;
 		}
 	}
 
-	public string Subtitle
+	public string ProxyTestUrl
 	{
 		get
 		{
-			return subtitle;
+			return proxyTestUrl;
 		}
 		set
 		{
-			subtitle = value;
+			proxyTestUrl = value;
 		}
 	}
 
-	public string Author
+	public string UrlMustHaveText
 	{
 		get
 		{
-			return author;
+			return urlMustHaveText;
 		}
 		set
 		{
-			author = value;
+			urlMustHaveText = value;
 		}
 	}
 
@@ -908,107 +897,97 @@ public partial class SettingsForm : Form
 		}
 	}
 
-	public string Version
+	public string ExcludedWordsText
 	{
 		get
 		{
-			return version;
+			return excludedWordsText;
 		}
 		set
 		{
-			version = value;
+			excludedWordsText = value;
 		}
 	}
 
-	public string Category
+	public string FilterWordsText
 	{
 		get
 		{
-			return category;
+			return filterWordsText;
 		}
 		set
 		{
-			category = value;
+			filterWordsText = value;
 		}
 	}
 
-	public string Keywords
+	public string ExcludedTermsText
 	{
 		get
 		{
-			return keywords;
+			return excludedTermsText;
 		}
 		set
 		{
-			keywords = value;
+			excludedTermsText = value;
 		}
 	}
 
-	public string Notes
+	public string BlockedWordsText
 	{
 		get
 		{
-			return notes;
+			return blockedWordsText;
 		}
 		set
 		{
-			notes = value;
+			blockedWordsText = value;
 		}
 	}
 
-	/// <summary>
-	/// Declaring a string Owner hides Form.Owner, the property that holds the owning Form. Through
-	/// a SettingsForm reference, assignments land in the private string and do not change which
-	/// window owns this one.
-	/// </summary>
-	public string Owner
+	public string ExcludedEmailDomainsText
 	{
 		get
 		{
-			return owner;
+			return excludedEmailDomainsText;
 		}
 		set
 		{
-			owner = value;
+			excludedEmailDomainsText = value;
 		}
 	}
 
-	/// <summary>
-	/// Hides Control.Location, which is a Point. Assigning a string through a SettingsForm
-	/// reference stores text only and does not move the window. Code typed as Form still reaches
-	/// the real position.
-	/// </summary>
-	public string Location
+	public string EmailKeywordsText
 	{
 		get
 		{
-			return location;
+			return emailKeywordsText;
 		}
 		set
 		{
-			location = value;
+			emailKeywordsText = value;
 		}
 	}
 
-	public string Reference
+	public string RequiredEmailWordsText
 	{
 		get
 		{
-			return reference;
+			return requiredEmailWordsText;
 		}
 		set
 		{
-			reference = value;
+			requiredEmailWordsText = value;
 		}
 	}
 
 	/// <summary>
 	/// Reads the checkbox each time it is called instead of caching it, so the answer always
-	/// matches the box at the moment of the call. It returns the same value as AppendCheck.Checked.
+	/// matches the box at the moment of the call. It returns the same value as browserPageLimitCheck.Checked.
 	/// </summary>
-	public bool IsAppendEnabled()
+	public bool IsPageLimitChecked()
 	{
-		if (AppendCheck.Checked)
+		if (browserPageLimitCheck.Checked)
 		{
 			return true;
 		}
@@ -1016,87 +995,77 @@ public partial class SettingsForm : Form
 	}
 
 	/// <summary>
-	/// Picks one of three starting values in priority order: append first, then skip-header, then
-	/// zero. Limit changes only when this method runs, so callers need to call it after the boxes
+	/// Picks one of three values in priority order: the page limit first, then the first browser
+	/// job, then zero. Limit changes only when this method runs, so callers need to call it after the boxes
 	/// change and before they use Limit.
 	/// </summary>
 	public void UpdateLimit()
 	{
-		if (AppendCheck.Checked)
+		if (browserPageLimitCheck.Checked)
 		{
-			// Converts the zero-based combo position to a one-based row. For example, selecting
+			// Converts the zero-based combo position to a one-based limit. For example, selecting
 			// the third entry gives SelectedIndex 2, so Limit is 3. With no selection, -1 + 1
 			// gives 0, the same as the no-option case.
-			Limit = StartIndexCombo.SelectedIndex + 1;
+			Limit = browserPageLimitCombo.SelectedIndex + 1;
 		}
-		else if (SkipHeaderCheck.Checked)
+		else if (firstBrowserJobCheck.Checked)
 		{
-			// Reached only when append is off. A fixed 1 here means one leading row is skipped and
-			// StartIndexCombo is ignored.
+			// Reached only when the page limit is off. Limit is a fixed 1 here and
+			// browserPageLimitCombo is ignored.
 			Limit = 1;
 		}
 		else
 		{
-			// Default when neither box is checked: start from the first row.
+			// Default when neither box is checked.
 			Limit = 0;
 		}
 	}
 
-	public string Comment
+	public string BlockedUrlsText
 	{
 		get
 		{
-			return comment;
+			return blockedUrlsText;
 		}
 		set
 		{
-			comment = value;
+			blockedUrlsText = value;
 		}
 	}
 
-	/// <summary>
-	/// Because this property is named Label, the control fields above must spell out
-	/// System.Windows.Forms.Label. Renaming or removing the property would not break those fields,
-	/// but adding more bare Label declarations would.
-	/// </summary>
-	public string Label
+	public string UrlMustNotHaveText
 	{
 		get
 		{
-			return label;
+			return urlMustNotHaveText;
 		}
 		set
 		{
-			label = value;
+			urlMustNotHaveText = value;
 		}
 	}
 
-	/// <summary>
-	/// Hides Control.Tag, which is typed object. Through a SettingsForm reference, only strings can
-	/// be stored. Code that reaches the form as a Control reads and writes a different slot, so the
-	/// two never see each other's value.
-	/// </summary>
-	public string Tag
+	public string HeaderLinesText
 	{
 		get
 		{
-			return tag;
+			return headerLinesText;
 		}
 		set
 		{
-			tag = value;
+			headerLinesText = value;
 		}
 	}
 
-	public string Source
+	public string ReplacePatternsText
 	{
 		get
 		{
-			return source;
+			return replacementsText;
 		}
 		set
 		{
-			source = value;
+			replacementsText = value;
 		}
 	}
 
@@ -1104,15 +1073,15 @@ public partial class SettingsForm : Form
 	/// Stores the text as given, with no normalization or existence check. A null, empty or
 	/// relative value is passed through to whatever code reads it.
 	/// </summary>
-	public string Path
+	public string PageKeywordsText
 	{
 		get
 		{
-			return path;
+			return pageKeywordsText;
 		}
 		set
 		{
-			path = value;
+			pageKeywordsText = value;
 		}
 	}
 }

@@ -20,8 +20,9 @@ namespace LorbeRen
 	{
 		/// <summary>
 		/// Start handler. It checks the input for the selected tab, rebuilds every filter list from
-		/// the settings in autoSettings, then starts the crawl, worker and TrackElapsedTime threads. Each early return
-		/// happens before any thread starts, so a rejected start leaves no work running.
+		/// the settings in autoSettings, then starts the crawl, worker and TrackElapsedTime
+		/// threads. Each early return happens before any thread starts, so a rejected start leaves
+		/// no work running.
 		/// </summary>
 		private void StartSearch(object sender, EventArgs e)
 		{
@@ -142,8 +143,8 @@ namespace LorbeRen
 				for (int i = 0; i < lvKeywords.Items.Count; i++)
 				{
 					// The keywords are joined, each ended by a line break, into a key that is
-					// compared with lastKeywords. For example, "a" and "b" give "a\nb\n", unlike the single
-					// keyword "ab".
+					// compared with lastKeywords. For example, "a" and "b" give "a\nb\n", unlike
+					// the single keyword "ab".
 					keywords += lvKeywords.Items[i].SubItems[0].Text + "\n";
 				}
 				isSearchEngineEmailCrawling = true;
@@ -167,8 +168,8 @@ namespace LorbeRen
 				MessageBox.Show("URL List is empty.");
 				return;
 			}
-			// This pattern accepts text with at least minDigits digits and any non-digits between them.
-			// With minDigits = 7, "(555) 123-4567" matches and "12-34" does not.
+			// This pattern accepts text with at least minDigits digits and any non-digits between
+			// them. With minDigits = 7, "(555) 123-4567" matches and "12-34" does not.
 			this.REGEX_PHONE = "^\\D*(?:\\d\\D*){" + this.minDigits + ",}$";
 			if (!pbBusy.Visible)
 			{
@@ -199,8 +200,8 @@ namespace LorbeRen
 				this.countryCodes.Clear();
 			}
 			// Code lists also treat spaces as separators, so a single code cannot contain a space.
-			string[] countryCodes = Regex.Replace(this.autoSettings.CountryCodes, "\\t| |\\n|\\r", "\r").Split('\r');
-			foreach (string code in countryCodes.Where(item => item.Trim().Length > 0))
+			string[] countryCodeEntries = Regex.Replace(this.autoSettings.CountryCodes, "\\t| |\\n|\\r", "\r").Split('\r');
+			foreach (string code in countryCodeEntries.Where(item => item.Trim().Length > 0))
 			{
 				this.countryCodes.Add(code.Trim());
 			}
@@ -208,8 +209,8 @@ namespace LorbeRen
 			{
 				this.mobileCodes.Clear();
 			}
-			string[] mobileCodes = Regex.Replace(this.autoSettings.MobileCodes, "\\t| |\\n|\\r", "\r").Split('\r');
-			foreach (string code in mobileCodes.Where(item => item.Trim().Length > 0))
+			string[] mobileCodeEntries = Regex.Replace(this.autoSettings.MobileCodes, "\\t| |\\n|\\r", "\r").Split('\r');
+			foreach (string code in mobileCodeEntries.Where(item => item.Trim().Length > 0))
 			{
 				this.mobileCodes.Add(code.Trim());
 			}
@@ -217,8 +218,8 @@ namespace LorbeRen
 			{
 				this.landlineCodes.Clear();
 			}
-			string[] landlineCodes = Regex.Replace(this.autoSettings.LandlineCodes, "\\t| |\\n|\\r", "\r").Split('\r');
-			foreach (string code in landlineCodes.Where(item => item.Trim().Length > 0))
+			string[] landlineCodeEntries = Regex.Replace(this.autoSettings.LandlineCodes, "\\t| |\\n|\\r", "\r").Split('\r');
+			foreach (string code in landlineCodeEntries.Where(item => item.Trim().Length > 0))
 			{
 				this.landlineCodes.Add(code.Trim());
 			}
@@ -294,15 +295,15 @@ namespace LorbeRen
 			if (this.autoSettings.TextDotSymbol != null)
 			{
 				string[] words = Regex.Replace(this.autoSettings.TextDotSymbol.ToLower(), "\\t|\\n|\\r", "\r").Split('\r');
-				List<string> dotWords = words.Select(item => item.Trim()).Where(item => item.Length > 0).ToList();
+				List<string> enteredDotWords = words.Select(item => item.Trim()).Where(item => item.Length > 0).ToList();
 				// An empty list is stored as null, as with pageMustContain.
-				this.dotWords = (dotWords.Any() ? dotWords : null);
+				this.dotWords = (enteredDotWords.Any() ? enteredDotWords : null);
 			}
 			if (this.autoSettings.TextAtRateOfSymbol != null)
 			{
 				string[] words = Regex.Replace(this.autoSettings.TextAtRateOfSymbol.ToLower(), "\\t|\\n|\\r", "\r").Split('\r');
-				List<string> atWords = words.Select(item => item.Trim()).Where(item => item.Length > 0).ToList();
-				this.atWords = (atWords.Any() ? atWords : null);
+				List<string> enteredAtWords = words.Select(item => item.Trim()).Where(item => item.Length > 0).ToList();
+				this.atWords = (enteredAtWords.Any() ? enteredAtWords : null);
 			}
 			crawlRunning = true;
 			// Tab 2 runs RunLocalFiles on its own thread, with no URL list, no CreateCrawler crawler
@@ -327,13 +328,13 @@ namespace LorbeRen
 					foreach (string uri in uriList.Where(item => item.Trim().Length > 0))
 					{
 						object removed;
-						// The start URLs are taken out of visitedUrls so that a resumed history does not
-						// skip the pages the user asked for.
+						// The start URLs are taken out of visitedUrls so that a resumed history
+						// does not skip the pages the user asked for.
 						visitedUrls.TryRemove(uri, out removed);
 					}
-					// The previous queue pendingPages is offered for reuse only when the same tab runs
-					// again. On tab 0 the user is asked only when the keyword string differs from
-					// the last run. For crawlScope value 3 the queue is always dropped.
+					// The previous queue pendingPages is offered for reuse only when the same tab
+					// runs again. On tab 0 the user is asked only when the keyword string differs
+					// from the last run. For crawlScope value 3 the queue is always dropped.
 					if (lastTabIndex == tabIndex)
 					{
 						switch (tabSources.SelectedIndex)
@@ -413,9 +414,9 @@ namespace LorbeRen
 				{
 					threads = Convert.ToInt32(cb_TaskThreads.SelectedItem);
 				}
-				// ProcessQueuedPages workers are started as half the selected count, rounded down, with at least
-				// one. For example, 5 starts 2 threads and 1 starts 1. ThreadCount counts them
-				// until they end.
+				// ProcessQueuedPages workers are started as half the selected count, rounded down,
+				// with at least one. For example, 5 starts 2 threads and 1 starts 1. ThreadCount
+				// counts them until they end.
 				if (threads >= 2)
 				{
 					for (int j = 0; j < threads / 2; j++)
@@ -445,8 +446,8 @@ namespace LorbeRen
 		}
 
 		/// <summary>
-		/// Maps a contact kind to its flag in options. bAll enables every kind. Any kind above 8 has no
-		/// flag, so it is true only through bAll.
+		/// Maps a contact kind to its flag in options. bAll enables every kind. Any kind above 8
+		/// has no flag, so it is true only through bAll.
 		/// </summary>
 		private bool IsKindExported(int kind)
 		{
