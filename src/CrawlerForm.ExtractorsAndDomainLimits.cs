@@ -153,7 +153,7 @@ public partial class CrawlerForm : Form
 													// IsValidCandidate runs only when at least one of
 													// the three word lists is non-empty. It can rewrite
 													// the strippedValue and set matched through its ref parameters.
-													if (!(SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) && !IsValidCandidate(candidate.Text, ref strippedValue, ref matched))
+													if (!(MobilePrefixes.Count <= 0 && LandlinePrefixes.Count <= 0 && NumberPrefixes.Count <= 0) && !IsValidCandidate(candidate.Text, ref strippedValue, ref matched))
 													{
 														continue;
 													}
@@ -177,7 +177,7 @@ public partial class CrawlerForm : Form
 										continue;
 									}
 									string strippedValue = Regex.Replace(candidate.Text.Trim(), UiStrings.NonDialCharPattern, "");
-									if ((!(SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) && !IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) || (options.RequireFilterWord && !matched))
+									if ((!(MobilePrefixes.Count <= 0 && LandlinePrefixes.Count <= 0 && NumberPrefixes.Count <= 0) && !IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) || (options.RequireFilterWord && !matched))
 									{
 										continue;
 									}
@@ -195,7 +195,7 @@ public partial class CrawlerForm : Form
 								&& (RequiredNumberTerms.Count <= 0 || Regex.Match(candidate.Text, UiStrings.LeadingPlusPattern).Success || RequiredNumberTerms.Any(candidate.ContainsRequiredTerm)))
 							{
 								string strippedValue = Regex.Replace(candidate.Text.Trim(), UiStrings.NonDialCharPattern, "");
-								if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0 || IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) && (!options.RequireFilterWord || matched))
+								if ((MobilePrefixes.Count <= 0 && LandlinePrefixes.Count <= 0 && NumberPrefixes.Count <= 0 || IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) && (!options.RequireFilterWord || matched))
 								{
 									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.NonPhoneCharPattern, ""), strippedValue, source, pageUrl, false);
 								}

@@ -37,9 +37,9 @@ public partial class CrawlerForm : Form
 	private List<CrawlJob> CrawlJobs = new List<CrawlJob>();
 	private List<string> ExcludedMailTerms;
 	private List<string> RequiredNumberTerms = new List<string>();
-	private List<string> SecondKindPrefixes = new List<string>();
+	private List<string> MobilePrefixes = new List<string>();
 	private List<string> RequiredMailTerms;
-	private List<string> FirstKindPrefixes = new List<string>();
+	private List<string> LandlinePrefixes = new List<string>();
 	private List<string> ExcludedWords;
 	private List<string> NumberPrefixes = new List<string>();
 	private List<string> RemovedTerms = new List<string>();
@@ -106,8 +106,8 @@ public partial class CrawlerForm : Form
 	private bool stopStarted;
 	private bool StopRequested;
 	private bool CaptchaAppeared;
-	private bool HasZeroFirstKindPrefix;
-	private bool HasZeroSecondKindPrefix;
+	private bool HasZeroLandlinePrefix;
+	private bool HasZeroMobilePrefix;
 	private StreamWriter LogWriter;
 	private StreamWriter resultsWriter;
 	private Stopwatch elapsedTimer = new Stopwatch();

@@ -183,12 +183,12 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// Whether the number, once a number prefix is taken off, begins with one of the second-kind
-	/// prefixes (the second kind of number in IsValidPhoneLength).
+	/// Whether the number, once a number prefix is taken off, begins with one of the mobile
+	/// prefixes (the mobile kind of number in IsValidPhoneLength).
 	/// </summary>
-	private bool HasPrefix(string value)
+	private bool HasMobilePrefix(string value)
 	{
-		return SecondKindPrefixes.Any(value.StartsWith);
+		return MobilePrefixes.Any(value.StartsWith);
 	}
 
 	// A keyword row suits a source when the column that source's search needs is filled: the

@@ -600,9 +600,9 @@ public partial class CrawlerForm : Form
 
 			internal static readonly Func<string, bool> KeepNumberPrefix = line => line.Trim().Length > 1;
 
-			internal static readonly Func<string, bool> KeepFirstKindPrefix = line => line.Trim().Length > 1;
+			internal static readonly Func<string, bool> KeepLandlinePrefix = line => line.Trim().Length > 1;
 
-			internal static readonly Func<string, bool> KeepSecondKindPrefix = line => line.Trim().Length > 1;
+			internal static readonly Func<string, bool> KeepMobilePrefix = line => line.Trim().Length > 1;
 
 			internal static readonly Func<string, string> NormalizeExcludedMailTerm = line => line.Trim();
 

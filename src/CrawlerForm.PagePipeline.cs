@@ -155,7 +155,7 @@ public partial class CrawlerForm : Form
 															// the three word lists has entries. It receives the
 															// cleaned text and prefixMatched by reference and may
 															// change both.
-															if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) || IsValidCandidate(candidate, ref strippedValue, ref prefixMatched))
+															if ((MobilePrefixes.Count <= 0 && LandlinePrefixes.Count <= 0 && NumberPrefixes.Count <= 0) || IsValidCandidate(candidate, ref strippedValue, ref prefixMatched))
 															{
 																// With RequireFilterWord on, only candidates whose
 																// prefixMatched IsValidCandidate set are added; with
@@ -191,7 +191,7 @@ public partial class CrawlerForm : Form
 													if (numberText.Count(char.IsDigit) <= maxDigitCount)
 													{
 														string strippedValue = Regex.Replace(numberText.Trim(), UiStrings.NonAsciiDialCharPattern, "");
-														if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) || IsValidCandidate(numberText, ref strippedValue, ref prefixMatched))
+														if ((MobilePrefixes.Count <= 0 && LandlinePrefixes.Count <= 0 && NumberPrefixes.Count <= 0) || IsValidCandidate(numberText, ref strippedValue, ref prefixMatched))
 														{
 															if (!options.RequireFilterWord || (options.RequireFilterWord & prefixMatched))
 															{
@@ -215,7 +215,7 @@ public partial class CrawlerForm : Form
 									if (Regex.Match(matches[index].Groups[0].Value, MinDigitsPattern).Success && (!options.TickedDatePatterns.Any() || !IsDateLike(matches[index].Groups[0].Value)) && (RequiredNumberTerms.Count <= 0 || Regex.Match(numberText, UiStrings.LeadingPlusPattern).Success || RequiredNumberTerms.Any((string blocked) => numberText.Contains(blocked))) && numberText.Count(char.IsDigit) <= maxDigitCount)
 									{
 										string strippedValue = Regex.Replace(numberText.Trim(), UiStrings.NonAsciiDialCharPattern, "");
-										if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) || IsValidCandidate(numberText, ref strippedValue, ref prefixMatched))
+										if ((MobilePrefixes.Count <= 0 && LandlinePrefixes.Count <= 0 && NumberPrefixes.Count <= 0) || IsValidCandidate(numberText, ref strippedValue, ref prefixMatched))
 										{
 											if (!options.RequireFilterWord || (options.RequireFilterWord & prefixMatched))
 											{

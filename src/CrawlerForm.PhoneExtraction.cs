@@ -132,11 +132,11 @@ public partial class CrawlerForm : Form
 							return false;
 						}
 					}
-					return this.IsValidPhoneLength(cleaned, this.HasPrefix(value), prefixStripped);
+					return this.IsValidPhoneLength(cleaned, this.HasMobilePrefix(value), prefixStripped);
 				}
 			}
-			// Otherwise the same strip is applied and control falls through to the first- and
-			// second-kind prefix checks. With NumberPrefixes empty, prefixMatched stays true but
+			// Otherwise the same strip is applied and control falls through to the landline and
+			// mobile prefix checks. With NumberPrefixes empty, prefixMatched stays true but
 			// nothing is removed.
 			if (prefixMatched)
 			{
@@ -180,31 +180,31 @@ public partial class CrawlerForm : Form
 					return false;
 				}
 			}
-			// With both flags set, text matching a FirstKindPrefixes entry goes to
-			// IsValidPhoneLength(false, false), else text matching SecondKindPrefixes goes to
+			// With both flags set, text matching a LandlinePrefixes entry goes to
+			// IsValidPhoneLength(false, false), else text matching MobilePrefixes goes to
 			// IsValidPhoneLength(true, false). If neither matches, the next two branches fail
 			// their flag tests and the method ends at false.
-			if ((this.SecondKindPrefixes.Count > 0 || this.FirstKindPrefixes.Count > 0) && this.options.ExtractMobiles && this.options.ExtractLandlines)
+			if ((this.MobilePrefixes.Count > 0 || this.LandlinePrefixes.Count > 0) && this.options.ExtractMobiles && this.options.ExtractLandlines)
 			{
 				prefixMatched = true;
-				if (this.FirstKindPrefixes.Count > 0)
+				if (this.LandlinePrefixes.Count > 0)
 				{
 					switch (this.MatchMode)
 					{
 					case 0:
-						if (!this.FirstKindPrefixes.Any((string item) => cleaned.StartsWith(item)))
+						if (!this.LandlinePrefixes.Any((string item) => cleaned.StartsWith(item)))
 						{
 							prefixMatched = false;
 						}
 						break;
 					case 1:
-						if (!this.FirstKindPrefixes.Any((string item) => cleaned.EndsWith(item)))
+						if (!this.LandlinePrefixes.Any((string item) => cleaned.EndsWith(item)))
 						{
 							prefixMatched = false;
 						}
 						break;
 					case 2:
-						if (!this.FirstKindPrefixes.Any((string item) => cleaned.Contains(item)))
+						if (!this.LandlinePrefixes.Any((string item) => cleaned.Contains(item)))
 						{
 							prefixMatched = false;
 						}
@@ -216,24 +216,24 @@ public partial class CrawlerForm : Form
 					}
 				}
 				prefixMatched = true;
-				if (this.SecondKindPrefixes.Count > 0)
+				if (this.MobilePrefixes.Count > 0)
 				{
 					switch (this.MatchMode)
 					{
 					case 0:
-						if (!this.SecondKindPrefixes.Any((string item) => cleaned.StartsWith(item)))
+						if (!this.MobilePrefixes.Any((string item) => cleaned.StartsWith(item)))
 						{
 							prefixMatched = false;
 						}
 						break;
 					case 1:
-						if (!this.SecondKindPrefixes.Any((string item) => cleaned.EndsWith(item)))
+						if (!this.MobilePrefixes.Any((string item) => cleaned.EndsWith(item)))
 						{
 							prefixMatched = false;
 						}
 						break;
 					case 2:
-						if (!this.SecondKindPrefixes.Any((string item) => cleaned.Contains(item)))
+						if (!this.MobilePrefixes.Any((string item) => cleaned.Contains(item)))
 						{
 							prefixMatched = false;
 						}
@@ -245,26 +245,26 @@ public partial class CrawlerForm : Form
 					}
 				}
 			}
-			// With ExtractLandlines alone, text must match a FirstKindPrefixes entry to reach
+			// With ExtractLandlines alone, text must match a LandlinePrefixes entry to reach
 			// IsValidPhoneLength.
-			if (!this.options.ExtractMobiles && this.options.ExtractLandlines && this.FirstKindPrefixes.Count > 0)
+			if (!this.options.ExtractMobiles && this.options.ExtractLandlines && this.LandlinePrefixes.Count > 0)
 			{
 				switch (this.MatchMode)
 				{
 				case 0:
-					if (!this.FirstKindPrefixes.Any((string item) => cleaned.StartsWith(item)))
+					if (!this.LandlinePrefixes.Any((string item) => cleaned.StartsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 1:
-					if (!this.FirstKindPrefixes.Any((string item) => cleaned.EndsWith(item)))
+					if (!this.LandlinePrefixes.Any((string item) => cleaned.EndsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 2:
-					if (!this.FirstKindPrefixes.Any((string item) => cleaned.Contains(item)))
+					if (!this.LandlinePrefixes.Any((string item) => cleaned.Contains(item)))
 					{
 						return false;
 					}
@@ -272,26 +272,26 @@ public partial class CrawlerForm : Form
 				}
 				return this.IsValidPhoneLength(cleaned, false, false);
 			}
-			// With ExtractMobiles alone, text must match a SecondKindPrefixes entry; the second argument
-			// true marks that route.
-			if (this.options.ExtractMobiles && !this.options.ExtractLandlines && this.SecondKindPrefixes.Count > 0)
+			// With ExtractMobiles alone, text must match a MobilePrefixes entry; the second
+			// argument true marks that route.
+			if (this.options.ExtractMobiles && !this.options.ExtractLandlines && this.MobilePrefixes.Count > 0)
 			{
 				switch (this.MatchMode)
 				{
 				case 0:
-					if (!this.SecondKindPrefixes.Any((string item) => cleaned.StartsWith(item)))
+					if (!this.MobilePrefixes.Any((string item) => cleaned.StartsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 1:
-					if (!this.SecondKindPrefixes.Any((string item) => cleaned.EndsWith(item)))
+					if (!this.MobilePrefixes.Any((string item) => cleaned.EndsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 2:
-					if (!this.SecondKindPrefixes.Any((string item) => cleaned.Contains(item)))
+					if (!this.MobilePrefixes.Any((string item) => cleaned.Contains(item)))
 					{
 						return false;
 					}
@@ -595,7 +595,7 @@ public partial class CrawlerForm : Form
 						// IsValidCandidate is consulted only when some word list is non-empty.
 						// With RequireFilterWord on, a filter word must also have matched. strippedValue
 						// is what IsValidCandidate left after stripping.
-						if ((this.SecondKindPrefixes.Count <= 0 && this.FirstKindPrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref strippedValue, ref prefixMatched))
+						if ((this.MobilePrefixes.Count <= 0 && this.LandlinePrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref strippedValue, ref prefixMatched))
 						{
 							if (!this.options.RequireFilterWord || (this.options.RequireFilterWord && prefixMatched))
 							{
@@ -619,7 +619,7 @@ public partial class CrawlerForm : Form
 							if (this.RequiredNumberTerms.Count <= 0 || Regex.Match(number, UiStrings.LeadingPlusPattern).Success || this.RequiredNumberTerms.Any((string item) => number.Contains(item)))
 							{
 								string strippedValue = Regex.Replace(number.Trim(), UiStrings.NonDialCharPattern, "");
-								if ((this.SecondKindPrefixes.Count <= 0 && this.FirstKindPrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref strippedValue, ref prefixMatched))
+								if ((this.MobilePrefixes.Count <= 0 && this.LandlinePrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref strippedValue, ref prefixMatched))
 								{
 									if (!this.options.RequireFilterWord || (this.options.RequireFilterWord && prefixMatched))
 									{

@@ -327,38 +327,38 @@ public partial class CrawlerForm : Form {
             {
                 NumberPrefixes.Add(filterWord.Trim());
             }
-            if (FirstKindPrefixes!=null && FirstKindPrefixes.Any())
+            if (LandlinePrefixes!=null && LandlinePrefixes.Any())
             {
-                FirstKindPrefixes.Clear();
+                LandlinePrefixes.Clear();
             }
             foreach (var excludedTerm in Regex.Replace(options.ExcludedTermsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(line => line.Trim().Length>1))
             {
-                FirstKindPrefixes.Add(excludedTerm.Trim());
+                LandlinePrefixes.Add(excludedTerm.Trim());
             }
-            if (SecondKindPrefixes!=null && SecondKindPrefixes.Any())
+            if (MobilePrefixes!=null && MobilePrefixes.Any())
             {
-                SecondKindPrefixes.Clear();
+                MobilePrefixes.Clear();
             }
             foreach (var blockedWord in Regex.Replace(options.BlockedWordsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(line => line.Trim().Length>1))
             {
-                SecondKindPrefixes.Add(blockedWord.Trim());
+                MobilePrefixes.Add(blockedWord.Trim());
             }
             // The flag is set as soon as any blocked word starts with "0", and the scan stops at
             // the first such word.
-            foreach (string blockedWord in SecondKindPrefixes)
+            foreach (string blockedWord in MobilePrefixes)
             {
                 if (blockedWord.StartsWith("0"))
                 {
-                    HasZeroSecondKindPrefix=true;
+                    HasZeroMobilePrefix=true;
                     break;
                 }
             }
             // Excluded terms are scanned the same way for a leading "0".
-            foreach (var excludedTerm in FirstKindPrefixes)
+            foreach (var excludedTerm in LandlinePrefixes)
             {
                 if (excludedTerm.StartsWith("0"))
                 {
-                    HasZeroFirstKindPrefix=true;
+                    HasZeroLandlinePrefix=true;
                     break;
                 }
             }

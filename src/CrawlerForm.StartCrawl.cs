@@ -178,47 +178,47 @@ public partial class CrawlerForm : Form
             {
                 NumberPrefixes.Clear();
             }
-            // FilterWordsText, ExcludedTermsText and BlockedWordsText fill NumberPrefixes, FirstKindPrefixes and SecondKindPrefixes in the
-            // same way: normalize the line breaks, split on '\r', filter, then trim each kept
-            // line.
+            // FilterWordsText, ExcludedTermsText and BlockedWordsText fill NumberPrefixes,
+            // LandlinePrefixes and MobilePrefixes in the same way: normalize the line breaks, split
+            // on '\r', filter, then trim each kept line.
             foreach (string line in Regex.Replace(options.FilterWordsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(DelegateCache.FilterPredicates.KeepNumberPrefix))
             {
                 NumberPrefixes.Add(line.Trim());
             }
 
-            if (FirstKindPrefixes != null && FirstKindPrefixes.Any())
+            if (LandlinePrefixes != null && LandlinePrefixes.Any())
             {
-                FirstKindPrefixes.Clear();
+                LandlinePrefixes.Clear();
             }
-            foreach (string line in Regex.Replace(options.ExcludedTermsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(DelegateCache.FilterPredicates.KeepFirstKindPrefix))
+            foreach (string line in Regex.Replace(options.ExcludedTermsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(DelegateCache.FilterPredicates.KeepLandlinePrefix))
             {
-                FirstKindPrefixes.Add(line.Trim());
+                LandlinePrefixes.Add(line.Trim());
             }
 
-            if (SecondKindPrefixes != null && SecondKindPrefixes.Any())
+            if (MobilePrefixes != null && MobilePrefixes.Any())
             {
-                SecondKindPrefixes.Clear();
+                MobilePrefixes.Clear();
             }
-            foreach (string line in Regex.Replace(options.BlockedWordsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(DelegateCache.FilterPredicates.KeepSecondKindPrefix))
+            foreach (string line in Regex.Replace(options.BlockedWordsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(DelegateCache.FilterPredicates.KeepMobilePrefix))
             {
-                SecondKindPrefixes.Add(line.Trim());
+                MobilePrefixes.Add(line.Trim());
             }
 
             // A single blocked word or excluded term starting with "0" is enough to set the
             // matching flag, so each loop stops at its first hit.
-            foreach (string word in SecondKindPrefixes)
+            foreach (string word in MobilePrefixes)
             {
                 if (word.StartsWith("0"))
                 {
-                    HasZeroSecondKindPrefix = true;
+                    HasZeroMobilePrefix = true;
                     break;
                 }
             }
-            foreach (string term in FirstKindPrefixes)
+            foreach (string term in LandlinePrefixes)
             {
                 if (term.StartsWith("0"))
                 {
-                    HasZeroFirstKindPrefix = true;
+                    HasZeroLandlinePrefix = true;
                     break;
                 }
             }

@@ -907,13 +907,14 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Counts only digits and checks them against the limits in options. The MinLandlineDigits/MaxLandlineDigits
-    /// limits apply to the first kind when ExtractLandlines is set. The
-    /// MinMobileDigits/MaxMobileDigits limits apply to the second kind when ExtractMobiles is set.
-    /// extra widens the upper limit for numbers starting with "0". For example, MinLandlineDigits 9,
-    /// MaxLandlineDigits 11 and AllowExtraDigit give a leading-zero first-kind range of 10 to 12 digits.
+    /// Counts only digits and checks them against the limits in options. The
+    /// MinLandlineDigits/MaxLandlineDigits limits apply to landlines when ExtractLandlines is set.
+    /// The MinMobileDigits/MaxMobileDigits limits apply to mobiles when ExtractMobiles is set.
+    /// extra widens the upper limit for numbers starting with "0". For example, MinLandlineDigits
+    /// 9, MaxLandlineDigits 11 and AllowExtraDigit give a leading-zero landline range of 10 to 12
+    /// digits.
     /// </summary>
-    private bool IsValidPhoneLength(string number, bool isSecondKind, bool ignoreLeadingZero = false)
+    private bool IsValidPhoneLength(string number, bool isMobile, bool ignoreLeadingZero = false)
     {
         try
         {
@@ -927,65 +928,66 @@ public partial class CrawlerForm : Form
             int extra = options.AllowExtraDigit ? 1 : 0;
             if (!ignoreLeadingZero && number.StartsWith("0"))
             {
-                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits + 1 && digits <= options.MaxLandlineDigits + extra)
+                if (options.ExtractLandlines && !isMobile && digits >= options.MinLandlineDigits + 1 && digits <= options.MaxLandlineDigits + extra)
                 {
                     return true;
                 }
-                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits + 1 && digits <= options.MaxMobileDigits + extra)
+                if (options.ExtractMobiles & isMobile && digits >= options.MinMobileDigits + 1 && digits <= options.MaxMobileDigits + extra)
                 {
                     return true;
                 }
                 return false;
             }
-            // Without a leading zero, the first kind takes MinLandlineDigits to MaxLandlineDigits digits.
+            // Without a leading zero, a landline takes MinLandlineDigits to MaxLandlineDigits
+            // digits.
             if (!ignoreLeadingZero && !number.StartsWith("0"))
             {
-                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
+                if (options.ExtractLandlines && !isMobile && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
                 {
                     return true;
                 }
-                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
+                if (options.ExtractMobiles & isMobile && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
                 {
                     return true;
                 }
             }
             else if (ignoreLeadingZero && !number.StartsWith("0"))
             {
-                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
+                if (options.ExtractLandlines && !isMobile && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
                 {
                     return true;
                 }
-                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
+                if (options.ExtractMobiles & isMobile && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
                 {
                     return true;
                 }
             }
             else if (ignoreLeadingZero && number.StartsWith("0"))
             {
-                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits + extra)
+                if (options.ExtractLandlines && !isMobile && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits + extra)
                 {
                     return true;
                 }
-                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits + extra)
+                if (options.ExtractMobiles & isMobile && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits + extra)
                 {
                     return true;
                 }
             }
             else
             {
-                if (!HasZeroFirstKindPrefix && options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
+                if (!HasZeroLandlinePrefix && options.ExtractLandlines && !isMobile && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
                 {
                     return true;
                 }
-                if ((!HasZeroSecondKindPrefix && options.ExtractMobiles) & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
+                if ((!HasZeroMobilePrefix && options.ExtractMobiles) & isMobile && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
                 {
                     return true;
                 }
-                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits - 1)
+                if (options.ExtractLandlines && !isMobile && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits - 1)
                 {
                     return true;
                 }
-                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits - 1)
+                if (options.ExtractMobiles & isMobile && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits - 1)
                 {
                     return true;
                 }
@@ -1002,48 +1004,48 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            if (FirstKindPrefixes.Count > 0)
+            if (LandlinePrefixes.Count > 0)
             {
                 switch (MatchMode)
                 {
                     case 0:
-                        if (FirstKindPrefixes.Any(url.StartsWith))
+                        if (LandlinePrefixes.Any(url.StartsWith))
                         {
                             return false;
                         }
                         break;
                     case 1:
-                        if (FirstKindPrefixes.Any(url.EndsWith))
+                        if (LandlinePrefixes.Any(url.EndsWith))
                         {
                             return false;
                         }
                         break;
                     case 2:
-                        if (FirstKindPrefixes.Any(url.Contains))
+                        if (LandlinePrefixes.Any(url.Contains))
                         {
                             return false;
                         }
                         break;
                 }
             }
-            if (SecondKindPrefixes.Count > 0)
+            if (MobilePrefixes.Count > 0)
             {
                 switch (MatchMode)
                 {
                     case 0:
-                        if (SecondKindPrefixes.Any(url.StartsWith))
+                        if (MobilePrefixes.Any(url.StartsWith))
                         {
                             return true;
                         }
                         break;
                     case 1:
-                        if (SecondKindPrefixes.Any(url.EndsWith))
+                        if (MobilePrefixes.Any(url.EndsWith))
                         {
                             return true;
                         }
                         break;
                     case 2:
-                        if (SecondKindPrefixes.Any(url.Contains))
+                        if (MobilePrefixes.Any(url.Contains))
                         {
                             return true;
                         }
