@@ -207,7 +207,7 @@ public partial class CrawlerForm : Form
 	{
 		public CrawlerForm Owner;
 
-		public int BrowserIndex;
+		public int JobIndex;
 
 		/// <summary>
 		/// Shows the stopping status in the middle of the results.
@@ -226,9 +226,9 @@ public partial class CrawlerForm : Form
 		/// </summary>
 		internal void FreeBrowserJob()
 		{
-			if (BrowserIndex >= 0 && BrowserIndex < Owner.CrawlJobs.Count)
+			if (JobIndex >= 0 && JobIndex < Owner.CrawlJobs.Count)
 			{
-				Owner.CrawlJobs[BrowserIndex].CheckUsable(true, true);
+				Owner.CrawlJobs[JobIndex].CheckUsable(true, true);
 			}
 		}
 	}
@@ -240,14 +240,14 @@ public partial class CrawlerForm : Form
 	{
 		public bool Appeared;
 
-		public int BrowserIndex;
+		public int JobIndex;
 
 		public CrawlerForm Owner;
 
 		internal void RecordCaptcha()
 		{
 			Owner.CaptchaAppeared = Appeared;
-			Owner.CaptchaIndex = Appeared ? BrowserIndex : -1;
+			Owner.CaptchaIndex = Appeared ? JobIndex : -1;
 			Owner.crawler?.SetCaptchaAppreared(Appeared);
 		}
 	}

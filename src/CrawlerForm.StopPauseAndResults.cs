@@ -409,7 +409,7 @@ public partial class CrawlerForm : Form
     {
         BrowserStopper stopper = new BrowserStopper();
         stopper.Owner = this;
-        stopper.BrowserIndex = jobIndex;
+        stopper.JobIndex = jobIndex;
         try
         {
             stoppedFromBrowser = true;
@@ -434,7 +434,7 @@ public partial class CrawlerForm : Form
     {
         CaptchaNotifier notifier = new CaptchaNotifier();
         notifier.Appeared = captchaAppeared;
-        notifier.BrowserIndex = jobIndex;
+        notifier.JobIndex = jobIndex;
         notifier.Owner = this;
         try
         {
