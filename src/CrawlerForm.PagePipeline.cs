@@ -30,13 +30,13 @@ public partial class CrawlerForm : Form
 	/// maxDigitCount is split into sub-groups by NumberGroupPattern. A sub-group still out of range
 	/// is split once more on a single separator.
 	/// </summary>
-	private void ExtractContacts(string rawContent, string crawlerUrl, string productUrl)
+	private void ExtractContacts(string rawContent, string crawlerUrl, string pageUrl)
 	{
 		try
 		{
 			// With buffering on, a domain that IsDomainExhausted reports is skipped before any
 			// regex work.
-			if (options.StopDomainAfterResults && IsDomainExhausted(productUrl, 0, true))
+			if (options.StopDomainAfterResults && IsDomainExhausted(pageUrl, 0, true))
 			{
 				return;
 			}
@@ -162,7 +162,7 @@ public partial class CrawlerForm : Form
 																// it off, every surviving candidate is added.
 																if (!options.RequireFilterWord || (options.RequireFilterWord & prefixMatched))
 																{
-																	AddResult(3, Regex.Replace(candidate.Trim(), UiStrings.EdgePunctuationPattern, ""), strippedValue, crawlerUrl, productUrl, false);
+																	AddResult(3, Regex.Replace(candidate.Trim(), UiStrings.EdgePunctuationPattern, ""), strippedValue, crawlerUrl, pageUrl, false);
 																}
 															}
 														}
@@ -195,7 +195,7 @@ public partial class CrawlerForm : Form
 														{
 															if (!options.RequireFilterWord || (options.RequireFilterWord & prefixMatched))
 															{
-																AddResult(3, Regex.Replace(numberText.Trim(), UiStrings.EdgePunctuationPattern, ""), strippedValue, crawlerUrl, productUrl, false);
+																AddResult(3, Regex.Replace(numberText.Trim(), UiStrings.EdgePunctuationPattern, ""), strippedValue, crawlerUrl, pageUrl, false);
 															}
 														}
 													}
@@ -219,7 +219,7 @@ public partial class CrawlerForm : Form
 										{
 											if (!options.RequireFilterWord || (options.RequireFilterWord & prefixMatched))
 											{
-												AddResult(3, Regex.Replace(numberText.Trim(), UiStrings.EdgePunctuationPattern, ""), strippedValue, crawlerUrl, productUrl, false);
+												AddResult(3, Regex.Replace(numberText.Trim(), UiStrings.EdgePunctuationPattern, ""), strippedValue, crawlerUrl, pageUrl, false);
 											}
 										}
 									}
