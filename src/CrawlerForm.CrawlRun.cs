@@ -248,7 +248,7 @@ public partial class CrawlerForm : Form
             }
 
             crawlConfiguration.ConfigurationExtensions.Add(UiStrings.ClientExtensionKey, UiStrings.ClientExtensionValue);
-            crawlConfiguration.ConfigurationExtensions.Add(UiStrings.VersionExtensionKey, UiStrings.VersionExtensionValue);
+            crawlConfiguration.ConfigurationExtensions.Add(UiStrings.VersionExtensionKey, UiStrings.ProgramVersion);
 
             // Passes null for every other constructor dependency, and passes bAutoProxy through.
             return new PoliteWebCrawler(crawlConfiguration, null, null, null, null, null, null, null, null, bAutoProxy);

@@ -96,8 +96,8 @@ public partial class CrawlerForm : Form
                 string styleText = crawler2.ReadConfig(UiStrings.FontSection, UiStrings.FontStyleKey, UiStrings.FontStyleDefault, 100, GetSharedPath(UiStrings.FontIniFile));
                 // The checks run in a fixed order: regular text wins first, then bold and italic
                 // together, then italic alone, then bold alone, and anything else gives Regular.
-                FontStyle style = styleText.Contains(UiStrings.RegularStyleText) ? FontStyle.Regular : (styleText.Contains(UiStrings.BoldStyleText) && styleText.Contains(UiStrings.ItalicStyleText)) ? (FontStyle.Bold | FontStyle.Italic) : styleText.Contains(UiStrings.ItalicStyleText)
-                    ? FontStyle.Italic : styleText.Contains(UiStrings.BoldStyleText) ? FontStyle.Bold : FontStyle.Regular;
+                FontStyle style = styleText.Contains(UiStrings.FontStyleRegularName) ? FontStyle.Regular : (styleText.Contains(UiStrings.FontStyleBoldName) && styleText.Contains(UiStrings.FontStyleItalicName)) ? (FontStyle.Bold | FontStyle.Italic) : styleText.Contains(UiStrings.FontStyleItalicName)
+                    ? FontStyle.Italic : styleText.Contains(UiStrings.FontStyleBoldName) ? FontStyle.Bold : FontStyle.Regular;
 #pragma warning disable CA1305 // Specify IFormatProvider
                 // The size is saved with InvariantCulture, so it is parsed the same way. For
                 // example, "8.25" reads as 8.25 even on a comma-decimal system. A value that is

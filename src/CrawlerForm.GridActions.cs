@@ -761,7 +761,7 @@ public partial class CrawlerForm : Form
     /// </summary>
     private void ShowAboutBox(object sender, EventArgs e)
     {
-        new AboutForm(IsSimpleMode, UiStrings.AboutVersion).ShowDialog();
+        new AboutForm(IsSimpleMode, UiStrings.ProgramVersion).ShowDialog();
     }
 
     /// <summary>

@@ -199,7 +199,7 @@ public partial class CrawlerForm : Form
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiStrings.UnexpectedError + ex.StackTrace + UiStrings.NewLine + ex.Source);
+			MessageBox.Show(UiStrings.UnexpectedErrorMessage + ex.StackTrace + UiStrings.NewLine + ex.Source);
 		}
 	}
 
@@ -790,7 +790,7 @@ catch (Exception ex)
 
 	private void ShowAbout(object sender, EventArgs e)
 	{
-        AboutForm aboutForm = new AboutForm(IsSimpleMode, UiStrings.AboutVersion);
+        AboutForm aboutForm = new AboutForm(IsSimpleMode, UiStrings.ProgramVersion);
 		aboutForm.ShowDialog();
 	}
 

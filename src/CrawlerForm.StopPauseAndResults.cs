@@ -167,7 +167,7 @@ public partial class CrawlerForm : Form
         try
         {
             // The dialog receives the simple-mode flag and a UiStrings value.
-            AboutForm dialog = new AboutForm(IsSimpleMode, UiStrings.AboutVersion);
+            AboutForm dialog = new AboutForm(IsSimpleMode, UiStrings.ProgramVersion);
             dialog.ShowDialog();
         }
         catch (Exception ex)
@@ -784,7 +784,7 @@ public partial class CrawlerForm : Form
                 {
                 }
             }
-            return Regex.Replace(RemoveStylesAndScripts(htmlString, options.PhoneRemoveCss, options.PhoneRemoveScripts), UiStrings.MarkupTagPattern, UiStrings.Space) + UiStrings.Space + hiddenValues;
+            return Regex.Replace(RemoveStylesAndScripts(htmlString, options.PhoneRemoveCss, options.PhoneRemoveScripts), UiStrings.HtmlTagPattern, UiStrings.Space) + UiStrings.Space + hiddenValues;
         }
         catch
         {
@@ -793,13 +793,13 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Removes every match of UiStrings.MarkupTagPattern, or returns the text unchanged if the regex fails.
+    /// Removes every match of UiStrings.HtmlTagPattern, or returns the text unchanged if the regex fails.
     /// </summary>
     private string StripFirstPattern(string text)
     {
         try
         {
-            return Regex.Replace(text, UiStrings.MarkupTagPattern, "");
+            return Regex.Replace(text, UiStrings.HtmlTagPattern, "");
         }
         catch
         {

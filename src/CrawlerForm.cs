@@ -69,7 +69,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception Ex)
         {
-            MessageBox.Show(UiStrings.UnexpectedError + Ex.StackTrace + UiStrings.NewLine + Ex.Source);
+            MessageBox.Show(UiStrings.UnexpectedErrorMessage + Ex.StackTrace + UiStrings.NewLine + Ex.Source);
         }
     }
 

@@ -211,7 +211,7 @@ public class SelectionForm : Form
             }
             // The connection string is the prefix, the shared database path and the options joined
             // together; the new connection replaces the one held before.
-            connectionString = UiStrings.ConnectionStringPrefix + CrawlerForm.GetSharedPath(UiStrings.SelectionDbFile) + UiStrings.ConnectionStringOptions;
+            connectionString = UiStrings.SqliteDataSourcePrefix + CrawlerForm.GetSharedPath(UiStrings.SelectionDbFile) + UiStrings.SqliteVersionSuffix;
 
             connection = new SQLiteConnection(connectionString);
             connection.Open();
@@ -707,7 +707,7 @@ public class SelectionForm : Form
                 // The placeholder (value 0) yields "". Otherwise the name is trimmed and wrapped
                 // in the domain prefix and suffix only when the prefix box is checked. Example: "
                 // Foo " becomes "Foo", or prefix + "Foo" + suffix.
-                return ((pair.Value == 0) ? "" : ((chbQuoteValues.Checked) ? UiStrings.Quote + pair.Key.Trim() + UiStrings.Quote : pair.Key.Trim()));
+                return ((pair.Value == 0) ? "" : ((chbQuoteValues.Checked) ? UiStrings.QuotationMark + pair.Key.Trim() + UiStrings.QuotationMark : pair.Key.Trim()));
             }
         }
         catch (Exception ex)
@@ -732,7 +732,7 @@ public class SelectionForm : Form
                 pair = (KeyValuePair<string, int>)cbMenu.SelectedItem;
                 // Same rule as the domain getter, but with the menu prefix and suffix and the
                 // menu's stored value.
-                return ((pair.Value == 0) ? "" : ((chbQuoteValues.Checked) ? UiStrings.Quote + pair.Key.Trim() + UiStrings.Quote : pair.Key.Trim()));
+                return ((pair.Value == 0) ? "" : ((chbQuoteValues.Checked) ? UiStrings.QuotationMark + pair.Key.Trim() + UiStrings.QuotationMark : pair.Key.Trim()));
             }
         }
         catch (Exception ex)
@@ -762,7 +762,7 @@ public class SelectionForm : Form
                     // Empty entries are skipped; the others are trimmed and wrapped in the
                     // sub-menu prefix and suffix when the prefix box is checked.
                     if (string.IsNullOrEmpty(item.ToString()) == false)
-                        menus.Add((chbQuoteValues.Checked) ? UiStrings.Quote + item.ToString().Trim() + UiStrings.Quote : item.ToString().Trim());
+                        menus.Add((chbQuoteValues.Checked) ? UiStrings.QuotationMark + item.ToString().Trim() + UiStrings.QuotationMark : item.ToString().Trim());
                 }
 
                 return menus;
@@ -786,7 +786,7 @@ public class SelectionForm : Form
         {
             // Blank or whitespace-only input gives ""; otherwise the trimmed text is returned,
             // wrapped in the category prefix and suffix when the prefix box is checked.
-            return ((tbCategory.Text.Trim() != "") ? ((chbQuoteValues.Checked) ? UiStrings.Quote + tbCategory.Text.Trim() + UiStrings.Quote : tbCategory.Text.Trim()) : "");
+            return ((tbCategory.Text.Trim() != "") ? ((chbQuoteValues.Checked) ? UiStrings.QuotationMark + tbCategory.Text.Trim() + UiStrings.QuotationMark : tbCategory.Text.Trim()) : "");
         }
         catch (Exception ex)
         {

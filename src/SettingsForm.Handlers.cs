@@ -17,9 +17,9 @@ public partial class SettingsForm : Form
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(proxyTestUrlBox.Text.Trim());
             request.AllowAutoRedirect = true;
             request.UserAgent = UiStrings.ProxyTestUserAgent;
-            WebProxy proxy = new WebProxy(((proxyType.Contains(UiStrings.Socks4Type)) ? UiStrings.Socks4Scheme :
-                                     (proxyType.Contains(UiStrings.Socks5Type)) ? UiStrings.Socks5Scheme :
-                                     (proxyType.Contains(UiStrings.HttpsType)) ? UiStrings.HttpsScheme :
+            WebProxy proxy = new WebProxy(((proxyType.Contains(UiStrings.Socks4ProxyMarker)) ? UiStrings.Socks4Scheme :
+                                     (proxyType.Contains(UiStrings.Socks5ProxyMarker)) ? UiStrings.Socks5Scheme :
+                                     (proxyType.Contains(UiStrings.HttpsProxyMarker)) ? UiStrings.HttpsScheme :
                                      UiStrings.HttpScheme) + host + ":" + port.ToString());
             if (userName.Length > 0)
             {
@@ -699,9 +699,9 @@ public partial class SettingsForm : Form
             if (fontDialog.ShowDialog() == DialogResult.OK)
             {
                 ApplyFontRecursive(this.Controls, fontDialog.Font.Name, fontDialog.Font.Size);
-                CrawlerForm.WriteIniValue(UiStrings.FontIniSection, UiStrings.FontNameIniKey, fontDialog.Font.Name, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
-                CrawlerForm.WriteIniValue(UiStrings.FontIniSection, UiStrings.FontSizeIniKey, fontDialog.Font.Size.ToString(), CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
-                CrawlerForm.WriteIniValue(UiStrings.FontIniSection, UiStrings.FontStyleIniKey, fontDialog.Font.Style.ToString(), CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
+                CrawlerForm.WriteIniValue(UiStrings.FontSection, UiStrings.FontNameKey, fontDialog.Font.Name, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
+                CrawlerForm.WriteIniValue(UiStrings.FontSection, UiStrings.FontSizeKey, fontDialog.Font.Size.ToString(), CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
+                CrawlerForm.WriteIniValue(UiStrings.FontSection, UiStrings.FontStyleKey, fontDialog.Font.Style.ToString(), CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
                 ResizeEntryColumnsSafely();
             }
         }
@@ -740,10 +740,10 @@ public partial class SettingsForm : Form
     {
         try
         {
-            string fontName = CrawlerForm.ReadIniValue(UiStrings.FontIniSection, UiStrings.FontNameIniKey, "", 200, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
+            string fontName = CrawlerForm.ReadIniValue(UiStrings.FontSection, UiStrings.FontNameKey, "", 200, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
             if (fontName != "")
             {
-                var fontSize = CrawlerForm.ReadIniValue(UiStrings.FontIniSection, UiStrings.FontSizeIniKey, "8", 100, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
+                var fontSize = CrawlerForm.ReadIniValue(UiStrings.FontSection, UiStrings.FontSizeKey, "8", 100, CrawlerForm.GetSharedPath(UiStrings.FontIniFile));
                 ApplyFontRecursive(this.Controls, fontName, float.Parse(fontSize, System.Globalization.CultureInfo.InvariantCulture.NumberFormat));
             }
             BringInputsToFront(this.Controls);

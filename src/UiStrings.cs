@@ -22,7 +22,7 @@ public static class UiStrings
 	// The file OnItemChecked writes the ticks to (GetSharedPath("s")).
 	public const string ProfileTicksFile = "s";
 	public const string ProfileEnabledValue = "Yes";
-	public const string UnexpectedError = "Sorry, an unexpected error occurred. Please contact support.\r\n";
+	public const string UnexpectedErrorMessage = "Sorry, an unexpected error occurred. Please contact support.\r\n";
 	public const string NewLine = "\r\n";
 	public const string RunAsAdminPrompt = "This program needs administrator rights for this task.";
 	public const string ClearListTitle = "Do you want to clear the list?";
@@ -62,7 +62,7 @@ public static class UiStrings
 	public const string ClientExtensionKey = "Client";
 	public const string ClientExtensionValue = "BrowserForm";
 	public const string VersionExtensionKey = "Version";
-	public const string VersionExtensionValue = "1.0";
+	public const string ProgramVersion = "1.0";
 	public const string ErrorCode1032 = "Error Code: 1032  ";
 	public const string InnerError = "  Inner Error: ";
 	public const string InvalidUrlPrefix = "The address \"";
@@ -79,7 +79,6 @@ public static class UiStrings
 	public const string HelpUrl = "http://127.0.0.1:8080/help";
 	public const string ErrorCode1034 = "Error Code: 1034  ";
 	public const string ErrorCode1035 = "Error Code: 1035  ";
-	public const string AboutVersion = "1.0";
 	public const string ErrorCode1036 = "Error Code: 1036  ";
 	public const string StopSearchPromptPrefix = "Do you want to stop the ";
 	public const string EmailSearchName = "e-mail search";
@@ -109,7 +108,7 @@ public static class UiStrings
 	public const string Space = " ";
 	public const string AnchorXPath = "//a";
 	public const string HrefAttribute = "href";
-	public const string MarkupTagPattern = "<[^>]*>";
+	public const string HtmlTagPattern = "<[^>]*>";
 	public const string HtmlCommentDotAllPattern = "(?s)<!--.*?-->";
 	public const string NonDigitOrPlusPattern = @"[^\d+]";
 
@@ -309,9 +308,9 @@ public static class UiStrings
 	public const string FontSizeKey = "FontSize";
 	public const string FontStyleKey = "FontStyle";
 	public const string FontStyleDefault = "Regular";
-	public const string RegularStyleText = "Regular";
-	public const string BoldStyleText = "Bold";
-	public const string ItalicStyleText = "Italic";
+	public const string FontStyleRegularName = "Regular";
+	public const string FontStyleBoldName = "Bold";
+	public const string FontStyleItalicName = "Italic";
 	public const string RemoveSelectedPrompt = "Click 'Yes' to remove the selected files from the list.";
 	public const string RemoveSelectedTitle = "Do you want to remove the selected file(s)?";
 	public const string RemoveSelectedTitleSimple = "Do you want to remove the selected file(s)?";
@@ -370,8 +369,6 @@ public static class UiStrings
 	public const string SetupError = "Sorry, the selection window could not be set up.";
 	public const string LayoutError = "Sorry, the selection window could not be laid out.";
 	public const string SelectionDbFile = "Selection.db";
-	public const string ConnectionStringPrefix = "Data Source=";
-	public const string ConnectionStringOptions = ";Version=3;";
 	public const string DbOpenError = "The selection database could not be opened.";
 	public const string TablesNotCreatedError = "The selection database could not be opened, so its tables were not created.";
 	public const string CreateMenusTableSql = "CREATE TABLE IF NOT EXISTS menus (id INTEGER PRIMARY KEY AUTOINCREMENT, category_id INTEGER NOT NULL, name TEXT NOT NULL)";
@@ -381,7 +378,6 @@ public static class UiStrings
 	public const string CreateDomainsTableSql = "CREATE TABLE IF NOT EXISTS domains (id INTEGER PRIMARY KEY AUTOINCREMENT, name TEXT NOT NULL)";
 	public const string CreateDomainsIndexSql = "CREATE UNIQUE INDEX IF NOT EXISTS idx_domains_name ON domains (name)";
 	public const string CreateTablesError = "Sorry, the tables of the selection database could not be created.";
-	public const string HtmlTagPattern = "<[^>]*>";
 	public const string EndOfListText = "\r\n-- end of list --\r\n";
 	public const string SaveListError = "Sorry, the list could not be saved.";
 	public const string DbNotFilledError = "The selection database could not be opened, so it was not filled.";
@@ -418,7 +414,6 @@ public static class UiStrings
 	public const string SubMenuConnectionError = "The selection database could not be opened, so no sub-menus were loaded.";
 	public const string AddSubMenuError = "Sorry, a sub-menu could not be added to the list.";
 	public const string LoadSubMenusError = "Sorry, the sub-menus could not be loaded.";
-	public const string Quote = "\"";
 	public const string ReadDomainError = "Sorry, the chosen domain could not be read.";
 	public const string ReadMenuError = "Sorry, the chosen menu could not be read.";
 	public const string ReadSubMenusError = "Sorry, the ticked sub-menus could not be read.";
@@ -463,17 +458,13 @@ public static class UiStrings
 
 	// SettingsForm.Handlers.cs
 	public const string ProxyTestUserAgent = "Mozilla/5.0 (Windows NT 10.0; Win64; x64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Safari/537.36";
-	public const string Socks4Type = "socks4";
 	public const string Socks4Scheme = "socks4://";
-	public const string Socks5Type = "socks5";
 	public const string Socks5Scheme = "socks5://";
-	public const string HttpsType = "https";
 	public const string ProxyTestAccept = "text/html, application/xhtml+xml, */*";
 	public const string ProxyErrorPrefix = "The proxy ";
 	public const string ProxyFailedText = " failed: ";
 	public const string ProxyUntestedText = " could not be tested: ";
 	public const string CheckingProxyText = "Checking proxy ";
-	public const string UnexpectedErrorMessage = "Sorry, an unexpected error occurred. Please contact support.\r\n";
 	public const string EntriesEmptyMessage = "Please enter at least one line.";
 	public const string EntriesEmptyCaption = "Nothing to add";
 	public const string LineCountMismatchMessage = "The number of lines differs from the number of items being edited.";
@@ -496,13 +487,6 @@ public static class UiStrings
 	public const string DeleteCaption = "Delete";
 	public const string EntriesFile = "Entries.ini";
 	public const string EntriesValuesKey = "values";
-	public const string FontStyleRegularName = "Regular";
-	public const string FontStyleItalicName = "Italic";
-	public const string FontStyleBoldName = "Bold";
-	public const string FontIniSection = "Font";
-	public const string FontNameIniKey = "FontName";
-	public const string FontSizeIniKey = "FontSize";
-	public const string FontStyleIniKey = "FontStyle";
 	public const string DeleteProxiesPrompt = "Do you want to delete the selected proxies?";
 	public const string DatePatternsFile = "Proxies.ini";
 	public const string EnableKey = "Enable";
