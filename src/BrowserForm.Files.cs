@@ -773,7 +773,7 @@ public partial class BrowserForm : Form, IRequestHandler
 	{
 		try
 		{
-			Process.Start(UiText.HelpPageUrl);
+			Process.Start(UiText.HelpUrl);
 		}
 		catch (Exception ex)
 		{

@@ -148,7 +148,7 @@ public partial class BrowserForm : Form, IRequestHandler
         /// </summary>
         internal string BuildSpacedUrl(ListViewItem item)
         {
-            return Row.SubItems[2].Text.Replace(UiText.QueryToken, HttpUtility.UrlEncode(Context.Owner.BuildSearchQuery(item, true))).Replace(" ", UiText.SpaceReplacement).Replace(UiText.PageToken, "0").Replace(UiText.ExtraToken, string.Empty);
+            return Row.SubItems[2].Text.Replace(UiText.QueryToken, HttpUtility.UrlEncode(Context.Owner.BuildSearchQuery(item, true))).Replace(" ", UiText.EncodedSpace).Replace(UiText.PageToken, "0").Replace(UiText.ExtraToken, string.Empty);
         }
 
         internal string BuildPagedUrl(ListViewItem item)

@@ -84,7 +84,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.VersionCheckErrorText + ex.StackTrace + UiText.VersionCheckErrorSource + ex.Source);
+			MessageBox.Show(UiText.VersionCheckErrorText + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 		return false;
 	}
@@ -495,7 +495,7 @@ public partial class BrowserForm : Form, IRequestHandler
 			}
 			SaveFileDialog fileDialog = new SaveFileDialog
 			{
-				Filter = UiText.ExportFileFilter,
+				Filter = UiText.TextFileFilter,
 				FilterIndex = 1,
 				RestoreDirectory = true
 			};

@@ -360,7 +360,7 @@ public partial class BrowserForm : Form, IRequestHandler
             #region listas de filtros negativos
             // Filter texts are normalised by a replacement and then split on carriage returns, so
             // each non-blank line becomes one entry.
-            string[] queuedParts = Regex.Replace(options.NegativeFilterText, UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r');
+            string[] queuedParts = Regex.Replace(options.NegativeFilterText, UiText.LineBreakPattern, UiText.CarriageReturn).Split('\r');
             if (phoneMustContain != null && phoneMustContain.Any()) { phoneMustContain.Clear(); }
             foreach (string line in queuedParts.Where(s => !String.IsNullOrWhiteSpace(s)))
             {
@@ -370,7 +370,7 @@ public partial class BrowserForm : Form, IRequestHandler
             #region state
             if (nameTokens != null && nameTokens.Any()) { nameTokens.Clear(); }
             //----------------
-            foreach (string line in Regex.Replace(options.StateFilter, UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r').Where(s => !String.IsNullOrWhiteSpace(s)))
+            foreach (string line in Regex.Replace(options.StateFilter, UiText.LineBreakPattern, UiText.CarriageReturn).Split('\r').Where(s => !String.IsNullOrWhiteSpace(s)))
             {
                 nameTokens.Add(line.Trim());
             }
@@ -379,7 +379,7 @@ public partial class BrowserForm : Form, IRequestHandler
             #region localidades, cities
             if (excludeTerms != null && excludeTerms.Any()) { excludeTerms.Clear(); }
             //------------------
-            foreach (string line in Regex.Replace(options.CityFilter, UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r').Where(s => !String.IsNullOrWhiteSpace(s)))
+            foreach (string line in Regex.Replace(options.CityFilter, UiText.LineBreakPattern, UiText.CarriageReturn).Split('\r').Where(s => !String.IsNullOrWhiteSpace(s)))
             {
                 excludeTerms.Add(line.Trim());
             }
@@ -388,7 +388,7 @@ public partial class BrowserForm : Form, IRequestHandler
             #region zip code, zips
             if (contextKeywords != null && contextKeywords.Any()) { contextKeywords.Clear(); }
             //------------------
-            foreach (string line in Regex.Replace(options.ZipFilter, UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r').Where(s => !String.IsNullOrWhiteSpace(s)))
+            foreach (string line in Regex.Replace(options.ZipFilter, UiText.LineBreakPattern, UiText.CarriageReturn).Split('\r').Where(s => !String.IsNullOrWhiteSpace(s)))
             {
                 contextKeywords.Add(line.Trim());
             }
@@ -418,7 +418,7 @@ public partial class BrowserForm : Form, IRequestHandler
             // environmentChecked is false; otherwise lists from the previous run stay in force.
             if (!environmentChecked && options.BlockedWordsText != null)
             {
-                string[] blockedParts = Regex.Replace(options.BlockedWordsText, UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r');
+                string[] blockedParts = Regex.Replace(options.BlockedWordsText, UiText.LineBreakPattern, UiText.CarriageReturn).Split('\r');
                 blockedWords = new List<string>();
                 foreach (string word in blockedParts.Select(s
                     => s.Trim()).Where(s
@@ -438,7 +438,7 @@ public partial class BrowserForm : Form, IRequestHandler
             }
             if (options.ForbiddenNewsText != null)
             {
-                List<string> newsParts = Regex.Replace(options.ForbiddenNewsText.ToLower(), UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r').Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
+                List<string> newsParts = Regex.Replace(options.ForbiddenNewsText.ToLower(), UiText.LineBreakPattern, UiText.CarriageReturn).Split('\r').Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
                 // An empty forbidden-news list is stored as null, not as an empty list, so readers
                 // must handle null.
                 forbiddenNews = newsParts.Any() ? newsParts : null;
@@ -450,7 +450,7 @@ public partial class BrowserForm : Form, IRequestHandler
             if (allowedWords != null && allowedWords.Any()) { allowedWords.Clear(); }
             if (options.ForbiddenDomainsText != null)
             {
-                string[] domainParts = Regex.Replace(options.ForbiddenDomainsText.ToLower(), UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r');
+                string[] domainParts = Regex.Replace(options.ForbiddenDomainsText.ToLower(), UiText.LineBreakPattern, UiText.CarriageReturn).Split('\r');
                 //--------------------
                 allowedWords = domainParts.Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
             }
@@ -511,7 +511,7 @@ public partial class BrowserForm : Form, IRequestHandler
             {
                 if (requiredTerms == null) { requiredTerms = new List<string>(); }
                 //------------
-                List<string> extraKeywords = Regex.Replace(options.ExtraKeywordsText.ToLower(), UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r').Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
+                List<string> extraKeywords = Regex.Replace(options.ExtraKeywordsText.ToLower(), UiText.LineBreakPattern, UiText.CarriageReturn).Split('\r').Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
                 //-------------
                 if (extraKeywords.Any())
                 {
@@ -525,7 +525,7 @@ public partial class BrowserForm : Form, IRequestHandler
                 }
             }
 
-            string[] rules = Regex.Replace(options.ReplacementRulesText, UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r');
+            string[] rules = Regex.Replace(options.ReplacementRulesText, UiText.LineBreakPattern, UiText.CarriageReturn).Split('\r');
             replacementKeys.Clear();
             replacementValues.Clear();
             foreach (string rule in rules.Where(s => !String.IsNullOrWhiteSpace(s)))
@@ -560,7 +560,7 @@ public partial class BrowserForm : Form, IRequestHandler
             if (options.ErrorPatternsText != null)
             {
                 removedTerms.Clear();
-                string[] errorParts = Regex.Replace(options.ErrorPatternsText.ToLower(), UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r');
+                string[] errorParts = Regex.Replace(options.ErrorPatternsText.ToLower(), UiText.LineBreakPattern, UiText.CarriageReturn).Split('\r');
                 removedTerms = errorParts.Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
             }
 
@@ -572,14 +572,14 @@ public partial class BrowserForm : Form, IRequestHandler
 
                 if (options.DotTermsText != null)
                 {
-                    List<string> dotParts = Regex.Replace(options.DotTermsText.ToLower(), UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r').Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
+                    List<string> dotParts = Regex.Replace(options.DotTermsText.ToLower(), UiText.LineBreakPattern, UiText.CarriageReturn).Split('\r').Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
                     //----
                     dotTerms = dotParts.Any() ? dotParts : null;
                 }
 
                 if (options.AtTermsText != null)
                 {
-                    List<string> atParts = Regex.Replace(options.AtTermsText.ToLower(), UiText.LineBreakPattern, UiText.LineBreakReplacement).Split('\r').Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
+                    List<string> atParts = Regex.Replace(options.AtTermsText.ToLower(), UiText.LineBreakPattern, UiText.CarriageReturn).Split('\r').Select(s => s.Trim()).Where(s => !String.IsNullOrEmpty(s)).ToList();
                     //----
                     atTerms = atParts.Any() ? atParts : null;
                 }

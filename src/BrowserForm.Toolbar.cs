@@ -250,7 +250,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
             if (sf.FilterIndex != exportFilterIndex)
             {
                 exportFilterIndex = sf.FilterIndex;
-                crawler2.WriteConfig(UiText.ExportSection, UiText.ExportFilterIndexKey, exportFilterIndex.ToString(), GetSharedFilePath(UiText.SettingsIniPath));
+                crawler2.WriteConfig(UiText.ExportIniSection, UiText.ExportFilterIndexKey, exportFilterIndex.ToString(), GetSharedFilePath(UiText.SettingsIniPath));
             }
             int jIncr = 0;
             // The xlsx branch is chosen by file extension and returns without reaching the CSV/TXT
@@ -510,7 +510,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
     {
         try
         {
-            Help.ShowHelp(this, UiText.HelpPageUrl);
+            Help.ShowHelp(this, UiText.HelpUrl);
         }
         catch (Exception)
         {
@@ -862,7 +862,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
                 // The UTF-8 flag in the config is reset to zero before offering to quit.
                 if (options.bIsWriteUTF8)
                 {
-                    WriteSetting(UiText.ExportSection, UiText.WriteUtf8Key, UiText.Zero, GetSharedFilePath(UiText.SettingsIniPath));
+                    WriteSetting(UiText.ExportIniSection, UiText.WriteUtf8Key, UiText.Zero, GetSharedFilePath(UiText.SettingsIniPath));
                     if (MessageBox.Show(UiText.SettingsResetText + Environment.NewLine + Environment.NewLine + UiText.CloseProgramQuestion, (!environmentChecked) ? UiText.CloseProgramCaption : UiText.QuitCaption, MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         this.Close();
@@ -888,7 +888,7 @@ public partial class BrowserForm : Form, CefSharp.IRequestHandler
         try
         {
             e.Item.BackColor = e.Item.Checked ? Color.PowderBlue : Color.Azure;
-            crawler2.WriteConfig(e.Item.SubItems[0].Text, UiText.VisibleKey, e.Item.Checked ? UiText.TrueText : UiText.FalseText, GetSharedFilePath(UiText.SettingsIniPath));
+            crawler2.WriteConfig(e.Item.SubItems[0].Text, UiText.SourceVisibleKey, e.Item.Checked ? UiText.TrueText : UiText.FalseText, GetSharedFilePath(UiText.SettingsIniPath));
         }
         catch (Exception x)
         {

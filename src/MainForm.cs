@@ -740,7 +740,7 @@ public partial class MainForm : Form
         try
         {
             LoadOptions(tabControl.Controls);
-            utf8Check.Checked = BrowserForm.ReadSetting(UiText.ExportSection, UiText.WriteUtf8Key, UiText.Zero, 10, BrowserForm.GetSharedFilePath(UiText.SettingsIniPath)) != UiText.Zero;
+            utf8Check.Checked = BrowserForm.ReadSetting(UiText.ExportIniSection, UiText.WriteUtf8Key, UiText.Zero, 10, BrowserForm.GetSharedFilePath(UiText.SettingsIniPath)) != UiText.Zero;
         }
         catch (Exception ex)
         {
@@ -800,7 +800,7 @@ public partial class MainForm : Form
         try
         {
             SaveOptions(tabControl.Controls);
-            BrowserForm.WriteSetting(UiText.ExportSection, UiText.WriteUtf8Key, utf8Check.Checked ? "1" : UiText.Zero, BrowserForm.GetSharedFilePath(UiText.SettingsIniPath));
+            BrowserForm.WriteSetting(UiText.ExportIniSection, UiText.WriteUtf8Key, utf8Check.Checked ? "1" : UiText.Zero, BrowserForm.GetSharedFilePath(UiText.SettingsIniPath));
             SaveProxies();
         }
         catch (Exception ex)

@@ -66,7 +66,6 @@ public static class UiText
 	public const string ErrorCode1016 = "Error Code: 1016  ";
 	public const string VersionQuery = "SELECT * FROM Win32_OperatingSystem";
 	public const string VersionPropertyName = "Version";
-	public const string VersionCheckErrorSource = "  Inner Error: ";
 	public const string VersionCheckErrorText = "Error Code: 1017  ";
 	public const string ToolTipTitle = "Help";
 	public const string AddTermsToolTip = "Add the pasted lines to the search list";
@@ -124,7 +123,6 @@ public static class UiText
 	public const string ImportedCountSuffix = " URLs loaded from the file, please wait";
 	public const string NothingToExportMessage = "The URL list is empty.";
 	public const string StartButtonText = "Start";
-	public const string ExportFileFilter = "Text File (*.txt)|*.txt|All files (*.*)|*.*";
 	public const string ExportErrorSource = "  Inner Error: ";
 	public const string ExportErrorText = "Error Code: 1025  ";
 	public const string ErrorCode1026 = "Error Code: 1026  ";
@@ -303,7 +301,6 @@ public static class UiText
 	public const string MinDigitsPatternPrefix = @"(\D*\d){";
 	public const string MinDigitsPatternSuffix = ",}";
 	public const string ExcludedTermsSeparator = @"[\r\n,;]+";
-	public const string LineBreakReplacement = "\r";
 	public const string PhonePatternPrefix = "(?:";
 	public const string PhonePatternSuffix = @")?\+?\(?\d[\d \-\.\(\)/]{5,}\d";
 	public const string SharedFileName = "Data/Shared.txt";
@@ -338,7 +335,6 @@ public static class UiText
 	public const string cInvalidSession = "Export is not available in this session.";
 	public const string cInvalidSessionCaption = "Export";
 	public const string ExportFormatsFilter = "Excel Workbook (*.xlsx)|*.xlsx|Text File (*.txt)|*.txt|CSV File (*.csv)|*.csv";
-	public const string ExportSection = "Export";
 	public const string XlsxExtension = ".xlsx";
 	public const string SavingExcelStatus = "Saving the Excel file, please wait...";
 	public const string RowNumberHeader = "No.";
@@ -350,7 +346,6 @@ public static class UiText
 	public const string ErrorCode1048 = "Error Code: 1048  ";
 	public const string ClearResultsQuestion = "Do you want to clear all results?";
 	public const string ClearResultsCaption = "Clear results";
-	public const string HelpPageUrl = "http://127.0.0.1:8080/help";
 	public const string CautionCaption = "Caution";
 	public const string HelpNotOpenedText = "The help could not be opened.";
 	public const string CSETTING = "Upgrade";
@@ -387,7 +382,6 @@ public static class UiText
 	public const string CloseProgramCaption = "Close the program";
 	public const string QuitCaption = "Quit";
 	public const string FalseText = "False";
-	public const string VisibleKey = "Visible";
 	public const string ErrorCode1050 = "Error Code: 1050  ";
 	public const string ErrorCode1051 = "Error Code: 1051  ";
 
@@ -447,7 +441,6 @@ public static class UiText
 	public const string QueryToken = "{query}";
 	public const string OptionToken = "{option}";
 	public const string OptionAllValue = "all";
-	public const string SpaceReplacement = "%20";
 	public const string SearchButtonText = "Search";
 	public const string VerifyingEmailLabel = "Checking e-mail: ";
 	public const string CheckedCountLabel = "Checked: ";
