@@ -84,7 +84,7 @@ public partial class BrowserForm : Form, IRequestHandler
 		}
 		catch (Exception ex)
 		{
-			MessageBox.Show(UiText.VersionCheckErrorText + ex.StackTrace + UiText.InnerError + ex.Source);
+			MessageBox.Show(UiText.ErrorCode1017 + ex.StackTrace + UiText.InnerError + ex.Source);
 		}
 		return false;
 	}

@@ -66,7 +66,7 @@ public static class UiText
 	public const string ErrorCode1016 = "Error Code: 1016  ";
 	public const string VersionQuery = "SELECT * FROM Win32_OperatingSystem";
 	public const string VersionPropertyName = "Version";
-	public const string VersionCheckErrorText = "Error Code: 1017  ";
+	public const string ErrorCode1017 = "Error Code: 1017  ";
 	public const string ToolTipTitle = "Help";
 	public const string AddTermsToolTip = "Add the pasted lines to the search list";
 	public const string ImportTermsToolTip = "Load lines from a text file";
