@@ -1,12 +1,13 @@
 /*
  * Builds and runs crawls for this form. CreateCrawler turns the form controls and the options
- * object into a CrawlConfiguration, picks a crawl type of 1, 2 or 3, records it in PlainCrawlType for
- * plain crawls, and returns a PoliteWebCrawler, or null after an error. DoWork and DoWorkOnBrowser
- * then work through the crawler field rather than their crawler parameter. They register parent
- * domains, extra seed links, URL and keyword filters and event handlers, run Crawl to the end, and
- * then tear down the crawler and reset the UI. So the result of CreateCrawler must be stored in
- * that field before either method runs. AddParentDomainFromUrl and ForwardSearchEnginePage feed
- * hosts and search-engine pages into that same field while a crawl runs.
+ * object into a CrawlConfiguration, picks a crawl type of 1, 2 or 3, records it in PlainCrawlType
+ * for plain crawls, and returns a PoliteWebCrawler, or null after an error. DoWork and
+ * DoWorkOnBrowser then work through the crawler field rather than their crawler parameter. They
+ * register parent domains, extra seed links, URL and keyword filters and event handlers, run Crawl
+ * to the end, and then tear down the crawler and reset the UI. So the result of CreateCrawler must
+ * be stored in that field before either method runs. AddParentDomainFromUrl and
+ * ForwardSearchEnginePage feed hosts and search-engine pages into that same field while a crawl
+ * runs.
  */
 using System;
 using System.Collections.Generic;
@@ -52,8 +53,9 @@ public partial class CrawlerForm : Form
             }
 
             // Type 2 stays in effect in plain mode when neither radio below is checked, and in
-            // browser mode when searchEnginesCheck is unchecked. For example, plain mode with givenUrlOnlyRadio
-            // checked gives 3, and browser mode with searchEnginesCheck checked gives 1.
+            // browser mode when searchEnginesCheck is unchecked. For example, plain mode with
+            // givenUrlOnlyRadio checked gives 3, and browser mode with searchEnginesCheck checked
+            // gives 1.
             int crawlerType = 2;
 
             if (bChromeBrowsers == false)
@@ -151,8 +153,8 @@ public partial class CrawlerForm : Form
             }
             else
             {
-                // Browser mode with searchEnginesCheck checked mirrors plain type 1: external pages are
-                // fetched, but not their links.
+                // Browser mode with searchEnginesCheck checked mirrors plain type 1: external pages
+                // are fetched, but not their links.
                 crawlConfiguration.IsExternalPageCrawlingEnabled = true;
                 crawlConfiguration.IsExternalPageLinksCrawlingEnabled = false;
                 crawlConfiguration.MaxCrawlDepth = Convert.ToInt32(depthBox.SelectedItem);

@@ -50,7 +50,7 @@ public partial class CrawlerForm : Form
 			}
 			if (RemovedTerms.Count > 0)
 			{
-				cleanedText = RemovedTerms.Aggregate(cleanedText, DelegateCache.FilterPredicates.ApplyLine);
+				cleanedText = RemovedTerms.Aggregate(cleanedText, DelegateCache.FilterPredicates.RemoveTerm);
 			}
 			content = HttpUtility.HtmlDecode(cleanedText).Replace(UiStrings.ZeroWidthSpace, "");
 			// RemoveStylesAndScripts runs only when PhoneRemoveCss or PhoneRemoveScripts is set, and
@@ -121,14 +121,14 @@ public partial class CrawlerForm : Form
 										separator = ' ';
 									}
 									// Halves are kept only if they contain no ExcludedWords entry
-									// and match DatePattern.
+									// and match MinDigitsPattern.
 									using (IEnumerator<string> enumerator = (from splitPhone in (from splitPhone in candidate.Text.Split(separator)
 									where ExcludedWords == null || !ExcludedWords.Any(new WordMatcher
 									{
 										Text = splitPhone
 									}.ContainsWord)
 									select splitPhone)
-									where Regex.Match(splitPhone, DatePattern).Success
+									where Regex.Match(splitPhone, MinDigitsPattern).Success
 									select splitPhone).GetEnumerator())
 										while (enumerator.MoveNext())
 										{
@@ -153,7 +153,7 @@ public partial class CrawlerForm : Form
 													// IsValidCandidate runs only when at least one of
 													// the three word lists is non-empty. It can rewrite
 													// the strippedValue and set matched through its ref parameters.
-													if (!(SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) && !IsValidCandidate(candidate.Text, ref strippedValue, ref matched))
+													if (!(MobilePrefixes.Count <= 0 && LandlinePrefixes.Count <= 0 && NumberPrefixes.Count <= 0) && !IsValidCandidate(candidate.Text, ref strippedValue, ref matched))
 													{
 														continue;
 													}
@@ -168,16 +168,16 @@ public partial class CrawlerForm : Form
 											}
 										}
 								}
-								else if (Regex.Match(pieces[j].Groups[0].Value, DatePattern).Success && (!options.TickedDatePatterns.Any() || !IsDateLike(pieces[j].Groups[0].Value)))
+								else if (Regex.Match(pieces[j].Groups[0].Value, MinDigitsPattern).Success && (!options.TickedDatePatterns.Any() || !IsDateLike(pieces[j].Groups[0].Value)))
 								{
-									// In-range pieces pass the same URL, word-list and shadow
+									// In-range pieces pass the same term, word-list and shadow
 									// checks, then are added whole.
 									if (RequiredNumberTerms.Count > 0 && !Regex.Match(candidate.Text, UiStrings.LeadingPlusPattern).Success && !RequiredNumberTerms.Any(candidate.ContainsRequiredTermWhole))
 									{
 										continue;
 									}
 									string strippedValue = Regex.Replace(candidate.Text.Trim(), UiStrings.NonDialCharPattern, "");
-									if ((!(SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0) && !IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) || (options.RequireFilterWord && !matched))
+									if ((!(MobilePrefixes.Count <= 0 && LandlinePrefixes.Count <= 0 && NumberPrefixes.Count <= 0) && !IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) || (options.RequireFilterWord && !matched))
 									{
 										continue;
 									}
@@ -187,15 +187,15 @@ public partial class CrawlerForm : Form
 						}
 						else if (ExcludedWords == null || !ExcludedWords.Any(scan.ContainsMatch))
 						{
-							// Numbers of up to 15 digits need no ExcludedWords hit, a DatePattern
-							// match, no IsDateLike veto while TickedDatePatterns is non-empty, and a URL
-							// check when RequiredNumberTerms is set.
-							if (Regex.Match(scan.Matches[scan.Index].Groups[0].Value, DatePattern).Success
+							// Numbers of up to 15 digits need no ExcludedWords hit, a
+							// MinDigitsPattern match, no IsDateLike veto while TickedDatePatterns
+							// is non-empty, and a term check when RequiredNumberTerms is set.
+							if (Regex.Match(scan.Matches[scan.Index].Groups[0].Value, MinDigitsPattern).Success
 								&& (!options.TickedDatePatterns.Any() || !IsDateLike(scan.Matches[scan.Index].Groups[0].Value))
 								&& (RequiredNumberTerms.Count <= 0 || Regex.Match(candidate.Text, UiStrings.LeadingPlusPattern).Success || RequiredNumberTerms.Any(candidate.ContainsRequiredTerm)))
 							{
 								string strippedValue = Regex.Replace(candidate.Text.Trim(), UiStrings.NonDialCharPattern, "");
-								if ((SecondKindPrefixes.Count <= 0 && FirstKindPrefixes.Count <= 0 && NumberPrefixes.Count <= 0 || IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) && (!options.RequireFilterWord || matched))
+								if ((MobilePrefixes.Count <= 0 && LandlinePrefixes.Count <= 0 && NumberPrefixes.Count <= 0 || IsValidCandidate(candidate.Text, ref strippedValue, ref matched)) && (!options.RequireFilterWord || matched))
 								{
 									AddResult(9, Regex.Replace(candidate.Text.Trim(), UiStrings.NonPhoneCharPattern, ""), strippedValue, source, pageUrl, false);
 								}

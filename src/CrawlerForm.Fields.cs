@@ -37,9 +37,9 @@ public partial class CrawlerForm : Form
 	private List<CrawlJob> CrawlJobs = new List<CrawlJob>();
 	private List<string> ExcludedMailTerms;
 	private List<string> RequiredNumberTerms = new List<string>();
-	private List<string> SecondKindPrefixes = new List<string>();
+	private List<string> MobilePrefixes = new List<string>();
 	private List<string> RequiredMailTerms;
-	private List<string> FirstKindPrefixes = new List<string>();
+	private List<string> LandlinePrefixes = new List<string>();
 	private List<string> ExcludedWords;
 	private List<string> NumberPrefixes = new List<string>();
 	private List<string> RemovedTerms = new List<string>();
@@ -48,7 +48,7 @@ public partial class CrawlerForm : Form
 	private List<string> AtTerms;
 	private List<string> DotTerms;
 	private List<string> KeywordColumnTerms;
-	private List<string> RegexFilters;
+	private List<string> PatternFilterTerms;
 	private List<string> RequiredPageTerms;
 	private List<string> replacementKeys = new List<string>();
 	private List<string> ReplacementValues = new List<string>();
@@ -63,7 +63,7 @@ public partial class CrawlerForm : Form
 	private ConcurrentQueue<PendingLink> pendingMailLinks = new ConcurrentQueue<PendingLink>();
 	private Regex NumberRegex = new Regex(@"\+?\(?\d[\d\s\-\.\(\)]{5,}\d");
 	private Regex mailAddressRegex = new Regex(@"([a-zA-Z0-9_\-\.]{1,50})@([a-zA-Z0-9_\-\.]{1,100})\.([a-zA-Z]{2,5})");
-	private string DatePattern = "";
+	private string MinDigitsPattern = "";
 	private int minDigitCount;
 	private int maxDigitCount;
 	private int MatchMode;
@@ -106,8 +106,8 @@ public partial class CrawlerForm : Form
 	private bool stopStarted;
 	private bool StopRequested;
 	private bool CaptchaAppeared;
-	private bool HasZeroFirstKindPrefix;
-	private bool HasZeroSecondKindPrefix;
+	private bool HasZeroLandlinePrefix;
+	private bool HasZeroMobilePrefix;
 	private StreamWriter LogWriter;
 	private StreamWriter resultsWriter;
 	private Stopwatch elapsedTimer = new Stopwatch();

@@ -183,12 +183,12 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// Whether the number, once a filter word is taken off, begins with one of the blocked words
-	/// (the second kind of number in IsValidPhoneLength).
+	/// Whether the number, once a number prefix is taken off, begins with one of the mobile
+	/// prefixes (the mobile kind of number in IsValidPhoneLength).
 	/// </summary>
-	private bool HasPrefix(string value)
+	private bool HasMobilePrefix(string value)
 	{
-		return SecondKindPrefixes.Any(value.StartsWith);
+		return MobilePrefixes.Any(value.StartsWith);
 	}
 
 	// A keyword row suits a source when the column that source's search needs is filled: the
@@ -254,9 +254,9 @@ public partial class CrawlerForm : Form
 	}
 
 	/// <summary>
-	/// Drains pendingMailLinks while the crawl runs and until it is empty: an address whose mail domain
-	/// is known to resolve, or resolves now, becomes a result (kind 0); a domain that failed before
-	/// is not looked up again. The network is asked again on every hundredth lookup.
+	/// Drains pendingMailLinks while the crawl runs and until it is empty: an address whose mail
+	/// domain is known to resolve, or resolves now, becomes a result (kind 0); a domain that failed
+	/// before is not looked up again. The network is asked again on every hundredth lookup.
 	/// </summary>
 	private void ResolvePendingMailLinks()
 	{

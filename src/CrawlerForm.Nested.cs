@@ -183,7 +183,7 @@ public partial class CrawlerForm : Form
 		}
 	}
 
-	private sealed class ControlStopper
+	private sealed class ControlEnablerOnStop
 	{
 		public Control Target;
 
@@ -193,7 +193,7 @@ public partial class CrawlerForm : Form
 		}
 	}
 
-	private sealed class ControlSuspender
+	private sealed class ControlEnablerOnPause
 	{
 		public Control Target;
 
@@ -588,9 +588,9 @@ public partial class CrawlerForm : Form
 	{
 		internal static class FilterPredicates
 		{
-			internal static readonly Func<string, string> NormalizeRegexFilter = line => line.Trim();
+			internal static readonly Func<string, string> NormalizePatternFilterTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepRegexFilter = line => line.Length > 0 && line.IndexOf(UiStrings.RegexSeparator) > 0;
+			internal static readonly Func<string, bool> KeepPatternFilterTerm = line => line.Length > 0 && line.IndexOf(UiStrings.RegexSeparator) > 0;
 
 			internal static readonly Func<string, string> NormalizeExcludedWord = word => word.Trim();
 
@@ -600,9 +600,9 @@ public partial class CrawlerForm : Form
 
 			internal static readonly Func<string, bool> KeepNumberPrefix = line => line.Trim().Length > 1;
 
-			internal static readonly Func<string, bool> KeepFirstKindPrefix = line => line.Trim().Length > 1;
+			internal static readonly Func<string, bool> KeepLandlinePrefix = line => line.Trim().Length > 1;
 
-			internal static readonly Func<string, bool> KeepSecondKindPrefix = line => line.Trim().Length > 1;
+			internal static readonly Func<string, bool> KeepMobilePrefix = line => line.Trim().Length > 1;
 
 			internal static readonly Func<string, string> NormalizeExcludedMailTerm = line => line.Trim();
 
@@ -642,9 +642,7 @@ public partial class CrawlerForm : Form
 
 			internal static readonly Func<string, bool> KeepExcludeLine = line => line.Length > 0;
 
-			internal static readonly Func<string, string, string> ApplyLine = (current, header) => current.Replace(header, "");
-
-			internal static readonly Func<string, string, string> RemoveTerm = (current, header) => current.Replace(header, "");
+			internal static readonly Func<string, string, string> RemoveTerm = (current, term) => current.Replace(term, "");
 
 			/// <summary>
 			/// Hidden inputs that carry a value.

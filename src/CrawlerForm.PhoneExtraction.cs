@@ -19,8 +19,9 @@ public partial class CrawlerForm : Form
 {
 	/// <summary>
 	/// Returns whether a candidate passes the word rules. The ref value receives the text left
-	/// after the first matching filter word is removed. The ref matched is set only when
-	/// NumberPrefixes is non-empty, to whether any filter word matched. Any exception yields false.
+	/// after the first matching number prefix is removed. The ref matched is set only when
+	/// NumberPrefixes is non-empty, to whether any number prefix matched. Any exception yields
+	/// false.
 	/// </summary>
 	private bool IsValidCandidate(string candidate, ref string value, ref bool matched)
 	{
@@ -51,7 +52,7 @@ public partial class CrawlerForm : Form
 			}
 			if (this.NumberPrefixes.Count > 0)
 			{
-				// A leading plus survives only if the raw candidate starts with some filter word
+				// A leading plus survives only if the raw candidate starts with some number prefix
 				// and holds exactly one plus.
 				if (candidate.StartsWith("+") && (!this.NumberPrefixes.Any((string item) => candidate.StartsWith(item)) || candidate.Count((char ch) => ch == '+') > 1))
 				{
@@ -98,7 +99,7 @@ public partial class CrawlerForm : Form
 								case 0:
 									if (cleaned.StartsWith(prefix))
 									{
-										// In mode 0, filter word "00" and text "0012345" leave
+										// In mode 0, number prefix "00" and text "0012345" leave
 										// "12345" in both text and value.
 										value = (cleaned = cleaned.Remove(0, prefix.Length).Trim());
 										prefixStripped = true;
@@ -119,7 +120,7 @@ public partial class CrawlerForm : Form
 									}
 									break;
 								}
-								// Only the first matching filter word is removed.
+								// Only the first matching number prefix is removed.
 								if (prefixStripped)
 								{
 									break;
@@ -131,12 +132,12 @@ public partial class CrawlerForm : Form
 							return false;
 						}
 					}
-					return this.IsValidPhoneLength(cleaned, this.HasPrefix(value), prefixStripped);
+					return this.IsValidPhoneLength(cleaned, this.HasMobilePrefix(value), prefixStripped);
 				}
 			}
-			// Otherwise the same strip is applied and control falls through to the excluded and
-			// blocked checks. With NumberPrefixes empty, prefixMatched stays true but nothing is
-			// removed.
+			// Otherwise the same strip is applied and control falls through to the landline and
+			// mobile prefix checks. With NumberPrefixes empty, prefixMatched stays true but
+			// nothing is removed.
 			if (prefixMatched)
 			{
 				try
@@ -179,31 +180,31 @@ public partial class CrawlerForm : Form
 					return false;
 				}
 			}
-			// With both flags set, text matching a FirstKindPrefixes entry goes to
-			// IsValidPhoneLength(false, false), else text matching SecondKindPrefixes goes to
+			// With both flags set, text matching a LandlinePrefixes entry goes to
+			// IsValidPhoneLength(false, false), else text matching MobilePrefixes goes to
 			// IsValidPhoneLength(true, false). If neither matches, the next two branches fail
 			// their flag tests and the method ends at false.
-			if ((this.SecondKindPrefixes.Count > 0 || this.FirstKindPrefixes.Count > 0) && this.options.ExtractMobiles && this.options.ExtractLandlines)
+			if ((this.MobilePrefixes.Count > 0 || this.LandlinePrefixes.Count > 0) && this.options.ExtractMobiles && this.options.ExtractLandlines)
 			{
 				prefixMatched = true;
-				if (this.FirstKindPrefixes.Count > 0)
+				if (this.LandlinePrefixes.Count > 0)
 				{
 					switch (this.MatchMode)
 					{
 					case 0:
-						if (!this.FirstKindPrefixes.Any((string item) => cleaned.StartsWith(item)))
+						if (!this.LandlinePrefixes.Any((string item) => cleaned.StartsWith(item)))
 						{
 							prefixMatched = false;
 						}
 						break;
 					case 1:
-						if (!this.FirstKindPrefixes.Any((string item) => cleaned.EndsWith(item)))
+						if (!this.LandlinePrefixes.Any((string item) => cleaned.EndsWith(item)))
 						{
 							prefixMatched = false;
 						}
 						break;
 					case 2:
-						if (!this.FirstKindPrefixes.Any((string item) => cleaned.Contains(item)))
+						if (!this.LandlinePrefixes.Any((string item) => cleaned.Contains(item)))
 						{
 							prefixMatched = false;
 						}
@@ -215,24 +216,24 @@ public partial class CrawlerForm : Form
 					}
 				}
 				prefixMatched = true;
-				if (this.SecondKindPrefixes.Count > 0)
+				if (this.MobilePrefixes.Count > 0)
 				{
 					switch (this.MatchMode)
 					{
 					case 0:
-						if (!this.SecondKindPrefixes.Any((string item) => cleaned.StartsWith(item)))
+						if (!this.MobilePrefixes.Any((string item) => cleaned.StartsWith(item)))
 						{
 							prefixMatched = false;
 						}
 						break;
 					case 1:
-						if (!this.SecondKindPrefixes.Any((string item) => cleaned.EndsWith(item)))
+						if (!this.MobilePrefixes.Any((string item) => cleaned.EndsWith(item)))
 						{
 							prefixMatched = false;
 						}
 						break;
 					case 2:
-						if (!this.SecondKindPrefixes.Any((string item) => cleaned.Contains(item)))
+						if (!this.MobilePrefixes.Any((string item) => cleaned.Contains(item)))
 						{
 							prefixMatched = false;
 						}
@@ -244,26 +245,26 @@ public partial class CrawlerForm : Form
 					}
 				}
 			}
-			// With ExtractLandlines alone, text must match a FirstKindPrefixes entry to reach
+			// With ExtractLandlines alone, text must match a LandlinePrefixes entry to reach
 			// IsValidPhoneLength.
-			if (!this.options.ExtractMobiles && this.options.ExtractLandlines && this.FirstKindPrefixes.Count > 0)
+			if (!this.options.ExtractMobiles && this.options.ExtractLandlines && this.LandlinePrefixes.Count > 0)
 			{
 				switch (this.MatchMode)
 				{
 				case 0:
-					if (!this.FirstKindPrefixes.Any((string item) => cleaned.StartsWith(item)))
+					if (!this.LandlinePrefixes.Any((string item) => cleaned.StartsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 1:
-					if (!this.FirstKindPrefixes.Any((string item) => cleaned.EndsWith(item)))
+					if (!this.LandlinePrefixes.Any((string item) => cleaned.EndsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 2:
-					if (!this.FirstKindPrefixes.Any((string item) => cleaned.Contains(item)))
+					if (!this.LandlinePrefixes.Any((string item) => cleaned.Contains(item)))
 					{
 						return false;
 					}
@@ -271,26 +272,26 @@ public partial class CrawlerForm : Form
 				}
 				return this.IsValidPhoneLength(cleaned, false, false);
 			}
-			// With ExtractMobiles alone, text must match a SecondKindPrefixes entry; the second argument
-			// true marks that route.
-			if (this.options.ExtractMobiles && !this.options.ExtractLandlines && this.SecondKindPrefixes.Count > 0)
+			// With ExtractMobiles alone, text must match a MobilePrefixes entry; the second
+			// argument true marks that route.
+			if (this.options.ExtractMobiles && !this.options.ExtractLandlines && this.MobilePrefixes.Count > 0)
 			{
 				switch (this.MatchMode)
 				{
 				case 0:
-					if (!this.SecondKindPrefixes.Any((string item) => cleaned.StartsWith(item)))
+					if (!this.MobilePrefixes.Any((string item) => cleaned.StartsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 1:
-					if (!this.SecondKindPrefixes.Any((string item) => cleaned.EndsWith(item)))
+					if (!this.MobilePrefixes.Any((string item) => cleaned.EndsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 2:
-					if (!this.SecondKindPrefixes.Any((string item) => cleaned.Contains(item)))
+					if (!this.MobilePrefixes.Any((string item) => cleaned.Contains(item)))
 					{
 						return false;
 					}
@@ -574,9 +575,9 @@ public partial class CrawlerForm : Form
 						{
 							continue;
 						}
-						// A piece must match DatePattern to go on, yet one that IsDateLike
+						// A piece must match MinDigitsPattern to go on, yet one that IsDateLike
 						// recognises through TickedDatePatterns is dropped.
-						if (!Regex.Match(pieces[i].Groups[0].Value, this.DatePattern).Success)
+						if (!Regex.Match(pieces[i].Groups[0].Value, this.MinDigitsPattern).Success)
 						{
 							continue;
 						}
@@ -594,7 +595,7 @@ public partial class CrawlerForm : Form
 						// IsValidCandidate is consulted only when some word list is non-empty.
 						// With RequireFilterWord on, a filter word must also have matched. strippedValue
 						// is what IsValidCandidate left after stripping.
-						if ((this.SecondKindPrefixes.Count <= 0 && this.FirstKindPrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref strippedValue, ref prefixMatched))
+						if ((this.MobilePrefixes.Count <= 0 && this.LandlinePrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref strippedValue, ref prefixMatched))
 						{
 							if (!this.options.RequireFilterWord || (this.options.RequireFilterWord && prefixMatched))
 							{
@@ -611,14 +612,14 @@ public partial class CrawlerForm : Form
 					{
 						continue;
 					}
-					if (Regex.Match(matches[index].Groups[0].Value, this.DatePattern).Success)
+					if (Regex.Match(matches[index].Groups[0].Value, this.MinDigitsPattern).Success)
 					{
 						if (!this.options.TickedDatePatterns.Any<string>() || !this.IsDateLike(matches[index].Groups[0].Value))
 						{
 							if (this.RequiredNumberTerms.Count <= 0 || Regex.Match(number, UiStrings.LeadingPlusPattern).Success || this.RequiredNumberTerms.Any((string item) => number.Contains(item)))
 							{
 								string strippedValue = Regex.Replace(number.Trim(), UiStrings.NonDialCharPattern, "");
-								if ((this.SecondKindPrefixes.Count <= 0 && this.FirstKindPrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref strippedValue, ref prefixMatched))
+								if ((this.MobilePrefixes.Count <= 0 && this.LandlinePrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref strippedValue, ref prefixMatched))
 								{
 									if (!this.options.RequireFilterWord || (this.options.RequireFilterWord && prefixMatched))
 									{

@@ -71,7 +71,7 @@ public partial class CrawlerForm : Form
             // earlier run's filters from carrying over when the checkbox is now off.
             StopRequested = false;
             IsFinished = false;
-            RegexFilters = null;
+            PatternFilterTerms = null;
             KeywordColumnTerms = null;
             if (isSearch)
             {
@@ -88,7 +88,7 @@ public partial class CrawlerForm : Form
                         // by the replace before splitting on '\r'. Each line is then normalized,
                         // and only lines the predicate accepts are kept.
                         string[] lines = Regex.Replace(input.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
-                        RegexFilters = lines.Select(DelegateCache.FilterPredicates.NormalizeRegexFilter).Where(DelegateCache.FilterPredicates.KeepRegexFilter).ToList();
+                        PatternFilterTerms = lines.Select(DelegateCache.FilterPredicates.NormalizePatternFilterTerm).Where(DelegateCache.FilterPredicates.KeepPatternFilterTerm).ToList();
                     }
                 }
                 // An empty list is stored as null, so after this step each of these lists is
@@ -97,9 +97,9 @@ public partial class CrawlerForm : Form
                 {
                     KeywordColumnTerms = null;
                 }
-                if (RegexFilters != null && RegexFilters.Count <= 0)
+                if (PatternFilterTerms != null && PatternFilterTerms.Count <= 0)
                 {
-                    RegexFilters = null;
+                    PatternFilterTerms = null;
                 }
                 // IsSearch marks a search run; later it decides whether the crawler gets the keyword
                 // list and when the search-engine URL call is made.
@@ -141,9 +141,9 @@ public partial class CrawlerForm : Form
                 return;
             }
 
-            // DatePattern embeds minDigitCount between a fixed prefix and suffix, so the pattern
+            // MinDigitsPattern embeds minDigitCount between a fixed prefix and suffix, so the pattern
             // follows that bound.
-            DatePattern = UiStrings.DatePatternPrefix + minDigitCount.ToString() + UiStrings.DatePatternSuffix;
+            MinDigitsPattern = UiStrings.DatePatternPrefix + minDigitCount.ToString() + UiStrings.DatePatternSuffix;
             if (!ProgressPanel.Visible)
             {
                 ShowProgressPanel(true);
@@ -178,47 +178,47 @@ public partial class CrawlerForm : Form
             {
                 NumberPrefixes.Clear();
             }
-            // FilterWordsText, ExcludedTermsText and BlockedWordsText fill NumberPrefixes, FirstKindPrefixes and SecondKindPrefixes in the
-            // same way: normalize the line breaks, split on '\r', filter, then trim each kept
-            // line.
+            // FilterWordsText, ExcludedTermsText and BlockedWordsText fill NumberPrefixes,
+            // LandlinePrefixes and MobilePrefixes in the same way: normalize the line breaks, split
+            // on '\r', filter, then trim each kept line.
             foreach (string line in Regex.Replace(options.FilterWordsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(DelegateCache.FilterPredicates.KeepNumberPrefix))
             {
                 NumberPrefixes.Add(line.Trim());
             }
 
-            if (FirstKindPrefixes != null && FirstKindPrefixes.Any())
+            if (LandlinePrefixes != null && LandlinePrefixes.Any())
             {
-                FirstKindPrefixes.Clear();
+                LandlinePrefixes.Clear();
             }
-            foreach (string line in Regex.Replace(options.ExcludedTermsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(DelegateCache.FilterPredicates.KeepFirstKindPrefix))
+            foreach (string line in Regex.Replace(options.ExcludedTermsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(DelegateCache.FilterPredicates.KeepLandlinePrefix))
             {
-                FirstKindPrefixes.Add(line.Trim());
+                LandlinePrefixes.Add(line.Trim());
             }
 
-            if (SecondKindPrefixes != null && SecondKindPrefixes.Any())
+            if (MobilePrefixes != null && MobilePrefixes.Any())
             {
-                SecondKindPrefixes.Clear();
+                MobilePrefixes.Clear();
             }
-            foreach (string line in Regex.Replace(options.BlockedWordsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(DelegateCache.FilterPredicates.KeepSecondKindPrefix))
+            foreach (string line in Regex.Replace(options.BlockedWordsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(DelegateCache.FilterPredicates.KeepMobilePrefix))
             {
-                SecondKindPrefixes.Add(line.Trim());
+                MobilePrefixes.Add(line.Trim());
             }
 
             // A single blocked word or excluded term starting with "0" is enough to set the
             // matching flag, so each loop stops at its first hit.
-            foreach (string word in SecondKindPrefixes)
+            foreach (string word in MobilePrefixes)
             {
                 if (word.StartsWith("0"))
                 {
-                    HasZeroSecondKindPrefix = true;
+                    HasZeroMobilePrefix = true;
                     break;
                 }
             }
-            foreach (string term in FirstKindPrefixes)
+            foreach (string term in LandlinePrefixes)
             {
                 if (term.StartsWith("0"))
                 {
-                    HasZeroFirstKindPrefix = true;
+                    HasZeroLandlinePrefix = true;
                     break;
                 }
             }

@@ -246,7 +246,8 @@ public partial class CrawlerForm : Form
     /// <summary>
     /// Final stage of a toolbar stop. Progress is saved once, guarded by IsFinished, before
     /// crawlThread is aborted. The panel is hidden, the counters and timer are reset, and each tab
-    /// control is handed to a ControlStopper whose EnableTarget runs on that control's thread.
+    /// control is handed to a ControlEnablerOnStop whose EnableTarget runs on that control's
+    /// thread.
     /// </summary>
     private void CompleteStop()
     {
@@ -266,9 +267,9 @@ public partial class CrawlerForm : Form
             IsRunning = false;
             foreach (Control control in mainTabs.Controls)
             {
-                ControlStopper stopper = new ControlStopper();
-                stopper.Target = control;
-                stopper.Target.Invoke(new MethodInvoker(stopper.EnableTarget));
+                ControlEnablerOnStop enabler = new ControlEnablerOnStop();
+                enabler.Target = control;
+                enabler.Target.Invoke(new MethodInvoker(enabler.EnableTarget));
             }
         }
         catch
@@ -359,8 +360,8 @@ public partial class CrawlerForm : Form
             }
             try
             {
-                // With stopCrawlCalls at 0 the status label is centred in its parent. For example, a parent
-                // 800 wide and a label 200 wide gives Left = (800 − 200) / 2 = 300.
+                // With stopCrawlCalls at 0 the status label is centred in its parent. For example,
+                // a parent 800 wide and a label 200 wide gives Left = (800 − 200) / 2 = 300.
                 if (stopCrawlCalls == 0)
                 {
                     statusLabel.Invoke(new MethodInvoker(() =>
@@ -448,8 +449,8 @@ public partial class CrawlerForm : Form
     /// Thread.Suspend stops crawlThread wherever it is. The action button then gets the
     /// UiStrings.ResumeButtonText text and the resume image, and isPaused is set. OnPauseResumeClick picks its
     /// action by comparing the button text, so the text must stay in step with the thread state.
-    /// Start is disabled, each tab control goes through a ControlSuspender on its own thread, and
-    /// the toolbar is enabled while paused.
+    /// Start is disabled, each tab control goes through a ControlEnablerOnPause on its own thread,
+    /// and the toolbar is enabled while paused.
     /// </summary>
     private void PauseCrawl()
     {
@@ -462,9 +463,9 @@ public partial class CrawlerForm : Form
             pauseResumeButton.Image = Resources.resume;
             foreach (Control control in mainTabs.Controls)
             {
-                ControlSuspender suspender = new ControlSuspender();
-                suspender.Target = control;
-                suspender.Target.Invoke(new MethodInvoker(suspender.EnableTarget));
+                ControlEnablerOnPause enabler = new ControlEnablerOnPause();
+                enabler.Target = control;
+                enabler.Target.Invoke(new MethodInvoker(enabler.EnableTarget));
             }
             SetToolbarEnabled(true);
         }
@@ -906,13 +907,14 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Counts only digits and checks them against the limits in options. The MinLandlineDigits/MaxLandlineDigits
-    /// limits apply to the first kind when ExtractLandlines is set. The
-    /// MinMobileDigits/MaxMobileDigits limits apply to the second kind when ExtractMobiles is set.
-    /// extra widens the upper limit for numbers starting with "0". For example, MinLandlineDigits 9,
-    /// MaxLandlineDigits 11 and AllowExtraDigit give a leading-zero first-kind range of 10 to 12 digits.
+    /// Counts only digits and checks them against the limits in options. The
+    /// MinLandlineDigits/MaxLandlineDigits limits apply to landlines when ExtractLandlines is set.
+    /// The MinMobileDigits/MaxMobileDigits limits apply to mobiles when ExtractMobiles is set.
+    /// extra widens the upper limit for numbers starting with "0". For example, MinLandlineDigits
+    /// 9, MaxLandlineDigits 11 and AllowExtraDigit give a leading-zero landline range of 10 to 12
+    /// digits.
     /// </summary>
-    private bool IsValidPhoneLength(string number, bool isSecondKind, bool ignoreLeadingZero = false)
+    private bool IsValidPhoneLength(string number, bool isMobile, bool ignoreLeadingZero = false)
     {
         try
         {
@@ -926,65 +928,66 @@ public partial class CrawlerForm : Form
             int extra = options.AllowExtraDigit ? 1 : 0;
             if (!ignoreLeadingZero && number.StartsWith("0"))
             {
-                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits + 1 && digits <= options.MaxLandlineDigits + extra)
+                if (options.ExtractLandlines && !isMobile && digits >= options.MinLandlineDigits + 1 && digits <= options.MaxLandlineDigits + extra)
                 {
                     return true;
                 }
-                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits + 1 && digits <= options.MaxMobileDigits + extra)
+                if (options.ExtractMobiles & isMobile && digits >= options.MinMobileDigits + 1 && digits <= options.MaxMobileDigits + extra)
                 {
                     return true;
                 }
                 return false;
             }
-            // Without a leading zero, the first kind takes MinLandlineDigits to MaxLandlineDigits digits.
+            // Without a leading zero, a landline takes MinLandlineDigits to MaxLandlineDigits
+            // digits.
             if (!ignoreLeadingZero && !number.StartsWith("0"))
             {
-                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
+                if (options.ExtractLandlines && !isMobile && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
                 {
                     return true;
                 }
-                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
+                if (options.ExtractMobiles & isMobile && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
                 {
                     return true;
                 }
             }
             else if (ignoreLeadingZero && !number.StartsWith("0"))
             {
-                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
+                if (options.ExtractLandlines && !isMobile && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
                 {
                     return true;
                 }
-                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
+                if (options.ExtractMobiles & isMobile && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
                 {
                     return true;
                 }
             }
             else if (ignoreLeadingZero && number.StartsWith("0"))
             {
-                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits + extra)
+                if (options.ExtractLandlines && !isMobile && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits + extra)
                 {
                     return true;
                 }
-                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits + extra)
+                if (options.ExtractMobiles & isMobile && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits + extra)
                 {
                     return true;
                 }
             }
             else
             {
-                if (!HasZeroFirstKindPrefix && options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
+                if (!HasZeroLandlinePrefix && options.ExtractLandlines && !isMobile && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
                 {
                     return true;
                 }
-                if ((!HasZeroSecondKindPrefix && options.ExtractMobiles) & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
+                if ((!HasZeroMobilePrefix && options.ExtractMobiles) & isMobile && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
                 {
                     return true;
                 }
-                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits - 1)
+                if (options.ExtractLandlines && !isMobile && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits - 1)
                 {
                     return true;
                 }
-                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits - 1)
+                if (options.ExtractMobiles & isMobile && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits - 1)
                 {
                     return true;
                 }
@@ -1001,48 +1004,48 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            if (FirstKindPrefixes.Count > 0)
+            if (LandlinePrefixes.Count > 0)
             {
                 switch (MatchMode)
                 {
                     case 0:
-                        if (FirstKindPrefixes.Any(url.StartsWith))
+                        if (LandlinePrefixes.Any(url.StartsWith))
                         {
                             return false;
                         }
                         break;
                     case 1:
-                        if (FirstKindPrefixes.Any(url.EndsWith))
+                        if (LandlinePrefixes.Any(url.EndsWith))
                         {
                             return false;
                         }
                         break;
                     case 2:
-                        if (FirstKindPrefixes.Any(url.Contains))
+                        if (LandlinePrefixes.Any(url.Contains))
                         {
                             return false;
                         }
                         break;
                 }
             }
-            if (SecondKindPrefixes.Count > 0)
+            if (MobilePrefixes.Count > 0)
             {
                 switch (MatchMode)
                 {
                     case 0:
-                        if (SecondKindPrefixes.Any(url.StartsWith))
+                        if (MobilePrefixes.Any(url.StartsWith))
                         {
                             return true;
                         }
                         break;
                     case 1:
-                        if (SecondKindPrefixes.Any(url.EndsWith))
+                        if (MobilePrefixes.Any(url.EndsWith))
                         {
                             return true;
                         }
                         break;
                     case 2:
-                        if (SecondKindPrefixes.Any(url.Contains))
+                        if (MobilePrefixes.Any(url.Contains))
                         {
                             return true;
                         }
