@@ -15,10 +15,9 @@ using LeadProcessorLib;
 namespace LorbeRen
 {
     /// <summary>
-    /// The fields the other files use and nothing else declares, and the names under which the
-    /// page pipeline, start and export files (PagePipeline, Start, ExportAndResults) and the list
-    /// and crawl file (ListsAndCrawl) reach the fields, controls and methods that the other files
-    /// declare: one object or body under each set of names.
+    /// The fields the other files use and nothing else declares, the second names under which the
+    /// registration code reaches the lead processor, its results and the controls it hides, and
+    /// the local-files mode.
     /// </summary>
     public partial class WebLeadExtactor
     {
@@ -103,7 +102,7 @@ namespace LorbeRen
         /// Local mode (tab 2): each listed file's text goes through the same extraction as a crawled
         /// page, with the file's path as its address; then the run ends as a finished crawl does.
         /// </summary>
-        private void it()
+        private void ProcessLocalFiles()
         {
             List<string> files = new List<string>();
             lvLocalFiles.Invoke(new MethodInvoker(() => files.AddRange(lvLocalFiles.Items.Cast<ListViewItem>().Select(item => item.Text))));

@@ -703,37 +703,37 @@ namespace LorbeRen
                             if (!cdExtractedResult.TryAdd(Regex.Replace(contact, @"[^0-9]", ""), null))
                                 return;
                             break;
-                            //Deep links
+                            //Skype
                         case 2:
                             if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
-                            //Honey pot
+                            //Fax
                         case 3:
                             if (!cdExtractedResult.TryAdd(Regex.Replace(contact, @"[^0-9]", ""), null))
                                 return;
                             break;
-                            //facebook 
+                            //MSN or Hotmail e-mail
                         case 4:
                             if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
-                            //twitter
+                            //AIM
                         case 5:
                             if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
-                            //linkedin
+                            //ICQ
                         case 6:
                             if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
-                            //skype
+                            //Yahoo e-mail
                         case 7:
                             if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
-                            //others
+                            //Gmail e-mail
                         case 8:
                             if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;

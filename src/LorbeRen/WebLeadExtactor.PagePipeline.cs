@@ -535,7 +535,7 @@ namespace LorbeRen
         }
         void RunLocalFiles()
         {
-            s_app.it();
+            s_app.ProcessLocalFiles();
         }
         #endregion
         #region utils
