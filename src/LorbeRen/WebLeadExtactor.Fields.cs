@@ -44,7 +44,7 @@ namespace LorbeRen
         private int lastTabIndex;
         private int autoSavedRowCount;
         private int linkWriteCount;
-        private int ThreadCount;
+        private int workerThreadCount;
         private string lastKeywords = "";
         private List<string> requiredPhoneStarts = new List<string>();
         private List<string> countryCodes = new List<string>();

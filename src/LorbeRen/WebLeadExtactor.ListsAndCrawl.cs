@@ -361,7 +361,7 @@ namespace LorbeRen
                 // The run's rows are all in the grid once its ProcessQueuedPages workers have drained the page
                 // queue: every caller has already cleared the running flag (IsRunning(true)), so they
                 // end once the queue is empty.
-                while (ThreadCount > 0)
+                while (workerThreadCount > 0)
                     Thread.Sleep(100);
 
                 // Load  all the collected Email to settings and save to main
@@ -375,7 +375,7 @@ namespace LorbeRen
                 dataSaved = true;
 
                 IsRunning(true);
-                ThreadCount = 0;
+                workerThreadCount = 0;
 
        
 
@@ -517,7 +517,7 @@ namespace LorbeRen
             pbBusy.Invoke(new MethodInvoker(() => { pbBusy.Hide(); }));
 
             //ALL RESETS
-            ThreadCount = 0;
+            workerThreadCount = 0;
             stopwatch.Stop();
             started = false;
 

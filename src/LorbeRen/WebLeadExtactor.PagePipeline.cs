@@ -286,7 +286,7 @@ namespace LorbeRen
             }
             finally
             {
-                Interlocked.Decrement(ref ThreadCount);
+                Interlocked.Decrement(ref workerThreadCount);
             }
 
         }

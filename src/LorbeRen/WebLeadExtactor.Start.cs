@@ -414,19 +414,19 @@ namespace LorbeRen
 					threads = Convert.ToInt32(cb_TaskThreads.SelectedItem);
 				}
 				// ProcessQueuedPages workers are started as half the selected count, rounded down, with at least
-				// one. For example, 5 starts 2 threads and 1 starts 1. ThreadCount counts them
+				// one. For example, 5 starts 2 threads and 1 starts 1. workerThreadCount counts them
 				// until they end.
 				if (threads >= 2)
 				{
 					for (int j = 0; j < threads / 2; j++)
 					{
-						Interlocked.Increment(ref ThreadCount);
+						Interlocked.Increment(ref workerThreadCount);
 						new Thread(ProcessQueuedPages).Start();
 					}
 				}
 				else
 				{
-					Interlocked.Increment(ref ThreadCount);
+					Interlocked.Increment(ref workerThreadCount);
 					new Thread(ProcessQueuedPages).Start();
 				}
 			}
