@@ -48,7 +48,7 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            string configFolder = GetDataPath(UiStrings.ArchiveRoot).Replace("\\App", "");
+            string configFolder = GetDataPath(UiStrings.AppFolder).Replace("\\App", "");
             if (System.IO.File.Exists(configFolder + "\\config.xml"))
             {
                 DateTime fileDate = System.IO.File.GetLastWriteTime(configFolder + "\\config.xml");
@@ -78,13 +78,13 @@ public partial class CrawlerForm : Form
     /// <summary>
     /// Deletes .xml backups in ConfigBak whose last write time is more than one calendar month
     /// before now. A missing folder is a silent no-op, and errors are only written to the console.
-    /// The folder is resolved from UiStrings.CleanupRoot, separately from the archive step.
+    /// The folder is resolved from UiStrings.AppFolder, separately from the archive step.
     /// </summary>
     private void DeleteArchivedFiles()
     {
         try
         {
-            string configFolder = GetDataPath(UiStrings.CleanupRoot).Replace("\\App", "");
+            string configFolder = GetDataPath(UiStrings.AppFolder).Replace("\\App", "");
             if (!System.IO.Directory.Exists(configFolder + "\\ConfigBak"))
                     return;
             // AddMonths(-1) is calendar-based, so the cut-off follows the month's length rather
@@ -761,11 +761,11 @@ public partial class CrawlerForm : Form
     /// </summary>
     private void ShowAboutBox(object sender, EventArgs e)
     {
-        new AboutForm(IsSimpleMode, UiStrings.AboutInfo).ShowDialog();
+        new AboutForm(IsSimpleMode, UiStrings.AboutVersion).ShowDialog();
     }
 
     /// <summary>
-    /// After confirmation, deletes a data file when a data path exists. Only when EnableLogging2 is
+    /// After confirmation, deletes a data file when a data path exists. Only when BrowserForSearchEngines is
     /// set does it clear the saved registration and offer to close the window.
     /// </summary>
     private void OnResetClick(object sender, EventArgs e)
@@ -776,7 +776,7 @@ public partial class CrawlerForm : Form
             {
                 if ((File.Exists(GetDataPath("deg"))))
                     File.Delete(GetDataPath("deg"));
-                if (options.EnableLogging2)
+                if (options.BrowserForSearchEngines)
                 {
                     SaveRegistration("", "", "", GetSharedPath(UiStrings.ResetScope));
                     if ((MessageBox.Show("!!!!!Please restart the tool!!!!!" + Environment.NewLine + Environment.NewLine + "Close now?", IsSimpleMode ? "~~~DBG~~~" : "000000", MessageBoxButtons.YesNo) == DialogResult.Yes))
@@ -835,7 +835,7 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.InvariantCulture), e.InheritedRowStyle.Font, highlightBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
+            e.Graphics.DrawString((e.RowIndex + 1).ToString(CultureInfo.InvariantCulture), e.InheritedRowStyle.Font, rowNumberBrush, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 4);
         }
         catch (Exception)
         {

@@ -66,7 +66,7 @@ public partial class CrawlerForm : Form
 		{
 			if (Keywords != null)
 			{
-				Owner.LogTextBox.Text = string.Join(", ", Keywords);
+				Owner.statusTextBox.Text = string.Join(", ", Keywords);
 			}
 		}
 	}
@@ -81,7 +81,7 @@ public partial class CrawlerForm : Form
 		{
 			if (Keywords != null)
 			{
-				Owner.LogTextBox.Text = string.Join(", ", Keywords);
+				Owner.statusTextBox.Text = string.Join(", ", Keywords);
 			}
 		}
 	}
@@ -216,7 +216,7 @@ public partial class CrawlerForm : Form
 		{
 			Owner.statusLabel.Left = (Owner.statusLabel.Parent.Width - Owner.statusLabel.Width) / 2;
 			Owner.statusLabel.Top = (Owner.statusLabel.Parent.Height - Owner.statusLabel.Height) / 2;
-			Owner.statusLabel.Text = UiStrings.dqm;
+			Owner.statusLabel.Text = UiStrings.StoppingStatus;
 			Owner.statusLabel.Visible = true;
 			Owner.statusLabel.BringToFront();
 		}
@@ -260,7 +260,7 @@ public partial class CrawlerForm : Form
 
 		internal void ShowMessage()
 		{
-			Owner.LogTextBox.Text = Message;
+			Owner.statusTextBox.Text = Message;
 		}
 	}
 
@@ -363,22 +363,22 @@ public partial class CrawlerForm : Form
 	{
 		public string Text;
 
-		internal bool IsUrlMatch(string item)
+		internal bool ContainsRequiredTerm(string item)
 		{
 			return Text.Contains(item);
 		}
 
-		internal bool IsSplitUrlMatch(string item)
+		internal bool ContainsRequiredTermWhole(string item)
 		{
 			return Text.Contains(item);
 		}
 	}
 
-	private sealed class SplitPart2
+	private sealed class SplitPart
 	{
 		public string Text;
 
-		internal bool IsUrlMatch(string item)
+		internal bool ContainsRequiredTerm(string item)
 		{
 			return Text.Contains(item);
 		}
@@ -515,7 +515,7 @@ public partial class CrawlerForm : Form
 
 		internal void ApplyText()
 		{
-			Owner.LogTextBox.Text = Value;
+			Owner.statusTextBox.Text = Value;
 		}
 	}
 
@@ -530,7 +530,7 @@ public partial class CrawlerForm : Form
 			Owner.pagesCountLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
 		}
 
-		internal void ShowItemCount()
+		internal void ShowDomainCount()
 		{
 			Owner.domainsCountLabel.Text = Owner.domainStats.Count.ToString();
 		}
@@ -559,14 +559,14 @@ public partial class CrawlerForm : Form
 
 		public CrawlerForm Owner;
 
-		internal bool MatchesFirstSymbol(string symb)
+		internal bool ContainsDotTerm(string term)
 		{
-			return Source.Contains(symb);
+			return Source.Contains(term);
 		}
 
-		internal bool MatchesSecondSymbol(string symb)
+		internal bool ContainsAtTerm(string term)
 		{
-			return Source.Contains(symb);
+			return Source.Contains(term);
 		}
 
 		internal void UpdateRowCount()
@@ -574,7 +574,7 @@ public partial class CrawlerForm : Form
 			Owner.pagesCountLabel.Text = (Owner.resultGrid.RowCount - 1).ToString();
 		}
 
-		internal void UpdateItemCount()
+		internal void UpdateDomainCount()
 		{
 			Owner.domainsCountLabel.Text = Owner.domainStats.Count.ToString();
 		}
@@ -596,43 +596,43 @@ public partial class CrawlerForm : Form
 
 			internal static readonly Func<string, bool> KeepExcludedWord = word => word.Length > 1;
 
-			internal static readonly Func<string, bool> KeepBlockedUrl = line => line.Length > 0;
+			internal static readonly Func<string, bool> KeepRequiredNumberTerm = line => line.Length > 0;
 
-			internal static readonly Func<string, bool> KeepFilterWord = line => line.Trim().Length > 1;
+			internal static readonly Func<string, bool> KeepNumberPrefix = line => line.Trim().Length > 1;
 
-			internal static readonly Func<string, bool> KeepExcludedTerm = line => line.Trim().Length > 1;
+			internal static readonly Func<string, bool> KeepFirstKindPrefix = line => line.Trim().Length > 1;
 
-			internal static readonly Func<string, bool> KeepBlockedWord = line => line.Trim().Length > 1;
+			internal static readonly Func<string, bool> KeepSecondKindPrefix = line => line.Trim().Length > 1;
 
-			internal static readonly Func<string, string> NormalizeAllowedDomain = line => line.Trim();
+			internal static readonly Func<string, string> NormalizeExcludedMailTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepAllowedDomain = line => line.Length > 1;
+			internal static readonly Func<string, bool> KeepExcludedMailTerm = line => line.Length > 1;
 
 			internal static readonly Func<string, string> NormalizeKeywordFilter = line => line.Trim();
 
 			internal static readonly Func<string, bool> KeepKeywordFilter = line => line.Length > 0;
 
-			internal static readonly Func<string, string> NormalizeBlockedWord2 = line => line.Trim();
+			internal static readonly Func<string, string> NormalizeRequiredMailTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepBlockedWord2 = line => line.Length > 0;
+			internal static readonly Func<string, bool> KeepRequiredMailTerm = line => line.Length > 0;
 
-			internal static readonly Func<string, string> NormalizeSkipPattern = line => line.Trim();
+			internal static readonly Func<string, string> NormalizeRequiredPageTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepSkipPattern = line => line.Length > 0;
+			internal static readonly Func<string, bool> KeepRequiredPageTerm = line => line.Length > 0;
 
-			internal static readonly Func<string, bool> KeepReplaceLine = line => line.Trim().Length > 0;
+			internal static readonly Func<string, bool> KeepReplacementLine = line => line.Trim().Length > 0;
 
-			internal static readonly Func<string, string> NormalizeHeaderLine = line => line.Trim();
+			internal static readonly Func<string, string> NormalizeRemovedTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepHeaderLine = line => line.Length > 0;
+			internal static readonly Func<string, bool> KeepRemovedTerm = line => line.Length > 0;
 
-			internal static readonly Func<string, string> NormalizeRequiredTerm = line => line.Trim();
+			internal static readonly Func<string, string> NormalizeDotTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepRequiredTerm = line => line.Length > 0;
+			internal static readonly Func<string, bool> KeepDotTerm = line => line.Length > 0;
 
-			internal static readonly Func<string, string> NormalizeOptionalTerm = line => line.Trim();
+			internal static readonly Func<string, string> NormalizeAtTerm = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepOptionalTerm = line => line.Length > 0;
+			internal static readonly Func<string, bool> KeepAtTerm = line => line.Length > 0;
 
 			internal static readonly Func<string, string> NormalizeTermLine = line => line.Trim();
 
@@ -644,12 +644,12 @@ public partial class CrawlerForm : Form
 
 			internal static readonly Func<string, string, string> ApplyLine = (current, header) => current.Replace(header, "");
 
-			internal static readonly Func<string, string, string> ApplyHeaderLine = (current, header) => current.Replace(header, "");
+			internal static readonly Func<string, string, string> RemoveTerm = (current, header) => current.Replace(header, "");
 
 			/// <summary>
 			/// Hidden inputs that carry a value.
 			/// </summary>
-			internal static readonly Func<HtmlNode, bool> HasValueAttribute = node => node.GetAttributeValue(UiStrings.ᢤᙏ, "").Length > 0;
+			internal static readonly Func<HtmlNode, bool> HasValueAttribute = node => node.GetAttributeValue(UiStrings.HrefAttribute, "").Length > 0;
 		}
 	}
 }

@@ -3,8 +3,9 @@
  * optionally extracts and strips text. It then runs NumberRegex and sends each match with enough
  * digits through exclusion, date, blocked-URL and candidate checks before AddResult records it.
  * Matches with more than fifteen digits are split and each piece is checked on its own. IsDateLike
- * relies on TruncateAfterEightDigits and the PendingLines patterns, and IsValidCandidate applies
- * the word lists by MatchMode and two option flags before handing stripped text to CheckCandidate.
+ * relies on TruncateAfterEightDigits and the TickedDatePatterns patterns, and IsValidCandidate
+ * applies the word lists by MatchMode and two option flags before handing stripped text to
+ * IsValidPhoneLength.
  * IsPhoneNumber and IsNumericLike are separate shape tests.
  */
 using System;
@@ -19,7 +20,7 @@ public partial class CrawlerForm : Form
 	/// <summary>
 	/// Returns whether a candidate passes the word rules. The ref value receives the text left
 	/// after the first matching filter word is removed. The ref matched is set only when
-	/// FilterWords is non-empty, to whether any filter word matched. Any exception yields false.
+	/// NumberPrefixes is non-empty, to whether any filter word matched. Any exception yields false.
 	/// </summary>
 	private bool IsValidCandidate(string candidate, ref string value, ref bool matched)
 	{
@@ -27,99 +28,99 @@ public partial class CrawlerForm : Form
 		{
 			// All word tests below run on this cleaned text, while the digit-count and plus-sign
 			// tests read the raw candidate.
-			string text = Regex.Replace(candidate.Trim(), UiStrings.CandidateCleanPattern, "");
+			string cleaned = Regex.Replace(candidate.Trim(), UiStrings.CandidateCleanPattern, "");
 			// Text with fewer than three distinct characters, such as "1111111", is rejected.
-			if (text.Distinct<char>().Count<char>() < 3)
+			if (cleaned.Distinct<char>().Count<char>() < 3)
 			{
 				return false;
 			}
 			// A plus sign is allowed only as the first character, so "12+34" fails.
-			if (text.Contains('+') && !text.StartsWith("+"))
+			if (cleaned.Contains('+') && !cleaned.StartsWith("+"))
 			{
 				return false;
 			}
-			bool flag = true;
-			int num = candidate.Count(new Func<char, bool>(char.IsDigit));
-			// With EnableShadow on, the digit count must reach the shortest filter word's length
+			bool prefixMatched = true;
+			int digitCount = candidate.Count(new Func<char, bool>(char.IsDigit));
+			// With RequireFilterWord on, the digit count must reach the shortest filter word's length
 			// plus minDigitCount. With a shortest word of 2 and minDigitCount 7, a candidate needs
-			// 9 digits. Min throws on an empty FilterWords, and the outer catch turns that into
+			// 9 digits. Min throws on an empty NumberPrefixes, and the outer catch turns that into
 			// false.
-			if (this.options.EnableShadow && this.FilterWords.Min((string item) => item.Length) + this.minDigitCount > num)
+			if (this.options.RequireFilterWord && this.NumberPrefixes.Min((string item) => item.Length) + this.minDigitCount > digitCount)
 			{
 				return false;
 			}
-			if (this.FilterWords.Count > 0)
+			if (this.NumberPrefixes.Count > 0)
 			{
 				// A leading plus survives only if the raw candidate starts with some filter word
 				// and holds exactly one plus.
-				if (candidate.StartsWith("+") && (!this.FilterWords.Any((string item) => candidate.StartsWith(item)) || candidate.Count((char ch) => ch == '+') > 1))
+				if (candidate.StartsWith("+") && (!this.NumberPrefixes.Any((string item) => candidate.StartsWith(item)) || candidate.Count((char ch) => ch == '+') > 1))
 				{
 					return false;
 				}
 				// MatchMode 0 tests prefixes, 1 suffixes and 2 containment. Any other value leaves
-				// flag true.
+				// prefixMatched true.
 				switch (this.MatchMode)
 				{
 				case 0:
-					if (!this.FilterWords.Any((string item) => text.StartsWith(item)))
+					if (!this.NumberPrefixes.Any((string item) => cleaned.StartsWith(item)))
 					{
-						flag = false;
+						prefixMatched = false;
 					}
 					break;
 				case 1:
-					if (!this.FilterWords.Any((string item) => text.EndsWith(item)))
+					if (!this.NumberPrefixes.Any((string item) => cleaned.EndsWith(item)))
 					{
-						flag = false;
+						prefixMatched = false;
 					}
 					break;
 				case 2:
-					if (!this.FilterWords.Any((string item) => text.Contains(item)))
+					if (!this.NumberPrefixes.Any((string item) => cleaned.Contains(item)))
 					{
-						flag = false;
+						prefixMatched = false;
 					}
 					break;
 				}
-				matched = flag;
-				// When IsCancelled and CaseSensitive2 are both set, the first matching filter word
-				// is stripped and the result goes straight to CheckCandidate, bypassing the
+				matched = prefixMatched;
+				// When ExtractMobiles and ExtractLandlines are both set, the first matching filter word
+				// is stripped and the result goes straight to IsValidPhoneLength, bypassing the
 				// excluded and blocked checks below.
-				if (flag && this.options.IsCancelled && this.options.CaseSensitive2)
+				if (prefixMatched && this.options.ExtractMobiles && this.options.ExtractLandlines)
 				{
-					bool flag2 = false;
-					if (flag)
+					bool prefixStripped = false;
+					if (prefixMatched)
 					{
 						try
 						{
-							foreach (string text2 in this.FilterWords)
+							foreach (string prefix in this.NumberPrefixes)
 							{
 								switch (this.MatchMode)
 								{
 								case 0:
-									if (text.StartsWith(text2))
+									if (cleaned.StartsWith(prefix))
 									{
 										// In mode 0, filter word "00" and text "0012345" leave
 										// "12345" in both text and value.
-										value = (text = text.Remove(0, text2.Length).Trim());
-										flag2 = true;
+										value = (cleaned = cleaned.Remove(0, prefix.Length).Trim());
+										prefixStripped = true;
 									}
 									break;
 								case 1:
-									if (text.EndsWith(text2))
+									if (cleaned.EndsWith(prefix))
 									{
-										value = (text = text.Remove(text.Length - text2.Length, text2.Length).Trim());
-										flag2 = true;
+										value = (cleaned = cleaned.Remove(cleaned.Length - prefix.Length, prefix.Length).Trim());
+										prefixStripped = true;
 									}
 									break;
 								case 2:
-									if (text.Contains(text2))
+									if (cleaned.Contains(prefix))
 									{
-										value = (text = text.Replace(text2, "").Trim());
-										flag2 = true;
+										value = (cleaned = cleaned.Replace(prefix, "").Trim());
+										prefixStripped = true;
 									}
 									break;
 								}
 								// Only the first matching filter word is removed.
-								if (flag2)
+								if (prefixStripped)
 								{
 									break;
 								}
@@ -130,43 +131,44 @@ public partial class CrawlerForm : Form
 							return false;
 						}
 					}
-					return this.IsValidPhoneLength(text, this.HasPrefix(value), flag2);
+					return this.IsValidPhoneLength(cleaned, this.HasPrefix(value), prefixStripped);
 				}
 			}
 			// Otherwise the same strip is applied and control falls through to the excluded and
-			// blocked checks. With FilterWords empty, flag stays true but nothing is removed.
-			if (flag)
+			// blocked checks. With NumberPrefixes empty, prefixMatched stays true but nothing is
+			// removed.
+			if (prefixMatched)
 			{
 				try
 				{
-					bool flag3 = false;
-					foreach (string text3 in this.FilterWords)
+					bool prefixStripped = false;
+					foreach (string prefix in this.NumberPrefixes)
 					{
 						switch (this.MatchMode)
 						{
 						case 0:
-							if (text.StartsWith(text3))
+							if (cleaned.StartsWith(prefix))
 							{
-								value = (text = text.Remove(0, text3.Length).Trim());
-								flag3 = true;
+								value = (cleaned = cleaned.Remove(0, prefix.Length).Trim());
+								prefixStripped = true;
 							}
 							break;
 						case 1:
-							if (text.EndsWith(text3))
+							if (cleaned.EndsWith(prefix))
 							{
-								value = (text = text.Remove(text.Length - text3.Length, text3.Length).Trim());
-								flag3 = true;
+								value = (cleaned = cleaned.Remove(cleaned.Length - prefix.Length, prefix.Length).Trim());
+								prefixStripped = true;
 							}
 							break;
 						case 2:
-							if (text.Contains(text3))
+							if (cleaned.Contains(prefix))
 							{
-								value = (text = text.Replace(text3, "").Trim());
-								flag3 = true;
+								value = (cleaned = cleaned.Replace(prefix, "").Trim());
+								prefixStripped = true;
 							}
 							break;
 						}
-						if (flag3)
+						if (prefixStripped)
 						{
 							break;
 						}
@@ -177,124 +179,124 @@ public partial class CrawlerForm : Form
 					return false;
 				}
 			}
-			// With both flags set, text matching an ExcludedTerms entry goes to
-			// CheckCandidate(false, false), else text matching BlockedWords goes to
-			// CheckCandidate(true, false). If neither matches, the next two branches fail their
-			// flag tests and the method ends at false.
-			if ((this.BlockedWords.Count > 0 || this.ExcludedTerms.Count > 0) && this.options.IsCancelled && this.options.CaseSensitive2)
+			// With both flags set, text matching a FirstKindPrefixes entry goes to
+			// IsValidPhoneLength(false, false), else text matching SecondKindPrefixes goes to
+			// IsValidPhoneLength(true, false). If neither matches, the next two branches fail
+			// their flag tests and the method ends at false.
+			if ((this.SecondKindPrefixes.Count > 0 || this.FirstKindPrefixes.Count > 0) && this.options.ExtractMobiles && this.options.ExtractLandlines)
 			{
-				flag = true;
-				if (this.ExcludedTerms.Count > 0)
+				prefixMatched = true;
+				if (this.FirstKindPrefixes.Count > 0)
 				{
 					switch (this.MatchMode)
 					{
 					case 0:
-						if (!this.ExcludedTerms.Any((string item) => text.StartsWith(item)))
+						if (!this.FirstKindPrefixes.Any((string item) => cleaned.StartsWith(item)))
 						{
-							flag = false;
+							prefixMatched = false;
 						}
 						break;
 					case 1:
-						if (!this.ExcludedTerms.Any((string item) => text.EndsWith(item)))
+						if (!this.FirstKindPrefixes.Any((string item) => cleaned.EndsWith(item)))
 						{
-							flag = false;
+							prefixMatched = false;
 						}
 						break;
 					case 2:
-						if (!this.ExcludedTerms.Any((string item) => text.Contains(item)))
+						if (!this.FirstKindPrefixes.Any((string item) => cleaned.Contains(item)))
 						{
-							flag = false;
+							prefixMatched = false;
 						}
 						break;
 					}
-					if (flag)
+					if (prefixMatched)
 					{
-						return this.IsValidPhoneLength(text, false, false);
+						return this.IsValidPhoneLength(cleaned, false, false);
 					}
 				}
-				flag = true;
-				if (this.BlockedWords.Count > 0)
+				prefixMatched = true;
+				if (this.SecondKindPrefixes.Count > 0)
 				{
 					switch (this.MatchMode)
 					{
 					case 0:
-						if (!this.BlockedWords.Any((string item) => text.StartsWith(item)))
+						if (!this.SecondKindPrefixes.Any((string item) => cleaned.StartsWith(item)))
 						{
-							flag = false;
+							prefixMatched = false;
 						}
 						break;
 					case 1:
-						if (!this.BlockedWords.Any((string item) => text.EndsWith(item)))
+						if (!this.SecondKindPrefixes.Any((string item) => cleaned.EndsWith(item)))
 						{
-							flag = false;
+							prefixMatched = false;
 						}
 						break;
 					case 2:
-						if (!this.BlockedWords.Any((string item) => text.Contains(item)))
+						if (!this.SecondKindPrefixes.Any((string item) => cleaned.Contains(item)))
 						{
-							flag = false;
+							prefixMatched = false;
 						}
 						break;
 					}
-					if (flag)
+					if (prefixMatched)
 					{
-						return this.IsValidPhoneLength(text, true, false);
+						return this.IsValidPhoneLength(cleaned, true, false);
 					}
 				}
 			}
-			// With CaseSensitive2 alone, text must match an ExcludedTerms entry to reach
-			// CheckCandidate.
-			if (!this.options.IsCancelled && this.options.CaseSensitive2 && this.ExcludedTerms.Count > 0)
+			// With ExtractLandlines alone, text must match a FirstKindPrefixes entry to reach
+			// IsValidPhoneLength.
+			if (!this.options.ExtractMobiles && this.options.ExtractLandlines && this.FirstKindPrefixes.Count > 0)
 			{
 				switch (this.MatchMode)
 				{
 				case 0:
-					if (!this.ExcludedTerms.Any((string item) => text.StartsWith(item)))
+					if (!this.FirstKindPrefixes.Any((string item) => cleaned.StartsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 1:
-					if (!this.ExcludedTerms.Any((string item) => text.EndsWith(item)))
+					if (!this.FirstKindPrefixes.Any((string item) => cleaned.EndsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 2:
-					if (!this.ExcludedTerms.Any((string item) => text.Contains(item)))
+					if (!this.FirstKindPrefixes.Any((string item) => cleaned.Contains(item)))
 					{
 						return false;
 					}
 					break;
 				}
-				return this.IsValidPhoneLength(text, false, false);
+				return this.IsValidPhoneLength(cleaned, false, false);
 			}
-			// With IsCancelled alone, text must match a BlockedWords entry; the second argument
+			// With ExtractMobiles alone, text must match a SecondKindPrefixes entry; the second argument
 			// true marks that route.
-			if (this.options.IsCancelled && !this.options.CaseSensitive2 && this.BlockedWords.Count > 0)
+			if (this.options.ExtractMobiles && !this.options.ExtractLandlines && this.SecondKindPrefixes.Count > 0)
 			{
 				switch (this.MatchMode)
 				{
 				case 0:
-					if (!this.BlockedWords.Any((string item) => text.StartsWith(item)))
+					if (!this.SecondKindPrefixes.Any((string item) => cleaned.StartsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 1:
-					if (!this.BlockedWords.Any((string item) => text.EndsWith(item)))
+					if (!this.SecondKindPrefixes.Any((string item) => cleaned.EndsWith(item)))
 					{
 						return false;
 					}
 					break;
 				case 2:
-					if (!this.BlockedWords.Any((string item) => text.Contains(item)))
+					if (!this.SecondKindPrefixes.Any((string item) => cleaned.Contains(item)))
 					{
 						return false;
 					}
 					break;
 				}
-				return this.IsValidPhoneLength(text, true, false);
+				return this.IsValidPhoneLength(cleaned, true, false);
 			}
 		}
 		catch (Exception)
@@ -314,7 +316,7 @@ public partial class CrawlerForm : Form
 		try
 		{
 			value = value.Trim();
-			int num = 0;
+			int digitCount = 0;
 			for (int i = 0; i < value.Length; i++)
 			{
 				if (value[i] == ' ')
@@ -329,9 +331,9 @@ public partial class CrawlerForm : Form
 					// The character after '/' is '0', so this counts ASCII digits.
 					if (value[i] > '/' && value[i] <= '9')
 					{
-						num++;
+						digitCount++;
 					}
-					if (num >= 8)
+					if (digitCount >= 8)
 					{
 						break;
 					}
@@ -349,87 +351,87 @@ public partial class CrawlerForm : Form
 		try
 		{
 			// Only values containing '-' or '.' are examined. The first match of a matching
-			// PendingLines pattern is split on '-', and a split of any other length moves on to
+			// TickedDatePatterns pattern is split on '-', and a split of any other length moves on to
 			// the next pattern.
 			if (value.Contains("-") || value.Contains("."))
 			{
 				value = this.TruncateAfterEightDigits(value);
-				if (this.options.PendingLines.Any((string disNames) => Regex.IsMatch(value, disNames)))
+				if (this.options.TickedDatePatterns.Any((string linePattern) => Regex.IsMatch(value, linePattern)))
 				{
-					foreach (string pattern in this.options.PendingLines)
+					foreach (string pattern in this.options.TickedDatePatterns)
 					{
-						MatchCollection matchCollection = Regex.Matches(value, pattern);
-						if (matchCollection.Count > 0)
+						MatchCollection matches = Regex.Matches(value, pattern);
+						if (matches.Count > 0)
 						{
-							string[] array = matchCollection[0].Groups[0].Value.ToLower().Trim().Split(new char[]
+							string[] parts = matches[0].Groups[0].Value.ToLower().Trim().Split(new char[]
 							{
 								'-'
 							});
-							bool flag = false;
-							int num = 0;
-							if (array.Length == 3)
+							bool hasYear = false;
+							int dayScore = 0;
+							if (parts.Length == 3)
 							{
-								array[0] = Regex.Replace(array[0], UiStrings.DatePartPattern1, "");
-								array[1] = Regex.Replace(array[1], UiStrings.DatePartPattern2, "");
-								array[2] = Regex.Replace(array[2], UiStrings.DatePartPattern3, "");
+								parts[0] = Regex.Replace(parts[0], UiStrings.NonDigitPattern, "");
+								parts[1] = Regex.Replace(parts[1], UiStrings.NonDigitPattern, "");
+								parts[2] = Regex.Replace(parts[2], UiStrings.NonDigitPattern, "");
 								// A two-character middle part must be a number from 1 to 31, or
 								// the value is judged not a date.
-								if (array[1].Length == 2)
+								if (parts[1].Length == 2)
 								{
-									if (this.IsNumber(array[1]) && Convert.ToInt32(array[1]) > 0 && Convert.ToInt32(array[1]) < 32)
+									if (this.IsNumber(parts[1]) && Convert.ToInt32(parts[1]) > 0 && Convert.ToInt32(parts[1]) < 32)
 									{
-										num = 1;
+										dayScore = 1;
 									}
 									else
 									{
 										return false;
 									}
 								}
-								// num becomes 2 when an outer two-character part lies in 1..31,
-								// and flag is set when an outer four-character part lies strictly
-								// between 1970 and 2028. Cleaned parts "2020", "05", "15" give
-								// flag from "2020" and num 2 from "15", so the value counts as a
-								// date.
-								switch (array[0].Length)
+								// dayScore becomes 2 when an outer two-character part lies in
+								// 1..31, and hasYear is set when an outer four-character part lies
+								// strictly between 1970 and 2028. Cleaned parts "2020", "05", "15"
+								// give hasYear from "2020" and dayScore 2 from "15", so the value
+								// counts as a date.
+								switch (parts[0].Length)
 								{
 								case 2:
-									if (this.IsNumber(array[0]) && Convert.ToInt32(array[0]) > 0 && Convert.ToInt32(array[0]) < 32)
+									if (this.IsNumber(parts[0]) && Convert.ToInt32(parts[0]) > 0 && Convert.ToInt32(parts[0]) < 32)
 									{
-										num = 2;
+										dayScore = 2;
 									}
 									break;
 								case 4:
-									if (this.IsNumber(array[0]) && Convert.ToInt32(array[0]) > 1970 && Convert.ToInt32(array[0]) < 2028)
+									if (this.IsNumber(parts[0]) && Convert.ToInt32(parts[0]) > 1970 && Convert.ToInt32(parts[0]) < 2028)
 									{
-										flag = true;
+										hasYear = true;
 									}
 									break;
 								}
-								switch (array[2].Length)
+								switch (parts[2].Length)
 								{
 								case 2:
-									if (this.IsNumber(array[2]) && Convert.ToInt32(array[2]) > 0 && Convert.ToInt32(array[2]) < 32)
+									if (this.IsNumber(parts[2]) && Convert.ToInt32(parts[2]) > 0 && Convert.ToInt32(parts[2]) < 32)
 									{
-										num = 2;
+										dayScore = 2;
 									}
 									break;
 								case 4:
-									if (this.IsNumber(array[2]) && Convert.ToInt32(array[2]) > 1970 && Convert.ToInt32(array[2]) < 2028)
+									if (this.IsNumber(parts[2]) && Convert.ToInt32(parts[2]) > 1970 && Convert.ToInt32(parts[2]) < 2028)
 									{
-										flag = true;
+										hasYear = true;
 									}
 									break;
 								}
-								return num == 2 && flag;
+								return dayScore == 2 && hasYear;
 							}
 							// Two parts count only when both are integers strictly between 1870
 							// and 2060, as in "1990-2005". Otherwise the loop stops and false is
 							// returned, and a non-numeric part throws, which also gives false.
-							if (array.Length == 2)
+							if (parts.Length == 2)
 							{
-								int num2 = Convert.ToInt32(array[0]);
-								int num3 = Convert.ToInt32(array[1]);
-								if (num2 <= 1870 || num2 >= 2060 || num3 <= 1870 || num3 >= 2060)
+								int firstYear = Convert.ToInt32(parts[0]);
+								int secondYear = Convert.ToInt32(parts[1]);
+								if (firstYear <= 1870 || firstYear >= 2060 || secondYear <= 1870 || secondYear >= 2060)
 								{
 									break;
 								}
@@ -452,10 +454,9 @@ public partial class CrawlerForm : Form
 	{
 		try
 		{
-			string text = value;
-			for (int i = 0; i < text.Length; i++)
+			for (int i = 0; i < value.Length; i++)
 			{
-				char c = text[i];
+				char c = value[i];
 				// Accepts only digits, space, plus, minus, dot, comma and parentheses, so an empty
 				// string returns true.
 				if ((c < '0' || c > '9') && c != ' ' && c != '+' && c != '-' && c != '.' && c != ',' && c != ')' && c != '(')
@@ -476,7 +477,7 @@ public partial class CrawlerForm : Form
 		{
 			// A leading plus or any configured phone prefix accepts the value at once, before any
 			// character or separator test.
-			if (value.StartsWith("+") || value.StartsWith(UiStrings.PhonePrefix1) || value.StartsWith(UiStrings.PhonePrefix2) || value.StartsWith(UiStrings.PhonePrefix3) || value.StartsWith(UiStrings.PhonePrefix4) || value.StartsWith(UiStrings.PhonePrefix5) || value.StartsWith(UiStrings.PhonePrefix6) || value.StartsWith(UiStrings.PhonePrefix7) || value.StartsWith(UiStrings.PhonePrefix8) || value.StartsWith(UiStrings.PhonePrefix9))
+			if (value.StartsWith("+") || value.StartsWith(UiStrings.DoubleZeroPrefix) || value.StartsWith(UiStrings.BracketPlusPrefix) || value.StartsWith(UiStrings.BracketDoubleZeroPrefix) || value.StartsWith(UiStrings.TelLabelPrefix) || value.StartsWith(UiStrings.TelDotLabelPrefix) || value.StartsWith(UiStrings.PhoneLabelPrefix) || value.StartsWith(UiStrings.PhShortLabelPrefix) || value.StartsWith(UiStrings.FaxLabelPrefix) || value.StartsWith(UiStrings.MobileLabelPrefix))
 			{
 				return true;
 			}
@@ -485,8 +486,8 @@ public partial class CrawlerForm : Form
 				return false;
 			}
 			// Each separator pattern's count is compared with its own option limit, and commas
-			// with LevelFourIndex. Exceeding any one rejects the value.
-			if (Regex.Matches(value, UiStrings.SeparatorPattern1).Count > this.options.LevelOneIndex || Regex.Matches(value, UiStrings.SeparatorPattern2).Count > this.options.Level || Regex.Matches(value, UiStrings.SeparatorPattern3).Count > this.options.LevelTwoIndex || Regex.Matches(value, ",").Count > this.options.LevelFourIndex)
+			// with MaxCommasIndex. Exceeding any one rejects the value.
+			if (Regex.Matches(value, UiStrings.HyphenPattern).Count > this.options.MaxHyphensIndex || Regex.Matches(value, UiStrings.DotPattern).Count > this.options.MaxDotsIndex || Regex.Matches(value, UiStrings.Space).Count > this.options.MaxSpacesIndex || Regex.Matches(value, ",").Count > this.options.MaxCommasIndex)
 			{
 				return false;
 			}
@@ -516,15 +517,15 @@ public partial class CrawlerForm : Form
 	{
 		try
 		{
-			// With UseBuffer on, a url whose domain IsDomainExhausted reports is skipped entirely.
-			if (this.options.UseBuffer && this.IsDomainExhausted(url, 0, true))
+			// With StopDomainAfterResults on, a url whose domain IsDomainExhausted reports is skipped entirely.
+			if (this.options.StopDomainAfterResults && this.IsDomainExhausted(url, 0, true))
 			{
 				return;
 			}
 			try
 			{
 				content = WebUtility.HtmlDecode(content);
-				content = content.Replace(UiStrings.HtmlEntity1, UiStrings.HtmlEntity1Text).Replace(UiStrings.AmpEntity, "&").Replace(UiStrings.LtEntity, "<").Replace(UiStrings.GtEntity, ">").Replace(UiStrings.SlashEntity, "/").Replace(UiStrings.HtmlEntity2, UiStrings.HtmlEntity2Text).Replace(UiStrings.AposEntity, "'").Replace(UiStrings.AmpEntity2, "&").Replace(UiStrings.LtEntity2, "<").Replace(UiStrings.GtEntity2, ">").Replace(UiStrings.SpaceEntity, " ");
+				content = content.Replace(UiStrings.EncodedSpace, UiStrings.Space).Replace(UiStrings.AmpEntity, "&").Replace(UiStrings.LtEntity, "<").Replace(UiStrings.GtEntity, ">").Replace(UiStrings.SlashEntity, "/").Replace(UiStrings.QuotEntity, UiStrings.QuotationMark).Replace(UiStrings.AposEntity, "'").Replace(UiStrings.AmpCodeEntity, "&").Replace(UiStrings.LtCodeEntity, "<").Replace(UiStrings.GtCodeEntity, ">").Replace(UiStrings.NbspEntity, " ");
 			}
 			catch
 			{
@@ -532,11 +533,12 @@ public partial class CrawlerForm : Form
 			string input = "";
 			try
 			{
-				// ExtractText runs only when AutoStart or Verbose is set, and IsEnabled also
-				// triggers RemoveTags. A failure leaves input empty or partly processed.
-				input = ((this.options.AutoStart || this.options.Verbose) ? this.RemoveStylesAndScripts(content, this.options.IsEnabled, this.options.Compact) : content);
+				// RemoveStylesAndScripts runs only when PhoneRemoveCss or PhoneRemoveScripts is set, and
+				// PhoneRemoveEntities also triggers StripSecondPattern. A failure leaves input empty or
+				// partly processed.
+				input = ((this.options.PhoneRemoveCss || this.options.PhoneRemoveScripts) ? this.RemoveStylesAndScripts(content, this.options.PhoneRemoveEntities, this.options.AlwaysLogin) : content);
 				input = this.StripFirstPattern(input);
-				if (this.options.IsEnabled)
+				if (this.options.PhoneRemoveEntities)
 				{
 					input = this.StripSecondPattern(input);
 				}
@@ -544,59 +546,59 @@ public partial class CrawlerForm : Form
 			catch
 			{
 			}
-			// Matches under minDigitCount are dropped here and rechecked after MatchCleanPattern
+			// Matches under minDigitCount are dropped here and rechecked after NonPhoneCharPattern
 			// cleaning, which can lower the count.
 			List<Match> matches = this.NumberRegex.Matches(input).Cast<Match>().Where((Match match) => match.ToString().Trim().Count(new Func<char, bool>(char.IsDigit)) >= this.minDigitCount).ToList<Match>();
-			bool flag = false;
+			bool prefixMatched = false;
 			for (int index = 0; index < matches.Count; index++)
 			{
-				// flag is reset for every candidate so an earlier filter-word match cannot satisfy
-				// the EnableShadow test.
-				flag = false;
-				string number = Regex.Replace(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.MatchCleanPattern, "");
-				int num = number.Count(new Func<char, bool>(char.IsDigit));
-				if (num < this.minDigitCount)
+				// prefixMatched is reset for every candidate so an earlier filter-word match cannot
+				// satisfy the RequireFilterWord test.
+				prefixMatched = false;
+				string number = Regex.Replace(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.NonPhoneCharPattern, "");
+				int digitCount = number.Count(new Func<char, bool>(char.IsDigit));
+				if (digitCount < this.minDigitCount)
 				{
 					continue;
 				}
-				// Runs longer than fifteen digits are split by NumberSplitPattern, and each piece
+				// Runs longer than fifteen digits are split by PhoneNumberPattern, and each piece
 				// is tested alone.
-				if (num > 15)
+				if (digitCount > 15)
 				{
-					MatchCollection matchCollection = Regex.Matches(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.NumberSplitPattern);
-					for (int i = 0; i < matchCollection.Count; i++)
+					MatchCollection pieces = Regex.Matches(matches[index].Groups[0].Value.ToLower().Trim(), UiStrings.PhoneNumberPattern);
+					for (int i = 0; i < pieces.Count; i++)
 					{
-						flag = false;
-						number = Regex.Replace(matchCollection[i].Groups[0].Value.ToLower().Trim(), UiStrings.SplitCleanPattern, "");
+						prefixMatched = false;
+						number = Regex.Replace(pieces[i].Groups[0].Value.ToLower().Trim(), UiStrings.NonPhoneCharPattern, "");
 						if (this.ExcludedWords != null && this.ExcludedWords.Any((string word) => number.Contains(word)))
 						{
 							continue;
 						}
 						// A piece must match DatePattern to go on, yet one that IsDateLike
-						// recognises through PendingLines is dropped.
-						if (!Regex.Match(matchCollection[i].Groups[0].Value, this.DatePattern).Success)
+						// recognises through TickedDatePatterns is dropped.
+						if (!Regex.Match(pieces[i].Groups[0].Value, this.DatePattern).Success)
 						{
 							continue;
 						}
-						if (this.options.PendingLines.Any<string>() && this.IsDateLike(matchCollection[i].Groups[0].Value))
+						if (this.options.TickedDatePatterns.Any<string>() && this.IsDateLike(pieces[i].Groups[0].Value))
 						{
 							continue;
 						}
-						// When BlockedUrls is non-empty, a piece is kept only if it matches
-						// BlockedCheckPattern or contains a BlockedUrls entry.
-						if (this.BlockedUrls.Count > 0 && !Regex.Match(number, UiStrings.BlockedCheckPattern).Success && !this.BlockedUrls.Any((string item) => number.Contains(item)))
+						// When RequiredNumberTerms is non-empty, a piece is kept only if it matches
+						// LeadingPlusPattern or contains a RequiredNumberTerms entry.
+						if (this.RequiredNumberTerms.Count > 0 && !Regex.Match(number, UiStrings.LeadingPlusPattern).Success && !this.RequiredNumberTerms.Any((string item) => number.Contains(item)))
 						{
 							continue;
 						}
-						string value = Regex.Replace(number.Trim(), UiStrings.SplitValuePattern, "");
+						string strippedValue = Regex.Replace(number.Trim(), UiStrings.NonDialCharPattern, "");
 						// IsValidCandidate is consulted only when some word list is non-empty.
-						// With EnableShadow on, a filter word must also have matched. value is
-						// what IsValidCandidate left after stripping.
-						if ((this.BlockedWords.Count <= 0 && this.ExcludedTerms.Count <= 0 && this.FilterWords.Count <= 0) || this.IsValidCandidate(number, ref value, ref flag))
+						// With RequireFilterWord on, a filter word must also have matched. strippedValue
+						// is what IsValidCandidate left after stripping.
+						if ((this.SecondKindPrefixes.Count <= 0 && this.FirstKindPrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref strippedValue, ref prefixMatched))
 						{
-							if (!this.options.EnableShadow || (this.options.EnableShadow && flag))
+							if (!this.options.RequireFilterWord || (this.options.RequireFilterWord && prefixMatched))
 							{
-								this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.SplitResultPattern, ""), value, source, url, false);
+								this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.NonPhoneCharPattern, ""), strippedValue, source, url, false);
 							}
 						}
 					}
@@ -604,23 +606,23 @@ public partial class CrawlerForm : Form
 				else
 				{
 					// Shorter matches follow the same sequence, but the exclusion test reads the
-					// raw match text and the blocked test uses BlockedCheckPattern2.
+					// raw match text and the blocked test uses LeadingPlusPattern.
 					if (this.ExcludedWords != null && this.ExcludedWords.Any((string word) => matches[index].Groups[0].Value.Contains(word)))
 					{
 						continue;
 					}
 					if (Regex.Match(matches[index].Groups[0].Value, this.DatePattern).Success)
 					{
-						if (!this.options.PendingLines.Any<string>() || !this.IsDateLike(matches[index].Groups[0].Value))
+						if (!this.options.TickedDatePatterns.Any<string>() || !this.IsDateLike(matches[index].Groups[0].Value))
 						{
-							if (this.BlockedUrls.Count <= 0 || Regex.Match(number, UiStrings.BlockedCheckPattern2).Success || this.BlockedUrls.Any((string item) => number.Contains(item)))
+							if (this.RequiredNumberTerms.Count <= 0 || Regex.Match(number, UiStrings.LeadingPlusPattern).Success || this.RequiredNumberTerms.Any((string item) => number.Contains(item)))
 							{
-								string value2 = Regex.Replace(number.Trim(), UiStrings.ValuePattern, "");
-								if ((this.BlockedWords.Count <= 0 && this.ExcludedTerms.Count <= 0 && this.FilterWords.Count <= 0) || this.IsValidCandidate(number, ref value2, ref flag))
+								string strippedValue = Regex.Replace(number.Trim(), UiStrings.NonDialCharPattern, "");
+								if ((this.SecondKindPrefixes.Count <= 0 && this.FirstKindPrefixes.Count <= 0 && this.NumberPrefixes.Count <= 0) || this.IsValidCandidate(number, ref strippedValue, ref prefixMatched))
 								{
-									if (!this.options.EnableShadow || (this.options.EnableShadow && flag))
+									if (!this.options.RequireFilterWord || (this.options.RequireFilterWord && prefixMatched))
 									{
-										this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.ResultPattern, ""), value2, source, url, false);
+										this.AddResult(1, Regex.Replace(number.Trim(), UiStrings.NonPhoneCharPattern, ""), strippedValue, source, url, false);
 									}
 								}
 							}

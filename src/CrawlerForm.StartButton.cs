@@ -94,19 +94,19 @@ public partial class CrawlerForm : Form {
             job.Keywords=new List<string>();
             List<string> keywordList=new List<string>();
             job.IsSearch=false;
-            minDigitCount=options.MinMobileDigits>options.MinPhoneDigits?options.MinPhoneDigits:options.MinMobileDigits;
-            maxDigitCount=options.MaxMobileDigits>options.MaxPhoneDigits?options.MaxMobileDigits:options.MaxPhoneDigits;
+            minDigitCount=options.MinMobileDigits>options.MinLandlineDigits?options.MinLandlineDigits:options.MinMobileDigits;
+            maxDigitCount=options.MaxMobileDigits>options.MaxLandlineDigits?options.MaxMobileDigits:options.MaxLandlineDigits;
             // The signature is built by concatenating each distinct row key in list order. Later
             // it is compared with LastPrompt to choose the resume message, so adding, removing or
             // reordering keyword rows changes it.
             var signature="";
-            if (SkipPatterns!=null && SkipPatterns.Any())
+            if (RequiredPageTerms!=null && RequiredPageTerms.Any())
             {
-                SkipPatterns.Clear();
+                RequiredPageTerms.Clear();
             }
             // The per-run state is cleared here so that filters left over from the previous run
             // cannot leak into this one.
-            StopRequested=false;IsFinished=false;RegexFilters=null;PatternList=null;
+            StopRequested=false;IsFinished=false;RegexFilters=null;KeywordColumnTerms=null;
             int tabIndex=mainTabs.SelectedIndex;
             switch (tabIndex)
             {
@@ -175,32 +175,32 @@ public partial class CrawlerForm : Form {
                         }
                     }
                     // The cleaner pattern strips text from each column value before it is compared
-                    // and stored in PatternList.
-                    Regex cleaner=new Regex(UiStrings.CleanupPattern);
+                    // and stored in KeywordColumnTerms.
+                    Regex cleaner=new Regex(UiStrings.QuoteOrStarPattern);
                     for (int i=0; i<keywordRowsList.Items.Count; i++)
                     {
-                        if (PatternList==null)
-                            PatternList=new List<string>();
+                        if (KeywordColumnTerms==null)
+                            KeywordColumnTerms=new List<string>();
                         if (patternFilterCheck.Checked)
                         {
                             // Columns 2 to 5 each add their cleaned, trimmed text at most once
                             // across all rows, and only when that column is in use. Null or
                             // whitespace-only cells are skipped.
-                            if (TextInput.UsesSecondColumn() && keywordRowsList.Items[i].SubItems[2].Text!=null && keywordRowsList.Items[i].SubItems[2].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker,""),"").Trim()))
+                            if (patternFilterInput.UsesSecondColumn() && keywordRowsList.Items[i].SubItems[2].Text!=null && keywordRowsList.Items[i].SubItems[2].Text.Trim().Length>0 && !KeywordColumnTerms.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[2].Text.Replace(UiStrings.PlusSign,""),"").Trim()))
                             {
-                                PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[2].Text.Replace(UiStrings.Column2Marker2,""),"").Trim());
+                                KeywordColumnTerms.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[2].Text.Replace(UiStrings.PlusSign,""),"").Trim());
                             }
-                            if (TextInput.UsesThirdColumn() && keywordRowsList.Items[i].SubItems[3].Text!=null && keywordRowsList.Items[i].SubItems[3].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker,""),"").Trim()))
+                            if (patternFilterInput.UsesThirdColumn() && keywordRowsList.Items[i].SubItems[3].Text!=null && keywordRowsList.Items[i].SubItems[3].Text.Trim().Length>0 && !KeywordColumnTerms.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[3].Text.Replace(UiStrings.PlusSign,""),"").Trim()))
                             {
-                                PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[3].Text.Replace(UiStrings.Column3Marker2,""),"").Trim());
+                                KeywordColumnTerms.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[3].Text.Replace(UiStrings.PlusSign,""),"").Trim());
                             }
-                            if (TextInput.UsesFourthColumn() && keywordRowsList.Items[i].SubItems[4].Text!=null && keywordRowsList.Items[i].SubItems[4].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker,""),"").Trim()))
+                            if (patternFilterInput.UsesFourthColumn() && keywordRowsList.Items[i].SubItems[4].Text!=null && keywordRowsList.Items[i].SubItems[4].Text.Trim().Length>0 && !KeywordColumnTerms.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[4].Text.Replace(UiStrings.PlusSign,""),"").Trim()))
                             {
-                                PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[4].Text.Replace(UiStrings.Column4Marker2,""),"").Trim());
+                                KeywordColumnTerms.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[4].Text.Replace(UiStrings.PlusSign,""),"").Trim());
                             }
-                            if (TextInput.UsesFifthColumn() && keywordRowsList.Items[i].SubItems[5].Text!=null && keywordRowsList.Items[i].SubItems[5].Text.Trim().Length>0 && !PatternList.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker,""),"").Trim()))
+                            if (patternFilterInput.UsesFifthColumn() && keywordRowsList.Items[i].SubItems[5].Text!=null && keywordRowsList.Items[i].SubItems[5].Text.Trim().Length>0 && !KeywordColumnTerms.Contains(cleaner.Replace(keywordRowsList.Items[i].SubItems[5].Text.Replace(UiStrings.PlusSign,""),"").Trim()))
                             {
-                                PatternList.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[5].Text.Replace(UiStrings.Column5Marker2,""),"").Trim());
+                                KeywordColumnTerms.Add(cleaner.Replace(keywordRowsList.Items[i].SubItems[5].Text.Replace(UiStrings.PlusSign,""),"").Trim());
                             }
                         }
                         // Rows with an empty first column add nothing to the keyword list or the
@@ -223,17 +223,17 @@ public partial class CrawlerForm : Form {
                         // split on carriage returns. A line is kept only if it contains the
                         // separator after its first character, so a line that starts with the
                         // separator or lacks one is dropped.
-                        string patternText=TextInput.GetPatternText().Trim();if (patternText!="")
+                        string patternText=patternFilterInput.GetPatternText().Trim();if (patternText!="")
                         {
-                            string[] patternLines=Regex.Replace(patternText.ToLower(), UiStrings.RegexLinePattern, UiStrings.RegexLineReplacement).Split('\r');
+                            string[] patternLines=Regex.Replace(patternText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
                             RegexFilters=patternLines.Select(line => line.Trim()).Where(line => line.Length>0 && line.IndexOf(UiStrings.RegexSeparator)>0).ToList();
                         }
                     }
                     // Empty pattern and filter lists are reset to null, so an empty list and an
                     // absent list end in the same state.
-                    if (PatternList!=null && PatternList.Count<=0)
+                    if (KeywordColumnTerms!=null && KeywordColumnTerms.Count<=0)
                     {
-                        PatternList=null;
+                        KeywordColumnTerms=null;
                     }
                     if (RegexFilters!=null && RegexFilters.Count<=0)
                     {
@@ -264,11 +264,11 @@ public partial class CrawlerForm : Form {
             {
                 if (options.FilterWordsText.Trim().Length==0 && options.ExcludedTermsText.Trim().Length==0 && options.BlockedWordsText.Trim().Length==0)
                 {
-                    MessageBox.Show(UiStrings.NoFiltersText, UiStrings.NoFiltersTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(UiStrings.MissingFiltersMessage, UiStrings.MissingFiltersCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     options.SelectTab(1);options.ShowDialog();
                     if (options.FilterWordsText.Trim().Length==0 && options.ExcludedTermsText.Trim().Length==0 && options.BlockedWordsText.Trim().Length==0)
                     {
-                        MessageBox.Show(UiStrings.StillNoFiltersText, UiStrings.StillNoFiltersTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        MessageBox.Show(UiStrings.FiltersRequiredMessage, UiStrings.FiltersRequiredCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return;
                     }
                 }
@@ -276,8 +276,8 @@ public partial class CrawlerForm : Form {
             // These are the final digit bounds. With both phones and mobiles extracted, the range
             // is the widest span across the two settings. Otherwise only the active kind's
             // settings are used; for example, mobiles only with 10–12 gives 10 and 12.
-            minDigitCount=options.ExtractPhones && options.ExtractMobiles?Math.Min(options.MinPhoneDigits, options.MinMobileDigits):options.ExtractPhones?options.MinPhoneDigits:options.MinMobileDigits;
-            maxDigitCount=options.ExtractPhones && options.ExtractMobiles?Math.Max(options.MaxPhoneDigits, options.MaxMobileDigits):options.ExtractPhones?options.MaxPhoneDigits:options.MaxMobileDigits;
+            minDigitCount=options.ExtractLandlines && options.ExtractMobiles?Math.Min(options.MinLandlineDigits, options.MinMobileDigits):options.ExtractLandlines?options.MinLandlineDigits:options.MinMobileDigits;
+            maxDigitCount=options.ExtractLandlines && options.ExtractMobiles?Math.Max(options.MaxLandlineDigits, options.MaxMobileDigits):options.ExtractLandlines?options.MaxLandlineDigits:options.MaxMobileDigits;
             MatchMode=options.MatchMode;
             // Every tab except the file-processing tab needs at least one entry to search.
             if (mainTabs.SelectedIndex!=2 && job.Keywords.Count==0)
@@ -297,7 +297,7 @@ public partial class CrawlerForm : Form {
             // kept.
             if (options.ExcludedWordsText!=null)
             {
-                var words=Regex.Replace(options.ExcludedWordsText, UiStrings.WordSeparatorPattern, " ").Split(' ');
+                var words=Regex.Replace(options.ExcludedWordsText, UiStrings.Comma, " ").Split(' ');
                 ExcludedWords= new List<string>();
                 foreach (var word in words.Select(item => item.Trim()).Where(item => item.Length>1))
                 {
@@ -307,58 +307,58 @@ public partial class CrawlerForm : Form {
             // Blocked addresses are split on carriage returns after the line pattern is applied.
             // Only zero-length lines are dropped, and lines are not trimmed, so surrounding spaces
             // stay part of each entry.
-            var urlLines=Regex.Replace(options.BlockedUrlsText, UiStrings.BlockedUrlsLinePattern, UiStrings.BlockedUrlsLineReplacement).Split('\r');
-            if (BlockedUrls!=null && BlockedUrls.Any())
+            var urlLines=Regex.Replace(options.BlockedUrlsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
+            if (RequiredNumberTerms!=null && RequiredNumberTerms.Any())
             {
-                BlockedUrls.Clear();
+                RequiredNumberTerms.Clear();
             }
             foreach (var url in urlLines.Where(line => line.Length>0))
             {
-                BlockedUrls.Add(url);
+                RequiredNumberTerms.Add(url);
             }
             // Filter words, excluded terms and blocked words follow the same rule: a line is kept,
             // trimmed and with its case unchanged, only if its trimmed length is at least 2. For
             // example, "a" is dropped and " ab " is stored as "ab".
-            if (FilterWords!=null && FilterWords.Any())
+            if (NumberPrefixes!=null && NumberPrefixes.Any())
             {
-                FilterWords.Clear();
+                NumberPrefixes.Clear();
             }
-            foreach (var filterWord in Regex.Replace(options.FilterWordsText, UiStrings.FilterWordsLinePattern, UiStrings.FilterWordsLineReplacement).Split('\r').Where(line => line.Trim().Length>1))
+            foreach (var filterWord in Regex.Replace(options.FilterWordsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(line => line.Trim().Length>1))
             {
-                FilterWords.Add(filterWord.Trim());
+                NumberPrefixes.Add(filterWord.Trim());
             }
-            if (ExcludedTerms!=null && ExcludedTerms.Any())
+            if (FirstKindPrefixes!=null && FirstKindPrefixes.Any())
             {
-                ExcludedTerms.Clear();
+                FirstKindPrefixes.Clear();
             }
-            foreach (var excludedTerm in Regex.Replace(options.ExcludedTermsText, UiStrings.ExcludedTermsLinePattern, UiStrings.ExcludedTermsLineReplacement).Split('\r').Where(line => line.Trim().Length>1))
+            foreach (var excludedTerm in Regex.Replace(options.ExcludedTermsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(line => line.Trim().Length>1))
             {
-                ExcludedTerms.Add(excludedTerm.Trim());
+                FirstKindPrefixes.Add(excludedTerm.Trim());
             }
-            if (BlockedWords!=null && BlockedWords.Any())
+            if (SecondKindPrefixes!=null && SecondKindPrefixes.Any())
             {
-                BlockedWords.Clear();
+                SecondKindPrefixes.Clear();
             }
-            foreach (var blockedWord in Regex.Replace(options.BlockedWordsText, UiStrings.BlockedWordsLinePattern, UiStrings.BlockedWordsLineReplacement).Split('\r').Where(line => line.Trim().Length>1))
+            foreach (var blockedWord in Regex.Replace(options.BlockedWordsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Where(line => line.Trim().Length>1))
             {
-                BlockedWords.Add(blockedWord.Trim());
+                SecondKindPrefixes.Add(blockedWord.Trim());
             }
             // The flag is set as soon as any blocked word starts with "0", and the scan stops at
             // the first such word.
-            foreach (string blockedWord in BlockedWords)
+            foreach (string blockedWord in SecondKindPrefixes)
             {
                 if (blockedWord.StartsWith("0"))
                 {
-                    HasZeroUrlTerm=true;
+                    HasZeroSecondKindPrefix=true;
                     break;
                 }
             }
             // Excluded terms are scanned the same way for a leading "0".
-            foreach (var excludedTerm in ExcludedTerms)
+            foreach (var excludedTerm in FirstKindPrefixes)
             {
                 if (excludedTerm.StartsWith("0"))
                 {
-                    HasZeroExcludeTerm=true;
+                    HasZeroFirstKindPrefix=true;
                     break;
                 }
             }
@@ -366,11 +366,11 @@ public partial class CrawlerForm : Form {
             // and those shorter than 2 characters are dropped.
             if (!IsSimpleMode && options.AllowedDomainsText!=null)
             {
-                var domainLines=Regex.Replace(options.AllowedDomainsText, UiStrings.AllowedDomainsLinePattern, UiStrings.AllowedDomainsLineReplacement).Split('\r');
-                AllowedDomains= new List<string>();
+                var domainLines=Regex.Replace(options.AllowedDomainsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
+                ExcludedMailTerms= new List<string>();
                 foreach (string domain in domainLines.Select(line => line.Trim()).Where(line => line.Length>1))
                 {
-                    AllowedDomains.Add(domain.ToLower());
+                    ExcludedMailTerms.Add(domain.ToLower());
                 }
             }
             if (KeywordFilters!=null && KeywordFilters.Any())
@@ -381,21 +381,21 @@ public partial class CrawlerForm : Form {
             // single characters.
             if (options.KeywordFiltersText!=null)
             {
-                var keywordLines=Regex.Replace(options.KeywordFiltersText.ToLower(), UiStrings.KeywordFiltersLinePattern, UiStrings.KeywordFiltersLineReplacement).Split('\r');
+                var keywordLines=Regex.Replace(options.KeywordFiltersText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
                 KeywordFilters=keywordLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
             }
             // The second blocked list is rebuilt only outside simple mode, so simple mode leaves
             // it unchanged.
             if (!IsSimpleMode)
             {
-                if (BlockedWords2!=null && BlockedWords2.Any())
+                if (RequiredMailTerms!=null && RequiredMailTerms.Any())
                 {
-                    BlockedWords2.Clear();
+                    RequiredMailTerms.Clear();
                 }
                 if (options.BlockedWords2Text!=null)
                 {
-                    var blockedLines=Regex.Replace(options.BlockedWords2Text.ToLower(), UiStrings.BlockedWords2LinePattern, UiStrings.BlockedWords2LineReplacement).Split('\r');
-                    BlockedWords2=blockedLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
+                    var blockedLines=Regex.Replace(options.BlockedWords2Text.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
+                    RequiredMailTerms=blockedLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
                 }
             }
             // Extra keywords are separated by '!'. Each one is trimmed and lowercased, and added
@@ -411,41 +411,41 @@ public partial class CrawlerForm : Form {
             }
             // The log restarts with a header that contains the project name, and the page counter
             // returns to zero.
-            LogEntries.Clear();
-            LogEntries.Add(UiStrings.LogHeaderPrefix+options.ProjectName+UiStrings.LogHeaderSuffix);PageCounter=0;
+            PhonePatterns.Clear();
+            PhonePatterns.Add(UiStrings.LogHeaderPrefix+options.ProjectName+UiStrings.Empty);PageCounter=0;
             // A failure to empty the shared file is ignored, so it cannot block the start.
             if (options.ClearSharedFile)
             {
                 try
                 {
-                    File.WriteAllText(GetSharedPath(UiStrings.SharedFileName), string.Empty);
+                    File.WriteAllText(GetSharedPath(UiStrings.PreviewFileName), string.Empty);
                 }
                 catch (Exception)
                 {
                 }
             }
-            // SkipPatterns was cleared earlier, so this appends to an empty list. If no non-empty
+            // RequiredPageTerms was cleared earlier, so this appends to an empty list. If no non-empty
             // line remains, it is set to null instead.
             if (options.SkipPatternsText!=null)
             {
-                if (SkipPatterns==null)
-                {SkipPatterns=new List<string>();}
-                var skipLines=Regex.Replace(options.SkipPatternsText.ToLower(), UiStrings.SkipPatternsLinePattern, UiStrings.SkipPatternsLineReplacement).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
+                if (RequiredPageTerms==null)
+                {RequiredPageTerms=new List<string>();}
+                var skipLines=Regex.Replace(options.SkipPatternsText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
                 if (skipLines.Any())
                 {
-                    SkipPatterns.AddRange(skipLines);
+                    RequiredPageTerms.AddRange(skipLines);
                 }
                 else
                 {
-                    SkipPatterns=null;
+                    RequiredPageTerms=null;
                 }
             }
             // Each non-blank line is split at its first '=' that is not preceded by a backslash.
             // For example, "x=y=z" gives pattern "x" and value "y=z", and a line with no such '='
-            // gives an empty value. Pattern and value are added together, so replacePatterns and
-            // ParameterValues stay aligned by index.
-            var replaceLines=Regex.Replace(options.ReplacePatternsText, UiStrings.ReplacePatternsLinePattern, UiStrings.ReplacePatternsLineReplacement).Split('\r');
-            replacePatterns.Clear();ParameterValues.Clear();
+            // gives an empty value. Pattern and value are added together, so replacementKeys and
+            // ReplacementValues stay aligned by index.
+            var replaceLines=Regex.Replace(options.ReplacePatternsText, UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
+            replacementKeys.Clear();ReplacementValues.Clear();
             foreach (var replaceLine in replaceLines.Where(line => line.Trim().Length>0))
             {
                 string pattern="";string value="";
@@ -466,40 +466,40 @@ public partial class CrawlerForm : Form {
 
                     value+=replaceLine[pos];continue;
                 }
-                replacePatterns.Add(pattern.Replace(UiStrings.EscapedEquals,"="));ParameterValues.Add(value.Replace(UiStrings.EscapedEquals2,"="));
+                replacementKeys.Add(pattern.Replace(UiStrings.EscapedEqualsSign,"="));ReplacementValues.Add(value.Replace(UiStrings.EscapedEqualsSign,"="));
             }
             // Header lines are lowercased and every non-empty trimmed line is kept.
             if (options.HeaderLinesText!=null)
             {
-                HeaderLines.Clear();
-                var headerLines=Regex.Replace(options.HeaderLinesText.ToLower(), UiStrings.HeaderLinesLinePattern, UiStrings.HeaderLinesLineReplacement).Split('\r');
-                HeaderLines=headerLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
+                RemovedTerms.Clear();
+                var headerLines=Regex.Replace(options.HeaderLinesText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
+                RemovedTerms=headerLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
             }
             // Required and optional terms are read only outside simple mode. Each ends as null
             // when no non-empty line remains.
             if (!IsSimpleMode)
             {
-                if (RequiredTerms!=null && RequiredTerms.Any())
+                if (DotTerms!=null && DotTerms.Any())
                 {
-                    RequiredTerms.Clear();
+                    DotTerms.Clear();
                 }
-                if (OptionalTerms!=null && OptionalTerms.Any())
+                if (AtTerms!=null && AtTerms.Any())
                 {
-                    OptionalTerms.Clear();
+                    AtTerms.Clear();
                 }
                 if (options.RequiredTermsText!=null)
                 {
-                    var requiredLines=Regex.Replace(options.RequiredTermsText.ToLower(), UiStrings.RequiredTermsLinePattern, UiStrings.RequiredTermsLineReplacement).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
-                    RequiredTerms=requiredLines.Any()?requiredLines:null;
+                    var requiredLines=Regex.Replace(options.RequiredTermsText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
+                    DotTerms=requiredLines.Any()?requiredLines:null;
                 }
                 if (options.OptionalTermsText!=null)
                 {
-                    var optionalLines=Regex.Replace(options.OptionalTermsText.ToLower(), UiStrings.OptionalTermsLinePattern, UiStrings.OptionalTermsLineReplacement).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
-                    OptionalTerms=optionalLines.Any()?optionalLines:null;
+                    var optionalLines=Regex.Replace(options.OptionalTermsText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r').Select(line => line.Trim()).Where(line => line.Length>0).ToList();
+                    AtTerms=optionalLines.Any()?optionalLines:null;
                 }
             }
             // The status is set on the UI thread through the log box's Invoke.
-            LogTextBox.Invoke(new MethodInvoker(() =>
+            statusTextBox.Invoke(new MethodInvoker(() =>
             {
                 ShowStatus(UiStrings.StartingStatus);
             }));
@@ -546,7 +546,7 @@ public partial class CrawlerForm : Form {
                 runner.TabIndex=mainTabs.SelectedIndex;
                 // A resume prompt appears only when earlier captures exist (CaptureCount > 0). For
                 // the same tab 0 run, the message depends on whether the keyword signature
-                // changed; for tabs 1 and 3 it depends on ActionState; a different tab gets its
+                // changed; for tabs 1 and 3 it depends on PlainCrawlType; a different tab gets its
                 // own message. Any Yes answer sets resume.
                 if (options.AskToResume)
                 {
@@ -562,8 +562,8 @@ public partial class CrawlerForm : Form {
                                     {
                                         if (
                                             MessageBox.Show(
-                                                UiStrings.ResumeChangedPrefix + CaptureCount + UiStrings.ResumeChangedSuffix,
-                                                UiStrings.ResumeChangedTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question)==DialogResult.Yes)
+                                                UiStrings.LastSearchFoundPrefix + CaptureCount + UiStrings.KeepResultsSuffix,
+                                                UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question)==DialogResult.Yes)
                                         {
                                             resume=true;
                                         }
@@ -577,8 +577,8 @@ public partial class CrawlerForm : Form {
                                         if (CaptureCount>0)
                                             if (
                                                 MessageBox.Show(
-                                                    UiStrings.ResumeEmptyPrefix + CaptureCount + UiStrings.ResumeEmptySuffix,
-                                                    UiStrings.ResumeEmptyTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question)==
+                                                    UiStrings.LastSearchFoundPrefix + CaptureCount + UiStrings.KeepResultsSuffix,
+                                                    UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo, MessageBoxIcon.Question)==
                                                 DialogResult.Yes)
                                             {
                                                 resume=true;
@@ -588,7 +588,7 @@ public partial class CrawlerForm : Form {
                                 else
                                 {
                                     if ((CaptureCount>0) && (MessageBox.Show(
-                                        UiStrings.ResumeSamePrefix + CaptureCount + UiStrings.ResumeSameSuffix, UiStrings.ResumeSameTitle,
+                                        UiStrings.LastRunFoundPrefix + CaptureCount + UiStrings.KeepResultsSuffix, UiStrings.KeepResultsCaption,
                                         MessageBoxButtons.YesNo, MessageBoxIcon.Question))==DialogResult.Yes)
                                     {
                                         resume=true;
@@ -598,20 +598,20 @@ public partial class CrawlerForm : Form {
                             }
                             case 1:
                             case 3:
-                                // ActionState 1 and 2 choose the list or file message. State 3 and
+                                // PlainCrawlType 1 and 2 choose the list or file message. State 3 and
                                 // any other value start without asking.
-                                switch (ActionState)
+                                switch (PlainCrawlType)
                                 {
                                     case 3:
                                         break;
                                     case 1:
-                                        if ((CaptureCount>0) && MessageBox.Show(UiStrings.ResumeListPrefix+CaptureCount+UiStrings.ResumeListSuffix,UiStrings.ResumeListTitle, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
+                                        if ((CaptureCount>0) && MessageBox.Show(UiStrings.LastSitesCrawlFoundPrefix+CaptureCount+UiStrings.KeepResultsSuffix,UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
                                         {
                                             resume=true;
                                         }
                                         break;
                                     case 2:
-                                        if ((CaptureCount>0) && MessageBox.Show(UiStrings.ResumeFilePrefix+CaptureCount+UiStrings.ResumeFileSuffix,UiStrings.ResumeFileTitle, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
+                                        if ((CaptureCount>0) && MessageBox.Show(UiStrings.LastFilesCrawlFoundPrefix+CaptureCount+UiStrings.KeepResultsSuffix,UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
                                         {
                                             resume=true;
                                         }
@@ -624,14 +624,14 @@ public partial class CrawlerForm : Form {
                                 break;
                         }
                     }
-                    else if ((CaptureCount>0) && MessageBox.Show(UiStrings.ResumeOtherTabPrefix+CaptureCount+UiStrings.ResumeOtherTabSuffix,UiStrings.ResumeOtherTabTitle, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
+                    else if ((CaptureCount>0) && MessageBox.Show(UiStrings.LastCrawlFoundPrefix+CaptureCount+UiStrings.KeepResultsSuffix,UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
                     {
                         resume=true;
                     }
                 }
                 else
                 {
-                    if ((CaptureCount>0) && MessageBox.Show(UiStrings.ResumePrefix+CaptureCount+UiStrings.ResumeSuffix,UiStrings.ResumeTitle, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
+                    if ((CaptureCount>0) && MessageBox.Show(UiStrings.LastCrawlFoundPrefix+CaptureCount+UiStrings.KeepResultsSuffix,UiStrings.KeepResultsCaption, MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
                     {
                         resume=true;
                     }
@@ -739,7 +739,7 @@ public partial class CrawlerForm : Form {
         {
             // Any exception during setup is shown with its message and stack trace rather than
             // leaving the click handler.
-            MessageBox.Show(UiStrings.StartErrorText + ex.Message + Environment.NewLine + ex.StackTrace);
+            MessageBox.Show(UiStrings.StartErrorPrefix + ex.Message + Environment.NewLine + ex.StackTrace);
         }
     }
 }

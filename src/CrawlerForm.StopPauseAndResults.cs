@@ -69,7 +69,7 @@ public partial class CrawlerForm : Form
                 catch
                 {
                 }
-                LogTextBox.Invoke(new MethodInvoker(() => { LogTextBox.Visible = false; }));
+                statusTextBox.Invoke(new MethodInvoker(() => { statusTextBox.Visible = false; }));
                 PageCounter = 0;
                 // The writer is nulled after closing, so CompleteStop later sees null and does not
                 // close it a second time.
@@ -133,7 +133,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᠨᙏ + ex.StackTrace + UiStrings.ᠪᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1033 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -141,12 +141,12 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            // Starts the target named by the UiStrings.ᠬᙏ value through the shell.
-            Process.Start(UiStrings.ᠬᙏ);
+            // Starts the target named by the UiStrings.HelpUrl value through the shell.
+            Process.Start(UiStrings.HelpUrl);
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᠮᙏ + ex.StackTrace + UiStrings.ᠰᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1034 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -158,7 +158,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᠲᙏ + ex.StackTrace + UiStrings.ᡂᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1035 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -167,17 +167,17 @@ public partial class CrawlerForm : Form
         try
         {
             // The dialog receives the simple-mode flag and a UiStrings value.
-            AboutForm dialog = new AboutForm(IsSimpleMode, UiStrings.ᡄᙏ);
+            AboutForm dialog = new AboutForm(IsSimpleMode, UiStrings.AboutVersion);
             dialog.ShowDialog();
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᡆᙏ + ex.StackTrace + UiStrings.ᡈᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1036 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
     /// <summary>
-    /// Shows or hides ProgressPanel and LogTextBox together, and acts only when the panel's
+    /// Shows or hides ProgressPanel and statusTextBox together, and acts only when the panel's
     /// visibility would actually change. Repeated calls therefore do nothing except the
     /// statusBarPanel refresh, which always runs.
     /// </summary>
@@ -190,7 +190,7 @@ public partial class CrawlerForm : Form
                 if (ProgressPanel.Visible)
                 {
                     ProgressPanel.Invoke(new MethodInvoker(() => { ProgressPanel.Visible = false; }));
-                    LogTextBox.Invoke(new MethodInvoker(() => { LogTextBox.Visible = false; }));
+                    statusTextBox.Invoke(new MethodInvoker(() => { statusTextBox.Visible = false; }));
                 }
             }
             else if (!ProgressPanel.Visible)
@@ -198,7 +198,7 @@ public partial class CrawlerForm : Form
                 ProgressPanel.Invoke(new MethodInvoker(() => { ProgressPanel.Visible = true; }));
                 // Bringing the panel to the front keeps it above the tab contents it overlays.
                 ProgressPanel.Invoke(new MethodInvoker(() => { ProgressPanel.BringToFront(); }));
-                LogTextBox.Invoke(new MethodInvoker(() => { LogTextBox.Visible = true; }));
+                statusTextBox.Invoke(new MethodInvoker(() => { statusTextBox.Visible = true; }));
                 this.Refresh();
             }
             statusBarPanel.Refresh();
@@ -306,7 +306,7 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            if (MessageBox.Show(UiStrings.ᡊᙏ + (!IsSimpleMode ? UiStrings.ᡎᙏ : UiStrings.ᡘᙏ) + UiStrings.chx, !IsSimpleMode ? UiStrings.ᡔᙏ : UiStrings.ᡒᙏ, MessageBoxButtons.YesNo) != DialogResult.Yes)
+            if (MessageBox.Show(UiStrings.StopSearchPromptPrefix + (!IsSimpleMode ? UiStrings.EmailSearchName : UiStrings.PhoneSearchName) + UiStrings.QuestionMark, !IsSimpleMode ? UiStrings.StopEmailSearchTitle : UiStrings.StopPhoneSearchTitle, MessageBoxButtons.YesNo) != DialogResult.Yes)
             {
                 return;
             }
@@ -339,16 +339,16 @@ public partial class CrawlerForm : Form
             }
             try
             {
-                // If the button text contains UiStrings.ᡖᙏ, the paused look is undone first: pause
+                // If the button text contains UiStrings.ResumeButtonText, the paused look is undone first: pause
                 // caption and image, and isPaused cleared. The one-second sleep blocks the UI
                 // thread before the stop goes on.
-                if (pauseResumeButton.Text.Contains(UiStrings.ᡖᙏ))
+                if (pauseResumeButton.Text.Contains(UiStrings.ResumeButtonText))
                 {
                     if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Suspended)
                     {
                         crawlThread.Resume();
                     }
-                    pauseResumeButton.Text = UiStrings.ᡀᙏ;
+                    pauseResumeButton.Text = UiStrings.PauseButtonText;
                     isPaused = false;
                     pauseResumeButton.Image = Resources.pause;
                     Thread.Sleep(1000);
@@ -367,7 +367,7 @@ public partial class CrawlerForm : Form
                     {
                         statusLabel.Left = (statusLabel.Parent.Width - statusLabel.Width) / 2;
                         statusLabel.Top = (statusLabel.Parent.Height - statusLabel.Height) / 2;
-                        statusLabel.Text = UiStrings.dqm;
+                        statusLabel.Text = UiStrings.StoppingStatus;
                         statusLabel.Visible = true;
                         statusLabel.BringToFront();
                     }));
@@ -394,28 +394,28 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᡚᙏ + ex.StackTrace + UiStrings.ᡙᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1037 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
     /// <summary>
     /// Sets stoppedFromBrowser first, so FinishStop skips its first SaveProgress call. It then runs
     /// stopper.ShowStoppingStatus on the UI thread, hard-stops the crawler and runs FinishStop.
-    /// stopper.FreeBrowserJob runs only when bbrowserStop is true. The form and browserID are stored on the BrowserStopper before its delegates run,
-    /// and all exceptions are swallowed.
+    /// stopper.FreeBrowserJob runs only when freeBrowserJob is true. The form and jobIndex are
+    /// stored on the BrowserStopper before its delegates run, and all exceptions are swallowed.
     /// </summary>
-    public void StopCrawlFromBrowser(int browserID, bool bbrowserStop)
+    public void StopCrawlFromBrowser(int jobIndex, bool freeBrowserJob)
     {
         BrowserStopper stopper = new BrowserStopper();
         stopper.Owner = this;
-        stopper.BrowserIndex = browserID;
+        stopper.BrowserIndex = jobIndex;
         try
         {
             stoppedFromBrowser = true;
             this.Invoke(new MethodInvoker(stopper.ShowStoppingStatus));
             crawler.HardStop();
             FinishStop();
-            if (bbrowserStop)
+            if (freeBrowserJob)
             {
                 this.Invoke(new MethodInvoker(stopper.FreeBrowserJob));
             }
@@ -429,11 +429,11 @@ public partial class CrawlerForm : Form
     /// Puts the browser id, the flag (false by default) and the form on a CaptchaNotifier, then
     /// runs its RecordCaptcha on the UI thread. Failures are ignored.
     /// </summary>
-    public void NotifyCaptcha(int browserID, bool bCaptchaAppearedNow = false)
+    public void NotifyCaptcha(int jobIndex, bool captchaAppeared = false)
     {
         CaptchaNotifier notifier = new CaptchaNotifier();
-        notifier.Appeared = bCaptchaAppearedNow;
-        notifier.BrowserIndex = browserID;
+        notifier.Appeared = captchaAppeared;
+        notifier.BrowserIndex = jobIndex;
         notifier.Owner = this;
         try
         {
@@ -446,7 +446,7 @@ public partial class CrawlerForm : Form
 
     /// <summary>
     /// Thread.Suspend stops crawlThread wherever it is. The action button then gets the
-    /// UiStrings.ᡞᙏ text and the resume image, and isPaused is set. OnPauseResumeClick picks its
+    /// UiStrings.ResumeButtonText text and the resume image, and isPaused is set. OnPauseResumeClick picks its
     /// action by comparing the button text, so the text must stay in step with the thread state.
     /// Start is disabled, each tab control goes through a ControlSuspender on its own thread, and
     /// the toolbar is enabled while paused.
@@ -456,7 +456,7 @@ public partial class CrawlerForm : Form
         try
         {
             crawlThread.Suspend();
-            pauseResumeButton.Text = UiStrings.ᡞᙏ;
+            pauseResumeButton.Text = UiStrings.ResumeButtonText;
             stopButton.Enabled = false;
             isPaused = true;
             pauseResumeButton.Image = Resources.resume;
@@ -470,7 +470,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᡠᙏ + ex.StackTrace + UiStrings.ᡢᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1038 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -484,7 +484,7 @@ public partial class CrawlerForm : Form
         try
         {
             crawlThread.Resume();
-            pauseResumeButton.Text = UiStrings.ᡤᙏ;
+            pauseResumeButton.Text = UiStrings.PauseButtonText;
             isPaused = false;
             stopButton.Enabled = true;
             pauseResumeButton.Image = Resources.pause;
@@ -496,7 +496,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᡦᙏ + ex.StackTrace + UiStrings.ᡨᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1039 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -520,7 +520,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᡪᙏ + ex.StackTrace + UiStrings.ᡬᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1040 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -533,15 +533,15 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            string text = pauseResumeButton.Text;
-            if (text == UiStrings.ᡮᙏ)
+            string buttonText = pauseResumeButton.Text;
+            if (buttonText == UiStrings.ResumeButtonText)
             {
                 if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Suspended)
                 {
                     ResumeCrawl();
                 }
             }
-            else if (text == UiStrings.ᡰᙏ)
+            else if (buttonText == UiStrings.PauseButtonText)
             {
                 if ((crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Running || (crawlThread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.WaitSleepJoin)
                 {
@@ -551,7 +551,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᡲᙏ + ex.StackTrace + UiStrings.ᢂᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1041 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -567,7 +567,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᢄᙏ + ex.StackTrace + UiStrings.chz + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1042 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
         return null;
     }
@@ -584,25 +584,24 @@ public partial class CrawlerForm : Form
         {
             if (address.Length >= 1)
             {
-                string value = address;
                 if (string.IsNullOrWhiteSpace(address))
                 {
-                    throw new ApplicationException(UiStrings.ᢈᙏ);
+                    throw new ApplicationException(UiStrings.BlankSeedUrlError);
                 }
-                return new Uri(value);
+                return new Uri(address);
             }
-            MessageBox.Show(UiStrings.ᢊᙏ, UiStrings.ᢘᙏ);
+            MessageBox.Show(UiStrings.EnterSeedUrlMessage, UiStrings.NoSeedUrlCaption);
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᢎᙏ + ex.StackTrace + UiStrings.ᢾᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1043 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
         return null;
     }
 
     /// <summary>
-    /// The message travels on a StatusUpdater whose ShowMessage runs through LogTextBox.Invoke, so
-    /// this can be called from crawler threads.
+    /// The message travels on a StatusUpdater whose ShowMessage runs through statusTextBox.Invoke,
+    /// so this can be called from crawler threads.
     /// </summary>
     private void ShowStatus(string message)
     {
@@ -611,11 +610,11 @@ public partial class CrawlerForm : Form
         updater.Message = message;
         try
         {
-            LogTextBox.Invoke(new MethodInvoker(updater.ShowMessage));
+            statusTextBox.Invoke(new MethodInvoker(updater.ShowMessage));
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᢒᙏ + ex.StackTrace + UiStrings.ᢔᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1044 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -649,19 +648,19 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Runs only when UseBuffer or IncludeSubfolders is set. Every domain whose first counter has
-    /// reached BufferSize2 is passed to DonotCrawlDomain. For example, with BufferSize2 = 50, an
+    /// Runs only when StopDomainAfterResults or SkipDomainAfterFailures is set. Every domain whose first counter has
+    /// reached StopDomainResultCount is passed to DonotCrawlDomain. For example, with StopDomainResultCount = 50, an
     /// entry ("example.com", (50, 3)) is excluded and one with (49, 3) is not.
     /// </summary>
     private void SkipExhaustedDomains()
     {
-        if (!options.UseBuffer && !options.IncludeSubfolders)
+        if (!options.StopDomainAfterResults && !options.SkipDomainAfterFailures)
         {
             return;
         }
         try
         {
-            foreach (KeyValuePair<string, Tuple<int, int>> entry in domainStats.Where(k => k.Value.Item1 >= options.BufferSize2))
+            foreach (KeyValuePair<string, Tuple<int, int>> entry in domainStats.Where(k => k.Value.Item1 >= options.StopDomainResultCount))
             {
                 crawler.DonotCrawlDomain(entry.Key);
                 // DoEvents processes pending UI messages after each excluded domain.
@@ -685,7 +684,7 @@ public partial class CrawlerForm : Form
         }
         catch (Exception ex)
         {
-            MessageBox.Show(UiStrings.ᢖᙏ + ex.StackTrace + UiStrings.ᢀᙏ + ex.Source);
+            MessageBox.Show(UiStrings.ErrorCode1045 + ex.StackTrace + UiStrings.InnerError + ex.Source);
         }
     }
 
@@ -714,39 +713,39 @@ public partial class CrawlerForm : Form
 
     /// <summary>
     /// Picks one of three patterns from the two flags and removes every match, ignoring case and
-    /// letting '.' match newlines. A regex failure returns the HTML unchanged.
+    /// letting '.' match newlines. A regex failure returns the html unchanged.
     /// </summary>
-    public string RemoveStylesAndScripts(string HTML, bool bRemoveCSS, bool bRemoveJS)
+    public string RemoveStylesAndScripts(string html, bool removeCss, bool removeScripts)
     {
         try
         {
             string pattern = "";
-            if (bRemoveCSS & bRemoveJS)
+            if (removeCss & removeScripts)
             {
-                pattern = UiStrings.ᢚᙏ;
+                pattern = UiStrings.StyleAndScriptPattern;
             }
-            else if (bRemoveJS)
+            else if (removeScripts)
             {
-                pattern = UiStrings.ᢙᙏ;
+                pattern = UiStrings.ScriptPattern;
             }
-            else if (bRemoveCSS)
+            else if (removeCss)
             {
-                pattern = UiStrings.ᢞᙏ;
+                pattern = UiStrings.StylePattern;
             }
-            return Regex.Replace(HTML, pattern, "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            return Regex.Replace(html, pattern, "", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         }
         catch (Exception)
         {
         }
-        return HTML;
+        return html;
     }
 
     /// <summary>
-    /// Removes matches of UiStrings.ᢠᙏ first, ignoring any failure, then parses the result with
-    /// HtmlAgilityPack. With ShowHidden set, the selected nodes that pass the cached predicate each
+    /// Removes matches of UiStrings.HtmlCommentPattern first, ignoring any failure, then parses the result with
+    /// HtmlAgilityPack. With ReadHiddenValues set, the selected nodes that pass the cached predicate each
     /// add one attribute value and a separator to hiddenValues. Finally, styles and scripts are
-    /// removed as options.AutoStart and options.Verbose direct, one more replacement runs, and the
-    /// gathered values are appended after UiStrings.cid. Any failure returns the text as it stood
+    /// removed as options.PhoneRemoveCss and options.PhoneRemoveScripts direct, one more replacement runs, and the
+    /// gathered values are appended after UiStrings.Space. Any failure returns the text as it stood
     /// at that point.
     /// </summary>
     public string CleanHtml(string htmlString)
@@ -755,7 +754,7 @@ public partial class CrawlerForm : Form
         {
             try
             {
-                Regex regex = new Regex(UiStrings.ᢠᙏ, RegexOptions.Compiled | RegexOptions.Singleline);
+                Regex regex = new Regex(UiStrings.HtmlCommentPattern, RegexOptions.Compiled | RegexOptions.Singleline);
                 htmlString = regex.Replace(htmlString, "");
             }
             catch
@@ -764,20 +763,20 @@ public partial class CrawlerForm : Form
             string hiddenValues = "";
             HtmlAgilityPack.HtmlDocument document = new HtmlAgilityPack.HtmlDocument();
             document.LoadHtml(htmlString);
-            if (options.ShowHidden)
+            if (options.ReadHiddenValues)
             {
                 try
                 {
                     // SelectNodes returns null when nothing matches. Where then throws, and the
                     // inner catch leaves hiddenValues empty.
-                    IEnumerable<HtmlNode> nodes = document.DocumentNode.SelectNodes(UiStrings.ᢢᙏ).Where(DelegateCache.FilterPredicates.HasValueAttribute);
+                    IEnumerable<HtmlNode> nodes = document.DocumentNode.SelectNodes(UiStrings.AnchorXPath).Where(DelegateCache.FilterPredicates.HasValueAttribute);
                     if (nodes != null)
                     {
                         foreach (HtmlNode node in nodes)
                         {
                             // A node without this attribute makes Value throw, and the catch keeps
                             // the values gathered so far.
-                            hiddenValues = hiddenValues + node.Attributes[UiStrings.ᢤᙏ].Value + UiStrings.ᢦᙏ;
+                            hiddenValues = hiddenValues + node.Attributes[UiStrings.HrefAttribute].Value + UiStrings.Space;
                         }
                     }
                 }
@@ -785,7 +784,7 @@ public partial class CrawlerForm : Form
                 {
                 }
             }
-            return Regex.Replace(RemoveStylesAndScripts(htmlString, options.AutoStart, options.Verbose), UiStrings.ᢨᙏ, UiStrings.ᢪᙏ) + UiStrings.cid + hiddenValues;
+            return Regex.Replace(RemoveStylesAndScripts(htmlString, options.PhoneRemoveCss, options.PhoneRemoveScripts), UiStrings.MarkupTagPattern, UiStrings.Space) + UiStrings.Space + hiddenValues;
         }
         catch
         {
@@ -794,13 +793,13 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Removes every match of UiStrings.cif, or returns the text unchanged if the regex fails.
+    /// Removes every match of UiStrings.MarkupTagPattern, or returns the text unchanged if the regex fails.
     /// </summary>
     private string StripFirstPattern(string text)
     {
         try
         {
-            return Regex.Replace(text, UiStrings.cif, "");
+            return Regex.Replace(text, UiStrings.MarkupTagPattern, "");
         }
         catch
         {
@@ -809,13 +808,13 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Same as StripFirstPattern, but with the UiStrings.ᢰᙏ pattern.
+    /// Same as StripFirstPattern, but with the UiStrings.HtmlCommentDotAllPattern pattern.
     /// </summary>
     private string StripSecondPattern(string text)
     {
         try
         {
-            return Regex.Replace(text, UiStrings.ᢰᙏ, "");
+            return Regex.Replace(text, UiStrings.HtmlCommentDotAllPattern, "");
         }
         catch
         {
@@ -825,7 +824,7 @@ public partial class CrawlerForm : Form
 
     /// <summary>
     /// Builds a ResultRow holding kind, value, source and page, with its Status preset to 1.
-    /// Outside batch mode, with UseBuffer set and skipDomainCheck false, a page whose domain is
+    /// Outside batch mode, with StopDomainAfterResults set and skipDomainCheck false, a page whose domain is
     /// exhausted returns 1 at once. A value already in foundValues also returns 1 without touching
     /// the grid. A new one runs AddToGrid on the grid's thread, and the method returns whatever
     /// Status holds afterwards. strippedValue is not stored.
@@ -841,17 +840,16 @@ public partial class CrawlerForm : Form
         entry.Status = 1;
         try
         {
-            if (!IsBatchMode && options.UseBuffer && !skipDomainCheck && IsDomainExhausted(entry.PageUrl, 0, true))
+            if (!IsBatchMode && options.StopDomainAfterResults && !skipDomainCheck && IsDomainExhausted(entry.PageUrl, 0, true))
             {
                 return 1;
             }
-            int entryKind = entry.Kind;
-            // Kinds 1 and 3 are stored with UiStrings.ᢲᙏ matches removed. Other kinds are
+            // Kinds 1 and 3 are stored with UiStrings.NonDigitOrPlusPattern matches removed. Other kinds are
             // lowercased, so values differing only in case count as one. TryAdd fails for a key
             // already present, so the first occurrence wins.
-            if (entryKind == 1 || entryKind == 3)
+            if (entry.Kind == 1 || entry.Kind == 3)
             {
-                if (!foundValues.TryAdd(Regex.Replace(entry.Value, UiStrings.ᢲᙏ, ""), null))
+                if (!foundValues.TryAdd(Regex.Replace(entry.Value, UiStrings.NonDigitOrPlusPattern, ""), null))
                 {
                     return 1;
                 }
@@ -908,85 +906,85 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Counts only digits and checks them against the limits in options. The ImageWidth/ImageHeight
-    /// limits apply to the first kind when CaseSensitive2 is set. The
-    /// FirstColumnCount/FirstRowCount limits apply to the second kind when IsCancelled is set.
-    /// extra widens the upper limit for numbers starting with "0". For example, ImageWidth 9,
-    /// ImageHeight 11 and IsPaused give a leading-zero first-kind range of 10 to 12 digits.
+    /// Counts only digits and checks them against the limits in options. The MinLandlineDigits/MaxLandlineDigits
+    /// limits apply to the first kind when ExtractLandlines is set. The
+    /// MinMobileDigits/MaxMobileDigits limits apply to the second kind when ExtractMobiles is set.
+    /// extra widens the upper limit for numbers starting with "0". For example, MinLandlineDigits 9,
+    /// MaxLandlineDigits 11 and AllowExtraDigit give a leading-zero first-kind range of 10 to 12 digits.
     /// </summary>
     private bool IsValidPhoneLength(string number, bool isSecondKind, bool ignoreLeadingZero = false)
     {
         try
         {
-            // With HasErrors set, and the leading zero not ignored, any number not starting with
+            // With RequireLeadingZero set, and the leading zero not ignored, any number not starting with
             // "0" is rejected before its digits are counted.
-            if (!ignoreLeadingZero && options.HasErrors && !number.StartsWith("0"))
+            if (!ignoreLeadingZero && options.RequireLeadingZero && !number.StartsWith("0"))
             {
                 return false;
             }
             int digits = number.Count(char.IsDigit);
-            int extra = options.IsPaused ? 1 : 0;
+            int extra = options.AllowExtraDigit ? 1 : 0;
             if (!ignoreLeadingZero && number.StartsWith("0"))
             {
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth + 1 && digits <= options.ImageHeight + extra)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits + 1 && digits <= options.MaxLandlineDigits + extra)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount + 1 && digits <= options.FirstRowCount + extra)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits + 1 && digits <= options.MaxMobileDigits + extra)
                 {
                     return true;
                 }
                 return false;
             }
-            // Without a leading zero, the first kind takes ImageWidth to ImageHeight digits.
+            // Without a leading zero, the first kind takes MinLandlineDigits to MaxLandlineDigits digits.
             if (!ignoreLeadingZero && !number.StartsWith("0"))
             {
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
                 {
                     return true;
                 }
             }
             else if (ignoreLeadingZero && !number.StartsWith("0"))
             {
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
                 {
                     return true;
                 }
             }
             else if (ignoreLeadingZero && number.StartsWith("0"))
             {
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight + extra)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits + extra)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount + extra)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits + extra)
                 {
                     return true;
                 }
             }
             else
             {
-                if (!HasZeroExcludeTerm && options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight)
+                if (!HasZeroFirstKindPrefix && options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits)
                 {
                     return true;
                 }
-                if ((!HasZeroUrlTerm && options.IsCancelled) & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount)
+                if ((!HasZeroSecondKindPrefix && options.ExtractMobiles) & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits)
                 {
                     return true;
                 }
-                if (options.CaseSensitive2 && !isSecondKind && digits >= options.ImageWidth && digits <= options.ImageHeight - 1)
+                if (options.ExtractLandlines && !isSecondKind && digits >= options.MinLandlineDigits && digits <= options.MaxLandlineDigits - 1)
                 {
                     return true;
                 }
-                if (options.IsCancelled & isSecondKind && digits >= options.FirstColumnCount && digits <= options.FirstRowCount - 1)
+                if (options.ExtractMobiles & isSecondKind && digits >= options.MinMobileDigits && digits <= options.MaxMobileDigits - 1)
                 {
                     return true;
                 }
@@ -1003,48 +1001,48 @@ public partial class CrawlerForm : Form
     {
         try
         {
-            if (ExcludedTerms.Count > 0)
+            if (FirstKindPrefixes.Count > 0)
             {
                 switch (MatchMode)
                 {
                     case 0:
-                        if (ExcludedTerms.Any(url.StartsWith))
+                        if (FirstKindPrefixes.Any(url.StartsWith))
                         {
                             return false;
                         }
                         break;
                     case 1:
-                        if (ExcludedTerms.Any(url.EndsWith))
+                        if (FirstKindPrefixes.Any(url.EndsWith))
                         {
                             return false;
                         }
                         break;
                     case 2:
-                        if (ExcludedTerms.Any(url.Contains))
+                        if (FirstKindPrefixes.Any(url.Contains))
                         {
                             return false;
                         }
                         break;
                 }
             }
-            if (BlockedWords.Count > 0)
+            if (SecondKindPrefixes.Count > 0)
             {
                 switch (MatchMode)
                 {
                     case 0:
-                        if (BlockedWords.Any(url.StartsWith))
+                        if (SecondKindPrefixes.Any(url.StartsWith))
                         {
                             return true;
                         }
                         break;
                     case 1:
-                        if (BlockedWords.Any(url.EndsWith))
+                        if (SecondKindPrefixes.Any(url.EndsWith))
                         {
                             return true;
                         }
                         break;
                     case 2:
-                        if (BlockedWords.Any(url.Contains))
+                        if (SecondKindPrefixes.Any(url.Contains))
                         {
                             return true;
                         }

@@ -248,7 +248,7 @@ public partial class SettingsForm : Form
         }
     }
 
-    private sealed class EntryItem
+    private sealed class SuffixFilter
     {
         public string FileName;
 
@@ -275,7 +275,7 @@ public partial class SettingsForm : Form
         /// </summary>
         internal void ShowItemDetail()
         {
-            Owner.labelSettingTwentySix.Text = UiStrings.SelectedItemPrefix + Item.SubItems[0].Text.Trim() + ":" + Item.SubItems[1].Text.Trim();
+            Owner.proxyTestStatusLabel.Text = UiStrings.SelectedItemPrefix + Item.SubItems[0].Text.Trim() + ":" + Item.SubItems[1].Text.Trim();
         }
     }
 
@@ -289,12 +289,12 @@ public partial class SettingsForm : Form
         public Func<string, bool> Predicate;
 
         /// <summary>
-        /// Case-sensitive ordinal test of whether Source holds w. An empty w always matches, and a
-        /// null Source or w throws.
+        /// Case-sensitive ordinal test of whether Source holds text. An empty text always matches, and a
+        /// null Source or text throws.
         /// </summary>
-        internal bool ContainsText(string w)
+        internal bool ContainsText(string text)
         {
-            return Source.Contains(w);
+            return Source.Contains(text);
         }
     }
 }

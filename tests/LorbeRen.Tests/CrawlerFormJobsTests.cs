@@ -36,7 +36,7 @@ namespace LorbeRen.Tests
 		public void StartLoadsTheSourcesTheTicksOfTheLastWindowAndTheStopWords()
 		{
 			InstallSeed();
-			File.Delete(CrawlerForm.GetSharedPath(UiStrings.SettingsFile));
+			File.Delete(CrawlerForm.GetSharedPath(UiStrings.ProfileTicksFile));
 			File.WriteAllText(CrawlerForm.GetSharedPath("StopWords.txt"), "junk.test\r\n");
 			try
 			{
@@ -55,7 +55,7 @@ namespace LorbeRen.Tests
 			}
 			finally
 			{
-				File.Delete(CrawlerForm.GetSharedPath(UiStrings.SettingsFile));
+				File.Delete(CrawlerForm.GetSharedPath(UiStrings.ProfileTicksFile));
 				File.Delete(CrawlerForm.GetSharedPath("StopWords.txt"));
 			}
 		}
@@ -100,7 +100,7 @@ namespace LorbeRen.Tests
 			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 			{
 				SettingsForm options = Reach.Get<SettingsForm>(form, "options");
-				Reach.Get<TextBox>(options, "textFieldOne").Text = "Shops!Trades";
+				Reach.Get<TextBox>(options, "extraKeywordsBox").Text = "Shops!Trades";
 				Reach.Call(options, "AcceptOptions", null, EventArgs.Empty);
 				// The location picker: country, state, two postcodes and a city.
 				ui.OnDialog = d =>
@@ -108,7 +108,7 @@ namespace LorbeRen.Tests
 					ComboBox country = Reach.Get<ComboBox>(d, "cbDomain"), state = Reach.Get<ComboBox>(d, "cbMenu");
 					country.SelectedIndex = country.Items.Cast<KeyValuePair<string, int>>().ToList().FindIndex(p => p.Key == "Australia");
 					state.SelectedIndex = state.Items.Cast<KeyValuePair<string, int>>().ToList().FindIndex(p => p.Key == "New South Wales");
-					CheckedListBox postcodes = Reach.Get<CheckedListBox>(d, "lbxCheck");
+					CheckedListBox postcodes = Reach.Get<CheckedListBox>(d, "lbxSubMenus");
 					postcodes.SetItemChecked(postcodes.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "2000"), true);
 					postcodes.SetItemChecked(postcodes.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "2150"), true);
 					Reach.Get<TextBox>(d, "tbCategory").Text = "Sydney";
@@ -191,7 +191,7 @@ namespace LorbeRen.Tests
 			FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 			{
 				// The start's header lines from the options: a fax number to leave out.
-				Reach.Set(form, "HeaderLines", new List<string> { "tel:+15550100100" });
+				Reach.Set(form, "RemovedTerms", new List<string> { "tel:+15550100100" });
 				// What a crawled page's handler passes on with the tel: links option: its tel: links.
 				Reach.Call(form, "ExtractNumbers", "tel:+15550100199 tel:+15550100100 ", "Shop", "http://127.0.0.1/a");
 				ui.Pump(300);
@@ -225,7 +225,7 @@ namespace LorbeRen.Tests
 				FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 				{
 					// Images off in the words dialog; the browser jobs made after it block image addresses.
-					Reach.Get<CheckBox>(Reach.Get<TextInput>(form, "TextInput"), "imageCheck").Checked = true;
+					Reach.Get<CheckBox>(Reach.Get<TextInput>(form, "patternFilterInput"), "imageCheck").Checked = true;
 					List<CrawlJob> jobs = Reach.Get<List<CrawlJob>>(form, "CrawlJobs");
 					jobs.Clear();
 					Reach.Call(form, "PrepareJobs");
@@ -251,15 +251,15 @@ namespace LorbeRen.Tests
 					// Page URLs must have "shop" and must not have "private" (DoWork hands them to
 					// the crawler); e-mails must begin with a keyword filter, and those ending in an
 					// excluded domain are dropped.
-					Reach.Get<RichTextBox>(options, "SubjectBox").Text = "shop";
-					Reach.Get<RichTextBox>(options, "DescriptionBox").Text = "private";
-					Reach.Get<ComboBox>(options, "SourceCombo").SelectedIndex = 0;
-					Reach.Get<ComboBox>(options, "ModeCombo").SelectedIndex = 1;
-					Reach.Get<TextBox>(options, "MaxAgeBox").Text = "0";
+					Reach.Get<RichTextBox>(options, "urlMustHaveBox").Text = "shop";
+					Reach.Get<RichTextBox>(options, "urlMustNotHaveBox").Text = "private";
+					Reach.Get<ComboBox>(options, "emailKeywordsMatchCombo").SelectedIndex = 0;
+					Reach.Get<ComboBox>(options, "excludedDomainsMatchCombo").SelectedIndex = 1;
+					Reach.Get<TextBox>(options, "crawlDelayBox").Text = "0";
 					Reach.Call(options, "AcceptOptions", null, EventArgs.Empty);
 					// The lists the start fills from these options, and at least 12 digits per phone.
 					Reach.Set(form, "KeywordFilters", new List<string> { "info", "spam", "boss", "desk" });
-					Reach.Set(form, "AllowedDomains", new List<string> { "junk.test" });
+					Reach.Set(form, "ExcludedMailTerms", new List<string> { "junk.test" });
 					Reach.Set(form, "minDigitCount", 12);
 					Thread worker = CrawlBehindTheGate(form, ui, site.Url("a"));
 					Assert.True(ui.WaitUntil(() => !worker.IsAlive, 20));
@@ -326,7 +326,7 @@ namespace LorbeRen.Tests
 				FormHarness.Run(() => new CrawlerForm(), (form, ui) =>
 				{
 					// One page at a time, 300 ms apart.
-					Reach.Get<TextBox>(Reach.Get<SettingsForm>(form, "options"), "MaxAgeBox").Text = "300";
+					Reach.Get<TextBox>(Reach.Get<SettingsForm>(form, "options"), "crawlDelayBox").Text = "300";
 					Reach.Call(Reach.Get<SettingsForm>(form, "options"), "AcceptOptions", null, EventArgs.Empty);
 					ComboBox threads = Reach.Get<ComboBox>(form, "crawlThreadsBox");
 					threads.SelectedIndex = threads.Items.IndexOf("1");
