@@ -244,14 +244,14 @@ namespace LorbeRen
         }
 
         //THIS METHOD PERFORMS WEB CRAWLING ON A SEPRATE THREAD
-        private void DoWork(List<string> urlList, bool isSearchEngineEmailCrawling, Abot.Crawler.IWebCrawler crawler, int searchTab)
+        private void RunCrawl(List<string> urlList, bool isSearchEngineEmailCrawling, Abot.Crawler.IWebCrawler crawler, int searchTab)
         {
              //initialise the log file for crawler
             log4net.Config.XmlConfigurator.Configure();
 
             // In internal-links-only mode, the lower-cased host of each start URL is handed to the
             // crawler as the allowed domain list.
-            if (searchTab == 1 && crawlScope == 1) // if search only websites is dataSaved and Internal Links Only
+            if (searchTab == 1 && crawlScope == 1) // if search only websites is enabled and Internal Links Only
             {
                 this.objCrawler.IsSameDomain(crawlScope);
 

@@ -404,9 +404,9 @@ namespace LorbeRen
 						objCrawler.PreviousCrawledPagesHistory(pendingPages, visitedUrls);
 					}
 				}
-				// tabIndex is a local copied before the thread starts, so DoWork gets the tab as
+				// tabIndex is a local copied before the thread starts, so RunCrawl gets the tab as
 				// it was at start even if the user switches tabs later.
-				crawlThread = new Thread(() => { DoWork(uriList, isSearchEngineEmailCrawling, objCrawler, tabIndex); });
+				crawlThread = new Thread(() => { RunCrawl(uriList, isSearchEngineEmailCrawling, objCrawler, tabIndex); });
 				crawlThread.Start();
 				lastTabIndex = tabSources.SelectedIndex;
 				int threads = Convert.ToInt32(cb_TaskThreads.SelectedItem);

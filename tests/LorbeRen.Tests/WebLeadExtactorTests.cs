@@ -177,7 +177,7 @@ namespace LorbeRen.Tests
 			Array.ForEach(sites, site => Get<ListView>(w, "lvWebSites").Items.Add(site));
 		}
 
-		// The run has ended and the window is idle: Start and the tabs are dataSaved again.
+		// The run has ended and the window is idle: Start and the tabs are enabled again.
 		private static bool Idle(WebLeadExtactor w) => !(bool)Call(w, "IsRunning", false) && Get<Button>(w, "btnStart").Enabled && Get<TabControl>(w, "tabSources").Controls.Cast<Control>().All(c => c.Enabled);
 
 		[Fact]
