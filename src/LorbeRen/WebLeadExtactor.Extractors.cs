@@ -29,19 +29,19 @@ namespace LorbeRen
 					switch (phoneFilterMatchSide)
 					{
 					case 0:
-						if (!countryCodes.Any(new Func<string, bool>(number.StartsWith)))
+						if (!countryCodes.Any(number.StartsWith))
 						{
 							allowed = false;
 						}
 						break;
 					case 1:
-						if (!countryCodes.Any(new Func<string, bool>(number.EndsWith)))
+						if (!countryCodes.Any(number.EndsWith))
 						{
 							allowed = false;
 						}
 						break;
 					case 2:
-						if (!countryCodes.Any(new Func<string, bool>(number.Contains)))
+						if (!countryCodes.Any(number.Contains))
 						{
 							allowed = false;
 						}
@@ -119,19 +119,19 @@ namespace LorbeRen
 							switch (phoneFilterMatchSide)
 							{
 							case 0:
-								if (!mobileCodes.Any(new Func<string, bool>(number.StartsWith)))
+								if (!mobileCodes.Any(number.StartsWith))
 								{
 									allowed = false;
 								}
 								break;
 							case 1:
-								if (!mobileCodes.Any(new Func<string, bool>(number.EndsWith)))
+								if (!mobileCodes.Any(number.EndsWith))
 								{
 									allowed = false;
 								}
 								break;
 							case 2:
-								if (!mobileCodes.Any(new Func<string, bool>(number.Contains)))
+								if (!mobileCodes.Any(number.Contains))
 								{
 									allowed = false;
 								}
@@ -148,19 +148,19 @@ namespace LorbeRen
 							switch (phoneFilterMatchSide)
 							{
 							case 0:
-								if (!landlineCodes.Any(new Func<string, bool>(number.StartsWith)))
+								if (!landlineCodes.Any(number.StartsWith))
 								{
 									allowed = false;
 								}
 								break;
 							case 1:
-								if (!landlineCodes.Any(new Func<string, bool>(number.EndsWith)))
+								if (!landlineCodes.Any(number.EndsWith))
 								{
 									allowed = false;
 								}
 								break;
 							case 2:
-								if (!landlineCodes.Any(new Func<string, bool>(number.Contains)))
+								if (!landlineCodes.Any(number.Contains))
 								{
 									allowed = false;
 								}
@@ -176,19 +176,19 @@ namespace LorbeRen
 					switch (phoneFilterMatchSide)
 					{
 					case 0:
-						if (!mobileCodes.Any(new Func<string, bool>(number.StartsWith)))
+						if (!mobileCodes.Any(number.StartsWith))
 						{
 							return false;
 						}
 						break;
 					case 1:
-						if (!mobileCodes.Any(new Func<string, bool>(number.EndsWith)))
+						if (!mobileCodes.Any(number.EndsWith))
 						{
 							return false;
 						}
 						break;
 					case 2:
-						if (!mobileCodes.Any(new Func<string, bool>(number.Contains)))
+						if (!mobileCodes.Any(number.Contains))
 						{
 							return false;
 						}
@@ -202,19 +202,19 @@ namespace LorbeRen
 					switch (phoneFilterMatchSide)
 					{
 					case 0:
-						if (!landlineCodes.Any(new Func<string, bool>(number.StartsWith)))
+						if (!landlineCodes.Any(number.StartsWith))
 						{
 							return false;
 						}
 						break;
 					case 1:
-						if (!landlineCodes.Any(new Func<string, bool>(number.EndsWith)))
+						if (!landlineCodes.Any(number.EndsWith))
 						{
 							return false;
 						}
 						break;
 					case 2:
-						if (!landlineCodes.Any(new Func<string, bool>(number.Contains)))
+						if (!landlineCodes.Any(number.Contains))
 						{
 							return false;
 						}
@@ -340,7 +340,7 @@ namespace LorbeRen
 					// dropped entirely.
 					if (Regex.Matches(phone, "[-]").Count <= autoSettings.Dashes && Regex.Matches(phone, "[.]").Count <= autoSettings.Dots && Regex.Matches(phone, "[ ]").Count <= autoSettings.Spaces && Regex.Matches(phone, ",").Count <= autoSettings.Commas)
 					{
-						int digitCount = phone.Count(new Func<char, bool>(char.IsDigit));
+						int digitCount = phone.Count(char.IsDigit);
 						// minDigits is the minimum and maxDigits the maximum digit count.
 						if (digitCount >= minDigits)
 						{
@@ -352,7 +352,7 @@ namespace LorbeRen
 								for (int j = 0; j < more.Count; j++)
 								{
 									phone = Regex.Replace(more[j].Groups[0].Value.ToLower().Trim(), "[^0-9., +-]", "");
-									digitCount = phone.Count(new Func<char, bool>(char.IsDigit));
+									digitCount = phone.Count(char.IsDigit);
 									// When a group is still out of range, it is split on a
 									// separator that occurs exactly once, into two candidate
 									// halves. The priority is dash, comma, dot, then space. A
@@ -396,15 +396,15 @@ namespace LorbeRen
 										{
 											// Date filtering only runs when date patterns are
 											// configured.
-											if (!autoSettings._dateRegEx.Any<string>() || !IsDate(splitPhone))
+											if (!autoSettings._dateRegEx.Any() || !IsDate(splitPhone))
 											{
-												if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(new Func<string, bool>(splitPhone.StartsWith)))
+												if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(splitPhone.StartsWith))
 												{
 													continue;
 												}
 												// The prefix check is skipped when all three prefix
 												// lists are empty.
-												if (splitPhone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(splitPhone)))
+												if (splitPhone.Count(char.IsDigit) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(splitPhone)))
 												{
 													// The stored value keeps only digits, '+' and '-',
 													// so spaces, dots and commas are dropped after the
@@ -422,13 +422,13 @@ namespace LorbeRen
 										}
 										if (Regex.Match(more[j].Groups[0].Value, REGEX_PHONE).Success)
 										{
-											if (!autoSettings._dateRegEx.Any<string>() || !IsDate(more[j].Groups[0].Value))
+											if (!autoSettings._dateRegEx.Any() || !IsDate(more[j].Groups[0].Value))
 											{
-												if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(new Func<string, bool>(phone.StartsWith)))
+												if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(phone.StartsWith))
 												{
 													continue;
 												}
-												if (phone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
+												if (phone.Count(char.IsDigit) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
 												{
 													AddContact(1, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), title, address);
 												}
@@ -445,13 +445,13 @@ namespace LorbeRen
 								}
 								if (Regex.Match(matches[i].Groups[0].Value, REGEX_PHONE).Success)
 								{
-									if (!autoSettings._dateRegEx.Any<string>() || !IsDate(matches[i].Groups[0].Value))
+									if (!autoSettings._dateRegEx.Any() || !IsDate(matches[i].Groups[0].Value))
 									{
-										if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(new Func<string, bool>(phone.StartsWith)))
+										if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(phone.StartsWith))
 										{
 											continue;
 										}
-										if (phone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
+										if (phone.Count(char.IsDigit) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
 										{
 											AddContact(1, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), title, address);
 										}
@@ -481,12 +481,12 @@ namespace LorbeRen
 					if (regexUtilities.IsValidEmail(matches[i].Groups[0].Value))
 					{
 						// When requiredEmailEndings has entries, an address must end with one of them.
-						if (requiredEmailEndings != null && requiredEmailEndings.Count > 0 && !requiredEmailEndings.Any(new Func<string, bool>(matches[i].Groups[0].Value.EndsWith)))
+						if (requiredEmailEndings != null && requiredEmailEndings.Count > 0 && !requiredEmailEndings.Any(matches[i].Groups[0].Value.EndsWith))
 						{
 							continue;
 						}
 						// Unlike the phone checks, this exclusion test is case-sensitive.
-						if (omitEmailWords != null && omitEmailWords.Count > 0 && omitEmailWords.Any(new Func<string, bool>(matches[i].Groups[0].Value.Contains)))
+						if (omitEmailWords != null && omitEmailWords.Count > 0 && omitEmailWords.Any(matches[i].Groups[0].Value.Contains))
 						{
 							continue;
 						}
@@ -562,7 +562,7 @@ namespace LorbeRen
 						string phone = Regex.Replace(matches[i].Groups[0].Value.ToLower().Trim(), "[^0-9+. ,-]", "");
 						if (Regex.Matches(phone, "[-]").Count <= autoSettings.Dashes && Regex.Matches(phone, "[.]").Count <= autoSettings.Dots && Regex.Matches(phone, "[ ]").Count <= autoSettings.Spaces && Regex.Matches(phone, ",").Count <= autoSettings.Commas)
 						{
-							int digitCount = phone.Count(new Func<char, bool>(char.IsDigit));
+							int digitCount = phone.Count(char.IsDigit);
 							if (digitCount >= minDigits)
 							{
 								if (digitCount > maxDigits)
@@ -573,7 +573,7 @@ namespace LorbeRen
 									for (int j = 0; j < more.Count; j++)
 									{
 										phone = Regex.Replace(more[j].Groups[0].Value.ToLower().Trim(), "[^0-9., +-]", "");
-										digitCount = phone.Count(new Func<char, bool>(char.IsDigit));
+										digitCount = phone.Count(char.IsDigit);
 										if (digitCount < minDigits || digitCount > maxDigits)
 										{
 											char separator;
@@ -608,14 +608,14 @@ namespace LorbeRen
 											where Regex.Match(part, REGEX_PHONE).Success
 											select part)
 											{
-												if (!autoSettings._dateRegEx.Any<string>() || !IsDate(splitPhone))
+												if (!autoSettings._dateRegEx.Any() || !IsDate(splitPhone))
 												{
-													if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(new Func<string, bool>(splitPhone.StartsWith)))
+													if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(splitPhone.StartsWith))
 													{
 														continue;
 													}
 													// The prefix check here uses the split half itself.
-													if (splitPhone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(splitPhone)))
+													if (splitPhone.Count(char.IsDigit) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(splitPhone)))
 													{
 														AddContact(3, Regex.Replace(splitPhone.Trim(), "[^0-9+-]", ""), title, address);
 													}
@@ -630,13 +630,13 @@ namespace LorbeRen
 											}
 											if (Regex.Match(more[j].Groups[0].Value, REGEX_PHONE).Success)
 											{
-												if (!autoSettings._dateRegEx.Any<string>() || !IsDate(more[j].Groups[0].Value))
+												if (!autoSettings._dateRegEx.Any() || !IsDate(more[j].Groups[0].Value))
 												{
-													if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(new Func<string, bool>(phone.StartsWith)))
+													if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(phone.StartsWith))
 													{
 														continue;
 													}
-													if (phone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
+													if (phone.Count(char.IsDigit) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
 													{
 														AddContact(3, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), title, address);
 													}
@@ -653,13 +653,13 @@ namespace LorbeRen
 									}
 									if (Regex.Match(matches[i].Groups[0].Value, REGEX_PHONE).Success)
 									{
-										if (!autoSettings._dateRegEx.Any<string>() || !IsDate(matches[i].Groups[0].Value))
+										if (!autoSettings._dateRegEx.Any() || !IsDate(matches[i].Groups[0].Value))
 										{
-											if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(new Func<string, bool>(phone.StartsWith)))
+											if (requiredPhoneStarts.Count > 0 && !requiredPhoneStarts.Any(phone.StartsWith))
 											{
 												continue;
 											}
-											if (phone.Count(new Func<char, bool>(char.IsDigit)) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
+											if (phone.Count(char.IsDigit) <= maxDigits && ((landlineCodes.Count <= 0 && mobileCodes.Count <= 0 && countryCodes.Count <= 0) || IsAllowedByPrefixes(phone)))
 											{
 												AddContact(3, Regex.Replace(phone.Trim(), "[^0-9+-]", ""), title, address);
 											}
