@@ -404,9 +404,9 @@ namespace LorbeRen
 						objCrawler.PreviousCrawledPagesHistory(pendingPages, visitedUrls);
 					}
 				}
-				// tabIndex is a local copied before the thread starts, so DoWork gets the tab as
+				// tabIndex is a local copied before the thread starts, so RunCrawl gets the tab as
 				// it was at start even if the user switches tabs later.
-				crawlThread = new Thread(() => { DoWork(uriList, isSearchEngineEmailCrawling, objCrawler, tabIndex); });
+				crawlThread = new Thread(() => { RunCrawl(uriList, isSearchEngineEmailCrawling, objCrawler, tabIndex); });
 				crawlThread.Start();
 				lastTabIndex = tabSources.SelectedIndex;
 				int threads = Convert.ToInt32(cb_TaskThreads.SelectedItem);
@@ -415,19 +415,19 @@ namespace LorbeRen
 					threads = Convert.ToInt32(cb_TaskThreads.SelectedItem);
 				}
 				// ProcessQueuedPages workers are started as half the selected count, rounded down,
-				// with at least one. For example, 5 starts 2 threads and 1 starts 1. ThreadCount
+				// with at least one. For example, 5 starts 2 threads and 1 starts 1. workerThreadCount
 				// counts them until they end.
 				if (threads >= 2)
 				{
 					for (int j = 0; j < threads / 2; j++)
 					{
-						Interlocked.Increment(ref ThreadCount);
+						Interlocked.Increment(ref workerThreadCount);
 						new Thread(ProcessQueuedPages).Start();
 					}
 				}
 				else
 				{
-					Interlocked.Increment(ref ThreadCount);
+					Interlocked.Increment(ref workerThreadCount);
 					new Thread(ProcessQueuedPages).Start();
 				}
 			}
