@@ -244,14 +244,14 @@ namespace LorbeRen
         }
 
         //THIS METHOD PERFORMS WEB CRAWLING ON A SEPRATE THREAD
-        private void DoWork(List<string> urlList, bool isSearchEngineEmailCrawling, Abot.Crawler.IWebCrawler crawler, int searchTab)
+        private void RunCrawl(List<string> urlList, bool isSearchEngineEmailCrawling, Abot.Crawler.IWebCrawler crawler, int searchTab)
         {
              //initialise the log file for crawler
             log4net.Config.XmlConfigurator.Configure();
 
             // In internal-links-only mode, the lower-cased host of each start URL is handed to the
             // crawler as the allowed domain list.
-            if (searchTab == 1 && crawlScope == 1) // if search only websites is dataSaved and Internal Links Only
+            if (searchTab == 1 && crawlScope == 1) // if search only websites is enabled and Internal Links Only
             {
                 this.objCrawler.IsSameDomain(crawlScope);
 
@@ -361,7 +361,7 @@ namespace LorbeRen
                 // The run's rows are all in the grid once its ProcessQueuedPages workers have drained the page
                 // queue: every caller has already cleared the running flag (IsRunning(true)), so they
                 // end once the queue is empty.
-                while (ThreadCount > 0)
+                while (workerThreadCount > 0)
                     Thread.Sleep(100);
 
                 // Load  all the collected Email to settings and save to main
@@ -375,7 +375,7 @@ namespace LorbeRen
                 dataSaved = true;
 
                 IsRunning(true);
-                ThreadCount = 0;
+                workerThreadCount = 0;
 
        
 
@@ -517,7 +517,7 @@ namespace LorbeRen
             pbBusy.Invoke(new MethodInvoker(() => { pbBusy.Hide(); }));
 
             //ALL RESETS
-            ThreadCount = 0;
+            workerThreadCount = 0;
             stopwatch.Stop();
             started = false;
 
@@ -703,37 +703,37 @@ namespace LorbeRen
                             if (!cdExtractedResult.TryAdd(Regex.Replace(contact, @"[^0-9]", ""), null))
                                 return;
                             break;
-                            //Deep links
+                            //Skype
                         case 2:
                             if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
-                            //Honey pot
+                            //Fax
                         case 3:
                             if (!cdExtractedResult.TryAdd(Regex.Replace(contact, @"[^0-9]", ""), null))
                                 return;
                             break;
-                            //facebook 
+                            //MSN or Hotmail e-mail
                         case 4:
                             if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
-                            //twitter
+                            //AIM
                         case 5:
                             if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
-                            //linkedin
+                            //ICQ
                         case 6:
                             if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
-                            //skype
+                            //Yahoo e-mail
                         case 7:
                             if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;
                             break;
-                            //others
+                            //Gmail e-mail
                         case 8:
                             if (!cdExtractedResult.TryAdd(contact.ToLower(), null))
                                 return;

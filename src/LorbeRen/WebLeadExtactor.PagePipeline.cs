@@ -287,7 +287,7 @@ namespace LorbeRen
             }
             finally
             {
-                Interlocked.Decrement(ref ThreadCount);
+                Interlocked.Decrement(ref workerThreadCount);
             }
 
         }
@@ -536,7 +536,7 @@ namespace LorbeRen
         }
         void RunLocalFiles()
         {
-            s_app.it();
+            s_app.ProcessLocalFiles();
         }
         #endregion
         #region utils
