@@ -34,7 +34,7 @@ public partial class CrawlerForm : Form
 			{
 				return;
 			}
-			string cleanedText = StripSecondPattern(content);
+			string cleanedText = StripHtmlComments(content);
 			Match[] matches;
 			bool matched;
 			if (replacementKeys.Count > 0)
@@ -56,7 +56,7 @@ public partial class CrawlerForm : Form
 			// RemoveStylesAndScripts runs only when PhoneRemoveCss or PhoneRemoveScripts is set, and
 			// both flags are passed so it can decide which sections to keep.
 			string input = (!options.PhoneRemoveCss && !options.PhoneRemoveScripts) ? content : RemoveStylesAndScripts(content, options.PhoneRemoveCss, options.PhoneRemoveScripts);
-			input = (options.PhoneRemoveEntities ? StripSecondPattern(input) : StripFirstPattern(input));
+			input = (options.PhoneRemoveEntities ? StripHtmlComments(input) : StripHtmlTags(input));
 			// The matches are copied into an array so LINQ can filter them; the regex runs twice
 			// here.
 			matches = new Match[NumberRegex.Matches(input).Count];

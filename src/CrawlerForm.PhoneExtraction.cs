@@ -535,13 +535,13 @@ public partial class CrawlerForm : Form
 			try
 			{
 				// RemoveStylesAndScripts runs only when PhoneRemoveCss or PhoneRemoveScripts is set, and
-				// PhoneRemoveEntities also triggers StripSecondPattern. A failure leaves input empty or
+				// PhoneRemoveEntities also triggers StripHtmlComments. A failure leaves input empty or
 				// partly processed.
 				input = ((this.options.PhoneRemoveCss || this.options.PhoneRemoveScripts) ? this.RemoveStylesAndScripts(content, this.options.PhoneRemoveEntities, this.options.AlwaysLogin) : content);
-				input = this.StripFirstPattern(input);
+				input = this.StripHtmlTags(input);
 				if (this.options.PhoneRemoveEntities)
 				{
-					input = this.StripSecondPattern(input);
+					input = this.StripHtmlComments(input);
 				}
 			}
 			catch

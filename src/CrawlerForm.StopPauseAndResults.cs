@@ -794,9 +794,10 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Removes every match of UiStrings.HtmlTagPattern, or returns the text unchanged if the regex fails.
+    /// Removes every match of UiStrings.HtmlTagPattern, or returns the text unchanged if the regex
+    /// fails.
     /// </summary>
-    private string StripFirstPattern(string text)
+    private string StripHtmlTags(string text)
     {
         try
         {
@@ -809,9 +810,9 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Same as StripFirstPattern, but with the UiStrings.HtmlCommentDotAllPattern pattern.
+    /// Same as StripHtmlTags, but with the UiStrings.HtmlCommentDotAllPattern pattern.
     /// </summary>
-    private string StripSecondPattern(string text)
+    private string StripHtmlComments(string text)
     {
         try
         {
