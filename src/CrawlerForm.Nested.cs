@@ -645,9 +645,9 @@ public partial class CrawlerForm : Form
 			internal static readonly Func<string, string, string> RemoveTerm = (current, term) => current.Replace(term, "");
 
 			/// <summary>
-			/// Hidden inputs that carry a value.
+			/// Anchors that carry an href.
 			/// </summary>
-			internal static readonly Func<HtmlNode, bool> HasValueAttribute = node => node.GetAttributeValue(UiStrings.HrefAttribute, "").Length > 0;
+			internal static readonly Func<HtmlNode, bool> HasHref = node => node.GetAttributeValue(UiStrings.HrefAttribute, "").Length > 0;
 		}
 	}
 }

@@ -742,12 +742,12 @@ public partial class CrawlerForm : Form
     }
 
     /// <summary>
-    /// Removes matches of UiStrings.HtmlCommentPattern first, ignoring any failure, then parses the result with
-    /// HtmlAgilityPack. With ReadHiddenValues set, the selected nodes that pass the cached predicate each
-    /// add one attribute value and a separator to hiddenValues. Finally, styles and scripts are
-    /// removed as options.PhoneRemoveCss and options.PhoneRemoveScripts direct, one more replacement runs, and the
-    /// gathered values are appended after UiStrings.Space. Any failure returns the text as it stood
-    /// at that point.
+    /// Removes matches of UiStrings.HtmlCommentPattern first, ignoring any failure, then parses the
+    /// result with HtmlAgilityPack. With ReadHiddenValues set, the selected nodes that pass the
+    /// cached predicate each add one attribute value and a separator to hrefs. Finally, styles and
+    /// scripts are removed as options.PhoneRemoveCss and options.PhoneRemoveScripts direct, one
+    /// more replacement runs, and the gathered values are appended after UiStrings.Space. Any
+    /// failure returns the text as it stood at that point.
     /// </summary>
     public string CleanHtml(string htmlString)
     {
@@ -761,7 +761,7 @@ public partial class CrawlerForm : Form
             catch
             {
             }
-            string hiddenValues = "";
+            string hrefs = "";
             HtmlAgilityPack.HtmlDocument document = new HtmlAgilityPack.HtmlDocument();
             document.LoadHtml(htmlString);
             if (options.ReadHiddenValues)
@@ -769,15 +769,15 @@ public partial class CrawlerForm : Form
                 try
                 {
                     // SelectNodes returns null when nothing matches. Where then throws, and the
-                    // inner catch leaves hiddenValues empty.
-                    IEnumerable<HtmlNode> nodes = document.DocumentNode.SelectNodes(UiStrings.AnchorXPath).Where(DelegateCache.FilterPredicates.HasValueAttribute);
+                    // inner catch leaves hrefs empty.
+                    IEnumerable<HtmlNode> nodes = document.DocumentNode.SelectNodes(UiStrings.AnchorXPath).Where(DelegateCache.FilterPredicates.HasHref);
                     if (nodes != null)
                     {
                         foreach (HtmlNode node in nodes)
                         {
                             // A node without this attribute makes Value throw, and the catch keeps
                             // the values gathered so far.
-                            hiddenValues = hiddenValues + node.Attributes[UiStrings.HrefAttribute].Value + UiStrings.Space;
+                            hrefs = hrefs + node.Attributes[UiStrings.HrefAttribute].Value + UiStrings.Space;
                         }
                     }
                 }
@@ -785,7 +785,7 @@ public partial class CrawlerForm : Form
                 {
                 }
             }
-            return Regex.Replace(RemoveStylesAndScripts(htmlString, options.PhoneRemoveCss, options.PhoneRemoveScripts), UiStrings.HtmlTagPattern, UiStrings.Space) + UiStrings.Space + hiddenValues;
+            return Regex.Replace(RemoveStylesAndScripts(htmlString, options.PhoneRemoveCss, options.PhoneRemoveScripts), UiStrings.HtmlTagPattern, UiStrings.Space) + UiStrings.Space + hrefs;
         }
         catch
         {
