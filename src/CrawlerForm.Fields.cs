@@ -44,7 +44,7 @@ public partial class CrawlerForm : Form
 	private List<string> NumberPrefixes = new List<string>();
 	private List<string> RemovedTerms = new List<string>();
 	private List<string> KeywordFilters;
-	private List<string> PhonePatterns = new List<string>();
+	private List<string> LogEntries = new List<string>();
 	private List<string> AtTerms;
 	private List<string> DotTerms;
 	private List<string> KeywordColumnTerms;

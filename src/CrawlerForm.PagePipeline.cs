@@ -25,7 +25,7 @@ using System.Windows.Forms;
 public partial class CrawlerForm : Form
 {
 	/// <summary>
-	/// Scans the content with each pattern in PhonePatterns, cleans and filters each phone-like match,
+	/// Scans the content with each pattern in LogEntries, cleans and filters each phone-like match,
 	/// and records the ones that survive with AddResult kind 3. A match with more digits than
 	/// maxDigitCount is split into sub-groups by NumberGroupPattern. A sub-group still out of range
 	/// is split once more on a single separator.
@@ -61,7 +61,7 @@ public partial class CrawlerForm : Form
 			prefixMatched = false;
 			// The Select is lazy, so each pattern's Matches runs only when the loop reaches it,
 			// against the fully cleaned text the lambda captures.
-			IEnumerator<MatchCollection> enumerator = PhonePatterns.Select((string pattern) => Regex.Matches(cleanedContent, pattern)).GetEnumerator();
+			IEnumerator<MatchCollection> enumerator = LogEntries.Select((string pattern) => Regex.Matches(cleanedContent, pattern)).GetEnumerator();
 			try
 			{
 				

@@ -411,8 +411,8 @@ public partial class CrawlerForm : Form {
             }
             // The log restarts with a header that contains the project name, and the page counter
             // returns to zero.
-            PhonePatterns.Clear();
-            PhonePatterns.Add(UiStrings.LogHeaderPrefix+options.ProjectName+UiStrings.Empty);PageCounter=0;
+            LogEntries.Clear();
+            LogEntries.Add(UiStrings.LogHeaderPrefix+options.ProjectName+UiStrings.Empty);PageCounter=0;
             // A failure to empty the shared file is ignored, so it cannot block the start.
             if (options.ClearSharedFile)
             {

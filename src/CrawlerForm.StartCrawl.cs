@@ -276,8 +276,8 @@ public partial class CrawlerForm : Form
 
             // The log restarts with a header built around ProjectName, and the page counter
             // starts again from zero.
-            PhonePatterns.Clear();
-            PhonePatterns.Add(UiStrings.LogHeaderPrefix + options.ProjectName + UiStrings.Empty);
+            LogEntries.Clear();
+            LogEntries.Add(UiStrings.LogHeaderPrefix + options.ProjectName + UiStrings.Empty);
             PageCounter = 0;
             // The preview file is truncated to empty, and a failed write is ignored so the start
             // goes on.
