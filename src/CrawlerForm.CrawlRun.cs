@@ -372,11 +372,11 @@ public partial class CrawlerForm : Form
             }
             if (options.RejectWordsText != null)
             {
-                List<string> links = (from url in Regex.Replace(options.RejectWordsText.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                List<string> excludedTerms = (from url in Regex.Replace(options.RejectWordsText.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
                 // Stored in the form's excludedPageTerms field, with null meaning none. If RejectWordsText
                 // itself is null, the field keeps its value from the previous run.
-                excludedPageTerms = (links.Any() ? links : null);
+                excludedPageTerms = (excludedTerms.Any() ? excludedTerms : null);
             }
             if (options.UrlMustHaveText != null)
             {
@@ -526,9 +526,9 @@ public partial class CrawlerForm : Form
             }
             if (options.RejectWordsText != null)
             {
-                List<string> links = (from url in Regex.Replace(options.RejectWordsText.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
+                List<string> excludedTerms = (from url in Regex.Replace(options.RejectWordsText.ToLower(), UiStrings.LineEndPattern, UiStrings.CarriageReturn).Split('\r')
                                       select url.Trim()).Where(url => Regex.IsMatch(url, UiStrings.NonBlankPattern)).ToList();
-                excludedPageTerms = ((links.Any<string>()) ? links : null);
+                excludedPageTerms = ((excludedTerms.Any<string>()) ? excludedTerms : null);
             }
             if (options.UrlMustHaveText != null)
             {
