@@ -280,7 +280,7 @@ public partial class CrawlerForm : Form
 				{
 					continue;
 				}
-				if (KeywordFilters != null && KeywordFilters.Count > 0)
+				if (MailKeywords != null && MailKeywords.Count > 0)
 				{
 					bool matched;
 					// EmailKeywordsMatchIndex sets how a keyword must match: 0 as a prefix, 1 as a suffix, 2
@@ -288,13 +288,13 @@ public partial class CrawlerForm : Form
 					switch (options.EmailKeywordsMatchIndex)
 					{
 					case 0:
-						matched = KeywordFilters.Any(scan.MatchBeginsWith);
+						matched = MailKeywords.Any(scan.MatchBeginsWith);
 						break;
 					case 1:
-						matched = KeywordFilters.Any(scan.MatchEndsWith);
+						matched = MailKeywords.Any(scan.MatchEndsWith);
 						break;
 					case 2:
-						matched = KeywordFilters.Any(address.Contains);
+						matched = MailKeywords.Any(address.Contains);
 						break;
 					default:
 						matched = true;
@@ -359,10 +359,10 @@ public partial class CrawlerForm : Form
 				{
 					continue;
 				}
-				// In VerifyEmailDomains mode, an address whose domain is in mailDomainsFound is added at
-				// once. A domain in failedMailDomains is dropped. Any other domain is queued as a
-				// PendingLink. The closing continue keeps the address from also reaching the
-				// AddResult call below.
+				// In VerifyEmailDomains mode, an address whose domain is in resolvedMailDomains is
+				// added at once. A domain in failedMailDomains is dropped. Any other domain is
+				// queued as a PendingLink. The closing continue keeps the address from also
+				// reaching the AddResult call below.
 				if (options.VerifyEmailDomains)
 				{
 					try
@@ -370,7 +370,7 @@ public partial class CrawlerForm : Form
 						string[] addressParts = scan.Matches[scan.Index].Groups[0].Value.ToLower()
 							.Trim()
 							.Split('@');
-						if (mailDomainsFound.ContainsKey(addressParts[1]))
+						if (resolvedMailDomains.ContainsKey(addressParts[1]))
 						{
 							AddResult(0, address, "", source, pageUrl, isDirect);
 						}

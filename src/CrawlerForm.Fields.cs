@@ -43,7 +43,7 @@ public partial class CrawlerForm : Form
 	private List<string> ExcludedWords;
 	private List<string> NumberPrefixes = new List<string>();
 	private List<string> RemovedTerms = new List<string>();
-	private List<string> KeywordFilters;
+	private List<string> MailKeywords;
 	private List<string> LogEntries = new List<string>();
 	private List<string> AtTerms;
 	private List<string> DotTerms;
@@ -58,7 +58,7 @@ public partial class CrawlerForm : Form
 	private List<Button> filterButtons = new List<Button>();
 	private ConcurrentDictionary<string, object> foundValues = new ConcurrentDictionary<string, object>();
 	private ConcurrentDictionary<string, Tuple<int, int>> domainStats = new ConcurrentDictionary<string, Tuple<int, int>>();
-	private ConcurrentDictionary<string, bool> mailDomainsFound = new ConcurrentDictionary<string, bool>();
+	private ConcurrentDictionary<string, bool> resolvedMailDomains = new ConcurrentDictionary<string, bool>();
 	private ConcurrentDictionary<string, bool> failedMailDomains = new ConcurrentDictionary<string, bool>();
 	private ConcurrentQueue<PendingLink> pendingMailLinks = new ConcurrentQueue<PendingLink>();
 	private Regex NumberRegex = new Regex(@"\+?\(?\d[\d\s\-\.\(\)]{5,}\d");

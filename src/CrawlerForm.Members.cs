@@ -276,7 +276,7 @@ public partial class CrawlerForm : Form
 				{
 					continue;
 				}
-				if (mailDomainsFound.ContainsKey(parts[1]))
+				if (resolvedMailDomains.ContainsKey(parts[1]))
 				{
 					AddResult(0, link.Address, "", link.Source, link.PageUrl);
 				}
@@ -364,7 +364,7 @@ public partial class CrawlerForm : Form
 				for (int j = resultGrid.Rows.Count - 2; j >= 0 && !isStopping; j--)
 				{
 					string[] parts = (resultGrid.Rows[j].Cells[1].Value?.ToString() ?? "").ToLower().Trim().Split('@');
-					if (parts.Length > 1 && failedMailDomains.ContainsKey(parts[1]) && !mailDomainsFound.ContainsKey(parts[1]))
+					if (parts.Length > 1 && failedMailDomains.ContainsKey(parts[1]) && !resolvedMailDomains.ContainsKey(parts[1]))
 					{
 						resultGrid.Rows.RemoveAt(j);
 						removed++;

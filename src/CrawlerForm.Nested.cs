@@ -608,9 +608,9 @@ public partial class CrawlerForm : Form
 
 			internal static readonly Func<string, bool> KeepExcludedMailTerm = line => line.Length > 1;
 
-			internal static readonly Func<string, string> NormalizeKeywordFilter = line => line.Trim();
+			internal static readonly Func<string, string> NormalizeMailKeyword = line => line.Trim();
 
-			internal static readonly Func<string, bool> KeepKeywordFilter = line => line.Length > 0;
+			internal static readonly Func<string, bool> KeepMailKeyword = line => line.Length > 0;
 
 			internal static readonly Func<string, string> NormalizeRequiredMailTerm = line => line.Trim();
 

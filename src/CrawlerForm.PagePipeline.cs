@@ -926,7 +926,7 @@ public partial class CrawlerForm : Form
 
 	/// <summary>
 	/// Reads the shared stop-words file and adds each non-empty word, trimmed and lowercased, as a
-	/// key of mailDomainsFound. TryAdd ignores duplicates, and a missing file leaves the set
+	/// key of resolvedMailDomains. TryAdd ignores duplicates, and a missing file leaves the set
 	/// unchanged.
 	/// </summary>
 	private void LoadStopWords()
@@ -952,7 +952,7 @@ public partial class CrawlerForm : Form
 						{
 							if (word.Trim().Length > 0)
 							{
-								mailDomainsFound.TryAdd(word.Trim().ToLower(), value: true);
+								resolvedMailDomains.TryAdd(word.Trim().ToLower(), value: true);
 							}
 						}
 					}

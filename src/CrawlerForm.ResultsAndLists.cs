@@ -974,14 +974,14 @@ catch (Exception ex)
 		{
 			// A domain already in either cache returns false without a lookup, so true comes only
 			// from the call that first resolves it.
-			if (mailDomainsFound.ContainsKey(domain) || failedMailDomains.ContainsKey(domain))
+			if (resolvedMailDomains.ContainsKey(domain) || failedMailDomains.ContainsKey(domain))
 			{
 				Interlocked.Decrement(ref threadCount);
 				return false;
 			}
 			if (ResolveAddressCount(domain) > 0)
 			{
-				mailDomainsFound.TryAdd(domain, value: true);
+				resolvedMailDomains.TryAdd(domain, value: true);
 				// A domain that resolves is moved out of failedMailDomains so the two caches do not both
 				// hold it.
 				failedMailDomains.TryRemove(domain, out var _);
@@ -1026,7 +1026,7 @@ catch (Exception ex)
 			// any failedMailDomains entry in place when the domain resolves.
 			if (ResolveAddressCount(domain) > 0)
 			{
-				mailDomainsFound.TryAdd(domain, value: true);
+				resolvedMailDomains.TryAdd(domain, value: true);
 				return true;
 			}
 #pragma warning disable RCS1021 // Use expression-bodied lambda.

@@ -373,16 +373,16 @@ public partial class CrawlerForm : Form {
                     ExcludedMailTerms.Add(domain.ToLower());
                 }
             }
-            if (KeywordFilters!=null && KeywordFilters.Any())
+            if (MailKeywords!=null && MailKeywords.Any())
             {
-                KeywordFilters.Clear();
+                MailKeywords.Clear();
             }
             // Keyword filters are lowercased and every non-empty trimmed line is kept, including
             // single characters.
             if (options.KeywordFiltersText!=null)
             {
                 var keywordLines=Regex.Replace(options.KeywordFiltersText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
-                KeywordFilters=keywordLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
+                MailKeywords=keywordLines.Select(line => line.Trim()).Where(line => line.Length>0).ToList();
             }
             // The second blocked list is rebuilt only outside simple mode, so simple mode leaves
             // it unchanged.
@@ -404,8 +404,8 @@ public partial class CrawlerForm : Form {
             if (!string.IsNullOrEmpty(options.ExtraKeywords))
             {
                 foreach (var extraKeyword in options.ExtraKeywords.Split('!')){
-                    if (extraKeyword.Trim().Length>1 && !KeywordFilters.Contains(extraKeyword.Trim().ToLower())){
-                        KeywordFilters.Add(extraKeyword.Trim().ToLower());
+                    if (extraKeyword.Trim().Length>1 && !MailKeywords.Contains(extraKeyword.Trim().ToLower())){
+                        MailKeywords.Add(extraKeyword.Trim().ToLower());
                     }
                 }
             }

@@ -235,16 +235,16 @@ public partial class CrawlerForm : Form
                 }
             }
 
-            if (KeywordFilters != null && KeywordFilters.Any())
+            if (MailKeywords != null && MailKeywords.Any())
             {
-                KeywordFilters.Clear();
+                MailKeywords.Clear();
             }
-            // KeywordFilters is rebuilt from the lowercased EmailKeywordsText before the ExtraKeywords entries
-            // are merged into it below.
+            // MailKeywords is rebuilt from the lowercased EmailKeywordsText before the
+            // ExtraKeywords entries are merged into it below.
             if (options.EmailKeywordsText != null)
             {
                 string[] keywordLines = Regex.Replace(options.EmailKeywordsText.ToLower(), UiStrings.LineBreakPattern, UiStrings.CarriageReturn).Split('\r');
-                KeywordFilters = keywordLines.Select(DelegateCache.FilterPredicates.NormalizeKeywordFilter).Where(DelegateCache.FilterPredicates.KeepKeywordFilter).ToList();
+                MailKeywords = keywordLines.Select(DelegateCache.FilterPredicates.NormalizeMailKeyword).Where(DelegateCache.FilterPredicates.KeepMailKeyword).ToList();
             }
 
             if (!IsSimpleMode)
@@ -267,9 +267,9 @@ public partial class CrawlerForm : Form
             {
                 foreach (string part in options.ExtraKeywords.Split('!'))
                 {
-                    if (part.Trim().Length > 1 && !KeywordFilters.Contains(part.Trim().ToLower()))
+                    if (part.Trim().Length > 1 && !MailKeywords.Contains(part.Trim().ToLower()))
                     {
-                        KeywordFilters.Add(part.Trim().ToLower());
+                        MailKeywords.Add(part.Trim().ToLower());
                     }
                 }
             }

@@ -47,7 +47,7 @@ namespace LorbeRen.Tests
 					Assert.Equal(new[] { "Query search|http://127.0.0.1:8080/search?q=|Local search page, one query per keyword row", "Local directory|http://127.0.0.1:8080/directory?q=|Local directory, one query per keyword row with a postcode" }, Texts(sources));
 					Assert.Equal(new[] { false, false }, sources.Items.Cast<ListViewItem>().Select(i => i.Checked));
 					sources.Items[0].Checked = true;
-					Assert.True(Reach.Get<System.Collections.Concurrent.ConcurrentDictionary<string, bool>>(form, "mailDomainsFound").ContainsKey("junk.test"));
+					Assert.True(Reach.Get<System.Collections.Concurrent.ConcurrentDictionary<string, bool>>(form, "resolvedMailDomains").ContainsKey("junk.test"));
 					Assert.Empty(ui.Messages);
 				});
 				// A new window, as at the next start, has the source ticked.
@@ -258,7 +258,7 @@ namespace LorbeRen.Tests
 					Reach.Get<TextBox>(options, "crawlDelayBox").Text = "0";
 					Reach.Call(options, "AcceptOptions", null, EventArgs.Empty);
 					// The lists the start fills from these options, and at least 12 digits per phone.
-					Reach.Set(form, "KeywordFilters", new List<string> { "info", "spam", "boss", "desk" });
+					Reach.Set(form, "MailKeywords", new List<string> { "info", "spam", "boss", "desk" });
 					Reach.Set(form, "ExcludedMailTerms", new List<string> { "junk.test" });
 					Reach.Set(form, "minDigitCount", 12);
 					Thread worker = CrawlBehindTheGate(form, ui, site.Url("a"));
