@@ -77,9 +77,12 @@ namespace LorbeRen.Tests
 					Assert.Empty(BrowserFormCrawlTests.Rows(form));
 					Assert.Equal(0, search.Items.Count);
 					// Behind the gate: the loaders it starts.
-					new Thread(() => Reach.Call(form, "LoadInputFiles")).Start();
+					// The loader ends before the window closes: it waits on the window with links.db
+					// open, which would lock the next crawl's database.
+					Thread loader = new Thread(() => Reach.Call(form, "LoadInputFiles"));
+					loader.Start();
 					Reach.Call(form, "LoadQueueFromFile");
-					Assert.True(ui.WaitUntil(() => BrowserFormCrawlTests.Rows(form).Count == 2 && !Reach.Get<Label>(form, "busyLabel").Visible, 5));
+					Assert.True(ui.WaitUntil(() => BrowserFormCrawlTests.Rows(form).Count == 2 && !Reach.Get<Label>(form, "busyLabel").Visible && !loader.IsAlive, 5));
 					Assert.Equal(new[] { "+1 555 010 0199|1|Shop|http://127.0.0.1/a", "info@shop.test|0|Shop|http://127.0.0.1/a" }, BrowserFormCrawlTests.Rows(form).Select(r => string.Join("|", r.Skip(1))).OrderBy(r => r));
 					Assert.Equal(new[] { "0", "1" }, BrowserFormCrawlTests.Rows(form).Select(r => r[0]));
 					Assert.Equal("12", Reach.Get<Label>(form, "crawledCountLabel").Text);
